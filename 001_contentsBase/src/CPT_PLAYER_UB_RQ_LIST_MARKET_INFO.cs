@@ -1,0 +1,23 @@
+using utilCommon;
+using netCommon;
+
+namespace contentsBase
+{
+    /// <summary>
+    /// Request for the team's player market info; only the route key is sent.
+    /// </summary>
+    public class CPT_PLAYER_UB_RQ_LIST_MARKET_INFO : netPacketBase
+    {
+        // 팀 라우팅 키.
+        public long      m_keyRoute;
+
+        override public int  GetPacketType() { return (int)PacketType.PLAYER_UB_RQ_LIST_MARKET_INFO; }
+        
+        public static netPacketBase Allocator() { return new CPT_PLAYER_UB_RQ_LIST_MARKET_INFO(); }
+
+        override public void  EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
+        {
+            netBuffer.EncodeDecode( type, ref m_keyRoute);
+        }
+    }
+}

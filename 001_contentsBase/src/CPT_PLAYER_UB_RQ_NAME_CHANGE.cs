@@ -1,0 +1,27 @@
+using utilCommon;
+using netCommon;
+
+namespace contentsBase
+{
+    /// <summary>
+    /// Request to rename a player; the name defaults to empty so encoding never meets a null.
+    /// </summary>
+    public class CPT_PLAYER_UB_RQ_NAME_CHANGE : netPacketBase
+    {
+        // 팀 라우팅 키.
+        public long        m_keyRoute;
+        public long        m_serialPlayer;
+        public string      m_strPlayerName = "";
+
+        override public int  GetPacketType() { return (int)PacketType.PLAYER_UB_RQ_NAME_CHANGE; }
+        
+        public static netPacketBase Allocator() { return new CPT_PLAYER_UB_RQ_NAME_CHANGE(); }
+                
+        override public void  EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
+        {
+            netBuffer.EncodeDecode( type, ref m_keyRoute);
+            netBuffer.EncodeDecode( type, ref m_serialPlayer);
+            netBuffer.EncodeDecode( type, ref m_strPlayerName);
+        }
+    }
+}

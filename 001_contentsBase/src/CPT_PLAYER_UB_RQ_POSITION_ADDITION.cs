@@ -1,0 +1,27 @@
+using utilCommon;
+using netCommon;
+
+namespace contentsBase
+{
+    /// <summary>
+    /// Request to add a position to a player.
+    /// </summary>
+    public class CPT_PLAYER_UB_RQ_POSITION_ADDITION : netPacketBase
+    {
+        // 팀 라우팅 키.
+        public long       	m_keyRoute;
+        public long    		m_serialPlayer;
+        public ePositionPlayer 	m_ePositionPlayer;
+
+        override public int  GetPacketType() { return (int)PacketType.PLAYER_UB_RQ_POSITION_ADDITION; } 
+        
+        public static netPacketBase Allocator() { return new CPT_PLAYER_UB_RQ_POSITION_ADDITION(); }
+                
+        override public void  EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
+        {
+            netBuffer.EncodeDecode( type, ref m_keyRoute);
+            netBuffer.EncodeDecode( type, ref m_serialPlayer);
+            netBuffer.EncodeDecode( type, ref m_ePositionPlayer);
+        }
+    }
+}

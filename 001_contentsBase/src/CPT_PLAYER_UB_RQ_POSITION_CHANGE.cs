@@ -1,0 +1,27 @@
+using utilCommon;
+using netCommon;
+
+namespace contentsBase
+{
+    /// <summary>
+    /// Request to change a player's main position.
+    /// </summary>
+    public class CPT_PLAYER_UB_RQ_POSITION_CHANGE : netPacketBase
+    {
+        // 팀 라우팅 키.
+        public long       	m_keyRoute;
+        public long    		m_serialPlayer;
+        public ePositionPlayer 	m_ePositionPlayer;
+        
+        override public int  GetPacketType() { return (int)PacketType.PLAYER_UB_RQ_POSITION_CHANGE; }
+        
+        public static netPacketBase Allocator() { return new CPT_PLAYER_UB_RQ_POSITION_CHANGE(); }
+                
+        override public void  EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
+        {
+            netBuffer.EncodeDecode( type, ref m_keyRoute);
+            netBuffer.EncodeDecode( type, ref m_serialPlayer);
+            netBuffer.EncodeDecode( type, ref m_ePositionPlayer);
+        }
+    }
+}

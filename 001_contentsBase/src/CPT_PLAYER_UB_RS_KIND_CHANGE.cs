@@ -1,0 +1,22 @@
+using utilCommon;
+using netCommon;
+
+namespace contentsBase
+{
+    /// <summary>
+    /// Reply to a kind change; carries only the result code.
+    /// </summary>
+    public class CPT_PLAYER_UB_RS_KIND_CHANGE : netPacketBase
+    {
+        public ERRORCODE_PACKET m_eErrorCode;
+        override public int  GetPacketType() { return (int)PacketType.PLAYER_UB_RS_KIND_CHANGE; }
+        
+        public static netPacketBase Allocator() { return new CPT_PLAYER_UB_RS_KIND_CHANGE(); }
+                
+        override public void  EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
+        {
+            netBuffer.EncodeDecode( type, ref m_eErrorCode);
+
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using utilCommon;
+using netCommon;
+
+namespace contentsBase
+{
+    /// <summary>
+    /// Save reply that holds only an error code.
+    /// </summary>
+    public class CPT_TRAINING_UB_RS_SAVE : netPacketBase
+    {
+        public ERRORCODE_PACKET m_eErrorCode;
+        public override int GetPacketType()
+        {
+            return (int)ePACKET_DEFINE.TRAINING_UB_RS_SAVE;
+        }
+        public static netPacketBase Allocator()
+        {
+            return new CPT_TRAINING_UB_RS_SAVE();
+        }
+        /// <summary>
+        /// The body is a single error code.
+        /// </summary>
+        public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
+        {
+            netBuffer.EncodeDecode<ERRORCODE_PACKET>( type, ref m_eErrorCode );
+        }
+	}
+}

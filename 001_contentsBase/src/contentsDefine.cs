@@ -1,0 +1,9 @@
+namespace contentsBase
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    public class contentsDefine
+    {
+    }
+}

@@ -1,0 +1,129 @@
+using utilCommon;
+using UnityEngine;
+using System.Collections.Generic;
+using appMatch;
+using contentsBase;
+
+/// <summary>
+/// Fills two side-by-side line-up lists, home and away, with one row per squad player: the starting
+/// eleven first, then seven substitutes.
+/// </summary>
+public class MatchUIRecordLineUp : MonoBehaviour
+{
+	public GameObject HomeListPanel;
+	public GameObject AwayListPanel;
+	public GameObject ListItemObject;
+
+	private bool bDetailLog = true;
+	
+	void Awake()
+	{
+		MakeItemList();
+	}
+	
+	/// <summary>
+	/// Builds 18 rows per side from the template, 56 units apart going down, then destroys the
+	/// template, so this must run only once.
+	/// </summary>
+	void MakeItemList()
+	{
+		for (int i = 0; i < 18; i++)
+	    {
+			GameObject HomeObj = NGUITools.AddChild(HomeListPanel, ListItemObject);
+			HomeObj.transform.localPosition = new Vector3(20,-159 - (i * 56),ListItemObject.transform.localPosition.z);
+			HomeObj.layer = ListItemObject.layer;
+			// Rows are later found by child index, not by name; the zero-padded name only keeps
+			// them in order for inspection.
+			HomeObj.name = string.Format("itm_{0:D2}", i);
+			HomeObj.GetComponent<UIDragPanelContents>().draggablePanel = HomeListPanel.GetComponent<UIDraggablePanel>();
+			
+			GameObject AwayObj = NGUITools.AddChild(AwayListPanel, ListItemObject);
+			AwayObj.transform.localPosition = new Vector3(20,-159                     - (i * 56), ListItemObject.transform.localPosition.z);
+			AwayObj.layer = ListItemObject.layer;
+			AwayObj.name = string.Format("itm_{0:D2}", i);
+			AwayObj.GetComponent<UIDragPanelContents>().draggablePanel = AwayListPanel.GetComponent<UIDraggablePanel>();
+		}
+		// After this the template is gone, so SetData relies on exactly the 18 children created
+		// here on each panel.
+		DestroyObject(ListItemObject);
+	}
+	
+	/// <summary>
+	/// Returns without changing any row when team info or the record history is missing, so rows
+	/// keep their old contents.
+	/// </summary>
+	public void SetData()
+	{
+		S_MatchTeam[] teamInfo = MatchDataMgr.Instance.m_MatchTeam;
+		if(null == teamInfo)
+			return;
+		
+		S_RecordHistory recordHistory = MatchDataMgr.Instance.m_RecordHistory;
+		if(null == recordHistory)
+			return;
+		// Starts with slots 0 to 17 for each side and removes every slot used by a starter,
+		// leaving seven for the substitutes.
+		List<byte>[] kSidePlayerList = new List<byte>[2];
+		kSidePlayerList[0] = new List<byte>();
+		kSidePlayerList[1] = new List<byte>();
+		int iSubPosLocation = (int)eLocation.Sub;
+		
+		for (int i = 0; i < 18; ++i)
+		{
+			kSidePlayerList[(int)eSide.Home].Add((byte)i);
+			kSidePlayerList[(int)eSide.Away].Add((byte)i);
+		}
+		
+		for (int i = 0; i < 11; ++i)
+		{
+			S_Position kPosition = teamInfo[(int)eSide.Home].m_stFormation.GetLocaction((byte)i);
+			// Maps a live slot to the player's index in the original squad; player info and the
+			// record history are both indexed by that original index.
+			int idx = (int)MatchDataMgr.Instance.m_MatchTeam[(int)eSide.Home].m_arrOriginalIndexByLiveIndex[i];
+			if (true == bDetailLog)
+			{
+				string Log = UIDefineInfo.GetLocalString(System.Text.Encoding.Unicode.GetString(teamInfo[(int)eSide.Home].m_stPlayerInfo[idx].m_szPlayerName));
+			}
+			HomeListPanel.transform.GetChild(i).GetComponent<MatchUIRecordLineUpPlayer>().SetData(teamInfo[(int)eSide.Home].m_stPlayerInfo[idx],recordHistory.m_Player[(int)eSide.Home, idx], kPosition , i);
+			// Removing inside a foreach is allowed only because the loop breaks straight after,
+			// before the enumerator moves again.
+			foreach (byte cIndex in kSidePlayerList[(int)eSide.Home])
+			{
+				if (cIndex == idx)
+				{
+					kSidePlayerList[(int)eSide.Home].Remove(cIndex);
+					break;
+				}
+			}
+			
+			kPosition = teamInfo[(int)eSide.Away].m_stFormation.GetLocaction((byte)i);
+			idx = (int)MatchDataMgr.Instance.m_MatchTeam[(int)eSide.Away].m_arrOriginalIndexByLiveIndex[i];
+			if (true == bDetailLog)
+			{
+				string Log = UIDefineInfo.GetLocalString(System.Text.Encoding.Unicode.GetString(teamInfo[(int)eSide.Away].m_stPlayerInfo[idx].m_szPlayerName));
+			}
+			AwayListPanel.transform.GetChild(i).GetComponent<MatchUIRecordLineUpPlayer>().SetData(teamInfo[(int)eSide.Away].m_stPlayerInfo[idx],recordHistory.m_Player[(int)eSide.Away, idx], kPosition , i);
+			foreach (byte cIndex in kSidePlayerList[(int)eSide.Away])
+			{
+				if (cIndex == idx)
+				{
+					kSidePlayerList[(int)eSide.Away].Remove(cIndex);
+					break;
+				}
+			}
+		}
+		// Substitutes take location eSub, eSub+1 and so on, one per substitute in order, and are
+		// built from the leftover slot values rather than a formation.
+		for (int i = 0; i < 7; ++i)
+		{
+			S_Position kPosition = new S_Position((byte)kSidePlayerList[(int)eSide.Home][i], (byte)iSubPosLocation);
+			int idx = (int)MatchDataMgr.Instance.m_MatchTeam[(int)eSide.Home].m_arrOriginalIndexByLiveIndex[11 + i];
+			HomeListPanel.transform.GetChild(11 + i).GetComponent<MatchUIRecordLineUpPlayer>().SetData(teamInfo[(int)eSide.Home].m_stPlayerInfo[idx],recordHistory.m_Player[(int)eSide.Home, idx], kPosition , i + 11);
+			
+			kPosition = new S_Position((byte)kSidePlayerList[(int)eSide.Away][i], (byte)iSubPosLocation);
+			idx = (int)MatchDataMgr.Instance.m_MatchTeam[(int)eSide.Away].m_arrOriginalIndexByLiveIndex[11 + i];
+			AwayListPanel.transform.GetChild(11 + i).GetComponent<MatchUIRecordLineUpPlayer>().SetData(teamInfo[(int)eSide.Away].m_stPlayerInfo[idx],recordHistory.m_Player[(int)eSide.Away, idx], kPosition , i + 11);
+			++iSubPosLocation;
+		}
+	}
+}

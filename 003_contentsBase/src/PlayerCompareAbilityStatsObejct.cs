@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// 선수 비교 능력치..
+public class PlayerCompareAbilityStatsObejct : MonoBehaviour 
+{
+}

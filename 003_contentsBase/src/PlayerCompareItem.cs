@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds nothing to MatchUIRecordTeamCompareItem.
+/// </summary>
+public class PlayerCompareItem : MatchUIRecordTeamCompareItem
+{
+}

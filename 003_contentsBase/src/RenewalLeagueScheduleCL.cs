@@ -1,0 +1,16 @@
+using contentsBase;
+using appCommon;
+using netBase;
+using netCommon;
+using utilCommon;
+using UnityEngine;
+
+/// <summary>
+/// Empty component; it holds no fields or behaviour.
+/// </summary>
+public class RenewalLeagueScheduleCL : MonoBehaviour
+{
+    public RenewalLeagueScheduleCL()
+    {
+    }
+}

@@ -1,0 +1,24 @@
+namespace UnityEngine.SocialPlatforms
+{
+    using UnityEngine;
+    using UnityEngine.SocialPlatforms.Impl;
+
+    /// <summary>
+    /// Achievement visibility states.
+    /// </summary>
+    internal enum GPGACState
+    {
+        State_Unlocked,
+        State_Revealed,
+        State_Hidden,
+    }
+
+    /// <summary>
+    /// Standard achievements unlock once; incremental ones accumulate steps.
+    /// </summary>
+    internal enum GPGACType
+    {
+        Type_Standard,
+        Type_Incremental,
+    }
+}

@@ -1,0 +1,73 @@
+using contentsBase;
+using System.Xml;
+using System.IO;
+using globalDefine;
+
+namespace appCommon
+{
+	/// <summary>
+	/// Mail for a scouted player; the reward value shown is the player's name.
+	/// </summary>
+	public class CMailDataScoutPlayer : CMailData
+	{
+		public string m_strPlayerName = string.Empty;
+		public long m_n64Param1 = 0;
+		public long m_n64Param2 = 0;
+		public long m_n64Param3 = 0;
+		public string m_strReasonType = string.Empty;
+
+
+		public CMailDataScoutPlayer()
+		{
+		}
+
+		public override bool Parsing( T_stPostInfo info )
+		{
+			m_stPostInfo = info;
+
+			XmlDocument xmlDoc = new XmlDocument();
+
+			if ( info.m_xmlString == null )
+			{
+				appLog.Log( "info.m_xmlString : null" );
+				return false;
+			}
+
+			appLog.Log( string.Format( "info.m_xmlString : {0}", info.m_xmlString ) );
+
+			StringReader sr = new StringReader( info.m_xmlString );
+			XmlTextReader xtr = new XmlTextReader( (TextReader)sr );
+			xtr.XmlResolver = null;
+
+			xmlDoc.Load( xtr );
+
+			// If the node is absent, xNode is null and reading Attributes throws
+			// NullReferenceException.
+			XmlNode xNode = xmlDoc.SelectSingleNode( "/root" + "/eRewardType_ScoutPlayer" );
+
+			if ( xNode.Attributes[ "playerName" ] != null )
+			{
+				m_strPlayerName = xNode.Attributes[ "playerName" ].Value;
+			}
+			else
+			{
+				appLog.Log( "xNode.Attributes           playerName : null" );
+			}
+
+			// Reads the same attribute again to fill the display value.
+			if ( xNode.Attributes[ "playerName" ] != null )
+			{
+				m_strRewardValue = xNode.Attributes[ "playerName" ].Value;
+			}
+			else
+			{
+				appLog.Log( "xNode.Attributes               playerName : null" );
+			}
+
+			m_strMessage = "$KeyString:UI_Friend_menu_6";
+			m_strIconName = "Item_Player";
+
+			return true;
+		}
+	}
+}

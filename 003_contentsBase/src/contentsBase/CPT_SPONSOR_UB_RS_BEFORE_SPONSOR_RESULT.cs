@@ -1,0 +1,22 @@
+using netCommon;
+using utilCommon;
+namespace contentsBase
+{    
+    public class CPT_SPONSOR_UB_RS_BEFORE_SPONSOR_RESULT : netPacketBase
+    {
+        public ERRORCODE_PACKET m_eErrorCode;
+		public packetVector m_vecSponsorMission = new packetVector("T_stSponsorMission");
+
+        public override int GetPacketType() { return (short)ePT_TYPE.PKTID_SPONSOR_UB_RS_BEFORE_SPONSOR_RESULT; }
+        public static netPacketBase Allocator() { return new CPT_SPONSOR_UB_RS_BEFORE_SPONSOR_RESULT(); }
+
+        /// <summary>
+        /// Error code, then the mission vector, in that order.
+        /// </summary>
+        public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
+        {
+            netBuffer.EncodeDecode(type, ref m_eErrorCode);
+			netBuffer.EncodeDecode(type, ref m_vecSponsorMission);
+        }
+    }
+}

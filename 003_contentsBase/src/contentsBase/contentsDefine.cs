@@ -1,0 +1,9 @@
+namespace contentsBase
+{
+	/// <summary>
+	/// Empty placeholder type; holds no members.
+	/// </summary>
+	public class contentsDefine
+	{
+	}
+}

@@ -1,0 +1,151 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+namespace utilCommon
+{
+    /// <summary>
+    /// Typed list sent as 0xfe, a 16-bit element count, 0xef, then each element. Decoding builds
+    /// every element from the factory registered under the type name given to the constructor.
+    /// </summary>
+    public class packetVector
+    {
+        public delegate object fnAlloc();
+        /// <summary>
+        /// Shared by all instances. AddAlloc must register a type name before any vector of that
+        /// type is decoded.
+        /// </summary>
+        static Dictionary<string, fnAlloc> m_mapAlloc = new Dictionary<string, fnAlloc>();
+
+        private ArrayList m_arrarylist = new ArrayList();
+        private string m_strType = "";
+
+        public packetVector(string type)
+        {
+            m_strType = type;
+        }
+
+        ~packetVector()
+        {
+            m_arrarylist.Clear();
+        }
+
+        public int Length()
+        {
+            return m_arrarylist.Count;
+        }
+
+        public int Add(object value)
+        {
+            return m_arrarylist.Add(value);
+        }
+
+        public void Clear()
+        {
+            m_arrarylist.Clear();
+        }
+
+        public object this[int pos]
+        {
+            get {
+                if (pos < 0 || m_arrarylist.Count <= pos)
+                {
+                    throw new System.IndexOutOfRangeException("Out of range!");
+                }
+                return (object)m_arrarylist[pos];
+            }
+
+            set
+            {
+                if (pos < 0 || m_arrarylist.Count < pos)
+                {
+                    throw new System.IndexOutOfRangeException("Out of range!");
+                }
+                // Inserts at pos and shifts later elements. pos equal to Length appends.
+                m_arrarylist.Insert(pos, value);
+            }
+        }
+        public virtual void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer sendBuffer)
+        {
+            if (type == eEncodeDecode.ENCODE)
+            {
+                byte btSta1 = 0xfe;
+                sendBuffer.Encode1(ref btSta1);
+
+                ushort btSize = (ushort)m_arrarylist.Count;
+                // The count goes out in two bytes, and decoding reads the same width back.
+                sendBuffer.Encode2u(ref btSize);
+
+                byte btSta2 = 0xef;
+                sendBuffer.Encode1(ref btSta2);
+
+                for (int i = 0; i < btSize; i++)
+                {
+                    object sObject = (object)m_arrarylist[i];
+                    sendBuffer.EncodeObject(sObject.GetType(), ref sObject);
+                }
+            }
+            else
+            {
+                byte btSta1 = sendBuffer.Decode1();
+                ushort btSize = sendBuffer.Decode2u();
+                byte btSta2 = sendBuffer.Decode1();
+
+                // The markers are checked only after all three fields are read, so a mismatch has
+                // already consumed four bytes.
+                if (btSta1 != 0xfe || btSta2 != 0xef)
+                {
+                    throw new System.Exception("vector crc check error");
+                }
+                
+                for (int i = 0; i < btSize; i++)
+                {
+                    // A fresh object is made for each element. Its runtime type selects the
+                    // decoder.
+                    object sObject = packetVector.Alloc(m_strType);
+                    if (sObject == null)
+                    {
+                        theManagerLogger.Instance.Write(eLogType.FATAL,
+                            string.Format("EncodeDecode::Alloc({0:s}) 정의되지 않은 타입입니다\n", m_strType));
+                        // An unknown type logs FATAL and returns. Elements already decoded stay in
+                        // the list, and the rest are left unread in the buffer.
+                        return;
+                    }
+
+                    sendBuffer.DecodeObject(sObject.GetType(), ref sObject);
+
+                    // Appends, so items already in the list stay ahead of the decoded ones.
+                    m_arrarylist.Add(sObject);
+                }
+            }
+        }
+
+
+
+        public static void AddAlloc(string strType, fnAlloc cb)
+        {
+            m_mapAlloc[strType] = cb;
+        }
+
+        /// <summary>
+        /// Returns null when no factory is registered for strType.
+        /// </summary>
+        public static object Alloc(string strType)
+        {
+            object pObject = null;
+
+            fnAlloc tAlloc = null;
+            m_mapAlloc.TryGetValue(strType, out tAlloc);
+            if (tAlloc != null)
+            {
+                pObject = tAlloc();
+            }
+            return pObject;
+        }
+
+        public static void AllocClear()
+        {
+            m_mapAlloc.Clear();
+        }
+    }
+}
