@@ -23,7 +23,7 @@ namespace contentsBase
         public netCommon.SERVER_TYPE m_eServerType;
 
 
-        public override int GetPacketType() { return (int)Packet_ID.COMM_RQ_HI; }	// overriding... to get packet type.
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_HELLO_COMM_RQ_HI; }	// overriding... to get packet type.
         public static netCommon.netPacketBase Allocator() { return new CPT_HELLO_COMM_RQ_HI(); }	// overriding... to allocate instance
         
         /// <summary>
@@ -66,7 +66,7 @@ namespace contentsBase
         public netCommon.SERVER_TYPE m_eServerType;
         public T_MINIDATETIME m_dateCurrent = new T_MINIDATETIME();
 
-        public override int GetPacketType() { return (int)Packet_ID.COMM_RS_HI; }	// overriding... to get packet type.
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_HELLO_COMM_RS_HI; }	// overriding... to get packet type.
         public static netCommon.netPacketBase Allocator() { return new CPT_HELLO_COMM_RS_HI(); }	// overriding... to allocate instance
         
         /// <summary>

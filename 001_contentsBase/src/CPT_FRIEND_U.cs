@@ -12,7 +12,7 @@ namespace contentsBase
         public long m_serialTeam;
         public string m_strTargetTeamName = "";
 
-        public override int GetPacketType() { return (int)Packet_ID.ASQ_FRIEND_SEARCH; }	// overriding... to get packet type.
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_FRIEND_UB_RQ_SEARCH; }	// overriding... to get packet type.
         public static netPacketBase Allocator() { return new CPT_FRIEND_UB_RQ_SEARCH(); }	// overriding... to allocate instance
 
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
@@ -34,7 +34,7 @@ namespace contentsBase
         public string m_strTargetTeamName = "";
         public packetVector m_vecSearched = new packetVector("T_stFriend_Skill");
 
-        public override int GetPacketType() { return (int)Packet_ID.ASA_FRIEND_SEARCH; }	// overriding... to get packet type.
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_FRIEND_UB_RS_SEARCH; }	// overriding... to get packet type.
         public static netPacketBase Allocator() { return new CPT_FRIEND_UB_RS_SEARCH(); }	// overriding... to allocate instance
 
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
@@ -56,7 +56,7 @@ namespace contentsBase
         public long m_serialTeam;
         public long m_serialTargetTeam;
 
-        public override int GetPacketType() { return (int)Packet_ID.ASQ_FRIEND_OFFER; }	// overriding... to get packet type.
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_FRIEND_UB_RQ_OFFER; }	// overriding... to get packet type.
         public static netPacketBase Allocator() { return new CPT_FRIEND_UB_RQ_OFFER(); }	// overriding... to allocate instance
 
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)

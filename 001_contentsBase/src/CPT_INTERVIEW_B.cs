@@ -12,7 +12,7 @@ namespace contentsBase
         public long m_serialTeam;
         public long m_serialPlayer;
 
-        public override int GetPacketType() { return (int)Packet_ID.ASQ_INTERVIEW_HISTORY_LOAD; }	// overriding... to get packet type.
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_INTERVIEW_UB_RQ_HISTORY_LOAD; }	// overriding... to get packet type.
         public static netPacketBase Allocator() { return new CPT_INTERVIEW_UB_RQ_HISTORY_LOAD(); }	// overriding... to allocate instance
 
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
@@ -43,7 +43,7 @@ namespace contentsBase
         /// </summary>
         public packetVector m_vecHistory = new packetVector("T_stInterview_History");
 
-        public override int GetPacketType() { return (int)Packet_ID.ASA_INTERVIEW_HISTORY_LOAD; }	// overriding... to get packet type.
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_INTERVIEW_UB_RS_HISTORY_LOAD; }	// overriding... to get packet type.
         public static netPacketBase Allocator() { return new CPT_INTERVIEW_UB_RS_HISTORY_LOAD(); }	// overriding... to allocate instance
 
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
@@ -74,7 +74,7 @@ namespace contentsBase
         public byte m_byIsSave;
         public T_MINIDATETIME m_dateInterview = new T_MINIDATETIME();
 
-        public override int GetPacketType() { return (int)Packet_ID.ASQ_INTERVIEW_HISTORY_SAVE; }	// overriding... to get packet type.
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_INTERVIEW_UB_RQ_HISTORY_SAVE; }	// overriding... to get packet type.
         public static netPacketBase Allocator() { return new CPT_INTERVIEW_UB_RQ_HISTORY_SAVE(); }	// overriding... to allocate instance
 
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
@@ -102,7 +102,7 @@ namespace contentsBase
         public byte m_byIsSave;
         public T_MINIDATETIME m_dateInterview = new T_MINIDATETIME();
 
-        public override int GetPacketType() { return (int)Packet_ID.ASA_INTERVIEW_HISTORY_SAVE; }	// overriding... to get packet type.
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_INTERVIEW_UB_RS_HISTORY_SAVE; }	// overriding... to get packet type.
         public static netPacketBase Allocator() { return new CPT_INTERVIEW_UB_RS_HISTORY_SAVE(); }	// overriding... to allocate instance
 
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
@@ -126,7 +126,7 @@ namespace contentsBase
         public long m_serialTeam;
         public long m_serialPlayer;
 
-        public override int GetPacketType() { return (int)Packet_ID.ASQ_INTERVIEW_INTERVIEW; }	// overriding... to get packet type.
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_INTERVIEW_UB_RQ_INTERVIEW; }	// overriding... to get packet type.
         public static netPacketBase Allocator() { return new CPT_INTERVIEW_UB_RQ_INTERVIEW(); }	// overriding... to allocate instance
 
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
@@ -152,7 +152,7 @@ namespace contentsBase
         /// </summary>
         public int m_InterviewAnswerKey;
 
-        public override int GetPacketType() { return (int)Packet_ID.ASA_INTERVIEW_INTERVIEW; }	// overriding... to get packet type.
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_INTERVIEW_UB_RS_INTERVIEW; }	// overriding... to get packet type.
         public static netPacketBase Allocator() { return new CPT_INTERVIEW_UB_RS_INTERVIEW(); }	// overriding... to allocate instance
 
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
@@ -183,7 +183,7 @@ namespace contentsBase
         public byte m_byAnswerNumber;
         public int m_InterviewAnswerKey;
 
-        public override int GetPacketType() { return (int)Packet_ID.ASQ_INTERVIEW_ANSWER; }	// overriding... to get packet type.
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_INTERVIEW_UB_RQ_ANSWER; }	// overriding... to get packet type.
         public static netPacketBase Allocator() { return new CPT_INTERVIEW_UB_RQ_ANSWER(); }	// overriding... to allocate instance
 
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
@@ -215,7 +215,7 @@ namespace contentsBase
         public int m_nRewardCost;
 
 
-        public override int GetPacketType() { return (int)Packet_ID.ASA_INTERVIEW_ANSWER; }	// overriding... to get packet type.
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_INTERVIEW_UB_RS_ANSWER; }	// overriding... to get packet type.
         public static netPacketBase Allocator() { return new CPT_INTERVIEW_UB_RS_ANSWER(); }	// overriding... to allocate instance
 
         /// <summary>

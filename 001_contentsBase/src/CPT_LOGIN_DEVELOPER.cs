@@ -10,7 +10,7 @@ namespace contentsBase
         public string m_strLoginId = "";
         public string m_strPassword = "";
 
-        public override int GetPacketType() { return (int)Packet_ID.LOGIN_DEVELOPER_CREAT_RQ; }	// overriding... to get packet type.
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_LOGIN_UL_RQ_CREATE_ACCOUNT_BY_DEVELOPER; }	// overriding... to get packet type.
         public static netCommon.netPacketBase Allocator() { return new CPT_LOGIN_UL_RQ_CREATE_ACCOUNT_BY_DEVELOPER(); }	// overriding... to allocate instance
 
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
@@ -28,7 +28,7 @@ namespace contentsBase
         public long   m_serialUser;
         public ERRORCODE_PACKET m_eErrorCode;
 
-        public override int GetPacketType() { return (int)Packet_ID.LOGIN_DEVELOPER_CREAT_RS; }	// overriding... to get packet type.
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_LOGIN_UL_RS_CREATE_ACCOUNT_BY_DEVELOPER; }	// overriding... to get packet type.
         public static netCommon.netPacketBase Allocator() { return new CPT_LOGIN_UL_RS_CREATE_ACCOUNT_BY_DEVELOPER(); }	// overriding... to allocate instance
 
         /// <summary>
@@ -59,7 +59,7 @@ namespace contentsBase
         public string m_strLoginId = "";
         public string m_strPassword = "";
 
-        public override int GetPacketType() { return (int)Packet_ID.LOGIN_DEVELOPER_LOGIN_RQ; }	// overriding... to get packet type.
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_LOGIN_UL_RQ_LOGIN_BY_DEVELOPER; }	// overriding... to get packet type.
         public static netCommon.netPacketBase Allocator() { return new CPT_LOGIN_UL_RQ_LOGIN_BY_DEVELOPER(); }	// overriding... to allocate instance
 
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)

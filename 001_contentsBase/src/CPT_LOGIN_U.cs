@@ -7,7 +7,7 @@ namespace contentsBase
     /// </summary>
     public class CPT_LOGIN_UB_NT_DUPLOGINED : netCommon.netPacketBase
     {
-        public override int GetPacketType() { return (int)Packet_ID.LOGIN_NT_DUPLOGINED; }	// overriding... to get packet type.
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_LOGIN_UB_NT_DUPLOGINED; }	// overriding... to get packet type.
         public static netCommon.netPacketBase Allocator() { return new CPT_LOGIN_UB_NT_DUPLOGINED(); }	// overriding... to allocate instance
 
         /// <summary>
@@ -29,7 +29,7 @@ namespace contentsBase
         public eMarket m_eMarket;
         public eOSType m_eOSType;
 
-        public override int GetPacketType() { return (int)Packet_ID.LOGIN_GUEST_LOGIN_RQ; }	// overriding... to get packet type.
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_LOGIN_UB_RQ_LOGIN_BY_GUEST; }	// overriding... to get packet type.
         public static netCommon.netPacketBase Allocator() { return new CPT_LOGIN_UB_RQ_LOGIN_BY_GUEST(); }	// overriding... to allocate instance
 
         /// <summary>
@@ -63,7 +63,7 @@ namespace contentsBase
         public eSnsVender m_eVender = eSnsVender.eSns_Facebook;
         public string m_strSnsToken = "";
 
-        public override int GetPacketType() { return (int)Packet_ID.LOGIN_FACEBOOK_LOGIN_RQ; }	// overriding... to get packet type.
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_LOGIN_UB_RQ_LOGIN_BY_FACEBOOK; }	// overriding... to get packet type.
         public static netCommon.netPacketBase Allocator() { return new CPT_LOGIN_UB_RQ_LOGIN_BY_FACEBOOK(); }	// overriding... to allocate instance
 
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
@@ -94,7 +94,7 @@ namespace contentsBase
         public string m_strSnsUnique = "";
         public string m_strFenvirioToken = "";
 
-        public override int GetPacketType() { return (int)Packet_ID.LOGIN_FENVIRIO_LOGIN_RQ; }	// overriding... to get packet type.
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_LOGIN_UB_RQ_LOGIN_BY_FENVIRIO; }	// overriding... to get packet type.
         public static netCommon.netPacketBase Allocator() { return new CPT_LOGIN_UB_RQ_LOGIN_BY_FENVIRIO(); }	// overriding... to allocate instance
 
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
@@ -128,7 +128,7 @@ namespace contentsBase
         public eSnsVender m_eVender = eSnsVender.eSns_GooglePlus;
         public string m_strSnsToken = "";
 
-        public override int GetPacketType() { return (int)Packet_ID.LOGIN_GOOGLEPLUS_LOGIN_RQ; }	// overriding... to get packet type.
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_LOGIN_UB_RQ_LOGIN_BY_GOOGLEPLUS; }	// overriding... to get packet type.
         public static netCommon.netPacketBase Allocator() { return new CPT_LOGIN_UB_RQ_LOGIN_BY_GOOGLEPLUS(); }	// overriding... to allocate instance
 
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)

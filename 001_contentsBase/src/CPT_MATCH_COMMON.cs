@@ -3,7 +3,6 @@ using utilCommon;
 
 using utilMacro = utilCommon.utilMacro;
 
-using timer;
 using dataCommon;
 
 namespace contentsBase

@@ -11,7 +11,7 @@ namespace contentsBase
         public long m_keyRoute;
         public long m_serialTeamOffer;
 
-        public override int GetPacketType() { return (int)Packet_ID.ASQ_MATCH_1VS1_FRIENDLY_RANDOM; }	// overriding... to get packet type.
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UB_RQ_1VS1_FRIENDLY_RANDOM; }	// overriding... to get packet type.
         public static netPacketBase Allocator() { return new CPT_MATCH_UB_RQ_1VS1_FRIENDLY_RANDOM(); }	// overriding... to allocate instance
 
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
@@ -37,7 +37,7 @@ namespace contentsBase
         /// </summary>
         public byte m_byMatchedCountOnToday;
 
-        public override int GetPacketType() { return (int)Packet_ID.ASA_MATCH_1VS1_FRIENDLY_RANDOM; }	// overriding... to get packet type.
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UB_RS_1VS1_FRIENDLY_RANDOM; }	// overriding... to get packet type.
         public static netPacketBase Allocator() { return new CPT_MATCH_UB_RS_1VS1_FRIENDLY_RANDOM(); }	// overriding... to allocate instance
 
         /// <summary>

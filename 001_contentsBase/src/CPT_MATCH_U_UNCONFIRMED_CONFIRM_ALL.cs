@@ -12,7 +12,7 @@ namespace contentsBase
         public long m_keyRoute;
         public long m_serialTeam;
 
-        public override int GetPacketType() { return (int)Packet_ID.ASQ_MATCH_CONFIRMED_ALL; }	// overriding... to get packet type.
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UB_RQ_UNCONFIRMEDMATCH_CONFIRMALL; }	// overriding... to get packet type.
         public static netPacketBase Allocator() { return new CPT_MATCH_UB_RQ_UNCONFIRMEDMATCH_CONFIRMALL(); }	// overriding... to allocate instance
 
         /// <summary>
@@ -41,7 +41,7 @@ namespace contentsBase
         /// </summary>
         public long m_64SumFund;
 
-        public override int GetPacketType() { return (int)Packet_ID.ASA_MATCH_CONFIRMED_ALL; }	// overriding... to get packet type.
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UB_RS_UNCONFIRMEDMATCH_CONFIRMALL; }	// overriding... to get packet type.
         public static netPacketBase Allocator() { return new CPT_MATCH_UB_RS_UNCONFIRMEDMATCH_CONFIRMALL(); }	// overriding... to allocate instance
 
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)

@@ -15,7 +15,7 @@ namespace contentsBase
         public long m_serialPlayerTeacher;
         public ushort m_indexPlayerSkill;
 
-        override public int GetPacketType() { return (int)PacketType.PLAYER_SKILL_UB_RQ_LEVEL_UP; }
+        override public int GetPacketType() { return (int)PACKET_TYPE.EPT_PLAYER_SKILL_UB_RQ_LEVEL_UP; }
 
         public static netPacketBase Allocator() { return new CPT_PLAYER_SKILL_UB_RQ_LEVEL_UP(); }
 

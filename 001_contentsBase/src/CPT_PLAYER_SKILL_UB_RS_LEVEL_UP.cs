@@ -11,7 +11,7 @@ namespace contentsBase
         public ERRORCODE_PACKET m_eErrorCode;
         public byte m_deltaSkillLevel;
         public int m_useCash;
-        override public int GetPacketType() { return (int)PacketType.PLAYER_SKILL_UB_RS_LEVEL_UP; }
+        override public int GetPacketType() { return (int)PACKET_TYPE.EPT_PLAYER_SKILL_UB_RS_LEVEL_UP; }
 
         public static netPacketBase Allocator() { return new CPT_PLAYER_SKILL_UB_RS_LEVEL_UP(); }
 

@@ -14,7 +14,7 @@ namespace contentsBase
         public long      m_serialTeam;
         public int       m_nTacticIdx;
 
-        override public int  GetPacketType() { return (int)PacketType.PLAYER_UB_RQ_INFO; }
+        override public int  GetPacketType() { return (int)PACKET_TYPE.EPT_PLAYER_UB_RQ_INFO; }
         
         public static netPacketBase Allocator() { return new CPT_PLAYER_UB_RQ_INFO(); }
               

@@ -13,7 +13,7 @@ namespace contentsBase
         public long      m_serialPlayer;
         public long      m_serialTeam;
 
-        override public int  GetPacketType() { return (int)PacketType.PLAYER_UB_RQ_INFO_CARD; }
+        override public int  GetPacketType() { return (int)PACKET_TYPE.EPT_PLAYER_UB_RQ_INFO_CARD; }
         
         public static netPacketBase Allocator() { return new CPT_PLAYER_UB_RQ_INFO_CARD(); }
                 

@@ -12,7 +12,7 @@ namespace contentsBase
         public long      m_keyRoute;
         public int       m_nTacticIdx;
 
-        override public int  GetPacketType() { return (int)PacketType.PLAYER_UB_RQ_LIST; }
+        override public int  GetPacketType() { return (int)PACKET_TYPE.EPT_PLAYER_UB_RQ_LIST; }
         
         public static netPacketBase Allocator() { return new CPT_PLAYER_UB_RQ_LIST(); }
                 

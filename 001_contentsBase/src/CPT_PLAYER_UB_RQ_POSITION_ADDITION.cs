@@ -13,7 +13,7 @@ namespace contentsBase
         public long    		m_serialPlayer;
         public ePositionPlayer 	m_ePositionPlayer;
 
-        override public int  GetPacketType() { return (int)PacketType.PLAYER_UB_RQ_POSITION_ADDITION; } 
+        override public int  GetPacketType() { return (int)PACKET_TYPE.EPT_PLAYER_UB_RQ_POSITION_ADDITION; } 
         
         public static netPacketBase Allocator() { return new CPT_PLAYER_UB_RQ_POSITION_ADDITION(); }
                 

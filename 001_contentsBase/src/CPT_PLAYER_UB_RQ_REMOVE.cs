@@ -12,7 +12,7 @@ namespace contentsBase
         public long      m_keyRoute;
         public long      m_serialPlayer;
 
-        override public int  GetPacketType() { return (int)PacketType.PLAYER_UB_RQ_REMOVE; }
+        override public int  GetPacketType() { return (int)PACKET_TYPE.EPT_PLAYER_UB_RQ_REMOVE; }
         
         public static netPacketBase Allocator() { return new CPT_PLAYER_UB_RQ_REMOVE(); }
                 

@@ -20,7 +20,7 @@ namespace contentsBase
         public packetVector m_vecSkill = new packetVector("T_stSkill_Use");//스킬 리뉴얼..
         public packetVector m_vecItem = new packetVector("T_stItem_Use");//아이템 리뉴얼.
 
-        override public int  GetPacketType() { return (int)PacketType.PLAYER_UB_RQ_RENEW_CONTRACT; }
+        override public int  GetPacketType() { return (int)PACKET_TYPE.EPT_PLAYER_UB_RQ_RENEW_CONTRACT; }
         
         public static netPacketBase Allocator() { return new CPT_PLAYER_UB_RQ_RENEW_CONTRACT(); }
                         

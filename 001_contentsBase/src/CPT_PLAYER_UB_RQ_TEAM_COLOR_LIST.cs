@@ -11,7 +11,7 @@ namespace contentsBase
         // 팀 라우팅 키.
         public long       	m_keyRoute;
 
-        override public int  GetPacketType() { return (int)PacketType.PLAYER_UB_RQ_TEAM_COLOR_LIST; }
+        override public int  GetPacketType() { return (int)PACKET_TYPE.EPT_PLAYER_UB_RQ_TEAM_COLOR_LIST; }
         
         public static netPacketBase Allocator() { return new CPT_PLAYER_UB_RQ_TEAM_COLOR_LIST(); }
                 

@@ -12,7 +12,7 @@ namespace contentsBase
         public long       	m_keyRoute;
         public packetVector m_vecProtoTeamColor = new packetVector("INDEX");
 
-        override public int  GetPacketType() { return (int)PacketType.PLAYER_UB_RQ_TEAM_COLOR_SET; }
+        override public int  GetPacketType() { return (int)PACKET_TYPE.EPT_PLAYER_UB_RQ_TEAM_COLOR_SET; }
         
         public static netPacketBase Allocator() { return new CPT_PLAYER_UB_RQ_TEAM_COLOR_SET(); }
                 

@@ -12,7 +12,7 @@ namespace contentsBase
         public long       	        m_keyRoute;
         public packetVector         m_vecPlayerUniformNumber = new packetVector("T_stPlayerUniformNumber");
 
-        override public int  GetPacketType() { return (int)PacketType.PLAYER_UB_RQ_UNIFORMNUMBER_CHANGE; }
+        override public int  GetPacketType() { return (int)PACKET_TYPE.EPT_PLAYER_UB_RQ_UNIFORMNUMBER_CHANGE; }
         
         public static netPacketBase Allocator() { return new CPT_PLAYER_UB_RQ_UNIFORMNUMBER_CHANGE(); }
                 

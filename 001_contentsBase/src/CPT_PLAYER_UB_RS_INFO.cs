@@ -15,7 +15,7 @@ namespace contentsBase
 
         public T_stPlayerInfo   m_stPlayerInfo = new T_stPlayerInfo();
 
-        override public int  GetPacketType() { return (int)PacketType.PLAYER_UB_RS_INFO; }
+        override public int  GetPacketType() { return (int)PACKET_TYPE.EPT_PLAYER_UB_RS_INFO; }
         
         public static netPacketBase Allocator() { return new CPT_PLAYER_UB_RS_INFO(); }
                 

@@ -11,7 +11,7 @@ namespace contentsBase
         public ERRORCODE_PACKET m_eErrorCode;
         public T_stPlayerCardInfo_Big   m_stPlayerInfo = new T_stPlayerCardInfo_Big();
 
-        override public int  GetPacketType() { return (int)PacketType.PLAYER_UB_RS_INFO_CARD; }
+        override public int  GetPacketType() { return (int)PACKET_TYPE.EPT_PLAYER_UB_RS_INFO_CARD; }
         
         public static netPacketBase Allocator() { return new CPT_PLAYER_UB_RS_INFO_CARD(); }
                 

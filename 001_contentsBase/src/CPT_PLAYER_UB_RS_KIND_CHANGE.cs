@@ -9,7 +9,7 @@ namespace contentsBase
     public class CPT_PLAYER_UB_RS_KIND_CHANGE : netPacketBase
     {
         public ERRORCODE_PACKET m_eErrorCode;
-        override public int  GetPacketType() { return (int)PacketType.PLAYER_UB_RS_KIND_CHANGE; }
+        override public int  GetPacketType() { return (int)PACKET_TYPE.EPT_PLAYER_UB_RS_KIND_CHANGE; }
         
         public static netPacketBase Allocator() { return new CPT_PLAYER_UB_RS_KIND_CHANGE(); }
                 

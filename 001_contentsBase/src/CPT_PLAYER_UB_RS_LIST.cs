@@ -23,7 +23,7 @@ namespace contentsBase
 
         public packetVector  vecPlayerInfo = new packetVector("T_stPlayerInfo");
 
-        override public int  GetPacketType() { return (int)PacketType.PLAYER_UB_RS_LIST; }
+        override public int  GetPacketType() { return (int)PACKET_TYPE.EPT_PLAYER_UB_RS_LIST; }
                 
         public static netPacketBase Allocator(){ return new CPT_PLAYER_UB_RS_LIST(); }
                 

@@ -22,7 +22,7 @@ namespace contentsBase
         /// </summary>
         public packetVector  vecPlayerInfo = new packetVector("T_stPlayerInfo_Interview");
 
-        override public int  GetPacketType() { return (int)PacketType.PLAYER_UB_RS_LIST_INTERVIEW; }
+        override public int  GetPacketType() { return (int)PACKET_TYPE.EPT_PLAYER_UB_RS_LIST_INTERVIEW; }
                 
         public static netPacketBase Allocator(){ return new CPT_PLAYER_UB_RS_LIST_INTERVIEW(); }
                 

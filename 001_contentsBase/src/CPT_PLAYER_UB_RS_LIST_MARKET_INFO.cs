@@ -11,7 +11,7 @@ namespace contentsBase
         public ERRORCODE_PACKET m_eErrorCode;
 
         public packetVector m_vecPlayerMarketInfo = new packetVector("T_stPlayerMarketInfo");
-        override public int  GetPacketType() { return (int)PacketType.PLAYER_UB_RS_LIST_MARKET_INFO; }
+        override public int  GetPacketType() { return (int)PACKET_TYPE.EPT_PLAYER_UB_RS_LIST_MARKET_INFO; }
         
         public static netPacketBase Allocator() { return new CPT_PLAYER_UB_RS_LIST_MARKET_INFO(); }
                 

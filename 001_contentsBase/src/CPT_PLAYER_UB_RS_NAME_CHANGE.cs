@@ -12,7 +12,7 @@ namespace contentsBase
         public int   m_nUseCash;
         public string      m_strPlayerName = "";
 
-       override public int  GetPacketType() { return (int)PacketType.PLAYER_UB_RS_NAME_CHANGE; }
+       override public int  GetPacketType() { return (int)PACKET_TYPE.EPT_PLAYER_UB_RS_NAME_CHANGE; }
        
         public static netPacketBase Allocator() { return new CPT_PLAYER_UB_RS_NAME_CHANGE(); }
                 

@@ -11,7 +11,7 @@ namespace contentsBase
         public ERRORCODE_PACKET m_eErrorCode;
         public int 	m_nUseCash;
 
-        override public int  GetPacketType() { return (int)PacketType.PLAYER_UB_RS_POSITION_ADDITION; } 
+        override public int  GetPacketType() { return (int)PACKET_TYPE.EPT_PLAYER_UB_RS_POSITION_ADDITION; } 
         
         public static netPacketBase Allocator() { return new CPT_PLAYER_UB_RS_POSITION_ADDITION(); }
                 

@@ -10,7 +10,7 @@ namespace contentsBase
     {
         public long	m_serialPlayer;
         public ERRORCODE_PACKET m_eErrorCode;
-        override public int  GetPacketType() { return (int)PacketType.PLAYER_UB_RS_REMOVE; }
+        override public int  GetPacketType() { return (int)PACKET_TYPE.EPT_PLAYER_UB_RS_REMOVE; }
         
         public static netPacketBase Allocator() { return new CPT_PLAYER_UB_RS_REMOVE(); }
                 

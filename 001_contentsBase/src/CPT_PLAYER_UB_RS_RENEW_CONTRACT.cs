@@ -16,7 +16,7 @@ namespace contentsBase
         public int m_nDeposit;
         public string m_xmlSkill = "";
         public int m_nDeltaSkillCount;
-        override public int  GetPacketType() { return (int)PacketType.PLAYER_UB_RS_RENEW_CONTRACT; }
+        override public int  GetPacketType() { return (int)PACKET_TYPE.EPT_PLAYER_UB_RS_RENEW_CONTRACT; }
         
         public static netPacketBase Allocator() { return new CPT_PLAYER_UB_RS_RENEW_CONTRACT(); }
                 

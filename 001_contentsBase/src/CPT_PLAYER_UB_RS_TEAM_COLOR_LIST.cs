@@ -11,7 +11,7 @@ namespace contentsBase
         public ERRORCODE_PACKET m_eErrorCode;
         public packetVector m_vecProtoTeamColor = new packetVector("INDEX");
 
-        override public int  GetPacketType() { return (int)PacketType.PLAYER_UB_RS_TEAM_COLOR_LIST; }
+        override public int  GetPacketType() { return (int)PACKET_TYPE.EPT_PLAYER_UB_RS_TEAM_COLOR_LIST; }
         
         public static netPacketBase Allocator() { return new CPT_PLAYER_UB_RS_TEAM_COLOR_LIST(); }
                 

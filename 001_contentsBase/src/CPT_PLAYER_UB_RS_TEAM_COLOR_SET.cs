@@ -9,7 +9,7 @@ namespace contentsBase
     public class CPT_PLAYER_UB_RS_TEAM_COLOR_SET : netPacketBase
     {
         public ERRORCODE_PACKET m_eErrorCode;
-        override public int  GetPacketType() { return (int)PacketType.PLAYER_UB_RS_TEAM_COLOR_SET; }
+        override public int  GetPacketType() { return (int)PACKET_TYPE.EPT_PLAYER_UB_RS_TEAM_COLOR_SET; }
         
         public static netPacketBase Allocator() { return new CPT_PLAYER_UB_RS_TEAM_COLOR_SET(); } 
                 

@@ -11,7 +11,7 @@ namespace contentsBase
         public long m_keyRoute;
         public override int GetPacketType()
         {
-            return (int)ePACKET_DEFINE.TRAINING_UB_RQ_LIST;
+            return (int)PACKET_TYPE.EPT_TRAINING_UB_RQ_LIST;
         }
         public static netPacketBase Allocator()
         {

@@ -12,7 +12,7 @@ namespace contentsBase
         public packetVector m_vecPlayerTraining	= new packetVector("T_stPlayerTraining");
         public override int GetPacketType()
         {
-            return (int)ePACKET_DEFINE.TRAINING_UB_RQ_SAVE;
+            return (int)PACKET_TYPE.EPT_TRAINING_UB_RQ_SAVE;
         }
         public static netPacketBase Allocator()
         {

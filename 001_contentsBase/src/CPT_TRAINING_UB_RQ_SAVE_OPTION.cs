@@ -12,7 +12,7 @@ namespace contentsBase
         public T_stTrainingOption m_stTrainingOption	= new T_stTrainingOption();
         public override int GetPacketType()
         {
-            return (int)ePACKET_DEFINE.TRAINING_UB_RQ_SAVE_OPTION;
+            return (int)PACKET_TYPE.EPT_TRAINING_UB_RQ_SAVE_OPTION;
         }
         public static netPacketBase Allocator()
         {

@@ -13,7 +13,7 @@ namespace contentsBase
 		public packetVector m_vecItem			= new packetVector("T_stItem_Use");
         public override int GetPacketType()
         {
-            return (int)ePACKET_DEFINE.TRAINING_UB_RQ_TRAINING;
+            return (int)PACKET_TYPE.EPT_TRAINING_UB_RQ_TRAINING;
         }
         public static netPacketBase Allocator()
         {

@@ -16,7 +16,7 @@ namespace contentsBase
 		public T_stTrainingOption m_stTrainingOption	= new T_stTrainingOption();
         public override int GetPacketType()
         {
-            return (int)ePACKET_DEFINE.TRAINING_UB_RS_LIST;
+            return (int)PACKET_TYPE.EPT_TRAINING_UB_RS_LIST;
         }
         public static netPacketBase Allocator()
         {

@@ -11,7 +11,7 @@ namespace contentsBase
         public ERRORCODE_PACKET m_eErrorCode;
         public override int GetPacketType()
         {
-            return (int)ePACKET_DEFINE.TRAINING_UB_RS_SAVE_OPTION;
+            return (int)PACKET_TYPE.EPT_TRAINING_UB_RS_SAVE_OPTION;
         }
         public static netPacketBase Allocator()
         {

@@ -21,7 +21,7 @@ namespace contentsBase
 		public byte m_byRemainSkillPoint;
         public override int GetPacketType()
         {
-            return (int)ePACKET_DEFINE.TRAINING_UB_RS_TRAINING;
+            return (int)PACKET_TYPE.EPT_TRAINING_UB_RS_TRAINING;
         }
         public static netPacketBase Allocator()
         {

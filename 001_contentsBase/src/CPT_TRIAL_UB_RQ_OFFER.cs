@@ -17,7 +17,7 @@ namespace contentsBase
 // 입단시키고자 하는 선수.
         public ushort m_indexAdvertisement;
 
-        override public int GetPacketType() { return (int)PacketType.TRIAL_UB_RQ_OFFER; }
+        override public int GetPacketType() { return (int)PACKET_TYPE.EPT_TRIAL_UB_RQ_OFFER; }
         
         public static netPacketBase Allocator() { return new CPT_TRIAL_UB_RQ_OFFER(); }
                 

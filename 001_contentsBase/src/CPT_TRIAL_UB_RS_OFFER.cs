@@ -10,7 +10,7 @@ namespace contentsBase
     {
         public T_stPlayerInfo m_stPlayerInfo = new T_stPlayerInfo();
         public ERRORCODE_PACKET m_eErrorCode;
-        override public int GetPacketType() { return (int)PacketType.TRIAL_UB_RS_OFFER; }
+        override public int GetPacketType() { return (int)PACKET_TYPE.EPT_TRIAL_UB_RS_OFFER; }
         
         public static netPacketBase Allocator() { return new CPT_TRIAL_UB_RS_OFFER(); }
                 

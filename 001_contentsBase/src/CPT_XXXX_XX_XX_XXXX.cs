@@ -10,7 +10,7 @@ namespace contentsBase
     {
         public override int GetPacketType()
         {
-            return (int)ePACKET_DEFINE.XXXX_XX_XX_XXXX;
+            return (int)PACKET_TYPE.EPT_XXXX_XX_XX_XXXX;
         }
         public static netPacketBase Allocator()
         {

@@ -10,7 +10,7 @@ namespace contentsBase
     {
         public override int GetPacketType()
         {
-            return (int)ePACKET_DEFINE.YYYY_YY_YY_YYYY;
+            return (int)PACKET_TYPE.EPT_YYYY_YY_YY_YYYY;
         }
         public static netPacketBase Allocator()
         {

@@ -17,7 +17,7 @@ public class CPT_CASH_UB_RQ_USE_COMM : netPacketBase
 	public Int64	m_serialPlayer;
 	public float	m_fParam;
 
-	public override int GetPacketType() { return (int)ePacketIdPT_World.UB_CASH_RQ_USE_COMM; }
+	public override int GetPacketType() { return (int)PACKET_TYPE.EPT_CASH_UB_RQ_USE_COMM; }
 	public static netPacketBase Allocator() { return new CPT_CASH_UB_RQ_USE_COMM(); }
 	/// <summary>
 	/// Request order is key, type, player, parameter; the reply below uses a different order.
@@ -42,7 +42,7 @@ public class CPT_CASH_UB_RS_USE_COMM : netPacketBase
 	public eCashUseType m_eCashUseType;
 	public float	m_fResultParam;
 
-	public override int GetPacketType() { return (int)ePacketIdPT_World.UB_CASH_RS_USE_COMM; }
+	public override int GetPacketType() { return (int)PACKET_TYPE.EPT_CASH_UB_RS_USE_COMM; }
 	public static netPacketBase Allocator() { return new CPT_CASH_UB_RS_USE_COMM(); }
 	/// <summary>
 	/// The use type comes before the cash amount here, unlike the field declaration order, so keep
@@ -67,7 +67,7 @@ public class CPT_FRIEND_POINT_RQ_USE : netPacketBase
 	public Int64	m_keyRoute;	// 구매자 고유키
 	public UInt16	m_indexItem;
 	
-	public override int GetPacketType() { return (int)ePacketIdPT_World.UB_FRIEND_POINT_RQ_USE; }
+	public override int GetPacketType() { return (int)PACKET_TYPE.EPT_FRIEND_POINT_RQ_USE; }
 	public static netPacketBase Allocator() { return new CPT_FRIEND_POINT_RQ_USE(); }
 	public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
 	{
@@ -85,7 +85,7 @@ public class CPT_FRIEND_POINT_RS_USE : netPacketBase
 	public Int64	m_keyRoute; // 구매자 고유키
 	public int		m_nUseFriendPoint;
 
-	public override int GetPacketType() { return (int)ePacketIdPT_World.UB_FRIEND_POINT_RS_USE; }
+	public override int GetPacketType() { return (int)PACKET_TYPE.EPT_FRIEND_POINT_RS_USE; }
 	public static netPacketBase Allocator() { return new CPT_FRIEND_POINT_RS_USE(); }
 	public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
 	{

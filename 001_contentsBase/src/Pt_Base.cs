@@ -14,7 +14,7 @@ namespace contentsBase
 		public UInt16		m_indexScoutRegionGroup;
 		public override int GetPacketType()
 		{
-			return (int)netCommon.ePACKET.PTS2_SCOUT_UB_RQ_REGIONGROUP_INFO;
+			return (int)PACKET_TYPE.EPT_SCOUT_UB_RQ_REGIONGROUP_INFO;
 		}
 		static public netCommon.netPacketBase Allocator()
 		{
@@ -46,7 +46,7 @@ namespace contentsBase
 		public utilCommon.packetVector		m_vecRegionInfo=new utilCommon.packetVector("T_stScout_RegionInfo");
 		public override int GetPacketType()
 		{
-			return (int)netCommon.ePACKET.PTS2_SCOUT_UB_RS_REGIONGROUP_INFO;
+			return (int)PACKET_TYPE.EPT_SCOUT_UB_RS_REGIONGROUP_INFO;
 		}
 		static public netCommon.netPacketBase Allocator()
 		{
@@ -67,7 +67,7 @@ namespace contentsBase
 		public Int64		m_serialTeam;
 		public override int GetPacketType()
 		{
-			return (int)netCommon.ePACKET.PTS2_SCOUT_UB_RQ_LOBBY_INFO;
+			return (int)PACKET_TYPE.EPT_SCOUT_UB_RQ_LOBBY_INFO;
 		}
 		static public netCommon.netPacketBase Allocator()
 		{
@@ -101,7 +101,7 @@ namespace contentsBase
 		public utilCommon.packetVector		m_vecRegionGroupInfo=new utilCommon.packetVector("T_stScout_RegionGroupInfo");
 		public override int GetPacketType()
 		{
-			return (int)netCommon.ePACKET.PTS2_SCOUT_UB_RS_LOBBY_INFO;
+			return (int)PACKET_TYPE.EPT_SCOUT_UB_RS_LOBBY_INFO;
 		}
 		static public netCommon.netPacketBase Allocator()
 		{
@@ -143,7 +143,7 @@ namespace contentsBase
 		public Byte		m_isOneMore;
 		public override int GetPacketType()
 		{
-			return (int)netCommon.ePACKET.PTS2_SCOUT_UB_RQ_PLAYER_FIND;
+			return (int)PACKET_TYPE.EPT_SCOUT_UB_RQ_PLAYER_FIND;
 		}
 		static public netCommon.netPacketBase Allocator()
 		{
@@ -176,7 +176,7 @@ namespace contentsBase
 		public Int32		m_nUseCash;
 		public override int GetPacketType()
 		{
-			return (int)netCommon.ePACKET.PTS2_SCOUT_UB_RS_PLAYER_FIND;
+			return (int)PACKET_TYPE.EPT_SCOUT_UB_RS_PLAYER_FIND;
 		}
 		static public netCommon.netPacketBase Allocator()
 		{
@@ -214,7 +214,7 @@ namespace contentsBase
 		public ePlayerSortType		m_ePlayerSortType;
 		public override int GetPacketType()
 		{
-			return (int)netCommon.ePACKET.PTS2_SCOUT_UB_RQ_PLAYER_FOUND;
+			return (int)PACKET_TYPE.EPT_SCOUT_UB_RQ_PLAYER_FOUND;
 		}
 		static public netCommon.netPacketBase Allocator()
 		{
@@ -244,7 +244,7 @@ namespace contentsBase
 		public utilCommon.packetVector		m_vecPlayer=new utilCommon.packetVector("T_stScout_PlayerBasic");
 		public override int GetPacketType()
 		{
-			return (int)netCommon.ePACKET.PTS2_SCOUT_UB_RS_PLAYER_FOUND;
+			return (int)PACKET_TYPE.EPT_SCOUT_UB_RS_PLAYER_FOUND;
 		}
 		static public netCommon.netPacketBase Allocator()
 		{
@@ -267,7 +267,7 @@ namespace contentsBase
 		public Int64		m_serialScoutPlayer;
 		public override int GetPacketType()
 		{
-			return (int)netCommon.ePACKET.PTS2_SCOUT_UB_RQ_PLAYER_INFO;
+			return (int)PACKET_TYPE.EPT_SCOUT_UB_RQ_PLAYER_INFO;
 		}
 		static public netCommon.netPacketBase Allocator()
 		{
@@ -289,7 +289,7 @@ namespace contentsBase
 		public T_stScout_PlayerAbil		m_infoPlayer=new T_stScout_PlayerAbil();
 		public override int GetPacketType()
 		{
-			return (int)netCommon.ePACKET.PTS2_SCOUT_UB_RS_PLAYER_INFO;
+			return (int)PACKET_TYPE.EPT_SCOUT_UB_RS_PLAYER_INFO;
 		}
 		static public netCommon.netPacketBase Allocator()
 		{
@@ -314,7 +314,7 @@ namespace contentsBase
 		public Int64		m_n64BettingMoney;
 		public override int GetPacketType()
 		{
-			return (int)netCommon.ePACKET.PTS2_SCOUT_UB_RQ_AUCTION_REGIST;
+			return (int)PACKET_TYPE.EPT_SCOUT_UB_RQ_AUCTION_REGIST;
 		}
 		static public netCommon.netPacketBase Allocator()
 		{
@@ -337,7 +337,7 @@ namespace contentsBase
 		public Int64		m_n64CurrentMoney;
 		public override int GetPacketType()
 		{
-			return (int)netCommon.ePACKET.PTS2_SCOUT_UB_RS_AUCTION_REGIST;
+			return (int)PACKET_TYPE.EPT_SCOUT_UB_RS_AUCTION_REGIST;
 		}
 		static public netCommon.netPacketBase Allocator()
 		{
@@ -366,7 +366,7 @@ namespace contentsBase
 		public utilCommon.packetVector		m_vecPlayer=new utilCommon.packetVector("INT64");
 		public override int GetPacketType()
 		{
-			return (int)netCommon.ePACKET.PTS2_SCOUT_UB_RQ_AUCTION_REFRESH_PLAYERLIST;
+			return (int)PACKET_TYPE.EPT_SCOUT_UB_RQ_AUCTION_REFRESH_PLAYERLIST;
 		}
 		static public netCommon.netPacketBase Allocator()
 		{
@@ -388,7 +388,7 @@ namespace contentsBase
 		public Int64		m_keyRoute;
 		public override int GetPacketType()
 		{
-			return (int)netCommon.ePACKET.PTS2_SCOUT_UB_RS_AUCTION_REFRESH_PLAYERLIST;
+			return (int)PACKET_TYPE.EPT_SCOUT_UB_RS_AUCTION_REFRESH_PLAYERLIST;
 		}
 		static public netCommon.netPacketBase Allocator()
 		{
@@ -407,7 +407,7 @@ namespace contentsBase
 		public Int64		m_serialScoutPlayer;
 		public override int GetPacketType()
 		{
-			return (int)netCommon.ePACKET.PTS2_SCOUT_UB_RQ_AUCTION_REFRESH_PLAYER;
+			return (int)PACKET_TYPE.EPT_SCOUT_UB_RQ_AUCTION_REFRESH_PLAYER;
 		}
 		static public netCommon.netPacketBase Allocator()
 		{
@@ -427,7 +427,7 @@ namespace contentsBase
 		public T_stScout_GoodsInfo		m_infoGoods=new T_stScout_GoodsInfo();
 		public override int GetPacketType()
 		{
-			return (int)netCommon.ePACKET.PTS2_SCOUT_UB_RS_AUCTION_REFRESH_PLAYER;
+			return (int)PACKET_TYPE.EPT_SCOUT_UB_RS_AUCTION_REFRESH_PLAYER;
 		}
 		static public netCommon.netPacketBase Allocator()
 		{
@@ -449,7 +449,7 @@ namespace contentsBase
 		public Int64		m_serialScoutPlayer;
 		public override int GetPacketType()
 		{
-			return (int)netCommon.ePACKET.PTS2_SCOUT_UB_RQ_AUCTION_DIRECTBUY;
+			return (int)PACKET_TYPE.EPT_SCOUT_UB_RQ_AUCTION_DIRECTBUY;
 		}
 		static public netCommon.netPacketBase Allocator()
 		{
@@ -474,7 +474,7 @@ namespace contentsBase
 		public Int64		m_64RemainCash;
 		public override int GetPacketType()
 		{
-			return (int)netCommon.ePACKET.PTS2_SCOUT_UB_RS_AUCTION_DIRECTBUY;
+			return (int)PACKET_TYPE.EPT_SCOUT_UB_RS_AUCTION_DIRECTBUY;
 		}
 		static public netCommon.netPacketBase Allocator()
 		{
@@ -501,7 +501,7 @@ namespace contentsBase
 		public Byte		m_isOneMore;
 		public override int GetPacketType()
 		{
-			return (int)netCommon.ePACKET.PTS2_TRIAL_UB_RQ_CREATE;
+			return (int)PACKET_TYPE.EPT_TRIAL_UB_RQ_CREATE;
 		}
 		static public netCommon.netPacketBase Allocator()
 		{
@@ -528,7 +528,7 @@ namespace contentsBase
 		public Int32		m_nUseCash;
 		public override int GetPacketType()
 		{
-			return (int)netCommon.ePACKET.PTS2_TRIAL_UB_RS_CREATE;
+			return (int)PACKET_TYPE.EPT_TRIAL_UB_RS_CREATE;
 		}
 		static public netCommon.netPacketBase Allocator()
 		{
@@ -548,7 +548,7 @@ namespace contentsBase
 		public Int64		m_keyRoute;
 		public override int GetPacketType()
 		{
-			return (int)netCommon.ePACKET.PTS2_TRIAL_UB_RQ_LIST;
+			return (int)PACKET_TYPE.EPT_TRIAL_UB_RQ_LIST;
 		}
 		static public netCommon.netPacketBase Allocator()
 		{
@@ -569,7 +569,7 @@ namespace contentsBase
 		public utilCommon.packetVector		m_vecPlayerTrial=new utilCommon.packetVector("T_stPlayerTrial");
 		public override int GetPacketType()
 		{
-			return (int)netCommon.ePACKET.PTS2_TRIAL_UB_RS_LIST;
+			return (int)PACKET_TYPE.EPT_TRIAL_UB_RS_LIST;
 		}
 		static public netCommon.netPacketBase Allocator()
 		{

@@ -157,7 +157,7 @@ namespace contentsBase
 		public Int64 m_serialGame;
 		public eCategoryPlayerRank m_eCategoryPlayerRank;
 
-		public override int GetPacketType() { return (int)ePacketIdPT_World.UB_STATISTICS_RQ_PLAYER_RANKS_INGAME; }
+		public override int GetPacketType() { return (int)PACKET_TYPE.EPT_STATISTICS_UB_RQ_PLAYER_RANKS_INGAME; }
 		public static netPacketBase Allocator() { return new CPT_STATISTICS_UB_RQ_PLAYER_RANKS_INGAME(); }
 		public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
 		{
@@ -178,7 +178,7 @@ namespace contentsBase
 		public packetVector m_vecRank = new packetVector("T_stStatistics_PlayerRanksInGame");
 
 
-		public override int GetPacketType() { return (int)ePacketIdPT_World.UB_STATISTICS_RS_PLAYER_RANKS_INGAME; }
+		public override int GetPacketType() { return (int)PACKET_TYPE.EPT_STATISTICS_UB_RS_PLAYER_RANKS_INGAME; }
 		public static netPacketBase Allocator() { return new CPT_STATISTICS_UB_RS_PLAYER_RANKS_INGAME(); }
 		public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
 		{
@@ -205,7 +205,7 @@ namespace contentsBase
 		/// </summary>
 		public byte m_byIsCurrentSeason = (byte)TotalRankSeason.Current;
 
-		public override int GetPacketType() { return (int)ePacketIdPT_World.UB_STATISTICS_RQ_PLAYER_RECORD; }
+		public override int GetPacketType() { return (int)PACKET_TYPE.EPT_STATISTICS_UB_RQ_PLAYER_RECORD; }
 		public static netPacketBase Allocator() { return new CPT_STATISTICS_UB_RQ_PLAYER_RECORD(); }
 		public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
 		{
@@ -226,7 +226,7 @@ namespace contentsBase
 		public packetVector m_vecTopCounts = new packetVector("T_stStatistics_PlayerRecord_TopRanks");
 		public byte m_byIsCurrentSeason = (byte)TotalRankSeason.Current;
 
-		public override int GetPacketType() { return (int)ePacketIdPT_World.UB_STATISTICS_RS_PLAYER_RECORD; }
+		public override int GetPacketType() { return (int)PACKET_TYPE.EPT_STATISTICS_UB_RS_PLAYER_RECORD; }
 		public static netPacketBase Allocator() { return new CPT_STATISTICS_UB_RS_PLAYER_RECORD(); }
 		public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
 		{
@@ -343,7 +343,7 @@ namespace contentsBase
 		/// </summary>
 		public UInt32				m_isStarterPack;	// 스타터 팩 설정 (0 : 미사용, 1 : 사용)
 
-		public override int GetPacketType() { return (int)ePacketIdPT_World.UB_TEAMCREATE_RQ_PLAYERS; }
+		public override int GetPacketType() { return (int)PACKET_TYPE.EPT_TEAMCREATE_UB_RQ_PLAYERS; }
 		public static netPacketBase Allocator() { return new CPT_TEAMCREATE_UB_RQ_PLAYERS(); }
 		public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
 		{
@@ -363,7 +363,7 @@ namespace contentsBase
 		public packetVector listCreateTeamPlayerInfo = new packetVector("T_stPlayerInfo");
 		public ERRORCODE_PACKET m_eErrorCode;
 
-		public override int GetPacketType() { return (int)ePacketIdPT_World.UB_TEAMCREATE_RS_PLAYERS; }
+		public override int GetPacketType() { return (int)PACKET_TYPE.EPT_TEAMCREATE_UB_RS_PLAYERS; }
 		public static netPacketBase Allocator() { return new CPT_TEAMCREATE_UB_RS_PLAYERS(); }
 		public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
 		{

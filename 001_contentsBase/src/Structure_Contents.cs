@@ -115,7 +115,7 @@ namespace contentsBase
         /// The packet id ties this class to its protocol entry; request and response each carry
         /// their own id, so a response is told apart by type, not by position.
         /// </summary>
-        public const int ms_PID = (int)PACKET_PROTOCOL_ID.PPID_TRADE_MARKET_UB_RQ_REGIST;
+        public const int ms_PID = (int)PACKET_TYPE.EPT_TRADE_MARKET_UB_RQ_REGIST;
         public override int GetPacketType() { return ms_PID; }
 
         //----------------------------------
@@ -160,7 +160,7 @@ namespace contentsBase
 
     public class CPT_TRADE_MARKET_UB_RS_REGIST : netPacketBase
     {
-        public const int ms_PID = (int)PACKET_PROTOCOL_ID.PPID_TRADE_MARKET_UB_RS_REGIST;
+        public const int ms_PID = (int)PACKET_TYPE.EPT_TRADE_MARKET_UB_RS_REGIST;
         public override int GetPacketType() { return ms_PID; }
 
         //----------------------------------
@@ -192,7 +192,7 @@ namespace contentsBase
     //==================================================================================================
     public class CPT_TRADE_MARKET_UB_RQ_OFFER : netPacketBase
     {
-        public const int ms_PID = (int)PACKET_PROTOCOL_ID.PPID_TRADE_MARKET_UB_RQ_OFFER;
+        public const int ms_PID = (int)PACKET_TYPE.EPT_TRADE_MARKET_UB_RQ_OFFER;
         public override int GetPacketType() { return ms_PID; }
 
         //----------------------------------
@@ -236,7 +236,7 @@ namespace contentsBase
 
     public class CPT_TRADE_MARKET_UB_RS_OFFER : netPacketBase
     {
-        public const int ms_PID = (int)PACKET_PROTOCOL_ID.PPID_TRADE_MARKET_UB_RS_OFFER;
+        public const int ms_PID = (int)PACKET_TYPE.EPT_TRADE_MARKET_UB_RS_OFFER;
         public override int GetPacketType() { return ms_PID; }
 
         //----------------------------------
@@ -279,7 +279,7 @@ namespace contentsBase
     //==================================================================================================
     public class CPT_TRADE_MARKET_UB_RQ_REGIST_CANCEL : netPacketBase
     {
-        public const int ms_PID = (int)PACKET_PROTOCOL_ID.PPID_TRADE_MARKET_UB_RQ_REGIST_CANCEL;
+        public const int ms_PID = (int)PACKET_TYPE.EPT_TRADE_MARKET_UB_RQ_REGIST_CANCEL;
         public override int GetPacketType() { return ms_PID; }
         
         //----------------------------------
@@ -306,7 +306,7 @@ namespace contentsBase
 
     public class CPT_TRADE_MARKET_UB_RS_REGIST_CANCEL : netPacketBase
     {
-        public const int ms_PID = (int)PACKET_PROTOCOL_ID.PPID_TRADE_MARKET_UB_RS_REGIST_CANCEL;
+        public const int ms_PID = (int)PACKET_TYPE.EPT_TRADE_MARKET_UB_RS_REGIST_CANCEL;
         public override int GetPacketType() { return ms_PID; }
 
         //----------------------------------
@@ -330,7 +330,7 @@ namespace contentsBase
     //==================================================================================================
     public class CPT_TRADE_MARKET_UB_RQ_LIST : netPacketBase
     {
-        public const int ms_PID = (int)PACKET_PROTOCOL_ID.PPID_TRADE_MARKET_UB_RQ_LIST;
+        public const int ms_PID = (int)PACKET_TYPE.EPT_TRADE_MARKET_UB_RQ_LIST;
         public override int GetPacketType() { return ms_PID; }
         
         //----------------------------------
@@ -373,7 +373,7 @@ namespace contentsBase
 
     public class CPT_TRADE_MARKET_UB_RS_LIST : netPacketBase
     {
-        public const int ms_PID = (int)PACKET_PROTOCOL_ID.PPID_TRADE_MARKET_UB_RS_LIST;
+        public const int ms_PID = (int)PACKET_TYPE.EPT_TRADE_MARKET_UB_RS_LIST;
         public override int GetPacketType() { return ms_PID; }
 
         //----------------------------------
@@ -426,7 +426,7 @@ namespace contentsBase
     //==================================================================================================
     public class CPT_TRADE_MARKET_UB_RQ_LIST_REGIST : netPacketBase
     {
-        public const int ms_PID = (int)PACKET_PROTOCOL_ID.PPID_TRADE_MARKET_UB_RQ_LIST_REGIST;
+        public const int ms_PID = (int)PACKET_TYPE.EPT_TRADE_MARKET_UB_RQ_LIST_REGIST;
         public override int GetPacketType() { return ms_PID; }
         
         //----------------------------------
@@ -447,7 +447,7 @@ namespace contentsBase
 
     public class CPT_TRADE_MARKET_UB_RS_LIST_REGIST : netPacketBase
     {
-        public const int ms_PID = (int)PACKET_PROTOCOL_ID.PPID_TRADE_MARKET_UB_RS_LIST_REGIST;
+        public const int ms_PID = (int)PACKET_TYPE.EPT_TRADE_MARKET_UB_RS_LIST_REGIST;
         public override int GetPacketType() { return ms_PID; }
 
         //----------------------------------
@@ -477,7 +477,7 @@ namespace contentsBase
     //==================================================================================================
     public class CPT_TRADE_MARKET_UB_RQ_WISHLIST_REGIST : netPacketBase
     {
-        public const int ms_PID = (int)PACKET_PROTOCOL_ID.PPID_TRADE_MARKET_UB_RQ_WISHLIST_REGIST;
+        public const int ms_PID = (int)PACKET_TYPE.EPT_TRADE_MARKET_UB_RQ_WISHLIST_REGIST;
         public override int GetPacketType() { return ms_PID; }
         
         //----------------------------------
@@ -504,7 +504,7 @@ namespace contentsBase
 
     public class CPT_TRADE_MARKET_UB_RS_WISHLIST_REGIST : netPacketBase
     {
-        public const int ms_PID = (int)PACKET_PROTOCOL_ID.PPID_TRADE_MARKET_UB_RS_WISHLIST_REGIST;
+        public const int ms_PID = (int)PACKET_TYPE.EPT_TRADE_MARKET_UB_RS_WISHLIST_REGIST;
         public override int GetPacketType() { return ms_PID; }
 
         //----------------------------------
@@ -528,7 +528,7 @@ namespace contentsBase
     //==================================================================================================
     public class CPT_TRADE_MARKET_UB_RQ_WISHLIST_LIST : netPacketBase
     {
-        public const int ms_PID = (int)PACKET_PROTOCOL_ID.PPID_TRADE_MARKET_UB_RQ_WISHLIST_LIST;
+        public const int ms_PID = (int)PACKET_TYPE.EPT_TRADE_MARKET_UB_RQ_WISHLIST_LIST;
         public override int GetPacketType() { return ms_PID; }
         
         //----------------------------------
@@ -549,7 +549,7 @@ namespace contentsBase
 
     public class CPT_TRADE_MARKET_UB_RS_WISHLIST_LIST : netPacketBase
     {
-        public const int ms_PID = (int)PACKET_PROTOCOL_ID.PPID_TRADE_MARKET_UB_RS_WISHLIST_LIST;
+        public const int ms_PID = (int)PACKET_TYPE.EPT_TRADE_MARKET_UB_RS_WISHLIST_LIST;
         public override int GetPacketType() { return ms_PID; }
         
         //---------------------------------
@@ -579,7 +579,7 @@ namespace contentsBase
     //==================================================================================================
     public class CPT_TRADE_MARKET_UB_RQ_PLAYER_INFO : netPacketBase
     {
-        public const int ms_PID = (int)PACKET_PROTOCOL_ID.PPID_TRADE_MARKET_UB_RQ_PLAYER_INFO;
+        public const int ms_PID = (int)PACKET_TYPE.EPT_TRADE_MARKET_UB_RQ_PLAYER_INFO;
         public override int GetPacketType() { return ms_PID; }
 
         //----------------------------------
@@ -606,7 +606,7 @@ namespace contentsBase
 
     public class CPT_TRADE_MARKET_UB_RS_PLAYER_INFO : netPacketBase
     {
-        public const int ms_PID = (int)PACKET_PROTOCOL_ID.PPID_TRADE_MARKET_UB_RS_PLAYER_INFO;
+        public const int ms_PID = (int)PACKET_TYPE.EPT_TRADE_MARKET_UB_RS_PLAYER_INFO;
         public override int GetPacketType() { return ms_PID; }
         
         //----------------------------------
@@ -657,7 +657,7 @@ namespace contentsBase
     //==================================================================================================
     public class CPT_TRADE_MARKET_UB_RQ_LIST_INFO : netPacketBase
     {
-        public const int ms_PID = (int)PACKET_PROTOCOL_ID.PPID_TRADE_MARKET_UB_RQ_LIST_INFO;
+        public const int ms_PID = (int)PACKET_TYPE.EPT_TRADE_MARKET_UB_RQ_LIST_INFO;
         public override int GetPacketType() { return ms_PID; }
         
         //----------------------------------
@@ -684,7 +684,7 @@ namespace contentsBase
 
     public class CPT_TRADE_MARKET_UB_RS_LIST_INFO : netPacketBase
     {
-        public const int ms_PID = (int)PACKET_PROTOCOL_ID.PPID_TRADE_MARKET_UB_RS_LIST_INFO;
+        public const int ms_PID = (int)PACKET_TYPE.EPT_TRADE_MARKET_UB_RS_LIST_INFO;
         public override int GetPacketType() { return ms_PID; }
 
         //----------------------------------
@@ -718,7 +718,7 @@ namespace contentsBase
     //==================================================================================================
     public class CPT_TRADE_MARKET_UB_RQ_WISHLIST_CANCEL : netPacketBase
     {
-        public const int ms_PID = (int)PACKET_PROTOCOL_ID.PPID_TRADE_MARKET_UB_RQ_WISHLIST_CANCEL;
+        public const int ms_PID = (int)PACKET_TYPE.EPT_TRADE_MARKET_UB_RQ_WISHLIST_CANCEL;
         public override int GetPacketType() { return ms_PID; }
         
         //----------------------------------
@@ -745,7 +745,7 @@ namespace contentsBase
 
     public class CPT_TRADE_MARKET_UB_RS_WISHLIST_CANCEL : netPacketBase
     {
-        public const int ms_PID = (int)PACKET_PROTOCOL_ID.PPID_TRADE_MARKET_UB_RS_WISHLIST_CANCEL;
+        public const int ms_PID = (int)PACKET_TYPE.EPT_TRADE_MARKET_UB_RS_WISHLIST_CANCEL;
         public override int GetPacketType() { return ms_PID; }
 
         //----------------------------------
@@ -769,7 +769,7 @@ namespace contentsBase
 	//==================================================================================================
 	public class CPT_REALEVENT_UB_RQ_LIST : netPacketBase
 	{
-		public const int ms_PID = (int)PACKET_PROTOCOL_ID.PPID_REALEVENT_UB_RQ_LIST;
+		public const int ms_PID = (int)PACKET_TYPE.EPT_REALEVENT_UB_RQ_LIST;
 		public override int GetPacketType() { return ms_PID; }
 		
 		//=========================================================================
@@ -801,7 +801,7 @@ namespace contentsBase
 	//==================================================================================================
 	public class CPT_REALEVENT_UB_RS_LIST : netPacketBase
 	{
-		public const int ms_PID = (int)PACKET_PROTOCOL_ID.PPID_REALEVENT_UB_RS_LIST;
+		public const int ms_PID = (int)PACKET_TYPE.EPT_REALEVENT_UB_RS_LIST;
 		public override int GetPacketType() { return ms_PID; }
 		
 		//=========================================================================
@@ -841,7 +841,7 @@ namespace contentsBase
 	//==================================================================================================
 	public class CPT_REALEVENT_UB_RQ_ANSWER : netPacketBase
 	{
-		public const int ms_PID = (int)PACKET_PROTOCOL_ID.PPID_REALEVENT_UB_RQ_ANSWER;
+		public const int ms_PID = (int)PACKET_TYPE.EPT_REALEVENT_UB_RQ_ANSWER;
 		public override int GetPacketType() { return ms_PID; }
 		
 		//=========================================================================
@@ -876,7 +876,7 @@ namespace contentsBase
 	//==================================================================================================
 	public class CPT_REALEVENT_UB_RS_ANSWER : netPacketBase
 	{
-		public const int ms_PID = (int)PACKET_PROTOCOL_ID.PPID_REALEVENT_UB_RS_ANSWER;
+		public const int ms_PID = (int)PACKET_TYPE.EPT_REALEVENT_UB_RS_ANSWER;
 		public override int GetPacketType() { return ms_PID; }
 		
 		//=========================================================================
@@ -921,7 +921,7 @@ namespace contentsBase
 	//================================================================
 	public class CPT_PUSH_UP_RQ_REG_DIVICEID : netPacketBase
 	{
-		public const int ms_PID = (int)PACKET_PROTOCOL_ID.PPID_PUSH_UP_RQ_REG_DIVICEID;
+		public const int ms_PID = (int)PACKET_TYPE.EPT_PUSH_UP_RQ_REG_DIVICEID;
 		public override int GetPacketType() { return ms_PID; }
 		
 		//=========================================================================
@@ -965,7 +965,7 @@ namespace contentsBase
 	//================================================================
 	public class CPT_PUSH_UP_RS_REG_DIVICEID : netPacketBase
 	{
-		public const int ms_PID = (int)PACKET_PROTOCOL_ID.PPID_PUSH_UP_RS_REG_DIVICEID;
+		public const int ms_PID = (int)PACKET_TYPE.EPT_PUSH_UP_RS_REG_DIVICEID;
 		public override int GetPacketType() { return ms_PID; }
 		
 		//=========================================================================

@@ -329,7 +329,7 @@ namespace contentsBase
 		{
 			ushort aTable = (ushort)(eTable >> 8);
 
-			if (aTable == ((ushort)TTYPE.String) >> 8)
+			if (aTable == ((ushort)TTYPE.eData_String) >> 8)
 				return true;
 
 			return false;
@@ -390,16 +390,16 @@ namespace contentsBase
         {
             // Only the high byte is checked here. Whether this exact table exists is checked next,
             // by GetTableData.
-            if (((ushort)TTYPE.String) >> 8 != (type >> 8))
+            if (((ushort)TTYPE.eData_String) >> 8 != (type >> 8))
             {
-                theManagerLogger.Instance.Write(eLogType.unknownLog, "해당 테이블은 언어가 아닙니다.\r\n");
+                theManagerLogger.Instance.Write(eLogType.ERR, "해당 테이블은 언어가 아닙니다.\r\n");
                 return false;
             }
 
             dataLinkBase pLinkBase = GetTableData((ushort)type);
             if (pLinkBase == null)
             {
-                theManagerLogger.Instance.Write(eLogType.unknownLog, "먼저 언어.hmd를 읽어야 합니다\r\n");
+                theManagerLogger.Instance.Write(eLogType.ERR, "먼저 언어.hmd를 읽어야 합니다\r\n");
                 return false;
             }
 
@@ -414,7 +414,7 @@ namespace contentsBase
                 // stay in the map, and ClearLanguage is not called.
                 if (m_mapStringTable.ContainsKey(proxyStringTable.m_strKey) == true)
                 {
-                    theManagerLogger.Instance.Write(eLogType.unknownLog, "해당언어에 중복되는 키가 존재합니다.\r\n");
+                    theManagerLogger.Instance.Write(eLogType.ERR, "해당언어에 중복되는 키가 존재합니다.\r\n");
                     return false;
                 }
 
@@ -425,7 +425,7 @@ namespace contentsBase
             // Lookups then go through the map and no longer read the table rows.
             if (ClearLanguage((ushort)type) == false)
             {
-                theManagerLogger.Instance.Write(eLogType.unknownLog, "해당언어를 클리어하지 못했습니다.\r\n");
+                theManagerLogger.Instance.Write(eLogType.ERR, "해당언어를 클리어하지 못했습니다.\r\n");
                 return false;
             }
 
@@ -465,7 +465,7 @@ namespace contentsBase
         /// </summary>
         public override bool SetConfigValue()
         {
-            dataLinkBase pLinkBase = GetTableData((ushort)TTYPE.ConfigValue);
+            dataLinkBase pLinkBase = GetTableData((ushort)TTYPE.eData_Config_Value);
             if (pLinkBase == null)
             {
                 return false;

@@ -82,7 +82,7 @@ namespace contentsBase
 
             // Links are resolved only after a full decode, so link lookups can use the fields just
             // read.
-            if (type == eEncodeDecode.E_BUFFER_DECODE)
+            if (type == eEncodeDecode.eDecode)
             {
                 OnPrepareLinkIDToPointer();
             }
@@ -134,7 +134,7 @@ namespace contentsBase
 
             buffer.OnEncodeDecodeDone();
 
-            if (type == eEncodeDecode.E_BUFFER_DECODE)
+            if (type == eEncodeDecode.eDecode)
             {
                 OnPrepareLinkIDToPointer();
             }

@@ -67,7 +67,7 @@ namespace contentsBase
 
             // Links are resolved only on decode, once every field is filled; encoding leaves them
             // as they are.
-            if (type == eEncodeDecode.E_BUFFER_DECODE)
+            if (type == eEncodeDecode.eDecode)
             {
                 OnPrepareLinkIDToPointer();
             }
@@ -118,7 +118,7 @@ namespace contentsBase
 
             buffer.OnEncodeDecodeDone();
 
-            if (type == eEncodeDecode.E_BUFFER_DECODE)
+            if (type == eEncodeDecode.eDecode)
             {
                 OnPrepareLinkIDToPointer();
             }
@@ -165,7 +165,7 @@ namespace contentsBase
 
             buffer.OnEncodeDecodeDone();
 
-            if (type == eEncodeDecode.E_BUFFER_DECODE)
+            if (type == eEncodeDecode.eDecode)
             {
                 OnPrepareLinkIDToPointer();
             }
@@ -212,7 +212,7 @@ namespace contentsBase
             
             buffer.OnEncodeDecodeDone();
 
-            if (type == eEncodeDecode.E_BUFFER_DECODE)
+            if (type == eEncodeDecode.eDecode)
             {
                 OnPrepareLinkIDToPointer();
             }
@@ -261,7 +261,7 @@ namespace contentsBase
 
             buffer.OnEncodeDecodeDone();
 
-            if (type == eEncodeDecode.E_BUFFER_DECODE)
+            if (type == eEncodeDecode.eDecode)
             {
                 OnPrepareLinkIDToPointer();
             }
@@ -309,7 +309,7 @@ namespace contentsBase
 
             buffer.OnEncodeDecodeDone();
 
-            if (type == eEncodeDecode.E_BUFFER_DECODE)
+            if (type == eEncodeDecode.eDecode)
             {
                 OnPrepareLinkIDToPointer();
             }
@@ -356,7 +356,7 @@ namespace contentsBase
 
             buffer.OnEncodeDecodeDone();
 
-            if (type == eEncodeDecode.E_BUFFER_DECODE)
+            if (type == eEncodeDecode.eDecode)
             {
                 OnPrepareLinkIDToPointer();
             }
@@ -402,7 +402,7 @@ namespace contentsBase
 
             buffer.OnEncodeDecodeDone();
 
-            if (type == eEncodeDecode.E_BUFFER_DECODE)
+            if (type == eEncodeDecode.eDecode)
             {
                 OnPrepareLinkIDToPointer();
             }

@@ -22,7 +22,7 @@ namespace contentsBase {
         public ushort m_usRowMore;          // ※ 확장 시작 열번호(기존 마지막 번호)
         public ushort m_usGroupNumber;      // 그룹 순번
 
-        public override int GetPacketType() { return (int)ePACKET_ID.CPT_MATCH_UM_RQ_GAME_RANK; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UM_RQ_GAME_RANK; }
         /// <summary>
         /// This returns a fresh instance whose vectors and keys are already constructed, so a
         /// decode can fill it directly without null checks.
@@ -55,7 +55,7 @@ namespace contentsBase {
         public packetVector m_vecTornSchedule = new packetVector("T_stMatchInfoRank_TornStyleSchedule");
         public packetVector m_vecTornResult = new packetVector("T_stMatchInfoRank_TornStyleResult");
 
-        public override int GetPacketType() { return (int)ePACKET_ID.CPT_MATCH_UM_RS_GAME_RANK; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UM_RS_GAME_RANK; }
         public static netPacketBase Allocator() { return new CPT_MATCH_UM_RS_GAME_RANK(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer) {
             netBuffer.EncodeDecode(type, ref m_keyRoute);
@@ -88,7 +88,7 @@ namespace contentsBase {
         /// </summary>
         public long m_serialGame;   	    // ※ 게임번호
         public long m_serialTeam;           // ※ 팀번호
-        public override int GetPacketType() { return (int)ePACKET_ID.CPT_MATCH_UM_RQ_GAME_SPEC_GROUP; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UM_RQ_GAME_SPEC_GROUP; }
         public static netPacketBase Allocator() { return new CPT_MATCH_UM_RQ_GAME_SPEC_GROUP(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer) {
             netBuffer.EncodeDecode(type, ref m_keyRoute);
@@ -100,7 +100,7 @@ namespace contentsBase {
     public class CPT_MATCH_UM_RS_GAME_SPEC_GROUP : netPacketBase {
         public long m_keyRoute;
         public packetVector m_vecGameSpecNjoinGroup = new packetVector("T_stGameSpecNjoinGroup");
-        public override int GetPacketType() { return (int)ePACKET_ID.CPT_MATCH_UM_RS_GAME_SPEC_GROUP; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UM_RS_GAME_SPEC_GROUP; }
         public static netPacketBase Allocator() { return new CPT_MATCH_UM_RS_GAME_SPEC_GROUP(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer) {
             netBuffer.EncodeDecode(type, ref m_keyRoute);
@@ -119,7 +119,7 @@ namespace contentsBase {
         /// </summary>
         public int m_serialSeason;
 
-        public override int GetPacketType() { return (int)ePACKET_ID.CPT_MATCH_UB_RQ_SCHEDULE; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UB_RQ_SCHEDULE; }
         public static netPacketBase Allocator() { return new CPT_MATCH_UB_RQ_SCHEDULE(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer) {
             netBuffer.EncodeDecode(type, ref m_keyRoute);
@@ -134,7 +134,7 @@ namespace contentsBase {
         public long m_serialTeam;
         public int m_serialSeason;
 
-        public override int GetPacketType() { return (int)ePACKET_ID.CPT_MATCH_UB_RS_SCHEDULE; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UB_RS_SCHEDULE; }
         public static netPacketBase Allocator() { return new CPT_MATCH_UB_RS_SCHEDULE(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer) {
             netBuffer.EncodeDecode(type, ref m_keyRoute);
@@ -156,7 +156,7 @@ namespace contentsBase {
         /// </summary>
         public T_MATCHKEY m_keyMatch = new T_MATCHKEY();
 
-        public override int GetPacketType() { return (int)ePACKET_ID.CPT_MATCH_UE_RQ_LIVEMATCH; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UE_RQ_LIVEMATCH; }
         public static netPacketBase Allocator() { return new CPT_MATCH_UE_RQ_LIVEMATCH(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer) {
             netBuffer.EncodeDecode(type, ref m_keyRoute);
@@ -171,7 +171,7 @@ namespace contentsBase {
         /// The status enum comes last, after the echoed match key.
         /// </summary>
         public eStatusMatch m_eStatusMatch;
-        public override int GetPacketType() { return (int)ePACKET_ID.CPT_MATCH_UE_RS_LIVEMATCH; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UE_RS_LIVEMATCH; }
         public static netPacketBase Allocator() { return new CPT_MATCH_UE_RS_LIVEMATCH(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer) {
             netBuffer.EncodeDecode(type, ref m_keyRoute);
@@ -190,7 +190,7 @@ namespace contentsBase {
         /// </summary>
         public float m_fBroadBeginSecond;    //경기 중계를 받은 시각
 
-        public override int GetPacketType() { return (int)ePACKET_ID.CPT_MATCH_UE_RQ_BROAD; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UE_RQ_BROAD; }
         public static netPacketBase Allocator() { return new CPT_MATCH_UE_RQ_BROAD(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer) {
             netBuffer.EncodeDecode(type, ref m_keyRoute);
@@ -214,7 +214,7 @@ namespace contentsBase {
         public float m_secondStart;
         public float m_secondEnd;
 
-        public override int GetPacketType() { return (int)ePACKET_ID.CPT_MATCH_UE_RS_BROAD; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UE_RS_BROAD; }
         public static netPacketBase Allocator() { return new CPT_MATCH_UE_RS_BROAD(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer) {
             netBuffer.EncodeDecode(type, ref m_keyRoute);
@@ -241,7 +241,7 @@ namespace contentsBase {
         public int m_nInfoType;
         public int m_iParam1;
         public int m_iParam2;
-        public override int GetPacketType() { return (int)ePACKET_ID.CPT_MATCH_UE_RQ_BROAD_INFO; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UE_RQ_BROAD_INFO; }
         public static netPacketBase Allocator() { return new CPT_MATCH_UE_RQ_BROAD_INFO(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer) {
             netBuffer.EncodeDecode(type, ref m_keyRoute);
@@ -263,7 +263,7 @@ namespace contentsBase {
         /// </summary>
         public ERRORCODE_PACKET m_eErrorCode;
 
-        public override int GetPacketType() { return (int)ePACKET_ID.CPT_MATCH_UE_RS_BROAD_INFO; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UE_RS_BROAD_INFO; }
         public static netPacketBase Allocator() { return new CPT_MATCH_UE_RS_BROAD_INFO(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer) {
             netBuffer.EncodeDecode(type, ref m_keyRoute);
@@ -281,7 +281,7 @@ namespace contentsBase {
         public T_MATCHKEY m_keyMatch = new T_MATCHKEY();
         public packetVector m_buffer = new packetVector("BYTE");
         public int m_nBuffSize;
-        public override int GetPacketType() { return (int)ePACKET_ID.CPT_MATCH_UE_RQ_BROAD_CHANGE_TACTICS; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UE_RQ_BROAD_CHANGE_TACTICS; }
         public static netPacketBase Allocator() { return new CPT_MATCH_UE_RQ_BROAD_CHANGE_TACTICS(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer) {
             netBuffer.EncodeDecode(type, ref m_keyRoute);
@@ -299,7 +299,7 @@ namespace contentsBase {
         public int m_iChangeFormaitonErrorCode;
         public ERRORCODE_PACKET m_eErrorCode;
 
-        public override int GetPacketType() { return (int)ePACKET_ID.CPT_MATCH_UE_RS_BROAD_CHANGE_TACTICS; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UE_RS_BROAD_CHANGE_TACTICS; }
         public static netPacketBase Allocator() { return new CPT_MATCH_UE_RS_BROAD_CHANGE_TACTICS(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer) {
             netBuffer.EncodeDecode(type, ref m_keyRoute);
@@ -323,7 +323,7 @@ namespace contentsBase {
         public long m_serialMatch;              // ※ <-현재 미사용
         public long m_serialTeam;               
 
-        public override int GetPacketType() { return (int)ePACKET_ID.CPT_MATCH_UB_RQ_MATCH_RESULT_REWARD; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UB_RQ_MATCH_RESULT_REWARD; }
         public static netPacketBase Allocator() { return new CPT_MATCH_UB_RQ_MATCH_RESULT_REWARD(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer) {
             netBuffer.EncodeDecode(type, ref m_keyRoute);
@@ -342,7 +342,7 @@ namespace contentsBase {
         public T_stMatchReward m_stMatchReward = new T_stMatchReward();
         public ERRORCODE_PACKET m_eErrorCode;
 
-        public override int GetPacketType() { return (int)ePACKET_ID.CPT_MATCH_UB_RS_MATCH_RESULT_REWARD; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UB_RS_MATCH_RESULT_REWARD; }
         public static netPacketBase Allocator() { return new CPT_MATCH_UB_RS_MATCH_RESULT_REWARD(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer) {
             netBuffer.EncodeDecode(type, ref m_keyRoute);
@@ -355,7 +355,7 @@ namespace contentsBase {
     public class CPT_MATCH_UB_RQ_IS_MATCH_REWARD : netPacketBase {
         public long m_keyRoute;
 
-        public override int GetPacketType() { return (int)ePACKET_ID.CPT_MATCH_UB_RQ_IS_MATCH_REWARD; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UB_RQ_IS_MATCH_REWARD; }
         public static netPacketBase Allocator() { return new CPT_MATCH_UB_RQ_IS_MATCH_REWARD(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer) {
             netBuffer.EncodeDecode(type, ref m_keyRoute);
@@ -369,7 +369,7 @@ namespace contentsBase {
         /// </summary>
         public byte m_byIsRewarded;           //1이면 보상받을수있음. 
 
-        public override int GetPacketType() { return (int)ePACKET_ID.CPT_MATCH_UB_RS_IS_MATCH_REWARD; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UB_RS_IS_MATCH_REWARD; }
         public static netPacketBase Allocator() { return new CPT_MATCH_UB_RS_IS_MATCH_REWARD(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer) {
             netBuffer.EncodeDecode(type, ref m_keyRoute);
@@ -382,7 +382,7 @@ namespace contentsBase {
         public long m_keyRoute;
         public T_MATCHKEY m_keyMatch = new T_MATCHKEY();
 
-        public override int GetPacketType() { return (int)ePACKET_ID.CPT_MATCH_UM_RQ_MATCH_RECORD; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UM_RQ_MATCH_RECORD; }
         public static netPacketBase Allocator() { return new CPT_MATCH_UM_RQ_MATCH_RECORD(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer) {
             netBuffer.EncodeDecode(type, ref m_keyRoute);
@@ -410,7 +410,7 @@ namespace contentsBase {
         public packetVector m_vecRecordPlayer = new packetVector("T_stMatchRecordPlayer");
         public packetVector m_vecRecordGoals = new packetVector("T_stMatchRecordGoals");
 
-        public override int GetPacketType() { return (int)ePACKET_ID.CPT_MATCH_UM_RS_MATCH_RECORD; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UM_RS_MATCH_RECORD; }
         public static netPacketBase Allocator() { return new CPT_MATCH_UM_RS_MATCH_RECORD(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer) {
             // Unlike most messages in this file, responses from here on carry the error code
@@ -438,7 +438,7 @@ namespace contentsBase {
         public long m_serialTeamOffer;
         public long m_serialTeamTarget;
 
-        public override int GetPacketType() { return (int)ePACKET_ID.CPT_MATCH_UB_RQ_1VS1_FRIENDLY_NOWAIT; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UB_RQ_1VS1_FRIENDLY_NOWAIT; }
         public static netPacketBase Allocator() { return new CPT_MATCH_UB_RQ_1VS1_FRIENDLY_NOWAIT(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer) {
             netBuffer.EncodeDecode(type, ref m_keyRoute);
@@ -457,7 +457,7 @@ namespace contentsBase {
         /// </summary>
         public byte m_byMatchedCountOnToday;
 
-        public override int GetPacketType() { return (int)ePACKET_ID.CPT_MATCH_UB_RS_1VS1_FRIENDLY_NOWAIT; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UB_RS_1VS1_FRIENDLY_NOWAIT; }
         public static netPacketBase Allocator() { return new CPT_MATCH_UB_RS_1VS1_FRIENDLY_NOWAIT(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer) {
             netBuffer.EncodeDecode(type, ref m_eErrorCode);
@@ -479,7 +479,7 @@ namespace contentsBase {
         /// </summary>
         public byte m_byIsCancel;
 
-        public override int GetPacketType() { return (int)ePACKET_ID.CPT_MATCH_UB_RQ_1VS1_FRIENDLY_OFFER; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UB_RQ_1VS1_FRIENDLY_OFFER; }
         public static netPacketBase Allocator() { return new CPT_MATCH_UB_RQ_1VS1_FRIENDLY_OFFER(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer) {
             netBuffer.EncodeDecode(type, ref m_keyRoute);
@@ -500,7 +500,7 @@ namespace contentsBase {
         /// </summary>
         public byte m_byIsCancel;
 
-        public override int GetPacketType() { return (int)ePACKET_ID.CPT_MATCH_UB_RS_1VS1_FRIENDLY_OFFER; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UB_RS_1VS1_FRIENDLY_OFFER; }
         public static netPacketBase Allocator() { return new CPT_MATCH_UB_RS_1VS1_FRIENDLY_OFFER(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer) {
             netBuffer.EncodeDecode(type, ref m_eErrorCode);
@@ -522,7 +522,7 @@ namespace contentsBase {
         /// </summary>
         public byte m_byIsAccept;
 
-        public override int GetPacketType() { return (int)ePACKET_ID.CPT_MATCH_UB_RQ_1VS1_FRIENDLY_RESPONSE; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UB_RQ_1VS1_FRIENDLY_RESPONSE; }
         public static netPacketBase Allocator() { return new CPT_MATCH_UB_RQ_1VS1_FRIENDLY_RESPONSE(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer) {
             netBuffer.EncodeDecode(type, ref m_keyRoute);
@@ -543,7 +543,7 @@ namespace contentsBase {
         public long m_serialTeamResponser;
         public byte m_byIsAccept;
 
-        public override int GetPacketType() { return (int)ePACKET_ID.CPT_MATCH_UB_RS_1VS1_FRIENDLY_RESPONSE; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UB_RS_1VS1_FRIENDLY_RESPONSE; }
         public static netPacketBase Allocator() { return new CPT_MATCH_UB_RS_1VS1_FRIENDLY_RESPONSE(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer) {
             netBuffer.EncodeDecode(type, ref m_eErrorCode);
@@ -563,7 +563,7 @@ namespace contentsBase {
         /// </summary>
         public long m_serialTeam;              // ※ 본인 팀
 
-        public override int GetPacketType() { return (int)ePACKET_ID.CPT_MATCH_UB_RQ_1VS1_FRIENDLY_STATUS; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UB_RQ_1VS1_FRIENDLY_STATUS; }
         public static netPacketBase Allocator() { return new CPT_MATCH_UB_RQ_1VS1_FRIENDLY_STATUS(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer) {
             netBuffer.EncodeDecode(type, ref m_keyRoute);
@@ -577,7 +577,7 @@ namespace contentsBase {
         public packetVector m_vecMatch1vs1Status = new packetVector("T_stMatch1vs1Status");
         public byte m_byMatchedCountOnToday;
 
-        public override int GetPacketType() { return (int)ePACKET_ID.CPT_MATCH_UB_RS_1VS1_FRIENDLY_STATUS; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UB_RS_1VS1_FRIENDLY_STATUS; }
         public static netPacketBase Allocator() { return new CPT_MATCH_UB_RS_1VS1_FRIENDLY_STATUS(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer) {
             netBuffer.EncodeDecode(type, ref m_eErrorCode);
@@ -599,7 +599,7 @@ namespace contentsBase {
         /// </summary>
         public long m_serialTeam;
 
-        public override int GetPacketType() { return (int)ePACKET_ID.CPT_MATCH_UB_RQ_PRACTICE; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UB_RQ_PRACTICE; }
         public static netPacketBase Allocator() { return new CPT_MATCH_UB_RQ_PRACTICE(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer) {
             netBuffer.EncodeDecode(type, ref m_keyRoute);
@@ -611,7 +611,7 @@ namespace contentsBase {
         public ERRORCODE_PACKET m_eErrorCode;
         public long m_keyRoute;
 
-        public override int GetPacketType() { return (int)ePACKET_ID.CPT_MATCH_UB_RS_PRACTICE; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UB_RS_PRACTICE; }
         public static netPacketBase Allocator() { return new CPT_MATCH_UB_RS_PRACTICE(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer) {
             netBuffer.EncodeDecode(type, ref m_eErrorCode);

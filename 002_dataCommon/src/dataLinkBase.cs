@@ -186,15 +186,15 @@ namespace dataCommon
             uint nParentProto = m_pParent.GetProtoType();
             // The count is stored as ushort; more than 65,535 linked records would wrap.
             ushort nCounts = (ushort)GetLinked().Count;
-            buffer.EncodeDecode(utilCommon.eEncodeDecode.EncodeDecode_Encode, ref nParentProto);
-            buffer.EncodeDecode(utilCommon.eEncodeDecode.EncodeDecode_Encode, ref nCounts);
+            buffer.EncodeDecode(utilCommon.eEncodeDecode.eEncode, ref nParentProto);
+            buffer.EncodeDecode(utilCommon.eEncodeDecode.eEncode, ref nCounts);
 
             // Link targets are saved by proto type, so they are found again only if those records
             // are loaded.
             foreach (IBaseData pData in this.GetLinked())
             {
                 uint nProto = pData.GetProtoType();
-                buffer.EncodeDecode(utilCommon.eEncodeDecode.EncodeDecode_Encode, ref nProto);
+                buffer.EncodeDecode(utilCommon.eEncodeDecode.eEncode, ref nProto);
             }
         }
 
@@ -213,8 +213,8 @@ namespace dataCommon
 
             uint nParentProto = 0;
             ushort nCounts = 0;
-            buffer.EncodeDecode(utilCommon.eEncodeDecode.EncodeDecode_Decode, ref nParentProto);
-            buffer.EncodeDecode(utilCommon.eEncodeDecode.EncodeDecode_Decode, ref nCounts);
+            buffer.EncodeDecode(utilCommon.eEncodeDecode.eDecode, ref nParentProto);
+            buffer.EncodeDecode(utilCommon.eEncodeDecode.eDecode, ref nCounts);
 
             IBaseData pInnerParent = manager.GetBaseDataByProto(nParentProto);
             if (pInnerParent == null)
@@ -231,7 +231,7 @@ namespace dataCommon
             for (ushort i = 0; i < nCounts; ++i)
             {
                 uint nProto = 0;
-                buffer.EncodeDecode(utilCommon.eEncodeDecode.EncodeDecode_Decode, ref nProto);
+                buffer.EncodeDecode(utilCommon.eEncodeDecode.eDecode, ref nProto);
                 IBaseData pData = manager.GetBaseDataByProto(nProto);
                 // Decoding stops at the first target that was not loaded, keeping the links added
                 // before it.

@@ -371,7 +371,7 @@ namespace dataCommon
                         encodeBuffer.SetBuffer(ref bBytes);
                         // Decoding sets the table and index that Insert then uses as the key, so
                         // it must come before Insert.
-                        pBaseData.EncodeDecode(utilCommon.eEncodeDecode.EncodeDecode_Decode, ref encodeBuffer);
+                        pBaseData.EncodeDecode(utilCommon.eEncodeDecode.eDecode, ref encodeBuffer);
 
                         //插入到表格中
                         if (!Insert(ref pBaseData))
@@ -459,7 +459,7 @@ namespace dataCommon
             dataFileHeader fileheader = new dataFileHeader();
             fileheader.m_n64VersionEngine = GetVersion();
             // Only the version is checked on load; the creation time is informational.
-            utilCommon.utilTime.DateTimeToSystemTime(System.DateTime.Now.ToLocalTime(), ref fileheader.m_tDataCreated);
+            utilCommon.utilTime.DateTimeToSystemTime(System.DateTime.Now.ToLocalTime(), out fileheader.m_tDataCreated);
             bw.Write(System.Runtime.InteropServices.Marshal.SizeOf(fileheader));
             bw.Write(utilCommon.utilFunction.StructToBytes(fileheader), 0, System.Runtime.InteropServices.Marshal.SizeOf(fileheader));
             
@@ -479,7 +479,7 @@ namespace dataCommon
                 {
                     IBaseData pData = node.Value;
                     buffer.Clear();
-                    pData.EncodeDecode(utilCommon.eEncodeDecode.EncodeDecode_Encode, ref buffer);
+                    pData.EncodeDecode(utilCommon.eEncodeDecode.eEncode, ref buffer);
 
                     dataBody_info bodyInfo = new dataBody_info();
                     bodyInfo.m_eTable = pData.GetTable();
@@ -602,7 +602,7 @@ namespace dataCommon
                     }
 
                     buffer.Clear();
-                    pData.EncodeDecode(utilCommon.eEncodeDecode.EncodeDecode_Encode, ref buffer);
+                    pData.EncodeDecode(utilCommon.eEncodeDecode.eEncode, ref buffer);
 
                     dataBody_info bodyInfo = new dataBody_info();
                     bodyInfo.m_eTable = pData.GetTable();
@@ -708,7 +708,7 @@ namespace dataCommon
                 {
                     uint nProtoType = pData.GetProtoType();
                     buffer.Clear();
-                    pData.EncodeDecode(utilCommon.eEncodeDecode.EncodeDecode_Encode, ref buffer);
+                    pData.EncodeDecode(utilCommon.eEncodeDecode.eEncode, ref buffer);
 
                     dataBody_info bodyInfo = new dataBody_info();
                     bodyInfo.m_eTable = pData.GetTable();
@@ -748,7 +748,7 @@ namespace dataCommon
             //1:头
             dataFileHeader fileheader = new dataFileHeader();
             fileheader.m_n64VersionEngine = GetVersion();
-            utilCommon.utilTime.DateTimeToSystemTime(System.DateTime.Now.ToLocalTime(), ref fileheader.m_tDataCreated);
+            utilCommon.utilTime.DateTimeToSystemTime(System.DateTime.Now.ToLocalTime(), out fileheader.m_tDataCreated);
             bw.Write(System.Runtime.InteropServices.Marshal.SizeOf(fileheader));
             bw.Write(utilCommon.utilFunction.StructToBytes(fileheader), 0, System.Runtime.InteropServices.Marshal.SizeOf(fileheader));
 

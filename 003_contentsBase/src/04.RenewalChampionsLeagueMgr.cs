@@ -1,17 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-using PostSeasonList_Data;
-using ContentsTeam_Data;
-using LocalSML;
-using LeagueRatingList_Data;
-using LeagueRatingParameterList_Data;
-using LeagueTeamList_Data;
-using MatchData_Data;
-using MatchData_Event;
-using MatchData_TeamDrive_Data;
-using MatchData_PlayerDrive_Data;
-using PlayerContractInfo_Data;
 using SMTX = SingleMatchTeamPointEachEvent_Data;
 using SMPX = SingleMatchPlayerPointEachEvent_Data;
 

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using appCommon;
 using contentsBase;
 using utilCommon;
-using appGUI;
-using appdata;
-using Telranex.Localization;
 
 /// <summary>
 /// Shows one label per stat and, in the title, their integer average.

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using appMgr;
 using appCommon;
-using appData;
 using contentsBase;
 using dataCommon;
 using utilCommon;

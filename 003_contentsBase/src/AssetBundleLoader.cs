@@ -5,8 +5,6 @@ using LegacySystem;
 using UnityEngine;
 using appCommon;
 using utilCommon;
-using appChar;
-using ArabicSupport;
 
 using System.Text;
 

@@ -1,5 +1,4 @@
 using contentsBase;
-using contentsMgr;
 using System;
 using System.Collections;
 using System.Collections.Generic;

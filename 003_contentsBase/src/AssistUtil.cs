@@ -1,4 +1,3 @@
-using common;
 using System;
 using System.IO;
 using System.Net;

@@ -5,8 +5,6 @@ using appMgr;
 using netCommon;
 using utilCommon;
 using contentsBase;
-using utilGame;
-using NetWork;
 
 /// <summary>
 /// One row of the squad list: shows a player's shirt number and summary, opens the player info
@@ -41,7 +39,7 @@ public class BacknumberItem : MonoBehaviour
 
         // The age shown depends on the current serial season, so nothing below this check is
         // filled in when the main data is absent; the age label keeps its old text.
-        appDataMain phDataManager = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject(theManagerThirdParty.DATA_HOUSE_KEY.eDT_Main, 0);
+        appDataMain phDataManager = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
         if (null == phDataManager)
         {
             appLog.LogError("appDataMain 정보가 없습니다.");

@@ -2,10 +2,8 @@ using UnityEngine;
 using netCommon;
 using appMgr;
 using contentsBase;
-using WorldTourID;
 using appMatch;
 using utilCommon;
-using utilParser;
 
 //////////////////////////////////////////////////////////////////////////
 public class CLoadSceneMatch : CLoadScene

@@ -39,11 +39,11 @@ public class ChangeBacknumber : MonoBehaviour {
 	/// </summary>
 	void InitializeUI()
 	{
-		appDataTeamBasic dataTeamBasic = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eDATAMANAGER_TYPE.eTeamBasic, 0) as appDataTeamBasic;
+		appDataTeamBasic dataTeamBasic = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0) as appDataTeamBasic;
 		if (dataTeamBasic == null) { appLog.LogError("appDataTeamBasic가 가져올수 없습니다."); return; }
 		comTeamLvName.text = string.Format("Lv.{0} {1}", dataTeamBasic.m_stTeamBasic.m_byTeamLevel, dataTeamBasic.m_stTeamBasic.m_strTeamName);
 
-		appDataPlayer dataPlayer = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eDATAMANAGER_TYPE.ePlayer, 0) as appDataPlayer;
+		appDataPlayer dataPlayer = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0) as appDataPlayer;
 		if (dataPlayer == null) { appLog.LogError("선수 정보 가져오기 실패"); return; }
 
 		GameObject BacknumberItem = utilSingleTon<appResMgr>.Instance.GetResource("obj_BacknumberItem", "Prefabs", 
@@ -87,7 +87,7 @@ public class ChangeBacknumber : MonoBehaviour {
 			utilSingleTon<appUIMgr>.Instance.AttachPopupUI (null, "$KeyString:UI_Pop_title_2", "등번호 변경 없음", null, string.Empty, null, string.Empty, E_EffectSoundType.AlertAlarm, string.Empty);
 			return;
 		}
-		appDataLogin dataLogin = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eDATAMANAGER_TYPE.eLogin, 0) as appDataLogin;
+		appDataLogin dataLogin = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0) as appDataLogin;
 		if (dataLogin == null) { appLog.Log("appDataLogin 데이터 찾을 수 없습니다."); return; }
 
 		CPT_PLAYER_UB_RQ_UNIFORMNUMBER_CHANGE packet = new CPT_PLAYER_UB_RQ_UNIFORMNUMBER_CHANGE ();
@@ -111,7 +111,7 @@ public class ChangeBacknumber : MonoBehaviour {
 	{
 		// If player data is missing, the method returns before UnregisterUI, so the screen stays
 		// registered.
-		appDataPlayer dataPlayer = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eDATAMANAGER_TYPE.ePlayer, 0) as appDataPlayer;
+		appDataPlayer dataPlayer = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0) as appDataPlayer;
 		if (dataPlayer == null) { appLog.LogError("선수 정보 가져오기 실패"); return; }
 
 		appLog.Log ("ChangeBacknumber - DestroyUI");

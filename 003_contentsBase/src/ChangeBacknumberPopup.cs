@@ -21,7 +21,7 @@ public class ChangeBacknumberPopup : MonoBehaviour
     {
         m_pSelectPlayerData = pSelectPlayerData;
 
-        appDataPlayer phDataManager = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject(theManagerThirdParty.DATA_HOUSE_KEY.eDT_Player, 0);
+        appDataPlayer phDataManager = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
         if (null == phDataManager)
         {
             appLog.LogError("팀의 선수 데이터터 오류");
@@ -89,7 +89,7 @@ public class ChangeBacknumberPopup : MonoBehaviour
             appLog.Log("현   선수 = m_byUniformNumber :" + m_pSelectPlayerData.m_byUniformNumber + ", m_serialPlayer : " + m_pSelectPlayerData.m_stPlayerInfoBasic.m_serialPlayer);
             appLog.Log("선택 선수 = m_byUniformNumber :" + pPlayerUniformNumber.m_byUniformNumber + ", m_serialPlayer : " + pPlayerUniformNumber.m_serialPlayer);
             
-            appDataPlayer phDataManager = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject(theManagerThirdParty.DATA_HOUSE_KEY.eDT_Player, 0);
+            appDataPlayer phDataManager = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
             if (null == phDataManager)
             {
                 appLog.LogError("팀의 선수 데이터터 오류");
@@ -135,7 +135,7 @@ public class ChangeBacknumberPopup : MonoBehaviour
             byte byCurrentNumber = m_pSelectPlayerData.m_byUniformNumber;
             byte bySelectNumber = pPlayerUniformNumber.m_byUniformNumber;
 
-            appDataPlayer phDataManager = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject(theManagerThirdParty.DATA_HOUSE_KEY.eDT_Player, 0);
+            appDataPlayer phDataManager = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
             if (null == phDataManager)
             {
                 appLog.LogError("팀의 선수 데이터터 오류");

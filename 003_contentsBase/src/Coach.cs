@@ -2,11 +2,8 @@ using UnityEngine;
 using appMgr;
 using appCommon;
 using utilCommon;
-using utilGame;
-using squareQuery;
 using contentsBase;
 using netCommon;
-using NetWork;
 
 /// <summary>
 /// Coach screen root. It shows one sub panel per eCoachType, registers itself with the UI manager
@@ -127,7 +124,7 @@ public class Coach : MonoBehaviour
     {
         utilSingleTon<appNetMgr>.Instance.OnShowNetworkLoading(true, false);
 
-        appDataMain phDataManager = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject(theManagerThirdParty.DATA_HOUSE_KEY.eDT_Main, 0);
+        appDataMain phDataManager = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
         // Tab 3 is stored for the shop screen to open on; phDataManager is used without a null
         // check here.
         phDataManager.m_nShopMoveSaveTab = 3;
@@ -167,7 +164,7 @@ public class Coach : MonoBehaviour
     {
         // The coach data is cleared whenever the screen closes, so each opening starts with empty
         // coach data.
-        appDataCoach phDataNextMatch = (appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject(theManagerThirdParty.DATA_HOUSE_KEY.eDT_Coach, 0);
+        appDataCoach phDataNextMatch = (appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Coach, 0);
         if (null == phDataNextMatch)
         {
             appLog.LogError("appDataNextMatch 정보가 없습니다.");

@@ -4,7 +4,6 @@ using appCommon;
 using appMgr;
 using netCommon;
 using contentsBase;
-using utilGame;
 
 /// <summary>
 /// Contract renewal panel: the period runs from m_iMinPeriod to m_iMaxPeriod years, and the cost is
@@ -36,7 +35,7 @@ public class CoachDetailContract : MonoBehaviour
     ///////////////////////////////////////////////////////////////////////////////////////
     public void SetData()
     {
-        appDataMain phDataManager = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject(theManagerThirdParty.DATA_HOUSE_KEY.eDT_Main, 0);
+        appDataMain phDataManager = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
         if (null == phDataManager)
         {
             appLog.LogError("appDataMain 정보가 없습니다.");

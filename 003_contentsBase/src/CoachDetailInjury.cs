@@ -21,7 +21,7 @@ public class CoachDetailInjury : MonoBehaviour
     public void SetData()
     {
         string sItemValue02 = "-";
-        appDataMain phDataManager = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject(theManagerThirdParty.DATA_HOUSE_KEY.eDT_Main, 0);
+        appDataMain phDataManager = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
         if (null == phDataManager)
         {
             appLog.LogError("appDataMain 정보가 없습니다.");
@@ -34,7 +34,7 @@ public class CoachDetailInjury : MonoBehaviour
         // "-".
         if (comDetailInfo.m_pPlayerInfo.m_stInjuryEndDate > phDataManager.GetServerMinidate())
         {
-            appDataCoach phDataNextMatch = (appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject(theManagerThirdParty.DATA_HOUSE_KEY.eDT_Coach, 0);
+            appDataCoach phDataNextMatch = (appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Coach, 0);
             if (null == phDataNextMatch)
             {
                 appLog.LogError("appDataNextMatch 정보가 없습니다.");

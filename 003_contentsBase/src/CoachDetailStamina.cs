@@ -21,7 +21,7 @@ public class CoachDetailStamina : MonoBehaviour
     {
         //������ ü��
         float fValue = 0;
-        appCommon.appDataMain pDataMain = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)netCommon.DataType.DataType_Main, 0);
+        appCommon.appDataMain pDataMain = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 
         if (null == pDataMain)
         {

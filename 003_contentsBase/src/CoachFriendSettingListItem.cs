@@ -46,7 +46,7 @@ public class CoachFriendSettingListItem : MonoBehaviour
     {
         appLog.Log("RefuslButtonClick");
 
-        appCommon.appDataLogin pLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)netCommon.DataType.DataType_Login, 0);
+        appCommon.appDataLogin pLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 
         if (null == pLogin)
         {
@@ -71,7 +71,7 @@ public class CoachFriendSettingListItem : MonoBehaviour
     {
         appLog.Log("AcceptButtonClick");
 
-        appCommon.appDataLogin pLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)netCommon.DataType.DataType_Login, 0);
+        appCommon.appDataLogin pLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 
         if (null == pLogin)
         {

@@ -13,7 +13,7 @@ public class CoachFriends : MonoBehaviour
 	{
         gobEventTarget = gobRecv;
 
-		appCommon.appDataCoach pDataCoach = (appCommon.appDataCoach)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)netCommon.DataType.DataType_Coach, 0);
+		appCommon.appDataCoach pDataCoach = (appCommon.appDataCoach)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Coach, 0);
 	
         // ������ ȣ��Ŀ��Ǿ��� ��� �׵θ��� ȿ������ ��������
         if(utilCommon.utilSingleTon<appMgr.appUIMgr>.Instance.m_flagWorldNationsCup == true)
@@ -111,7 +111,7 @@ public class CoachFriends : MonoBehaviour
             }
         }
 
-        appCommon.appDataInven pDataInven = (appCommon.appDataInven)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)netCommon.DataType.DataType_Inventory, 0);
+        appCommon.appDataInven pDataInven = (appCommon.appDataInven)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Inven, 0);
 
         if (null == pDataInven)
         {

@@ -118,7 +118,7 @@ public class CoachPlayer : MonoBehaviour
 
             // The contract panel gets the selected player only when the player data has a player
             // card. Otherwise it receives null.
-            appCommon.appDataPlayer playerData = (appCommon.appDataPlayer)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)theDataHouse.eHOUSING.JUST_EMPTY_BUT_PLAYER);
+            appCommon.appDataPlayer playerData = (appCommon.appDataPlayer)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Player, 0);
             if(playerData != null && playerData.m_pPlayerCard != null)
             {
                 comCoachPlayerContract.SetData(playerData.m_pSelectedPlayerInfo);
@@ -184,14 +184,14 @@ public class CoachPlayer : MonoBehaviour
 
 	private void UpdateUITop()
 	{
-		appCommon.appDataCoach appDataCoach = (appCommon.appDataCoach)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)theDataHouse.eHOUSING.JUST_EMPTY_BUT_COACH);
+		appCommon.appDataCoach appDataCoach = (appCommon.appDataCoach)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Coach, 0);
 		if(appDataCoach == null)
 		{
 			appLog.LogError("appDataCoach를 볼러올수 없습니다.");
 			return;
 		}
 
-		appCommon.appDataMain appDataMain = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)theDataHouse.eHOUSING.JUST_EMPTY_BUT_MAIN);
+		appCommon.appDataMain appDataMain = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 		if(appDataMain == null)
 		{
 			appLog.LogError("appDataMain 정보가 없습니다.");
@@ -216,7 +216,7 @@ public class CoachPlayer : MonoBehaviour
 
 	private void InitializeBottomMoney()
 	{
-		appCommon.appDataTeamBasic appDataTeamBasic = (appCommon.appDataTeamBasic)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)theDataHouse.eHOUSING.JUST_EMPTY_BUT_TEAMBASIC);
+		appCommon.appDataTeamBasic appDataTeamBasic = (appCommon.appDataTeamBasic)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0);
 		if(appDataTeamBasic == null)
 		{
 			appLog.LogError("appDataTeamBasic 정보가 없습니다");
@@ -237,7 +237,7 @@ public class CoachPlayer : MonoBehaviour
 	/// </summary>
 	public void UpdateMoney()
 	{
-		appCommon.appDataTeamBasic appDataTeamBasic = (appCommon.appDataTeamBasic)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)theDataHouse.eHOUSING.JUST_EMPTY_BUT_TEAMBASIC);
+		appCommon.appDataTeamBasic appDataTeamBasic = (appCommon.appDataTeamBasic)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0);
 		if(appDataTeamBasic == null)
 		{
 			appLog.LogError("appDataTeamBasic 정보가 없습니다");
@@ -423,7 +423,7 @@ public class CoachPlayer : MonoBehaviour
 			return;
 		}
 
-		appCommon.appDataLogin appDataLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)theDataHouse.eHOUSING.LOGIN_INFO);
+		appCommon.appDataLogin appDataLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 		if(appDataLogin == null)
 		{
 			appLog.LogError("appDataLogin를 볼러올수 없습니다.");
@@ -438,7 +438,7 @@ public class CoachPlayer : MonoBehaviour
         // the player data, then the player from SetData, then the selected contract card.
         if(null == utilCommon.utilSingleTon<appMgr.appUIMgr>.Instance.GetUI(appMgr.eUIType.PlayerDetailInfo))
         {
-		    appCommon.appDataPlayer appDataPlayer = (appCommon.appDataPlayer)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)theDataHouse.eHOUSING.JUST_EMPTY_BUT_PLAYER);
+		    appCommon.appDataPlayer appDataPlayer = (appCommon.appDataPlayer)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Player, 0);
 		    if(appDataPlayer != null && appDataPlayer.m_pSelectedPlayerInfo != null)
 		    {
 			    playerInfo = appDataPlayer.m_pSelectedPlayerInfo;
@@ -497,7 +497,7 @@ public class CoachPlayer : MonoBehaviour
         // Only the skill vector is counted here, so an item-only request never consumes a daily
         // use.
         int iSuseCount = contractBase.m_vecSkill.Length();
-		appCommon.appDataCoach appDataCoach = (appCommon.appDataCoach)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)theDataHouse.eHOUSING.JUST_EMPTY_BUT_COACH);
+		appCommon.appDataCoach appDataCoach = (appCommon.appDataCoach)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Coach, 0);
 		if(appDataCoach == null)
 		{
 			appLog.LogError("appDataCoach를 볼러올수 없습니다.");
@@ -527,7 +527,7 @@ public class CoachPlayer : MonoBehaviour
             return;
         }
 
-        appCommon.appDataMain appDataMain = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)theDataHouse.eHOUSING.JUST_EMPTY_BUT_MAIN);
+        appCommon.appDataMain appDataMain = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
         if(appDataMain == null)
 		{
             appLog.LogError("appDataMain 정보가 없습니다.");
@@ -541,7 +541,7 @@ public class CoachPlayer : MonoBehaviour
             return;
         }
 
-		appCommon.appDataLogin appDataLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)theDataHouse.eHOUSING.LOGIN_INFO);
+		appCommon.appDataLogin appDataLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 		if(appDataLogin == null)
 		{
 			appLog.LogError("appDataLogin를 볼러올수 없습니다.");
@@ -579,7 +579,7 @@ public class CoachPlayer : MonoBehaviour
             return;
         }
 
-        appCommon.appDataCoach appDataCoachSkillLoadingGroup = (appCommon.appDataCoach)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)theDataHouse.eHOUSING.JUST_EMPTY_BUT_COACH);
+        appCommon.appDataCoach appDataCoachSkillLoadingGroup = (appCommon.appDataCoach)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Coach, 0);
         if(appDataCoachSkillLoadingGroup == null)
         {
 			appLog.LogError("appDataCoach 정보가 없습니다.");
@@ -593,7 +593,7 @@ public class CoachPlayer : MonoBehaviour
 		// Items in m_vecItem are deliberately left out of this count. See the usable-count check
 		// below.
 		int iSuseCount = recoverBase.m_vecSkill.Length();
-		appCommon.appDataCoach appDataCoach = (appCommon.appDataCoach)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)theDataHouse.eHOUSING.JUST_EMPTY_BUT_COACH);
+		appCommon.appDataCoach appDataCoach = (appCommon.appDataCoach)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Coach, 0);
 		if(appDataCoach == null)
 		{
 			appLog.LogError("appDataCoach를 볼러올수 없습니다.");
@@ -622,7 +622,7 @@ public class CoachPlayer : MonoBehaviour
 			return;
 		}
 
-		appCommon.appDataMain appDataMain = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)theDataHouse.eHOUSING.JUST_EMPTY_BUT_MAIN);
+		appCommon.appDataMain appDataMain = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 		if(appDataMain == null)
 		{
 			appLog.LogError("appDataMain 정보가 없습니다.");
@@ -668,7 +668,7 @@ public class CoachPlayer : MonoBehaviour
             return;
 		}
 
-		appCommon.appDataLogin appDataLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)theDataHouse.eHOUSING.LOGIN_INFO);
+		appCommon.appDataLogin appDataLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 		if(appDataLogin == null)
 		{
 			appLog.LogError("appDataLogin를 볼러올수 없습니다.");
@@ -702,7 +702,7 @@ public class CoachPlayer : MonoBehaviour
 			return;
 		}
 
-		appCommon.appDataCoach appDataCoachSkillLoadingGroup = (appCommon.appDataCoach)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)theDataHouse.eHOUSING.JUST_EMPTY_BUT_COACH);
+		appCommon.appDataCoach appDataCoachSkillLoadingGroup = (appCommon.appDataCoach)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Coach, 0);
 		if(appDataCoachSkillLoadingGroup == null)
 		{
 			appLog.LogError("appDataCoach 정보가 없습니다.");
@@ -712,7 +712,7 @@ public class CoachPlayer : MonoBehaviour
 		recoverBase.m_eSkillLoadingGroup = appDataCoachSkillLoadingGroup.m_eLoadingGroup;
 		
 		int iSuseCount = recoverBase.m_vecSkill.Length();
-		appCommon.appDataCoach appDataCoach = (appCommon.appDataCoach)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)theDataHouse.eHOUSING.JUST_EMPTY_BUT_COACH);
+		appCommon.appDataCoach appDataCoach = (appCommon.appDataCoach)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Coach, 0);
 		if(appDataCoach == null)
 		{
 			appLog.LogError("appDataCoach를 볼러올수 없습니다.");
@@ -741,7 +741,7 @@ public class CoachPlayer : MonoBehaviour
 			return;
 		}
 
-		appCommon.appDataMain appDataMain = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)theDataHouse.eHOUSING.JUST_EMPTY_BUT_MAIN);
+		appCommon.appDataMain appDataMain = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 		if(appDataMain == null)
 		{
 			appLog.LogError("appDataMain 정보가 없습니다.");
@@ -760,7 +760,7 @@ public class CoachPlayer : MonoBehaviour
 		}
 		else
 		{
-			appCommon.appDataPlayer appDataPlayer = (appCommon.appDataPlayer)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)theDataHouse.eHOUSING.JUST_EMPTY_BUT_PLAYER);
+			appCommon.appDataPlayer appDataPlayer = (appCommon.appDataPlayer)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Player, 0);
 			if(appDataPlayer != null && appDataPlayer.m_pSelectedPlayerInfo != null)
 			{
 				m_pPlayerInfo = appDataPlayer.m_pSelectedPlayerInfo;
@@ -784,7 +784,7 @@ public class CoachPlayer : MonoBehaviour
             return;
 		}
 
-		appCommon.appDataLogin appDataLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)theDataHouse.eHOUSING.LOGIN_INFO);
+		appCommon.appDataLogin appDataLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 		if(appDataLogin == null)
 		{
 			appLog.LogError("appDataLogin를 볼러올수 없습니다.");
@@ -818,7 +818,7 @@ public class CoachPlayer : MonoBehaviour
 			return;
 		}
 
-		appCommon.appDataCoach appDataCoachSkillLoadingGroup = (appCommon.appDataCoach)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)theDataHouse.eHOUSING.JUST_EMPTY_BUT_COACH);
+		appCommon.appDataCoach appDataCoachSkillLoadingGroup = (appCommon.appDataCoach)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Coach, 0);
 		if(appDataCoachSkillLoadingGroup == null)
 		{
 			appLog.LogError("appDataCoach 정보가 없습니다.");
@@ -828,7 +828,7 @@ public class CoachPlayer : MonoBehaviour
 		recoverBase.m_eSkillLoadingGroup = appDataCoachSkillLoadingGroup.m_eLoadingGroup;
 		
 		int iSuseCount = recoverBase.m_vecSkill.Length();
-		appCommon.appDataCoach appDataCoach = (appCommon.appDataCoach)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)theDataHouse.eHOUSING.JUST_EMPTY_BUT_COACH);
+		appCommon.appDataCoach appDataCoach = (appCommon.appDataCoach)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Coach, 0);
 		if(appDataCoach == null)
 		{
 			appLog.LogError("appDataCoach를 볼러올수 없습니다.");

@@ -35,7 +35,7 @@ public class CoachPlayerContract : MonoBehaviour
     /// </summary>
     public void SetData(T_stPlayerInfo pPlayerInfo = null)
     {
-        appDataMain comMainData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(eDataIndex.Main);
+        appDataMain comMainData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
         if ( null == comMainData)
         {
             appLog.LogError("appDataMain 정보가 없습니다.");
@@ -119,7 +119,7 @@ public class CoachPlayerContract : MonoBehaviour
 
         comContractPeriod.text = m_sContractPeriod.ToString("0year");
 
-        appDataMain comMainData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(eDataIndex.Main);
+        appDataMain comMainData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
         if (null == comMainData)
         {
             appLog.LogError("appDataMain 정보가 없습니다.");

@@ -22,7 +22,7 @@ public class CoachPlayerInjury : MonoBehaviour
     {
 		string _keyRecoverInvisible = "-";
 
-		appDataMain comMainData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(eDataIndex.Main);
+		appDataMain comMainData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 		if ( null == comMainData)
 		{
 			appLog.LogError("appDataMain 정보가 없습니다.");
@@ -66,7 +66,7 @@ public class CoachPlayerInjury : MonoBehaviour
         // Only a future injury end date counts as injured; otherwise both values show "-".
         if( null != pPlayerInfo && pPlayerInfo.m_stInjuryEndDate > comMainData.GetServerMinidate() )
 		{
-            appDataCoach comData = (appDataCoach)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(eDataIndex.Coach);
+            appDataCoach comData = (appDataCoach)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Coach, 0);
 			if ( null == comData)
 			{
 				appLog.LogError("appDataNextMatch 정보가 없습니다.");

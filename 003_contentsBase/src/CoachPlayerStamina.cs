@@ -25,7 +25,7 @@ public class CoachPlayerStamina : MonoBehaviour
     {
         float fPlayerHealth = 0.0f;
 
-		appDataMain comMainData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(eDataIndex.Main);
+		appDataMain comMainData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 		if ( null == comMainData)
 		{
 			appLog.LogError("appDataMain 정보가 없습니다.");

@@ -39,13 +39,13 @@ public class CoachTrade : MonoBehaviour
 
 	void UpdateUITop()
 	{
-		appDataCoach pDataCoach = (appDataCoach)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(OBJECT_HOUSE_TYPE.COACH, 0);
+		appDataCoach pDataCoach = (appDataCoach)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Coach, 0);
 		if (pDataCoach == null)
 		{
 			appLog.LogError("appDataCoach를 볼러올수 없습니다.");
 			return;
 		}
-		appDataMain pDataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(OBJECT_HOUSE_TYPE.MAIN, 0);
+		appDataMain pDataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 		if (pDataMain == null)
 		{
 			appLog.LogError("appDataMain 정보가 없습니다.");
@@ -68,7 +68,7 @@ public class CoachTrade : MonoBehaviour
 	
 	void InitializeBottomMoney()
 	{
-        appDataTeamBasic pAppData = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(OBJECT_HOUSE_TYPE.TEAM_BASIC, 0);
+        appDataTeamBasic pAppData = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0);
         if ( pAppData == null )
         {
             appLog.LogError( "appDataTeamBasic 정보가 없습니다" );
@@ -83,7 +83,7 @@ public class CoachTrade : MonoBehaviour
 
 	public void UpdateMoney()
 	{
-        appDataTeamBasic pAppData = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(OBJECT_HOUSE_TYPE.TEAM_BASIC, 0);
+        appDataTeamBasic pAppData = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0);
         if ( pAppData == null )
         {
             appLog.LogError( "appDataTeamBasic 정보가 없습니다" );

@@ -209,7 +209,7 @@ public class CreatePlayerUI : MonoBehaviour
         // Looks the player up by serial in the cached player data; the dictionary indexer throws
         // if the serial is not present.
         netCommon.theManagerThirdParty pTheManager = utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance;
-        appCommon.appDataPlayer DataPlayer = (appCommon.appDataPlayer)pTheManager.DataHouse.GetObject(appCommon.theDataMain.DATA_TYPE.DATAPLAYER);
+        appCommon.appDataPlayer DataPlayer = (appCommon.appDataPlayer)pTheManager.DataHouse.GetObject((int)appCommon.eTableData.eTable_Player, 0);
 
         m_pPlayerInfo = DataPlayer.DicPlayerInfo[n64PlayerSerial];
 
@@ -292,7 +292,7 @@ public class CreatePlayerUI : MonoBehaviour
 
 		float fBarWidth = 0.57f;
 
-        appCommon.appDataMain DataMain = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(appCommon.theDataMain.DATA_TYPE.DATAMAIN);
+        appCommon.appDataMain DataMain = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 
         byte byStamina = UIDefineInfo.GetPlayerStamina(pPlayerInfo);
       

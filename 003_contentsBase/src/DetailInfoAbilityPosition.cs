@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using appMgr;
 using contentsBase;
-using DG.Tweening;
 
 
 /// <summary>
@@ -175,7 +174,7 @@ public class DetailInfoAbilityPosition : MonoBehaviour
 	void SendPacket_AddPosition()
 	{
 		// Without login data there is no user serial to route the request, so nothing is sent.
-		appCommon.appDataLogin	data = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(netCommon.LasBattleType.eLasBattleType_Login, 0);
+		appCommon.appDataLogin	data = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 		if(data==null)
 		{
 			appLog.LogError("appDataLogin가 비정상입니다.");
@@ -321,7 +320,7 @@ public class DetailInfoAbilityPosition : MonoBehaviour
 			// arrives.
 			m_iSelectBest3PositionIndex = index;
 			
-			appCommon.appDataLogin	data = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(netCommon.LasBattleType.eLasBattleType_Login, 0);
+			appCommon.appDataLogin	data = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 			if(data==null)
 			{
 				appLog.LogError("appDataLogin가 비정상입니다.");

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DG.Tweening;
 using appMgr;
 
 public class DetailInfoAbilityPositionItem : MonoBehaviour {

@@ -9,9 +9,7 @@ using utilCommon;
 
 
 using appMgr;
-using utilBase;
 
-using ArabicSupport;
 
 
 /// <summary>
@@ -315,7 +313,7 @@ public class DetailInfoAbilitySkill_Panel : MonoBehaviour {
 		gobTyped.SetActive(true);
 		gobTyped.GetComponent<UIImageButton>().isEnabled = bDatamatch;
 
-		appDataMain pDataMain = (appDataMain) theManagerThirdParty.Instance.DataHouse.GetObject((long) E_ObjectType.OBJ_Main, 0L);
+		appDataMain pDataMain = (appDataMain) theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0L);
 		bool bContractEnd = m_stPlayerInfo.m_nContractEndSeason < pDataMain.GetSerialSeason();
 		// This overrides the bDatamatch result just above. Only the contract state decides whether
 		// the button stays enabled, and the collider is also disabled so clicks are ignored
@@ -500,7 +498,7 @@ public class DetailInfoAbilitySkill_Panel : MonoBehaviour {
 	void GoToShop() {
 		utilSingleTon<appNetMgr>.Instance.OnShowNetworkLoading(true);
 
-		appDataMain pDataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((long)E_ObjectType.OBJ_Main, 0L);
+		appDataMain pDataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0L);
 		
 		// Tab 3 is preselected so the shop opens on that category.
 		pDataMain.m_nShopMoveSaveTab  = 3;  // 상점으로 이동하여 팀닥터 카테고리로 강제 고정시킨다.

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using contentsBase;
-using utilBase;
 
 /// <summary>
 /// Lists the teammates who can teach or upgrade a chosen skill, and tracks a single selected skill
@@ -66,7 +65,7 @@ public class DetailInfoAbilitySkill_TargetList : MonoBehaviour {
 	/// false.
 	/// </summary>
 	public bool CheckList(T_stPlayerInfo stPlayerInfo, T_stPlayerSkill stSkill, System.Collections.Generic.List<T_stPlayerInfo> resultList, bool bCheckOnly) {
-		appDataPlayer pData = (appDataPlayer) theManagerThirdParty.Instance.DataHouse.GetObject((long) E_ObjectType.OBJ_Player, 0L);
+		appDataPlayer pData = (appDataPlayer) theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Player, 0L);
 		if(pData == null) {
 			appLog.LogError("선수 정보 얻어오기 실패");
 			return false;

@@ -4,10 +4,8 @@ using UnityEngine;
 
 using utilCommon;
 using netCommon;
-using netWeb;
 using appMgr;
 using appCommon;
-using soundMgr;
 using contentsBase;
 using dataCommon;
 
@@ -379,7 +377,7 @@ public class DetailInfoAbilitySkill_Trainer : MonoBehaviour
 	{
 		utilSingleTon<appNetMgr>.Instance.OnShowNetworkLoading(true);
 		
-		appDataMain pAppDataMain = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eDataKind.app, 0L) as appDataMain;
+		appDataMain pAppDataMain = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0L) as appDataMain;
 		
 		pAppDataMain.m_nShopMoveSaveTab = 3;
 		

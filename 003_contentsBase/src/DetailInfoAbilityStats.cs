@@ -111,8 +111,8 @@ public class DetailInfoAbilityStats : MonoBehaviour
 		isAbilityExpandMaxLavel = new bool[5] { false, false, false, false, false };
 		isGaugeError = new bool[5] { false, false, false, false, false };
 
-		appCommon.appDataPlayer _Player = (appCommon.appDataPlayer)utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(netCommon.eDataType.PLAYER, 0L);
-		appCommon.appDataTransferMarket _Market = (appCommon.appDataTransferMarket)utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(netCommon.eDataType.MARKET_TRANSFER, 0L);	//캐시 유저 정보 가져오기 위함.
+		appCommon.appDataPlayer _Player = (appCommon.appDataPlayer)utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0L);
+		appCommon.appDataTransferMarket _Market = (appCommon.appDataTransferMarket)utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TransferMarket, 0L);	//캐시 유저 정보 가져오기 위함.
 
 		// If the player is not in the player's own ability table, the market cache is tried next.
 		// If neither has an entry, isableAbility stays false and every gauge shows the empty
@@ -772,7 +772,7 @@ public class DetailInfoAbilityStats : MonoBehaviour
 			if(null != csDetailInfoTop)
 			{
 				T_stPlayerInfo _Data;
-				appDataPlayer _Player = (appDataPlayer)utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(eDataType.PLAYER, (long)0);
+				appDataPlayer _Player = (appDataPlayer)utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, (long)0);
 				if (_Player.DicPlayerInfo.TryGetValue(PlayerData.m_stPlayerInfoBasic.m_serialPlayer, out _Data))
 				{
 					csDetailInfoTop.AddExp(_Data);

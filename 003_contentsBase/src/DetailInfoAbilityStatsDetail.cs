@@ -59,7 +59,7 @@ public class DetailInfoAbilityStatsDetail : MonoBehaviour
             return;
         }
 
-        appCommon.appDataPlayer pAppPlayerData = (appCommon.appDataPlayer)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(appCommon.appDataType.APP_TYPE_PLAYER_DATA, 0);
+        appCommon.appDataPlayer pAppPlayerData = (appCommon.appDataPlayer)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Player, 0);
 
         if (null == pAppPlayerData)
         {
@@ -67,7 +67,7 @@ public class DetailInfoAbilityStatsDetail : MonoBehaviour
             return;
         }
 
-        appCommon.appDataTransferMarket pAppTransferData = (appCommon.appDataTransferMarket)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(appCommon.appDataType.APP_TYPE_ETC_DATA_TRANSFER_MARKET, 0);
+        appCommon.appDataTransferMarket pAppTransferData = (appCommon.appDataTransferMarket)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TransferMarket, 0);
 
         // The player's own ability table is tried first and the transfer market table only as a
         // fallback; if neither has the serial, every plus icon is hidden and the shared stats are

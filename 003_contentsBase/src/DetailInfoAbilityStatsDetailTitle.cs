@@ -132,9 +132,9 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
             iTargetAbilibyMaxLv++;
         }
         
-        appDataPlayer pAppPlayerData = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject(SERVER_TYPE.eServerType_Player, 0);
+        appDataPlayer pAppPlayerData = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
         contentsBase.T_stPlayerAbility stPlayerAbilityEquipItemAddInfo = new contentsBase.T_stPlayerAbility();
-        appDataTransferMarket pAppTransferMarket = (appDataTransferMarket)theManagerThirdParty.Instance.DataHouse.GetObject(SERVER_TYPE.eServerType_Transfer, 0);
+        appDataTransferMarket pAppTransferMarket = (appDataTransferMarket)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_TransferMarket, 0);
 
         if (null == pAppPlayerData)
         {
@@ -923,7 +923,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
         if (true == utilCommon.utilSingleTon<TutoringMgr>.Instance.m_OriDetailAbilityStats.Equals(utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats))
             return;
         
-        appDataLogin pAppLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject(SERVER_TYPE.eServerType_Login, 0);
+        appDataLogin pAppLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
         if (pAppLogin == null)
         {
             appLog.LogError("CLoadSceneTeamLineUp::ChangeScene() 로그인서버 정보 얻어오기 실패");
@@ -939,7 +939,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
             return;
 
         // 계약만료인가
-        appDataMain csAppMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject(SERVER_TYPE.eServerType_Lobby, 0);
+        appDataMain csAppMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
         // A contract ending in the current season still counts as active; only an earlier season
         // blocks the save.
         if (m_pPlayerInfo.m_nContractEndSeason < csAppMain.GetSerialSeason())
@@ -1198,7 +1198,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
             return;
 
         // 계약만료인가
-        appDataMain csAppMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject(SERVER_TYPE.eServerType_Lobby, 0);
+        appDataMain csAppMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
         if (m_pPlayerInfo.m_nContractEndSeason < csAppMain.GetSerialSeason())
             return;
         //----------------------------

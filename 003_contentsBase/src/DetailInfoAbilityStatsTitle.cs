@@ -4,7 +4,6 @@ using UnityEngine;
 using appCommon;
 using appMgr;
 using contentsBase;
-using contentsMenuDetail;
 using dataCommon;
 
 /// <summary>
@@ -181,11 +180,11 @@ public class DetailInfoAbilityStatsTitle : MonoBehaviour
 
         TutoringMgr.Instance.m_ChangeDetailAbilityStats.serialPlayer = pPlayerData.m_stPlayerInfoBasic.m_serialPlayer;
 
-        appDataPlayer pDataPlayer = (appDataPlayer)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)SUBTABLE.eSUBTABLE_PLAYER);
+        appDataPlayer pDataPlayer = (appDataPlayer)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
 
         T_stPlayerAbility temp = new T_stPlayerAbility();
 
-        appDataTransferMarket pTransData = (appDataTransferMarket)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)SUBTABLE.eSUBTABLE_TRANSFER);
+        appDataTransferMarket pTransData = (appDataTransferMarket)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_TransferMarket, 0);
 
         MaxPosition = new Vector3();
 

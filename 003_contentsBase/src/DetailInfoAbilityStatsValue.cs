@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using appMgr;
 using appCommon;
-using matchData;
 using contentsBase;
 using netCommon;
 

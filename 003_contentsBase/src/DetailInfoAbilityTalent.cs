@@ -180,7 +180,7 @@ public class DetailInfoAbilityTalent : MonoBehaviour
 
     public void SendPacket_OpenHidden()
     {
-        appDataLogin pAppDataLogin = (appDataLogin)(utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)(DATA_TYPE.DATA_LOGIN), 0));
+        appDataLogin pAppDataLogin = (appDataLogin)(utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0));
         if (null == pAppDataLogin)
         {
             appLog.LogError("appDataLogin이 가져올수 없습니다.");
@@ -232,7 +232,7 @@ public class DetailInfoAbilityTalent : MonoBehaviour
         abilityTalentItem.UpdateUI(false);
 
 
-        appDataTeamBasic pDataTeamBasic = (appDataTeamBasic)(utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)(DATA_TYPE.DATA_TEAM_BASIC), 0));
+        appDataTeamBasic pDataTeamBasic = (appDataTeamBasic)(utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0));
         if (null == pDataTeamBasic)
         {
             appLog.LogError("appDataTeamBasic 가져! 없습니다");

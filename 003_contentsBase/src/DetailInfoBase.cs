@@ -63,7 +63,7 @@ public class DetailInfoBase : MonoBehaviour
 		comPosType_Bottom.color = btColor;
 		//--------------------------------------------------
 
-		appCommon.appDataMain pMainData = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)DataHouse.TTYPE.eData_Main, 0);
+		appCommon.appDataMain pMainData = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 		if ( pMainData == null )
 		{
 			appLog.LogError("appDataMain ������ �����ϴ�.");
@@ -293,7 +293,7 @@ appLog.Log(pPlayerData.m_stPlayerInfoBasic.m_strPlayerName+" m_serialSeasonDorma
 		}
 		else
 		{
-			appCommon.appDataTeamBasic pTeamBasic = (appCommon.appDataTeamBasic)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)DataHouse.TTYPE.eData_TeamBasic, 0);
+			appCommon.appDataTeamBasic pTeamBasic = (appCommon.appDataTeamBasic)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0);
 			if ( pTeamBasic == null )
 			{
 				appLog.LogError("appDataTeamBasic ������ �����ϴ�");

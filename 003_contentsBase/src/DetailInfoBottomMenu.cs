@@ -4,10 +4,8 @@ using contentsBase;
 using appMgr;
 using utilCommon;
 using appCommon;
-using econ;
 using System.Text;
 using LitJson;
-using SJ_Classes;
 using netCommon;
 using dataCommon;
 

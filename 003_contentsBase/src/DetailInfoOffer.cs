@@ -77,7 +77,7 @@ public class DetailInfoOffer : MonoBehaviour
 			for (int i = 0; i < 3; i++)
 			{
 				appCommon.appDataTransferMarket pTransferMarketData =
-					(appCommon.appDataTransferMarket)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appMgr.E_DATATYPEREFNO.TransferMarket, 0);
+					(appCommon.appDataTransferMarket)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TransferMarket, 0);
 
 				if (pTransferMarketData == null)
 				{
@@ -203,7 +203,7 @@ public class DetailInfoOffer : MonoBehaviour
 			StartCoroutine(CheckTime());
 
 			appCommon.appDataMain pMainData =
-					(appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appMgr.E_DATATYPEREFNO.Main, 0);
+					(appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 
 			if (pMainData == null)
 			{
@@ -259,7 +259,7 @@ public class DetailInfoOffer : MonoBehaviour
 			}
 
 			appCommon.appDataMain pMainData =
-					(appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appMgr.E_DATATYPEREFNO.Main, 0);
+					(appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 
 			if (pMainData == null)
 			{
@@ -305,7 +305,7 @@ public class DetailInfoOffer : MonoBehaviour
 		if (m_eDetailInfoType == DetailInfo.eDetailInfoType.TransferMarket)
 		{
 			appCommon.appDataMain pMainData =
-					(appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appMgr.E_DATATYPEREFNO.Main, 0);
+					(appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 
 			if (pMainData == null)
 			{
@@ -314,7 +314,7 @@ public class DetailInfoOffer : MonoBehaviour
 			}
 
 			appCommon.appDataTransferMarket pTransferMarketData =
-				(appCommon.appDataTransferMarket)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appMgr.E_DATATYPEREFNO.TransferMarket, 0);
+				(appCommon.appDataTransferMarket)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TransferMarket, 0);
 			if (pTransferMarketData == null)
 			{
 				appLog.LogError("appDataTransferMarket 정보가 없습니다.");
@@ -400,7 +400,7 @@ public class DetailInfoOffer : MonoBehaviour
 		else if (m_eDetailInfoType == DetailInfo.eDetailInfoType.Scout)
 		{
 			appCommon.appDataMain pMainData =
-					(appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appMgr.E_DATATYPEREFNO.Main, 0);
+					(appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 
 			if (pMainData == null)
 			{
@@ -500,7 +500,7 @@ public class DetailInfoOffer : MonoBehaviour
 			yield return new WaitForSeconds(0.5f);
 
 			appCommon.appDataMain pMainData =
-					(appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appMgr.E_DATATYPEREFNO.Main, 0);
+					(appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 
 			if (pMainData == null)
 			{
@@ -524,7 +524,7 @@ public class DetailInfoOffer : MonoBehaviour
 			yield return new WaitForSeconds(0.5f);
 
 			appCommon.appDataMain pMainData =
-					(appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appMgr.E_DATATYPEREFNO.Main, 0);
+					(appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 
 			if (pMainData == null)
 			{
@@ -552,7 +552,7 @@ public class DetailInfoOffer : MonoBehaviour
 		appLog.Log("WishBtnClicked 눌림");
 
 		appCommon.appDataLogin pLoginData =
-					(appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appMgr.E_DATATYPEREFNO.Login, 0);
+					(appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 
 		if (pLoginData == null)
 		{
@@ -562,7 +562,7 @@ public class DetailInfoOffer : MonoBehaviour
 
 
 		appCommon.appDataTransferMarket pTransferMarketData =
-			(appCommon.appDataTransferMarket)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appMgr.E_DATATYPEREFNO.TransferMarket, 0);
+			(appCommon.appDataTransferMarket)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TransferMarket, 0);
 		if (pTransferMarketData == null)
 		{
 			appLog.LogError("appDataTransferMarket 정보가 없습니다.");
@@ -602,7 +602,7 @@ public class DetailInfoOffer : MonoBehaviour
 		appLog.Log("OfferBtnClicked 눌림");
 
 		appCommon.appDataMain pMainData =
-					(appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appMgr.E_DATATYPEREFNO.Main, 0);
+					(appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 		if (pMainData == null)
 		{
 			appLog.LogError("appDataMain 정보가 없습니다.");
@@ -686,7 +686,7 @@ public class DetailInfoOffer : MonoBehaviour
 	private void AddWishItem()
 	{
 		appCommon.appDataTransferMarket pTransferMarketData =
-			(appCommon.appDataTransferMarket)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appMgr.E_DATATYPEREFNO.TransferMarket, 0);
+			(appCommon.appDataTransferMarket)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TransferMarket, 0);
 		if (pTransferMarketData == null)
 		{
 			appLog.LogError("appDataTransferMarket 정보가 없습니다.");
@@ -713,7 +713,7 @@ public class DetailInfoOffer : MonoBehaviour
     private void RemoveWishItem()
     {
         appCommon.appDataTransferMarket pTransferMarketData =
-            (appCommon.appDataTransferMarket)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appMgr.E_DATATYPEREFNO.TransferMarket, 0);
+            (appCommon.appDataTransferMarket)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TransferMarket, 0);
         if (pTransferMarketData == null)
         {
             appLog.LogError("appDataTransferMarket 정보가 없습니다.");
@@ -739,7 +739,7 @@ public class DetailInfoOffer : MonoBehaviour
 			yield return new WaitForSeconds(5.0f);
 
 			appCommon.appDataMain pMainData =
-						(appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appMgr.E_DATATYPEREFNO.Main, 0);
+						(appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 
 			if (pMainData == null)
 			{
@@ -763,7 +763,7 @@ public class DetailInfoOffer : MonoBehaviour
 				if (30000000 >= diffForMinutes)
 				{
 					appCommon.appDataLogin pLoginData =
-							(appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appMgr.E_DATATYPEREFNO.Login, 0);
+							(appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 
 					if (pLoginData == null)
 					{
@@ -791,14 +791,14 @@ public class DetailInfoOffer : MonoBehaviour
 	{
 		comOfferTransferMarketPopup.gameObject.SetActive(false);
 		appCommon.appDataMain pMainData =
-						(appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appMgr.E_DATATYPEREFNO.Main, 0);
+						(appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 		if (pMainData == null)
 		{
 			appLog.LogError("appDataMain 정보가 없습니다.");
 			return;
 		}
 		appCommon.appDataTransferMarket pTransferMarketData =
-			(appCommon.appDataTransferMarket)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appMgr.E_DATATYPEREFNO.TransferMarket, 0);
+			(appCommon.appDataTransferMarket)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TransferMarket, 0);
 
 		if (pTransferMarketData == null)
 		{
@@ -829,7 +829,7 @@ public class DetailInfoOffer : MonoBehaviour
 			appLog.Log("업데이트!");
 
 			appCommon.appDataTransferMarket pTransferMarketData =
-						(appCommon.appDataTransferMarket)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appMgr.E_DATATYPEREFNO.TransferMarket, 0);
+						(appCommon.appDataTransferMarket)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TransferMarket, 0);
 
 			if (pTransferMarketData == null)
 			{

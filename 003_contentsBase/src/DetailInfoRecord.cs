@@ -66,7 +66,7 @@ public class DetailInfoRecord : MonoBehaviour {
 		
 		// On a missing record store it returns with the sections already activated but left
 		// unfilled.
-		appDataRecord pPlayerRecordData = (appDataRecord)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( (int)theManagerThirdParty.eGameComponents.PERSONAL_RECORD, 0 );
+		appDataRecord pPlayerRecordData = (appDataRecord)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( (int)eTableData.eTable_Record, 0 );
 		if( pPlayerRecordData == null ){
 			appLog.LogError( "pPlayerRecordData 정보가 없습니다." );
 			return;
@@ -142,7 +142,7 @@ public class DetailInfoRecord : MonoBehaviour {
 		
 		SpringPanel.Begin( comSeasonPanel.gameObject, m_vPanel_StartPos, 13f );
 
-		appDataRecord pPlayerRecordData = (appDataRecord)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( (int)theManagerThirdParty.eGameComponents.PERSONAL_RECORD, 0 );
+		appDataRecord pPlayerRecordData = (appDataRecord)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( (int)eTableData.eTable_Record, 0 );
 		if( pPlayerRecordData == null ){
 			appLog.LogError( "pPlayerRecordData 정보가 없습니다." );
 			return;

@@ -103,7 +103,7 @@ public class DetailInfoTrade : MonoBehaviour
 			{
 				// 데이터
 				appDataLogin dptAppDataLogin = (appDataLogin)utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject (
-					(ushort)netCommon.eDataArea.DataArea_Login,
+					(int)eTableData.eTable_Login,
 					0
 					);
 				if (dptAppDataLogin == null)

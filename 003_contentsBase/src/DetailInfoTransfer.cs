@@ -4,7 +4,6 @@ using netCommon;
 using appCommon;
 using utilCommon;
 using appMgr;
-using dataidx;
 using contentsBase;
 
 public class DetailInfoTransfer : MonoBehaviour
@@ -344,7 +343,7 @@ public class DetailInfoTransfer : MonoBehaviour
 
         utilSingleTon<appMgr.appNetMgr>.Instance.OnShowNetworkLoading(true, false, 5f);
 
-        appDataMain AppData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eDH.Login_DataMain);
+        appDataMain AppData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
         AppData.m_nShopMoveSaveTab = 5;
         
         // The owned item list is requested first if it has not arrived yet. Otherwise the shop

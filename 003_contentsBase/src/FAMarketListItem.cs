@@ -2,12 +2,8 @@ using UnityEngine;
 using contentsBase;
 using appCommon;
 using appMgr;
-using appRenderer;
 using netCommon;
 using utilCommon;
-using appConfigInfo;
-using ArabicSupport;
-using utilCommon_Effect;
 
 /// <summary>
 /// List card for one free-agent player; shows the open view while the market runs and the closed

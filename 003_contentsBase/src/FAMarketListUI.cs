@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using contentsBase;
 using appCommon;
 using appMgr;
-using appRenderer;
 using netCommon;
 using utilCommon;
-using utilCommon_Effect;
 
 /// <summary>
 /// Grid of free-agent cards built on a reusable item list; players are grouped by position category

@@ -5,10 +5,7 @@ using contentsBase;
 using utilCommon;
 using appCommon;
 using appMgr;
-using uiEvent;
 using netCommon;
-using scheduleData;
-using gamePlay;
 
 /// <summary>
 /// Popup listing the starting eleven on a pitch layout and the substitutes beside it; tapping an
@@ -113,9 +110,7 @@ public class FormationPopup : MonoBehaviour
 	private void CreateFormationPopupItems()
 	{
 		appDataPlayer AppDataPlayer = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject(
-			theDefine.eGameDataType.GDT_PLAYER,
-			theDefine.Common.EMPTY
-			);
+			(int)eTableData.eTable_Player, 0);
 
 		if (null == AppDataPlayer.DicPlayerInfo)
 		{
@@ -232,9 +227,7 @@ public class FormationPopup : MonoBehaviour
 		}
 
 		appDataPlayer AppDataPlayer = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject(
-			theDefine.eGameDataType.GDT_PLAYER,
-			theDefine.Common.EMPTY
-			);
+			(int)eTableData.eTable_Player, 0);
 
 		if (null == AppDataPlayer)
 		{

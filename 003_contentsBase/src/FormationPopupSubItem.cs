@@ -32,9 +32,7 @@ public class FormationPopupSubItem : FormationPopupItemBase
 			pPlayerData.m_stPosition);
 
 		appDataMain AppDataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject(
-			theDefine.eGameDataType.GDT_MAIN,
-			theDefine.Common.EMPTY
-			);
+			(int)eTableData.eTable_Main, 0);
 
 		if (null == AppDataMain)
 		{
@@ -43,9 +41,7 @@ public class FormationPopupSubItem : FormationPopupItemBase
 		}
 
 		appDataPlayer AppDataPlayer = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject(
-			theDefine.eGameDataType.GDT_PLAYER,
-			theDefine.Common.EMPTY
-			);
+			(int)eTableData.eTable_Player, 0);
 
 		if (null == AppDataPlayer)
 		{

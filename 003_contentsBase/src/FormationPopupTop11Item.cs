@@ -43,9 +43,7 @@ public class FormationPopupTop11Item : FormationPopupItemBase
 		comUniform.color = GetColorUniform(emLocation);
 
 		appDataMain AppDataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject(
-			theDefine.eGameDataType.GDT_MAIN,
-			theDefine.Common.EMPTY
-			);
+			(int)eTableData.eTable_Main, 0);
 
 		if (null == AppDataMain)
 		{
@@ -54,9 +52,7 @@ public class FormationPopupTop11Item : FormationPopupItemBase
 		}
 
 		appDataPlayer AppDataPlayer = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject(
-			theDefine.eGameDataType.GDT_PLAYER,
-			theDefine.Common.EMPTY
-			);
+			(int)eTableData.eTable_Player, 0);
 
 		if (null == AppDataPlayer)
 		{

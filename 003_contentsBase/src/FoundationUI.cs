@@ -529,7 +529,7 @@ public class FoundationUI : MonoBehaviour
         // The short wait lets the loading indicator appear before the lobby request goes out.
         yield return new WaitForSeconds(fWaitTimeSeconds);
 
-        appCommon.appDataLogin pLoginData = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)USERDATA_TYPE.E_DataLogin, 0L);
+        appCommon.appDataLogin pLoginData = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0L);
         contentsBase.CPT_MAIN_UB_RQ_MAIN sendPacket = new contentsBase.CPT_MAIN_UB_RQ_MAIN();
 
         sendPacket.m_eLanguageCode = appConfig.GetLaguageTType();

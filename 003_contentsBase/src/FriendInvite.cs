@@ -5,7 +5,6 @@ using System.Xml;
 using UnityEngine;
 using appCommon;
 using appMgr;
-using appUtils;
 using contentsBase;
 using netCommon;
 using utilCommon;

@@ -2,9 +2,7 @@ using UnityEngine;
 using contentsBase;
 using dataCommon;
 using netCommon;
-using EvteviaNetwork;
 using utilCommon;
-using enumCommon;
 
 /// <summary>
 /// Match result component for going to the lineup; it has no behaviour at present.

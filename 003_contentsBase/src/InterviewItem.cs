@@ -5,7 +5,6 @@ using appMgr;
 using utilCommon;
 using UnityEngine;
 
-using appLib;
 
 public class InterviewItem : MonoBehaviour
 {

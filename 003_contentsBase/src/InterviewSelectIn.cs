@@ -5,8 +5,6 @@ using appCommon;
 using utilCommon;
 using appMgr;
 
-using appLib;
-using appLibCommon;
 
 public class InterviewSelectIn : MonoBehaviour
 {

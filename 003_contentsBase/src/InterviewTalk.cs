@@ -5,7 +5,6 @@ using UnityEngine;
 using utilCommon;
 using contentsBase;
 using netCommon;
-using netContents;
 using appCommon;
 using appMgr;
 

@@ -6,10 +6,8 @@ using UnityEngine;
 using netCommon;
 using contentsBase;
 using utilCommon;
-using netServerProcess;
 using appMgr;
 using appCommon;
-using appData;
 using dataCommon;
 
 /// <summary>

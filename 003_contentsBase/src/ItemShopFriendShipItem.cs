@@ -1,7 +1,6 @@
 using UnityEngine;
 using utilCommon;
 using appMgr;
-using appData;
 using appCommon;
 using contentsBase;
 

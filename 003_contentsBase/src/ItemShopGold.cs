@@ -2,15 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using protocol.game;
-using ArabicSupport;
 using contentsBase;
 using dataCommon;
 using appMgr;
 using appCommon;
 using netCommon;
 using utilCommon;
-using DebugUtility;
  
 public class ItemShopGold : MonoBehaviour
 {

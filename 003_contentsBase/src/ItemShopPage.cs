@@ -4,7 +4,6 @@ using appCommon;
 using contentsBase;
 using dataCommon;
 using UnityEngine;
-using appData;
 using utilCommon;
 using netCommon;
 

@@ -7,10 +7,8 @@ using utilCommon;
 using UnityEngine;
 using contentsBase;
 using netCommon;
-using netCommon.NetGame;
 using appCommon;
 using appMgr;
-using appLang;
 
 /// <summary>
 /// Top-menu shop entry that holds one goods record and opens the purchase popup for it.

@@ -7,10 +7,8 @@ using utilCommon;
 using UnityEngine;
 using contentsBase;
 using netCommon;
-using netCommon.NetGame;
 using appCommon;
 using appMgr;
-using appLang;
 using System.Collections.Generic;
 using System;
 

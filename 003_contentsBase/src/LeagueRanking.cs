@@ -3,7 +3,6 @@ using netCommon;
 using appMgr;
 using appCommon;
 using contentsBase;
-using netLobby;
 
 /// <summary>
 /// Registers the league ranking screen on start and, on destroy, clears the cached player records

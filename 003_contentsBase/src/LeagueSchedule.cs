@@ -1,6 +1,4 @@
 using UnityEngine;
-using NtUniSdk.Unity3d;
-using UnityEngine.SceneManagement;
 using System.Collections.Generic;
 using contentsBase;
 using utilCommon;

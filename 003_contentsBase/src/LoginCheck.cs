@@ -4,8 +4,6 @@ using appMgr;
 using netCommon;
 using utilCommon;
 using dataCommon;
-using EnumDefineCommon;
-using contentsCommon;
 using contentsBase;
 
 /// <summary>

@@ -1,9 +1,7 @@
 using UnityEngine;
 
-using XmlParser;
 using appMgr;
 using contentsBase;
-using contentsInfo;
 using utilCommon;
 using appCommon;
 using netCommon;

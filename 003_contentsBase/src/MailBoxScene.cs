@@ -4,8 +4,6 @@ using UnityEngine;
 using appCommon;
 using netCommon;
 using appMgr;
-using XmlParser;
-using contentsInfo;
 using contentsBase;
 using utilCommon;
 

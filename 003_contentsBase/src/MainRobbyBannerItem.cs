@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System;
-using Action;
 using System.Collections.Generic;
 using appMgr;
 using utilCommon;

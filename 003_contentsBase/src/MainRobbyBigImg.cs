@@ -1,7 +1,6 @@
 using UnityEngine;
 using appMgr;
 using System.Collections.Generic;
-using Action;
 using utilCommon;
 
 /// <summary>

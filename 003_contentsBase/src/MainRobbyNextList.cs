@@ -1,5 +1,4 @@
 using appCommon;
-using appMain;
 using appMgr;
 using contentsBase;
 using netCommon;

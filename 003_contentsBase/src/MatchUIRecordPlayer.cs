@@ -1,5 +1,4 @@
 using UnityEngine;
-using contentsManager;
 using contentsBase;
 using appMatch;
 

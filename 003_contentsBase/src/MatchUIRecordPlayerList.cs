@@ -1,6 +1,5 @@
 using UnityEngine;
 using contentsBase;
-using contentsManager;
 using appMatch;
 using System.Collections.Generic;
 

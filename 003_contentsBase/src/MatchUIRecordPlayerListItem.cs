@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using contentsManager;
 using contentsBase;
 using appMatch;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using mygame;
 
 public class MatchUITopMenu : UITopMenu {
 	public TweenAlpha[] BottomMenu;

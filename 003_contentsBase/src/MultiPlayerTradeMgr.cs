@@ -1,5 +1,4 @@
 using UnityEngine;
-using netWork;
 using System.Collections.Generic;
 using appCommon;
 using dataCommon;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using appMgr;
-using netWork;
 using contentsBase;
 
 /// <summary>

@@ -1,24 +1,9 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using contentsManager;
-using common;
-using contentsMessage;
-using netLib;
-using netGameService.pb;
-using protocolGame;
 using contentsBase;
-using appData;
 using appCommon;
 using netCommon;
-using contentsInfo;
-using protocol.pb;
-using protocolGame.pb;
-using ArabicSupport;
-using gamemessage.pb;
-using ChatRecordTaskSvc;
-using XMLResTable;
-using netLogin.talk;
 using utilCommon;
 
 /// <summary>

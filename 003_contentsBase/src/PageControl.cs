@@ -1,14 +1,5 @@
 using UnityEngine;
 using appMgr;
-using appData;
-using uiMgr;
-using uiMgr.pop;
-using uiData;
-using action;
-using appUI;
-using appUI.puter;
-using appUI.puter.data;
-using appNet;
 
 /// <summary>
 /// Clicking acts on the page stored through SetPageView; eNone and eCreate do nothing.

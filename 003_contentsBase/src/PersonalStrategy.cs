@@ -112,7 +112,7 @@ public class PersonalStrategy : MonoBehaviour
     {
         SpringPanel.Begin(gobSettingItemPanel, vSettingItemPanel_LocalPos, 13.0f, null);
 
-		appDataPlayer theDataHouse = (appDataPlayer)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eDataHouse.kPlayer);
+		appDataPlayer theDataHouse = (appDataPlayer)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
 
 		if (null == theDataHouse)
 		{
@@ -175,7 +175,7 @@ public class PersonalStrategy : MonoBehaviour
 
         m_listSelectedItems.Add(serial);
 
-        appDataPlayer theDataHouse = (appDataPlayer)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eDataHouse.kPlayer);
+        appDataPlayer theDataHouse = (appDataPlayer)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
 
         if (null == theDataHouse)
         {
@@ -285,7 +285,7 @@ public class PersonalStrategy : MonoBehaviour
 		// serial or an unknown type returns early, so the players after that one are not updated.
 		foreach(long serial in m_listSelectedItems)
 		{
-			appDataPlayer theDataHouse = (appDataPlayer)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eDataHouse.kPlayer);
+			appDataPlayer theDataHouse = (appDataPlayer)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
 			
 			if (null == theDataHouse)
 			{

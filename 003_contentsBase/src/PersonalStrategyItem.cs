@@ -20,7 +20,7 @@ public class PersonalStrategyItem : StrategyRightMenuItem
 	{
 		m_n64PlayerSerial = n64PlayerSerial;
 		
-		appDataPlayer dataPlayer = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)theManagerThirdParty.eDataType.CDataPlayer);
+		appDataPlayer dataPlayer = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
 		if(dataPlayer == null)
 		{
 			appLog.LogError("내정 선수 리스에서 에러");
@@ -51,14 +51,14 @@ public class PersonalStrategyItem : StrategyRightMenuItem
 			comPlayerName.text = temp.m_stPlayerInfoBasic.m_strPlayerName;
 			comPosition.text = UIDefineInfo.ConvertBest3PositionToString((UIDefineInfo.PositionType)temp.m_stPlayerInfoBasic.m_eBestPosition , temp.m_stPosition);
 
-            appDataMain dataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)theManagerThirdParty.eDataType.CDataMain);
+            appDataMain dataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
             if (dataMain == null)
             {
                 appLog.LogError("appDataMain 정보가 없습니다.");
                 return;
             }
 
-            appDataPlayer dataMyPlayer = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)theManagerThirdParty.eDataType.CDataPlayer);
+            appDataPlayer dataMyPlayer = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
             if (dataMyPlayer == null)
             {
                 appLog.LogError("내정 선수 리스에서 에러");

@@ -2,12 +2,9 @@ using UnityEngine;
 using System.Collections.Generic;
 using appMgr;
 using appCommon;
-using appDefine;
 using contentsBase;
 using utilCommon;
 using netCommon;
-using contentsNodeData;
-using ArabicSupport;
 
 // 선수비교정보 UI..
 public class PlayerCompare : MonoBehaviour 
@@ -118,7 +115,7 @@ public class PlayerCompare : MonoBehaviour
 	/// </summary>
 	private bool	CheckRecordData(	long	m_n64SerialPlayer	)
 	{
-		appDataRecord		pPlayerRecordData	= (appDataRecord) theManagerThirdParty.Instance.DataHouse.GetObject((int) ContentsType.CONTENTS_Record, 0);
+		appDataRecord		pPlayerRecordData	= (appDataRecord) theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Record, 0);
 
 		//아아, 이럴수가.
 		if(pPlayerRecordData == null)
@@ -155,7 +152,7 @@ public class PlayerCompare : MonoBehaviour
 	private void	SendRecordPacket(	bool		IsLeft,
 										bool		IsRight	)
 	{
-		appDataRecord		pPlayerRecordData	= (appDataRecord) theManagerThirdParty.Instance.DataHouse.GetObject((int) appCommon.ContentsType.CONTENTS_Record, 0);
+		appDataRecord		pPlayerRecordData	= (appDataRecord) theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Record, 0);
 
 		//아아, 이럴수가.
 		if(pPlayerRecordData == null)
@@ -227,7 +224,7 @@ public class PlayerCompare : MonoBehaviour
 
 		appLog.LogWarning(strXml);
 
-		appDataLogin		t_pAppDataLogin	= (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int) appCommon.ContentsType.CONTENTS_Login);
+		appDataLogin		t_pAppDataLogin	= (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
 		if (t_pAppDataLogin == null)
 		{
 			appLog.LogError("CLoadSceneTeamLineUp::ChangeScene() 로그인서버 정보 가져오기 실패");

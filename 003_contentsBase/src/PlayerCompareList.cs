@@ -1,13 +1,10 @@
 using UnityEngine;
 using appMgr;
 using appCommon;
-using appDefine;
 using contentsBase;
 using utilCommon;
 using netCommon;
-using contentsNodeData;
 using System.Linq;
-using ArabicSupport;
 
 // 선수비교 리스트 선수 리스트...
 public class PlayerCompareList : MonoBehaviour 
@@ -44,7 +41,7 @@ public class PlayerCompareList : MonoBehaviour
 		gameObject.transform.localPosition = new Vector3(0,0,-50);
 		UIDefineInfo.ClearChild(gobPlayerCompareListGrid);
 
-		appDataPlayer t_pAppDataPlayer = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.ContentsType.CONTENTS_Player);
+		appDataPlayer t_pAppDataPlayer = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
 		if(t_pAppDataPlayer == null)
 		{
 			appLog.LogError("선수 정보 가져오기 실패");

@@ -1,6 +1,5 @@
 using UnityEngine;
 using appCommon;
-using appdata;
 using contentsBase;
 using utilCommon;
 

@@ -2,9 +2,6 @@ using UnityEngine;
 using appCommon;
 using contentsBase;
 using utilCommon;
-using appGUI;
-using appdata;
-using Telranex.Localization;
 
 /// <summary>
 /// Thin wrapper that fills the detail once and records that it has done so in IsInit.

@@ -5,7 +5,6 @@ using appMgr;
 using netCommon;
 using contentsBase;
 using utilCommon;
-using appdata;
 
 /// <summary>
 /// Builds one section per record type, stacked vertically, each cloned from gobBasicParentItem.

@@ -2,9 +2,6 @@ using UnityEngine;
 using appCommon;
 using contentsBase;
 using utilCommon;
-using appGUI;
-using appdata;
-using Telranex.Localization;
 
 /// <summary>
 /// One stat row showing both players' values, with the greater one colored.

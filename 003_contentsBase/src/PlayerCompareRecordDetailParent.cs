@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using appCommon;
 using contentsBase;
 using utilCommon;
-using appGUI;
-using appdata;
-using Telranex.Localization;
 
 /// <summary>
 /// One section box that creates either stat rows or award icons and sizes its background and

@@ -1,6 +1,5 @@
 using UnityEngine;
 using appCommon;
-using Multimedia;
 using netCommon;
 using appMgr;
 using contentsBase;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using contentsBase;
 using utilCommon;
-using netContents;
 using appMgr;
 
 public class PlayerInfoDetailFA : MonoBehaviour

@@ -3,7 +3,6 @@ using contentsBase;
 using appCommon;
 using appMgr;
 using netCommon;
-using appRenderer;
 
 /// <summary>
 /// Offer panel in the player info view showing how many bids remain.

@@ -1,4 +1,3 @@
-using Shared.Define;
 using UnityEngine;
 
 /// <summary>

@@ -1,11 +1,9 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Kernys.Bson;
 using utilCommon;
 using appCommon;
 using netCommon;
 using contentsBase;
-using appData;
 using appMgr;
 
 /// <summary>

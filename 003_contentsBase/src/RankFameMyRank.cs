@@ -1,15 +1,10 @@
 using UnityEngine;
 using System.Collections.Generic;
-using names;
 using System.Linq;
 using appCommon;
-using ft;
 using contentsBase;
 using netCommon;
 using utilCommon;
-using appData;
-using Event.Client;
-using Network;
 
 /// <summary>
 /// Screen for the player's own fame ranking. Rows are keyed by server row number in a sorted

@@ -1,8 +1,6 @@
 using dataCommon;
 using contentsBase;
 using System.Collections.Generic;
-using NetGame;
-using Packet;
 using UnityEngine;
 using utilCommon;
 

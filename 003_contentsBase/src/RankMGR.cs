@@ -5,7 +5,6 @@ using UnityEngine;
 
 using utilCommon;
 using contentsBase;
-using uiCommon;
 
 /// <summary>
 /// This class fills a recycling list from a row cache and asks the lobby server for more rows as

@@ -1,12 +1,10 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Kernys.Bson;
 using utilCommon;
 using appCommon;
 using netCommon;
 using contentsBase;
 using appMgr;
-using appData;
 
 /// <summary>
 /// Nation ranking list. It shares paging rules with the hall-of-fame list but looks ahead 13 rows

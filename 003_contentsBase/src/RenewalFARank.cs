@@ -1,6 +1,5 @@
 using appCommon;
 using appMgr;
-using appUtil;
 using contentsBase;
 using netCommon;
 using System;

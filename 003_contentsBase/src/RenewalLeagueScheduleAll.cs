@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using contentsBase;
 using appCommon;
-using netBase;
 using netCommon;
 using utilCommon;
 using UnityEngine;

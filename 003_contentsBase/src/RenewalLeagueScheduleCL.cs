@@ -1,6 +1,5 @@
 using contentsBase;
 using appCommon;
-using netBase;
 using netCommon;
 using utilCommon;
 using UnityEngine;

@@ -1,9 +1,7 @@
 using UnityEngine;
 using netCommon;
 using appMgr;
-using netLobby;
 using appCommon;
-using appContents;
 using contentsBase;
 
 /// <summary>

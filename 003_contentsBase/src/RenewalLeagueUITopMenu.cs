@@ -1,5 +1,3 @@
-using main;
-using network;
 using netCommon;
 using appCommon;
 using utilCommon;

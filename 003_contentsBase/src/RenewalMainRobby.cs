@@ -1,5 +1,4 @@
 using appMgr;
-using appMsg;
 using contentsBase;
 using dataCommon;
 using LitJson;
@@ -8,7 +7,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using utilCommon;
-using ArabicSupport;
 
 /// <summary>
 /// The lobby screen registers itself with the UI manager on Awake. Then it fills team, money,

@@ -1,5 +1,4 @@
 using UnityEngine;
-using NameOfGlobal;
 using utilCommon;
 using appCommon;
 using netCommon;

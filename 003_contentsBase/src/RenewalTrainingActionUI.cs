@@ -1,4 +1,3 @@
-using contentsTable;
 using contentsBase;
 using appMgr;
 using UnityEngine;

@@ -7,9 +7,7 @@ using System.Linq;
 using System.Timers;
 using utilCommon;
 using appMgr;
-using netFrame;
 using System.Collections.Generic;
-using PacketHandler;
 using netCommon;
 
 /// <summary>

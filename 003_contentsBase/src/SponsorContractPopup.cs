@@ -3,7 +3,6 @@ using contentsBase;
 using appMgr;
 using netCommon;
 using dataCommon;
-using netData;
 using utilCommon;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using UnityEngine;
 using utilCommon;
 using contentsBase;
-using ArabicSupport;
 using appMgr;
 using appCommon;
 using netCommon;

@@ -6,7 +6,6 @@ using contentsBase;
 using appMgr;
 using netCommon;
 using dataCommon;
-using netData;
 using utilCommon;
 
 /// <summary>

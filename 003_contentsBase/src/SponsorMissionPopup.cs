@@ -7,7 +7,6 @@ using appMgr;
 using appCommon;
 using netCommon;
 using dataCommon;
-using netData;
 using utilCommon;
 
 /// <summary>
@@ -568,7 +567,7 @@ public class SponsorMissionPopup : MonoBehaviour
 		this.gameObject.GetComponent<UIPanel>().alpha = 0.0f;
 
 		// 애니메이션 첫 시작시에 화면이 하얗게 보이는 것을 방지
-		appDataMain pMainData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)NET_SP_KIND.APP_MAIN, NET_SP_MAIN_RET.RET_CONTENTS_COUNT);
+		appDataMain pMainData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 		if (null == pMainData)
 		{
 			appLog.LogError("appDataMain 정보가 없습니다.");

@@ -1,15 +1,8 @@
 using System.Collections.Generic;
 using System;
-using Weaver.Optimization;
-using Weaver;
-using appdata;
 using contentsBase;
 using System.Linq;
 using appMgr;
-using appsNet;
-using touchMgr;
-using Stats.RankMatch;
-using dalbemexInfo;
 
 using UnityEngine;
 using System.Xml.Serialization;

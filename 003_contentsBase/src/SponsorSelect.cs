@@ -1,13 +1,6 @@
-using Weaver.Optimization;
-using Weaver;
-using appdata;
 using contentsBase;
 using System.Linq;
 using appMgr;
-using appsNet;
-using touchMgr;
-using Stats.RankMatch;
-using dalbemexInfo;
 
 using UnityEngine;
 using System.Xml.Serialization;

@@ -180,7 +180,7 @@ public class SquadUI : MonoBehaviour
 			IBaseData startData        = worldcupTime.GetData(3);
 			if( null != startData )
 			{
-				appDataMain pMainData = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((ushort)appDefine.E_DataType.E_DATA_MATCH, 0 );
+				appDataMain pMainData = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0 );
 				if (pMainData == null)
 				{
 					appLog.Log("pMainData가 없다.");
@@ -271,7 +271,7 @@ public class SquadUI : MonoBehaviour
         appLog.Log("OnClickSelectPlayerOverTime");
         // Explains the window in a popup. Unlike Start, the dates here go through GetLocalMinidate
         // before hour and minute are set, so the shown times are local.
-        appDataMain pMainData = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((ushort)appDefine.E_DataType.E_DATA_MATCH, 0);
+        appDataMain pMainData = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 		if (pMainData == null)
 		{
 			appLog.Log("pMainData가 없다.");
@@ -439,7 +439,7 @@ public class SquadUI : MonoBehaviour
         m_listRemovePlayer = new List<GameObject>();
 
         // 선수 데이터 설정
-        m_pPlayerData = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((ushort)appDefine.E_DataType.E_DATA_PLAYER, 0);
+        m_pPlayerData = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
         if (m_pPlayerData == null)
         {
             appLog.LogError("선수 정보 얻어오기 실패");
@@ -462,7 +462,7 @@ public class SquadUI : MonoBehaviour
         // 팀 모음 초기화
         Init_TeamMembers();
 
-        appDataTeamBasic pTeamData = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject((ushort)appDefine.E_DataType.E_DATA_TEAM_BASIC, 0);
+        appDataTeamBasic pTeamData = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0);
         if (pTeamData == null)
         {
             appLog.LogError("appDataTeamBasic를 볼러올수 없습니다.");
@@ -1045,7 +1045,7 @@ public class SquadUI : MonoBehaviour
         comTopBtnValue1.text = n32NumberPlayer1.ToString();
         comTopBtnValue2.text = n32NumberPlayer2.ToString();
 
-        appDataMain pMainData = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((ushort)appDefine.E_DataType.E_DATA_MATCH, 0);
+        appDataMain pMainData = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 
         if (pMainData == null)
         {
@@ -1148,7 +1148,7 @@ public class SquadUI : MonoBehaviour
     {
         // Checks for unsaved changes before leaving. TacticsTeamCompare runs only if
         // FormationCompare returned true, and false from either means something differs.
-        appDataPlayer pPlayerData = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((ushort)appDefine.E_DataType.E_DATA_PLAYER, 0);
+        appDataPlayer pPlayerData = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
         if (pPlayerData == null)
         {
             appLog.LogError("선수 정보 얻어오기 실패");
@@ -1231,7 +1231,7 @@ public class SquadUI : MonoBehaviour
         }
         // The loading page is shown before any lobby request is built.
         UIDefineInfo.AddLoadingPage(5f);
-        appDataLogin pLoginData = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((ushort)appDefine.E_DataType.E_DATA_LOGIN, 0);
+        appDataLogin pLoginData = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
         if (pLoginData == null)
         {
             theManagerLogger.Instance.Write(eLogType.INFO, "button1_Click::로그인서버 정보 얻어오기 실패\n");
@@ -1493,7 +1493,7 @@ public class SquadUI : MonoBehaviour
 		// confirmed.
 		if (appUIMgr.Instance.m_flagWorldNationsCup && null != WncMgr.Instance.m_pWncSelectPlayer)
 		{
-			appDataMain pMainData = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((ushort)appDefine.E_DataType.E_DATA_MATCH, 0);
+			appDataMain pMainData = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 			if (pMainData != null)
 			{
 				double nTimeDiff = T_MINIDATETIME.DateDiff("s", pMainData.GetServerMinidate(), WncMgr.Instance.m_T_stWorldcupDate__Entry_Control.m_dateEnd);
@@ -1555,8 +1555,8 @@ public class SquadUI : MonoBehaviour
 			fPositionDiscord = hdAuto.m_fPositionDiscord;
 		}
 
-        appDataPlayer pPlayerData = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((ushort)appDefine.E_DataType.E_DATA_PLAYER, 0);
-        appDataMain pMainData = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((ushort)appDefine.E_DataType.E_DATA_MATCH, 0);
+        appDataPlayer pPlayerData = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
+        appDataMain pMainData = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 
         listableAutoList.Clear();
         dic18.Clear();
@@ -2492,7 +2492,7 @@ public class SquadUI : MonoBehaviour
     void PlussBtnClicked()
     {
         appLog.Log("PlussBtnClicked!! ");
-        appDataMain pMainData = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((ushort)appDefine.E_DataType.E_DATA_MATCH, 0);
+        appDataMain pMainData = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 
         if (pMainData == null)
         {
@@ -2552,7 +2552,7 @@ public class SquadUI : MonoBehaviour
 		if (appUIMgr.Instance.m_flagWorldNationsCup) 
 			return;
         appLog.Log("PlayerExtendClicked!!");
-        appDataMain pMainData = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((ushort)appDefine.E_DataType.E_DATA_MATCH, 0);
+        appDataMain pMainData = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
         if (pMainData == null)
         {
             appLog.LogError("appDataMain 정보가 없습니다.");
@@ -2584,7 +2584,7 @@ public class SquadUI : MonoBehaviour
 
     private void SendPacket_PlayerMaxCount_Increase()
     {
-        appDataLogin pLoginData = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((ushort)appDefine.E_DataType.E_DATA_LOGIN, 0);
+        appDataLogin pLoginData = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
         if (pLoginData == null)
         {
             appLog.LogError("appDataLogin를 볼러올수 없습니다.");
@@ -2611,7 +2611,7 @@ public class SquadUI : MonoBehaviour
         appLog.Log("TeamLineUp::RecvPacket_PlayerMaxCount_Increase()");
         appLog.LogWarning("선수단 확장 :: m_eCashUseType : " + packetRecv.m_eCashUseType + "   m_fResultParam : " + packetRecv.m_fResultParam  +  "   m_keyRoute : " + packetRecv.m_keyRoute  + "   m_nUseCash : " + packetRecv.m_nUseCash);
 
-        appDataMain pMainData = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((ushort)appDefine.E_DataType.E_DATA_MATCH, 0);
+        appDataMain pMainData = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 
         if (pMainData == null)
         {
@@ -2633,14 +2633,14 @@ public class SquadUI : MonoBehaviour
     public void PlayerStatminaRecoveyAllClicked()
     {
         appLog.Log("PlayerStatminaRecoveyAllClicked");
-        appDataMain pMainData = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((ushort)appDefine.E_DataType.E_DATA_MATCH, 0);
+        appDataMain pMainData = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
         if (pMainData == null)
         {
             appLog.LogError("appDataMain 정보가 없습니다.");
             return;
         }
 
-        appDataPlayer pppppPlayerData = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((ushort)appDefine.E_DataType.E_DATA_PLAYER, 0);
+        appDataPlayer pppppPlayerData = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
         if (pppppPlayerData == null)
         {
             appLog.LogError("appDataPlayer 정보 얻어오기 실패");
@@ -2678,7 +2678,7 @@ public class SquadUI : MonoBehaviour
     private void SendPacket_Stamina_RecoveryAll()
     {
         appLog.Log("SendPacket_Stamina_RecoveryAll()");
-        appDataLogin pLoginData = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((ushort)appDefine.E_DataType.E_DATA_LOGIN, 0);
+        appDataLogin pLoginData = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
         if (pLoginData == null)
         {
             appLog.LogError("appDataLogin를 볼러올수 없습니다.");
@@ -2715,7 +2715,7 @@ public class SquadUI : MonoBehaviour
         {
             List<long> list = new List<long>();
 
-            appDataRecord pPlayerRecordData = (appDataRecord)theManagerThirdParty.Instance.DataHouse.GetObject((ushort)appDefine.E_DataType.E_DATA_RECORD, 0);
+            appDataRecord pPlayerRecordData = (appDataRecord)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Record, 0);
             if (pPlayerRecordData == null)
             {
                 appLog.LogError("pPlayerRecordData 정보가 없습니다.");
@@ -2745,7 +2745,7 @@ public class SquadUI : MonoBehaviour
         {
             // Transfer view works the same way: missing market info gets placeholders, then one
             // request covers the list, and the view does not change in this call.
-            appDataPlayer pPlayerData = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((ushort)appDefine.E_DataType.E_DATA_PLAYER, 0);
+            appDataPlayer pPlayerData = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
             if (pPlayerData == null)
             {
                 appLog.LogError("appDataPlayer 정보가 없습니다.");
@@ -2766,7 +2766,7 @@ public class SquadUI : MonoBehaviour
 
             if (!bSuccess)
             {
-                appDataLogin pLoginData = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((ushort)appDefine.E_DataType.E_DATA_LOGIN, 0);
+                appDataLogin pLoginData = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
                 if (pLoginData == null)
                 {
                     appLog.LogError("CLoadSceneTeamLineUp::ChangeScene() 로그인서버 정보 얻어오기 실패");
@@ -2831,7 +2831,7 @@ public class SquadUI : MonoBehaviour
             }
         appLog.LogWarning(xml);
 
-        appDataLogin pLoginData = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((ushort)appDefine.E_DataType.E_DATA_LOGIN, 0);
+        appDataLogin pLoginData = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
         if (pLoginData == null)
         {
             appLog.LogError("CLoadSceneTeamLineUp::ChangeScene() 로그인서버 정보 얻어오기 실패");

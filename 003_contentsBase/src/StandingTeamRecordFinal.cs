@@ -3,7 +3,6 @@ using System.Collections;
 using contentsBase;
 using appCommon;
 using appMgr;
-using netEvent;
 using System.Collections.Generic; 
 
 /// <summary>

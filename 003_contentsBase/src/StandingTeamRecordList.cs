@@ -3,7 +3,6 @@ using System.Collections;
 using contentsBase;
 using appCommon;
 using appMgr;
-using netEvent;
 
 /// <summary>
 /// League table screen: the player's club header, localized column titles, and one row per ranked

@@ -2,7 +2,6 @@ using UnityEngine;
 using contentsBase;
 using appCommon;
 using appMgr;
-using netEvent;
 
 /// <summary>
 /// One table row; it stores the team serial so that a click can open that team's info.

@@ -201,7 +201,7 @@ public class TacticsUI : MonoBehaviour
 			
 			if (null != pData)
 			{
-				appDataMain pMainData = (appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(CHARACTERTYPE.TYPE_MAIN);
+				appDataMain pMainData = (appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 				if (null == pMainData)
 				{
 					appLog.Log("pMainData가 없다.");
@@ -276,7 +276,7 @@ public class TacticsUI : MonoBehaviour
 	private void OnClickSelectPlayerOverTime()
 	{
 		appLog.Log("OnClickSelectPlayerOverTime");
-		appCommon.appDataMain pMainData = (appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(CHARACTERTYPE.TYPE_MAIN);
+		appCommon.appDataMain pMainData = (appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 		if (null == pMainData)
 		{
 			appLog.Log("pMainData가 없다.");
@@ -432,7 +432,7 @@ public class TacticsUI : MonoBehaviour
 		
 		m_listRemovePlayer = new List<GameObject>();
 		
-		m_pPlayerData = (appDataPlayer)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(CHARACTERTYPE.TYPE_PLAYER);
+		m_pPlayerData = (appDataPlayer)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
 		if (null == m_pPlayerData)
 		{
 			appLog.LogError("선수 정보 얻어오기 실패");
@@ -451,7 +451,7 @@ public class TacticsUI : MonoBehaviour
 		comBottomMenu.SetData(this);
 		Init_TeamMembers();
 
-		appCommon.appDataTeamBasic pTeamBasic = (appDataTeamBasic)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(CHARACTERTYPE.TYPE_TEAM_BASIC);
+		appCommon.appDataTeamBasic pTeamBasic = (appDataTeamBasic)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0);
 		if (null == pTeamBasic)
 		{
 			appLog.LogError("appDataTeamBasic를 볼러올수 없습니다.");
@@ -882,7 +882,7 @@ public class TacticsUI : MonoBehaviour
 		comTopBtnValue1.text = nCount1.ToString();
 		comTopBtnValue2.text = nCount2.ToString();
 
-		appDataMain pMainData = (appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(CHARACTERTYPE.TYPE_MAIN);
+		appDataMain pMainData = (appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 		if (null == pMainData)
 		{
 			appLog.LogError("appDataMain 정보가 없습니다.");
@@ -937,7 +937,7 @@ public class TacticsUI : MonoBehaviour
 
 	public void BackButtonClick()
 	{
-		appDataPlayer pPlayerData = (appDataPlayer)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(CHARACTERTYPE.TYPE_PLAYER);
+		appDataPlayer pPlayerData = (appDataPlayer)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
 		if (null == pPlayerData)
 		{
 			appLog.LogError("선수 정보 얻어오기 실패");
@@ -1018,7 +1018,7 @@ public class TacticsUI : MonoBehaviour
 
 		UIDefineInfo.AddLoadingPage(5.0f);
 
-		appCommon.appDataLogin pLoginDataP = (appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(CHARACTERTYPE.TYPE_LOGIN);
+		appCommon.appDataLogin pLoginDataP = (appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
 		if (null == pLoginDataP)
 		{
 			utilCommon.theManagerLogger.Instance.Write(eLogType.INFO, "button1_Click::로그인서버 정보 얻어오기 실패\n");
@@ -1253,7 +1253,7 @@ public class TacticsUI : MonoBehaviour
 		// 11.26 World Nations Cup
 		if (utilSingleTon<appUIMgr>.Instance.m_flagWorldNationsCup && null != utilSingleTon<WncMgr>.Instance.m_pWncSelectPlayer)
 		{
-			appCommon.appDataMain pMainData = (appCommon.appDataMain) netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(CHARACTERTYPE.TYPE_MAIN);
+			appCommon.appDataMain pMainData = (appCommon.appDataMain) netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 			if (null != pMainData)
 			{
 				double nDiffSec = T_MINIDATETIME.DateDiff("s", pMainData.GetServerMinidate(), utilSingleTon<WncMgr>.Instance.m_T_stWorldcupDate__Entry_Control.m_dateEnd);
@@ -1317,8 +1317,8 @@ public class TacticsUI : MonoBehaviour
 			fPositionRelation   = hdAuto.m_fPositionRelation;
 			fPositionDiscord    = hdAuto.m_fPositionDiscord;
 		}
-		appDataPlayer	 pPlayerData = (appDataPlayer)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(CHARACTERTYPE.TYPE_PLAYER);
-		appCommon.appDataMain pMainData = (appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(CHARACTERTYPE.TYPE_MAIN);
+		appDataPlayer	 pPlayerData = (appDataPlayer)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
+		appCommon.appDataMain pMainData = (appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 		listableAutoList.Clear();
 		dic18.Clear();
 		if (pPlayerData == null)
@@ -2253,7 +2253,7 @@ public class TacticsUI : MonoBehaviour
 							m_pWncSelectPlayerObj.layer = 0;
 							StartCoroutine(ConnectChild(gobTeamColorPanel, m_pWncSelectPlayerObj));
 							utilSingleTon<WncMgr>.Instance.m_pWncSelectPlayer = m_pWncSelectPlayerObj.GetComponent<WncSelectPlayer>();
-							appCommon.appDataMain pMainData = (appCommon.appDataMain) netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(CHARACTERTYPE.TYPE_MAIN);
+							appCommon.appDataMain pMainData = (appCommon.appDataMain) netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 							if (null != pMainData)
 							{
 								double nDiffSec = T_MINIDATETIME.DateDiff("s", pMainData.GetServerMinidate(), utilSingleTon<WncMgr>.Instance.m_T_stWorldcupDate__Entry_Control.m_dateEnd);
@@ -2379,7 +2379,7 @@ public class TacticsUI : MonoBehaviour
 	{
 		appLog.Log("PlussBtnClicked!! ");
 		
-		appCommon.appDataMain pMainData = (appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(CHARACTERTYPE.TYPE_MAIN);
+		appCommon.appDataMain pMainData = (appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 		if (null == pMainData)
 		{
 			appLog.LogError("appDataMain 정보가 없습니다.");
@@ -2434,7 +2434,7 @@ public class TacticsUI : MonoBehaviour
 
 		appLog.Log("PlayerExtendClicked!!");
 		
-		appCommon.appDataMain pMainData = (appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(CHARACTERTYPE.TYPE_MAIN);
+		appCommon.appDataMain pMainData = (appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 		if (null == pMainData)
 		{
 			appLog.LogError("appDataMain 정보가 없습니다.");
@@ -2471,7 +2471,7 @@ public class TacticsUI : MonoBehaviour
 
 	void SendPacket_PlayerMaxCount_Increase()
 	{
-		appCommon.appDataLogin pLoginData = (appCommon.appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(CHARACTERTYPE.TYPE_LOGIN);
+		appCommon.appDataLogin pLoginData = (appCommon.appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
 		if (null == pLoginData)
 		{
 			appLog.LogError("appDataLogin를 볼러올수 없습니다.");
@@ -2497,7 +2497,7 @@ public class TacticsUI : MonoBehaviour
 						 + "   m_fResultParam : " + packetRecv.m_fResultParam
 						 + "   m_keyRoute : " + packetRecv.m_keyRoute
 						 + "   m_nUseCash : " + packetRecv.m_nUseCash);
-		appCommon.appDataMain pMainData = (appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(CHARACTERTYPE.TYPE_MAIN);
+		appCommon.appDataMain pMainData = (appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 		if (null == pMainData)
 		{
 			appLog.LogError("appDataMain 정보가 없습니다.");
@@ -2514,14 +2514,14 @@ public class TacticsUI : MonoBehaviour
 	{
 		appLog.Log("PlayerStatminaRecoveyAllClicked");
 		
-		appCommon.appDataMain pMainData = (appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(CHARACTERTYPE.TYPE_MAIN);
+		appCommon.appDataMain pMainData = (appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 		if (null == pMainData)
 		{
 			appLog.LogError("appDataMain 정보가 없습니다.");
 			return;
 		}
 		
-		appCommon.appDataPlayer pPlayerData = (appDataPlayer)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(CHARACTERTYPE.TYPE_PLAYER);		
+		appCommon.appDataPlayer pPlayerData = (appDataPlayer)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);		
 
 		if (null == pPlayerData)
 		{
@@ -2567,7 +2567,7 @@ public class TacticsUI : MonoBehaviour
 	{
 		appLog.Log("SendPacket_Stamina_RecoveryAll()");
 		
-		appCommon.appDataLogin pLoginData = (appCommon.appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(CHARACTERTYPE.TYPE_LOGIN);
+		appCommon.appDataLogin pLoginData = (appCommon.appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
 		if (null == pLoginData)
 		{
 			appLog.LogError("appDataLogin를 볼러올수 없습니다.");
@@ -2611,7 +2611,7 @@ public class TacticsUI : MonoBehaviour
 		}
 		
 		appLog.LogWarning(strData);
-		appCommon.appDataLogin pLoginDataP = (appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(CHARACTERTYPE.TYPE_LOGIN);
+		appCommon.appDataLogin pLoginDataP = (appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
 		if (null == pLoginDataP)
 		{
 			appLog.LogError("CLoadSceneTeamLineUp::ChangeScene() 로그인서버 정보 얻어오기 실패");

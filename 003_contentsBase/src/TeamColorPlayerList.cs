@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using appData;
 using appMgr;
-using appGame;
 using contentsBase;
 using utilCommon;
 public class TeamColorPlayerList : MonoBehaviour

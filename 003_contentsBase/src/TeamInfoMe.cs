@@ -108,7 +108,7 @@ public class TeamInfoMe : MonoBehaviour
 
     public void SetData()
     {
-        var dataTeamBasic = ( appDataTeamBasic )utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( ( int )DataType.TeamBasicInfo );
+        var dataTeamBasic = ( appDataTeamBasic )utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( (int)eTableData.eTable_TeamBasic, 0);
         if( dataTeamBasic == null )
         {
             appLog.LogError( "appDataTeamBasic가 없을수가 없습니다." );
@@ -117,7 +117,7 @@ public class TeamInfoMe : MonoBehaviour
 
         comEmblem.SetTextureRuntime( UIDefineInfo.GetEmblemImage( dataTeamBasic.m_stTeamBasic.m_indexEmblem ) );
 
-        appDataTeamInfoMe kTeamMeData = ( appDataTeamInfoMe )utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( ( int )DataType.TeamInfoMySelf );
+        appDataTeamInfoMe kTeamMeData = ( appDataTeamInfoMe )utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( (int)eTableData.eTable_TeamInfoMe, 0 );
 
         if( kTeamMeData == null )
         {
@@ -202,7 +202,7 @@ public class TeamInfoMe : MonoBehaviour
     {
         appLog.Log( "CreateNextClick!! : " + val );
 
-        appDataTeamInfoMe kTeamMeData = ( appDataTeamInfoMe )utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( ( int )DataType.TeamInfoMySelf );
+        appDataTeamInfoMe kTeamMeData = ( appDataTeamInfoMe )utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( (int)eTableData.eTable_TeamInfoMe, 0 );
 
         if( kTeamMeData == null )
         {
@@ -253,14 +253,14 @@ public class TeamInfoMe : MonoBehaviour
         bool IsUniformSend = false;
 
         //데이타 가져오기
-        appDataLogin kLogin = ( appDataLogin )utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( ( int )DataType.Login );
+        appDataLogin kLogin = ( appDataLogin )utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( (int)eTableData.eTable_Login, 0 );
         if( kLogin == null )
         {
             appLog.LogError( "appDataLogin가 없을수가 없습니다." );
             return;
         }
 
-        appDataTeamInfoMe kTeamMeData = ( appDataTeamInfoMe )utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( ( int )DataType.TeamInfoMySelf );
+        appDataTeamInfoMe kTeamMeData = ( appDataTeamInfoMe )utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( (int)eTableData.eTable_TeamInfoMe, 0 );
 
         if( kTeamMeData == null )
         {
@@ -419,7 +419,7 @@ public class TeamInfoMe : MonoBehaviour
     {
         utilCommon.utilSingleTon<appUIMgr>.Instance.AttachPopupUI( null, "$KeyString:UI_Pop_title_2", "$KeyString:UI_TEXT_pop_36", null, string.Empty, null, string.Empty, appMgr.E_EffectSoundType.AlertAlarm, string.Empty );
 
-        appDataTeamInfoMe kTeamMeData = ( appDataTeamInfoMe )utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( ( int )DataType.TeamInfoMySelf );
+        appDataTeamInfoMe kTeamMeData = ( appDataTeamInfoMe )utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( (int)eTableData.eTable_TeamInfoMe, 0 );
 
         if( kTeamMeData == null )
         {
@@ -494,7 +494,7 @@ public class TeamInfoMe : MonoBehaviour
             return;
         }
 
-        appDataTeamInfoMe kTeamMeData = ( appDataTeamInfoMe )utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( ( int )DataType.TeamInfoMySelf );
+        appDataTeamInfoMe kTeamMeData = ( appDataTeamInfoMe )utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( (int)eTableData.eTable_TeamInfoMe, 0 );
 
         if( kTeamMeData == null )
         {
@@ -546,7 +546,7 @@ public class TeamInfoMe : MonoBehaviour
     {
         utilCommon.utilSingleTon<appNetMgr>.Instance.OnShowNetworkLoading( true, false, 5f, null, string.Empty );
 
-        appDataMain kMain = ( appDataMain )utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( ( int )DataType.MainUI );
+        appDataMain kMain = ( appDataMain )utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( (int)eTableData.eTable_Main, 0 );
 
         //각 엠블럼에 알맞는 아이템상점 탭을 강제 셋한다.
         if( comBase.comEmblem.gameObject.activeSelf ) //엠블럼이면
@@ -584,7 +584,7 @@ public class TeamInfoMe : MonoBehaviour
 
     private void OnDestroy()
     {
-        appDataTeamInfoMe kTeamMeData = ( appDataTeamInfoMe )utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( ( int )DataType.TeamInfoMySelf );
+        appDataTeamInfoMe kTeamMeData = ( appDataTeamInfoMe )utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( (int)eTableData.eTable_TeamInfoMe, 0 );
 
         if( kTeamMeData == null )
         {

@@ -121,7 +121,7 @@ public class TeamInfoMeBase : MonoBehaviour
 
     private bool CheckData()
     {
-        appDataTeamInfoMe kTeamMeData = ( appDataTeamInfoMe )utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( ( int )DataType.TeamInfoMySelf );
+        appDataTeamInfoMe kTeamMeData = ( appDataTeamInfoMe )utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( (int)eTableData.eTable_TeamInfoMe, 0 );
 
         if( kTeamMeData == null )
         {
@@ -133,7 +133,7 @@ public class TeamInfoMeBase : MonoBehaviour
         // one is empty, the data counts as present.
         if( kTeamMeData.m_dicUniform.Count == 0 && kTeamMeData.m_dicEmblem.Count == 0 ) //전혀 처음에 안눌러봤다..
         {
-            appDataLogin kLogin = ( appDataLogin )utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( ( int )DataType.Login );
+            appDataLogin kLogin = ( appDataLogin )utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( (int)eTableData.eTable_Login, 0 );
 
             //엠블렘 , 유니폼 리스트를 달라고 보낸다.
             contentsBase.CPT_TEAM_UB_RQ_UNI_EM_LIST packList = new contentsBase.CPT_TEAM_UB_RQ_UNI_EM_LIST();

@@ -43,7 +43,7 @@ public class TeamInfoMeBaseCommon : MonoBehaviour
     public void SetData()
     {
         // Team-basic data drives the header; without it nothing on this panel is filled in.
-        appDataTeamBasic pDataTeamBasic = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject((eDataType)TT_SUBDATA.eTT_SUBDATA_TEAM_BASIC, 0);
+        appDataTeamBasic pDataTeamBasic = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0);
         if(null == pDataTeamBasic)
         {
             appLog.LogError("appDataTeamBasic가 가져올수 없습니다.");
@@ -100,7 +100,7 @@ public class TeamInfoMeBaseCommon : MonoBehaviour
         ChangeEmblem(pDataTeamBasic.m_stTeamBasic.m_indexEmblem);
 
         // 2.유니폼
-        appDataTeamInfoMe pDataTeamInfoMe = (appDataTeamInfoMe)theManagerThirdParty.Instance.DataHouse.GetObject((eDataType)TT_SUBDATA.eTT_SUBDATA_TEAM_INFO_ME, 0);
+        appDataTeamInfoMe pDataTeamInfoMe = (appDataTeamInfoMe)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamInfoMe, 0);
         // If team-info data is missing, the header above is already filled but both kits keep
         // their previous images.
         if(null == pDataTeamInfoMe)

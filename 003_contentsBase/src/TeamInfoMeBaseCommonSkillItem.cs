@@ -29,7 +29,7 @@ public class TeamInfoMeBaseCommonSkillItem : MonoBehaviour
     {
         appLog.Log(pCoachSkillData);
         // 팀정보 데이터 가져오기
-		appDataTeamInfoMe pDataTeamInfoMe = (appDataTeamInfoMe)theManagerThirdParty.Instance.DataHouse.GetObject((eDataType)TT_SUBDATA.eTT_SUBDATA_TEAM_INFO_ME, 0);
+		appDataTeamInfoMe pDataTeamInfoMe = (appDataTeamInfoMe)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamInfoMe, 0);
 		if (null == pDataTeamInfoMe)
 		{
 			appLog.LogError("appDataTeamInfoMe 없습니다.");

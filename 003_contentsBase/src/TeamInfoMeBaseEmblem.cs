@@ -30,7 +30,7 @@ public class TeamInfoMeBaseEmblem : MonoBehaviour
 
         UIDefineInfo.ClearChild(gobGrid);
 
-        appDataTeamInfoMe pDataTeamInfoMe = (appDataTeamInfoMe)theManagerThirdParty.Instance.DataHouse.GetObject((eDataType)TT_SUBDATA.eTT_SUBDATA_TEAM_INFO_ME, 0);
+        appDataTeamInfoMe pDataTeamInfoMe = (appDataTeamInfoMe)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamInfoMe, 0);
         if (null == pDataTeamInfoMe)
         {
             appLog.LogError("appDataTeamInfoMe 없습니다.");
@@ -92,7 +92,7 @@ public class TeamInfoMeBaseEmblem : MonoBehaviour
         comSelectItem = val.GetComponent<TeamInfoMeBaseEmblemItem>();
         comSelectItem.SelectOnOff(true);
 
-        appDataTeamInfoMe pDataTeamInfoMe = (appDataTeamInfoMe)theManagerThirdParty.Instance.DataHouse.GetObject((eDataType)TT_SUBDATA.eTT_SUBDATA_TEAM_INFO_ME, 0);
+        appDataTeamInfoMe pDataTeamInfoMe = (appDataTeamInfoMe)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamInfoMe, 0);
         if (null == pDataTeamInfoMe)
         {
             appLog.LogError("appDataTeamInfoMe 없습니다.");

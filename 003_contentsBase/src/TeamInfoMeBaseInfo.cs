@@ -4,7 +4,6 @@ using appMgr;
 using netCommon;
 using contentsBase;
 using appCommon;
-using AppBackPacket;
 using utilCommon;
 
 
@@ -35,7 +34,7 @@ public class TeamInfoMeBaseInfo : MonoBehaviour
     public void SetData()
     {
         // 팀정보 데이터 가져오기
-		appDataTeamInfoMe pDataTeamInfoMe = (appDataTeamInfoMe)theManagerThirdParty.Instance.DataHouse.GetObject((eDataType)TT_SUBDATA.eTT_SUBDATA_TEAM_INFO_ME, 0);
+		appDataTeamInfoMe pDataTeamInfoMe = (appDataTeamInfoMe)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamInfoMe, 0);
 		if (null == pDataTeamInfoMe)
 		{
 			appLog.LogError("appDataTeamInfoMe 없습니다.");
@@ -191,7 +190,7 @@ public class TeamInfoMeBaseInfo : MonoBehaviour
 
 
         // 팀정보 데이터 가져오기
-		appDataTeamInfoMe pDataTeamInfoMe = (appDataTeamInfoMe)theManagerThirdParty.Instance.DataHouse.GetObject((eDataType)TT_SUBDATA.eTT_SUBDATA_TEAM_INFO_ME, 0);
+		appDataTeamInfoMe pDataTeamInfoMe = (appDataTeamInfoMe)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamInfoMe, 0);
 		if (null == pDataTeamInfoMe)
 		{
 			appLog.LogError("appDataTeamInfoMe 없습니다.");
@@ -250,7 +249,7 @@ public class TeamInfoMeBaseInfo : MonoBehaviour
     void ResetBtnClicked()
     {
         appLog.Log("ResetBtnClicked!!");
-        appDataTeamInfoMe pDataTeamInfoMe = (appDataTeamInfoMe)theManagerThirdParty.Instance.DataHouse.GetObject((eDataType)TT_SUBDATA.eTT_SUBDATA_TEAM_INFO_ME, 0);
+        appDataTeamInfoMe pDataTeamInfoMe = (appDataTeamInfoMe)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamInfoMe, 0);
 
         if (null == pDataTeamInfoMe)
         {
@@ -269,7 +268,7 @@ public class TeamInfoMeBaseInfo : MonoBehaviour
         else
         {
             // 스킬결과 보내기 패킷
-            appDataMain pMainData = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((eDataType)TT_SUBDATA.eTT_SUBDATA_MAIN, 0);
+            appDataMain pMainData = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
             if (null == pMainData)
             {
                 appLog.LogError("appDataMain 없습니다.");
@@ -285,7 +284,7 @@ public class TeamInfoMeBaseInfo : MonoBehaviour
     /// </summary>
     void SendPacketSkillReset()
     {
-        appDataLogin pDataLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((eDataType)TT_SUBDATA.eTT_SUBDATA_LOGIN, 0);
+        appDataLogin pDataLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
         if (null == pDataLogin)
         {
             appLog.LogError("appDataLogin이 가져올수 없습니다.");

@@ -35,7 +35,7 @@ public class TeamInfoMeBaseUniform : MonoBehaviour
         UIDefineInfo.ClearChild(gobGrid);
         m_dicUniformItem.Clear();
 
-        appDataTeamInfoMe phdData = (appDataTeamInfoMe)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((byte)appUIDataIndex.TeamInfoMe, 0);
+        appDataTeamInfoMe phdData = (appDataTeamInfoMe)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamInfoMe, 0);
 
         if (null == phdData)
         {
@@ -96,7 +96,7 @@ public class TeamInfoMeBaseUniform : MonoBehaviour
     /// </summary>
     public void SetSelectItem()
     {
-        appDataTeamInfoMe phdData = (appDataTeamInfoMe)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((byte)appUIDataIndex.TeamInfoMe, 0);
+        appDataTeamInfoMe phdData = (appDataTeamInfoMe)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamInfoMe, 0);
 
         if (null == phdData)
         {
@@ -158,7 +158,7 @@ public class TeamInfoMeBaseUniform : MonoBehaviour
         comSelectItem = val.GetComponent<TeamInfoMeBaseUniformItem>();
         comSelectItem.SelectOnOff(true);
 
-        appDataTeamInfoMe phdData = (appDataTeamInfoMe)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((byte)appUIDataIndex.TeamInfoMe, 0);
+        appDataTeamInfoMe phdData = (appDataTeamInfoMe)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamInfoMe, 0);
 
         if (null == phdData)
         {

@@ -5,7 +5,6 @@ using dataCommon;
 using appCommon;
 using appMgr;
 using System.Collections;
-using protocolPublic;
 
 /// <summary>
 /// Lays out one coaching-type card per skill-attribute row and tracks which card is currently

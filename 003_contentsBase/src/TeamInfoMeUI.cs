@@ -242,7 +242,7 @@ public class TeamInfoMeUI : MonoBehaviour {
         {
             m_recvTeamInfoPacket.m_stTeamInfoDetail.m_stTeamInfoBasic.m_indexUniformAway = UniformUI.SelectedUniformAway.GetData().m_index_Uni_Em;
         }
-        appDataTeamBasic teamInfo = (utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(DH_TYPE.DHT_TEAM_BASIC, 0) as appDataTeamBasic);
+        appDataTeamBasic teamInfo = (utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0) as appDataTeamBasic);
         
         // The shared team record is updated only if it exists, but the loop below reads teamInfo
         // anyway.

@@ -71,7 +71,7 @@ public class TeamLineUpBacknumberChange : MonoBehaviour
 
 	public void SetData_PlayerList()
 	{
-		appDataPlayer pPlayerData = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject( ( int )eDataType.Player, 0);
+		appDataPlayer pPlayerData = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject( (int)eTableData.eTable_Player, 0);
 		if( pPlayerData == null)
 		{
 			appLog.LogError("선수 정보 얻어오기 실패" );
@@ -216,7 +216,7 @@ public class TeamLineUpBacknumberChange : MonoBehaviour
 
 	public void SetData_BacknumberList()
 	{
-		appDataPlayer pPlayerData = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject( ( int )eDataType.Player, 0);
+		appDataPlayer pPlayerData = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject( (int)eTableData.eTable_Player, 0);
 		if( pPlayerData == null)
 		{
 			appLog.LogError("선수 정보 얻어오기 실패" );
@@ -530,7 +530,7 @@ public class TeamLineUpBacknumberChange : MonoBehaviour
 		comTopBtnValue1.text = nCountKind_1.ToString();
 		comTopBtnValue2.text = nCountKind_2.ToString();
 
-		appDataMain pMainData = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject( (int)eDataType.Main, 0);
+		appDataMain pMainData = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject( (int)eTableData.eTable_Main, 0);
 		if( pMainData == null)
 		{
 			appLog.LogError( "appDataMain 정보가 없습니다." );

@@ -3,18 +3,6 @@ using UnityEngine;
 using utilCommon;
 using appMgr;
 using contentsBase;
-using appSound;
-using appAssetBundleMgr;
-using mainGame;
-using teamContractFriend;
-using soccerBallControl;
-using playerControl;
-using friendMgr;
-using myTeam;
-using matchLive;
-using top10Mgr;
-using contents;
-using ArabicSupport;
 
 public class TeamLineUpBottomMenu : MonoBehaviour
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using contentsBase;
-using ContentsTypes;
 using utilCommon;
 using appMgr;
 using appCommon;

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using contentsBase;
 using System.Linq;
-using contentsUI;
 using appMgr;
 using utilCommon;
 

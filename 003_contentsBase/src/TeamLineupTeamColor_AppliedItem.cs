@@ -1,6 +1,5 @@
 using UnityEngine;
 using contentsBase;
-using contentsUI;
 
 /// <summary>
 /// One slot in the applied team-color dialog. Double-clicking it cancels that team color through

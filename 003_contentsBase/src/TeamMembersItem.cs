@@ -319,7 +319,7 @@ public class TeamMembersItem : MonoBehaviour
         comNormalNation.SetTextureRuntime(UIDefineInfo.GetNation(m_pPlayerInfo.m_nProtoNation));      //국기
         comNormalNation.transform.localScale = new Vector3(34, 24, 1);
 
-        appCommon.appDataMain appMainData = (appCommon.appDataMain)(netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(appCommon.eDataType.Main));
+        appCommon.appDataMain appMainData = (appCommon.appDataMain)(netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0));
 
         if (appMainData == null)
         {
@@ -399,7 +399,7 @@ public class TeamMembersItem : MonoBehaviour
     private void SetViewChangeData_Statistic()
     {
         
-        appCommon.appDataRecord pPlayerRecordData = (appCommon.appDataRecord)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(appCommon.eDataType.Record);
+        appCommon.appDataRecord pPlayerRecordData = (appCommon.appDataRecord)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Record, 0);
 
         if (pPlayerRecordData == null)
         {
@@ -435,7 +435,7 @@ public class TeamMembersItem : MonoBehaviour
         comContractNation.SetTextureRuntime(UIDefineInfo.GetNation(m_pPlayerInfo.m_nProtoNation));      //국기
         comContractNation.transform.localScale = new Vector3(34, 24, 1);
 
-        appCommon.appDataMain appMainData = (appCommon.appDataMain)(netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(appCommon.eDataType.Main));
+        appCommon.appDataMain appMainData = (appCommon.appDataMain)(netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0));
 
         if (appMainData == null)
         {
@@ -469,7 +469,7 @@ public class TeamMembersItem : MonoBehaviour
         comTransferNation.SetTextureRuntime(UIDefineInfo.GetNation(m_pPlayerInfo.m_nProtoNation));      //국기
         comTransferNation.transform.localScale = new Vector3(34, 24, 1);
 
-        appCommon.appDataMain appMainData = (appCommon.appDataMain)(netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(appCommon.eDataType.Main));
+        appCommon.appDataMain appMainData = (appCommon.appDataMain)(netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0));
 
         if (appMainData == null)
         {
@@ -480,7 +480,7 @@ public class TeamMembersItem : MonoBehaviour
         comTransferAge.text = contentsBase.PlayerFunction.GetPlayerAge(m_pPlayerInfo, appMainData.GetSerialSeason()).ToString();
 
 
-        appCommon.appDataPlayer appPlayerData = (appCommon.appDataPlayer)(netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(appCommon.eDataType.Player));
+        appCommon.appDataPlayer appPlayerData = (appCommon.appDataPlayer)(netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Player, 0));
 
         if (appPlayerData == null)
         {
@@ -668,7 +668,7 @@ public class TeamMembersItem : MonoBehaviour
         appLog.Log("!!");
         yield return new WaitForSeconds(1.0f);
 
-        appCommon.appDataMain appMainData = (appCommon.appDataMain)(netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(appCommon.eDataType.Main));
+        appCommon.appDataMain appMainData = (appCommon.appDataMain)(netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0));
 
         if (appMainData == null)
         {   

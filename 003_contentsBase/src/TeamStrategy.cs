@@ -27,7 +27,7 @@ public class TeamStrategy : MonoBehaviour
 	/// </summary>
 	public void SetData()
 	{
-		appDataPlayer dataPlayer = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eDATAMANAGER_TYPE.ePlayer, 0) as appDataPlayer;
+		appDataPlayer dataPlayer = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0) as appDataPlayer;
 		if (dataPlayer == null) { appLog.LogError("appDataPlayer가 가져올수 없습니다."); return; }
 		m_pTacticsTeam = dataPlayer.TacticsTeam;
 

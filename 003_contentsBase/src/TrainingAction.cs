@@ -4,10 +4,6 @@ using contentsBase;
 using appCommon;
 using utilCommon;
 using netCommon;
-using appInfo;
-using protocol_Main;
-using protocol_AUTH;
-using protocol_CE;
 using System;
 
 public class TrainingAction : MonoBehaviour

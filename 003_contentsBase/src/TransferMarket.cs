@@ -6,7 +6,6 @@ using contentsBase;
 using appCommon;
 using appMgr;
 using netCommon;
-using appMsgBox;
 using utilCommon;
 
 /// <summary>

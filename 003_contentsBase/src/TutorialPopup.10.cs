@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class TutorialPopup : MonoBehaviour
+public partial class TutorialPopup : MonoBehaviour
 {
 	/// <summary>
 	/// Builds the overlay for one friend-tutorial step. Each handled case records the step as

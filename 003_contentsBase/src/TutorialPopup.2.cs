@@ -28,6 +28,9 @@ public class TutorialAreaData
 	public bool		bFindTarget;
 
 	public bool bBoxOffset;
+	public bool bArrow;
+	public bool bBack;
+	public Vector4 vScreen;
 	public Vector3  OffSetArrow;
 	public Vector3	Handsignoffset;
 	public string     targetSprite;
@@ -37,6 +40,20 @@ public class TutorialAreaData
 	public string UseForceEventFuction;
 	public int		slot;
 	public bool bSpitMax;
+
+	/// <summary>
+	/// Everything is on by default and the direction is Center, which draws no arrow.
+	/// </summary>
+	public TutorialAreaData()
+	{
+		bBox = true;
+		bBoxOffset = true;
+		bText = true;
+		bArrow = true;
+		bBack = true;
+		strText = "Text!!!";
+		arrowDirection = UIWidget.Pivot.Center;
+	}
 
 	/// <summary>
 	/// Computes v4range as the left/bottom/right/top bounds of the highlight, clamped to half the
@@ -79,6 +96,10 @@ public class TutorialAreaData
 			v4range.y = -(ScreenWorldSzie.y/2 );
 		else
 			v4range.y = vPos.y - vSzie.y / 2;
+
+		// vScreen is the unclamped (left, top, right, bottom) rectangle that AllTargetAreaSet and
+		// TutorialItem.SetData_Area read.
+		vScreen = new Vector4(vPos.x - vSzie.x / 2f, vPos.y + vSzie.y / 2f, vPos.x + vSzie.x / 2f, vPos.y - vSzie.y / 2f);
 
 		//double miniscrollview
 		if(null != gobScrollView)

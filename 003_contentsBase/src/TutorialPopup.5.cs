@@ -3,7 +3,6 @@ using UnityEngine;
 using contentsBase;
 using appMgr;
 using utilCommon;
-using soundMgr;
 
 public partial class TutorialPopup : MonoBehaviour 
 {

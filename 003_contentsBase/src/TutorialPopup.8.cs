@@ -1,5 +1,4 @@
 using UnityEngine;
-using ArabicSupport;                            // 아랍어 지원
 
 public partial class TutorialPopup : MonoBehaviour
 {

@@ -6,8 +6,6 @@ using System.Xml.Serialization; //xml
 using appMgr;
 using utilCommon;
 using contentsBase;
-using utilService;
-using utilData;
 
 /// <summary>
 /// 튜토리얼 팝업.

@@ -122,8 +122,8 @@ public class TutoringMgr : utilCommon.utilSingleTon<TutoringMgr>
 	{
 		m_TargetListPlayers.Clear ();
 
-		appCommon.appDataPlayer appPlayerData = (appCommon.appDataPlayer)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject ((ushort)appCommon.eAPP_DATA.ePlayer, 0);
-		appCommon.appDataMain appMainData = (appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject ((ushort)appCommon.eAPP_DATA.eMain, 0);
+		appCommon.appDataPlayer appPlayerData = (appCommon.appDataPlayer)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject ((int)appCommon.eTableData.eTable_Player, 0);
+		appCommon.appDataMain appMainData = (appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject ((int)appCommon.eTableData.eTable_Main, 0);
 
 		foreach (contentsBase.T_stPlayerInfo player in appPlayerData.DicPlayerInfo.Values)
 		{
@@ -160,8 +160,8 @@ public class TutoringMgr : utilCommon.utilSingleTon<TutoringMgr>
 	{
 		m_MaterialListPlayers.Clear ();
 			
-		appCommon.appDataPlayer appPlayerData = (appCommon.appDataPlayer)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject ((ushort)appCommon.eAPP_DATA.ePlayer, 0);
-		appCommon.appDataMain appMainData = (appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject ((ushort)appCommon.eAPP_DATA.eMain, 0);
+		appCommon.appDataPlayer appPlayerData = (appCommon.appDataPlayer)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject ((int)appCommon.eTableData.eTable_Player, 0);
+		appCommon.appDataMain appMainData = (appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject ((int)appCommon.eTableData.eTable_Main, 0);
 
 		foreach (contentsBase.T_stPlayerInfo player in appPlayerData.DicPlayerInfo.Values)
 		{
@@ -199,8 +199,8 @@ public class TutoringMgr : utilCommon.utilSingleTon<TutoringMgr>
 	{
 		m_listBestPlayers.Clear ();
 		
-		appCommon.appDataPlayer appPlayerData = (appCommon.appDataPlayer)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject ((ushort)appCommon.eAPP_DATA.ePlayer, 0);
-		appCommon.appDataMain appMainData = (appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject ((ushort)appCommon.eAPP_DATA.eMain, 0);
+		appCommon.appDataPlayer appPlayerData = (appCommon.appDataPlayer)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject ((int)appCommon.eTableData.eTable_Player, 0);
+		appCommon.appDataMain appMainData = (appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject ((int)appCommon.eTableData.eTable_Main, 0);
 		
 		foreach (contentsBase.T_stPlayerInfo player in appPlayerData.DicPlayerInfo.Values)
 		{
@@ -428,7 +428,7 @@ public class TutoringMgr : utilCommon.utilSingleTon<TutoringMgr>
 		bool isGK = false;
 		contentsBase.T_stPlayerAbilityExpand player_ability = new contentsBase.T_stPlayerAbilityExpand();
 
-		appCommon.appDataPlayer	pAppPlayerData = (appCommon.appDataPlayer)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject ((ushort)appCommon.eAPP_DATA.ePlayer, 0);
+		appCommon.appDataPlayer	pAppPlayerData = (appCommon.appDataPlayer)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject ((int)appCommon.eTableData.eTable_Player, 0);
 		if (pAppPlayerData == null) {
 			appLog.LogError ("pAppPlayerData == null");
 		}

@@ -4,9 +4,7 @@ using UnityEngine;
 using contentsBase;
 using netCommon;
 using appCommon;
-using ResourceInfo;
 using dataCommon;
-using ArabicSupport;
 using utilCommon;
 
 /// <summary>
@@ -147,7 +145,7 @@ public class TutoringTargetAbilityStats : MonoBehaviour
 
         appDataPlayer pAppPlayerData;
         pAppPlayerData = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject(
-            appInfoConfig.E_TYPE_SAVE.LIST_PLAYER_INFO
+            (int)eTableData.eTable_Player
             , 0);
 
         // The error is only logged and the method carries on, so the TryGetValue further down

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System;
 using contentsBase;
-using contentsBase.schema;
 
 public class TutoringUI : MonoBehaviour 
 {
@@ -112,7 +111,7 @@ public class TutoringUI : MonoBehaviour
 	// 돈
 	private void SetMoney()
 	{
-		appCommon.appDataTeamBasic _dataTeamBasic = utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject( netCommon.eMessageDataID.APP_DATA_TEAM_BASIA_INFO ) as appCommon.appDataTeamBasic;
+		appCommon.appDataTeamBasic _dataTeamBasic = utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject( (int)appCommon.eTableData.eTable_TeamBasic, 0 ) as appCommon.appDataTeamBasic;
 		if( _dataTeamBasic == null )
 		{
 			appLog.LogError( "appDataTeamBasic 정보가 없습니다" );
@@ -130,7 +129,7 @@ public class TutoringUI : MonoBehaviour
 	private void GetGoldCharge()
 	{
 		utilCommon.utilSingleTon<appMgr.appNetMgr>.Instance.OnShowNetworkLoading( true );
-		appCommon.appDataMain _DataMain = utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject( netCommon.eMessageDataID.APP_CLIENT_MAIN_INFO ) as appCommon.appDataMain;
+		appCommon.appDataMain _DataMain = utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject( (int)appCommon.eTableData.eTable_Main, 0 ) as appCommon.appDataMain;
 		_DataMain.m_nShopMoveSaveTab = (int)UIDefineInfo.eItemShopTabType.GOLD;
 		if( false == utilCommon.utilSingleTon<appMgr.appUIMgr>.Instance.m_bOwnedItemPacketReceive )
 		{
@@ -853,7 +852,7 @@ public class TutoringUI : MonoBehaviour
 	// 보강하기 버튼 
 	private void ClickOKButton()
 	{
-		appCommon.appDataTeamBasic _dataTeamBasic = utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(netCommon.eMessageDataID.APP_DATA_TEAM_BASIA_INFO) as appCommon.appDataTeamBasic;
+		appCommon.appDataTeamBasic _dataTeamBasic = utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0) as appCommon.appDataTeamBasic;
 		if (_dataTeamBasic == null)
 		{
 			appLog.LogError("appDataTeamBasic 정보가 없습니다");
@@ -888,7 +887,7 @@ public class TutoringUI : MonoBehaviour
 
 	private void ClickOKButton_Send()
 	{
-		appCommon.appDataLogin _dataLogin = utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(netCommon.eMessageDataID.APP_LOGINSERVER_INFO) as appCommon.appDataLogin;
+		appCommon.appDataLogin _dataLogin = utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0) as appCommon.appDataLogin;
 		if (_dataLogin == null)
 		{
 			appLog.LogError("CLoadSceneTeamLineUp::ChangeScene() 로그인서버 정보 얻어오기 실패");
@@ -979,8 +978,8 @@ public class TutoringUI : MonoBehaviour
 			return;
 		}
 
-		appCommon.appDataPlayer _appDicData = utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(netCommon.eMessageDataID.APP_DATA_PLAYERLIST) as appCommon.appDataPlayer;
-		appCommon.appDataTransferMarket _appTransferMarketData = utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(netCommon.eMessageDataID.APP_DATA_TRANSFERMARKET) as appCommon.appDataTransferMarket;
+		appCommon.appDataPlayer _appDicData = utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Player, 0) as appCommon.appDataPlayer;
+		appCommon.appDataTransferMarket _appTransferMarketData = utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TransferMarket, 0) as appCommon.appDataTransferMarket;
 		
 		if (_appDicData == null)
 		{
@@ -1152,7 +1151,7 @@ public class TutoringUI : MonoBehaviour
 		// requested once, not once per card.
 		if (_TutorMaterialCount < iEndAni)
 		{
-			appCommon.appDataPlayer _dataPlayer = utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(netCommon.eMessageDataID.APP_DATA_PLAYERLIST) as appCommon.appDataPlayer;
+			appCommon.appDataPlayer _dataPlayer = utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Player, 0) as appCommon.appDataPlayer;
 			if (_dataPlayer == null)
 			{
 				appLog.LogError("선수 정보 얻어오기 실패");
@@ -1162,7 +1161,7 @@ public class TutoringUI : MonoBehaviour
 			_dataPlayer.m_ePlayerListType = UIDefineInfo.ePlayerListType.Tutoring;
 			_dataPlayer.m_eTeamLineUpType = UIDefineInfo.eTeamLineUpType.Basic;
 
-			appCommon.appDataLogin _dataLogin = utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(netCommon.eMessageDataID.APP_LOGINSERVER_INFO) as appCommon.appDataLogin;
+			appCommon.appDataLogin _dataLogin = utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0) as appCommon.appDataLogin;
 			if (_dataLogin == null)
 			{
 				appLog.LogError("appDataLogin 로그인서버 정보 얻어오기 실패");

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using BELLANO;
 using System;
 using System.Collections.Generic;
 

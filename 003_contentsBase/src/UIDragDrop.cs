@@ -1,5 +1,4 @@
 using System;
-using Form;
 using UnityEngine;
 
 /// <summary>

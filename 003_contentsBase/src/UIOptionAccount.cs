@@ -6,8 +6,6 @@ using appCommon;
 using contentsBase;
 using utilCommon;
 using netCommon;
-using contentsTeam;
-using netTeam;
 
 /// <summary>
 /// Account tab of the options menu. Which controls and icons show depends on m_eLoginState, so set

@@ -4,7 +4,6 @@ using appCommon;
 using netCommon;
 using appMgr;
 using contentsBase;
-using netLobby;
 
 /// <summary>
 /// Notification toggles. Each option is a pair of On/Off objects, and exactly one of each pair is

@@ -5,7 +5,6 @@ using appCommon;
 using netCommon;
 using appMgr;
 using contentsBase;
-using netLobby;
 
 /// <summary>
 /// Credits roll. The label scrolls up until it passes a height limit or is closed, and scrolling

@@ -5,7 +5,6 @@ using System.Linq;
 using appCommon;
 using appMgr;
 using contentsBase;
-using contentsBaseSvr;
 using netCommon;
 using utilCommon;
 
@@ -50,7 +49,7 @@ public class UIPlayerExtentionPopup : MonoBehaviour
     {
         appLog.Log("UIPlayerExtentionPopup::SetPopup()");
 
-        appDataTeamBasic dataTeam = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject((int)theDataManageType.DATA_TEAM_BASIC);
+        appDataTeamBasic dataTeam = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0);
         if (dataTeam == null)
         {
             appLog.LogError("appDataTeamBasic 정보가 없습니다");
@@ -99,7 +98,7 @@ public class UIPlayerExtentionPopup : MonoBehaviour
                 appLog.Log(m_ltContent[i].name + "   Select : " + m_ltContent[i].GetSelect());
                 if (m_ltContent[i].m_eTitleType == UIPlayerExtentionContent.TITLETYPE.EXTEND)
                 {
-                    appDataMain dataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)theDataManageType.DATA_LOGIN);
+                    appDataMain dataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
                     if (dataMain == null)
                     {
                         appLog.LogError("appDataMain 정보가 없습니다.");
@@ -154,7 +153,7 @@ public class UIPlayerExtentionPopup : MonoBehaviour
                 {
                     // Unlike RESTOREALL, which checks only the TrainingMgr player list, this
                     // checks every player in the team data.
-                    appDataPlayer dataPlayer = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)theDataManageType.DATA_PLAYER_INFO);
+                    appDataPlayer dataPlayer = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
                     if (dataPlayer == null)
                     {
                         appLog.LogError("appDataPlayer 정보 얻어오기 실패");
@@ -196,7 +195,7 @@ public class UIPlayerExtentionPopup : MonoBehaviour
 
     void SendPacket_TrainingMaxCount_Increase()
     {
-        appDataLogin user = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)theDataManageType.DATA_USER_INFO);
+        appDataLogin user = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
         if (user == null)
         {
             appLog.LogError("appDataLogin를 볼러올수 없습니다.");
@@ -222,7 +221,7 @@ public class UIPlayerExtentionPopup : MonoBehaviour
     {
         appLog.Log("SendPacket_Stamina_RecoveryAll()");
 
-        appDataLogin user = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)theDataManageType.DATA_USER_INFO);
+        appDataLogin user = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
         if (user == null)
         {
             appLog.LogError("appDataLogin를 볼러올수 없습니다.");
@@ -245,7 +244,7 @@ public class UIPlayerExtentionPopup : MonoBehaviour
 
     void SendPacket_PlayerMaxCount_Increase()
     {
-        appDataLogin user = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)theDataManageType.DATA_USER_INFO);
+        appDataLogin user = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
         if (user == null)
         {
             appLog.LogError("appDataLogin를 볼러올수 없습니다.");

@@ -1,5 +1,4 @@
 using UnityEngine;
-using BELLANO;
 
 /// <summary>
 /// Card page for the players of the selected trial ad, spread evenly across the screen.

@@ -4,7 +4,6 @@ using System.Collections;
 using contentsBase;
 using dataCommon;
 using netCommon;
-using contentsTable;
 using utilCommon;
 using appMgr;
 using appCommon;

@@ -2,9 +2,7 @@ using dataCommon;
 using appCommon;
 using netCommon;
 using contentsBase;
-using contentsTable;
 using appMgr;
-using netLib;
 using utilCommon;
 
 using UnityEngine;

@@ -7,7 +7,6 @@ using appMgr;
 using contentsBase;
 using utilCommon;
 using LitJson;
-using netDefine;
 using netCommon;
 
 /// <summary>

@@ -1,12 +1,10 @@
 using UnityEngine;
 
 using netCommon;
-using billing;
 using utilCommon;
 using contentsBase;
 using appMgr;
 using appCommon;
-using utility;
 
 /// <summary>
 /// One input popup whose visible group, defaults and submitted value all depend on

@@ -3,7 +3,6 @@ using UnityEngine;
 using appMgr;
 using utilCommon;
 using appCommon;
-using utility;
 using contentsBase;
 
 public class UIPopup_ItemUse : UIPopupBasic 

@@ -220,7 +220,7 @@ public class UIPopup_WorldTourUITicketCharge : UIPopupBasic
         base.ClosePopupUI();
         utilSingleTon<appNetMgr>.Instance.OnShowNetworkLoading(true, false, 5.0f, null, string.Empty);
         
-        appDataMain pThirdPartyData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)theManagerThirdParty.DATA_INDEX.APP_DATA);
+        appDataMain pThirdPartyData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
         pThirdPartyData.m_nShopMoveSaveTab = 5;
         
         if (false == utilSingleTon<appUIMgr>.Instance.m_bOwnedItemPacketReceive)

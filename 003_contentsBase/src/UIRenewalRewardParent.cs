@@ -5,7 +5,6 @@ using UnityEngine;
 using appMgr;
 using appCommon;
 using netCommon;
-using EventBoard;
 using contentsBase;
 using dataCommon;
 

@@ -1,11 +1,5 @@
 using UnityEngine;
-using LowLevelNet;
 using contentsBase;
-using contentsManager;
-using contentsInfo;
-using ContentsEnums;
-using Xft;
-using AssemblyCSharp;
 
 /// <summary>
 /// Singleton that owns the tutorial overlay popup and the current tutorial and step. CreateTutorial

@@ -1,5 +1,4 @@
 using UnityEngine;
-using BELLANO;
 
 public class UIScrollEvent : MonoBehaviour
 {

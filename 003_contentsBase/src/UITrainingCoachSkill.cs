@@ -4,12 +4,9 @@ using dataCommon;
 using netCommon;
 using appCommon;
 using utilCommon;
-using EvteviaNetwork;
 using System.Collections;
 using System.Collections.Generic;
 using contentsBase;
-using enumCommon;
-using PacketSerializable;
 
 /// <summary>
 /// Training variant of the coach skill screen: each of the five training slots holds one coach

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using utilCommon;
-using enumCommon;
 
 /// <summary>
 /// Check button list for choosing which position group the trainable player list shows.

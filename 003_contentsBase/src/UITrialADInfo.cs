@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using BELLANO;
 using netCommon;
 using appMgr;
 

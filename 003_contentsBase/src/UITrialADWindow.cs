@@ -1,5 +1,4 @@
 using UnityEngine;
-using BELLANO;
 using contentsBase;
 using appMgr;
 using netCommon;

@@ -1,14 +1,11 @@
-using limits;
 
 using appMgr;
 using appCommon;
 
 using contentsBase;
-using contentsLogic;
 
 using UnityEngine;
 using netCommon;
-using appData;
 
 #region 입찰 정보
 /// <summary>

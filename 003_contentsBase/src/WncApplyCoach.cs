@@ -105,7 +105,7 @@ public class WncApplyCoach : MonoBehaviour {
 	IEnumerator	CountDownCloseTimer()
 	{
 		// When the main data object is missing, no label is written and no timer runs.
-		appDataMain	pMain	=	(appDataMain)utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject( (ushort)DATAMAIN.MAIN , 0L );
+		appDataMain	pMain	=	(appDataMain)utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject( (int)eTableData.eTable_Main , 0L );
 		if ( pMain != null )
 		{
 			double	dbSecondElspBeginTime	=	contentsBase.T_MINIDATETIME.DateDiff( "s" , pMain.GetServerMinidate() , utilSingleTon<WncMgr>.Instance.m_T_stWorldcupDate_Coach_Betting.m_dateBegin );
@@ -165,7 +165,7 @@ public class WncApplyCoach : MonoBehaviour {
 			m_tfbMyNation.gameObject.SetActive(true);
 			m_tfbMyEmblem.gameObject.SetActive(false);
 
-			appDataTeamBasic pTeamBasic = (appDataTeamBasic)utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)DATAINFO.TEAMSELF, 0L);
+			appDataTeamBasic pTeamBasic = (appDataTeamBasic)utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0L);
 			if (pTeamBasic != null)
 			{
 				// In coach mode the flag shows the nation being coached; it is scaled to 54 by 38,
@@ -180,7 +180,7 @@ public class WncApplyCoach : MonoBehaviour {
 		{
 			m_tfbMyNation.gameObject.SetActive(false);
 			m_tfbMyEmblem.gameObject.SetActive(true);
-			appDataTeamBasic	pTeamBasic	=	(appDataTeamBasic)utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject( (ushort)DATAINFO.TEAMSELF , 0L );
+			appDataTeamBasic	pTeamBasic	=	(appDataTeamBasic)utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject( (int)eTableData.eTable_TeamBasic , 0L );
 			if ( pTeamBasic != null ) {
 				m_tfbMyEmblem.SetTextureRuntime( UIDefineInfo.GetEmblemImage(pTeamBasic.m_stTeamBasic.m_indexEmblem) );
 				m_tfbMyEmblem.transform.localScale	=	new Vector3 ( 53 , 53 , 1 );
@@ -342,7 +342,7 @@ public class WncApplyCoach : MonoBehaviour {
 	{
 		utilSingleTon<appNetMgr>.Instance.OnShowNetworkLoading( true , false , 5.0f , null , string.Empty );
 
-		appDataMain pMain = ( appDataMain )utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject( ( ushort )DATAMAIN.MAIN , 0L );
+		appDataMain pMain = ( appDataMain )utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject( (int)eTableData.eTable_Main , 0L );
 		// Before opening the shop, its tab is set to 5 in the main data.
 		pMain.m_nShopMoveSaveTab	=	5;
 		// If the owned item list has not arrived yet, it is requested and this screen stays open;

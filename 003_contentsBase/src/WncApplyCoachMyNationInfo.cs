@@ -16,7 +16,7 @@ public class WncApplyCoachMyNationInfo : MonoBehaviour {
 	public	void	SetData()
 	{
 		// 국가 정보
-		appCommon.appDataTeamBasic	pTeamBasicData	=	(appCommon.appDataTeamBasic)utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject( (ushort)DATAINFO.TEAMSELF , 0L );
+		appCommon.appDataTeamBasic	pTeamBasicData	=	(appCommon.appDataTeamBasic)utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject( (int)eTableData.eTable_TeamBasic , 0L );
 		if ( pTeamBasicData == null ) 
 			return ;
 
@@ -176,7 +176,7 @@ public class WncApplyCoachMyNationInfo : MonoBehaviour {
 			return;
 		}
 
-		appCommon.appDataTeamBasic	pTeamBasicData	=	(appCommon.appDataTeamBasic)utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject( (ushort)DATAINFO.TEAMSELF , 0L );
+		appCommon.appDataTeamBasic	pTeamBasicData	=	(appCommon.appDataTeamBasic)utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject( (int)eTableData.eTable_TeamBasic , 0L );
 		if ( pTeamBasicData == null )
 			return ;
 

@@ -1,4 +1,3 @@
-using limits;
 using UnityEngine;
 
 using netCommon;

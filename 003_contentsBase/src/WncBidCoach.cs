@@ -33,7 +33,7 @@ public class WncBidCoach : MonoBehaviour
 
     IEnumerator CountDownCloseTimer()
     {
-        appCommon.appDataMain pMainData = ((appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)contentsBase.DATA_TYPE.DATA_MAIN, 0));
+        appCommon.appDataMain pMainData = ((appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0));
         if (pMainData != null)
         {
             // Seconds from the current server time to the end of the coach betting window; zero or
@@ -140,7 +140,7 @@ public class WncBidCoach : MonoBehaviour
         appLog.Log(obj);
         appLog.Log("SendPacketFormPopup");
         WncApplyCoachNationItem pNationItem = utilCommon.utilSingleTon<WncMgr>.Instance.m_pCurWncApplyCoachNationItem;
-        appCommon.appDataTeamBasic pDataTeamBasic = (appCommon.appDataTeamBasic)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)contentsBase.DATA_TYPE.DATA_TEAM_BASIC, 0);
+        appCommon.appDataTeamBasic pDataTeamBasic = (appCommon.appDataTeamBasic)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0);
         // Nothing is sent unless both the current nation item and the team data exist.
         if (pNationItem != null && pDataTeamBasic != null)
         {

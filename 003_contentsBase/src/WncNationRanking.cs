@@ -38,7 +38,7 @@ public class WncNationRanking : MonoBehaviour {
         // ranking is drawn directly.
         if (0 != utilCommon.utilSingleTon<WncMgr>.Instance.m_lserialGames)
         {
-            appDataLogin SendPackket = utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((INT_PTR)eObjectType.eObjectType_GameFibaUserdata) as appDataLogin;
+            appDataLogin SendPackket = utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0) as appDataLogin;
             if (null == SendPackket)
             {
                 appLog.LogError("infoLogin is null");
@@ -228,7 +228,7 @@ public class WncNationRanking : MonoBehaviour {
             }          
         }
 
-        appDataLogin SendPackket = utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((INT_PTR)eObjectType.eObjectType_GameFibaUserdata) as appDataLogin;
+        appDataLogin SendPackket = utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0) as appDataLogin;
         if (null == SendPackket)
         {
             appLog.LogError("infoLogin is null");

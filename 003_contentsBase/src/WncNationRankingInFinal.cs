@@ -189,7 +189,7 @@ public class WncNationRankingInFinal : MonoBehaviour {
             // Without the app main data the start time is not converted to local time and a
             // default-constructed date is shown.
             T_MINIDATETIME converter = new T_MINIDATETIME();
-            appDataMain AppMainDatahouse = utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eObjectType.eObjectType_AppMain) as appDataMain;
+            appDataMain AppMainDatahouse = utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0) as appDataMain;
             if (null != AppMainDatahouse)
             {
                 converter = AppMainDatahouse.GetLocalMinidate(FinalMatchInfo.m_timeStart);

@@ -5,7 +5,6 @@ using appMgr;
 using utilCommon;
 using System.Linq;
 using System;
-using ArabicSupport;
 
 /// <summary>
 /// Fills one group's standings table: one row per team from the league-style rank list, in the

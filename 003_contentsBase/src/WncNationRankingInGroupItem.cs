@@ -3,7 +3,6 @@ using contentsBase;
 using appCommon;
 using appMgr;
 using utilCommon;
-using ArabicSupport;
 
 /// <summary>
 /// One row of the group table; holds the team shown so a tap can open that team.

@@ -3,7 +3,6 @@ using System.Linq;
 using UnityEngine;
 using appCommon;
 using contentsBase;
-using utilV2_30;
 using utilCommon;
 using appMgr;
 

@@ -4,7 +4,6 @@ using UnityEngine;
 using utilCommon;
 using appCommon;
 using appMgr;
-using appDefine;
 using contentsBase;
 using netCommon;
 
@@ -234,7 +233,7 @@ public class WncRanking : MonoBehaviour
 			if (bRequest)
 			{
 				appCommon.appDataLogin kdataLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(
-					(int)DataManager.DATA_TYPE.DT_LOGIN, 0);
+					(int)eTableData.eTable_Login, 0);
 				if (null == kdataLogin)
 				{
 					appCommon.appLog.LogError("로그인서버 정보 얻어오기 실패");

@@ -37,7 +37,7 @@ public class WncSchedule : MonoBehaviour {
 
 
 
-        appDataMain pMainData = (appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eCTRL_OBJECT_SERIAL.CTRL_DATA_TYPE_MAIN, 0); 
+        appDataMain pMainData = (appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0); 
         if (pMainData == null)
         {
             appLog.Log("pMainData가 없다.");
@@ -167,7 +167,7 @@ public class WncSchedule : MonoBehaviour {
 		long nSumMoney = 0;
 		
 		
-		appDataMain pMainData = (appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eCTRL_OBJECT_SERIAL.CTRL_DATA_TYPE_MAIN, 0);
+		appDataMain pMainData = (appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 		
 		if (pMainData == null)
 		{
@@ -345,7 +345,7 @@ public class WncSchedule : MonoBehaviour {
 			return;
 		}
 
-		appDataTeamBasic pTeamBasicData = (appDataTeamBasic)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eCTRL_OBJECT_SERIAL.CTRL_DATA_TYPE_DATEAM_INFO_BASIC, 0);
+		appDataTeamBasic pTeamBasicData = (appDataTeamBasic)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0);
 
 		if (pTeamBasicData == null)
 		{
@@ -408,7 +408,7 @@ public class WncSchedule : MonoBehaviour {
         {
             m_tfbMyNation.gameObject.SetActive(true);
             m_tfbMyEmblem.gameObject.SetActive(false);
-            appDataTeamBasic pTeamBasicData = (appDataTeamBasic)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eCTRL_OBJECT_SERIAL.CTRL_DATA_TYPE_DATEAM_INFO_BASIC, 0);
+            appDataTeamBasic pTeamBasicData = (appDataTeamBasic)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0);
             if (pTeamBasicData != null)
             {
                 m_tfbMyNation.SetTextureRuntime(UIDefineInfo.GetNation(utilCommon.utilSingleTon<WncMgr>.Instance.m_wMyWncNation));
@@ -419,7 +419,7 @@ public class WncSchedule : MonoBehaviour {
         {
             m_tfbMyNation.gameObject.SetActive(false);
             m_tfbMyEmblem.gameObject.SetActive(true);
-            appDataTeamBasic pTeamBasicData = (appDataTeamBasic)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eCTRL_OBJECT_SERIAL.CTRL_DATA_TYPE_DATEAM_INFO_BASIC, 0);
+            appDataTeamBasic pTeamBasicData = (appDataTeamBasic)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0);
             if (pTeamBasicData != null)
             {
                 m_tfbMyEmblem.SetTextureRuntime(UIDefineInfo.GetEmblemImage(pTeamBasicData.m_stTeamBasic.m_indexEmblem));
@@ -431,7 +431,7 @@ public class WncSchedule : MonoBehaviour {
 
     public void UpdateMoenyOfferTransfer()
     {
-        appDataTeamBasic pTeamBasicData = (appDataTeamBasic)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eCTRL_OBJECT_SERIAL.CTRL_DATA_TYPE_DATEAM_INFO_BASIC, 0);
+        appDataTeamBasic pTeamBasicData = (appDataTeamBasic)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0);
 
         if (pTeamBasicData == null) {
             appLog.LogError("appDataTeamBasic 정보가 없습니다");
@@ -450,7 +450,7 @@ public class WncSchedule : MonoBehaviour {
     {
         utilCommon.utilSingleTon<appMgr.appNetMgr>.Instance.OnShowNetworkLoading(true);
 
-        appDataMain pMainData = (appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eCTRL_OBJECT_SERIAL.CTRL_DATA_TYPE_MAIN, 0);
+        appDataMain pMainData = (appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
         // Shop tab 5 is saved before opening the shop. If the owned item list has not arrived yet,
         // the shop opens only after SendPacketItemList gets its reply.
         pMainData.m_nShopMoveSaveTab = 5;
@@ -486,7 +486,7 @@ public class WncScheduleDateList : MonoReusableItemSetter {
 		DateTime now = DateTime.Now;
 		T_MINIDATETIME.Datetime2Minidate(ref now, out TmSelectDate);
 
-		appDataMain pMainData = (appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eCTRL_OBJECT_SERIAL.CTRL_DATA_TYPE_MAIN, 0); 
+		appDataMain pMainData = (appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0); 
 		if (pMainData == null)
 		{
 			appLog.Log ("pMainData가 없다.");
@@ -647,7 +647,7 @@ public class WncScheduleDateList : MonoReusableItemSetter {
 
     public void LoadDateToList(T_MINIDATETIME time, ushort usRowNumber = 0)
     {
-		appDataMain pMainData = (appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eCTRL_OBJECT_SERIAL.CTRL_DATA_TYPE_MAIN, 0); 
+		appDataMain pMainData = (appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0); 
 		if (pMainData == null)
 		{
 			appLog.Log ("pMainData 데이터가 없음.");
@@ -690,7 +690,7 @@ public class WncScheduleDateList : MonoReusableItemSetter {
 		
 		bool bFlagOpen = false;
 
-		appDataMain pMainData = (appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eCTRL_OBJECT_SERIAL.CTRL_DATA_TYPE_MAIN, 0); 
+		appDataMain pMainData = (appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0); 
 		if (pMainData == null)
 		{
 			appLog.Log ("pMainData 데이터가 없음.");

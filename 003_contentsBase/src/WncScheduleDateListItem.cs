@@ -62,7 +62,7 @@ public class WncScheduleDateListItem : MonoBehaviour
         // Clicking the already selected day does nothing, so no reload happens.
         if (bIscheck == false)
         {
-            appDataMain pMainData = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((short)eDATA.MAIN , 0);
+            appDataMain pMainData = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main , 0);
             if (pMainData == null)
             {
                 appLog.Log("pMainData가 없음.");

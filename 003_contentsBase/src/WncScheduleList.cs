@@ -214,7 +214,7 @@ public class WncScheduleList : MonoReusableItemSetter
         }
 
 
-        appDataMain pMainData = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((short)eDATA.MAIN, 0);
+        appDataMain pMainData = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
         if (pMainData != null)
         {
             appLog.Log("1ㅁㅁㅁㄴㅋUpdateData : ");

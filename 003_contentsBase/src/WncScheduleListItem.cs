@@ -101,7 +101,7 @@ public class WncScheduleListItem : MonoBehaviour
                 if(bBettingTimeOver == false)
                 {
                     appDataMain appdata = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(
-                           (uint)Defines.eOCTAVE_ID.OCTAVE_MAIN, 0) as appDataMain;
+                           (int)eTableData.eTable_Main, 0) as appDataMain;
                     if (appdata == null)
                         return;
 
@@ -167,7 +167,7 @@ public class WncScheduleListItem : MonoBehaviour
         m_tMatchKey = tMatchKey;
 
         appDataMain appData = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(
-            (uint)Defines.eOCTAVE_ID.OCTAVE_MAIN, 0) as appDataMain;
+            (int)eTableData.eTable_Main, 0) as appDataMain;
 
         // The kick-off time is shown in local time as hour and zero-padded minute, for example
         // 9:05. The hour is not padded.
@@ -714,7 +714,7 @@ public class WncScheduleListItem : MonoBehaviour
         {
             appLog.Log("RenewalLeagueScheduleListItem::SendGameResult()");
             appDataLogin pLoginData = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(
-                    (uint)Defines.eOCTAVE_ID.OCTAVE_LOGIN, 0) as appDataLogin;
+                    (int)eTableData.eTable_Login, 0) as appDataLogin;
             if (pLoginData == null)
             {
                 appLog.LogError("로그인 정보를 가져 올 수 없습니다.");
@@ -722,7 +722,7 @@ public class WncScheduleListItem : MonoBehaviour
             }
 
             appDataMatchResult MatchResultData = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(
-                     (uint)Defines.eOCTAVE_ID.OCTAVE_MATCH_RESULT, 0) as appDataMatchResult;
+                     (int)eTableData.eTable_MatchResult, 0) as appDataMatchResult;
 
             if (MatchResultData == null)
             {
@@ -790,11 +790,11 @@ public class WncScheduleListItem : MonoBehaviour
     public void LookMatch()
     {
         appDataNextMatch pNextMatchData = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(
-                  (uint)Defines.eOCTAVE_ID.OCTAVE_NEXT_MATCH, 0) as appDataNextMatch;
+                  (int)eTableData.eTable_NextMatch, 0) as appDataNextMatch;
         if (null == pNextMatchData) return;
 
         appDataMatchResult MatchResultData = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(
-                 (uint)Defines.eOCTAVE_ID.OCTAVE_MATCH_RESULT, 0) as appDataMatchResult;
+                 (int)eTableData.eTable_MatchResult, 0) as appDataMatchResult;
 
         if (MatchResultData == null)
         {

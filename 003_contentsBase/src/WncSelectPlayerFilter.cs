@@ -337,7 +337,7 @@ public class WncSelectPlayerFilter : MonoBehaviour
     /// </summary>
     IEnumerator CountDownCloseTimer() 
     {
-        appDataMain pMainData = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)appDataHouse.EDataType.Main, 0);
+        appDataMain pMainData = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
         if (null != pMainData)
         {
             double dbSecondElspBeginTime = T_MINIDATETIME.DateDiff("s", pMainData.GetServerMinidate(), WncMgr.Instance.m_T_stWorldcupDate__Entry_Control.m_dateBegin);

@@ -264,7 +264,7 @@ public class WncSelectPlayerSearchedList : MonoReusableItemSetter
 		hdLicensePlayer pLicensePlayer = (hdLicensePlayer)theManagerBaseData.Instance.GetBaseData(TTYPE.eData_LicensePlayer,(ushort)lValue);
 		if (null != pLicensePlayer)//용병 선수 조건 체크
 		{
-			appDataPlayer DataPlayer = (appDataPlayer)(theManagerThirdParty.Instance.DataHouse.GetObject((int)appDataHouse.EDataType.Player, 0));
+			appDataPlayer DataPlayer = (appDataPlayer)(theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0));
 			foreach (KeyValuePair<long, T_stPlayerInfo> kvp in DataPlayer.DicPlayerInfo)
 			{
 				hdLicensePlayer pLicensePlayerOnDB = (hdLicensePlayer)theManagerBaseData.Instance.GetBaseData(TTYPE.eData_LicensePlayer, kvp.Value.m_stPlayerInfoBasic.m_indexLicensePlayer);
@@ -362,7 +362,7 @@ public class WncSelectPlayerSearchedList : MonoReusableItemSetter
 	 /// </summary>
 	 IEnumerator CountDownCloseTimer() 
     {
-        appDataMain pMainData = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)appDataHouse.EDataType.Main, 0);
+        appDataMain pMainData = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
         if (null != pMainData)
         {
             double dbSecondElspBeginTime = T_MINIDATETIME.DateDiff("s", pMainData.GetServerMinidate(), WncMgr.Instance.m_T_stWorldcupDate__Entry_Control.m_dateBegin);

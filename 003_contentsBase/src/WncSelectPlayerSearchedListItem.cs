@@ -73,7 +73,7 @@ public class WncSelectPlayerSearchedListItem : MonoBehaviour {
 
                                 // Season serial comes from the main-info data; if it is missing,
                                 // the detail view is not shown at all.
-                                appDataMain pDataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((uint)(NET_PROTOCOL.LSGS.LSGS_MAIN_INFO), 0);
+                                appDataMain pDataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
                                 if (pDataMain == null)
                                 {
                                         appLog.LogError("appDataMain 정보가 없습니다.");

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using contentsCommon;
 using dataCommon;
-using EnumDefineCommon;
 using contentsBase;
 using appCommon;
 using appMgr;
@@ -62,7 +60,7 @@ public class WorldNationsCup : MonoBehaviour
         {
             m_tfbMyNation.gameObject.SetActive(true);
             m_tfbMyEmblem.gameObject.SetActive(false);
-            appDataTeamBasic pDataTeamBasic = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)TTYPE.eData_INFO_MY_TEAM, 0);
+            appDataTeamBasic pDataTeamBasic = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0);
             if (pDataTeamBasic != null)
             {
                 // The flag comes from the coach's nation in WncMgr, not from the team data.
@@ -78,7 +76,7 @@ public class WorldNationsCup : MonoBehaviour
             m_pPlayersOpen.SetActive(false);
             m_tfbMyNation.gameObject.SetActive(false);
             m_tfbMyEmblem.gameObject.SetActive(true);
-            appDataTeamBasic pDataTeamBasic = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)TTYPE.eData_INFO_MY_TEAM, 0);
+            appDataTeamBasic pDataTeamBasic = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0);
             if (pDataTeamBasic != null)
             {
                 m_tfbMyEmblem.SetTextureRuntime(UIDefineInfo.GetEmblemImage(pDataTeamBasic.m_stTeamBasic.m_indexEmblem));
@@ -157,7 +155,7 @@ public class WorldNationsCup : MonoBehaviour
 
     public void GpApplyCoach()      //국가대표클릭 (감독되기🏅)
     {
-        appDataMain pDataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)TTYPE.eData_INFO_MAIN, 0);
+        appDataMain pDataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
         if (pDataMain != null)
         {
             // A positive difference means the application window has not begun yet, so a popup
@@ -189,7 +187,7 @@ public class WorldNationsCup : MonoBehaviour
         }
         else
         {
-            appDataMain pDataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)TTYPE.eData_INFO_MAIN, 0);
+            appDataMain pDataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
             if (pDataMain != null)
             {
                 double dbSecondElspBeginTime = T_MINIDATETIME.DateDiff("s", pDataMain.GetServerMinidate(), utilSingleTon<WncMgr>.Instance.m_T_stWorldcupDate_Coach_Betting.m_dateBegin);
@@ -237,7 +235,7 @@ public class WorldNationsCup : MonoBehaviour
     {
         // If the main data is missing, the coroutine ends at once and the countdown object keeps
         // its editor state.
-        appDataMain pMainData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)TTYPE.eData_INFO_MAIN, 0);
+        appDataMain pMainData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
         if (pMainData != null)
         {
             while (true)

@@ -6,7 +6,6 @@ using System.Linq;
 
 
 using System.Media;
-using UnityEngine.SceneManagement;
 
 using System.Security.Cryptography;
 using utilCommon;
@@ -1104,7 +1103,7 @@ public class WorldTourDataMgr : utilSingleTon<WorldTourDataMgr>
 
         // The server clock comes from this data object. Without it there is no reference time, so
         // no match is reported live.
-        var dhCashShop = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((ushort)eDATAINDEX3RD.eDATAINDEX3RD_Main);
+        var dhCashShop = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
         if (null == dhCashShop)
             return null;
 
@@ -1197,7 +1196,7 @@ public class WorldTourDataMgr : utilSingleTon<WorldTourDataMgr>
             pTeamPlayInfo.m_nChooseSerialTeam = pTourTeamInfo.m_nAISerialTeam;
             m_recvInfoPacket.m_PlayTeamInfo.Add(pTeamPlayInfo);
         }
-        var dhCashShop = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((ushort)eDATAINDEX3RD.eDATAINDEX3RD_Main);
+        var dhCashShop = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
         // Falls back to the local clock when the server clock object is missing.
         DateTime currentDateTime = (null == dhCashShop) ? DateTime.Now : dhCashShop.GetServerDatetime();
         currentDateTime = currentDateTime.AddMinutes(5);
@@ -1492,7 +1491,7 @@ public class WorldTourDataMgr : utilSingleTon<WorldTourDataMgr>
                 if (stItem.m_indexItem != utilSingleTon<WorldTourDataMgr>.Instance.m_con_usTicketItemPartChargeIndex)
                     continue;
 
-                var dhInven = (appDataInven)theManagerThirdParty.Instance.DataHouse.GetObject((ushort)eDATAINDEX3RD.eDATAINDEX3RD_Inventory);
+                var dhInven = (appDataInven)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Inven, 0);
                 if (null == dhInven)
                     break;
 
@@ -1639,7 +1638,7 @@ public class WorldTourDataMgr : utilSingleTon<WorldTourDataMgr>
             utilCommon.utilSingleTon<WorldTourDataMgr>.Instance.m_pWorldTourUI.SetUITicketInfo();
 
             int iIndex = (int)m_con_usTicketItemPartChargeIndex;
-            appDataInven dhInven = (appDataInven)theManagerThirdParty.Instance.DataHouse.GetObject((ushort)eDATAINDEX3RD.eDATAINDEX3RD_Inventory);
+            appDataInven dhInven = (appDataInven)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Inven, 0);
             if (null == dhInven)
             {
                 appLog.LogError("appDataInven 정보가 없습니다.");

@@ -374,7 +374,7 @@ public class WorldTourUI : MonoBehaviour {
 		{		
 			Debug.LogError("pMatchInfo.m_eStatusMatch : " + pMatchInfo.m_eStatusMatch);
 
-			appCommon.appDataMain pMain = theManagerThirdParty.Instance.DataHouse.GetObject(EDataType.General,0) as appCommon.appDataMain;
+			appCommon.appDataMain pMain = theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main,0) as appCommon.appDataMain;
 			if(pMain == null)
 			{
 				return;
@@ -412,7 +412,7 @@ public class WorldTourUI : MonoBehaviour {
 		
 		// The match scene is loaded after these values are set, so the next-match data and
 		// MatchDataMgr basic info must be filled before the scene change.
-		appDataNextMatch stData = theManagerThirdParty.Instance.DataHouse.GetObject(EDataType.NextMatch) as appDataNextMatch;
+		appDataNextMatch stData = theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_NextMatch, 0) as appDataNextMatch;
 		stData.m_stNextMatchInfo = t_stMatchInfo;
 		
 		T_stMatchInfoTeam_Next t_stHomeTeam	= WorldTourDataMgr.Instance.GetCheckWorldTourLiveFromMatchInfoTeam(t_stMatchInfo.m_serialGames, t_stMatchInfo.m_usSeedHome);
@@ -657,7 +657,7 @@ public class WorldTourUI : MonoBehaviour {
 			return;
 		}
 
-		appCommon.appDataMain pMain = theManagerThirdParty.Instance.DataHouse.GetObject(EDataType.General,0) as appCommon.appDataMain;
+		appCommon.appDataMain pMain = theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main,0) as appCommon.appDataMain;
 		if(null == pMain)
 		{
 			return;
@@ -760,7 +760,7 @@ public class WorldTourUI : MonoBehaviour {
 			return;
 		}
 
-		appCommon.appDataMain pMain = theManagerThirdParty.Instance.DataHouse.GetObject(EDataType.General,0) as appCommon.appDataMain;
+		appCommon.appDataMain pMain = theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main,0) as appCommon.appDataMain;
 		if(null == pMain)
 		{
 			TicketChargingTimerLabel.text = "--:--:--";
@@ -914,7 +914,7 @@ public class WorldTourUI : MonoBehaviour {
 		// The injury check is skipped when the main data object is missing.
 		foreach(KeyValuePair<long, T_stPlayerInfo > t_item in appDataMgr.Instance.m_pPlayerData.DicPlayerInfo)
 		{
-			appCommon.appDataMain pDataMain = theManagerThirdParty.Instance.DataHouse.GetObject(EDataType.General, 0) as appCommon.appDataMain;
+			appCommon.appDataMain pDataMain = theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0) as appCommon.appDataMain;
 			if(null != pDataMain)
 			{
 				// Injured means an injury is set and its end date is still after the server time.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using CommandDefine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -308,7 +307,7 @@ public class WorldTourUIAnimation : MonoBehaviour
     {
         appLog.LogWarning(m_TimeWaitMatch);
 
-        appDataMain DataMain = (appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appDataStructure.ObjectIndex.OI_MAIN, 0);
+        appDataMain DataMain = (appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 
         System.DateTime TimeCurrent;
         // Server time is preferred so the countdown matches the server's clock. Local time is used
@@ -359,7 +358,7 @@ public class WorldTourUIAnimation : MonoBehaviour
         VSSprite.gameObject.SetActive(true);
 
         System.DateTime TimeCurrent;
-        appDataMain DataMain = (appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appDataStructure.ObjectIndex.OI_MAIN, 0);
+        appDataMain DataMain = (appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
         if (null == DataMain)
         {
             TimeCurrent = System.DateTime.Now;
@@ -435,7 +434,7 @@ public class WorldTourUIAnimation : MonoBehaviour
         ReviewGroup.SetActive(true);
 
         System.DateTime TimeCurrent;
-        appDataMain DataMain = (appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appDataStructure.ObjectIndex.OI_MAIN, 0);
+        appDataMain DataMain = (appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
         if (null == DataMain)
         {
             TimeCurrent = System.DateTime.Now;
@@ -484,7 +483,7 @@ public class WorldTourUIAnimation : MonoBehaviour
 
         // All four history lists are merged so that the sort and the debug log cover every event.
         // Only goals are turned into items further down.
-        appDataMatchResult pMatchResult = (appDataMatchResult)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appDataStructure.ObjectIndex.OI_MATCH_RESULT, 0);
+        appDataMatchResult pMatchResult = (appDataMatchResult)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_MatchResult, 0);
         List<S_PlayerHistoryItem> histories = new List<S_PlayerHistoryItem>();
         if (null != pMatchResult)
         {
@@ -1587,7 +1586,7 @@ public class WorldTourUIAnimation : MonoBehaviour
                 return;
             }
 
-            appDataMain DataMain = (appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appDataStructure.ObjectIndex.OI_MAIN, 0);
+            appDataMain DataMain = (appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
             if (null == DataMain)
             {
                 return;

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using contentsDefine;
 using contentsBase;
-using firstGameInfoData;
 using dataCommon;
 using utilCommon;
 

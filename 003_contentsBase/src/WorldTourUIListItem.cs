@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using contentsBase;
-using contentsDefine;
 using dataCommon;
 using utilCommon;
 

@@ -10,7 +10,6 @@ using contentsBase;
 
 using appCommon;
 using appMgr;
-using publishDefine;
 
 using UnityEngine;
 

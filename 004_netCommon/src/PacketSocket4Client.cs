@@ -35,14 +35,14 @@ namespace netCommon
         {
             if ((null == m_ClientSocket) || (false == m_ClientSocket.Connected))
             {
-                theManagerLogger.Instance.Write(eLogType.eLogType_Error, string.Format("socket is null or not connected\r\n"));
+                theManagerLogger.Instance.Write(eLogType.ERR, string.Format("socket is null or not connected\r\n"));
                 return -99;
             }
 
             // encode/write packet
             if (theManagerThirdParty.Instance.Dispatcher.EncodePacket(sendPacket, ref m_sendRingBuffer) != 0)
             {
-                theManagerLogger.Instance.Write(eLogType.eLogType_Error, string.Format("EncodePacket failed\r\n"));
+                theManagerLogger.Instance.Write(eLogType.ERR, string.Format("EncodePacket failed\r\n"));
                 return -1;
             }
 
@@ -55,11 +55,11 @@ namespace netCommon
 
             if (null == BeginSendServer(m_byTempStreamBuffer, nSendableSize))
             {
-                theManagerLogger.Instance.Write(eLogType.eLogType_Error, string.Format("BeginSendServer failed\r\n"));
+                theManagerLogger.Instance.Write(eLogType.ERR, string.Format("BeginSendServer failed\r\n"));
                 return -2;
             }
 
-            theManagerLogger.Instance.Write(eLogType.eLogType_Warn, string.Format("SendPacket({0}:{1}) success\r\n", m_eTryConnectServer.ToString(), sendPacket.GetPacketType()));
+            theManagerLogger.Instance.Write(eLogType.WARN, string.Format("SendPacket({0}:{1}) success\r\n", m_eTryConnectServer.ToString(), sendPacket.GetPacketType()));
 
             return 0;
         }

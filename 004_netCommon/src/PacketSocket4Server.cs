@@ -22,7 +22,7 @@ namespace netCommon
             // result leaves the receive buffer to wait for more data.
             if (utilSingleTon<theManagerThirdParty>.Instance.Dispatcher.DecodePacket(out _packet, ref m_recvRingBuffer) == 0)
             {
-                theManagerLogger.Instance.Write(utilCommon.eLogType.Debuglog, string.Format("패킷도착: {0:d}\r\n", _packet.GetPacketType()));
+                theManagerLogger.Instance.Write(utilCommon.eLogType.DEBUG, string.Format("패킷도착: {0:d}\r\n", _packet.GetPacketType()));
                 utilSingleTon<theManagerThirdParty>.Instance.Dispatcher.DoPacket(this, _packet);
             }
         }

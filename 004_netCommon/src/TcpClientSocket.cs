@@ -89,13 +89,13 @@ namespace netCommon
         {
             if (m_bIsBeginConnect)
             {
-                theManagerLogger.Instance.Write(eLogType.eLogType_Warn, string.Format("DupConnect :eServerType={0},host={1},port={2},strInvoker={3}\r\n", eServerType.ToString(), host, port, strInvoker));
+                theManagerLogger.Instance.Write(eLogType.WARN, string.Format("DupConnect :eServerType={0},host={1},port={2},strInvoker={3}\r\n", eServerType.ToString(), host, port, strInvoker));
                 return false;
             }
 
             try
             {
-                theManagerLogger.Instance.Write(eLogType.eLogType_Warn, string.Format("TryConnect : eServerType={0}, host={1}, port={2}, strInvoker={3}\r\n", eServerType.ToString(), host, port, strInvoker));
+                theManagerLogger.Instance.Write(eLogType.WARN, string.Format("TryConnect : eServerType={0}, host={1}, port={2}, strInvoker={3}\r\n", eServerType.ToString(), host, port, strInvoker));
 
                 m_eTryConnectServer = eServerType;
                 m_nServerId = serverId;
@@ -110,7 +110,7 @@ namespace netCommon
             }
             catch (Exception e)
             {
-                theManagerLogger.Instance.Write(eLogType.eLogType_Warn, string.Format("Exception TryConnect : {0},  strInvoker={1} \r\n", e.Message.ToString(), strInvoker));
+                theManagerLogger.Instance.Write(eLogType.WARN, string.Format("Exception TryConnect : {0},  strInvoker={1} \r\n", e.Message.ToString(), strInvoker));
             }
             return false;
         }
@@ -169,7 +169,7 @@ namespace netCommon
 
         public virtual void Disconnect_777(string strInvoker, Action<string> pPrintLog_CallStack = null)
         {
-            theManagerLogger.Instance.Write(eLogType.eLogType_Warn, string.Format("TcpClientSocket.Disconnect_777 Called : strInvoker={0}\r\n", strInvoker));
+            theManagerLogger.Instance.Write(eLogType.WARN, string.Format("TcpClientSocket.Disconnect_777 Called : strInvoker={0}\r\n", strInvoker));
 
             if (null != pPrintLog_CallStack)
                 utilStackTrace.Trace(pPrintLog_CallStack);
@@ -177,7 +177,7 @@ namespace netCommon
             // This only logs. The close still runs, so the buffers are cleared and the connect
             // flag is reset.
             if ((null == this.m_ClientSocket) || (false == this.m_ClientSocket.Connected))
-                theManagerLogger.Instance.Write(eLogType.eLogType_Warn, "TcpClientSocket.Disconnect_777 Check : null == m_ClientSocket || false == m_ClientSocket.Connected\r\n");
+                theManagerLogger.Instance.Write(eLogType.WARN, "TcpClientSocket.Disconnect_777 Check : null == m_ClientSocket || false == m_ClientSocket.Connected\r\n");
 
             CloseSocket_777();
         }
@@ -279,7 +279,7 @@ namespace netCommon
 
                 if (m_ClientSocket.Connected)
                 {
-                    theManagerLogger.Instance.Write(eLogType.eLogType_Warn, string.Format("BeginConnectServer : true == m_ClientSocket.Connected host={0}, port={1}\r\n", host, port));
+                    theManagerLogger.Instance.Write(eLogType.WARN, string.Format("BeginConnectServer : true == m_ClientSocket.Connected host={0}, port={1}\r\n", host, port));
                     return false;
                 }
 
@@ -295,7 +295,7 @@ namespace netCommon
                 }
                 catch (Exception e)
                 {
-                    theManagerLogger.Instance.Write(eLogType.eLogType_Warn, string.Format("Exception BeginConnectServer : {0}\r\n", e.Message.ToString()));
+                    theManagerLogger.Instance.Write(eLogType.WARN, string.Format("Exception BeginConnectServer : {0}\r\n", e.Message.ToString()));
                     // Disconnect_777 takes the same lock again. The lock is reentrant on this
                     // thread, so it does not deadlock.
                     Disconnect_777("TcpClientSocket.BeginConnectServer");
@@ -320,7 +320,7 @@ namespace netCommon
             }
             catch (Exception e)
             {
-                theManagerLogger.Instance.Write(eLogType.eLogType_Warn, string.Format("Exception BeginSendServer : {0}\r\n", e.Message.ToString()));
+                theManagerLogger.Instance.Write(eLogType.WARN, string.Format("Exception BeginSendServer : {0}\r\n", e.Message.ToString()));
             }
 
             return null;
@@ -379,7 +379,7 @@ namespace netCommon
                     }
                     catch (Exception e)
                     {
-                        theManagerLogger.Instance.Write(eLogType.eLogType_Warn, string.Format("Exception CloseSocket : {0}\r\n", e.Message.ToString()));
+                        theManagerLogger.Instance.Write(eLogType.WARN, string.Format("Exception CloseSocket : {0}\r\n", e.Message.ToString()));
                     }
                 }
 
@@ -406,7 +406,7 @@ namespace netCommon
             }
             catch (Exception e)
             {
-                theManagerLogger.Instance.Write(eLogType.eLogType_Warn, string.Format("Exception BeginReceiveServer : {0}\r\n", e.Message.ToString()));
+                theManagerLogger.Instance.Write(eLogType.WARN, string.Format("Exception BeginReceiveServer : {0}\r\n", e.Message.ToString()));
             }
 
             return null;
@@ -423,7 +423,7 @@ namespace netCommon
             TcpClientSocket client = (TcpClientSocket)ar.AsyncState;
             if (client == null || client.m_ClientSocket == null)
             {
-                theManagerLogger.Instance.Write(eLogType.eLogType_Error, string.Format("EndConnected::null == client || null == client.m_ClientSocket\r\n"));
+                theManagerLogger.Instance.Write(eLogType.ERR, string.Format("EndConnected::null == client || null == client.m_ClientSocket\r\n"));
                 return;
             }
 
@@ -435,7 +435,7 @@ namespace netCommon
                 // m_eConnectedServer is set.
                 if (null == client.BeginReceiveServer())
                 {
-                    theManagerLogger.Instance.Write(eLogType.eLogType_Error, string.Format("EndConnected::BeginReceiveServer failed\r\n"));
+                    theManagerLogger.Instance.Write(eLogType.ERR, string.Format("EndConnected::BeginReceiveServer failed\r\n"));
                     Disconnect_777("TcpClientSocket.EndConnected - Exception");
                     return;
                 }
@@ -446,7 +446,7 @@ namespace netCommon
             }
             catch (Exception e)
             {
-                theManagerLogger.Instance.Write(eLogType.eLogType_Warn, string.Format("Exception EndConnected : {0}\r\n", e.Message.ToString()));
+                theManagerLogger.Instance.Write(eLogType.WARN, string.Format("Exception EndConnected : {0}\r\n", e.Message.ToString()));
                 // Exact type match, so only a plain SocketException is examined. Only 10060 and
                 // 10061 reach m_OnError; other errors are only logged.
                 if (e.GetType().Equals(typeof(System.Net.Sockets.SocketException)))
@@ -475,7 +475,7 @@ namespace netCommon
             TcpClientSocket client = (TcpClientSocket)ar.AsyncState;
             if (client == null || client.m_ClientSocket == null)
             {
-                theManagerLogger.Instance.Write(eLogType.eLogType_Error, string.Format("EndReceived::null == client || null == client.m_ClientSocket\r\n"));
+                theManagerLogger.Instance.Write(eLogType.ERR, string.Format("EndReceived::null == client || null == client.m_ClientSocket\r\n"));
                 return;
             }
 
@@ -495,7 +495,7 @@ namespace netCommon
             }
             catch (Exception e)
             {
-                theManagerLogger.Instance.Write(eLogType.eLogType_Warn, string.Format("Exception EndReceived : {0}\r\n", e.Message.ToString()));
+                theManagerLogger.Instance.Write(eLogType.WARN, string.Format("Exception EndReceived : {0}\r\n", e.Message.ToString()));
             }
         }
 
@@ -504,7 +504,7 @@ namespace netCommon
             TcpClientSocket client = (TcpClientSocket)ar.AsyncState;
             if (client == null || client.m_ClientSocket == null)
             {
-                theManagerLogger.Instance.Write(eLogType.eLogType_Error, string.Format("EndSend::null == client || null == client.m_ClientSocket\r\n"));
+                theManagerLogger.Instance.Write(eLogType.ERR, string.Format("EndSend::null == client || null == client.m_ClientSocket\r\n"));
                 return;
             }
 
@@ -515,7 +515,7 @@ namespace netCommon
                 int bytes = client.m_ClientSocket.EndSend(ar, out errorCode);
                 if (SocketError.Success != errorCode)
                 {
-                    theManagerLogger.Instance.Write(eLogType.eLogType_Warn, string.Format("EndSend::errorCode {0} \r\n", errorCode.ToString()));
+                    theManagerLogger.Instance.Write(eLogType.WARN, string.Format("EndSend::errorCode {0} \r\n", errorCode.ToString()));
                     Disconnect_777(string.Format("TcpClientSocket.EndReceived - Socket.EndSend failed : {0}", errorCode), null);
                     return;
                 }
@@ -529,7 +529,7 @@ namespace netCommon
             }
             catch (Exception e)
             {
-                theManagerLogger.Instance.Write(eLogType.eLogType_Warn, string.Format("Exception EndSend : {0}\r\n", e.Message.ToString()));
+                theManagerLogger.Instance.Write(eLogType.WARN, string.Format("Exception EndSend : {0}\r\n", e.Message.ToString()));
             }
         }
     }

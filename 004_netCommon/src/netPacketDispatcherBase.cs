@@ -55,7 +55,7 @@ namespace netCommon
                     utilEncodeDecodeBuffer encodeDecodeBuffer_Body = new utilEncodeDecodeBuffer();
                     if (null == encodeDecodeBuffer_Body)
                         return -1;
-                    packet.EncodeDecode(eEncodeDecode.encode, ref encodeDecodeBuffer_Body);
+                    packet.EncodeDecode(eEncodeDecode.eEncode, ref encodeDecodeBuffer_Body);
                     byte[] pBody = encodeDecodeBuffer_Body.GetBuffer();
 
                     //몸체 패킷 암호화
@@ -74,7 +74,7 @@ namespace netCommon
                     header.m_indexSeq = 0;
                     header.m_bIsRelay = 0;
 
-                    header.EncodeDecode(eEncodeDecode.encode, ref encodeDecodeBuffer_BodyHeader);
+                    header.EncodeDecode(eEncodeDecode.eEncode, ref encodeDecodeBuffer_BodyHeader);
                     {
                         int nHeaderSize = (int)CPacket_Header.m_nHeaderSize;
                         int nBodySize = encodeDecodeBuffer_Body.GetUsedSize();
@@ -100,7 +100,7 @@ namespace netCommon
                 }
                 catch (System.Exception e)
                 {
-                    theManagerLogger.Instance.Write(eLogType.error, e.ToString());
+                    theManagerLogger.Instance.Write(eLogType.ERR, e.ToString());
                     return -999;
                 }
             }
@@ -156,7 +156,7 @@ namespace netCommon
                     encodeDecodeBuffer_BodyHeader.SetBuffer(ref pHeaderBuffer);
                     {
                         var header = new CPacket_Header();
-                        header.EncodeDecode(eEncodeDecode.decode, ref encodeDecodeBuffer_BodyHeader);
+                        header.EncodeDecode(eEncodeDecode.eDecode, ref encodeDecodeBuffer_BodyHeader);
 
                         recvPacket = AllocPacket(header.m_nPacketType);
                         if (null == recvPacket)
@@ -174,13 +174,13 @@ namespace netCommon
 
                             //패킷 디코딩
                             encodeDecodeBuffer_BodyHeader.SetBuffer(ref pBodyBuffer);
-                            recvPacket.EncodeDecode(eEncodeDecode.decode, ref encodeDecodeBuffer_BodyHeader);
+                            recvPacket.EncodeDecode(eEncodeDecode.eDecode, ref encodeDecodeBuffer_BodyHeader);
                         }
                     }
                 }
                 catch (System.Exception e)
                 {
-                    theManagerLogger.Instance.Write(eLogType.error, e.ToString());
+                    theManagerLogger.Instance.Write(eLogType.ERR, e.ToString());
                     return -999;
                 }
             }

@@ -181,7 +181,7 @@ namespace netCommon
 			catch(Exception e)
 			{
 				// A receive failure is handled the same way as a peer close.
-				theManagerLogger.Instance.Write(eLogType.LT_Error, string.Format("Exception EndRecvClient : {0}", e.Message.ToString()) );
+				theManagerLogger.Instance.Write(eLogType.ERR, string.Format("Exception EndRecvClient : {0}", e.Message.ToString()) );
 				socketClient.GetSocket().Shutdown(SocketShutdown.Send);
 				socketClient.GetSocket().Close();
 				m_ListenSocket.BeginAccept(new AsyncCallback(EndAcceptClient), m_ListenSocket);
@@ -232,7 +232,7 @@ namespace netCommon
 			}
 			catch(Exception e)
 			{				
-				theManagerLogger.Instance.Write(eLogType.LT_Error, string.Format("Bind error({0})\r\rn", e.ToString()));
+				theManagerLogger.Instance.Write(eLogType.ERR, string.Format("Bind error({0})\r\rn", e.ToString()));
 			}			
 		}
 
@@ -286,7 +286,7 @@ namespace netCommon
 						}
 						catch(Exception e)
 						{
-							theManagerLogger.Instance.Write(eLogType.LT_Error, string.Format("CloseAll error({0})\r\rn", e.ToString()));
+							theManagerLogger.Instance.Write(eLogType.ERR, string.Format("CloseAll error({0})\r\rn", e.ToString()));
 						}						
 					}
 				}

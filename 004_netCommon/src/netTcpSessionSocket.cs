@@ -33,7 +33,7 @@ namespace netCommon
             }
             catch (Exception e)
             {
-                theManagerLogger.Instance.Write(eLogType.eLT_NOLMAL, string.Format("Exception TcpClientSocketManager::Add : {0}\r\n", e.Message.ToString()));
+                theManagerLogger.Instance.Write(eLogType.INFO, string.Format("Exception TcpClientSocketManager::Add : {0}\r\n", e.Message.ToString()));
             }
         }
 
@@ -49,7 +49,7 @@ namespace netCommon
             }
             catch (Exception e)
             {                
-                theManagerLogger.Instance.Write(eLogType.eLT_NOLMAL, string.Format("Exception TcpClientSocketManager::Remove : {0}\r\n", e.Message.ToString()));
+                theManagerLogger.Instance.Write(eLogType.INFO, string.Format("Exception TcpClientSocketManager::Remove : {0}\r\n", e.Message.ToString()));
             }
         }
 
@@ -67,7 +67,7 @@ namespace netCommon
             }
             catch (Exception e)
             {
-                theManagerLogger.Instance.Write(eLogType.eLT_NOLMAL, string.Format("Exception TcpClientSocketManager::Get : {0}\r\n", e.Message.ToString()));
+                theManagerLogger.Instance.Write(eLogType.INFO, string.Format("Exception TcpClientSocketManager::Get : {0}\r\n", e.Message.ToString()));
             }
             return null;
         }
@@ -83,7 +83,7 @@ namespace netCommon
             }
             catch (Exception e)
             {
-                theManagerLogger.Instance.Write(eLogType.eLT_NOLMAL, string.Format("Exception TcpClientSocketManager::GetCount : {0}\r\n", e.Message.ToString()));
+                theManagerLogger.Instance.Write(eLogType.INFO, string.Format("Exception TcpClientSocketManager::GetCount : {0}\r\n", e.Message.ToString()));
             }
             return 0;
         }
@@ -203,7 +203,7 @@ namespace netCommon
             }
             catch (Exception e)
             {
-                theManagerLogger.Instance.Write(eLogType.eLT_NOLMAL, string.Format("Exception EndSendClient : {0}\r\n", e.Message.ToString()));
+                theManagerLogger.Instance.Write(eLogType.INFO, string.Format("Exception EndSendClient : {0}\r\n", e.Message.ToString()));
             }
             return false;
         }
@@ -219,7 +219,7 @@ namespace netCommon
             }
             catch (Exception e)
             {
-                theManagerLogger.Instance.Write(eLogType.eLT_NOLMAL, string.Format("Exception CloseSocket : {0}", e.Message.ToString()));
+                theManagerLogger.Instance.Write(eLogType.INFO, string.Format("Exception CloseSocket : {0}", e.Message.ToString()));
             }
         }
 
@@ -237,7 +237,7 @@ namespace netCommon
             }
             catch (Exception e)
             {
-                theManagerLogger.Instance.Write(eLogType.eLT_NOLMAL, string.Format("Exception Send : {0}", e.Message.ToString()));
+                theManagerLogger.Instance.Write(eLogType.INFO, string.Format("Exception Send : {0}", e.Message.ToString()));
                 return -1;
             }
         }
@@ -254,7 +254,7 @@ namespace netCommon
             }
             catch (Exception ee)
             {
-                theManagerLogger.Instance.Write(eLogType.eLT_NOLMAL, string.Format("Exception BeginSendClient : {0}", ee.Message.ToString()));
+                theManagerLogger.Instance.Write(eLogType.INFO, string.Format("Exception BeginSendClient : {0}", ee.Message.ToString()));
                 return null;
             }
         }
@@ -283,7 +283,7 @@ namespace netCommon
             }
             catch (Exception e)
             {
-                theManagerLogger.Instance.Write(eLogType.eLT_NOLMAL, string.Format("Exception EndSendClient : {0}\r\n", e.Message.ToString()));
+                theManagerLogger.Instance.Write(eLogType.INFO, string.Format("Exception EndSendClient : {0}\r\n", e.Message.ToString()));
             }
         }
 

@@ -67,7 +67,7 @@ namespace utilCommon
         }
         public virtual void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer sendBuffer)
         {
-            if (type == eEncodeDecode.ENCODE)
+            if (type == eEncodeDecode.eEncode)
             {
                 byte btSta1 = 0xfe;
                 sendBuffer.Encode1(ref btSta1);

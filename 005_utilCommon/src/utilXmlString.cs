@@ -57,7 +57,7 @@ namespace utilCommon
 
         public virtual void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer sendBuffer)
         {
-            if (type == eEncodeDecode.Encode)
+            if (type == eEncodeDecode.eEncode)
             {
                 // Encoding and decoding both use UTF-16, so the length prefix counts bytes, not
                 // characters; "ab" becomes 4 bytes.

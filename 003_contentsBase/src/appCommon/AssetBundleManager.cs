@@ -4,8 +4,6 @@ using LegacySystem;
 using UnityEngine;
 using appCommon;
 using utilCommon;
-using appChar;
-using ArabicSupport;
 
 namespace appCommon
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using contentsBase;
-using globalDefine;
 
 namespace appCommon
 {

@@ -1,7 +1,6 @@
 using contentsBase;
 using System.IO;
 using System.Xml;
-using globalDefine;
 
 
 namespace appCommon

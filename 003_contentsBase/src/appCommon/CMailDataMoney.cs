@@ -2,7 +2,6 @@ using System;
 using contentsBase;
 using System.IO;
 using System.Xml;
-using globalDefine;
 using dataCommon;
 using utilCommon;
 

@@ -1,7 +1,6 @@
 using contentsBase;
 using System.Xml;
 using System.IO;
-using globalDefine;
 
 namespace appCommon
 {

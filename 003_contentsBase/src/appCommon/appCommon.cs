@@ -7,12 +7,8 @@ using netCommon;
 using dataCommon;
 using contentsBase;
 using System;
-using forms;
-using UI;
 using System.Net.Sockets;
 using appScout;
-using Unity.Linq;
-using ArabicSupport;
 
 namespace appCommon{
     public class appDataCoach : utilDataHouse.IObject

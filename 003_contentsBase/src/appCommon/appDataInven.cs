@@ -1,12 +1,8 @@
 using System;
 using utilDataHouse;
-using lanmero;
 using dataCommon;
-using com.shephertz.app42.gaming.multiplayer.client.ListenerCommand;
-using UnityEngine.Networking;
 using System.Collections.Generic;
 using utilCommon;
-using com.shephertz.app42.gaming.multiplayer.client.command;
 using contentsBase;
 
 namespace appCommon

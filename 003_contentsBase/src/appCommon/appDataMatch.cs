@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using appMgr;
 using utilCommon;
-using contentsTeamGlobal;
 
 namespace appCommon {
     public class appDataMatch : utilDataHouse.IObject {

@@ -7,8 +7,6 @@ using utilDataHouse;
 using appCommon;       
 using utilCommon;
 
-using dataCheckOption;   
-using dataCheckXml;
 
 using UnityEngine;   
 

@@ -3,9 +3,7 @@ using UnityEngine;
 using utilDataHouse;
 using utilCommon;
 using contentsBase;
-using XmlSystem;
 using dataCommon;
-using XmlCollection;
 
 namespace appCommon
 {

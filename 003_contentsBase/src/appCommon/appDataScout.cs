@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using appMgr;
 using contentsBase;
 using dataCommon;
-using netBase;
 using netCommon;
 using utilCommon;
 using utilDataHouse;

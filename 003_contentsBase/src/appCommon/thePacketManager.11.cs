@@ -8,9 +8,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using System.IO;
-using Clanmatch.Prefix.Common;
-using ContentSBase;
-using appDataMembers;
 
 namespace appCommon
 {

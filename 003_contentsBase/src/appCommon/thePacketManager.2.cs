@@ -4,7 +4,6 @@ using System;
 using utilCommon;
 using appMgr;
 using System.Linq;
-using appResource;
 using netCommon;
 using contentsBase;
 

@@ -1,11 +1,9 @@
 using UnityEngine;
 
-using appBase;
 using appMgr;
 using contentsBase;
 using utilCommon;
 using netCommon;
-using UnityEngine.UI;
 namespace appCommon
 {
     public partial class thePacketManager : netPacketDispatcher

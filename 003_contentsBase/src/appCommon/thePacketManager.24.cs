@@ -6,7 +6,6 @@ using UnityEngine;
 
 using utilCommon;
 using netCommon;
-using appUtil;
 using appMgr;
 using dataCommon;
 

@@ -3,7 +3,6 @@ namespace appCommon
 	using UnityEngine;
 	using netCommon;
 	using contentsBase;
-	using gameSystem;
 	using utilCommon;
 	using appMgr;
 	using System.Collections.Generic;

@@ -5,7 +5,6 @@ using contentsBase;
 using utilCommon;
 using appMgr;
 using appMatch;
-using NGUI_Ex;
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -1,4 +1,3 @@
-using appData;
 using appMgr;
 using contentsBase;
 using dataCommon;

@@ -1,4 +1,3 @@
-using appNet;
 using utilCommon;
 
 namespace appMatch

@@ -1,4 +1,3 @@
-using appData;
 
 namespace appMgr
 {

@@ -3,7 +3,6 @@ using utilCommon;
 using appCommon;
 using contentsBase;
 using netCommon;
-using eCHANNELING;
 
 //! SceneMgr
 namespace appMgr

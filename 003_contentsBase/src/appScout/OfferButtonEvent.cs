@@ -15,7 +15,7 @@ namespace appScout
         void OnClick()
         {
             UIOfferPopup.E_OfferPopupType type = UIOfferPopup.E_OfferPopupType.None;
-            type = (m_eOfferButtonType == E_OfferButtonType.Offer ? UIOfferPopup.E_OfferPopupType.Offer : UIOfferPopup.E_OfferPopupType.Transfer);
+            type = (m_eOfferButtonType == E_OfferButtonType.Offer ? UIOfferPopup.E_OfferPopupType.ScoutOffer : UIOfferPopup.E_OfferPopupType.FAOffer);
             PlayerInfoOfferPopup.SetPopup(type);
         }
     }

@@ -50,7 +50,7 @@ namespace appScout
 				utilSingleTon<theAppMain>.Instance.Initialize();
 			}
 
-			appDataScout scoutData = (appDataScout)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)netCommon.eThirdParty.eThirdParty_Own_Scout, 0);
+			appDataScout scoutData = (appDataScout)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Scout, 0);
 			appLog.Log(scoutData);
 			if (scoutData != null)
 			{
@@ -141,7 +141,7 @@ namespace appScout
 			// early. The scout page and help type stay as they were.
 			if(ePage == E_ScoutPage.CoachSkill)
 			{
-				GameObject objCoach = (GameObject)utilSingleTon<appResMgr>.Instance.GetResource("pnl_Coach", "Prefabs");
+				GameObject objCoach = (GameObject)utilSingleTon<appResMgr>.Instance.GetResource("pnl_Coach", "Prefabs", appResMgr.eResourceType.eResourceType_Local, appResMgr.eResourceLoadType.eResourceLoadType_Direct);
 				GameObject instance = NGUITools.AddChild(GameObject.Find("root_UI"), objCoach);
 
 				instance.GetComponent<Coach>().SetData(Coach.eCoachType.Scouts);
@@ -150,7 +150,7 @@ namespace appScout
 				return;
 			}
 			// The help icon points at scout help only while the scout page is shown.
-			UITopStateIcon.UIHelpType = (E_ScoutPage.Scout == ePage) ? eUIHelpType.Scout : eUIHelpType.None;
+			UITopStateIcon.UIHelpType = (E_ScoutPage.Scout == ePage) ? eUIHelpType.Help_Scout : eUIHelpType.None;
 			ScoutUIPage.SetActive(E_ScoutPage.Scout == ePage);
 		}
 
@@ -159,7 +159,7 @@ namespace appScout
 		/// </summary>
 		public void OnPacketGoScout()
 		{
-            appDataMain dataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eThirdParty.eThirdParty_Own_Main, 0);
+            appDataMain dataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 
 			appDataScout scoutData = utilSingleTon<appDataMgr>.Instance.m_pScoutData;
 			appCommon.dataAuction dataAuction = scoutData.GetDataAuction();
@@ -206,7 +206,7 @@ namespace appScout
 			// matched no skill adds nothing.
 			int ncntSkill = findPacket.m_vecSkill.Length();
 
-			appDataCoach coachData = (appDataCoach)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eThirdParty.eThirdParty_Own_Coach, 0);
+			appDataCoach coachData = (appDataCoach)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Coach, 0);
 			if (coachData == null)
 			{
 				appLog.LogError("appDataCoach이 없을수 없습니다.");
@@ -314,7 +314,7 @@ namespace appScout
 				// initialBettingCount 5 with m_byMaxBettingCount 2 gives "3/5".
 				OfferCountLabel.text = string.Format("{0}/{1}", (int)initialBettingCount - dataAuction.m_byMaxBettingCount, (int)initialBettingCount);
 
-				appDataMain dataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eThirdParty.eThirdParty_Own_Main, 0);
+				appDataMain dataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 
 				// 쿨타임 온도계 이미지 설정 (sprite, 몇초 남았는지 Text)
 				// 팀 활동성 쿨타임
@@ -424,7 +424,7 @@ namespace appScout
 		{
 			yield return new WaitForSeconds(0.1f); // 0.1초 딜레이...
 
-			appDataMain dataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eThirdParty.eThirdParty_Own_Main, 0);
+			appDataMain dataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 			if (dataMain == null)
 			{
 				appLog.LogError("appDataMain을 찾을 수 없습니다.");
@@ -483,7 +483,7 @@ namespace appScout
 			yield return new WaitForSeconds(0.1f); // 0.1초 딜레이...
 			
 			// 설정 및 초기화 코드들
-			appDataMain dataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eThirdParty.eThirdParty_Own_Main, 0);
+			appDataMain dataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 			if (dataMain == null)
 			{
 				appLog.LogError("appDataMain을 찾을 수 없습니다.");
@@ -660,7 +660,7 @@ namespace appScout
 			stPlayerInfo.m_stPlayerInfoBasic.m_indexLicensePlayer = stScoutPlayerAbil.m_indexLicensePlayer;
 			// A license index of 0 marks the player as a proto player, any other value as a
 			// licensed one.
-			stPlayerInfo.m_stPlayerInfoBasic.m_ePlayerType = stPlayerInfo.m_stPlayerInfoBasic.m_indexLicensePlayer == 0 ? ePlayerType.ePlayerType_Proto : ePlayerType.ePlayerType_License;
+			stPlayerInfo.m_stPlayerInfoBasic.m_ePlayerType = stPlayerInfo.m_stPlayerInfoBasic.m_indexLicensePlayer == 0 ? ePlayerType.ePlayerType_Virtual : ePlayerType.ePlayerType_License;
 			stPlayerInfo.m_nProtoNation = stScoutPlayerAbil.m_indexNation;
 			stPlayerInfo.m_stPlayerInfoBasic.m_strPlayerName = stScoutPlayerAbil.m_strPlayerName;
 			stPlayerInfo.m_stPlayerInfoBasic.m_byAge = stScoutPlayerAbil.m_byAge;
@@ -711,7 +711,7 @@ namespace appScout
 			stPlayerInfo.m_nProtoClub = stScoutPlayerAbil.m_nProtoClub;
 
 
-			appDataMain dataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eThirdParty.eThirdParty_Own_Main, 0);
+			appDataMain dataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 			// The season serial is left at its default when the main data object is missing.
 			if (dataMain != null)
 			{
@@ -761,7 +761,7 @@ namespace appScout
 		void OnClickCoolTimeReset()
 		{
 			//마지막 파인드 완료된 시간.
-			appDataMain dataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eThirdParty.eThirdParty_Own_Main, 0);
+			appDataMain dataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 			appDataScout scoutData = utilSingleTon<appDataMgr>.Instance.m_pScoutData;
 			appDataTeamBasic teamBasicData = utilSingleTon<appDataMgr>.Instance.m_pTeamBasicData;
 			appCommon.dataAuction dataAuction = scoutData.GetDataAuction();
@@ -845,7 +845,7 @@ namespace appScout
 		{
 			utilSingleTon<appNetMgr>.Instance.OnShowNetworkLoading(true, false, 5f, null, string.Empty); // 네트워크 통신이 오래걸리면 알려줌.
 
-			appDataMain dataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eThirdParty.eThirdParty_Own_Main, 0);
+			appDataMain dataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 			// The shop tab is stored before either path, so the shop opens on it whether it is
 			// shown now or after the item list arrives.
 			dataMain.m_nShopMoveSaveTab = 5;

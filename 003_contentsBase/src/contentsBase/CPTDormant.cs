@@ -9,7 +9,7 @@ namespace contentsBase
 		public long m_keyRoute;
 		public long m_serialTeam;
 
-		public override int GetPacketType() { return (int)ePACKET_TYPE.IB_RQ_DORMANT_RETURN; }
+		public override int GetPacketType() { return (int)PACKET_TYPE.EPT_DORMANT_UB_RQ_RETURN; }
 
 		public static netPacketBase Allocator() { return new CPT_DORMANT_UB_RQ_RETURN(); }
 
@@ -28,7 +28,7 @@ namespace contentsBase
 		public ERRORCODE_PACKET m_eErrorCode;
 		public string m_xmlReward = "<root/>";
 
-		public override int GetPacketType() { return (int)ePACKET_TYPE.IB_RS_DORMANT_RETURN; }
+		public override int GetPacketType() { return (int)PACKET_TYPE.EPT_DORMANT_UB_RS_RETURN; }
 
 		public static netPacketBase Allocator() { return new CPT_DORMANT_UB_RS_RETURN(); }
 
@@ -55,7 +55,7 @@ namespace contentsBase
 		/// </summary>
 		public byte m_byIsReservation;
 
-		public override int GetPacketType() { return (int)ePACKET_TYPE.IB_RQ_DORMANT_RESERVATION; }
+		public override int GetPacketType() { return (int)PACKET_TYPE.EPT_DORMANT_UB_RQ_RESERVATION; }
 
 		public static netPacketBase Allocator() { return new CPT_DORMANT_UB_RQ_RESERVATION(); }
 
@@ -79,7 +79,7 @@ namespace contentsBase
 		public int m_nDeltaCash;
 		public ERRORCODE_PACKET m_eErrorCode;
 
-		public override int GetPacketType() { return (int)ePACKET_TYPE.IB_RS_DORMANT_RESERVATION; }
+		public override int GetPacketType() { return (int)PACKET_TYPE.EPT_DORMANT_UB_RS_RESERVATION; }
 
 		public static netPacketBase Allocator() { return new CPT_DORMANT_UB_RS_RESERVATION(); }
 

@@ -13,7 +13,7 @@ namespace contentsBase
 		public long m_serialTeam;
 		public string m_xmlBetting = string.Empty;
 
-		public override int GetPacketType() { return (int)ePACKET_TYPE.IB_RQ_MATCH_BETTING; }
+		public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UB_RQ_MATCH_BETTING; }
 
 		public static netPacketBase Allocator() { return new CPT_MATCH_UB_RQ_MATCH_BETTING(); }
 
@@ -32,7 +32,7 @@ namespace contentsBase
 		public int m_nBettingFund;
 		public ERRORCODE_PACKET m_eErrorCode;
 
-		public override int GetPacketType() { return (int)ePACKET_TYPE.IB_RS_MATCH_BETTING; }
+		public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UB_RS_MATCH_BETTING; }
 
 		public static netPacketBase Allocator() { return new CPT_MATCH_UB_RS_MATCH_BETTING(); }
 
@@ -59,7 +59,7 @@ namespace contentsBase
 		/// </summary>
 		public string m_xmlBettingMatchs = "<root/>";
 
-		public override int GetPacketType() { return (int)ePACKET_TYPE.IB_RQ_MATCH_BETTING_INFO; }
+		public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UB_RQ_MATCH_BETTING_INFO; }
 
 		public static netPacketBase Allocator() { return new CPT_MATCH_UB_RQ_MATCH_BETTING_INFO(); }
 
@@ -83,7 +83,7 @@ namespace contentsBase
 		public packetVector m_vecBettingMatchs = new packetVector("T_stMatchBettingInfoMatchs");
 		public ERRORCODE_PACKET m_eErrorCode;
 
-		public override int GetPacketType() { return (int)ePACKET_TYPE.IB_RS_MATCH_BETTING_INFO; }
+		public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UB_RS_MATCH_BETTING_INFO; }
 
 		public static netPacketBase Allocator() { return new CPT_MATCH_UB_RS_MATCH_BETTING_INFO(); }
 

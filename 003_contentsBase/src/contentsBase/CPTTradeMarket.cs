@@ -11,7 +11,7 @@ namespace contentsBase
     {
         public ERRORCODE_PACKET m_eErrorCode;
 
-        public override int GetPacketType() { return (int)ePACKET_TYPE.IB_RS_TRADE_MARKET_WISHLIST_REGIST; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_TRADE_MARKET_UB_RS_WISHLIST_REGIST; }
 
         public static netPacketBase Allocator() { return new CPT_TRADE_MARKET_UB_RS_WISHLIST_REGIST(); }
 		/// <summary>
@@ -33,7 +33,7 @@ namespace contentsBase
     {
         public long m_keyRoute;
 
-        public override int GetPacketType() { return (int)ePACKET_TYPE.IB_RQ_TRADE_MARKET_WISHLIST_LIST; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_TRADE_MARKET_UB_RQ_WISHLIST_LIST; }
 
         public static netPacketBase Allocator() { return new CPT_TRADE_MARKET_UB_RQ_WISHLIST_LIST(); }
 		public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
@@ -52,7 +52,7 @@ namespace contentsBase
         public packetVector m_vecPlayerList = new packetVector ("T_stTradeMarket_PlayerList");
 
 
-        public override int GetPacketType() { return (int)ePACKET_TYPE.IB_RS_TRADE_MARKET_WISHLIST_LIST; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_TRADE_MARKET_UB_RS_WISHLIST_LIST; }
 
 		public static netPacketBase Allocator() { return new CPT_TRADE_MARKET_UB_RS_WISHLIST_LIST(); }
 		/// <summary>
@@ -71,7 +71,7 @@ namespace contentsBase
         public long m_keyRoute;
         public long m_serialMarketPlayer;
 
-        public override int GetPacketType() { return (int)ePACKET_TYPE.IB_RQ_TRADE_MARKET_PLAYER_INFO; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_TRADE_MARKET_UB_RQ_PLAYER_INFO; }
 
         public static netPacketBase Allocator() { return new CPT_TRADE_MARKET_UB_RQ_PLAYER_INFO(); }
 		public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
@@ -97,7 +97,7 @@ namespace contentsBase
         public T_MINIDATETIME m_dateEnd = new T_MINIDATETIME();
         public byte m_isFinished;
 
-		public override int GetPacketType() { return (int)ePACKET_TYPE.IB_RS_TRADE_MARKET_PLAYER_INFO; }
+		public override int GetPacketType() { return (int)PACKET_TYPE.EPT_TRADE_MARKET_UB_RS_PLAYER_INFO; }
 
 		public static netPacketBase Allocator() { return new CPT_TRADE_MARKET_UB_RS_PLAYER_INFO(); }
 
@@ -121,7 +121,7 @@ namespace contentsBase
         public long m_keyRoute;
         public string m_XmlPlayerList = string.Empty;
 
-        public override int GetPacketType() { return (int)ePACKET_TYPE.IB_RQ_TRADE_MARKET_LIST_INFO; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_TRADE_MARKET_UB_RQ_LIST_INFO; }
 
         public static netPacketBase Allocator() { return new CPT_TRADE_MARKET_UB_RQ_LIST_INFO(); }
 		public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
@@ -136,7 +136,7 @@ namespace contentsBase
         public ERRORCODE_PACKET m_eErrorCode;
         public packetVector m_vecPlayerList = new packetVector ("T_stTradeMarket_PlayerList");
 
-        public override int GetPacketType() { return (int)ePACKET_TYPE.IB_RS_TRADE_MARKET_LIST_INFO; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_TRADE_MARKET_UB_RS_LIST_INFO; }
 
 		public static netPacketBase Allocator() { return new CPT_TRADE_MARKET_UB_RS_LIST_INFO(); }
 		public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
@@ -151,7 +151,7 @@ namespace contentsBase
         public long m_keyRoute;
         public long m_serialMarketPlayer;
 
-        public override int GetPacketType() { return (int)ePACKET_TYPE.IB_RQ_TRADE_MARKET_WISHLIST_CANCEL; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_TRADE_MARKET_UB_RQ_WISHLIST_CANCEL; }
 
 		public static netPacketBase Allocator() { return new CPT_TRADE_MARKET_UB_RQ_WISHLIST_CANCEL(); }
 		public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
@@ -165,7 +165,7 @@ namespace contentsBase
     {
         public ERRORCODE_PACKET m_eErrorCode;
 
-        public override int GetPacketType() { return (int)ePACKET_TYPE.IB_RS_TRADE_MARKET_WISHLIST_CANCEL; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_TRADE_MARKET_UB_RS_WISHLIST_CANCEL; }
 
 		public static netPacketBase Allocator() { return new CPT_TRADE_MARKET_UB_RS_WISHLIST_CANCEL(); }
 
@@ -184,7 +184,7 @@ namespace contentsBase
         public long m_keyRoute;
         public long m_serialMarketPlayer;
 
-        public override int GetPacketType() { return (int)ePACKET_TYPE.IA_RQ_TRADE_MARKET_PLAYER_INFO_RT; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_TRADE_MARKET_UA_RQ_PLAYER_INFO_RT; }
 
 		public static netPacketBase Allocator() { return new CPT_TRADE_MARKET_UA_RQ_PLAYER_INFO_RT(); }
 		public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
@@ -201,7 +201,7 @@ namespace contentsBase
         public long m_serialMarketPlayer;
         public T_stTradeMarket_GoodsInfo m_infoGoods = new T_stTradeMarket_GoodsInfo();
 
-        public override int GetPacketType() { return (int)ePACKET_TYPE.IA_RS_TRADE_MARKET_PLAYER_INFO_RT; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_TRADE_MARKET_UA_RS_PLAYER_INFO_RT; }
 
 		public static netPacketBase Allocator() { return new CPT_TRADE_MARKET_UA_RS_PLAYER_INFO_RT(); }
 		/// <summary>

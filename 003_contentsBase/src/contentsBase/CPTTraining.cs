@@ -7,7 +7,7 @@ namespace contentsBase
 	{
 		public long m_keyRoute;
 
-		public override int GetPacketType() { return (int)ePACKET_TYPE.IB_RQ_TRAINING_LIST; }
+		public override int GetPacketType() { return (int)PACKET_TYPE.EPT_TRAINING_UB_RQ_LIST; }
 
 		public static netPacketBase Allocator() { return new CPT_TRAINING_UB_RQ_LIST(); }
 
@@ -27,7 +27,7 @@ namespace contentsBase
 		public packetVector m_vecPlayerTraining = new packetVector("T_stPlayerTraining");
 		public T_stTrainingOption m_stTrainingOption = new T_stTrainingOption();
 
-		public override int GetPacketType() { return (int)ePACKET_TYPE.IB_RS_TRAINING_LIST; }
+		public override int GetPacketType() { return (int)PACKET_TYPE.EPT_TRAINING_UB_RS_LIST; }
 
 		public static netPacketBase Allocator() { return new CPT_TRAINING_UB_RS_LIST(); }
 
@@ -48,7 +48,7 @@ namespace contentsBase
 		public long m_keyRoute;
 		public packetVector m_vecPlayerTraining = new packetVector("T_stPlayerTraining");
 
-		public override int GetPacketType() { return (int)ePACKET_TYPE.IB_RQ_TRAINING_SAVE; }
+		public override int GetPacketType() { return (int)PACKET_TYPE.EPT_TRAINING_UB_RQ_SAVE; }
 
 		public static netPacketBase Allocator() { return new CPT_TRAINING_UB_RQ_SAVE(); }
 
@@ -63,7 +63,7 @@ namespace contentsBase
 	{
 		public ERRORCODE_PACKET m_eErrorCode;
 
-		public override int GetPacketType() { return (int)ePACKET_TYPE.IB_RS_TRAINING_SAVE; }
+		public override int GetPacketType() { return (int)PACKET_TYPE.EPT_TRAINING_UB_RS_SAVE; }
 
 		public static netPacketBase Allocator() { return new CPT_TRAINING_UB_RS_SAVE(); }
 
@@ -83,7 +83,7 @@ namespace contentsBase
 		public packetVector m_vecSkill = new packetVector("T_stSkill_Use");
 		public packetVector m_vecItem = new packetVector("T_stItem_Use");
 
-		public override int GetPacketType() { return (int)ePACKET_TYPE.IB_RQ_TRAINING_TRAINING; }
+		public override int GetPacketType() { return (int)PACKET_TYPE.EPT_TRAINING_UB_RQ_TRAINING; }
 
 		public static netPacketBase Allocator() { return new CPT_TRAINING_UB_RQ_TRAINING(); }
 
@@ -113,7 +113,7 @@ namespace contentsBase
 		public int m_nDeltaSkillCount;
 		public byte m_byRemainSkillPoint;
 
-		public override int GetPacketType() { return (int)ePACKET_TYPE.IB_RS_TRAINING_TRAINING; }
+		public override int GetPacketType() { return (int)PACKET_TYPE.EPT_TRAINING_UB_RS_TRAINING; }
 
 		public static netPacketBase Allocator() { return new CPT_TRAINING_UB_RS_TRAINING(); }
 
@@ -142,7 +142,7 @@ namespace contentsBase
 		public long m_keyRoute;
 		public T_stTrainingOption m_stTrainingOption = new T_stTrainingOption();
 
-		public override int GetPacketType() { return (int)ePACKET_TYPE.IB_RQ_TRAINING_SAVE_OPTION; }
+		public override int GetPacketType() { return (int)PACKET_TYPE.EPT_TRAINING_UB_RQ_SAVE_OPTION; }
 
 		public static netPacketBase Allocator() { return new CPT_TRAINING_UB_RQ_SAVE_OPTION(); }
 
@@ -157,7 +157,7 @@ namespace contentsBase
 	{
 		public ERRORCODE_PACKET m_eErrorCode;
 
-		public override int GetPacketType() { return (int)ePACKET_TYPE.IB_RS_TRAINING_SAVE_OPTION; }
+		public override int GetPacketType() { return (int)PACKET_TYPE.EPT_TRAINING_UB_RS_SAVE_OPTION; }
 
 		public static netPacketBase Allocator() { return new CPT_TRAINING_UB_RS_SAVE_OPTION(); }
 

@@ -14,7 +14,7 @@ namespace contentsBase
 		public ushort m_indexNation;
 		public long m_n64BettingFund;
 
-		public override int GetPacketType() { return (int)ePACKET_TYPE.IB_RQ_WORLDCUP_COACH_BETTING; }
+		public override int GetPacketType() { return (int)PACKET_TYPE.EPT_WORLDCUP_UB_RQ_COACH_BETTING; }
 
 		public static netPacketBase Allocator() { return new CPT_WORLDCUP_UB_RQ_COACH_BETTING(); }
 
@@ -33,7 +33,7 @@ namespace contentsBase
 		public long m_serialTeam;
 		public ERRORCODE_PACKET m_eErrorCode;
 
-		public override int GetPacketType() { return (int)ePACKET_TYPE.IB_RS_WORLDCUP_COACH_BETTING; }
+		public override int GetPacketType() { return (int)PACKET_TYPE.EPT_WORLDCUP_UB_RS_COACH_BETTING; }
 
 		public static netPacketBase Allocator() { return new CPT_WORLDCUP_UB_RS_COACH_BETTING(); }
 
@@ -55,7 +55,7 @@ namespace contentsBase
 		public ushort m_protoScoutRegin;
 		public long m_serialTeam;
 
-		public override int GetPacketType() { return (int)ePACKET_TYPE.IB_RQ_WORLDCUP_COACH_BETTING_NATIONS_INFO; }
+		public override int GetPacketType() { return (int)PACKET_TYPE.EPT_WORLDCUP_UB_RQ_COACH_BETTING_NATIONS_INFO; }
 
 		public static netPacketBase Allocator() { return new CPT_WORLDCUP_UB_RQ_COACH_BETTING_NATIONS_INFO(); }
 
@@ -89,7 +89,7 @@ namespace contentsBase
 		/// </summary>
 		public long m_64FundMyBetting;
 
-		public override int GetPacketType() { return (int)ePACKET_TYPE.IB_RS_WORLDCUP_COACH_BETTING_NATIONS_INFO; }
+		public override int GetPacketType() { return (int)PACKET_TYPE.EPT_WORLDCUP_UB_RS_COACH_BETTING_NATIONS_INFO; }
 
 		public static netPacketBase Allocator() { return new CPT_WORLDCUP_UB_RS_COACH_BETTING_NATIONS_INFO(); }
 
@@ -114,7 +114,7 @@ namespace contentsBase
 		public long m_keyRoute;
 		public ushort m_indexNation;
 
-		public override int GetPacketType() { return (int)ePACKET_TYPE.IB_RQ_WORLDCUP_COACH_BETTING_NATION_INFO; }
+		public override int GetPacketType() { return (int)PACKET_TYPE.EPT_WORLDCUP_UB_RQ_COACH_BETTING_NATION_INFO; }
 
 		public static netPacketBase Allocator() { return new CPT_WORLDCUP_UB_RQ_COACH_BETTING_NATION_INFO(); }
 
@@ -134,7 +134,7 @@ namespace contentsBase
 		public long m_serialTeam;
 		public ERRORCODE_PACKET m_eErrorCode;
 		
-		public override int GetPacketType() { return (int)ePACKET_TYPE.IB_RS_WORLDCUP_COACH_BETTING_NATION_INFO; }
+		public override int GetPacketType() { return (int)PACKET_TYPE.EPT_WORLDCUP_UB_RS_COACH_BETTING_NATION_INFO; }
 
 		public static netPacketBase Allocator() { return new CPT_WORLDCUP_UB_RS_COACH_BETTING_NATION_INFO(); }
 

@@ -14,7 +14,7 @@ namespace contentsBase
         public int m_nFreeMatchCount;
 
         //---
-        public override int GetPacketType() { return (int)PACKETTYPE_LOBBYMATCH.formal.EM_REP_FREEMATCH; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_LBMATCH_EM_REP_FREEMATCH; }
         public static netPacketBase Allocator() { return new CPT_LBMATCH_EM_REP_FREEMATCH(); }
         /// <summary>
         /// This one method both encodes and decodes, so the field order here is the wire format.
@@ -47,7 +47,7 @@ namespace contentsBase
         public packetVector m_vectLoadMatch_Tactics_Low = new packetVector("T_stLoadMatch_Tactics");
 
         //---
-        public override int GetPacketType() { return (int)PACKETTYPE_LOBBYMATCH.formal.EM_NT_NEWMATCH; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_LBMATCH_EM_NT_NEWMATCH; }
         public static netPacketBase Allocator() { return new CPT_LBMATCH_EM_NT_NEWMATCH(); }
         /// <summary>
         /// The wire order is not the declaration order. The schedule server id goes after the match
@@ -89,7 +89,7 @@ namespace contentsBase
         public ushort m_usFreeMatchCount;
         public T_MINIDATETIME m_dateDistributed = new T_MINIDATETIME();
         //---
-        public override int GetPacketType() { return (int)PACKETTYPE_LOBBYMATCH.formal.EM_RS_NEWMATCH; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_LBMATCH_EM_RS_NEWMATCH; }
         public static netPacketBase Allocator() { return new CPT_LBMATCH_EM_RS_NEWMATCH(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
         {
@@ -117,7 +117,7 @@ namespace contentsBase
         public packetVector m_vecSaveMatch_Players = new packetVector("T_stSaveMatch_Players");
         public packetVector m_vecSaveMatch_Goals = new packetVector("T_stSaveMatch_Goals");
         //---
-        public override int GetPacketType() { return (int)PACKETTYPE_LOBBYMATCH.formal.EM_RQ_SAVEMATCH; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_LBMATCH_EM_RQ_SAVEMATCH; }
         public static netPacketBase Allocator() { return new CPT_LBMATCH_EM_RQ_SAVEMATCH(); }
         /// <summary>
         /// The route key and the match keys come first, then the loaded team and player vectors,
@@ -149,7 +149,7 @@ namespace contentsBase
         public long m_keyRoute;
         public T_MATCHKEY m_keyMatch = new T_MATCHKEY();
         //---
-        public override int GetPacketType() { return (int)PACKETTYPE_LOBBYMATCH.formal.EM_RS_SAVEMATCH; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_LBMATCH_EM_RS_SAVEMATCH; }
         /// <summary>
         /// The save reply echoes only the route and match keys, and it has no error code field.
         /// </summary>

@@ -22,7 +22,7 @@ namespace contentsBase
 
         public override int GetPacketType()
         {
-            return (int)enPacketProtocol.CPT_PUSH_UP_RQ_REG_DIVICEID;
+            return (int)PACKET_TYPE.EPT_PUSH_UP_RQ_REG_DIVICEID;
         }
 
         public static netPacketBase Allocator()
@@ -53,7 +53,7 @@ namespace contentsBase
 
         public override int GetPacketType()
         {
-            return (int)enPacketProtocol.CPT_PUSH_UP_RS_REG_DIVICEID;
+            return (int)PACKET_TYPE.EPT_PUSH_UP_RS_REG_DIVICEID;
         }
 
         public static netPacketBase Allocator()

@@ -15,7 +15,7 @@ namespace contentsBase
         /// </summary>
         public int          m_competition = 100;
 		//---
-		public override int GetPacketType()	        { return (int)PACKETTYPE_MATCH.common.UB_RQ_NEXTMATCH; }
+		public override int GetPacketType()	        { return (int)PACKET_TYPE.EPT_MATCH_UB_RQ_NEXTMATCH; }
 		public static netPacketBase Allocator() 	{ return new CPT_MATCH_UB_RQ_NEXTMATCH(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
         {
@@ -43,7 +43,7 @@ namespace contentsBase
         /// </summary>
         public int          m_competition   = 100;
 		//---
-		public override int GetPacketType()	        { return (int)PACKETTYPE_MATCH.common.UB_RS_NEXTMATCH; }
+		public override int GetPacketType()	        { return (int)PACKET_TYPE.EPT_MATCH_UB_RS_NEXTMATCH; }
 		public static netPacketBase Allocator() 	{ return new CPT_MATCH_UB_RS_NEXTMATCH(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
         {
@@ -66,7 +66,7 @@ namespace contentsBase
         public int  m_serialSeason;
         public long m_serialTeam;
         //---
-        public override int GetPacketType() { return (int)PACKETTYPE_MATCH.common.UB_RQ_GAME_LIST; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UB_RQ_GAME_LIST; }
         public static netPacketBase Allocator() { return new CPT_MATCH_UB_RQ_GAME_LIST(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
         {
@@ -87,7 +87,7 @@ namespace contentsBase
         public long   m_serialTeam;
         public packetVector			m_vecGameList	= new packetVector("T_stGameInfoSmall");
 		//---
-		public override int GetPacketType()	        { return (int)PACKETTYPE_MATCH.common.UB_RS_GAME_LIST; }
+		public override int GetPacketType()	        { return (int)PACKET_TYPE.EPT_MATCH_UB_RS_GAME_LIST; }
 		public static netPacketBase Allocator() 	{ return new CPT_MATCH_UB_RS_GAME_LIST(); }
         /// <summary>
         /// The season and team are echoed ahead of the list, in the same order as the request.
@@ -114,7 +114,7 @@ namespace contentsBase
         public ushort m_usRowMore;
         public ushort m_usGroupNumber;
         //---
-        public override int GetPacketType() { return (int)PACKETTYPE_MATCH.common.UM_RQ_GAME_RANK; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UM_RQ_GAME_RANK; }
         public static netPacketBase Allocator() { return new CPT_MATCH_UM_RQ_GAME_RANK(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
         {
@@ -147,7 +147,7 @@ namespace contentsBase
         public packetVector			m_vecTornSchedule	    = new packetVector("T_stMatchInfoRank_TornStyleSchedule");
         public packetVector			m_vecTornResult	        = new packetVector("T_stMatchInfoRank_TornStyleResult");
         //---
-        public override int GetPacketType()         { return (int)PACKETTYPE_MATCH.common.UM_RS_GAME_RANK; }
+        public override int GetPacketType()         { return (int)PACKET_TYPE.EPT_MATCH_UM_RS_GAME_RANK; }
         public static netPacketBase Allocator()     { return new CPT_MATCH_UM_RS_GAME_RANK(); }
         /// <summary>
         /// The error code comes third, after the league flag and row max, not first. Four vectors
@@ -178,7 +178,7 @@ namespace contentsBase
         public long  m_serialGame;
         public long  m_serialTeam;
         //---
-        public override int GetPacketType() { return (int)PACKETTYPE_MATCH.common.UM_RQ_GAME_SPEC_GROUP; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UM_RQ_GAME_SPEC_GROUP; }
         public static netPacketBase Allocator() { return new CPT_MATCH_UM_RQ_GAME_SPEC_GROUP(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
         {
@@ -198,7 +198,7 @@ namespace contentsBase
         public long     m_keyRoute;
         public packetVector     m_vecGameSpecNjoinGroup	= new packetVector("T_stGameSpecNjoinGroup");
         //---
-        public override int GetPacketType() { return (int)PACKETTYPE_MATCH.common.UM_RS_GAME_SPEC_GROUP; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UM_RS_GAME_SPEC_GROUP; }
         public static netPacketBase Allocator() { return new CPT_MATCH_UM_RS_GAME_SPEC_GROUP(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
         {
@@ -217,7 +217,7 @@ namespace contentsBase
         public int  m_serialSeason;
         public T_MINIDATETIME m_beginDate   = new T_MINIDATETIME();
         //---
-        public override int GetPacketType()         { return (int)PACKETTYPE_MATCH.common.UB_RQ_SCHEDULE; }
+        public override int GetPacketType()         { return (int)PACKET_TYPE.EPT_MATCH_UB_RQ_SCHEDULE; }
         public static netPacketBase Allocator()     { return new CPT_MATCH_UB_RQ_SCHEDULE(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
         {
@@ -240,7 +240,7 @@ namespace contentsBase
         public T_MINIDATETIME   m_beginDate         = new T_MINIDATETIME();
         public packetVector     m_vecMatchSchedule	= new packetVector("T_stMatchInfoSchedule");
         //---
-        public override int GetPacketType()         { return (int)PACKETTYPE_MATCH.common.UB_RS_SCHEDULE; }
+        public override int GetPacketType()         { return (int)PACKET_TYPE.EPT_MATCH_UB_RS_SCHEDULE; }
         public static netPacketBase Allocator()     { return new CPT_MATCH_UB_RS_SCHEDULE(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
         {
@@ -261,7 +261,7 @@ namespace contentsBase
 
         public T_MATCHKEY m_keyMatch = new T_MATCHKEY();
         //---
-        public override int GetPacketType() { return (int)PACKETTYPE_MATCH.common.UE_RQ_LIVEMATCH; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UE_RQ_LIVEMATCH; }
         public static netPacketBase Allocator() { return new CPT_MATCH_UE_RQ_LIVEMATCH(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
         {
@@ -280,7 +280,7 @@ namespace contentsBase
         public eStatusMatch	    m_eStatusMatch;
         public T_MATCHKEY       m_keyMatch      = new T_MATCHKEY();
         //---
-        public override int GetPacketType()         { return (int)PACKETTYPE_MATCH.common.UE_RS_LIVEMATCH; }
+        public override int GetPacketType()         { return (int)PACKET_TYPE.EPT_MATCH_UE_RS_LIVEMATCH; }
         public static netPacketBase Allocator()     { return new CPT_MATCH_UE_RS_LIVEMATCH(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
         {
@@ -304,7 +304,7 @@ namespace contentsBase
         /// </summary>
         public float m_fBroadBeginSecond;
         //---
-        public override int GetPacketType() { return (int)PACKETTYPE_MATCH.common.UE_RQ_BROAD; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UE_RQ_BROAD; }
         public static netPacketBase Allocator() { return new CPT_MATCH_UE_RQ_BROAD(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
         {
@@ -334,7 +334,7 @@ namespace contentsBase
         public float m_secondStart;
         public float m_secondEnd;
         //---
-        public override int GetPacketType()         { return (int)PACKETTYPE_MATCH.common.UE_RS_BROAD; }
+        public override int GetPacketType()         { return (int)PACKET_TYPE.EPT_MATCH_UE_RS_BROAD; }
         public static netPacketBase Allocator()     { return new CPT_MATCH_UE_RS_BROAD(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
         {
@@ -367,7 +367,7 @@ namespace contentsBase
         public int m_iParam1;
         public int m_iParam2;
         //---
-        public override int GetPacketType() { return (int)PACKETTYPE_MATCH.common.UE_RQ_BROAD_INFO; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UE_RQ_BROAD_INFO; }
         public static netPacketBase Allocator() { return new CPT_MATCH_UE_RQ_BROAD_INFO(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
         {
@@ -392,7 +392,7 @@ namespace contentsBase
         //---
         public ERRORCODE_PACKET m_eErrorCode;
         //---
-        public override int GetPacketType() { return (int)PACKETTYPE_MATCH.common.UE_RS_BROAD_INFO; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UE_RS_BROAD_INFO; }
         public static netPacketBase Allocator() { return new CPT_MATCH_UE_RS_BROAD_INFO(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
         {
@@ -417,7 +417,7 @@ namespace contentsBase
         public packetVector m_buffer = new packetVector("BYTE");
         public int m_nBuffSize;
         //---
-        public override int GetPacketType() { return (int)PACKETTYPE_MATCH.common.UE_RQ_BROAD_CHANGE_TACTICS; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UE_RQ_BROAD_CHANGE_TACTICS; }
         public static netPacketBase Allocator() { return new CPT_MATCH_UE_RQ_BROAD_CHANGE_TACTICS(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
         {
@@ -442,7 +442,7 @@ namespace contentsBase
         //---
         public ERRORCODE_PACKET m_eErrorCode;
         //---
-        public override int GetPacketType() { return (int)PACKETTYPE_MATCH.common.UE_RS_BROAD_CHANGE_TACTICS; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UE_RS_BROAD_CHANGE_TACTICS; }
         public static netPacketBase Allocator() { return new CPT_MATCH_UE_RS_BROAD_CHANGE_TACTICS(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
         {
@@ -462,7 +462,7 @@ namespace contentsBase
         public long	 m_serialMatch;
         public long	 m_serialTeam;
         //---
-        public override int GetPacketType() { return (int)PACKETTYPE_MATCH.common.UB_RQ_MATCH_RESULT_REWARD; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UB_RQ_MATCH_RESULT_REWARD; }
         public static netPacketBase Allocator() { return new CPT_MATCH_UB_RQ_MATCH_RESULT_REWARD(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
         {
@@ -481,7 +481,7 @@ namespace contentsBase
 
         public T_stMatchReward m_stMatchReward = new T_stMatchReward();
         //---
-        public override int GetPacketType() { return (int)PACKETTYPE_MATCH.common.UB_RS_MATCH_RESULT_REWARD; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UB_RS_MATCH_RESULT_REWARD; }
         public static netPacketBase Allocator() { return new CPT_MATCH_UB_RS_MATCH_RESULT_REWARD(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
         {
@@ -501,7 +501,7 @@ namespace contentsBase
         /// </summary>
         public long m_keyRoute;
         //---
-        public override int GetPacketType() { return (int)PACKETTYPE_MATCH.common.UB_RQ_IS_MATCH_REWARD; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UB_RQ_IS_MATCH_REWARD; }
         public static netPacketBase Allocator() { return new CPT_MATCH_UB_RQ_IS_MATCH_REWARD(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
         {
@@ -515,7 +515,7 @@ namespace contentsBase
         public long m_keyRoute;
         public byte m_byIsRewarded;
         //---
-        public override int GetPacketType() { return (int)PACKETTYPE_MATCH.common.UB_RS_IS_MATCH_REWARD; }
+        public override int GetPacketType() { return (int)PACKET_TYPE.EPT_MATCH_UB_RS_IS_MATCH_REWARD; }
         public static netPacketBase Allocator() { return new CPT_MATCH_UB_RS_IS_MATCH_REWARD(); }
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)
         {

@@ -22,7 +22,7 @@ namespace contentsBase
         /// </summary>
         public override int GetPacketType()
         {
-            return (int)enPacketProtocol.CPT_REALEVENT_UB_RQ_ANSWER;
+            return (int)PACKET_TYPE.EPT_REALEVENT_UB_RQ_ANSWER;
         }
 
         /// <summary>
@@ -67,7 +67,7 @@ namespace contentsBase
 
         public override int GetPacketType()
         {
-            return (int)enPacketProtocol.CPT_REALEVENT_UB_RS_ANSWER;
+            return (int)PACKET_TYPE.EPT_REALEVENT_UB_RS_ANSWER;
         }
 
         public static netPacketBase Allocator()

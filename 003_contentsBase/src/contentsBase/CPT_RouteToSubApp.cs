@@ -22,7 +22,7 @@ namespace contentsBase
 
         public override int GetPacketType()
         {
-            return (int)enPacketProtocol.CPT_ROUTE_COMM_CLIENT2SERVER;
+            return (int)PACKET_TYPE.EPT_ROUTE_COMM_CLIENT2SERVER;
         }
 
         public static netPacketBase Allocator()
@@ -56,7 +56,7 @@ namespace contentsBase
 
         public override int GetPacketType()
         {
-            return (int)enPacketProtocol.CPT_ROUTE_COMM_RQ_ECHO;
+            return (int)PACKET_TYPE.EPT_ROUTE_COMM_RQ_ECHO;
         }
 
         public static netPacketBase Allocator()
@@ -86,7 +86,7 @@ namespace contentsBase
 
         public override int GetPacketType()
         {
-            return (int)enPacketProtocol.CPT_ROUTE_COMM_RS_ECHO;
+            return (int)PACKET_TYPE.EPT_ROUTE_COMM_RS_ECHO;
         }
 
         public static netPacketBase Allocator()
@@ -112,7 +112,7 @@ namespace contentsBase
 
         public override int GetPacketType()
         {
-            return (int)enPacketProtocol.CPT_ROUTE_COMM_NT_REQUIRE_LOGIN;
+            return (int)PACKET_TYPE.EPT_ROUTE_COMM_NT_REQUIRE_LOGIN;
         }
 
         public static netPacketBase Allocator()

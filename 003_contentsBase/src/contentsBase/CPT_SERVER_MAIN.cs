@@ -1,9 +1,6 @@
-using netCommon.packetData;
-using utilCommon.utilFileCompressor;
 using utilCommon;
 using netCommon;
 
-using contentsCommon;
 using contentsBase;
 
 namespace contentsBase

@@ -8,7 +8,7 @@ namespace contentsBase
         public Int64 m_keyRoute = 0;
         public Int64 m_serialTeam = 0;
 
-		public override int GetPacketType() { return (short)ePT_TYPE.PKTID_SKILL_UB_RQ_LOAD_MINE; }
+		public override int GetPacketType() { return (short)PACKET_TYPE.EPT_SKILL_UB_RQ_LOAD_MINE; }
         public static netPacketBase Allocator() { return new CPT_SKILL_UB_RQ_LOAD_MINE(); }
 
         /// <summary>

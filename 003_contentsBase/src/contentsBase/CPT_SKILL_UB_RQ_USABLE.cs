@@ -13,7 +13,7 @@ namespace contentsBase
 		/// GetPacketType casts the enum to short before widening to int, so packet ids must fit in
 		/// 16 bits.
 		/// </summary>
-		public override int GetPacketType() { return (short)ePT_TYPE.PKTID_SKILL_UB_RQ_USABLE; }
+		public override int GetPacketType() { return (short)PACKET_TYPE.EPT_SKILL_UB_RQ_USABLE; }
         public static netPacketBase Allocator() { return new CPT_SKILL_UB_RQ_USABLE(); }
 
         /// <summary>

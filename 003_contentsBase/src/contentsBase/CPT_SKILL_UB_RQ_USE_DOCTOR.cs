@@ -14,7 +14,7 @@ namespace contentsBase
         /// </summary>
         public packetVector m_vecSkill = new packetVector("T_stSkill_Use");
         public packetVector m_vecItem = new packetVector("T_stItem_Use");
-		public override int GetPacketType() { return (short)ePT_TYPE.PKTID_SKILL_UB_RQ_USE_DOCTOR; }
+		public override int GetPacketType() { return (short)PACKET_TYPE.EPT_SKILL_UB_RQ_USE_DOCTOR; }
         public static netPacketBase Allocator() { return new CPT_SKILL_UB_RQ_USE_DOCTOR(); }
 
         /// <summary>

@@ -14,7 +14,7 @@ namespace contentsBase
         /// known type name.
         /// </summary>
         public packetVector m_vecSkill = new packetVector("T_stSkill_Info");
-		public override int GetPacketType() { return (short)ePT_TYPE.PKTID_SKILL_UB_RS_LEVELUP; }
+		public override int GetPacketType() { return (short)PACKET_TYPE.EPT_SKILL_UB_RS_LEVELUP; }
         public static netPacketBase Allocator() { return new CPT_SKILL_UB_RS_LEVELUP(); }
 
         /// <summary>

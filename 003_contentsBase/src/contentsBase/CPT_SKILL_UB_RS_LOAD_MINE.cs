@@ -15,7 +15,7 @@ namespace contentsBase
         /// </summary>
         public T_MINIDATETIME m_dateUsed = new T_MINIDATETIME();
         public packetVector m_vecSkill = new packetVector("T_stSkill_Info");
-		public override int GetPacketType() { return (short)ePT_TYPE.PKTID_SKILL_UB_RS_LOAD_MINE; }
+		public override int GetPacketType() { return (short)PACKET_TYPE.EPT_SKILL_UB_RS_LOAD_MINE; }
         public static netPacketBase Allocator() { return new CPT_SKILL_UB_RS_LOAD_MINE(); }
 
         /// <summary>

@@ -10,7 +10,7 @@ namespace contentsBase
         public Int64 m_serialTeam = 0;
         public byte m_byRemainSkillPoint = 0;
         public Int32 m_nUseCash = 0;
-		public override int GetPacketType() { return (short)ePT_TYPE.PKTID_SKILL_UB_RS_RESET; }
+		public override int GetPacketType() { return (short)PACKET_TYPE.EPT_SKILL_UB_RS_RESET; }
         public static netPacketBase Allocator() { return new CPT_SKILL_UB_RS_RESET(); }
 
         /// <summary>

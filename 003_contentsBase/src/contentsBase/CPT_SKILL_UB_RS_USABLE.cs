@@ -15,7 +15,7 @@ namespace contentsBase
         /// </summary>
         public T_MINIDATETIME m_dateUsed = new T_MINIDATETIME();
         public packetVector m_vecUsableSkill = new packetVector("T_stSkill_Usable");
-		public override int GetPacketType() { return (short)ePT_TYPE.PKTID_SKILL_UB_RS_USABLE; }
+		public override int GetPacketType() { return (short)PACKET_TYPE.EPT_SKILL_UB_RS_USABLE; }
         public static netPacketBase Allocator() { return new CPT_SKILL_UB_RS_USABLE(); }
 
         /// <summary>

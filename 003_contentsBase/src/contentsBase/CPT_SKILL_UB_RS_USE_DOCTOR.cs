@@ -9,7 +9,7 @@ namespace contentsBase
         public Int64 m_keyRoute = 0;
         public Int32 m_nDeltaSkillCount = 0;
 		public string m_xmlSkill = string.Empty;
-		public override int GetPacketType() { return (short)ePT_TYPE.PKTID_SKILL_UB_RS_USE_DOCTOR; }
+		public override int GetPacketType() { return (short)PACKET_TYPE.EPT_SKILL_UB_RS_USE_DOCTOR; }
         public static netPacketBase Allocator() { return new CPT_SKILL_UB_RS_USE_DOCTOR(); }
 
         /// <summary>

@@ -8,7 +8,7 @@ namespace contentsBase
         public Int64 m_keyRoute = 0;
         public packetVector m_vecIndexMission = new packetVector("INT");
         public string m_strDeviceId = string.Empty;
-        public override int GetPacketType() { return (short)ePT_TYPE.PKTID_SPONSOR_UB_RQ_MISSION_ADD; }
+        public override int GetPacketType() { return (short)PACKET_TYPE.EPT_SPONSOR_UB_RQ_MISSION_ADD; }
         public static netPacketBase Allocator() { return new CPT_SPONSOR_UB_RQ_MISSION_ADD(); }
 
         /// <summary>

@@ -7,7 +7,7 @@ namespace contentsBase
     {
         public Int64 m_keyRoute = 0;
 
-        public override int GetPacketType() { return (short)ePT_TYPE.PKTID_SPONSOR_UB_RQ_MISSION_REPLAY; }
+        public override int GetPacketType() { return (short)PACKET_TYPE.EPT_SPONSOR_UB_RQ_MISSION_REPLAY; }
         public static netPacketBase Allocator() { return new CPT_SPONSOR_UB_RQ_MISSION_REPLAY(); }
 
         /// <summary>

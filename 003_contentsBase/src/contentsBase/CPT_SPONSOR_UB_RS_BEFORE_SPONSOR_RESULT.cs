@@ -7,7 +7,7 @@ namespace contentsBase
         public ERRORCODE_PACKET m_eErrorCode;
 		public packetVector m_vecSponsorMission = new packetVector("T_stSponsorMission");
 
-        public override int GetPacketType() { return (short)ePT_TYPE.PKTID_SPONSOR_UB_RS_BEFORE_SPONSOR_RESULT; }
+        public override int GetPacketType() { return (short)PACKET_TYPE.EPT_SPONSOR_UB_RS_BEFORE_SPONSOR_RESULT; }
         public static netPacketBase Allocator() { return new CPT_SPONSOR_UB_RS_BEFORE_SPONSOR_RESULT(); }
 
         /// <summary>

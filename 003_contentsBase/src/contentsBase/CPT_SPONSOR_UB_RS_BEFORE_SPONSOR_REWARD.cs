@@ -6,7 +6,7 @@ namespace contentsBase
     {
         public ERRORCODE_PACKET m_eErrorCode;
 
-        public override int GetPacketType() { return (short)ePT_TYPE.PKTID_SPONSOR_UB_RS_BEFORE_SPONSOR_REWARD; }
+        public override int GetPacketType() { return (short)PACKET_TYPE.EPT_SPONSOR_UB_RS_BEFORE_SPONSOR_REWARD; }
         public static netPacketBase Allocator() { return new CPT_SPONSOR_UB_RS_BEFORE_SPONSOR_REWARD(); }
 
         /// <summary>

@@ -6,7 +6,7 @@ namespace contentsBase
     {
         public ERRORCODE_PACKET m_eErrorCode;
 
-        public override int GetPacketType() { return (short)ePT_TYPE.PKTID_SPONSOR_UB_RS_MISSION_ADD; }
+        public override int GetPacketType() { return (short)PACKET_TYPE.EPT_SPONSOR_UB_RS_MISSION_ADD; }
         public static netPacketBase Allocator() { return new CPT_SPONSOR_UB_RS_MISSION_ADD(); }
 
         /// <summary>

@@ -10,7 +10,7 @@ namespace contentsBase
         public int m_byIsFA = 0;
         public int m_byIsCL = 0;
 
-        public override int GetPacketType() { return (short)ePT_TYPE.PKTID_SPONSOR_UB_RS_SPONSOR_LIST; }
+        public override int GetPacketType() { return (short)PACKET_TYPE.EPT_SPONSOR_UB_RS_SPONSOR_LIST; }
         public static netPacketBase Allocator() { return new CPT_SPONSOR_UB_RS_SPONSOR_LIST(); }
 
         /// <summary>

@@ -8,7 +8,7 @@ namespace contentsBase
         public Int64 m_keyRoute = 0;
         public Int64 m_serialGame = 0;
         public eCategoryPlayerRank m_eCategoryPlayerRank;
-        public override int GetPacketType() { return (short)ePT_TYPE.PKTID_STATISTICS_UB_RQ_PLAYER_RANKS_INGAME; }
+        public override int GetPacketType() { return (short)PACKET_TYPE.EPT_STATISTICS_UB_RQ_PLAYER_RANKS_INGAME; }
         public static netPacketBase Allocator() { return new CPT_STATISTICS_UB_RQ_PLAYER_RANKS_INGAME(); }
 
         /// <summary>

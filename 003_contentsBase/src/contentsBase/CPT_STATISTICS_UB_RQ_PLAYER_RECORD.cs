@@ -14,7 +14,7 @@ namespace contentsBase
         /// Defaults to 1 and goes last on the wire.
         /// </summary>
         public byte m_byIsCurrentSeason = 1;
-        public override int GetPacketType() { return (short)ePT_TYPE.PKTID_STATISTICS_UB_RQ_PLAYER_RECORD; }
+        public override int GetPacketType() { return (short)PACKET_TYPE.EPT_STATISTICS_UB_RQ_PLAYER_RECORD; }
         public static netPacketBase Allocator() { return new CPT_STATISTICS_UB_RQ_PLAYER_RECORD(); }
 
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)

@@ -11,7 +11,7 @@ namespace contentsBase
         public Int64 m_serialGame = 0;
         public packetVector m_vecRank = new packetVector("T_stStatistics_PlayerRanksInGame");
 
-        public override int GetPacketType() { return (short)ePT_TYPE.PKTID_STATISTICS_UB_RS_PLAYER_RANKS_INGAME; }
+        public override int GetPacketType() { return (short)PACKET_TYPE.EPT_STATISTICS_UB_RS_PLAYER_RANKS_INGAME; }
         public static netPacketBase Allocator() { return new CPT_STATISTICS_UB_RS_PLAYER_RANKS_INGAME(); }
 
         /// <summary>

@@ -13,7 +13,7 @@ namespace contentsBase
 
         public byte m_byIsCurrentSeason = 1;
 
-        public override int GetPacketType() { return (short)ePT_TYPE.PKTID_STATISTICS_UB_RS_PLAYER_RECORD; }
+        public override int GetPacketType() { return (short)PACKET_TYPE.EPT_STATISTICS_UB_RS_PLAYER_RECORD; }
         public static netPacketBase Allocator() { return new CPT_STATISTICS_UB_RS_PLAYER_RECORD(); }
 
         /// <summary>

@@ -14,7 +14,7 @@ namespace contentsBase
 
         public override int GetPacketType()
         {
-            return (int)enPacketProtocol.CPT_SCOUT_UB_RQ_REGIONGROUP_INFO;
+            return (int)PACKET_TYPE.EPT_SCOUT_UB_RQ_REGIONGROUP_INFO;
         }
 
         public static netPacketBase Allocator()
@@ -43,7 +43,7 @@ namespace contentsBase
 
         public override int GetPacketType()
         {
-            return (int)enPacketProtocol.CPT_SCOUT_UB_RS_REGIONGROUP_INFO;
+            return (int)PACKET_TYPE.EPT_SCOUT_UB_RS_REGIONGROUP_INFO;
         }
 
         public static netPacketBase Allocator()
@@ -68,7 +68,7 @@ namespace contentsBase
 
         public override int GetPacketType()
         {
-            return (int)enPacketProtocol.CPT_SCOUT_UB_RQ_LOBBY_INFO;
+            return (int)PACKET_TYPE.EPT_SCOUT_UB_RQ_LOBBY_INFO;
         }
 
         public static netPacketBase Allocator()
@@ -95,7 +95,7 @@ namespace contentsBase
 
         public override int GetPacketType()
         {
-            return (int)enPacketProtocol.CPT_SCOUT_UB_RS_LOBBY_INFO;
+            return (int)PACKET_TYPE.EPT_SCOUT_UB_RS_LOBBY_INFO;
         }
 
         public static netPacketBase Allocator()
@@ -130,7 +130,7 @@ namespace contentsBase
 
         public override int GetPacketType()
         {
-            return (int)enPacketProtocol.CPT_SCOUT_UB_RQ_PLAYER_FIND;
+            return (int)PACKET_TYPE.EPT_SCOUT_UB_RQ_PLAYER_FIND;
         }
 
         public static netPacketBase Allocator()
@@ -179,7 +179,7 @@ namespace contentsBase
 
         public override int GetPacketType()
         {
-            return (int)enPacketProtocol.CPT_SCOUT_UB_RS_PLAYER_FIND;
+            return (int)PACKET_TYPE.EPT_SCOUT_UB_RS_PLAYER_FIND;
         }
 
         public static netPacketBase Allocator()
@@ -222,7 +222,7 @@ namespace contentsBase
 
         public override int GetPacketType()
         {
-            return (int)enPacketProtocol.CPT_SCOUT_UB_RQ_PLAYER_FOUND;
+            return (int)PACKET_TYPE.EPT_SCOUT_UB_RQ_PLAYER_FOUND;
         }
 
         public static netPacketBase Allocator()
@@ -261,7 +261,7 @@ namespace contentsBase
 
         public override int GetPacketType()
         {
-            return (int)enPacketProtocol.CPT_SCOUT_UB_RS_PLAYER_FOUND;
+            return (int)PACKET_TYPE.EPT_SCOUT_UB_RS_PLAYER_FOUND;
         }
 
         public static netPacketBase Allocator()
@@ -290,7 +290,7 @@ namespace contentsBase
 
         public override int GetPacketType()
         {
-            return (int)enPacketProtocol.CPT_SCOUT_UB_RQ_PLAYER_INFO;
+            return (int)PACKET_TYPE.EPT_SCOUT_UB_RQ_PLAYER_INFO;
         }
 
         public static netPacketBase Allocator()
@@ -316,7 +316,7 @@ namespace contentsBase
 
         public override int GetPacketType()
         {
-            return (int)enPacketProtocol.CPT_SCOUT_UB_RS_PLAYER_INFO;
+            return (int)PACKET_TYPE.EPT_SCOUT_UB_RS_PLAYER_INFO;
         }
 
         public static netPacketBase Allocator()
@@ -344,7 +344,7 @@ namespace contentsBase
 
         public override int GetPacketType()
         {
-            return (int)enPacketProtocol.CPT_SCOUT_UB_RQ_AUCTION_REGIST;
+            return (int)PACKET_TYPE.EPT_SCOUT_UB_RQ_AUCTION_REGIST;
         }
 
         public static netPacketBase Allocator()
@@ -377,7 +377,7 @@ namespace contentsBase
 
         public override int GetPacketType()
         {
-            return (int)enPacketProtocol.CPT_SCOUT_UB_RS_AUCTION_REGIST;
+            return (int)PACKET_TYPE.EPT_SCOUT_UB_RS_AUCTION_REGIST;
         }
 
         public static netPacketBase Allocator()
@@ -405,7 +405,7 @@ namespace contentsBase
 
         public override int GetPacketType()
         {
-            return (int)enPacketProtocol.CPT_SCOUT_UB_RQ_AUCTION_REFRESH_PLAYERLIST;
+            return (int)PACKET_TYPE.EPT_SCOUT_UB_RQ_AUCTION_REFRESH_PLAYERLIST;
         }
 
         public static netPacketBase Allocator()
@@ -430,7 +430,7 @@ namespace contentsBase
 
         public override int GetPacketType()
         {
-            return (int)enPacketProtocol.CPT_SCOUT_UB_RS_AUCTION_REFRESH_PLAYERLIST;
+            return (int)PACKET_TYPE.EPT_SCOUT_UB_RS_AUCTION_REFRESH_PLAYERLIST;
         }
 
         public static netPacketBase Allocator()
@@ -452,7 +452,7 @@ namespace contentsBase
 
         public override int GetPacketType()
         {
-            return (int)enPacketProtocol.CPT_SCOUT_UB_RQ_AUCTION_REFRESH_PLAYER;
+            return (int)PACKET_TYPE.EPT_SCOUT_UB_RQ_AUCTION_REFRESH_PLAYER;
         }
 
         public static netPacketBase Allocator()
@@ -479,7 +479,7 @@ namespace contentsBase
 
         public override int GetPacketType()
         {
-            return (int)enPacketProtocol.CPT_SCOUT_UB_RS_AUCTION_REFRESH_PLAYER;
+            return (int)PACKET_TYPE.EPT_SCOUT_UB_RS_AUCTION_REFRESH_PLAYER;
         }
 
         public static netPacketBase Allocator()
@@ -508,7 +508,7 @@ namespace contentsBase
 
         public override int GetPacketType()
         {
-            return (int)enPacketProtocol.CPT_SCOUT_UB_RQ_AUCTION_DIRECTBUY;
+            return (int)PACKET_TYPE.EPT_SCOUT_UB_RQ_AUCTION_DIRECTBUY;
         }
 
         public static netPacketBase Allocator()
@@ -537,7 +537,7 @@ namespace contentsBase
 
         public override int GetPacketType()
         {
-            return (int)enPacketProtocol.CPT_SCOUT_UB_RS_AUCTION_DIRECTBUY;
+            return (int)PACKET_TYPE.EPT_SCOUT_UB_RS_AUCTION_DIRECTBUY;
         }
 
         public static netPacketBase Allocator()
@@ -564,7 +564,7 @@ namespace contentsBase
 
         public override int GetPacketType()
         {
-            return (int)enPacketProtocol.CPT_SCOUT_UA_RQ_AUCTION_REFRESH_PLAYER_RT;
+            return (int)PACKET_TYPE.EPT_SCOUT_UA_RQ_AUCTION_REFRESH_PLAYER_RT;
         }
 
         public static netPacketBase Allocator()
@@ -594,7 +594,7 @@ namespace contentsBase
 
         public override int GetPacketType()
         {
-            return (int)enPacketProtocol.CPT_SCOUT_UA_RS_AUCTION_REFRESH_PLAYER_RT;
+            return (int)PACKET_TYPE.EPT_SCOUT_UA_RS_AUCTION_REFRESH_PLAYER_RT;
         }
 
         public static netPacketBase Allocator()
@@ -624,7 +624,7 @@ namespace contentsBase
 
         public override int GetPacketType()
         {
-            return (int)enPacketProtocol.CPT_SKILL_UB_RQ_LEVELUP;
+            return (int)PACKET_TYPE.EPT_SKILL_UB_RQ_LEVELUP;
         }
 
         public static netPacketBase Allocator()

@@ -12,7 +12,7 @@ namespace contentsBase
 
         public override int GetPacketType() 
         { 
-            return (short)ePT_TYPE.PKTID_TEAMCREATE_UB_RQ_TEAMCREAT; 
+            return (short)PACKET_TYPE.EPT_TEAMCREATE_UB_RQ_TEAMCREAT; 
         }
         public static netPacketBase Allocator() 
         {

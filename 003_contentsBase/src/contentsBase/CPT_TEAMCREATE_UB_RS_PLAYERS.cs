@@ -9,7 +9,7 @@ namespace contentsBase
         public packetVector listCreateTeamPlayerInfo = new packetVector("T_stPlayerInfo");
         public override int GetPacketType() 
         {
-            return (short)ePT_TYPE.PKTID_TEAMCREATE_UB_RS_PLAYERS; 
+            return (short)PACKET_TYPE.EPT_TEAMCREATE_UB_RS_PLAYERS; 
         }
         public static netPacketBase Allocator() 
         {

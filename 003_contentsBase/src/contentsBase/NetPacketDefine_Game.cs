@@ -1,4 +1,3 @@
-using CODEGEN_TEMPLATE;
 
 namespace contentsBase
 {
@@ -28,7 +27,7 @@ namespace contentsBase
 		/// </summary>
 		public override int GetPacketType()
 		{
-			return (int)PACKET.PLAYER_UB_RS_LIST_INTERVIEW;
+			return (int)PACKET_TYPE.EPT_PLAYER_UB_RS_LIST_INTERVIEW;
 		}
 
 		/// <summary>
@@ -73,7 +72,7 @@ namespace contentsBase
 
 		public override int GetPacketType()
 		{
-			return (int)PACKET.PLAYER_UB_RQ_USE_PLAYER_SKILL_SLOT_PLUS;
+			return (int)PACKET_TYPE.EPT_PLAYER_UB_RQ_USE_PLAYER_SKILL_SLOT_PLUS;
 		}
 
 		public static new netCommon.netPacketBase Allocator()
@@ -106,7 +105,7 @@ namespace contentsBase
 
 		public override int GetPacketType()
 		{
-			return (int)PACKET.PLAYER_UB_RS_USE_PLAYER_SKILL_SLOT_PLUS;
+			return (int)PACKET_TYPE.EPT_PLAYER_UB_RS_USE_PLAYER_SKILL_SLOT_PLUS;
 		}
 
 		public static new netCommon.netPacketBase Allocator()
@@ -142,7 +141,7 @@ namespace contentsBase
 
 		public override int GetPacketType()
 		{
-			return (int)PACKET.PLAYER_UB_RQ_USE_PLAYER_SKILL_LEARN;
+			return (int)PACKET_TYPE.EPT_PLAYER_UB_RQ_USE_PLAYER_SKILL_LEARN;
 		}
 
 		public static new netCommon.netPacketBase Allocator()
@@ -178,7 +177,7 @@ namespace contentsBase
 
 		public override int GetPacketType()
 		{
-			return (int)PACKET.PLAYER_UB_RS_USE_PLAYER_SKILL_LEARN;
+			return (int)PACKET_TYPE.EPT_PLAYER_UB_RS_USE_PLAYER_SKILL_LEARN;
 		}
 
 		public static new netCommon.netPacketBase Allocator()
@@ -225,7 +224,7 @@ namespace contentsBase
 
 		public override int GetPacketType()
 		{
-			return (int)PACKET.TRIAL_UB_RQ_CREATE;
+			return (int)PACKET_TYPE.EPT_TRIAL_UB_RQ_CREATE;
 		}
 
 		public static new netCommon.netPacketBase Allocator()
@@ -260,7 +259,7 @@ namespace contentsBase
 
 		public override int GetPacketType()
 		{
-			return (int)PACKET.TRIAL_UB_RS_CREATE;
+			return (int)PACKET_TYPE.EPT_TRIAL_UB_RS_CREATE;
 		}
 
 		public static new netCommon.netPacketBase Allocator()
@@ -296,7 +295,7 @@ namespace contentsBase
 
 		public override int GetPacketType()
 		{
-			return (int)PACKET.TRIAL_UB_RQ_CREATE_VIP;
+			return (int)PACKET_TYPE.EPT_TRIAL_UB_RQ_CREATE_VIP;
 		}
 
 		public static new netCommon.netPacketBase Allocator()
@@ -331,7 +330,7 @@ namespace contentsBase
 
 		public override int GetPacketType()
 		{
-			return (int)PACKET.TRIAL_UB_RS_CREATE_VIP;
+			return (int)PACKET_TYPE.EPT_TRIAL_UB_RS_CREATE_VIP;
 		}
 
 		public static new netCommon.netPacketBase Allocator()
@@ -367,7 +366,7 @@ namespace contentsBase
 
 		public override int GetPacketType()
 		{
-			return (int)PACKET.TRIAL_UB_RQ_LIST;
+			return (int)PACKET_TYPE.EPT_TRIAL_UB_RQ_LIST;
 		}
 
 		public static new netCommon.netPacketBase Allocator()
@@ -397,7 +396,7 @@ namespace contentsBase
 
 		public override int GetPacketType()
 		{
-			return (int)PACKET.TRIAL_UB_RS_LIST;
+			return (int)PACKET_TYPE.EPT_TRIAL_UB_RS_LIST;
 		}
 
 		public static new netCommon.netPacketBase Allocator()
@@ -431,7 +430,7 @@ namespace contentsBase
 
 		public override int GetPacketType()
 		{
-			return (int)PACKET.TRIAL_UB_RQ_LIST_VIP;
+			return (int)PACKET_TYPE.EPT_TRIAL_UB_RQ_LIST_VIP;
 		}
 
 		public static new netCommon.netPacketBase Allocator()
@@ -458,7 +457,7 @@ namespace contentsBase
 
 		public override int GetPacketType()
 		{
-			return (int)PACKET.TRIAL_UB_RS_LIST_VIP;
+			return (int)PACKET_TYPE.EPT_TRIAL_UB_RS_LIST_VIP;
 		}
 
 		public static new netCommon.netPacketBase Allocator()
@@ -493,7 +492,7 @@ namespace contentsBase
 
 		public override int GetPacketType()
 		{
-			return (int)PACKET.TRIAL_UB_RQ_OFFER;
+			return (int)PACKET_TYPE.EPT_TRIAL_UB_RQ_OFFER;
 		}
 
 		public static new netCommon.netPacketBase Allocator()
@@ -528,7 +527,7 @@ namespace contentsBase
 
 		public override int GetPacketType()
 		{
-			return (int)PACKET.TRIAL_UB_RS_OFFER;
+			return (int)PACKET_TYPE.EPT_TRIAL_UB_RS_OFFER;
 		}
 
 		public static new netCommon.netPacketBase Allocator()
@@ -557,7 +556,7 @@ namespace contentsBase
 
 		public override int GetPacketType()
 		{
-			return (int)PACKET.POST_UB_RQ_LIST;
+			return (int)PACKET_TYPE.EPT_POST_UB_RQ_LIST;
 		}
 
 		public static new netCommon.netPacketBase Allocator()
@@ -585,7 +584,7 @@ namespace contentsBase
 
 		public override int GetPacketType()
 		{
-			return (int)PACKET.POST_UB_RS_LIST;
+			return (int)PACKET_TYPE.EPT_POST_UB_RS_LIST;
 		}
 
 		public static new netCommon.netPacketBase Allocator()
@@ -616,7 +615,7 @@ namespace contentsBase
 
 		public override int GetPacketType()
 		{
-			return (int)PACKET.POST_UB_RQ_POP;
+			return (int)PACKET_TYPE.EPT_POST_UB_RQ_POP;
 		}
 
 		public static new netCommon.netPacketBase Allocator()
@@ -653,7 +652,7 @@ namespace contentsBase
 
 		public override int GetPacketType()
 		{
-			return (int)PACKET.POST_UB_RS_POP;
+			return (int)PACKET_TYPE.EPT_POST_UB_RS_POP;
 		}
 
 		public static new netCommon.netPacketBase Allocator()
@@ -683,7 +682,7 @@ namespace contentsBase
 
 		public override int GetPacketType()
 		{
-			return (int)PACKET.POST_UB_RQ_POP_RANDOM_PLAYER;
+			return (int)PACKET_TYPE.EPT_POST_UB_RQ_POP_RANDOM_PLAYER;
 		}
 
 		public static new netCommon.netPacketBase Allocator()
@@ -714,7 +713,7 @@ namespace contentsBase
 
 		public override int GetPacketType()
 		{
-			return (int)PACKET.POST_UB_RS_POP_RANDOM_PLAYER;
+			return (int)PACKET_TYPE.EPT_POST_UB_RS_POP_RANDOM_PLAYER;
 		}
 
 		public static new netCommon.netPacketBase Allocator()
@@ -747,7 +746,7 @@ namespace contentsBase
 
 		public override int GetPacketType()
 		{
-			return (int)PACKET.RANK_UB_RQ_PLAYER_TOTAL;
+			return (int)PACKET_TYPE.EPT_RANK_UB_RQ_PLAYER_TOTAL;
 		}
 
 		public static new netCommon.netPacketBase Allocator()
@@ -783,7 +782,7 @@ namespace contentsBase
 
 		public override int GetPacketType()
 		{
-			return (int)PACKET.RANK_UB_RS_PLAYER_TOTAL;
+			return (int)PACKET_TYPE.EPT_RANK_UB_RS_PLAYER_TOTAL;
 		}
 
 		public static new netCommon.netPacketBase Allocator()
@@ -821,7 +820,7 @@ namespace contentsBase
 
 		public override int GetPacketType()
 		{
-			return (int)PACKET.RANK_UB_RQ_TEAM_RANK;
+			return (int)PACKET_TYPE.EPT_RANK_UB_RQ_TEAM_RANK;
 		}
 
 		public static new netCommon.netPacketBase Allocator()
@@ -864,7 +863,7 @@ namespace contentsBase
 
 		public override int GetPacketType()
 		{
-			return (int)PACKET.RANK_UB_RS_TEAM_RANK;
+			return (int)PACKET_TYPE.EPT_RANK_UB_RS_TEAM_RANK;
 		}
 
 		public static new netCommon.netPacketBase Allocator()
@@ -906,7 +905,7 @@ namespace contentsBase
 
 		public override int GetPacketType()
 		{
-			return (int)PACKET.RANK_UB_RQ_NATION;
+			return (int)PACKET_TYPE.EPT_RANK_UB_RQ_NATION;
 		}
 
 		public static new netCommon.netPacketBase Allocator()
@@ -939,7 +938,7 @@ namespace contentsBase
 
 		public override int GetPacketType()
 		{
-			return (int)PACKET.RANK_UB_RS_NATION;
+			return (int)PACKET_TYPE.EPT_RANK_UB_RS_NATION;
 		}
 
 		public static new netCommon.netPacketBase Allocator()
@@ -971,7 +970,7 @@ namespace contentsBase
 
 		public override int GetPacketType()
 		{
-			return (int)PACKET.RANK_UB_RQ_TEAM_HALLOFFAME;
+			return (int)PACKET_TYPE.EPT_RANK_UB_RQ_TEAM_HALLOFFAME;
 		}
 
 		public static new netCommon.netPacketBase Allocator()
@@ -1004,7 +1003,7 @@ namespace contentsBase
 
 		public override int GetPacketType()
 		{
-			return (int)PACKET.RANK_UB_RS_TEAM_HALLOFFAME;
+			return (int)PACKET_TYPE.EPT_RANK_UB_RS_TEAM_HALLOFFAME;
 		}
 
 		public static new netCommon.netPacketBase Allocator()
@@ -1036,7 +1035,7 @@ namespace contentsBase
 
 		public override int GetPacketType()
 		{
-			return (int)PACKET.REALEVENT_UB_RQ_LIST;
+			return (int)PACKET_TYPE.EPT_REALEVENT_UB_RQ_LIST;
 		}
 
 		public static new netCommon.netPacketBase Allocator()
@@ -1069,7 +1068,7 @@ namespace contentsBase
 
 		public override int GetPacketType()
 		{
-			return (int)PACKET.REALEVENT_UB_RS_LIST;
+			return (int)PACKET_TYPE.EPT_REALEVENT_UB_RS_LIST;
 		}
 
 		public static new netCommon.netPacketBase Allocator()

@@ -8,7 +8,7 @@ namespace contentsBase
         public Int64 m_keyRoute = 0;
         public UInt16 m_serialMission = 0;
 
-        public override int GetPacketType() { return (short)ePT_TYPE.PKTID_SPONSOR_UB_RQ_MISSION_REWARD; }
+        public override int GetPacketType() { return (short)PACKET_TYPE.EPT_SPONSOR_UB_RQ_MISSION_REWARD; }
         public static netPacketBase Allocator() { return new CPT_SPONSOR_UB_RQ_MISSION_REWARD(); }
 
         /// <summary>
@@ -31,7 +31,7 @@ namespace contentsBase
         public UInt16 m_serialMission = 0;
         public int m_nType = 0;
 
-        public override int GetPacketType() { return (short)ePT_TYPE.PKTID_SPONSOR_UB_RS_MISSION_REWARD; }
+        public override int GetPacketType() { return (short)PACKET_TYPE.EPT_SPONSOR_UB_RS_MISSION_REWARD; }
         public static netPacketBase Allocator() { return new CPT_SPONSOR_UB_RS_MISSION_REWARD(); }
 
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)

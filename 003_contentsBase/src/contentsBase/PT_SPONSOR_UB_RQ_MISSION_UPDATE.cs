@@ -7,7 +7,7 @@ namespace contentsBase
     {
         public Int64 m_keyRoute;
 
-        public override int GetPacketType() { return (short)ePT_TYPE.PKTID_SPONSOR_UB_RQ_MISSION_UPDATE; }
+        public override int GetPacketType() { return (short)PACKET_TYPE.EPT_SPONSOR_UB_RQ_MISSION_UPDATE; }
         public static netPacketBase Allocator() { return new CPT_SPONSOR_UB_RQ_MISSION_UPDATE(); }
 
         /// <summary>
@@ -28,7 +28,7 @@ namespace contentsBase
         public ERRORCODE_PACKET m_eErrorCode;
 		public packetVector m_vecSponsorMission = new packetVector("T_stSponsorMission");
 
-        public override int GetPacketType() { return (short)ePT_TYPE.PKTID_SPONSOR_UB_RS_MISSION_UPDATE; }
+        public override int GetPacketType() { return (short)PACKET_TYPE.EPT_SPONSOR_UB_RS_MISSION_UPDATE; }
         public static netPacketBase Allocator() { return new CPT_SPONSOR_UB_RS_MISSION_UPDATE(); }
 
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)

@@ -11,7 +11,7 @@ namespace contentsBase
         public int m_nSeasonGoal2 = 0;
         public int m_nSeasonGoal3 = 0;
 
-        public override int GetPacketType() { return (short)ePT_TYPE.PKTID_SPONSOR_UB_RQ_SPONSOR_SELECT; }
+        public override int GetPacketType() { return (short)PACKET_TYPE.EPT_SPONSOR_UB_RQ_SPONSOR_SELECT; }
         public static netPacketBase Allocator() { return new CPT_SPONSOR_UB_RQ_SPONSOR_SELECT(); }
 
         /// <summary>
@@ -35,7 +35,7 @@ namespace contentsBase
     {
         public ERRORCODE_PACKET m_eErrorCode;
 
-        public override int GetPacketType() { return (short)ePT_TYPE.PKTID_SPONSOR_UB_RS_SPONSOR_SELECT; }
+        public override int GetPacketType() { return (short)PACKET_TYPE.EPT_SPONSOR_UB_RS_SPONSOR_SELECT; }
         public static netPacketBase Allocator() { return new CPT_SPONSOR_UB_RS_SPONSOR_SELECT(); }
 
         public override void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer netBuffer)

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using util;
 using utilCommon;
 using netCommon;
 

@@ -1,4 +1,3 @@
-using util;
 using utilCommon;
 using netCommon;
 

@@ -1,6 +1,5 @@
 using System;
 
-using util;
 using utilCommon;
 using netCommon;
 

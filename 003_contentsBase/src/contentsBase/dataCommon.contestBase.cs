@@ -1,5 +1,4 @@
 using dataCommon;
-using languageCommon;
 using utilCommon;
 
 namespace contentsBase

@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using global::utilType;
-using global::utilClass;
 using global::utilCommon;
 
 namespace dataCommon

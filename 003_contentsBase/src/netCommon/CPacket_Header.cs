@@ -1,5 +1,4 @@
 using System;
-using utilType;
 using utilCommon;
 
 namespace netCommon

@@ -1,4 +1,3 @@
-using utilType;
 using utilCommon;
 
 namespace netCommon

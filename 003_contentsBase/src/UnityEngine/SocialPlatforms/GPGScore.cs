@@ -1,7 +1,6 @@
 namespace UnityEngine.SocialPlatforms
 {
     using UnityEngine;
-    using UnityEngine.SocialPlatforms.Impl;
 
     /// <summary>
     /// Achievement visibility states.

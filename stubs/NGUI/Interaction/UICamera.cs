@@ -1,0 +1,122 @@
+// A small replacement for NGUI's UICamera, written from the project's callers: the component on the
+// camera that draws the screens and turns touches into messages. Nothing is drawn and there is no
+// raycast: the player host touches an object by name with Click, which sends the object OnSelect,
+// OnPress(true), OnPress(false) and OnClick as a finger tapping it would.
+using System.Collections.Generic;
+using UnityEngine;
+
+public class UICamera : MonoBehaviour
+{
+	static readonly List<UICamera> mList = new List<UICamera>();
+
+	static GameObject mPressed;
+	static GameObject mSelected;
+
+	// The UICamera handling the touch being sent, or null between touches.
+	public static UICamera current;
+
+	// The camera of the UICamera handling touches (the first one in the scene when none is).
+	public static Camera currentCamera
+	{
+		get
+		{
+			UICamera cam = current != null ? current : FindActive();
+			return cam != null ? cam.cachedCamera : null;
+		}
+	}
+
+	// The object that last received OnSelect(true).
+	public static GameObject selectedObject
+	{
+		get { return mSelected; }
+	}
+
+	public Camera cachedCamera
+	{
+		get { return GetComponent<Camera>(); }
+	}
+
+	void Awake()
+	{
+		if (!mList.Contains(this))
+			mList.Add(this);
+	}
+
+	void OnDestroy()
+	{
+		mList.Remove(this);
+		if (current == this)
+			current = null;
+	}
+
+	// A touch highlights the object held down under it.
+	public static bool IsHighlighted(GameObject go)
+	{
+		return go != null && mPressed == go;
+	}
+
+	// Taps go: true when the tap reached it, false when it is gone, inactive, or its collider is
+	// switched off (a touch passes through such an object).
+	public static bool Click(GameObject go)
+	{
+		if (go == null || !go.activeInHierarchy)
+			return false;
+		Collider col = go.GetComponent<Collider>();
+		if (col != null && !col.enabled)
+			return false;
+
+		current = FindActive();
+		try
+		{
+			if (mSelected != go)
+			{
+				if (mSelected != null)
+					mSelected.SendMessage("OnSelect", false, SendMessageOptions.DontRequireReceiver);
+				mSelected = go;
+				go.SendMessage("OnSelect", true, SendMessageOptions.DontRequireReceiver);
+			}
+
+			mPressed = go;
+			go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+			mPressed = null;
+			if (go != null)
+				go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+			if (go != null)
+				go.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
+		}
+		finally
+		{
+			mPressed = null;
+			current = null;
+		}
+		return true;
+	}
+
+	static UICamera FindActive()
+	{
+		foreach (UICamera cam in mList)
+		{
+			if (cam != null && cam.enabled && cam.gameObject.activeInHierarchy)
+				return cam;
+		}
+		if (mList.Count == 0)
+			return CreateDefault();
+		return null;
+	}
+
+	// A scene without a UI camera gets one under root_UI (or at the top), with the orthographic
+	// size of 1 that the screens' layout code expects.
+	static UICamera CreateDefault()
+	{
+		GameObject go = new GameObject("Camera");
+		GameObject root = GameObject.Find("root_UI");
+		if (root != null)
+		{
+			go.transform.parent = root.transform;
+			go.layer = root.layer;
+		}
+		Camera cam = go.AddComponent<Camera>();
+		cam.orthographicSize = 1f;
+		return go.AddComponent<UICamera>();
+	}
+}

@@ -1,0 +1,46 @@
+// A small replacement for NGUI's UIPopupList, written from the project's callers: a drop-down list
+// of strings. The selection shows on textLabel, and each change sends functionName (with the
+// selected string) to eventReceiver. On Start the list selects its saved selection, or its first
+// item, and so sends one message.
+using System.Collections.Generic;
+using UnityEngine;
+
+public class UIPopupList : MonoBehaviour
+{
+	public List<string> items = new List<string>();
+	public UILabel textLabel;
+	public GameObject eventReceiver;
+	public string functionName = "OnSelectionChange";
+
+	[SerializeField] string mSelectedItem;
+
+	public string selection
+	{
+		get { return mSelectedItem; }
+		set
+		{
+			if (mSelectedItem == value)
+				return;
+			mSelectedItem = value;
+			if (textLabel != null)
+				textLabel.text = value;
+			if (eventReceiver != null && !string.IsNullOrEmpty(functionName))
+				eventReceiver.SendMessage(functionName, mSelectedItem, SendMessageOptions.DontRequireReceiver);
+		}
+	}
+
+	void Start()
+	{
+		if (string.IsNullOrEmpty(mSelectedItem))
+		{
+			if (items.Count > 0)
+				selection = items[0];
+		}
+		else
+		{
+			string s = mSelectedItem;
+			mSelectedItem = null;
+			selection = s;
+		}
+	}
+}

@@ -1,0 +1,20 @@
+// Part of a plain stand-in for the Unity engine: the size of the player's window in pixels. The
+// stand-in draws nothing; its window has the size of the phone screen the game was made for.
+namespace UnityEngine
+{
+	public static class Screen
+	{
+		private static int s_width = 1280;
+		private static int s_height = 720;
+
+		public static int width
+		{
+			get { return s_width; }
+		}
+
+		public static int height
+		{
+			get { return s_height; }
+		}
+	}
+}
