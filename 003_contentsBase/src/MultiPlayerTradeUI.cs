@@ -473,10 +473,10 @@ public class MultiPlayerTradeUI : MonoBehaviour
 		hdCashUse hdLowCash = null;
 		hdCashUse hdHighCash = null;
 		
-		dataLinkBase data = theManagerBaseData.Instance.GetTableData(TTYPE.eData_CashUse);
+		dataCommon.dataLinkBase data = theManagerBaseData.Instance.GetTableData(TTYPE.eData_CashUse);
 		foreach (hdCashUse row in data.GetLinked())
 		{
-			if( row.m_eCashUseType == eCashUseType.MultiPlayerTrade )
+			if( row.m_eCashUseType == eCashUseType.eCashUseType_MultiPlayerTrade )
 			{
 				// Only MultiPlayerTrade rows whose first parameter is 1 or 2 are used. If several
 				// rows share a parameter, the last one wins.
@@ -629,7 +629,7 @@ public class MultiPlayerTradeUI : MonoBehaviour
 	}
 	void OkClick_SendPack()
 	{
-		appDataLogin hdLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)netCommon.SERVER_TYPE.SERVER_Auth, 0L);
+		appDataLogin hdLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0L);
 		
 		if ( hdLogin == null )		
 		{

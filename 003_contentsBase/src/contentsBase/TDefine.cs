@@ -630,6 +630,7 @@ namespace contentsBase
         eCashUseType_TradeMarket_Register = 200,		// 이적시장 등록권
         eCashUseType_TradeMarket_Offer = 201,			// 이적시장 입찰권
         eCashUseType_FA_Offer = 210,					// FA시장 입찰권
+        eCashUseType_MultiPlayerTrade = 220,			// multi-player trade
         eCashUseType_Position_Addition = 300,           // 특기 추가
         eCashUseType_PlayerSkill_LevelUp = 400,			// 선수 스킬 레벨업
         eCashUseType_PlayerSkill_Initialize = 401,		// 선수 스킬 초기화

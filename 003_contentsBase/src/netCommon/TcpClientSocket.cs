@@ -192,23 +192,23 @@ public class TcpClientSocket : socketBase
         return m_ConnectionMgr.StartStep(pInvoker, pStepTimeOutTerm, pPrintLog_CallStack);
     }
 
-    public bool ModifyStep_RESTART(string pInvoker, int pParam, Action<string> pPrintLog_CallStack = null, bool pIsSetDoNotRestartTick = false)
+    public bool ModifyStep_RESTART(string pInvoker, int pParam = 0, Action<string> pPrintLog_CallStack = null, bool pIsSetDoNotRestartTick = false)
     {
         // Uses the same step timeout term as the StartConnection default.
         return m_ConnectionMgr.ModifyStep(CONNECTION_STEP.CONNSTEP_RESTART, pInvoker, pParam, 200000000, pPrintLog_CallStack, pIsSetDoNotRestartTick);
     }
 
-    public bool ModifyStep_RELOGIN(string pInvoker, int pParam, Action<string> pPrintLog_CallStack = null, bool pIsSetDoNotRestartTick = false)
+    public bool ModifyStep_RELOGIN(string pInvoker, int pParam = 0, Action<string> pPrintLog_CallStack = null, bool pIsSetDoNotRestartTick = false)
     {
         return m_ConnectionMgr.ModifyStep(CONNECTION_STEP.CONNSTEP_RELOGIN, pInvoker, pParam, 200000000, pPrintLog_CallStack, pIsSetDoNotRestartTick);
     }
 
-    public bool ModifyStep_ERROR_FATAL(string pInvoker, int pParam, Action<string> pPrintLog_CallStack = null)
+    public bool ModifyStep_ERROR_FATAL(string pInvoker, int pParam = 0, Action<string> pPrintLog_CallStack = null)
     {
         return m_ConnectionMgr.ModifyStep(CONNECTION_STEP.CONNSTEP_ERROR_FATAL, pInvoker, pParam, 200000000, pPrintLog_CallStack);
     }
 
-    public bool ModifyStep_ERROR_COMMON(string pInvoker, int pParam, Action<string> pPrintLog_CallStack = null)
+    public bool ModifyStep_ERROR_COMMON(string pInvoker, int pParam = 0, Action<string> pPrintLog_CallStack = null)
     {
         return m_ConnectionMgr.ModifyStep(CONNECTION_STEP.CONNSTEP_ERROR_COMMON, pInvoker, pParam, 200000000, pPrintLog_CallStack);
     }

@@ -14,7 +14,7 @@ namespace UnityEngine
 
 		public static Coroutine Start(MonoBehaviour owner, IEnumerator routine, string methodName)
 		{
-			if (!owner.m_gameObject.isRunning)
+			if (owner.m_destroyed || owner.m_destroying || !owner.m_gameObject.isRunning)
 			{
 				Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
 				return null;

@@ -1,5 +1,7 @@
 // Part of a plain stand-in for the Unity engine: the base of every engine object.
 // An object that has been destroyed compares equal to null and converts to false, as in the engine.
+using System.Collections.Generic;
+
 namespace UnityEngine
 {
 	public class Object
@@ -76,6 +78,25 @@ namespace UnityEngine
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
 			return Cloner.Instantiate(original, true, position, rotation);
+		}
+
+		// The first active component of type T among the scene's objects, or null.
+		public static T FindObjectOfType<T>() where T : Object
+		{
+			foreach (GameObject root in Lifecycle.Roots)
+			{
+				List<GameObject> tree = new List<GameObject>();
+				GameObject.CollectTree(root, tree);
+				foreach (GameObject go in tree)
+				{
+					if (!go.activeInHierarchy)
+						continue;
+					T found = go.GetComponent(typeof(T)) as T;
+					if (found != null)
+						return found;
+				}
+			}
+			return null;
 		}
 
 		public static bool operator ==(Object x, Object y)

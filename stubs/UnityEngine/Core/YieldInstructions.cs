@@ -71,10 +71,5 @@ namespace UnityEngine
 		{
 			get { return PlayerLoop.frameCount >= m_doneFrame; }
 		}
-
-		public float progress
-		{
-			get { return isDone ? 1f : 0f; }
-		}
 	}
 }

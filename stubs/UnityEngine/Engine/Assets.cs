@@ -121,10 +121,10 @@ namespace UnityEngine
 	{
 		private Material m_material;
 
+		// The material that draws the font's glyphs (the stand-in draws nothing and makes none).
 		public Material material
 		{
 			get { return m_material; }
-			set { m_material = value; }
 		}
 	}
 

@@ -41,9 +41,13 @@ namespace UnityEngine
 				Save();
 		}
 
+		// Writes the file whole (through a temporary file, so a crash leaves the old or the new one).
 		public static void Save()
 		{
-			File.WriteAllText(FilePath(), JsonSerializer.Serialize(Values()));
+			string path = FilePath();
+			string temporary = path + ".tmp";
+			File.WriteAllText(temporary, JsonSerializer.Serialize(Values()));
+			File.Move(temporary, path, true);
 		}
 
 		private static string FilePath()

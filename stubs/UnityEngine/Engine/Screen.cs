@@ -4,17 +4,17 @@ namespace UnityEngine
 {
 	public static class Screen
 	{
-		private static int s_width = 1280;
-		private static int s_height = 720;
+		private const int WindowWidth = 1280;
+		private const int WindowHeight = 720;
 
 		public static int width
 		{
-			get { return s_width; }
+			get { return WindowWidth; }
 		}
 
 		public static int height
 		{
-			get { return s_height; }
+			get { return WindowHeight; }
 		}
 	}
 }

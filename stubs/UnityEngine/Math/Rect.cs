@@ -16,10 +16,52 @@ namespace UnityEngine
 			m_height = height;
 		}
 
-		public float width { get { return m_width; } }
-		public float height { get { return m_height; } }
+		public float x
+		{
+			get { return m_x; }
+			set { m_x = value; }
+		}
+
+		public float y
+		{
+			get { return m_y; }
+			set { m_y = value; }
+		}
+
+		public float width
+		{
+			get { return m_width; }
+			set { m_width = value; }
+		}
+
+		public float height
+		{
+			get { return m_height; }
+			set { m_height = value; }
+		}
+
 		public float xMin { get { return m_width < 0f ? m_x + m_width : m_x; } }
 		public float yMin { get { return m_height < 0f ? m_y + m_height : m_y; } }
+
+		public static bool operator ==(Rect a, Rect b)
+		{
+			return a.m_x == b.m_x && a.m_y == b.m_y && a.m_width == b.m_width && a.m_height == b.m_height;
+		}
+
+		public static bool operator !=(Rect a, Rect b)
+		{
+			return !(a == b);
+		}
+
+		public override bool Equals(object other)
+		{
+			return other is Rect && this == (Rect)other;
+		}
+
+		public override int GetHashCode()
+		{
+			return m_x.GetHashCode() ^ (m_width.GetHashCode() << 2) ^ (m_y.GetHashCode() >> 2) ^ (m_height.GetHashCode() >> 1);
+		}
 
 		public override string ToString()
 		{
