@@ -15,19 +15,12 @@ public class UIButton : MonoBehaviour
 	bool mInitDone;
 
 	// Whether the button takes touches (its collider is on).
-	public bool isEnabled
+	bool isEnabled
 	{
 		get
 		{
 			Collider col = GetComponent<Collider>();
 			return col == null || col.enabled;
-		}
-		set
-		{
-			Collider col = GetComponent<Collider>();
-			if (col != null && col.enabled != value)
-				col.enabled = value;
-			UpdateColor(value, false);
 		}
 	}
 

@@ -1,7 +1,8 @@
 // A small replacement for NGUI's UICamera, written from the project's callers: the component on the
 // camera that draws the screens and turns touches into messages. Nothing is drawn and there is no
-// raycast: the player host touches an object by name with Click, which sends the object OnSelect,
-// OnPress(true), OnPress(false) and OnClick as a finger tapping it would.
+// raycast: the player host touches an object with Click, which sends it OnPress(true), OnSelect
+// (and OnSelect(false) to the object selected before), OnPress(false) and OnClick, as a finger
+// tapping it would.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -25,13 +26,7 @@ public class UICamera : MonoBehaviour
 		}
 	}
 
-	// The object that last received OnSelect(true).
-	public static GameObject selectedObject
-	{
-		get { return mSelected; }
-	}
-
-	public Camera cachedCamera
+	internal Camera cachedCamera
 	{
 		get { return GetComponent<Camera>(); }
 	}
@@ -68,16 +63,16 @@ public class UICamera : MonoBehaviour
 		current = FindActive();
 		try
 		{
+			mPressed = go;
+			go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
 			if (mSelected != go)
 			{
 				if (mSelected != null)
 					mSelected.SendMessage("OnSelect", false, SendMessageOptions.DontRequireReceiver);
 				mSelected = go;
-				go.SendMessage("OnSelect", true, SendMessageOptions.DontRequireReceiver);
+				if (go != null)
+					go.SendMessage("OnSelect", true, SendMessageOptions.DontRequireReceiver);
 			}
-
-			mPressed = go;
-			go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
 			mPressed = null;
 			if (go != null)
 				go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);

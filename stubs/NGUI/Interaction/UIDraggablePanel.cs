@@ -44,7 +44,7 @@ public class UIDraggablePanel : MonoBehaviour
 	}
 
 	// Whether the contents fit inside the clipped area on the axes the panel scrolls.
-	public bool shouldMove
+	internal bool shouldMove
 	{
 		get
 		{
@@ -67,7 +67,7 @@ public class UIDraggablePanel : MonoBehaviour
 	}
 
 	// Moves the contents by offset (in the panel's parent space).
-	public void MoveRelative(Vector3 offset)
+	internal void MoveRelative(Vector3 offset)
 	{
 		UIPanel p = panel;
 		if (p != null)
@@ -77,7 +77,7 @@ public class UIDraggablePanel : MonoBehaviour
 	}
 
 	// Springs the contents back inside the clipped area; true when they had to move.
-	public bool RestrictWithinBounds(bool instant)
+	internal bool RestrictWithinBounds(bool instant)
 	{
 		UIPanel p = panel;
 		if (p == null)
@@ -103,25 +103,39 @@ public class UIDraggablePanel : MonoBehaviour
 	// Puts the contents back at their start: their top-left corner at the clipped area's.
 	public void ResetPosition()
 	{
-		UIPanel p = panel;
-		if (p == null)
-			return;
-		Bounds b = bounds;
-		Vector4 cr = p.clipRange;
-		Vector3 offset = Vector3.zero;
-		if (scale.x != 0f)
-			offset.x = (cr.x - cr.z * 0.5f) - b.min.x;
-		if (scale.y != 0f)
-			offset.y = (cr.y + cr.w * 0.5f) - b.max.y;
-		SpringPanel sp = GetComponent<SpringPanel>();
-		if (sp != null)
-			sp.enabled = false;
-		MoveRelative(offset);
+		SetDragAmount(0f, 0f, false);
 		mMomentum = Vector3.zero;
 	}
 
+	// Scrolls the contents to a place given as a share of how far they can scroll on each axis:
+	// x from 0 (left edges together) to 1 (right edges together), y from 0 (tops together) to 1
+	// (bottoms together). Axes the panel does not scroll on are left alone.
+	public void SetDragAmount(float x, float y, bool updateScrollbars)
+	{
+		UIPanel p = panel;
+		if (p == null)
+			return;
+		SpringPanel sp = GetComponent<SpringPanel>();
+		if (sp != null)
+			sp.enabled = false;
+
+		Bounds b = bounds;
+		Vector2 areaMin;
+		Vector2 areaMax;
+		p.GetClipArea(out areaMin, out areaMax);
+		float spareX = b.size.x - (areaMax.x - areaMin.x);
+		float spareY = b.size.y - (areaMax.y - areaMin.y);
+
+		Vector3 offset = Vector3.zero;
+		if (scale.x != 0f)
+			offset.x = areaMin.x - x * spareX - b.min.x;
+		if (scale.y != 0f)
+			offset.y = areaMax.y + y * spareY - b.max.y;
+		MoveRelative(offset);
+	}
+
 	// A press on the contents starts a drag; its release ends it.
-	public void Press(bool pressed)
+	internal void Press(bool pressed)
 	{
 		if (!enabled || !gameObject.activeInHierarchy)
 			return;
@@ -147,7 +161,7 @@ public class UIDraggablePanel : MonoBehaviour
 	}
 
 	// Drags the contents by delta (in the panel's parent space) along the axes the panel scrolls.
-	public void Drag(Vector2 delta)
+	internal void Drag(Vector2 delta)
 	{
 		if (!mPressed || !enabled || !gameObject.activeInHierarchy || !shouldMove)
 			return;

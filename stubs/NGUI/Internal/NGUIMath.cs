@@ -12,7 +12,7 @@ public static class NGUIMath
 	}
 
 	// The box of every active widget below (and on) content, in root's space.
-	public static Bounds CalculateRelativeWidgetBounds(Transform root, Transform content)
+	internal static Bounds CalculateRelativeWidgetBounds(Transform root, Transform content)
 	{
 		UIWidget[] widgets = content.GetComponentsInChildren<UIWidget>();
 		if (widgets.Length == 0)
@@ -51,7 +51,7 @@ public static class NGUIMath
 	}
 
 	// The share of the remaining distance a spring of that strength covers in deltaTime seconds.
-	public static float SpringFactor(float strength, float deltaTime)
+	internal static float SpringFactor(float strength, float deltaTime)
 	{
 		if (deltaTime <= 0f)
 			return 0f;
@@ -59,7 +59,7 @@ public static class NGUIMath
 		return f < 0f ? 0f : (f > 1f ? 1f : f);
 	}
 
-	public static Vector3 Lerp(Vector3 from, Vector3 to, float factor)
+	internal static Vector3 Lerp(Vector3 from, Vector3 to, float factor)
 	{
 		return from + (to - from) * factor;
 	}

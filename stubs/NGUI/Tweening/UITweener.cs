@@ -81,7 +81,7 @@ public abstract class UITweener : MonoBehaviour
 
 	protected abstract void OnUpdate(float factor, bool isFinished);
 
-	public void Update()
+	public virtual void Update()
 	{
 		float delta = Time.deltaTime;
 

@@ -25,7 +25,7 @@ public class UIAtlas : MonoBehaviour
 		set { sprites = value ?? new List<Sprite>(); }
 	}
 
-	public Material spriteMaterial
+	internal Material spriteMaterial
 	{
 		get { return material; }
 		set { material = value; }

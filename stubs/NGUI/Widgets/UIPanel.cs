@@ -62,6 +62,17 @@ public class UIPanel : MonoBehaviour
 		if (mClipping == UIDrawCall.Clipping.None)
 			return Vector3.zero;
 
+		Vector2 areaMin;
+		Vector2 areaMax;
+		GetClipArea(out areaMin, out areaMax);
+		float x = ConstrainAxis(min.x, max.x, areaMin.x, areaMax.x);
+		float y = ConstrainAxis(min.y, max.y, areaMin.y, areaMax.y);
+		return new Vector3(x, y, 0f);
+	}
+
+	// The clipped area in the panel's space (a soft edge does not count as inside).
+	internal void GetClipArea(out Vector2 min, out Vector2 max)
+	{
 		float halfX = mClipRange.z * 0.5f;
 		float halfY = mClipRange.w * 0.5f;
 		if (mClipping == UIDrawCall.Clipping.SoftClip)
@@ -71,10 +82,8 @@ public class UIPanel : MonoBehaviour
 			if (halfX < 0f) halfX = 0f;
 			if (halfY < 0f) halfY = 0f;
 		}
-
-		float x = ConstrainAxis(min.x, max.x, mClipRange.x - halfX, mClipRange.x + halfX);
-		float y = ConstrainAxis(min.y, max.y, mClipRange.y - halfY, mClipRange.y + halfY);
-		return new Vector3(x, y, 0f);
+		min = new Vector2(mClipRange.x - halfX, mClipRange.y - halfY);
+		max = new Vector2(mClipRange.x + halfX, mClipRange.y + halfY);
 	}
 
 	static float ConstrainAxis(float min, float max, float areaMin, float areaMax)
@@ -98,7 +107,7 @@ public class UIPanel : MonoBehaviour
 
 	// Moves the panel by offset (in its parent's space) and its clip range back by as much, which
 	// scrolls the contents within the clipped area.
-	public void MoveRelative(Vector3 offset)
+	internal void MoveRelative(Vector3 offset)
 	{
 		Transform t = cachedTransform;
 		t.localPosition = t.localPosition + offset;

@@ -117,7 +117,7 @@ public class UISprite : UIWidget
 
 	// The sprite's border insets (left, top, right, bottom): the hand-set CustomInner when there is
 	// one, otherwise the distance from the atlas sprite's outer rectangle to its inner one.
-	public Vector4 border
+	internal Vector4 border
 	{
 		get
 		{

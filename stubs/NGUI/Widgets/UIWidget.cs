@@ -111,7 +111,7 @@ public abstract class UIWidget : MonoBehaviour
 	}
 
 	// The widget's rectangle in its own (unscaled) space, placed by the pivot.
-	public void GetLocalRect(out Vector2 min, out Vector2 max)
+	internal void GetLocalRect(out Vector2 min, out Vector2 max)
 	{
 		Vector2 size = relativeSize;
 		float x0;
