@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-using SMTX = SingleMatchTeamPointEachEvent_Data;
-using SMPX = SingleMatchPlayerPointEachEvent_Data;
 
 public class RenewalLeagueMgr : utilCommon.utilSingleTon<RenewalLeagueMgr>
 {

@@ -682,7 +682,7 @@ public class AndroidManagerTALDAVEX : MonoBehaviour
         if(Application.platform == RuntimePlatform.Android)
         {
             // 팀 관련 업적 처리
-            appDataTeamBasic kTeamBasic = (appDataTeamBasic)utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(theDataType.THIRD_PARTY_VIEW_TEAM_BASE, 0);
+            appDataTeamBasic kTeamBasic = (appDataTeamBasic)utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0);
 
             // Each data block is checked on its own, so missing team data still lets the cup and
             // squad achievements run.
@@ -794,7 +794,7 @@ public class AndroidManagerTALDAVEX : MonoBehaviour
             }
 
             // 대회 관련 업적 처리
-            appDataTeamInfoMe kTeamInfoMe = (appDataTeamInfoMe)utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(theDataType.THIRD_PARTY_VIEW_TEAM_INFO_ME, 0);
+            appDataTeamInfoMe kTeamInfoMe = (appDataTeamInfoMe)utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamInfoMe, 0);
             if (kTeamInfoMe != null)
             {
                 appLog.Log("대회 승리 관련 처리");
@@ -848,7 +848,7 @@ public class AndroidManagerTALDAVEX : MonoBehaviour
                 appLog.Log("선수단 숫자 처리");
                 // The squad check sits inside the competition block, so it only runs when the
                 // competition data is present.
-                appCommon.appDataMain kMain = (appCommon.appDataMain)utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(theDataType.THIRD_PARTY_VIEW_MAIN, 0);
+                appCommon.appDataMain kMain = (appCommon.appDataMain)utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
                 if(kMain != null)
                 {
                     // These thresholds are checked against the squad's maximum player count, not

@@ -36,7 +36,7 @@ public class BacknumberPlayerListItem : MonoBehaviour
         m_pPlayerInfo = pPlayerData;
         m_bMatchLive = bMatchLive;
 
-        if (pPlayerData.m_eStatusPlayer == eSTATUS_PLAYER.EMPTY)
+        if (pPlayerData.m_eStatusPlayer == eStatusPlayer.eStatusPlayer_Invalid)
         {
             SetEmpty(true);
             SetLineupData(pPlayerData);

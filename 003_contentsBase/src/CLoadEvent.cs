@@ -3,6 +3,7 @@ using netCommon;
 using appMgr;
 using contentsBase;
 using appMatch;
+using appCommon;
 using utilCommon;
 
 //////////////////////////////////////////////////////////////////////////
@@ -18,11 +19,11 @@ public class CLoadSceneMatch : CLoadScene
     /// </summary>
     public override void ChangeScene()
     {
-        appCommon.appDataNextMatch _matchData = (appCommon.appDataNextMatch)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(4);
+        appCommon.appDataNextMatch _matchData = (appCommon.appDataNextMatch)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(4, 0);
         if(_matchData == null)
             return;
 
-        appCommon.appDataMatchResult _result = (appCommon.appDataMatchResult)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(21);
+        appCommon.appDataMatchResult _result = (appCommon.appDataMatchResult)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(21, 0);
         if (_result == null)
         {
             appLog.LogError("appDataMatchResult를 찾을 수 없습니다.");
@@ -70,7 +71,7 @@ public class CLoadSceneMatch : CLoadScene
         bool _bignorehometown = false;
         // In world cup matches both names are replaced with nation names, and "home town" means
         // the home side is the selected world cup team.
-        if(_matchData.m_stNextMatchInfo.m_indexCompetition == (int)E_CompetitionType.WorldCup)
+        if(_matchData.m_stNextMatchInfo.m_indexCompetition == (int)eGameType.eGameType_WorldCup)
         {
             _result.m_Reward.m_strTeamName_Home = UIDefineInfo.GetNationFullEnglishName(utilSingleTon<MatchDataMgr>.Instance.m_stNextMatchHomeTeamInfo.m_indexNation);
             _result.m_Reward.m_strTeamName_Away = UIDefineInfo.GetNationFullEnglishName(utilSingleTon<MatchDataMgr>.Instance.m_stNextMatchAwayTeamInfo.m_indexNation);
@@ -83,7 +84,7 @@ public class CLoadSceneMatch : CLoadScene
             // user's own team name; the comparison is ordinal and case-sensitive.
             _bignorehometown = utilSingleTon<MatchDataMgr>.Instance.m_stNextMatchHomeTeamInfo.m_strTeamName == utilSingleTon<appDataMgr>.Instance.m_pTeamBasicData.m_stTeamBasic.m_strTeamName;
 
-            if(_matchData.m_stNextMatchInfo.m_indexCompetition == (int)E_CompetitionType.WorldTour)
+            if(_matchData.m_stNextMatchInfo.m_indexCompetition == (int)eGameType.eGameType_SingleTour)
             {
                 // Only the away team name is passed through the tour name fix; the home name stays
                 // as received.
@@ -91,7 +92,7 @@ public class CLoadSceneMatch : CLoadScene
             }
         }
 
-        utilSingleTon<MatchDataMgr>.Instance.m_eHometownType = _bignorehometown ? E_HometownType.HomeTown : E_HometownType.AwayTown;
+        utilSingleTon<MatchDataMgr>.Instance.m_eHometownType = _bignorehometown ? E_HometownType.Home : E_HometownType.Away;
         // Reads m_stMatchBasicInfo, which is set above only when m_stNextMatchInfo is present;
         // otherwise the value left from an earlier match is used.
         utilSingleTon<MatchDataMgr>.Instance.MatchStartTime = utilSingleTon<MatchDataMgr>.Instance.m_stMatchBasicInfo.m_timeMatchStart;
@@ -114,7 +115,7 @@ public class CLoadSceneChangeBacknumber : CLoadScene
     /// </summary>
     public override void ChangeScene()
     {
-        appCommon.appDataPlayer _objPlayerData = (appCommon.appDataPlayer)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(9);
+        appCommon.appDataPlayer _objPlayerData = (appCommon.appDataPlayer)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(9, 0);
         if(_objPlayerData == null)
         {
             appLog.LogError("선수 목록 데이터의 문제");
@@ -123,7 +124,7 @@ public class CLoadSceneChangeBacknumber : CLoadScene
 
         _objPlayerData.m_ePlayerListType = UIDefineInfo.ePlayerListType.ChangeBacknumber;
 
-        appCommon.appDataLogin _objLoginData = (appCommon.appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(1);
+        appCommon.appDataLogin _objLoginData = (appCommon.appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0);
         if(_objLoginData == null)
         {
             appLog.LogError("CLoadSceneTeamLineUp::ChangeScene() 로그인서버 저장 데이터의 에러");
@@ -233,7 +234,7 @@ public class CLoadSceneInterview : CLoadScene
     /// </summary>
     public override void ChangeScene()
     {
-        appCommon.appDataPlayer _objPlayerData = (appCommon.appDataPlayer)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(9);
+        appCommon.appDataPlayer _objPlayerData = (appCommon.appDataPlayer)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(9, 0);
         if(_objPlayerData == null)
         {
             appLog.LogError("선수 목록 데이터의 문제");
@@ -243,7 +244,7 @@ public class CLoadSceneInterview : CLoadScene
         _objPlayerData.m_ePlayerListType = UIDefineInfo.ePlayerListType.Interview;
         _objPlayerData.m_eTeamLineUpType = UIDefineInfo.eTeamLineUpType.Basic;
 
-        appCommon.appDataLogin _objLoginData = (appCommon.appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(1);
+        appCommon.appDataLogin _objLoginData = (appCommon.appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0);
         if(_objLoginData == null)
         {
             appLog.LogError("CLoadSceneTeamLineUp::ChangeScene() 로그인서버 저장 데이터의 에러");
@@ -347,7 +348,7 @@ public class CLoadSceneMultiPlayerTrade : CLoadScene
     public override void ChangeScene()
     {
         // No null check here: if login data is missing, reading m_serialUser throws.
-        appCommon.appDataLogin _appLogin = (appCommon.appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(1);
+        appCommon.appDataLogin _appLogin = (appCommon.appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0);
 
         CPT_MULTI_TRADE_MARKET_UB_RQ_LIST _pPacket = new CPT_MULTI_TRADE_MARKET_UB_RQ_LIST();
         _pPacket.m_keyRoute = _appLogin.m_serialUser;
@@ -364,7 +365,7 @@ public class CLoadSceneMultiPlayerTradeResult : CLoadScene
     { }
     public override void ChangeScene()
     {
-        appCommon.appDataLogin _appLogin = (appCommon.appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(1);
+        appCommon.appDataLogin _appLogin = (appCommon.appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0);
 
         CPT_MULTI_TRADE_MARKET_UB_RQ_LIST _pPacket = new CPT_MULTI_TRADE_MARKET_UB_RQ_LIST();
         _pPacket.m_keyRoute = _appLogin.m_serialUser;
@@ -421,7 +422,7 @@ public class CLoadSceneTactics : CLoadScene
     /// </summary>
     public override void ChangeScene()
     {
-        appCommon.appDataPlayer _objPlayerData = (appCommon.appDataPlayer)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(9);
+        appCommon.appDataPlayer _objPlayerData = (appCommon.appDataPlayer)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(9, 0);
         if(_objPlayerData == null)
         {
             appLog.LogError("선수 목록 데이터의 문제");
@@ -431,7 +432,7 @@ public class CLoadSceneTactics : CLoadScene
         _objPlayerData.m_ePlayerListType = UIDefineInfo.ePlayerListType.Tactics;
         _objPlayerData.m_eTeamLineUpType = UIDefineInfo.eTeamLineUpType.Basic;
 
-        appCommon.appDataLogin _objLoginData = (appCommon.appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(1);
+        appCommon.appDataLogin _objLoginData = (appCommon.appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0);
         if(_objLoginData == null)
         {
             appLog.LogError("CLoadSceneTeamLineUp::ChangeScene() 로그인서버 저장 데이터의 에러");
@@ -484,7 +485,7 @@ public class CLoadSceneTactics : CLoadScene
             {
                 // This branch means the player list is already loaded, so only tactics slot 1 is
                 // loaded for the user's team.
-                appCommon.appDataLogin _appLogin = (appCommon.appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(1);
+                appCommon.appDataLogin _appLogin = (appCommon.appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0);
                 if(_appLogin != null)
                 {
                     //전술 인포 받기
@@ -516,7 +517,7 @@ public class CLoadSceneTutoring : CLoadScene
         utilSingleTon<TutoringMgr>.Instance.m_TargetCardInfo = null;
 
 
-        appCommon.appDataPlayer _objPlayerData = (appCommon.appDataPlayer)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(9);
+        appCommon.appDataPlayer _objPlayerData = (appCommon.appDataPlayer)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(9, 0);
         if(_objPlayerData == null)
         {
             appLog.LogError("선수 목록 데이터의 문제");
@@ -526,7 +527,7 @@ public class CLoadSceneTutoring : CLoadScene
         _objPlayerData.m_ePlayerListType = UIDefineInfo.ePlayerListType.Tutoring;
         _objPlayerData.m_eTeamLineUpType = UIDefineInfo.eTeamLineUpType.Basic;
 
-        appCommon.appDataLogin _objLoginData = (appCommon.appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(1);
+        appCommon.appDataLogin _objLoginData = (appCommon.appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0);
         if(_objLoginData == null)
         {
             appLog.LogError("CLoadSceneTeamLineUp::ChangeScene() 로그인서버 저장 데이터의 에러");

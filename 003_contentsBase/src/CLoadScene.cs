@@ -123,7 +123,7 @@ class CLoadSceneMainRobby : CLoadScene
     /// </summary>
     public override void ChangeScene()
     {
-        appCommon.appDataLogin dataLogin = ( appCommon.appDataLogin )utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( ( int )appCommon.THIRD_PARTY_DATA.DATA_TYPE_Login, 0 );
+        appCommon.appDataLogin dataLogin = ( appCommon.appDataLogin )utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( (int)eTableData.eTable_Login, 0 );
         if ( dataLogin == null )
         {
             appLog.LogError( "CLoadSceneMainRobby::ChangeScene() 로그인서버 접속 정보없음" );
@@ -138,7 +138,7 @@ class CLoadSceneMainRobby : CLoadScene
 
 
 
-        appCommon.appDataRecord dataRecord = (appCommon.appDataRecord)utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)THIRD_PARTY_DATA.DATA_TYPE_RECORD, 0);
+        appCommon.appDataRecord dataRecord = (appCommon.appDataRecord)utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Record, 0);
 
         if( dataRecord == null )
         {
@@ -150,7 +150,7 @@ class CLoadSceneMainRobby : CLoadScene
         // the method returns here and the match results are not cleared.
         dataRecord.ClearPlayerRecord();
 
-        appCommon.appDataPlayer dataPlayer = ( appCommon.appDataPlayer )utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( ( int )appCommon.THIRD_PARTY_DATA.DATA_TYPE_PLAYER, 0 );
+        appCommon.appDataPlayer dataPlayer = ( appCommon.appDataPlayer )utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( (int)eTableData.eTable_Player, 0 );
 
         // A missing player object also stops the method before the match results are cleared, even
         // though the player data is not otherwise used here.
@@ -160,7 +160,7 @@ class CLoadSceneMainRobby : CLoadScene
             return;
         }
 
-        appCommon.appDataMatchResult match = ( appCommon.appDataMatchResult )utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject( ( int )appCommon.THIRD_PARTY_DATA.DATA_TYPE_MatchResult, 0 );        
+        appCommon.appDataMatchResult match = ( appCommon.appDataMatchResult )utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject( (int)eTableData.eTable_MatchResult, 0 );        
         if ( match != null)
             match.ClearAll();      
         else
@@ -228,7 +228,7 @@ public class CLoadSceneTeamLineUp : CLoadScene
     /// </summary>
     public override void ChangeScene()
     {
-        appCommon.appDataPlayer dataPlayer = ( appCommon.appDataPlayer )utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( ( int )appCommon.THIRD_PARTY_DATA.DATA_TYPE_PLAYER, 0 );
+        appCommon.appDataPlayer dataPlayer = ( appCommon.appDataPlayer )utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( (int)eTableData.eTable_Player, 0 );
 
         if ( dataPlayer == null )
         {
@@ -239,7 +239,7 @@ public class CLoadSceneTeamLineUp : CLoadScene
         dataPlayer.m_ePlayerListType =  UIDefineInfo.ePlayerListType.TeamLineup;
         dataPlayer.m_eTeamLineUpType = UIDefineInfo.eTeamLineUpType.Basic;
 
-        appCommon.appDataLogin dataLogin = ( appCommon.appDataLogin )utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( ( int )appCommon.THIRD_PARTY_DATA.DATA_TYPE_Login, 0 );
+        appCommon.appDataLogin dataLogin = ( appCommon.appDataLogin )utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( (int)eTableData.eTable_Login, 0 );
         if ( dataLogin == null )
         {
             appLog.LogError( "CLoadSceneTeamLineUp::ChangeScene() 로그인서버 접속 정보없음" );
@@ -297,7 +297,7 @@ public class CLoadSceneTeamLineUp : CLoadScene
             {
                 // When the player list has already been sent, only the tactics for index 1 are
                 // reloaded.
-                appCommon.appDataLogin dataLogin1 = ( appCommon.appDataLogin )utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( ( int )appCommon.THIRD_PARTY_DATA.DATA_TYPE_Login, 0 );
+                appCommon.appDataLogin dataLogin1 = ( appCommon.appDataLogin )utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( (int)eTableData.eTable_Login, 0 );
 
                 if ( dataLogin1 == null )
                 {
@@ -323,7 +323,7 @@ public class CLoadSceneMatchTeamLineUp : CLoadScene
 {
     public override void ChangeScene()
     {
-        appCommon.appDataPlayer dataPlayer = ( appCommon.appDataPlayer )utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( ( int )appCommon.THIRD_PARTY_DATA.DATA_TYPE_PLAYER, 0 );
+        appCommon.appDataPlayer dataPlayer = ( appCommon.appDataPlayer )utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( (int)eTableData.eTable_Player, 0 );
 
         if ( dataPlayer == null )
         {
@@ -349,8 +349,8 @@ public class CLoadSceneLeagueSchedule : CLoadScene
     /// </summary>
     public override void ChangeScene()
     {
-        appCommon.appDataLogin dataLogin = ( appCommon.appDataLogin )utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( ( int )appCommon.THIRD_PARTY_DATA.DATA_TYPE_Login, 0 );
-        appCommon.appDataMain dmain = ( appCommon.appDataMain )utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( ( int )appCommon.THIRD_PARTY_DATA.DATA_TYPE_MAIN, 0 );
+        appCommon.appDataLogin dataLogin = ( appCommon.appDataLogin )utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( (int)eTableData.eTable_Login, 0 );
+        appCommon.appDataMain dmain = ( appCommon.appDataMain )utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( (int)eTableData.eTable_Main, 0 );
         if ( dataLogin == null )
         {
             appLog.LogError( "CLoadSceneTeamLineUp::ChangeScene() 로그인서버 접속 정보없음" );

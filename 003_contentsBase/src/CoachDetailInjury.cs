@@ -3,6 +3,7 @@ using utilCommon;
 using appCommon;
 using appMgr;
 using contentsBase;
+using netCommon;
 
 /// <summary>
 /// Injury panel: the injury name with its whole days left, and the recovery level from the coach

@@ -92,7 +92,7 @@ public class CoachFriends : MonoBehaviour
                     bool flag = true;
                     foreach (appCommon.CCoachSkillData skillData in pDataCoach.m_listCoachFriend[i].m_listSkill)
                     {
-                        if (skillData.m_phdSkill.m_eLoadingGroup == contentsBase.eSkillLoadingGroup.eSkillLoadingGroup_Injury &&
+                        if (skillData.m_phdSkill.m_eLoadingGroup == (ushort)contentsBase.eSkillLoadingGroup.eSkillLoadingGroup_Injury &&
                             skillData.m_stSkillInfo.m_bySkillLevel < playerInjuryLv)
                         {
                             flag = false;
@@ -124,11 +124,11 @@ public class CoachFriends : MonoBehaviour
             for (int i = 0; i < 3; i++)
             {
                 appLog.LogWarning("pDataCoach.m_eLoadingGroup : " + pDataCoach.m_eLoadingGroup);
-                MyItemListInfo pMyItemListInfo = pDataInven.GetMyItemDataType(600 + 100 * i);
+                appCommon.MyItemListInfo pMyItemListInfo = pDataInven.GetMyItemDataType(600 + 100 * i);
                 appLog.Log("pMyItemListInfo : " + pMyItemListInfo);
                 if (null == pMyItemListInfo)
                 {
-                    pMyItemListInfo = new MyItemListInfo();
+                    pMyItemListInfo = new appCommon.MyItemListInfo();
                     pMyItemListInfo.m_tItem = new contentsBase.T_stItem();
                     pMyItemListInfo.m_tItem.m_indexItem = System.Convert.ToUInt16(600 + 100 * i);
                     pMyItemListInfo.m_tItem.m_usAmounts = 0;
@@ -153,12 +153,12 @@ public class CoachFriends : MonoBehaviour
         {
 
             appLog.LogWarning("pDataCoach.m_eLoadingGroup : " + pDataCoach.m_eLoadingGroup);
-            MyItemListInfo pMyItemListInfo = pDataInven.GetMyItemDataType(pDataCoach.m_eLoadingGroup);
+            appCommon.MyItemListInfo pMyItemListInfo = pDataInven.GetMyItemDataType(pDataCoach.m_eLoadingGroup);
             appLog.Log("pMyItemListInfo : " + pMyItemListInfo);
 
             if (null == pMyItemListInfo)
             {
-                pMyItemListInfo = new MyItemListInfo();
+                pMyItemListInfo = new appCommon.MyItemListInfo();
                 pMyItemListInfo.m_tItem = new contentsBase.T_stItem();
                 pMyItemListInfo.m_tItem.m_indexItem = GetIndexItemFormLoadingGroup(pDataCoach.m_eLoadingGroup);
                 pMyItemListInfo.m_tItem.m_usAmounts = 0;

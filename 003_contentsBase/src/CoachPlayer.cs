@@ -204,7 +204,7 @@ public class CoachPlayer : MonoBehaviour
 		float maxUseCount = utilCommon.utilSingleTon<contentsBase.theManagerBaseData>.Instance.Method.GetConfigValue("skillUsableCountOnDay");
 		float usableSkillCount = maxUseCount;
 
-		TimeDate usedGetDate = appDataCoach.m_dateUsed;
+		contentsBase.T_MINIDATETIME usedGetDate = appDataCoach.m_dateUsed;
 		if(usedGetDate.GetnDay() == usedGetDate.GetnDay() && usedGetDate.GetnMonth() == usedGetDate.GetnMonth() && usedGetDate.GetnYear() == usedGetDate.GetnYear())
 		{
 			// The remaining count is taken from the coach data, replacing the configured maximum.

@@ -247,7 +247,7 @@ public class CreatePlayerUI : MonoBehaviour
         m_pPlayerInfo = pPlayerInfo;
         // A current-type player in normal status is drawn as an empty slot showing only the slot's
         // position name, and the rest of the card is skipped.
-        if (ePlayerType.ePlayerType_Current == pPlayerInfo.m_stPlayerInfoBasic.m_ePlayerType
+        if (ePlayerType.ePlayerType_Invalid == pPlayerInfo.m_stPlayerInfoBasic.m_ePlayerType
             && eStatusPlayer.eStatusPlayer_Normal == pPlayerInfo.m_eStatusPlayer)
         {
             SetEmpty(true);
@@ -345,12 +345,12 @@ public class CreatePlayerUI : MonoBehaviour
                 // location hides the state icon and label.
                 if (iLocation > -1)
                 {
-                    PlayerInfoObject[(int)E_PlayerInfoUIType.States].GetComponent<UISprite>().spriteName = (int)eLocationPlayer.eLocation_SUB > iLocation ? "player_small_icon_starting" : "player_small_icon_sub";
+                    PlayerInfoObject[(int)E_PlayerInfoUIType.States].GetComponent<UISprite>().spriteName = (int)eLocationPlayer.SUB_1 > iLocation ? "player_small_icon_starting" : "player_small_icon_sub";
                 }
 
                 // The label text is set even when the location is -1, but it is then hidden on the
                 // following lines.
-                PlayerInfoObject[(int)E_PlayerInfoUIType.StatesName].GetComponent<UILabel>().text = (int)eLocationPlayer.eLocation_SUB > iLocation ? "STA" : "SUB";
+                PlayerInfoObject[(int)E_PlayerInfoUIType.StatesName].GetComponent<UILabel>().text = (int)eLocationPlayer.SUB_1 > iLocation ? "STA" : "SUB";
 
                 PlayerInfoObject[(int)E_PlayerInfoUIType.States].SetActive(iLocation > -1);
                 PlayerInfoObject[(int)E_PlayerInfoUIType.StatesName].SetActive(iLocation > -1);

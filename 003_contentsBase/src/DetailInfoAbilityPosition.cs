@@ -282,7 +282,7 @@ public class DetailInfoAbilityPosition : MonoBehaviour
 		// The relation table is keyed by the position's numeric value as UInt16.
 		hdPositionRelation hdPosRelationaData = (hdPositionRelation)utilCommon.utilSingleTon<theManagerBaseData>.Instance.GetBaseData(TTYPE.eData_PositionRelation, System.Convert.ToUInt16(type));
 		appLog.Log("DDFD : " + hdPosRelationaData.m_ePositionPlayer);
-		foreach(var Item in hdPosRelationaData.m_linkPosition.GetLinked())
+		foreach(hdPosition Item in hdPosRelationaData.m_linkPosition.GetLinked())
 		{
 			appLog.Log("Asdasd");
 			AddSubPosition((UIDefineInfo.PositionType)Item.m_ePositionPlayer);

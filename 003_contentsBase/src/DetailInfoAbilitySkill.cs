@@ -157,11 +157,11 @@ public class DetailInfoAbilitySkill
 
 		// Goalkeepers are offered goalkeeper trainer skills; every other position gets the forward
 		// category.
-		bool bGK =  UIDefineInfo.ConvertBestPosition(m_stPlayerInfo.m_stPosition) == contentsBase.ePlayerPositionLineType.ePlayerPosition_GK; 
+		bool bGK =  UIDefineInfo.ConvertBestPosition(m_stPlayerInfo.m_stPosition) == UIDefineInfo.PositionType.GK; 
 
 		m_scriptTrainerSkill.SelectedItem = null;
 		m_scriptTrainerSkill.SelectedSprite.gameObject.SetActive(false);
-		m_scriptTrainerSkill.SetData( bGK ? contentsBase.ePlayerSkillCategory.PlayerSkillCategory_Goalkeeper : contentsBase.ePlayerSkillCategory.PlayerSkillCategory_Forward );
+		m_scriptTrainerSkill.SetData( bGK ? contentsBase.ePlayerSkillCategory.ePlayerSkillCategory_GK : contentsBase.ePlayerSkillCategory.ePlayerSkillCategory_Att );
 		m_objTrainerSkill.SetActive( true );
 
 		m_comBackButton.DetailInfoBackbuttonType = DetailInfoBackbutton.eDetailInfoBackbuttonType.SkillTrainerItem;
@@ -493,7 +493,7 @@ public class DetailInfoAbilitySkill
 
 		// Too little money, or the tutorial connection flag, stops the request: the teacher
 		// selection is cleared and a purchase prompt suited to the currency is shown instead.
-		if ( iUseCash > myCash || utilSingleTon<DataMgr>.Instance.m_bTempConnectToTutorial == true)
+		if ( iUseCash > myCash || utilSingleTon<appDataMgr>.Instance.m_bTempConnectToTutorial == true)
 		{
 			DetailInfoAbilitySkill_TargetListItem comTargetItem =
 				m_scriptTargetList.m_objLastClicked.GetComponent<DetailInfoAbilitySkill_TargetListItem>();

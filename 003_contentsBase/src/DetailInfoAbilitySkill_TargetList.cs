@@ -3,6 +3,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using contentsBase;
+using appCommon;
+using netCommon;
 
 /// <summary>
 /// Lists the teammates who can teach or upgrade a chosen skill, and tracks a single selected skill

@@ -114,7 +114,7 @@ public class DetailInfoAbilitySkill_Trainer : MonoBehaviour
         dataLinkBase pDataTable = utilSingleTon<theManagerBaseData>.Instance.GetTableData(TTYPE.eData_PlayerSkillAbility);
         List<hdPlayerSkillAbility> pBasicDataList = new List<hdPlayerSkillAbility>();
         {
-            List<dataCommon.data> playerDataList = pDataTable.GetLinked();
+            List<dataCommon.IBaseData> playerDataList = pDataTable.GetLinked();
 
             foreach (hdPlayerSkillAbility pBasicData in playerDataList)
             {

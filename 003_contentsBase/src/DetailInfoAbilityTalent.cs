@@ -172,7 +172,7 @@ public class DetailInfoAbilityTalent : MonoBehaviour
                 break;
         }
 
-        int nUseCash = appMgr.UIDefineInfo.GetCashUse(eCashUseType.eCashUseType_Talent_View);
+        int nUseCash = UIDefineInfo.GetCashUse(eCashUseType.eCashUseType_Talent_View);
         // The popup calls SendPacket_OpenHidden on this object by name when the user confirms;
         // renaming that method breaks the link.
         utilSingleTon<appUIMgr>.Instance.AttachPopupCashUI(null, string.Empty, strText, "$KeyString:UI_TEXT_pop_83", nUseCash, gameObject, "SendPacket_OpenHidden");

@@ -72,7 +72,7 @@ public class DetailInfoBase : MonoBehaviour
 		byte n8Age;
 		// SP players use their stored age; other players have age worked out from the current
 		// season.
-		if (pPlayerData.m_ePlayerKind == ePlayerKind.ePlayerKind_SP)
+		if (pPlayerData.m_ePlayerKind == ePlayerKind.ePlayerKind_etc)
 		{
 			n8Age = pPlayerData.m_stPlayerInfoBasic.m_byAge;
 		}
@@ -270,7 +270,7 @@ appLog.Log(pPlayerData.m_stPlayerInfoBasic.m_strPlayerName+" m_serialSeasonDorma
 			{
 				// Tab 4 of the lineup hides match count and rating; nothing here turns them back
 				// on.
-				if(ui.GetComponent<TeamLineUp>().m_nSetNavigationTab == 4)
+				if(ui.GetComponent<SquadUI>().m_nSetNavigationTab == 4)
 				{
 					comMatchCount.gameObject.SetActive(false);
 					comRating.gameObject.SetActive(false);

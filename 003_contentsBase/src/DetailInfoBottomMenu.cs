@@ -76,7 +76,7 @@ public class DetailInfoBottomMenu : MonoBehaviour {
 
 				GameObject go = utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.TeamLineUp);
 				if (go != null) {
-					TeamLineUp comTeamLineUp = go.GetComponent<TeamLineUp>();
+					SquadUI comTeamLineUp = go.GetComponent<SquadUI>();
 					if (comTeamLineUp.m_nSetNavigationTab == 4) {
 						comBase.gobBase_Trade.gameObject.SetActive(false);
 						comRecord.gobRecord_LeageType.SetActive(false);
@@ -489,7 +489,7 @@ public class DetailInfoBottomMenu : MonoBehaviour {
 
 		// prefab load
 
-		GameObject gobPlayerCompareListPrefab = (GameObject) utilSingleTon<appResMgr>.Instance.GetResource("pnl_PlayerCompareList", "Prefabs");
+		GameObject gobPlayerCompareListPrefab = (GameObject) utilSingleTon<appResMgr>.Instance.GetResource("pnl_PlayerCompareList", "Prefabs", appResMgr.eResourceType.eResourceType_Local, appResMgr.eResourceLoadType.eResourceLoadType_Direct);
 
 		m_gobPlayerCompareList = NGUITools.AddChild(this.gameObject, gobPlayerCompareListPrefab);
 
@@ -509,7 +509,7 @@ public class DetailInfoBottomMenu : MonoBehaviour {
 
 
 		// PlayerCompare Active
-		GameObject gobPlayerComparePrefab = (GameObject) utilSingleTon<appResMgr>.Instance.GetResource("pnl_PlayerCompare", "Prefabs");
+		GameObject gobPlayerComparePrefab = (GameObject) utilSingleTon<appResMgr>.Instance.GetResource("pnl_PlayerCompare", "Prefabs", appResMgr.eResourceType.eResourceType_Local, appResMgr.eResourceLoadType.eResourceLoadType_Direct);
 
 		GameObject gobPlayerCompare = NGUITools.AddChild(this.gameObject.transform.parent.gameObject, gobPlayerComparePrefab);
 		m_comDetailInfo.m_gobPlayerCompare = gobPlayerCompare;

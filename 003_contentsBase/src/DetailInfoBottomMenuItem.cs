@@ -16,7 +16,7 @@ public class DetailInfoBottomMenuItem : MonoBehaviour {
     /// nothing with them itself.
     /// </summary>
     public GameObject gobAbility_Compare; // 선수비교하기
-    public UIListMenuIndex comAbility_StrategyType; // 운영방법 선택
+    public UIListMenu comAbility_StrategyType; // 운영방법 선택
 
     /// <summary>
     /// Basic-tab buttons, separate from the ability-tab and record-tab groups.

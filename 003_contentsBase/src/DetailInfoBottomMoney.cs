@@ -27,8 +27,8 @@ public class DetailInfoBottomMoney : MonoBehaviour
 
         // Cash goes to the real-money label and fund to the game-money label; swapping them shows
         // the wrong balances.
-        m_lblRealMoney.GetComponent<UIMoneyEffect>().SetMoneyEffect(dataTeam.m_stTeamBasic.m_n64Cash);
-        m_lblGameMoney.GetComponent<UIMoneyEffect>().SetMoneyEffect(dataTeam.m_stTeamBasic.m_n64Fund);
+        m_lblRealMoney.GetComponent<UIMoneyEffect>().SetMoneyEffect(dataTeam.m_stTeamBasic.m_n64Cash, false);
+        m_lblGameMoney.GetComponent<UIMoneyEffect>().SetMoneyEffect(dataTeam.m_stTeamBasic.m_n64Fund, false);
     }
 
     /// <summary>

@@ -81,9 +81,9 @@ public class DetailInfoMain : MonoBehaviour
         // Unlike the bottom money window, this writes the raw number as text, then calls the
         // effect with -1.
         comGameMoney.text = dataTeam.m_stTeamBasic.m_n64Fund.ToString() ;
-        comGameMoney.GetComponent<UIMoneyEffect>().SetMoneyEffect(-1);
+        comGameMoney.GetComponent<UIMoneyEffect>().SetMoneyEffect(-1, false);
 
         comRealMoney.text = dataTeam.m_stTeamBasic.m_n64Cash.ToString() ;
-        comRealMoney.GetComponent<UIMoneyEffect>().SetMoneyEffect(-1);
+        comRealMoney.GetComponent<UIMoneyEffect>().SetMoneyEffect(-1, false);
     }
 }

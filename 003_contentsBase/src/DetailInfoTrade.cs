@@ -114,7 +114,7 @@ public class DetailInfoTrade : MonoBehaviour
 
 				// Added only after login data is confirmed, so the early return leaves no loading
 				// page behind.
-				appMgr.UIDefineInfo.AddLoadingPage(5.0f);
+				UIDefineInfo.AddLoadingPage(5.0f);
 
 				// 패킷
 				contentsBase.CPT_TRADE_MARKET_UB_RQ_REGIST_CANCEL	packetRegistCancel = new contentsBase.CPT_TRADE_MARKET_UB_RQ_REGIST_CANCEL();

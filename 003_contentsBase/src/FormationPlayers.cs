@@ -75,7 +75,7 @@ public class FormationPlayers : MonoReusableItemSetter
                     }
                     else
                     {
-                        if (true == gobTactics.GetComponent<TeamLineUp>().listAutoList.Contains(data))
+                        if (true == gobTactics.GetComponent<SquadUI>().listAutoList.Contains(data))
                             continue;
                     }
 
@@ -99,7 +99,7 @@ public class FormationPlayers : MonoReusableItemSetter
             if (false == appMgr.appUIMgr.Instance.m_flagWorldNationsCup)
                 gobPickItem =  appMgr.appUIMgr.Instance.GetUI(appMgr.eUIType.Tactics).GetComponent<TacticsUI>().comTeamLineUpFormationMain.GetFormationPickItem();
             else
-                gobPickItem = appMgr.appUIMgr.Instance.GetUI(appMgr.eUIType.TeamLineUp).GetComponent<TeamLineUp>().comTeamLineUpFormationMain.GetFormationPickItem();
+                gobPickItem = appMgr.appUIMgr.Instance.GetUI(appMgr.eUIType.TeamLineUp).GetComponent<SquadUI>().comTeamLineUpFormationMain.GetFormationPickItem();
         }
 
         if( null == gobBasic )

@@ -120,13 +120,13 @@ public class FormationPopup : MonoBehaviour
 
 		if (appUIMgr.Instance.m_flagWorldNationsCup)
 		{
-			TeamLineUp TeamLineUp = appUIMgr.Instance.GetUI(eUIType.TeamLineUp).GetComponent<TeamLineUp>();
+			SquadUI TeamLineUp = appUIMgr.Instance.GetUI(eUIType.TeamLineUp).GetComponent<SquadUI>();
 
 			foreach (var item in AppDataPlayer.DicPlayerInfo.Values.ToList())
 			{
 				eLocationPlayer tmpTest = UIDefineInfo.GetPlayerTacticsLocation(item.m_stPlayerInfoBasic.m_serialPlayer);
-				TeamLineUp.E_LocationType emTest = TeamLineUp.GetLocationType(tmpTest);
-				if (TeamLineUp.E_LocationType.TOP11 == emTest)
+				SquadUI.E_LocationType emTest = TeamLineUp.GetLocationType(tmpTest);
+				if (SquadUI.E_LocationType.TOP11 == emTest)
 				{
 					GameObject tmpitem = NGUITools.AddChild(gobBasicParent, gobTop11BasicItem);
 					tmpitem.transform.localPosition = GetLoctionPos(tmpTest);
@@ -139,7 +139,7 @@ public class FormationPopup : MonoBehaviour
 						SetSelectPopupItem(tmpitem.GetComponent<FormationPopupItemBase>());
 					}
 				}
-				else if (TeamLineUp.E_LocationType.SUB == emTest)
+				else if (SquadUI.E_LocationType.SUB == emTest)
 				{
 					GameObject tmpitem = NGUITools.AddChild(gobCenterParent, gobSubBasicItem);
 					tmpitem.transform.localPosition = GetLoctionPos(tmpTest);
@@ -244,7 +244,7 @@ public class FormationPopup : MonoBehaviour
 
 		if (appUIMgr.Instance.m_flagWorldNationsCup)
 		{
-			TeamLineUp TeamLineUp = appUIMgr.Instance.GetUI(eUIType.TeamLineUp).GetComponent<TeamLineUp>();
+			SquadUI TeamLineUp = appUIMgr.Instance.GetUI(eUIType.TeamLineUp).GetComponent<SquadUI>();
 			TeamLineUp.PlayerSwap(SelectPlayerSerial, ChangePlayerSerial);
 			TeamLineUp.UpdateUI_TeamWork();
 		}

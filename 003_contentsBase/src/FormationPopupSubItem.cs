@@ -19,7 +19,7 @@ public class FormationPopupSubItem : FormationPopupItemBase
 
 		// A player whose status is not Valid has every label hidden, leaving the row empty but
 		// still in place.
-		if (eStatusPlayer.Valid != m_pPlayerData.m_eStatusPlayer)
+		if (eStatusPlayer.eStatusPlayer_Normal != m_pPlayerData.m_eStatusPlayer)
 		{
 			comName.gameObject.SetActive(false);
 			comPosition.gameObject.SetActive(false);

@@ -34,7 +34,7 @@ public class FormationPopupTop11Item : FormationPopupItemBase
 
 		// An empty slot shows the grey uniform and a blank name, and skips the stamina and injury
 		// steps.
-		if (eStatusPlayer.Valid != m_pPlayerData.m_eStatusPlayer)
+		if (eStatusPlayer.eStatusPlayer_Normal != m_pPlayerData.m_eStatusPlayer)
 		{
 			comUniform.color = GetColorUniform(eFormationPopupItemUniformType.Empty);
 			comName.text = string.Empty;

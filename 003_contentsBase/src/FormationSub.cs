@@ -32,7 +32,7 @@ public class FormationSub : MonoBehaviour
 			if ( false == appMgr.appUIMgr.Instance.m_flagWorldNationsCup )
 				gobPickItem = appMgr.appUIMgr.Instance.GetUI(appMgr.eUIType.Tactics).GetComponent< TacticsUI >().comTeamLineUpFormationMain.GetFormationPickItem();
 			else
-				gobPickItem = appMgr.appUIMgr.Instance.GetUI( appMgr.eUIType.TeamLineUp ).GetComponent< TeamLineUp >().comTeamLineUpFormationMain.GetFormationPickItem();
+				gobPickItem = appMgr.appUIMgr.Instance.GetUI( appMgr.eUIType.TeamLineUp ).GetComponent< SquadUI >().comTeamLineUpFormationMain.GetFormationPickItem();
 		}
 
 		gobPickItem.SetActive ( true );

@@ -874,7 +874,7 @@ public class FoundationUI : MonoBehaviour
         utilCommon.utilSingleTon<UIRenewalTutorialMgr>.Instance.CreateTutorial(
                                                                         201,
                                                                         0,
-                                                                        UIRenewalTutorialMgr.TutorialPageNum_Renewal.TutorialPageNum_1,
+                                                                        2,      // NoIndexMissionForTutorial 2: the team-creation tutorial
                                                                         0,
                                                                         UIRenewalTutorialMgr.Tutorial_Step.None);
     }

@@ -48,7 +48,7 @@ public class FriendInvite : MonoReusableItemSetter
 		
 		IsInit = true;
 		
-		appDataCoach pDataCoach = (appCommon.appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject(eDATA_TYPE.eDATA_TYPE_Coach);
+		appDataCoach pDataCoach = (appCommon.appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Coach, 0);
 		if(null == pDataCoach)
 		{
 			appLog.LogError("appDataNextMatch 정보가 없습니다.");
@@ -173,7 +173,7 @@ public class FriendInvite : MonoReusableItemSetter
 			}
 			else
 			{
-				appDataCoach pDataCoach = (appCommon.appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject(eDATA_TYPE.eDATA_TYPE_Coach);
+				appDataCoach pDataCoach = (appCommon.appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Coach, 0);
 				if(null == pDataCoach)
 				{
 					appLog.LogError("appDataNextMatch 정보가 없습니다.");
@@ -230,7 +230,7 @@ public class FriendInvite : MonoReusableItemSetter
 			}
 			else
 			{
-				appDataCoach pDataCoach = (appCommon.appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject(eDATA_TYPE.eDATA_TYPE_Coach);
+				appDataCoach pDataCoach = (appCommon.appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Coach, 0);
 				if(null == pDataCoach)
 				{
 					appLog.LogError("appDataNextMatch 정보가 없습니다.");
@@ -262,7 +262,7 @@ public class FriendInvite : MonoReusableItemSetter
 			S_GoogleFriendInfo info = m_listGoogleFriendInfo[i];
 			appLog.LogWarning("FriendInvite SetReusableItem info.installed : " + info.installed);
 			
-			appDataCoach pDataCoach = (appCommon.appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject(eDATA_TYPE.eDATA_TYPE_Coach);
+			appDataCoach pDataCoach = (appCommon.appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Coach, 0);
 			if(null != pDataCoach)
 			{
 				CCoachFriend pCoachFriend;
@@ -309,14 +309,14 @@ public class FriendInvite : MonoReusableItemSetter
 		appLog.Log("true == appDataMgr.Instance.IsExistFacebookFriends()");
 		appLog.Log("appDataMgr.Instance.FacebookFriends : " + appDataMgr.Instance.FacebookFriends);
 		
-		appDataLogin pDataLogin = (appCommon.appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject(eDATA_TYPE.eDATA_TYPE_Login);
+		appDataLogin pDataLogin = (appCommon.appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 		if(null == pDataLogin)
 		{
 			appLog.LogError("appDataLogin를 볼러올수 없습니다.");
 			return;
 		}
 		
-		appDataCoach pDataCoach = (appCommon.appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject(eDATA_TYPE.eDATA_TYPE_Coach);
+		appDataCoach pDataCoach = (appCommon.appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Coach, 0);
 		if(null == pDataCoach)
 		{
 			appLog.LogError("appDataNextMatch 정보가 없습니다.");
@@ -374,7 +374,7 @@ public class FriendInvite : MonoReusableItemSetter
 					// An installed friend is kept only when the id is in m_dicCoachFriendSNS and
 					// its join type is None, so friends already added or asked are left out.
 					// Friends without the game are always kept.
-					if((null == pCoachFriend) || (pCoachFriend.m_infoFriend.m_eFriendJoinType != contentsBase.eFriendJoinType.eFriendJoinType_None))
+					if((null == pCoachFriend) || (pCoachFriend.m_infoFriend.m_eFriendJoinType != contentsBase.eFriendJoinType.eFriendJoinType_Invalid))
 					{
 						appLog.Log("페이스북 컨티뉴");
 						continue;
@@ -410,14 +410,14 @@ public class FriendInvite : MonoReusableItemSetter
 		appLog.Log("true == appDataMgr.Instance.IsExistGoogleFriends()");
 		appLog.Log("appDataMgr.Instance.GoogleFriends : " + appDataMgr.Instance.GoogleFriends);
 		
-		appDataLogin pDataLogin = (appCommon.appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject(eDATA_TYPE.eDATA_TYPE_Login);
+		appDataLogin pDataLogin = (appCommon.appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 		if(null == pDataLogin)
 		{
 			appLog.LogError("appDataLogin를 볼러올수 없습니다.");
 			return;
 		}
 		
-		appDataCoach pDataCoach = (appCommon.appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject(eDATA_TYPE.eDATA_TYPE_Coach);
+		appDataCoach pDataCoach = (appCommon.appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Coach, 0);
 		if(null == pDataCoach)
 		{
 			appLog.LogError("appDataNextMatch 정보가 없습니다.");
@@ -698,7 +698,7 @@ public class FriendInvite : MonoReusableItemSetter
 		{
 			pCoachFriend = comDelFriendItem.m_pCoachFriend;
 			
-			appDataCoach pDataCoach = (appCommon.appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject(eDATA_TYPE.eDATA_TYPE_Coach);
+			appDataCoach pDataCoach = (appCommon.appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Coach, 0);
 			if(null == pDataCoach)
 			{
 				appLog.LogError("appDataNextMatch 정보가 없습니다.");
@@ -769,7 +769,7 @@ public class FriendInvite : MonoReusableItemSetter
 		{
 			pCoachFriend = comDelFriendItem.m_pCoachFriend;
 			
-			appDataCoach pDataCoach = (appCommon.appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject(eDATA_TYPE.eDATA_TYPE_Coach);
+			appDataCoach pDataCoach = (appCommon.appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Coach, 0);
 			if(null == pDataCoach)
 			{
 				appLog.LogError("appDataNextMatch 정보가 없습니다.");

@@ -233,7 +233,7 @@ public class FriendItem : MonoBehaviour
         if (false == bInvite)   // 앞에서 친구초대한 상태가 체크되지 않았다면...
         {
             // 총 감독정보
-            appCommon.appDataCoach pAppDataCoach = (appCommon.appDataCoach)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)netCommon.COMMUNITY_TYPE.DATA_Coach, 0);
+            appCommon.appDataCoach pAppDataCoach = (appCommon.appDataCoach)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Coach, 0);
             // Returning here skips the button, the last-play text and the picture set below.
             if (null == pAppDataCoach)
             {
@@ -399,7 +399,7 @@ public class FriendItem : MonoBehaviour
             comCoachName.text = m_pCoachFriend.m_infoFriend.m_strManagerName;
         }
 
-        appCommon.appDataMain pAppDataMain = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)netCommon.COMMUNITY_TYPE.DATA_MAIN, 0);
+        appCommon.appDataMain pAppDataMain = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
         if (null == pAppDataMain)
         {
             appLog.LogError("appDataMain 정보가 없습니다.");
@@ -579,7 +579,7 @@ public class FriendItem : MonoBehaviour
         // 친구초대(인게임소유자)
         else if (FriendItemType == eFriendItem.FreindInvite_InGame)
         {
-            appCommon.appDataLogin pAppDataLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)netCommon.COMMUNITY_TYPE.DATA_Login, 0);
+            appCommon.appDataLogin pAppDataLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
             if (pAppDataLogin == null)
             {
                 appLog.LogError("appDataLogin를 볼러올수 없습니다.");
@@ -643,7 +643,7 @@ public class FriendItem : MonoBehaviour
         if (FriendItemType == eFriendItem.FreindRequest_Accept)
         {
             appLog.Log("친구수락 클릭!!");
-			appCommon.appDataLogin pDataLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)netCommon.COMMUNITY_TYPE.DATA_Login, 0);
+			appCommon.appDataLogin pDataLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 			if (pDataLogin == null)
 			{
 				appLog.LogError("appDataLogin를 볼러올수 없습니다.");
@@ -668,7 +668,7 @@ public class FriendItem : MonoBehaviour
         if (FriendItemType == eFriendItem.FreindRequest_Accept)
         {
             appLog.Log("친구거절 클릭!!");
-			appCommon.appDataLogin pDataLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)netCommon.COMMUNITY_TYPE.DATA_Login, 0);
+			appCommon.appDataLogin pDataLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 			if (pDataLogin == null)
 			{
 				appLog.LogError("appDataLogin를 볼러올수 없습니다.");
@@ -692,7 +692,7 @@ public class FriendItem : MonoBehaviour
         {
             appLog.Log("요청취소 클릭!!");
 
-            appCommon.appDataLogin pDataLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)netCommon.COMMUNITY_TYPE.DATA_Login, 0);
+            appCommon.appDataLogin pDataLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 			if (pDataLogin == null)
 			{
 				appLog.LogError("appDataLogin를 볼러올수 없습니다.");
@@ -722,7 +722,7 @@ public class FriendItem : MonoBehaviour
 
     private void SendPacket_FriendCancel()
     {
-        appCommon.appDataLogin pDataLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)netCommon.COMMUNITY_TYPE.DATA_Login, 0);
+        appCommon.appDataLogin pDataLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
         if (pDataLogin == null)
         {
             appLog.LogError("appDataLogin를 볼러올수 없습니다.");

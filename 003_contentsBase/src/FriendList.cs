@@ -71,7 +71,7 @@ public class FriendList : MonoBehaviour
         this.FriendListViewType = type;
 
         // Without coach data nothing is rebuilt and the previous grid stays on screen.
-        appCommon.appDataCoach pDataCoach = (appCommon.appDataCoach)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)appCommon.appDataHouse.eDataKey.COACH, (ulong)appCommon.appDataHouse.eDataOwner.DATA_USER_ALONE);
+        appCommon.appDataCoach pDataCoach = (appCommon.appDataCoach)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Coach, 0);
         if (pDataCoach == null)
         {
             appLog.LogError("appDataNextMatch 정보가 없습니다.");
@@ -101,7 +101,7 @@ public class FriendList : MonoBehaviour
                 appLog.LogError("예외타입 : " + this.FriendListViewType);
                 break;
         }
-        pDataCoach.m_listCoachFriend.Sort(new appCommon.CCoachFriendComparer(eSortType));
+        pDataCoach.m_listCoachFriend.Sort(new appCommon.CCoachFriendComparer(eSortType, true));
 
         // Only the label whose index equals the view type is fully opaque; the rest are dimmed to
         // half alpha.
@@ -200,7 +200,7 @@ public class FriendList : MonoBehaviour
 
         if (null != pTargetFriendItem)
         {
-            appCommon.appDataCoach pDataCoach = (appCommon.appDataCoach)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)appCommon.appDataHouse.eDataKey.COACH, (ulong)appCommon.appDataHouse.eDataOwner.DATA_USER_ALONE);
+            appCommon.appDataCoach pDataCoach = (appCommon.appDataCoach)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Coach, 0);
             if (pDataCoach == null)
             {
                 appLog.LogError("appDataNextMatch 정보가 없습니다.");

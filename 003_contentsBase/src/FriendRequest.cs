@@ -30,7 +30,7 @@ public class FriendRequest : MonoBehaviour
         UITopStateIcon.UIHelpType = appMgr.eUIHelpType.None;
 
         IsInit = true;
-        appCommon.appDataCoach pDataCoach = (appCommon.appDataCoach)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)appCommon.appDataHouse.eDataKey.COACH, (ulong)appCommon.appDataHouse.eDataOwner.DATA_USER_ALONE);
+        appCommon.appDataCoach pDataCoach = (appCommon.appDataCoach)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Coach, 0);
         if(pDataCoach == null)
         {
             appLog.LogError("appDataNextMatch 정보가 없습니다.");
@@ -193,7 +193,7 @@ public class FriendRequest : MonoBehaviour
 
         if (null != pTargetFriendItem)
         {
-            appCommon.appDataCoach pDataCoach = (appCommon.appDataCoach)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)appCommon.appDataHouse.eDataKey.COACH, (ulong)appCommon.appDataHouse.eDataOwner.DATA_USER_ALONE);
+            appCommon.appDataCoach pDataCoach = (appCommon.appDataCoach)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Coach, 0);
             if (pDataCoach == null)
             {
                 appLog.LogError("appDataNextMatch 정보가 없습니다.");

@@ -111,7 +111,7 @@ public class FriendSearchPopup : MonoBehaviour
 			return;
 		}
 
-		appCommon.appDataLogin pDataLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)appCommon.appDataHouse.eDataKey.LOGIN, (ulong)appCommon.appDataHouse.eDataOwner.DATA_USER_ALONE);
+		appCommon.appDataLogin pDataLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 		if( pDataLogin == null ) 
 		{
 			appLog.LogError("appDataLogin를 볼러올수 없습니다.");

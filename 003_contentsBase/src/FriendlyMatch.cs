@@ -368,7 +368,7 @@ public class FriendlyMatch : utilSingleTon<FriendlyMatch>
         appLog.LogWarning("m_recvStatusPacket.m_vecMatch1vs1Status : " + m_recvStatusPacket.m_vecMatch1vs1Status);
         appLog.LogWarning("m_recvStatusPacket.m_vecMatch1vs1Status.Length() : " + m_recvStatusPacket.m_vecMatch1vs1Status.Length());
 
-        appDataMain appMainData = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject(DATA_INFO.DATA_MAIN, 0); 
+        appDataMain appMainData = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0); 
         T_stMatch1vs1Status stMatch1vs1Status = (T_stMatch1vs1Status)m_recvStatusPacket.m_vecMatch1vs1Status[0];
 
         float fParam = theManagerBaseData.Instance.Method.GetConfigValue("match1vs1ResponseMinute");

@@ -12,12 +12,12 @@ public class GoToLeagueRankingProto : MonoBehaviour {
 	/// </summary>
 	void OnClick ()
 	{
-		appDataLogin pLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject ((int)EVT_APP_DATA.LOGIN, 0);
+		appDataLogin pLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject ((int)eTableData.eTable_Login, 0);
 
 		if (null == pLogin)
 			return;
 
-		appDataMain pApp = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject ((int)EVT_APP_DATA.APP, 0);
+		appDataMain pApp = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject ((int)eTableData.eTable_Main, 0);
 
 		if (null == pApp)
 			return;

@@ -8,7 +8,7 @@ public class GoToLeagueScheduleProto : MonoBehaviour {
 
 	void OnClick ()
 	{
-		appDataLogin pLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject ((int)EVT_APP_DATA.LOGIN, 0);
+		appDataLogin pLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject ((int)eTableData.eTable_Login, 0);
 
 		if (null == pLogin)
 			return;

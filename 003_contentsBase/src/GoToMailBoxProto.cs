@@ -8,7 +8,7 @@ public class GoToMailBoxProto : MonoBehaviour {
 
 	void OnClick ()
 	{
-		appDataLogin pLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject ((int)EVT_APP_DATA.LOGIN, 0);
+		appDataLogin pLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject ((int)eTableData.eTable_Login, 0);
 
 		// Without login data there is no user serial to route the request, so the click is logged
 		// and ignored.

@@ -1,5 +1,6 @@
 using UnityEngine;
 using appMgr;
+using netCommon;
 using utilCommon;
 using appCommon;
 using appMatch;
@@ -9,7 +10,7 @@ public class GoToMatchProto : MonoBehaviour {
 
 	void OnClick ()
 	{
-		appDataNextMatch pData = (appDataNextMatch)theManagerThirdParty.Instance.DataHouse.GetObject ((int)EVT_APP_DATA.NEXT_MATCH, 0);
+		appDataNextMatch pData = (appDataNextMatch)theManagerThirdParty.Instance.DataHouse.GetObject ((int)eTableData.eTable_NextMatch, 0);
 
 		if (null == pData)
 			return;
@@ -23,7 +24,7 @@ public class GoToMatchProto : MonoBehaviour {
 		// serials.
 		bool bHome = pData.m_stNextMatchHomeTeamInfo.m_strTeamName == appDataMgr.Instance.m_pTeamBasicData.m_stTeamBasic.m_strTeamName;
 
-		MatchDataMgr.Instance.m_eHometownType = bHome ? E_HometownType.HomeTown : E_HometownType.AwayTown;
+		MatchDataMgr.Instance.m_eHometownType = bHome ? E_HometownType.Home : E_HometownType.Away;
 		MatchDataMgr.Instance.MatchStartTime = pData.m_stNextMatchInfo.m_timeMatchStart;
 		// Zeroed along with the other match settings before the match prefab is attached.
 		MatchDataMgr.Instance.m_fPacketLastReceiveTime = 0;

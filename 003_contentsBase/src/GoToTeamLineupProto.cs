@@ -9,7 +9,7 @@ public class GoToTeamLineupProto : MonoBehaviour {
 
 	void OnClick ()
 	{
-		appDataLogin pLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject ((int)EVT_APP_DATA.LOGIN, 0);
+		appDataLogin pLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject ((int)eTableData.eTable_Login, 0);
 
 		if (pLogin == null)
 		{
@@ -21,7 +21,7 @@ public class GoToTeamLineupProto : MonoBehaviour {
 		// flag.
 		if (false == appUIMgr.Instance.m_flagSendPlayerList)
 		{
-			appDataPlayer pData = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject ((int)EVT_APP_DATA.PLAYER_LIST, 0);
+			appDataPlayer pData = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject ((int)eTableData.eTable_Player, 0);
 
 			if (null != pData)
 			{

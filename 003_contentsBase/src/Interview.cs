@@ -77,7 +77,7 @@ public class Interview : MonoBehaviour
         ChangeKind(1);
 
         //엠블럼 변경
-        appDataTeamBasic teamBasic = (appDataTeamBasic)utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(appCommon.commonDataDefine.eDataIndexMainRecv.eDataIndexMainRecv_TeamBasic);
+        appDataTeamBasic teamBasic = (appDataTeamBasic)utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0);
 
         if (teamBasic == null)
         {
@@ -90,7 +90,7 @@ public class Interview : MonoBehaviour
 
     public void Init_TeamMembers()
     {
-        appCommon.appDataPlayer playerData = (appCommon.appDataPlayer)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(commonDataDefine.eDataIndexMainRecv.eDataIndexMainRecv_Player);
+        appCommon.appDataPlayer playerData = (appCommon.appDataPlayer)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Player, 0);
 
         if (playerData == null)
         {
@@ -216,7 +216,7 @@ public class Interview : MonoBehaviour
         int nMyPlayer = 0;
         int nMyCoach = 0;
 
-        appCommon.appDataPlayer playerData = (appCommon.appDataPlayer)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(commonDataDefine.eDataIndexMainRecv.eDataIndexMainRecv_Player);
+        appCommon.appDataPlayer playerData = (appCommon.appDataPlayer)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Player, 0);
 
         if (playerData == null)
         {
@@ -244,7 +244,7 @@ public class Interview : MonoBehaviour
         comTopBtnValue1.text = nMyPlayer.ToString();
         comTopBtnValue2.text = nMyCoach.ToString();
 
-        appCommon.appDataMain dataMain = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(commonDataDefine.eDataIndexMainRecv.eDataIndexMainRecv_Main);
+        appCommon.appDataMain dataMain = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
         if(dataMain == null)
         {
             appLog.LogError( "appDataMain 정보가 없습니다.");
@@ -300,7 +300,7 @@ public class Interview : MonoBehaviour
     /// </summary>
     void OnDestroy()
     {
-        appCommon.appDataPlayer playerData = (appCommon.appDataPlayer)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(commonDataDefine.eDataIndexMainRecv.eDataIndexMainRecv_Player);
+        appCommon.appDataPlayer playerData = (appCommon.appDataPlayer)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Player, 0);
 
         if (playerData == null)
         {
@@ -324,14 +324,14 @@ public class Interview : MonoBehaviour
         comSelectItem = gob.GetComponent<InterviewItem>();
 
 
-        appCommon.appDataInterview interviewData = (appCommon.appDataInterview)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(commonDataDefine.eDataIndexMainRecv.eDataIndexMainRecv_Interview);
+        appCommon.appDataInterview interviewData = (appCommon.appDataInterview)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Interview, 0);
         if (interviewData == null)
         {
             appLog.LogError("appDataInterview 정보가 없습니다.");
             return;
         }
 
-        appCommon.appDataLogin loginData = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(commonDataDefine.eDataIndexMainRecv.eDataIndexMainRecv_Login);
+        appCommon.appDataLogin loginData = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
         if (loginData == null)
         {
             appLog.LogError("appDataLogin를 볼러올수 없습니다.");
@@ -343,7 +343,7 @@ public class Interview : MonoBehaviour
         UIDefineInfo.AddLoadingPage(5.0f);
 
         // 로그인 정보 얻어오기
-        appCommon.appDataLogin pLoginInfo = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(commonDataDefine.eDataIndexMainRecv.eDataIndexMainRecv_Login);
+        appCommon.appDataLogin pLoginInfo = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
         if (pLoginInfo == null)
         {
             appLog.LogError("CLoadSceneTeamLineUp::ChangeScene() 로그인서버 정보 얻어오기 실패");
@@ -383,13 +383,13 @@ public class Interview : MonoBehaviour
         {
             if (pPlayerInfo == null)
             {
-                appCommon.appDataPlayer pPlayerData = (appDataPlayer)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(appCommon.commonDataDefine.eDataIndexMainRecv.eDataIndexMainRecv_Player);
+                appCommon.appDataPlayer pPlayerData = (appDataPlayer)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Player, 0);
                 pPlayerInfo = pPlayerData.m_pSelectedPlayerInfo;
             }
 
             comSelectIn.SetData(pPlayerInfo);
         }
-        appCommon.appDataInterview interviewData = (appCommon.appDataInterview)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(commonDataDefine.eDataIndexMainRecv.eDataIndexMainRecv_Interview);
+        appCommon.appDataInterview interviewData = (appCommon.appDataInterview)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Interview, 0);
 
         // Label reads "<key> remaining/max ", e.g. with 2 left of 3 it becomes
         // "$KeyString:UI_AddList_37 2/3 ".
@@ -486,7 +486,7 @@ public class Interview : MonoBehaviour
     void DoInterviewBtnClicked()
     {
         
-        appCommon.appDataInterview interviewData = (appCommon.appDataInterview)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(commonDataDefine.eDataIndexMainRecv.eDataIndexMainRecv_Interview);
+        appCommon.appDataInterview interviewData = (appCommon.appDataInterview)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Interview, 0);
 
         // With no talks left, this returns before the loading page so nothing blocks the screen.
         if (interviewData.GetRealInterviewCount() == 0)
@@ -496,7 +496,7 @@ public class Interview : MonoBehaviour
         }
 
         // 로그인 정보 얻어오기
-        appCommon.appDataLogin pLoginInfo = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(commonDataDefine.eDataIndexMainRecv.eDataIndexMainRecv_Login);
+        appCommon.appDataLogin pLoginInfo = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
         if (pLoginInfo == null)
         {
             appLog.LogError("CLoadSceneTeamLineUp::ChangeScene() 로그인서버 정보 얻어오기 실패");
@@ -525,7 +525,7 @@ public class Interview : MonoBehaviour
     /// </summary>
     void RecoverClicked()
     {
-        appDataLogin pLoginInfo = (appCommon.appDataLogin)utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(commonDataDefine.eDataIndexMainRecv.eDataIndexMainRecv_Login);
+        appDataLogin pLoginInfo = (appCommon.appDataLogin)utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
         if (pLoginInfo == null)
         {
             appLog.LogError("appDataLogin를 볼러올수 없습니다.");

@@ -5,8 +5,6 @@ using appMgr;
 using appCommon;
 using contentsBase;
 using utilCommon;
-using enPageAction = InterviewUIMgr.enPageAction;
-using enSceneName = appCommon.enSceneName;
 
 public class InterviewHistoryItem : MonoBehaviour {
 
@@ -80,14 +78,14 @@ public class InterviewHistoryItem : MonoBehaviour {
 	{
 		appLog.LogWarning("SaveHistoryClicked");
 
-        appDataLogin pLoginData = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eDataType.Login);
+        appDataLogin pLoginData = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 		if(null == pLoginData) 
 		{
 			appLog.LogError("CLoadSceneTeamLineUp::ChangeScene() 로그인서버 보낼 고유정보 없음");
 			return;
 		}
 
-		appDataInterview pDataInterview  = (appDataInterview)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eDataType.Interview);
+		appDataInterview pDataInterview  = (appDataInterview)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Interview, 0);
 		if(null == pDataInterview)
 		{
 			appLog.LogError("appDataInterview 정보가 없습니다.");

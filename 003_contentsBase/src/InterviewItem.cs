@@ -29,7 +29,7 @@ public class InterviewItem : MonoBehaviour
 
         eLocationPlayer location = UIDefineInfo.GetPlayerTacticsLocation(pPlayerData.m_stPlayerInfoBasic.m_serialPlayer);
         
-        if (pPlayerData.m_eStatusPlayer == eStatusPlayer.ePlayerStatus_Enmpty)
+        if (pPlayerData.m_eStatusPlayer == eStatusPlayer.eStatusPlayer_Invalid)
         {
             SetEmpty(true);
             SetLineupData(pPlayerData);

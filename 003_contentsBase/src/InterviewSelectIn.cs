@@ -103,7 +103,7 @@ public class InterviewSelectIn : MonoBehaviour
 
         UIDefineInfo.ClearChild(gobHistoryListGrid);
 
-        appDataInterview interviewData = (appCommon.appDataInterview)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(commonDataDefine.eDataIndexMainRecv.eDataIndexMainRecv_Interview);
+        appDataInterview interviewData = (appCommon.appDataInterview)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Interview, 0);
 
         // History rows are numbered from 1 in list order.
         int count = 1;

@@ -179,7 +179,7 @@ public class InterviewTalk : MonoBehaviour
             {
                 // Used when the Interview UI has no selected item; if no player data exists
                 // pPlayerInfoBuf stays null and the next read throws.
-                appDataPlayer pDataPlayer = (appDataPlayer)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( (int)netCommon.SOCKET_OBJECT_TYPE.TYPE_Player );
+                appDataPlayer pDataPlayer = (appDataPlayer)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Player, 0);
                 if (null != pDataPlayer)
                 {
                     //�����ü
@@ -209,7 +209,7 @@ public class InterviewTalk : MonoBehaviour
         else
         {
             //�۾�: �������� ������ ������
-            appDataTeamBasic pDataTeamBasic = ( appDataTeamBasic )utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( (int)netCommon.SOCKET_OBJECT_TYPE.TYPE_TeamBasic );
+            appDataTeamBasic pDataTeamBasic = ( appDataTeamBasic )utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0);
             if (null == pDataTeamBasic)
             {
                 appLog.LogError("appDataTeamBasic�� �����ü� �����ϴ�.");
@@ -281,7 +281,7 @@ public class InterviewTalk : MonoBehaviour
         pTalkAnswerItem = showItem;
 
         //�۾�: ����ü ����
-        appDataTeamBasic pDataTeamBasic = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)netCommon.SOCKET_OBJECT_TYPE.TYPE_TeamBasic);
+        appDataTeamBasic pDataTeamBasic = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0);
         if (null == pDataTeamBasic)
         {
             appLog.LogError("appDataTeamBasic�� �����ü� �����ϴ�.");
@@ -374,14 +374,14 @@ public class InterviewTalk : MonoBehaviour
             pTalkAnswerItem.gobAnswerB.GetComponent<BoxCollider>().enabled = false;
         }
 
-		appCommon.appDataLogin pDataLogin = (appCommon.appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)netCommon.SOCKET_OBJECT_TYPE.TYPE_Login);
+		appCommon.appDataLogin pDataLogin = (appCommon.appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 		if (null == pDataLogin)
 		{
 			appLog.LogError("CLoadSceneTeamLineUp::ChangeScene() �α��μ��� ���� �������� ����");
 			return;
 		}
         //�۾�: ������ ���� ������
-        appCommon.appDataInterview pDataInterview = (appCommon.appDataInterview)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)netCommon.SOCKET_OBJECT_TYPE.TYPE_Interview);
+        appCommon.appDataInterview pDataInterview = (appCommon.appDataInterview)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Interview, 0);
         
 		// pDataInterview is used without a null check, so the interview data must already be
 		// loaded.

@@ -24,7 +24,7 @@ public class ItemEventFormationTwoSide : ItemEvent
 
 		if (utilSingleTon<appUIMgr>.Instance.m_flagWorldNationsCup)
 		{
-			TeamLineUp teamLineUpUI = utilSingleTon<appUIMgr>.Instance.GetUI (eUIType.TeamLineUp).GetComponent<TeamLineUp> ();
+			SquadUI teamLineUpUI = utilSingleTon<appUIMgr>.Instance.GetUI (eUIType.TeamLineUp).GetComponent<SquadUI> ();
 
 			// The formation base panel is created on demand; AddFormationBase is only called when
 			// no panel exists yet.
@@ -90,15 +90,15 @@ public class ItemEventFormationTwoSide : ItemEvent
 
 			if (utilSingleTon<appUIMgr>.Instance.m_flagWorldNationsCup)
 			{
-				teamLineUp.GetComponent<TeamLineUp> ().comTeamLineUpFormationMain.m_pCurPlayerInfoSmall = GetComponent<PlayerInfoSmall> ();
+				teamLineUp.GetComponent<SquadUI> ().comTeamLineUpFormationMain.m_pCurPlayerInfoSmall = GetComponent<PlayerInfoSmall> ();
 				// Opens the detail view for this player at z = -300 and records this card as the
 				// current one beforehand, so later detail changes can target it.
-				teamLineUp.GetComponent<TeamLineUp> ().SetPlayerInfo (playerInfo, new Vector3 (0, 0, -300), true);
+				teamLineUp.GetComponent<SquadUI> ().SetPlayerInfo (playerInfo, new Vector3 (0, 0, -300), true, null);
 			}
 			else
 			{
 				teamLineUp.GetComponent<TacticsUI> ().comTeamLineUpFormationMain.m_pCurPlayerInfoSmall = GetComponent<PlayerInfoSmall> ();
-				teamLineUp.GetComponent<TacticsUI> ().SetPlayerInfo (playerInfo, new Vector3 (0, 0, -300), true);
+				teamLineUp.GetComponent<TacticsUI> ().SetPlayerInfo (playerInfo, new Vector3 (0, 0, -300), true, null);
 			}
 		}
 		// 정보창 보여주고 정보 변경
@@ -112,7 +112,7 @@ public class ItemEventFormationTwoSide : ItemEvent
 
 		if (utilSingleTon<appUIMgr>.Instance.m_flagWorldNationsCup)
 		{
-			TeamLineUp teamLineUpUI = utilSingleTon<appUIMgr>.Instance.GetUI (eUIType.TeamLineUp).GetComponent<TeamLineUp> ();
+			SquadUI teamLineUpUI = utilSingleTon<appUIMgr>.Instance.GetUI (eUIType.TeamLineUp).GetComponent<SquadUI> ();
 			// 선수 숨기기 보이기 처리
 			Vector3 oriPosition = teamLineUpUI.comTeamLineUpFormationMain.oriPosition;
 			// Hide and show use different thresholds: the list hides once the card is more than
@@ -166,7 +166,7 @@ public class ItemEventFormationTwoSide : ItemEvent
 
 		if (utilSingleTon<appUIMgr>.Instance.m_flagWorldNationsCup)
 		{
-			TeamLineUp teamLineUpUI = utilSingleTon<appUIMgr>.Instance.GetUI (eUIType.TeamLineUp).GetComponent<TeamLineUp> ();
+			SquadUI teamLineUpUI = utilSingleTon<appUIMgr>.Instance.GetUI (eUIType.TeamLineUp).GetComponent<SquadUI> ();
 
 			if (IsPress)
 			{
@@ -237,7 +237,7 @@ public class ItemEventFormationTwoSide : ItemEvent
 
 		GameObject foramtionBase = null;
 		if (utilSingleTon<appUIMgr>.Instance.m_flagWorldNationsCup)
-			foramtionBase = utilSingleTon<appUIMgr>.Instance.GetUI (eUIType.TeamLineUp).GetComponent<TeamLineUp> ().comTeamLineUpFormationMain.gobForamtionBasePanel;
+			foramtionBase = utilSingleTon<appUIMgr>.Instance.GetUI (eUIType.TeamLineUp).GetComponent<SquadUI> ().comTeamLineUpFormationMain.gobForamtionBasePanel;
 		else
 			foramtionBase = utilSingleTon<appUIMgr>.Instance.GetUI (eUIType.Tactics).GetComponent<TacticsUI> ().comTeamLineUpFormationMain.gobForamtionBasePanel;
 
@@ -255,7 +255,7 @@ public class ItemEventFormationTwoSide : ItemEvent
 
 		if (utilSingleTon<appUIMgr>.Instance.m_flagWorldNationsCup)
 		{
-			TeamLineUp teamLineUpUI = utilSingleTon<appUIMgr>.Instance.GetUI (eUIType.TeamLineUp).GetComponent<TeamLineUp> ();
+			SquadUI teamLineUpUI = utilSingleTon<appUIMgr>.Instance.GetUI (eUIType.TeamLineUp).GetComponent<SquadUI> ();
 			teamLineUpUI.PlayerSwap (dragPlayer, dropPlayer);
 			teamLineUpUI.UpdateUI_TeamWork ();
 		}

@@ -27,7 +27,7 @@ public class ItemEventMember : ItemEvent
             // World Nations Cup
             /////////////////////////////////////////////////////////
 
-            TeamLineUp comTeamLineUp = appMgr.appUIMgr.Instance.GetUI( appMgr.eUIType.TeamLineUp ).GetComponent<TeamLineUp>() ;
+            SquadUI comTeamLineUp = appMgr.appUIMgr.Instance.GetUI( appMgr.eUIType.TeamLineUp ).GetComponent<SquadUI>() ;
             comTeamLineUp.gobTeamMembersPickItem.SetActive( true ) ;
             // The player data lives on the TeamMembersItem of the first child, and the drag image
             // shares that layout.
@@ -69,7 +69,7 @@ public class ItemEventMember : ItemEvent
             /////////////////////////////////////////////////////////
             // World Nations Cup
             /////////////////////////////////////////////////////////
-            appMgr.appUIMgr.Instance.GetUI( appMgr.eUIType.TeamLineUp ).GetComponent<TeamLineUp>().SetPlayerInfo( playerInfo, new Vector3( 0.0f, 0.0f, -300.0f), true, gameObject );
+            appMgr.appUIMgr.Instance.GetUI( appMgr.eUIType.TeamLineUp ).GetComponent<SquadUI>().SetPlayerInfo( playerInfo, new Vector3( 0.0f, 0.0f, -300.0f), true, gameObject );
         }
         else
         {
@@ -130,7 +130,7 @@ public class ItemEventMember : ItemEvent
         if(appMgr.appUIMgr.Instance.m_flagWorldNationsCup)
         {
             // World Nations Cup
-            TeamLineUp comTeamLineUp = appMgr.appUIMgr.Instance.GetUI( appMgr.eUIType.TeamLineUp ).GetComponent<TeamLineUp>() ;
+            SquadUI comTeamLineUp = appMgr.appUIMgr.Instance.GetUI( appMgr.eUIType.TeamLineUp ).GetComponent<SquadUI>() ;
             comTeamLineUp.PlayerSwap( pickSerial, targetSerial ) ;
             comTeamLineUp.UpdateUI_TeamWork() ;
             appLog.Log( "충돌체 false" ) ;
@@ -157,7 +157,7 @@ public class ItemEventMember : ItemEvent
     {
         if( appMgr.appUIMgr.Instance.m_flagWorldNationsCup == true )
         {
-            TeamLineUp comTeamLineUp = appMgr.appUIMgr.Instance.GetUI( appMgr.eUIType.TeamLineUp ).GetComponent<TeamLineUp>() ;
+            SquadUI comTeamLineUp = appMgr.appUIMgr.Instance.GetUI( appMgr.eUIType.TeamLineUp ).GetComponent<SquadUI>() ;
 
             if( ( comTeamLineUp.eTeamLineupPlayerKind == contentsBase.ePlayerKind.ePlayerKind_2 ) || ( null != GameObject.Find( "pnl_FormationPopup(Clone)" ) ) )
             {
@@ -165,7 +165,7 @@ public class ItemEventMember : ItemEvent
             }
 
             GameObject objPrefab = ( GameObject )utilCommon.utilSingleTon<appMgr.appResMgr>.Instance.GetResource( "pnl_FormationPopup" , "Prefabs" , appMgr.appResMgr.eResourceType.eResourceType_Local , appMgr.appResMgr.eResourceLoadType.eResourceLoadType_Direct ) as GameObject ;
-            GameObject objPanel  = appMgr.appUIMgr.Instance.GetUI( appMgr.eUIType.TeamLineUp ).GetComponent<TeamLineUp>().gobTeamMembersPanel ;
+            GameObject objPanel  = appMgr.appUIMgr.Instance.GetUI( appMgr.eUIType.TeamLineUp ).GetComponent<SquadUI>().gobTeamMembersPanel ;
             GameObject objAdd    = NGUITools.AddChild( objPanel , objPrefab ) ;
             // The popup gets this item so it can report back to the slot that opened it.
             objAdd.GetComponent<FormationPopup>().SetData( gameObject ) ;

@@ -27,8 +27,8 @@ public class ItemEventSelect : ItemEvent
 
         if(appMgr.appUIMgr.Instance.m_flagWorldNationsCup == true)
         {
-            appMgr.appUIMgr.Instance.GetUI( appMgr.eUIType.TeamLineUp ).GetComponent<TeamLineUp>().SetPlayerInfo( playerInfo, new Vector3( 0.0f, 0.0f, -300.0f), true, null );
-            appMgr.appUIMgr.Instance.GetUI( appMgr.eUIType.TeamLineUp ).GetComponent<TeamLineUp>().comTeamLineUpPlayerSelectMain.m_pCurPlayerInfoSmall = GetComponent<PlayerInfoSmall>() ;
+            appMgr.appUIMgr.Instance.GetUI( appMgr.eUIType.TeamLineUp ).GetComponent<SquadUI>().SetPlayerInfo( playerInfo, new Vector3( 0.0f, 0.0f, -300.0f), true, null );
+            appMgr.appUIMgr.Instance.GetUI( appMgr.eUIType.TeamLineUp ).GetComponent<SquadUI>().comTeamLineUpPlayerSelectMain.m_pCurPlayerInfoSmall = GetComponent<PlayerInfoSmall>() ;
         }
         else
         {

@@ -40,7 +40,7 @@ public class ItemEventSelectOneSide : MonoBehaviour
 
 		appLog.Log("ItemEventSelectOneSide - 3");
 
-		appCommon.appDataPlayer appDataPlayer = (utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(appCommon.applicationData.eApplicationDataKind.ePlayer, 0L) as appCommon.appDataPlayer) ;
+		appCommon.appDataPlayer appDataPlayer = (utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Player, 0L) as appCommon.appDataPlayer) ;
 
 		if(null == appDataPlayer)
 		{
@@ -147,7 +147,7 @@ public class ItemEventSelectOneSide : MonoBehaviour
 		{
 			if(appMgr.appUIMgr.Instance.m_flagWorldNationsCup == true)
 			{
-				appMgr.appUIMgr.Instance.GetUI( appMgr.eUIType.TeamLineUp ).GetComponent<TeamLineUp>().SetPlayerInfo( pickStPlayerInfo, new Vector3( 0.0f, 0.0f, -300.0f), true, null );
+				appMgr.appUIMgr.Instance.GetUI( appMgr.eUIType.TeamLineUp ).GetComponent<SquadUI>().SetPlayerInfo( pickStPlayerInfo, new Vector3( 0.0f, 0.0f, -300.0f), true, null );
 			}
 			else
 			{
@@ -180,7 +180,7 @@ public class ItemEventSelectOneSide : MonoBehaviour
 
 		gobName.SetActive(true);
 
-		appCommon.appDataPlayer appDataPlayer = (utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(appCommon.applicationData.eApplicationDataKind.ePlayer, 0L) as appCommon.appDataPlayer) ;
+		appCommon.appDataPlayer appDataPlayer = (utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Player, 0L) as appCommon.appDataPlayer) ;
 
 		if(null == appDataPlayer)
 		{

@@ -48,8 +48,8 @@ public class ItemShopCoach : MonoBehaviour
 
 		hdShopGoodsDisplay hdtemp = new hdShopGoodsDisplay();
 
-		appDataMain dataMain = utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(appCommon.DATA.DATA_MAIN, 0) as appDataMain;
-		appDataTeamBasic dataTeam = utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(appCommon.DATA.DATA_TEAM_BASIC, 0) as appDataTeamBasic;
+		appDataMain dataMain = utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0) as appDataMain;
+		appDataTeamBasic dataTeam = utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0) as appDataTeamBasic;
 
 		// Local time is converted once, so every sell and discount window below is compared
 		// against the same instant.

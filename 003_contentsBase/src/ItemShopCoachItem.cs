@@ -82,10 +82,10 @@ public class ItemShopCoachItem : MonoBehaviour
 			}
 		}
 
-		appCommon.appDataTeamBasic pDataTeam = utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(appCommon.DATA.DATA_TEAM_BASIC, 0) as appCommon.appDataTeamBasic;
+		appCommon.appDataTeamBasic pDataTeam = utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0) as appCommon.appDataTeamBasic;
 		if (pDataTeam == null)
 		{
-			utilCommon.appLog.LogError("appDataTeamBasic 없음이 없습니다");
+			appLog.LogError("appDataTeamBasic 없음이 없습니다");
 			return;
 		}
 		
@@ -193,7 +193,7 @@ public class ItemShopCoachItem : MonoBehaviour
 			ItemShopScene itemshop = ss.GetComponent<ItemShopScene>();
 			if (itemshop != null)
 			{
-				appDataMain pDataMain = utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(appCommon.DATA.DATA_MAIN, 0) as appDataMain;
+				appDataMain pDataMain = utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0) as appDataMain;
 				if (pDataMain != null)
 				{
 					pDataMain.m_nShopMoveSaveTab = 5;

@@ -103,8 +103,8 @@ public class ItemShopEmblem : MonoReusableItemSetter {
 
         List<IBaseData> linkedGoodsDisplay = listEmblem[iIndex].m_linkShopGoods.GetLinked();
 
-        appCommon.appDataMain dataMain = (appCommon.appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(eDATA_HOUSE_TYPE.eDATA_HOUSE_TYPE_MAIN, 0);
-        appCommon.appDataTeamBasic teamBasic = (appCommon.appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(eDATA_HOUSE_TYPE.eDATA_HOUSE_TYPE_TEAM_BASIC, 0);
+        appCommon.appDataMain dataMain = (appCommon.appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
+        appCommon.appDataTeamBasic teamBasic = (appCommon.appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0);
 
         DateTime localDateTime = DateTime.Now;
         T_MINIDATETIME localMinidate; T_MINIDATETIME.Datetime2Minidate(ref localDateTime, out localMinidate);

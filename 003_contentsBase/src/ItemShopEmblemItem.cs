@@ -87,7 +87,7 @@ public class ItemShopEmblemItem : MonoBehaviour {
                 is_scene.m_pCurOwnedEmblem = this;
         }
 
-        appCommon.appDataTeamBasic teamBasic = (appCommon.appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(eDATA_HOUSE_TYPE.eDATA_HOUSE_TYPE_TEAM_BASIC, 0);
+        appCommon.appDataTeamBasic teamBasic = (appCommon.appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0);
         if (null == teamBasic)
         {
             appLog.LogError("appDataTeamBasic 정보가 없습니다");
@@ -223,7 +223,7 @@ public class ItemShopEmblemItem : MonoBehaviour {
             if (is_scene != null)
             {
 
-                appDataMain mainData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(eDATA_HOUSE_TYPE.eDATA_HOUSE_TYPE_MAIN, 0);
+                appDataMain mainData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
                 if (null != mainData)
                 {
                     // Tab 5 is what the shop navigation reads after SelectNaviFromOut.

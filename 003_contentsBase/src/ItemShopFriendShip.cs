@@ -51,8 +51,8 @@ public class ItemShopFriendShip : MonoBehaviour
 		}
 
 		hdShopGoodsDisplay tmp = new hdShopGoodsDisplay();
-		appDataMain theShopMainData = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( 16 ) as appDataMain;
-		appDataTeamBasic theTeamBasic = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( 3 ) as appDataTeamBasic;
+		appDataMain theShopMainData = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( 16, 0 ) as appDataMain;
+		appDataTeamBasic theTeamBasic = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( 3, 0 ) as appDataTeamBasic;
 
 		T_MINIDATETIME date;
 		System.DateTime sysdate = System.DateTime.Now ;

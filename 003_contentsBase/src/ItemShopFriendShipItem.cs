@@ -67,7 +67,7 @@ public class ItemShopFriendShipItem : MonoBehaviour
 			}
 		}
 
-        appDataTeamBasic theTeamBasic = utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject( 3 ) as appDataTeamBasic;
+        appDataTeamBasic theTeamBasic = utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject( 3, 0 ) as appDataTeamBasic;
         if( null == theTeamBasic )
         {
             appLog.LogError( "appDataTeamBasic 정보가 없습니다" );

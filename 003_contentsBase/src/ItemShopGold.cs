@@ -47,8 +47,8 @@ public class ItemShopGold : MonoBehaviour
 		if( ltData.Count <= 0 ) return;
 
 		hdShopGoodsDisplay tempData = new hdShopGoodsDisplay();
-		appCommon.appDataMain pData = utilSingleTon< netCommon.theManagerThirdParty >.Instance.DataHouse.GetObject( DataType.DATA_MAIN, 0 ) as appDataMain;
-		appDataTeamBasic pDataTeamBasic = utilSingleTon< netCommon.theManagerThirdParty >.Instance.DataHouse.GetObject( DataType.DATA_BASIC, 0 ) as appDataTeamBasic;
+		appCommon.appDataMain pData = utilSingleTon< netCommon.theManagerThirdParty >.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0 ) as appDataMain;
+		appDataTeamBasic pDataTeamBasic = utilSingleTon< netCommon.theManagerThirdParty >.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0 ) as appDataTeamBasic;
 
 		System.DateTime timeNow = System.DateTime.Now;
 

@@ -81,7 +81,7 @@ public class ItemShopGoldItem : MonoBehaviour
             
         // Balances come from the team record. Without it no popup opens, but the once-flag above
         // is already set.
-        appDataTeamBasic pDataTeamBasic = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject(portDataBaseType.DataBaseType_Team, 0);
+        appDataTeamBasic pDataTeamBasic = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0);
         if (pDataTeamBasic == null)
         {
             appLog.LogError("appDataTeamBasic 정보가 없습니다");
@@ -181,7 +181,7 @@ public class ItemShopGoldItem : MonoBehaviour
             ItemShopScene pItemShopScene = pItemShopSceneObj.GetComponent<ItemShopScene>();
             if (pItemShopScene != null)
             {
-                appDataMain pDataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject(portDataBaseType.DataBaseType_Main, 0);
+                appDataMain pDataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
                 if (pDataMain != null)
                 {
                     // Tab 5 must be stored before SelectNaviFromOut runs, because that call reads

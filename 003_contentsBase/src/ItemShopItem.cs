@@ -81,7 +81,7 @@ public class ItemShopItem : MonoBehaviour
 
         appLog.Log("OnClickBuyButton         m_hdItemData.GetIndex() : " + m_hdItemData.GetIndex());
 
-        appDataTeamBasic pDataTeamBasic = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject(portDataBaseType.DataBaseType_Team, 0);
+        appDataTeamBasic pDataTeamBasic = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0);
         if (pDataTeamBasic == null)
         {
             appLog.LogError("appDataTeamBasic 정보가 없습니다");
@@ -131,7 +131,7 @@ public class ItemShopItem : MonoBehaviour
     /// </summary>
     private bool CheckLack()      // 재화부족체크
     {
-        appDataTeamBasic pDataTeamBasic = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject(portDataBaseType.DataBaseType_Team, 0);
+        appDataTeamBasic pDataTeamBasic = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0);
         if (pDataTeamBasic == null)
         {
             appLog.LogError("appDataTeamBasic 정보가 없습니다");

@@ -65,8 +65,8 @@ public class ItemShopPage : MonoReusableItemSetter
         bool isOwned = false;
         List<IBaseData> listServer = listItem[iIndex].m_linkShopGoods.GetLinked();
 
-        appDataMain appReource = theManagerThirdParty.Instance.DataHouse.GetObject(appDataDefine.eDataType.AppDataMain, 0) as appDataMain;
-        appDataTeamBasic appTeamInfo = theManagerThirdParty.Instance.DataHouse.GetObject(appDataDefine.eDataType.AppDataTeamBasic, 0) as appDataTeamBasic;
+        appDataMain appReource = theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0) as appDataMain;
+        appDataTeamBasic appTeamInfo = theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0) as appDataTeamBasic;
 
         System.DateTime now = System.DateTime.Now;
         T_MINIDATETIME NowMinidate;

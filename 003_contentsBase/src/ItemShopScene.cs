@@ -103,7 +103,7 @@ public class ItemShopScene : MonoBehaviour
 
     public void SelectNaviFromOut()
     {
-        appDataMain tpDataMain = utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(eTHIRD_DATA.TD_Main, 0) as appDataMain;
+        appDataMain tpDataMain = utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0) as appDataMain;
 
         m_nSetNavigationTab = tpDataMain.m_nShopMoveSaveTab;
 
@@ -200,7 +200,7 @@ public class ItemShopScene : MonoBehaviour
     /// </summary>
     void GetOwnedList()
     {
-        appDataLogin pLogInData = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(eTHIRD_DATA.TD_LOGIN, 0);
+        appDataLogin pLogInData = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 
         CPT_TEAM_UB_RQ_UNI_EM_LIST sendPacket = new CPT_TEAM_UB_RQ_UNI_EM_LIST();
         sendPacket.m_keyRoute = pLogInData.m_serialUser;
@@ -209,7 +209,7 @@ public class ItemShopScene : MonoBehaviour
         appLog.Log("CPT_TEAM_UB_RQ_UNI_EM_LIST ����");
         utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(sendPacket, SERVER_TYPE.SERVER_Lobby);
 
-        appDataLogin pLogInData2 = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(eTHIRD_DATA.TD_LOGIN, 0);
+        appDataLogin pLogInData2 = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 
         if (pLogInData2 != null)
         {
@@ -365,7 +365,7 @@ public class ItemShopScene : MonoBehaviour
         // The items are built before the team-data checks, so the list still appears even when
         // balance data is missing and the method returns early.
         m_pItemShopPage.MakeItem();
-        appDataTeamBasic pTeamBasicData = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(eTHIRD_DATA.TD_TEAM_BASIC, 0);
+        appDataTeamBasic pTeamBasicData = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0);
         if (null == pTeamBasicData)
         {
             appLog.LogError("appDataTeamBasic ������ �����ϴ�");
@@ -420,14 +420,14 @@ public class ItemShopScene : MonoBehaviour
     void BackBtnClick()
     {
         appLog.Log("BackBtnClick");
-        appDataTeamInfoMe pTeamInfoMe = (appDataTeamInfoMe)utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(eTHIRD_DATA.TD_TEAM_INFOME, 0);
+        appDataTeamInfoMe pTeamInfoMe = (appDataTeamInfoMe)utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamInfoMe, 0);
         appLog.Log(pTeamInfoMe);
         if (null != pTeamInfoMe)
         {
             pTeamInfoMe.ClearAll();
         }
 
-        appDataInven pInvenData = (appDataInven)utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(eTHIRD_DATA.TD_INVEN, 0);
+        appDataInven pInvenData = (appDataInven)utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Inven, 0);
         if (null != pInvenData)
         {
             pInvenData.ClearAll();
@@ -446,7 +446,7 @@ public class ItemShopScene : MonoBehaviour
 
         appLog.Log("RefreshMoney()");
 
-        appDataTeamBasic pTeamBasicData = (appDataTeamBasic)utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(eTHIRD_DATA.TD_TEAM_BASIC, 0);
+        appDataTeamBasic pTeamBasicData = (appDataTeamBasic)utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0);
         if (null == pTeamBasicData)
         {
             appLog.LogError("appDataTeamBasic ������ �����ϴ�");
@@ -577,7 +577,7 @@ public class ItemShopScene : MonoBehaviour
     /// </summary>
     void OnBuyItem()
     {
-        appDataLogin pLogInData = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(eTHIRD_DATA.TD_LOGIN, 0);
+        appDataLogin pLogInData = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
         if (pLogInData == null)
         {
             appLog.LogError("GetAllMail::�α��μ��� ���� �������� ����");
@@ -733,7 +733,7 @@ public class ItemShopScene : MonoBehaviour
         sendPacket.m_keyRoute = pLogInData.m_serialUser;
         sendPacket.m_indexShopGoods = indexShopGoods;
 
-        appDataTeamBasic pTeamBasicData = (appDataTeamBasic)utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(eTHIRD_DATA.TD_TEAM_BASIC, 0);
+        appDataTeamBasic pTeamBasicData = (appDataTeamBasic)utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0);
         appLog.Log("1 pTeamBasicData.m_stTeamBasic.m_n64Fund : " + pTeamBasicData.m_stTeamBasic.m_n64Fund + ", pTeamBasicData.m_stTeamBasic.m_n64Cash : " + pTeamBasicData.m_stTeamBasic.m_n64Cash);
         utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(sendPacket, netCommon.SERVER_TYPE.SERVER_Lobby);
         appLog.Log("CPT_SHOP_UB_RQ_GOODS_BUY   ����..          sendPacket.m_keyRoute : " + sendPacket.m_keyRoute

@@ -131,8 +131,8 @@ public class ItemShopUniform : MonoReusableItemSetter
 
         List<IBaseData> temLinked = listUniform[iIndex].m_linkShopGoods.GetLinked();
 
-        appDataMain dataMine = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((long)DATA_TYPE.MAIN, 0);
-        appDataTeamBasic team = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject((long)DATA_TYPE.TEAM_BASIC, 0);
+        appDataMain dataMine = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
+        appDataTeamBasic team = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0);
 
         // Sale and discount windows are compared with the device's local time, converted to the
         // same minidate form as the table dates.

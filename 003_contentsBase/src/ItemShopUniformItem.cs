@@ -81,7 +81,7 @@ public class ItemShopUniformItem : MonoBehaviour
             }
         }
 
-        appCommon.appDataTeamBasic dataDest = (appCommon.appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)theDataHouse.eHouseDataClassType.TeamManagerBasic, 0);
+        appCommon.appDataTeamBasic dataDest = (appCommon.appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0);
 
         // Without team data no balance can be compared. The buy flag above is already set at this
         // point, so this early return leaves it set.
@@ -198,11 +198,11 @@ public class ItemShopUniformItem : MonoBehaviour
             ItemShopScene scene = objUI.GetComponent<ItemShopScene>();
             if (scene != null)
             {
-                appCommon.appDataMain dataMine = (appCommon.appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)theDataHouse.eHouseDataClassType.Main, 0);
+                appCommon.appDataMain dataMine = (appCommon.appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 
                 if (dataMine != null)
                 {
-                    dataMine.m_nShopMoveSaveTab = (int)ItemShopScene.mainTab.MONEY;                    
+                    dataMine.m_nShopMoveSaveTab = 5;                    
                     scene.SelectNaviFromOut();
                 }
             }

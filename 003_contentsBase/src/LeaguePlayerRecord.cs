@@ -21,7 +21,7 @@ public class LeaguePlayerRecord : MonoBehaviour {
     /// </summary>
     public void SetData(ushort m_indexCompetition, eCategoryPlayerRank eRankType)
     {
-        appDataRecord pPlayerRecordData = (appDataRecord)theManagerThirdParty.Instance.DataHouse.GetObject(netDataHouse.E_ENTRY.DataRecord);
+        appDataRecord pPlayerRecordData = (appDataRecord)theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Record, 0);
         if (pPlayerRecordData == null)
         {
             appLog.LogError("pPlayerRecordData 없습니다.");

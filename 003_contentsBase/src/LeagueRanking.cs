@@ -31,7 +31,7 @@ public class LeagueRanking : MonoBehaviour
 	/// </summary>
 	void OnDestroy()
 	{
-		appDataRecord pDataRecord = (appDataRecord)(theManagerThirdParty.Instance.DataHouse.GetObject(netDataHouse.E_ENTRY.DataRecord));
+		appDataRecord pDataRecord = (appDataRecord)(theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Record, 0));
 		if (pDataRecord == null)
 		{
 			appLog.LogError("appDataRecord 없습니다.");
@@ -40,7 +40,7 @@ public class LeagueRanking : MonoBehaviour
 		pDataRecord.ClearPlayerRecord();
 
 
-		appDataMatch pDataMatch = (appDataMatch)(theManagerThirdParty.Instance.DataHouse.GetObject(netDataHouse.E_ENTRY.DataMatch));
+		appDataMatch pDataMatch = (appDataMatch)(theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Match, 0));
 		if (pDataMatch == null)
 		{
 			appLog.LogError("매치정보가 없습니다.");

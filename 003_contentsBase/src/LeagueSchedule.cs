@@ -45,7 +45,7 @@ public class LeagueSchedule : MonoBehaviour
 		utilSingleTon<appMgr.appUIMgr>.Instance.RegisterUI(appMgr.eUIType.LeagueSchedule, this.gameObject, true, true);
 
 		// Without team data the header is not filled and the schedule is never built.
-		appCommon.appDataTeamBasic pBasicInfo = (appCommon.appDataTeamBasic)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)netCommon.DATA_KIND.DATA_PLAYER_INFO_TEAM_BASIC, 0);
+		appCommon.appDataTeamBasic pBasicInfo = (appCommon.appDataTeamBasic)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0);
 		if (pBasicInfo == null)
 		{
 			appLog.LogError("appDataTeamBasic 정보가 없습니다");
@@ -166,7 +166,7 @@ public class LeagueSchedule : MonoBehaviour
 
 	void SetScheduleListItems()
 	{
-		appCommon.appDataMatch pSchedule = (appCommon.appDataMatch)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)netCommon.DATA_KIND.DATA_PLAYER_MATCH_SCHEDULE, 0);
+		appCommon.appDataMatch pSchedule = (appCommon.appDataMatch)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Match, 0);
 		if (pSchedule == null)
 		{
 			appLog.LogError("리그일정 정보 DWH가 없어요");
@@ -266,7 +266,7 @@ public class LeagueSchedule : MonoBehaviour
 
 	void OnDestroy()
 	{
-		appCommon.appDataMatch pMatch = (appCommon.appDataMatch)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((uint)netCommon.DATA_KIND.DATA_PLAYER_MATCH_SCHEDULE, 0);
+		appCommon.appDataMatch pMatch = (appCommon.appDataMatch)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Match, 0);
 		if (null == pMatch)
 		{
 			appLog.LogError("appDataMatch를 찾을 수 없습니다.");

@@ -127,9 +127,9 @@ public class MailBoxScene : MonoBehaviour
 		m_lblGameMoney.text = pTeamBasic.m_stTeamBasic.m_n64Fund.ToString("###,##0");
 		m_lblChshMoney.text = pTeamBasic.m_stTeamBasic.m_n64Cash.ToString("###,##0");
 		UIMoneyEffect moneyEffect = m_lblGameMoney.GetComponent<UIMoneyEffect>();
-		moneyEffect.SetMoneyEffect(pTeamBasic.m_stTeamBasic.m_n64Fund);
+		moneyEffect.SetMoneyEffect(pTeamBasic.m_stTeamBasic.m_n64Fund, false);
 		moneyEffect = m_lblChshMoney.GetComponent<UIMoneyEffect>();
-		moneyEffect.SetMoneyEffect(pTeamBasic.m_stTeamBasic.m_n64Cash);
+		moneyEffect.SetMoneyEffect(pTeamBasic.m_stTeamBasic.m_n64Cash, false);
 	}
 
 	public void RefreshMoney(long m_nMoney = 0, long m_nCash = 0)
@@ -149,13 +149,13 @@ public class MailBoxScene : MonoBehaviour
 		{
 			pTeamBasic.m_stTeamBasic.m_n64Fund += m_nMoney;
 			moneyEffect = m_lblGameMoney.GetComponent<UIMoneyEffect>();
-			moneyEffect.SetMoneyEffect(pTeamBasic.m_stTeamBasic.m_n64Fund);
+			moneyEffect.SetMoneyEffect(pTeamBasic.m_stTeamBasic.m_n64Fund, false);
 		}
 		if(m_nCash > 0)
 		{
 			pTeamBasic.m_stTeamBasic.m_n64Cash += m_nCash;
 			moneyEffect = m_lblChshMoney.GetComponent<UIMoneyEffect>();
-			moneyEffect.SetMoneyEffect(pTeamBasic.m_stTeamBasic.m_n64Cash);
+			moneyEffect.SetMoneyEffect(pTeamBasic.m_stTeamBasic.m_n64Cash, false);
 		}
 	}
 

@@ -265,7 +265,7 @@ public class MainRobbyNextItem : MonoBehaviour
 		}
 		// This writes the status back onto info itself. A server time before the start shows Wait,
 		// otherwise Live.
-		info.m_eStatusMatch = (server < info.m_timeMatchStart ? eStatusMatch.eStatusMatch_CanPlayBegin : eStatusMatch.eStatusMatch_PlayBegin);
+		info.m_eStatusMatch = (server < info.m_timeMatchStart ? eStatusMatch.eStatusMatch_LoadBegin : eStatusMatch.eStatusMatch_PlayBegin);
 		if (info.m_eStatusMatch == eStatusMatch.eStatusMatch_PlayBegin)
 		{
 			this.sprLeageState.spriteName = "Main_Fixtures_Btn_Live";

@@ -112,7 +112,7 @@ public class MatchResult : MonoBehaviour
         utilSingleTon<appMatch.MatchDataMgr>.Instance.EndDownloadDay = false;
 
         // get match result data
-		appDataMatchResult pMatchResult = (appDataMatchResult)utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appMgr.eDATAINDEX.kDataClassIndex_MatchResult);
+		appDataMatchResult pMatchResult = (appDataMatchResult)utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_MatchResult, 0);
 		if (pMatchResult==null)
 		{
             appLog.LogError("appDataMatchResult�� ã�� �� �����ϴ�.");
@@ -137,11 +137,11 @@ public class MatchResult : MonoBehaviour
          else
          {
             byte[] aaa = System.Text.UnicodeEncoding.Unicode.GetBytes(pMatchResult.m_Reward.m_strTeamName_Home);
-             utilCommon.utilSingleTon<MatchDataMgr>.Instance.m_MatchTeam[(int)eMAXPLAYER.kHOME].m_szTeamName = aaa;
+             utilCommon.utilSingleTon<MatchDataMgr>.Instance.m_MatchTeam[(int)E_HometownType.Home].m_szTeamName = aaa;
              aaa = System.Text.UnicodeEncoding.Unicode.GetBytes(pMatchResult.m_Reward.m_strTeamName_Away);
-             utilCommon.utilSingleTon<MatchDataMgr>.Instance.m_MatchTeam[(int)eMAXPLAYER.kAWAY].m_szTeamName = aaa;
-             utilCommon.utilSingleTon<MatchDataMgr>.Instance.m_MatchTeam[(int)eMAXPLAYER.kHOME].m_lTeamID = pMatchResult.m_Reward.m_serialTeam_Home;
-             utilCommon.utilSingleTon<MatchDataMgr>.Instance.m_MatchTeam[(int)eMAXPLAYER.kAWAY].m_lTeamID = pMatchResult.m_Reward.m_serialTeam_Away;
+             utilCommon.utilSingleTon<MatchDataMgr>.Instance.m_MatchTeam[(int)E_HometownType.Away].m_szTeamName = aaa;
+             utilCommon.utilSingleTon<MatchDataMgr>.Instance.m_MatchTeam[(int)E_HometownType.Home].m_lTeamID = pMatchResult.m_Reward.m_serialTeam_Home;
+             utilCommon.utilSingleTon<MatchDataMgr>.Instance.m_MatchTeam[(int)E_HometownType.Away].m_lTeamID = pMatchResult.m_Reward.m_serialTeam_Away;
          }
 
          // Check Replay
@@ -220,7 +220,7 @@ public class MatchResult : MonoBehaviour
         {
             if (utilCommon.utilSingleTon<MatchDataMgr>.Instance.EndDownloadDay)
             {
-                appDataMain pMain = (appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eDATAINDEX.kDataClassIndex_Main);
+                appDataMain pMain = (appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
                 T_MINIDATETIME localMatchTime = utilCommon.utilSingleTon<MatchDataMgr>.Instance.MatchPlayDate;
                 if (pMain == null)
                 {
@@ -311,7 +311,7 @@ public class MatchResult : MonoBehaviour
         }
         else
         {
-            appDataMatchResult pMatchResult = (appDataMatchResult)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appMgr.eDATAINDEX.kDataClassIndex_MatchResult);
+            appDataMatchResult pMatchResult = (appDataMatchResult)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_MatchResult, 0);
             if (pMatchResult == null)
             {
                 appLog.LogError("appDataMatchResult�� ã�� �� �����ϴ�.");
@@ -336,7 +336,7 @@ public class MatchResult : MonoBehaviour
     
     private string GetReplayFileName()
     {
-				appDataMatchResult pMatchResult = (appDataMatchResult)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appMgr.eDATAINDEX.kDataClassIndex_MatchResult);
+				appDataMatchResult pMatchResult = (appDataMatchResult)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_MatchResult, 0);
 
 				if (pMatchResult==null)
 				{
@@ -380,7 +380,7 @@ public class MatchResult : MonoBehaviour
 
     public IEnumerator loadBundle() 
     {
-        appDataMatchResult infoMatchResult = (appDataMatchResult)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appMgr.eDATAINDEX.kDataClassIndex_MatchResult);
+        appDataMatchResult infoMatchResult = (appDataMatchResult)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_MatchResult, 0);
 		if ( infoMatchResult == null )
 	  {
 		    appLog.LogError("appDataMatchResult�� ã�� �� �����ϴ�.");
@@ -388,7 +388,7 @@ public class MatchResult : MonoBehaviour
 		    yield break;
 	  }
 	  
-	    appDataMatch pDataMatch = (appDataMatch)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appMgr.eDATAINDEX.kDataClassIndex_Match);
+	    appDataMatch pDataMatch = (appDataMatch)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Match, 0);
 	    if ( pDataMatch == null )
 	    {
 		    appLog.LogError("appDataMatch�� ã�� �� �����ϴ�.");
@@ -498,7 +498,7 @@ public class MatchResult : MonoBehaviour
 	void Start ()
 	{
 		InitializeUI();
-        appDataMatchResult infoMatchResult = (appDataMatchResult)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appMgr.eDATAINDEX.kDataClassIndex_MatchResult);
+        appDataMatchResult infoMatchResult = (appDataMatchResult)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_MatchResult, 0);
         if (infoMatchResult != null)
         {
             if (infoMatchResult.m_stMOMPlayerInfo != null)
@@ -561,7 +561,7 @@ public class MatchResult : MonoBehaviour
 
         int index = i;
 
-        appDataMatchResult pMatchResult = (appDataMatchResult)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appMgr.eDATAINDEX.kDataClassIndex_MatchResult);
+        appDataMatchResult pMatchResult = (appDataMatchResult)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_MatchResult, 0);
         if (pMatchResult == null)
         {
             appLog.LogError("appDataMatchResult�� ã�� �� �����ϴ�.");
@@ -710,7 +710,7 @@ public class MatchResult : MonoBehaviour
         post.name = string.Format(UIDefineInfo.GetStringLocalizing("$KeyString:UI_SNS_text_5"), utilSingleTon<appDataMgr>.Instance.m_pTeamBasicData.m_stTeamBasic.m_strTeamName);
         appLog.Log(post.name);
         int iMyTeamIndex = utilSingleTon<MatchDataMgr>.Instance.GetMyTeamIndex();
-        bool bHomeTeam = (iMyTeamIndex == (int)eMAXPLAYER.kHOME);
+        bool bHomeTeam = (iMyTeamIndex == (int)E_HometownType.Home);
 
         MatchResultGeneral.E_Result eResult = MatchResultGeneral.PleaseLetMeKnow_WinDrawLose(bHomeTeam);
 
@@ -731,7 +731,7 @@ public class MatchResult : MonoBehaviour
                 break;
         }
 
-        appDataMatchResult pMatchResult = (appDataMatchResult)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appMgr.eDATAINDEX.kDataClassIndex_MatchResult);
+        appDataMatchResult pMatchResult = (appDataMatchResult)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_MatchResult, 0);
         if (pMatchResult == null)
         {
             appLog.LogError("appDataMatchResult�� ã�� �� �����ϴ�.");

@@ -66,48 +66,48 @@ public class MatchUIRecordLineUp : MonoBehaviour
 		List<byte>[] kSidePlayerList = new List<byte>[2];
 		kSidePlayerList[0] = new List<byte>();
 		kSidePlayerList[1] = new List<byte>();
-		int iSubPosLocation = (int)eLocation.Sub;
+		int iSubPosLocation = (int)eLocationPlayer.SUB_1;
 		
 		for (int i = 0; i < 18; ++i)
 		{
-			kSidePlayerList[(int)eSide.Home].Add((byte)i);
-			kSidePlayerList[(int)eSide.Away].Add((byte)i);
+			kSidePlayerList[(int)E_HometownType.Home].Add((byte)i);
+			kSidePlayerList[(int)E_HometownType.Away].Add((byte)i);
 		}
 		
 		for (int i = 0; i < 11; ++i)
 		{
-			S_Position kPosition = teamInfo[(int)eSide.Home].m_stFormation.GetLocaction((byte)i);
+			S_Position kPosition = teamInfo[(int)E_HometownType.Home].m_stFormation.GetLocaction((byte)i);
 			// Maps a live slot to the player's index in the original squad; player info and the
 			// record history are both indexed by that original index.
-			int idx = (int)MatchDataMgr.Instance.m_MatchTeam[(int)eSide.Home].m_arrOriginalIndexByLiveIndex[i];
+			int idx = (int)MatchDataMgr.Instance.m_MatchTeam[(int)E_HometownType.Home].m_arrOriginalIndexByLiveIndex[i];
 			if (true == bDetailLog)
 			{
-				string Log = UIDefineInfo.GetLocalString(System.Text.Encoding.Unicode.GetString(teamInfo[(int)eSide.Home].m_stPlayerInfo[idx].m_szPlayerName));
+				string Log = UIDefineInfo.GetLocalString(System.Text.Encoding.Unicode.GetString(teamInfo[(int)E_HometownType.Home].m_stPlayerInfo[idx].m_szPlayerName));
 			}
-			HomeListPanel.transform.GetChild(i).GetComponent<MatchUIRecordLineUpPlayer>().SetData(teamInfo[(int)eSide.Home].m_stPlayerInfo[idx],recordHistory.m_Player[(int)eSide.Home, idx], kPosition , i);
+			HomeListPanel.transform.GetChild(i).GetComponent<MatchUIRecordLineUpPlayer>().SetData(teamInfo[(int)E_HometownType.Home].m_stPlayerInfo[idx],recordHistory.m_Player[(int)E_HometownType.Home, idx], kPosition , i);
 			// Removing inside a foreach is allowed only because the loop breaks straight after,
 			// before the enumerator moves again.
-			foreach (byte cIndex in kSidePlayerList[(int)eSide.Home])
+			foreach (byte cIndex in kSidePlayerList[(int)E_HometownType.Home])
 			{
 				if (cIndex == idx)
 				{
-					kSidePlayerList[(int)eSide.Home].Remove(cIndex);
+					kSidePlayerList[(int)E_HometownType.Home].Remove(cIndex);
 					break;
 				}
 			}
 			
-			kPosition = teamInfo[(int)eSide.Away].m_stFormation.GetLocaction((byte)i);
-			idx = (int)MatchDataMgr.Instance.m_MatchTeam[(int)eSide.Away].m_arrOriginalIndexByLiveIndex[i];
+			kPosition = teamInfo[(int)E_HometownType.Away].m_stFormation.GetLocaction((byte)i);
+			idx = (int)MatchDataMgr.Instance.m_MatchTeam[(int)E_HometownType.Away].m_arrOriginalIndexByLiveIndex[i];
 			if (true == bDetailLog)
 			{
-				string Log = UIDefineInfo.GetLocalString(System.Text.Encoding.Unicode.GetString(teamInfo[(int)eSide.Away].m_stPlayerInfo[idx].m_szPlayerName));
+				string Log = UIDefineInfo.GetLocalString(System.Text.Encoding.Unicode.GetString(teamInfo[(int)E_HometownType.Away].m_stPlayerInfo[idx].m_szPlayerName));
 			}
-			AwayListPanel.transform.GetChild(i).GetComponent<MatchUIRecordLineUpPlayer>().SetData(teamInfo[(int)eSide.Away].m_stPlayerInfo[idx],recordHistory.m_Player[(int)eSide.Away, idx], kPosition , i);
-			foreach (byte cIndex in kSidePlayerList[(int)eSide.Away])
+			AwayListPanel.transform.GetChild(i).GetComponent<MatchUIRecordLineUpPlayer>().SetData(teamInfo[(int)E_HometownType.Away].m_stPlayerInfo[idx],recordHistory.m_Player[(int)E_HometownType.Away, idx], kPosition , i);
+			foreach (byte cIndex in kSidePlayerList[(int)E_HometownType.Away])
 			{
 				if (cIndex == idx)
 				{
-					kSidePlayerList[(int)eSide.Away].Remove(cIndex);
+					kSidePlayerList[(int)E_HometownType.Away].Remove(cIndex);
 					break;
 				}
 			}
@@ -116,13 +116,13 @@ public class MatchUIRecordLineUp : MonoBehaviour
 		// built from the leftover slot values rather than a formation.
 		for (int i = 0; i < 7; ++i)
 		{
-			S_Position kPosition = new S_Position((byte)kSidePlayerList[(int)eSide.Home][i], (byte)iSubPosLocation);
-			int idx = (int)MatchDataMgr.Instance.m_MatchTeam[(int)eSide.Home].m_arrOriginalIndexByLiveIndex[11 + i];
-			HomeListPanel.transform.GetChild(11 + i).GetComponent<MatchUIRecordLineUpPlayer>().SetData(teamInfo[(int)eSide.Home].m_stPlayerInfo[idx],recordHistory.m_Player[(int)eSide.Home, idx], kPosition , i + 11);
+			S_Position kPosition = new S_Position((byte)kSidePlayerList[(int)E_HometownType.Home][i], (byte)iSubPosLocation);
+			int idx = (int)MatchDataMgr.Instance.m_MatchTeam[(int)E_HometownType.Home].m_arrOriginalIndexByLiveIndex[11 + i];
+			HomeListPanel.transform.GetChild(11 + i).GetComponent<MatchUIRecordLineUpPlayer>().SetData(teamInfo[(int)E_HometownType.Home].m_stPlayerInfo[idx],recordHistory.m_Player[(int)E_HometownType.Home, idx], kPosition , i + 11);
 			
-			kPosition = new S_Position((byte)kSidePlayerList[(int)eSide.Away][i], (byte)iSubPosLocation);
-			idx = (int)MatchDataMgr.Instance.m_MatchTeam[(int)eSide.Away].m_arrOriginalIndexByLiveIndex[11 + i];
-			AwayListPanel.transform.GetChild(11 + i).GetComponent<MatchUIRecordLineUpPlayer>().SetData(teamInfo[(int)eSide.Away].m_stPlayerInfo[idx],recordHistory.m_Player[(int)eSide.Away, idx], kPosition , i + 11);
+			kPosition = new S_Position((byte)kSidePlayerList[(int)E_HometownType.Away][i], (byte)iSubPosLocation);
+			idx = (int)MatchDataMgr.Instance.m_MatchTeam[(int)E_HometownType.Away].m_arrOriginalIndexByLiveIndex[11 + i];
+			AwayListPanel.transform.GetChild(11 + i).GetComponent<MatchUIRecordLineUpPlayer>().SetData(teamInfo[(int)E_HometownType.Away].m_stPlayerInfo[idx],recordHistory.m_Player[(int)E_HometownType.Away, idx], kPosition , i + 11);
 			++iSubPosLocation;
 		}
 	}

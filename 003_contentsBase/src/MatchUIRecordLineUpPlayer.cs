@@ -77,7 +77,7 @@ public class MatchUIRecordLineUpPlayer : MonoBehaviour
 		T_stPlayerPosition cPP = UIDefineInfo.GetConvertPlayerPosition(playerInfo.m_afPositionAbility);
 		bool isKeeper = false;
 		// The star level depends on whether the player's best position is keeper.
-		if(eBestPosition.Keeper == UIDefineInfo.ConvertBestPosition(cPP))
+		if(UIDefineInfo.PositionType.GK == UIDefineInfo.ConvertBestPosition(cPP))
 		{
 			isKeeper = true;
 		}

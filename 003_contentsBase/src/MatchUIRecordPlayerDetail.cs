@@ -81,7 +81,7 @@ public class MatchUIRecordPlayerDetail : MonoBehaviour {
 
 		T_stPlayerInfo stPlayerInfo = new contentsBase.T_stPlayerInfo();
 		stPlayerInfo.m_stPlayerInfoBasic.m_indexLicensePlayer = (ushort)UIDefineInfo.GetForKeyToPlayerID( System.Text.Encoding.Unicode.GetString( stMatchPlayerInfo.m_szPlayerName ) );
-		stPlayerInfo.m_stPlayerInfoBasic.m_ePlayerType		  = ((UIDefineInfo.GetForKeyToLisence(System.Text.Encoding.Unicode.GetString(stMatchPlayerInfo.m_szPlayerName)))?( ePlayerType.Type_Licence ):( ePlayerType.Type_NonLicence ));
+		stPlayerInfo.m_stPlayerInfoBasic.m_ePlayerType		  = ((UIDefineInfo.GetForKeyToLisence(System.Text.Encoding.Unicode.GetString(stMatchPlayerInfo.m_szPlayerName)))?( ePlayerType.ePlayerType_License ):( ePlayerType.ePlayerType_Virtual ));
 
 		UIDefineInfo.SetPlayerImg( PictureSprite, stPlayerInfo.m_stPlayerInfoBasic.m_indexLicensePlayer, false, stPlayerInfo.m_stPlayerInfoBasic.m_ePlayerType);
 
@@ -103,7 +103,7 @@ public class MatchUIRecordPlayerDetail : MonoBehaviour {
 		bool bPlayerPosition = false;
 		// Goalkeepers get a different level calculation, so the best position decides which
 		// formula ConvertLevel uses.
-		if ((int)UIDefineInfo.ConvertBestPosition( stPlayerPosition ) == (int)eLocationPlayer.LOCATION_GK)
+		if ((int)UIDefineInfo.ConvertBestPosition( stPlayerPosition ) == (int)eLocationPlayer.LOC_GK)
 		{
 			bPlayerPosition = true;
 		}

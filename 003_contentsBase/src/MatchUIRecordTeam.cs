@@ -162,7 +162,7 @@ public class MatchUIRecordTeam : MonoBehaviour {
     private void InitializeUI() {
         theManagerThirdParty SDD = utilCommon.utilSingleTon<theManagerThirdParty>.Instance;
 
-        appDataMatchResult dataMatchResult = (appDataMatchResult)SDD.DataHouse.GetObject( appDataID.MatchResult );
+        appDataMatchResult dataMatchResult = (appDataMatchResult)SDD.DataHouse.GetObject((int)appCommon.eTableData.eTable_MatchResult, 0);
 
         // When the match result is missing, initialization stays incomplete, so the next call
         // tries again.
@@ -407,7 +407,7 @@ public class MatchUIRecordTeamCompare : MonoBehaviour {
     void BroadcastInfo() {
         theManagerThirdParty SDD = utilCommon.utilSingleTon<theManagerThirdParty>.Instance;
 
-        appDataMatchResult dataMatchResult = (appDataMatchResult)SDD.DataHouse.GetObject(appDataID.MatchResult);
+        appDataMatchResult dataMatchResult = (appDataMatchResult)SDD.DataHouse.GetObject((int)appCommon.eTableData.eTable_MatchResult, 0);
 
         if( dataMatchResult == null ) {
             appLog.LogError( "appDataMatchResult�� ã�� �� �����ϴ�." );

@@ -34,7 +34,7 @@ public class MatchUIReplayAnalysisPlayer_PiePanel : MonoBehaviour
         m_objParent             = transform.parent.parent.GetComponent<MatchUIReplayAnalysisPlayer>();
         m_scriptSummary         = transform.FindChild("obj_Summary").gameObject.GetComponent<MatchUIReplayAnalysisPlayer_PielPanelSummary>();
         m_scriptGraph           = transform.FindChild("obj_Graph").gameObject.GetComponent<MatchUIReplayAnalysisPlayer_PieGraph>();
-        m_infoMatchResult       = (appCommon.appDataMatchResult)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.Category.enuMatchResult, 0);
+        m_infoMatchResult       = (appCommon.appDataMatchResult)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_MatchResult, 0);
 
         m_sprEmblem.gameObject.SetActive( true );
 		m_sprNation.gameObject.SetActive( true );
@@ -72,7 +72,7 @@ public class MatchUIReplayAnalysisPlayer_PiePanel : MonoBehaviour
 
         int                     iSumValue               = 0;
         int                     iUseCount               = 0;
-        appCommon.appDataMatchResult infoMatchResult    = (appCommon.appDataMatchResult)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( (int)appCommon.Category.enuMatchResult, 0 );
+        appCommon.appDataMatchResult infoMatchResult    = (appCommon.appDataMatchResult)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_MatchResult, 0);
 
         int[]       iPlayerLocalPercent                 = null;
 
@@ -210,7 +210,7 @@ public class MatchUIReplayAnalysisPlayer_PiePanel : MonoBehaviour
 
         // In the third-place competition the nation's English name takes the team name's place,
         // fame and flag are hidden, and the emblem is drawn wider than tall.
-        if (infoMatchResult != null && infoMatchResult.m_Reward.m_indexCompetition == (int)appCommon.Define.OrderDic.COMPETITION.THIRDPLACE)
+        if (infoMatchResult != null && infoMatchResult.m_Reward.m_indexCompetition == (int)contentsBase.eGameType.eGameType_WorldCup)
         {
 			m_sprEmblem.gameObject.transform.localScale = new Vector3( 48, 34, 1 );
 			m_lblPieBGPanel_TeamName.text = UIDefineInfo.GetNationFullEnglishName( iLocalNation );

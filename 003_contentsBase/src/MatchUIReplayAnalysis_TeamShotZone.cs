@@ -57,7 +57,7 @@ public class MatchUIReplayAnalysis_TeamShotZone : MonoBehaviour {
 
         for (int iType = 0; iType < (int)UIDefineInfo.eHomeAway.MAX_COUNT; iType++)
         {
-            for (int iBox = 0; iBox < (int)eBOX.MAX_COUNT; iBox++)
+            for (int iBox = 0; iBox < (int)appMatch.eReplay_ShotZoneType.End; iBox++)
             {
                 m_objLableZone[iType, iBox].SetActive(false);
                 m_objColorBox[iType, iBox].transform.localScale = new Vector3(0, 0, 1);
@@ -73,12 +73,12 @@ public class MatchUIReplayAnalysis_TeamShotZone : MonoBehaviour {
         // Expects the team component two levels up; the elapsed time and team colours read from it
         // later depend on this.
         m_objParent = transform.parent.parent.GetComponent<MatchUIReplayAnalysis_Team>();
-        m_arrVecZoneScale[(int)eBOX.eBOX_6yard] = new Vector3(46f,129f, 1);
-        m_arrVecZoneScale[(int)eBOX.eBOX_18yard] = new Vector3(117f, 270f, 1);
-        m_arrVecZoneScale[(int)eBOX.eBOX_OutOfBox] = new Vector3(347f, 443f, 1);
+        m_arrVecZoneScale[(int)appMatch.eReplay_ShotZoneType.a6YardBox] = new Vector3(46f,129f, 1);
+        m_arrVecZoneScale[(int)appMatch.eReplay_ShotZoneType.a18YardBox] = new Vector3(117f, 270f, 1);
+        m_arrVecZoneScale[(int)appMatch.eReplay_ShotZoneType.OutOfBox] = new Vector3(347f, 443f, 1);
         for (int iType = 0; iType < (int)UIDefineInfo.eHomeAway.MAX_COUNT ; iType++)
         {
-            for (int iBox = 0; iBox < (int)eBOX.MAX_COUNT; iBox++)
+            for (int iBox = 0; iBox < (int)appMatch.eReplay_ShotZoneType.End; iBox++)
             {
                 //////////////
                 // 존 텍스트 /
@@ -95,9 +95,9 @@ public class MatchUIReplayAnalysis_TeamShotZone : MonoBehaviour {
                 
                 UILabel lblPart_Sub = objZone_Sub.GetComponent<UILabel>();
                 
-                switch ((eBOX)iBox)
+                switch ((appMatch.eReplay_ShotZoneType)iBox)
                 {
-                    case eBOX.eBOX_6yard:
+                    case appMatch.eReplay_ShotZoneType.a6YardBox:
                         {
                             objZone.transform.localPosition = new Vector3((iType == (int)UIDefineInfo.eHomeAway.Home) ? 186 : 774, -317,0);
                           
@@ -105,13 +105,13 @@ public class MatchUIReplayAnalysis_TeamShotZone : MonoBehaviour {
 
                             break;
                         }
-                    case eBOX.eBOX_18yard:
+                    case appMatch.eReplay_ShotZoneType.a18YardBox:
                         {
                             objZone.transform.localPosition = new Vector3((iType == (int)UIDefineInfo.eHomeAway.Home) ? 251 : 708, -226,0);
                             lblPart_Sub.text = "$KeyString:UI_MatchAnalysis_team_6";
                             break;
                         }
-                    case eBOX.eBOX_OutOfBox:
+                    case appMatch.eReplay_ShotZoneType.OutOfBox:
                         {
                             objZone.transform.localPosition = new Vector3((iType == (int)UIDefineInfo.eHomeAway.Home) ? 380 : 597, -151, 0);
                             lblPart_Sub.text = "$KeyString:UI_MatchAnalysis_team_5";
@@ -139,19 +139,19 @@ public class MatchUIReplayAnalysis_TeamShotZone : MonoBehaviour {
                 spriteColorbox.type = UISprite.Type.Sliced;
 
                 trans.localScale = new Vector3(0, 0, 1);
-                switch ((eBOX)iBox)
+                switch ((appMatch.eReplay_ShotZoneType)iBox)
                 {
-                    case eBOX.eBOX_6yard:
+                    case appMatch.eReplay_ShotZoneType.a6YardBox:
                         {
                             trans.localPosition = (iType == (int)UIDefineInfo.eHomeAway.Home) ? new Vector3(136, -258, 0) : new Vector3(778, -258, 0);
                             break;
                         }
-                    case eBOX.eBOX_18yard:
+                    case appMatch.eReplay_ShotZoneType.a18YardBox:
                         {
                             trans.localPosition = (iType == (int)UIDefineInfo.eHomeAway.Home) ? new Vector3(136, -188, 0) : new Vector3(707, -188, 0);
                             break;
                         }
-                    case eBOX.eBOX_OutOfBox:
+                    case appMatch.eReplay_ShotZoneType.OutOfBox:
                         {
                             trans.localPosition = (iType == (int)UIDefineInfo.eHomeAway.Home) ? new Vector3(136, -102, 0) : new Vector3(478, -102, 0);
                             break;
@@ -202,22 +202,22 @@ public class MatchUIReplayAnalysis_TeamShotZone : MonoBehaviour {
             {
                 case eAnimPhase.phase_Start :
                     {
-                        iCurBox = (int)eBOX.eBOX_OutOfBox ;
+                        iCurBox = (int)appMatch.eReplay_ShotZoneType.OutOfBox ;
                         break;
                     }
                 case eAnimPhase.phase_18Yardbox :
                     {
-                        iCurBox = (int)eBOX.eBOX_18yard;
+                        iCurBox = (int)appMatch.eReplay_ShotZoneType.a18YardBox;
                         break;
                     }
                 case eAnimPhase.phase_6YardBox :
                     {
-                        iCurBox = (int)eBOX.eBOX_6yard;
+                        iCurBox = (int)appMatch.eReplay_ShotZoneType.a6YardBox;
                         break;
                     }
                 default:
                     {
-                        iCurBox = (int)eBOX.eBOX_6yard;
+                        iCurBox = (int)appMatch.eReplay_ShotZoneType.a6YardBox;
                         appLog.LogError("알수 없는 에니월드마스터 " + m_eAnimPhase.ToString());
                         break;
                     }
@@ -271,7 +271,7 @@ public class MatchUIReplayAnalysis_TeamShotZone : MonoBehaviour {
         int[] iTotalShotZoneCount = new int[(int)UIDefineInfo.eHomeAway.MAX_COUNT]; // 총 슛수
         for (int iType = 0; iType < (int)UIDefineInfo.eHomeAway.MAX_COUNT; ++iType)
         {
-            for (int iShotZone = 0; iShotZone < (int)eBOX.MAX_COUNT; iShotZone++)
+            for (int iShotZone = 0; iShotZone < (int)appMatch.eReplay_ShotZoneType.End; iShotZone++)
             {
                 iTotalShotZoneCount[iType] += repAnalysis.m_Result[iType].m_iShotZone[iShotZone];
             }
@@ -282,7 +282,7 @@ public class MatchUIReplayAnalysis_TeamShotZone : MonoBehaviour {
         int[] iZonePercentSum = new int[(int)UIDefineInfo.eHomeAway.MAX_COUNT];
         for (int iType = 0; iType < (int)UIDefineInfo.eHomeAway.MAX_COUNT; ++iType)
         {
-            for (int iBox = 0; iBox < (int)eBOX.MAX_COUNT; iBox++)
+            for (int iBox = 0; iBox < (int)appMatch.eReplay_ShotZoneType.End; iBox++)
             {
                 UILabel lblPart_Sub = m_objLableZone[iType, iBox].transform.GetChild(0).gameObject.GetComponent<UILabel>();
                 lblPart_Sub.text = string.Empty;
@@ -306,15 +306,15 @@ public class MatchUIReplayAnalysis_TeamShotZone : MonoBehaviour {
                 UISprite sprite = m_objColorBox[iType, iBox].GetComponent<UISprite>();
                 sprite.color = (UIDefineInfo.eHomeAway)iType == UIDefineInfo.eHomeAway.Home ? m_objParent.m_ColorHome : m_objParent.m_ColorAway;
                 // setting 투명도
-                switch ((eBOX)iBox)
+                switch ((appMatch.eReplay_ShotZoneType)iBox)
 	            {
-                    case eBOX.eBOX_6yard:
+                    case appMatch.eReplay_ShotZoneType.a6YardBox:
                         sprite.alpha = 0.9f;
                         break;
-                    case eBOX.eBOX_18yard:
+                    case appMatch.eReplay_ShotZoneType.a18YardBox:
                         sprite.alpha = 0.3f;
                         break;
-                    case eBOX.eBOX_OutOfBox:
+                    case appMatch.eReplay_ShotZoneType.OutOfBox:
                         sprite.alpha = 0.2f;
                         break;
 	            }
@@ -327,7 +327,7 @@ public class MatchUIReplayAnalysis_TeamShotZone : MonoBehaviour {
                 // the penalty box zone absorbs the difference to make 100.
                 int iDiff = 100 - iZonePercentSum[iType];
                 if (iZonePercentSum[iType] != 100)
-                    m_arriZonePercent[iType, (int)eBOX.eBOX_6yard] += iDiff;
+                    m_arriZonePercent[iType, (int)appMatch.eReplay_ShotZoneType.a6YardBox] += iDiff;
 
             }
         }

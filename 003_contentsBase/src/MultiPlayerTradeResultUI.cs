@@ -292,7 +292,7 @@ public class MultiPlayerTradeResultUI : MonoBehaviour
 				appUIMgr.Instance.AttachPopupUI
 				(
 					null,
-                    string.Empty, UIString.instance.GetString("UI_Multiplayer_pop_1"),
+                    string.Empty, utilCommon.utilSingleTon<contentsBase.theManagerBaseData>.Instance.Method.ToLocal("$KeyString:UI_Multiplayer_pop_1"),
 					null,
 					string.Empty,
 					null,
@@ -302,7 +302,7 @@ public class MultiPlayerTradeResultUI : MonoBehaviour
 			}
 			else if(false == isCheckOKBtn)
             {
-                appDataLogin dataLogin = (appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((byte)eRECORD_TYPE.eRECORD_TYPE_PLAYER_INSTANCE, 0);
+                appDataLogin dataLogin = (appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 			    isCheckOKBtn = true;
 			    // Send Packet
 			    CPT_MULTI_TRADE_MARKET_UB_RQ_OFFER packet = new CPT_MULTI_TRADE_MARKET_UB_RQ_OFFER();

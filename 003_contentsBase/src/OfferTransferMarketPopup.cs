@@ -29,7 +29,7 @@ public class OfferTransferMarketPopup : MonoBehaviour
             m_pData = pData;
             gameObject.SetActive(true);
 
-            appDataTransferMarket listData = (appDataTransferMarket)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)contentsBase.E_DataClassType.E_DataClassType_TransferMarket, 0);
+            appDataTransferMarket listData = (appDataTransferMarket)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TransferMarket, 0);
             if (listData == null)
             {
                 appLog.LogError("appDataTransferMarket 정보가 없습니다.");
@@ -84,7 +84,7 @@ public class OfferTransferMarketPopup : MonoBehaviour
             
 
 
-            appDataLogin pDataLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)contentsBase.E_DataClassType.E_DataClassType_Login, 0);
+            appDataLogin pDataLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
             if (pDataLogin == null)
             {
                 appLog.LogError("appDataLogin이 생성될수 없습니다.");
@@ -114,7 +114,7 @@ public class OfferTransferMarketPopup : MonoBehaviour
         appLog.Log("OfferBtnClicked");
         if (m_eDetailInfoType == DetailInfo.eDetailInfoType.TransferMarket)
         {
-            appDataTransferMarket listData = (appDataTransferMarket)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)contentsBase.E_DataClassType.E_DataClassType_TransferMarket, 0);
+            appDataTransferMarket listData = (appDataTransferMarket)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TransferMarket, 0);
             if (listData == null)
             {
                 appLog.LogError("appDataTransferMarket 정보가 없습니다.");
@@ -158,7 +158,7 @@ public class OfferTransferMarketPopup : MonoBehaviour
                 return;
             }
 
-            appDataLogin pDataLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)contentsBase.E_DataClassType.E_DataClassType_Login, 0);
+            appDataLogin pDataLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
             if (pDataLogin == null)
             {
                 appLog.LogError("appDataLogin이 생성될수 없습니다.");

@@ -37,7 +37,7 @@ public class PlayerCompare : MonoBehaviour
 	{
 		// The flag is never reset to false here, so a component reused for a goalkeeper stays in
 		// goalkeeper mode for a later outfield pair.
-		if( UIDefineInfo.ConvertBestPosition( pLeftPlayerData.m_stPosition ) == contentsBase.ePlayerPosition.ePlayerPosition_GK )
+		if( UIDefineInfo.ConvertBestPosition( pLeftPlayerData.m_stPosition ) == UIDefineInfo.PositionType.GK )
 		{
 			m_bGK	= true;
 		}

@@ -53,7 +53,7 @@ public class PlayerCompareList : MonoBehaviour
 
 		bool	IsGK	= false;
 
-		if( UIDefineInfo.ConvertBestPosition( pBasePlayerData.m_stPosition ) == ePlayerPosition.ePlayerPosition_GK )
+		if( UIDefineInfo.ConvertBestPosition( pBasePlayerData.m_stPosition ) == UIDefineInfo.PositionType.GK )
 		{
 			IsGK	= true;
 		}
@@ -78,14 +78,14 @@ public class PlayerCompareList : MonoBehaviour
 			// so the comparison screen never mixes layouts.
 			if(IsGK)
 			{
-				if( UIDefineInfo.ConvertBestPosition( pPlayerData.m_stPosition ) != ePlayerPosition.ePlayerPosition_GK )
+				if( UIDefineInfo.ConvertBestPosition( pPlayerData.m_stPosition ) != UIDefineInfo.PositionType.GK )
 				{
 					continue;
 				}
 			}
 			else
 			{
-				if( UIDefineInfo.ConvertBestPosition( pPlayerData.m_stPosition ) == ePlayerPosition.ePlayerPosition_GK )
+				if( UIDefineInfo.ConvertBestPosition( pPlayerData.m_stPosition ) == UIDefineInfo.PositionType.GK )
 				{
 					continue;
 				}

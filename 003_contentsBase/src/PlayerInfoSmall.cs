@@ -212,9 +212,9 @@ public class PlayerInfoSmall : MonoBehaviour
 		// never fires; the slot counts as empty only when status is Empty, kind is ePlayerKind_1
 		// and foot is Both, all three together.
 		if (null == pPlayerInfo ||
-			(pPlayerInfo.m_eStatusPlayer == eStatusPlayer.eStatusPlayer_Empty &&
+			(pPlayerInfo.m_eStatusPlayer == eStatusPlayer.eStatusPlayer_Invalid &&
 			 pPlayerInfo.m_ePlayerKind == ePlayerKind.ePlayerKind_1 &&
-			 pPlayerInfo.m_eFoot == eFoot.eFoot_Both))
+			 pPlayerInfo.m_eFoot == ePlayerFoot.ePlayerFoot_Both))
 		{
 			SetEmpty(true);
 

@@ -3,6 +3,7 @@ using contentsBase;
 using appCommon;
 using appMgr;
 using netCommon;
+using utilCommon;
 
 /// <summary>
 /// Offer panel in the player info view showing how many bids remain.

@@ -44,9 +44,9 @@ public class PlayerSelectTop11Item : MonoBehaviour
 
         // A player with no status, kind 1 and no foot is treated as a blank placeholder, so the
         // side labels keep their previous text and the entry stays visible.
-        if (comPlayerInfoSmall.m_pPlayerInfo.m_eStatusPlayer == contentsBase.ePlayerStatus.ePlayerStatus_None &&
+        if (comPlayerInfoSmall.m_pPlayerInfo.m_eStatusPlayer == contentsBase.eStatusPlayer.eStatusPlayer_Invalid &&
             comPlayerInfoSmall.m_pPlayerInfo.m_ePlayerKind == contentsBase.ePlayerKind.ePlayerKind_1 &&
-            comPlayerInfoSmall.m_pPlayerInfo.m_eFoot == contentsBase.E_Foot.E_Foot_None)
+            comPlayerInfoSmall.m_pPlayerInfo.m_eFoot == contentsBase.ePlayerFoot.ePlayerFoot_Invalid)
         {
             return;
         }

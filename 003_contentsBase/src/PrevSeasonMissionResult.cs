@@ -4,7 +4,6 @@ using contentsBase;
 using appMgr;
 using appCommon;
 using netCommon;
-using Serializer = JsonFx.Json.JsonReader;//JsonFx 변수
 
 /// <summary>
 /// Shows the previous season's trophy missions, one slot per competition. SetData fills the slots

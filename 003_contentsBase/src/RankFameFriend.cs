@@ -132,7 +132,7 @@ public class RankFameFriend : MonoReusableItemSetter
 	// 리스트 컨테이너 구성
 	private void AddItemsToSortedDic()
 	{
-		appDataTeamBasic pTeamBasic = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject( (long)appCommon.TABLEDATA.appDataTeamBasic, 0);
+		appDataTeamBasic pTeamBasic = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0);
 		
 		foreach(KeyValuePair<int,T_stRankTeamRank> item in RankHistoryMgr.Instance.m_sdtnFameRankFriend)
 		{
@@ -250,7 +250,7 @@ public class RankFameFriend : MonoReusableItemSetter
 	public void SendFameRankTapData()
 	{
 		appLog.Log("SendFameRankTapData()        RankHistoryMgr.Instance.bSendPacketCheck : " + RankHistoryMgr.Instance.bSendPacketCheck);
-		appDataLogin pDataLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((long)appCommon.TABLEDATA.appDataLogin, 0);
+		appDataLogin pDataLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 		
 		CPT_RANK_UB_RQ_TEAM_RANK data = new CPT_RANK_UB_RQ_TEAM_RANK();	
 		data.m_keyRoute			= pDataLogin.m_serialUser;

@@ -156,7 +156,7 @@ public class RankFameHallTop : MonoReusableItemSetter
 	/// </summary>
 	private void AddItemsToSortedDic()
 	{
-		appDataTeamBasic pTeamBasic = (appDataTeamBasic)(theManagerThirdParty.Instance.DataHouse.GetObject(appData.KEY_DATA.KEY_DATA_TEAM_BASIC));
+		appDataTeamBasic pTeamBasic = (appDataTeamBasic)(theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0));
 
 		foreach (KeyValuePair<int, T_stRankTeamHallOfFame> pair in RankHistoryMgr.Instance.m_sdtnFameHallRankTop)
 		{
@@ -216,7 +216,7 @@ public class RankFameHallTop : MonoReusableItemSetter
 		{
 			m_lblNotInfo.gameObject.SetActive(false);
 
-			appDataTeamBasic pTeamBasic = (appDataTeamBasic)(theManagerThirdParty.Instance.DataHouse.GetObject(appData.KEY_DATA.KEY_DATA_TEAM_BASIC));
+			appDataTeamBasic pTeamBasic = (appDataTeamBasic)(theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0));
 
 			foreach (KeyValuePair<int, T_stRankTeamHallOfFame> pair in RankHistoryMgr.Instance.m_sdtnFameHallRankTop)
 			{
@@ -340,7 +340,7 @@ public class RankFameHallTop : MonoReusableItemSetter
 
 	private void SendFameHallTapData(byte byPage)
 	{
-		appDataLogin pLoginBasic = (appDataLogin)(theManagerThirdParty.Instance.DataHouse.GetObject(appData.KEY_DATA.KEY_DATA_LOGIN));
+		appDataLogin pLoginBasic = (appDataLogin)(theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0));
 
 		// Only one rank request may be outstanding at a time. The flag is shared with the nation
 		// list and is not cleared here.

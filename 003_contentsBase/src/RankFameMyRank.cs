@@ -161,7 +161,7 @@ public class RankFameMyRank : MonoReusableItemSetter
 
 	private void AddItemsToSortedDic()
 	{
-		appDataTeamBasic pTeam = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject((int)(netCommon.DATA_OBJ.DATA_TEAM_BASIC), 0);
+		appDataTeamBasic pTeam = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0);
 
 		// Copies every row in the manager that is not stored yet. The own-team check runs for all
 		// rows, new or old.
@@ -350,7 +350,7 @@ public class RankFameMyRank : MonoReusableItemSetter
 			return;
 		}
 
-		appDataLogin pAppDataLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)(netCommon.DATA_OBJ.DATA_LOGIN), 0);
+		appDataLogin pAppDataLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 
 		CPT_RANK_UB_RQ_TEAM_RANK pPacket = new CPT_RANK_UB_RQ_TEAM_RANK();
 		pPacket.m_keyRoute = pAppDataLogin.m_serialUser;
@@ -371,7 +371,7 @@ public class RankFameMyRank : MonoReusableItemSetter
 
 	public void SendFameRankTapData(int nStart, int nEnd)
 	{
-		appDataLogin pAppDataLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)(netCommon.DATA_OBJ.DATA_LOGIN), 0);
+		appDataLogin pAppDataLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 
 		// The request is dropped, not queued, while one is pending, so a boundary hit in this
 		// state sends nothing.

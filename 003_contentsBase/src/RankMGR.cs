@@ -157,7 +157,7 @@ public class RankFamePrevious : MonoReusableItemSetter//MonoBehaviour
 	/////////////////////////////////////////////////////////////////
 	private void AddItemsToSortedDic()
 	{
-		appCommon.appDataTeamBasic appData = (appCommon.appDataTeamBasic)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)netCommon.eDataType.netDataType_TeamBasic , 0);
+		appCommon.appDataTeamBasic appData = (appCommon.appDataTeamBasic)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0);
 		
 		// Rows already cached are never overwritten, so a repeated answer for the same key keeps
 		// the first value. The own-team row is still checked on every merged row.
@@ -317,7 +317,7 @@ public class RankFamePrevious : MonoReusableItemSetter//MonoBehaviour
 	/////////////////////////////////////////////////////////////////
 	public void SendFameRankTapData( int nStart, int nEnd )
 	{
-		appCommon.appDataLogin appData = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)netCommon.eDataType.netDataType_Login , 0);							
+		appCommon.appDataLogin appData = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);							
 		// The flag is shared through RankHistoryMgr, so only one rank request is sent until the
 		// flag is cleared. Within this file only Awake clears it.
 		if( true == utilCommon.utilSingleTon<RankHistoryMgr>.Instance.bSendPacketCheck )
@@ -560,7 +560,7 @@ public class RankFameTop20 : MonoBehaviour
 			m_pScrollItem[m_pScrollItem.Count-1].m_lblClubLevel.text = kTeamData.Value.m_byTeamLevel.ToString();
 			m_pScrollItem[m_pScrollItem.Count-1].m_lblScore.text = kTeamData.Value.m_fRankValue.ToString();									
 
-			appCommon.appDataTeamBasic appData = (appCommon.appDataTeamBasic)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)netCommon.eDataType.netDataType_TeamBasic , 0);
+			appCommon.appDataTeamBasic appData = (appCommon.appDataTeamBasic)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0);
 			// Unlike the previous-season list, the own team is found here by team serial.
 			if( appData.m_stTeamBasic.m_serialTeam  == kTeamData.Value.m_serialTeam )
 			{
@@ -608,7 +608,7 @@ public class RankFameTop20 : MonoBehaviour
 	/////////////////////////////////////////////////////////////////
 	public void SendFameRankTapData( int nStart, int nEnd )
 	{
-		appCommon.appDataLogin appData = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)netCommon.eDataType.netDataType_Login , 0);							
+		appCommon.appDataLogin appData = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);							
 		if( true == utilCommon.utilSingleTon<RankHistoryMgr>.Instance.bSendPacketCheck )
 		{
 			return;

@@ -137,7 +137,7 @@ public class RankNation : MonoReusableItemSetter
 		// 800 display as 2,000.
 		comp.m_lblScore.text = (pData.m_fPointNationCurrent + pData.m_fPointNationOld).ToString("###,##0");
 
-		appDataTeamBasic pTeamBasic = (appDataTeamBasic)(theManagerThirdParty.Instance.DataHouse.GetObject(appData.KEY_DATA.KEY_DATA_TEAM_BASIC));
+		appDataTeamBasic pTeamBasic = (appDataTeamBasic)(theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0));
 		// Marks every row whose nation matches the player's team nation, not a single row.
 		comp.m_sprMyTeamCheck.gameObject.SetActive(pTeamBasic.m_stTeamBasic.m_indexNation == pData.m_indexNation);
 
@@ -168,7 +168,7 @@ public class RankNation : MonoReusableItemSetter
 
 	private void AddItemsToSortedDic()
 	{
-		appDataTeamBasic pTeamBasic = (appDataTeamBasic)(theManagerThirdParty.Instance.DataHouse.GetObject(appData.KEY_DATA.KEY_DATA_TEAM_BASIC));
+		appDataTeamBasic pTeamBasic = (appDataTeamBasic)(theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0));
 		foreach (KeyValuePair<int, T_stRankNation> pair in RankHistoryMgr.Instance.m_sdtnNationRankTop)
 		{
 			if (!m_sortedDicForReusableScroll.ContainsKey(pair.Key))
@@ -329,7 +329,7 @@ public class RankNation : MonoReusableItemSetter
 			return;
 		}
 
-		appDataLogin	pLoginBasic = (appDataLogin)(theManagerThirdParty.Instance.DataHouse.GetObject(appData.KEY_DATA.KEY_DATA_LOGIN));
+		appDataLogin	pLoginBasic = (appDataLogin)(theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0));
 
 		CPT_RANK_UB_RQ_NATION sendPacket = new CPT_RANK_UB_RQ_NATION();
 

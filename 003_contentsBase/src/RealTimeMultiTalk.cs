@@ -142,13 +142,13 @@ public class RealTimeMultiTalk : MonoBehaviour {
 		{
 			pPrefab = (GameObject)utilSingleTon<appResMgr>.Instance.GetResource("obj_TalkLeftItem",
 											   "Prefabs",
-											   appResMgr.eResourceType.eResourceType_Local);
+											   appResMgr.eResourceType.eResourceType_Local, appResMgr.eResourceLoadType.eResourceLoadType_Direct);
 		}
 		else//오른쪽
 		{
 			pPrefab = (GameObject)utilSingleTon<appResMgr>.Instance.GetResource("obj_TalkRightItem",
 			  								   "Prefabs",
-			  								   appResMgr.eResourceType.eResourceType_Local);
+			  								   appResMgr.eResourceType.eResourceType_Local, appResMgr.eResourceLoadType.eResourceLoadType_Direct);
 		}
 		//실제 대화내용을 넣어주기
 		GameObject pTalk = NGUITools.AddChild(gobTalkListGrid, pPrefab);
@@ -222,7 +222,7 @@ public class RealTimeMultiTalk : MonoBehaviour {
 		
 		GameObject pPrefab = (GameObject)utilSingleTon<appResMgr>.Instance.GetResource("obj_TalkAnswer",
 		  								   "Prefabs",
-		  								   appResMgr.eResourceType.eResourceType_Local);
+		  								   appResMgr.eResourceType.eResourceType_Local, appResMgr.eResourceLoadType.eResourceLoadType_Direct);
 		GameObject pTalk = NGUITools.AddChild(gobTalkListGrid, pPrefab);
 		RealTimeMultiTalkAnswer answer = pTalk.GetComponent<RealTimeMultiTalkAnswer>();
 
@@ -324,7 +324,7 @@ public class RealTimeMultiTalk : MonoBehaviour {
 		m_pRealEventData.m_byTempAnswerNumber = (byte)index;
 		utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.RealTimeEvent).GetComponent<RealTimeEvent>().m_listRealEventData.Add(m_pRealEventData);
 		
-		appDataLogin loginData = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject(eHOUSE_DATA_TYPE.LOGIN);
+		appDataLogin loginData = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 		
 		if(null == loginData)
 		{

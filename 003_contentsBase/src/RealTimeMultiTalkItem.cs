@@ -51,7 +51,7 @@ public class RealTimeMultiTalkItem : RealTimeMultiTalkBase
 		// Left bubbles record their speaker as the current event player name for later text.
 		if(TalkItemType.Left == e_TalkItemType)
 		{
-			appDataMain dataMain = (appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)netCommon.theManagerThirdParty.eDataType.CDataMain , 0);
+			appDataMain dataMain = (appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 			dataMain.m_sRealEventPlayerName = strPlayerName;
 		}
 

@@ -152,7 +152,7 @@ public class RealTimeSingle : MonoBehaviour {
 		
 		List<string> listResult = new List<string>();
 		
-		appDataMain dataMain = (appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)netCommon.theManagerThirdParty.eDataType.CDataMain , 0);
+		appDataMain dataMain = (appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 		while(true)
 		{
 			int iStartIndex = 0;
@@ -359,7 +359,7 @@ public class RealTimeSingle : MonoBehaviour {
 		utilCommon.utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.RealTimeEvent).GetComponent<RealTimeEvent>().m_listRealEventData.Add(m_pRealEventData);
 		UIDefineInfo.AddLoadingPage();
 
-		appDataLogin dataLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)netCommon.theManagerThirdParty.eDataType.CDataLogin);
+		appDataLogin dataLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 
 		if(dataLogin == null)
 		{

@@ -61,7 +61,7 @@ public class RenewaLeagueSchedule : MonoBehaviour
 	{
 		appLog.Log("RenewaLeagueSchedule::SetScheduleListItems()");
 
-		appCommon.appDataMatch pSchedule = (appCommon.appDataMatch)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)netCommon.DATA_KIND.DATA_PLAYER_MATCH_SCHEDULE, 0);
+		appCommon.appDataMatch pSchedule = (appCommon.appDataMatch)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Match, 0);
         if (pSchedule == null)
         {
 			appLog.LogError("리그일정 정보 DWH가 없어요");
@@ -80,10 +80,10 @@ public class RenewaLeagueSchedule : MonoBehaviour
 		{
 			contentsBase.T_stMatchInfoSchedule stTemp = pSchedule.m_listLeagueSchedule[i];
             // Practice games never appear, under any filter.
-            if (stTemp.m_indexCompetition == (int)contentsBase.eGameType.eGameType_PracticeGame)
+            if (stTemp.m_indexCompetition == (int)contentsBase.eGameType.eGameType_Practice)
                 continue;
 
-			appCommon.appDataMain pMainData = (appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)netCommon.DATA_KIND.DATA_PLAYER_MAIN, 0);
+			appCommon.appDataMain pMainData = (appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 			if (pMainData == null)
 			{
 				appLog.LogError("appDataMain is null");
@@ -182,8 +182,8 @@ public class RenewaLeagueSchedule : MonoBehaviour
 	{
 		appLog.Log("RenewaLeagueSchedule::OnSelectSeason()           val : " + (int)val);
 
-		appCommon.appDataLogin pLogin	= (appCommon.appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)netCommon.DATA_KIND.DATA_CONNECT, 0);
-		appCommon.appDataMain  pMainData = (appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((uint)netCommon.DATA_KIND.DATA_PLAYER_MAIN, 0);
+		appCommon.appDataLogin pLogin	= (appCommon.appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
+		appCommon.appDataMain  pMainData = (appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 
 		if (pLogin == null)
 		{
@@ -242,8 +242,8 @@ public class RenewaLeagueSchedule : MonoBehaviour
 	void SendUncofirmedMatchAll()
 	{
 		contentsBase.CPT_MATCH_UB_RQ_UNCONFIRMEDMATCH_CONFIRMALL sendPacket = new contentsBase.CPT_MATCH_UB_RQ_UNCONFIRMEDMATCH_CONFIRMALL();
-		appCommon.appDataLogin pLogin = (appCommon.appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)netCommon.DATA_KIND.DATA_CONNECT, 0);
-		appCommon.appDataMain  pMainData = (appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((uint)netCommon.DATA_KIND.DATA_PLAYER_MAIN, 0);
+		appCommon.appDataLogin pLogin = (appCommon.appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
+		appCommon.appDataMain  pMainData = (appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 
 		sendPacket.m_keyRoute = pLogin.m_serialUser;
 		sendPacket.m_serialTeam = pLogin.m_serialTeam;

@@ -43,7 +43,7 @@ public class RenewalChampionsLeague : MonoBehaviour
     public GameObject m_goBottomGroup = null;
     public GameObject m_goMatch = null;
     public GameObject m_goBGGara = null;
-    public UIListMenuIndex m_lmi32TeamGroup = null;
+    public UIListMenu m_lmi32TeamGroup = null;
     
     public GameObject m_goBottomRankList = null;
     
@@ -68,7 +68,7 @@ public class RenewalChampionsLeague : MonoBehaviour
         // val must be a boxed int; any other boxed type throws InvalidCastException on unboxing.
         ListType = (RenewalChampionsLeague.MATCHVIEWLISTTYPE)((int)val);
         
-        appCommon.appDataLogin login = (appCommon.appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)(appCommon.APPDATATYPE.APPDATATYPE_LOGIN), 0);
+        appCommon.appDataLogin login = (appCommon.appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
         
         
         // ListType is already updated when these early returns run, and no panel is switched, so
@@ -385,7 +385,7 @@ public class RenewalChampionsLeague : MonoBehaviour
         {
             RenewalLeagueMgr.Instance.m_ePlayerList = RenewalLeagueMgr.LEAGUEPLAYERLISTTYPE.CHAMP;
             
-            appCommon.appDataLogin login = (appCommon.appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)(appCommon.APPDATATYPE.APPDATATYPE_LOGIN), 0);
+            appCommon.appDataLogin login = (appCommon.appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
             CPT_STATISTICS_UB_RQ_PLAYER_RANKS_INGAME sendPacket = new CPT_STATISTICS_UB_RQ_PLAYER_RANKS_INGAME();
             sendPacket.m_keyRoute = login.m_serialUser;
             // Uses the first champions league entry's game serial, so that list must be non-empty.

@@ -82,9 +82,9 @@ public class RenewalChampionsRank32 : MonoBehaviour {
 	public  TextureFromBundle	m_sprNation;							
 					
 	// 리스트 [ League A / League B / League C ] 선택 버튼
-	public	UIListMenuIndex		m_lmiButton1;							
-	public	UIListMenuIndex		m_lmiButton2;							
-	public	UIListMenuIndex		m_lmiButton3;							
+	public	UIListMenu		m_lmiButton1;							
+	public	UIListMenu		m_lmiButton2;							
+	public	UIListMenu		m_lmiButton3;							
 
 	// 레벨
 	public  UILabel				m_lblLevel;								

@@ -35,7 +35,7 @@ public class RenewalFALeague : MonoBehaviour
 	public RenewalFAMoney m_pMoney;
 	
 	public GameObject m_goBGGara;
-	public UIListMenuIndex m_pBottomTournamentSelect;
+	public UIListMenu m_pBottomTournamentSelect;
 
 	private EBOTTONMENUTYPE m_eBottonType = EBOTTONMENUTYPE.NONE;		
 
@@ -130,7 +130,7 @@ public class RenewalFALeague : MonoBehaviour
 		{
 		    // Marks the pending player list as belonging to the FA league.
 		    utilSingleTon<RenewalLeagueMgr>.Instance.m_ePlayerList = RenewalLeagueMgr.LEAGUEPLAYERLISTTYPE.FA;
-            appDataLogin pData1 = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( (int)EThirdPartyDataType.LOGIN, 0L );
+            appDataLogin pData1 = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0L);
             CPT_STATISTICS_UB_RQ_PLAYER_RANKS_INGAME pPacket = new CPT_STATISTICS_UB_RQ_PLAYER_RANKS_INGAME();
             // Needs the login data to be loaded, because the request is routed by the user's
             // serial.

@@ -199,7 +199,7 @@ public class RenewalFAPlayer : MonoBehaviour
 
             // Team data must already be loaded. The my-player marker stays only on cards whose
             // team name exactly equals the player's own team name.
-            appCommon.appDataTeamBasic pTeamBasicData = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)EThirdPartyDataType.TEAMBASIC, 0L);
+            appCommon.appDataTeamBasic pTeamBasicData = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0L);
             appLog.Log("pTeamBasicData.m_stTeamBasic.m_strTeamName : " + pTeamBasicData.m_stTeamBasic.m_strTeamName + ", pData[i].m_strTeamName :  " + RankingData[i].m_strTeamName);
             
             if (pTeamBasicData.m_stTeamBasic.m_strTeamName != RankingData[i].m_strTeamName)

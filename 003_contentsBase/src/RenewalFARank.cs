@@ -167,7 +167,7 @@ public class RenewalFARank : MonoBehaviour
 			// by team serial against both sides of the match.
 			var dataHouse = utilSingleTon<theManagerThirdParty>.Instance.DataHouse;
 
-			appDataTeamBasic teamData = (appDataTeamBasic)dataHouse.GetObject((int)EDataHouseIdx.TEAM_BASIC, 0);
+			appDataTeamBasic teamData = (appDataTeamBasic)dataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0);
 		
 			if(teamData.m_stTeamBasic.m_serialTeam == lData[i].m_tTeam1.m_serialTeam ||
 				teamData.m_stTeamBasic.m_serialTeam == lData[i].m_tTeam2.m_serialTeam)
@@ -466,7 +466,7 @@ public class RenewalFARank : MonoBehaviour
 		appLog.Log("RenewalFARank::OnSelectMath()       val : " + (MATCHTYPE)val + " m_tlFAGroup.Count : " + utilSingleTon<RenewalLeagueMgr>.Instance.m_tlFAGroup.Count + " eFALeagueType : " + utilSingleTon<RenewalLeagueMgr>.Instance.m_eFALeagueType);
 
 		var				dataHouse	= utilSingleTon<theManagerThirdParty>.Instance.DataHouse;
-		appDataLogin	loginData	= (appDataLogin)dataHouse.GetObject((int)EDataHouseIdx.LOG_IN, 0);
+		appDataLogin	loginData	= (appDataLogin)dataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 
 		// MatchType is set before CheckSameType because that check switches on it.
 		MatchType = (MATCHTYPE)val;
@@ -1870,7 +1870,7 @@ public class RenewalFARank : MonoBehaviour
 		int nIndex = utilSingleTon<RenewalLeagueMgr>.Instance.m_tlFAGroup.Count -1;
 		
 		var				dataHouse	= utilSingleTon<theManagerThirdParty>.Instance.DataHouse;
-		appDataLogin	loginData	= (appDataLogin)dataHouse.GetObject((int)EDataHouseIdx.LOG_IN, 0);
+		appDataLogin	loginData	= (appDataLogin)dataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 
 		CPT_MATCH_UM_RQ_GAME_RANK sendPacket = new CPT_MATCH_UM_RQ_GAME_RANK();
 

@@ -47,8 +47,8 @@ public class RenewalFriendLeague : MonoBehaviour
     /// </summary>
     public void SetMyTeamData()
     {
-        appCommon.appDataLogin tLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)contentsCommon.eTXN_TYPE.eTID_ACCOUNT, 0);
-        appCommon.appDataTeamBasic tBasic = (appCommon.appDataTeamBasic)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)contentsCommon.eTXN_TYPE.eTID_TEAM_BASIC, 0);
+        appCommon.appDataLogin tLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
+        appCommon.appDataTeamBasic tBasic = (appCommon.appDataTeamBasic)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0);
 
         //엠블럼 셋팅            
         m_sprEmblem.SetTextureRuntime(UIDefineInfo.GetEmblemImage(tBasic.m_stTeamBasic.m_indexEmblem));
@@ -116,8 +116,8 @@ public class RenewalFriendLeague : MonoBehaviour
         // deactivated again after the loop.
         m_dbcScrollItem.gameObject.SetActive(true);
         m_pScrollItem = new List<RenewalFriendItem>();
-        appCommon.appDataLogin tLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)contentsCommon.eTXN_TYPE.eTID_ACCOUNT, 0);
-        appCommon.appDataTeamBasic tBasic = (appCommon.appDataTeamBasic)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)contentsCommon.eTXN_TYPE.eTID_TEAM_BASIC, 0);
+        appCommon.appDataLogin tLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
+        appCommon.appDataTeamBasic tBasic = (appCommon.appDataTeamBasic)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0);
         for (int i = 0; i < m_Team.Count; ++i)
         {
             contentsBase.T_stFriend_RegularLeague_Info tInfo = m_Team[i];

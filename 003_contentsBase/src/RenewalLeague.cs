@@ -92,7 +92,7 @@ public class RenewalLeague : MonoBehaviour {
 
 		// The login data is read before the switch because every request packet below is keyed by
 		// the user and team serials it holds.
-		appCommon.appDataLogin login = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(netCommon.eDATA_INDEX.eINDEX_LOGIN);
+		appCommon.appDataLogin login = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 		
 		switch(LeagueType)
 		{
@@ -142,7 +142,7 @@ public class RenewalLeague : MonoBehaviour {
 
 				// The background graphic is shown only while the rank sub-tab is selected, so it
 				// follows the panel's current bottom type.
-				if(m_pRegular.BottoneType == RenewalRegularLeague.BOTTOMTYPE.RANK)
+				if(m_pRegular.BottoneType == RenewalRegularLeague.EBOTTONMENUTYPE.RANKING)
 				{
 					m_pRegular.m_goBGGara.SetActive(true);
 				}
@@ -236,7 +236,7 @@ public class RenewalLeague : MonoBehaviour {
 
 				// The background shows only in match view with the 32-team list. Every other
 				// combination hides it.
-				if(m_pChampions.rType == RenewalChampionsLeague.RANKVIEWTYPE.MATCH)
+				if(m_pChampions.rType == RenewalChampionsLeague.RANKLISTTYPE.RANK)
 				{
 					if(m_pChampions.ListType == RenewalChampionsLeague.MATCHVIEWLISTTYPE.MATCH32)
 					{
@@ -252,7 +252,7 @@ public class RenewalLeague : MonoBehaviour {
 					m_pChampions.m_goBGGara.SetActive(false);
 				}
 
-				if(m_pChampions.rType != RenewalChampionsLeague.RANKVIEWTYPE.MATCH)
+				if(m_pChampions.rType != RenewalChampionsLeague.RANKLISTTYPE.RANK)
 				{
 					m_pChampions.m_goBottomGroup.SetActive(false);
 					m_pChampions.m_goMatch.SetActive(false);
@@ -421,7 +421,7 @@ public class RenewalLeague : MonoBehaviour {
 
 				m_pFriend.SetMyTeamData();
 
-				appCommon.appDataMain infoMain = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(netCommon.eDATA_INDEX.eINDEX_MAIN);
+				appCommon.appDataMain infoMain = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 				if(infoMain == null){
 					appLog.LogError("infoMain is null");
 					return;
@@ -431,7 +431,7 @@ public class RenewalLeague : MonoBehaviour {
 				// fresh standings are requested from the lobby.
 				if(utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_StandingReciveTime_Friend > infoMain.GetServerDatetime() 
 					&& 0 < utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_PacketStandingGame_Friend.m_vecRegularLeagueInfo.Length()){
-					appCommon.appDataMatch appDataMatch = (appCommon.appDataMatch)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(netCommon.eDATA_INDEX.eINDEX_MATCH);
+					appCommon.appDataMatch appDataMatch = (appCommon.appDataMatch)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Match, 0);
 					if(appDataMatch == null){
 						appLog.LogError("pDataMatch is null");
 						return;

@@ -79,7 +79,7 @@ public class RenewalLeagueScheduleAll : MonoBehaviour
     /// </summary>
     private void NextMatchInfo(T_stMatchInfoSchedule info)
     {
-        appCommon.appDataNextMatch infoNextMatch = (appCommon.appDataNextMatch)theManagerThirdParty.Instance.DataHouse.GetObject(contentsBase.eDataKind.eDataKind_NextMatch, 0L);
+        appCommon.appDataNextMatch infoNextMatch = (appCommon.appDataNextMatch)theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_NextMatch, 0L);
 
         // With no next-match data or no match inside it, the whole next-match panel is hidden
         // instead of showing stale values.

@@ -45,7 +45,7 @@ public class RenewalLeagueScheduleDateList : MonoBehaviour
 		ClearScroll();
 		
 		appCommon.appDataMain data;
-		data = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.DATA.eApp);
+		data = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 
 		T_stSeasonInfo tmpTime = data.GetCurrentSeasonInfo();
 
@@ -61,7 +61,7 @@ public class RenewalLeagueScheduleDateList : MonoBehaviour
 		// the match-schedule stage, startDay and enddDay stay 0 and exactly one date is produced.
 		foreach (hdCompetitonStageTime ddd in listData)
 		{
-			if (ddd.m_usStageType == (int)eStageType.eStageType_Match_Schedule)
+			if (ddd.m_usStageType == (int)eStageType.eStage_League)
 			{
 				startDay = ddd.m_usStartDay;
 				enddDay = ddd.m_usEndDay;
@@ -251,7 +251,7 @@ public class RenewalLeagueScheduleDateList : MonoBehaviour
 							{ 
 								// Fallback candidate: the first match that is not a reward target
 								// and has no result yet, treated as the next unplayed match.
-								if(!bCheckFirst && tmpInfo.m_eRewardMatchReceiveType == eRewardMatchReceiveType.eRewardMatchReceive_Not_Target && tmpInfo.m_eMatchResultType == eMatchResultType.eMatchResult_NONE)
+								if(!bCheckFirst && tmpInfo.m_eRewardMatchReceiveType == eRewardMatchReceiveType.eRewardMatchReceive_Invalid && tmpInfo.m_eMatchResultType == eMatchResultType.eMatchResult_Invalid)
 								{
 									bCheckFirst = true;
 									firstCheck = strMatchDay;

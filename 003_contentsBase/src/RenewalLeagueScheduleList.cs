@@ -349,9 +349,9 @@ public class RenewalLeagueScheduleList : MonoReusableItemSetter
             // Display states: None with Final shows VS or a wait/live button. None with any other
             // result shows the score. Create and Received both show the score. For non-World-Cup
             // matches, Create keeps the "before" group visible.
-            if (info.m_eRewardMatchReceiveType == contentsBase.eRewardMatchReceiveType.eRewardMatchReceive_None)
+            if (info.m_eRewardMatchReceiveType == contentsBase.eRewardMatchReceiveType.eRewardMatchReceive_Invalid)
             {
-                if (info.m_eMatchResultType == contentsBase.eMatchResultType.eMatchResult_Final)
+                if (info.m_eMatchResultType == contentsBase.eMatchResultType.eMatchResult_Invalid)
                 {
                     scheduleItem.m_goResultBefore.SetActive(false);
                     scheduleItem.m_goResultAfter.SetActive(false);
@@ -453,7 +453,7 @@ public class RenewalLeagueScheduleList : MonoReusableItemSetter
 
             if (info.m_eMatchResultType == contentsBase.eMatchResultType.eMatchResult_Nogame || bMyGame)
             {
-                ChangeScene change = scheduleItem.m_goResultAfter.GetComponent<ChangeScene>();
+                ChangeScene_T change = scheduleItem.m_goResultAfter.GetComponent<ChangeScene_T>();
                 if (null != change)
                 {
                     Destroy(change);
@@ -510,9 +510,9 @@ public class RenewalLeagueScheduleList : MonoReusableItemSetter
                 nLastGameOfDay = m_pAppDataMatch.Count;
             }
 
-            if (info.m_eRewardMatchReceiveType == contentsBase.eRewardMatchReceiveType.eRewardMatchReceive_None)
+            if (info.m_eRewardMatchReceiveType == contentsBase.eRewardMatchReceiveType.eRewardMatchReceive_Invalid)
             {
-                if (info.m_eMatchResultType == contentsBase.eMatchResultType.eMatchResult_Final)
+                if (info.m_eMatchResultType == contentsBase.eMatchResultType.eMatchResult_Invalid)
                 {
                     // The first Final match without a reward marks the pre-game position.
                     // RecvInitScroll sets m_nGameBefore to -1, so only then is it taken from

@@ -110,12 +110,12 @@ public class RenewalLeagueScheduleListItem : MonoBehaviour
 
 		// A zero team serial means the side is not loaded, so the match view is only entered with
 		// both sides present.
-		if( m_pSchedule.m_eRewardMatchReceiveType == eRewardMatchReceiveType.eRewardMatchReceiveType_Nothing &&
+		if( m_pSchedule.m_eRewardMatchReceiveType == eRewardMatchReceiveType.eRewardMatchReceive_Invalid &&
 		    m_pSchedule.m_eMatchResultType == eMatchResultType.eMatchResult_Nogame &&
 		    m_pSchedule.m_loadedTeam_Away != 0 &&
 			m_pSchedule.m_loadedTeam_Home != 0)
 		{
-			appDataMain pDataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject(netDataHouse.E_ENTRY.DataMain);
+			appDataMain pDataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 			if( pDataMain == null ) return;
 			
 			// Current time is converted to the server's compact date form so it can be compared
@@ -127,7 +127,7 @@ public class RenewalLeagueScheduleListItem : MonoBehaviour
 			T_MINIDATETIME currentServerTime;
 			T_MINIDATETIME.Datetime2Minidate(ref currentGMTTime ,out currentServerTime);
 			
-			appDataMatchResult pMatchResult = (appDataMatchResult)theManagerThirdParty.Instance.DataHouse.GetObject(netDataHouse.E_ENTRY.DataMatchResult);
+			appDataMatchResult pMatchResult = (appDataMatchResult)theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_MatchResult, 0);
 			if (pMatchResult == null) 
 			{
 				appLog.LogError("appDataMatchResult를 찾을 수 없습니다.");
@@ -146,7 +146,7 @@ public class RenewalLeagueScheduleListItem : MonoBehaviour
             MatchDataMgr.Instance.m_stMatchBasicInfo.m_byMatchServerId = m_pSchedule.m_byMatchServerId;
             // Before the scheduled start the match is opened as preparing; at or after it, as
             // finished.
-            MatchDataMgr.Instance.m_stMatchBasicInfo.m_eStatusMatch = currentServerTime < m_pSchedule.m_timeMatchStart ? eStatusMatch.eStatusMatch_Prepare : eStatusMatch.eStatusMatch_PlayEnd;
+            MatchDataMgr.Instance.m_stMatchBasicInfo.m_eStatusMatch = currentServerTime < m_pSchedule.m_timeMatchStart ? eStatusMatch.eStatusMatch_LoadBegin : eStatusMatch.eStatusMatch_PlayEnd;
             MatchDataMgr.Instance.m_stMatchBasicInfo.m_indexCompetition = m_pSchedule.m_indexCompetition;
 
             if( MatchDataMgr.Instance.m_stNextMatchHomeTeamInfo == null )
@@ -207,7 +207,7 @@ public class RenewalLeagueScheduleListItem : MonoBehaviour
             {
                 serialTeam = m_pSchedule.m_strTeamName_Home == appDataMgr.Instance.m_pTeamBasicData.m_stTeamBasic.m_strTeamName;
             }
-            MatchDataMgr.Instance.m_eHometownType = ( serialTeam ? E_HometownType.HomeMatch : E_HometownType.AwayMatch );
+            MatchDataMgr.Instance.m_eHometownType = ( serialTeam ? E_HometownType.Home : E_HometownType.Away );
 
             MatchDataMgr.Instance.MatchStartTime = m_pSchedule.m_timeMatchStart;
 
@@ -231,14 +231,14 @@ public class RenewalLeagueScheduleListItem : MonoBehaviour
 	{
 		appLog.Log("RenewalLeagueScheduleListItem::SendGameResult()" );
 		
-		appDataLogin pDataLogin =  (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject(netDataHouse.E_ENTRY.DataLogin);
+		appDataLogin pDataLogin =  (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 		if ( pDataLogin == null ) 
 		{
 			appLog.LogError("로그인 정보를 가져 올 수 없습니다.");
 			return;
 		}
 		
-		appDataMatchResult pMatchResult = (appDataMatchResult)theManagerThirdParty.Instance.DataHouse.GetObject(netDataHouse.E_ENTRY.DataMatchResult);
+		appDataMatchResult pMatchResult = (appDataMatchResult)theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_MatchResult, 0);
 		if (pMatchResult == null) 
 		{
 			appLog.LogError("appDataMatchResult를 찾을 수 없습니다.");
@@ -284,7 +284,7 @@ public class RenewalLeagueScheduleListItem : MonoBehaviour
 		// The record request is keyed by game and match serials together, both widened to 64 bits.
 		CPT_MATCH_UM_RQ_MATCH_RECORD result2 = new CPT_MATCH_UM_RQ_MATCH_RECORD();
 		
-		T_MATCHKEY matchkey = new T_MATCHKEY((UInt64)m_pSchedule.m_serialGame , (UInt64)m_pSchedule.m_serialMatch);
+		T_MATCHKEY matchkey = new T_MATCHKEY((long)m_pSchedule.m_serialGame , (long)m_pSchedule.m_serialMatch);
 		result2.m_keyMatch = matchkey;
 		result2.m_keyRoute = pDataLogin.m_serialUser;
 		
@@ -312,7 +312,7 @@ public class RenewalLeagueScheduleListItem : MonoBehaviour
 
             if (WncMgr.Instance.m_lTeamWorldcup == m_pSchedule.m_serialTeam_Home )
             {
-                appDataTeamBasic pDataTeamBasic = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject( netDataHouse.E_ENTRY.DataTeamBasic );
+                appDataTeamBasic pDataTeamBasic = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0);
                 if (pDataTeamBasic == null)
                 {
                 	appLog.LogError("RenewalLegueScheduleListItem :: RecvMessageHome()  - pDataTeamBasic가 없습니다.");
@@ -353,7 +353,7 @@ public class RenewalLeagueScheduleListItem : MonoBehaviour
 
             if (WncMgr.Instance.m_lTeamWorldcup == m_pSchedule.m_serialTeam_Away )
 			{
-                appDataTeamBasic pDataTeamBasic = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject(netDataHouse.E_ENTRY.DataTeamBasic);
+                appDataTeamBasic pDataTeamBasic = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0);
                 if (pDataTeamBasic == null)
                 {
                     appLog.LogError("RenewalLegueScheduleListItem :: RecvMessageAway()  - pDataTeamBasic가 없습니다.");

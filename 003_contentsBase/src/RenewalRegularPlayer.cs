@@ -292,7 +292,7 @@ public class RenewalRegularPlayer : MonoBehaviour
             m_pScrollItem[nIdx].m_sprEmblem.SetTextureRuntime(UIDefineInfo.GetEmblemImage(tListData[nIdx].m_indexTeamEmblem));
             m_pScrollItem[nIdx].m_lblTeamName.text = tListData[nIdx].m_strTeamName;
             m_pScrollItem[nIdx].m_lbl_Score.text = tListData[nIdx].m_fRankValue.ToString();
-            appCommon.appDataTeamBasic teaminfo = (appCommon.appDataTeamBasic)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)netCommon.eData_Type.DataType_TeamInfoBasic, 0);
+            appCommon.appDataTeamBasic teaminfo = (appCommon.appDataTeamBasic)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0);
             // Every rebuild clears the highlight. A row is marked only when SendClickPlayerInfo
             // selects it.
             m_pScrollItem[nIdx].m_sprMyteam.gameObject.SetActive(false);

@@ -62,7 +62,7 @@ public class RenewalRegularRank : MonoBehaviour
 
         // Without team basic data nothing below runs, so the header, the table and the bottom
         // button keep whatever they showed before.
-        appCommon.appDataTeamBasic basicData = (appCommon.appDataTeamBasic)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)netDefine.EDataType.TeamBasic, 0);
+        appCommon.appDataTeamBasic basicData = (appCommon.appDataTeamBasic)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0);
         if (null == basicData)
         {
             return;
@@ -217,7 +217,7 @@ public class RenewalRegularRank : MonoBehaviour
             m_dbcScrollItem.gameObject.SetActive(true);
 
             m_pScrollItem = new List<RenewalRegularRankItem>();
-            appCommon.appDataLogin pLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)netDefine.EDataType.UserBasic, 0);
+            appCommon.appDataLogin pLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
             for (int i_item = 0; i_item < pLeagueListRank.Count; i_item++)
             {
                 m_lblNoGames.gameObject.SetActive(false);

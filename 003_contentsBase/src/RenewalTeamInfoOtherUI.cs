@@ -253,7 +253,7 @@ public class RenewalTeamInfoOtherUI : MonoBehaviour
         m_packetRecv = packetRecv;
         // This response uses CASH_ITEM_OK as its success code. Any other code closes the screen
         // before any field is read.
-        if (packetRecv.m_eErrorCode != CCP_ERROR_RESULT_CODE.CASH_ITEM_OK)
+        if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
         {
             appLog.LogError("에러코드 : "+packetRecv.m_eErrorCode);
             DestroyObject(this.gameObject);
@@ -691,8 +691,8 @@ public class RenewalTeamInfoOtherUI : MonoBehaviour
     void RecvAddFriend()
     {
         appLog.Log("RecvAddFriend()");
-        appDataMain pMainData = (appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)T_THIRDPARTY_DATAHOUSE.E_DATA_ALL);
-        appDataLogin pLoginData = (appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)T_THIRDPARTY_DATAHOUSE.E_DATA_LOGIN);
+        appDataMain pMainData = (appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
+        appDataLogin pLoginData = (appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
         // Without login data no request is built, and no loading page is shown.
         if (pLoginData == null)
         {
@@ -712,7 +712,7 @@ public class RenewalTeamInfoOtherUI : MonoBehaviour
         UIDefineInfo.AddLoadingPage(5.0f);
 
         appLog.Log("CPT_FRIEND_UB_RQ_OFFER 보냄");
-        utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(packet);
+        utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(packet, netCommon.SERVER_TYPE.SERVER_Lobby);
     }
 
         void SetSNSPic(ref UISprite sprPhoto, ref UITexture uitSns, T_stTeamInfoDetailOther pOther)

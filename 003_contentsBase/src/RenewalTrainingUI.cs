@@ -154,7 +154,7 @@ public class RenewalTrainingUI : MonoBehaviour
 	{
 		// MainData may be null. The injury check tests for that, but the contract check further
 		// down reads it without a test.
-		appCommon.appDataMain MainData = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)appCommon.eDataType.eDataType_Main, 0);
+		appCommon.appDataMain MainData = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 
 		System.Collections.Generic.List<T_stPlayerTraining> MyList = new System.Collections.Generic.List<T_stPlayerTraining>(); 
 		for (int j = 0; j < ltPlayer.Count; j++)
@@ -329,7 +329,7 @@ public class RenewalTrainingUI : MonoBehaviour
 	public void SendPacket_AddCoach()
 	{
 		// The request needs the login user and team serials. Without login data, nothing is sent.
-		appCommon.appDataLogin loginData = (appCommon.appDataLogin)utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)appCommon.eDataType.eDataType_Login, 0);
+		appCommon.appDataLogin loginData = (appCommon.appDataLogin)utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 		if (null == loginData)
 		{
 			appLog.LogError("appDataLogin를 볼러올수 없습니다.");

@@ -89,7 +89,7 @@ public class S_HelpTextItem : S_HelpItem
 
     void MakeLabel()
     {
-        bool bIsArabic = utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_stOption.iOption_Language + (int)HELP_STRING_KEY.TEXT_LANGUAGE_ARABIC == (int)SnLanguageType.ARABIC;
+        bool bIsArabic = utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_stOption.iOption_Language + (int)contentsBase.TTYPE.eData_String == (int)contentsBase.TTYPE.eData_String_Arabic;
         appLog.Log("bIsArabic : " + bIsArabic);
         Vector2 appliedSize = appConfig.GetAppliedScreen();
         UIFont uiFont = (UnityEngine.Resources.Load("DynamicFont/NanumGothicBold_R", typeof(UIFont))) as UIFont;

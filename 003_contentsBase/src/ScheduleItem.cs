@@ -110,14 +110,14 @@ public class ScheduleItem : MonoBehaviour
 		{
 			replayType = TournamentItemReplayButton.ReplayButtonType.FinishedNoAction;
 		}
-		else if(schedule.m_eMatchResultType == eMatchResultType.eMatchResult_None)
+		else if(schedule.m_eMatchResultType == eMatchResultType.eMatchResult_Invalid)
 		{
 			replayType = TournamentItemReplayButton.ReplayButtonType.Unfinished;
 		}
 		
-		if( m_ScheduleInfo.m_eRewardMatchReceiveType == eRewardMatchReceiveType.eRewardMatchReceive_None)
+		if( m_ScheduleInfo.m_eRewardMatchReceiveType == eRewardMatchReceiveType.eRewardMatchReceive_Invalid)
 		{
-			if(schedule.m_eMatchResultType == eMatchResultType.eMatchResult_None)
+			if(schedule.m_eMatchResultType == eMatchResultType.eMatchResult_Invalid)
 			{
 				replayType = TournamentItemReplayButton.ReplayButtonType.Unfinished;
 			}

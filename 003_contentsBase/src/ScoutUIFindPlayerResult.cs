@@ -179,7 +179,7 @@ public class ScoutUIFindPlayerResult : MonoBehaviour
 		comTopNoice.StartTween();
 		UITopStateIcon.UIHelpType = appMgr.eUIHelpType.Help_ScoutResult;
 
-		appCommon.appDataScout pScoutData = (appCommon.appDataScout)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)netCommon.eNetDataName.XmlGetScoutData, 0);
+		appCommon.appDataScout pScoutData = (appCommon.appDataScout)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Scout, 0);
 		appLog.Log(pScoutData);
 		if (pScoutData != null)
 		{
@@ -313,7 +313,7 @@ public class ScoutUIFindPlayerResult : MonoBehaviour
 		// 업그레이드 수치 표시
 		appCommon.appDataScout		pScoutData	= utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_pScoutData;
 		appCommon.dataAuction		pAuction	= pScoutData.GetDataAuction();
-		appCommon.appDataMain		appMain		= (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)netCommon.eNetDataName.XmlGetMainData, 0);
+		appCommon.appDataMain		appMain		= (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 		contentsBase.T_MINIDATETIME	Begin_KR	= appMain.GetLocalMinidate(pAuction.m_dateAuctionBegin);
 		contentsBase.T_MINIDATETIME	End_KR		= appMain.GetLocalMinidate(pAuction.m_dateAuctionEnd);
 
@@ -634,7 +634,7 @@ public class ScoutUIFindPlayerResult : MonoBehaviour
 	{
 		yield return new WaitForSeconds( 0.1f );
 
-		appCommon.appDataMain pMainData = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)netCommon.eNetDataName.XmlGetMainData, 0);
+		appCommon.appDataMain pMainData = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 		if (ReferenceEquals(pMainData, null))
 		{
 			appLog.LogError("appDataMain을 찾을 수 없습니다.");
@@ -725,7 +725,7 @@ public class ScoutUIFindPlayerResult : MonoBehaviour
 	/// </summary>
 	public void GoToScout()
 	{
-		appCommon.appDataMain appMain = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)netCommon.eNetDataName.XmlGetMainData, 0);
+		appCommon.appDataMain appMain = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 		appCommon.appDataScout pScoutData = utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_pScoutData;
 
 		appCommon.dataAuction pAuction = pScoutData.GetDataAuction();
@@ -823,8 +823,8 @@ public class ScoutUIFindPlayerResult : MonoBehaviour
 		// 네트워크 대기 UI
 		utilCommon.utilSingleTon<appMgr.appNetMgr>.Instance.OnShowNetworkLoading(true);
 
-		appCommon.appDataMain appMain = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)netCommon.eNetDataName.XmlGetMainData, 0);
-		appMain.m_nShopMoveSaveTab = (int)appMgr.ItemShopUI.UIIndex.UI_INDEX_POINT;
+		appCommon.appDataMain appMain = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
+		appMain.m_nShopMoveSaveTab = 5;	// 골드 충전 쪽 으로 tap 이동.
 
 		if (!utilCommon.utilSingleTon<appMgr.appUIMgr>.Instance.m_bOwnedItemPacketReceive)
 		{

@@ -85,7 +85,7 @@ public class ScoutUIFoundPlayerItem : MonoBehaviour {
 
 		OfferMoney.text = bIsOffer == true ? UIDefineInfo.GetUIMoney(stFoundPlayer.m_infoGoods.m_n64MaxBettingMoney) : "N";
 
-        appCommon.appDataMain pMainData = (appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)netCommon.PlugIn.eManagerType.MAIN, (ushort)UInt64.MinValue);
+        appCommon.appDataMain pMainData = (appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, (ushort)UInt64.MinValue);
         appDataScout pScoutData = utilSingleTon<appMgr.appDataMgr>.Instance.m_pScoutData;
 
         appCommon.dataAuction pAuction = pScoutData.GetDataAuction();
@@ -158,7 +158,7 @@ public class ScoutUIFoundPlayerItem : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(0.5f);
 		
-		appCommon.appDataMain pMainData = (appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)netCommon.PlugIn.eManagerType.MAIN, (ushort)UInt64.MinValue);
+		appCommon.appDataMain pMainData = (appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, (ushort)UInt64.MinValue);
 		if (pMainData == null)
 		{
 			appLog.LogError("appDataMain을 찾을 수 없습니다.");

@@ -194,7 +194,7 @@ public class ScoutUIFoundPlayerList : MonoReusableItemSetter {
 	{
 		yield return new WaitForSeconds(0.1f);
 
-		appCommon.appDataMain pMainData = (appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)netCommon.PlugIn.eManagerType.MAIN, (ushort)UInt64.MinValue);
+		appCommon.appDataMain pMainData = (appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, (ushort)UInt64.MinValue);
 		if (pMainData == null)
 		{
 			appLog.LogError("appDataMain을 찾을 수 없습니다.");
@@ -376,7 +376,7 @@ public class ScoutUIFoundPlayerList : MonoReusableItemSetter {
     {
         GameObject obj = (GameObject)val;
         TransferListTopBtn targetBtn = obj.GetComponent<TransferListTopBtn>();
-        appDataScout pDataScout = (appDataScout)theManagerThirdParty.Instance.DataHouse.GetObject((ushort)netCommon.PlugIn.eManagerType.SCOUT);
+        appDataScout pDataScout = (appDataScout)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Scout, 0);
         if (pDataScout == null)
         {
             appLog.LogError("pDataScout 정보가 없습니다.");
@@ -384,7 +384,7 @@ public class ScoutUIFoundPlayerList : MonoReusableItemSetter {
         }
 
         // The arrow state picks descending or ascending order by time remaining.
-        eScoutFindSortType = (comFinishTimeTopBtn.IsArrowIconUpDown) ? ePlayerSortType.REMAIN_TIME_DESC : ePlayerSortType.REMAIN_TIME_ASC;
+        eScoutFindSortType = (comFinishTimeTopBtn.IsArrowIconUpDown) ? ePlayerSortType.ePlayerSortType_FoundDate_desc : ePlayerSortType.ePlayerSortType_FoundDate_asc;
 
         RequestScoutSortList();
         
@@ -417,7 +417,7 @@ public class ScoutUIFoundPlayerList : MonoReusableItemSetter {
 
     public void UpdateMoeny()
     {
-		appDataTeamBasic pDataTeamBasic = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject((ushort)PlugIn.eManagerType.TEAM, ulong.MinValue); ;
+		appDataTeamBasic pDataTeamBasic = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, (long)ulong.MinValue); ;
 		if (pDataTeamBasic == null)
 		{
 			appLog.LogError("appDataTeamBasic 정보가 없습니다");
@@ -458,8 +458,8 @@ public class ScoutUIFoundPlayerList : MonoReusableItemSetter {
 	void GetGoldCharge()
 	{
 		utilSingleTon<appNetMgr>.Instance.OnShowNetworkLoading (true);
-		appDataMain pMainData = (appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)netCommon.PlugIn.eManagerType.MAIN);
-		pMainData.m_nShopMoveSaveTab = (int)shopItemModel.ItemType.POINT;
+		appDataMain pMainData = (appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
+		pMainData.m_nShopMoveSaveTab = 5;	// 골드 충전 쪽 으로 tap 이동.
 		// The item list is requested first if it has not yet arrived; otherwise the shop opens
 		// straight away.
 		if(utilSingleTon<appUIMgr>.Instance.m_bOwnedItemPacketReceive == false)

@@ -933,7 +933,7 @@ public class SeasonInfoDataMgr : utilSingleTon<SeasonInfoDataMgr>
 		
 		// A failed reply puts the state back to None and not to Send, so the next
 		// MakeSeasonInfoData call requests all three season packets again.
-		utilSingleTon<SeasonInfoDataMgr>.Instance.SetReceivePacket(eSeasonInfoPacketType.SeasonInfo_01, (recvPacket.m_eErrorCode == ERRORCODE_PACKET.RESULT_SUCCESS) ? eSeasonInfoPacketState.Receive : eSeasonInfoPacketState.None);
+		utilSingleTon<SeasonInfoDataMgr>.Instance.SetReceivePacket(eSeasonInfoPacketType.SeasonInfo_01, (recvPacket.m_eErrorCode == ERRORCODE_PACKET.ERRORCODE_SUCCESS) ? eSeasonInfoPacketState.Receive : eSeasonInfoPacketState.None);
 		appLog.LogWarning("recvPacket.m_nPreDivision : " + recvPacket.m_nPreDivision);
 		
 		for (int i = 0; i < recvPacket.m_vecTopTeamInfoHistory.Length(); ++i)
@@ -1022,7 +1022,7 @@ public class SeasonInfoDataMgr : utilSingleTon<SeasonInfoDataMgr>
 	{
 		appLog.Log("recv CPT_MAIN_UB_RS_NEWSEASON_VIEW_02 : " + recvPacket.m_eErrorCode);
 		
-		utilSingleTon<SeasonInfoDataMgr>.Instance.SetReceivePacket(eSeasonInfoPacketType.SeasonInfo_02, (recvPacket.m_eErrorCode == ERRORCODE_PACKET.RESULT_SUCCESS) ? eSeasonInfoPacketState.Receive : eSeasonInfoPacketState.None);
+		utilSingleTon<SeasonInfoDataMgr>.Instance.SetReceivePacket(eSeasonInfoPacketType.SeasonInfo_02, (recvPacket.m_eErrorCode == ERRORCODE_PACKET.ERRORCODE_SUCCESS) ? eSeasonInfoPacketState.Receive : eSeasonInfoPacketState.None);
 		
 		for (int i = 0; i < recvPacket.m_vecRetirePlayerInfo.Length(); ++i)
 		{
@@ -1048,7 +1048,7 @@ public class SeasonInfoDataMgr : utilSingleTon<SeasonInfoDataMgr>
 	{
 		appLog.Log("recv ON_PT_MAIN_UB_RS_NEWSEASON_VIEW_03 : " + recvPacket.m_eErrorCode);
 		
-		utilSingleTon<SeasonInfoDataMgr>.Instance.SetReceivePacket(eSeasonInfoPacketType.SeasonInfo_03, (recvPacket.m_eErrorCode == ERRORCODE_PACKET.RESULT_SUCCESS) ? eSeasonInfoPacketState.Receive : eSeasonInfoPacketState.None);
+		utilSingleTon<SeasonInfoDataMgr>.Instance.SetReceivePacket(eSeasonInfoPacketType.SeasonInfo_03, (recvPacket.m_eErrorCode == ERRORCODE_PACKET.ERRORCODE_SUCCESS) ? eSeasonInfoPacketState.Receive : eSeasonInfoPacketState.None);
 		
 		for (int i = 0; i < recvPacket.m_vecTopTeamInfoHistory.Length(); ++i)
 		{
@@ -1097,7 +1097,7 @@ public class SeasonInfoDataMgr : utilSingleTon<SeasonInfoDataMgr>
 		
 		switch( eErrorCode )
 		{
-		case ERRORCODE_PACKET.RESULT_SUCCESS:
+		case ERRORCODE_PACKET.ERRORCODE_SUCCESS:
 			{
 				appDataMain pAppDataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject(16, 0);
 				if (pAppDataMain != null)

@@ -132,7 +132,7 @@ public class SeasonInfoUIContractRetireDetail : MonoBehaviour
 		TotalMatchsLabel.text = $"{t_stStatistics_PlayerRecord.m_usMatchs}";
 		switch (t_stStatistics_NewSeasonViewRetirePlayer.m_stPlayerInfoBasic.m_eBestPosition)
 		{
-		case ePosition.GK:
+		case ePositionPlayer.POS_GK:
 		{
 			this.GoalAssistTitleLabel.text = "$KeyString:UI_NewSeason_67";
 			float num = ((t_stStatistics_PlayerRecord.m_usMatchs != 0) ? ((float)(int)t_stStatistics_PlayerRecord.m_usGKConceed / (float)(int)t_stStatistics_PlayerRecord.m_usMatchs) : 0f);

@@ -49,10 +49,16 @@ public class SponsorMgr : utilSingleTon<SponsorMgr>
 	/// 0 is a normal request, and 1 means the list is fetched for mission 13.
 	/// </summary>
 	private byte m_byMissionListRequestType = 0; // 0 : 일반, 1 : 13번 미션에서 리스트 갖고 오기 
-	public byte MissionListRequestType
+	public enum SponsorMissionListRequestType : byte
 	{
-		get{ return m_byMissionListRequestType;}
-		set{ m_byMissionListRequestType = value;}
+		SponsorMission = 0,
+		TutorialRaceFinish = 1,
+		TutorialGame2ndSpeedChange = 2,
+	}
+	public SponsorMissionListRequestType MissionListRequestType
+	{
+		get{ return (SponsorMissionListRequestType)m_byMissionListRequestType;}
+		set{ m_byMissionListRequestType = (byte)value;}
 	}
 
 

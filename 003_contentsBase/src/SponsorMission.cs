@@ -4,7 +4,6 @@ using contentsBase;
 using appMgr;
 using appCommon;
 using netCommon;
-using Serializer = JsonFx.Json.JsonReader;//JsonFx 변수
 
 /// <summary>
 /// Container for the sponsor info and mission list panels.

@@ -498,9 +498,9 @@ public class SquadUI : MonoBehaviour
         // record data is missing, and InitializeUI then stops before building any list.
         m_pPlayerData.ClearAll(false);
 
-        // When m_eHometownType is HomeTown, the Away_Index team is read, otherwise Home_Index.
+        // My team is read: GetMyTeamIndex gives 0 at home and 1 away.
         // SaveDetailTactics, MakeMatchRollData and MakeDetailTactics repeat this mapping.
-        int index = (int)(MatchDataMgr.Instance.m_eHometownType == E_MatchTeamType.HomeTown ? E_MatchTeamType.Away_Index : E_MatchTeamType.Home_Index);
+        int index = MatchDataMgr.Instance.GetMyTeamIndex();
 
         S_MatchTeam[] matchTeam = MatchDataMgr.Instance.m_MatchTeam;
 
@@ -619,7 +619,7 @@ public class SquadUI : MonoBehaviour
         // survive a rebuild.
         appLog.Log("Init_TeamMembers");
 
-        GameObject pRes = (GameObject)appResMgr.Instance.GetResource("obj_TeamMembersItem", "Prefabs");
+        GameObject pRes = (GameObject)appResMgr.Instance.GetResource("obj_TeamMembersItem", "Prefabs", appResMgr.eResourceType.eResourceType_Local, appResMgr.eResourceLoadType.eResourceLoadType_Direct);
         int n32Index = 0;
 
         appLog.Log(m_pPlayerData.DicPlayerInfo.Count);
@@ -971,7 +971,7 @@ public class SquadUI : MonoBehaviour
     {
         // Opens a player info panel at pos under the main object and keeps it in
         // m_comSelectPlayer, which the Escape handler closes.
-        GameObject pTitleRes = (GameObject)appResMgr.Instance.GetResource("pnl_PlayerInfo", "Prefabs");
+        GameObject pTitleRes = (GameObject)appResMgr.Instance.GetResource("pnl_PlayerInfo", "Prefabs", appResMgr.eResourceType.eResourceType_Local, appResMgr.eResourceLoadType.eResourceLoadType_Direct);
         GameObject pTitleObj = NGUITools.AddChild(gobMainObject, pTitleRes);
         pTitleObj.transform.localPosition = pos;
 
@@ -1242,7 +1242,7 @@ public class SquadUI : MonoBehaviour
         // m_listTeamColorToSend is read.
         if (null == comTeamColorMain && !appUIMgr.Instance.m_flagWorldNationsCup) 
         {
-            GameObject pTitleRes = (GameObject)appResMgr.Instance.GetResource("obj_TeamLineupTeamColorVer2", "Prefabs");
+            GameObject pTitleRes = (GameObject)appResMgr.Instance.GetResource("obj_TeamLineupTeamColorVer2", "Prefabs", appResMgr.eResourceType.eResourceType_Local, appResMgr.eResourceLoadType.eResourceLoadType_Direct);
             GameObject pTitleObj = NGUITools.AddChild(gobTeamColorPanel, pTitleRes);
             comTeamColorMain = pTitleObj.GetComponent<TeamLineUpTeamColor>();
         }
@@ -1289,7 +1289,7 @@ public class SquadUI : MonoBehaviour
 
             // Keyed by location. When two tactics entries share a location, the one enumerated
             // last wins.
-            Dictionary<appDefine.eLocationPlayer, T_stTacticsPlayer> dicTemp = new Dictionary<appDefine.eLocationPlayer, T_stTacticsPlayer>();
+            Dictionary<eLocationPlayer, T_stTacticsPlayer> dicTemp = new Dictionary<eLocationPlayer, T_stTacticsPlayer>();
 
             foreach (KeyValuePair<long, T_stTacticsPlayer> kv in m_pPlayerData.m_dicPlayerTactics)
             {
@@ -1307,7 +1307,7 @@ public class SquadUI : MonoBehaviour
             // empty ones as blank entries, so the list has a fixed length and order. Serials below
             // 0 are sent as −1, so −5 becomes −1. This also changes the stored entry, since it is
             // the same object.
-            for (appDefine.eLocationPlayer i = appDefine.eLocationPlayer.LOC_START; i < appDefine.eLocationPlayer.LOC_END; ++i)
+            for (eLocationPlayer i = eLocationPlayer.LOC_START; i < eLocationPlayer.LOC_END; ++i)
             {
                 T_stTacticsPlayer stTacP;
                 if (!dicTemp.TryGetValue(i, out stTacP))
@@ -1326,7 +1326,7 @@ public class SquadUI : MonoBehaviour
                 sendPacket.m_stTacticsTeam.m_vecTacticsPlayer.Add(stTacP);
             }
 
-            for (appDefine.eLocationPlayer i = appDefine.eLocationPlayer.SUB_1; i <= appDefine.eLocationPlayer.SUB_7; ++i)
+            for (eLocationPlayer i = eLocationPlayer.SUB_1; i <= eLocationPlayer.SUB_7; ++i)
             {
                 T_stTacticsPlayer stTacP;
                 if (!dicTemp.TryGetValue(i, out stTacP))
@@ -2238,7 +2238,7 @@ public class SquadUI : MonoBehaviour
         // adds nine triples with its match index as target. One such player gives 1 + 18 + 27 = 46
         // bytes.
         CPT_MATCH_UE_RQ_BROAD_CHANGE_TACTICS sendPacket = new CPT_MATCH_UE_RQ_BROAD_CHANGE_TACTICS();
-        sendPacket.m_buffer.Add((byte)E_MatchRequestTacticsType.PositionOptionChange);
+        sendPacket.m_buffer.Add((byte)E_MatchRequestTacticsType.TacticsOptionChange);
 
         T_stTacticsTeamDetail stTacicsDetail = m_pPlayerData.TacticsTeam.m_stTacticsTeamDetail;
 
@@ -2278,7 +2278,7 @@ public class SquadUI : MonoBehaviour
 
         // Same side selection as in ResetMatchData. The two must agree or the indices refer to the
         // other team.
-        int index = (int)(MatchDataMgr.Instance.m_eHometownType == E_MatchTeamType.HomeTown ? E_MatchTeamType.Away_Index : E_MatchTeamType.Home_Index);
+        int index = MatchDataMgr.Instance.GetMyTeamIndex();
         S_MatchTeam[] matchTeam = MatchDataMgr.Instance.m_MatchTeam;
 
         // Without match team data nothing is sent, although the team triples are already in the
@@ -2602,7 +2602,7 @@ public class SquadUI : MonoBehaviour
         appLog.Log("CPT_CASH_UB_RQ_USE_COMM 보냄");
         appLog.Log("m_eCashUseType : " + sendPacket.m_eCashUseType + "  m_fParam : " + sendPacket.m_fParam);
 
-        theAppMain.Instance.m_client.Send2Server(sendPacket);
+        theAppMain.Instance.m_client.Send2Server(sendPacket, SERVER_TYPE.SERVER_Lobby);
 
     }
 
@@ -2695,7 +2695,7 @@ public class SquadUI : MonoBehaviour
         appLog.Log("CPT_CASH_UB_RQ_USE_COMM 보냄");
         appLog.Log("m_eCashUseType : " + sendPacket.m_eCashUseType + "  m_fParam : " + sendPacket.m_fParam);
 
-        theAppMain.Instance.m_client.Send2Server(sendPacket);
+        theAppMain.Instance.m_client.Send2Server(sendPacket, SERVER_TYPE.SERVER_Lobby);
     }
 
     public void ChangeTeamMembersViewType(UIDefineInfo.eTeamMembersViewType type = UIDefineInfo.eTeamMembersViewType.None)
@@ -2776,7 +2776,7 @@ public class SquadUI : MonoBehaviour
                 appLog.Log("CPT_PLAYER_UB_RQ_LIST_MARKET_INFO 패킷 보냄 !! ");
                 CPT_PLAYER_UB_RQ_LIST_MARKET_INFO sendMarketPacket = new CPT_PLAYER_UB_RQ_LIST_MARKET_INFO();
                 sendMarketPacket.m_keyRoute = pLoginData.m_serialUser;
-                theAppMain.Instance.m_client.Send2Server(sendMarketPacket);
+                theAppMain.Instance.m_client.Send2Server(sendMarketPacket, SERVER_TYPE.SERVER_Lobby);
             }
         }
 
@@ -2790,7 +2790,7 @@ public class SquadUI : MonoBehaviour
                 TeamMembersItem item = trans.GetChild(0).GetComponent<TeamMembersItem>();
 
                 // Vacant slots keep their view.
-                if (item.m_pPlayerInfo.m_eStatusPlayer == eStatusPlayer.eStatusPlayer_Vacant)
+                if (item.m_pPlayerInfo.m_eStatusPlayer == eStatusPlayer.eStatusPlayer_Invalid)
                 {
                     continue;
                 }
@@ -2842,7 +2842,7 @@ public class SquadUI : MonoBehaviour
         sendPacket.m_keyRoute = pLoginData.m_serialUser;
         sendPacket.m_xmlPlayers = xml;
         sendPacket.m_byIsCurrentSeason = 1;
-        theAppMain.Instance.m_client.Send2Server(sendPacket);
+        theAppMain.Instance.m_client.Send2Server(sendPacket, SERVER_TYPE.SERVER_Lobby);
     }
 
     public void ChangeFormationType(UIDefineInfo.eFormationType type)
@@ -2879,7 +2879,7 @@ public class SquadUI : MonoBehaviour
         // Copies the match's roll assignments into the tactics team, turning match player indices
         // into player IDs. Index i is cast from E_MatchRollType to ePlayerTacticsRoll, so both
         // enums must share the same numbering.
-        int index = (int)(MatchDataMgr.Instance.m_eHometownType == E_MatchTeamType.HomeTown ? E_MatchTeamType.Away_Index : E_MatchTeamType.Home_Index);
+        int index = MatchDataMgr.Instance.GetMyTeamIndex();
         S_MatchTeam[] matchTeam = MatchDataMgr.Instance.m_MatchTeam;
 
         if (matchTeam == null)
@@ -2901,7 +2901,7 @@ public class SquadUI : MonoBehaviour
 
         utilCommon.packetVector roll = new utilCommon.packetVector("T_stTacticsPlayerRoll");
 
-        for (int i = 0; i < (int)E_MatchRollType.END; ++i)
+        for (int i = 0; i < (int)E_MatchRollType.RollEnd; ++i)
         {
             
             T_stTacticsPlayerRoll rollPlayer = new T_stTacticsPlayerRoll();
@@ -2927,7 +2927,7 @@ public class SquadUI : MonoBehaviour
 
         // Every roll type gets an empty entry first, and the match rolls then replace them. Add
         // throws if a roll key is already present.
-        for (ePlayerTacticsRoll i = ePlayerTacticsRoll.PLAYER_ROLL_START; i < ePlayerTacticsRoll.End; ++i)
+        for (ePlayerTacticsRoll i = ePlayerTacticsRoll.PLAYER_ROLL_START; i < ePlayerTacticsRoll.PLAYER_ROLL_END; ++i)
         {
             T_stTacticsPlayerRoll temp = new T_stTacticsPlayerRoll();
             temp.m_ePlayerTacticsRoll = i;
@@ -2947,7 +2947,7 @@ public class SquadUI : MonoBehaviour
     {
         // Fills team and per-player detail tactics from the match and adds a tactics entry for
         // every player in DicPlayerInfo.
-        int index = (int)(MatchDataMgr.Instance.m_eHometownType == E_MatchTeamType.HomeTown ? E_MatchTeamType.Away_Index : E_MatchTeamType.Home_Index);
+        int index = MatchDataMgr.Instance.GetMyTeamIndex();
         S_MatchTeam[] matchTeam = MatchDataMgr.Instance.m_MatchTeam;
 
         if (matchTeam == null)

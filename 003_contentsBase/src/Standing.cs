@@ -123,7 +123,7 @@ public class Standing : MonoBehaviour
     {
         appLog.Log("ViewChange : " +  nIndex);
 
-        appDataMatch pDataMatch = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eConstants.DataContainerIndex_Match) as appDataMatch;
+        appDataMatch pDataMatch = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Match, 0) as appDataMatch;
         if(null == pDataMatch)
         {
             appLog.LogError("pDataMatch is null");
@@ -139,7 +139,7 @@ public class Standing : MonoBehaviour
         if (pDataMatch.m_dicStandingInfo_Comp.TryGetValue((ushort)m_eStadingGameType, out pStandingInfo)
             && !pStandingInfo.m_dicStandingGameSpecNjoinGroup.TryGetValue(pStandingInfo.m_usSelectStageIndx, out pGameSpec))
         {
-            appDataMain pDataMain = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eConstants.DataContainerIndex_Main) as appDataMain;
+            appDataMain pDataMain = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0) as appDataMain;
             if (null == pDataMain)
             {
                 appLog.LogError("pDataMain is null");
@@ -242,7 +242,7 @@ public class Standing : MonoBehaviour
     {
         appLog.Log("StageChange : " + nIndex);
 
-        appDataMatch pDataMatch = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eConstants.DataContainerIndex_Match) as appDataMatch;
+        appDataMatch pDataMatch = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Match, 0) as appDataMatch;
         if(null == pDataMatch)
         {
             appLog.LogError("pDataMatch is null");
@@ -268,7 +268,7 @@ public class Standing : MonoBehaviour
             pStandingInfo.m_usSelectStageIndx = pGameSpec.m_pGameSpecNjoinGroup.m_usStageIdx;
             pStandingInfo.m_usSelectJoinGroupIndx = pGameSpec.m_pGameSpecNjoinGroup.m_usJoinGroupNumber;
 
-            appDataMain pDataMain = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eConstants.DataContainerIndex_Main) as appDataMain;
+            appDataMain pDataMain = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0) as appDataMain;
             if (null == pDataMain)
             {
                 appLog.LogError("pDataMain is null");
@@ -353,7 +353,7 @@ public class Standing : MonoBehaviour
     {
         appLog.Log("GroupChange : " + nIndex);
 
-        appDataMatch pDataMatch = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eConstants.DataContainerIndex_Match) as appDataMatch;
+        appDataMatch pDataMatch = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Match, 0) as appDataMatch;
         if(null == pDataMatch)
         {
             appLog.LogError("pDataMatch is null");
@@ -546,7 +546,7 @@ public class Standing : MonoBehaviour
     {
         // Both standing caches are cleared on teardown. A missing data container returns early,
         // which also skips the later clears and the UI unregistration.
-        appDataRecord pDataRecord = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eConstants.DataContainerIndex_Record) as appDataRecord;
+        appDataRecord pDataRecord = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Record, 0) as appDataRecord;
         if (null == pDataRecord)
         {
             appLog.LogError("appDataRecord 정보가 없습니다.");
@@ -554,7 +554,7 @@ public class Standing : MonoBehaviour
         }
         pDataRecord.ClearStandingRecord();
 
-        appDataMatch pDataMatch = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eConstants.DataContainerIndex_Match) as appDataMatch;
+        appDataMatch pDataMatch = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Match, 0) as appDataMatch;
         if (null == pDataMatch)
         {
             appLog.LogError("pDataMatch is null");

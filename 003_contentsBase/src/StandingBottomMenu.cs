@@ -7,10 +7,10 @@ using utilCommon;
 
 public class StandingBottomMenu : MonoBehaviour
 {
-    public UIListMenuIndex comBottomMenu_View;
-    public UIListMenuIndex comBottomMenu_Group;
-    public UIListMenuIndex comBottomMenu_Rank;
-    public UIListMenuIndex comBottomMenu_PlayerRecord;
+    public UIListMenu comBottomMenu_View;
+    public UIListMenu comBottomMenu_Group;
+    public UIListMenu comBottomMenu_Rank;
+    public UIListMenu comBottomMenu_PlayerRecord;
 
     Standing.eStandingLeagueType m_eCurrentType;
 

@@ -102,7 +102,7 @@ public class StandingLeague : MonoBehaviour
 		}
 
 		bool bFind = false;
-		appCommon.appDataRecord pDataRecord = (appCommon.appDataRecord)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(contentsBase.DATATYPE.eData_Record);
+		appCommon.appDataRecord pDataRecord = (appCommon.appDataRecord)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Record, 0);
 
 		if(null == pDataRecord)
 		{
@@ -123,7 +123,7 @@ public class StandingLeague : MonoBehaviour
 
 		if(false == bFind)
 		{
-			appCommon.appDataMatch pDataMatch = (appCommon.appDataMatch)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(contentsBase.DATATYPE.eData_Matching);
+			appCommon.appDataMatch pDataMatch = (appCommon.appDataMatch)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Match, 0);
 			if(null == pDataMatch)
 			{
 				appLog.LogError("pDataMatch is null");
@@ -133,7 +133,7 @@ public class StandingLeague : MonoBehaviour
 			appCommon.CStandingInfo pStandingInfo = null;
 			if(pDataMatch.m_dicStandingInfo_Comp.TryGetValue((ushort)m_eStadingGameType, out pStandingInfo))
 			{
-				appCommon.appDataLogin pDataLogin = (appCommon.appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(contentsBase.DATATYPE.eData_Login);
+				appCommon.appDataLogin pDataLogin = (appCommon.appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 				if(null == pDataLogin)
 				{
 					appLog.LogError("로그인서버 정보 얻어오기 실패");

@@ -63,7 +63,7 @@ public class StandingPlayerRecord : MonoBehaviour
 		comValueTitle.text = GetValueTitleString(com.GetCategoryPlayerRankType());
 
 		// 계급 가져오기.
-		appCommon.appDataMatch pDataMatch = (appCommon.appDataMatch)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(contentsBase.DATATYPE.eData_Matching);
+		appCommon.appDataMatch pDataMatch = (appCommon.appDataMatch)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Match, 0);
 		if(null == pDataMatch)
 		{
 			appLog.LogError("pDataMatch is null");
@@ -107,7 +107,7 @@ public class StandingPlayerRecord : MonoBehaviour
 		comCardIcon.spriteName = GetIconSpriteName(com.GetCategoryPlayerRankType());
 		comTitle.text = GetTitleString(com.GetCategoryPlayerRankType());
 
-		appCommon.appDataRecord pDataRecord = (appCommon.appDataRecord)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(contentsBase.DATATYPE.eData_Record);
+		appCommon.appDataRecord pDataRecord = (appCommon.appDataRecord)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Record, 0);
 		if(null == pDataRecord)
 		{
 			appLog.LogError("appDataRecord 정보가 없습니다.");

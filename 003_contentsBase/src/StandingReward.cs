@@ -47,7 +47,7 @@ public class StandingReward : MonoBehaviour
 						continue;
 					}
 					GameObject objGo = NGUITools.AddChild(gobRightGrid, gobBasicPrizeItem);
-					objGo.GetComponent<StandingRewardPrizeItem>().SetData(pData);
+					objGo.GetComponent<StandingRewardPrizeItem>().SetData(pData, 0);
 					objGo.SetActive(true);
 				}
 			}
@@ -62,7 +62,7 @@ public class StandingReward : MonoBehaviour
 				m_comStandingMgr = UIDefineInfo.GetUIMgr_Standing();
 			}
 			
-			appCommon.appDataMatch pDataMatch = (appCommon.appDataMatch)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(contentsBase.DATATYPE.eData_Matching);
+			appCommon.appDataMatch pDataMatch = (appCommon.appDataMatch)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Match, 0);
 			if(null == pDataMatch)
 			{
 				appLog.LogError("pDataMatch is null");

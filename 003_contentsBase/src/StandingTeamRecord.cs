@@ -390,7 +390,7 @@ public class StandingTeamRecord : MonoBehaviour
 				
 				appMgr.appUIMgr uiMgr = utilCommon.utilSingleTon<appMgr.appUIMgr>.Instance;
 				Standing standing = uiMgr.GetUI(appMgr.eUIType.Standing).GetComponent<Standing>();
-				standing.ViewChange();
+				standing.ViewChange(-1);
 				return;
 			}
 			else
@@ -403,7 +403,7 @@ public class StandingTeamRecord : MonoBehaviour
 				contentsBase.CPT_FRIEND_UB_RQ_REGULARLEAGUE_INFO sendPacket	= new contentsBase.CPT_FRIEND_UB_RQ_REGULARLEAGUE_INFO();
 				sendPacket.m_keyRoute		= infoLogin.m_serialUser;
 				sendPacket.m_serialTeam		= infoLogin.m_serialTeam;
-				utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(sendPacket);
+				utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(sendPacket, netCommon.SERVER_TYPE.SERVER_Lobby);
 				appLog.Log("CPT_FRIEND_UB_RQ_REGULARLEAGUE_INFO      패킷 보냄...        sendPacket.m_keyRoute : " + sendPacket.m_keyRoute + ", sendPacket.m_serialTeam : " + sendPacket.m_serialTeam);
 			}
 

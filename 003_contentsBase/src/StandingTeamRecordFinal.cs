@@ -204,7 +204,7 @@ public class StandingTeamRecordFinal : MonoBehaviour {
 			// If the main data object is missing, the date is built from a default T_MINIDATETIME,
 			// so every field prints as zero.
 			T_MINIDATETIME pMinidate = new T_MINIDATETIME();
-			appDataMain pDataMain = (appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((byte)eData.eData_Main);
+			appDataMain pDataMain = (appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 			if (pDataMain != null)
 			{
 				pMinidate = pDataMain.GetLocalMinidate(pMatchInfoRank_FinalSchedule.m_timeStart);

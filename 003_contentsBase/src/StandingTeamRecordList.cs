@@ -216,14 +216,14 @@ public class StandingTeamRecordList : MonoBehaviour {
 		gobBtnLeagueName.SetActive(false);
 
 
-		appDataTeamBasic pTeam = (appDataTeamBasic) utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((byte)eData.eData_BasicTeam);
+		appDataTeamBasic pTeam = (appDataTeamBasic) utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0);
 		
 		if (pTeam == null) {
 			appLog.LogError("appDataTeamBasic 정보가 없습니다");
 			return;
 		}
 		
-		appDataMatch pDataMatch = (appDataMatch) utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((byte)eData.eData_MatchInfo);
+		appDataMatch pDataMatch = (appDataMatch) utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Match, 0);
 		
 		if(pDataMatch == null)
 		{
@@ -266,7 +266,7 @@ public class StandingTeamRecordList : MonoBehaviour {
 		comLeagueTitle.text =  pData.m_strCompetitionName;
 
 
-		appDataTeamBasic pTeam = (appDataTeamBasic) utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((byte)eData.eData_BasicTeam);
+		appDataTeamBasic pTeam = (appDataTeamBasic) utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0);
 
 		if (pTeam == null) {
 			appLog.LogError("appDataTeamBasic 정보가 없습니다");

@@ -543,7 +543,7 @@ public class TacticsUI : MonoBehaviour
 	private bool ResetMatchData ()
 	{
 		m_pPlayerData.ClearAll(false);	
-		int	nMyTeam = utilSingleTon<MatchDataMgr>.Instance.m_eHometownType == HOMETOWN_TYPE.HOME ? 0 : 1;
+		int	nMyTeam = utilSingleTon<MatchDataMgr>.Instance.m_eHometownType == E_HometownType.Home ? 0 : 1;
 		S_MatchTeam [] stMatchTeam = utilSingleTon<MatchDataMgr>.Instance.m_MatchTeam;
 		if (stMatchTeam == null)
 		{
@@ -1972,7 +1972,7 @@ public class TacticsUI : MonoBehaviour
         pChange.m_buffer.Add((byte)2);	// 팀전술..
 
         T_stTacticsTeamDetail	stTemp = m_pPlayerData.TacticsTeam.m_stTacticsTeamDetail;
-		for (int i = 0; i < (int)E_MatchDetailTacticsTeamType.Max; ++i)
+		for (int i = 0; i < (int)E_MatchDetailTacticsTeamType.End; ++i)
 		{
 			pChange.m_buffer.Add((byte)255);
 			pChange.m_buffer.Add((byte)i);
@@ -2003,7 +2003,7 @@ public class TacticsUI : MonoBehaviour
 		}
         System.Collections.IEnumerator iter = m_pPlayerData.m_dicPlayerTactics.Keys.GetEnumerator();
 		//한번만 하기 위해 가져옴..
-		int	nMyTeam = MatchDataMgr.Instance.m_eHometownType == HOMETOWN_TYPE.HOME ? 0 : 1;
+		int	nMyTeam = MatchDataMgr.Instance.m_eHometownType == E_HometownType.Home ? 0 : 1;
 		S_MatchTeam [] stMatchTeam = MatchDataMgr.Instance.m_MatchTeam;
 		if (stMatchTeam == null)
 		{
@@ -2018,7 +2018,7 @@ public class TacticsUI : MonoBehaviour
 				S_MatchPlayerInfo	stPlayerInfo = stMatchTeam[nMyTeam].m_stPlayerInfo[i];
 				if (stPlayerInfo.m_lPlayerID == pPlayerTactics.m_serialPlayer)
 				{
-					for (int j = 0; j < (int)E_MatchDetailTacticsPlayerType.Max; ++j)
+					for (int j = 0; j < (int)E_MatchDetailTacticsPlayerType.End; ++j)
 					{
 						pChange.m_buffer.Add((byte)i);
 						pChange.m_buffer.Add((byte)j);
@@ -2654,7 +2654,7 @@ public class TacticsUI : MonoBehaviour
 	
 	private void MakeMatchRollData ()
 	{		
-		int	nMyTeam = MatchDataMgr.Instance.m_eHometownType == HOMETOWN_TYPE.HOME ? 0 : 1;
+		int	nMyTeam = MatchDataMgr.Instance.m_eHometownType == E_HometownType.Home ? 0 : 1;
 		S_MatchTeam [] stMatchTeam = MatchDataMgr.Instance.m_MatchTeam;
 		if (stMatchTeam == null)
 		{
@@ -2708,7 +2708,7 @@ public class TacticsUI : MonoBehaviour
 
 	private void MakeDetailTactics ()
 	{
-		int	nMyTeam = MatchDataMgr.Instance.m_eHometownType == HOMETOWN_TYPE.HOME ? 0 : 1;
+		int	nMyTeam = MatchDataMgr.Instance.m_eHometownType == E_HometownType.Home ? 0 : 1;
 		S_MatchTeam [] stMatchTeam = MatchDataMgr.Instance.m_MatchTeam;
 		if (stMatchTeam == null)
 		{

@@ -70,7 +70,7 @@ public class TeamCreation : MonoBehaviour {
 		// second creation request.
 		if (appMgr.appDataMgr.Instance.m_bCreateOk == true)
 		{
-			if (0 != foundationUI.m_iStartPack)
+			if (foundationUI.m_bStarterPack)
 				foundationUI.SendMessage("OnGoToStartPackMainRobby", SendMessageOptions.DontRequireReceiver);
 			else
 				foundationUI.SendMessage("OnGoToMainRobby", SendMessageOptions.DontRequireReceiver);

@@ -96,6 +96,12 @@ public class TeamStrategyTypeItem : StrategyRightMenuItem
 
 public class TeamInfoMe : MonoBehaviour
 {
+    // Slots of comBottom.gobBase's ObjectData.
+    public enum BOTTOM_LIST
+    {
+        BUTTON_CHECK = 0,
+    }
+
     public TextureFromBundle comEmblem = null;
     public GameObject gobNavi = null;
     public GameObject gobTopNotice = null;

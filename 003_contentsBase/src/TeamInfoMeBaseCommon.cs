@@ -3,6 +3,7 @@ using utilCommon;
 using appCommon;
 using appMgr;
 using netCommon;
+using contentsBase;
 
 /// <summary>
 /// Fills the common team panel from the team-basic and team-info data, and mirrors which kit (home

@@ -48,7 +48,7 @@ public class TeamInfoMeBaseEmblem : MonoBehaviour
             TeamInfoMeBaseEmblemItem com = obj.GetComponent<TeamInfoMeBaseEmblemItem>();
             com.SetData(kvp.Value);
 
-			if(kvp.Value.m_eUni_Em_SelectType == eUni_Em_SelectType.eUni_Em_Basic)
+			if(kvp.Value.m_eUni_Em_SelectType == eUni_Em_SelectType.eUni_Em_Select_Invalid)
 			{
             	obj.name = gobBasicItem.name + index.ToString("0000");     // 오브젝트 이름 뒤에 배열번호 찍어준다.
             }

@@ -55,7 +55,7 @@ public class TeamInfoMeBaseUniform : MonoBehaviour
             TeamInfoMeBaseUniformItem comItem = gob.GetComponent<TeamInfoMeBaseUniformItem>();
             comItem.SetData(item.Value);
 
-            if (item.Value.m_eUni_Em_SelectType == eUni_Em_SelectType.eUni_Em_Select_Basic)
+            if (item.Value.m_eUni_Em_SelectType == eUni_Em_SelectType.eUni_Em_Select_Invalid)
             {
                 gob.name = gobBasicItem.name + nIndex.ToString("0000");
             }

@@ -22,7 +22,7 @@ public class TeamInfoMeBottom : MonoBehaviour
     public GameObject gobHistory;
     public GameObject m_pGoShopBtn;
 
-    public UIListMenuIndex comBaseType;
+    public UIListMenu comBaseType;
 
     public void ChangeBottom(eTeamInfoMeBottomType type)
     {

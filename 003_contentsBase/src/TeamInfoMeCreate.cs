@@ -5,6 +5,7 @@ using dataCommon;
 using appCommon;
 using appMgr;
 using System.Collections;
+using utilCommon;
 
 /// <summary>
 /// Lays out one coaching-type card per skill-attribute row and tracks which card is currently

@@ -48,7 +48,7 @@ public class TeamInfoMeUI : MonoBehaviour {
         m_recvTeamInfoPacket = null;
         m_recvUniEmListPacket = null;
 
-        if (packetRecv.m_eErrorCode != ePACKET_ERROR_CODE.PACKET_ERROR_NO)
+        if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
         {
             GameObject.DestroyObject(this.gameObject);
             return;

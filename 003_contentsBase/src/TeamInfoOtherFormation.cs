@@ -87,7 +87,7 @@ public class TeamInfoOtherFormation : MonoBehaviour {
 				PlayerInfoSmallPrefab.GetComponent<PlayerInfoSmall>().SetFlagPacket(true);
 				Collider collider = PlayerInfoSmallPrefab.GetComponent<Collider>();
 			}
-			else if(pCardInfo.m_stPlayerInfoBasic.m_eLocationPlayer <= eLocationPlayer.LOC_SUBLOCATION_END_CHANGED)
+			else if(pCardInfo.m_stPlayerInfoBasic.m_eLocationPlayer <= eLocationPlayer.SUB_7)
 			{
 				GameObject PlayerInfoSmallPrefab = (GameObject)Resources.Load("prefabs/obj_PlayerInfoSmall");
 				PlayerInfoSmallPrefab = Instantiate(PlayerInfoSmallPrefab) as GameObject;
@@ -134,7 +134,7 @@ public class TeamInfoOtherFormation : MonoBehaviour {
 	{
 		// Bench slots are numbered from 1, so LOC_SUBLOCATION_START_CHANGED maps to obj_Slot1, the
 		// next to obj_Slot2, and so on.
-		int eLocationValue = (int)eLocation - (int)eLocationPlayer.LOC_SUBLOCATION_START_CHANGED;
+		int eLocationValue = (int)eLocation - (int)eLocationPlayer.SUB_1;
 		eLocationValue++;
 		appLog.LogError("GetSubtitutionUIPosition : " + eLocationValue);
 		for(int i=0; i < SubtitutionDummuyGroup.transform.childCount; i++)

@@ -56,7 +56,7 @@ public class TeamInfoOtherUI : MonoBehaviour {
 		m_recvPacket = null;
 
 		// A failed response destroys the whole screen instead of showing an empty page.
-		if(CPT_ERROR.OK != packetRecv.m_eErrorCode)
+		if(ERRORCODE_PACKET.ERRORCODE_SUCCESS != packetRecv.m_eErrorCode)
 		{
 			GameObject.DestroyObject(this.gameObject);
 			return;

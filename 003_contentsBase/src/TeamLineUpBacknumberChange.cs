@@ -81,7 +81,7 @@ public class TeamLineUpBacknumberChange : MonoBehaviour
 		// 월드 나시즈 컵
 		if( appUIMgr.Instance.m_flagWorldNationsCup == true )
 		{
-			TeamLineUp pTeamLineUp = appUIMgr.Instance.GetUI( appMgr.eUIType.TeamLineUp ).GetComponent< TeamLineUp >();
+			SquadUI pTeamLineUp = appUIMgr.Instance.GetUI( appMgr.eUIType.TeamLineUp ).GetComponent< SquadUI >();
 
 			// 리스트생성
 			int i = 0;
@@ -498,7 +498,7 @@ public class TeamLineUpBacknumberChange : MonoBehaviour
 		// 월드 나시즈 컵
 		if( appUIMgr.Instance.m_flagWorldNationsCup == true )
 		{
-			TeamLineUp pTeamLineUp = appUIMgr.Instance.GetUI( appMgr.eUIType.TeamLineUp ).GetComponent< TeamLineUp >();
+			SquadUI pTeamLineUp = appUIMgr.Instance.GetUI( appMgr.eUIType.TeamLineUp ).GetComponent< SquadUI >();
 
 			foreach( var item in pTeamLineUp.m_pPlayerData.DicPlayerInfo.Values.ToList() )
 			{

@@ -12,7 +12,7 @@ public class TeamLineUpBottomMenu : MonoBehaviour
 	public TeamLineUpBottomMenuItem comPlayerSelect;
 	public TeamLineUpBottomMenuItem comTeamColor;
 
-	public TeamLineUp comTeamLineup;
+	public SquadUI comTeamLineup;
 	public SquadUI comSquad;
 	public TacticsUI comTactics;
 	
@@ -26,16 +26,14 @@ public class TeamLineUpBottomMenu : MonoBehaviour
 	/////월드네이션컵용선수선택버튼텍스트용
 	public UILabel	   m_ulSelectPlayerBtn;
 
-	public void SetData(TeamLineUp com)
-	{
-		comTeamLineup = com;
-
-		ChangeBottomMenu(0);
-	}
-
+	// TeamLineUp and SquadUI are one screen: in the World Nations Cup it is held as comTeamLineup,
+	// otherwise as comSquad.
 	public void SetData(SquadUI com)
 	{
-		comSquad = com;
+		if (appUIMgr.Instance.m_flagWorldNationsCup)
+			comTeamLineup = com;
+		else
+			comSquad = com;
 
 		ChangeBottomMenu(0);
 	}
@@ -404,10 +402,10 @@ public class TeamLineUpBottomMenu : MonoBehaviour
 
 		if( comTeamLineup != null )
 		{
-			if( comTeamLineup.TeamMemberListType == TeamLineUp.eTeamMemberListType.Basic )
+			if( comTeamLineup.TeamMemberListType == SquadUI.eTeamMemberListType.Basic )
 			{
 				UITopStateIcon.UIHelpType = appMgr.eUIHelpType.Help_TeamLineUp_PlayerRolesChangeNumber;
-				comTeamLineup.TeamMemberListType = TeamLineUp.eTeamMemberListType.BacknumberChange;
+				comTeamLineup.TeamMemberListType = SquadUI.eTeamMemberListType.BacknumberChange;
 				
 				comTeamLineup.comTeamLineUpPlayerSelectMain.gobPlayerSelectBasic.SetActive( false );
 				
@@ -423,10 +421,10 @@ public class TeamLineUpBottomMenu : MonoBehaviour
 				comPlayerSelect.comPlayerKindType.gameObject.SetActive(true);
 				
 			}
-			else if( comTeamLineup.TeamMemberListType == TeamLineUp.eTeamMemberListType.BacknumberChange )
+			else if( comTeamLineup.TeamMemberListType == SquadUI.eTeamMemberListType.BacknumberChange )
 			{
 				UITopStateIcon.UIHelpType = appMgr.eUIHelpType.Help_TeamLineUp_PlayerRoles;
-				comTeamLineup.TeamMemberListType = TeamLineUp.eTeamMemberListType.Basic;
+				comTeamLineup.TeamMemberListType = SquadUI.eTeamMemberListType.Basic;
 
 				comTeamLineup.comTeamLineUpPlayerSelectMain.gobPlayerSelectBasic.SetActive( true );
 				
@@ -584,11 +582,11 @@ public class TeamLineUpBottomMenu : MonoBehaviour
 				}
 				else if( comTeamLineup.m_nSetNavigationTab == 3 )
 				{
-					if( comTeamLineup.TeamMemberListType == TeamLineUp.eTeamMemberListType.Basic )
+					if( comTeamLineup.TeamMemberListType == SquadUI.eTeamMemberListType.Basic )
 					{
 						UITopStateIcon.UIHelpType = appMgr.eUIHelpType.Help_TeamLineUp_PlayerRoles;
 					}
-					else if( comTeamLineup.TeamMemberListType == TeamLineUp.eTeamMemberListType.BacknumberChange )
+					else if( comTeamLineup.TeamMemberListType == SquadUI.eTeamMemberListType.BacknumberChange )
 					{
 						UITopStateIcon.UIHelpType = appMgr.eUIHelpType.Help_TeamLineUp_PlayerRolesChangeNumber;
 						
@@ -613,11 +611,11 @@ public class TeamLineUpBottomMenu : MonoBehaviour
 				}
 				else if( comTeamLineup.m_nSetNavigationTab == 3 )
 				{
-					if( comTeamLineup.TeamMemberListType == TeamLineUp.eTeamMemberListType.Basic )
+					if( comTeamLineup.TeamMemberListType == SquadUI.eTeamMemberListType.Basic )
 					{
 						UITopStateIcon.UIHelpType = appMgr.eUIHelpType.Help_TeamLineUp_PlayerRoles;
 					}
-					else if( comTeamLineup.TeamMemberListType == TeamLineUp.eTeamMemberListType.BacknumberChange )
+					else if( comTeamLineup.TeamMemberListType == SquadUI.eTeamMemberListType.BacknumberChange )
 					{
 						UITopStateIcon.UIHelpType = appMgr.eUIHelpType.Help_TeamLineUp_PlayerRolesChangeNumber;
 						

@@ -20,15 +20,15 @@ public class TeamLineUpBottomMenuItem : MonoBehaviour
 
 	public SendMessage comBacknumberChange;
 
-	public UIListMenuIndex comPlayerKindType;
+	public FoundationUIListMenu comPlayerKindType;
 
-	public UIListMenuIndex comViewType;
+	public FoundationUIListMenu comViewType;
 
-	public UIListMenuIndex comViewTypeWnc;
+	public FoundationUIListMenu comViewTypeWnc;
 
-	public UIListMenuIndex comForamtionType;
+	public FoundationUIListMenu comForamtionType;
 
-	public UIListMenuIndex comStrategyType;
+	public FoundationUIListMenu comStrategyType;
 
 	public SendMessage comPlayerSelectAuto;
 

@@ -137,11 +137,11 @@ public class TeamLineUpSort {
 				// Otherwise the rows laid out would not be the rows that were sorted.
 				if( utilSingleTon<appUIMgr>.Instance.m_flagWorldNationsCup )
 				{						
-					for(int i = 0;i < gobTeamLineUp.GetComponent<TeamLineUp>().m_lstPlayerItemList.Count;i++)
+					for(int i = 0;i < gobTeamLineUp.GetComponent<SquadUI>().m_lstPlayerItemList.Count;i++)
 					{
 						// The parent transform is moved rather than the item itself, because each
 						// item's parent acts as its row slot.
-						gobTeamLineUp.GetComponent<TeamLineUp>().m_lstPlayerItemList[i].transform.parent.localPosition = new Vector3(0, y, 0);
+						gobTeamLineUp.GetComponent<SquadUI>().m_lstPlayerItemList[i].transform.parent.localPosition = new Vector3(0, y, 0);
 						y -= 64;
 					}
 				}
@@ -350,7 +350,7 @@ public class TeamLineUpSort {
 			if( utilSingleTon<appUIMgr>.Instance.m_flagWorldNationsCup )
 			{
 				// List.Sort is not stable. Rows that compare equal may swap places between taps.
-				gobTemaLineUp.GetComponent<TeamLineUp>().m_lstPlayerItemList.Sort(callCompare.Invoke);
+				gobTemaLineUp.GetComponent<SquadUI>().m_lstPlayerItemList.Sort(callCompare.Invoke);
 			}
 			else
 			{

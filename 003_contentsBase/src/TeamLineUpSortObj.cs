@@ -9,7 +9,7 @@ using UnityEngine;
 /// </summary>
 public class TeamLineUpSortObj : MonoBehaviour {
     private SquadUI			    m_pSquadUI;
-    private TeamLineUp          m_pTeamLineUp;
+    private SquadUI          m_pTeamLineUp;
 
     public GameObject[] m_pArrBtnObj;
 
@@ -22,7 +22,7 @@ public class TeamLineUpSortObj : MonoBehaviour {
 
         if (utilCommon.utilSingleTon<appMgr.appUIMgr>.Instance.m_flagWorldNationsCup)
         {
-            m_pTeamLineUp = pGO.GetComponent<TeamLineUp>();
+            m_pTeamLineUp = pGO.GetComponent<SquadUI>();
         }
         else
         {

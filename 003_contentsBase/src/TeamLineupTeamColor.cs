@@ -83,7 +83,7 @@ public class TeamLineUpTeamColor : MonoBehaviour {
 					continue;
 				
 				var typeLocation = ((TacticsUI)m_scriptTeamLineup).GetLocationType(stPlayer.m_eLocation);
-				if (typeLocation == TacticsUI.E_LocationType.INTEG || typeLocation == TacticsUI.E_LocationType.SUB)
+				if (typeLocation == TacticsUI.E_LocationType.TOP11 || typeLocation == TacticsUI.E_LocationType.SUB)
 				{
 					listPlayer18New.Add(data);
 				}
@@ -121,7 +121,7 @@ public class TeamLineUpTeamColor : MonoBehaviour {
 					continue;
 				
 				var typeLocation = ((SquadUI)m_scriptTeamLineup).GetLocationType(stPlayer.m_eLocation);
-				if (typeLocation == SquadUI.E_LocationType.INTEG || typeLocation == SquadUI.E_LocationType.SUB)
+				if (typeLocation == SquadUI.E_LocationType.TOP11 || typeLocation == SquadUI.E_LocationType.SUB)
 				{
 					listPlayer18New.Add(data);
 				}
@@ -229,15 +229,15 @@ public class TeamLineUpTeamColor : MonoBehaviour {
 				List<dataCommon.IBaseData> listTeamColorContainingTheKey;
 				switch (enTeamColorConditionType)
 				{
-				case (int)TeamColorCategory.enTeamColorConditionType.eTeamColorConditionType_Nation:
+				case (int)TeamColorCategory.E_CategoryType.Nation:
 					// The cast and the GetLinked call assume the key exists in the table. A
 					// missing entry would throw here.
 					listTeamColorContainingTheKey = ((hdNation)utilSingleTon<theManagerBaseData>.Instance.GetBaseData(contentsBase.TTYPE.eData_Nation, element.Key)).m_linkTeamColor.GetLinked();
 					break;
-				case (int)TeamColorCategory.enTeamColorConditionType.eTeamColorConditionType_NationClub:
+				case (int)TeamColorCategory.E_CategoryType.Club:
 					listTeamColorContainingTheKey = ((hdNationClub)utilSingleTon<theManagerBaseData>.Instance.GetBaseData(contentsBase.TTYPE.eData_NationClub, element.Key)).m_linkTeamColor.GetLinked();
 					break;
-				case (int)TeamColorCategory.enTeamColorConditionType.eTeamColorConditionType_Region:
+				case (int)TeamColorCategory.E_CategoryType.Continent:
 					listTeamColorContainingTheKey = ((hdScoutRegionGroup)utilSingleTon<theManagerBaseData>.Instance.GetBaseData(contentsBase.TTYPE.eData_Scout_RegionGroup, element.Key)).m_linkTeamColor.GetLinked();
 					break;
 				default:

@@ -170,14 +170,14 @@ public class TeamMembersItem : MonoBehaviour
 
         // Only players with a real tactics location rename the parent, which the list uses to sort
         // rows by lineup position.
-        if (contentsBase.eLocationPlayer.Count > eTempLocation)
+        if (contentsBase.eLocationPlayer.LOC_END > eTempLocation)
         {
             gameObject.transform.parent.gameObject.name = UIDefineInfo.SortItemByLineUp(eTempLocation);
         }
 
         // An empty slot still gets its lineup marker, then returns before any player fields are
         // read.
-        if (pPlayerData.m_eStatusPlayer == contentsBase.eStatusPlayer.eStatusPlayer_None)
+        if (pPlayerData.m_eStatusPlayer == contentsBase.eStatusPlayer.eStatusPlayer_Invalid)
         {
             SetEmpty(true);
             SetLineupData(pPlayerData);

@@ -40,6 +40,7 @@ public class Training : MonoBehaviour
     public GameObject m_goTrainingSelect;
     public GameObject m_goTrainingList;
     public TrainingItem m_pTrainingItemForRecovery;
+    public TrainingSelectItem m_pTrainingSelectItemForRecovery;
     public GameObject m_gobPlayerCountRedBG;
     public TraningStandByList m_pStandByList;
     private bool m_flagOnce;
@@ -733,6 +734,7 @@ public class Training : MonoBehaviour
     public enum SELECTTYPE
     {
         TRAINING,
-        PALYER
+        PALYER,
+        STANDBY
     }
 }

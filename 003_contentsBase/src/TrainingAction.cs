@@ -186,13 +186,13 @@ public class TrainingAction : MonoBehaviour
                     // The stamina before training is read before the player's stamina is
                     // overwritten with the post-training value from the result on the next lines.
                     // Swapping them would make the bar start at the already-drained value.
-                    byte playerStamina = appCommon.UIDefineInfo.GetPlayerStamina(TrainingMgr.Instance.m_listPlayers[j]);
+                    byte playerStamina = UIDefineInfo.GetPlayerStamina(TrainingMgr.Instance.m_listPlayers[j]);
 
                     m_ltStamina.Add(playerStamina);
 
                     TrainingMgr.Instance.m_listPlayers[j].m_stPlayerInfoBasic.m_byStamina = lttmp[i].m_byStamina;
 
-                    byte minStamina = appCommon.UIDefineInfo.GetMiniumStamina(contentsBase.ePlayerTrainigType.ePlayerTraining_Att);
+                    byte minStamina = UIDefineInfo.GetMiniumStamina(contentsBase.ePlayerTrainigType.ePlayerTraining_Att);
 
                     // m_byStamina is a byte, so this check is never true.
                     if (TrainingMgr.Instance.m_listPlayers[j].m_stPlayerInfoBasic.m_byStamina < 0) TrainingMgr.Instance.m_listPlayers[j].m_stPlayerInfoBasic.m_byStamina = 0;
@@ -287,7 +287,7 @@ public class TrainingAction : MonoBehaviour
                         // position decides how the average is computed.
                         flagGk = eBestPosition == UIDefineInfo.PositionType.GK;
 
-                        TrainingMgr.Instance.m_listPlayers[k].m_stPlayerInfoBasic.m_fAvgAbility = appCommon.UIDefineInfo.GetAverageAbility(TrainingMgr.Instance.m_listPlayers[k].m_stAbility, flagGk);
+                        TrainingMgr.Instance.m_listPlayers[k].m_stPlayerInfoBasic.m_fAvgAbility = UIDefineInfo.GetAverageAbility(TrainingMgr.Instance.m_listPlayers[k].m_stAbility, flagGk);
 
                         appLog.LogError(TrainingMgr.Instance.m_listPlayers[k].m_stPlayerInfoBasic.m_strPlayerName + " " + TrainingMgr.Instance.m_listPlayers[k].m_stPlayerInfoBasic.m_fAvgAbility);
                         //------------------------------------------------------------------------

@@ -27,7 +27,7 @@ public class TrainingFriendDnD : UIDragDrop
 		base.OnDrop(friendGO);
 		
 		// Only real skill slots accept a dropped friend.
-		if( m_eSlotType == eSkillSlot.NONE )
+		if( m_eSlotType == eSkillSlot.eSkillSlot_Invalid )
 			return;
 		
 		CoachFriendsListItem targetItemDrop = friendGO.GetComponent<CoachFriendsListItem>();
@@ -66,7 +66,7 @@ public class TrainingFriendDnD : UIDragDrop
 					
 					// Training types follow the skill slots in the same order, counting from 1 at
 					// SKILL_EXERCISE.
-					ePlayerTrainigType eTrainingType =  (ePlayerTrainigType)(m_eSlotType - eSkillSlot.SKILL_EXERCISE + 1);
+					ePlayerTrainigType eTrainingType =  (ePlayerTrainigType)(m_eSlotType - eSkillSlot.eSkillSlot_Training_Attack + 1);
 					
 					// A skill cannot go on a training type that has no players in it.
 					if( 0 >= TrainingMgr.Instance.m_dicTraningType[eTrainingType].Count )
@@ -93,7 +93,7 @@ public class TrainingFriendDnD : UIDragDrop
 					
 					appLog.LogError("pSkill.GetIndex() : " + pCard.m_phdSkill.GetIndex());
 					
-					ePlayerTrainigType eTrainingTypeTemp = (ePlayerTrainigType)(eSlot - eSkillSlot.SKILL_EXERCISE + 1);
+					ePlayerTrainigType eTrainingTypeTemp = (ePlayerTrainigType)(eSlot - eSkillSlot.eSkillSlot_Training_Attack + 1);
 					
 					appLog.LogError(eTrainingTypeTemp);
 					
@@ -132,7 +132,7 @@ public class TrainingFriendDnD : UIDragDrop
 	void SetPickItem()
 	{
 		// Only list entries, not slots, can be picked up and dragged.
-		if( m_eSlotType != eSkillSlot.NONE  ) return;
+		if( m_eSlotType != eSkillSlot.eSkillSlot_Invalid  ) return;
 		
 		if( m_bPushed == false ) return;
 		

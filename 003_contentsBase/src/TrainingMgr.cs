@@ -14,6 +14,7 @@ public class TrainingMgr : utilSingleTon< TrainingMgr >
 	public bool m_bGoTraining = false;
 
 	public RenewalTrainingUI m_pRenewalTrainingUI = null;
+	public appTraining.TrainingUI m_pTrainingUI = null;
 	public List< T_stPlayerTraining > m_listTrainingList = new List<T_stPlayerTraining>();
 	public List< T_stPlayerTraining > m_listTrainingListTemp = new List<T_stPlayerTraining>();
 	public Dictionary< ePlayerTrainigType, List<T_stPlayerTraining > > m_dicTraningType = new Dictionary<ePlayerTrainigType, List<T_stPlayerTraining>>();

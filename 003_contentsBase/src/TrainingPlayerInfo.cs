@@ -27,7 +27,7 @@ public class TrainingPlayerInfo : MonoBehaviour
 	{
 		bool bGk = false;
 		// Keepers are detected by best position, and the level conversion changes for them.
-		if( UIDefineInfo.ConvertBestPosition( pPlayerinfo.m_stPosition ) == eBestPositionState.GKP )
+		if( UIDefineInfo.ConvertBestPosition( pPlayerinfo.m_stPosition ) == UIDefineInfo.PositionType.GK )
 		{
 			bGk = true;
 		}

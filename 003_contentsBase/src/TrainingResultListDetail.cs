@@ -137,7 +137,7 @@ public class TrainingResultListDetail : MonoBehaviour {
 
 		// Goalkeepers are rated with the goalkeeper flag, which ConvertLevel uses for its star
 		// count.
-		if ( UIDefineInfo.ConvertBestPosition(pPlayerInfo.m_stPosition) == eBestPositionType.BestPositionTypeGK )
+		if ( UIDefineInfo.ConvertBestPosition(pPlayerInfo.m_stPosition) == UIDefineInfo.PositionType.GK )
 			bGK = true;
 
 		int iStarCount = UIDefineInfo.ConvertLevel( pstAbility, bGK );
@@ -226,94 +226,94 @@ public class TrainingResultListDetail : MonoBehaviour {
 	{
 		switch( eAbil )
 		{
-		case eAbilPlayer.eAbilPlayerAbility_ATT_Cross:
+		case eAbilPlayer.AB_ATT_PASS:
 			stAbil.ab_att_Pass += iIncreasePoint;
 			break;
-		case eAbilPlayer.eAbilPlayerAbility_ATT_Crossing:
+		case eAbilPlayer.AB_ATT_CROSS:
 			stAbil.ab_att_Cross += iIncreasePoint;
 			break;
-		case eAbilPlayer.eAbilPlayerAbility_ATT_Finishing:
+		case eAbilPlayer.AB_ATT_SHOOT:
 			stAbil.ab_att_Shoot += iIncreasePoint;
 			break;
-		case eAbilPlayer.eAbilPlayerAbility_ATT_HeadingAccuracy:
+		case eAbilPlayer.AB_ATT_OFFTHEBALL:
 			stAbil.ab_att_OffTheBall += iIncreasePoint;
 			break;
-		case eAbilPlayer.eAbilPlayerAbility_ATT_LongShots:
+		case eAbilPlayer.AB_ATT_DRIBBLE:
 			stAbil.ab_att_Dribble += iIncreasePoint;
 			break;
-		case eAbilPlayer.eAbilPlayerAbility_ATT_Marking:
+		case eAbilPlayer.AB_ATT_TOUCH:
 			stAbil.ab_att_Touch += iIncreasePoint;
 			break;
-		case eAbilPlayer.eAbilPlayerAbility_DEF_PositionRecovery:
+		case eAbilPlayer.AB_DEF_PRESSURE:
 			stAbil.ab_def_Pressure += iIncreasePoint;
 			break;
-		case eAbilPlayer.eAbilPlayerAbility_DEF_Push:
+		case eAbilPlayer.AB_DEF_MARKING:
 			stAbil.ab_def_Marking += iIncreasePoint;
 			break;
-		case eAbilPlayer.eAbilPlayerAbility_DEF_Shoulder:
+		case eAbilPlayer.AB_DEF_POSITIONING:
 			stAbil.ab_def_Positioning += iIncreasePoint;
 			break;
-		case eAbilPlayer.eAbilPlayerAbility_DEF_SlidingTackle:
+		case eAbilPlayer.AB_DEF_TACKLE:
 			stAbil.ab_def_Tackle += iIncreasePoint;
 			break;
-		case eAbilPlayer.eAbilPlayerAbility_DEF_SlidingTackle2:
+		case eAbilPlayer.AB_DEF_INTERCEPT:
 			stAbil.ab_def_Intercept += iIncreasePoint;
 			break;
-		case eAbilPlayer.eAbilPlayerAbility_DEF_Standingtackle:
+		case eAbilPlayer.AB_DEF_CONCENTRATION:
 			stAbil.ab_def_Concentration += iIncreasePoint;
 			break;
-		case eAbilPlayer.eAbilPlayerAbility_PHY_Acceleration:
+		case eAbilPlayer.AB_PHY_SPEED:
 			stAbil.ab_phy_Speed += iIncreasePoint;
 			break;
-		case eAbilPlayer.eAbilPlayerAbility_PHY_Aggression:
+		case eAbilPlayer.AB_PHY_ACCEL:
 			stAbil.ab_phy_Accel += iIncreasePoint;
 			break;
-		case eAbilPlayer.eAbilPlayerAbility_PHY_Agility:
+		case eAbilPlayer.AB_PHY_AGILITY:
 			stAbil.ab_phy_Agility += iIncreasePoint;
 			break;
-		case eAbilPlayer.eAbilPlayerAbility_PHY_Balance:
+		case eAbilPlayer.AB_PHY_BALANCE:
 			stAbil.ab_phy_Balance += iIncreasePoint;
 			break;
-		case eAbilPlayer.eAbilPlayerAbility_PHY_Agression:
+		case eAbilPlayer.AB_PHY_STAMINA:
 			stAbil.ab_phy_Stamina += iIncreasePoint;
 			break;
-		case eAbilPlayer.eAbilPlayerAbility_PHY_Jumping:
+		case eAbilPlayer.AB_PHY_JUMP:
 			stAbil.ab_phy_Jump += iIncreasePoint;
 			break;
-		case eAbilPlayer.eAbilPlayerAbility_MEN_Courage:
+		case eAbilPlayer.AB_MEN_CREATIVITY:
 			stAbil.ab_men_Creativity += iIncreasePoint;
 			break;
-		case eAbilPlayer.eAbilPlayerAbility_MEN_Flair:
+		case eAbilPlayer.AB_MEN_VISION:
 			stAbil.ab_men_Vision += iIncreasePoint;
 			break;
-		case eAbilPlayer.eAbilPlayerAbility_MEN_Leadership:
+		case eAbilPlayer.AB_MEN_DETERMINATION:
 			stAbil.ab_men_Determination += iIncreasePoint;
 			break;
-		case eAbilPlayer.eAbilPlayerAbility_MEN_Offtheball:
+		case eAbilPlayer.AB_MEN_DECISION:
 			stAbil.ab_men_Decision += iIncreasePoint;
 			break;
-		case eAbilPlayer.eAbilPlayerAbility_MEN_Positioning:
+		case eAbilPlayer.AB_MEN_AGGRESSIVE:
 			stAbil.ab_men_Aggressive += iIncreasePoint;
 			break;
-		case eAbilPlayer.eAbilPlayerAbility_MEN_Reactions:
+		case eAbilPlayer.AB_MEN_INFLUENCE:
 			stAbil.ab_men_Influence += iIncreasePoint;
 			break;
-		case eAbilPlayer.eAbilPlayerAbility_GK_Finishing:
+		case eAbilPlayer.AB_GK_REFLEX:
 			stAbil.ab_gk_Reflex += iIncreasePoint;
 			break;
-		case eAbilPlayer.eAbilPlayerAbility_GK_HeadingAccuracy:
+		case eAbilPlayer.AB_GK_COMMAND:
 			stAbil.ab_gk_Command += iIncreasePoint;
 			break;
-		case eAbilPlayer.eAbilPlayerAbility_GK_LongShots:
+		case eAbilPlayer.AB_GK_GOALKICK:
 			stAbil.ab_gk_GoalKick += iIncreasePoint;
 			break;
-		case eAbilPlayer.eAbilPlayerAbility_GK_Marking:
+		case eAbilPlayer.AB_GK_ONEONONE:
 			stAbil.ab_gk_OneOnOne += iIncreasePoint;
 			break;
-		case eAbilPlayer.eAbilPlayerAbility_GK_Positioning:
+		case eAbilPlayer.AB_GK_HANDLING:
 			stAbil.ab_gk_Handling += iIncreasePoint;
 			break;
-		case eAbilPlayer.eAbilPlayerAbility_GK_Reactions:
+		case eAbilPlayer.AB_GK_ARIALABILITY:
 			stAbil.ab_gk_ArialAbility += iIncreasePoint;
 			break;
 		}
@@ -325,65 +325,65 @@ public class TrainingResultListDetail : MonoBehaviour {
 	{
 		switch (eAbil)
 		{
-		case eAbilPlayer.eAbilPlayerAbility_ATT_Cross:
+		case eAbilPlayer.AB_ATT_PASS:
 			return "$KeyString:UI_PlayerInformation_ab_7";
-		case eAbilPlayer.eAbilPlayerAbility_ATT_Crossing:
+		case eAbilPlayer.AB_ATT_CROSS:
 			return "$KeyString:UI_PlayerInformation_ab_8";
-		case eAbilPlayer.eAbilPlayerAbility_ATT_Finishing:
+		case eAbilPlayer.AB_ATT_SHOOT:
 			return "$KeyString:UI_PlayerInformation_ab_9";
-		case eAbilPlayer.eAbilPlayerAbility_ATT_HeadingAccuracy:
+		case eAbilPlayer.AB_ATT_OFFTHEBALL:
 			return "$KeyString:UI_PlayerInformation_ab_10";
-		case eAbilPlayer.eAbilPlayerAbility_ATT_LongShots:
+		case eAbilPlayer.AB_ATT_DRIBBLE:
 			return "$KeyString:UI_PlayerInformation_ab_11";
-		case eAbilPlayer.eAbilPlayerAbility_ATT_Marking:
+		case eAbilPlayer.AB_ATT_TOUCH:
 			return "$KeyString:UI_PlayerInformation_ab_12";
-		case eAbilPlayer.eAbilPlayerAbility_DEF_PositionRecovery:
+		case eAbilPlayer.AB_DEF_PRESSURE:
 			return "$KeyString:UI_PlayerInformation_ab_13";
-		case eAbilPlayer.eAbilPlayerAbility_DEF_Push:
+		case eAbilPlayer.AB_DEF_MARKING:
 			return "$KeyString:UI_PlayerInformation_ab_14";
-		case eAbilPlayer.eAbilPlayerAbility_DEF_Shoulder:
+		case eAbilPlayer.AB_DEF_POSITIONING:
 			return "$KeyString:UI_PlayerInformation_ab_15";
-		case eAbilPlayer.eAbilPlayerAbility_DEF_SlidingTackle:
+		case eAbilPlayer.AB_DEF_TACKLE:
 			return "$KeyString:UI_PlayerInformation_ab_16";
-		case eAbilPlayer.eAbilPlayerAbility_DEF_SlidingTackle2:
+		case eAbilPlayer.AB_DEF_INTERCEPT:
 			return "$KeyString:UI_PlayerInformation_ab_17";
-		case eAbilPlayer.eAbilPlayerAbility_DEF_Standingtackle:
+		case eAbilPlayer.AB_DEF_CONCENTRATION:
 			return "$KeyString:UI_PlayerInformation_ab_18";
-		case eAbilPlayer.eAbilPlayerAbility_PHY_Acceleration:
+		case eAbilPlayer.AB_PHY_SPEED:
 			return "$KeyString:UI_PlayerInformation_ab_19";
-		case eAbilPlayer.eAbilPlayerAbility_PHY_Aggression:
+		case eAbilPlayer.AB_PHY_ACCEL:
 			return "$KeyString:UI_PlayerInformation_ab_20";
-		case eAbilPlayer.eAbilPlayerAbility_PHY_Agility:
+		case eAbilPlayer.AB_PHY_AGILITY:
 			return "$KeyString:UI_PlayerInformation_ab_21";
-		case eAbilPlayer.eAbilPlayerAbility_PHY_Balance:
+		case eAbilPlayer.AB_PHY_BALANCE:
 			return "$KeyString:UI_PlayerInformation_ab_22";
-		case eAbilPlayer.eAbilPlayerAbility_PHY_Agression:
+		case eAbilPlayer.AB_PHY_STAMINA:
 			return "$KeyString:UI_PlayerInformation_ab_23";
-		case eAbilPlayer.eAbilPlayerAbility_PHY_Jumping:
+		case eAbilPlayer.AB_PHY_JUMP:
 			return "$KeyString:UI_PlayerInformation_ab_24";
-		case eAbilPlayer.eAbilPlayerAbility_MEN_Courage:
+		case eAbilPlayer.AB_MEN_CREATIVITY:
 			return "$KeyString:UI_PlayerInformation_ab_25";
-		case eAbilPlayer.eAbilPlayerAbility_MEN_Flair:
+		case eAbilPlayer.AB_MEN_VISION:
 			return "$KeyString:UI_PlayerInformation_ab_26";
-		case eAbilPlayer.eAbilPlayerAbility_MEN_Leadership:
+		case eAbilPlayer.AB_MEN_DETERMINATION:
 			return "$KeyString:UI_PlayerInformation_ab_27";
-		case eAbilPlayer.eAbilPlayerAbility_MEN_Offtheball:
+		case eAbilPlayer.AB_MEN_DECISION:
 			return "$KeyString:UI_PlayerInformation_ab_28";
-		case eAbilPlayer.eAbilPlayerAbility_MEN_Positioning:
+		case eAbilPlayer.AB_MEN_AGGRESSIVE:
 			return "$KeyString:UI_PlayerInformation_ab_29";
-		case eAbilPlayer.eAbilPlayerAbility_MEN_Reactions:
+		case eAbilPlayer.AB_MEN_INFLUENCE:
 			return "$KeyString:UI_PlayerInformation_ab_30";
-		case eAbilPlayer.eAbilPlayerAbility_GK_Finishing:
+		case eAbilPlayer.AB_GK_REFLEX:
 			return "$KeyString:UI_PlayerInformation_ab_31";
-		case eAbilPlayer.eAbilPlayerAbility_GK_HeadingAccuracy:
+		case eAbilPlayer.AB_GK_COMMAND:
 			return "$KeyString:UI_PlayerInformation_ab_32";
-		case eAbilPlayer.eAbilPlayerAbility_GK_LongShots:
+		case eAbilPlayer.AB_GK_GOALKICK:
 			return "$KeyString:UI_PlayerInformation_ab_33";
-		case eAbilPlayer.eAbilPlayerAbility_GK_Marking:
+		case eAbilPlayer.AB_GK_ONEONONE:
 			return "$KeyString:UI_PlayerInformation_ab_34";
-		case eAbilPlayer.eAbilPlayerAbility_GK_Positioning:
+		case eAbilPlayer.AB_GK_HANDLING:
 			return "$KeyString:UI_PlayerInformation_ab_35";
-		case eAbilPlayer.eAbilPlayerAbility_GK_Reactions:
+		case eAbilPlayer.AB_GK_ARIALABILITY:
 			return "$KeyString:UI_PlayerInformation_ab_36";
 		default:
 			return string.Empty;
@@ -398,65 +398,65 @@ public class TrainingResultListDetail : MonoBehaviour {
 	{
 		switch (eAbil)
 		{
-		case eAbilPlayer.eAbilPlayerAbility_ATT_Cross:
+		case eAbilPlayer.AB_ATT_PASS:
 			return pstAbility.ab_att_Pass;
-		case eAbilPlayer.eAbilPlayerAbility_ATT_Crossing:
+		case eAbilPlayer.AB_ATT_CROSS:
 			return pstAbility.ab_att_Cross;
-		case eAbilPlayer.eAbilPlayerAbility_ATT_Finishing:
+		case eAbilPlayer.AB_ATT_SHOOT:
 			return pstAbility.ab_att_Shoot;
-		case eAbilPlayer.eAbilPlayerAbility_ATT_HeadingAccuracy:
+		case eAbilPlayer.AB_ATT_OFFTHEBALL:
 			return pstAbility.ab_att_OffTheBall;
-		case eAbilPlayer.eAbilPlayerAbility_ATT_LongShots:
+		case eAbilPlayer.AB_ATT_DRIBBLE:
 			return pstAbility.ab_att_Dribble;
-		case eAbilPlayer.eAbilPlayerAbility_ATT_Marking:
+		case eAbilPlayer.AB_ATT_TOUCH:
 			return pstAbility.ab_att_Touch;
-		case eAbilPlayer.eAbilPlayerAbility_DEF_PositionRecovery:
+		case eAbilPlayer.AB_DEF_PRESSURE:
 			return pstAbility.ab_def_Pressure;
-		case eAbilPlayer.eAbilPlayerAbility_DEF_Push:
+		case eAbilPlayer.AB_DEF_MARKING:
 			return pstAbility.ab_def_Marking;
-		case eAbilPlayer.eAbilPlayerAbility_DEF_Shoulder:
+		case eAbilPlayer.AB_DEF_POSITIONING:
 			return pstAbility.ab_def_Positioning;
-		case eAbilPlayer.eAbilPlayerAbility_DEF_SlidingTackle:
+		case eAbilPlayer.AB_DEF_TACKLE:
 			return pstAbility.ab_def_Tackle;
-		case eAbilPlayer.eAbilPlayerAbility_DEF_SlidingTackle2:
+		case eAbilPlayer.AB_DEF_INTERCEPT:
 			return pstAbility.ab_def_Intercept;
-		case eAbilPlayer.eAbilPlayerAbility_DEF_Standingtackle:
+		case eAbilPlayer.AB_DEF_CONCENTRATION:
 			return pstAbility.ab_def_Concentration;
-		case eAbilPlayer.eAbilPlayerAbility_PHY_Acceleration:
+		case eAbilPlayer.AB_PHY_SPEED:
 			return pstAbility.ab_phy_Speed;
-		case eAbilPlayer.eAbilPlayerAbility_PHY_Aggression:
+		case eAbilPlayer.AB_PHY_ACCEL:
 			return pstAbility.ab_phy_Accel;
-		case eAbilPlayer.eAbilPlayerAbility_PHY_Agility:
+		case eAbilPlayer.AB_PHY_AGILITY:
 			return pstAbility.ab_phy_Agility;
-		case eAbilPlayer.eAbilPlayerAbility_PHY_Balance:
+		case eAbilPlayer.AB_PHY_BALANCE:
 			return pstAbility.ab_phy_Balance;
-		case eAbilPlayer.eAbilPlayerAbility_PHY_Agression:
+		case eAbilPlayer.AB_PHY_STAMINA:
 			return pstAbility.ab_phy_Stamina;
-		case eAbilPlayer.eAbilPlayerAbility_PHY_Jumping:
+		case eAbilPlayer.AB_PHY_JUMP:
 			return pstAbility.ab_phy_Jump;
-		case eAbilPlayer.eAbilPlayerAbility_MEN_Courage:
+		case eAbilPlayer.AB_MEN_CREATIVITY:
 			return pstAbility.ab_men_Creativity;
-		case eAbilPlayer.eAbilPlayerAbility_MEN_Flair:
+		case eAbilPlayer.AB_MEN_VISION:
 			return pstAbility.ab_men_Vision;
-		case eAbilPlayer.eAbilPlayerAbility_MEN_Leadership:
+		case eAbilPlayer.AB_MEN_DETERMINATION:
 			return pstAbility.ab_men_Determination;
-		case eAbilPlayer.eAbilPlayerAbility_MEN_Offtheball:
+		case eAbilPlayer.AB_MEN_DECISION:
 			return pstAbility.ab_men_Decision;
-		case eAbilPlayer.eAbilPlayerAbility_MEN_Positioning:
+		case eAbilPlayer.AB_MEN_AGGRESSIVE:
 			return pstAbility.ab_men_Aggressive;
-		case eAbilPlayer.eAbilPlayerAbility_MEN_Reactions:
+		case eAbilPlayer.AB_MEN_INFLUENCE:
 			return pstAbility.ab_men_Influence;
-		case eAbilPlayer.eAbilPlayerAbility_GK_Finishing:
+		case eAbilPlayer.AB_GK_REFLEX:
 			return pstAbility.ab_gk_Reflex;
-		case eAbilPlayer.eAbilPlayerAbility_GK_HeadingAccuracy:
+		case eAbilPlayer.AB_GK_COMMAND:
 			return pstAbility.ab_gk_Command;
-		case eAbilPlayer.eAbilPlayerAbility_GK_LongShots:
+		case eAbilPlayer.AB_GK_GOALKICK:
 			return pstAbility.ab_gk_GoalKick;
-		case eAbilPlayer.eAbilPlayerAbility_GK_Marking:
+		case eAbilPlayer.AB_GK_ONEONONE:
 			return pstAbility.ab_gk_OneOnOne;
-		case eAbilPlayer.eAbilPlayerAbility_GK_Positioning:
+		case eAbilPlayer.AB_GK_HANDLING:
 			return pstAbility.ab_gk_Handling;
-		case eAbilPlayer.eAbilPlayerAbility_GK_Reactions:
+		case eAbilPlayer.AB_GK_ARIALABILITY:
 			return pstAbility.ab_gk_ArialAbility;
 		default:
 			return 0;

@@ -104,7 +104,7 @@ public class TrainingResultListItem : MonoBehaviour
         StringBuilder szResult = new StringBuilder(string.Empty);
         for (int i = 0; i < iAbilCnt; ++i)
         {
-            T_stTrainingResult pResult = pResultData.m_vecTrainingResult[i];
+            T_stTrainingResult pResult = (T_stTrainingResult)pResultData.m_vecTrainingResult[i];
 
             // GetStringAbility returns a "$KeyString:" key rather than display text, and returns
             // an empty string for an unlisted ability, which leaves a line starting " +n".
@@ -135,7 +135,7 @@ public class TrainingResultListItem : MonoBehaviour
 
         bool IsGK = false;
 
-        if (UIDefineInfo.ConvertBestPosition(pPlayerInfo.m_stPosition) == eStartMark.GK)
+        if (UIDefineInfo.ConvertBestPosition(pPlayerInfo.m_stPosition) == UIDefineInfo.PositionType.GK)
         {
             IsGK = true;
         }
@@ -218,7 +218,7 @@ public class TrainingResultListItem : MonoBehaviour
 
         for (int i = 0; i < iCnt; ++i)
         {
-            T_stTrainingResult pResult = m_pResultData.m_vecTrainingResult[i];
+            T_stTrainingResult pResult = (T_stTrainingResult)m_pResultData.m_vecTrainingResult[i];
 
             SetAbilityData(ref m_pPlayerData.m_stAbility, pResult.m_eAbilPlayer, pResult.m_increasePoint);
         }
@@ -243,39 +243,39 @@ public class TrainingResultListItem : MonoBehaviour
         switch (eAbil)
         {
             // 8
-            case eAbilPlayer.ab_att_Pass: stAbil.ab_att_Pass += iIncreasePoint; break;
-            case eAbilPlayer.ab_att_Cross: stAbil.ab_att_Cross += iIncreasePoint; break;
-            case eAbilPlayer.ab_att_Shoot: stAbil.ab_att_Shoot += iIncreasePoint; break;
-            case eAbilPlayer.ab_att_OffTheBall: stAbil.ab_att_OffTheBall += iIncreasePoint; break;
-            case eAbilPlayer.ab_att_Dribble: stAbil.ab_att_Dribble += iIncreasePoint; break;
-            case eAbilPlayer.ab_att_Touch: stAbil.ab_att_Touch += iIncreasePoint; break;
-            case eAbilPlayer.ab_def_Pressure: stAbil.ab_def_Pressure += iIncreasePoint; break;
-            case eAbilPlayer.ab_def_Marking: stAbil.ab_def_Marking += iIncreasePoint; break;
+            case eAbilPlayer.AB_ATT_PASS: stAbil.ab_att_Pass += iIncreasePoint; break;
+            case eAbilPlayer.AB_ATT_CROSS: stAbil.ab_att_Cross += iIncreasePoint; break;
+            case eAbilPlayer.AB_ATT_SHOOT: stAbil.ab_att_Shoot += iIncreasePoint; break;
+            case eAbilPlayer.AB_ATT_OFFTHEBALL: stAbil.ab_att_OffTheBall += iIncreasePoint; break;
+            case eAbilPlayer.AB_ATT_DRIBBLE: stAbil.ab_att_Dribble += iIncreasePoint; break;
+            case eAbilPlayer.AB_ATT_TOUCH: stAbil.ab_att_Touch += iIncreasePoint; break;
+            case eAbilPlayer.AB_DEF_PRESSURE: stAbil.ab_def_Pressure += iIncreasePoint; break;
+            case eAbilPlayer.AB_DEF_MARKING: stAbil.ab_def_Marking += iIncreasePoint; break;
             // 8
-            case eAbilPlayer.ab_def_Positioning: stAbil.ab_def_Positioning += iIncreasePoint; break;
-            case eAbilPlayer.ab_def_Tackle: stAbil.ab_def_Tackle += iIncreasePoint; break;
-            case eAbilPlayer.ab_def_Intercept: stAbil.ab_def_Intercept += iIncreasePoint; break;
-            case eAbilPlayer.ab_def_Concentration: stAbil.ab_def_Concentration += iIncreasePoint; break;
-            case eAbilPlayer.ab_phy_Speed: stAbil.ab_phy_Speed += iIncreasePoint; break;
-            case eAbilPlayer.ab_phy_Accel: stAbil.ab_phy_Accel += iIncreasePoint; break;
-            case eAbilPlayer.ab_phy_Agility: stAbil.ab_phy_Agility += iIncreasePoint; break;
-            case eAbilPlayer.ab_phy_Balance: stAbil.ab_phy_Balance += iIncreasePoint; break;
+            case eAbilPlayer.AB_DEF_POSITIONING: stAbil.ab_def_Positioning += iIncreasePoint; break;
+            case eAbilPlayer.AB_DEF_TACKLE: stAbil.ab_def_Tackle += iIncreasePoint; break;
+            case eAbilPlayer.AB_DEF_INTERCEPT: stAbil.ab_def_Intercept += iIncreasePoint; break;
+            case eAbilPlayer.AB_DEF_CONCENTRATION: stAbil.ab_def_Concentration += iIncreasePoint; break;
+            case eAbilPlayer.AB_PHY_SPEED: stAbil.ab_phy_Speed += iIncreasePoint; break;
+            case eAbilPlayer.AB_PHY_ACCEL: stAbil.ab_phy_Accel += iIncreasePoint; break;
+            case eAbilPlayer.AB_PHY_AGILITY: stAbil.ab_phy_Agility += iIncreasePoint; break;
+            case eAbilPlayer.AB_PHY_BALANCE: stAbil.ab_phy_Balance += iIncreasePoint; break;
             // 8
-            case eAbilPlayer.ab_phy_Stamina: stAbil.ab_phy_Stamina += iIncreasePoint; break;
-            case eAbilPlayer.ab_phy_Jump: stAbil.ab_phy_Jump += iIncreasePoint; break;
-            case eAbilPlayer.ab_men_Creativity: stAbil.ab_men_Creativity += iIncreasePoint; break;
-            case eAbilPlayer.ab_men_Vision: stAbil.ab_men_Vision += iIncreasePoint; break;
-            case eAbilPlayer.ab_men_Determination: stAbil.ab_men_Determination += iIncreasePoint; break;
-            case eAbilPlayer.ab_men_Decision: stAbil.ab_men_Decision += iIncreasePoint; break;
-            case eAbilPlayer.ab_men_Aggressive: stAbil.ab_men_Aggressive += iIncreasePoint; break;
-            case eAbilPlayer.ab_men_Influence: stAbil.ab_men_Influence += iIncreasePoint; break;
+            case eAbilPlayer.AB_PHY_STAMINA: stAbil.ab_phy_Stamina += iIncreasePoint; break;
+            case eAbilPlayer.AB_PHY_JUMP: stAbil.ab_phy_Jump += iIncreasePoint; break;
+            case eAbilPlayer.AB_MEN_CREATIVITY: stAbil.ab_men_Creativity += iIncreasePoint; break;
+            case eAbilPlayer.AB_MEN_VISION: stAbil.ab_men_Vision += iIncreasePoint; break;
+            case eAbilPlayer.AB_MEN_DETERMINATION: stAbil.ab_men_Determination += iIncreasePoint; break;
+            case eAbilPlayer.AB_MEN_DECISION: stAbil.ab_men_Decision += iIncreasePoint; break;
+            case eAbilPlayer.AB_MEN_AGGRESSIVE: stAbil.ab_men_Aggressive += iIncreasePoint; break;
+            case eAbilPlayer.AB_MEN_INFLUENCE: stAbil.ab_men_Influence += iIncreasePoint; break;
             // 6
-            case eAbilPlayer.ab_gk_Reflex: stAbil.ab_gk_Reflex += iIncreasePoint; break;
-            case eAbilPlayer.ab_gk_Command: stAbil.ab_gk_Command += iIncreasePoint; break;
-            case eAbilPlayer.ab_gk_GoalKick: stAbil.ab_gk_GoalKick += iIncreasePoint; break;
-            case eAbilPlayer.ab_gk_OneOnOne: stAbil.ab_gk_OneOnOne += iIncreasePoint; break;
-            case eAbilPlayer.ab_gk_Handling: stAbil.ab_gk_Handling += iIncreasePoint; break;
-            case eAbilPlayer.ab_gk_ArialAbility: stAbil.ab_gk_ArialAbility += iIncreasePoint; break;
+            case eAbilPlayer.AB_GK_REFLEX: stAbil.ab_gk_Reflex += iIncreasePoint; break;
+            case eAbilPlayer.AB_GK_COMMAND: stAbil.ab_gk_Command += iIncreasePoint; break;
+            case eAbilPlayer.AB_GK_GOALKICK: stAbil.ab_gk_GoalKick += iIncreasePoint; break;
+            case eAbilPlayer.AB_GK_ONEONONE: stAbil.ab_gk_OneOnOne += iIncreasePoint; break;
+            case eAbilPlayer.AB_GK_HANDLING: stAbil.ab_gk_Handling += iIncreasePoint; break;
+            case eAbilPlayer.AB_GK_ARIALABILITY: stAbil.ab_gk_ArialAbility += iIncreasePoint; break;
         }
     }
 
@@ -284,39 +284,39 @@ public class TrainingResultListItem : MonoBehaviour
         switch (eAbil)
         {
             // 8
-            case eAbilPlayer.ab_att_Pass: return "$KeyString:UI_PlayerInformation_ab_7";
-            case eAbilPlayer.ab_att_Cross: return "$KeyString:UI_PlayerInformation_ab_8";
-            case eAbilPlayer.ab_att_Shoot: return "$KeyString:UI_PlayerInformation_ab_9";
-            case eAbilPlayer.ab_att_OffTheBall: return "$KeyString:UI_PlayerInformation_ab_10";
-            case eAbilPlayer.ab_att_Dribble: return "$KeyString:UI_PlayerInformation_ab_11";
-            case eAbilPlayer.ab_att_Touch: return "$KeyString:UI_PlayerInformation_ab_12";
-            case eAbilPlayer.ab_def_Pressure: return "$KeyString:UI_PlayerInformation_ab_13";
-            case eAbilPlayer.ab_def_Marking: return "$KeyString:UI_PlayerInformation_ab_14";
+            case eAbilPlayer.AB_ATT_PASS: return "$KeyString:UI_PlayerInformation_ab_7";
+            case eAbilPlayer.AB_ATT_CROSS: return "$KeyString:UI_PlayerInformation_ab_8";
+            case eAbilPlayer.AB_ATT_SHOOT: return "$KeyString:UI_PlayerInformation_ab_9";
+            case eAbilPlayer.AB_ATT_OFFTHEBALL: return "$KeyString:UI_PlayerInformation_ab_10";
+            case eAbilPlayer.AB_ATT_DRIBBLE: return "$KeyString:UI_PlayerInformation_ab_11";
+            case eAbilPlayer.AB_ATT_TOUCH: return "$KeyString:UI_PlayerInformation_ab_12";
+            case eAbilPlayer.AB_DEF_PRESSURE: return "$KeyString:UI_PlayerInformation_ab_13";
+            case eAbilPlayer.AB_DEF_MARKING: return "$KeyString:UI_PlayerInformation_ab_14";
             // 8
-            case eAbilPlayer.ab_def_Positioning: return "$KeyString:UI_PlayerInformation_ab_15";
-            case eAbilPlayer.ab_def_Tackle: return "$KeyString:UI_PlayerInformation_ab_16";
-            case eAbilPlayer.ab_def_Intercept: return "$KeyString:UI_PlayerInformation_ab_17";
-            case eAbilPlayer.ab_def_Concentration: return "$KeyString:UI_PlayerInformation_ab_18";
-            case eAbilPlayer.ab_phy_Speed: return "$KeyString:UI_PlayerInformation_ab_19";
-            case eAbilPlayer.ab_phy_Accel: return "$KeyString:UI_PlayerInformation_ab_20";
-            case eAbilPlayer.ab_phy_Agility: return "$KeyString:UI_PlayerInformation_ab_21";
-            case eAbilPlayer.ab_phy_Balance: return "$KeyString:UI_PlayerInformation_ab_22";
+            case eAbilPlayer.AB_DEF_POSITIONING: return "$KeyString:UI_PlayerInformation_ab_15";
+            case eAbilPlayer.AB_DEF_TACKLE: return "$KeyString:UI_PlayerInformation_ab_16";
+            case eAbilPlayer.AB_DEF_INTERCEPT: return "$KeyString:UI_PlayerInformation_ab_17";
+            case eAbilPlayer.AB_DEF_CONCENTRATION: return "$KeyString:UI_PlayerInformation_ab_18";
+            case eAbilPlayer.AB_PHY_SPEED: return "$KeyString:UI_PlayerInformation_ab_19";
+            case eAbilPlayer.AB_PHY_ACCEL: return "$KeyString:UI_PlayerInformation_ab_20";
+            case eAbilPlayer.AB_PHY_AGILITY: return "$KeyString:UI_PlayerInformation_ab_21";
+            case eAbilPlayer.AB_PHY_BALANCE: return "$KeyString:UI_PlayerInformation_ab_22";
             // 8
-            case eAbilPlayer.ab_phy_Stamina: return "$KeyString:UI_PlayerInformation_ab_23";
-            case eAbilPlayer.ab_phy_Jump: return "$KeyString:UI_PlayerInformation_ab_24";
-            case eAbilPlayer.ab_men_Creativity: return "$KeyString:UI_PlayerInformation_ab_25";
-            case eAbilPlayer.ab_men_Vision: return "$KeyString:UI_PlayerInformation_ab_26";
-            case eAbilPlayer.ab_men_Determination: return "$KeyString:UI_PlayerInformation_ab_27";
-            case eAbilPlayer.ab_men_Decision: return "$KeyString:UI_PlayerInformation_ab_28";
-            case eAbilPlayer.ab_men_Aggressive: return "$KeyString:UI_PlayerInformation_ab_29";
-            case eAbilPlayer.ab_men_Influence: return "$KeyString:UI_PlayerInformation_ab_30";
+            case eAbilPlayer.AB_PHY_STAMINA: return "$KeyString:UI_PlayerInformation_ab_23";
+            case eAbilPlayer.AB_PHY_JUMP: return "$KeyString:UI_PlayerInformation_ab_24";
+            case eAbilPlayer.AB_MEN_CREATIVITY: return "$KeyString:UI_PlayerInformation_ab_25";
+            case eAbilPlayer.AB_MEN_VISION: return "$KeyString:UI_PlayerInformation_ab_26";
+            case eAbilPlayer.AB_MEN_DETERMINATION: return "$KeyString:UI_PlayerInformation_ab_27";
+            case eAbilPlayer.AB_MEN_DECISION: return "$KeyString:UI_PlayerInformation_ab_28";
+            case eAbilPlayer.AB_MEN_AGGRESSIVE: return "$KeyString:UI_PlayerInformation_ab_29";
+            case eAbilPlayer.AB_MEN_INFLUENCE: return "$KeyString:UI_PlayerInformation_ab_30";
             // 6
-            case eAbilPlayer.ab_gk_Reflex: return "$KeyString:UI_PlayerInformation_ab_31";
-            case eAbilPlayer.ab_gk_Command: return "$KeyString:UI_PlayerInformation_ab_32";
-            case eAbilPlayer.ab_gk_GoalKick: return "$KeyString:UI_PlayerInformation_ab_33";
-            case eAbilPlayer.ab_gk_OneOnOne: return "$KeyString:UI_PlayerInformation_ab_34";
-            case eAbilPlayer.ab_gk_Handling: return "$KeyString:UI_PlayerInformation_ab_35";
-            case eAbilPlayer.ab_gk_ArialAbility: return "$KeyString:UI_PlayerInformation_ab_36";
+            case eAbilPlayer.AB_GK_REFLEX: return "$KeyString:UI_PlayerInformation_ab_31";
+            case eAbilPlayer.AB_GK_COMMAND: return "$KeyString:UI_PlayerInformation_ab_32";
+            case eAbilPlayer.AB_GK_GOALKICK: return "$KeyString:UI_PlayerInformation_ab_33";
+            case eAbilPlayer.AB_GK_ONEONONE: return "$KeyString:UI_PlayerInformation_ab_34";
+            case eAbilPlayer.AB_GK_HANDLING: return "$KeyString:UI_PlayerInformation_ab_35";
+            case eAbilPlayer.AB_GK_ARIALABILITY: return "$KeyString:UI_PlayerInformation_ab_36";
             default: return string.Empty;
         }
     }
@@ -330,39 +330,39 @@ public class TrainingResultListItem : MonoBehaviour
         switch (eAbil)
         {
             // 8
-            case eAbilPlayer.ab_att_Pass: return pstAbility.ab_att_Pass;
-            case eAbilPlayer.ab_att_Cross: return pstAbility.ab_att_Cross;
-            case eAbilPlayer.ab_att_Shoot: return pstAbility.ab_att_Shoot;
-            case eAbilPlayer.ab_att_OffTheBall: return pstAbility.ab_att_OffTheBall;
-            case eAbilPlayer.ab_att_Dribble: return pstAbility.ab_att_Dribble;
-            case eAbilPlayer.ab_att_Touch: return pstAbility.ab_att_Touch;
-            case eAbilPlayer.ab_def_Pressure: return pstAbility.ab_def_Pressure;
-            case eAbilPlayer.ab_def_Marking: return pstAbility.ab_def_Marking;
+            case eAbilPlayer.AB_ATT_PASS: return pstAbility.ab_att_Pass;
+            case eAbilPlayer.AB_ATT_CROSS: return pstAbility.ab_att_Cross;
+            case eAbilPlayer.AB_ATT_SHOOT: return pstAbility.ab_att_Shoot;
+            case eAbilPlayer.AB_ATT_OFFTHEBALL: return pstAbility.ab_att_OffTheBall;
+            case eAbilPlayer.AB_ATT_DRIBBLE: return pstAbility.ab_att_Dribble;
+            case eAbilPlayer.AB_ATT_TOUCH: return pstAbility.ab_att_Touch;
+            case eAbilPlayer.AB_DEF_PRESSURE: return pstAbility.ab_def_Pressure;
+            case eAbilPlayer.AB_DEF_MARKING: return pstAbility.ab_def_Marking;
             // 8
-            case eAbilPlayer.ab_def_Positioning: return pstAbility.ab_def_Positioning;
-            case eAbilPlayer.ab_def_Tackle: return pstAbility.ab_def_Tackle;
-            case eAbilPlayer.ab_def_Intercept: return pstAbility.ab_def_Intercept;
-            case eAbilPlayer.ab_def_Concentration: return pstAbility.ab_def_Concentration;
-            case eAbilPlayer.ab_phy_Speed: return pstAbility.ab_phy_Speed;
-            case eAbilPlayer.ab_phy_Accel: return pstAbility.ab_phy_Accel;
-            case eAbilPlayer.ab_phy_Agility: return pstAbility.ab_phy_Agility;
-            case eAbilPlayer.ab_phy_Balance: return pstAbility.ab_phy_Balance;
+            case eAbilPlayer.AB_DEF_POSITIONING: return pstAbility.ab_def_Positioning;
+            case eAbilPlayer.AB_DEF_TACKLE: return pstAbility.ab_def_Tackle;
+            case eAbilPlayer.AB_DEF_INTERCEPT: return pstAbility.ab_def_Intercept;
+            case eAbilPlayer.AB_DEF_CONCENTRATION: return pstAbility.ab_def_Concentration;
+            case eAbilPlayer.AB_PHY_SPEED: return pstAbility.ab_phy_Speed;
+            case eAbilPlayer.AB_PHY_ACCEL: return pstAbility.ab_phy_Accel;
+            case eAbilPlayer.AB_PHY_AGILITY: return pstAbility.ab_phy_Agility;
+            case eAbilPlayer.AB_PHY_BALANCE: return pstAbility.ab_phy_Balance;
             // 8
-            case eAbilPlayer.ab_phy_Stamina: return pstAbility.ab_phy_Stamina;
-            case eAbilPlayer.ab_phy_Jump: return pstAbility.ab_phy_Jump;
-            case eAbilPlayer.ab_men_Creativity: return pstAbility.ab_men_Creativity;
-            case eAbilPlayer.ab_men_Vision: return pstAbility.ab_men_Vision;
-            case eAbilPlayer.ab_men_Determination: return pstAbility.ab_men_Determination;
-            case eAbilPlayer.ab_men_Decision: return pstAbility.ab_men_Decision;
-            case eAbilPlayer.ab_men_Aggressive: return pstAbility.ab_men_Aggressive;
-            case eAbilPlayer.ab_men_Influence: return pstAbility.ab_men_Influence;
+            case eAbilPlayer.AB_PHY_STAMINA: return pstAbility.ab_phy_Stamina;
+            case eAbilPlayer.AB_PHY_JUMP: return pstAbility.ab_phy_Jump;
+            case eAbilPlayer.AB_MEN_CREATIVITY: return pstAbility.ab_men_Creativity;
+            case eAbilPlayer.AB_MEN_VISION: return pstAbility.ab_men_Vision;
+            case eAbilPlayer.AB_MEN_DETERMINATION: return pstAbility.ab_men_Determination;
+            case eAbilPlayer.AB_MEN_DECISION: return pstAbility.ab_men_Decision;
+            case eAbilPlayer.AB_MEN_AGGRESSIVE: return pstAbility.ab_men_Aggressive;
+            case eAbilPlayer.AB_MEN_INFLUENCE: return pstAbility.ab_men_Influence;
             // 6
-            case eAbilPlayer.ab_gk_Reflex: return pstAbility.ab_gk_Reflex;
-            case eAbilPlayer.ab_gk_Command: return pstAbility.ab_gk_Command;
-            case eAbilPlayer.ab_gk_GoalKick: return pstAbility.ab_gk_GoalKick;
-            case eAbilPlayer.ab_gk_OneOnOne: return pstAbility.ab_gk_OneOnOne;
-            case eAbilPlayer.ab_gk_Handling: return pstAbility.ab_gk_Handling;
-            case eAbilPlayer.ab_gk_ArialAbility: return pstAbility.ab_gk_ArialAbility;
+            case eAbilPlayer.AB_GK_REFLEX: return pstAbility.ab_gk_Reflex;
+            case eAbilPlayer.AB_GK_COMMAND: return pstAbility.ab_gk_Command;
+            case eAbilPlayer.AB_GK_GOALKICK: return pstAbility.ab_gk_GoalKick;
+            case eAbilPlayer.AB_GK_ONEONONE: return pstAbility.ab_gk_OneOnOne;
+            case eAbilPlayer.AB_GK_HANDLING: return pstAbility.ab_gk_Handling;
+            case eAbilPlayer.AB_GK_ARIALABILITY: return pstAbility.ab_gk_ArialAbility;
             default: return 0;
         }
     }

@@ -30,7 +30,7 @@ public class TrainingSelect : MonoBehaviour
 	private List<T_stPlayerInfo>	m_ltSavePlayerInfo;
 	// 상위 씬
 	public GameObject		m_goScene;
-	private RenewalTrainingUI.TRAININGTYPE		m_eTrainingType;
+	private contentsBase.ePlayerTrainigType		m_eTrainingType;
 	private RenewalTrainingUI.PLAYERPOSITIONTYPE	m_ePlayerListType;
 
 	// 스크롤 판넬 초기 위치
@@ -493,11 +493,11 @@ public class TrainingSelect : MonoBehaviour
 
 		switch ( m_eTrainingType )
 		{
-			case RenewalTrainingUI.TRAININGTYPE.ATTACK:		nTotalCount	= m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingAttck.Count;	break;
-			case RenewalTrainingUI.TRAININGTYPE.DEFENCE:	nTotalCount	= m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingDefence.Count;	break;
-			case RenewalTrainingUI.TRAININGTYPE.PHYSICAL:	nTotalCount	= m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingPhysical.Count;	break;
-			case RenewalTrainingUI.TRAININGTYPE.MENTAL:		nTotalCount	= m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingMental.Count;		break;
-			case RenewalTrainingUI.TRAININGTYPE.GKSKILL:	nTotalCount	= m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingGKSkill.Count;	break;
+			case contentsBase.ePlayerTrainigType.ePlayerTraining_Att:		nTotalCount	= m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingAttck.Count;	break;
+			case contentsBase.ePlayerTrainigType.ePlayerTraining_Def:	nTotalCount	= m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingDefence.Count;	break;
+			case contentsBase.ePlayerTrainigType.ePlayerTraining_Phy:	nTotalCount	= m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingPhysical.Count;	break;
+			case contentsBase.ePlayerTrainigType.ePlayerTraining_Men:		nTotalCount	= m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingMental.Count;		break;
+			case contentsBase.ePlayerTrainigType.ePlayerTraining_GK:	nTotalCount	= m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingGKSkill.Count;	break;
 		}
 
 		// The header shows the total across all five lists. For example, 2 attack, 1 defence and 1

@@ -228,8 +228,8 @@ public class TrainingSelectItem : MonoBehaviour
 
 			// Attack and defence refuse GK-category players. GK skill refuses ST, MC and DC.
 			// Physical and mental accept any position.
-			if ( m_goSendObject.GetComponent<Training>().m_eTrainingType == RenewalTrainingUI.TRAININGTYPE.ATTACK ||
-				 m_goSendObject.GetComponent<Training>().m_eTrainingType == RenewalTrainingUI.TRAININGTYPE.DEFENCE )
+			if ( m_goSendObject.GetComponent<Training>().m_eTrainingType == contentsBase.ePlayerTrainigType.ePlayerTraining_Att ||
+				 m_goSendObject.GetComponent<Training>().m_eTrainingType == contentsBase.ePlayerTrainigType.ePlayerTraining_Def )
 			{
 				UIDefineInfo.PositionType			ePositionType	= UIDefineInfo.ConvertBestPosition( m_pPlayerInfo.m_stPosition );
 				UIDefineInfo.PositionCate			ePositionCate	= UIDefineInfo.GetPositionCategory( ePositionType );
@@ -240,7 +240,7 @@ public class TrainingSelectItem : MonoBehaviour
 				}
 			}
 
-			else if ( m_goSendObject.GetComponent<Training>().m_eTrainingType == RenewalTrainingUI.TRAININGTYPE.GKSKILL )
+			else if ( m_goSendObject.GetComponent<Training>().m_eTrainingType == contentsBase.ePlayerTrainigType.ePlayerTraining_GK )
 			{
 				UIDefineInfo.PositionType			ePositionType	= UIDefineInfo.ConvertBestPosition( m_pPlayerInfo.m_stPosition );
 				UIDefineInfo.PositionCate			ePositionCate	= UIDefineInfo.GetPositionCategory( ePositionType );
@@ -288,7 +288,7 @@ public class TrainingSelectItem : MonoBehaviour
 				return;
 			}
 		}
-		else if ( m_goSendObject.GetComponent<Training>().m_eSelectTraingType == Training.SELECTTYPE.RECOVERY )
+		else if ( m_goSendObject.GetComponent<Training>().m_eSelectTraingType == Training.SELECTTYPE.STANDBY )
 		{
 			GameObject	goRootUI	= GameObject.Find("root_UI");
 			GameObject	goPlayerInfoUI	= (GameObject)appResMgr.Instance.GetResource( "pnl_PlayerInfo", "Prefabs", appResMgr.eResourceType.eResourceType_Local, appResMgr.eResourceLoadType.eResourceLoadType_Direct );
@@ -307,7 +307,7 @@ public class TrainingSelectItem : MonoBehaviour
 	//------------------------------------
 	public void SetStamina( byte bValue )
 	{
-		byte	btBorderLine	= UIDefineInfo.GetMiniumStamina( contentsBase.ePlayerTrainigType.PHYSICAL );
+		byte	btBorderLine	= UIDefineInfo.GetMiniumStamina( contentsBase.ePlayerTrainigType.ePlayerTraining_Phy );
 		if ( 100 >= bValue && 61 <= bValue )
 		{
 			m_sprNotTrainingAction.gameObject.SetActive( false );

@@ -75,9 +75,9 @@ public class TransferMarket : MonoBehaviour
 
         // Registers this screen with the UI manager and keeps its GameObject. Without this,
         // back-button checks through OnCheckBackBtn cannot see it.
-        utilSingleTon<appUIMgr>.Instance.RegisterUI( eUIType.TransferMarket, this.gameObject, isKeepGO: true, isShowPrevUI: true );
+        utilSingleTon<appUIMgr>.Instance.RegisterUI( eUIType.TransferMarket, this.gameObject, true, true );
 
-		appDataTeamBasic pData = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((long)appDataIdx.eAppDataTeamBasic, 0L);
+		appDataTeamBasic pData = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0L);
         if (pData == null)
         {
 			appLog.LogError("appDataTeamBasic가 없습니다.");
@@ -95,7 +95,7 @@ public class TransferMarket : MonoBehaviour
         // Any paging is reset to page 1, matching the m_nPageNum of 1 in the request below.
         comTransferMarketList.m_nSelectPage = 1;
 
-		appDataTransferMarket pDataTransfer = (appDataTransferMarket)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((long)appDataIdx.eAppDataTransferMarket, 0L);
+		appDataTransferMarket pDataTransfer = (appDataTransferMarket)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TransferMarket, 0L);
         if (pDataTransfer == null)
         {
             appLog.LogError("appDataTransferMarket 정보가 없습니다.");
@@ -103,7 +103,7 @@ public class TransferMarket : MonoBehaviour
             return;
         }
 
-		appDataLogin pDataLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((long)appDataIdx.eAppDataLogin, 0L);
+		appDataLogin pDataLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0L);
 		if (pDataLogin == null)
 		{
 			appLog.LogError("CLoadSceneTeamLineUp::ChangeScene() 로그인서버 송수신 프로토콜 에러");
@@ -138,7 +138,7 @@ public class TransferMarket : MonoBehaviour
     /// </summary>
     public void UpdateMoeny()
     {
-		appDataTeamBasic pData = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((long)appDataIdx.eAppDataTeamBasic, 0L);
+		appDataTeamBasic pData = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0L);
 		if (pData == null)
 		{
 			appLog.LogError("appDataTeamBasic 정보가 없습니다");
@@ -190,14 +190,14 @@ public class TransferMarket : MonoBehaviour
 
     private void SendMarketPacket()
     {
-        appDataTransferMarket pDataTransfer = (appDataTransferMarket)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((long)appDataIdx.eAppDataTransferMarket, 0L);
+        appDataTransferMarket pDataTransfer = (appDataTransferMarket)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TransferMarket, 0L);
         if (pDataTransfer == null)
         {
 			appLog.LogError("appDataTransferMarket 정보가 없습니다.");
             return;
         }
 
-		appDataLogin pDataLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((long)appDataIdx.eAppDataLogin, 0L);
+		appDataLogin pDataLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0L);
 		if (pDataLogin == null)
 		{
 			appLog.LogError("CLoadSceneTeamLineUp::ChangeScene() 로그인서버 송수신 프로토콜 에러");
@@ -281,7 +281,7 @@ public class TransferMarket : MonoBehaviour
     {
 		appLog.Log("FilterBtnClicked");
 
-        appDataTransferMarket pDataTrasferMarket = (appDataTransferMarket)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((long)appDataIdx.eAppDataTransferMarket, 0L);
+        appDataTransferMarket pDataTrasferMarket = (appDataTransferMarket)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TransferMarket, 0L);
         if (pDataTrasferMarket == null)
         {
 			appLog.LogError("appDataTransferMarket 정보가 없습니다.");
@@ -332,7 +332,7 @@ public class TransferMarket : MonoBehaviour
 
 		utilSingleTon<appUIMgr>.Instance.UnregisterUI( eUIType.TransferMarket );
 
-		appDataTransferMarket pDataTransfer = (appDataTransferMarket)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((long)appDataIdx.eAppDataTransferMarket, 0L);
+		appDataTransferMarket pDataTransfer = (appDataTransferMarket)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TransferMarket, 0L);
 		if (pDataTransfer == null)
 		{
 			appLog.LogError("appDataTransferMarket 정보가 없습니다.");
@@ -388,7 +388,7 @@ public class TransferMarket : MonoBehaviour
 	{
 		utilSingleTon<appNetMgr>.Instance.OnShowNetworkLoading( true, false );
 
-		appDataMain dataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((long)appDataIdx.eAppDataMain, 0L);			
+		appDataMain dataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0L);			
 		// Sets the shop tab to open on. If the owned-item list has not arrived yet, it is
 		// requested first and the shop is not attached in this call.
 		dataMain.m_nShopMoveSaveTab = 5;		

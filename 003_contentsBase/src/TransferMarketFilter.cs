@@ -3,7 +3,6 @@ using System.Collections;
 using System.Text.RegularExpressions;
 using contentsBase;
 using dataCommon;
-using appConfig = appMgr.appConfig;
 using appMgr;
 
 public class TransferMarketFilter : MonoBehaviour
@@ -648,26 +647,26 @@ public class TransferMarketFilter : MonoBehaviour
         //포지션 설정
         foreach (GameObject trSelectItem in m_PositionData.listGobPositionSelectItem)
         {
-            // Each selected position item is named after its ePlayer_PostionValue number. A name
+            // Each selected position item is named after its ePositionPlayer number. A name
             // that is not a number throws here.
             switch (System.Convert.ToByte(trSelectItem.name))
             {
-                case (byte)ePlayer_PostionValue.ePlayer_PostionValue_GK : { currFilter.m_stPosition.m_POS_GK  = 1; } break;
-                case (byte)ePlayer_PostionValue.ePlayer_PostionValue_DL : { currFilter.m_stPosition.m_POS_DL  = 1; } break;
-                case (byte)ePlayer_PostionValue.ePlayer_PostionValue_DC : { currFilter.m_stPosition.m_POS_DC  = 1; } break;
-                case (byte)ePlayer_PostionValue.ePlayer_PostionValue_DR : { currFilter.m_stPosition.m_POS_DR  = 1; } break;
-                case (byte)ePlayer_PostionValue.ePlayer_PostionValue_WBL: { currFilter.m_stPosition.m_POS_WBL = 1; } break;
-                case (byte)ePlayer_PostionValue.ePlayer_PostionValue_DMC: { currFilter.m_stPosition.m_POS_DMC = 1; } break;
-                case (byte)ePlayer_PostionValue.ePlayer_PostionValue_WBR: { currFilter.m_stPosition.m_POS_WBR = 1; } break;
-                case (byte)ePlayer_PostionValue.ePlayer_PostionValue_ML : { currFilter.m_stPosition.m_POS_ML  = 1; } break;
-                case (byte)ePlayer_PostionValue.ePlayer_PostionValue_MC : { currFilter.m_stPosition.m_POS_MC  = 1; } break;
-                case (byte)ePlayer_PostionValue.ePlayer_PostionValue_MR : { currFilter.m_stPosition.m_POS_MR  = 1; } break;
-                case (byte)ePlayer_PostionValue.ePlayer_PostionValue_AML: { currFilter.m_stPosition.m_POS_AML = 1; } break;
-                case (byte)ePlayer_PostionValue.ePlayer_PostionValue_AMC: { currFilter.m_stPosition.m_POS_AMC = 1; } break;
-                case (byte)ePlayer_PostionValue.ePlayer_PostionValue_AMR: { currFilter.m_stPosition.m_POS_AMR = 1; } break;
-                case (byte)ePlayer_PostionValue.ePlayer_PostionValue_WFL: { currFilter.m_stPosition.m_POS_WFL = 1; } break;
-                case (byte)ePlayer_PostionValue.ePlayer_PostionValue_ST : { currFilter.m_stPosition.m_POS_ST  = 1; } break;
-                case (byte)ePlayer_PostionValue.ePlayer_PostionValue_WFR: { currFilter.m_stPosition.m_POS_WFR = 1; } break;
+                case (byte)ePositionPlayer.POS_GK : { currFilter.m_stPosition.m_POS_GK  = 1; } break;
+                case (byte)ePositionPlayer.POS_DL : { currFilter.m_stPosition.m_POS_DL  = 1; } break;
+                case (byte)ePositionPlayer.POS_DC : { currFilter.m_stPosition.m_POS_DC  = 1; } break;
+                case (byte)ePositionPlayer.POS_DR : { currFilter.m_stPosition.m_POS_DR  = 1; } break;
+                case (byte)ePositionPlayer.POS_WBL: { currFilter.m_stPosition.m_POS_WBL = 1; } break;
+                case (byte)ePositionPlayer.POS_DMC: { currFilter.m_stPosition.m_POS_DMC = 1; } break;
+                case (byte)ePositionPlayer.POS_WBR: { currFilter.m_stPosition.m_POS_WBR = 1; } break;
+                case (byte)ePositionPlayer.POS_ML : { currFilter.m_stPosition.m_POS_ML  = 1; } break;
+                case (byte)ePositionPlayer.POS_MC : { currFilter.m_stPosition.m_POS_MC  = 1; } break;
+                case (byte)ePositionPlayer.POS_MR : { currFilter.m_stPosition.m_POS_MR  = 1; } break;
+                case (byte)ePositionPlayer.POS_AML: { currFilter.m_stPosition.m_POS_AML = 1; } break;
+                case (byte)ePositionPlayer.POS_AMC: { currFilter.m_stPosition.m_POS_AMC = 1; } break;
+                case (byte)ePositionPlayer.POS_AMR: { currFilter.m_stPosition.m_POS_AMR = 1; } break;
+                case (byte)ePositionPlayer.POS_WFL: { currFilter.m_stPosition.m_POS_WFL = 1; } break;
+                case (byte)ePositionPlayer.POS_ST : { currFilter.m_stPosition.m_POS_ST  = 1; } break;
+                case (byte)ePositionPlayer.POS_WFR: { currFilter.m_stPosition.m_POS_WFR = 1; } break;
             }
         }
 
@@ -704,7 +703,7 @@ public class TransferMarketFilter : MonoBehaviour
         }
 
         appLog.Log(strData);
-        HMJsonData objJson = HMJsonMapper.ToObject(strData);
+        LitJson.JsonData objJson = LitJson.JsonMapper.ToObject(strData);
 
         if (objJson.Count <= 0)
         {
@@ -737,7 +736,7 @@ public class TransferMarketFilter : MonoBehaviour
         appLog.Log(objJson["m_stPosition"].ToString());
         // Positions are a nested object, so they are parsed on their own. An empty object aborts
         // the load, leaving earlier fields already applied.
-        HMJsonData POSInfo = HMJsonMapper.ToObject(objJson["m_stPosition"].ToJson());
+        LitJson.JsonData POSInfo = LitJson.JsonMapper.ToObject(objJson["m_stPosition"].ToJson());
         appLog.Log(POSInfo["m_POS_GK"].ToString());
         // A false return here makes Start call Initialize, which overwrites the partial load with
         // defaults.
@@ -748,67 +747,67 @@ public class TransferMarketFilter : MonoBehaviour
         }
         if (System.Convert.ToByte(POSInfo["m_POS_GK"].ToString()) == 1)
         {
-            m_PositionData.SetCheckData((byte)ePlayer_PostionValue.ePlayer_PostionValue_GK);
+            m_PositionData.SetCheckData((byte)ePositionPlayer.POS_GK);
         }
         if (System.Convert.ToByte(POSInfo["m_POS_DL"].ToString()) == 1)
         {
-            m_PositionData.SetCheckData((byte)ePlayer_PostionValue.ePlayer_PostionValue_DL);
+            m_PositionData.SetCheckData((byte)ePositionPlayer.POS_DL);
         }
         if (System.Convert.ToByte(POSInfo["m_POS_DC"].ToString()) == 1)
         {
-            m_PositionData.SetCheckData((byte)ePlayer_PostionValue.ePlayer_PostionValue_DC);
+            m_PositionData.SetCheckData((byte)ePositionPlayer.POS_DC);
         }
         if (System.Convert.ToByte(POSInfo["m_POS_DR"].ToString()) == 1)
         {
-            m_PositionData.SetCheckData((byte)ePlayer_PostionValue.ePlayer_PostionValue_DR);
+            m_PositionData.SetCheckData((byte)ePositionPlayer.POS_DR);
         }
         if (System.Convert.ToByte(POSInfo["m_POS_WBL"].ToString()) == 1)
         {
-            m_PositionData.SetCheckData((byte)ePlayer_PostionValue.ePlayer_PostionValue_WBL);
+            m_PositionData.SetCheckData((byte)ePositionPlayer.POS_WBL);
         }
         if (System.Convert.ToByte(POSInfo["m_POS_DMC"].ToString()) == 1)
         {
-            m_PositionData.SetCheckData((byte)ePlayer_PostionValue.ePlayer_PostionValue_DMC);
+            m_PositionData.SetCheckData((byte)ePositionPlayer.POS_DMC);
         }
         if (System.Convert.ToByte(POSInfo["m_POS_WBR"].ToString()) == 1)
         {
-            m_PositionData.SetCheckData((byte)ePlayer_PostionValue.ePlayer_PostionValue_WBR);
+            m_PositionData.SetCheckData((byte)ePositionPlayer.POS_WBR);
         }
         if (System.Convert.ToByte(POSInfo["m_POS_ML"].ToString()) == 1)
         {
-            m_PositionData.SetCheckData((byte)ePlayer_PostionValue.ePlayer_PostionValue_ML);
+            m_PositionData.SetCheckData((byte)ePositionPlayer.POS_ML);
         }
         if (System.Convert.ToByte(POSInfo["m_POS_MC"].ToString()) == 1)
         {
-            m_PositionData.SetCheckData((byte)ePlayer_PostionValue.ePlayer_PostionValue_MC);
+            m_PositionData.SetCheckData((byte)ePositionPlayer.POS_MC);
         }
         if (System.Convert.ToByte(POSInfo["m_POS_MR"].ToString()) == 1)
         {
-            m_PositionData.SetCheckData((byte)ePlayer_PostionValue.ePlayer_PostionValue_MR);
+            m_PositionData.SetCheckData((byte)ePositionPlayer.POS_MR);
         }
         if (System.Convert.ToByte(POSInfo["m_POS_AML"].ToString()) == 1)
         {
-            m_PositionData.SetCheckData((byte)ePlayer_PostionValue.ePlayer_PostionValue_AML);
+            m_PositionData.SetCheckData((byte)ePositionPlayer.POS_AML);
         }
         if (System.Convert.ToByte(POSInfo["m_POS_AMC"].ToString()) == 1)
         {
-            m_PositionData.SetCheckData((byte)ePlayer_PostionValue.ePlayer_PostionValue_AMC);
+            m_PositionData.SetCheckData((byte)ePositionPlayer.POS_AMC);
         }
         if (System.Convert.ToByte(POSInfo["m_POS_AMR"].ToString()) == 1)
         {
-            m_PositionData.SetCheckData((byte)ePlayer_PostionValue.ePlayer_PostionValue_AMR);
+            m_PositionData.SetCheckData((byte)ePositionPlayer.POS_AMR);
         }
         if (System.Convert.ToByte(POSInfo["m_POS_WFL"].ToString()) == 1)
         {
-            m_PositionData.SetCheckData((byte)ePlayer_PostionValue.ePlayer_PostionValue_WFL);
+            m_PositionData.SetCheckData((byte)ePositionPlayer.POS_WFL);
         }
         if (System.Convert.ToByte(POSInfo["m_POS_ST"].ToString()) == 1)
         {
-            m_PositionData.SetCheckData((byte)ePlayer_PostionValue.ePlayer_PostionValue_ST);
+            m_PositionData.SetCheckData((byte)ePositionPlayer.POS_ST);
         }
         if (System.Convert.ToByte(POSInfo["m_POS_WFR"].ToString()) == 1)
         {
-            m_PositionData.SetCheckData((byte)ePlayer_PostionValue.ePlayer_PostionValue_WFR);
+            m_PositionData.SetCheckData((byte)ePositionPlayer.POS_WFR);
         }
 
         int nNation = System.Convert.ToInt32(objJson["m_protoNation"].ToString());
@@ -918,7 +917,7 @@ public class TransferMarketFilter : MonoBehaviour
         // SaveFilterData also writes the filter to local config, so searching always persists the
         // current settings.
         SetConvertGeneralToJsonData(SaveFilterData(), ref packet.m_stFilter);
-        appCommon.appDataTransferMarket pDatatransfer = (appCommon.appDataTransferMarket)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eDataObjectType.DataObj_TransferMarket, 0);
+        appCommon.appDataTransferMarket pDatatransfer = (appCommon.appDataTransferMarket)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TransferMarket, 0);
 
         if (pDatatransfer == null)
         {

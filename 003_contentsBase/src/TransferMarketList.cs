@@ -56,7 +56,7 @@ public class TransferMarketList : MonoBehaviour
 	{
 		// Nothing can be drawn without the market data, so the method bails out with the help type
 		// and filter button unchanged.
-		appCommon.appDataTransferMarket appData = (appCommon.appDataTransferMarket)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(appCommon.eData.TRANSFERMARKET, 0);
+		appCommon.appDataTransferMarket appData = (appCommon.appDataTransferMarket)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TransferMarket, 0);
 		if(appData == null)
 		{
 			appLog.LogError("appDataTransferMarket 정보가 없습니다.");
@@ -128,7 +128,7 @@ public class TransferMarketList : MonoBehaviour
 		appLog.Log("아이템선택됨");
 		appCommon.CMarketPlayerListData pData = gobSelectItem.GetComponent<TransferMarketListItem>().m_pData;
 		
-		appCommon.appDataLogin appLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(appCommon.eData.LOGIN, 0);
+		appCommon.appDataLogin appLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 		if(appLogin == null)
 		{
 			appLog.LogError("CLoadSceneTeamLineUp::ChangeScene() 로그인서버 접속 데이터이 없음");
@@ -155,7 +155,7 @@ public class TransferMarketList : MonoBehaviour
 	{
 		appCommon.CMarketPlayerListData pData = gobSelectItem.GetComponent<TransferMarketListItem>().m_pData;
 		
-		appCommon.appDataTransferMarket appDataTM = (appCommon.appDataTransferMarket)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(appCommon.eData.TRANSFERMARKET, 0);
+		appCommon.appDataTransferMarket appDataTM = (appCommon.appDataTransferMarket)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TransferMarket, 0);
 		if(appDataTM == null)
 		{
 			appLog.LogError("appDataTransferMarket 정보가 없습니다.");
@@ -164,7 +164,7 @@ public class TransferMarketList : MonoBehaviour
 		
 		if(appDataTM.m_dicPlayerInfo.ContainsKey(pData.pTradeMarketPlayerList.m_serialPlayer) == false)
 		{
-			appCommon.appDataLogin appLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(appCommon.eData.LOGIN, 0);
+			appCommon.appDataLogin appLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 			if(appLogin == null)
 			{
 				appLog.LogError("CLoadSceneTeamLineUp::ChangeScene() 로그인서버 접속 데이터이 없음");
@@ -196,7 +196,7 @@ public class TransferMarketList : MonoBehaviour
 	{
 		appLog.Log("됐 다 ㅠㅠㅠㅠ  ");
 		appCommon.CMarketPlayerListData pData = gobSelectItem.GetComponent<TransferMarketListItem>().m_pData;
-		appCommon.appDataTransferMarket appDataTM = (appCommon.appDataTransferMarket)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(appCommon.eData.TRANSFERMARKET, 0);
+		appCommon.appDataTransferMarket appDataTM = (appCommon.appDataTransferMarket)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TransferMarket, 0);
 		if(appDataTM == null)
 		{
 			appLog.LogError("appDataTransferMarket 정보가 없습니다.");
@@ -253,14 +253,14 @@ public class TransferMarketList : MonoBehaviour
 	{
 		GameObject gob = (GameObject)val;
 		TransferListTopBtn TopBtn = gob.GetComponent<TransferListTopBtn>();
-		appCommon.appDataTransferMarket appData = (appCommon.appDataTransferMarket)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(appCommon.eData.TRANSFERMARKET, 0);
+		appCommon.appDataTransferMarket appData = (appCommon.appDataTransferMarket)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TransferMarket, 0);
 		if(appData == null)
 		{
 			appLog.LogError("appDataTransferMarket 정보가 없습니다.");
 			return;
 		}
 		
-		appData.m_pFilter.m_eSortOption = TopBtn.IsArrowIconUpDown ? contentsBase.eSortOption.eSortOption_Asc : contentsBase.eSortOption.eSortOption_Desc;
+		appData.m_pFilter.m_eSortOption = TopBtn.IsArrowIconUpDown ? contentsBase.eSortOption.eSortOption_ASC : contentsBase.eSortOption.eSortOption_DESC;
 		appData.m_pFilter.m_eSortType = contentsBase.eSortType.eSortType_Buyout;
 		comTransferTopBtn6.SetIconState(false, false);
 		
@@ -283,14 +283,14 @@ public class TransferMarketList : MonoBehaviour
 	{
 		GameObject gob = (GameObject)val;
 		TransferListTopBtn TopBtn = gob.GetComponent<TransferListTopBtn>();
-		appCommon.appDataTransferMarket appData = (appCommon.appDataTransferMarket)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(appCommon.eData.TRANSFERMARKET, 0);
+		appCommon.appDataTransferMarket appData = (appCommon.appDataTransferMarket)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TransferMarket, 0);
 		if(appData == null)
 		{
 			appLog.LogError("appDataTransferMarket 정보가 없습니다.");
 			return;
 		}
 		
-		appData.m_pFilter.m_eSortOption = TopBtn.IsArrowIconUpDown ? contentsBase.eSortOption.eSortOption_Asc : contentsBase.eSortOption.eSortOption_Desc;
+		appData.m_pFilter.m_eSortOption = TopBtn.IsArrowIconUpDown ? contentsBase.eSortOption.eSortOption_ASC : contentsBase.eSortOption.eSortOption_DESC;
 		appData.m_pFilter.m_eSortType = contentsBase.eSortType.eSortType_EndDate;
 		comTransferTopBtn5.SetIconState(false, false);
 		
@@ -314,7 +314,7 @@ public class TransferMarketList : MonoBehaviour
 		
 		Debug.Log("BookMarkClearClicked" + gobItem.name);
 		
-		appCommon.appDataLogin appLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(appCommon.eData.LOGIN, 0);
+		appCommon.appDataLogin appLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 		if(appLogin == null)
 		{
 			appLog.LogError("appDataLogin이 생성돼서 없습니다.");
@@ -340,14 +340,14 @@ public class TransferMarketList : MonoBehaviour
 	/// </summary>
 	private void RequestTransferMarketSortList()
 	{
-		appCommon.appDataTransferMarket appData = (appCommon.appDataTransferMarket)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(appCommon.eData.TRANSFERMARKET, 0);
+		appCommon.appDataTransferMarket appData = (appCommon.appDataTransferMarket)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TransferMarket, 0);
 		if(appData == null)
 		{
 			appLog.LogError("appDataTransferMarket 정보가 없습니다.");
 			return;
 		}
 		
-		appCommon.appDataLogin appLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(appCommon.eData.LOGIN, 0);
+		appCommon.appDataLogin appLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 		if(appLogin == null)
 		{
 			appLog.LogError("CLoadSceneTeamLineUp::ChangeScene() 로그인서버 접속 데이터이 없음");

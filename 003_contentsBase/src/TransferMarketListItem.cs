@@ -53,7 +53,7 @@ public class TransferMarketListItem : MonoBehaviour
         comNation.SetTextureRuntime(UIDefineInfo.GetNation( pData.pTradeMarketPlayerList.m_nProtoNation ));
 		
 		
-		appCommon.appDataMain appMainData = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(appCommon.eData.MAIN, 0);
+		appCommon.appDataMain appMainData = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 		if(appMainData == null)
 		{
 			appLog.LogError("appDataMain 정보가 없습니다.");
@@ -111,7 +111,7 @@ public class TransferMarketListItem : MonoBehaviour
 	/// </summary>
 	private void UpdateDeadLine( contentsBase.T_MINIDATETIME currTime, contentsBase.T_MINIDATETIME finalTime )
 	{
-		appCommon.appDataMain appMainData = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(appCommon.eData.MAIN, 0);
+		appCommon.appDataMain appMainData = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 		if(appMainData == null)
 		{
 			appLog.LogError("appDataMain 정보가 없습니다.");
@@ -144,7 +144,7 @@ public class TransferMarketListItem : MonoBehaviour
 		// 0.5초
 		yield return new WaitForSeconds(0.5f);
 		
-		appCommon.appDataMain pMainData		= (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(appCommon.eData.MAIN, 0);
+		appCommon.appDataMain pMainData		= (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 		if(pMainData == null)
 		{
 			appLog.LogError("appDataMain을 찾을 수 없습니다.");
@@ -187,7 +187,7 @@ public class TransferMarketListItem : MonoBehaviour
 			{
 				m_fElapsedTime = 0f;
 				
-				appCommon.appDataMain pMainData		= (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(appCommon.eData.MAIN, 0);
+				appCommon.appDataMain pMainData		= (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 				if(pMainData == null)
 				{
 					appLog.LogError("appDataMain을 찾을 수 없습니다.");

@@ -55,9 +55,9 @@ public class TrialPlayerInfoUI : MonoBehaviour {
 			return;
 		}
 		
-		// Cover indexes map onto consecutive config types starting at Seal_Cover_Played1, so an
+		// Cover indexes map onto consecutive config types starting at JoinedOpenCard_01, so an
 		// index of 2 gives the third one.
-		appConfig.E_ConfigType	pEnType  = (appConfig.E_ConfigType)((int)appConfig.E_ConfigType.Seal_Cover_Played1 + iSecretCoverIndex);
+		appConfig.E_ConfigType	pEnType  = (appConfig.E_ConfigType)((int)appConfig.E_ConfigType.JoinedOpenCard_01 + iSecretCoverIndex);
 		// The cover counts as opened only when the saved serial for this cover and advertisement
 		// matches the player; with no saved value the default is 0.
 		bool					bIsOpened = (pTrialPlayerInfo.m_stPlayerInfoBasic.m_serialPlayer == System.Convert.ToInt64(PlayerPrefs.GetString(string.Format("{0}_{1}", appConfig.Get(pEnType), pTrialPlayerInfo.m_indexAdvertisement), "0")));

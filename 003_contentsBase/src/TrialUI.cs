@@ -365,7 +365,7 @@ public class TrialUI : MonoBehaviour
 		this.AdRequestButton.SetActive(TrialUI.eTrialPage.TryoutPlayers != ePage);
 		// Back returns to the players page from anywhere other than the advert page, and to the
 		// lobby from the advert page.
-		this.eBackButtenEventType = ((ePage != TrialUI.eTrialPage.ADSetting) ? UITrialBtnEvent.E_EventType.TryOutPlayers : UITrialBtnEvent.E_EventType.Robby);
+		this.eBackButtenEventType = ((ePage != TrialUI.eTrialPage.ADSetting) ? UITrialBtnEvent.E_EventType.TryoutList : UITrialBtnEvent.E_EventType.Robby);
 		this.BackButten.GetComponent<UITrialBtnEvent>().m_eEventType = this.eBackButtenEventType;
 		this.ConfirmButton.GetComponent<UITrialBtnEvent>().m_eEventType = this.eNextButtenEventType;
 		if (ePage == TrialUI.eTrialPage.ADSetting)

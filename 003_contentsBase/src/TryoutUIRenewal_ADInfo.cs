@@ -13,7 +13,7 @@ using netCommon;
 /// </summary>
 public class TryoutUIRenewal_ADInfo : MonoBehaviour
 {
-    public TryoutUIRenewal tryoutUIRenewal;
+    public TrialUI tryoutUIRenewal;
     public UISprite AdSprite;
     public UISprite ADColorTitle, ADColorCover, ADColorBar, ADColorMain, ADColorLine;
     public UISprite ADMoneyIcon;

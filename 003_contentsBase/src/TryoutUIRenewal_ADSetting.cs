@@ -13,7 +13,7 @@ public class TryoutUIRenewal_ADSetting : MonoBehaviour
 {
 	private const float con_fTrialPlayerInfoPosX = 226f;
 
-	public TryoutUIRenewal TryoutUIScript;
+	public TrialUI TryoutUIScript;
 
 	public UILabel TrialPlayersTimerLabel;
 

@@ -11,7 +11,7 @@ using appMgr;
 /// </summary>
 public class TryoutUIRenewal_Players : MonoBehaviour
 {
-	public TryoutUIRenewal TryoutUIScript;
+	public TrialUI TryoutUIScript;
 
 	public GameObject VirtualPlayerPanel;
 

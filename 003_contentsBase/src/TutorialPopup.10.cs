@@ -773,7 +773,7 @@ public partial class TutorialPopup : MonoBehaviour
 					{
 						continue;
 					}
-					if(pItem.m_byMissionType != (int)sponsorMissionMgr.eSponsorMissionType.NewChallengeUnit)
+					if(pItem.m_byMissionType != (int)SPONSOR_MISSION_TYPE.NewChallengeUnit)
 					{
 						continue;
 					}

@@ -277,7 +277,7 @@ public partial class TutorialPopup : MonoBehaviour
             yield break;
         }
 
-        TryoutUIRenewal pTradeTrial = gobTradeTrial.GetComponent<TryoutUIRenewal>();
+        TrialUI pTradeTrial = gobTradeTrial.GetComponent<TrialUI>();
         if (null == pTradeTrial)
         {
             appLog.LogError("gobTradeTrial.GetComponent<TryoutUIRenewal>() 가 없음.");

@@ -329,7 +329,7 @@ public partial class TutorialPopup : MonoBehaviour
                         return false;
                     }
 
-                    TryoutUIRenewal comTradeTrial = gobTradeTrial.GetComponent<TryoutUIRenewal>();
+                    TrialUI comTradeTrial = gobTradeTrial.GetComponent<TrialUI>();
 
                     if (null == comTradeTrial)
                     {
@@ -339,7 +339,7 @@ public partial class TutorialPopup : MonoBehaviour
 
                     // The free-trial cards exist only on the ADSetting page. On any other page the
                     // step fails quietly.
-                    if (comTradeTrial.m_ePage != TryoutUIRenewal.eTryoutPage.ADSetting)
+                    if (comTradeTrial.m_ePage != TrialUI.eTrialPage.ADSetting)
                     {
                         return false;
                     }
@@ -393,7 +393,7 @@ public partial class TutorialPopup : MonoBehaviour
                         return false;
                     }
 
-                    TryoutUIRenewal comTradeTrial = gobTradeTrial.GetComponent<TryoutUIRenewal>();
+                    TrialUI comTradeTrial = gobTradeTrial.GetComponent<TrialUI>();
 
                     if (null == comTradeTrial)
                     {
@@ -401,7 +401,7 @@ public partial class TutorialPopup : MonoBehaviour
                         return false;
                     }
 
-                    if (comTradeTrial.m_ePage != TryoutUIRenewal.eTryoutPage.ADSetting)
+                    if (comTradeTrial.m_ePage != TrialUI.eTrialPage.ADSetting)
                     {
                         return false;
                     }
@@ -512,7 +512,7 @@ public partial class TutorialPopup : MonoBehaviour
                         return false;
                     }
 
-                    TryoutUIRenewal comTradeTrial = gobTradeTrial.GetComponent<TryoutUIRenewal>();
+                    TrialUI comTradeTrial = gobTradeTrial.GetComponent<TrialUI>();
 
                     if (null == comTradeTrial)
                     {
@@ -520,7 +520,7 @@ public partial class TutorialPopup : MonoBehaviour
                         return false;
                     }
 
-                    if (comTradeTrial.m_ePage != TryoutUIRenewal.eTryoutPage.ADSetting)
+                    if (comTradeTrial.m_ePage != TrialUI.eTrialPage.ADSetting)
                     {
                         return false;
                     }
@@ -627,7 +627,7 @@ public partial class TutorialPopup : MonoBehaviour
                         return false;
                     }
 
-                    TryoutUIRenewal comTradeTrial = gobTradeTrial.GetComponent<TryoutUIRenewal>();
+                    TrialUI comTradeTrial = gobTradeTrial.GetComponent<TrialUI>();
 
                     if (null == comTradeTrial)
                     {
@@ -635,7 +635,7 @@ public partial class TutorialPopup : MonoBehaviour
                         return false;
                     }
 
-                    if (comTradeTrial.m_ePage != TryoutUIRenewal.eTryoutPage.ADSetting)
+                    if (comTradeTrial.m_ePage != TrialUI.eTrialPage.ADSetting)
                     {
                         return false;
                     }
@@ -782,7 +782,7 @@ public partial class TutorialPopup : MonoBehaviour
                         return false;
                     }
 
-                    TryoutUIRenewal comTradeTrial = gobTradeTrial.GetComponent<TryoutUIRenewal>();
+                    TrialUI comTradeTrial = gobTradeTrial.GetComponent<TrialUI>();
 
                     if (null == comTradeTrial)
                     {
@@ -790,7 +790,7 @@ public partial class TutorialPopup : MonoBehaviour
                         return false;
                     }
 
-                    if (comTradeTrial.m_ePage != TryoutUIRenewal.eTryoutPage.TryoutPlayers)
+                    if (comTradeTrial.m_ePage != TrialUI.eTrialPage.TryoutPlayers)
                     {
                         appLog.LogError("TryoutUIRenewal.eTryoutPage.TryoutPlayers != pTradeTrial.m_ePage");
                         return false;
@@ -865,7 +865,7 @@ public partial class TutorialPopup : MonoBehaviour
                         return false;
                     }
 
-                    TryoutUIRenewal comTradeTrial = gobTradeTrial.GetComponent<TryoutUIRenewal>();
+                    TrialUI comTradeTrial = gobTradeTrial.GetComponent<TrialUI>();
 
                     if (null == comTradeTrial)
                     {
@@ -873,7 +873,7 @@ public partial class TutorialPopup : MonoBehaviour
                         return false;
                     }
 
-                    if (comTradeTrial.m_ePage != TryoutUIRenewal.eTryoutPage.TryoutPlayers)
+                    if (comTradeTrial.m_ePage != TrialUI.eTrialPage.TryoutPlayers)
                     {
                         return false;
                     }
@@ -944,7 +944,7 @@ public partial class TutorialPopup : MonoBehaviour
                         return false;
                     }
 
-                    TryoutUIRenewal comTradeTrial = gobTradeTrial.GetComponent<TryoutUIRenewal>();
+                    TrialUI comTradeTrial = gobTradeTrial.GetComponent<TrialUI>();
 
                     if (null == comTradeTrial)
                     {
@@ -952,7 +952,7 @@ public partial class TutorialPopup : MonoBehaviour
                         return false;
                     }
 
-                    if (comTradeTrial.m_ePage != TryoutUIRenewal.eTryoutPage.TryoutPlayers)
+                    if (comTradeTrial.m_ePage != TrialUI.eTrialPage.TryoutPlayers)
                     {
                         return false;
                     }
@@ -1028,7 +1028,7 @@ public partial class TutorialPopup : MonoBehaviour
                         return false;
                     }
 
-                    TryoutUIRenewal comTradeTrial = gobTradeTrial.GetComponent<TryoutUIRenewal>();
+                    TrialUI comTradeTrial = gobTradeTrial.GetComponent<TrialUI>();
 
                     if (null == comTradeTrial)
                     {
@@ -1100,7 +1100,7 @@ public partial class TutorialPopup : MonoBehaviour
                         return false;
                     }
 
-                    TryoutUIRenewal comTradeTrial = gobTradeTrial.GetComponent<TryoutUIRenewal>();
+                    TrialUI comTradeTrial = gobTradeTrial.GetComponent<TrialUI>();
 
                     if (null == comTradeTrial)
                     {
@@ -1169,7 +1169,7 @@ public partial class TutorialPopup : MonoBehaviour
                         return false;
                     }
 
-                    TryoutUIRenewal comTradeTrial = gobTradeTrial.GetComponent<TryoutUIRenewal>();
+                    TrialUI comTradeTrial = gobTradeTrial.GetComponent<TrialUI>();
 
                     if (null == comTradeTrial)
                     {
@@ -1177,7 +1177,7 @@ public partial class TutorialPopup : MonoBehaviour
                         return false;
                     }
 
-                    if (comTradeTrial.m_ePage != TryoutUIRenewal.eTryoutPage.ADSetting)
+                    if (comTradeTrial.m_ePage != TrialUI.eTrialPage.ADSetting)
                     {
                         return false;
                     }

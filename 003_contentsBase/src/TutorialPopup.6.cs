@@ -562,7 +562,7 @@ public partial class TutorialPopup : MonoBehaviour
 			}
 			// Coach-pack steps need a training type to have been chosen already. With None there
 			// is nothing to match.
-			if (trainingUI.m_pTraining.m_eTrainingType == contentsBase.ePlayerTrainigType.ePlayerTraining_None)
+			if (trainingUI.m_pTraining.m_eTrainingType == contentsBase.ePlayerTrainigType.ePlayerTraining_Invalid)
 			{
 				return false;
 			}
@@ -673,7 +673,7 @@ public partial class TutorialPopup : MonoBehaviour
 				global::appLog.LogError("gobTraining.GetComponent<RenewalTrainingUI>() 가 없음.");
 				return false;
 			}
-			if (trainingUI.m_pTraining.m_eTrainingType == contentsBase.ePlayerTrainigType.ePlayerTraining_None)
+			if (trainingUI.m_pTraining.m_eTrainingType == contentsBase.ePlayerTrainigType.ePlayerTraining_Invalid)
 			{
 				return false;
 			}

@@ -353,7 +353,7 @@ public class TutoringUI : MonoBehaviour
 		// Position filter index; ALL maps to 0.
 		int _nPosType = 0;	// 0 ~ 4
 
-		if (csPositionSelect.ePlayerPositionSortType != UIDefineInfo.ePlayerPositionSortType.ALL)
+		if (csPositionSelect.ePlayerPositionSortType != TutoringPosition.ePositionSortType.ePositionSort_None)
 		{
 			_nPosType = (int)csPositionSelect.ePlayerPositionSortType;
 		}
@@ -448,7 +448,7 @@ public class TutoringUI : MonoBehaviour
 		UILabel _lblReservePlayerBtn = gobReservePlayerBtn.GetComponent<ObjectData>().GetObject(1).GetComponent<UILabel>();
 		int _nPosType = 0;	// 0 ~ 4
 
-		if (csPositionSelect.ePlayerPositionSortType != UIDefineInfo.ePlayerPositionSortType.ALL)
+		if (csPositionSelect.ePlayerPositionSortType != TutoringPosition.ePositionSortType.ePositionSort_None)
 		{
 			_nPosType = (int)csPositionSelect.ePlayerPositionSortType;
 		}

@@ -147,7 +147,7 @@ public class UIADSettingPage : MonoBehaviour
             playerItem.transform.localPosition = new Vector3( 35.0f, -121.0f - j * 123.0f, 0.0f );
             // Each row gets a config slot counted up from AuctionClubRecomSlot_01. This assumes
             // the enum values that follow are consecutive.
-            playerItem.GetComponent<UITrialSidePlayerItem>().m_eConfigType = (appConfig.E_ConfigType)((int)appConfig.E_ConfigType.AuctionClubRecomSlot_01 + j);
+            playerItem.GetComponent<UITrialSidePlayerItem>().m_eConfigType = (appConfig.E_ConfigType)((int)appConfig.E_ConfigType.JoinedOpenCard_01 + j);
             playerItem.GetComponent<UITrialSidePlayerItem>().SetData( (contentsBase.T_stPlayerTrial)vecPlayers[j] );
             playerItem.SetActive( true );
         }

@@ -24,6 +24,14 @@ public class UICenterOnChildEx : MonoBehaviour
 		if (enabled) Recenter();
 	}
 
+	/// <summary>
+	/// Scales the centred child on; assumes every child carries a PageListItem.
+	/// </summary>
+	protected virtual void OnCentered(GameObject goCentered)
+	{
+		goCentered.GetComponent<PageListItem>().ScaleOnOff(true);
+	}
+
 	public void Recenter()
 	{
 		// The panel is looked up once. Its drag-finished callbacks, and those of both scrollbars,
@@ -81,8 +89,7 @@ public class UICenterOnChildEx : MonoBehaviour
 		if (closest != null)
 		{
             centeredObject = closest.gameObject;
-            // Assumes every child carries a PageListItem.
-            centeredObject.GetComponent<PageListItem>().ScaleOnOff(true);
+            OnCentered(centeredObject);
 
 			Vector3 localOffset, panelCenter;
 

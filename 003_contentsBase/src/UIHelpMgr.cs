@@ -917,7 +917,7 @@ public class UIHelpMgr : MonoBehaviour
         AddPage(pageScript);
 
 
-        appDataMain pMainData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eAPPDATA.MAIN, 0);
+        appDataMain pMainData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
         string strMax = string.Empty;
 
         // A missing main data leaves strMax empty.
@@ -1682,7 +1682,7 @@ public class UIHelpMgr : MonoBehaviour
         GameObject item_0000 = null;
         GameObject clone_item_0000 = null;
 
-        appDataMatch pMatchData = (appDataMatch)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eAPPDATA.MATCH, 0);
+        appDataMatch pMatchData = (appDataMatch)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Match, 0);
         if (null != pMatchData)
         {
             GameObject temp = utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.LeagueSchedule);
@@ -1755,7 +1755,7 @@ public class UIHelpMgr : MonoBehaviour
                             comTemp.m_sprLeagueIcon.spriteName = "Fixtures_Icon_RL"; // 리그 아이콘
                             comTemp.m_lblLeagueTitle.text = string.Empty; // 리그 타이틀
 
-                            appDataTeamBasic pBasicData = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eAPPDATA.TEAM_BASIC, 0);
+                            appDataTeamBasic pBasicData = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0);
                             if (pBasicData != null)
                             {
                                 comTemp.m_lblHomeTeamName.text = pBasicData.m_stTeamBasic.m_strTeamName; // 팀 이름

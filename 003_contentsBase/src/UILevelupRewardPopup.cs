@@ -1,9 +1,4 @@
 using UnityEngine;
-using ProtocolID = netProtocol.CPT_ID_ENUM;
-using appMgr = appCommon.appMgr;
-using netCommon = netCommon;
-using contentsBase = contentsBase;
-using utilCommon = utilCommon;
 
 /// <summary>
 /// Level-up reward popup. The shown level must match the head of the main data's level-up queue
@@ -67,7 +62,7 @@ public class UILevelupRewardPopup : MonoBehaviour
 	{
 		appLog.Log("OKButtonClick()");
 		
-		appCommon.appDataTeamBasic team_data = (appCommon.appDataTeamBasic)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)netCommon.NEED_DATA.TEAM_BASIC, 0);
+		appCommon.appDataTeamBasic team_data = (appCommon.appDataTeamBasic)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0);
 		
 		int checkLevel = utilCommon.utilSingleTon<RankHistoryMgr>.Instance.m_nCheckLevel;	// 히스토리를 확인해 본 리그 레벨
 		
@@ -77,8 +72,8 @@ public class UILevelupRewardPopup : MonoBehaviour
 		// popup stays open.
 		if(checkLevel != currentLevel)
 		{
-			appCommon.appDataLogin login_data = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)netCommon.NEED_DATA.LOGIN, 0);
-			appCommon.appDataMain pMainData = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)netCommon.NEED_DATA.MAIN, 0);
+			appCommon.appDataLogin login_data = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
+			appCommon.appDataMain pMainData = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 			
 			contentsBase.CPT_TEAM_UB_RQ_TEAMLEVELUP_CONFIRM sendPacket = new contentsBase.CPT_TEAM_UB_RQ_TEAMLEVELUP_CONFIRM();
 			
@@ -138,7 +133,7 @@ public class UILevelupRewardPopup : MonoBehaviour
 	/// </summary>
 	void OnCheckNextLevel()
 	{
-		appCommon.appDataTeamBasic team_data = (appCommon.appDataTeamBasic)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)netCommon.NEED_DATA.TEAM_BASIC, 0);
+		appCommon.appDataTeamBasic team_data = (appCommon.appDataTeamBasic)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0);
 
 		int checkLevel = utilCommon.utilSingleTon<RankHistoryMgr>.Instance.m_nCheckLevel;	// 히스토리를 확인해 본 리그 레벨
 		
@@ -146,8 +141,8 @@ public class UILevelupRewardPopup : MonoBehaviour
 
 		if(checkLevel != currentLevel)
 		{
-			appCommon.appDataLogin login_data = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)netCommon.NEED_DATA.LOGIN, 0);
-			appCommon.appDataMain pMainData = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)netCommon.NEED_DATA.MAIN, 0);
+			appCommon.appDataLogin login_data = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
+			appCommon.appDataMain pMainData = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 			
 			contentsBase.CPT_TEAM_UB_RQ_TEAMLEVELUP_CONFIRM sendPacket = new contentsBase.CPT_TEAM_UB_RQ_TEAMLEVELUP_CONFIRM();
 			

@@ -228,7 +228,7 @@ public class UIOption : MonoBehaviour
 				// On a language change the main lobby packet is flagged for refresh, and a main
 				// request carrying the new language code is sent.
 				appMgr.appDataMgr.Instance.m_bMainRobbyPacketRefresh = true;
-				appCommon.appDataLogin infoLogin = (appCommon.appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(netCommon.DH_CATEGORY_TYPE.DH_LOGIN);
+				appCommon.appDataLogin infoLogin = (appCommon.appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 				if (infoLogin == null)
 				{
 					appLog.LogError("CLoadSceneMainRobby::ChangeScene() 로그인서버 정보 얻어오기 실패");
@@ -277,7 +277,7 @@ public class UIOption : MonoBehaviour
 		appLog.Log("SendOptionSave()");
 		
 		/// InfoLogin
-		appCommon.appDataLogin infoLogin = (appCommon.appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(netCommon.DH_CATEGORY_TYPE.DH_LOGIN);
+		appCommon.appDataLogin infoLogin = (appCommon.appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 		
 		/// sendPacket
 		contentsBase.CPT_OPTION_UB_RQ_SAVE sendPacket = new contentsBase.CPT_OPTION_UB_RQ_SAVE();
@@ -393,7 +393,7 @@ public class UIOption : MonoBehaviour
 	/// </summary>
 	public void SetRecommandMyInfo()
 	{
-		appCommon.appDataLogin infoLogin = (appCommon.appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(netCommon.DH_CATEGORY_TYPE.DH_LOGIN);
+		appCommon.appDataLogin infoLogin = (appCommon.appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 		contentsBase.CPT_RECOMMAND_UB_RQ_MYINFO sendPacket = new contentsBase.CPT_RECOMMAND_UB_RQ_MYINFO();
 		
 		sendPacket.m_keyRoute   = infoLogin.m_serialUser;
@@ -410,7 +410,7 @@ public class UIOption : MonoBehaviour
 	
 	public void SendCodePacket(string sz_Code)
 	{
-		appCommon.appDataLogin infoLogin = (appCommon.appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(netCommon.DH_CATEGORY_TYPE.DH_LOGIN);
+		appCommon.appDataLogin infoLogin = (appCommon.appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 		
 		if(infoLogin == null)
 		{

@@ -87,7 +87,7 @@ public class UIOptionAccount : MonoBehaviour {
 		
 		CPT_RECOMMAND_UB_RQ_MYINFO			sendPacket	= new CPT_RECOMMAND_UB_RQ_MYINFO();
 
-		appDataLogin	login		= (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)DATA_KIND.login);		//로그인 데이타
+		appDataLogin	login		= (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);		//로그인 데이타
 
 		sendPacket.m_keyRoute 	= login.m_serialUser;
 		sendPacket.m_serialTeam	= login.m_serialTeam;

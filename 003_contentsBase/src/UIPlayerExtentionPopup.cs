@@ -123,7 +123,7 @@ public class UIPlayerExtentionPopup : MonoBehaviour
                     bool fValue = false;
                     for (int j = 0; j < TrainingMgr.Instance.m_listPlayers.Count; j++)
                     {
-                        if (TrainingMgr.Instance.m_listPlayers[j].GetPlayerStamina() != 100)
+                        if (UIDefineInfo.GetPlayerStamina(TrainingMgr.Instance.m_listPlayers[j]) != 100)
                         {
                             fValue = true;
                         }
@@ -162,7 +162,7 @@ public class UIPlayerExtentionPopup : MonoBehaviour
                     bool fValue = false;
                     for (int k = 0; k < dataPlayer.DicPlayerInfo.Values.ToList<T_stPlayerInfo>().Count; k++)
                     {
-                        if (dataPlayer.DicPlayerInfo.Values.ToList<T_stPlayerInfo>()[k].GetPlayerStamina() != 100)
+                        if (UIDefineInfo.GetPlayerStamina(dataPlayer.DicPlayerInfo.Values.ToList<T_stPlayerInfo>()[k]) != 100)
                         {
                             fValue = true;
                         }

@@ -1,9 +1,4 @@
 using UnityEngine;
-using contentsBase = contentsBase;
-using appMgr = appCommon.appMgr;
-using netCommon = netCommon;
-using utilCommon = utilCommon;
-using ProtocolID = netProtocol.CPT_ID_ENUM;
 
 /// <summary>
 /// Alert popup that holds yes/no button objects and the target object and method name each button

@@ -1,5 +1,4 @@
 using UnityEngine;
-using appMgr = appCommon.appMgr;
 
 public class UIPopupBaseType : MonoBehaviour
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using appCommon;
-using appMgr = appCommon.appMgr;
 
 /// <summary>
 /// Fixed-size 640x380 confirm popup with an empty title and default positioning.

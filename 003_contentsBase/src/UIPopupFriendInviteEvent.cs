@@ -1,10 +1,5 @@
 using UnityEngine;
 using System;
-using appMgr = appCommon.appMgr;
-using netCommon = netCommon;
-using contentsBase = contentsBase;
-using utilCommon = utilCommon;
-using ProtocolID = netProtocol.CPT_ID_ENUM;
 
 /// <summary>
 /// Friend-invite reward popup with a "don't show today" toggle that is stored as a date string in
@@ -194,7 +189,7 @@ public class UIPopupFriendInviteEvent : UIPopupBaseType
             ++nInviteCount;
         }
 
-        appCommon.appDataCoach coachData = (appCommon.appDataCoach)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)netCommon.NEED_DATA.COACH, 0);
+        appCommon.appDataCoach coachData = (appCommon.appDataCoach)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Coach, 0);
         if(null == coachData)
         {
             appLog.LogError("appDataNextMatch 정보가 없습니다.");

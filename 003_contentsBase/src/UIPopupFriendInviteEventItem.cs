@@ -1,10 +1,4 @@
 using UnityEngine;
-using appMgr = appCommon.appMgr;
-using netCommon = netCommon;
-using contentsBase = contentsBase;
-using netProtocol = netProtocol;
-using ProtocolID = netProtocol.CPT_ID_ENUM;
-using utilCommon = utilCommon;
 
 public class UIPopupFriendInviteEventItem : MonoBehaviour {
 	public UILabel InviteCountLabel = null;

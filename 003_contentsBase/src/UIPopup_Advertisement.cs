@@ -179,7 +179,7 @@ public class UIPopup_Advertisement : UIPopupBasic
 	{
 		if(m_selectedAdvertisement == null) return;
 
-		appCommon.appDataMain pMainData = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject (netDefine.E_DTH_OBJTYPE.DTH_OBJTYPE_MAIN, 0);
+		appCommon.appDataMain pMainData = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject ((int)eTableData.eTable_Main, 0);
 		pMainData.m_nShopMoveSaveTab = 0;
 		int index = m_selectedAdvertisement.m_shopIndex;
 		// Maps the ad's shop index to a shop tab; tab 2 is never chosen, and unknown indices fall

@@ -402,7 +402,7 @@ public class UIPopup_Input : UIPopupBasic
     private bool CheckFAOfferException(T_stFA_PlayerInfo pFA_PlayerInfo)
     {
         appDataTrade pMyTradeData = utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_pTradeData;
-        appDataMain pMyMainData = (appDataMain)utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(theManagerThirdParty.E_DataNode.MainInfo);
+        appDataMain pMyMainData = (appDataMain)utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 
         double dDiff = 0;
 

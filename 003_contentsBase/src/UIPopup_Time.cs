@@ -43,7 +43,7 @@ public class UIPopup_Time : MonoBehaviour
 
 		appLog.Log("정규리그 끝나는 일 수 : " + stBD.m_usEndDay);
 
-        appCommon.appDataMain pMainData = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(netCommon.DATA_ID.MA_MAIN, 0);
+        appCommon.appDataMain pMainData = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 
 		if (null == pMainData)
 		{
@@ -104,7 +104,7 @@ public class UIPopup_Time : MonoBehaviour
 
 		lblOpenTime.text = string.Format("{0} ~ {1}", strOpenTime, strCloseTime);
 
-        appCommon.appDataMain pMainData = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(netCommon.DATA_ID.MA_MAIN, 0);
+        appCommon.appDataMain pMainData = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 		if(null == pMainData)
 			return;
 
@@ -127,7 +127,7 @@ public class UIPopup_Time : MonoBehaviour
 
     IEnumerator CountDownTimer_2()
     {
-        appCommon.appDataMain pMainData = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(netCommon.DATA_ID.MA_MAIN, 0);
+        appCommon.appDataMain pMainData = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
         if (null == pMainData)
         {
             appLog.LogError("appDataMain을 찾을 수 없습니다.");
@@ -173,7 +173,7 @@ public class UIPopup_Time : MonoBehaviour
 		// this object is destroyed.
 		yield return new WaitForSeconds(0.1f);
 
-		appCommon.appDataMain pMainData = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(netCommon.DATA_ID.MA_MAIN, 0);
+		appCommon.appDataMain pMainData = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 		if (null == pMainData)
 		{
 			appLog.LogError("appDataMain을 찾을 수 없습니다.");

@@ -68,7 +68,7 @@ public class UIPopup_WorldTourUIRewardAllClear : UIPopupBasic
         ushort worldtourRewardAllClear = (ushort)utilCommon.utilSingleTon<contentsBase.theManagerBaseData>.Instance.Method.GetConfigValue("WorldTourAllClearReward");
         string strName, strImage, strNote;
         int iAmounts;
-        UIDefineInfo.GetItemInfoFromRewardGroup(worldtourRewardAllClear, out strName, out strImage, out strNote, out iAmounts);
+        UIDefineInfo.GetItemInfoFromRewardGroup((contentsBase.hdRewardGroup)utilCommon.utilSingleTon<contentsBase.theManagerBaseData>.Instance.GetBaseData(contentsBase.TTYPE.eData_RewardGroup, worldtourRewardAllClear), out strName, out strImage, out strNote, out iAmounts);
 
         RewardItemName.text = strName;
         RewardItemImage.SetTextureRuntime(strImage);

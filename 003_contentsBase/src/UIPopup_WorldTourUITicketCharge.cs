@@ -68,8 +68,8 @@ public class UIPopup_WorldTourUITicketCharge : UIPopupBasic
         YesButtonObject.GetComponent<SendMessage>().gobEventTarget = gameObject;
         YesButtonObject.GetComponent<SendMessage>().strMethodName = "OnYesClick";
 
-        DollarLabel.GetComponent<UIMoneyEffect>().SetMoneyEffect(utilSingleTon<appDataMgr>.Instance.m_pTeamBasicData.m_stTeamBasic.m_n64Fund);
-        GoldLabel.GetComponent<UIMoneyEffect>().SetMoneyEffect(utilSingleTon<appDataMgr>.Instance.m_pTeamBasicData.m_stTeamBasic.m_n64Cash);
+        DollarLabel.GetComponent<UIMoneyEffect>().SetMoneyEffect(utilSingleTon<appDataMgr>.Instance.m_pTeamBasicData.m_stTeamBasic.m_n64Fund, false);
+        GoldLabel.GetComponent<UIMoneyEffect>().SetMoneyEffect(utilSingleTon<appDataMgr>.Instance.m_pTeamBasicData.m_stTeamBasic.m_n64Cash, false);
 
         int use = UIDefineInfo.GetCashUse(eCashUseType.eCashUseType_WorldtourMaxCount_Increase);
 

@@ -300,7 +300,7 @@ public class UIRenewalRewardParent : MonoBehaviour
         }
 
         // 실시간 이벤트 플레이어 이름 초기화
-        appCommon.appDataMain pMainData = (appDataMain)(utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)TPDATAHOUSE__TYPE_APP.MAIN, 0));
+        appCommon.appDataMain pMainData = (appDataMain)(utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0));
         // The event player name is cleared only after all cards are built. SetPlayerName reads
         // this field while building them.
         pMainData.m_sRealEventPlayerName = string.Empty;
@@ -327,13 +327,13 @@ public class UIRenewalRewardParent : MonoBehaviour
             // 레벨업 보상이라면 서버와 통신상태를 거쳐야만 한다.
             case POPUPTYPE.LEVELUP:
                 {
-                    appDataTeamBasic pBasicData = (appDataTeamBasic)(utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)TPDATAHOUSE__TYPE_DB.TEAM_BASIC, 0));
+                    appDataTeamBasic pBasicData = (appDataTeamBasic)(utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0));
                     // The confirm packet is sent only when the checked level differs from the
                     // team's current level. An equal level sends nothing and leaves the level-up
                     // queue untouched.
                     if (utilCommon.utilSingleTon<RankHistoryMgr>.Instance.m_nCheckLevel != pBasicData.m_stTeamBasic.m_byTeamLevel)
                     {
-                        appDataLogin pCheckData = (appDataLogin)(utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)TPDATAHOUSE__TYPE_DB.LOGIN, 0));
+                        appDataLogin pCheckData = (appDataLogin)(utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0));
 
                         CPT_TEAM_UB_RQ_TEAMLEVELUP_CONFIRM sendPacket = new CPT_TEAM_UB_RQ_TEAMLEVELUP_CONFIRM();
                         sendPacket.m_keyRoute = pCheckData.m_serialUser;
@@ -349,7 +349,7 @@ public class UIRenewalRewardParent : MonoBehaviour
                         m_byLevelUp = 0;
 
                         // 처리한 레벨업 정보를 하나 제거한다.
-                        appDataMain pMainData = (appDataMain)(utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)TPDATAHOUSE__TYPE_APP.MAIN, 0));
+                        appDataMain pMainData = (appDataMain)(utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0));
                         // Level-ups are consumed from the front of the queue, one per confirmed
                         // popup. An empty queue is logged and left as is.
                         if (0 < pMainData.m_lbyLevelUpInfo.Count)
@@ -1499,7 +1499,7 @@ public class UIRenewalRewardParent : MonoBehaviour
     private string SetPlayerName()
     {
         // 실시간 이벤트, 인터뷰 실행
-        appCommon.appDataMain pMainData = (appDataMain)(utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)TPDATAHOUSE__TYPE_APP.MAIN, 0));
+        appCommon.appDataMain pMainData = (appDataMain)(utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0));
 
         // An open interview takes priority. Its selected player's name is used, and any missing
         // link in that chain gives an empty name.

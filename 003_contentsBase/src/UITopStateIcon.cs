@@ -10,13 +10,13 @@ public class UITopStateIcon : MonoBehaviour
     /// <summary>
     /// Static so the value outlives scene changes and is shared by every icon bar.
     /// </summary>
-    public static eUIHelpType m_eBeforeUIHelpType = eUIHelpType.UIHELPTYPE_NONE;
+    public static eUIHelpType m_eBeforeUIHelpType = eUIHelpType.None;
 
     public UISprite HelpIconSprite = null;
     public UISprite MatchOnSprite = null;
     public TextureFromBundle TeamEmblemSprite = null;
     
-    static private eUIHelpType m_sta_eUIHelpType = eUIHelpType.UIHELPTYPE_NONE;
+    static private eUIHelpType m_sta_eUIHelpType = eUIHelpType.None;
     static public eUIHelpType UIHelpType
     {
         get
@@ -45,7 +45,7 @@ public class UITopStateIcon : MonoBehaviour
 
         // The bar hides itself when no help type is set, but only after the emblem has been
         // applied.
-        if(m_sta_eUIHelpType == eUIHelpType.UIHELPTYPE_NONE)
+        if(m_sta_eUIHelpType == eUIHelpType.None)
         {
             this.gameObject.SetActive(false);
         }

@@ -48,7 +48,7 @@ public class UITrainingCoachSkill : UICoachSkillBasic
     {
         // Set before base.Awake so the base class loads the training skill resources and not
         // another group.
-        m_eLoadingGroup = eSkillLoadingGroup.RSC_GROUP_TRAINING_COACH_SKILL;
+        m_eLoadingGroup = eSkillLoadingGroup.eSkillLoadingGroup_Training;
 
         base.Awake();
     }
@@ -115,7 +115,7 @@ public class UITrainingCoachSkill : UICoachSkillBasic
     
                 CoachFriendsListItem pFriendsData = item.GetComponent<CoachFriendsListItem>();
 
-                eSkillSlot skillSlot = (eSkillSlot)((int)eSkillSlot.TRAINING_ATTACK + (j - 1));
+                eSkillSlot skillSlot = (eSkillSlot)((int)eSkillSlot.eSkillSlot_Training_Attack + (j - 1));
 
                 TrainingFriendDnD trainingFriendDnD = item.AddComponent <TrainingFriendDnD>();
 
@@ -217,7 +217,7 @@ public class UITrainingCoachSkill : UICoachSkillBasic
 
                         // Maps a slot back to its training type, 1-based: TRAINING_ATTACK gives 1
                         // and TRAINING_ATTACK + 4 gives 5.
-                        ePlayerTrainigType ePlayerType = (ePlayerTrainigType)((int)compSkillSlot - (int)eSkillSlot.TRAINING_ATTACK + 1);
+                        ePlayerTrainigType ePlayerType = (ePlayerTrainigType)((int)compSkillSlot - (int)eSkillSlot.eSkillSlot_Training_Attack + 1);
 
                         appLog.LogError(ePlayerType);
                         TrainingFriendDnD trainingFriendDnD = item.AddComponent<TrainingFriendDnD>();
@@ -286,27 +286,27 @@ public class UITrainingCoachSkill : UICoachSkillBasic
             {
                 switch (skillSlot)
                 {
-                    case eSkillSlot.TRAINING_ATTACK:
+                    case eSkillSlot.eSkillSlot_Training_Attack:
                         EffectGroupAtt.SetActive(false);
                         pLabel = EffectLabelAtt;
                         EffectIconAtt.gameObject.SetActive(true);
                         break;
-                    case eSkillSlot.TRAINING_DEFENDECT:
+                    case eSkillSlot.eSkillSlot_Training_Defence:
                         EffectGroupDef.SetActive(false);
                         pLabel = EffectLabelDef;
                         EffectIconDef.gameObject.SetActive(true);
                         break;
-                    case eSkillSlot.TRAINING_PHYSICAL:
+                    case eSkillSlot.eSkillSlot_Training_Physical:
                         EffectGroupPhy.SetActive(false);
                         pLabel = EffectLabelPhy;
                         EffectIconPhy.gameObject.SetActive(true);
                         break;
-                    case eSkillSlot.TRAINING_MENTAL:
+                    case eSkillSlot.eSkillSlot_Training_Mental:
                         EffectGroupMen.SetActive(false);
                         pLabel = EffectLabelMen;
                         EffectIconMen.gameObject.SetActive(true);
                         break;
-                    case eSkillSlot.TRAINING_GK:
+                    case eSkillSlot.eSkillSlot_Training_GK:
                         EffectGroupGk.SetActive(false);
                         pLabel = EffectLabelGk;
                         EffectIconGk.gameObject.SetActive(true);
@@ -317,27 +317,27 @@ public class UITrainingCoachSkill : UICoachSkillBasic
             {
                 switch (skillSlot)
                 {
-                    case eSkillSlot.TRAINING_ATTACK:
+                    case eSkillSlot.eSkillSlot_Training_Attack:
                         EffectGroupAtt.SetActive(true);
                         pLabel = EffectLabelAtt;
                         EffectIconAtt.gameObject.SetActive(false);
                         break;
-                    case eSkillSlot.TRAINING_DEFENDECT:
+                    case eSkillSlot.eSkillSlot_Training_Defence:
                         EffectGroupDef.SetActive(true);
                         pLabel = EffectLabelDef;
                         EffectIconDef.gameObject.SetActive(false);
                         break;
-                    case eSkillSlot.TRAINING_PHYSICAL:
+                    case eSkillSlot.eSkillSlot_Training_Physical:
                         EffectGroupPhy.SetActive(true);
                         pLabel = EffectLabelPhy;
                         EffectIconPhy.gameObject.SetActive(false);
                         break;
-                    case eSkillSlot.TRAINING_MENTAL:
+                    case eSkillSlot.eSkillSlot_Training_Mental:
                         EffectGroupMen.SetActive(true);
                         pLabel = EffectLabelMen;
                         EffectIconMen.gameObject.SetActive(false);
                         break;
-                    case eSkillSlot.TRAINING_GK:
+                    case eSkillSlot.eSkillSlot_Training_GK:
                         EffectGroupGk.SetActive(true);
                         pLabel = EffectLabelGk;
                         EffectIconGk.gameObject.SetActive(false);
@@ -385,11 +385,11 @@ public class UITrainingCoachSkill : UICoachSkillBasic
     /// </summary>
     private void SetTitleInfo()
     {
-        TitleAtt.text = string.Format("{0} / {1}", "Attack", TrainingMgr.Instance.GetTrainingJoinList(ePlayerTrainigType.ATTACK).Count.ToString());
-        TitleDef.text = string.Format("{0} / {1}", "Defence", TrainingMgr.Instance.GetTrainingJoinList(ePlayerTrainigType.DEFENDECT).Count.ToString());
-        TitlePhy.text = string.Format("{0} / {1}", "Physic", TrainingMgr.Instance.GetTrainingJoinList(ePlayerTrainigType.PHYSICAL).Count.ToString());
-        TitleMen.text = string.Format("{0} / {1}", "Mental", TrainingMgr.Instance.GetTrainingJoinList(ePlayerTrainigType.MENTAL).Count.ToString());
-        TitleGK.text = string.Format("{0} / {1}", "GK", TrainingMgr.Instance.GetTrainingJoinList(ePlayerTrainigType.GK).Count.ToString());
+        TitleAtt.text = string.Format("{0} / {1}", "Attack", TrainingMgr.Instance.GetTrainingJoinList(ePlayerTrainigType.ePlayerTraining_Att).Count.ToString());
+        TitleDef.text = string.Format("{0} / {1}", "Defence", TrainingMgr.Instance.GetTrainingJoinList(ePlayerTrainigType.ePlayerTraining_Def).Count.ToString());
+        TitlePhy.text = string.Format("{0} / {1}", "Physic", TrainingMgr.Instance.GetTrainingJoinList(ePlayerTrainigType.ePlayerTraining_Phy).Count.ToString());
+        TitleMen.text = string.Format("{0} / {1}", "Mental", TrainingMgr.Instance.GetTrainingJoinList(ePlayerTrainigType.ePlayerTraining_Men).Count.ToString());
+        TitleGK.text = string.Format("{0} / {1}", "GK", TrainingMgr.Instance.GetTrainingJoinList(ePlayerTrainigType.ePlayerTraining_GK).Count.ToString());
     }
     #endregion
 

@@ -8,7 +8,7 @@ using System;
 using System.Collections.Generic;
 public class UITrialBtnEvent : MonoBehaviour
 {   
-    public TryoutUIRenewal TrailUIScript;
+    public TrialUI TrailUIScript;
     public TrialPlayerInfoUI TrialPlayerInfoUIScprit;
     public GameObject SecretSprite;
 
@@ -87,12 +87,12 @@ public class UITrialBtnEvent : MonoBehaviour
                 {
                     // m_bCreate is cleared before opening the ad setting page.
                     utilSingleTon<appDataMgr>.Instance.m_pTradeData.m_bCreate = false;
-                    TrailUIScript.OnPageChange(TryoutUIRenewal.eTryoutPage.ADSetting);
+                    TrailUIScript.OnPageChange(TrialUI.eTrialPage.ADSetting);
                 }
                 break;
             case E_EventType.TryoutList:
                 {
-                    TrailUIScript.OnPageChange(TryoutUIRenewal.eTryoutPage.TryoutPlayers);
+                    TrailUIScript.OnPageChange(TrialUI.eTrialPage.TryoutPlayers);
                 }
                 break;
 
@@ -122,7 +122,7 @@ public class UITrialBtnEvent : MonoBehaviour
 		    case E_EventType.CoachSkill_OneMore:
                     TryoutUIRenewal_ADInfo adComponent = TrailUIScript.SelectAdItem.GetComponent<TryoutUIRenewal_ADInfo>();
 
-                    List<T_stTeamTrial> teamTrial = adComponent.GetTeamTrialData();
+                    T_stTeamTrial teamTrial = adComponent.GetTeamTrialData();
                     // m_bOneMore is stored globally here and later read by SendTrialCreate and the
                     // IgnoreAdReqeust path.
                     utilSingleTon<appDataMgr>.Instance.m_pTradeData.m_bOneMore = adComponent.CheckFreeChance(teamTrial, null);
@@ -312,7 +312,7 @@ public class UITrialBtnEvent : MonoBehaviour
             // A skill with both trial slots counts twice here, so two selected items can exceed
             // the usable count even with few skills.
             int iSkillCount = sendPacket.m_vecSkill.Length();
-            appDataCoach data = (appCommon.appDataCoach)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.APP_DATA_TYPE.APP_DATA_COACHSKILL, 0L);
+            appDataCoach data = (appCommon.appDataCoach)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Coach, 0L);
             if (data == null)
             {
                 appLog.LogError("appDataCoach가 만들어지 않습니다.");

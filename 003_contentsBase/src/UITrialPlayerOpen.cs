@@ -38,7 +38,7 @@ public class UITrialPlayerOpen : MonoBehaviour
             T_stPlayerTrial ptrial = (T_stPlayerTrial)appDataMgr.Instance.m_pTradeData.m_packetTrialList.m_vecPlayerTrial[i];
             if (ptrial == TrialPlayerinfoScript.m_pTrialPlayerInfo)
             {
-                appConfig.E_ConfigType eConfigType = (appConfig.E_ConfigType)((int)appConfig.E_ConfigType.eConfigType_Secret01seen
+                appConfig.E_ConfigType eConfigType = (appConfig.E_ConfigType)((int)appConfig.E_ConfigType.JoinedOpenCard_01
                     + TrialPlayerinfoScript.m_iSecretCoverIndex);
 
                 // Stored as a string per cover slot and advertisement; missing keys read as "0",
@@ -72,7 +72,7 @@ public class UITrialPlayerOpen : MonoBehaviour
 ;       pBtn.m_eEventType = UITrialBtnEvent.E_EventType.Offer;
         pBtn.TrialPlayerInfoUIScprit = TrialPlayerinfoScript;
         var pui = appUIMgr.Instance.GetUI(eUIType.TradeTrial);
-        var pTrailUI = pui.GetComponentInChildren<TryoutUIRenewal>();
+        var pTrailUI = pui.GetComponentInChildren<TrialUI>();
 
         pBtn.TrailUIScript = pTrailUI ;
         

@@ -34,7 +34,7 @@ public class UpdateUI_TeamLineup
             // The squad grid lives on TeamLineUp in World Nations Cup mode and on SquadUI
             // otherwise; the flag must match the screen that is open or GetComponent returns null.
             if(utilSingleTon<appMgr.appUIMgr>.Instance.m_flagWorldNationsCup)
-                utilSingleTon<appMgr.appUIMgr>.Instance.GetUI(appMgr.eUIType.TeamLineUp).GetComponent<TeamLineUp>().gobTeamMembersListGrid.GetComponent<UIGrid>().repositionNow = true;
+                utilSingleTon<appMgr.appUIMgr>.Instance.GetUI(appMgr.eUIType.TeamLineUp).GetComponent<SquadUI>().gobTeamMembersListGrid.GetComponent<UIGrid>().repositionNow = true;
             else 
                 utilSingleTon<appMgr.appUIMgr>.Instance.GetUI(appMgr.eUIType.TeamLineUp).GetComponent<SquadUI>().gobTeamMembersListGrid.GetComponent<UIGrid>().repositionNow = true;
         }
@@ -78,7 +78,7 @@ public class UpdateUI_TeamLineup
             pTarget.comTeamMembersItem.UpdateUI();
 
             if (utilSingleTon<appMgr.appUIMgr>.Instance.m_flagWorldNationsCup)
-                utilSingleTon<appMgr.appUIMgr>.Instance.GetUI(appMgr.eUIType.TeamLineUp).GetComponent<TeamLineUp>().gobTeamMembersListGrid.GetComponent<UIGrid>().repositionNow = true;
+                utilSingleTon<appMgr.appUIMgr>.Instance.GetUI(appMgr.eUIType.TeamLineUp).GetComponent<SquadUI>().gobTeamMembersListGrid.GetComponent<UIGrid>().repositionNow = true;
             else
                 utilSingleTon<appMgr.appUIMgr>.Instance.GetUI(appMgr.eUIType.TeamLineUp).GetComponent<SquadUI>().gobTeamMembersListGrid.GetComponent<UIGrid>().repositionNow = true;
         }
@@ -92,7 +92,7 @@ public class UpdateUI_TeamLineup
             //포메이션
             if (utilSingleTon<appMgr.appUIMgr>.Instance.m_flagWorldNationsCup)
             {
-                TeamLineUp TLU = utilSingleTon<appMgr.appUIMgr>.Instance.GetUI(appMgr.eUIType.TeamLineUp).GetComponent<TeamLineUp>();
+                SquadUI TLU = utilSingleTon<appMgr.appUIMgr>.Instance.GetUI(appMgr.eUIType.TeamLineUp).GetComponent<SquadUI>();
                 // Both serials must already be keys in m_dicUpdateUI, or the indexer throws
                 // KeyNotFoundException.
                 PlayerInfoSmall pPLInfoSmallTemp = TLU.m_dicUpdateUI[n64PlayerSerial].comPlayerInfoSmall;
@@ -130,7 +130,7 @@ public class UpdateUI_TeamLineup
             // This is the same screen choice as pTLU, made again so the board's FormationPlayers
             // can redraw both serials.
             if (utilSingleTon<appMgr.appUIMgr>.Instance.m_flagWorldNationsCup)
-                pTLUFM = pTLU.GetComponent<TeamLineUp>().comTeamLineUpFormationMain;
+                pTLUFM = pTLU.GetComponent<SquadUI>().comTeamLineUpFormationMain;
             else
                 pTLUFM = pTLU.GetComponent<TacticsUI>().comTeamLineUpFormationMain;
             if (null != pTLUFM)
@@ -163,7 +163,7 @@ public class UpdateUI_TeamLineup
         {
             UISprite pCurTeamLineUpSortObjSprite = null;
             if (utilSingleTon<appMgr.appUIMgr>.Instance.m_flagWorldNationsCup)
-                pCurTeamLineUpSortObjSprite = pTLU.GetComponent<TeamLineUp>().m_pCurTeamLineUpSortObjSprite;
+                pCurTeamLineUpSortObjSprite = pTLU.GetComponent<SquadUI>().m_pCurTeamLineUpSortObjSprite;
             else
                 pCurTeamLineUpSortObjSprite = pTLU.GetComponent<TacticsUI>().m_pCurTeamLineUpSortObjSprite;
             // After a swap the list no longer matches any sorted order, so the sort arrow and the
@@ -174,7 +174,7 @@ public class UpdateUI_TeamLineup
                 pCurTeamLineUpSortObjSprite.transform.localRotation = Quaternion.Euler(new Vector3(0f, 0f, 0f));
                 pCurTeamLineUpSortObjSprite.transform.localScale = new Vector3(12f, 2f, 1f);
                 if (utilSingleTon<appMgr.appUIMgr>.Instance.m_flagWorldNationsCup)
-                    pTLU.GetComponent<TeamLineUp>().m_pTeamLineUpSort.m_eTLUSO = TeamLineUpSort.eTeamLineUpSortOrder.eOriginal;
+                    pTLU.GetComponent<SquadUI>().m_pTeamLineUpSort.m_eTLUSO = TeamLineUpSort.eTeamLineUpSortOrder.eOriginal;
                 else
                     pTLU.GetComponent<SquadUI>().m_pTeamLineUpSort.m_eTLUSO = TeamLineUpSort.eTeamLineUpSortOrder.eOriginal;
             }

@@ -67,7 +67,7 @@ public class WncApplyCoachMyNationInfo : MonoBehaviour {
 					strOut = string.Format(" {0}{1}", "$KeyString:UI_FA_menu_", (12 - utilSingleTon<WncMgr>.Instance.m_usBeforeStage).ToString());
 					break;
 				default:
-					appCommon.appLog.LogError("인덱스가 맞지 않음.");
+					appLog.LogError("인덱스가 맞지 않음.");
 					strOut = string.Empty;
 					break;
 			}
@@ -81,7 +81,7 @@ public class WncApplyCoachMyNationInfo : MonoBehaviour {
 		m_lblNationApply	.text	=	pNationInfo.m_nBidCount.ToString();
 
 		m_ibtnApply.gameObject.SetActive(true);
-		appCommon.appLog.Log( "nationInfo.m_flagAbleSupport : " + pNationInfo.m_flagAbleSupport );
+		appLog.Log( "nationInfo.m_flagAbleSupport : " + pNationInfo.m_flagAbleSupport );
 		// While bidding is open the button reflects whether the nation accepts bids; after closing
 		// it shows the chosen coach or is hidden.
 		if ( utilSingleTon<WncMgr>.Instance.m_pWncApplyCoach.m_flagOpen ) {
@@ -151,8 +151,8 @@ public class WncApplyCoachMyNationInfo : MonoBehaviour {
 		WncMgr	pWncMgr	=	utilSingleTon<WncMgr>.Instance ;
 		long	lFund	=	utilSingleTon<appMgr.appDataMgr>.Instance.m_pTeamBasicData.m_stTeamBasic.m_n64Fund ;
 
-		appCommon.appLog.Log( obj );
-		appCommon.appLog.Log( "SendPacketFormPopup m_lCurBettingMoney : " + pWncMgr.m_lCurBettingMoney
+		appLog.Log( obj );
+		appLog.Log( "SendPacketFormPopup m_lCurBettingMoney : " + pWncMgr.m_lCurBettingMoney
 							+ " m_lLastBettingMoney : " + pWncMgr.m_lLastBettingMoney
 							+ " 차이 : " + ( pWncMgr.m_lCurBettingMoney - pWncMgr.m_lLastBettingMoney )
 							+ " 현재 내가 가진 돈 " + lFund );
@@ -192,7 +192,7 @@ public class WncApplyCoachMyNationInfo : MonoBehaviour {
 		pPacket.m_serialTeam		=	pTeamBasicData.m_stTeamBasic.m_serialTeam ;
 		utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server( pPacket , netCommon.SERVER_TYPE.SERVER_Lobby , (ushort)0 );
 
-		appCommon.appLog.Log( "CPT_WORLDCUP_UB_RQ_COACH_BETTING 보냄 국가 : " + m_wNation + " 돈 : " + pWncMgr.m_lCurBettingMoney );
+		appLog.Log( "CPT_WORLDCUP_UB_RQ_COACH_BETTING 보냄 국가 : " + m_wNation + " 돈 : " + pWncMgr.m_lCurBettingMoney );
 	}
 
 	void	ShowAlertAndCloseInput( string szMessage )

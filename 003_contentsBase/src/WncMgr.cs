@@ -570,7 +570,7 @@ public class WncMgr : utilCommon.utilSingleTon< WncMgr >
             appLog.Log("pWorldcupSchedule - m_usRoundNumber : " + pWorldcupSchedule.m_usRoundNumber + "m_usStageIdx : " + pWorldcupSchedule.m_usStageIdx + ", pWorldcupSchedule.m_usRowNumber : " + pWorldcupSchedule.m_usRowNumber + pWorldcupSchedule.m_timeMatchStart.AsString());
 
             // 승부예측하기에 들어오기 전에 미리 이벤처리를 해놓는다.
-            if( m_bScheduleReflash == false && pWorldcupSchedule.m_eMatchResultType == eGameResultType.NotCompleted ) // 게임이 시작되지 않음
+            if( m_bScheduleReflash == false && pWorldcupSchedule.m_eMatchResultType == eMatchResultType.eMatchResult_Unearned ) // 게임이 시작되지 않음
             {
                 T_MINIDATETIME serverTimeM = pMainData.GetServerMinidate();
                 T_MINIDATETIME minidate = new T_MINIDATETIME();

@@ -22,7 +22,7 @@ public class WncNationRanking : MonoBehaviour {
     public WncNationRankingInFinal pnlFinal;
 
     public NationRankType m_NationRankType;
-    public UIListMenuIndex SelectLevel; // 메뉴 체인지.
+    public UIListMenu SelectLevel; // 메뉴 체인지.
 
     /// <summary>
     /// Menu index of the stage shown; the server stage number is always this plus one, so index 5
@@ -273,7 +273,7 @@ public class WncNationRanking : MonoBehaviour {
             WncRanking pRanking =
                 utilCommon.utilSingleTon<appMgr.appUIMgr>.Instance.GetUI(appMgr.eUIType.WncRanking).GetComponent<WncRanking>();
             if( pRanking != null ) {
-                UIListMenuIndex pIndex = pRanking.gobNationRankGroup.GetComponentInChildren<UIListMenuIndex>();
+                UIListMenu pIndex = pRanking.gobNationRankGroup.GetComponentInChildren<UIListMenu>();
                 if( pIndex != null ) {
                     pIndex.ChangeMainLabel( pnlGroup.m_nGroupIndex - 1 );
                 }

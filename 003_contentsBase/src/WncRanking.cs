@@ -21,7 +21,7 @@ public class WncRanking : MonoBehaviour
 	public GameObject gobNationRank;
 	public GameObject gobNationRankGroup;
 	public GameObject gobPlayerRank;
-	public UIListMenuIndex SelectRank;
+	public UIListMenu SelectRank;
 
 	// eGameType
 	private eGameType m_eStadingGameType = eGameType.eGameType_WorldCup;
@@ -71,7 +71,7 @@ public class WncRanking : MonoBehaviour
 				{
 					return;
 				}
-				appCommon.appLog.Log("BackButtonClicked");
+				appLog.Log("BackButtonClicked");
 
 				// 싱글턴 호출
 				utilCommon.utilSingleTon<appMgr.appNetMgr>.Instance.OnShowNetworkLoading(true, false, 5f, null, string.Empty);
@@ -236,7 +236,7 @@ public class WncRanking : MonoBehaviour
 					(int)eTableData.eTable_Login, 0);
 				if (null == kdataLogin)
 				{
-					appCommon.appLog.LogError("로그인서버 정보 얻어오기 실패");
+					appLog.LogError("로그인서버 정보 얻어오기 실패");
 				}
 				else
 				{
@@ -258,13 +258,13 @@ public class WncRanking : MonoBehaviour
 		{
 			// The player record panel is created the first time it is needed. Its category list is
 			// reset to the first entry, which matches the initial Man of the Match category.
-			GameObject gobPlayer = (GameObject)utilCommon.utilSingleTon<appMgr.appResMgr>.Instance.GetResource(appMgr.appResMgr.eResourceCategoryFilePrefabPath.eResourceCategoryFilePrefabPath_WND_OBJ_STANDING_PLAYER_RECORD.ToString(), appMgr.appResMgr.eResourceCategoryPath.eResourceCategoryPath_Prefabs.ToString(), appMgr.appResMgr.eResourceType.eResourceType_Local, appMgr.appResMgr.eResourceLoadType.eResourceLoadType_Direct );
+			GameObject gobPlayer = (GameObject)utilCommon.utilSingleTon<appMgr.appResMgr>.Instance.GetResource("obj_StandingPlayerRecord", "Prefabs", appMgr.appResMgr.eResourceType.eResourceType_Local, appMgr.appResMgr.eResourceLoadType.eResourceLoadType_Direct );
 			GameObject objChild = NGUITools.AddChild (this.gameObject, gobPlayer);
 			// The panel is placed at z -60 under this screen's root.
 			objChild.transform.localPosition = new Vector3(0, 0, -60);
 
 			playerRanking = objChild.GetComponent<StandingPlayerRecord>();
-			UIListMenuIndex listMenuIndex = gobPlayerRank.GetComponentInChildren<UIListMenuIndex>();
+			UIListMenu listMenuIndex = gobPlayerRank.GetComponentInChildren<UIListMenu>();
 			if (null != listMenuIndex)
 				listMenuIndex.ChangeMainLabel(0);
 		}

@@ -233,7 +233,7 @@ public class WncSceduleBettingPopup : MonoBehaviour {
 
 
 		//local시간으로 변환하여 표시.
-		netCommon.BsdiDataHouse pDataHouse = utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse;
+		utilDataHouse.utilDataWareHouse pDataHouse = utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse;
 		appCommon.appDataMain pMainData = (appCommon.appDataMain)pDataHouse.GetObject(16, 0);
 		
 		contentsBase.T_MINIDATETIME pNow = pMainData.GetLocalMinidate(m_ScheduleData.m_timeMatchStart);
@@ -548,7 +548,7 @@ public class WncSceduleBettingPopup : MonoBehaviour {
 			pRevStMatchBettingInfo.m_nBettingFund = (int)BettingMoney[m_nBetting];
 			xmlMainDoc.DocumentElement.AppendChild(xmlBetting);
 
-			netCommon.BsdiDataHouse pDataHouse = utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse;
+			utilDataHouse.utilDataWareHouse pDataHouse = utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse;
 			appCommon.appDataTeamBasic pTeamBasicData = (appCommon.appDataTeamBasic)pDataHouse.GetObject(3, 0);
 			if(pTeamBasicData == null)
 			{

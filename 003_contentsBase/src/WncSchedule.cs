@@ -57,7 +57,7 @@ public class WncSchedule : MonoBehaviour {
         {
             hdCompetitonStageTime pTable = (hdCompetitonStageTime)baseData;
 
-            if (pTable.m_usStageType == (ushort)Competition_Type.WNC)
+            if (pTable.m_usStageType == (ushort)eGameType.eGameType_WorldCup)
             {
                 // Add throws on a duplicate stage index, and Start can run only once per instance
                 // because the dictionary is never cleared.
@@ -520,7 +520,7 @@ public class WncScheduleDateList : MonoReusableItemSetter {
 		{
 			hdCompetitonStageTime pTable = (hdCompetitonStageTime)baseData;
 
-			if (pTable.m_usStageType == (ushort)Competition_Type.WNC)
+			if (pTable.m_usStageType == (ushort)eGameType.eGameType_WorldCup)
 			{
 				appLog.Log ("phdStageTime.m_usStartDay : " + pTable.m_usStartDay + ", phdStageTime.m_usEndDay : " + pTable.m_usEndDay);
 

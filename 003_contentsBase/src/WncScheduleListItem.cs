@@ -733,12 +733,12 @@ public class WncScheduleListItem : MonoBehaviour
             // The match context and the result screen data are filled before the request is sent,
             // so the reply handler can use them.
             utilSingleTon<MatchDataMgr>.Instance.m_stMatchBasicInfo = new T_stMatchInfo_Next();
-            utilSingleTon<MatchDataMgr>.Instance.m_stMatchBasicInfo.m_indexCompetition = (byte)WPEnumPackType.eTournament_Worldcup;
+            utilSingleTon<MatchDataMgr>.Instance.m_stMatchBasicInfo.m_indexCompetition = (byte)eGameType.eGameType_WorldCup;
             utilSingleTon<MatchDataMgr>.Instance.m_stMatchBasicInfo.m_serialGames = m_ScheduleData.m_keyMatch.GetGameSerial();
             utilSingleTon<MatchDataMgr>.Instance.m_stMatchBasicInfo.m_serialMatch = m_ScheduleData.m_keyMatch.GetMatchSerial();
 
             MatchResultData.ClearAll();
-            MatchResultData.m_Reward.m_indexCompetition = (byte)WPEnumPackType.eTournament_Worldcup;
+            MatchResultData.m_Reward.m_indexCompetition = (byte)eGameType.eGameType_WorldCup;
             MatchResultData.m_Reward.m_usStageIdx = m_ScheduleData.m_usStageIdx;
             MatchResultData.m_Reward.m_usGroupNumber = m_ScheduleData.m_usGroupNumber;
             MatchResultData.m_Reward.m_usRoundNumber = m_ScheduleData.m_usRoundNumber;
@@ -806,7 +806,7 @@ public class WncScheduleListItem : MonoBehaviour
                     utilSingleTon<MatchDataMgr>.Instance.m_stMatchBasicInfo = new T_stMatchInfo_Next();
         utilSingleTon<MatchDataMgr>.Instance.m_stMatchBasicInfo.m_serialGames = m_ScheduleData.m_keyMatch.GetGameSerial();
         utilSingleTon<MatchDataMgr>.Instance.m_stMatchBasicInfo.m_serialMatch = m_ScheduleData.m_keyMatch.GetMatchSerial();
-        utilSingleTon<MatchDataMgr>.Instance.m_stMatchBasicInfo.m_indexCompetition = (byte)WPEnumPackType.eTournament_Worldcup;
+        utilSingleTon<MatchDataMgr>.Instance.m_stMatchBasicInfo.m_indexCompetition = (byte)eGameType.eGameType_WorldCup;
         // The server and engine IDs are cast to byte, so values above 255 wrap around.
         utilSingleTon<MatchDataMgr>.Instance.m_stMatchBasicInfo.m_byMatchServerId = (byte)m_ScheduleData.m_usMatchServerId;
         utilSingleTon<MatchDataMgr>.Instance.m_stMatchBasicInfo.m_usMatchEngineId = (byte)m_ScheduleData.m_usMatchEngineId;
@@ -815,7 +815,7 @@ public class WncScheduleListItem : MonoBehaviour
 
         MatchResultData.m_Reward.m_serialTeam_Away = m_AwayTeamInfo.m_serialTeam;
         MatchResultData.m_Reward.m_serialTeam_Home = m_HomeTeamInfo.m_serialTeam;
-        MatchResultData.m_Reward.m_indexCompetition = (byte)WPEnumPackType.eTournament_Worldcup;
+        MatchResultData.m_Reward.m_indexCompetition = (byte)eGameType.eGameType_WorldCup;
         MatchResultData.m_Reward.m_indexNation_Home = m_HomeTeamInfo.m_indexNation;
         MatchResultData.m_Reward.m_indexEmblem_Home = m_HomeTeamInfo.m_indexEmblem;
         MatchResultData.m_Reward.m_nFame_Home = 0;

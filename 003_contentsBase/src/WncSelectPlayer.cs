@@ -39,7 +39,7 @@ public class WncSelectPlayer : MonoBehaviour
 		GameObject UITeamLineUp = appMgr.appUIMgr.Instance.GetUI(appMgr.eUIType.TeamLineUp);
 		if(UITeamLineUp !=null)
 		{
-			TeamLineUp pTeamLineUp = UITeamLineUp.GetComponent<TeamLineUp>();
+			SquadUI pTeamLineUp = UITeamLineUp.GetComponent<SquadUI>();
 
 			UILabel SelectBtnLabel =pTeamLineUp.comBottomMenu.m_ulSelectPlayerBtn;
 			// The bottom-menu button label follows the mode: in result mode it offers a new

@@ -174,52 +174,52 @@ public class WncSelectPlayerFilter : MonoBehaviour
             nCount = nValue;
             switch (nValue)
             {
-                case(int)ePLAYER_POSITION.ePLAYER_POSITION_GK:
+                case(int)ePositionPlayer.POS_GK:
                     Position.m_POS_GK = 1;
                     break;
-                case(int)ePLAYER_POSITION.ePLAYER_POSITION_DL:
+                case(int)ePositionPlayer.POS_DL:
                     Position.m_POS_DL = 1;
                     break;
-                case(int)ePLAYER_POSITION.ePLAYER_POSITION_DC:
+                case(int)ePositionPlayer.POS_DC:
                     Position.m_POS_DC = 1;
                     break;
-                case(int)ePLAYER_POSITION.ePLAYER_POSITION_DR:
+                case(int)ePositionPlayer.POS_DR:
                     Position.m_POS_DR = 1;
                     break;
-                case(int)ePLAYER_POSITION.ePLAYER_POSITION_WBL:
+                case(int)ePositionPlayer.POS_WBL:
                     Position.m_POS_WBL = 1;
                     break;
-                case(int)ePLAYER_POSITION.ePLAYER_POSITION_DMC:
+                case(int)ePositionPlayer.POS_DMC:
                     Position.m_POS_DMC = 1;
                     break;
-                case (int)ePLAYER_POSITION.ePLAYER_POSITION_WBR:
+                case (int)ePositionPlayer.POS_WBR:
                     Position.m_POS_WBR = 1;
                     break;
-                case (int)ePLAYER_POSITION.ePLAYER_POSITION_ML:
+                case (int)ePositionPlayer.POS_ML:
                     Position.m_POS_ML = 1;
                     break;
-                case (int)ePLAYER_POSITION.ePLAYER_POSITION_MC:
+                case (int)ePositionPlayer.POS_MC:
                     Position.m_POS_MC = 1;
                     break;
-                case (int)ePLAYER_POSITION.ePLAYER_POSITION_MR:
+                case (int)ePositionPlayer.POS_MR:
                     Position.m_POS_MR = 1;
                     break;
-                case (int)ePLAYER_POSITION.ePLAYER_POSITION_AML:
+                case (int)ePositionPlayer.POS_AML:
                     Position.m_POS_AML = 1;
                     break;
-                case (int)ePLAYER_POSITION.ePLAYER_POSITION_AMC:
+                case (int)ePositionPlayer.POS_AMC:
                     Position.m_POS_AMC = 1;
                     break;
-                case (int)ePLAYER_POSITION.ePLAYER_POSITION_AMR:
+                case (int)ePositionPlayer.POS_AMR:
                     Position.m_POS_AMR = 1;
                     break;
-                case (int)ePLAYER_POSITION.ePLAYER_POSITION_WFL:
+                case (int)ePositionPlayer.POS_WFL:
                     Position.m_POS_WFL = 1;
                     break;
-                case (int)ePLAYER_POSITION.ePLAYER_POSITION_ST:
+                case (int)ePositionPlayer.POS_ST:
                     Position.m_POS_ST = 1;
                     break;
-                case (int)ePLAYER_POSITION.ePLAYER_POSITION_WFR:
+                case (int)ePositionPlayer.POS_WFR:
                     Position.m_POS_WFR = 1;
                     break;
             }

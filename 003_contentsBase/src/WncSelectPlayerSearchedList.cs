@@ -105,7 +105,7 @@ public class WncSelectPlayerSearchedList : MonoReusableItemSetter
 		GameObject UITeamLineUp = appUIMgr.Instance.GetUI(eUIType.TeamLineUp);
 		if(UITeamLineUp !=null)
 		{
-        	UITeamLineUp.GetComponent<TeamLineUp>().SetPlayerInfo(pT_stPlayerInfo, new Vector3(0, 0, -300), true, gameObject);
+        	UITeamLineUp.GetComponent<SquadUI>().SetPlayerInfo(pT_stPlayerInfo, new Vector3(0, 0, -300), true, gameObject);
 		}
     }
 	

@@ -52,7 +52,7 @@ public class WncSelectPlayerSearchedListItem : MonoBehaviour {
                         appLog.Log("CPT_PLAYER_UB_RQ_INFO 보냄 sendPacket.m_keyRoute : " + sendPacket.m_keyRoute + " sendPacket.m_serialPlayer : " + sendPacket.m_serialPlayer
                         + " sendPacket.m_serialTeam : " + sendPacket.m_serialTeam + " sendPacket.m_nTacticIdx : " + sendPacket.m_nTacticIdx);
 
-                        utilSingleTon<theAppMain>.Instance.m_client.Send2Server(sendPacket, SERVER_TYPE.SERVER_Lobby, netCommon.NetProtocols.SGCPT.CPT_PLAYER_UB_RQ_INFO);
+                        utilSingleTon<theAppMain>.Instance.m_client.Send2Server(sendPacket, SERVER_TYPE.SERVER_Lobby);
                 }
                 else // 라이센스 명단
                 {

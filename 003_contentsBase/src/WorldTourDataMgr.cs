@@ -1300,7 +1300,7 @@ public class WorldTourDataMgr : utilSingleTon<WorldTourDataMgr>
         // straight after the info response, whose handler has just hidden it.
         CPT_MATCH_UB_RQ_NEXTMATCH sendPacket = new CPT_MATCH_UB_RQ_NEXTMATCH();
         sendPacket.m_keyRoute = utilSingleTon<appDataMgr>.Instance.m_pLoginData.m_serialUser;
-        sendPacket.m_competition = (byte)eMatchCompetitionType.eMatchCompetitionType_SingleTour;
+        sendPacket.m_competition = (byte)eGameType.eGameType_SingleTour;
         sendPacket.m_serialTeam = utilSingleTon<appDataMgr>.Instance.m_pLoginData.m_serialTeam;
         appLog.LogWarning("send SendPacketWorldTourTeamInfo - CPT_MATCH_UB_RQ_NEXTMATCH");
         utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(sendPacket, SERVER_TYPE.SERVER_Lobby);
@@ -1388,7 +1388,7 @@ public class WorldTourDataMgr : utilSingleTon<WorldTourDataMgr>
 
         // On error, a popup is shown and neither the flag nor the stored packet changes, so the UI
         // never opens from this path.
-        if ((int)recvPacket.m_eErrorCode != (int)ERRORCODE_PACKET.ERRORCODE_OK)
+        if ((int)recvPacket.m_eErrorCode != (int)ERRORCODE_PACKET.ERRORCODE_SUCCESS)
         {
             ERRORCODE_PACKET eErrorCode = recvPacket.m_eErrorCode;
             utilSingleTon<appUIMgr>.Instance.AttachPopupUIError(recvPacket.m_eErrorCode);
@@ -1457,7 +1457,7 @@ public class WorldTourDataMgr : utilSingleTon<WorldTourDataMgr>
         utilCommon.utilSingleTon<appMgr.appNetMgr>.Instance.OnHideNetworkLoading();
         appLog.LogWarning("recv CPT_MATCH_UB_RS_MATCH_SINGLE_TOUR : " + recvPacket.m_eErrorCode);
 
-        if ((int)recvPacket.m_eErrorCode != (int)ERRORCODE_PACKET.ERRORCODE_OK)
+        if ((int)recvPacket.m_eErrorCode != (int)ERRORCODE_PACKET.ERRORCODE_SUCCESS)
         {
             ERRORCODE_PACKET eErrorCode = recvPacket.m_eErrorCode;
 
@@ -1516,7 +1516,7 @@ public class WorldTourDataMgr : utilSingleTon<WorldTourDataMgr>
         utilCommon.utilSingleTon<appMgr.appNetMgr>.Instance.OnHideNetworkLoading();
         appLog.LogWarning("recv CPT_MATCH_UB_RS_REWARD_SINGLE_TOUR : " + recvPacket.m_eErrorCode);
 
-        if ((int)recvPacket.m_eErrorCode != (int)ERRORCODE_PACKET.ERRORCODE_OK)
+        if ((int)recvPacket.m_eErrorCode != (int)ERRORCODE_PACKET.ERRORCODE_SUCCESS)
         {
             ERRORCODE_PACKET eErrorCode = recvPacket.m_eErrorCode;
 
@@ -1536,7 +1536,7 @@ public class WorldTourDataMgr : utilSingleTon<WorldTourDataMgr>
         utilCommon.utilSingleTon<appMgr.appNetMgr>.Instance.OnHideNetworkLoading();
         appLog.LogWarning("recv WorldTour - CPT_TEAM_UB_RS_TEAMINFO_OTHER : " + recvPacket.m_eErrorCode);
 
-        if ((int)recvPacket.m_eErrorCode != (int)ERRORCODE_PACKET.ERRORCODE_OK)
+        if ((int)recvPacket.m_eErrorCode != (int)ERRORCODE_PACKET.ERRORCODE_SUCCESS)
         {
             ERRORCODE_PACKET eErrorCode = recvPacket.m_eErrorCode;
             utilSingleTon<appUIMgr>.Instance.AttachPopupUIError(recvPacket.m_eErrorCode);
@@ -1567,7 +1567,7 @@ public class WorldTourDataMgr : utilSingleTon<WorldTourDataMgr>
         utilCommon.utilSingleTon<appMgr.appNetMgr>.Instance.OnHideNetworkLoading();
         appLog.LogWarning("recv WorldTour - CPT_MATCH_UB_RS_NEXTMATCH : " + recvPacket.m_eErrorCode);
 
-        if ((int)recvPacket.m_eErrorCode != (int)ERRORCODE_PACKET.ERRORCODE_OK)
+        if ((int)recvPacket.m_eErrorCode != (int)ERRORCODE_PACKET.ERRORCODE_SUCCESS)
         {
             ERRORCODE_PACKET eErrorCode = recvPacket.m_eErrorCode;
             utilSingleTon<appUIMgr>.Instance.AttachPopupUIError( recvPacket.m_eErrorCode );
@@ -1592,7 +1592,7 @@ public class WorldTourDataMgr : utilSingleTon<WorldTourDataMgr>
         utilCommon.utilSingleTon<appMgr.appNetMgr>.Instance.OnHideNetworkLoading();
         appLog.LogWarning("recv WorldTour - CPT_CASH_UB_RS_USE_COMM : " + recvPacket.m_eErrorCode);
 
-        if ((int)recvPacket.m_eErrorCode != (int)ERRORCODE_PACKET.ERRORCODE_OK)
+        if ((int)recvPacket.m_eErrorCode != (int)ERRORCODE_PACKET.ERRORCODE_SUCCESS)
         {
             ERRORCODE_PACKET eErrorCode = recvPacket.m_eErrorCode;
             if (ERRORCODE_PACKET.ERRORCODE_SINGLETORU_TICKET_FULL_CHARGE_STATE == eErrorCode)
@@ -1625,7 +1625,7 @@ public class WorldTourDataMgr : utilSingleTon<WorldTourDataMgr>
         utilCommon.utilSingleTon<appMgr.appNetMgr>.Instance.OnHideNetworkLoading();
         appLog.LogWarning("recv WorldTour - CPT_MATCH_UB_RS_USEITEM_SINGLE_TOUR : " + recvPacket.m_eErrorCode);
 
-        if ((int)recvPacket.m_eErrorCode != (int)ERRORCODE_PACKET.ERRORCODE_OK)
+        if ((int)recvPacket.m_eErrorCode != (int)ERRORCODE_PACKET.ERRORCODE_SUCCESS)
         {
             ERRORCODE_PACKET eErrorCode = recvPacket.m_eErrorCode;
             utilCommon.utilSingleTon<appUIMgr>.Instance.AttachPopupUIError(recvPacket.m_eErrorCode);

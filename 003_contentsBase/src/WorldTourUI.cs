@@ -312,7 +312,7 @@ public class WorldTourUI : MonoBehaviour {
 
 		// With no match, or one not yet begun, OK moves the selection forward. Otherwise it only
 		// enters the match once it is loading, or has begun and its start time has been reached.
-		if(pMatchInfo == null || pMatchInfo.m_eStatusMatch == eStatusMatch.eStatusMatch_BeforeMatch)
+		if(pMatchInfo == null || pMatchInfo.m_eStatusMatch == eStatusMatch.eStatusMatch_Invalid)
 		{
 			switch(m_eSceneType)
 			{
@@ -404,7 +404,7 @@ public class WorldTourUI : MonoBehaviour {
 	void MatchStateButtonClick(GameObject go)
 	{
 		T_stMatchInfo_Next t_stMatchInfo = WorldTourDataMgr.Instance.GetCheckWorldTourLiveFromMatchInfo();
-		if(t_stMatchInfo == null || t_stMatchInfo.m_eStatusMatch == eStatusMatch.eStatusMatch_BeforeMatch)
+		if(t_stMatchInfo == null || t_stMatchInfo.m_eStatusMatch == eStatusMatch.eStatusMatch_Invalid)
 		{
 			appUIMgr.Instance.AttachPopupUI(null, string.Empty, "$KeyString:UI_WorldTour_Main_76\n$KeyString:UI_WorldTour_Main_77", null, string.Empty, null, string.Empty, E_EffectSoundType.AlertAlarm, string.Empty);
 			return;
@@ -630,7 +630,7 @@ public class WorldTourUI : MonoBehaviour {
 
 			return;
 		}
-		else if(pMatchInfo == null || pMatchInfo.m_eStatusMatch == eStatusMatch.eStatusMatch_BeforeMatch)
+		else if(pMatchInfo == null || pMatchInfo.m_eStatusMatch == eStatusMatch.eStatusMatch_Invalid)
 		{
 			KickOffBtnLabel.text   			  = "KICK OFF!!";
 			

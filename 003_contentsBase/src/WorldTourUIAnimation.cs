@@ -564,7 +564,7 @@ public class WorldTourUIAnimation : MonoBehaviour
         {
             appLog.LogWarning("item.m_iGameMin : " + item.m_iGameMin + " item.m_eHistoryType : " + item.m_eHistoryType + " item.m_bHome : " + item.m_bHome + " - " + UIDefineInfo.GetLocalString(item.m_stPlayerInfo.m_szPlayerName));
 
-            if (item.m_eHistoryType != contentsBase.eHistoryType.eHistoryType_Goal)
+            if (item.m_eHistoryType != S_PlayerHistoryItem.E_PlayerHistoryType.Goal)
             {
                 continue;
             }
@@ -1520,7 +1520,7 @@ public class WorldTourUIAnimation : MonoBehaviour
 
         // Leaving the preview goes back to the league screen, and leaving the review goes to the
         // main screen.
-        utilCommon.utilSingleTon<WorldTourDataMgr>.Instance.m_pWorldTourUI.m_eSceneType = (utilCommon.utilSingleTon<WorldTourDataMgr>.Instance.m_pWorldTourUI.m_eSceneType == WorldTourUI.SceneType.MatchInfo_Preview) ? WorldTourUI.SceneType.League : WorldTourUI.SceneType.Main;
+        utilCommon.utilSingleTon<WorldTourDataMgr>.Instance.m_pWorldTourUI.m_eSceneType = (utilCommon.utilSingleTon<WorldTourDataMgr>.Instance.m_pWorldTourUI.m_eSceneType == WorldTourUI.SceneType.MatchInfo_Preview) ? WorldTourUI.SceneType.TeamLevel : WorldTourUI.SceneType.LeagueLevel;
         utilCommon.utilSingleTon<WorldTourDataMgr>.Instance.m_pWorldTourUI.SetWorldTourUI();
     }
 

@@ -51,7 +51,7 @@ public class WorldTourUIPopupFormation : MonoBehaviour
             }
 
             // Locations at or above the maximum are skipped and do not consume a card index.
-            if ((int)PlayerInfo.m_stPlayerInfoBasic.m_eLocationPlayer < (int)eLocationPlayer.LOC_MAX) // 감독제외
+            if ((int)PlayerInfo.m_stPlayerInfoBasic.m_eLocationPlayer < (int)eLocationPlayer.LOC_END) // 감독제외
             {
                 aPlayerLocationArray.Add(PlayerInfo.m_stPlayerInfoBasic.m_eLocationPlayer);
 
@@ -145,7 +145,7 @@ public class WorldTourUIPopupFormation : MonoBehaviour
 
         // The formation text is built only from the locations placed above, and only when both
         // tactics lookups succeed.
-        FormationLabel.text = UIDefineInfo.GetStringFormation(aPlayerLocationArray);
+        FormationLabel.text = UIDefineInfo.GetStringFormation(aPlayerLocationArray.ToArray());
     }
 
     public Vector3 GetFormationUIPosition(eLocationPlayer eLocation)

@@ -90,17 +90,17 @@ public class fileLog : pseudoLog
 
     public static void Log(string msg)
     {
-        Log(E_FileLogType.INFO, msg);
+        Log(E_FileLogType.Normal, msg);
     }
 
     public static void LogWarning(string msg)
     {
-        Log(E_FileLogType.WARN, msg);
+        Log(E_FileLogType.Warning, msg);
     }
 
     public static void LogError(string msg)
     {
-        Log(E_FileLogType.ERR, msg);
+        Log(E_FileLogType.Error, msg);
     }
 
     #region Log
@@ -177,9 +177,9 @@ public class fileLog : pseudoLog
 
         switch (eType)
         {
-            case E_FileLogType.INFO: strType = "NORMAL"; break;
-            case E_FileLogType.WARN: strType = "WARNING"; break;
-            case E_FileLogType.ERR: strType = "ERROR"; break;
+            case E_FileLogType.Normal: strType = "NORMAL"; break;
+            case E_FileLogType.Warning: strType = "WARNING"; break;
+            case E_FileLogType.Error: strType = "ERROR"; break;
         }
 
         sw.WriteLine(string.Format("{0} {1}\t{2}", strKey, strType, msg));

@@ -24,7 +24,7 @@ namespace appCommon
 		public long m_IBonusGold = 0; //보상으로 받은코인
 
 		public int m_nShopGoodIndex = 0; //구매한 상품 아이템 index
-		public eShopGoodsType m_eShopGoodsType = eShopGoodsType.Coin; //구매한 상품 타입
+		public eShopGoodsType m_eShopGoodsType = eShopGoodsType.eShopGoodsType_Cash; //구매한 상품 타입
 
 		public bool m_flagGetItem = false;
 		public string m_strMessage = string.Empty;

@@ -300,6 +300,14 @@ namespace appCommon
             return SendDirect(packet);
         }
 
+        /// <summary>
+        /// Wrapped for this entry's server; a server id of 0 means the one this entry was given.
+        /// </summary>
+        public override bool SendToServer(netPacketBase sendPacket, ushort usServerId)
+        {
+            return SendRelay(m_keyRoute, sendPacket, m_eAcceptorConnectorType, (0 == usServerId) ? m_usAcceptorConnectorID : usServerId);
+        }
+
         public void SetRoute(appDataServerInfoDirect route)
         {
             m_pRouteServer = route;

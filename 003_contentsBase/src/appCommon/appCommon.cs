@@ -44,8 +44,9 @@ namespace appCommon{
 
         //트라이아웃
         public TrialUI m_pTrialUI  = null;
-        public TryoutUIRenewal m_pTryoutUI;
+        public TrialUI m_pTryoutUI;
         public ScoutUI m_pScoutUI = null;
+        public appTraining.TrainingUI m_pTrainingUI = null;
 
         public short                        m_nSendPacketCount = 0;
 
@@ -79,7 +80,7 @@ namespace appCommon{
                 // Injury-group skill are never read.
                 foreach (hdSkill skill in listSkill)
                 {
-                    if (skill.m_eLoadingGroup == eSkillLoadingGroup.eSkillLoadingGroup_Injury)
+                    if (skill.m_eLoadingGroup == (ushort)eSkillLoadingGroup.eSkillLoadingGroup_Injury)
                     {
                         linkEffectGroup = skill.m_linkEffect;
                         break;
@@ -882,7 +883,7 @@ namespace appCommon
             int totalCount = 0;
 
             //서버시간(appDataMain 참조)
-            utilDataHouse.IObject dataObj = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eDataType.DataMain, 0);
+            utilDataHouse.IObject dataObj = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
             if (null == dataObj)
             {
                 appLog.LogError("appDataMain 정보가 없습니다.");

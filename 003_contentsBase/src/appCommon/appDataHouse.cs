@@ -234,7 +234,7 @@ namespace appCommon
             {
                 // Each child session gets its own entry keyed by its session id, so two sessions
                 // with the same id map to the same key.
-                appDataServerInfoSession pData11 = (appDataServerInfoSession)CreateObject((int)eTableData.eTable_ServerInfo, utilMacro.MAKE64((int)contentsBase.frontLoginServer.eSessionID.SESSION_ID, x.m_usSessionId), null);
+                appDataServerInfoSession pData11 = (appDataServerInfoSession)CreateObject((int)eTableData.eTable_ServerInfo, utilMacro.MAKE64((int)netCommon.SERVER_TYPE.SERVER_Session, x.m_usSessionId), null);
                 if (null != pData11)
                 {
                     pData11.m_strServerName = x.m_strSessionName;

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using utilDataHouse;
 using utilCommon;
+using netCommon;
 using contentsBase;
 using dataCommon;
 

@@ -67,7 +67,7 @@ namespace appCommon
             if (dataLink == null)
                 return;
             
-            appDataLogin pLoginData = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)object3Type.eObject3_LoginData);
+            appDataLogin pLoginData = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
             if (pLoginData == null)
                 return;
 
@@ -83,7 +83,7 @@ namespace appCommon
             if (packet == null)
                 return;
 
-            if (packet.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_NONE)
+            if (packet.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
             {
                 appLog.Log(packet.m_eErrorCode);
                 return;
@@ -127,14 +127,14 @@ namespace appCommon
             if (packet == null)
                 return;
 
-            appDataMain pMainData = (appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)object3Type.eObject3_Main);
+            appDataMain pMainData = (appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
             if (pMainData == null)
             {
                 appLog.LogError("appDataMain을 찾을 수 없습니다.");
                 return;
             }
 
-            if (packet.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_NONE)
+            if (packet.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
             {
                 utilSingleTon<appMgr.appNetMgr>.Instance.OnHideNetworkLoading();
 
@@ -148,7 +148,7 @@ namespace appCommon
                     case ERRORCODE_PACKET.ERRORCODE_SCOUT_NOT_OPENED:
                         strMessage = "$KeyString:UI_ERROR_pop_17";
                         break;
-                    case ERRORCODE_PACKET.ERRORCODE_SCOUT_CLOSED:
+                    case ERRORCODE_PACKET.ERRORCODE_SCOUTE_CLOSED:
                         {
                             ScoutAuctionInfoList.Clear();
                             for (int i = 0; i < packet.m_vecScout_SeasonInfo.Length(); i++)
@@ -338,7 +338,7 @@ namespace appCommon
             if (packet == null)
                 return;
 
-            if (packet.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_NONE)
+            if (packet.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
             {
                 appLog.Log(packet.m_eErrorCode);
                 appLog.Log(packet.m_eErrorCode.ToString() + " " + utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_pLoginData.m_serialTeam);
@@ -514,7 +514,7 @@ namespace appCommon
             if (packet == null)
                 return;
             appLog.Log("여긴2");
-            if (packet.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_NONE)
+            if (packet.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
             {
                 return;
             }
@@ -575,7 +575,7 @@ namespace appCommon
             if (packet == null)
                 return;
 
-            if (packet.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_NONE)
+            if (packet.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
             {
                 appLog.Log(packet.m_eErrorCode);
                 return;
@@ -593,7 +593,7 @@ namespace appCommon
             if (packet == null)
                 return;
 
-            if (packet.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_NONE)
+            if (packet.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
             {
                 appLog.Log("CPT_SCOUT_UB_RS_AUCTION_REGIST error code : " + packet.m_eErrorCode);
 
@@ -680,7 +680,7 @@ namespace appCommon
                 {
                     pDetailInfo.comDetailInfoOffer.UpdateUI();
 
-                    appDataTeamBasic pData = (appDataTeamBasic)utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)object3Type.eObject3_TeamBasic);
+                    appDataTeamBasic pData = (appDataTeamBasic)utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0);
                     if (pData != null)
                     {
                         appLog.Log("pDetailInfo.comDetailInfoOffer.m_lBidPrice : " + pDetailInfo.comDetailInfoOffer.m_lBidPrice);
@@ -706,7 +706,7 @@ namespace appCommon
             if (packet == null)
                 return;
             
-            if (packet.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_NONE)
+            if (packet.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
             {
                 theManagerLogger.Instance.Write(eLogType.INFO, string.Format("CPT_SCOUT_UB_RS_AUCTION_REFRESH_PLAYERLIST 에러코드={0}\n", packet.m_eErrorCode));
                 return;
@@ -717,7 +717,7 @@ namespace appCommon
         {
             if (packet == null)
                 return;
-            if (packet.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_NONE)
+            if (packet.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
             {
                 theManagerLogger.Instance.Write(eLogType.INFO, string.Format("CPT_SCOUT_UB_RS_AUCTION_REFRESH_PLAYER 에러코드={0}\n", packet.m_eErrorCode));
                 return;

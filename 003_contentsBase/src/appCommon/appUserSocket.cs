@@ -82,7 +82,7 @@ namespace appCommon
             // the next run of queued packets gets the full allowance of three again.
             m_PopReconnectablePacketCurCount = 0;
 
-            var infoLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)appDataHouse.eTable_DataHouse.eTable_Login, 0);
+            var infoLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
             if (null == infoLogin) { utilCommon.theManagerLogger.Instance.Write(eLogType.INFO, "appUserSocket::OnConnected appDataLogin failed\n"); return; }
 
             // Config rows are keyed by server kind. A session server needs its id too, so its key
@@ -90,10 +90,10 @@ namespace appCommon
             // type uses the bare enum value as the key. This rule must match the one in
             // Send2Server, or the two methods will resolve different config rows.
             long lServerKindBridgeKey = pUserSocket.m_eConnectedServer == netCommon.SERVER_TYPE.SERVER_Session ?
-                                        utilCommon.utilMacro.MAKE64((uint)SERVER_TYPE.SERVER_Session, (uint)infoLogin.m_usSessionServerId) :
+                                        utilCommon.utilMacro.MAKE64((int)SERVER_TYPE.SERVER_Session, (int)infoLogin.m_usSessionServerId) :
                                         (uint)pUserSocket.m_eConnectedServer;
 
-            var infoServer = (IDataServerInfo)theManagerThirdParty.Instance.DataHouse.GetObject((int)appDataHouse.eTable_DataHouse.eTable_Config, lServerKindBridgeKey);
+            var infoServer = (IDataServerInfo)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_ServerInfo, lServerKindBridgeKey);
             if (null == infoServer) { utilCommon.theManagerLogger.Instance.Write(eLogType.INFO, "appUserSocket::OnConnected null == pServerInfo\r\n"); return; }
 
             infoServer.OnConnected(pUserSocket);
@@ -126,16 +126,16 @@ namespace appCommon
         /// @brief 서버 패킷을 보낸다.
         public override bool Send2Server(netCommon.netPacketBase sendPacket, netCommon.SERVER_TYPE eServerType, ushort usServerId = 0)
         {
-            var infoLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)appDataHouse.eTable_DataHouse.eTable_Login, 0);
+            var infoLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
             if (null == infoLogin) { utilCommon.theManagerLogger.Instance.Write(eLogType.INFO, "appUserSocket::Send2Server appDataLogin failed\n"); return false; }
 
             // Same key rule as in OnConnected. A session server is keyed by MAKE64(type,
             // m_usSessionServerId), and any other server by its type value alone.
             long lServerKindBridgeKey = eServerType == netCommon.SERVER_TYPE.SERVER_Session ?
-                                        utilCommon.utilMacro.MAKE64((uint)SERVER_TYPE.SERVER_Session, (uint)infoLogin.m_usSessionServerId) :
+                                        utilCommon.utilMacro.MAKE64((int)SERVER_TYPE.SERVER_Session, (int)infoLogin.m_usSessionServerId) :
                                         (uint)eServerType;
 
-            var infoServer = (IDataServerInfo)theManagerThirdParty.Instance.DataHouse.GetObject((int)appDataHouse.eTable_DataHouse.eTable_Config, lServerKindBridgeKey);
+            var infoServer = (IDataServerInfo)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_ServerInfo, lServerKindBridgeKey);
             if (null == infoServer) { utilCommon.theManagerLogger.Instance.Write(eLogType.INFO, "OnDisconnected::세션서버 정보 얻어오기 실패\n"); return false; }
 
 
@@ -245,7 +245,7 @@ namespace appCommon
                             Disconnect_777(string.Format("appUserSocket.DoConnectionMgrWork_Run - Step : {0} / StepSub : {1}", pStepInfo.m_Step.ToString(), pStepInfo.m_StepSub.ToString()));
                             utilCommon.utilSingleTon<theManagerReSend>.Instance.ClearReconnectablePacket();
 
-                            var infoLS = (appDataServerInfoLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)appDataHouse.eTable_DataHouse.eTable_Config, ((long)(SERVER_TYPE.SERVER_Login)));
+                            var infoLS = (appDataServerInfoLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_ServerInfo, ((long)(SERVER_TYPE.SERVER_Login)));
                             if (null == infoLS) { ModifyStep_ERROR_FATAL(string.Format("appUserSocket.DoConnectionMgrWork_Run - null == pLoginServer - Step : {0} / StepSub : {1} / Invoker : {2}", pStepInfo.m_Step.ToString(), pStepInfo.m_StepSub.ToString(), pStepInfo.m_Invoker)); break; }
 
                             theManagerLogger.Instance.Write(eLogType.INFO, string.Format("CONNSTEP_WORK_Login_Connect CONNSTEPSUB_Start 로그인 서버로 접속 중입니다. - IpAddr : {0} / Port : {1} / AcceptorConnectorID : {2}\r\n", infoLS.m_strAddress, infoLS.m_usPort, (uint)infoLS.m_usAcceptorConnectorID));
@@ -294,7 +294,7 @@ namespace appCommon
                     switch (pStepInfo.m_StepSub)
                     {
                         case CONNECTION_STEP_SUB.CONNSTEPSUB_Start:
-                            var infoLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)appDataHouse.eTable_DataHouse.eTable_Login, 0);
+                            var infoLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
                             if (null == infoLogin) { ModifyStep_ERROR_FATAL(string.Format("appUserSocket.DoConnectionMgrWork_Run - null == pLoginData - Step : {0} / StepSub : {1} / Invoker : {2}", pStepInfo.m_Step.ToString(), pStepInfo.m_StepSub.ToString(), pStepInfo.m_Invoker)); break; }
 
                             bool bSendResult = false;
@@ -327,7 +327,7 @@ namespace appCommon
                                 {
                                     var pPacket = new CPT_LOGIN_UB_RQ_LOGIN_BY_FENVIRIO();
 
-                                    pPacket.m_n64UniqueKeySuper = utilSingleTon<appDataMgr>.Instance.UserInfoByFenvirio.no;
+                                    pPacket.m_n64UniqueKeySuper = (long)utilSingleTon<appDataMgr>.Instance.UserInfoByFenvirio.no;
                                     pPacket.m_strFenvirioToken = utilSingleTon<appDataMgr>.Instance.SessionTokenByFenvirio.st;
                                     pPacket.m_eOSType = appConfig.GetDeviceOSType();
                                     pPacket.m_strNationAhpha3 = appConfig.GetDeviceNationISOAlpha1();
@@ -343,7 +343,7 @@ namespace appCommon
                                 {
                                     var pPacket = new CPT_LOGIN_UB_RQ_LOGIN_BY_FACEBOOK();
 
-                                    pPacket.m_n64UniqueKeySuper = utilSingleTon<appDataMgr>.Instance.UserInfoByFenvirio.no;
+                                    pPacket.m_n64UniqueKeySuper = (long)utilSingleTon<appDataMgr>.Instance.UserInfoByFenvirio.no;
                                     pPacket.m_eVender = eSnsVender.eSns_Facebook;
                                     pPacket.m_strSnsToken = utilSingleTon<appDataMgr>.Instance.FacebookToken;
                                     pPacket.m_strDeviceId = appConfig.GetDeviceID();
@@ -360,7 +360,7 @@ namespace appCommon
                                 {
                                     var pPacket = new CPT_LOGIN_UB_RQ_LOGIN_BY_GOOGLEPLUS();
 
-                                    pPacket.m_n64UniqueKeySuper = utilSingleTon<appDataMgr>.Instance.UserInfoByFenvirio.no;
+                                    pPacket.m_n64UniqueKeySuper = (long)utilSingleTon<appDataMgr>.Instance.UserInfoByFenvirio.no;
                                     pPacket.m_eVender = eSnsVender.eSns_GooglePlus;
                                     pPacket.m_strSnsToken = utilSingleTon<appDataMgr>.Instance.GooglePlusToken;
                                     pPacket.m_eOSType = appConfig.GetDeviceOSType();
@@ -377,7 +377,7 @@ namespace appCommon
                                 {
                                     var pPacket = new CPT_LOGIN_UB_RQ_LOGIN_BY_GUEST();
 
-                                    pPacket.m_n64UniqueKeySuper = utilSingleTon<appDataMgr>.Instance.UserInfoByFenvirio.no;
+                                    pPacket.m_n64UniqueKeySuper = (long)utilSingleTon<appDataMgr>.Instance.UserInfoByFenvirio.no;
                                     pPacket.m_strDeviceId = appConfig.GetDeviceID();
                                     pPacket.m_eOSType = appConfig.GetDeviceOSType();
                                     pPacket.m_eMarket = appConfig.GetMarketType();
@@ -414,7 +414,7 @@ namespace appCommon
                             // close time to finish before TryConnect_777 runs.
                             Disconnect_777(string.Format("appUserSocket.DoConnectionMgrWork_Run - Step : {0} / StepSub : {1}", pStepInfo.m_Step.ToString(), pStepInfo.m_StepSub.ToString()));
                             Thread.Sleep(200);
-                            var infoLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)appDataHouse.eTable_DataHouse.eTable_Login, 0);
+                            var infoLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
                             if (null == infoLogin) { ModifyStep_ERROR_FATAL(string.Format("appUserSocket.DoConnectionMgrWork_Run - null == infoLogin - Step : {0} / StepSub : {1} / Invoker : {2}", pStepInfo.m_Step.ToString(), pStepInfo.m_StepSub.ToString(), pStepInfo.m_Invoker)); break; }
                             // The session server is reached only after a login the server
                             // accepted. The session server id and the user token come from that
@@ -423,7 +423,7 @@ namespace appCommon
 
                             // The session config row uses the same MAKE64(SERVER_Session, session
                             // server id) key as Send2Server.
-                            var infoSS = (appDataServerInfoSession)theManagerThirdParty.Instance.DataHouse.GetObject((int)appDataHouse.eTable_DataHouse.eTable_Config, utilMacro.MAKE64((uint)SERVER_TYPE.SERVER_Session, (uint)infoLogin.m_usSessionServerId));
+                            var infoSS = (appDataServerInfoSession)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_ServerInfo, utilMacro.MAKE64((int)SERVER_TYPE.SERVER_Session, (int)infoLogin.m_usSessionServerId));
                             if (null == infoSS) { ModifyStep_ERROR_FATAL(string.Format("appUserSocket.DoConnectionMgrWork_Run - null == infoSessionServer - Step : {0} / StepSub : {1} / Invoker : {2}", pStepInfo.m_Step.ToString(), pStepInfo.m_StepSub.ToString(), pStepInfo.m_Invoker)); break; }
 
                             theManagerLogger.Instance.Write(eLogType.INFO, string.Format("세션 서버로 접속 중입니다. - IpAddr : {0} / Port : {1} / AcceptorConnectorID : {2}\r\n", infoSS.m_strAddress, infoSS.m_usPort, (uint)infoSS.m_usAcceptorConnectorID));
@@ -442,7 +442,7 @@ namespace appCommon
                     switch (pStepInfo.m_StepSub)
                     {
                         case CONNECTION_STEP_SUB.CONNSTEPSUB_Start:
-                            var infoLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)appDataHouse.eTable_DataHouse.eTable_Login, 0);
+                            var infoLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
                             if (null == infoLogin) { ModifyStep_ERROR_FATAL(string.Format("appUserSocket.DoConnectionMgrWork_Run - null == pLoginData - Step : {0} / StepSub : {1} / Invoker : {2}", pStepInfo.m_Step.ToString(), pStepInfo.m_StepSub.ToString(), pStepInfo.m_Invoker)); break; }
 
                             var helloRQ = new CPT_HELLO_COMM_RQ_HI();
@@ -472,7 +472,7 @@ namespace appCommon
                     switch (pStepInfo.m_StepSub)
                     {
                         case CONNECTION_STEP_SUB.CONNSTEPSUB_Start:
-                            var infoLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)appDataHouse.eTable_DataHouse.eTable_Login, 0);
+                            var infoLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
                             if (null == infoLogin) { ModifyStep_ERROR_FATAL(string.Format("appUserSocket.DoConnectionMgrWork_Run - null == pLoginData - Step : {0} / StepSub : {1} / Invoker : {2}", pStepInfo.m_Step.ToString(), pStepInfo.m_StepSub.ToString(), pStepInfo.m_Invoker)); break; }
 
                             var helloRQ = new CPT_HELLO_COMM_RQ_HI();
@@ -583,7 +583,7 @@ namespace appCommon
                             // counter nor clears queued packets.
                             Disconnect_777(string.Format("appUserSocket.DoConnectionMgrWork_Run - Step : {0} / StepSub : {1}", pStepInfo.m_Step.ToString(), pStepInfo.m_StepSub.ToString()));
 
-                            var infoLS = (appDataServerInfoLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)appDataHouse.eTable_DataHouse.eTable_Config, ((long)(SERVER_TYPE.SERVER_Login)));
+                            var infoLS = (appDataServerInfoLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_ServerInfo, ((long)(SERVER_TYPE.SERVER_Login)));
                             if (null == infoLS) { ModifyStep_ERROR_FATAL(string.Format("appUserSocket.DoConnectionMgrWork_Run - null == pLoginServer - Step : {0} / StepSub : {1} / Invoker : {2}", pStepInfo.m_Step.ToString(), pStepInfo.m_StepSub.ToString(), pStepInfo.m_Invoker)); break; }
 
                             theManagerLogger.Instance.Write(eLogType.INFO, string.Format("CONNSTEP_DEVACC_Login_Connect CONNSTEPSUB_Start 로그인 서버로 접속 중입니다. - IpAddr : {0} / Port : {1} / AcceptorConnectorID : {2}\r\n", infoLS.m_strAddress, infoLS.m_usPort, (uint)infoLS.m_usAcceptorConnectorID));
@@ -602,7 +602,7 @@ namespace appCommon
                     switch (pStepInfo.m_StepSub)
                     {
                         case CONNECTION_STEP_SUB.CONNSTEPSUB_Start:
-                            var infoLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)appDataHouse.eTable_DataHouse.eTable_Login, 0);
+                            var infoLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
                             if (null == infoLogin) { theManagerLogger.Instance.Write(eLogType.INFO, string.Format("[appUserSocket.DoConnectionMgrWork_Run] DWH에서 eTable_DataHouse.eTable_Login 데이타 얻어오기 실패\r\n")); utilSingleTon<theAppMain>.Instance.m_client.ModifyStep_ERROR_FATAL("appUserSocket.DoConnectionMgrWork_Run - null == pLoginData"); break; }
 
                             var createAccountByDeveloperRQ = new CPT_LOGIN_UL_RQ_CREATE_ACCOUNT_BY_DEVELOPER();

@@ -29,6 +29,7 @@ namespace appCommon
 		eTable_MatchResult,
 		eTable_Config,					//< CSV Reference Save Data.
 		eTable_TransferMarket,
-		eTable_TeamInfoMe
+		eTable_TeamInfoMe,
+		eTable_Financial
 	}
 }

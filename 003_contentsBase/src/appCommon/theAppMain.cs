@@ -237,7 +237,7 @@ namespace appCommon
 				}
 				
 				// Replay
-				object objDataServerInfoMatch = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eDataType.Server_Info_Match, 0);
+				object objDataServerInfoMatch = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Match, 0);
 				if( objDataServerInfoMatch != null )
 				{
 					// If the stored object is not an appDataMatch, data is null and the assignment
@@ -308,7 +308,7 @@ namespace appCommon
                 appLog.LogError("프론트으으으으으으으으으으으으으으으-->>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>" + frontServer.m_listChildSession.Count);
 
                 // front info
-				object objFrontInfo = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eDataType.Server_Info_Login, (long)eServerType.Front);
+				object objFrontInfo = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_ServerInfo, (long)SERVER_TYPE.SERVER_Login);
 				if( objFrontInfo != null )
 				{
 					appDataServerInfoLogin data = objFrontInfo as appDataServerInfoLogin;
@@ -321,10 +321,10 @@ namespace appCommon
                 // session info
                 foreach (childSession session in frontServer.m_listChildSession)
                 {
-                    object objDataServerInfoSession = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eDataType.Server_Info_Login, utilMacro.MAKE64(9, session.m_usSessionId));
+                    object objDataServerInfoSession = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_ServerInfo, utilMacro.MAKE64(9, session.m_usSessionId));
                     if (objDataServerInfoSession == null)
                     {
-                        objDataServerInfoSession = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.CreateObject((int)eDataType.Server_Info_Login, utilMacro.MAKE64(9, session.m_usSessionId), null);
+                        objDataServerInfoSession = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.CreateObject((int)eTableData.eTable_ServerInfo, utilMacro.MAKE64(9, session.m_usSessionId), null);
                     }
 
                     if (objDataServerInfoSession != null)
@@ -471,7 +471,7 @@ namespace appCommon
             theManagerThirdParty.Instance.SetMethodDispatcher(new thePacketManager());
             theManagerThirdParty.Instance.SetMethodDataHouse(new appDataHouse());
 
-            theManagerBaseData.Instance.Method.SetLocale(NetCoreLanguage.LANGUAGE_TYPE.LANGUAGE_DEVICE_TYPE_KOREAN);
+            theManagerBaseData.Instance.Method.SetLocale((int)TTYPE.eData_String_Korean);
             theManagerBaseData.Instance.Method.SetConfigValue();
             
             m_client.Start();
@@ -556,7 +556,7 @@ namespace appCommon
 
             switch (errorType)
             {
-                case netCommon.socketBase.eErrorType_777.socket:
+                case netCommon.socketBase.eErrorType_777.eErrorType_Connect:
                     {
                         switch(errorCode)
                         {

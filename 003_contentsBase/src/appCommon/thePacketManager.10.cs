@@ -156,7 +156,7 @@ namespace appCommon {
 				appLog.Log("T_stGameInfoSmall :: m_byIsFinished : " + stInfo.m_byIsFinished + "   m_byMatchServerId : " + stInfo.m_byMatchServerId + "   m_indexCompetition : " + stInfo.m_indexCompetition + "   m_serialGame : " + stInfo.m_serialGame + "   m_serialSeason : " + stInfo.m_serialSeason + "   m_serialTeam : " + stInfo.m_serialTeam + "   m_usSeedNum : " + stInfo.m_usSeedNum);
 			}
 
-			appDataMatch dataMatchInfo = (appDataMatch)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)DATA_TYPE.DT_MATCH);
+			appDataMatch dataMatchInfo = (appDataMatch)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Match, 0);
 
 			// Without match data the stored game list is also left unchanged, because this return
 			// comes first.
@@ -199,7 +199,7 @@ namespace appCommon {
 				}
 			}
 			
-			appDataMatch dataMatchInfo = (appDataMatch)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)DATA_TYPE.DT_MATCH);
+			appDataMatch dataMatchInfo = (appDataMatch)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Match, 0);
 			
 			if (null == dataMatchInfo)
 			{
@@ -324,14 +324,14 @@ namespace appCommon {
 					appLog.Log("T_stMatchInfoRank_TornStyleSchedule :: m_byIsFinished : " + stTornSc.m_byIsFinished + "   m_serialMatch : " + stTornSc.m_serialMatch + "   m_timeStart : " + stTornSc.m_timeStart.AsString() + "   m_usAwaySeed : " + stTornSc.m_usAwaySeed + "   m_usHomeSeed : " + stTornSc.m_usHomeSeed + "   m_usRoundNumber : " + stTornSc.m_usRoundNumber + "   m_usRowNumber : " + stTornSc.m_usRowNumber + "   m_usSeqHomeAway : " + stTornSc.m_usSeqHomeAway);
 				}					
 
-			appDataMatch dataMatchInfo = (appDataMatch)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)DATA_TYPE.DT_MATCH);        
+			appDataMatch dataMatchInfo = (appDataMatch)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Match, 0);        
 			if (null == dataMatchInfo)
 			{
 				appLog.LogError("pDataMatch is null");
 				return;
 			}
 			
-			appDataMain dataMainInfo = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)DATA_TYPE.DT_MAIN);        
+			appDataMain dataMainInfo = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);        
 			if (null == dataMainInfo)
 			{
 				appLog.LogError("pDataMain is null");

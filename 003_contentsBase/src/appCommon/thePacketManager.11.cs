@@ -166,7 +166,7 @@ namespace appCommon
 
             CPT_MATCH_UB_RS_SCHEDULE CPacketPointer = (CPT_MATCH_UB_RS_SCHEDULE)packet;
 
-            appDataMatch matchData = (appDataMatch)utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eDataMembers_Essential.Match, 0);
+            appDataMatch matchData = (appDataMatch)utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Match, 0);
 
             GameObject uiLeagueSchedule = utilSingleTon<appUIMgr>.Instance.GetUI(appMgr.eUIType.LeagueSchedule);
 
@@ -230,7 +230,7 @@ namespace appCommon
 
             // On any error code the loading page is removed first, so the popup is not hidden
             // behind it. Every code currently falls to the default message.
-            if (ERRORCODE_PACKET.EEC_NONE != CPacketPointer.m_eErrorCode)
+            if (ERRORCODE_PACKET.ERRORCODE_SUCCESS != CPacketPointer.m_eErrorCode)
             {
                 // 로딩중 띄운거 제거
                 UIDefineInfo.RemoveLoadingPage();
@@ -263,7 +263,7 @@ namespace appCommon
             }
 
             T_stMatchReward matchReward = CPacketPointer.m_stMatchReward;
-            appDataMatchResult matchResult = (appDataMatchResult)utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eDataMembers_Essential.MatchResult, 0);
+            appDataMatchResult matchResult = (appDataMatchResult)utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_MatchResult, 0);
 
             if (matchResult == null)
             {
@@ -440,7 +440,7 @@ namespace appCommon
 
             CPT_MATCH_UM_RS_MATCH_RECORD CPacketPointer = (CPT_MATCH_UM_RS_MATCH_RECORD)packet;
 
-            if (ERRORCODE_PACKET.EEC_NONE != CPacketPointer.m_eErrorCode)
+            if (ERRORCODE_PACKET.ERRORCODE_SUCCESS != CPacketPointer.m_eErrorCode)
             {
                 appLog.LogError(string.Format("[ON_PT_MATCH_UM_RS_MATCH_RECORD] error{0}\n", CPacketPointer.m_eErrorCode));
                 return;

@@ -36,7 +36,7 @@ namespace appCommon {
             CPT_MULTI_TRADE_MARKET_UB_RS_OFFER packetRecv = (CPT_MULTI_TRADE_MARKET_UB_RS_OFFER)packet;
 
             //에러 발생
-            if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.PT_ERR_OK) {
+            if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS) {
                 string strMessage = string.Empty;
                 switch (packetRecv.m_eErrorCode) {
                     // Every error code gets the same generic text, because the switch has only a
@@ -59,7 +59,7 @@ namespace appCommon {
                 MultiPlayerTradeMgr.Instance.m_listClubName.Clear();
                 MultiPlayerTradeMgr.Instance.m_listEmblem.Clear();
 
-                appDataLogin pDataLogin = (appDataLogin)GameData.DataHouse.GetObject((int)contentsBase.eCONTENTS_DATA.eCD_LOGIN);
+                appDataLogin pDataLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
 
                 // The PlayerPrefs keys are the prefix plus the team serial; for example, team
                 // serial 1203 gives "CN_1203" and "EM_1203". Deleting them keeps stale club name
@@ -101,7 +101,7 @@ namespace appCommon {
                 appUIMgr.Instance.AttachPrefab("prefabs/pfb_Option", false);
             }
 
-            if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.PT_ERR_OK) {
+            if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS) {
                 string strMsg = "CPT_OPTION_UB_RQ_LOAD : " + packetRecv.m_eErrorCode.ToString();
                 appLog.LogError(strMsg);
                 appUIMgr.Instance.AttachPopupUI(null, "$KeyString:UI_Pop_title_2", strMsg, null, string.Empty, null, string.Empty, E_EffectSoundType.AlertAlarm);
@@ -227,7 +227,7 @@ namespace appCommon {
             appLog.Log("CPT_OPTION_UB_RS_SAVE 받음");
             CPT_OPTION_UB_RS_SAVE packetRecv = (CPT_OPTION_UB_RS_SAVE)packet;
 
-            if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.PT_ERR_OK) {
+            if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS) {
 
                 //변한 옵션이 없음..
                 if (packetRecv.m_eErrorCode == ERRORCODE_PACKET.PT_ERR_COMMON_NO_CHANGE_OPTION) {
@@ -253,7 +253,7 @@ namespace appCommon {
 
             // On error, no per-screen state below is updated, including the transfer market and
             // MOM flags.
-            if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.PT_ERR_OK) {
+            if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS) {
                 string strMessage = string.Empty;
                 switch (packetRecv.m_eErrorCode) {
                     default: strMessage = string.Format("Fail : {0}", packetRecv.m_eErrorCode.ToString()); break;
@@ -271,7 +271,7 @@ namespace appCommon {
             }
 
             // 선수 이적 시장의 selubpop에서 호출된 건지 확인
-            appDataTransferMarket pDataTransferMarket = (appDataTransferMarket)GameData.DataHouse.GetObject((int)eCONTENTS_DATA.eCD_TRANSFER_MARKET);
+            appDataTransferMarket pDataTransferMarket = (appDataTransferMarket)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_TransferMarket, 0);
 
             //TransferMarket UI OPEN 여부
             if (null != pDataTransferMarket && true == pDataTransferMarket.m_IsInTransferMarket) {
@@ -317,7 +317,7 @@ namespace appCommon {
             // Routing order matters here: the transfer market check comes first, then the MOM
             // wait, then the general screens. A reply is used by only the first context that
             // claims it.
-            appDataMatchResult pDataMatchResult = (appDataMatchResult)GameData.DataHouse.GetObject((int)eCONTENTS_DATA.eCD_MATCH_RESULT);
+            appDataMatchResult pDataMatchResult = (appDataMatchResult)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_MatchResult, 0);
             if (null != pDataMatchResult && pDataMatchResult.m_bWaitingForMOMDetailInfo_FromServer) {
                 // The waiting flag is cleared before the UI lookup, so the request counts as
                 // answered even if the match result screen has already closed.
@@ -338,7 +338,7 @@ namespace appCommon {
             appLog.Log(string.Format("{0}, {1}\n", stPlayerInfo.m_stPlayerInfoBasic.m_strPlayerName,
             stPlayerInfo.m_stPlayerInfoBasic.m_byAge));
 
-            if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.PT_ERR_OK) {
+            if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS) {
                 return;
             }
 
@@ -375,7 +375,7 @@ namespace appCommon {
         public override void ON_PT_PLAYER_UB_RS_LIST(socketBase client, netPacketBase packet) {
             appLog.Log("ON_PT_PLAYER_UB_RS_LIST 받음");
             CPT_PLAYER_UB_RS_LIST packetRecv = (CPT_PLAYER_UB_RS_LIST)packet;
-            if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.PT_ERR_OK) {
+            if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS) {
                 string strMessage = string.Empty;
                 switch (packetRecv.m_eErrorCode) {
                     default: strMessage = string.Format("Fail : {0}", packetRecv.m_eErrorCode.ToString()); break;
@@ -385,7 +385,7 @@ namespace appCommon {
                 return;
             }
 
-            appDataPlayer pDataPlayer = (appDataPlayer)GameData.DataHouse.GetObject((int)eCONTENTS_DATA.eCD_PLAYER);
+            appDataPlayer pDataPlayer = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
             if (pDataPlayer == null) {
                 appLog.LogError("서버 연결 상태했지만 데이터 없음");
                 return;
@@ -426,13 +426,13 @@ namespace appCommon {
                 return;
             }
 
-            appDataLogin pDataLogin = (appDataLogin)GameData.DataHouse.GetObject((int)eCONTENTS_DATA.eCD_LOGIN);
+            appDataLogin pDataLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
             if (null == pDataLogin) {
                 theManagerLogger.Instance.Write(eLogType.INFO, "button1_Click::로그인서버 연결 상태했지만 데이터 없음\n");
                 return;
             }
 
-            appDataTeamBasic pDataTeamBasic = (appDataTeamBasic)GameData.DataHouse.GetObject((int)eCONTENTS_DATA.eCD_TEAM_BASIC);
+            appDataTeamBasic pDataTeamBasic = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0);
             // A team that is still incomplete gets a formation built and sent once the last page
             // arrives (page number equals total), and the screen switch below is never reached.
             if (null != pDataTeamBasic && pDataTeamBasic.m_stTeamBasic.m_eStatusTeam == contentsBase.eStatusTeam.eStatusTeam_Incomplete) {
@@ -605,7 +605,7 @@ namespace appCommon {
         /// the request.
         /// </summary>
         private static void OnProcessForMultiPlayer(CPT_PLAYER_UB_RS_LIST packetRecv) {
-            appDataMain pSeasonInfo = (appDataMain)GameData.DataHouse.GetObject((int)eCONTENTS_DATA.eCD_MAIN);
+            appDataMain pSeasonInfo = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
             for (int i = 0; i < packetRecv.vecPlayerInfo.Length(); i++) {
                 contentsBase.T_stPlayerInfo pStPlayerInfo = (contentsBase.T_stPlayerInfo)packetRecv.vecPlayerInfo[i];
                 if (pStPlayerInfo.m_stPlayerInfoBasic.m_eLocationPlayer == eLocationPlayer.LOC_NONE

@@ -339,11 +339,11 @@ namespace appCommon
 		/// </summary>
 		private void SendFormationPacket(List<contentsBase.T_stPlayerInfo> listPlayers, string strFormation)
 		{
-			appDataLogin pLogin = (appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)UIDefineInfo.GDO_Type.eData_Login);
+			appDataLogin pLogin = (appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
 			if(pLogin == null)
 				return;
 
-			appDataPlayer pData = (appDataPlayer)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)UIDefineInfo.GDO_Type.eData_Player);
+			appDataPlayer pData = (appDataPlayer)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
 			if(pData == null)
 				return;
 
@@ -417,7 +417,7 @@ namespace appCommon
 					}
 					else if(count < 18)
 					{
-						player.m_eLocation = (contentsBase.eLocationPlayer)(contentsBase.eLocationPlayer.BenchMember01 + (count- 11));
+						player.m_eLocation = (contentsBase.eLocationPlayer)(contentsBase.eLocationPlayer.SUB_1 + (count- 11));
 					}
 
 					player.m_stPlayerTacticsDetail = detailInfo;
@@ -551,7 +551,7 @@ namespace appCommon
 			// The player dictionary is cleared and refilled in sorted order. A repeated player
 			// serial would make Add throw ArgumentException partway through. If the data object is
 			// absent, only the logging happens.
-			appDataPlayer pData = (appDataPlayer)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)UIDefineInfo.GDO_Type.eData_Player);
+			appDataPlayer pData = (appDataPlayer)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
 			if(pData != null)
 				pData.DicPlayerInfo.Clear();
 
@@ -581,7 +581,7 @@ namespace appCommon
 			// success and failure.
 			UIDefineInfo.RemoveLoadingPage();
 
-			if(pPacket.m_eErrorCode != contentsBase.ERRORCODE_PACKET.ERRORCODE_OK)
+			if(pPacket.m_eErrorCode != contentsBase.ERRORCODE_PACKET.ERRORCODE_SUCCESS)
 			{
 				// 에러 발생
 				

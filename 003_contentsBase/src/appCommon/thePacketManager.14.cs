@@ -196,7 +196,7 @@ namespace appCommon
 
 				// If the team basic data is missing, the method returns after the popup has been
 				// shown but before any funds or player views change.
-				appDataTeamBasic kAppDataTeamBasic = (appDataTeamBasic)utilSingleTon < theManagerThirdParty > .Instance.DataHouse.GetObject((int)appHouseData.E_TYPE.TYPE_INFO_BAISIC, 0);
+				appDataTeamBasic kAppDataTeamBasic = (appDataTeamBasic)utilSingleTon < theManagerThirdParty > .Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0);
 				if(null == kAppDataTeamBasic)
 				{
 					appLog.LogError("appDataTeamBasic 정보가 없습니다");
@@ -217,7 +217,7 @@ namespace appCommon
 
                 // appmain is used only as a presence check. When it is missing, the method returns
                 // after the funds have already been deducted.
-                appDataMain appmain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appHouseData.E_TYPE.TYPE_MAIN, 0);
+                appDataMain appmain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
                 if (null == appmain)
                 {
                     appLog.LogError("appDataMain 정보가 없습니다.");
@@ -249,7 +249,7 @@ namespace appCommon
                     // This is reached only when the detail screen is closed. The selected player
                     // in the player data is updated, and the refresh then spreads to the open list
                     // screens.
-                    appDataPlayer appPlayer = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)appHouseData.E_TYPE.TYPE_INFO_PLAYER, 0);
+                    appDataPlayer appPlayer = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
 
 					if (null != appPlayer)
 					{                        
@@ -286,7 +286,7 @@ namespace appCommon
 								// The flag decides which component is fetched.
 								if (utilSingleTon<appUIMgr>.Instance.m_flagWorldNationsCup)		// 웅완바 선수팀 라인업 UI
 								{
-									TeamLineUp teamlineup = ui.GetComponent<TeamLineUp>();
+									SquadUI teamlineup = ui.GetComponent<SquadUI>();
 
 									// Each screen keeps its own player info, which is refreshed
 									// here. SetState then redraws the small info panels from it.
@@ -417,7 +417,7 @@ namespace appCommon
             {
                 appLog.Log("등번호 변경 :: m_eErrorCode : " + CPT_PLAYER_UB_RS_UNIFORMNUMBER_CHANGE.m_eErrorCode);
 
-				appDataPlayer appPlayer = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)appHouseData.E_TYPE.TYPE_INFO_PLAYER, 0);
+				appDataPlayer appPlayer = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
 				if (null == appPlayer)
 				{// 현재 선수 데이터가 없음
 					appLog.LogError("현재 선수 정보없음 오류");
@@ -668,7 +668,7 @@ namespace appCommon
                 // and still reaches InitializeData.
                 for (int i = 0; i < CPT_PLAYER_UB_RS_LIST_MARKET_INFO.m_vecPlayerMarketInfo.Length(); ++i)
                 {
-                    T_stPlayerMarketInfo kPlayerMarketInfo = CPT_PLAYER_UB_RS_LIST_MARKET_INFO.m_vecPlayerMarketInfo[i];
+                    T_stPlayerMarketInfo kPlayerMarketInfo = (T_stPlayerMarketInfo)CPT_PLAYER_UB_RS_LIST_MARKET_INFO.m_vecPlayerMarketInfo[i];
 
                     appLog.Log("T_stPlayerMarketInfo :: m_serialPlayer : " + kPlayerMarketInfo.m_serialPlayer +
                         "   m_serialMarketPlayer : " + kPlayerMarketInfo.m_serialMarketPlayer +
@@ -677,7 +677,7 @@ namespace appCommon
                         "   m_dateEnd : " + kPlayerMarketInfo.m_dateEnd.AsString());
                 }
 
-                appDataPlayer appPlayer = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)appHouseData.E_TYPE.TYPE_INFO_PLAYER, 0);
+                appDataPlayer appPlayer = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
                 if (null == appPlayer)
                 {// 현재 선수 데이터가 없음
                     appLog.LogError("현재 선수 정보없음 오류");
@@ -749,7 +749,7 @@ namespace appCommon
 					{
 						// The component is taken without a null check, so the flag has to match
 						// the prefab that is really loaded.
-						ui.GetComponent<TeamLineUp>().ChangeKind();
+						ui.GetComponent<SquadUI>().ChangeKind();
 					}					
 					else															// 리그전(team_squad_ui.prefab) 선수팀 라인업 UI
 					{

@@ -20,7 +20,7 @@ namespace appCommon
             // The scout data object is fetched on every reply rather than cached. If it is
             // missing, the packet is only logged and discarded, and nothing is shown to the
             // player.
-            appDataScout pDataScout = (appDataScout)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(eTable_DataHouse.pDataScout);
+            appDataScout pDataScout = (appDataScout)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Scout, 0);
             if (null == pDataScout)
             {
                 utilCommon.theManagerLogger.Instance.Write(utilCommon.eLogType.INFO, string.Format("[ON_PT_SCOUT_UB_RS_PLAYER_FIND] DWH에서 eTable_DataHouse.pDataScout 데이타 조회 실패\n"));
@@ -42,7 +42,7 @@ namespace appCommon
             CPT_SCOUT_UB_RS_PLAYER_FOUND packetRecv = (CPT_SCOUT_UB_RS_PLAYER_FOUND)packet;
             utilCommon.theManagerLogger.Instance.Write(utilCommon.eLogType.INFO, "CPT_SCOUT_UB_RS_PLAYER_FOUND 도착 \n");
 
-            appDataScout pDataScout = (appDataScout)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(eTable_DataHouse.pDataScout);
+            appDataScout pDataScout = (appDataScout)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Scout, 0);
             if (null == pDataScout)
             {
                 utilCommon.theManagerLogger.Instance.Write(utilCommon.eLogType.INFO, string.Format("[ON_PT_SCOUT_UB_RS_PLAYER_FOUND] DWH에서 eTable_DataHouse.pDataScout 데이타 조회 실패\n"));
@@ -62,7 +62,7 @@ namespace appCommon
             CPT_SCOUT_UB_RS_PLAYER_INFO packetRecv = (CPT_SCOUT_UB_RS_PLAYER_INFO)packet;
             utilCommon.theManagerLogger.Instance.Write(utilCommon.eLogType.INFO, "CPT_SCOUT_UB_RS_PLAYER_INFO 도착 \n");
 
-            appDataScout pDataScout = (appDataScout)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(eTable_DataHouse.pDataScout);
+            appDataScout pDataScout = (appDataScout)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Scout, 0);
             if (null == pDataScout)
             {
                 utilCommon.theManagerLogger.Instance.Write(utilCommon.eLogType.INFO, string.Format("[ON_PT_SCOUT_UB_RS_PLAYER_INFO] DWH에서 eTable_DataHouse.pDataScout 데이타 조회 실패\n"));
@@ -82,7 +82,7 @@ namespace appCommon
             CPT_SCOUT_UB_RS_AUCTION_REGIST packetRecv = (CPT_SCOUT_UB_RS_AUCTION_REGIST)packet;
             utilCommon.theManagerLogger.Instance.Write(utilCommon.eLogType.INFO, "CPT_SCOUT_UB_RS_AUCTION_REGIST 도착 \n");
 
-            appDataScout pDataScout = (appDataScout)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(eTable_DataHouse.pDataScout);
+            appDataScout pDataScout = (appDataScout)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Scout, 0);
             if (null == pDataScout)
             {
                 utilCommon.theManagerLogger.Instance.Write(utilCommon.eLogType.INFO, string.Format("[ON_PT_SCOUT_UB_RS_AUCTION_REGIST] DWH에서 eTable_DataHouse.pDataScout 데이타 조회 실패\n"));
@@ -102,7 +102,7 @@ namespace appCommon
             CPT_SCOUT_UB_RS_AUCTION_REFRESH_PLAYERLIST packetRecv = (CPT_SCOUT_UB_RS_AUCTION_REFRESH_PLAYERLIST)packet;
             utilCommon.theManagerLogger.Instance.Write(utilCommon.eLogType.INFO, "CPT_SCOUT_UB_RS_AUCTION_REFRESH_PLAYERLIST 도착 \n");
 
-            appDataScout pDataScout = (appDataScout)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(eTable_DataHouse.pDataScout);
+            appDataScout pDataScout = (appDataScout)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Scout, 0);
             if (null == pDataScout)
             {
                 utilCommon.theManagerLogger.Instance.Write(utilCommon.eLogType.INFO, string.Format("[ON_PT_SCOUT_UB_RS_AUCTION_REFRESH_PLAYERLIST] DWH에서 eTable_DataHouse.pDataScout 데이타 조회 실패\n"));
@@ -122,7 +122,7 @@ namespace appCommon
             CPT_SCOUT_UB_RS_AUCTION_REFRESH_PLAYER packetRecv = (CPT_SCOUT_UB_RS_AUCTION_REFRESH_PLAYER)packet;
             utilCommon.theManagerLogger.Instance.Write(utilCommon.eLogType.INFO, "CPT_SCOUT_UB_RS_AUCTION_REFRESH_PLAYER 도착 \n");
 
-            appDataScout pDataScout = (appDataScout)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(eTable_DataHouse.pDataScout);
+            appDataScout pDataScout = (appDataScout)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Scout, 0);
             if (null == pDataScout)
             {
                 utilCommon.theManagerLogger.Instance.Write(utilCommon.eLogType.INFO, string.Format("[ON_PT_SCOUT_UB_RS_AUCTION_REFRESH_PLAYER] DWH에서 eTable_DataHouse.pDataScout 데이타 조회 실패\n"));
@@ -379,7 +379,7 @@ namespace appCommon
 
             // The main data is needed for the current season serial. Without it, the mission list
             // is left unchanged and the reply is dropped.
-            appDataMain pMainInfo = (appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(eTable_DataHouse.pDataMain);
+            appDataMain pMainInfo = (appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
             if (null == pMainInfo)
             {
                 appLog.LogError("appDataMain 정보가 없습니다.");

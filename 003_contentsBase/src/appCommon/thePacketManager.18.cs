@@ -17,7 +17,7 @@ namespace appCommon
 
 			CPT_TEAM_UB_RS_TEAMINFO_MY pkBody = (CPT_TEAM_UB_RS_TEAMINFO_MY)packet;
 			
-			if( pkBody.m_eErrorCode != ERRORCODE_PACKET.INFO_SUCCESS )
+			if( pkBody.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS )
 			{
 				string sMessage = string.Empty;
 				sMessage = string.Format("Fail : {0}", pkBody.m_eErrorCode.ToString());
@@ -244,7 +244,7 @@ namespace appCommon
 
 
 			// 팀 정보 _ 내 팀 정보 상세 RS 
-			appDataTeamInfoMe kdataTeamInfoMe = (appDataTeamInfoMe)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject( (int)NET_DATA_TYPE.OT_TEAINFO_ME, 0 );
+			appDataTeamInfoMe kdataTeamInfoMe = (appDataTeamInfoMe)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject( (int)eTableData.eTable_TeamInfoMe, 0 );
 			if( kdataTeamInfoMe == null )
 			{
 				appLog.LogError("appDataTeamInfoMe 변수가 없습니다.");
@@ -315,7 +315,7 @@ namespace appCommon
 			}
 			
 			// 팀 정보 _ 내 팀 정보 상세 RS 
-			appDataTeamInfoMe kdataTeamInfoMe = (appDataTeamInfoMe)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject( (int)NET_DATA_TYPE.OT_TEAINFO_ME, 0 );
+			appDataTeamInfoMe kdataTeamInfoMe = (appDataTeamInfoMe)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject( (int)eTableData.eTable_TeamInfoMe, 0 );
 			if( kdataTeamInfoMe != null )
 			{
 				kdataTeamInfoMe.InitializeData(pkBody);
@@ -344,7 +344,7 @@ namespace appCommon
 			
 			CPT_TEAM_UB_RS_UNI_EM_CHANGE pkBody = (CPT_TEAM_UB_RS_UNI_EM_CHANGE)packet;
 
-			if( pkBody.m_eErrorCode != ERRORCODE_PACKET.INFO_SUCCESS )
+			if( pkBody.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS )
 			{
 				string sMessage = string.Empty;
 				switch( pkBody.m_eErrorCode )
@@ -355,7 +355,7 @@ namespace appCommon
 				
 				appLog.LogError("에러코드 : " + pkBody.m_eErrorCode);
 
-				appDataTeamInfoMe kErrTeamInfoMe = (appDataTeamInfoMe)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject( (int)NET_DATA_TYPE.OT_TEAINFO_ME, 0 );
+				appDataTeamInfoMe kErrTeamInfoMe = (appDataTeamInfoMe)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject( (int)eTableData.eTable_TeamInfoMe, 0 );
 				if( kErrTeamInfoMe == null )
 				{
 					appLog.LogError("appDataTeamInfoMe 변수가 없습니다.");
@@ -380,7 +380,7 @@ namespace appCommon
 			appLog.LogWarning("팀 유니폼 엠블렘 변경 정보 :: m_eErrorCode : " + pkBody.m_eErrorCode );
 			
 			// 팀 정보 _ 내 팀 정보 상세 RS 
-			appDataTeamInfoMe kdataTeamInfoMe = (appDataTeamInfoMe)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject( (int)NET_DATA_TYPE.OT_TEAINFO_ME, 0 );
+			appDataTeamInfoMe kdataTeamInfoMe = (appDataTeamInfoMe)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject( (int)eTableData.eTable_TeamInfoMe, 0 );
 			if( kdataTeamInfoMe == null )
 			{
 				appLog.LogError("appDataTeamInfoMe 변수가 없습니다.");
@@ -389,7 +389,7 @@ namespace appCommon
 			
 			// 팀정보 변경된 엠블럼으로 변경 
 			TeamInfoMe kTeamInfoMe = utilCommon.utilSingleTon<appMgr.appUIMgr>.Instance.GetUI(appMgr.eUIType.TeamInfoMe).GetComponent<TeamInfoMe>();
-			appDataTeamBasic kdataTeamBasic = (appDataTeamBasic)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject( (int)NET_DATA_TYPE.TEAM_BASIC, 0 );
+			appDataTeamBasic kdataTeamBasic = (appDataTeamBasic)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject( (int)eTableData.eTable_TeamBasic, 0 );
 			if( kdataTeamBasic == null )
 			{
 				appLog.LogError("appDataTeamBasic가 없을수 없습니다.");
@@ -453,7 +453,7 @@ namespace appCommon
 
 			CPT_TEAM_UB_RS_MANAGER_UPDATE pkBody = (CPT_TEAM_UB_RS_MANAGER_UPDATE)packet;
 
-			if( pkBody.m_eErrorCode != ERRORCODE_PACKET.INFO_SUCCESS )
+			if( pkBody.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS )
 			{
 				string sMessage = string.Empty;
 
@@ -474,7 +474,7 @@ namespace appCommon
 			appLog.Log("매니저가 변경 정보 :: m_strManagerName: " + pkBody.m_strManagerName + "   m_indexManagerImg : " + pkBody.m_indexManagerImg);
 			
 			// 팀 정보 _ 내 팀 정보 상세 RS 
-			appDataTeamInfoMe kdataTeamInfoMe = (appDataTeamInfoMe)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject( (int)NET_DATA_TYPE.OT_TEAINFO_ME, 0 );
+			appDataTeamInfoMe kdataTeamInfoMe = (appDataTeamInfoMe)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject( (int)eTableData.eTable_TeamInfoMe, 0 );
 			if( kdataTeamInfoMe == null )
 			{
 				appLog.LogError("appDataTeamInfoMe 변수가 없습니다.");

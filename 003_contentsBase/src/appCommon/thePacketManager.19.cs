@@ -37,7 +37,7 @@ namespace appCommon {
 			// the request fails.
 			utilSingleTon<appNetMgr>.Instance.OnHideNetworkLoading();
 
-			if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_NONE) {
+			if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS) {
 
 				appLog.LogError("packetRecv.m_eErrorCode : " + packetRecv.m_eErrorCode);
 				// On an error no info card is created. The failure only shows up in the log.
@@ -81,7 +81,7 @@ namespace appCommon {
 			// and failure.
 			UIDefineInfo.RemoveLoadingPage();
 			CPT_TRADE_MARKET_UB_RS_REGIST packetRecv = (CPT_TRADE_MARKET_UB_RS_REGIST)packet;
-			if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_NONE) {
+			if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS) {
 				string message = string.Empty;
 
 				switch (packetRecv.m_eErrorCode) {
@@ -225,7 +225,7 @@ namespace appCommon {
 			appLog.Log("ON_PT_TRADE_MARKET_UB_RS_REGIST_CANCEL 도착");
 			UIDefineInfo.RemoveLoadingPage();
 			CPT_TRADE_MARKET_UB_RS_REGIST_CANCEL packetRecv = (CPT_TRADE_MARKET_UB_RS_REGIST_CANCEL)packet;
-			if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_NONE) {
+			if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS) {
 				string message = string.Empty;
 
 				switch (packetRecv.m_eErrorCode) {
@@ -292,7 +292,7 @@ namespace appCommon {
 			CPT_TRADE_MARKET_UB_RS_LIST packetRecv = (CPT_TRADE_MARKET_UB_RS_LIST)packet;
 			// The switch only has a default case, so every list error shows the generic "Fail :
 			// <code>" popup.
-			if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_NONE) {
+			if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS) {
 
 				string message = string.Empty;
 

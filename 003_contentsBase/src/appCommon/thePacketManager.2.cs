@@ -21,7 +21,7 @@ namespace appCommon
         void RecvCashUse(CPT_CASH_UB_RS_USE_COMM packetRecv)
         {
             appLog.Log("CPT_CASH_UB_RS_USE_COMM 받음 : " + packetRecv.m_eErrorCode);
-            if (ERRORCODE_PACKET.ERRORCODE_OK != (ERRORCODE_PACKET)packetRecv.m_eErrorCode)
+            if (ERRORCODE_PACKET.ERRORCODE_SUCCESS != (ERRORCODE_PACKET)packetRecv.m_eErrorCode)
             {
                 // Loading is hidden only on the error path here. On success it is left to
                 // whichever screen handles the result.
@@ -123,7 +123,7 @@ namespace appCommon
                     GameObject SquadUI = utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.TeamLineUp);
                     if (SquadUI != null)
                     {
-                        appDataPlayer dataPlayer = (appDataPlayer)(utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)THK_DATA_TYPE.eDataType_MyPlayerInfo, 0));
+                        appDataPlayer dataPlayer = (appDataPlayer)(utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0));
                         if (dataPlayer == null)
                         {
                             appLog.LogError("appDataPlayer 정보 얻어오기 실패");
@@ -139,7 +139,7 @@ namespace appCommon
                             dataPlayer.DicPlayerInfo.Values.ToList()[j].m_stPlayerInfoBasic.m_byStamina = 100;
                             // When no main data is present, stamina is still filled but the
                             // last-update time keeps its old value.
-                            appDataMain timeData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)THK_DATA_TYPE.eDataType_MainData, 0);
+                            appDataMain timeData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
                             if (timeData != null)
                             {
                                 dataPlayer.DicPlayerInfo.Values.ToList()[j].m_stPlayerInfoBasic.m_stStaminaLastUpdateTime = timeData.GetServerMinidate();
@@ -163,7 +163,7 @@ namespace appCommon
                             for (int j = 0; j < utilSingleTon<TrainingMgr>.Instance.m_listPlayers.Count; ++j)
                             {
                                 utilSingleTon<TrainingMgr>.Instance.m_listPlayers[j].m_stPlayerInfoBasic.m_byStamina = 100;
-                                appDataMain timeData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)THK_DATA_TYPE.eDataType_MainData, 0);
+                                appDataMain timeData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
                                 if (timeData != null)
                                 {
                                     utilSingleTon<TrainingMgr>.Instance.m_listPlayers[j].m_stPlayerInfoBasic.m_stStaminaLastUpdateTime = timeData.GetServerMinidate();
@@ -277,7 +277,7 @@ namespace appCommon
 
             // Returns before the trade data is overwritten, so an error keeps the previous market
             // list.
-            if (ERRORCODE_PACKET.ERRORCODE_OK != pt.m_eErrorCode)
+            if (ERRORCODE_PACKET.ERRORCODE_SUCCESS != pt.m_eErrorCode)
             {
                 utilSingleTon<appNetMgr>.Instance.OnHideNetworkLoading();
                 // 에러
@@ -324,7 +324,7 @@ namespace appCommon
 			CPT_FA_UB_RS_PLAYER_INFO pt = (CPT_FA_UB_RS_PLAYER_INFO)packet;
             appLog.LogError(pt.m_eErrorCode);
 
-            if (ERRORCODE_PACKET.ERRORCODE_OK != pt.m_eErrorCode)
+            if (ERRORCODE_PACKET.ERRORCODE_SUCCESS != pt.m_eErrorCode)
             {
                 // 에러
                 utilSingleTon<appUIMgr>.Instance.AttachPopupUI(
@@ -365,7 +365,7 @@ namespace appCommon
             appLog.LogError(pt.m_eErrorCode);
 
             // Both sides are cast to int so the check compares the raw code values.
-            if ((int)ERRORCODE_PACKET.ERRORCODE_OK != (int)pt.m_eErrorCode)
+            if ((int)ERRORCODE_PACKET.ERRORCODE_SUCCESS != (int)pt.m_eErrorCode)
             {
                 string strMessage = string.Empty;
                 switch (pt.m_eErrorCode)
@@ -478,7 +478,7 @@ namespace appCommon
             UIDefineInfo.RemoveLoadingPage();
             CPT_FRIEND_UB_RS_LIST pt = (CPT_FRIEND_UB_RS_LIST)packet;
 
-            if (ERRORCODE_PACKET.ERRORCODE_OK != pt.m_eErrorCode)
+            if (ERRORCODE_PACKET.ERRORCODE_SUCCESS != pt.m_eErrorCode)
             {
                 // 에러
                 string strMessage = string.Empty;
@@ -515,7 +515,7 @@ namespace appCommon
                 }
             }
 
-            appDataCoach pData = (appDataCoach)(utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((ushort)THK_DATA_TYPE.eDataType_CoachFriend, 0));
+            appDataCoach pData = (appDataCoach)(utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Coach, 0));
             if (pData == null)
             {
                 appLog.LogError("appDataNextMatch 정보가 없습니다.");
@@ -547,7 +547,7 @@ namespace appCommon
             UIDefineInfo.RemoveLoadingPage();
             CPT_FRIEND_UB_RS_CANCEL pt = (CPT_FRIEND_UB_RS_CANCEL)packet;
 
-            if (ERRORCODE_PACKET.ERRORCODE_OK != pt.m_eErrorCode)
+            if (ERRORCODE_PACKET.ERRORCODE_SUCCESS != pt.m_eErrorCode)
             {
                 // 에러
                 string strMessage = string.Empty;

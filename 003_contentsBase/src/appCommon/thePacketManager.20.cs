@@ -157,7 +157,7 @@ namespace appCommon
                     "   m_indexEmblem : " + info.m_indexEmblem +
                     "   m_n64BettingMoney : " + info.m_n64BettingMoney);
             }
-            appDataTransferMarket dataTMarket = (appDataTransferMarket)theManagerThirdParty.Instance.DataHouse.GetObject((int)TTYPE.db_transfer_market, 0);
+            appDataTransferMarket dataTMarket = (appDataTransferMarket)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_TransferMarket, 0);
             if (dataTMarket == null)
             {
                 appLog.LogError("appDataTransferMarket 정보가 없습니다.");
@@ -168,7 +168,7 @@ namespace appCommon
 
             dataTMarket.InitializeData(packetRecv);
 
-            appDataTeamBasic dataTeamBasic = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject((int)TTYPE.ePlayerDB_Team_Basic, 0);
+            appDataTeamBasic dataTeamBasic = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0);
 
             if (dataTeamBasic == null)
             {
@@ -228,7 +228,7 @@ namespace appCommon
                     pData.pTradeMarketPlayerList.m_n64BettingMoney = dataTMarket.m_listTradeBettingTeam[0].m_n64BettingMoney;
                 }
 
-                appDataMain dataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)TTYPE.ePlayerDB_Main, 0);
+                appDataMain dataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
                 if (dataMain == null)
                 {
                     appLog.LogError("appDataMain 정보가 없습니다.");
@@ -310,7 +310,7 @@ namespace appCommon
                     "   m_stPosition(Best3) : " + UIDefineInfo.ConvertBest3PositionToString(UIDefineInfo.PositionType.NONE, info.m_stPosition));
             }
 
-            appDataTransferMarket dataTMarket = (appDataTransferMarket)theManagerThirdParty.Instance.DataHouse.GetObject((int)TTYPE.db_transfer_market, 0);
+            appDataTransferMarket dataTMarket = (appDataTransferMarket)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_TransferMarket, 0);
             if (dataTMarket == null)
             {
                 appLog.LogError("appDataTransferMarket 정보가 없습니다.");
@@ -368,7 +368,7 @@ namespace appCommon
             }
             appLog.LogWarning("이적시장 관심등록 :: m_eErrorCode : " + packetRecv.m_eErrorCode);
 
-            appDataTransferMarket dataTMarket = (appDataTransferMarket)theManagerThirdParty.Instance.DataHouse.GetObject((int)TTYPE.db_transfer_market, 0);
+            appDataTransferMarket dataTMarket = (appDataTransferMarket)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_TransferMarket, 0);
             if (dataTMarket == null)
             {
                 appLog.LogError("appDataTransferMarket 정보가 없습니다.");
@@ -429,7 +429,7 @@ namespace appCommon
                     "   m_stPosition(Best3) : " + UIDefineInfo.ConvertBest3PositionToString(UIDefineInfo.PositionType.NONE, info.m_stPosition));
             }
 
-            appDataTransferMarket dataTMarket = (appDataTransferMarket)theManagerThirdParty.Instance.DataHouse.GetObject((int)TTYPE.db_transfer_market, 0);
+            appDataTransferMarket dataTMarket = (appDataTransferMarket)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_TransferMarket, 0);
             if (dataTMarket == null)
             {
                 appLog.LogError("appDataTransferMarket 정보가 없습니다.");
@@ -494,14 +494,14 @@ namespace appCommon
                     "   m_n64BettingMoney : " + info.m_n64BettingMoney);
             }
 
-            appDataMain dataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)TTYPE.ePlayerDB_Main, 0);
+            appDataMain dataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
             if (dataMain == null)
             {
                 appLog.LogError("appDataMain 정보가 없습니다.");
                 return;
             }
 
-            appDataTransferMarket dataTMarket = (appDataTransferMarket)theManagerThirdParty.Instance.DataHouse.GetObject((int)TTYPE.db_transfer_market, 0);
+            appDataTransferMarket dataTMarket = (appDataTransferMarket)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_TransferMarket, 0);
             if (dataTMarket == null)
             {
                 appLog.LogError("appDataTransferMarket 정보가 없습니다.");
@@ -577,7 +577,7 @@ namespace appCommon
             }
             appLog.LogWarning("이적시장 관심등록 :: m_eErrorCode : " + packetRecv.m_eErrorCode);
 
-            appDataTransferMarket dataTMarket = (appDataTransferMarket)theManagerThirdParty.Instance.DataHouse.GetObject((int)TTYPE.db_transfer_market, 0);
+            appDataTransferMarket dataTMarket = (appDataTransferMarket)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_TransferMarket, 0);
             if (dataTMarket == null)
             {
                 appLog.LogError("appDataTransferMarket 정보가 없습니다.");

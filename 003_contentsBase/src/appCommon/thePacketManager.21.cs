@@ -139,7 +139,7 @@ namespace appCommon
 
                 // Coach data is looked up under COACH with key 0, the same lookup pattern used for
                 // TEAM, INVEN and MAIN below.
-                appDataCoach coachDataPtr = (appDataCoach)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((ushort)netCommon.theDataTag.COACH, 0);
+                appDataCoach coachDataPtr = (appDataCoach)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Coach, 0);
 
                 if(coachDataPtr == null)
                 {
@@ -269,7 +269,7 @@ namespace appCommon
 
             // Team data is read here only for the log line below. The cast is unchecked, so a
             // missing TEAM object would fail here.
-            netCommon.DataObject teamBasicDataPtr = netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((ushort)netCommon.theDataTag.TEAM, 0);
+            utilDataHouse.IObject teamBasicDataPtr = netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0);
             appDataTeamBasic tbDataPtr = (appDataTeamBasic)teamBasicDataPtr;
 
             appLog.Log("m_nTeamLevelExp : " + tbDataPtr.m_stTeamBasic.m_nTeamLevelExp + ", m_byTeamLevel : " + tbDataPtr.m_stTeamBasic.m_byTeamLevel);
@@ -334,7 +334,7 @@ namespace appCommon
 
             if (itemIndex.Count > 0)
             {
-                appDataInven pdInven = (appDataInven)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((ushort)netCommon.theDataTag.INVEN, 0);
+                appDataInven pdInven = (appDataInven)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Inven, 0);
                 if (pdInven == null)
                 {
                     appLog.LogError("appDataInven 없을수 없습니다.");
@@ -400,7 +400,7 @@ namespace appCommon
                                     // m_byInjuryDay days; for example, 3 days after day 10 gives
                                     // day 13.
                                     TrainingMgr.Instance.m_listPlayers[j].m_indexProtoInjury = info.m_indexInjury;
-                                    appDataMain dataMain = (appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((ushort)netCommon.theDataTag.MAIN, 0);
+                                    appDataMain dataMain = (appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 
                                     TrainingMgr.Instance.m_listPlayers[j].m_stInjuryEndDate = contentsBase.T_MINIDATETIME.DateAdd(dataMain.GetServerMinidate(),(int)info.m_byInjuryDay, 0, 0, 0, 0);
                                 }

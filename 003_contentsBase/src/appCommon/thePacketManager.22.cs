@@ -319,7 +319,7 @@ namespace appCommon
             }
             else
             {
-                TryoutUIRenewal csTrialUI = trialUI.GetComponentInChildren<TryoutUIRenewal>();
+                TrialUI csTrialUI = trialUI.GetComponentInChildren<TrialUI>();
                 utilSingleTon<appDataMgr>.Instance.m_pTradeData.m_bCreate = true;
 
                 // The cost is read from the ad item selected in the client UI, not from the
@@ -361,7 +361,7 @@ namespace appCommon
                 utilSingleTon<appSoundMgr>.Instance.OnEffect(E_EffectSoundType.Money, -1f);
                 // The page refreshes only after the balances change, so the labels show the new
                 // amounts.
-                csTrialUI.RefreshPage(TryoutUIRenewal.eTryoutPage.TryoutPlayers);
+                csTrialUI.RefreshPage(TrialUI.eTrialPage.TryoutPlayers);
                 //파워업이 오픈시
                 if (null != utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.Coach))
                 {
@@ -420,7 +420,7 @@ namespace appCommon
             if (utilSingleTon<appDataMgr>.Instance.m_pTradeData.m_bRefresh)
             {
                 GameObject trialUI = utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.TradeTrial);
-                TryoutUIRenewal csTrialUI = trialUI.GetComponentInChildren<TryoutUIRenewal>();
+                TrialUI csTrialUI = trialUI.GetComponentInChildren<TrialUI>();
                 appLog.Log(csTrialUI.m_ePage);
                 csTrialUI.OnPageChange(csTrialUI.m_ePage);
                 csTrialUI.UpdateUIADTimer();
@@ -502,14 +502,14 @@ namespace appCommon
                     // plays if either lookup fails and the method returns.
                     csTutoringUI.TutoringAniStart();
 
-                    appDataLogin teamLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eDataType.Login, 0);
+                    appDataLogin teamLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
                     if (null == teamLogin)
                     {
                         appLog.LogError("appDataLogin 로그인서버 정보 얻어오기 실패");
                         return;
                     }
 
-                    appDataTeamBasic teamBasic = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eDataType.TeamBasic, 0);
+                    appDataTeamBasic teamBasic = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0);
                     if (null == teamBasic)
                     {
                         appLog.LogError("appDataTeamBasic 얻어오기 실패");
@@ -614,7 +614,7 @@ namespace appCommon
 
             #region 서버에서 받은정보 추가한다
 
-            appDataPlayer playerData = (appDataPlayer)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eDataType.TeamSelectedPlayer, 0);
+            appDataPlayer playerData = (appDataPlayer)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
             if (null == playerData)
             {
                 appLog.LogError("선수 정보 얻어오기 실패");

@@ -16,7 +16,7 @@ namespace appCommon
       utilCommon.theManagerLogger.Instance.Write(utilCommon.eLogType.INFO, "CPT_WORLDCUP_UB_RS_BASEINFO 도착 \n");
 
       appLog.Log(string.Format("ErrorCode : {0}", castPacket.m_eErrorCode));
-      if (castPacket.m_eErrorCode == ERRORCODE_PACKET.ERRORCODE_PACKET_Normal)
+      if (castPacket.m_eErrorCode == ERRORCODE_PACKET.ERRORCODE_SUCCESS)
       {
         WncMgr.Instance.m_wHostNation = castPacket.m_indexNationHost;
         WncMgr.Instance.m_lserialGames = castPacket.m_serialGames;
@@ -165,7 +165,7 @@ namespace appCommon
       CPT_WORLDCUP_UB_RS_BASEINFO_EXTEND castPacket = (CPT_WORLDCUP_UB_RS_BASEINFO_EXTEND)packet;
       utilCommon.theManagerLogger.Instance.Write(utilCommon.eLogType.INFO, "CPT_WORLDCUP_UB_RS_BASEINFO_EXTEND 도착 \n");
 
-      if (castPacket.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_PACKET_Normal)
+      if (castPacket.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
       {
         appLog.Log("ErrorCode : " + castPacket.m_eErrorCode);
 
@@ -182,7 +182,7 @@ namespace appCommon
         return;
       }
       appDataTeamBasic pTeamData =
-  (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject(DATAHOUSE_TYPE.STANDBY_TEAM_INFO, 0);
+  (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0);
       // Without standby team data the rank lookup cannot match a nation, so the reply is dropped
       // silently.
       if (pTeamData == null)
@@ -212,7 +212,7 @@ namespace appCommon
       utilCommon.theManagerLogger.Instance.Write(utilCommon.eLogType.INFO, "CPT_WORLDCUP_UB_RS_COACH_BETTING_NATIONS_INFO 도착 \n");
 
       appLog.Log("ErrorCode : " + castPacket.m_eErrorCode);
-      if (castPacket.m_eErrorCode == ERRORCODE_PACKET.ERRORCODE_PACKET_Normal)
+      if (castPacket.m_eErrorCode == ERRORCODE_PACKET.ERRORCODE_SUCCESS)
       {
         appLog.Log(string.Format("감독 지원 정보 내가 입찰한 국가 : {0} {1} 금액 : {2}", UIDefineInfo.GetStringLocalizing(UIDefineInfo.GetNationFullEnglishName(castPacket.m_indexNationMyBetting)), castPacket.m_indexNationMyBetting, castPacket.m_64FundMyBetting));
         //  저장
@@ -353,7 +353,7 @@ namespace appCommon
 
       //  내 추천 국가인지 확인
       appDataTeamBasic pTeamData = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject(
-      DATAHOUSE_TYPE.STANDBY_TEAM_INFO, 0);
+      (int)eTableData.eTable_TeamBasic, 0);
 
       // Assumes standby team data is present; a null here throws.
       if (pTeamData.m_stTeamBasic.m_indexNation == pWncNationInfo.m_wNation)
@@ -378,7 +378,7 @@ namespace appCommon
       utilCommon.theManagerLogger.Instance.Write(utilCommon.eLogType.INFO, "CPT_WORLDCUP_UB_RS_COACH_BETTING_NATION_INFO 도착 \n");
 
       appLog.Log("ErrorCode : " + castPacket.m_eErrorCode);
-      if (castPacket.m_eErrorCode == ERRORCODE_PACKET.ERRORCODE_PACKET_Normal)
+      if (castPacket.m_eErrorCode == ERRORCODE_PACKET.ERRORCODE_SUCCESS)
       {
       }
     }
@@ -391,7 +391,7 @@ namespace appCommon
       utilCommon.theManagerLogger.Instance.Write(utilCommon.eLogType.INFO, "CPT_WORLDCUP_UB_RS_COACH_BETTING 도착 \n");
 
       appLog.Log("ErrorCode : " + castPacket.m_eErrorCode);
-      if (castPacket.m_eErrorCode == ERRORCODE_PACKET.ERRORCODE_PACKET_Normal)
+      if (castPacket.m_eErrorCode == ERRORCODE_PACKET.ERRORCODE_SUCCESS)
       {
         if (WncMgr.Instance.m_mpAllNationInfo.ContainsKey(WncMgr.Instance.m_pCurWncApplyCoachNationIdx))
         {
@@ -499,9 +499,9 @@ namespace appCommon
       utilCommon.theManagerLogger.Instance.Write(utilCommon.eLogType.INFO, "CPT_WORLDCUP_UB_RS_SQUAD 도착 \n");
 
       appLog.Log(string.Format("ErrorCode : {0}", castPacket.m_eErrorCode));
-      if (castPacket.m_eErrorCode == ERRORCODE_PACKET.ERRORCODE_PACKET_Normal)
+      if (castPacket.m_eErrorCode == ERRORCODE_PACKET.ERRORCODE_SUCCESS)
       {
-        appDataPlayer dataPlayer = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject(DATAHOUSE_TYPE.PLAYER, 0);
+        appDataPlayer dataPlayer = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
 
         if (null == dataPlayer)
         {
@@ -524,7 +524,7 @@ namespace appCommon
         // during base info.
         if (castPacket.m_byTotalPacketCount == castPacket.m_byPacketNum)
         {
-          appDataLogin pLoginData = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject(DATAHOUSE_TYPE.LOGIN, 0);
+          appDataLogin pLoginData = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
 
           CPT_TEAM_UB_RQ_TACTICS_LOAD pRQPacket = new CPT_TEAM_UB_RQ_TACTICS_LOAD();
           pRQPacket.m_keyRoute = pLoginData.m_serialUser;

@@ -14,7 +14,7 @@ namespace appCommon
 		{
 			appLog.LogError("Recv CPT_MATCH_UE_RS_BROAD_INFO");
 			CPT_MATCH_UE_RS_BROAD_INFO kPacket = (CPT_MATCH_UE_RS_BROAD_INFO)packet;
-			if (ERRORCODE_PACKET.ERROR_SUCCESS != kPacket.m_eErrorCode)
+			if (ERRORCODE_PACKET.ERRORCODE_SUCCESS != kPacket.m_eErrorCode)
 			{
 				appLog.LogError(kPacket.m_eErrorCode);
 
@@ -72,7 +72,7 @@ namespace appCommon
 				UnityEngine.Object.Destroy(confirmPopup);
 			}
 
-			if (ERRORCODE_PACKET.ERROR_SUCCESS != kPacket.m_eErrorCode)
+			if (ERRORCODE_PACKET.ERRORCODE_SUCCESS != kPacket.m_eErrorCode)
 			{
 				utilSingleTon<appMgr.appUIMgr>.Instance.AttachPopupUI(null, string.Empty, "$KeyString:UI_TEXT_pop_31", GameObject.Find("sc_MatchUI"), "OnGoToMainRobby", null);
 			}
@@ -166,7 +166,7 @@ namespace appCommon
                 // 재 접속하지 않고 메인 정보를 요청한다.
                 CPT_MAIN_UB_RQ_MAIN packet = new CPT_MAIN_UB_RQ_MAIN();
                 packet.m_keyRoute = dataLogin.m_serialUser;
-                packet.m_eLanguageCode = appCommon.appConfig.GetLaguageTType();
+                packet.m_eLanguageCode = global::appConfig.GetLaguageTType();
                 utilSingleTon<theAppMain>.Instance.m_client.Send2Server(packet, SERVER_TYPE.SERVER_Lobby, 0);
                 // Raised once per request actually sent.
                 sta_iFailCount++;

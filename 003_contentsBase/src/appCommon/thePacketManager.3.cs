@@ -16,7 +16,7 @@ namespace appCommon
 
             // On failure the loading page is removed and the handler stops, so the search data and
             // the pending-request counter are left unchanged.
-            if (cpt_friend_ub_rs_search.m_eErrorCode != ERRORCODE_PACKET.SUCCESS)
+            if (cpt_friend_ub_rs_search.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
             {
                 UIDefineInfo.RemoveLoadingPage();
 
@@ -134,7 +134,7 @@ namespace appCommon
 
             // Several error codes share a localized message. Codes with no case of their own show
             // "Fail :" followed by the enum name.
-            if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.SUCCESS)
+            if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
             {
                 string strErrMsg = string.Empty;
                 switch (packetRecv.m_eErrorCode)
@@ -254,7 +254,7 @@ namespace appCommon
             CPT_FRIEND_UB_RS_OFFER_CALCEL packetRecv = (CPT_FRIEND_UB_RS_OFFER_CALCEL)packet;
 
 
-            if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.SUCCESS)
+            if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
             {
                 string strErrMsg = string.Empty;
                 switch (packetRecv.m_eErrorCode)
@@ -290,7 +290,7 @@ namespace appCommon
 
             CPT_FRIEND_UB_RS_ACCEPT packetRecv = (CPT_FRIEND_UB_RS_ACCEPT)packet;
 
-            if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.SUCCESS)
+            if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
             {
                 string strErrMsg = string.Empty;
                 switch (packetRecv.m_eErrorCode)
@@ -387,7 +387,7 @@ namespace appCommon
 
             CPT_FRIEND_UB_RS_SNS_FRIEND packetRecv = (CPT_FRIEND_UB_RS_SNS_FRIEND)packet;
 
-            if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.SUCCESS)
+            if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
             {
                 string strErrMsg = string.Empty;
                 switch (packetRecv.m_eErrorCode)
@@ -480,7 +480,7 @@ namespace appCommon
 
             CPT_RECOMMAND_UB_RS_MYINFO cpt_recommand_ub_rs_myinfo = (CPT_RECOMMAND_UB_RS_MYINFO)packet;
 
-            if (cpt_recommand_ub_rs_myinfo.m_eErrorCode != ERRORCODE_PACKET.SUCCESS)
+            if (cpt_recommand_ub_rs_myinfo.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
             {
                 appLog.Log("packetRecv.m_eErrorCode");
 

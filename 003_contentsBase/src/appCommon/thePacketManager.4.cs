@@ -18,7 +18,7 @@ namespace appCommon
 			CPT_RECOMMAND_UB_RS_RECOMMAND packetRecv = (CPT_RECOMMAND_UB_RS_RECOMMAND) packet;
 			// Each known referral error maps to a localized key; both "already reward" and
 			// "already input code" show the same message. Any other code shows its raw name.
-			if (ERRORCODE_PACKET.ERRORCODE_NONE != packetRecv.m_eErrorCode)
+			if (ERRORCODE_PACKET.ERRORCODE_SUCCESS != packetRecv.m_eErrorCode)
 			{
 				string strError = string.Empty;
 				
@@ -67,7 +67,7 @@ namespace appCommon
 
             // This runs on both the success and error paths, so the lobby is asked about new post
             // after every referral reply.
-            appDataLogin infoLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject(appDataID.PlayerLogin, 0);
+            appDataLogin infoLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
 			if(infoLogin == null)	
 			{
 				appLog.LogError("infoLogin 없으면 안됩니다.");
@@ -93,12 +93,12 @@ namespace appCommon
 			appMgr.appNetMgr.Instance.OnHideNetworkLoading();
 			
 			CPT_FRIEND_UB_RS_INVITE_FACEBOOK packetRecv = (CPT_FRIEND_UB_RS_INVITE_FACEBOOK)packet;
-			if (ERRORCODE_PACKET.ERRORCODE_NONE == packetRecv.m_eErrorCode)
+			if (ERRORCODE_PACKET.ERRORCODE_SUCCESS == packetRecv.m_eErrorCode)
 			{
 				appLog.Log(packetRecv.m_keyRoute);
 				appLog.Log("packetRecv.m_totalInvitedCount : " + packetRecv.m_totalInvitedCount);
 				
-				appDataCoach infoCoach = (appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject(appDataID.Coach, 0);
+				appDataCoach infoCoach = (appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Coach, 0);
 				if(infoCoach == null)	
 				{
 					appLog.LogError("appDataNextMatch 없으면 안됩니다.");
@@ -189,7 +189,7 @@ namespace appCommon
 			CPT_SPONSOR_UB_RS_MISSION_ADD packetRecv = (CPT_SPONSOR_UB_RS_MISSION_ADD)packet;
 			appLog.Log("ErrorCode : " + packetRecv.m_eErrorCode);
 			
-			if(ERRORCODE_PACKET.ERRORCODE_NONE == packetRecv.m_eErrorCode)
+			if(ERRORCODE_PACKET.ERRORCODE_SUCCESS == packetRecv.m_eErrorCode)
 			{
 				appLog.Log("ON_PT_SPONSOR_UB_RS_MISSION_ADD 보상 받음");
 			}
@@ -223,23 +223,23 @@ namespace appCommon
 			switch ( (ACCEPTOR_CONNECTOR_TYPE)packetRecv.m_byAcceptorConnectorType )
 			{
 			case ACCEPTOR_CONNECTOR_TYPE.ACCEPTOR_Login_From_User:
-					app_DataServer = (IDataServerInfo)theManagerThirdParty.Instance.DataHouse.GetObject(appDataID.ServerInfo, 1);
+					app_DataServer = (IDataServerInfo)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_ServerInfo, 1);
 				break;
                 case ACCEPTOR_CONNECTOR_TYPE.ACCEPTOR_Session_From_User:                
                     {
-                        appDataLogin infoLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject(appDataID.PlayerLogin, 0);
+                        appDataLogin infoLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
 						if(infoLogin != null)
 						{
 							// Session server records are keyed by MAKE64 of the connector type and
 							// the session server id taken from the login data. If there is no
 							// login data, app_DataServer stays null.
-							app_DataServer = (IDataServerInfo)theManagerThirdParty.Instance.DataHouse.GetObject(appDataID.ServerInfo, utilMacro.MAKE64((uint)ACCEPTOR_CONNECTOR_TYPE.ACCEPTOR_Session_From_User, infoLogin.m_usSessionServerId));
+							app_DataServer = (IDataServerInfo)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_ServerInfo, utilMacro.MAKE64((int)SERVER_TYPE.SERVER_Session, infoLogin.m_usSessionServerId));
 						} 
                 	}
                     break;
                 case ACCEPTOR_CONNECTOR_TYPE.ACCEPTOR_Lobby_From_Session:
                     {
-                        app_DataServer = (IDataServerInfo)theManagerThirdParty.Instance.DataHouse.GetObject(appDataID.ServerInfo, 2);
+                        app_DataServer = (IDataServerInfo)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_ServerInfo, 2);
                     }
                     break;
                 // Match-engine hellos set no server info, so app_DataServer is still null when
@@ -266,7 +266,7 @@ namespace appCommon
 			
 			CPT_INTERVIEW_UB_RS_HISTORY_LOAD packetRecv = (CPT_INTERVIEW_UB_RS_HISTORY_LOAD)packet;
 			
-			if (ERRORCODE_PACKET.ERRORCODE_NONE != packetRecv.m_eErrorCode)
+			if (ERRORCODE_PACKET.ERRORCODE_SUCCESS != packetRecv.m_eErrorCode)
 			{
 				string strError = string.Empty;
 				switch(packetRecv.m_eErrorCode)
@@ -291,7 +291,7 @@ namespace appCommon
 			}
 
 
-			appDataInterview infoInterview = (appDataInterview)theManagerThirdParty.Instance.DataHouse.GetObject(appDataID.Interview, 0);
+			appDataInterview infoInterview = (appDataInterview)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Interview, 0);
 			if(infoInterview == null)
 			{
 				appLog.LogError("appDataInterview 없으면 안됩니다.");
@@ -306,7 +306,7 @@ namespace appCommon
 			// Interview UI가 없을 경우 Interview 팝업을 띄워준다.
 			if (null == objInterview)
 			{
-				appDataPlayer infoDataPlayer = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject(appDataID.Player, 0);
+				appDataPlayer infoDataPlayer = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
 				if(infoDataPlayer == null)	
 				{
 					appLog.LogError("선수 정보 가져오기 실패");
@@ -333,7 +333,7 @@ namespace appCommon
 			
 			CPT_INTERVIEW_UB_RS_HISTORY_SAVE packetRecv = (CPT_INTERVIEW_UB_RS_HISTORY_SAVE)packet;
 
-			if (ERRORCODE_PACKET.ERRORCODE_NONE != packetRecv.m_eErrorCode)
+			if (ERRORCODE_PACKET.ERRORCODE_SUCCESS != packetRecv.m_eErrorCode)
 			{
 				string strError = string.Empty;
 				switch(packetRecv.m_eErrorCode)
@@ -352,7 +352,7 @@ namespace appCommon
 
 			appLog.LogWarning("인터뷰 저장 :: m_byIsSave : " + packetRecv.m_byIsSave + "   m_dateInterview : " + packetRecv.m_dateInterview.AsString() + "   m_indexInterview : " + packetRecv.m_indexInterview + "   m_keyRoute : " + packetRecv.m_keyRoute + "   m_serialPlayer : " + packetRecv.m_serialPlayer + "   m_serialTeam : " + packetRecv.m_serialTeam);
 
-			appDataInterview infoInterview = (appDataInterview)theManagerThirdParty.Instance.DataHouse.GetObject(appDataID.Interview, 0);
+			appDataInterview infoInterview = (appDataInterview)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Interview, 0);
 			foreach (InterviewItemData _item in infoInterview.m_listInterviewItemData)
 			{
 				appLog.LogError("데이터");
@@ -378,7 +378,7 @@ namespace appCommon
 			
 			CPT_INTERVIEW_UB_RS_INTERVIEW packetRecv = (CPT_INTERVIEW_UB_RS_INTERVIEW)packet;
 			
-			if (ERRORCODE_PACKET.ERRORCODE_NONE != packetRecv.m_eErrorCode)
+			if (ERRORCODE_PACKET.ERRORCODE_SUCCESS != packetRecv.m_eErrorCode)
 			{
 				string strError = string.Empty;
 				switch(packetRecv.m_eErrorCode)
@@ -402,7 +402,7 @@ namespace appCommon
                GooglePlayGameUtil.Instance.SubmitEvent(1516, 1);
            }
 			
-			appDataInterview infoInterview = (appDataInterview)theManagerThirdParty.Instance.DataHouse.GetObject(appDataID.Interview, 0);
+			appDataInterview infoInterview = (appDataInterview)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Interview, 0);
 			if(infoInterview == null)
 			{
 				appLog.LogError("appDataInterview 없으면 안됩니다.");
@@ -456,7 +456,7 @@ namespace appCommon
 				return;
 			}
 			
-			if (ERRORCODE_PACKET.ERRORCODE_NONE != packetRecv.m_eErrorCode)
+			if (ERRORCODE_PACKET.ERRORCODE_SUCCESS != packetRecv.m_eErrorCode)
 			{
 				string strError = string.Empty;
 				switch(packetRecv.m_eErrorCode)
@@ -476,7 +476,7 @@ namespace appCommon
 			appLog.LogWarning("서버 답변정보 내용 :: m_nRewardCost : " + packetRecv.m_nRewardCost + "   m_stAnswered : " + packetRecv.m_stAnswered + "   m_xmlReward : " + packetRecv.m_xmlReward + "   m_keyRoute : " + packetRecv.m_keyRoute + "   m_serialPlayer : " + packetRecv.m_serialPlayer + "   m_serialTeam : " + packetRecv.m_serialTeam);
 			appLog.LogWarning("T_stInterview_History 정보 m_byAnswerNumber :: " + packetRecv.m_stAnswered.m_byAnswerNumber + "   m_byIsSave : " + packetRecv.m_stAnswered.m_byIsSave + "   m_dateInterview : " + packetRecv.m_stAnswered.m_dateInterview.AsString() + "   m_indexInterview : " + packetRecv.m_stAnswered.m_indexInterview + "   m_n64Param01 : " + packetRecv.m_stAnswered.m_n64Param01 + "   m_n64Param02 : " + packetRecv.m_stAnswered.m_n64Param02);
 
-			appDataInterview infoInterview = (appDataInterview)theManagerThirdParty.Instance.DataHouse.GetObject(appDataID.Interview, 0);
+			appDataInterview infoInterview = (appDataInterview)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Interview, 0);
 			if (infoInterview == null)
 			{
 				appLog.LogError("appDataInterview 없으면 안됩니다.");

@@ -34,7 +34,7 @@ namespace appCommon
             else
             {
                 appLog.Log("패킷 : " + Convert.ToString(kPacket.m_byPacketNum) + "/" + Convert.ToString(kPacket.m_byTotalPacketCount) + "  우편 개수 : " + kPacket.m_vecPostInfo.Length());
-                appDataInven pInvenData = (appDataInven)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)netCommon.MEM_GROUP.GROUP_INVEN, 0);
+                appDataInven pInvenData = (appDataInven)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Inven, 0);
 
                 // Packet 1 of a page sequence starts a new list, so the cached mail is cleared
                 // only then; later packets append to it.
@@ -94,7 +94,7 @@ namespace appCommon
 
             appLog.LogWarning("우편 받기 :: m_vecSuccessPost.Length : " + kPacket.m_vecSuccessPost.Length());
 
-			appDataInven pInvenData = (appDataInven)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)netCommon.MEM_GROUP.GROUP_INVEN, 0);
+			appDataInven pInvenData = (appDataInven)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Inven, 0);
 
 			if (kPacket.m_eErrorCode != 0)
 			{
@@ -148,7 +148,7 @@ namespace appCommon
             int nShopGoodIndex = 0;
             string sPackageText = string.Empty;
 
-			appDataTeamBasic pTeamBasicData = (appDataTeamBasic)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)netCommon.MEM_GROUP.GROUP_TEAM_BASIC, 0);
+			appDataTeamBasic pTeamBasicData = (appDataTeamBasic)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0);
             if (pTeamBasicData == null)
             {
 				appLog.LogError("appDataTeamBasic 정보가 없습니다");
@@ -261,7 +261,7 @@ namespace appCommon
                                                     );
 
                                                 byte prtInfnex = (byte)hdShopGoodsData.m_nParam2;
-                                                pInvenData.BuyMyItemDataType((int)hdItemData.GetIndex(), (int)hdItemData.GetIndex(), prtInfnex);                                                
+                                                pInvenData.BuyMyItemDataType((int)hdItemData.GetIndex(), hdItemData.GetIndex(), prtInfnex);                                                
                                             }                                                                                        
                                         }
                                     }
@@ -382,15 +382,15 @@ namespace appCommon
                                 // using the cached mail, so m_nCash here is whatever the allocator
                                 // sets; when it is zero the amount is parsed from the display text
                                 // with commas removed, for example "2,000" gives 2000.
-                                CMailDataCash temp = (CMailDataCash)CMailData.Allocator(pInvenData.listMailData[j].GetPostRewardType());
+                                CMailDataCash tempCash = (CMailDataCash)CMailData.Allocator(pInvenData.listMailData[j].GetPostRewardType());
 
-                                if (temp.m_nCash != 0)
+                                if (tempCash.m_nCash != 0)
                                 {
-                                    nTotalCash += temp.m_nCash;
+                                    nTotalCash += tempCash.m_nCash;
 
                                     if (dicCash.ContainsKey(j) == false)
                                     {
-                                        dicCash.Add(j, temp.m_nCash);
+                                        dicCash.Add(j, tempCash.m_nCash);
                                     }
                                 }
                                 else
@@ -414,15 +414,15 @@ namespace appCommon
                                 // Same pattern as cash: the freshly allocated object's fund is
                                 // used when nonzero, otherwise the display text is parsed after
                                 // stripping commas.
-                                CMailDataMoney temp = (CMailDataMoney)CMailData.Allocator(pInvenData.listMailData[j].GetPostRewardType());
+                                CMailDataMoney tempMoney = (CMailDataMoney)CMailData.Allocator(pInvenData.listMailData[j].GetPostRewardType());
 
-                                if (temp.m_n64Fund != 0)
+                                if (tempMoney.m_n64Fund != 0)
                                 {
-                                    nTotalGold += temp.m_n64Fund;
+                                    nTotalGold += tempMoney.m_n64Fund;
 
                                     if (dicGold.ContainsKey(j) == false)
                                     {
-                                        dicGold.Add(j, temp.m_n64Fund);
+                                        dicGold.Add(j, tempMoney.m_n64Fund);
                                     }
                                 }
                                 else
@@ -562,7 +562,7 @@ namespace appCommon
                 appLog.LogError("받을 우편 물건이 없어요");
             }
 
-			appDataLogin pMyData = (appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)netCommon.MEM_GROUP.GROUP_LOGIN_ACC, 0);
+			appDataLogin pMyData = (appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
             if (pMyData == null)
             {
 				appLog.LogError("GetAllMail::로그인서버 계정 데이터가 없음");
@@ -682,7 +682,7 @@ namespace appCommon
                 }
             }
 
-			appDataTeamBasic pTeamBasicData = (appDataTeamBasic)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)netCommon.MEM_GROUP.GROUP_TEAM_BASIC, 0);
+			appDataTeamBasic pTeamBasicData = (appDataTeamBasic)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0);
             if (pTeamBasicData == null)
             {
 				appLog.LogError("appDataTeamBasic 정보가 없습니다");

@@ -37,8 +37,8 @@ namespace appCommon
 
 				for (int i = 0; i < packetRecv.m_vecItem.Length(); ++i)
 				{
-					appLog.Log(string.Format("m_indexItem : {0}, m_usAmounts : {1}", packetRecv.m_vecItem[i].m_indexItem, packetRecv.m_vecItem[i].m_usAmounts));
-					utilSingleTon<appDataMgr>.Instance.m_listInventoryItem.Add(packetRecv.m_vecItem[i]);									
+					appLog.Log(string.Format("m_indexItem : {0}, m_usAmounts : {1}", ((T_stItem)packetRecv.m_vecItem[i]).m_indexItem, ((T_stItem)packetRecv.m_vecItem[i]).m_usAmounts));
+					utilSingleTon<appDataMgr>.Instance.m_listInventoryItem.Add(((T_stItem)packetRecv.m_vecItem[i]));									
 				}
 				
 				// The open screen decides who gets the result, and the player detail screen wins
@@ -73,14 +73,14 @@ namespace appCommon
 
 			for (int i = 0; i < packetRecv.m_vecItem.Length(); ++i)
 			{
-				appLog.Log(string.Format("m_indexItem : {0}, m_usAmounts : {1}", packetRecv.m_vecItem[i].m_indexItem, packetRecv.m_vecItem[i].m_usAmounts));
-				tempspeso.Add(packetRecv.m_vecItem[i]);
+				appLog.Log(string.Format("m_indexItem : {0}, m_usAmounts : {1}", ((T_stItem)packetRecv.m_vecItem[i]).m_indexItem, ((T_stItem)packetRecv.m_vecItem[i]).m_usAmounts));
+				tempspeso.Add(((T_stItem)packetRecv.m_vecItem[i]));
 			}
 
 			// 구매 제한
 			for(int i=0; i<packetRecv.m_vecRemainBuyCount.Length(); ++i)
 			{
-				T_stItemRemainBuyCount temp = packetRecv.m_vecRemainBuyCount[i];
+				T_stItemRemainBuyCount temp = (T_stItemRemainBuyCount)packetRecv.m_vecRemainBuyCount[i];
 				// Only sold-out goods (remaining count 0) are recorded, and only if the shop table
 				// knows the index. Contains keeps the owned list free of duplicates. Nothing is
 				// ever removed from it here.
@@ -98,7 +98,7 @@ namespace appCommon
 			}
 
 			{	// 소비템 제한처리를 위한 코드 추가 
-				appDataInven dataInventory = (appDataInven)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((ulong)eTable_DataHouse.eTable_Inven, 0);
+				appDataInven dataInventory = (appDataInven)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Inven, 0);
 				// With no inventory data, the limit checks, the shop event and the mailbox switch
 				// are all skipped.
 				if( null != dataInventory)
@@ -213,7 +213,7 @@ namespace appCommon
 			// 소비타입일때 마이너스
 			if (m_pMailBox != null)
 			{
-				appDataInven dataInventory = (appDataInven)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((ulong)eTable_DataHouse.eTable_Inven, 0);
+				appDataInven dataInventory = (appDataInven)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Inven, 0);
 
 				List<contentsBase.T_stItem> tempItemList = new List<contentsBase.T_stItem>();
 				tempItemList.Clear();
@@ -395,7 +395,7 @@ namespace appCommon
 
 			// Login data is filled first, and each server entry after it. If any lookup fails, the
 			// session ends as fatal, and the entries already set stay set.
-			appDataLogin pLoginData = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((ulong)eTable_DataHouse.eTable_Login, 0);
+			appDataLogin pLoginData = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
 			if(	null == pLoginData )
 			{
 				theManagerLogger.Instance.Write(eLogType.INFO, string.Format("[ON_PT_LOGIN_UL_RS_LOGIN_BY_COMMON] DWH에서 eTable_DataHouse.eTable_Login 데이타 얻어오기 실패\r\n") );
@@ -414,7 +414,7 @@ namespace appCommon
 
 			theManagerLogger.Instance.Write(eLogType.INFO, string.Format("서버분배 세션서버{0}, 로비서버{1}\r\n", packetRecv.m_usSessionServerId, packetRecv.m_usLobbyServerId) );
 
-			appDataServerInfoLobby pServerInfoLobby = (appDataServerInfoLobby)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((ulong)eTable_DataHouse.eTable_ServerInfo, (ulong)eTable_DataHouse.eTable_ServerInfo_Lobby);
+			appDataServerInfoLobby pServerInfoLobby = (appDataServerInfoLobby)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_ServerInfo, (long)SERVER_TYPE.SERVER_Lobby);
 			if(	null == pServerInfoLobby )
 			{
 				theManagerLogger.Instance.Write(eLogType.INFO, string.Format("[ON_PT_LOGIN_UL_RS_LOGIN_BY_COMMON] DWH에서 로비서버 정보 얻어오기 실패\r\n") );
@@ -430,7 +430,7 @@ namespace appCommon
 
 			// The session entry is looked up by MAKE64 of the session type and the session server
 			// id just stored in the login data, so this lookup must come after that assignment.
-			appDataServerInfoSession pServerInfoSession = (appDataServerInfoSession)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((ulong)eTable_DataHouse.eTable_ServerInfo, utilMacro.MAKE64( (byte)eTable_DataHouse.eTable_ServerInfo_Session, pLoginData.m_usSessionServerId ));
+			appDataServerInfoSession pServerInfoSession = (appDataServerInfoSession)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_ServerInfo, utilMacro.MAKE64( (int)SERVER_TYPE.SERVER_Session, pLoginData.m_usSessionServerId ));
 			if(	null == pServerInfoSession )
 			{
 				theManagerLogger.Instance.Write(eLogType.INFO, string.Format("[ON_PT_LOGIN_UL_RS_LOGIN_BY_COMMON] DWH에서 세션서버 정보 얻어오기 실패\r\n") );
@@ -446,7 +446,7 @@ namespace appCommon
 			// 라우팅용 세션번호 설정
 			routeServer.SetRoute(packetRecv.m_usSessionServerId);
 
-			appDataServerInfoCenter	pServerInfoCenter = (appDataServerInfoCenter)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((ulong)eTable_DataHouse.eTable_ServerInfo, (ulong)eTable_DataHouse.eTable_ServerInfo_Center);
+			appDataServerInfoCenter	pServerInfoCenter = (appDataServerInfoCenter)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_ServerInfo, (long)SERVER_TYPE.SERVER_Center);
 			if(	null == pServerInfoCenter )
 			{
 				theManagerLogger.Instance.Write(eLogType.INFO, string.Format("[ON_PT_LOGIN_UL_RS_LOGIN_BY_COMMON] DWH에서 센터 서버 정보 얻어오기 실패\r\n") );
@@ -460,7 +460,7 @@ namespace appCommon
 			pServerInfoCenter.SetRouteKey(packetRecv.m_serialUser);
 			pServerInfoCenter.SetTocken(packetRecv.m_uiTocken);
 
-			appDataServerInfoMatchSchedule	pServerInfoSchedule		= (appDataServerInfoMatchSchedule)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((ulong)eTable_DataHouse.eTable_ServerInfo, (ulong)eTable_DataHouse.eTable_ServerInfo_MatchSchedule);
+			appDataServerInfoMatchSchedule	pServerInfoSchedule		= (appDataServerInfoMatchSchedule)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_ServerInfo, (long)SERVER_TYPE.SERVER_MatchSchedule);
 			if(	null == pServerInfoSchedule )
 			{
 				theManagerLogger.Instance.Write(eLogType.INFO, string.Format("[ON_PT_LOGIN_UL_RS_LOGIN_BY_COMMON] DWH에서 스베쥴 서버 정보 얻어오기 실패\r\n") );
@@ -472,7 +472,7 @@ namespace appCommon
 			pServerInfoSchedule.SetRouteKey(packetRecv.m_serialUser);
 			pServerInfoSchedule.SetTocken(packetRecv.m_uiTocken);
 
-			appDataServerInfoMatchEngine		pServerInfoEngine	= (appDataServerInfoMatchEngine)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((ulong)eTable_DataHouse.eTable_ServerInfo, (ulong)eTable_DataHouse.eTable_ServerInfo_MatchEngine);
+			appDataServerInfoMatchEngine		pServerInfoEngine	= (appDataServerInfoMatchEngine)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_ServerInfo, (long)SERVER_TYPE.SERVER_MatchEngine);
 			if(	null == pServerInfoEngine )
 			{
 				theManagerLogger.Instance.Write(eLogType.INFO, string.Format("[ON_PT_LOGIN_UL_RS_LOGIN_BY_COMMON] DWH에서 엔진 서버 정보 얻어오기 실패\r\n") );
@@ -484,7 +484,7 @@ namespace appCommon
 			pServerInfoEngine.SetRouteKey(packetRecv.m_serialUser);
 			pServerInfoEngine.SetTocken(packetRecv.m_uiTocken);
 
-			appDataServerInfoPush				pServerInfoPush		= (appDataServerInfoPush)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((ulong)eTable_DataHouse.eTable_ServerInfo, (ulong)eTable_DataHouse.eTable_ServerInfo_Push);
+			appDataServerInfoPush				pServerInfoPush		= (appDataServerInfoPush)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_ServerInfo, (long)SERVER_TYPE.SERVER_Push);
 							
 
 			if(	null == pServerInfoPush )

@@ -32,11 +32,11 @@ namespace appCommon
 
             appLog.Log("메인패킷 도착했다 ON_PT_MAIN_UB_RS_MAIN 받음");
 
-            appDataTeamBasic pTeamBasicData = (appDataTeamBasic)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appData.eTable_DataHouse.eTable_Team, 0);
+            appDataTeamBasic pTeamBasicData = (appDataTeamBasic)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0);
 
             CPT_MAIN_UB_RS_MAIN packetRecv = (CPT_MAIN_UB_RS_MAIN)packet;
 
-            appDataMain pMainData = (appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appData.eTable_DataHouse.eTable_Main, 0);
+            appDataMain pMainData = (appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
             // Without main or login data nothing can be stored, so the reply is dropped after
             // logging.
             if (pMainData == null)
@@ -45,7 +45,7 @@ namespace appCommon
                 return;
             }
 
-            appDataLogin pLoginData = (appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appData.eTable_DataHouse.eTable_Login, 0);
+            appDataLogin pLoginData = (appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
             if (pLoginData == null)
             {
                 theManagerLogger.Instance.Write(eLogType.INFO, string.Format("[{0}] DWH에서 eTable_DataHouse.eTable_Login 데이타 얻어오기 실패\n", "ON_PT_MAIN_UB_RS_MAIN"));
@@ -108,7 +108,7 @@ namespace appCommon
             {
                 // On success the only-one request is sent and the social login type is read before
                 // the social linking below depends on it.
-                if ((ERRORCODE_PACKET.ERROR_COMMON_NONE_ERROR == packetRecv.m_eErrorCode))
+                if ((ERRORCODE_PACKET.ERRORCODE_SUCCESS == packetRecv.m_eErrorCode))
                 {
                     utilSingleTon<appDataMgr>.Instance.SendPacketOnlyOne(null, string.Empty);
 
@@ -179,10 +179,10 @@ namespace appCommon
                     {
                         appLog.Log("InitializeItemList()");
 
-                        appDataLogin pLoginDataTemp = (appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appData.eTable_DataHouse.eTable_Login, 0);
+                        appDataLogin pLoginDataTemp = (appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
                         if (pLoginDataTemp != null)
                         {
-                            appDataInven pInvenData = (appDataInven)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appData.eTable_DataHouse.eTable_Inventory, 0);
+                            appDataInven pInvenData = (appDataInven)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Inven, 0);
                             if (pInvenData != null && null == pInvenData.dicItemData)
                             {
                                 CPT_ITEM_UB_RQ_ITEM_LIST sendPacket = new CPT_ITEM_UB_RQ_ITEM_LIST();
@@ -228,7 +228,7 @@ namespace appCommon
 
             // The team table is read again and overwritten with the team from this reply. The
             // first read was used only to log the previous level.
-            pTeamBasicData = (appDataTeamBasic)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appData.eTable_DataHouse.eTable_Team, 0);
+            pTeamBasicData = (appDataTeamBasic)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0);
             pTeamBasicData.m_stTeamBasic = myTeamInfo;
             // Only the incomplete and returning-dormant states change the season-info access type.
             // All other states keep the value that was set before.
@@ -277,14 +277,14 @@ namespace appCommon
                 }
                 else
                 {
-                    appDataLogin pLoginDataTemp = (appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appData.eTable_DataHouse.eTable_Login, 0);
+                    appDataLogin pLoginDataTemp = (appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
 
                     // A team that is not yet complete gets only a fresh player list (tactic index
                     // 1) and then returns. The trade-market, next-match, receipt and lobby steps
                     // below never run for it.
                     if (eStatusTeam.eStatusTeam_Incomplete == myTeamInfo.m_eStatusTeam)//소속팀이 완성되지 않았을 경우
                     {
-                        appDataPlayer pPlayerData = (appDataPlayer)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appData.eTable_DataHouse.eTable_Player, 0);
+                        appDataPlayer pPlayerData = (appDataPlayer)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
                         if (pPlayerData != null)
                         {
                             // The player dictionaries are emptied before the list request, so the
@@ -355,7 +355,7 @@ namespace appCommon
 
                         utilSingleTon<appUIMgr>.Instance.AttachPrefab("Prefabs/06_MainRobby/pfb_MainRobby2", true);
 
-                        appDataNextMatch pNextMatch = (appDataNextMatch)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appData.eTable_DataHouse.eTable_NextMatchInfo, 0);
+                        appDataNextMatch pNextMatch = (appDataNextMatch)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_NextMatch, 0);
                         if (pNextMatch == null)
                         {
                             appLog.LogError("appDataNextMatch 정보가 없습니다.");
@@ -407,7 +407,7 @@ namespace appCommon
                         utilSingleTon<appUIMgr>.Instance.AttachPrefab("Prefabs/06_MainRobby/pfb_MainRobby2", true);
                         CPT_MATCH_UB_RQ_NEXTMATCH pNextMatchPacket_2014Worldcup = new CPT_MATCH_UB_RQ_NEXTMATCH();
                         pNextMatchPacket_2014Worldcup.m_keyRoute = utilSingleTon<appDataMgr>.Instance.m_pLoginData.m_serialUser;
-                        pNextMatchPacket_2014Worldcup.m_competition = (byte)eDefineCompetition.eCompetition_2014_NationalTeam;
+                        pNextMatchPacket_2014Worldcup.m_competition = (byte)eGameType.eGameType_SingleTour;
                         pNextMatchPacket_2014Worldcup.m_serialTeam = utilSingleTon<appDataMgr>.Instance.m_pLoginData.m_serialTeam;
                         appLog.LogWarning("send SendPacketWorldTourTeamInfo - CPT_MATCH_UB_RQ_NEXTMATCH");
                         utilCommon.utilSingleTon<theAppMain>.Instance.m_client.Send2Server(pNextMatchPacket_2014Worldcup, SERVER_TYPE.SERVER_Lobby, true);
@@ -474,7 +474,7 @@ namespace appCommon
             utilSingleTon<appNetMgr>.Instance.OnHideNetworkLoading();
 
             CPT_MAIN_UB_RS_ONLYONE packetRecv = (CPT_MAIN_UB_RS_ONLYONE)packet;
-            if (ERRORCODE_PACKET.ERROR_COMMON_NONE_ERROR != packetRecv.m_eErrorCode)
+            if (ERRORCODE_PACKET.ERRORCODE_SUCCESS != packetRecv.m_eErrorCode)
             {
                 appLog.LogError("ON_PT_MAIN_UB_RQ_ONLYONE error : " + packetRecv.m_eErrorCode);
                 return;
@@ -499,7 +499,7 @@ namespace appCommon
         public override void ON_PT_MAIN_UB_RS_IS_POST(netCommon.socketBase client, netCommon.netPacketBase packet)
         {
             CPT_MAIN_UB_RS_IS_POST packetRecv = (CPT_MAIN_UB_RS_IS_POST)packet;
-            if (ERRORCODE_PACKET.ERROR_COMMON_NONE_ERROR != packetRecv.m_eErrorCode)
+            if (ERRORCODE_PACKET.ERRORCODE_SUCCESS != packetRecv.m_eErrorCode)
             {
                 appLog.LogError("에러코드 : " + packetRecv.m_eErrorCode);
                 return;

@@ -21,7 +21,7 @@ namespace appCommon {
 			CPT_PLAYER_UB_RS_NAME_CHANGE packetRecv = (CPT_PLAYER_UB_RS_NAME_CHANGE)packet;
 
 			#region 에러 처리
-			if (ERRORCODE_PACKET.ERRORCODE_NONE != packetRecv.m_eErrorCode) {
+			if (ERRORCODE_PACKET.ERRORCODE_SUCCESS != packetRecv.m_eErrorCode) {
 
 				string strMessage = string.Empty;
 				switch (packetRecv.m_eErrorCode) {
@@ -56,7 +56,7 @@ namespace appCommon {
 			DetailInfo pDetailInfo = appUIMgr.Instance.GetUI(eUIType.PlayerDetailInfo).GetComponent<DetailInfo>();
 			pDetailInfo.m_pPlayerInfo.m_stPlayerInfoBasic.m_strPlayerName = packetRecv.m_strPlayerName;
 
-			appDataTeamBasic pDada = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject((int)eDataAccessType.DAT_TEAMBASIC, 0);
+			appDataTeamBasic pDada = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0);
 			if (null == pDada) {
 				appLog.LogError("appDataTeamBasic 정보가 없습니다");
 				return;
@@ -121,7 +121,7 @@ namespace appCommon {
 			appLog.Log("ON_PT_MAIN_UB_RS_NOTIFY             받음 ");
 			CPT_MAIN_UB_RS_NOTIFY packetRecv = (CPT_MAIN_UB_RS_NOTIFY)packet;
 			#region 에러 처리
-			if (ERRORCODE_PACKET.ERRORCODE_NONE != packetRecv.m_eErrorCode) {
+			if (ERRORCODE_PACKET.ERRORCODE_SUCCESS != packetRecv.m_eErrorCode) {
 				appLog.LogError("에러코드 : " + packetRecv.m_eErrorCode);
 				return;
 
@@ -297,7 +297,7 @@ namespace appCommon {
 			CPT_TEAM_UB_RS_TEAMLEVELUP_CONFIRM packetRecv = (CPT_TEAM_UB_RS_TEAMLEVELUP_CONFIRM)packet;
 
 			#region 에러 처리
-			if (ERRORCODE_PACKET.ERRORCODE_NONE != packetRecv.m_eErrorCode)
+			if (ERRORCODE_PACKET.ERRORCODE_SUCCESS != packetRecv.m_eErrorCode)
 			{
 				appLog.LogError("CPT_TEAM_UB_RS_TEAMLEVELUP_CONFIRM : 에러코드 : " + packetRecv.m_eErrorCode);
 				return;
@@ -326,7 +326,7 @@ namespace appCommon {
 			}
 
 			appLog.Log("packetRecv.m_byTeamLevel : " + packetRecv.m_byTeamLevel);
-			appDataTeamBasic pTeamBasicData = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject((int)eDataAccessType.DAT_TEAMBASIC, 0);
+			appDataTeamBasic pTeamBasicData = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0);
 			if (pTeamBasicData == null)
 			{
 				appLog.LogError("pTeamBasicData : NULL");
@@ -367,7 +367,7 @@ namespace appCommon {
 
 			appLog.Log("packetRecv.m_eErrorCode : " + packetRecv.m_eErrorCode);
 
-			if (packetRecv.m_eErrorCode == ERRORCODE_PACKET.ERRORCODE_NONE)
+			if (packetRecv.m_eErrorCode == ERRORCODE_PACKET.ERRORCODE_SUCCESS)
 			{
 				appDataMgr.Instance.m_bSendUniqueKey = true;
 			}
@@ -384,7 +384,7 @@ namespace appCommon {
 
 			appLog.Log("packetRecv.m_eErrorCode : " + packetRecv.m_eErrorCode + " packetRecv.m_isUserCheck : " + packetRecv.m_isUserCheck + " packetRecv.m_nAccAttendance : " + packetRecv.m_nAccAttendance);
 
-			if (packetRecv.m_eErrorCode == ERRORCODE_PACKET.ERRORCODE_NONE)
+			if (packetRecv.m_eErrorCode == ERRORCODE_PACKET.ERRORCODE_SUCCESS)
 			{
 				// Set on any successful reply, whether or not the user checked in.
 				appUIMgr.Instance.m_flagSendAttendanceOnce = true;
@@ -421,7 +421,7 @@ namespace appCommon {
 
 			#region 에러 처리
 
-			if (ERRORCODE_PACKET.ERRORCODE_NONE != packetRecv.m_eErrorCode)
+			if (ERRORCODE_PACKET.ERRORCODE_SUCCESS != packetRecv.m_eErrorCode)
 			{
 				string strMessage = string.Empty;
 				switch (packetRecv.m_eErrorCode)
@@ -457,7 +457,7 @@ namespace appCommon {
 			}
 			#endregion
 
-			appDataMatch pDataMatch = (appDataMatch)theManagerThirdParty.Instance.DataHouse.GetObject((int)eDataAccessType.DAT_MATCH, 0);
+			appDataMatch pDataMatch = (appDataMatch)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Match, 0);
 			if (pDataMatch == null)
 			{
 				appLog.LogError("pDataMatch is null");
@@ -466,7 +466,7 @@ namespace appCommon {
 
 			pDataMatch.InitializeData(packetRecv);
 
-			appDataMain pDataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eDataAccessType.DAT_MAIN, 0);
+			appDataMain pDataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 			if (pDataMain == null)
 			{
 				appLog.LogError("pDataMain is null");
@@ -496,7 +496,7 @@ namespace appCommon {
 		{
 
 
-			if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_NONE)
+			if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
 			{
 				appLog.LogError(string.Format("[CPT_FRIEND_UB_RS_REGULARLEAGUE_INFO] error{0}\n", packetRecv.m_eErrorCode));
 

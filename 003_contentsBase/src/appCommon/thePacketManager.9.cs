@@ -26,9 +26,9 @@ namespace appCommon
             // than ||. Only a WorldTour reply arriving from one of those two screens is handed off
             // here, and the rest of this handler is then skipped.
             if(utilSingleTon<appUIMgr>.Instance.m_eBeforeUIType == appMgr.eUIType.WorldTour
-                && rPacket.m_competition == (int)contentsBase.eGameType.eGameType_WorldTour 
+                && rPacket.m_competition == (int)contentsBase.eGameType.eGameType_SingleTour 
                 || utilSingleTon<appUIMgr>.Instance.m_eBeforeUIType == appMgr.eUIType.MatchResult 
-                && rPacket.m_competition == (int)contentsBase.eGameType.eGameType_WorldTour)
+                && rPacket.m_competition == (int)contentsBase.eGameType.eGameType_SingleTour)
             {
                 utilSingleTon<appDataMgr>.Instance.m_PacketMainRobby_dicNextMatchTeamTemp.Clear();
 
@@ -42,7 +42,7 @@ namespace appCommon
             // list. The highlighted next match is not recomputed; it stays at whatever earlier
             // reply was stored.
             if(utilSingleTon<appUIMgr>.Instance.m_eBeforeUIType != appMgr.eUIType.WorldTour && 
-                rPacket.m_competition == (int)contentsBase.eGameType.eGameType_WorldTour)
+                rPacket.m_competition == (int)contentsBase.eGameType.eGameType_SingleTour)
             {
                 // 추가
                 for (int i = 0; i < rPacket.m_vecNextMatch.Length(); i++)
@@ -119,7 +119,7 @@ namespace appCommon
 
             appDataNextMatch nextMatchEvent =
                 (appDataNextMatch)utilSingleTon<netCommon.theManagerThirdParty>.Instance
-                    .DataHouse.GetObject((int)appDataInfo.eDataInfoType.NextMatch, 0);
+                    .DataHouse.GetObject((int)eTableData.eTable_NextMatch, 0);
 
             // The early return leaves FriendlyMatch and the lobby UI without this reply's data.
             // The appDataMgr lists above, however, are already updated.

@@ -71,14 +71,14 @@ namespace appCommon
 			// when a data object is missing.
 			pCoach.CloseButtonClicked();
 
-			var pAppDataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eManagerThirdPartyType.DATA_NEW);
+			var pAppDataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 			if (pAppDataMain == null)
 			{
 				appLog.LogError("appDataMain 보낼곳이 없습니다.");
 				return;
 			}
             
-            var pAppDataNextMatch = (appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject((int)eManagerThirdPartyType.DATA_COACH);
+            var pAppDataNextMatch = (appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Coach, 0);
             if (pAppDataNextMatch == null)
 			{
                 appLog.LogError("appDataNextMatch 보낼곳이 없습니다.");
@@ -118,7 +118,7 @@ namespace appCommon
 			// count is reduced. Only the local copy of the item amount is decremented.
 			if (indexItem != 0)
 			{
-                var pAppDataInven = (appDataInven)theManagerThirdParty.Instance.DataHouse.GetObject((int)eManagerThirdPartyType.DATA_INVENTORY);
+                var pAppDataInven = (appDataInven)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Inven, 0);
 				if (pAppDataInven == null)
 				{
 					appLog.LogError("appDataInven 보낼곳이 없습니다.");
@@ -126,7 +126,7 @@ namespace appCommon
 				}
                 // The returned item is dereferenced without a check, so the inventory must hold an
                 // item of this index.
-                T_ITEM myItemData= pAppDataInven.GetMyItemDataType(indexItem);
+                MyItemListInfo myItemData= pAppDataInven.GetMyItemDataType(indexItem);
                 myItemData.m_tItem.m_usAmounts--;
             }
 
@@ -200,7 +200,7 @@ namespace appCommon
 								}
 								else
 								{
-									var pAppDataPlayer = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)eManagerThirdPartyType.DATA_PLAYER);
+									var pAppDataPlayer = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
 									if(pAppDataPlayer != null)
 									{
                                         // Without a formation view, the cached selected player
@@ -250,7 +250,7 @@ namespace appCommon
 								}
 								else
 								{
-									var pAppDataPlayer = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)eManagerThirdPartyType.DATA_PLAYER);
+									var pAppDataPlayer = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
 									if(pAppDataPlayer != null)
 									{
                                         pAppDataPlayer.m_pSelectedPlayerInfo.m_stPlayerInfoBasic.m_byStamina = pSquadMain.m_comSelectPlayer.m_pPlayerInfo.m_stPlayerInfoBasic.m_byStamina;
@@ -297,7 +297,7 @@ namespace appCommon
                                     }
                                     else
                                     {
-                                        var pAppDataPlayer = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)eManagerThirdPartyType.DATA_PLAYER);
+                                        var pAppDataPlayer = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
                                         if (pAppDataPlayer != null)
                                         {
                                             pAppDataPlayer.m_pSelectedPlayerInfo.m_stPlayerInfoBasic.m_byStamina = pTacticsMain.m_comSelectPlayer.m_pPlayerInfo.m_stPlayerInfoBasic.m_byStamina;
@@ -347,7 +347,7 @@ namespace appCommon
                         }
                         else
                         {
-							var pAppDataPlayer = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)eManagerThirdPartyType.DATA_PLAYER);
+							var pAppDataPlayer = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
 							if (pAppDataPlayer != null && pAppDataPlayer.m_pSelectedPlayerInfo != null)
 							{
 								pAppDataPlayer.m_pSelectedPlayerInfo.m_bySatisfaction += (byte)nDeltaVal; ;

@@ -27,7 +27,7 @@ namespace appCommon
 			{
 				// The man-of-the-match serial and both seeds are stored before conversion, because
 				// every home/away test below compares against these seeds.
-				appDataMatchResult pMatchResult = (appDataMatchResult)theManagerThirdParty.Instance.DataHouse.GetObject((int)eDATAKEY.MATCH_RESULT, 0L);
+				appDataMatchResult pMatchResult = (appDataMatchResult)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_MatchResult, 0L);
 				if(pMatchResult != null)
 				{
 					pMatchResult.m_lMOMSerialPlayer 	= matchRecordRecv.m_serialPlayerMOM;
@@ -37,7 +37,7 @@ namespace appCommon
 			}
 			
 			//
-			appDataMatchResult pRST = (appDataMatchResult)theManagerThirdParty.Instance.DataHouse.GetObject ((int)eDATAKEY.MATCH_RESULT, 0L);
+			appDataMatchResult pRST = (appDataMatchResult)theManagerThirdParty.Instance.DataHouse.GetObject ((int)eTableData.eTable_MatchResult, 0L);
 
 			//
 			pRST.m_listHistoryGoals.Clear();
@@ -156,7 +156,7 @@ namespace appCommon
 				if(rp.m_serialPlayer == matchRecordRecv.m_serialPlayerMOM)
 				{
 					// 로그인서버 정보 얻어오기
-					appDataLogin dataLogInfo = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject ((int)eDATAKEY.LOGIN_ACCOUNT, 0L);
+					appDataLogin dataLogInfo = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject ((int)eTableData.eTable_Login, 0L);
 					if (dataLogInfo == null) 
 					{
 						appLog.LogError ("CLoadSceneTeamLineUp::ChangeScene() 로그인서버 정보 얻어오기 실패");
@@ -677,9 +677,9 @@ namespace appCommon
                     MultiPlayerTradeMgr.Instance.m_listTradeList.Clear();
 
                     // 로그인서버 정보 얻어오기
-                    appDataLogin dataLogInfo = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)eDATAKEY.LOGIN_ACCOUNT, 0L);
+                    appDataLogin dataLogInfo = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0L);
 
-                    appDataPlayer dataPlayer = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)eDATAKEY.PLAYERS, 0L);
+                    appDataPlayer dataPlayer = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0L);
                     if (dataPlayer != null)
                     {
                         // The cached player dictionaries are cleared before the new list request,

@@ -20,7 +20,7 @@ namespace appCommon
 			utilSingleTon<appNetMgr>.Instance.OnHideNetworkLoading();
 			CPT_SPONSOR_UB_RS_MISSION_REWARD packetRecv = (CPT_SPONSOR_UB_RS_MISSION_REWARD)packet;
 			theManagerLogger.Instance.Write(eLogType.INFO, "CPT_SPONSOR_UB_RS_MISSION_REWARD 도착 \n");
-			if (ERRORCODE_PACKET.ERRORCODE_NONE != packetRecv.m_eErrorCode)
+			if (ERRORCODE_PACKET.ERRORCODE_SUCCESS != packetRecv.m_eErrorCode)
 			{
 				appLog.Log("ErrorCode : " + packetRecv.m_eErrorCode);
 
@@ -87,7 +87,7 @@ namespace appCommon
 			utilSingleTon<appNetMgr>.Instance.OnHideNetworkLoading();
 			CPT_SPONSOR_UB_RS_BEFORE_SPONSOR_RESULT packetRecv = (CPT_SPONSOR_UB_RS_BEFORE_SPONSOR_RESULT)packet;
 			theManagerLogger.Instance.Write(eLogType.INFO, "CPT_SPONSOR_UB_RS_BEFORE_SPONSOR_RESULT 도착 \n");
-			if (ERRORCODE_PACKET.ERRORCODE_NONE != packetRecv.m_eErrorCode)
+			if (ERRORCODE_PACKET.ERRORCODE_SUCCESS != packetRecv.m_eErrorCode)
 			{
 				appLog.Log("ErrorCode : " + packetRecv.m_eErrorCode);
 				
@@ -194,7 +194,7 @@ namespace appCommon
 			// Looked up once, before the error branch, so both the no-season-mission path and the
 			// success path can destroy the same screen.
 			GameObject prefabsMissionPopup = GameObject.Find("obj_PrevSeasonMissionResult(Clone)");
-			if (ERRORCODE_PACKET.ERRORCODE_NONE != packetRecv.m_eErrorCode)
+			if (ERRORCODE_PACKET.ERRORCODE_SUCCESS != packetRecv.m_eErrorCode)
 			{
 				appLog.Log("ErrorCode : " + packetRecv.m_eErrorCode);
 				
@@ -258,7 +258,7 @@ namespace appCommon
 			CPT_STATISTICS_UB_RS_PLAYER_RANKS_INGAME packetRecv = (CPT_STATISTICS_UB_RS_PLAYER_RANKS_INGAME)packet;
 			
 			UIDefineInfo.RemoveLoadingPage();
-			if (ERRORCODE_PACKET.ERRORCODE_NONE != packetRecv.m_eErrorCode)
+			if (ERRORCODE_PACKET.ERRORCODE_SUCCESS != packetRecv.m_eErrorCode)
 			{
 				string strText = string.Empty;
 				
@@ -309,7 +309,7 @@ namespace appCommon
 			else
 			{
 				// 데이터만 셋팅
-				appDataRecord pPlayerRecordData = (appDataRecord)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eDataType.PLAYERRECODE_DATA, 0);
+				appDataRecord pPlayerRecordData = (appDataRecord)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Record, 0);
 				if (null == pPlayerRecordData)
 				{
 					appLog.LogError("appDataRecord ������ �����ϴ�.");
@@ -341,7 +341,7 @@ namespace appCommon
 
 			UIDefineInfo.RemoveLoadingPage();			
 			
-			if (ERRORCODE_PACKET.ERRORCODE_NONE != packetRecv.m_eErrorCode)
+			if (ERRORCODE_PACKET.ERRORCODE_SUCCESS != packetRecv.m_eErrorCode)
 			{
 				appLog.LogError(packetRecv.m_eErrorCode + " " + utilSingleTon<appDataMgr>.Instance.m_pLoginData.m_serialTeam);
 				
@@ -356,14 +356,14 @@ namespace appCommon
 				return;
 			}
 
-			appDataMatch pMatchesData = (appDataMatch)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eDataType.LEAGUEINFO_DATA, 0);
+			appDataMatch pMatchesData = (appDataMatch)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Match, 0);
 			if (null == pMatchesData)
 			{
 				appLog.LogError("appDataMatch ������ �����ϴ�.");
 				return;
 			}
 			
-			appDataRecord pPlayerRecordData = (appDataRecord)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eDataType.PLAYERRECODE_DATA, 0);
+			appDataRecord pPlayerRecordData = (appDataRecord)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Record, 0);
 			if (null == pPlayerRecordData)
 			{
 				appLog.LogError("pPlayerRecordData ������ �����ϴ�.");
@@ -468,7 +468,7 @@ namespace appCommon
 
 			CPT_STATISTICS_UB_RS_PLAYER_RECORD packetRecv = (CPT_STATISTICS_UB_RS_PLAYER_RECORD)packet;
 		   
-			if (ERRORCODE_PACKET.ERRORCODE_NONE != packetRecv.m_eErrorCode)
+			if (ERRORCODE_PACKET.ERRORCODE_SUCCESS != packetRecv.m_eErrorCode)
 			{
 				string strText = string.Empty;
 				
@@ -525,14 +525,14 @@ namespace appCommon
 				}
 			}
 
-			appDataMain pMainData = (appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eDataType.MAIN_DATA, 0);
+			appDataMain pMainData = (appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 			if (null == pMainData)
 			{
 				appLog.LogError("appDataMain ������ �����ϴ�.");
 				return;
 			}
 			
-			appDataRecord pPlayerRecordData = (appDataRecord)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eDataType.PLAYERRECODE_DATA, 0);
+			appDataRecord pPlayerRecordData = (appDataRecord)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Record, 0);
 			if (null == pPlayerRecordData)
 			{
 				appLog.LogError("pPlayerRecordData ������ �����ϴ�.");
@@ -550,7 +550,7 @@ namespace appCommon
 				// the refresh.
 				if (utilSingleTon<appUIMgr>.Instance.m_flagWorldNationsCup)
 				{
-					utilSingleTon<appUIMgr>.Instance.GetUI(appMgr.eUIType.TeamLineUp).GetComponent<TeamLineUp>().ChangeTeamMembersViewType(UIDefineInfo.eTeamMembersViewType.None);
+					utilSingleTon<appUIMgr>.Instance.GetUI(appMgr.eUIType.TeamLineUp).GetComponent<SquadUI>().ChangeTeamMembersViewType(UIDefineInfo.eTeamMembersViewType.None);
 				}
 				else
 				{
@@ -622,14 +622,14 @@ namespace appCommon
 
 			appLog.Log("플레이어 카운트 " + playerInfolist.Count + "packetRecv.listCreateTeamPlayerInfo.Length() : " + packetRecv.listCreateTeamPlayerInfo.Length());			
 			// ----------------
-			appDataLogin pLoginData = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)eDataType.LOGIN_DATA, 0);
+			appDataLogin pLoginData = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
 			if (null == pLoginData)
 			{
 				theManagerLogger.Instance.Write(eLogType.INFO, "button1_Click::로그인서버 정보 얻어오기 실패\n");
 				return;
 			}
 
-			appDataPlayer pPlayerData = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)eDataType.PLAYER_DATA, 0);
+			appDataPlayer pPlayerData = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
 			if (null == pPlayerData)
 			{
 				theManagerLogger.Instance.Write(eLogType.INFO, "btCreateTeam_Click::선수 정보 얻어오기 실패\n");

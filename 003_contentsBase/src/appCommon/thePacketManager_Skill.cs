@@ -22,7 +22,7 @@ namespace appCommon
             appLog.Log("CPT_SKILL_UB_RS_LOAD_MINE ����");
             CPT_SKILL_UB_RS_LOAD_MINE packetRecv = (CPT_SKILL_UB_RS_LOAD_MINE)packet;
 
-            if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_NONE)
+            if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
             {
                 string strMessage = string.Empty;
                 // Every error code other than success gets a generic message that includes the
@@ -43,7 +43,7 @@ namespace appCommon
                               "   ���밡�� ��ų Ƚ�� : " + packetRecv.m_byUsableSkillCount +
                               "   ������Ʈ �ð� : " + packetRecv.m_dateUsed.AsString() +
                               "   ��ų ���� : " + packetRecv.m_vecSkill.Length());
-            appDataCoach pDataSkill = (appDataCoach)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(RFrieda.E_DataFirst.E_Data_Coach);
+            appDataCoach pDataSkill = (appDataCoach)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Coach, 0);
             if(null == pDataSkill)
             {
                 appLog.LogError("appDataNextMatch ������ �����ϴ�.");
@@ -65,7 +65,7 @@ namespace appCommon
             }
             else
             {
-                appDataLogin pDataLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(RFrieda.E_DataFirst.E_Data_Login);
+                appDataLogin pDataLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
                 if (null == pDataLogin)
                 {
                     appLog.LogError("appDataLogin�� �����ü� �����ϴ�.");
@@ -91,7 +91,7 @@ namespace appCommon
             appLog.Log("CPT_SKILL_UB_RS_LEVELUP ����");
             CPT_SKILL_UB_RS_LEVELUP packetRecv = (CPT_SKILL_UB_RS_LEVELUP)packet;
 
-            if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_NONE)
+            if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
             {
                 string strMessage = string.Empty;
 
@@ -115,7 +115,7 @@ namespace appCommon
 
             appLog.Log("TradeMgr.Instance.m_byCoachCount : " + utilSingleTon<TradeMgr>.Instance.m_byCoachCount);
 
-            appDataTeamInfoMe pDataSkill = (appDataTeamInfoMe)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(RFrieda.E_DataFirst.E_Data_TeamInfoMe);
+            appDataTeamInfoMe pDataSkill = (appDataTeamInfoMe)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamInfoMe, 0);
             if(null == pDataSkill)
             {
                 appLog.LogError("appDataTeamInfoMe ������ �����ϴ�.");
@@ -213,7 +213,7 @@ namespace appCommon
             appLog.Log("CPT_SKILL_UB_RS_RESET ����");
             CPT_SKILL_UB_RS_RESET packetRecv = (CPT_SKILL_UB_RS_RESET)packet;
 
-            if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_NONE)
+            if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
             {
                 string strMessage = string.Empty;
                 switch (packetRecv.m_eErrorCode)
@@ -251,7 +251,7 @@ namespace appCommon
                               "   m_nUseCash : " + packetRecv.m_nUseCash +
                               "   m_serialTeam : " + packetRecv.m_serialTeam);
 
-            appDataMain pData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(RFrieda.E_DataFirst.E_Data_Main);
+            appDataMain pData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 
             if (null == pData)
             {
@@ -285,7 +285,7 @@ namespace appCommon
 
             CPT_SKILL_UB_RS_USABLE packetRecv = (CPT_SKILL_UB_RS_USABLE)packet;
 
-            if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_NONE)
+            if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
             {
                 string strMessage = string.Empty;
                 switch (packetRecv.m_eErrorCode)
@@ -339,7 +339,7 @@ namespace appCommon
             // m_vecUsableSkill in whatever order the packet holds.
             SetSortSkill(packetRecv);
 
-            appDataCoach pDataSkill = (appDataCoach)(utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(RFrieda.E_DataFirst.E_Data_Coach));
+            appDataCoach pDataSkill = (appDataCoach)(utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Coach, 0));
             if (null == pDataSkill)
             {
                 appLog.LogError("appDataCoach ������ �����ϴ�.");

@@ -233,7 +233,7 @@ namespace appCommon
             // failure.
             UIDefineInfo.RemoveLoadingPage();
 
-            if (info.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_NONE) //에러 발생
+            if (info.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS) //에러 발생
             {
                 string strMsg = string.Empty;
 
@@ -284,7 +284,7 @@ namespace appCommon
 
                 // The real-event data lives at index 0 of the data house. If it is missing, the
                 // handler logs and returns without opening the event UI.
-                appDataRealEvent RealEventEvent = (appDataRealEvent)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appData.eTable_DataHouse.RealEvent, 0);
+                appDataRealEvent RealEventEvent = (appDataRealEvent)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_RealEvent, 0);
 
                 if (null == RealEventEvent)
                 {
@@ -311,7 +311,7 @@ namespace appCommon
 
             UIDefineInfo.RemoveLoadingPage();
 
-            if (info.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_NONE) //에러 발생
+            if (info.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS) //에러 발생
             {
                 string strMsg = string.Empty;
 
@@ -495,7 +495,7 @@ namespace appCommon
 
             UIDefineInfo.RemoveLoadingPage();
 
-            if (info.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_NONE) //에러 발생
+            if (info.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS) //에러 발생
             {
                 string strMsg = string.Empty;
 
@@ -546,7 +546,7 @@ namespace appCommon
                         string temp = JsonMapper.ToJson(pushid);
                         appLog.LogWarning(temp);
 
-                        HMJsonData jsondata = HMJsonMapper.ToObject(temp);
+                        JsonData jsondata = JsonMapper.ToObject(temp);
 
                         // The whole object is serialized, then only "Body" is taken out again. The
                         // request body is therefore a JSON array holding one entry, without the
@@ -566,7 +566,7 @@ namespace appCommon
                         pushid.Body[0] = MakeMarketingPushIDUpdate();
                         string temp = JsonMapper.ToJson(pushid);
 
-                        HMJsonData jsondata = HMJsonMapper.ToObject(temp);
+                        JsonData jsondata = JsonMapper.ToObject(temp);
 
                         string strjson = jsondata["Body"].ToJson();
                         appLog.LogWarning(strjson);
@@ -615,7 +615,7 @@ namespace appCommon
             // The language table type is found by offset from eData_String_Arabia. Option 0 maps
             // to eData_String_Arabia and option 2 to the entry two after it, so the TTYPE string
             // entries must stay in the same order as the language options.
-            TTYPE eE_Language = (TTYPE)((int)TTYPE.eData_String_Arabia + ((int)utilSingleTon<appDataMgr>.Instance.m_stOption.iOption_Language));
+            TTYPE eE_Language = (TTYPE)((int)TTYPE.eData_String + ((int)utilSingleTon<appDataMgr>.Instance.m_stOption.iOption_Language));
             string strISOLangCode = appConfig.GetStringTableTypeToISOLanguageCode(eE_Language);
 
             MarketingPushIDBody.Language = strISOLangCode;
@@ -646,7 +646,7 @@ namespace appCommon
             MarketingPushIDBody.DeviceKey = utilSingleTon<appDataMgr>.Instance.GetDeviceKey();
 
             // The same language offset rule as in MakeMarketingPushIDNew applies here.
-            TTYPE eE_Language = (TTYPE)((int)TTYPE.eData_String_Arabia + ((int)utilSingleTon<appDataMgr>.Instance.m_stOption.iOption_Language));
+            TTYPE eE_Language = (TTYPE)((int)TTYPE.eData_String + ((int)utilSingleTon<appDataMgr>.Instance.m_stOption.iOption_Language));
             string strISOLangCode = appConfig.GetStringTableTypeToISOLanguageCode(eE_Language);
 
             MarketingPushIDBody.Language = strISOLangCode;
@@ -687,7 +687,7 @@ namespace appCommon
 
             // Scout data is read from index 0 of the data house. If it is missing, the packet is
             // logged and dropped.
-            appDataScout scoutData = (appDataScout)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appData.eTable_DataHouse.Scout, 0);
+            appDataScout scoutData = (appDataScout)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Scout, 0);
             if (null == scoutData)
             {
                 theManagerLogger.Instance.Write(eLogType.INFO, string.Format("[ON_PT_SCOUT_UB_RS_REGIONGROUP_INFO] DWH에서 eTable_DataHouse.pDataScout 데이터 조회 실패\n"));
@@ -708,7 +708,7 @@ namespace appCommon
             CPT_SCOUT_UB_RS_LOBBY_INFO info = (CPT_SCOUT_UB_RS_LOBBY_INFO)packet;
             theManagerLogger.Instance.Write(eLogType.INFO, "CPT_SCOUT_UB_RS_LOBBY_INFO 받음 \n");
 
-            appDataScout scoutData = (appDataScout)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appData.eTable_DataHouse.Scout, 0);
+            appDataScout scoutData = (appDataScout)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Scout, 0);
             if (null == scoutData)
             {
                 theManagerLogger.Instance.Write(eLogType.INFO, string.Format("[CPT_SCOUT_UB_RS_LOBBY_INFO] DWH에서 eTable_DataHouse.pDataScout 데이터 조회 실패\n"));

@@ -297,7 +297,7 @@ namespace appMatch {
 				data.m_listKick.Add(sLastKickInfo);
 			}
 			
-			if (sLastKickInfo.m_eKickIntention != E_MatchKickIntentionType._NONE_)
+			if (sLastKickInfo.m_eKickIntention != E_MatchKickIntentionType.None)
 			{
 				switch (sLastKickInfo.m_eKickIntention)
 				{

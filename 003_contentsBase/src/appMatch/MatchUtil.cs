@@ -57,11 +57,11 @@ namespace appMatch
 		public static T_stPlayerInfo ConvertPlayerInfoClientToServer(S_MatchPlayerInfo clientInfo, S_RecordBroadcast clientRecord=null){
 			T_stPlayerInfo serverInfo = new T_stPlayerInfo();
 			
-			serverInfo.m_stPlayerInfoBasic.m_serialPlayer = (ulong)clientInfo.m_lPlayerID;
+			serverInfo.m_stPlayerInfoBasic.m_serialPlayer = (long)clientInfo.m_lPlayerID;
 			serverInfo.m_stPlayerInfoBasic.m_strPlayerName = UIDefineInfo.GetLocalString(clientInfo.m_szPlayerName);
 			serverInfo.m_stPlayerInfoBasic.m_indexLicensePlayer = (ushort)clientInfo.m_iLicenseNumber;
 			// A nonzero license number marks a pro player; zero marks a basic one.
-			serverInfo.m_stPlayerInfoBasic.m_ePlayerType =	(clientInfo.m_iLicenseNumber!=0) ? ePlayerType.ePlayerType_Pro : ePlayerType.ePlayerType_Basic;
+			serverInfo.m_stPlayerInfoBasic.m_ePlayerType =	(clientInfo.m_iLicenseNumber!=0) ? ePlayerType.ePlayerType_License : ePlayerType.ePlayerType_Virtual;
 			serverInfo.m_eStatusPlayer = eStatusPlayer.eStatusPlayer_Normal;
 			
 			serverInfo.m_stPlayerInfoBasic.m_byAge = (byte)clientInfo.m_iAge;

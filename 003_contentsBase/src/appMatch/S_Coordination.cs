@@ -13,8 +13,8 @@ namespace appMatch
 		public int    m_iMinute			= 0;
 		public int    m_iSecond			= 0;
 		public int    m_iTurn			= 0;
-		public Position  m_posLocBall;
-		public Position  m_posSpdBall;
+		public Vector3  m_posLocBall;
+		public Vector3  m_posSpdBall;
 
 		public S_Coordination(){}
 		

@@ -8,9 +8,9 @@ namespace appMatch
 	/// </summary>
 	public struct S_CoordinationPlayer
 	{
-		public Position m_vLocPlayer;
-		public Position m_vLocTarget;
-		public Position m_vSpdPlayer;
+		public Vector3 m_vLocPlayer;
+		public Vector3 m_vLocTarget;
+		public Vector3 m_vSpdPlayer;
 
 		public string m_strState;
 		public bool m_bBallPossessor;

@@ -489,7 +489,7 @@ namespace appMgr
 				// again. Any other error just ends the coroutine.
 				if(www.error == "400")
 				{
-					FacebookManager _FacebookManager = FindObjectOfType<FacebookManager>();
+					FacebookManager _FacebookManager = UnityEngine.Object.FindObjectOfType<FacebookManager>();
 					if(null != _FacebookManager)
 					{
 						_FacebookManager.LogoutAfterLogin();
@@ -500,7 +500,7 @@ namespace appMgr
 			
 			string strFacebookToken = www.text;
 			
-			HMJsonData json = HMJsonMapper.ToObject( strFacebookToken );
+			JsonData json = JsonMapper.ToObject( strFacebookToken );
 			if(json == null)
 			{
 				appLog.Log( "null == json" );

@@ -47,7 +47,7 @@ namespace appMgr
         {
 			// Data slot 16 is cast to appDataMain; a different type stored there throws
 			// InvalidCastException.
-			appDataMain pDataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject(16);
+			appDataMain pDataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject(16, 0);
 
             // Each banner picks a shop tab index: HnN 0, EmblemKit 1, ManagerItem 3, SocialPoint
             // 4, Cash 5, Support 6.
@@ -267,7 +267,7 @@ namespace appMgr
             appLog.Log("메인가자 !! OnGotoMainScene()");
 
             // Assumes login data is stored; a null result makes the m_serialUser reads throw.
-            appDataLogin pLoginInfo = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)eDataType.eDataType_Login);
+            appDataLogin pLoginInfo = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
             appNetMgr.Instance.OnShowNetworkLoading();
 
             CPT_MAIN_UB_RQ_MAIN packet = new CPT_MAIN_UB_RQ_MAIN();

@@ -84,7 +84,7 @@ namespace appMgr
         public bool m_flagAmazon = false;
         public bool m_flagSamsubg = false;
 
-        public E_LoginTypeByFenvirio m_eLoginTypeByFenvirio = E_LoginTypeByFenvirio.NOT_USE;
+        public E_LoginTypeByFenvirio m_eLoginTypeByFenvirio = E_LoginTypeByFenvirio.None;
 
         // GPG 업적, 리그, 판다리그를 최초에 미리 받기.
         public bool m_flagGPGAchi = false;          // 판다리그
@@ -442,11 +442,11 @@ namespace appMgr
             return objPfbPopupInfoInstance;
         }
 
-        public void AttachPopupInputUI(GameObject objAttach = null, UIPopup_Input.E_PopupInputType ePopupInputType = UIPopup_Input.E_PopupInputType.INPUT_TYPE_NONE,
+        public void AttachPopupInputUI(GameObject objAttach = null, UIPopup_Input.E_PopupInputType ePopupInputType = UIPopup_Input.E_PopupInputType.None,
             object obj1 = null, object obj2 = null, GameObject objBtn1 = null, string strBtn1 = null, GameObject objBtn2 = null, string strBtn2 = null)
         {
             // INPUT_TYPE_NONE creates nothing.
-            if (ePopupInputType == UIPopup_Input.E_PopupInputType.INPUT_TYPE_NONE) return;
+            if (ePopupInputType == UIPopup_Input.E_PopupInputType.None) return;
 
             if (null == objAttach) objAttach = GameObject.Find("root_UI");
             if (null == objAttach) return;
@@ -795,7 +795,7 @@ namespace appMgr
         /// Confirm popup driven entirely by a data structure, with no default title or button text
         /// applied.
         /// </summary>
-        public void AttachPopupUI(GameObject objAttach, UIPopup.UIPopupData stPopupData)
+        public void AttachPopupUI(GameObject objAttach, UIPopupConfirm.UIPopupData stPopupData)
         {
             appLog.Log("AttachPopupUI 488");
             if (objAttach == null)
@@ -1153,7 +1153,7 @@ namespace appMgr
         /// <param name="euiHelpType">ScreenShot에 영역 잡기</param>
         public void ShowHelp(eUIHelpType euiHelpType, GameObject objAttach = null, GameObject goEvent = null, string strMethod = null)
         {
-            if (eUIHelpType.eHelpType_None == euiHelpType)
+            if (eUIHelpType.None == euiHelpType)
                 return;
 
             // Only the first existing help clone found by name is removed before the new one is

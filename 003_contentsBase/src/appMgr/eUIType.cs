@@ -63,6 +63,36 @@ namespace appMgr
 		WorldTour,
 		Collection,
 		GPG,
+		// Sub-menu entries (hdUXPosition.m_byScene) that have no screen of their own.
+		FriendlyMatch_ModeSelect,
+		Empty,
+		FriendlyMatch,
+		TradeTryOut,
+		TradeScout,
+		Info,
+		FormationList,
+		// Other names the screens use: every lobby variant is the main lobby, player management is
+		// the squad sub-menu.
+		NONE = None,
+		MainRobby_A = MainRobby,
+		MainRobby_B = MainRobby,
+		MainRobby_ComUser = MainRobby,
+		Robby = MainRobby,
+		Lobby = MainRobby,
+		Lobby_03 = MainRobby,
+		MainLobby = MainRobby,
+		MainRandy = MainRobby,
+		StadiumRobby = MainRobby,
+		Stadium = MainRobby,
+		SafeIn = MainRobby,
+		BaseMain = MainRobby,
+		BaseTeam = MainRobby,
+		MainMenu = MainRobby,
+		Role_Robby = MainRobby,
+		AppHome = MainRobby,
+		AppMenu = MainRobby,
+		IngameBase_T = MainRobby,
+		PlayerManager = Squad,
 	}
 }
 

@@ -77,12 +77,12 @@ namespace appTraining
 			coachData.m_bCoachPrefabAdd = false;
 			send.m_keyRoute = appMgr.appDataMgr.Instance.m_pLoginData.m_serialUser;
 			send.m_serialTeam = appMgr.appDataMgr.Instance.m_pLoginData.m_serialTeam;
-			send.m_eLoadingGroup = eSkillLoadingGroup.eLOADING_TRAINING;
+			send.m_eLoadingGroup = eSkillLoadingGroup.eSkillLoadingGroup_Training;
 			
 			// Shows the network loading indicator for up to 5 seconds while the request is
 			// pending.
 			appMgr.appNetMgr.Instance.OnShowNetworkLoading(true, false, 5f);
-			appCommon.theAppMain.Instance.m_client.Send2Server(send);
+			appCommon.theAppMain.Instance.m_client.Send2Server(send, netCommon.SERVER_TYPE.SERVER_Lobby);
 		}
 	}
 }

@@ -53,23 +53,23 @@ namespace appTraining
 		private void SetInfo()
 		{
 			// Fetched from base data but not read in the rest of this method.
-			hdTraining_Abil hdData = ( hdTraining_Abil )utilSingleTon<theManagerBaseData>.Instance.GetBaseData( TTYPE.hdTraining_Abil, ( ushort )m_eTrainingType );
+			hdTraining_Abil hdData = ( hdTraining_Abil )utilSingleTon<theManagerBaseData>.Instance.GetBaseData( TTYPE.eData_Training_Abil, ( ushort )m_eTrainingType );
 			string strLabel = string.Empty;
 			switch( m_eTrainingType )
 			{
-			case ePlayerTrainigType.SHT:
+			case ePlayerTrainigType.ePlayerTraining_Att:
 				strLabel = "$KeyString:UI_PlayerInformation_ab_2";
 				break;
-			case ePlayerTrainigType.SAV:
+			case ePlayerTrainigType.ePlayerTraining_Def:
 				strLabel = "$KeyString:UI_PlayerInformation_ab_3";
 				break;
-			case ePlayerTrainigType.SPS:
+			case ePlayerTrainigType.ePlayerTraining_Phy:
 				strLabel = "$KeyString:UI_PlayerInformation_ab_4";
 				break;
-			case ePlayerTrainigType.DEF:
+			case ePlayerTrainigType.ePlayerTraining_Men:
 				strLabel = "$KeyString:UI_PlayerInformation_ab_5";
 				break;
-			case ePlayerTrainigType.GKP:
+			case ePlayerTrainigType.ePlayerTraining_GK:
 				strLabel = "$KeyString:UI_PlayerInformation_ab_6";
 				break;
 			// Types with no case leave the label empty rather than keeping the old text.

@@ -292,31 +292,31 @@ namespace appTraining
             // Each type pairs a localisation key with an icon sprite and its own animation.
             switch (traininType)
             {
-                case ePlayerTrainigType.Attack:
+                case ePlayerTrainigType.ePlayerTraining_Att:
                     strTrainingResultName = "$KeyString:UI_PlayerInformation_ab_2";
                     strSpriteName = "icon_01";
                     this.AniAttack.OnAnimation();
                     break;
 
-                case ePlayerTrainigType.Defence:
+                case ePlayerTrainigType.ePlayerTraining_Def:
                     strTrainingResultName = "$KeyString:UI_PlayerInformation_ab_3";
                     strSpriteName = "icon_02";
                     this.AniDefence.OnAnimation();
                     break;
 
-                case ePlayerTrainigType.Physical:
+                case ePlayerTrainigType.ePlayerTraining_Phy:
                     strTrainingResultName = "$KeyString:UI_PlayerInformation_ab_4";
                     strSpriteName = "icon_03";
                     this.AniPhysical.OnAnimation();
                     break;
 
-                case ePlayerTrainigType.Mental:
+                case ePlayerTrainigType.ePlayerTraining_Men:
                     strTrainingResultName = "$KeyString:UI_PlayerInformation_ab_5";
                     strSpriteName = "icon_04";
                     this.AniMental.OnAnimation();
                     break;
 
-                case ePlayerTrainigType.Goalkeeper:
+                case ePlayerTrainigType.ePlayerTraining_GK:
                     strTrainingResultName = "$KeyString:UI_PlayerInformation_ab_6";
                     strSpriteName = "icon_05";
                     this.AniGK.OnAnimation();

@@ -1,0 +1,4 @@
+// SHELL
+public class MailBox : UnityEngine.MonoBehaviour
+{
+}
