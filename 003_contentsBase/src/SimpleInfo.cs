@@ -9,7 +9,7 @@ using contentsBase;
 /// </summary>
 public class SimpleInfo : MonoBehaviour
 {
-	public UITexture			comPlayerImg;
+	public TextureFromBundle	comPlayerImg;
 	public UISprite				comPlayerFrame;
 	public UILabel				comYearName;
 	public UILabel				comAge;
@@ -35,7 +35,7 @@ public class SimpleInfo : MonoBehaviour
 	public T_stPlayerInfo		m_pPlayerInfo;
 	public bool					m_bMatchLive = false;
 
-	public void SetData(T_stPlayerInfo pPlayerInfo, bool bMatchLive)
+	public void SetData(T_stPlayerInfo pPlayerInfo, bool bMatchLive = false)
 	{
 		if (null == pPlayerInfo)
 		{

@@ -833,20 +833,22 @@ public class UIDefineInfo
 	/// <summary>
 	/// 유니폼 두 장(바탕색, 무늬색).
 	/// </summary>
-	public static void SetUniform(hdUniform pUniform, ref UISprite sprMain, ref UISprite sprPattern)
+	public static void SetUniform(hdUniform pUniform, ref TextureFromBundle texMain, ref TextureFromBundle texPattern)
 	{
 		if (null == pUniform)
 			return;
 
-		if (null != sprMain)
+		if (null != texMain)
 		{
-			sprMain.spriteName = string.Format("Uniform_{0:00}", pUniform.m_byUniformType);
-			sprMain.color = GetColorDataTable(pUniform.m_strColor_Main);
+			texMain.spriteName = string.Format("Uniform_{0:00}", pUniform.m_byUniformType);
+			if (null != texMain.m_uiTexture)
+				texMain.m_uiTexture.color = GetColorDataTable(pUniform.m_strColor_Main);
 		}
-		if (null != sprPattern)
+		if (null != texPattern)
 		{
-			sprPattern.spriteName = string.Format("Uniform_{0:00}_Pattern_{1:00}", pUniform.m_byUniformType, pUniform.m_byPatternType);
-			sprPattern.color = GetColorDataTable(pUniform.m_strColor_Pattern);
+			texPattern.spriteName = string.Format("Uniform_{0:00}_Pattern_{1:00}", pUniform.m_byUniformType, pUniform.m_byPatternType);
+			if (null != texPattern.m_uiTexture)
+				texPattern.m_uiTexture.color = GetColorDataTable(pUniform.m_strColor_Pattern);
 		}
 	}
 
@@ -895,12 +897,12 @@ public class UIDefineInfo
 	/// <summary>
 	/// 선수 사진. 라이센스 선수는 테이블의 사진, 가상선수는 기본 사진.
 	/// </summary>
-	public static void SetPlayerImg(UITexture texPicture, int indexLicensePlayer, bool bBig, ePlayerType eType)
+	public static void SetPlayerImg(TextureFromBundle texPicture, int indexLicensePlayer, bool bBig, ePlayerType eType)
 	{
 		if (null == texPicture)
 			return;
 
-		string strImg = bBig ? "Image/PlayerInfo/Default_B" : "Image/PlayerInfo/Default_S";
+		string strImg = bBig ? "Default_B" : "Default_S";
 		if (ePlayerType.ePlayerType_Virtual != eType && 0 != indexLicensePlayer)
 		{
 			hdLicensePlayer pLicense = GetBaseData(TTYPE.eData_LicensePlayer, indexLicensePlayer) as hdLicensePlayer;
@@ -908,10 +910,10 @@ public class UIDefineInfo
 			{
 				string strName = bBig ? pLicense.m_strBigImg : pLicense.m_strSmallImg;
 				if (!string.IsNullOrEmpty(strName))
-					strImg = "Image/PlayerInfo/" + strName;
+					strImg = strName;
 			}
 		}
-		SetTexture(ref texPicture, strImg);
+		texPicture.spriteName = strImg;
 	}
 
 	/// <summary>

@@ -55,6 +55,7 @@ namespace appMgr
 		public int m_iSendPacketRetryCount	= 0;		// 패킷 재요청 횟수
 
 		public IntroUI IntroScript;
+		public bool m_bTempConnectToTutorial = false;
 
 		public string	m_szGooglePlusImgUrl;
 		/// <summary>
