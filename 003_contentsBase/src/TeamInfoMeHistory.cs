@@ -2,6 +2,7 @@ using UnityEngine;
 using contentsBase;
 using appCommon;
 using netCommon;
+using utilCommon;
 
 /// <summary>
 /// History tab of the club screen (TeamInfoMe): the all-time totals row and the season list of
