@@ -71,6 +71,22 @@ public class RankTotalFriend : MonoBehaviour
         m_gd.Reposition();
     }
 
+    /// <summary>
+    /// The first page of a ranking reply: the list is built anew.
+    /// </summary>
+    public void SetScroll()
+    {
+        SetList();
+    }
+
+    /// <summary>
+    /// A later page: the stored ranking now holds more rows, so the list is built again with them.
+    /// </summary>
+    public void AddScroll()
+    {
+        SetList();
+    }
+
     public void ClearScroll()
     {
         foreach (RankTotalFriendItem pItem in m_pScrollItem)

@@ -54,7 +54,7 @@ public class ScoutUIFoundPlayerList : MonoReusableItemSetter {
 
 
 	void Start () {
-        MakeData();
+        SetList();
 		utilSingleTon<appMgr.appUIMgr>.Instance.RegisterUI(appMgr.eUIType.ScoutList, this.gameObject, true, true);
 
         string strLimitCount = string.Format(theManagerBaseData.Instance.Method.ToLocal("$KeyString:UI_Scout_tip_1"), theManagerBaseData.Instance.Method.GetConfigValue("initialBettingCount"));
@@ -248,7 +248,7 @@ public class ScoutUIFoundPlayerList : MonoReusableItemSetter {
 		}
 	}
 
-    void MakeData(bool bFirst = true)
+    public void SetList(bool bFirst = true)
     {
         appDataScout pScoutData = utilSingleTon<appMgr.appDataMgr>.Instance.m_pScoutData;
         appCommon.dataAuction pAuction = pScoutData.GetDataAuction();

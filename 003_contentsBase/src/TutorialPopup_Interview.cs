@@ -186,7 +186,7 @@ public partial class TutorialPopup : MonoBehaviour
                         if( null == pInterviewItem )
                             continue;
 
-                        if( pInterviewItem.m_pPlayerInfo.m_stPlayerInfoBasic.m_eLocationPlayer != eLocationPlayer.MEMBER )
+                        if( pInterviewItem.m_pPlayerInfo.m_stPlayerInfoBasic.m_eLocationPlayer != contentsBase.eLocationPlayer.LOC_NONE )
                             continue;
 
                         goPlayerIcon = pInterviewItem.gameObject;
@@ -726,7 +726,7 @@ public partial class TutorialPopup : MonoBehaviour
                         if( null == pInterviewItem )
                             continue;
 
-                        if( pInterviewItem.m_pPlayerInfo.m_stPlayerInfoBasic.m_eLocationPlayer != eLocationPlayer.MEMBER )
+                        if( pInterviewItem.m_pPlayerInfo.m_stPlayerInfoBasic.m_eLocationPlayer != contentsBase.eLocationPlayer.LOC_NONE )
                             continue;
 
                         goPlayerIcon = pInterviewItem.gameObject;

@@ -684,9 +684,9 @@ namespace appCommon
                     if (pData != null)
                     {
                         appLog.Log("pDetailInfo.comDetailInfoOffer.m_lBidPrice : " + pDetailInfo.comDetailInfoOffer.m_lBidPrice);
-                        // Fund is unsigned. If the bid price exceeds the fund, the subtraction
-                        // wraps around to a very large value instead of going negative.
-                        pData.m_stTeamBasic.m_n64Fund = (ulong)(pData.m_stTeamBasic.m_n64Fund - (ulong)pDetailInfo.comDetailInfoOffer.m_lBidPrice);
+                        // The bid price is taken off the fund; a bid above the fund leaves it
+                        // negative.
+                        pData.m_stTeamBasic.m_n64Fund = pData.m_stTeamBasic.m_n64Fund - pDetailInfo.comDetailInfoOffer.m_lBidPrice;
                     }
 
                     pDetailInfo.comBottomMenu.comMoney.SetData();

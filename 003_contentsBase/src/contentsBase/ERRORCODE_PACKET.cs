@@ -147,6 +147,11 @@ namespace contentsBase
         ERRORCODE_SCOUTE_OFFER_SHORT_BETTING_MONEY     = 4505,
         ERRORCODE_SCOUTE_INITIALIZEING                 = 4506,
         ERRORCODE_SCOUTE_PLAYER_NOW_LOADING            = 4507,
+        ERRORCODE_SCOUT_NOT_OPENED                     = 4508,
+        ERRORCODE_SCOUT_REGION_BLOCK                   = 4509,
+        ERRORCODE_SCOUT_FIND_COUNT_LIMIT               = 4510,
+        ERRORCODE_SCOUT_FIND_BLOCK                     = 4511,
+        ERRORCODE_SCOUTE_BLOCK                         = 4512,
 
         ERRORCODE_PLAYER_SKILL_NON_SLOT                = 4600,
         ERRORCODE_PLAYER_SKILL_TEACHER_NOT_SKILL       = 4601,
@@ -156,6 +161,7 @@ namespace contentsBase
         ERRORCODE_PLAYER_SKILL_MISMATCH_POSITION       = 4605,
         ERRORCODE_PLAYER_SKILL_SLOT_MAX                = 4606,
         ERRORCODE_PLAYER_SKILL_NOT_EXIST               = 4607,
+        ERRORCOED_NO_MORE_SKILL_IN_SALELIST            = 4608,
 
         // MatchServer
         ERRORCODE_MATCH_BROADCAST_FAILED_NOT_ENOUGH_BUFFER		= 7000,
@@ -278,6 +284,10 @@ namespace contentsBase
         ERRORCODE_FRIEND_OFFER_CANCEL_NOT_FRIEND         = 9930,
         ERRORCODE_FRIEND_OFFER_CANCEL_NOT_ON_DAY         = 9931,
         ERRORCODE_FRIEND_FACEBOOK_ALREADY_INVITED        = 9940,
+        ERRORCODE_RECOMMAND_INVITED_USER_NOT_GET_RUBY    = 9950,
+        ERRORCODE_RECOMMAND_ALREADY_REWARD               = 9951,
+        ERRORCODE_RECOMMAND_ALREADY_INPUT_CODE           = 9952,
+        ERRORCODE_RECOMMAND_INVALID_USER                 = 9953,
         
         /// <summary>
         /// Sponsor and ability expansion codes go past 9999 into the 10000s; 10004 is unassigned.
@@ -288,6 +298,13 @@ namespace contentsBase
         ERRORCODE_SPONSOR_NOT_REWARD                     = 10005,
         ERRORCODE_SPONSOR_NOT_HAVE_SEASONMISSION         = 10006,
         ERRORCODE_ABIL_EXPAND                            = 10011,
+        ERRORCODE_EVENT_NOTICE_NONE                      = 10021,
+        ERRORCODE_EVENT_NOTICE_NONE_PURCHASE             = 10022,
+        ERRORCODE_PACKET_WORLDCUP_INVALID_STATE          = 10031,
+        ERRORCODE_CANNOT_PLAYER_COACH                    = 10032,
+        ERRORCODE_NO_COACHPLAYER_BY_DB                   = 10033,
+        ERRORCODE_MATCH_NO_CALCULATING_AVAILABLE_NOW     = 10041,
+        PT_ERR_COMMON_NO_CHANGE_OPTION                   = 10051,
 
 		/// <summary>
 		/// 0xffff is 65535, the highest value in the list. It is the catch-all for failures that no

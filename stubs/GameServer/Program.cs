@@ -1,0 +1,39 @@
+// A plain stand-in for the game's servers (login, session and lobby) on this machine only, so the
+// client's code can run: `dotnet run --project stubs/GameServer [-- --port 41642 --world world.json]`.
+using System;
+using System.IO;
+using System.Threading;
+
+namespace gameServer
+{
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            int nPort = GameServer.DefaultPort;
+            string worldPath = Path.Combine(AppContext.BaseDirectory, "world.json");
+            for (int i = 0; i + 1 < args.Length; i += 2)
+            {
+                if (args[i] == "--port")
+                    nPort = int.Parse(args[i + 1]);
+                else if (args[i] == "--world")
+                    worldPath = args[i + 1];
+                else
+                {
+                    Console.Error.WriteLine("usage: GameServer [--port 41642] [--world world.json]");
+                    return 2;
+                }
+            }
+
+            var server = new GameServer(World.Load(worldPath), Console.Out);
+            server.Start(nPort);
+
+            var stop = new ManualResetEventSlim();
+            Console.CancelKeyPress += (sender, e) => { e.Cancel = true; stop.Set(); };
+            AppDomain.CurrentDomain.ProcessExit += (sender, e) => stop.Set();
+            stop.Wait();
+            server.Stop();
+            return 0;
+        }
+    }
+}

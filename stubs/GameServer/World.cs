@@ -1,0 +1,498 @@
+// A plain stand-in for the game's servers: the small world its replies come from (world.json), and
+// the changes requests make to it, kept in memory while the program runs.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.Json;
+using System.Text.Json.Nodes;
+using contentsBase;
+using netCommon;
+using utilCommon;
+
+namespace gameServer
+{
+    /// <summary>
+    /// The world file holds:
+    /// "accounts": developer accounts (id, password and the login reply's ids),
+    /// "records": lists of records named by their struct class (T_stPlayerInfo, ...),
+    /// "replies": values for reply fields that neither the request nor a struct fills, named by the
+    /// reply class, an object or a list of objects (the fields an entry shares with the request
+    /// choose it; "adds" lists records that a request answered by the entry adds to the records),
+    /// "keys": for records without serial fields, the fields that tell them apart,
+    /// "readOnly": requests whose fields mean something else than the records' fields of the same
+    /// name (a world cup bet's m_indexNation is not the team's nation), so they change nothing.
+    /// Fields named m_serial... (or serial...) are keys everywhere.
+    /// A struct a record leaves out is taken from the records of its class: the first one that
+    /// agrees with the keys around it. A struct a record gives in part is completed from the record
+    /// of its class with the same keys, so {"m_serialTeam": 1001} stands for that team.
+    /// </summary>
+    public class World
+    {
+        class ImplicitTeam
+        {
+            public long m_serialTeam;
+        }
+
+        static readonly FieldInfo s_implicitTeam = typeof(ImplicitTeam).GetField("m_serialTeam");
+        static readonly Assembly s_core = typeof(netPacketDispatcher).Assembly;
+
+        readonly List<JsonObject> m_accounts = new List<JsonObject>();
+        readonly Dictionary<string, List<JsonObject>> m_records = new Dictionary<string, List<JsonObject>>();
+        readonly Dictionary<string, List<JsonObject>> m_replies = new Dictionary<string, List<JsonObject>>();
+        readonly Dictionary<string, HashSet<string>> m_keys = new Dictionary<string, HashSet<string>>();
+        readonly HashSet<string> m_readOnly = new HashSet<string>();
+        readonly Dictionary<string, Type> m_types = new Dictionary<string, Type>();
+
+        public static World Load(string path)
+        {
+            var options = new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true };
+            var root = (JsonObject)JsonNode.Parse(File.ReadAllText(path), null, options);
+            var world = new World();
+
+            foreach (JsonNode account in (JsonArray)root["accounts"])
+                world.m_accounts.Add((JsonObject)account);
+
+            var readOnly = root["readOnly"] as JsonArray;
+            if (readOnly != null)
+                foreach (JsonNode name in readOnly)
+                    world.m_readOnly.Add(name.GetValue<string>());
+
+            var keys = root["keys"] as JsonObject;
+            if (keys != null)
+                foreach (var pair in keys)
+                    world.m_keys[pair.Key] = new HashSet<string>(((JsonArray)pair.Value).Select(x => x.GetValue<string>()));
+
+            foreach (var pair in (JsonObject)root["records"])
+            {
+                Type type = world.TypeOf(pair.Key, typeof(netCustomBase));
+                var list = new List<JsonObject>();
+                foreach (JsonNode record in (JsonArray)pair.Value)
+                {
+                    Check(type, (JsonObject)record, pair.Key);
+                    list.Add((JsonObject)record);
+                }
+                world.m_records[pair.Key] = list;
+            }
+
+            var replies = root["replies"] as JsonObject;
+            if (replies != null)
+                foreach (var pair in replies)
+                {
+                    Type type = world.TypeOf(pair.Key, typeof(netPacketBase));
+                    var list = new List<JsonObject>();
+                    foreach (JsonNode entry in pair.Value is JsonArray ? (IEnumerable<JsonNode>)(JsonArray)pair.Value : new[] { pair.Value })
+                    {
+                        Check(type, (JsonObject)entry, pair.Key);
+                        list.Add((JsonObject)entry);
+                    }
+                    world.m_replies[pair.Key] = list;
+                }
+            return world;
+        }
+
+        Type TypeOf(string name, Type baseType)
+        {
+            Type type;
+            if (!m_types.TryGetValue(name, out type))
+            {
+                type = s_core.GetType("contentsBase." + name) ?? s_core.GetType("utilCommon." + name) ?? s_core.GetType("netCommon." + name);
+                if (type == null || !baseType.IsAssignableFrom(type))
+                    throw new FormatException("world file: no " + baseType.Name + " class named " + name);
+                m_types[name] = type;
+            }
+            return type;
+        }
+
+        /// <summary>
+        /// A misspelt field name in the world file would silently fill nothing, so it stops the load.
+        /// </summary>
+        static void Check(Type type, JsonObject record, string path)
+        {
+            foreach (var pair in record)
+            {
+                if (pair.Key == "adds" && typeof(netPacketBase).IsAssignableFrom(type))
+                    continue;
+                FieldInfo field = WorldValues.Fields(type).FirstOrDefault(x => x.Name == pair.Key);
+                if (field == null)
+                    throw new FormatException(string.Format("world file: {0} has no field {1}", path, pair.Key));
+                if (WorldValues.IsStruct(field.FieldType) && pair.Value is JsonObject)
+                    Check(field.FieldType, (JsonObject)pair.Value, path + "." + pair.Key);
+            }
+        }
+
+        public static bool IsSerial(string name)
+        {
+            return (name.StartsWith("m_") ? name.Substring(2) : name).StartsWith("serial");
+        }
+
+        bool IsKey(string collection, string name)
+        {
+            HashSet<string> keys;
+            return IsSerial(name) || (m_keys.TryGetValue(collection, out keys) && keys.Contains(name));
+        }
+
+        #region accounts
+
+        public JsonObject FindAccount(string id)
+        {
+            return m_accounts.FirstOrDefault(x => (string)x["id"] == id);
+        }
+
+        public JsonObject FindAccount(long serialUser)
+        {
+            return m_accounts.FirstOrDefault(x => (long)x["m_serialUser"] == serialUser) ?? m_accounts[0];
+        }
+
+        public JsonObject FirstAccount { get { return m_accounts[0]; } }
+
+        /// <summary>
+        /// A new developer account plays the world's team: the stand-in has one world.
+        /// </summary>
+        public JsonObject AddAccount(string id, string password)
+        {
+            var account = (JsonObject)m_accounts[0].DeepClone();
+            account["id"] = id;
+            account["password"] = password;
+            account["m_serialUser"] = m_accounts.Max(x => (long)x["m_serialUser"]) + 1;
+            m_accounts.Add(account);
+            return account;
+        }
+
+        #endregion
+
+        #region matching
+
+        /// <summary>
+        /// A record agrees with a context when every key they share has the same value; with
+        /// requireShared it must share at least one. To choose what a reply shows, a key of 0 in
+        /// the context names nothing (a request without a team gets the first one); to change
+        /// records, it matches none.
+        /// </summary>
+        bool Matches(string collection, List<Leaf> recordLeaves, List<Leaf> context, bool requireShared, bool zeroIsAbsent)
+        {
+            bool shared = false;
+            foreach (Leaf leaf in recordLeaves)
+            {
+                if (!IsKey(collection, leaf.Name))
+                    continue;
+                Leaf value = context.FirstOrDefault(x => WorldValues.SameKind(x, leaf));
+                if (value == null || !WorldValues.IsValue(value.Type) || (zeroIsAbsent && IsZero(value.Value)))
+                    continue;
+                shared = true;
+                if (!WorldValues.SameValue(value.Value, leaf.Node, leaf.Type))
+                    return false;
+            }
+            return shared || !requireShared;
+        }
+
+        static bool IsZero(object value)
+        {
+            return value.GetType().IsPrimitive && !(value is char) && Convert.ToDecimal(value) == 0;
+        }
+
+        IEnumerable<JsonObject> Matching(Dictionary<string, List<JsonObject>> collections, string name, List<Leaf> context, bool requireShared, bool zeroIsAbsent)
+        {
+            List<JsonObject> records;
+            if (!collections.TryGetValue(name, out records))
+                yield break;
+            Type type = m_types[name];
+            foreach (JsonObject record in records)
+                if (Matches(name, WorldValues.Leaves(type, record), context, requireShared, zeroIsAbsent))
+                    yield return record;
+        }
+
+        /// <summary>
+        /// The leaves of a record as values, to look up other records with.
+        /// </summary>
+        static List<Leaf> ValueLeaves(Type type, JsonObject record)
+        {
+            var leaves = new List<Leaf>();
+            foreach (Leaf leaf in WorldValues.Leaves(type, record))
+                if (WorldValues.IsValue(leaf.Type))
+                    leaves.Add(new Leaf { Field = leaf.Field, Value = WorldValues.FromJson(leaf.Type, leaf.Node) });
+            return leaves;
+        }
+
+        #endregion
+
+        #region changes
+
+        /// <summary>
+        /// Keeps what a request changes: each of its fields goes to the records that have a field of
+        /// the same name and type and agree with the request's keys (a request without m_serialTeam
+        /// speaks for the account's team). Structs inside the request (a tactics struct, the players
+        /// of a list) do the same with their own keys, and one that matches no record of its class is
+        /// added to those records.
+        /// </summary>
+        public void Change(netPacketBase request, JsonObject account)
+        {
+            if (m_readOnly.Contains(request.GetType().Name))
+                return;
+            var context = new List<Leaf>();
+            var parts = new List<object>();
+            foreach (FieldInfo field in WorldValues.Fields(request.GetType()))
+            {
+                object value = field.GetValue(request);
+                if (value == null)
+                    continue;
+                if (WorldValues.IsStruct(field.FieldType))
+                    parts.Add(value);
+                else
+                    context.Add(new Leaf { Field = field, Value = value });
+                AddParts(value, parts);
+            }
+            if (!context.Any(x => x.Name == "m_serialTeam" && !IsZero(x.Value)))
+                context.Insert(0, new Leaf { Field = s_implicitTeam, Value = (long)account["m_serialTeam"] });
+            ChangeRecords(context, null);
+
+            foreach (object part in parts)
+            {
+                string name = part.GetType().Name;
+                List<Leaf> leaves = WorldValues.Leaves(part);
+                if (!leaves.Any(x => IsKey(name, x.Name) && !IsZero(x.Value)))
+                    continue;
+                if (ChangeRecords(leaves, name) == 0 && m_records.ContainsKey(name))
+                    m_records[name].Add((JsonObject)WorldValues.ToJson(part));
+            }
+        }
+
+        /// <summary>
+        /// Structs among the elements of a request's vectors, at any depth.
+        /// </summary>
+        static void AddParts(object value, List<object> parts)
+        {
+            var vector = value as packetVector;
+            if (vector != null)
+            {
+                for (int i = 0; i < vector.Length(); i++)
+                    if (WorldValues.IsStruct(vector[i].GetType()))
+                    {
+                        parts.Add(vector[i]);
+                        AddParts(vector[i], parts);
+                    }
+                return;
+            }
+            if (!WorldValues.IsStruct(value.GetType()))
+                return;
+            foreach (FieldInfo field in WorldValues.Fields(value.GetType()))
+            {
+                object fieldValue = field.GetValue(value);
+                if (fieldValue != null && !WorldValues.IsValue(field.FieldType))
+                    AddParts(fieldValue, parts);
+            }
+        }
+
+        /// <summary>
+        /// Returns how many records of the collection named own the context matched.
+        /// </summary>
+        int ChangeRecords(List<Leaf> context, string own)
+        {
+            int matched = 0;
+            foreach (var collections in new[] { m_records, m_replies })
+            {
+                bool requireShared = collections == m_records;
+                foreach (var pair in collections)
+                {
+                    Type type = m_types[pair.Key];
+                    foreach (JsonObject record in pair.Value)
+                    {
+                        List<Leaf> leaves = WorldValues.Leaves(type, record);
+                        if (!Matches(pair.Key, leaves, context, requireShared, false))
+                            continue;
+                        if (requireShared && pair.Key == own)
+                            ++matched;
+                        foreach (Leaf value in context)
+                        {
+                            if (IsKey(pair.Key, value.Name) || value.Name == "m_keyRoute" || value.Name == "m_eErrorCode")
+                                continue;
+                            Leaf target = leaves.FirstOrDefault(x => WorldValues.SameKind(x, value));
+                            if (target != null)
+                                target.Owner[value.Name] = WorldValues.ToJson(value.Value);
+                        }
+                    }
+                }
+            }
+            return matched;
+        }
+
+        /// <summary>
+        /// Records a reply entry adds: one with the keys of an existing record adds its numbers to
+        /// that record's (a price of -300 cash, one more of an item); another is appended.
+        /// </summary>
+        void Add(JsonObject adds)
+        {
+            foreach (var pair in adds)
+            {
+                Type type = TypeOf(pair.Key, typeof(netCustomBase));
+                List<JsonObject> records;
+                if (!m_records.TryGetValue(pair.Key, out records))
+                    m_records[pair.Key] = records = new List<JsonObject>();
+                foreach (JsonNode item in (JsonArray)pair.Value)
+                {
+                    JsonObject existing = Matching(m_records, pair.Key, ValueLeaves(type, (JsonObject)item), true, false).FirstOrDefault();
+                    if (existing == null)
+                    {
+                        records.Add((JsonObject)item.DeepClone());
+                        continue;
+                    }
+                    List<Leaf> targets = WorldValues.Leaves(type, existing);
+                    foreach (Leaf leaf in WorldValues.Leaves(type, (JsonObject)item))
+                    {
+                        Leaf target = targets.FirstOrDefault(x => WorldValues.SameKind(x, leaf));
+                        if (target == null || IsKey(pair.Key, leaf.Name))
+                            continue;
+                        if (leaf.Node.GetValueKind() == JsonValueKind.Number && target.Node.GetValueKind() == JsonValueKind.Number)
+                            target.Owner[leaf.Name] = JsonValue.Create(WorldValues.Number(target.Node) + WorldValues.Number(leaf.Node));
+                        else
+                            target.Owner[leaf.Name] = leaf.Node.DeepClone();
+                    }
+                }
+            }
+        }
+
+        #endregion
+
+        #region replies
+
+        /// <summary>
+        /// Fills a reply: error code success, the request's fields of the same name and type, the
+        /// reply's values in the world file (and the extra values, such as the account's ids), its
+        /// structs from the first records that agree with the request's keys, and its lists with
+        /// the records of their element class (narrowed by the keys of the structs filled before
+        /// them, not by the request: a request's m_serialTeam names the asker, not the list).
+        /// </summary>
+        public void FillReply(netPacketBase reply, netPacketBase request, JsonObject extra)
+        {
+            Type type = reply.GetType();
+            m_types[type.Name] = type;
+            List<Leaf> requestKeys = WorldValues.Leaves(request);
+            JsonObject entry = Matching(m_replies, type.Name, requestKeys, false, false).FirstOrDefault();
+            if (entry != null && entry["adds"] is JsonObject)
+                Add((JsonObject)entry["adds"]);
+
+            FieldInfo errorCode = WorldValues.Fields(type).FirstOrDefault(x => x.Name == "m_eErrorCode");
+            if (errorCode != null)
+                errorCode.SetValue(reply, ERRORCODE_PACKET.ERRORCODE_SUCCESS);
+            Fill(reply, entry ?? new JsonObject(), requestKeys, new List<Leaf>(), request, extra);
+        }
+
+        /// <summary>
+        /// Fills an object's fields: structs chosen by structKeys, lists narrowed by listKeys.
+        /// </summary>
+        void Fill(object target, JsonObject spec, List<Leaf> structKeys, List<Leaf> listKeys, object copyFrom, JsonObject extra)
+        {
+            structKeys = new List<Leaf>(structKeys);
+            listKeys = new List<Leaf>(listKeys);
+            foreach (FieldInfo field in WorldValues.Fields(target.GetType()))
+            {
+                FieldInfo source = copyFrom == null ? null : WorldValues.Fields(copyFrom.GetType()).FirstOrDefault(x => x.Name == field.Name && x.FieldType == field.FieldType);
+                if (source != null && field.FieldType == typeof(packetVector) && WorldValues.VectorTypeName(source) != WorldValues.VectorTypeName(field))
+                    source = null;
+                JsonNode node;
+
+                if (source != null)
+                {
+                    object value = source.GetValue(copyFrom);
+                    if (field.FieldType == typeof(packetVector))
+                    {
+                        var vector = (packetVector)value;
+                        WorldValues.FillVector(target, field, Enumerable.Range(0, vector.Length()).Select(i => vector[i]));
+                    }
+                    else
+                        field.SetValue(target, value);
+                }
+                else if (spec.TryGetPropertyValue(field.Name, out node) && node != null)
+                    SetFromJson(target, field, node, listKeys);
+                else if (extra != null && WorldValues.IsValue(field.FieldType) && extra.TryGetPropertyValue(field.Name, out node) && node != null)
+                    field.SetValue(target, WorldValues.FromJson(field.FieldType, node));
+                else if (WorldValues.IsStruct(field.FieldType))
+                    field.SetValue(target, Compose(field.FieldType, structKeys));
+                else if (field.FieldType == typeof(packetVector))
+                {
+                    Type elementType = WorldValues.VectorElementType(WorldValues.VectorTypeName(field));
+                    if (elementType != null && m_records.ContainsKey(elementType.Name))
+                        WorldValues.FillVector(target, field, Matching(m_records, elementType.Name, listKeys, false, true).ToList().Select(x => Build(elementType, x, true, listKeys)));
+                }
+
+                // A struct just filled narrows the ones after it: a team's skills follow its basics.
+                if (WorldValues.IsStruct(field.FieldType) && field.GetValue(target) != null)
+                {
+                    List<Leaf> keys = WorldValues.Leaves(field.GetValue(target)).Where(x => IsSerial(x.Name)).ToList();
+                    structKeys.InsertRange(0, keys);
+                    listKeys.InsertRange(0, keys);
+                }
+            }
+        }
+
+        void SetFromJson(object target, FieldInfo field, JsonNode node, List<Leaf> context)
+        {
+            if (WorldValues.IsValue(field.FieldType))
+                field.SetValue(target, WorldValues.FromJson(field.FieldType, node));
+            else if (WorldValues.IsStruct(field.FieldType))
+                field.SetValue(target, Build(field.FieldType, (JsonObject)node, false, context));
+            else if (field.FieldType == typeof(packetVector))
+            {
+                Type elementType = WorldValues.VectorElementType(WorldValues.VectorTypeName(field));
+                if (elementType == null)
+                    return;
+                var elements = new List<object>();
+                foreach (JsonNode item in (JsonArray)node)
+                    elements.Add(WorldValues.IsStruct(elementType) ? Build(elementType, (JsonObject)item, false, context) : WorldValues.FromJson(elementType, item));
+                WorldValues.FillVector(target, field, elements);
+            }
+        }
+
+        /// <summary>
+        /// A struct the world file leaves out: the first record of its class that agrees with the
+        /// context, or else one made of its own parts.
+        /// </summary>
+        object Compose(Type type, List<Leaf> context)
+        {
+            m_types[type.Name] = type;
+            JsonObject record = Matching(m_records, type.Name, context, false, true).FirstOrDefault();
+            if (record != null)
+                return Build(type, record, true, context);
+            object value = Activator.CreateInstance(type);
+            Fill(value, new JsonObject(), context, context, null, null);
+            return value;
+        }
+
+        /// <summary>
+        /// A struct from the world file. One written inside another is first completed from the
+        /// record of its class that has the same keys.
+        /// </summary>
+        object Build(Type type, JsonObject spec, bool isRecord, List<Leaf> context)
+        {
+            m_types[type.Name] = type;
+            JsonObject merged = spec;
+            if (!isRecord)
+            {
+                JsonObject record = Matching(m_records, type.Name, ValueLeaves(type, spec), false, true).FirstOrDefault();
+                if (record != null)
+                    merged = Merge(record, spec);
+            }
+            object value = Activator.CreateInstance(type);
+            var inner = new List<Leaf>(ValueLeaves(type, merged).Where(x => IsSerial(x.Name)));
+            inner.AddRange(context);
+            Fill(value, merged, inner, inner, null, null);
+            return value;
+        }
+
+        static JsonObject Merge(JsonObject record, JsonObject spec)
+        {
+            var merged = (JsonObject)record.DeepClone();
+            foreach (var pair in spec)
+            {
+                if (pair.Value is JsonObject && merged[pair.Key] is JsonObject)
+                    merged[pair.Key] = Merge((JsonObject)merged[pair.Key], (JsonObject)pair.Value);
+                else
+                    merged[pair.Key] = pair.Value == null ? null : pair.Value.DeepClone();
+            }
+            return merged;
+        }
+
+        #endregion
+    }
+}

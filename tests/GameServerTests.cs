@@ -1,0 +1,173 @@
+using System;
+using System.IO;
+using System.Threading;
+using contentsBase;
+using gameServer;
+using netCommon;
+using utilCommon;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Runs alone: netPacketDispatcher.Initialize fills packetVector's shared allocator table, which
+    /// must not be filled from two threads at once (CoreTests makes dispatchers too).
+    /// </summary>
+    [CollectionDefinition("GameServer", DisableParallelization = true)]
+    public class GameServerCollection
+    {
+    }
+
+    /// <summary>
+    /// The game server stand-in, reached through the client's own socket (PacketSocket4Client) and
+    /// the project's dispatcher, on a free loopback port.
+    /// </summary>
+    [Collection("GameServer")]
+    public class GameServerTests : IDisposable
+    {
+        static readonly object s_setup = new object();
+        static readonly TimeSpan s_wait = TimeSpan.FromSeconds(5);
+
+        readonly GameServer m_server;
+        readonly int m_nPort;
+        readonly netPacketDispatcher m_client = new netPacketDispatcher();
+
+        public GameServerTests()
+        {
+            // PacketSocket4Client encodes through the process-wide dispatcher, as in the client.
+            lock (s_setup)
+                if (theManagerThirdParty.Instance.Dispatcher == null)
+                    theManagerThirdParty.Instance.SetMethodDispatcher(new netPacketDispatcher());
+            m_client.Initialize();
+
+            m_server = new GameServer(World.Load(Path.Combine(AppContext.BaseDirectory, "world.json")), TextWriter.Null);
+            m_nPort = m_server.Start(0);
+        }
+
+        public void Dispose()
+        {
+            m_server.Stop();
+        }
+
+        class ClientSocket : PacketSocket4Client
+        {
+            public netPacketBase Receive(netPacketDispatcher dispatcher)
+            {
+                DateTime deadline = DateTime.Now + s_wait;
+                while (DateTime.Now < deadline)
+                {
+                    netPacketBase packet;
+                    if (dispatcher.DecodePacket(out packet, ref m_recvRingBuffer) == 0)
+                        return packet;
+                    Thread.Sleep(10);
+                }
+                return null;
+            }
+        }
+
+        ClientSocket Connect()
+        {
+            var socket = new ClientSocket();
+            Assert.True(socket.TryConnect_777(SERVER_TYPE.SERVER_Login, "127.0.0.1", m_nPort, 1, "GameServerTests"));
+            DateTime deadline = DateTime.Now + s_wait;
+            while (!socket.IsConnected() && DateTime.Now < deadline)
+                Thread.Sleep(10);
+            Assert.True(socket.IsConnected());
+            return socket;
+        }
+
+        T Ask<T>(ClientSocket socket, netPacketBase request)
+        {
+            Assert.Equal(0, socket.SendPacket(request));
+            return Assert.IsType<T>(socket.Receive(m_client));
+        }
+
+        static CPT_HELLO_COMM_RQ_HI Hello(ACCEPTOR_CONNECTOR_TYPE connector, long keyRoute)
+        {
+            return new CPT_HELLO_COMM_RQ_HI
+            {
+                m_keyRoute = keyRoute, m_byAcceptorConnectorType = (byte)connector, m_usAcceptorConnectorID = 1,
+                m_eServerType = SERVER_TYPE.SERVER_User, m_versionContents = 201404111844, m_versionHMCD = 7,
+            };
+        }
+
+        static CPT_LOGIN_UL_RQ_LOGIN_BY_DEVELOPER Login(string id, string password)
+        {
+            return new CPT_LOGIN_UL_RQ_LOGIN_BY_DEVELOPER { m_strLoginId = id, m_strPassword = password, m_strDeviceId = "device-1", m_strNationAhpha3 = "KOR" };
+        }
+
+        /// <summary>
+        /// Wraps a request as the client's relay to the lobby does: the inner type, then its body.
+        /// </summary>
+        static CPT_ROUTE_COMM_CLIENT2SERVER ToLobby(netPacketBase inner, long keyRoute)
+        {
+            var body = new utilEncodeDecodeBuffer(0);
+            int nType = inner.GetPacketType();
+            body.EncodeDecode(eEncodeDecode.eEncode, ref nType);
+            inner.EncodeDecode(eEncodeDecode.eEncode, ref body);
+            var relay = new CPT_ROUTE_COMM_CLIENT2SERVER
+            {
+                m_bTargetType = (byte)ACCEPTOR_CONNECTOR_TYPE.CONNECTOR_User_To_Lobby, m_byServerType = (byte)SERVER_TYPE.SERVER_Lobby,
+                m_usTargetId = 1, m_keyRoute = keyRoute,
+            };
+            byte[] bytes = body.GetBuffer();
+            for (int i = 0; i < body.GetUsedSize(); i++)
+                relay.m_buffer[i] = bytes[i];
+            return relay;
+        }
+
+        [Fact]
+        public void LoginHelloIsAnsweredAsTheLoginServer()
+        {
+            ClientSocket socket = Connect();
+
+            var reply = Ask<CPT_HELLO_COMM_RS_HI>(socket, Hello(ACCEPTOR_CONNECTOR_TYPE.CONNECTOR_User_To_Login, 0));
+
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, reply.m_eErrorCode);
+            Assert.Equal((byte)ACCEPTOR_CONNECTOR_TYPE.ACCEPTOR_Login_From_User, reply.m_byAcceptorConnectorType);
+            Assert.Equal((201404111844L, 7L), (reply.m_versionContents, reply.m_versionHMCD));
+            socket.Disconnect_777("GameServerTests");
+        }
+
+        [Fact]
+        public void DeveloperLoginGivesTheWorldsAccountAndServers()
+        {
+            ClientSocket socket = Connect();
+            Ask<CPT_HELLO_COMM_RS_HI>(socket, Hello(ACCEPTOR_CONNECTOR_TYPE.CONNECTOR_User_To_Login, 0));
+
+            var reply = Ask<CPT_LOGIN_UL_RS_LOGIN_BY_COMMON>(socket, Login("dev01", "dev01"));
+
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, reply.m_eErrorCode);
+            Assert.Equal((1L, (ushort)1, (ushort)1), (reply.m_serialUser, reply.m_usSessionServerId, reply.m_usLobbyServerId));
+            Assert.NotEqual(0u, reply.m_uiTocken);
+            socket.Disconnect_777("GameServerTests");
+        }
+
+        [Fact]
+        public void WrongPasswordIsRefused()
+        {
+            ClientSocket socket = Connect();
+            Ask<CPT_HELLO_COMM_RS_HI>(socket, Hello(ACCEPTOR_CONNECTOR_TYPE.CONNECTOR_User_To_Login, 0));
+
+            var reply = Ask<CPT_LOGIN_UL_RS_LOGIN_BY_COMMON>(socket, Login("dev01", "wrong"));
+
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_LOGIN_FAILED, reply.m_eErrorCode);
+            socket.Disconnect_777("GameServerTests");
+        }
+
+        [Fact]
+        public void ChangeSentThroughTheSessionShowsInTheNextReply()
+        {
+            ClientSocket socket = Connect();
+            var hello = Ask<CPT_HELLO_COMM_RS_HI>(socket, ToLobby(Hello(ACCEPTOR_CONNECTOR_TYPE.CONNECTOR_User_To_Lobby, 1), 1));
+            Assert.Equal((byte)ACCEPTOR_CONNECTOR_TYPE.ACCEPTOR_Lobby_From_Session, hello.m_byAcceptorConnectorType);
+
+            var renamed = Ask<CPT_PLAYER_UB_RS_NAME_CHANGE>(socket, ToLobby(new CPT_PLAYER_UB_RQ_NAME_CHANGE { m_keyRoute = 1, m_serialPlayer = 100002, m_strPlayerName = "New Name" }, 1));
+            var info = Ask<CPT_PLAYER_UB_RS_INFO>(socket, ToLobby(new CPT_PLAYER_UB_RQ_INFO { m_keyRoute = 1, m_serialPlayer = 100002, m_serialTeam = 1001 }, 1));
+
+            Assert.Equal((ERRORCODE_PACKET.ERRORCODE_SUCCESS, "New Name"), (renamed.m_eErrorCode, renamed.m_strPlayerName));
+            Assert.Equal((100002L, "New Name"), (info.m_stPlayerInfo.m_stPlayerInfoBasic.m_serialPlayer, info.m_stPlayerInfo.m_stPlayerInfoBasic.m_strPlayerName));
+            socket.Disconnect_777("GameServerTests");
+        }
+    }
+}
