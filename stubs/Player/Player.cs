@@ -1,0 +1,242 @@
+// The Unity player's part and no more, for running the game client (003_contentsBase/src) on this
+// machine. It makes the objects of the first scene that the code finds: mgr_System with its
+// SystemManager (the scene's value: a development build) and the AudioSource the sound manager plays
+// on, and under it the UI camera holding root_UI, the root of the screens. Then it runs frames at a
+// steady rate and carries out typed commands that stand in for a person's touches. Everything else
+// (configuration, patch check, data tables, the intro screen, the login) is the client's own code,
+// which SystemManager starts as the first scene did.
+//
+//   click <object path>   a touch on the object: NGUI's OnPress, OnSelect and OnClick
+//   type <path> <text>    the text typed into the UIInput at path
+//   dump [path]           the active tree under path, or under every scene root: one line per
+//                         object, with each UILabel's text and each UISprite's sprite name
+//   wait <seconds>        run frames for that long
+//   quit                  end
+// A path starts at a scene root or at any object, e.g. root_UI/pfb_Intro(Clone)/pnl_Develop/btn_Login.
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
+using System.Threading;
+using UnityEngine;
+
+namespace player
+{
+	public class Player
+	{
+		public const int FramesPerSecond = 30;
+
+		readonly TextWriter m_output;
+		readonly Stopwatch m_clock = Stopwatch.StartNew();
+		double m_nextFrameTime;
+
+		public Player(TextWriter output)
+		{
+			m_output = output;
+		}
+
+		public GameObject RootUI { get; private set; }
+
+		public GameObject SystemObject { get; private set; }
+
+		// The first scene, as its code finds it: mgr_System holds the UI camera, under which root_UI
+		// (LoadingControl reads root_UI's parent) and, switched off, the label whose font the patcher
+		// copies for its fonts (mgr_System's first child's first child). As when a scene loads, the
+		// scene's values are set before its scripts wake.
+		public void LoadFirstScene()
+		{
+			SystemObject = new GameObject(appConfig.GetSystemManagerName());
+			SystemObject.SetActive(false);
+
+			GameObject uiRoot = new GameObject("UI Root");
+			uiRoot.transform.parent = SystemObject.transform;
+			GameObject camera = new GameObject("Camera");
+			camera.transform.parent = uiRoot.transform;
+			camera.AddComponent<Camera>().orthographicSize = 1f;
+			camera.AddComponent<UICamera>();
+
+			RootUI = new GameObject("root_UI");
+			RootUI.transform.parent = camera.transform;
+
+			GameObject fontLabel = new GameObject("lbl_Font");
+			fontLabel.transform.parent = camera.transform;
+			fontLabel.AddComponent<UILabel>();
+			fontLabel.SetActive(false);
+
+			SystemObject.AddComponent<AudioSource>();
+			SystemManager systemManager = SystemObject.AddComponent<SystemManager>();
+			systemManager.m_bDevelopVersion = true;
+
+			SystemObject.SetActive(true);
+		}
+
+		public bool QuitRequested
+		{
+			get { return PlayerLoop.QuitRequested; }
+		}
+
+		// One frame, at the steady rate: waits until the frame is due.
+		public void RunFrame()
+		{
+			double now = m_clock.Elapsed.TotalSeconds;
+			if (m_nextFrameTime > now)
+				Thread.Sleep(TimeSpan.FromSeconds(m_nextFrameTime - now));
+			m_nextFrameTime = Math.Max(m_nextFrameTime, now) + 1.0 / FramesPerSecond;
+			PlayerLoop.RunFrame(1f / FramesPerSecond);
+		}
+
+		// Runs frames for that many seconds, or until the program asks to quit.
+		public void Wait(double seconds)
+		{
+			double end = m_clock.Elapsed.TotalSeconds + seconds;
+			while (m_clock.Elapsed.TotalSeconds < end && !QuitRequested)
+				RunFrame();
+		}
+
+		// Runs frames until the condition holds (true) or the seconds are over (false).
+		public bool WaitUntil(Func<bool> condition, double seconds)
+		{
+			double end = m_clock.Elapsed.TotalSeconds + seconds;
+			while (!condition())
+			{
+				if (m_clock.Elapsed.TotalSeconds >= end || QuitRequested)
+					return false;
+				RunFrame();
+			}
+			return true;
+		}
+
+		// Carries out one command line; false after quit.
+		public bool Execute(string line)
+		{
+			line = line.Trim();
+			if (line.Length == 0 || line.StartsWith("#", StringComparison.Ordinal))
+				return true;
+			string command = FirstWord(line, out string rest);
+			switch (command)
+			{
+				case "click":
+					{
+						GameObject go = Find(rest);
+						if (go == null)
+							m_output.WriteLine("click: no active object " + rest);
+						else if (!UICamera.Click(go))
+							m_output.WriteLine("click: " + rest + " can't be touched");
+						break;
+					}
+				case "type":
+					{
+						// The path ends at the first space after which an input is found (an object's
+						// name may hold a space too).
+						UIInput input = null;
+						string text = "";
+						for (int space = rest.IndexOf(' '); space >= 0 && input == null; space = rest.IndexOf(' ', space + 1))
+						{
+							GameObject go = Find(rest.Substring(0, space));
+							input = go == null ? null : go.GetComponent<UIInput>();
+							text = rest.Substring(space + 1);
+						}
+						if (input == null)
+							m_output.WriteLine("type: no active input in " + rest);
+						else
+							input.text = text;
+						break;
+					}
+				case "dump":
+					m_output.Write(Dump(rest));
+					break;
+				case "wait":
+					{
+						double seconds;
+						if (!double.TryParse(rest, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out seconds) || seconds < 0)
+							m_output.WriteLine("wait: seconds expected");
+						else
+							Wait(seconds);
+						break;
+					}
+				case "quit":
+					return false;
+				default:
+					m_output.WriteLine("commands: click <path> | type <path> <text> | dump [path] | wait <seconds> | quit");
+					break;
+			}
+			m_output.Flush();
+			return true;
+		}
+
+		static string FirstWord(string line, out string rest)
+		{
+			line = line.TrimStart();
+			int space = line.IndexOf(' ');
+			if (space < 0)
+			{
+				rest = "";
+				return line;
+			}
+			rest = line.Substring(space + 1).Trim();
+			return line.Substring(0, space);
+		}
+
+		// The active object at the path, which starts at a scene root or at any object of the scene
+		// (root_UI/... is the screens' root, wherever it stands).
+		public static GameObject Find(string path)
+		{
+			path = path.Trim().Trim('/');
+			if (path.Length == 0)
+				return null;
+			return GameObject.Find("/" + path) ?? GameObject.Find(path);
+		}
+
+		// The active roots of the scene (loaded prefabs, which are outside the scene, are not found
+		// by GameObject.Find).
+		static List<GameObject> SceneRoots()
+		{
+			List<GameObject> roots = new List<GameObject>();
+			foreach (UnityEngine.Object obj in Resources.FindObjectsOfTypeAll(typeof(GameObject)))
+			{
+				GameObject go = (GameObject)obj;
+				if (go.transform.parent != null || roots.Contains(go))
+					continue;
+				if (GameObject.Find("/" + go.name) == go)
+					roots.Add(go);
+			}
+			return roots;
+		}
+
+		// The active tree under the path (or under every scene root), one line per object.
+		public static string Dump(string path)
+		{
+			StringBuilder text = new StringBuilder();
+			if (string.IsNullOrEmpty(path))
+			{
+				foreach (GameObject root in SceneRoots())
+					DumpTree(root, 0, text);
+			}
+			else
+			{
+				GameObject go = Find(path);
+				if (go == null)
+					text.AppendLine("dump: no active object " + path);
+				else
+					DumpTree(go, 0, text);
+			}
+			return text.ToString();
+		}
+
+		static void DumpTree(GameObject go, int depth, StringBuilder text)
+		{
+			text.Append(' ', depth * 2).Append(go.name);
+			foreach (UILabel label in go.GetComponents<UILabel>())
+				text.Append("  label \"").Append(label.text.Replace("\n", "\\n")).Append('"');
+			foreach (UISprite sprite in go.GetComponents<UISprite>())
+				text.Append("  sprite \"").Append(sprite.spriteName).Append('"');
+			text.AppendLine();
+			foreach (Transform child in go.transform)
+			{
+				if (child.gameObject.activeSelf)
+					DumpTree(child.gameObject, depth + 1, text);
+			}
+		}
+	}
+}
