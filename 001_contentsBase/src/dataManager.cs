@@ -147,6 +147,40 @@ namespace contentsBase
             m_mapAlloc.Add((ushort)hdPlayerSkillSlot.GetTalbeType(), hdPlayerSkillSlot.Allocator);
             m_mapAlloc.Add((ushort)hdPlayerSkillLarnRate.GetTalbeType(), hdPlayerSkillLarnRate.Allocator);
             m_mapAlloc.Add((ushort)hdPlayerSkillLevelUp.GetTalbeType(), hdPlayerSkillLevelUp.Allocator);
+            // The tables of the newer client.
+            m_mapAlloc.Add((ushort)hdAbilExpand.GetTalbeType(), hdAbilExpand.Allocator);
+            m_mapAlloc.Add((ushort)hdFriendlyMatchTeamFame.GetTalbeType(), hdFriendlyMatchTeamFame.Allocator);
+            m_mapAlloc.Add((ushort)hdMegaPhoneCondition.GetTalbeType(), hdMegaPhoneCondition.Allocator);
+            m_mapAlloc.Add((ushort)hdMegaPhoneOnOff.GetTalbeType(), hdMegaPhoneOnOff.Allocator);
+            m_mapAlloc.Add((ushort)hdMultiTrade_Age.GetTalbeType(), hdMultiTrade_Age.Allocator);
+            m_mapAlloc.Add((ushort)hdMultiTrade_Grade.GetTalbeType(), hdMultiTrade_Grade.Allocator);
+            m_mapAlloc.Add((ushort)hdMultiTrade_Money.GetTalbeType(), hdMultiTrade_Money.Allocator);
+            m_mapAlloc.Add((ushort)hdMultiTrade_Reward.GetTalbeType(), hdMultiTrade_Reward.Allocator);
+            m_mapAlloc.Add((ushort)hdOfferWall.GetTalbeType(), hdOfferWall.Allocator);
+            m_mapAlloc.Add((ushort)hdPosExpand.GetTalbeType(), hdPosExpand.Allocator);
+            m_mapAlloc.Add((ushort)hdRewardInviteFacebook.GetTalbeType(), hdRewardInviteFacebook.Allocator);
+            m_mapAlloc.Add((ushort)hdRewardMatchFriendly.GetTalbeType(), hdRewardMatchFriendly.Allocator);
+            m_mapAlloc.Add((ushort)hdRewardPlayeRetirement.GetTalbeType(), hdRewardPlayeRetirement.Allocator);
+            m_mapAlloc.Add((ushort)hdScout_SeasonInfo.GetTalbeType(), hdScout_SeasonInfo.Allocator);
+            m_mapAlloc.Add((ushort)hdSingleTourDifficulty.GetTalbeType(), hdSingleTourDifficulty.Allocator);
+            m_mapAlloc.Add((ushort)hdSingleTourLeague.GetTalbeType(), hdSingleTourLeague.Allocator);
+            m_mapAlloc.Add((ushort)hdSingleTourResultReward.GetTalbeType(), hdSingleTourResultReward.Allocator);
+            m_mapAlloc.Add((ushort)hdSingleTourRewardTable.GetTalbeType(), hdSingleTourRewardTable.Allocator);
+            m_mapAlloc.Add((ushort)hdSingleTourTeam.GetTalbeType(), hdSingleTourTeam.Allocator);
+            m_mapAlloc.Add((ushort)hdSingleTourWinnerRank.GetTalbeType(), hdSingleTourWinnerRank.Allocator);
+            m_mapAlloc.Add((ushort)hdSponsorColor.GetTalbeType(), hdSponsorColor.Allocator);
+            m_mapAlloc.Add((ushort)hdSponsorMission.GetTalbeType(), hdSponsorMission.Allocator);
+            m_mapAlloc.Add((ushort)hdSponsorMissionNum.GetTalbeType(), hdSponsorMissionNum.Allocator);
+            m_mapAlloc.Add((ushort)hdSponsorOrder.GetTalbeType(), hdSponsorOrder.Allocator);
+            m_mapAlloc.Add((ushort)hdSponsorSeasongoal.GetTalbeType(), hdSponsorSeasongoal.Allocator);
+            m_mapAlloc.Add((ushort)hdSponsorSponsor.GetTalbeType(), hdSponsorSponsor.Allocator);
+            m_mapAlloc.Add((ushort)hdStringJapanese.GetTalbeType(), hdStringJapanese.Allocator);
+            m_mapAlloc.Add((ushort)hdTactcis_AutoFormation.GetTalbeType(), hdTactcis_AutoFormation.Allocator);
+            m_mapAlloc.Add((ushort)hdTrialReward.GetTalbeType(), hdTrialReward.Allocator);
+            m_mapAlloc.Add((ushort)hdUXPosition.GetTalbeType(), hdUXPosition.Allocator);
+            m_mapAlloc.Add((ushort)hdUXPosition_Main.GetTalbeType(), hdUXPosition_Main.Allocator);
+            m_mapAlloc.Add((ushort)hdUXPosition_MainMore.GetTalbeType(), hdUXPosition_MainMore.Allocator);
+            m_mapAlloc.Add((ushort)hdUXPosition_SceneNum.GetTalbeType(), hdUXPosition_SceneNum.Allocator);
 
             #endregion
 

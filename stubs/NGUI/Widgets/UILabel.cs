@@ -3,6 +3,8 @@
 // font size wide and every line one font size high (plus the font's vertical spacing), so a label
 // at scale 20 holding "Hello" is 100 pixels wide. Text wraps at lineWidth pixels and stops at
 // maxLineCount lines.
+using System;
+using System.Text.RegularExpressions;
 using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
@@ -159,10 +161,22 @@ public class UILabel : UIWidget
 		}
 	}
 
+	// The project's labels are given "$KeyString:<key>" text and show it in the current language, from
+	// the string table the client has loaded.
+	static string Localize(string text)
+	{
+		if (text.IndexOf("$KeyString:", StringComparison.Ordinal) < 0)
+			return text;
+		dataCommon.dataMethod method = contentsBase.theManagerBaseData.Instance.Method;
+		if (method == null)
+			return text;
+		return Regex.Replace(text, @"\$KeyString:[\w\-\.]+", m => method.ToLocal(m.Value));
+	}
+
 	void ProcessText()
 	{
 		List<string> lines = new List<string>();
-		string source = mText ?? "";
+		string source = Localize(mText ?? "");
 		string[] paragraphs = source.Replace("\r\n", "\n").Split('\n');
 		int maxChars = MaxCharsPerLine();
 

@@ -1,5 +1,5 @@
 // Part of a plain stand-in for the Unity engine: a download. A file:// address (or a plain absolute
-// path) is read from disk; http(s) to this machine (127.0.0.1, localhost, ::1) is fetched with
+// path, or a relative file: address under the resource folder) is read from disk; http(s) to this machine (127.0.0.1, localhost, ::1) is fetched with
 // HttpClient in the background (a POST when there is a body); any other address fails, as the stand-in
 // reaches no other host. Reading text or bytes before the download is done waits for it.
 using System;
@@ -132,7 +132,15 @@ namespace UnityEngine
 				Uri uri;
 				if (Uri.TryCreate(url, UriKind.Absolute, out uri) && uri.IsFile)
 					return uri.LocalPath;
-				return url.Substring(url.StartsWith("file://", StringComparison.OrdinalIgnoreCase) ? 7 : 5);
+				// A relative "file:" address is read from the client's resource folder, as a player reads
+				// its own data folder; a query after the path is not part of the file name.
+				string path = url.Substring(url.StartsWith("file://", StringComparison.OrdinalIgnoreCase) ? 7 : 5);
+				int query = path.IndexOf('?');
+				if (query >= 0)
+					path = path.Substring(0, query);
+				if (!Path.IsPathRooted(path) && Resources.root != null)
+					path = Path.Combine(Resources.root, path);
+				return path;
 			}
 			if (!url.Contains("://") && Path.IsPathRooted(url))
 				return url;
