@@ -9,7 +9,8 @@
 //   click <object path>   a touch on the object: NGUI's OnPress, OnSelect and OnClick
 //   type <path> <text>    the text typed into the UIInput at path
 //   dump [path]           the active tree under path, or under every scene root: one line per
-//                         object, with each UILabel's text and each UISprite's sprite name
+//                         object, with each UILabel's text as shown and each UISprite's sprite
+//                         name
 //   wait <seconds>        run frames for that long
 //   quit                  end
 // A path starts at a scene root or at any object, e.g. root_UI/pfb_Intro(Clone)/pnl_Develop/btn_Login.
@@ -228,7 +229,7 @@ namespace player
 		{
 			text.Append(' ', depth * 2).Append(go.name);
 			foreach (UILabel label in go.GetComponents<UILabel>())
-				text.Append("  label \"").Append(label.text.Replace("\n", "\\n")).Append('"');
+				text.Append("  label \"").Append(label.processedText.Replace("\n", "\\n")).Append('"');
 			foreach (UISprite sprite in go.GetComponents<UISprite>())
 				text.Append("  sprite \"").Append(sprite.spriteName).Append('"');
 			text.AppendLine();
