@@ -1,0 +1,133 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Text.Json;
+using System.Text.Json.Nodes;
+using gameServer;
+using player;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The start, end to end: the game server stand-in on a free loopback port, and the client
+    /// started through SystemManager under the engine stand-in as the Player starts it (its shipped
+    /// settings and data, with the servers' port set to the stand-in's). A wrong password is
+    /// answered with the client's own error popup; the developer account reaches the lobby, which
+    /// shows the team's name from the server. The engine and the client keep their state in statics,
+    /// so the whole start runs once, in one test. Every wait is bounded.
+    /// </summary>
+    [Collection("GameServer")]
+    public class StartTests : IDisposable
+    {
+        const string Intro = "root_UI/pfb_Intro(Clone)";
+        const string InputID = Intro + "/pnl_Develop/input_ID";
+        const string InputPassword = Intro + "/pnl_Develop/input_Password";
+        const string LoginButton = Intro + "/pnl_Develop/btn_Login";
+        const string ErrorPopup = "root_UI/pfb_Popup_Confirm(Clone)";
+        const string Lobby = "root_UI/pfb_MainRobby2(Clone)";
+
+        readonly string m_strTemp = Path.Combine(Path.GetTempPath(), "fchm_start_" + Guid.NewGuid().ToString("N"));
+        readonly GameServer m_server;
+        readonly int m_nPort;
+
+        public StartTests()
+        {
+            m_server = new GameServer(World.Load(WorldPath), TextWriter.Null);
+            m_nPort = m_server.Start(0);
+        }
+
+        public void Dispose()
+        {
+            m_server.Stop();
+            try
+            {
+                Directory.Delete(m_strTemp, true);
+            }
+            catch (IOException)
+            {
+            }
+        }
+
+        static string WorldPath
+        {
+            get { return Path.Combine(AppContext.BaseDirectory, "world.json"); }
+        }
+
+        // The client's resource folder, found above the test's folder or beside this file's.
+        static string ShippedResources([CallerFilePath] string strThisFile = "")
+        {
+            return Resources.root ?? Path.GetFullPath(Path.Combine(Path.GetDirectoryName(strThisFile), "..", "003_contentsBase", "Resources"));
+        }
+
+        // The client's resource folder, copied, with every server's port set to the stand-in's.
+        string CopyResources()
+        {
+            string source = ShippedResources();
+            Assert.True(Directory.Exists(source), "003_contentsBase/Resources not found: " + source);
+            string target = Path.Combine(m_strTemp, "Resources");
+            foreach (string file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
+            {
+                string copy = Path.Combine(target, Path.GetRelativePath(source, file));
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(file, copy);
+            }
+            string frontServers = Path.Combine(target, "config", "FrontServerGroup.xml");
+            File.WriteAllText(frontServers, File.ReadAllText(frontServers).Replace("port=\"41642\"", "port=\"" + m_nPort + "\""));
+            return target;
+        }
+
+        // The team of the world's account, by the world file the server reads.
+        static string TeamName(long serialTeam)
+        {
+            JsonNode world = JsonNode.Parse(File.ReadAllText(WorldPath), null, new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip });
+            JsonNode team = world["records"]["T_stTeamInfoBasic"].AsArray().First(t => (long)t["m_serialTeam"] == serialTeam);
+            return (string)team["m_strTeamName"];
+        }
+
+        static string Dump()
+        {
+            return Player.Dump(string.Empty);
+        }
+
+        [Fact]
+        public void WrongPasswordGetsTheErrorPopupAndTheDeveloperLoginReachesTheLobby()
+        {
+            JsonObject account = World.Load(WorldPath).FirstAccount;
+            string strID = (string)account["id"];
+            string strPassword = (string)account["password"];
+            string strTeamName = TeamName((long)account["m_serialTeam"]);
+
+            Resources.root = CopyResources();
+            Application.persistentDataPath = Path.Combine(m_strTemp, "data");
+
+            Player player = new Player(TextWriter.Null);
+            player.LoadFirstScene();
+
+            // Configuration, patch check and data tables, then the intro with the developer page.
+            Assert.True(player.WaitUntil(() => Player.Find(LoginButton) != null, 60), "no intro screen:\n" + Dump());
+            player.Wait(0.5);
+
+            // A wrong password: the login server refuses, and the client shows its own popup.
+            Assert.True(player.Execute("type " + InputID + " " + strID));
+            Assert.True(player.Execute("type " + InputPassword + " " + strPassword + "-wrong"));
+            Assert.True(player.Execute("click " + LoginButton));
+            Assert.True(player.WaitUntil(() => Player.Find(ErrorPopup) != null, 30), "no error popup:\n" + Dump());
+            Assert.Equal("$KeyString:UI_Log-in_Sign_15", Player.Find(ErrorPopup + "/lbl_Description").GetComponent<UILabel>().text);
+            Assert.Null(Player.Find(Lobby));
+
+            // Its button brings the login page back.
+            Assert.True(player.Execute("click " + ErrorPopup + "/btn_Okay"));
+            Assert.True(player.WaitUntil(() => Player.Find(ErrorPopup) == null && Player.Find(LoginButton) != null, 10), "the popup stays:\n" + Dump());
+
+            // The developer account: login, session, lobby, and the main data from the server.
+            Assert.True(player.Execute("type " + InputPassword + " " + strPassword));
+            Assert.True(player.Execute("click " + LoginButton));
+            Assert.True(player.WaitUntil(() => Player.Find(Lobby) != null, 60), "no lobby:\n" + Dump());
+            Assert.True(player.WaitUntil(() => Player.Find(Lobby).GetComponentsInChildren<UILabel>().Any(label => label.text == strTeamName), 10), "no team name in the lobby:\n" + Dump());
+            Assert.Null(Player.Find(Intro));
+        }
+    }
+}
