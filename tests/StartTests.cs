@@ -4,38 +4,30 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text.Json;
 using System.Text.Json.Nodes;
+using appMgr;
 using gameServer;
 using player;
 using UnityEngine;
+using utilCommon;
 using Xunit;
 
 namespace Tests
 {
     /// <summary>
-    /// The start, end to end: the game server stand-in on a free loopback port, and the client
-    /// started through SystemManager under the engine stand-in as the Player starts it (its shipped
-    /// settings and data, with the servers' port set to the stand-in's). A wrong password is
-    /// answered with the client's own error popup; the developer account reaches the lobby, which
-    /// shows the team's name from the server. The engine and the client keep their state in statics,
-    /// so the whole start runs once, in one test. Every wait is bounded.
+    /// The game server stand-in on a free loopback port and the client's temporary folder, for all
+    /// the tests of StartTests: the engine and the client keep their state in statics, so the
+    /// client starts once (StartTests.AtIntro).
     /// </summary>
-    [Collection("GameServer")]
-    public class StartTests : IDisposable
+    public class StartFixture : IDisposable
     {
-        const string Intro = "root_UI/pfb_Intro(Clone)";
-        const string InputID = Intro + "/pnl_Develop/input_ID";
-        const string InputPassword = Intro + "/pnl_Develop/input_Password";
-        const string LoginButton = Intro + "/pnl_Develop/btn_Login";
-        const string ErrorPopup = "root_UI/pfb_Popup_Confirm(Clone)";
-        const string Lobby = "root_UI/pfb_MainRobby2(Clone)";
+        public readonly string m_strTemp = Path.Combine(Path.GetTempPath(), "fchm_start_" + Guid.NewGuid().ToString("N"));
+        public readonly GameServer m_server;
+        public readonly int m_nPort;
+        public Player m_player;
 
-        readonly string m_strTemp = Path.Combine(Path.GetTempPath(), "fchm_start_" + Guid.NewGuid().ToString("N"));
-        readonly GameServer m_server;
-        readonly int m_nPort;
-
-        public StartTests()
+        public StartFixture()
         {
-            m_server = new GameServer(World.Load(WorldPath), TextWriter.Null);
+            m_server = new GameServer(World.Load(StartTests.WorldPath), TextWriter.Null);
             m_nPort = m_server.Start(0);
         }
 
@@ -50,8 +42,38 @@ namespace Tests
             {
             }
         }
+    }
 
-        static string WorldPath
+    /// <summary>
+    /// The start, end to end: the game server stand-in, and the client started through
+    /// SystemManager under the engine stand-in as the Player starts it (its shipped settings and
+    /// data, with the servers' port set to the stand-in's). A wrong password is answered with the
+    /// client's own error popup; the developer account reaches the lobby, which shows the team's
+    /// name from the server; a new account creates its team and reaches the lobby with it. Each
+    /// test begins on the intro. Every wait is bounded.
+    /// </summary>
+    [Collection("GameServer")]
+    public class StartTests : IClassFixture<StartFixture>
+    {
+        const string Intro = "root_UI/pfb_Intro(Clone)";
+        const string InputID = Intro + "/pnl_Develop/input_ID";
+        const string InputPassword = Intro + "/pnl_Develop/input_Password";
+        const string LoginButton = Intro + "/pnl_Develop/btn_Login";
+        const string ErrorPopup = "root_UI/pfb_Popup_Confirm(Clone)";
+        const string Lobby = "root_UI/pfb_MainRobby2(Clone)";
+
+        readonly StartFixture m_start;
+        readonly string m_strTemp;
+        readonly int m_nPort;
+
+        public StartTests(StartFixture start)
+        {
+            m_start = start;
+            m_strTemp = start.m_strTemp;
+            m_nPort = start.m_nPort;
+        }
+
+        internal static string WorldPath
         {
             get { return Path.Combine(AppContext.BaseDirectory, "world.json"); }
         }
@@ -92,6 +114,27 @@ namespace Tests
             return Player.Dump(string.Empty);
         }
 
+        // The client on its intro: started by the first test; for the next ones, logged out of
+        // where the last test left it (as the options' logout does).
+        Player AtIntro()
+        {
+            if (m_start.m_player == null)
+            {
+                Resources.root = CopyResources();
+                Application.persistentDataPath = Path.Combine(m_strTemp, "data");
+                m_start.m_player = new Player(TextWriter.Null);
+                m_start.m_player.LoadFirstScene();
+            }
+            else if (Player.Find(LoginButton) == null)
+                utilSingleTon<appDataMgr>.Instance.OnLogoutByFenvirio();
+
+            // Configuration, patch check and data tables, then the intro with the developer page.
+            Player player = m_start.m_player;
+            Assert.True(player.WaitUntil(() => Player.Find(LoginButton) != null, 60), "no intro screen:\n" + Dump());
+            player.Wait(0.5);
+            return player;
+        }
+
         [Fact]
         public void WrongPasswordGetsTheErrorPopupAndTheDeveloperLoginReachesTheLobby()
         {
@@ -100,15 +143,7 @@ namespace Tests
             string strPassword = (string)account["password"];
             string strTeamName = TeamName((long)account["m_serialTeam"]);
 
-            Resources.root = CopyResources();
-            Application.persistentDataPath = Path.Combine(m_strTemp, "data");
-
-            Player player = new Player(TextWriter.Null);
-            player.LoadFirstScene();
-
-            // Configuration, patch check and data tables, then the intro with the developer page.
-            Assert.True(player.WaitUntil(() => Player.Find(LoginButton) != null, 60), "no intro screen:\n" + Dump());
-            player.Wait(0.5);
+            Player player = AtIntro();
 
             // A wrong password: the login server refuses, and the client shows its own popup.
             Assert.True(player.Execute("type " + InputID + " " + strID));
@@ -122,12 +157,45 @@ namespace Tests
             Assert.True(player.Execute("click " + ErrorPopup + "/btn_Okay"));
             Assert.True(player.WaitUntil(() => Player.Find(ErrorPopup) == null && Player.Find(LoginButton) != null, 10), "the popup stays:\n" + Dump());
 
-            // The developer account: login, session, lobby, and the main data from the server.
+            // The developer account: login, session, lobby, and the main data from the server. The
+            // login page shows the last account that logged in, which an earlier test may have changed.
+            Assert.True(player.Execute("type " + InputID + " " + strID));
             Assert.True(player.Execute("type " + InputPassword + " " + strPassword));
             Assert.True(player.Execute("click " + LoginButton));
             Assert.True(player.WaitUntil(() => Player.Find(Lobby) != null, 60), "no lobby:\n" + Dump());
             Assert.True(player.WaitUntil(() => Player.Find(Lobby).GetComponentsInChildren<UILabel>().Any(label => label.text == strTeamName), 10), "no team name in the lobby:\n" + Dump());
             Assert.Null(Player.Find(Intro));
+        }
+
+        [Fact]
+        public void NewAccountCreatesItsTeamAndReachesTheLobby()
+        {
+            const string Foundation = "root_UI/pfb_Foundation(Clone)";
+            const string TeamPopup = Foundation + "/pfb_Popup_Confirm(Clone)";
+            const string strTeamName = "Jeju FC";
+
+            Player player = AtIntro();
+
+            // A new account has no team: its login, from the account's popup, opens the team creation.
+            Assert.True(player.Execute("type " + InputID + " new01"));
+            Assert.True(player.Execute("type " + InputPassword + " new01"));
+            Assert.True(player.Execute("click " + Intro + "/pnl_Develop/btn_CreateAccount"));
+            Assert.True(player.WaitUntil(() => Player.Find(ErrorPopup) != null, 30), "no account popup:\n" + Dump());
+            player.Wait(0.5);
+            Assert.True(player.Execute("click " + ErrorPopup + "/btn_Okay"));
+            Assert.True(player.WaitUntil(() => Player.Find(Foundation) != null, 60), "no team creation:\n" + Dump());
+            player.Wait(0.5);
+
+            // The nation, team and licence pages, then the coach page with the team's name; the
+            // founded team's popup leads to the lobby, which shows the team.
+            for (int i = 0; i < 3; i++)
+                Assert.True(player.Execute("click " + Foundation + "/btn_Next"));
+            Assert.True(player.WaitUntil(() => Player.Find(Foundation + "/pnl_CoachSetting") != null, 10), "no coach page:\n" + Dump());
+            Assert.True(player.Execute("type " + Foundation + "/pnl_CoachSetting/inp_TeamName " + strTeamName));
+            Assert.True(player.Execute("click " + Foundation + "/pnl_CoachSetting/btn_Create"));
+            Assert.True(player.WaitUntil(() => Player.Find(TeamPopup) != null, 30), "no team popup:\n" + Dump());
+            Assert.True(player.Execute("click " + TeamPopup + "/btn_Okay"));
+            Assert.True(player.WaitUntil(() => Player.Find(Lobby + "/lbl_TeamName")?.GetComponent<UILabel>().text == strTeamName, 60), "no team name in the lobby:\n" + Dump());
         }
     }
 }

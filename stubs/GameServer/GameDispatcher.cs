@@ -12,7 +12,8 @@ namespace gameServer
     /// <summary>
     /// The project's dispatcher with every packet class the client can send (the project's one lacks
     /// the allocator of CPT_ROUTE_COMM_RQ_ECHO, found here by class name), and the answers:
-    /// hellos and logins by hand, everything else generically, CPT_X_RQ_Y with CPT_X_RS_Y.
+    /// hellos, logins and team creation by hand, everything else generically, CPT_X_RQ_Y with
+    /// CPT_X_RS_Y.
     /// </summary>
     public class GameDispatcher : netPacketDispatcher
     {
@@ -95,6 +96,8 @@ namespace gameServer
                 AnswerDeveloperLogin(session, (CPT_LOGIN_UL_RQ_LOGIN_BY_DEVELOPER)packet);
             else if (packet is CPT_LOGIN_UL_RQ_CREATE_ACCOUNT_BY_DEVELOPER)
                 AnswerCreateAccount(session, (CPT_LOGIN_UL_RQ_CREATE_ACCOUNT_BY_DEVELOPER)packet);
+            else if (packet is CPT_TEAMCREATE_UB_RQ_TEAMCREAT)
+                AnswerCreateTeam(session, (CPT_TEAMCREATE_UB_RQ_TEAMCREAT)packet);
             else if (packet.GetType().Name.StartsWith("CPT_LOGIN_UB_RQ_LOGIN_BY_"))
                 AnswerLogin(session, packet, m_world.FirstAccount);
             else
@@ -179,8 +182,21 @@ namespace gameServer
         }
 
         /// <summary>
+        /// The team of an account without one, made in the world from the request; the reply
+        /// carries its serial (the account's team).
+        /// </summary>
+        void AnswerCreateTeam(GameSession session, CPT_TEAMCREATE_UB_RQ_TEAMCREAT create)
+        {
+            JsonObject account = session.m_account ?? m_world.FirstAccount;
+            m_world.CreateTeam(account, create);
+            var reply = new CPT_TEAMCREATE_UB_RS_TEAMCREAT();
+            m_world.FillReply(reply, create, account);
+            Send(session, reply);
+        }
+
+        /// <summary>
         /// Any other request: the change it makes is kept, then CPT_X_RQ_Y is answered with
-        /// CPT_X_RS_Y filled from the request and the world.
+        /// CPT_X_RS_Y filled from the request and the world (the asker's account).
         /// </summary>
         void AnswerRequest(GameSession session, netPacketBase request)
         {
@@ -194,7 +210,7 @@ namespace gameServer
             JsonObject account = session.m_account ?? m_world.FirstAccount;
             m_world.Change(request, account);
             netPacketBase reply = AllocPacket((int)replyType);
-            m_world.FillReply(reply, request, null);
+            m_world.FillReply(reply, request, account);
             Send(session, reply);
         }
 

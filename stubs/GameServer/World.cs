@@ -148,7 +148,7 @@ namespace gameServer
         public JsonObject FirstAccount { get { return m_accounts[0]; } }
 
         /// <summary>
-        /// A new developer account plays the world's team: the stand-in has one world.
+        /// A new developer account has no team until it creates one (CreateTeam).
         /// </summary>
         public JsonObject AddAccount(string id, string password)
         {
@@ -156,6 +156,7 @@ namespace gameServer
             account["id"] = id;
             account["password"] = password;
             account["m_serialUser"] = m_accounts.Max(x => (long)x["m_serialUser"]) + 1;
+            account["m_serialTeam"] = 0L;
             m_accounts.Add(account);
             return account;
         }
@@ -167,8 +168,8 @@ namespace gameServer
         /// <summary>
         /// A record agrees with a context when every key they share has the same value; with
         /// requireShared it must share at least one. To choose what a reply shows, a key of 0 in
-        /// the context names nothing (a request without a team gets the first one); to change
-        /// records, it matches none.
+        /// the context names nothing (a request without a team gets the first one), but the
+        /// account's own team of 0 is no team; to change records, it matches none.
         /// </summary>
         bool Matches(string collection, List<Leaf> recordLeaves, List<Leaf> context, bool requireShared, bool zeroIsAbsent)
         {
@@ -178,7 +179,7 @@ namespace gameServer
                 if (!IsKey(collection, leaf.Name))
                     continue;
                 Leaf value = context.FirstOrDefault(x => WorldValues.SameKind(x, leaf));
-                if (value == null || !WorldValues.IsValue(value.Type) || (zeroIsAbsent && IsZero(value.Value)))
+                if (value == null || !WorldValues.IsValue(value.Type) || (zeroIsAbsent && IsZero(value.Value) && value.Field != s_implicitTeam))
                     continue;
                 shared = true;
                 if (!WorldValues.SameValue(value.Value, leaf.Node, leaf.Type))
@@ -243,8 +244,7 @@ namespace gameServer
                     context.Add(new Leaf { Field = field, Value = value });
                 AddParts(value, parts);
             }
-            if (!context.Any(x => x.Name == "m_serialTeam" && !IsZero(x.Value)))
-                context.Insert(0, new Leaf { Field = s_implicitTeam, Value = (long)account["m_serialTeam"] });
+            AddAccountTeam(context, account);
             ChangeRecords(context, null);
 
             foreach (object part in parts)
@@ -256,6 +256,39 @@ namespace gameServer
                 if (ChangeRecords(leaves, name) == 0 && m_records.ContainsKey(name))
                     m_records[name].Add((JsonObject)WorldValues.ToJson(part));
             }
+        }
+
+        /// <summary>
+        /// A request without m_serialTeam speaks for the account's team.
+        /// </summary>
+        static void AddAccountTeam(List<Leaf> context, JsonObject account)
+        {
+            if (account != null && !context.Any(x => x.Name == "m_serialTeam" && !IsZero(x.Value)))
+                context.Insert(0, new Leaf { Field = s_implicitTeam, Value = (long)account["m_serialTeam"] });
+        }
+
+        /// <summary>
+        /// Makes the team of an account without one (CPT_TEAMCREATE_UB_RQ_TEAMCREAT): the world's
+        /// first team is the pattern for what the request leaves out (fund, sizes, emblem and
+        /// uniforms), with a new serial, the request's name and nation, the account's id as manager
+        /// name, and the chosen licence players as its players.
+        /// </summary>
+        public void CreateTeam(JsonObject account, CPT_TEAMCREATE_UB_RQ_TEAMCREAT request)
+        {
+            List<JsonObject> teams = m_records["T_stTeamInfoBasic"];
+            long serialTeam = teams.Max(x => (long)x["m_serialTeam"]) + 1;
+            var team = (JsonObject)teams[0].DeepClone();
+            team["m_serialTeam"] = serialTeam;
+            team["m_strTeamName"] = request.strTeamName;
+            team["m_indexNation"] = request.byNationId;
+            team["m_strManagerName"] = (string)account["id"];
+            teams.Add(team);
+            account["m_serialTeam"] = serialTeam;
+
+            List<JsonObject> players = m_records["T_stPlayerInfo"];
+            long serialPlayer = players.Max(x => (long)x["m_stPlayerInfoBasic"]["m_serialPlayer"]);
+            for (int i = 0; i < request.m_vecIndexLicensePlayer.Length(); i++)
+                players.Add(new JsonObject { ["m_stPlayerInfoBasic"] = new JsonObject { ["m_serialPlayer"] = ++serialPlayer, ["m_serialTeam"] = serialTeam, ["m_ePlayerType"] = "ePlayerType_License", ["m_indexLicensePlayer"] = Convert.ToInt64(request.m_vecIndexLicensePlayer[i]) } });
         }
 
         /// <summary>
@@ -359,7 +392,8 @@ namespace gameServer
         /// <summary>
         /// Fills a reply: error code success, the request's fields of the same name and type, the
         /// reply's values in the world file (and the extra values, such as the account's ids), its
-        /// structs from the first records that agree with the request's keys, and its lists with
+        /// structs from the first records that agree with the request's keys (and the account's
+        /// team, for a request without one: extra is the account), and its lists with
         /// the records of their element class (narrowed by the keys of the structs filled before
         /// them, not by the request: a request's m_serialTeam names the asker, not the list).
         /// </summary>
@@ -368,6 +402,7 @@ namespace gameServer
             Type type = reply.GetType();
             m_types[type.Name] = type;
             List<Leaf> requestKeys = WorldValues.Leaves(request);
+            AddAccountTeam(requestKeys, extra);
             JsonObject entry = Matching(m_replies, type.Name, requestKeys, false, false).FirstOrDefault();
             if (entry != null && entry["adds"] is JsonObject)
                 Add((JsonObject)entry["adds"]);
