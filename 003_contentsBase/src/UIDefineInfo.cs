@@ -1537,54 +1537,36 @@ public class UIDefineInfo
 
 	public static hdPlayerStaminaGrade GetStaminaGrade(int nStamina)
 	{
-		dataLinkBase link = utilSingleTon<theManagerBaseData>.Instance.GetTableData(TTYPE.eData_PlayerStaminaGrade);
-		if (null == link)
-			return null;
-		hdPlayerStaminaGrade pLast = null;
-		foreach (IBaseData data in link.GetLinked())
-		{
-			hdPlayerStaminaGrade pGrade = data as hdPlayerStaminaGrade;
-			if (null == pGrade)
-				continue;
-			pLast = pGrade;
-			if (nStamina >= pGrade.m_nMin && nStamina <= pGrade.m_nMax)
-				return pGrade;
-		}
-		return pLast;
+		return GetRangeRow<hdPlayerStaminaGrade>(TTYPE.eData_PlayerStaminaGrade, nStamina, p => p.m_nMin, p => p.m_nMax);
 	}
 
 	public static hdPlayerSatisfactionGrade GetSatisfactionGrade(int nSatisfaction)
 	{
-		dataLinkBase link = utilSingleTon<theManagerBaseData>.Instance.GetTableData(TTYPE.eData_PlayerSatisfactionGrade);
-		if (null == link)
-			return null;
-		hdPlayerSatisfactionGrade pLast = null;
-		foreach (IBaseData data in link.GetLinked())
-		{
-			hdPlayerSatisfactionGrade pGrade = data as hdPlayerSatisfactionGrade;
-			if (null == pGrade)
-				continue;
-			pLast = pGrade;
-			if (nSatisfaction >= pGrade.m_nMin && nSatisfaction <= pGrade.m_nMax)
-				return pGrade;
-		}
-		return pLast;
+		return GetRangeRow<hdPlayerSatisfactionGrade>(TTYPE.eData_PlayerSatisfactionGrade, nSatisfaction, p => p.m_nMin, p => p.m_nMax);
 	}
 
 	public static hdPlayerSatisfactionRecovery GetSatisfactionRecovery(int nValue)
 	{
-		dataLinkBase link = utilSingleTon<theManagerBaseData>.Instance.GetTableData(TTYPE.eData_PlayerSatisfactionRecovery);
+		return GetRangeRow<hdPlayerSatisfactionRecovery>(TTYPE.eData_PlayerSatisfactionRecovery, nValue, p => p.m_nMin, p => p.m_nMax);
+	}
+
+	/// <summary>
+	/// The row of the table whose min..max range holds the value, else the table's last row.
+	/// </summary>
+	static T GetRangeRow<T>(TTYPE eTable, int nValue, System.Func<T, int> fnMin, System.Func<T, int> fnMax) where T : class
+	{
+		dataLinkBase link = utilSingleTon<theManagerBaseData>.Instance.GetTableData(eTable);
 		if (null == link)
 			return null;
-		hdPlayerSatisfactionRecovery pLast = null;
+		T pLast = null;
 		foreach (IBaseData data in link.GetLinked())
 		{
-			hdPlayerSatisfactionRecovery pRecovery = data as hdPlayerSatisfactionRecovery;
-			if (null == pRecovery)
+			T pRow = data as T;
+			if (null == pRow)
 				continue;
-			pLast = pRecovery;
-			if (nValue >= pRecovery.m_nMin && nValue <= pRecovery.m_nMax)
-				return pRecovery;
+			pLast = pRow;
+			if (nValue >= fnMin(pRow) && nValue <= fnMax(pRow))
+				return pRow;
 		}
 		return pLast;
 	}
