@@ -10,15 +10,6 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Runs alone: netPacketDispatcher.Initialize fills packetVector's shared allocator table, which
-    /// must not be filled from two threads at once (CoreTests makes dispatchers too).
-    /// </summary>
-    [CollectionDefinition("GameServer", DisableParallelization = true)]
-    public class GameServerCollection
-    {
-    }
-
-    /// <summary>
     /// The game server stand-in, reached through the client's own socket (PacketSocket4Client) and
     /// the project's dispatcher, on a free loopback port.
     /// </summary>

@@ -14,12 +14,21 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The game server stand-in on a free loopback port and the client's temporary folder, for all
-    /// the tests of StartTests: the engine and the client keep their state in statics, so the
-    /// client starts once (StartTests.AtIntro).
+    /// The game server stand-in on a free loopback port and one client, for every test of the
+    /// "GameServer" collection: the engine and the client keep their state in statics, so the client
+    /// starts once, from its shipped settings and data with the servers' port set to the stand-in's,
+    /// and each test begins on the intro (AtIntro) or in the developer account's lobby (AtLobby).
+    /// Every wait is bounded.
     /// </summary>
     public class StartFixture : IDisposable
     {
+        public const string Intro = "root_UI/pfb_Intro(Clone)";
+        public const string InputID = Intro + "/pnl_Develop/input_ID";
+        public const string InputPassword = Intro + "/pnl_Develop/input_Password";
+        public const string LoginButton = Intro + "/pnl_Develop/btn_Login";
+        public const string ErrorPopup = "root_UI/pfb_Popup_Confirm(Clone)";
+        public const string Lobby = "root_UI/pfb_MainRobby2(Clone)";
+
         public readonly string m_strTemp = Path.Combine(Path.GetTempPath(), "fchm_start_" + Guid.NewGuid().ToString("N"));
         public readonly GameServer m_server;
         public readonly int m_nPort;
@@ -27,7 +36,7 @@ namespace Tests
 
         public StartFixture()
         {
-            m_server = new GameServer(World.Load(StartTests.WorldPath), TextWriter.Null);
+            m_server = new GameServer(World.Load(StartFixture.WorldPath), TextWriter.Null);
             m_nPort = m_server.Start(0);
         }
 
@@ -41,36 +50,6 @@ namespace Tests
             catch (IOException)
             {
             }
-        }
-    }
-
-    /// <summary>
-    /// The start, end to end: the game server stand-in, and the client started through
-    /// SystemManager under the engine stand-in as the Player starts it (its shipped settings and
-    /// data, with the servers' port set to the stand-in's). A wrong password is answered with the
-    /// client's own error popup; the developer account reaches the lobby, which shows the team's
-    /// name from the server; a new account creates its team and reaches the lobby with it. Each
-    /// test begins on the intro. Every wait is bounded.
-    /// </summary>
-    [Collection("GameServer")]
-    public class StartTests : IClassFixture<StartFixture>
-    {
-        const string Intro = "root_UI/pfb_Intro(Clone)";
-        const string InputID = Intro + "/pnl_Develop/input_ID";
-        const string InputPassword = Intro + "/pnl_Develop/input_Password";
-        const string LoginButton = Intro + "/pnl_Develop/btn_Login";
-        const string ErrorPopup = "root_UI/pfb_Popup_Confirm(Clone)";
-        const string Lobby = "root_UI/pfb_MainRobby2(Clone)";
-
-        readonly StartFixture m_start;
-        readonly string m_strTemp;
-        readonly int m_nPort;
-
-        public StartTests(StartFixture start)
-        {
-            m_start = start;
-            m_strTemp = start.m_strTemp;
-            m_nPort = start.m_nPort;
         }
 
         internal static string WorldPath
@@ -101,44 +80,105 @@ namespace Tests
             return target;
         }
 
-        // The team of the world's account, by the world file the server reads.
-        static string TeamName(long serialTeam)
-        {
-            JsonNode world = JsonNode.Parse(File.ReadAllText(WorldPath), null, new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip });
-            JsonNode team = world["records"]["T_stTeamInfoBasic"].AsArray().First(t => (long)t["m_serialTeam"] == serialTeam);
-            return (string)team["m_strTeamName"];
-        }
-
-        static string Dump()
+        public static string Dump()
         {
             return Player.Dump(string.Empty);
         }
 
         // The client on its intro: started by the first test; for the next ones, logged out of
         // where the last test left it (as the options' logout does).
-        Player AtIntro()
+        public Player AtIntro()
         {
-            if (m_start.m_player == null)
+            if (m_player == null)
             {
                 Resources.root = CopyResources();
                 Application.persistentDataPath = Path.Combine(m_strTemp, "data");
-                m_start.m_player = new Player(TextWriter.Null);
-                m_start.m_player.LoadFirstScene();
+                m_player = new Player(TextWriter.Null);
+                m_player.LoadFirstScene();
             }
             else if (Player.Find(LoginButton) == null)
                 utilSingleTon<appDataMgr>.Instance.OnLogoutByFenvirio();
 
             // Configuration, patch check and data tables, then the intro with the developer page.
-            Player player = m_start.m_player;
-            Assert.True(player.WaitUntil(() => Player.Find(LoginButton) != null, 60), "no intro screen:\n" + Dump());
-            player.Wait(0.5);
+            Assert.True(m_player.WaitUntil(() => Player.Find(LoginButton) != null, 60), "no intro screen:\n" + Dump());
+            m_player.Wait(0.5);
+            return m_player;
+        }
+
+        // The client in the lobby of the world's developer account, freshly logged in.
+        public Player AtLobby()
+        {
+            JsonObject account = World.Load(StartFixture.WorldPath).FirstAccount;
+            Player player = AtIntro();
+            Assert.True(player.Execute("type " + InputID + " " + (string)account["id"]));
+            Assert.True(player.Execute("type " + InputPassword + " " + (string)account["password"]));
+            Assert.True(player.Execute("click " + LoginButton));
+            Assert.True(player.WaitUntil(() => Player.Find(Lobby + "/lbl_TeamName") != null, 60), "no lobby:\n" + Dump());
+            player.Wait(1);
+            // The attendance popup of the day's first login.
+            const string Attendance = "root_UI/pfb_LoginCheck(Clone)";
+            if (Player.Find(Attendance) != null)
+            {
+                Assert.True(player.Execute("click " + Attendance + "/btn_Close"));
+                Assert.True(player.WaitUntil(() => Player.Find(Attendance) == null, 10), "the attendance popup stays:\n" + Dump());
+            }
             return player;
+        }
+    }
+
+    /// <summary>
+    /// Runs alone: netPacketDispatcher.Initialize fills packetVector's shared allocator table, which
+    /// must not be filled from two threads at once (CoreTests makes dispatchers too).
+    /// </summary>
+    [CollectionDefinition("GameServer", DisableParallelization = true)]
+    public class GameServerCollection : ICollectionFixture<StartFixture>
+    {
+    }
+
+    /// <summary>
+    /// The start, end to end: a wrong password is answered with the client's own error popup; the
+    /// developer account reaches the lobby, which shows the team's name from the server; a new
+    /// account creates its team and reaches the lobby with it.
+    /// </summary>
+    [Collection("GameServer")]
+    public class StartTests
+    {
+        const string Intro = StartFixture.Intro;
+        const string InputID = StartFixture.InputID;
+        const string InputPassword = StartFixture.InputPassword;
+        const string LoginButton = StartFixture.LoginButton;
+        const string ErrorPopup = StartFixture.ErrorPopup;
+        const string Lobby = StartFixture.Lobby;
+
+        readonly StartFixture m_start;
+
+        public StartTests(StartFixture start)
+        {
+            m_start = start;
+        }
+
+        // The team of the world's account, by the world file the server reads.
+        static string TeamName(long serialTeam)
+        {
+            JsonNode world = JsonNode.Parse(File.ReadAllText(StartFixture.WorldPath), null, new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip });
+            JsonNode team = world["records"]["T_stTeamInfoBasic"].AsArray().First(t => (long)t["m_serialTeam"] == serialTeam);
+            return (string)team["m_strTeamName"];
+        }
+
+        static string Dump()
+        {
+            return StartFixture.Dump();
+        }
+
+        Player AtIntro()
+        {
+            return m_start.AtIntro();
         }
 
         [Fact]
         public void WrongPasswordGetsTheErrorPopupAndTheDeveloperLoginReachesTheLobby()
         {
-            JsonObject account = World.Load(WorldPath).FirstAccount;
+            JsonObject account = World.Load(StartFixture.WorldPath).FirstAccount;
             string strID = (string)account["id"];
             string strPassword = (string)account["password"];
             string strTeamName = TeamName((long)account["m_serialTeam"]);

@@ -15,8 +15,16 @@ namespace gameServer
     /// hellos, logins and team creation by hand, everything else generically, CPT_X_RQ_Y with
     /// CPT_X_RS_Y.
     /// </summary>
-    public class GameDispatcher : netPacketDispatcher
+    public partial class GameDispatcher : netPacketDispatcher
     {
+        /// <summary>
+        /// A reply computed from the request and the world, where the generic answer (the request's
+        /// change kept, the reply filled from the world) is not what the request means: money spent,
+        /// a record removed, a choice made by the server. It fills the reply, which is then sent.
+        /// </summary>
+        delegate void Rule(GameSession session, netPacketBase request, netPacketBase reply, JsonObject account);
+
+        readonly Dictionary<Type, Rule> m_rules = new Dictionary<Type, Rule>();
         readonly World m_world;
         readonly Action<string> m_log;
         readonly HashSet<int> m_clientTypes = new HashSet<int>();
@@ -26,7 +34,21 @@ namespace gameServer
         {
             m_world = world;
             m_log = log;
+            AddLobbyRules();
+            AddTeamRules();
+            AddMarketRules();
+            AddLeagueRules();
+            AddEventRules();
+            AddMatchRules();
         }
+
+        // Each part's rules, in GameRules.<part>.cs.
+        partial void AddLobbyRules();
+        partial void AddTeamRules();
+        partial void AddMarketRules();
+        partial void AddLeagueRules();
+        partial void AddEventRules();
+        partial void AddMatchRules();
 
         public override void Initialize()
         {
@@ -208,9 +230,15 @@ namespace gameServer
                 return;
             }
             JsonObject account = session.m_account ?? m_world.FirstAccount;
-            m_world.Change(request, account);
             netPacketBase reply = AllocPacket((int)replyType);
-            m_world.FillReply(reply, request, account);
+            Rule rule;
+            if (m_rules.TryGetValue(request.GetType(), out rule))
+                rule(session, request, reply, account);
+            else
+            {
+                m_world.Change(request, account);
+                m_world.FillReply(reply, request, account);
+            }
             Send(session, reply);
         }
 

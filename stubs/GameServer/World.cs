@@ -28,7 +28,7 @@ namespace gameServer
     /// agrees with the keys around it. A struct a record gives in part is completed from the record
     /// of its class with the same keys, so {"m_serialTeam": 1001} stands for that team.
     /// </summary>
-    public class World
+    public partial class World
     {
         class ImplicitTeam
         {
@@ -146,6 +146,42 @@ namespace gameServer
         }
 
         public JsonObject FirstAccount { get { return m_accounts[0]; } }
+
+        /// <summary>
+        /// The records of a struct class (an empty list, kept, when the world has none).
+        /// </summary>
+        public List<JsonObject> Records(string name)
+        {
+            List<JsonObject> records;
+            if (!m_records.TryGetValue(name, out records))
+            {
+                TypeOf(name, typeof(netCustomBase));
+                m_records[name] = records = new List<JsonObject>();
+            }
+            return records;
+        }
+
+        /// <summary>
+        /// The account's team (T_stTeamInfoBasic).
+        /// </summary>
+        public JsonObject Team(JsonObject account)
+        {
+            return Records("T_stTeamInfoBasic").FirstOrDefault(x => (long)x["m_serialTeam"] == (long)account["m_serialTeam"]);
+        }
+
+        /// <summary>
+        /// Takes money from the account's team: false, and nothing taken, when it has too little.
+        /// </summary>
+        public bool Spend(JsonObject account, long n64Fund, long n64Cash)
+        {
+            JsonObject team = Team(account);
+            long fund = (long)WorldValues.Number(team["m_n64Fund"]), cash = (long)WorldValues.Number(team["m_n64Cash"]);
+            if (fund < n64Fund || cash < n64Cash)
+                return false;
+            team["m_n64Fund"] = fund - n64Fund;
+            team["m_n64Cash"] = cash - n64Cash;
+            return true;
+        }
 
         /// <summary>
         /// A new developer account has no team until it creates one (CreateTeam).
