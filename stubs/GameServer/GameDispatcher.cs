@@ -35,6 +35,7 @@ namespace gameServer
             m_world = world;
             m_log = log;
             AddLobbyRules();
+            AddOptionRules();
             AddTeamRules();
             AddMarketRules();
             AddLeagueRules();
@@ -44,6 +45,7 @@ namespace gameServer
 
         // Each part's rules, in GameRules.<part>.cs.
         partial void AddLobbyRules();
+        partial void AddOptionRules();
         partial void AddTeamRules();
         partial void AddMarketRules();
         partial void AddLeagueRules();
