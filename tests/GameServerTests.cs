@@ -42,16 +42,17 @@ namespace Tests
 
         class ClientSocket : PacketSocket4Client
         {
-            public netPacketBase Receive(netPacketDispatcher dispatcher)
+            public netPacketBase Receive(netPacketDispatcher dispatcher, TimeSpan? wait = null)
             {
-                DateTime deadline = DateTime.Now + s_wait;
-                while (DateTime.Now < deadline)
+                DateTime deadline = DateTime.Now + (wait ?? s_wait);
+                do
                 {
                     netPacketBase packet;
                     if (dispatcher.DecodePacket(out packet, ref m_recvRingBuffer) == 0)
                         return packet;
                     Thread.Sleep(10);
                 }
+                while (DateTime.Now < deadline);
                 return null;
             }
         }
@@ -143,6 +144,26 @@ namespace Tests
             var reply = Ask<CPT_LOGIN_UL_RS_LOGIN_BY_COMMON>(socket, Login("dev01", "wrong"));
 
             Assert.Equal(ERRORCODE_PACKET.ERRORCODE_LOGIN_FAILED, reply.m_eErrorCode);
+            socket.Disconnect_777("GameServerTests");
+        }
+
+        [Fact]
+        public void ClientSendingWhileRepliesArriveGetsEachReplyOnce()
+        {
+            ClientSocket socket = Connect();
+            const int count = 500;
+            for (int i = 1; i <= count; i++)
+            {
+                CPT_HELLO_COMM_RQ_HI hello = Hello(ACCEPTOR_CONNECTOR_TYPE.CONNECTOR_User_To_Login, 0);
+                hello.m_versionContents = i;
+                Assert.Equal(0, socket.SendPacket(hello));
+            }
+
+            // Each reply carries back its request's version: 1 to count, in order, nothing else.
+            for (int i = 1; i <= count; i++)
+                Assert.Equal(i, Assert.IsType<CPT_HELLO_COMM_RS_HI>(socket.Receive(m_client)).m_versionContents);
+            Thread.Sleep(200);
+            Assert.Null(socket.Receive(m_client, TimeSpan.Zero));
             socket.Disconnect_777("GameServerTests");
         }
 

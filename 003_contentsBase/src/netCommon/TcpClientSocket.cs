@@ -477,9 +477,6 @@ public class TcpClientSocket : socketBase
                 return;
             }
 
-            // Only the acknowledged bytes are removed, so the ring buffer head stays at the first
-            // unsent byte.
-            client.m_sendRingBuffer.Clear(sent);
             Interlocked.Exchange(ref m_PendingCount_Send, 0);
         }
         catch (Exception fe)

@@ -91,12 +91,13 @@ namespace netCommon
 				return -1;
 			}
 
-			// At most 20480 bytes go out per send. Bytes leave the ring buffer only in EndSend,
-			// which clears what was actually sent.
+			// At most 20480 bytes go out per send. They leave the ring buffer here, into a frame of
+			// their own (the temp buffer is the pending receive's).
 			int nSendableSize = GetSendableSize();
-			m_sendRingBuffer.Get(ref m_byTempStreamBuffer, nSendableSize);
+			byte[] bySendFrame = new byte[nSendableSize];
+			m_sendRingBuffer.Read(ref bySendFrame, nSendableSize);
 
-			if (BeginSendServer(m_byTempStreamBuffer, nSendableSize) == null)
+			if (BeginSendServer(bySendFrame, nSendableSize) == null)
 			{
 				theManagerLogger.Instance.Write(eLogType.ERR, string.Format("BeginSendServer failed\r\n"));
 				return -2;
