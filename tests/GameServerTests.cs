@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text.Json.Nodes;
 using System.Threading;
 using contentsBase;
 using gameServer;
@@ -165,6 +166,28 @@ namespace Tests
             Thread.Sleep(200);
             Assert.Null(socket.Receive(m_client, TimeSpan.Zero));
             socket.Disconnect_777("GameServerTests");
+        }
+
+        [Fact]
+        public void ListsHoldTheAskingTeamsRecordsAndStandingsEveryTeam()
+        {
+            World world = World.Load(Path.Combine(AppContext.BaseDirectory, "world.json"));
+            JsonObject other = world.AddAccount("new01", "new01");
+            var create = new CPT_TEAMCREATE_UB_RQ_TEAMCREAT { strTeamName = "Jeju FC" };
+            create.m_vecIndexLicensePlayer.Add(1);
+            world.CreateTeam(other, create);
+
+            foreach (JsonObject account in new[] { world.FirstAccount, other })
+            {
+                var squad = new CPT_PLAYER_UB_RS_LIST();
+                world.FillReply(squad, new CPT_PLAYER_UB_RQ_LIST(), account);
+                Assert.NotEqual(0, squad.vecPlayerInfo.Length());
+                for (int i = 0; i < squad.vecPlayerInfo.Length(); i++)
+                    Assert.Equal((long)account["m_serialTeam"], ((T_stPlayerInfo)squad.vecPlayerInfo[i]).m_stPlayerInfoBasic.m_serialTeam);
+            }
+            var standings = new CPT_MATCH_UM_RS_GAME_RANK();
+            world.FillReply(standings, new CPT_MATCH_UM_RQ_GAME_RANK(), other);
+            Assert.Equal(world.Records("T_stMatchInfoRank_Team").Count, standings.m_vecTeam.Length());
         }
 
         [Fact]

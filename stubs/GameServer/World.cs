@@ -22,7 +22,9 @@ namespace gameServer
     /// choose it; "adds" lists records that a request answered by the entry adds to the records),
     /// "keys": for records without serial fields, the fields that tell them apart,
     /// "readOnly": requests whose fields mean something else than the records' fields of the same
-    /// name (a world cup bet's m_indexNation is not the team's nation), so they change nothing.
+    /// name (a world cup bet's m_indexNation is not the team's nation), so they change nothing,
+    /// "everyTeam": struct classes whose lists hold every team's records, though each record has a
+    /// serial of its own beside its team (the market's players on sale, the next match's teams).
     /// Fields named m_serial... (or serial...) are keys everywhere.
     /// A struct a record leaves out is taken from the records of its class: the first one that
     /// agrees with the keys around it. A struct a record gives in part is completed from the record
@@ -43,6 +45,7 @@ namespace gameServer
         readonly Dictionary<string, List<JsonObject>> m_replies = new Dictionary<string, List<JsonObject>>();
         readonly Dictionary<string, HashSet<string>> m_keys = new Dictionary<string, HashSet<string>>();
         readonly HashSet<string> m_readOnly = new HashSet<string>();
+        readonly HashSet<string> m_everyTeam = new HashSet<string>();
         readonly Dictionary<string, Type> m_types = new Dictionary<string, Type>();
 
         public static World Load(string path)
@@ -58,6 +61,11 @@ namespace gameServer
             if (readOnly != null)
                 foreach (JsonNode name in readOnly)
                     world.m_readOnly.Add(name.GetValue<string>());
+
+            var everyTeam = root["everyTeam"] as JsonArray;
+            if (everyTeam != null)
+                foreach (JsonNode name in everyTeam)
+                    world.m_everyTeam.Add(name.GetValue<string>());
 
             var keys = root["keys"] as JsonObject;
             if (keys != null)
@@ -430,8 +438,13 @@ namespace gameServer
         /// reply's values in the world file (and the extra values, such as the account's ids), its
         /// structs from the first records that agree with the request's keys (and the account's
         /// team, for a request without one: extra is the account), and its lists with
-        /// the records of their element class (narrowed by the keys of the structs filled before
-        /// them, not by the request: a request's m_serialTeam names the asker, not the list).
+        /// the records of their element class, narrowed by the keys of the structs filled before
+        /// them (another team's info lists that team's records), else by the account's team: a
+        /// list of records with a team (m_serialTeam at any depth: players, mails, skills) holds the
+        /// asker's team's records. Not by the request: a request's m_serialTeam names the asker, not
+        /// the list. Lists of teams, whose records have no serial but their team (standings,
+        /// rankings, friends), and the classes of "everyTeam" keep every team's records; an account
+        /// without a team gets every record.
         /// </summary>
         public void FillReply(netPacketBase reply, netPacketBase request, JsonObject extra)
         {
@@ -446,7 +459,10 @@ namespace gameServer
             FieldInfo errorCode = WorldValues.Fields(type).FirstOrDefault(x => x.Name == "m_eErrorCode");
             if (errorCode != null)
                 errorCode.SetValue(reply, ERRORCODE_PACKET.ERRORCODE_SUCCESS);
-            Fill(reply, entry ?? new JsonObject(), requestKeys, new List<Leaf>(), request, extra);
+            var listKeys = new List<Leaf>();
+            if (extra != null && (long)extra["m_serialTeam"] != 0)
+                AddAccountTeam(listKeys, extra);
+            Fill(reply, entry ?? new JsonObject(), requestKeys, listKeys, request, extra);
         }
 
         /// <summary>
@@ -484,7 +500,10 @@ namespace gameServer
                 {
                     Type elementType = WorldValues.VectorElementType(WorldValues.VectorTypeName(field));
                     if (elementType != null && m_records.ContainsKey(elementType.Name))
-                        WorldValues.FillVector(target, field, Matching(m_records, elementType.Name, listKeys, false, true).ToList().Select(x => Build(elementType, x, true, listKeys)));
+                    {
+                        List<Leaf> keys = m_everyTeam.Contains(elementType.Name) || Serials(elementType).All(x => x == "m_serialTeam") ? listKeys.Where(x => x.Field != s_implicitTeam).ToList() : listKeys;
+                        WorldValues.FillVector(target, field, Matching(m_records, elementType.Name, keys, false, true).ToList().Select(x => Build(elementType, x, true, keys)));
+                    }
                 }
 
                 // A struct just filled narrows the ones after it: a team's skills follow its basics.
@@ -494,6 +513,21 @@ namespace gameServer
                     structKeys.InsertRange(0, keys);
                     listKeys.InsertRange(0, keys);
                 }
+            }
+        }
+
+        /// <summary>
+        /// The names of a struct class's serial fields, at any depth.
+        /// </summary>
+        static IEnumerable<string> Serials(Type type)
+        {
+            foreach (FieldInfo field in WorldValues.Fields(type))
+            {
+                if (WorldValues.IsStruct(field.FieldType))
+                    foreach (string name in Serials(field.FieldType))
+                        yield return name;
+                else if (IsSerial(field.Name))
+                    yield return field.Name;
             }
         }
 
