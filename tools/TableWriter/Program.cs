@@ -120,6 +120,10 @@ namespace tableWriter
                 }
             }
 
+            // The link columns, once every row they may name is in.
+            foreach (LinkColumn link in s_listLinks)
+                Link(pWriter, link);
+
             // Strings: one row per key, one column per language; the key is stored with its tag,
             // as ToLocal looks it up.
             List<ushort> listLanguage = new List<ushort>();
@@ -263,11 +267,28 @@ namespace tableWriter
                 throw new TableException(string.Format("{0} index {1} appears twice", pData.GetType().Name, pData.GetIndex()));
         }
 
+        // A link column (m_linkShopCategory, ...): rows of other tables, which the row's CLinkData
+        // holds and dataMethod saves by their proto type.
+        class LinkColumn
+        {
+            public dataLinkBase m_pLink;
+            public string m_strField;
+            public JsonElement m_rows;
+            public string m_strWhere;
+        }
+
+        static readonly List<LinkColumn> s_listLinks = new List<LinkColumn>();
+
         static void SetField(object target, JsonProperty column, string strWhere)
         {
             FieldInfo field = target.GetType().GetField(column.Name, BindingFlags.Public | BindingFlags.Instance);
             if (null == field)
                 throw new TableException(string.Format("{0}: {1} has no field {2}", strWhere, target.GetType().Name, column.Name));
+            if (typeof(dataLinkBase).IsAssignableFrom(field.FieldType))
+            {
+                s_listLinks.Add(new LinkColumn { m_pLink = (dataLinkBase)field.GetValue(target), m_strField = column.Name, m_rows = column.Value, m_strWhere = strWhere + "." + column.Name });
+                return;
+            }
             field.SetValue(target, MakeValue(field.FieldType, field.GetValue(target), column.Value, strWhere + "." + column.Name));
         }
 
@@ -319,6 +340,33 @@ namespace tableWriter
                 throw new TableException(string.Format("{0}: {1} is not a {2} ({3})", strWhere, value.GetRawText(), type.Name, e.Message));
             }
             throw new TableException(string.Format("{0}: can't write {1} into a {2}", strWhere, value.GetRawText(), type.Name));
+        }
+
+        // The rows a link column names: an index or a list of indexes of the table its name names
+        // (m_linkShopCategory: hdShopCategory), or, by table class, {"hdInterviewStep": [1, 2]}.
+        static void Link(dataManager pWriter, LinkColumn link)
+        {
+            Dictionary<string, JsonElement> dicRows = new Dictionary<string, JsonElement>();
+            if (link.m_rows.ValueKind == JsonValueKind.Object)
+            {
+                foreach (JsonProperty table in link.m_rows.EnumerateObject())
+                    dicRows.Add(table.Name, table.Value);
+            }
+            else
+                dicRows.Add("hd" + link.m_strField.Substring("m_link".Length), link.m_rows);
+
+            foreach (KeyValuePair<string, JsonElement> rows in dicRows)
+            {
+                ushort eTable = GetTableType(FindTableClass(rows.Key));
+                IEnumerable<JsonElement> indexes = rows.Value.ValueKind == JsonValueKind.Array ? rows.Value.EnumerateArray() : new[] { rows.Value };
+                foreach (JsonElement index in indexes)
+                {
+                    IBaseData pData = index.ValueKind == JsonValueKind.Number ? pWriter.GetBaseDataByTable(eTable, index.GetUInt16()) : null;
+                    if (null == pData)
+                        throw new TableException(string.Format("{0}: {1} has no row {2}", link.m_strWhere, rows.Key, index.GetRawText()));
+                    link.m_pLink.Append(pData);
+                }
+            }
         }
 
         #endregion
