@@ -8,6 +8,11 @@
 //
 //   click <object path>   a touch on the object: NGUI's OnPress, OnSelect and OnClick
 //   type <path> <text>    the text typed into the UIInput at path
+//   drag <from> <to>      a touch pressed on one object, held, moved onto the other and lifted
+//                         there, as NGUI sends it: OnPress(true) and OnDrag to from, OnDrop(from)
+//                         to to, then OnPress(false) to from
+//   key <name>            a device key (a KeyCode name; Escape is the back key) pressed for one
+//                         frame, which that frame runs
 //   dump [path]           the active tree under path, or under every scene root: one line per
 //                         object, with each UILabel's text as shown and each UISprite's sprite
 //                         name
@@ -27,6 +32,11 @@ namespace player
 	public class Player
 	{
 		public const int FramesPerSecond = 30;
+
+		// A drag holds the press this long before it moves (a long press picks a list item up),
+		// then moves over this many frames.
+		public const double DragHoldSeconds = 0.5;
+		public const int DragFrames = 10;
 
 		readonly TextWriter m_output;
 		readonly Stopwatch m_clock = Stopwatch.StartNew();
@@ -144,6 +154,33 @@ namespace player
 							input.text = text;
 						break;
 					}
+				case "drag":
+					{
+						// The two paths part at the first space after which both are found.
+						GameObject from = null, to = null;
+						for (int space = rest.IndexOf(' '); space >= 0 && to == null; space = rest.IndexOf(' ', space + 1))
+						{
+							from = Find(rest.Substring(0, space));
+							to = from == null ? null : Find(rest.Substring(space + 1));
+						}
+						if (to == null)
+							m_output.WriteLine("drag: no two active objects in " + rest);
+						else if (!UICamera.CanTouch(to) || !Drag(from, to))
+							m_output.WriteLine("drag: " + rest + " can't be touched");
+						break;
+					}
+				case "key":
+					{
+						KeyCode key;
+						if (!Enum.TryParse(rest, out key) || !Enum.IsDefined(typeof(KeyCode), key))
+							m_output.WriteLine("key: no key " + rest);
+						else
+						{
+							Input.PressKey(key);
+							RunFrame();
+						}
+						break;
+					}
 				case "dump":
 					m_output.Write(Dump(rest));
 					break;
@@ -159,10 +196,29 @@ namespace player
 				case "quit":
 					return false;
 				default:
-					m_output.WriteLine("commands: click <path> | type <path> <text> | dump [path] | wait <seconds> | quit");
+					m_output.WriteLine("commands: click <path> | type <path> <text> | drag <from> <to> | key <name> | dump [path] | wait <seconds> | quit");
 					break;
 			}
 			m_output.Flush();
+			return true;
+		}
+
+		// A finger pressed on from, held still, moved onto to (the way between the two on the UI
+		// camera's screen) and lifted there; false when from can't be touched.
+		public bool Drag(GameObject from, GameObject to)
+		{
+			if (!UICamera.Press(from))
+				return false;
+			Wait(DragHoldSeconds);
+			Camera camera = UICamera.currentCamera;
+			float pixelsPerUnit = Screen.height / (2f * (camera != null ? camera.orthographicSize : 1f));
+			Vector3 step = (to.transform.position - from.transform.position) * (pixelsPerUnit / DragFrames);
+			for (int i = 0; i < DragFrames; i++)
+			{
+				UICamera.Drag(new Vector2(step.x, step.y));
+				RunFrame();
+			}
+			UICamera.Release(to);
 			return true;
 		}
 

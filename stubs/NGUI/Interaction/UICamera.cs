@@ -2,7 +2,9 @@
 // camera that draws the screens and turns touches into messages. Nothing is drawn and there is no
 // raycast: the player host touches an object with Click, which sends it OnPress(true), OnSelect
 // (and OnSelect(false) to the object selected before), OnPress(false) and OnClick, as a finger
-// tapping it would.
+// tapping it would; and drags one with Press (OnPress(true)), Drag (OnDrag to the pressed object
+// as the finger moves) and Release (OnDrop(pressed) to the object under the finger, then
+// OnPress(false) to the pressed one).
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -54,10 +56,7 @@ public class UICamera : MonoBehaviour
 	// switched off (a touch passes through such an object).
 	public static bool Click(GameObject go)
 	{
-		if (go == null || !go.activeInHierarchy)
-			return false;
-		Collider col = go.GetComponent<Collider>();
-		if (col != null && !col.enabled)
+		if (!CanTouch(go))
 			return false;
 
 		current = FindActive();
@@ -85,6 +84,59 @@ public class UICamera : MonoBehaviour
 			current = null;
 		}
 		return true;
+	}
+
+	// A touch reaches an object that is there, active, and whose collider (if any) is switched on.
+	public static bool CanTouch(GameObject go)
+	{
+		if (go == null || !go.activeInHierarchy)
+			return false;
+		Collider col = go.GetComponent<Collider>();
+		return col == null || col.enabled;
+	}
+
+	// A finger put down on go (false, and nothing sent, when it can't be touched); it stays
+	// pressed until Release.
+	public static bool Press(GameObject go)
+	{
+		if (!CanTouch(go))
+			return false;
+		mPressed = go;
+		Send(go, "OnPress", true);
+		return true;
+	}
+
+	// The pressed finger moves by delta, in screen pixels.
+	public static void Drag(Vector2 delta)
+	{
+		if (mPressed != null)
+			Send(mPressed, "OnDrag", delta);
+	}
+
+	// The pressed finger is lifted over the object (null: over nothing): another object gets
+	// OnDrop with the pressed one, which then gets OnPress(false).
+	public static void Release(GameObject over)
+	{
+		GameObject pressed = mPressed;
+		if (pressed == null)
+			return;
+		if (over != null && over != pressed)
+			Send(over, "OnDrop", pressed);
+		mPressed = null;
+		Send(pressed, "OnPress", false);
+	}
+
+	static void Send(GameObject go, string message, object value)
+	{
+		current = FindActive();
+		try
+		{
+			go.SendMessage(message, value, SendMessageOptions.DontRequireReceiver);
+		}
+		finally
+		{
+			current = null;
+		}
 	}
 
 	static UICamera FindActive()
