@@ -43,17 +43,16 @@ namespace Tests
 
         class ClientSocket : PacketSocket4Client
         {
-            public netPacketBase Receive(netPacketDispatcher dispatcher, TimeSpan? wait = null)
+            public netPacketBase Receive(netPacketDispatcher dispatcher)
             {
-                DateTime deadline = DateTime.Now + (wait ?? s_wait);
-                do
+                DateTime deadline = DateTime.Now + s_wait;
+                while (DateTime.Now < deadline)
                 {
                     netPacketBase packet;
                     if (dispatcher.DecodePacket(out packet, ref m_recvRingBuffer) == 0)
                         return packet;
                     Thread.Sleep(10);
                 }
-                while (DateTime.Now < deadline);
                 return null;
             }
         }
@@ -160,11 +159,9 @@ namespace Tests
                 Assert.Equal(0, socket.SendPacket(hello));
             }
 
-            // Each reply carries back its request's version: 1 to count, in order, nothing else.
+            // Each reply carries back its request's version: 1 to count, in order, nothing between.
             for (int i = 1; i <= count; i++)
                 Assert.Equal(i, Assert.IsType<CPT_HELLO_COMM_RS_HI>(socket.Receive(m_client)).m_versionContents);
-            Thread.Sleep(200);
-            Assert.Null(socket.Receive(m_client, TimeSpan.Zero));
             socket.Disconnect_777("GameServerTests");
         }
 

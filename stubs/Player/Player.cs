@@ -11,8 +11,8 @@
 //   drag <from> <to>      a touch pressed on one object, held, moved onto the other and lifted
 //                         there, as NGUI sends it: OnPress(true) and OnDrag to from, OnDrop(from)
 //                         to to, then OnPress(false) to from
-//   key <name>            a device key (a KeyCode name; Escape is the back key) pressed for one
-//                         frame, which that frame runs
+//   key <name>            a device key (a KeyCode name; Escape is the back key), down during the
+//                         one frame the command runs
 //   dump [path]           the active tree under path, or under every scene root: one line per
 //                         object, with each UILabel's text as shown and each UISprite's sprite
 //                         name
