@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text.Json.Nodes;
 using System.Threading;
 using contentsBase;
 using gameServer;
@@ -144,6 +145,46 @@ namespace Tests
 
             Assert.Equal(ERRORCODE_PACKET.ERRORCODE_LOGIN_FAILED, reply.m_eErrorCode);
             socket.Disconnect_777("GameServerTests");
+        }
+
+        [Fact]
+        public void ClientSendingWhileRepliesArriveGetsEachReplyOnce()
+        {
+            ClientSocket socket = Connect();
+            const int count = 500;
+            for (int i = 1; i <= count; i++)
+            {
+                CPT_HELLO_COMM_RQ_HI hello = Hello(ACCEPTOR_CONNECTOR_TYPE.CONNECTOR_User_To_Login, 0);
+                hello.m_versionContents = i;
+                Assert.Equal(0, socket.SendPacket(hello));
+            }
+
+            // Each reply carries back its request's version: 1 to count, in order, nothing between.
+            for (int i = 1; i <= count; i++)
+                Assert.Equal(i, Assert.IsType<CPT_HELLO_COMM_RS_HI>(socket.Receive(m_client)).m_versionContents);
+            socket.Disconnect_777("GameServerTests");
+        }
+
+        [Fact]
+        public void ListsHoldTheAskingTeamsRecordsAndStandingsEveryTeam()
+        {
+            World world = World.Load(Path.Combine(AppContext.BaseDirectory, "world.json"));
+            JsonObject other = world.AddAccount("new01", "new01");
+            var create = new CPT_TEAMCREATE_UB_RQ_TEAMCREAT { strTeamName = "Jeju FC" };
+            create.m_vecIndexLicensePlayer.Add(1);
+            world.CreateTeam(other, create);
+
+            foreach (JsonObject account in new[] { world.FirstAccount, other })
+            {
+                var squad = new CPT_PLAYER_UB_RS_LIST();
+                world.FillReply(squad, new CPT_PLAYER_UB_RQ_LIST(), account);
+                Assert.NotEqual(0, squad.vecPlayerInfo.Length());
+                for (int i = 0; i < squad.vecPlayerInfo.Length(); i++)
+                    Assert.Equal((long)account["m_serialTeam"], ((T_stPlayerInfo)squad.vecPlayerInfo[i]).m_stPlayerInfoBasic.m_serialTeam);
+            }
+            var standings = new CPT_MATCH_UM_RS_GAME_RANK();
+            world.FillReply(standings, new CPT_MATCH_UM_RQ_GAME_RANK(), other);
+            Assert.Equal(world.Records("T_stMatchInfoRank_Team").Count, standings.m_vecTeam.Length());
         }
 
         [Fact]
