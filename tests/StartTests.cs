@@ -115,6 +115,12 @@ namespace Tests
             Assert.True(player.Execute("click " + LoginButton));
             Assert.True(player.WaitUntil(() => Player.Find(Lobby + "/lbl_TeamName") != null, 60), "no lobby:\n" + Dump());
             player.Wait(1);
+            // The lobby keeps the more view open across logins: the tests begin on its main view.
+            if (Player.Find(Lobby + "/obj_More") != null)
+            {
+                Assert.True(player.Execute("click " + Lobby + "/btn_More"));
+                Assert.True(player.WaitUntil(() => Player.Find(Lobby + "/obj_More") == null, 10), "the more view stays:\n" + Dump());
+            }
             // The attendance popup of the day's first login.
             const string Attendance = "root_UI/pfb_LoginCheck(Clone)";
             if (Player.Find(Attendance) != null)
