@@ -11,8 +11,7 @@ namespace gameServer
         {
             m_rules[typeof(CPT_FA_UB_RQ_OFFER)] = (session, request, reply, account) =>
             {
-                m_world.Change(request, account);
-                m_world.FillReply(reply, request, account);
+                AnswerFAOffer((CPT_FA_UB_RQ_OFFER)request, (CPT_FA_UB_RS_OFFER)reply, account);
                 CPT_MEGAPHONE_BU_NT_MESSAGE message = m_world.FAOfferMegaphone(account, ((CPT_FA_UB_RQ_OFFER)request).m_serialFAPlayer);
                 if (message != null)
                     Send(session, message);

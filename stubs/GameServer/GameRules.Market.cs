@@ -1,0 +1,260 @@
+// Part of a plain stand-in for the game's servers: the computed replies of the scout and the
+// transfer market (the FA market's offer is the lobby's rule, which also tells it with the
+// megaphone): searches that find players and cost the scout's fee, bids that cost what is bid,
+// lists narrowed to what is asked for, a player put on sale.
+using System;
+using System.Linq;
+using System.Text.Json.Nodes;
+using contentsBase;
+
+namespace gameServer
+{
+    public partial class GameDispatcher
+    {
+        partial void AddMarketRules()
+        {
+            // A region group's regions: those the world's group records put in it.
+            m_rules[typeof(CPT_SCOUT_UB_RQ_REGIONGROUP_INFO)] = (session, request, reply, account) =>
+            {
+                var rq = (CPT_SCOUT_UB_RQ_REGIONGROUP_INFO)request;
+                var rs = (CPT_SCOUT_UB_RS_REGIONGROUP_INFO)reply;
+                m_world.FillReply(rs, rq, account);
+                var regions = m_world.Records("T_stScout_RegionGroupInfo").Where(x => WorldValues.Number(x["m_indexScoutRegionGroup"]) == rq.m_indexScoutRegionGroup).Select(x => (ushort)WorldValues.Number(x["m_indexScoutRegion"])).ToList();
+                var group = Enumerable.Range(0, rs.m_vecRegionInfo.Length()).Select(i => rs.m_vecRegionInfo[i]).Where(x => regions.Contains(((T_stScout_RegionInfo)x).m_indexScoutRegion)).ToList();
+                WorldValues.FillVector(rs, typeof(CPT_SCOUT_UB_RS_REGIONGROUP_INFO).GetField("m_vecRegionInfo"), group);
+            };
+
+            // A search costs the scout's fee and finds the region's next players.
+            m_rules[typeof(CPT_SCOUT_UB_RQ_PLAYER_FIND)] = (session, request, reply, account) =>
+            {
+                var rq = (CPT_SCOUT_UB_RQ_PLAYER_FIND)request;
+                var rs = (CPT_SCOUT_UB_RS_PLAYER_FIND)reply;
+                m_world.FillReply(rs, rq, account);
+                if (!m_world.Spend(account, World.ScoutFindFund, 0))
+                {
+                    rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_NOMONEY;
+                    return;
+                }
+                int nCurrentInformation;
+                foreach (JsonObject player in m_world.ScoutFind(rq.m_indexScoutRegion, out nCurrentInformation))
+                    rs.m_vecPlayer.Add(m_world.T_ScoutPlayer<T_stScout_PlayerAbil>(player));
+                rs.m_nCurrentInformation = nCurrentInformation;
+                rs.m_n64CurrentMoney = (long)WorldValues.Number(m_world.Team(account)["m_n64Fund"]);
+            };
+
+            // The players found in the region, the rows asked for.
+            m_rules[typeof(CPT_SCOUT_UB_RQ_PLAYER_FOUND)] = (session, request, reply, account) =>
+            {
+                var rq = (CPT_SCOUT_UB_RQ_PLAYER_FOUND)request;
+                var rs = (CPT_SCOUT_UB_RS_PLAYER_FOUND)reply;
+                m_world.FillReply(rs, rq, account);
+                var found = m_world.ScoutFound(rq.m_indexScoutRegion);
+                rs.m_usTotalRows = (ushort)found.Count;
+                foreach (JsonObject player in found.Skip(Math.Max(rq.m_usRowBegin - 1, 0)).Take(Math.Max(rq.m_usRowEnd - rq.m_usRowBegin + 1, 0)))
+                    rs.m_vecPlayer.Add(m_world.T_ScoutPlayer<T_stScout_PlayerBasic>(player));
+            };
+
+            m_rules[typeof(CPT_SCOUT_UB_RQ_PLAYER_INFO)] = (session, request, reply, account) =>
+            {
+                var rq = (CPT_SCOUT_UB_RQ_PLAYER_INFO)request;
+                var rs = (CPT_SCOUT_UB_RS_PLAYER_INFO)reply;
+                m_world.FillReply(rs, rq, account);
+                JsonObject player = m_world.ScoutPlayer(rq.m_serialScoutPlayer);
+                if (player == null)
+                    rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_INVALID_PLAYER;
+                else
+                    rs.m_infoPlayer = m_world.T_ScoutPlayer<T_stScout_PlayerAbil>(player);
+            };
+
+            // A bid on a found player: at least the player's cost, above the best bid, paid now.
+            m_rules[typeof(CPT_SCOUT_UB_RQ_AUCTION_REGIST)] = (session, request, reply, account) =>
+            {
+                var rq = (CPT_SCOUT_UB_RQ_AUCTION_REGIST)request;
+                var rs = (CPT_SCOUT_UB_RS_AUCTION_REGIST)reply;
+                m_world.FillReply(rs, rq, account);
+                JsonObject player = m_world.ScoutPlayer(rq.m_serialScoutPlayer);
+                if (player == null)
+                {
+                    rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_INVALID_PLAYER;
+                    return;
+                }
+                T_stScout_PlayerAbil abil = m_world.T_ScoutPlayer<T_stScout_PlayerAbil>(player);
+                if (rq.m_n64BettingMoney < abil.m_n64CostPrice)
+                    rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_SCOUTE_BELOW_PLAYER_PRICE;
+                else if (rq.m_n64BettingMoney <= abil.m_infoGoods.m_n64MaxBettingMoney)
+                    rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_SCOUTE_OFFER_SHORT_BETTING_MONEY;
+                else if (!m_world.Spend(account, rq.m_n64BettingMoney, 0))
+                    rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_NOMONEY;
+                else
+                {
+                    m_world.AddBid(account, abil.m_infoGoods.m_serialGoods, rq.m_n64BettingMoney);
+                    m_world.CountScoutBid();
+                    rs.m_infoGoods = m_world.T_ScoutPlayer<T_stScout_PlayerAbil>(player).m_infoGoods;
+                }
+                rs.m_n64CurrentMoney = (long)WorldValues.Number(m_world.Team(account)["m_n64Fund"]);
+            };
+
+            // The sales the filter lets through, sorted as asked, one page of them.
+            m_rules[typeof(CPT_TRADE_MARKET_UB_RQ_LIST)] = (session, request, reply, account) =>
+            {
+                var rq = (CPT_TRADE_MARKET_UB_RQ_LIST)request;
+                var rs = (CPT_TRADE_MARKET_UB_RS_LIST)reply;
+                m_world.FillReply(rs, rq, account);
+                var sales = m_world.MarketSales(rq.m_stFilter).Select(x => (T_stTradeMarket_PlayerList)m_world.Record(typeof(T_stTradeMarket_PlayerList), x)).ToList();
+                Func<T_stTradeMarket_PlayerList, IComparable> key;
+                switch (rq.m_stFilter.m_eSortType)
+                {
+                    case eSortType.eSortType_Age: key = x => x.m_byAge; break;
+                    case eSortType.eSortType_Buyout: key = x => x.m_n64BuyOutMoney; break;
+                    case eSortType.eSortType_EndDate: key = x => x.m_dateEnd.m_n64time; break;
+                    case eSortType.eSortType_BettingMoney: key = x => x.m_n64BettingMoney; break;
+                    default: key = x => x.m_fAvgAbility; break;
+                }
+                sales = (rq.m_stFilter.m_eSortOption == eSortOption.eSortOption_ASC ? sales.OrderBy(key) : sales.OrderByDescending(key)).ToList();
+                int nPageSize = Math.Max(rq.m_nPageSize, 1);
+                rs.m_nMaxPageNum = Math.Max((sales.Count + nPageSize - 1) / nPageSize, 1);
+                rs.m_vecPlayerList.Clear();
+                foreach (T_stTradeMarket_PlayerList sale in sales.Skip((Math.Max(rq.m_nPageNum, 1) - 1) * nPageSize).Take(nPageSize))
+                    rs.m_vecPlayerList.Add(sale);
+            };
+
+            // The team's own sales.
+            m_rules[typeof(CPT_TRADE_MARKET_UB_RQ_LIST_REGIST)] = (session, request, reply, account) =>
+            {
+                var rs = (CPT_TRADE_MARKET_UB_RS_LIST_REGIST)reply;
+                m_world.FillReply(rs, request, account);
+                rs.m_vecPlayerList.Clear();
+                foreach (JsonObject sale in m_world.Records("T_stTradeMarket_PlayerList").Where(x => (long)WorldValues.Number(x["m_serialTeam"]) == (long)account["m_serialTeam"]))
+                {
+                    var mine = (T_stTradeMarket_PlayerList_MyReg)m_world.Record(typeof(T_stTradeMarket_PlayerList_MyReg), sale);
+                    // -1 still on sale, 0 sold, 1 not sold.
+                    mine.m_wIsSuccessfulBid = World.IsOpen(sale) ? -1 : m_world.Bids(mine.m_serialMarketPlayer).Count > 0 ? 0 : 1;
+                    rs.m_vecPlayerList.Add(mine);
+                }
+            };
+
+            // A sale's bids and end.
+            m_rules[typeof(CPT_TRADE_MARKET_UB_RQ_PLAYER_INFO)] = (session, request, reply, account) =>
+            {
+                var rq = (CPT_TRADE_MARKET_UB_RQ_PLAYER_INFO)request;
+                var rs = (CPT_TRADE_MARKET_UB_RS_PLAYER_INFO)reply;
+                m_world.FillReply(rs, rq, account);
+                JsonObject sale = m_world.MarketSale(rq.m_serialMarketPlayer);
+                if (sale == null)
+                {
+                    rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_TRADE_MARKET_PLAYER_INVALID;
+                    return;
+                }
+                WorldValues.FillVector(rs, typeof(CPT_TRADE_MARKET_UB_RS_PLAYER_INFO).GetField("m_vecBettingTeam"), m_world.TradeBettingTeams(rq.m_serialMarketPlayer));
+                rs.m_dateEnd = ((T_stTradeMarket_PlayerList)m_world.Record(typeof(T_stTradeMarket_PlayerList), sale)).m_dateEnd;
+                rs.m_isFinished = (byte)(World.IsOpen(sale) ? 0 : 1);
+            };
+
+            // A bid (betting money) or a buyout (buyout money): paid now; a buyout ends the sale and
+            // the player joins the team.
+            m_rules[typeof(CPT_TRADE_MARKET_UB_RQ_OFFER)] = (session, request, reply, account) =>
+            {
+                var rq = (CPT_TRADE_MARKET_UB_RQ_OFFER)request;
+                var rs = (CPT_TRADE_MARKET_UB_RS_OFFER)reply;
+                m_world.FillReply(rs, rq, account);
+                JsonObject sale = m_world.MarketSale(rq.m_serialMarketPlayer);
+                if (sale == null)
+                {
+                    rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_TRADE_MARKET_PLAYER_INVALID;
+                    return;
+                }
+                var info = (T_stTradeMarket_PlayerList)m_world.Record(typeof(T_stTradeMarket_PlayerList), sale);
+                bool bBuyOut = rq.m_n64BuyOutMoney > 0;
+                long n64Money = bBuyOut ? rq.m_n64BuyOutMoney : rq.m_n64BettingMoney;
+                if (!World.IsOpen(sale))
+                    rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_TRADE_MARKET_OFFER_CLOSED;
+                else if (info.m_serialTeam == (long)account["m_serialTeam"])
+                    rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_TRADE_MARKET_PLAYER_INVALID;
+                else if (bBuyOut && (info.m_n64BuyOutMoney == 0 || n64Money != info.m_n64BuyOutMoney))
+                    rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_TRADE_MARKET_OFFER_NOT_BUYOUT;
+                else if (!bBuyOut && (n64Money < info.m_n64BettingMoney || n64Money <= m_world.MaxBid(info.m_serialMarketPlayer)))
+                    rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_TRADE_MARKET_OFFER_SHORT_BETTING_MONEY;
+                else if (!m_world.Spend(account, n64Money, 0))
+                    rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_NOMONEY;
+                else
+                {
+                    m_world.AddBid(account, info.m_serialMarketPlayer, n64Money);
+                    if (bBuyOut)
+                        m_world.SellMarketPlayer(sale, account);
+                    WorldValues.FillVector(rs, typeof(CPT_TRADE_MARKET_UB_RS_OFFER).GetField("m_vecBettingTeam"), m_world.TradeBettingTeams(info.m_serialMarketPlayer));
+                    rs.m_dateEnd = ((T_stTradeMarket_PlayerList)m_world.Record(typeof(T_stTradeMarket_PlayerList), sale)).m_dateEnd;
+                }
+            };
+
+            // The team's player put on sale.
+            m_rules[typeof(CPT_TRADE_MARKET_UB_RQ_REGIST)] = (session, request, reply, account) =>
+            {
+                var rq = (CPT_TRADE_MARKET_UB_RQ_REGIST)request;
+                var rs = (CPT_TRADE_MARKET_UB_RS_REGIST)reply;
+                m_world.FillReply(rs, rq, account);
+                if (rq.m_n64BettingMoney <= 0 || (rq.m_n64BuyOutMoney != 0 && rq.m_n64BuyOutMoney < rq.m_n64BettingMoney))
+                    rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_TRADE_MARKET_PLAYER_REG_BELOW_PLAYER_PRICE;
+                else if (rq.m_nMinutePeriod <= 0)
+                    rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_TRADE_MARKET_PLAYER_REG_INVALID_PERIOD;
+                else if (m_world.AddMarketSale(account, rq.m_serialPlayer, rq.m_n64BettingMoney, rq.m_n64BuyOutMoney, rq.m_nMinutePeriod) == null)
+                    rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_TRADE_MARKET_PLAYER_INVALID;
+            };
+
+            // The FA players with the asking team's own offers.
+            m_rules[typeof(CPT_FA_UB_RQ_LIST)] = (session, request, reply, account) =>
+            {
+                var rs = (CPT_FA_UB_RS_LIST)reply;
+                m_world.FillReply(rs, request, account);
+                for (int i = 0; i < rs.m_vecFAPlayerInfo.Length(); i++)
+                    m_world.ShowFAOffers((T_stFA_PlayerInfo)rs.m_vecFAPlayerInfo[i], account);
+            };
+
+            // The teams bidding for an FA player.
+            m_rules[typeof(CPT_FA_UB_RQ_PLAYER_INFO)] = (session, request, reply, account) =>
+            {
+                var rq = (CPT_FA_UB_RQ_PLAYER_INFO)request;
+                var rs = (CPT_FA_UB_RS_PLAYER_INFO)reply;
+                m_world.FillReply(rs, rq, account);
+                if (m_world.FAPlayer(rq.m_serialFAPlayer) == null)
+                    rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_FA_PLAYER_INVALID;
+                else
+                    WorldValues.FillVector(rs, typeof(CPT_FA_UB_RS_PLAYER_INFO).GetField("m_vecBettingTeam"), m_world.TradeBettingTeams(rq.m_serialFAPlayer));
+            };
+        }
+
+        /// <summary>
+        /// An offer for an FA player while the market is open: at least the player's price and
+        /// above the team's last offer for it, for at most the market's number of players; the team
+        /// pays what it adds to its offer.
+        /// </summary>
+        void AnswerFAOffer(CPT_FA_UB_RQ_OFFER rq, CPT_FA_UB_RS_OFFER rs, JsonObject account)
+        {
+            m_world.FillReply(rs, rq, account);
+            JsonObject player = m_world.FAPlayer(rq.m_serialFAPlayer);
+            if (player == null)
+            {
+                rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_FA_PLAYER_INVALID;
+                return;
+            }
+            var info = (T_stFA_PlayerInfo)m_world.Record(typeof(T_stFA_PlayerInfo), player);
+            m_world.ShowFAOffers(info, account);
+            JsonObject fa = m_world.Records("T_stFA_Info").First();
+            if (!m_world.IsFAOpen())
+                rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_FA_CLOSED;
+            else if (rq.m_n64BettingMoney < info.m_nPrice)
+                rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_FA_BELOW_PLAYER_PRICE;
+            else if (rq.m_n64BettingMoney <= info.m_n64MyBettingMoney)
+                rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_FA_BELOW_BEFORE_BID_PRICE;
+            else if (info.m_n64MyBettingMoney == 0 && m_world.FAOfferCount(account) >= (long)WorldValues.Number(fa["m_nMaxOfferCount"]))
+                rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_FA_BID_COUNT_LIMIT;
+            else if (!m_world.Spend(account, rq.m_n64BettingMoney - info.m_n64MyBettingMoney, 0))
+                rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_NOMONEY;
+            else
+            {
+                rs.m_nUseFund = (int)(rq.m_n64BettingMoney - info.m_n64MyBettingMoney);
+                m_world.AddBid(account, rq.m_serialFAPlayer, rq.m_n64BettingMoney);
+                WorldValues.FillVector(rs, typeof(CPT_FA_UB_RS_OFFER).GetField("m_vecBettingTeam"), m_world.TradeBettingTeams(rq.m_serialFAPlayer));
+            }
+        }
+    }
+}

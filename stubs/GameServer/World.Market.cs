@@ -1,0 +1,284 @@
+// Part of a plain stand-in for the game's servers: the markets' bookkeeping on the world's records
+// (the scout's searches and auctions, the transfer market's sales, the FA market's offers).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json.Nodes;
+using contentsBase;
+
+namespace gameServer
+{
+    public partial class World
+    {
+        /// <summary>
+        /// The scout's fee for one search, the value the client shows (config requireMoney).
+        /// </summary>
+        public const long ScoutFindFund = 1000;
+
+        /// <summary>
+        /// Players one search finds at most, and the information it adds to its region.
+        /// </summary>
+        const int ScoutFindCount = 2;
+        const int ScoutFindInformation = 10;
+
+        /// <summary>
+        /// The bids teams make are T_stScout_AuctionBettingTeam records: m_serialGoods names what is
+        /// bid on (a scout player's goods serial, a transfer market sale's m_serialMarketPlayer, an
+        /// FA player's m_serialFAPlayer; the world keeps the three apart), the rest is the bidding
+        /// team and its money.
+        /// </summary>
+        const string Bid = "T_stScout_AuctionBettingTeam";
+
+        static long Long(JsonNode node)
+        {
+            return node == null ? 0 : (long)WorldValues.Number(node);
+        }
+
+        static DateTime Date(JsonNode node)
+        {
+            var date = (T_MINIDATETIME)WorldValues.FromJson(typeof(T_MINIDATETIME), node);
+            DateTime value;
+            T_MINIDATETIME.Minidate2Datetime(ref date, out value);
+            return value;
+        }
+
+        /// <summary>
+        /// A record as the struct the client reads.
+        /// </summary>
+        public object Record(Type type, JsonObject record)
+        {
+            return Build(type, record, true, new List<Leaf>());
+        }
+
+        public List<JsonObject> Bids(long serialGoods)
+        {
+            return Records(Bid).Where(x => Long(x["m_serialGoods"]) == serialGoods).OrderByDescending(x => Long(x["m_n64BettingMoney"])).ToList();
+        }
+
+        /// <summary>
+        /// The highest bid on the goods, 0 without bids.
+        /// </summary>
+        public long MaxBid(long serialGoods)
+        {
+            return Bids(serialGoods).Select(x => Long(x["m_n64BettingMoney"])).DefaultIfEmpty(0).Max();
+        }
+
+        /// <summary>
+        /// The account's team's bid on the goods: a team bids again by raising its own bid.
+        /// </summary>
+        public void AddBid(JsonObject account, long serialGoods, long n64Money)
+        {
+            JsonObject team = Team(account);
+            JsonObject bid = Records(Bid).FirstOrDefault(x => Long(x["m_serialGoods"]) == serialGoods && Long(x["m_serialBettingTeam"]) == Long(team["m_serialTeam"]));
+            if (bid == null)
+                Records(Bid).Add(bid = new JsonObject { ["m_serialGoods"] = serialGoods, ["m_serialBettingTeam"] = Long(team["m_serialTeam"]) });
+            bid["m_strBettingTeamName"] = (string)team["m_strTeamName"];
+            bid["m_byTeamLevel"] = Long(team["m_byTeamLevel"]);
+            bid["m_indexNation"] = Long(team["m_indexNation"]);
+            bid["m_indexEmblem"] = Long(team["m_indexEmblem"]);
+            bid["m_strManagerName"] = (string)team["m_strManagerName"];
+            bid["m_n64BettingMoney"] = n64Money;
+        }
+
+        /// <summary>
+        /// The bids on the goods as the transfer and FA markets send them, highest first.
+        /// </summary>
+        public IEnumerable<object> TradeBettingTeams(long serialGoods)
+        {
+            return Bids(serialGoods).Select(x => Build(typeof(T_stTrade_BettingTeam), x, true, new List<Leaf>()));
+        }
+
+        #region scout
+
+        public JsonObject ScoutPlayer(long serialScoutPlayer)
+        {
+            return Records("T_stScout_PlayerAbil").FirstOrDefault(x => Long(x["m_serialScoutPlayer"]) == serialScoutPlayer);
+        }
+
+        static bool IsFound(JsonObject scoutPlayer)
+        {
+            return scoutPlayer["m_dateFound"] != null;
+        }
+
+        /// <summary>
+        /// A scout player as the client reads it, its goods with the bids on them.
+        /// </summary>
+        public T T_ScoutPlayer<T>(JsonObject scoutPlayer) where T : T_stScout_PlayerBasic
+        {
+            var player = (T)Build(typeof(T), scoutPlayer, true, new List<Leaf>());
+            player.m_infoGoods.m_n64MaxBettingMoney = MaxBid(player.m_infoGoods.m_serialGoods);
+            foreach (JsonObject bid in Bids(player.m_infoGoods.m_serialGoods))
+                player.m_infoGoods.m_vecBettingTeam.Add(Build(typeof(T_stScout_AuctionBettingTeam), bid, true, new List<Leaf>()));
+            return player;
+        }
+
+        /// <summary>
+        /// A search in the region: the first players not found yet are found now; the region and
+        /// its group count them and gain information. Returns the found ones, then the next player
+        /// still hidden (the client shows it when none is found).
+        /// </summary>
+        public List<JsonObject> ScoutFind(ushort indexScoutRegion, out int nCurrentInformation)
+        {
+            List<JsonObject> hidden = Records("T_stScout_PlayerAbil").Where(x => Long(x["m_indexScoutRegion"]) == indexScoutRegion && !IsFound(x)).ToList();
+            List<JsonObject> found = hidden.Take(ScoutFindCount).ToList();
+            JsonNode now = WorldValues.ToJson(WorldValues.FromJson(typeof(T_MINIDATETIME), JsonValue.Create("now")));
+            foreach (JsonObject player in found)
+                player["m_dateFound"] = now.DeepClone();
+
+            JsonObject region = Records("T_stScout_RegionInfo").FirstOrDefault(x => Long(x["m_indexScoutRegion"]) == indexScoutRegion);
+            nCurrentInformation = 0;
+            if (region != null)
+            {
+                region["m_usFoundPlayerCount"] = Long(region["m_usFoundPlayerCount"]) + found.Count;
+                region["m_usCurrentInformation"] = nCurrentInformation = (int)Long(region["m_usCurrentInformation"]) + ScoutFindInformation;
+            }
+            foreach (JsonObject group in Records("T_stScout_RegionGroupInfo").Where(x => Long(x["m_indexScoutRegion"]) == indexScoutRegion))
+                group["m_usFoundPlayerCount"] = Long(group["m_usFoundPlayerCount"]) + found.Count;
+
+            return found.Concat(hidden.Skip(found.Count).Take(1)).ToList();
+        }
+
+        /// <summary>
+        /// The players found in the region so far, in the order they were found.
+        /// </summary>
+        public List<JsonObject> ScoutFound(ushort indexScoutRegion)
+        {
+            return Records("T_stScout_PlayerAbil").Where(x => Long(x["m_indexScoutRegion"]) == indexScoutRegion && IsFound(x)).ToList();
+        }
+
+        /// <summary>
+        /// A bid is one more of the season's bids (the client counts them in m_byMaxBettingCount).
+        /// </summary>
+        public void CountScoutBid()
+        {
+            foreach (JsonObject season in Records("T_stScout_SeasonInfo"))
+                season["m_byMaxBettingCount"] = Long(season["m_byMaxBettingCount"]) + 1;
+        }
+
+        #endregion
+
+        #region transfer market
+
+        public JsonObject MarketSale(long serialMarketPlayer)
+        {
+            return Records("T_stTradeMarket_PlayerList").FirstOrDefault(x => Long(x["m_serialMarketPlayer"]) == serialMarketPlayer);
+        }
+
+        public static bool IsOpen(JsonObject sale)
+        {
+            return Date(sale["m_dateEnd"]) > DateTime.Now;
+        }
+
+        /// <summary>
+        /// The sales still open that the filter lets through: name, age, money, ability, nation and
+        /// position; a bound of 0 (and an empty name, no position) lets everything through.
+        /// </summary>
+        public IEnumerable<JsonObject> MarketSales(T_stTradeMarket_ListFilter filter)
+        {
+            var positions = typeof(T_stPlayerPosition).GetFields().Where(x => Convert.ToInt64(x.GetValue(filter.m_stPosition)) != 0).Select(x => x.Name).ToList();
+            foreach (JsonObject sale in Records("T_stTradeMarket_PlayerList").Where(IsOpen))
+            {
+                long age = Long(sale["m_byAge"]), money = Long(sale["m_n64BettingMoney"]);
+                double ability = (double)WorldValues.Number(sale["m_fAvgAbility"]);
+                if ((filter.m_strPlayerName != "" && !((string)sale["m_playerName"]).Contains(filter.m_strPlayerName, StringComparison.OrdinalIgnoreCase))
+                    || (filter.m_byMinAge != 0 && age < filter.m_byMinAge) || (filter.m_byMaxAge != 0 && age > filter.m_byMaxAge)
+                    || (filter.m_n64MinBettingMoney != 0 && money < filter.m_n64MinBettingMoney) || (filter.m_n64MaxBettingMoney != 0 && money > filter.m_n64MaxBettingMoney)
+                    || (filter.m_fMinAbilAvg != 0 && ability < filter.m_fMinAbilAvg) || (filter.m_fMaxAbilAvg != 0 && ability > filter.m_fMaxAbilAvg)
+                    || (filter.m_protoNation != 0 && Long(sale["m_nProtoNation"]) != filter.m_protoNation)
+                    || (filter.m_byBuyOutCheck != 0 && Long(sale["m_n64BuyOutMoney"]) == 0))
+                    continue;
+                var position = sale["m_stPosition"] as JsonObject;
+                if (positions.Count > 0 && (position == null || !positions.Any(x => Long(position[x]) != 0)))
+                    continue;
+                yield return sale;
+            }
+        }
+
+        /// <summary>
+        /// Puts the team's player on sale: a sale made from the player's record, with the prices and
+        /// the end the request asks for; the player is then switched (on sale). Null when the team
+        /// has no such player or it is already on sale.
+        /// </summary>
+        public JsonObject AddMarketSale(JsonObject account, long serialPlayer, long n64BettingMoney, long n64BuyOutMoney, int nMinutePeriod)
+        {
+            long serialTeam = (long)account["m_serialTeam"];
+            JsonObject player = Records("T_stPlayerInfo").FirstOrDefault(x => Long(x["m_stPlayerInfoBasic"]["m_serialPlayer"]) == serialPlayer && Long(x["m_stPlayerInfoBasic"]["m_serialTeam"]) == serialTeam);
+            List<JsonObject> sales = Records("T_stTradeMarket_PlayerList");
+            if (player == null || sales.Any(x => Long(x["m_serialPlayer"]) == serialPlayer && IsOpen(x)))
+                return null;
+            var basic = (JsonObject)player["m_stPlayerInfoBasic"];
+            var sale = new JsonObject
+            {
+                ["m_serialMarketPlayer"] = sales.Select(x => Long(x["m_serialMarketPlayer"])).DefaultIfEmpty(9000).Max() + 1,
+                ["m_serialPlayer"] = serialPlayer,
+                ["m_serialTeam"] = serialTeam,
+                ["m_playerName"] = basic["m_strPlayerName"]?.DeepClone(),
+                ["m_wYear"] = player["m_wYear"]?.DeepClone(),
+                ["m_nProtoNation"] = player["m_nProtoNation"]?.DeepClone(),
+                ["m_byAge"] = basic["m_byAge"]?.DeepClone(),
+                ["m_nSerialSeason"] = basic["m_nSerialSeason"]?.DeepClone(),
+                ["m_n64BettingMoney"] = n64BettingMoney,
+                ["m_n64BuyOutMoney"] = n64BuyOutMoney,
+                ["m_dateEnd"] = WorldValues.ToJson(WorldValues.FromJson(typeof(T_MINIDATETIME), JsonValue.Create("now+" + nMinutePeriod + "m"))),
+                ["m_fAvgAbility"] = basic["m_fAvgAbility"]?.DeepClone(),
+                ["m_stPosition"] = player["m_stPosition"]?.DeepClone(),
+                ["m_indexLicensePlayer"] = basic["m_indexLicensePlayer"]?.DeepClone(),
+            };
+            sales.Add(sale);
+            player["m_eStatusPlayer"] = "eStatusPlayer_Switch";
+            return sale;
+        }
+
+        /// <summary>
+        /// A sale bought out: it ends now and its player joins the buying team.
+        /// </summary>
+        public void SellMarketPlayer(JsonObject sale, JsonObject account)
+        {
+            sale["m_dateEnd"] = WorldValues.ToJson(WorldValues.FromJson(typeof(T_MINIDATETIME), JsonValue.Create("now")));
+            JsonObject player = Records("T_stPlayerInfo").FirstOrDefault(x => Long(x["m_stPlayerInfoBasic"]["m_serialPlayer"]) == Long(sale["m_serialPlayer"]));
+            if (player == null)
+                return;
+            player["m_stPlayerInfoBasic"]["m_serialTeam"] = (long)account["m_serialTeam"];
+            player["m_eStatusPlayer"] = "eStatusPlayer_Normal";
+        }
+
+        #endregion
+
+        #region FA market
+
+        public JsonObject FAPlayer(long serialFAPlayer)
+        {
+            return Records("T_stFA_PlayerInfo").FirstOrDefault(x => Long(x["m_serialFAPlayer"]) == serialFAPlayer);
+        }
+
+        /// <summary>
+        /// Whether the FA market is open now.
+        /// </summary>
+        public bool IsFAOpen()
+        {
+            JsonObject fa = Records("T_stFA_Info").FirstOrDefault();
+            return fa != null && Date(fa["m_dateBegin"]) <= DateTime.Now && Date(fa["m_dateEnd"]) > DateTime.Now;
+        }
+
+        /// <summary>
+        /// How many FA players the account's team has made offers for.
+        /// </summary>
+        public int FAOfferCount(JsonObject account)
+        {
+            var serials = new HashSet<long>(Records("T_stFA_PlayerInfo").Select(x => Long(x["m_serialFAPlayer"])));
+            return Records(Bid).Count(x => Long(x["m_serialBettingTeam"]) == (long)account["m_serialTeam"] && serials.Contains(Long(x["m_serialGoods"])));
+        }
+
+        /// <summary>
+        /// An FA player as the asking team sees it: its own offer and how many teams bid.
+        /// </summary>
+        public void ShowFAOffers(T_stFA_PlayerInfo player, JsonObject account)
+        {
+            List<JsonObject> bids = Bids(player.m_serialFAPlayer);
+            player.m_nBidders = bids.Count;
+            player.m_n64MyBettingMoney = bids.Where(x => Long(x["m_serialBettingTeam"]) == (long)account["m_serialTeam"]).Select(x => Long(x["m_n64BettingMoney"])).DefaultIfEmpty(0).First();
+        }
+
+        #endregion
+    }
+}
