@@ -4,9 +4,10 @@
 //  "children":[{"name":"lbl_Title","components":[{"type":"UILabel","fields":{"text":"abc"}}]}]}
 // Component types are found by name in the loaded assemblies. Field values go into fields or properties
 // of any visibility: numbers, strings, bools, enums by name, arrays and lists, objects by field name
-// (or arrays of numbers for vectors and colours, "#RRGGBBAA" for colours), and references "@a/b" to the
+// (or arrays of numbers for vectors and colours, "#RRGGBBAA" for colours), references "@a/b" to the
 // object at that path from the prefab's root ("@" alone is the root) or, for a component field, to its
-// component of that type.
+// component of that type, and references to an asset by its resource path ("Atlas/Common": the asset,
+// or for a component field, that component of the prefab at that path).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -228,7 +229,14 @@ namespace UnityEngine
 
 		private static object Reference(string text, Type t, GameObject root, string file)
 		{
-			if ((object)root == null || !text.StartsWith("@", StringComparison.Ordinal))
+			if (!text.StartsWith("@", StringComparison.Ordinal))
+			{
+				Object asset = Resources.Load(text, t);
+				if ((object)asset == null)
+					Debug.LogError("Prefab " + file + ": no " + t.Name + " asset at " + text);
+				return asset;
+			}
+			if ((object)root == null)
 			{
 				Debug.LogWarning("Prefab " + file + ": '" + text + "' is not a reference (\"@path\")");
 				return null;
