@@ -6,8 +6,9 @@ using utilCommon;
 /// The frame every pop-up shares: the background (BGSprite; top-centred, its scale is the pop-up
 /// size), the bottom bar, the light and logo art, the title, and the OK and close buttons with the
 /// object and method each one reports to. The contents of a pop-up are laid out for the full 960
-/// design width and shifted by the background's right edge, so SetPopup must run (through the
-/// derived pop-up's SetData) before they are placed. Closing a pop-up removes it.
+/// design width and shifted by the background's right edge, so SetPopup must run before they are
+/// placed: it runs on Start, and pop-ups that lay out from their SetData leave their SetPopup empty
+/// and call the base one there. Closing a pop-up removes it.
 /// </summary>
 public class UIPopupBasic : MonoBehaviour
 {
@@ -41,6 +42,8 @@ public class UIPopupBasic : MonoBehaviour
 
 	protected void Start()
 	{
+		SetPopup();
+
 		if (E_EffectSoundType.None != m_eEffectSoundType)
 		{
 			utilSingleTon<appSoundMgr>.Instance.OnEffect(m_eEffectSoundType);
