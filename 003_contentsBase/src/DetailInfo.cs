@@ -107,10 +107,7 @@ public class DetailInfo : MonoBehaviour
 			comDetailInfoTop.HideExp();
 
 		if (comDetailInfoMain.IsInit)
-		{
-			comDetailInfoMain.SetData(m_pPlayerInfo, m_bMatchLive);
 			comDetailInfoMain.UpdateUI();
-		}
 
 		UpdateMoney();
 
@@ -178,7 +175,6 @@ public class DetailInfo : MonoBehaviour
 
 			comDetailInfoMain.comDetailInfoAbility.gameObject.SetActive(true);
 			comDetailInfoMain.comDetailInfoBase.gameObject.SetActive(true);
-			comDetailInfoMain.SetData(m_pPlayerInfo, m_bMatchLive);
 			// Back to the last information menu (Ability until another was picked).
 			comBottomMenu.ChangeBottomMenu(comBottomMenu.m_eDetailInfoBottomMenuType);
 		}
