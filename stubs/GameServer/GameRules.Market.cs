@@ -36,6 +36,7 @@ namespace gameServer
                     return;
                 }
                 int nCurrentInformation;
+                rs.m_vecPlayer.Clear();
                 foreach (JsonObject player in m_world.ScoutFind(rq.m_indexScoutRegion, out nCurrentInformation))
                     rs.m_vecPlayer.Add(m_world.T_ScoutPlayer<T_stScout_PlayerAbil>(player));
                 rs.m_nCurrentInformation = nCurrentInformation;
@@ -50,6 +51,7 @@ namespace gameServer
                 m_world.FillReply(rs, rq, account);
                 var found = m_world.ScoutFound(rq.m_indexScoutRegion);
                 rs.m_usTotalRows = (ushort)found.Count;
+                rs.m_vecPlayer.Clear();
                 foreach (JsonObject player in found.Skip(Math.Max(rq.m_usRowBegin - 1, 0)).Take(Math.Max(rq.m_usRowEnd - rq.m_usRowBegin + 1, 0)))
                     rs.m_vecPlayer.Add(m_world.T_ScoutPlayer<T_stScout_PlayerBasic>(player));
             };
