@@ -102,6 +102,7 @@ public class TransferMarket : MonoBehaviour
 
             return;
         }
+        pDataTransfer.m_IsInTransferMarket = true;
 
 		appDataLogin pDataLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0L);
 		if (pDataLogin == null)
@@ -339,6 +340,7 @@ public class TransferMarket : MonoBehaviour
 			return;
 		}
 
+        pDataTransfer.m_IsInTransferMarket = false;
         // Clearing the cached lists on destroy means the next visit starts empty, so
         // SendMarketPacket will ask the server again.
         pDataTransfer.ClearAll();

@@ -209,6 +209,7 @@ namespace appCommon
             CreateObject((int)eTableData.eTable_Inven, 0, 0);
             CreateObject((int)eTableData.eTable_MatchResult, 0, 0);
             CreateObject((int)eTableData.eTable_Financial, 0, 0);
+            CreateObject((int)eTableData.eTable_TransferMarket, 0, 0);
 
             // front 설정.
             contentsBase.frontLoginServer frontServer = utilSingleTon<theAppMain>.Instance.m_prevConfig.m_selectedFront;
