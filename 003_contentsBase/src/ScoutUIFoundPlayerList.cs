@@ -91,9 +91,7 @@ public class ScoutUIFoundPlayerList : MonoReusableItemSetter {
 
                 if (existPlayerInfo != null)
                 {
-                    // This branch only runs when existCompare is null, as a non-null compare panel
-                    // returns earlier.
-                    Destroy(existCompare);
+                    Destroy(existPlayerInfo);
                 }
                 else
                 {

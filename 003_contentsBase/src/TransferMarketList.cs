@@ -138,6 +138,8 @@ public class TransferMarketList : MonoBehaviour
 		contentsBase.CPT_TRADE_MARKET_UB_RQ_PLAYER_INFO req = new contentsBase.CPT_TRADE_MARKET_UB_RQ_PLAYER_INFO();
 		req.m_keyRoute		= appLogin.m_serialUser;
 		req.m_serialMarketPlayer	= pData.pTradeMarketPlayerList.m_serialMarketPlayer;
+		// A row opened anew: its info reply asks for the player before any detail screen shows.
+		((appCommon.appDataTransferMarket)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TransferMarket, 0)).m_IsPlayerInfoUpdate = false;
         
 		// Shows the loading overlay with a 5.0 argument before the request goes out.
 		UIDefineInfo.AddLoadingPage( 5.0f );
