@@ -1,0 +1,123 @@
+using System;
+using System.Linq;
+using player;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The markets from the lobby: the scout's search and bids on the players it found, the
+    /// transfer market's list, filter and bids, and offers for free agents.
+    /// </summary>
+    [Collection("GameServer")]
+    public class MarketTests
+    {
+        const string Lobby = StartFixture.Lobby;
+        const string Confirm = "root_UI/pfb_Popup_Confirm(Clone)";
+        const string Input = "root_UI/pfb_Popup_Input(Clone)";
+        const string Card = "root_UI/pnl_PlayerInfo(Clone)";
+
+        readonly StartFixture m_start;
+
+        public MarketTests(StartFixture start)
+        {
+            m_start = start;
+        }
+
+        static string Dump()
+        {
+            return StartFixture.Dump();
+        }
+
+        static string Text(string path)
+        {
+            return Player.Find(path).GetComponent<UILabel>().text;
+        }
+
+        // Each line as typed into the Player; a line that names an object waits for it first.
+        static void Run(Player player, params string[] lines)
+        {
+            foreach (string line in lines)
+            {
+                string[] words = line.Split(' ');
+                if (words[0] == "click" || words[0] == "type")
+                    Assert.True(player.WaitUntil(() => Player.Find(words[1]) != null, 10), "no " + words[1] + ":\n" + Dump());
+                Assert.True(player.Execute(line));
+            }
+        }
+
+        [Fact]
+        public void ScoutFindsPlayersAndTakesBidsOnThem()
+        {
+            const string Scout = "root_UI/pfb_Scout(Clone)";
+            const string Result = "root_UI/pfb_ScoutResult(Clone)";
+            const string Locale = "root_UI/pfb_LocaleSelectPopup/pfb_PopupScoutLocaleSelect(Clone)/obj_Group/btn_Locale_01";
+            const string List = "root_UI/pfb_ScoutList(Clone)";
+            Player player = m_start.AtLobby();
+
+            // The Asia group's East Asia region, through the coach, finds two players.
+            Run(player, "click " + Lobby + "/obj_MainBottom/Item02", "wait 3",
+                "click " + Scout + "/obj_Buttons/btn_01", "wait 5",
+                "click " + Scout + "/obj_Buttons/btn_01", "wait 3",
+                "click root_UI/pnl_Coach(Clone)/obj_Scouts/ibtn_Next", "wait 3",
+                "click " + Result + "/obj_Right/obj_New", "wait 1");
+            Assert.Equal(("Go Minsu", "Bae Jihoon"), (Text(Result + "/obj_Right/obj_Group/item_00/obj_Card/lbl_YearName"), Text(Result + "/obj_Right/obj_Group/item_01/obj_Card/lbl_YearName")));
+
+            // The found players of the region, and a bid under the player's cost, then two bids.
+            Run(player, "key Escape", "wait 3",
+                "click " + Scout + "/obj_ScoutPage/btn_FoundPlayers", "wait 1",
+                "click " + Locale, "wait 0.5", "click " + Locale, "wait 3");
+            int nOffers = int.Parse(Text(List + "/lbl_OfferCount").Split('/')[0]);
+            Run(player, "click " + List + "/pnl_List/obj_Group/Item_00000", "wait 2",
+                "click " + Card + "/pnl_Button/grd_Button/btn_01", "wait 2",
+                "type " + Input + "/grp_ScoutOffer/input_Offer 1000",
+                "click " + Input + "/grp_Buttons/btn_Button1", "wait 2");
+            Assert.Equal("$KeyString:UI_ERROR_pop_12", Text(Confirm + "/lbl_Description"));
+            Run(player, "click " + Confirm + "/btn_Okay", "wait 1",
+                "type " + Input + "/grp_ScoutOffer/input_Offer 33001",
+                "click " + Input + "/grp_Buttons/btn_Button1", "wait 2");
+            Assert.Equal("$KeyString:UI_scout_pop_6", Text(Confirm + "/lbl_Description"));
+            Run(player, "click " + Confirm + "/btn_Okay", "wait 1",
+                "click " + Card + "/pnl_DetailInfo(Clone)/obj_BottomMenu/ibtn_Back", "wait 1",
+                "click " + List + "/pnl_List/obj_Group/Item_00001", "wait 2",
+                "click " + Card + "/pnl_Button/grd_Button/btn_01", "wait 2",
+                "click " + Input + "/grp_Buttons/btn_Button1", "wait 2",
+                "click " + Confirm + "/btn_Okay", "wait 1");
+            Assert.Equal((nOffers - 2) + "/5", Text(List + "/lbl_OfferCount"));
+            Assert.Equal(("33K", "30.8K"), (Text(List + "/pnl_List/obj_Group/Item_00000/lbl_OfferMoney"), Text(List + "/pnl_List/obj_Group/Item_00001/lbl_OfferMoney")));
+        }
+
+        [Fact]
+        public void FAMarketTakesOffersAndShowsThemOnTheCards()
+        {
+            const string FA = "root_UI/pfb_FAMarket(Clone)";
+            const string Cards = FA + "/obj_List/pnl_List/obj_Group/itm_PlayerCard_FA_0";
+            Player player = m_start.AtLobby();
+
+            // An offer under the player's price is refused; the first card's offer and the second
+            // card's suggested one are taken.
+            Run(player, "click " + Lobby + "/obj_MainBottom/Item04", "wait 3");
+            long n64Fund = long.Parse(Text(FA + "/lbl_GameMoney").Replace(",", ""));
+            Run(player, "click " + Cards + "0/obj_Card", "wait 2",
+                "click " + Card + "/pnl_Button/grd_Button/btn_01", "wait 1",
+                "type " + Input + "/grp_FAMarketOffer/input_Offer2 100000",
+                "click " + Input + "/grp_Buttons/btn_Button1", "wait 2");
+            Assert.Equal("$KeyString:UI_TEXT_pop_28", Text(Confirm + "/lbl_Description"));
+            Run(player, "click " + Confirm + "/btn_Okay", "wait 1",
+                "type " + Input + "/grp_FAMarketOffer/input_Offer2 150000",
+                "click " + Input + "/grp_Buttons/btn_Button1", "wait 2",
+                "key Escape", "wait 1",
+                "click " + Cards + "1/obj_Card", "wait 2",
+                "click " + Card + "/pnl_Button/grd_Button/btn_01", "wait 1");
+            long n64Second = long.Parse(Player.Find(Input + "/grp_FAMarketOffer/input_Offer2").GetComponent<UIInput>().text);
+            Run(player, "click " + Input + "/grp_Buttons/btn_Button1", "wait 2", "key Escape", "wait 1");
+
+            // The re-fetched list shows the team's offers on both cards; the fund paid for them.
+            string[] offers = { Text(Cards + "0/obj_Open/lbl_OfferPrice"), Text(Cards + "1/obj_Open/lbl_OfferPrice") };
+            Assert.Contains("150,000", offers);
+            Assert.Contains(n64Second.ToString("###,##0"), offers);
+            Assert.True(long.Parse(Text(FA + "/lbl_GameMoney").Replace(",", "")) < n64Fund, Dump());
+        }
+    }
+}
