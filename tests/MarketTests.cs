@@ -89,6 +89,45 @@ namespace Tests
         }
 
         [Fact]
+        public void TransferMarketListsFiltersAndTakesBids()
+        {
+            const string Market = "root_UI/pfb_TransferMarket(Clone)";
+            const string Rows = Market + "/obj_Main/obj_List/pnl_List/flag_000";
+            const string MarketCard = Market + "/obj_Main/pnl_PlayerInfo(Clone)";
+            const string Offer = MarketCard + "/pnl_DetailInfo(Clone)/obj_Offer/obj_OfferPopup";
+            Player player = m_start.AtLobby();
+
+            // The list: a bid under the sale's price is refused, one at it taken.
+            Run(player, "click " + Lobby + "/obj_MainBottom/Item03", "wait 3");
+            Assert.Equal(("Baek Seungho", "Nam Taehee"), (Text(Rows + "0/lbl_Name"), Text(Rows + "1/lbl_Name")));
+            long n64Fund = appMgr.appDataMgr.Instance.m_pTeamBasicData.m_stTeamBasic.m_n64Fund;
+            Run(player, "click " + Rows + "0", "wait 3",
+                "click " + MarketCard + "/pnl_Button/grd_Button/btn_01", "wait 2",
+                "type " + Offer + "/input_Betting 90000",
+                "click " + Offer + "/btn_Betting", "wait 1");
+            Assert.Equal("$KeyString:UI_TEXT_pop_28", Text(Confirm + "/lbl_Description"));
+            Run(player, "click " + Confirm + "/btn_Okay", "wait 1",
+                "type " + Offer + "/input_Betting 100000",
+                "click " + Offer + "/btn_Betting", "wait 2");
+            Assert.Equal("$KeyString:UI_TEXT_pop_54", Text(Confirm + "/lbl_Description"));
+
+            // The filter by name leaves one sale, bid for at its price.
+            Run(player, "click " + Confirm + "/btn_Okay", "wait 1",
+                "click " + MarketCard + "/pnl_DetailInfo(Clone)/obj_BottomMenu/ibtn_Back", "wait 1",
+                "click " + Market + "/btn_Filter", "wait 1",
+                "type " + Market + "/obj_Main/pnl_TransferMarketFilter(notuse)(Clone)/obj_Name/input_Name Nam",
+                "click " + Market + "/obj_FilterMenu/btn_Search", "wait 2",
+                "click " + Rows + "0", "wait 3",
+                "click " + MarketCard + "/pnl_Button/grd_Button/btn_01", "wait 2",
+                "click " + Offer + "/btn_Betting", "wait 2",
+                "click " + Confirm + "/btn_Okay", "wait 1",
+                "click " + MarketCard + "/pnl_DetailInfo(Clone)/obj_BottomMenu/ibtn_Back", "wait 1");
+            Assert.Equal("Nam Taehee", Text(Rows + "0/lbl_Name"));
+            Assert.Null(Player.Find(Rows + "1"));
+            Assert.Equal(UIDefineInfo.GetUIMoney(n64Fund - 180000), Text(Market + "/obj_Top/lbl_GameMoney"));
+        }
+
+        [Fact]
         public void FAMarketTakesOffersAndShowsThemOnTheCards()
         {
             const string FA = "root_UI/pfb_FAMarket(Clone)";
