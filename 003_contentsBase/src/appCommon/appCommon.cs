@@ -44,7 +44,7 @@ namespace appCommon{
 
         //트라이아웃
         public TrialUI m_pTrialUI  = null;
-        public TrialUI m_pTryoutUI;
+        public TrialUI m_pTryoutUI { get { return m_pTrialUI; } }
         public ScoutUI m_pScoutUI = null;
         public appTraining.TrainingUI m_pTrainingUI = null;
 

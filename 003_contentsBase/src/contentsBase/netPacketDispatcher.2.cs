@@ -871,9 +871,11 @@ namespace contentsBase
             utilCommon.packetVector.AddAlloc("UINT", AllocatorDWORD);
             utilCommon.packetVector.AddAlloc("UInt32", AllocatorDWORD);
             utilCommon.packetVector.AddAlloc("HMKEY", AllocatorDWORD);
-            // ROUTEKEY shares the INT64 builder, so its elements are read as 64-bit signed values.
+            // ROUTEKEY and PLAYERSERIAL share the INT64 builder, so their elements are read as
+            // 64-bit signed values.
             utilCommon.packetVector.AddAlloc("INT64", AllocatorINT64);
             utilCommon.packetVector.AddAlloc("ROUTEKEY", AllocatorINT64);
+            utilCommon.packetVector.AddAlloc("PLAYERSERIAL", AllocatorINT64);
             // FLOAT and DOUBLE are each registered under one spelling only.
             utilCommon.packetVector.AddAlloc("FLOAT", AllocatorFLOAT);
             utilCommon.packetVector.AddAlloc("DOUBLE", AllocatorDOUBLE);

@@ -1,0 +1,287 @@
+// Part of a plain stand-in for the game's servers: the world's parts that the trade trial, the
+// multi-player trade and the item shop read and change. The prices, cooldowns and what goods give
+// come from the client's own data tables (fchm_client.hmd, copied beside the program), which the
+// game's servers share with the client. The players a trial advert brings and those other clubs
+// offer for a multi-player trade are the world's records of a team of 0 (the pools), copied to the
+// asking team with serials of their own.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.Json.Nodes;
+using contentsBase;
+using dataCommon;
+using utilCommon;
+
+namespace gameServer
+{
+    public partial class World
+    {
+        dataManager m_tables;
+
+        /// <summary>
+        /// The client's data tables, read once from fchm_client.hmd beside the program.
+        /// </summary>
+        dataManager Tables
+        {
+            get
+            {
+                if (m_tables == null)
+                {
+                    var tables = new dataManager();
+                    tables.Initialize();
+                    string path = Path.Combine(AppContext.BaseDirectory, "fchm_client.hmd");
+                    if (!tables.Open(path))
+                        throw new FileNotFoundException("the client's data tables do not load", path);
+                    m_tables = tables;
+                }
+                return m_tables;
+            }
+        }
+
+        T TableRow<T>(TTYPE table, int index) where T : IBaseData
+        {
+            return Tables.GetBaseDataByTable((ushort)table, (ushort)index) as T;
+        }
+
+        IEnumerable<T> TableRows<T>(TTYPE table) where T : IBaseData
+        {
+            dataLinkBase rows = Tables.GetTableData((ushort)table);
+            return rows == null ? Enumerable.Empty<T>() : rows.GetLinked().OfType<T>();
+        }
+
+        static JsonObject TradeBasic(JsonObject player)
+        {
+            return (JsonObject)player["m_stPlayerInfoBasic"];
+        }
+
+        static long TradeNumber(JsonNode node)
+        {
+            return node == null ? 0 : (long)WorldValues.Number(node);
+        }
+
+        static DateTime TradeDate(JsonNode node)
+        {
+            var date = (T_MINIDATETIME)WorldValues.FromJson(typeof(T_MINIDATETIME), node);
+            DateTime result;
+            T_MINIDATETIME.Minidate2Datetime(ref date, out result);
+            return result;
+        }
+
+        static JsonNode TradeDate(DateTime date)
+        {
+            T_MINIDATETIME mini;
+            T_MINIDATETIME.Datetime2Minidate(ref date, out mini);
+            return WorldValues.ToJson(mini);
+        }
+
+        /// <summary>
+        /// The grade of an average ability, by the client's hdPlayerGrade (PlayerFunction.GetPlayerGrade).
+        /// </summary>
+        int TradeGrade(JsonObject player)
+        {
+            double fAvg = (double)WorldValues.Number(TradeBasic(player)["m_fAvgAbility"]);
+            hdPlayerGrade grade = TableRows<hdPlayerGrade>(TTYPE.eData_PlayerGrade).FirstOrDefault(x => fAvg > x.m_nMinAvg && fAvg <= x.m_nMaxAvg);
+            return grade == null ? 0 : Math.Min(11, (int)grade.GetIndex());
+        }
+
+        /// <summary>
+        /// Copies of a pool's players (records of team 0) for the account's team, each with a new
+        /// player serial.
+        /// </summary>
+        List<JsonObject> FromPool(string name, JsonObject account, Func<JsonObject, bool> which)
+        {
+            long serialPlayer = new[] { "T_stPlayerInfo", "T_stPlayerTrial", "T_stPlayerMultiTrade" }.SelectMany(Records).Max(x => (long?)TradeNumber(TradeBasic(x)["m_serialPlayer"])) ?? 0;
+            var copies = new List<JsonObject>();
+            foreach (JsonObject pool in Records(name).Where(x => TradeNumber(TradeBasic(x)["m_serialTeam"]) == 0 && which(x)).ToList())
+            {
+                var copy = (JsonObject)pool.DeepClone();
+                TradeBasic(copy)["m_serialPlayer"] = ++serialPlayer;
+                TradeBasic(copy)["m_serialTeam"] = (long)account["m_serialTeam"];
+                copies.Add(copy);
+            }
+            return copies;
+        }
+
+        /// <summary>
+        /// A trial or traded player joins the account's team as one of its players, without the
+        /// fields of its offer.
+        /// </summary>
+        JsonObject JoinTeam(JsonObject offer, params string[] offerFields)
+        {
+            var player = (JsonObject)offer.DeepClone();
+            foreach (string field in offerFields)
+                player.Remove(field);
+            TradeBasic(player)["m_eLocationPlayer"] = "LOC_NONE";
+            Records("T_stPlayerInfo").Add(player);
+            return player;
+        }
+
+        public T_stPlayerInfo BuildPlayer(JsonObject player)
+        {
+            return (T_stPlayerInfo)Build(typeof(T_stPlayerInfo), player, true, new List<Leaf>());
+        }
+
+        #region trade trial
+
+        JsonObject TeamTrial(JsonObject account, int indexAdvertisement)
+        {
+            return Records("T_stTeamTrial").FirstOrDefault(x => TradeNumber(x["m_serialTeam"]) == (long)account["m_serialTeam"] && TradeNumber(x["m_indexAdvertisement"]) == indexAdvertisement);
+        }
+
+        /// <summary>
+        /// A trial with an advert (hdAdvertisement): refused while the advert cools down for the
+        /// team; the team pays the advert's money, or when it has none the cash of a one-more trial
+        /// (hdCashUse, as the screen shows it), and gets the advert's players (its pool, replacing
+        /// the team's earlier ones of that advert) until the hold time ends; the cooldown starts
+        /// again. The cash used is given back in nUseCash.
+        /// </summary>
+        public ERRORCODE_PACKET CreateTrial(JsonObject account, int indexAdvertisement, out int nUseCash)
+        {
+            nUseCash = 0;
+            hdAdvertisement ad = TableRow<hdAdvertisement>(TTYPE.eData_Advertisement, indexAdvertisement);
+            if (ad == null)
+                return ERRORCODE_PACKET.ERRORCODE_TRIAL_CREATE_UNKNOWN_ADVERTISEMENT;
+            JsonObject teamTrial = TeamTrial(account, indexAdvertisement);
+            if (teamTrial != null && TradeDate(teamTrial["m_dateTrialEndDate"]) > DateTime.Now)
+                return ERRORCODE_PACKET.ERRORCODE_TRIAL_CREATE_COOLTIME;
+            if (ad.m_nMoney <= 0)
+            {
+                hdCashUse cash = TableRows<hdCashUse>(TTYPE.eData_CashUse).FirstOrDefault(x => x.m_eCashUseType == eCashUseType.eCashUseType_PlayerTrial_OneMore && x.m_fParam_1 == indexAdvertisement);
+                nUseCash = cash == null ? 0 : (int)cash.m_fCashValue;
+            }
+            if (!Spend(account, Math.Max(0, ad.m_nMoney), nUseCash))
+                return ad.m_nMoney > 0 ? ERRORCODE_PACKET.ERRORCODE_NOMONEY : ERRORCODE_PACKET.ERRORCODE_NOCASH;
+
+            if (teamTrial == null)
+                Records("T_stTeamTrial").Add(teamTrial = new JsonObject { ["m_serialTeam"] = (long)account["m_serialTeam"], ["m_indexAdvertisement"] = indexAdvertisement });
+            teamTrial["m_dateTrialEndDate"] = TradeDate(DateTime.Now.AddMinutes(ad.m_nCoolTime));
+            teamTrial["m_datePlayerHoldEndDate"] = TradeDate(DateTime.Now.AddMinutes(ad.m_nPlayerHoldTime));
+            teamTrial["m_nTrialCount"] = TradeNumber(teamTrial["m_nTrialCount"]) + 1;
+
+            List<JsonObject> trials = Records("T_stPlayerTrial");
+            trials.RemoveAll(x => TradeNumber(TradeBasic(x)["m_serialTeam"]) == (long)account["m_serialTeam"] && TradeNumber(x["m_indexAdvertisement"]) == indexAdvertisement);
+            trials.AddRange(FromPool("T_stPlayerTrial", account, x => TradeNumber(x["m_indexAdvertisement"]) == indexAdvertisement));
+            return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
+        }
+
+        /// <summary>
+        /// Signing the player of a trial slot: it must be the team's, not yet signed, within the
+        /// advert's hold time, with room in the squad; the team pays its price and it joins the
+        /// team's players (given back in player).
+        /// </summary>
+        public ERRORCODE_PACKET OfferTrial(JsonObject account, int indexAdvertisement, int nSlotNum, out JsonObject player)
+        {
+            player = null;
+            JsonObject trial = Records("T_stPlayerTrial").FirstOrDefault(x => TradeNumber(TradeBasic(x)["m_serialTeam"]) == (long)account["m_serialTeam"] && TradeNumber(x["m_indexAdvertisement"]) == indexAdvertisement && TradeNumber(x["m_nSlotNum"]) == nSlotNum);
+            JsonObject teamTrial = TeamTrial(account, indexAdvertisement);
+            if (trial == null || teamTrial == null || TradeDate(teamTrial["m_datePlayerHoldEndDate"]) <= DateTime.Now)
+                return ERRORCODE_PACKET.ERRORCODE_TRIAL_OFFER_TRIAL_TIME_OVER;
+            if ((string)trial["m_eStatusPlayerTrial"] == eStatusPlayerTrial.eStatusPlayerTrial_Offered.ToString())
+                return ERRORCODE_PACKET.ERRORCODE_TRIAL_OFFER_ALREADY_OFFER;
+            if (Records("T_stPlayerInfo").Count(x => TradeNumber(TradeBasic(x)["m_serialTeam"]) == (long)account["m_serialTeam"]) >= TradeNumber(Team(account)["m_nPlayerMaxCount"]))
+                return ERRORCODE_PACKET.ERRORCODE_MAX_COUNT_OVER_PLAYER;
+            if (!Spend(account, TradeNumber(trial["m_nPrice"]), 0))
+                return ERRORCODE_PACKET.ERRORCODE_NOMONEY;
+            trial["m_eStatusPlayerTrial"] = eStatusPlayerTrial.eStatusPlayerTrial_Offered.ToString();
+            player = JoinTeam(trial, "m_indexAdvertisement", "m_nSlotNum", "m_eStatusPlayerTrial");
+            return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
+        }
+
+        #endregion
+
+        #region multi-player trade
+
+        List<JsonObject> TeamOffers(JsonObject account)
+        {
+            return Records("T_stPlayerMultiTrade").Where(x => TradeNumber(TradeBasic(x)["m_serialTeam"]) == (long)account["m_serialTeam"]).ToList();
+        }
+
+        /// <summary>
+        /// Registers two to five of the team's free players (in no position) for a multi-player
+        /// trade while no offers wait: a paid upgrade (1 low, 2 high) costs the cash of its
+        /// hdCashUse row times the players' top grade plus one, as the screen shows it; the players
+        /// leave the team, and three clubs offer the pool's players nearest in grade to the top
+        /// grade raised by the upgrade, in slots 1 to 3.
+        /// </summary>
+        public ERRORCODE_PACKET RegistMultiTrade(JsonObject account, List<long> serialPlayers, int nCashUseType)
+        {
+            List<JsonObject> players = Records("T_stPlayerInfo").Where(x => TradeNumber(TradeBasic(x)["m_serialTeam"]) == (long)account["m_serialTeam"] && serialPlayers.Contains(TradeNumber(TradeBasic(x)["m_serialPlayer"]))).ToList();
+            if (serialPlayers.Count < 2 || serialPlayers.Count > 5 || players.Count != serialPlayers.Distinct().Count() || players.Count != serialPlayers.Count
+                || players.Any(x => (string)TradeBasic(x)["m_eLocationPlayer"] != eLocationPlayer.LOC_NONE.ToString()) || TeamOffers(account).Count > 0)
+                return ERRORCODE_PACKET.ERRORCODE_INVALID_PLAYER;
+            int nTopGrade = players.Max(TradeGrade);
+            hdCashUse upgrade = TableRows<hdCashUse>(TTYPE.eData_CashUse).LastOrDefault(x => x.m_eCashUseType == eCashUseType.eCashUseType_MultiPlayerTrade && x.m_fParam_1 == nCashUseType);
+            if (!Spend(account, 0, nCashUseType == 0 || upgrade == null ? 0 : (nTopGrade + 1) * (int)upgrade.m_fCashValue))
+                return ERRORCODE_PACKET.ERRORCODE_NOCASH;
+
+            Records("T_stPlayerInfo").RemoveAll(players.Contains);
+            int nSlot = 0;
+            List<JsonObject> offers = FromPool("T_stPlayerMultiTrade", account, x => true).OrderBy(x => Math.Abs(TradeGrade(x) - (nTopGrade + nCashUseType))).Take(3).ToList();
+            foreach (JsonObject offer in offers)
+                offer["m_nSlotNum"] = ++nSlot;
+            Records("T_stPlayerMultiTrade").AddRange(offers);
+            return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
+        }
+
+        /// <summary>
+        /// Takes the offer of a slot: its player joins the team with its reward money, and the
+        /// other offers go.
+        /// </summary>
+        public ERRORCODE_PACKET OfferMultiTrade(JsonObject account, int nSlotNum, out JsonObject player)
+        {
+            player = null;
+            List<JsonObject> offers = TeamOffers(account);
+            JsonObject offer = offers.FirstOrDefault(x => TradeNumber(x["m_nSlotNum"]) == nSlotNum);
+            if (offer == null)
+                return ERRORCODE_PACKET.ERRORCODE_INVALID_PLAYER;
+            Spend(account, -TradeNumber(offer["m_nRewardMoney"]), 0);
+            Records("T_stPlayerMultiTrade").RemoveAll(offers.Contains);
+            player = JoinTeam(offer, "m_nSlotNum", "m_nRewardMoney");
+            return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
+        }
+
+        #endregion
+
+        #region item shop
+
+        /// <summary>
+        /// Buys goods (hdShopGoods) with game money, cash or friend points: refused for goods not
+        /// sold or sold for real money (a store's, never paid here) and beyond the team's money; the
+        /// team pays the price and gets the goods' items (hdShopGoodsElement: item and count). The
+        /// payment and the price are given back.
+        /// </summary>
+        public ERRORCODE_PACKET BuyGoods(JsonObject account, int indexShopGoods, out ePaymentType ePayment, out int nPrice)
+        {
+            hdShopGoods goods = TableRow<hdShopGoods>(TTYPE.eData_Shop_Goods, indexShopGoods);
+            ePayment = goods == null ? ePaymentType.ePaymentType_Invalid : goods.m_ePaymentType;
+            nPrice = goods == null ? 0 : (int)goods.m_fPriceOrgin;
+            if (goods == null)
+                return ERRORCODE_PACKET.ERRORCODE_SHOP_BUY_INVALID_GOODS;
+            JsonObject team = Team(account);
+            if (ePayment == ePaymentType.ePaymentType_FriendPoint)
+            {
+                if (TradeNumber(team["m_nFriendPoint"]) < nPrice)
+                    return ERRORCODE_PACKET.ERRORCODE_NO_FRIEND_POINT;
+                team["m_nFriendPoint"] = TradeNumber(team["m_nFriendPoint"]) - nPrice;
+            }
+            else if (ePayment != ePaymentType.ePaymentType_GameMoney && ePayment != ePaymentType.ePaymentType_Cash)
+                return ERRORCODE_PACKET.ERRORCODE_SHOP_BUY_INVALID_PAYMENT;
+            else if (!Spend(account, ePayment == ePaymentType.ePaymentType_GameMoney ? nPrice : 0, ePayment == ePaymentType.ePaymentType_Cash ? nPrice : 0))
+                return ePayment == ePaymentType.ePaymentType_GameMoney ? ERRORCODE_PACKET.ERRORCODE_NOMONEY : ERRORCODE_PACKET.ERRORCODE_NOCASH;
+
+            foreach (hdShopGoodsElement element in TableRows<hdShopGoodsElement>(TTYPE.eData_Shop_GoodsElement).Where(x => x.m_eShopGoodsType == eShopGoodsType.eShopGoodsType_Item && x.m_linkShopGoods.GetLinked().Any(y => y.GetIndex() == indexShopGoods)))
+            {
+                int nCount = Math.Max(1, element.m_nParam2);
+                JsonObject item = Records("T_stItem").FirstOrDefault(x => TradeNumber(x["m_indexItem"]) == element.m_nParam1);
+                if (item == null)
+                    Records("T_stItem").Add(new JsonObject { ["m_indexItem"] = element.m_nParam1, ["m_usAmounts"] = nCount });
+                else
+                    item["m_usAmounts"] = TradeNumber(item["m_usAmounts"]) + nCount;
+            }
+            return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
+        }
+
+        #endregion
+    }
+}
