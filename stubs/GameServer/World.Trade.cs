@@ -11,7 +11,6 @@ using System.Linq;
 using System.Text.Json.Nodes;
 using contentsBase;
 using dataCommon;
-using utilCommon;
 
 namespace gameServer
 {
