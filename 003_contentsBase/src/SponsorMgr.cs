@@ -184,7 +184,7 @@ public class SponsorMgr : utilSingleTon<SponsorMgr>
 		// Elapsed time is taken before the early returns but is only used in the throttle check.
 		TimeSpan dateBetween = now - m_bIsPrevSponsorSendTime;
 		
-		if( false == SponsorMgr.Instance.m_bIsPrevSponsorCheck )
+		if( true == SponsorMgr.Instance.m_bIsPrevSponsorCheck )
 			return;
 
 		GameObject gob = GameObject.Find( "obj_PrevSeasonMissionResult(Clone)" ); 

@@ -291,6 +291,16 @@ namespace tableWriter
                     return value.GetDouble();
                 if (type.IsPrimitive)
                     return Convert.ChangeType(value.GetDecimal(), type);
+                if (type == typeof(utilCommon.packetVector) && value.ValueKind == JsonValueKind.Array)
+                {
+                    // A list column (m_vecSeasongoal, ...): the elements, of the type its tag
+                    // allocates, into the vector the class makes.
+                    utilCommon.packetVector vector = (utilCommon.packetVector)current;
+                    string strTag = (string)typeof(utilCommon.packetVector).GetField("m_strType", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(vector);
+                    foreach (JsonElement item in value.EnumerateArray())
+                        vector.Add(MakeValue(utilCommon.packetVector.Alloc(strTag).GetType(), null, item, strWhere));
+                    return vector;
+                }
                 if (type.IsArray && value.ValueKind == JsonValueKind.Array)
                 {
                     Type elementType = type.GetElementType();

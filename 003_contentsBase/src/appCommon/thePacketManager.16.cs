@@ -200,7 +200,7 @@ namespace appCommon
 
             // Unity names an instantiated prefab "<name>(Clone)", so this finds a contract popup
             // left open by an earlier flow. It is destroyed before the selection window is shown.
-            GameObject obj = GameObject.Find("pnl_SponsorContractPopup(Clone)");
+            GameObject obj = GameObject.Find("obj_SponsorContractPopup(Clone)");
             if (null != obj)
             {
                 GameObject.Destroy(obj);

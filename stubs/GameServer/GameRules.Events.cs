@@ -1,0 +1,328 @@
+// A plain stand-in for the game's servers: the computed replies of the world nations cup (the
+// coach bids, the schedule and its cheers), the world tour (tickets, stages and rewards) and the
+// sponsor missions (the sponsor chosen, its missions and their rewards).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json.Nodes;
+using System.Xml.Linq;
+using contentsBase;
+using netCommon;
+using utilCommon;
+
+namespace gameServer
+{
+    public partial class GameDispatcher
+    {
+        partial void AddEventRules()
+        {
+            // World nations cup: the nations of the coach bids, with the asker's own bid and the
+            // nations nobody bid for yet, which every team may bid for.
+            m_rules[typeof(CPT_WORLDCUP_UB_RQ_COACH_BETTING_NATIONS_INFO)] = (session, request, reply, account) =>
+            {
+                m_world.FillReply(reply, request, account);
+                var info = (CPT_WORLDCUP_UB_RS_COACH_BETTING_NATIONS_INFO)reply;
+                KeyValuePair<ushort, long> bid = m_world.CoachBid(TeamOf(account));
+                info.m_indexNationMyBetting = bid.Key;
+                info.m_64FundMyBetting = bid.Value;
+                info.m_vecIndexNationFreeBetting.Clear();
+                foreach (JsonObject nation in m_world.Records("T_stWorldcupNationInfo"))
+                {
+                    ushort indexNation = (ushort)WorldValues.Number(nation["m_indexNation"]);
+                    if (BidSummary(indexNation) == null)
+                        info.m_vecIndexNationFreeBetting.Add(indexNation);
+                }
+            };
+
+            // A coach bid, while the bidding is open: a team bids for one nation and may raise its
+            // bid, paying the difference from its fund; a first bid adds a bidder to the nation.
+            m_rules[typeof(CPT_WORLDCUP_UB_RQ_COACH_BETTING)] = (session, request, reply, account) =>
+            {
+                var betting = (CPT_WORLDCUP_UB_RQ_COACH_BETTING)request;
+                m_world.FillReply(reply, request, account);
+                var result = (CPT_WORLDCUP_UB_RS_COACH_BETTING)reply;
+                long serialTeam = TeamOf(account);
+                KeyValuePair<ushort, long> bid = m_world.CoachBid(serialTeam);
+                if (!m_world.InWorldcupPeriod(eWorldcupTimeType.eWorldcupTimeType_Coach_Betting) || (bid.Key != 0 && bid.Key != betting.m_indexNation) || betting.m_n64BettingFund <= bid.Value)
+                {
+                    result.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_PACKET_WORLDCUP_INVALID_STATE;
+                    return;
+                }
+                if (!m_world.Spend(account, betting.m_n64BettingFund - bid.Value, 0))
+                {
+                    result.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_NOMONEY;
+                    return;
+                }
+                JsonObject summary = BidSummary(betting.m_indexNation);
+                if (summary == null)
+                {
+                    summary = new JsonObject { ["m_indexNation"] = betting.m_indexNation, ["m_64BettingFund"] = 0, ["m_nBidCount"] = 0 };
+                    m_world.Records("T_stWorldcupCoachBettingNationSummary").Add(summary);
+                }
+                summary["m_64BettingFund"] = (long)WorldValues.Number(summary["m_64BettingFund"]) + betting.m_n64BettingFund - bid.Value;
+                if (bid.Key == 0)
+                    summary["m_nBidCount"] = (int)WorldValues.Number(summary["m_nBidCount"]) + 1;
+                m_world.SetCoachBid(serialTeam, betting.m_indexNation, betting.m_n64BettingFund);
+            };
+
+            // The world cup matches of a day (from the day asked, for a day), from the row asked on.
+            m_rules[typeof(CPT_WORLDCUP_UB_RQ_SCHEDULE)] = (session, request, reply, account) =>
+            {
+                var ask = (CPT_WORLDCUP_UB_RQ_SCHEDULE)request;
+                m_world.FillReply(reply, request, account);
+                var schedule = (CPT_WORLDCUP_UB_RS_SCHEDULE)reply;
+                DateTime day;
+                T_MINIDATETIME.Minidate2Datetime(ref ask.m_day, out day);
+                List<JsonObject> matches = m_world.Records("T_stWorldcupSchedule")
+                    .Where(x => ask.m_serialGames == 0 || (long)WorldValues.Number(x["m_keyMatch"]["m_serialGames"]) == ask.m_serialGames)
+                    .Where(x => World.Date(x["m_timeMatchStart"]) >= day && World.Date(x["m_timeMatchStart"]) < day.AddDays(1))
+                    .OrderBy(x => World.Date(x["m_timeMatchStart"])).ToList();
+                schedule.m_usTotalRows = (ushort)matches.Count;
+                schedule.m_vecSchedule.Clear();
+                int nFirst = Math.Max((int)ask.m_usRowNumber, 1);
+                for (int i = nFirst; i <= matches.Count && i < nFirst + ask.m_usRowCount; i++)
+                {
+                    var match = (T_stWorldcupSchedule)m_world.Struct(typeof(T_stWorldcupSchedule), matches[i - 1]);
+                    match.m_usRowNumber = (ushort)i;
+                    schedule.m_vecSchedule.Add(match);
+                }
+            };
+
+            // The asker's cheers (match bets) and every team's sums for the matches asked.
+            m_rules[typeof(CPT_MATCH_UB_RQ_MATCH_BETTING_INFO)] = (session, request, reply, account) =>
+            {
+                m_world.FillReply(reply, request, account);
+                var info = (CPT_MATCH_UB_RS_MATCH_BETTING_INFO)reply;
+                List<string> keys = XElement.Parse(((CPT_MATCH_UB_RQ_MATCH_BETTING_INFO)request).m_xmlBettingMatchs).Elements("b")
+                    .Select(x => MatchKey((long)x.Attribute("g"), (long)x.Attribute("m"))).ToList();
+                info.m_vecBettingInfo.Clear();
+                foreach (JsonObject bet in m_world.Records("T_stMatchBettingInfo").Where(x => keys.Contains(x["m_keyMatch"].ToJsonString())))
+                    info.m_vecBettingInfo.Add(m_world.Struct(typeof(T_stMatchBettingInfo), bet));
+                info.m_vecBettingMatchs.Clear();
+                foreach (JsonObject sums in m_world.Records("T_stMatchBettingInfoMatchs").Where(x => keys.Contains(x["m_keyMatch"].ToJsonString())))
+                    info.m_vecBettingMatchs.Add(m_world.Struct(typeof(T_stMatchBettingInfoMatchs), sums));
+            };
+
+            // Cheers on world cup matches not yet begun and not cheered yet: the fund staked is
+            // paid, each cheer kept and added to its match's sum for the side cheered.
+            m_rules[typeof(CPT_MATCH_UB_RQ_MATCH_BETTING)] = (session, request, reply, account) =>
+            {
+                m_world.FillReply(reply, request, account);
+                var result = (CPT_MATCH_UB_RS_MATCH_BETTING)reply;
+                List<XElement> bets = XElement.Parse(((CPT_MATCH_UB_RQ_MATCH_BETTING)request).m_xmlBetting).Elements("bet").ToList();
+                List<JsonObject> cheered = m_world.Records("T_stMatchBettingInfo");
+                var keys = new List<string>();
+                foreach (XElement bet in bets)
+                {
+                    string key = MatchKey((long)bet.Attribute("serialGame"), (long)bet.Attribute("serialMatch"));
+                    JsonObject match = m_world.Records("T_stWorldcupSchedule").FirstOrDefault(x => x["m_keyMatch"].ToJsonString() == key);
+                    if (match == null || World.Date(match["m_timeMatchStart"]).AddMinutes(-10) < DateTime.Now || cheered.Any(x => x["m_keyMatch"].ToJsonString() == key) || keys.Contains(key))
+                    {
+                        result.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_PACKET_WORLDCUP_INVALID_STATE;
+                        return;
+                    }
+                    keys.Add(key);
+                }
+                int nFund = bets.Sum(x => (int)x.Attribute("bettingFund"));
+                if (!m_world.Spend(account, nFund, 0))
+                {
+                    result.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_NOMONEY;
+                    return;
+                }
+                string[] sides = { null, "m_n64SumFundWinHome", "m_n64SumFundDraw", "m_n64SumFundWinAway" };
+                for (int i = 0; i < bets.Count; i++)
+                {
+                    JsonNode key = JsonNode.Parse(keys[i]);
+                    cheered.Add(new JsonObject { ["m_keyMatch"] = key.DeepClone(), ["m_serialTeamWin"] = (long)bets[i].Attribute("serialTeamWin"), ["m_nBettingFund"] = (int)bets[i].Attribute("bettingFund") });
+                    JsonObject sums = m_world.Records("T_stMatchBettingInfoMatchs").FirstOrDefault(x => x["m_keyMatch"].ToJsonString() == keys[i]);
+                    if (sums == null)
+                    {
+                        sums = new JsonObject { ["m_keyMatch"] = key.DeepClone(), ["m_n64SumFundWinHome"] = 0, ["m_n64SumFundDraw"] = 0, ["m_n64SumFundWinAway"] = 0 };
+                        m_world.Records("T_stMatchBettingInfoMatchs").Add(sums);
+                    }
+                    string side = sides[(int)bets[i].Attribute("modeWhere")];
+                    sums[side] = (long)WorldValues.Number(sums[side]) + (int)bets[i].Attribute("bettingFund");
+                }
+                result.m_nBettingFund = nFund;
+            };
+
+            // World tour: a stage played against the tour team of the difficulty, league and team
+            // asked, for a ticket or, when the request names one, a ticket item; the play is kept.
+            m_rules[typeof(CPT_MATCH_UB_RQ_MATCH_SINGLE_TOUR)] = (session, request, reply, account) =>
+            {
+                var offer = (CPT_MATCH_UB_RQ_MATCH_SINGLE_TOUR)request;
+                m_world.FillReply(reply, request, account);
+                var match = (CPT_MATCH_UB_RS_MATCH_SINGLE_TOUR)reply;
+                JsonObject tour = m_world.ReplyValues("CPT_MATCH_UB_RS_INFO_SINGLE_TOUR");
+                int nLeagueTeamIndex = offer.m_difficuteLevel * 10000 + offer.m_leagueIndex * 100 + offer.m_teamIndex;
+                JsonObject tourTeam = m_world.Records("T_stSingleTourTeamInfo").FirstOrDefault(x => (int)WorldValues.Number(x["m_nLeagueTeamIndex"]) == nLeagueTeamIndex);
+                if (tourTeam == null)
+                {
+                    match.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_SINGLETORU_MATCH_NOT_EXIST_TEAM_TARGET;
+                    return;
+                }
+                int nTickets = (int)WorldValues.Number(tour["m_byMatchedCountOnToday"]);
+                if (offer.m_protoItem != 0)
+                {
+                    JsonObject item = m_world.Records("T_stItem").FirstOrDefault(x => (int)WorldValues.Number(x["m_indexItem"]) == offer.m_protoItem && WorldValues.Number(x["m_usAmounts"]) > 0);
+                    if (item == null)
+                    {
+                        match.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_SINGLETORU_NOT_EXIST_ITEM;
+                        return;
+                    }
+                    item["m_usAmounts"] = (int)WorldValues.Number(item["m_usAmounts"]) - 1;
+                }
+                else if (nTickets <= 0)
+                {
+                    match.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_SINGLETORU_MATCH_RESPONSE_COUNT_LIMIT;
+                    return;
+                }
+                else
+                {
+                    tour["m_byMatchedCountOnToday"] = --nTickets;
+                    tour["m_UpdateTime"] = WorldValues.ToJson(Now());
+                }
+                JsonObject play = m_world.Records("T_stSingleTourPlayTeamInfo").FirstOrDefault(x => (int)WorldValues.Number(x["m_nLeagueTeamIndex"]) == nLeagueTeamIndex);
+                if (play == null)
+                {
+                    play = new JsonObject { ["m_nDifficultyOption"] = offer.m_difficuteLevel, ["m_nLeagueIndex"] = offer.m_leagueIndex, ["m_nLeagueTeamIndex"] = nLeagueTeamIndex, ["m_nTeamIndex"] = offer.m_teamIndex, ["m_nPlayCount"] = 0 };
+                    m_world.Records("T_stSingleTourPlayTeamInfo").Add(play);
+                }
+                play["m_nChooseSerialTeam"] = tourTeam["m_nAISerialTeam"].DeepClone();
+                play["m_nPlayCount"] = (int)WorldValues.Number(play["m_nPlayCount"]) + 1;
+                play["m_UpdateTime"] = WorldValues.ToJson(Now());
+                match.m_byMatchedCountOnToday = (byte)nTickets;
+                match.m_serialTeamTarget = (long)WorldValues.Number(tourTeam["m_nAISerialTeam"]);
+            };
+
+            // A league's reward, once its stages are all cleared and not yet rewarded; the reward
+            // starts the league over, as the client does: its points and clears go back to none.
+            m_rules[typeof(CPT_MATCH_UB_RQ_REWARD_SINGLE_TOUR)] = (session, request, reply, account) =>
+            {
+                var ask = (CPT_MATCH_UB_RQ_REWARD_SINGLE_TOUR)request;
+                m_world.FillReply(reply, request, account);
+                JsonObject league = m_world.Records("T_stSingleTourPlayLeagueInfo").FirstOrDefault(x => (int)WorldValues.Number(x["m_nDifficultyOption"]) == ask.m_difficuteLevel && (int)WorldValues.Number(x["m_nLeagueIndex"]) == ask.m_leagueIndex);
+                if (league == null || ask.m_nRewardRank == 0 || WorldValues.Number(league["m_nRewardFlag"]) != 0 || WorldValues.Number(league["m_nAchievementCount"]) != WorldValues.Number(league["m_nTagetCompletionCount"]))
+                {
+                    ((CPT_MATCH_UB_RS_REWARD_SINGLE_TOUR)reply).m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_SINGLETORU_MATCH_REWARD_CONDITION_ERROR;
+                    return;
+                }
+                league["m_nSumPoint"] = 0;
+                league["m_nAchievementCount"] = 0;
+                foreach (JsonObject play in m_world.Records("T_stSingleTourPlayTeamInfo").Where(x => (int)WorldValues.Number(x["m_nDifficultyOption"]) == ask.m_difficuteLevel && (int)WorldValues.Number(x["m_nLeagueIndex"]) == ask.m_leagueIndex))
+                    play["m_nBestPoint"] = 0;
+            };
+
+            // Sponsor missions: a team's sponsor is the one of its missions of the season in
+            // progress; a sponsor is chosen once a season, with the season goals of its choice.
+            m_rules[typeof(CPT_SPONSOR_UB_RQ_SPONSOR_LIST)] = (session, request, reply, account) =>
+            {
+                m_world.FillReply(reply, request, account);
+                if (SponsorMissions(true).Any(x => WorldValues.Number(x["m_indexSponsor"]) != 0))
+                    ((CPT_SPONSOR_UB_RS_SPONSOR_LIST)reply).m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_SPONSOR_SELECTED;
+            };
+
+            m_rules[typeof(CPT_SPONSOR_UB_RQ_SPONSOR_SELECT)] = (session, request, reply, account) =>
+            {
+                var select = (CPT_SPONSOR_UB_RQ_SPONSOR_SELECT)request;
+                var result = (CPT_SPONSOR_UB_RS_SPONSOR_SELECT)reply;
+                m_world.FillReply(reply, request, account);
+                JsonArray sponsors = (JsonArray)m_world.ReplyValues("CPT_SPONSOR_UB_RS_SPONSOR_LIST")["m_vecSerialSponsor"];
+                int[] goals = new[] { select.m_nSeasonGoal1, select.m_nSeasonGoal2, select.m_nSeasonGoal3 }.Where(x => x != 0).ToArray();
+                if (SponsorMissions(true).Any(x => WorldValues.Number(x["m_indexSponsor"]) != 0))
+                    result.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_SPONSOR_SELECTED;
+                else if (goals.Length == 0 || !sponsors.Any(x => WorldValues.Number(x) == select.m_serialSponsor))
+                    result.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_SPONSOR_NOT_FIND;
+                else
+                    foreach (int goal in goals)
+                        m_world.Records("T_stSponsorMission").Add(new JsonObject { ["m_indexSponsor"] = select.m_serialSponsor, ["m_indexMission"] = goal, ["m_isReward"] = 0, ["m_nType"] = 1, ["m_nValues1"] = 0, ["m_nValues2"] = 0, ["m_nValues3"] = 0, ["m_serialSeason"] = m_world.CurrentSeason(), ["m_isComplete"] = 0 });
+            };
+
+            m_rules[typeof(CPT_SPONSOR_UB_RQ_MISSION_LIST)] = (session, request, reply, account) =>
+            {
+                m_world.FillReply(reply, request, account);
+                FillMissions(((CPT_SPONSOR_UB_RS_MISSION_LIST)reply).m_vecSponsorMission, SponsorMissions(true));
+            };
+
+            // A mission's reward, once the mission is done and not yet rewarded.
+            m_rules[typeof(CPT_SPONSOR_UB_RQ_MISSION_REWARD)] = (session, request, reply, account) =>
+            {
+                var ask = (CPT_SPONSOR_UB_RQ_MISSION_REWARD)request;
+                m_world.FillReply(reply, request, account);
+                var result = (CPT_SPONSOR_UB_RS_MISSION_REWARD)reply;
+                JsonObject mission = SponsorMissions(true).FirstOrDefault(x => (int)WorldValues.Number(x["m_indexMission"]) == ask.m_serialMission);
+                if (mission == null)
+                    result.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_SPONSOR_NOT_FIND;
+                else if (WorldValues.Number(mission["m_isComplete"]) != 1 || WorldValues.Number(mission["m_isReward"]) != 0)
+                    result.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_SPONSOR_NOT_REWARD;
+                else
+                {
+                    mission["m_isReward"] = 1;
+                    result.m_nType = (int)WorldValues.Number(mission["m_nType"]);
+                }
+            };
+
+            // The missions of the seasons before, until their result is taken.
+            m_rules[typeof(CPT_SPONSOR_UB_RQ_BEFORE_SPONSOR_RESULT)] = (session, request, reply, account) =>
+            {
+                m_world.FillReply(reply, request, account);
+                FillMissions(((CPT_SPONSOR_UB_RS_BEFORE_SPONSOR_RESULT)reply).m_vecSponsorMission, SponsorMissions(false).Where(x => WorldValues.Number(x["m_isReward"]) == 0));
+            };
+
+            m_rules[typeof(CPT_SPONSOR_UB_RQ_BEFORE_SPONSOR_REWARD)] = (session, request, reply, account) =>
+            {
+                m_world.FillReply(reply, request, account);
+                List<JsonObject> missions = SponsorMissions(false).Where(x => WorldValues.Number(x["m_isReward"]) == 0).ToList();
+                if (missions.Count == 0)
+                    ((CPT_SPONSOR_UB_RS_BEFORE_SPONSOR_REWARD)reply).m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_SPONSOR_NOT_HAVE_SEASONMISSION;
+                foreach (JsonObject mission in missions)
+                    mission["m_isReward"] = 1;
+            };
+        }
+
+        static long TeamOf(JsonObject account)
+        {
+            return (long)account["m_serialTeam"];
+        }
+
+        static T_MINIDATETIME Now()
+        {
+            DateTime now = DateTime.Now;
+            T_MINIDATETIME date;
+            T_MINIDATETIME.Datetime2Minidate(ref now, out date);
+            return date;
+        }
+
+        /// <summary>
+        /// A match key as the world file writes it, to compare records by.
+        /// </summary>
+        static string MatchKey(long serialGames, long serialMatch)
+        {
+            return WorldValues.ToJson(new T_MATCHKEY(serialGames, serialMatch)).ToJsonString();
+        }
+
+        /// <summary>
+        /// The bids for coaching a nation, or null before its first.
+        /// </summary>
+        JsonObject BidSummary(ushort indexNation)
+        {
+            return m_world.Records("T_stWorldcupCoachBettingNationSummary").FirstOrDefault(x => (ushort)WorldValues.Number(x["m_indexNation"]) == indexNation && WorldValues.Number(x["m_nBidCount"]) > 0);
+        }
+
+        /// <summary>
+        /// The sponsor missions of the season in progress, or of the seasons before it.
+        /// </summary>
+        IEnumerable<JsonObject> SponsorMissions(bool bCurrentSeason)
+        {
+            int serialSeason = m_world.CurrentSeason();
+            return m_world.Records("T_stSponsorMission").Where(x => ((int)WorldValues.Number(x["m_serialSeason"]) == serialSeason) == bCurrentSeason);
+        }
+
+        void FillMissions(packetVector vector, IEnumerable<JsonObject> missions)
+        {
+            vector.Clear();
+            foreach (JsonObject mission in missions)
+                vector.Add(m_world.Struct(typeof(T_stSponsorMission), mission));
+        }
+    }
+}
