@@ -87,7 +87,7 @@ namespace appCommon
         {
           T_stWorldcupCoachTeam pCoachTeam = (T_stWorldcupCoachTeam)castPacket.m_vecWorldcupTeamCoach[a];
 
-          appLog.Log(string.Format("{0} {1} {2} {3} {4} {5}", pCoachTeam.m_indexNationCoach, UIDefineInfo.GetStringLocalizing(UIDefineInfo.GetNationFullEnglishName(pCoachTeam.m_indexNationCoach)),
+          appLog.Log(string.Format("{0} {1} {2} {3} {4}", pCoachTeam.m_indexNationCoach, UIDefineInfo.GetStringLocalizing(UIDefineInfo.GetNationFullEnglishName(pCoachTeam.m_indexNationCoach)),
                                    pCoachTeam.m_indexNationWorldcup, UIDefineInfo.GetStringLocalizing(UIDefineInfo.GetNationFullEnglishName(pCoachTeam.m_indexNationWorldcup)),
                                    pCoachTeam.m_strTeamNameCoach
                                    ));
