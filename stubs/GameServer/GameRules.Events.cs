@@ -146,6 +146,21 @@ namespace gameServer
                 result.m_nBettingFund = nFund;
             };
 
+            // The next matches of the world tour (the single tour, competition 7) when the request
+            // asks for them, else the others, with their teams.
+            m_rules[typeof(CPT_MATCH_UB_RQ_NEXTMATCH)] = (session, request, reply, account) =>
+            {
+                m_world.FillReply(reply, request, account);
+                var next = (CPT_MATCH_UB_RS_NEXTMATCH)reply;
+                bool bSingleTour = ((CPT_MATCH_UB_RQ_NEXTMATCH)request).m_competition == (int)eGameType.eGameType_SingleTour;
+                var matches = Enumerable.Range(0, next.m_vecNextMatch.Length()).Select(i => (T_stMatchInfo_Next)next.m_vecNextMatch[i])
+                    .Where(x => (x.m_indexCompetition == (ushort)eGameType.eGameType_SingleTour) == bSingleTour).ToList();
+                var teams = Enumerable.Range(0, next.m_vecNextMatchTeam.Length()).Select(i => (T_stMatchInfoTeam_Next)next.m_vecNextMatchTeam[i])
+                    .Where(x => matches.Any(y => y.m_serialGames == x.m_serialGames)).ToList();
+                WorldValues.FillVector(next, typeof(CPT_MATCH_UB_RS_NEXTMATCH).GetField("m_vecNextMatch"), matches);
+                WorldValues.FillVector(next, typeof(CPT_MATCH_UB_RS_NEXTMATCH).GetField("m_vecNextMatchTeam"), teams);
+            };
+
             // World tour: a stage played against the tour team of the difficulty, league and team
             // asked, for a ticket or, when the request names one, a ticket item; the play is kept.
             m_rules[typeof(CPT_MATCH_UB_RQ_MATCH_SINGLE_TOUR)] = (session, request, reply, account) =>
