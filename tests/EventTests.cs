@@ -1,0 +1,151 @@
+using System;
+using player;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The events of the lobby's more view, end to end: the world nations cup's coach bids, the
+    /// world tour's stages and rewards, and the sponsor chosen with its missions.
+    /// </summary>
+    [Collection("GameServer")]
+    public class EventTests
+    {
+        const string Lobby = StartFixture.Lobby;
+        const string Confirm = "root_UI/pfb_Popup_Confirm(Clone)";
+
+        readonly StartFixture m_start;
+
+        public EventTests(StartFixture start)
+        {
+            m_start = start;
+        }
+
+        static string Text(string path)
+        {
+            GameObject go = Player.Find(path);
+            return go == null ? null : go.GetComponent<UILabel>().text;
+        }
+
+        static long Money(string path)
+        {
+            return long.Parse(Text(path).Replace(",", ""));
+        }
+
+        // The lobby's more view and one of its tiles.
+        Player OpenTile(string item, string screen)
+        {
+            Player player = m_start.AtLobby();
+            Assert.True(player.Execute("click " + Lobby + "/btn_More"));
+            player.Wait(0.5);
+            Assert.True(player.Execute("click " + Lobby + "/obj_More/" + item));
+            Assert.True(player.WaitUntil(() => Player.Find(screen) != null, 20), "no " + screen + ":\n" + StartFixture.Dump());
+            player.Wait(1);
+            return player;
+        }
+
+        // Closes the popup that shows the text.
+        static void Close(Player player, string text)
+        {
+            Assert.True(player.WaitUntil(() => Text(Confirm + "/lbl_Description") == text, 10), "no popup " + text + ":\n" + StartFixture.Dump());
+            Assert.True(player.Execute("click " + Confirm + "/btn_Okay"));
+            Assert.True(player.WaitUntil(() => Player.Find(Confirm) == null, 10));
+        }
+
+        [Fact]
+        public void CoachBidsRaiseTheNationsBidsAndLowerTheFund()
+        {
+            const string Apply = "root_UI/pfb_WncApplyCoach(Clone)";
+            const string Row = Apply + "/obj_NationList/pnl_List/ReusableItem_00002";
+            const string Input = Apply + "/pfb_Popup_Input(Clone)";
+            Player player = OpenTile("Item06", "root_UI/pfb_WorldNationsCup(Clone)");
+            Assert.True(player.Execute("click root_UI/pfb_WorldNationsCup(Clone)/btn_ApplyCoach"));
+            Assert.True(player.WaitUntil(() => Text(Row + "/lbl_NationName") == "England", 20), "no nations:\n" + StartFixture.Dump());
+            Assert.Equal("0", Text(Row + "/lbl_BidCount"));
+            player.Wait(1.5);
+            long fund = Money(Apply + "/obj_Money/lbl_GameMoney");
+
+            // A bid under 500,000 is refused by the client; the first bid and its raise are paid.
+            string[] bids = { "400000", "500000", "600000" };
+            foreach (string bid in bids)
+            {
+                Assert.True(player.Execute("click " + Row + "/btn_Support"));
+                Assert.True(player.WaitUntil(() => Player.Find(Input) != null, 10));
+                player.Wait(0.5);
+                Assert.True(player.Execute("type " + Input + "/grp_WncBidCoach/" + (bid == "600000" ? "grp_Over" : "grp_First") + "/input_Bid " + bid));
+                Assert.True(player.Execute("click " + Input + "/grp_Buttons/btn_Button1"));
+                Close(player, bid == "400000" ? "$KeyString:UI_World_pop_5" : "$KeyString:UI_World_pop_4");
+            }
+            Assert.True(player.WaitUntil(() => Money(Apply + "/obj_Money/lbl_GameMoney") == fund - 600000, 5), "the fund: " + Text(Apply + "/obj_Money/lbl_GameMoney"));
+            Assert.Equal("1", Text(Row + "/lbl_BidCount"));
+        }
+
+        [Fact]
+        public void AStagePlayedTakesATicketAndALeaguesRewardIsPaid()
+        {
+            const string Tour = "root_UI/pfb_WorldTour(Clone)";
+            const string Main = Tour + "/obj_Main";
+            Player player = OpenTile("Item07", Tour);
+
+            // A charge while the tickets are full is refused by the client.
+            string tickets = Text(Main + "/obj_Ticket/lbl_TicketCount");
+            Assert.True(player.Execute("click " + Main + "/obj_Ticket/btn_TicketCharge"));
+            Close(player, "Your World Tour Tickets are full.");
+
+            // The league, the stage with its team popup, then the kick-off: a ticket less and the
+            // match preview.
+            for (int i = 0; i < 3; i++)
+            {
+                Assert.True(player.Execute("click " + Main + "/btn_OK"));
+                player.Wait(1.5);
+            }
+            Assert.True(player.WaitUntil(() => Player.Find(Tour + "/obj_Animation/obj_Preview") != null, 10), "no preview:\n" + StartFixture.Dump());
+            Assert.True(player.WaitUntil(() => Player.Find(Tour + "/obj_Animation/btn_Close") != null, 20), "the preview does not end:\n" + StartFixture.Dump());
+            Assert.True(player.Execute("click " + Tour + "/obj_Animation/btn_Close"));
+            Close(player, "$KeyString:UI_WorldTour_Main_76\n$KeyString:UI_WorldTour_Main_77");
+            Assert.Equal(int.Parse(tickets.Split('/')[0]) - 1 + "/" + tickets.Split('/')[1], Text(Main + "/obj_Ticket/lbl_TicketCount"));
+
+            // The league's reward, its stages all cleared.
+            Assert.True(player.Execute("click " + Main + "/obj_SideWindow/btn_Reward"));
+            Assert.True(player.WaitUntil(() => Player.Find("root_UI/pfb_Popup_WorldTourUIReward(Clone)") != null, 10));
+            Assert.True(player.Execute("click root_UI/pfb_Popup_WorldTourUIReward(Clone)/btn_Yes"));
+            Close(player, "$KeyString:UI_WorldTour_Main_61");
+        }
+
+        [Fact]
+        public void ASponsorIsChosenAndADoneMissionsRewardTaken()
+        {
+            const string Sponsor = "root_UI/pfb_Sponsor(Clone)";
+            const string List = Sponsor + "/obj_SponsorMission/obj_MissionList";
+            const string Popup = "root_UI/pfb_Popup_SponsorMission(Clone)";
+            Player player = OpenTile("Item08", "root_UI/obj_PrevSeasonMissionResult(Clone)");
+
+            // The last season's result, the sponsor's season goals, then the contract.
+            Assert.True(player.Execute("click root_UI/obj_PrevSeasonMissionResult(Clone)/btn_Next"));
+            Assert.True(player.WaitUntil(() => Player.Find("root_UI/pfb_SponsorSelect(Clone)/obj_SponsorSelectList/pnl_SponsorList/obj_SponsorItem(Clone)") != null, 10), "no sponsors:\n" + StartFixture.Dump());
+            Assert.True(player.Execute("click root_UI/pfb_SponsorSelect(Clone)/obj_SponsorSelectList/pnl_SponsorList/obj_SponsorItem(Clone)/col_BgBox"));
+            player.Wait(1);
+            Assert.True(player.Execute("click root_UI/pfb_SponsorSelect(Clone)/btn_Contract"));
+            Assert.True(player.WaitUntil(() => Player.Find("root_UI/obj_SponsorContractPopup(Clone)") != null, 10), "no contract:\n" + StartFixture.Dump());
+            Assert.True(player.Execute("click root_UI/obj_SponsorContractPopup(Clone)/btn_OK"));
+            Assert.True(player.WaitUntil(() => Text(List + "/pnl_List/ReusableItem_00001/lbl_Title") != null, 10), "no missions:\n" + StartFixture.Dump());
+            Assert.Equal("2", Text(List + "/lbl_ListCount"));
+            Assert.Equal("Finish in the top 3 of the league.", Text(Sponsor + "/obj_SponsorMission/obj_Info/obj_SeasonMissionList/obj_SeasonMissionItem_00/lbl_Desc"));
+
+            // A mission not done only shows its details; the done one's reward is taken.
+            Assert.Equal("Clean sheets", Text(List + "/pnl_List/ReusableItem_00001/lbl_Title"));
+            Assert.True(player.Execute("click " + List + "/pnl_List/ReusableItem_00001/btn_Active"));
+            Assert.True(player.WaitUntil(() => Text(Popup + "/lbl_MissionTitle") == "Clean sheets", 10));
+            player.Wait(0.6);
+            Assert.True(player.Execute("click " + Popup + "/btn_OK"));
+            player.Wait(0.6);
+            Assert.True(player.Execute("click " + List + "/pnl_List/ReusableItem_00000/btn_Active"));
+            Assert.True(player.WaitUntil(() => Text(Popup + "/lbl_MissionTitle") == "$KeyString:UI_Sponsor_Reward_1", 10), "no reward:\n" + StartFixture.Dump());
+            player.Wait(0.6);
+            Assert.True(player.Execute("click " + Popup + "/btn_CompleteOK"));
+            Assert.True(player.WaitUntil(() => Player.Find(List + "/pnl_List/ReusableItem_00001/spr_Success") != null, 10), "the reward is not shown:\n" + StartFixture.Dump());
+            Assert.Equal("Three wins", Text(List + "/pnl_List/ReusableItem_00001/lbl_Title"));
+        }
+    }
+}
