@@ -82,6 +82,17 @@ namespace Tests
         }
 
         [Fact]
+        public void TheRankingsGroupStandsByItsResults()
+        {
+            const string Group = "root_UI/pfb_WncRanking(Clone)/obj_Main/obj_NationRanking/pnl_Group";
+            Player player = OpenTile("Item06", "root_UI/pfb_WorldNationsCup(Clone)");
+            Assert.True(player.Execute("click root_UI/pfb_WorldNationsCup(Clone)/btn_Rank"));
+            Assert.True(player.WaitUntil(() => !string.IsNullOrEmpty(Text(Group + "/obj_GroupItem_03/lbl_NationName")), 20), "no group:\n" + StartFixture.Dump());
+            Assert.Equal(new[] { "Brazil", "3", "1" }, new[] { Text(Group + "/obj_GroupItem_00/lbl_NationName"), Text(Group + "/obj_GroupItem_00/lbl_PTs"), Text(Group + "/obj_GroupItem_00/lbl_GD") });
+            Assert.Equal(new[] { "Korea Republic", "0", "-1" }, new[] { Text(Group + "/obj_GroupItem_03/lbl_NationName"), Text(Group + "/obj_GroupItem_03/lbl_PTs"), Text(Group + "/obj_GroupItem_03/lbl_GD") });
+        }
+
+        [Fact]
         public void AStagePlayedTakesATicketAndALeaguesRewardIsPaid()
         {
             const string Tour = "root_UI/pfb_WorldTour(Clone)";

@@ -146,6 +146,78 @@ namespace gameServer
                 result.m_nBettingFund = nFund;
             };
 
+            // The stages of a world cup game, from its schedule: their groups, whether they are
+            // played as leagues (groups of more than two) and over, and the group of the world cup
+            // team asked for. Other games get the generic answer.
+            m_rules[typeof(CPT_MATCH_UM_RQ_GAME_SPEC_GROUP)] = (session, request, reply, account) =>
+            {
+                var ask = (CPT_MATCH_UM_RQ_GAME_SPEC_GROUP)request;
+                m_world.FillReply(reply, request, account);
+                List<JsonObject> matches = WorldcupMatches(ask.m_serialGame).ToList();
+                if (matches.Count == 0)
+                    return;
+                var spec = (CPT_MATCH_UM_RS_GAME_SPEC_GROUP)reply;
+                JsonObject team = m_world.Records("T_stWorldcupTeam").FirstOrDefault(x => ask.m_serialTeam != 0 && (long)WorldValues.Number(x["m_serialTeam"]) == ask.m_serialTeam);
+                ushort usSeed = team == null ? (ushort)0 : (ushort)WorldValues.Number(team["m_usTeamSeed"]);
+                spec.m_vecGameSpecNjoinGroup.Clear();
+                foreach (IGrouping<ushort, JsonObject> stage in matches.GroupBy(x => Ushort(x, "m_usStageIdx")))
+                {
+                    JsonObject joined = stage.FirstOrDefault(x => usSeed != 0 && Seeds(x).Contains(usSeed));
+                    spec.m_vecGameSpecNjoinGroup.Add(new T_stGameSpecNjoinGroup
+                    {
+                        m_serialGame = ask.m_serialGame,
+                        m_usStageIdx = stage.Key,
+                        m_usGroupCount = (ushort)stage.Select(x => Ushort(x, "m_usGroupNumber")).Distinct().Count(),
+                        m_byIsLeague = (byte)(stage.GroupBy(x => Ushort(x, "m_usGroupNumber")).Any(x => x.SelectMany(Seeds).Distinct().Count() > 2) ? 1 : 0),
+                        m_byIsFinished = (byte)(stage.All(Played) ? 1 : 0),
+                        m_joinSerialTeam = joined == null ? 0 : ask.m_serialTeam,
+                        m_usJoinGroupNumber = joined == null ? (ushort)1 : Ushort(joined, "m_usGroupNumber"),
+                    });
+                }
+            };
+
+            // A world cup group's standing, from the results of its matches played: each team's
+            // goals, goals against, wins, draws and losses (the client orders them). Other games
+            // get the generic answer.
+            m_rules[typeof(CPT_MATCH_UM_RQ_GAME_RANK)] = (session, request, reply, account) =>
+            {
+                var ask = (CPT_MATCH_UM_RQ_GAME_RANK)request;
+                m_world.FillReply(reply, request, account);
+                if (!WorldcupMatches(ask.m_serialGame).Any())
+                    return;
+                var rank = (CPT_MATCH_UM_RS_GAME_RANK)reply;
+                List<JsonObject> matches = WorldcupMatches(ask.m_serialGame).Where(x => Ushort(x, "m_usStageIdx") == ask.m_usStageIdx && Ushort(x, "m_usGroupNumber") == ask.m_usGroupNumber).ToList();
+                List<ushort> seeds = matches.SelectMany(Seeds).Distinct().OrderBy(x => x).ToList();
+                rank.m_byIsLeague = 1;
+                rank.m_indexCompetition = (ushort)eGameType.eGameType_WorldCup;
+                rank.m_usRowMax = (ushort)seeds.Count;
+                rank.m_vecTeam.Clear();
+                rank.m_vecLeagueStyle.Clear();
+                rank.m_vecTornSchedule.Clear();
+                rank.m_vecTornResult.Clear();
+                foreach (ushort usSeed in seeds)
+                {
+                    JsonObject team = m_world.Records("T_stWorldcupTeam").FirstOrDefault(x => Ushort(x, "m_usTeamSeed") == usSeed);
+                    if (team != null)
+                        rank.m_vecTeam.Add(new T_stMatchInfoRank_Team { m_serialTeam = (long)WorldValues.Number(team["m_serialTeam"]), m_usTeamSeed = usSeed, m_indexEmblem = Ushort(team, "m_indexEmblem"), m_indexNation = Ushort(team, "m_indexNation"), m_strTeamName = team["m_strTeamName"].GetValue<string>() });
+                    var standing = new T_stMatchInfoRank_LeagueStyle { m_usTeamSeed = usSeed };
+                    foreach (JsonObject match in matches.Where(x => Played(x) && Seeds(x).Contains(usSeed)))
+                    {
+                        bool bHome = Ushort(match, "m_usSeedHome") == usSeed;
+                        int nGoals = Ushort(match, bHome ? "m_usGoalsHome" : "m_usGoalsAway"), nConcs = Ushort(match, bHome ? "m_usGoalsAway" : "m_usGoalsHome");
+                        standing.m_usGoals += (ushort)nGoals;
+                        standing.m_usConcs += (ushort)nConcs;
+                        if (nGoals > nConcs)
+                            standing.m_usWins++;
+                        else if (nGoals == nConcs)
+                            standing.m_usDraws++;
+                        else
+                            standing.m_usLoses++;
+                    }
+                    rank.m_vecLeagueStyle.Add(standing);
+                }
+            };
+
             // The next matches of the world tour (the single tour, competition 7) when the request
             // asks for them, else the others, with their teams.
             m_rules[typeof(CPT_MATCH_UB_RQ_NEXTMATCH)] = (session, request, reply, account) =>
@@ -314,6 +386,33 @@ namespace gameServer
         static string MatchKey(long serialGames, long serialMatch)
         {
             return WorldValues.ToJson(new T_MATCHKEY(serialGames, serialMatch)).ToJsonString();
+        }
+
+        /// <summary>
+        /// The schedule's matches of a world cup game.
+        /// </summary>
+        IEnumerable<JsonObject> WorldcupMatches(long serialGames)
+        {
+            return m_world.Records("T_stWorldcupSchedule").Where(x => (long)WorldValues.Number(x["m_keyMatch"]["m_serialGames"]) == serialGames);
+        }
+
+        static ushort Ushort(JsonObject record, string name)
+        {
+            JsonNode node = record[name];
+            return node == null ? (ushort)0 : (ushort)WorldValues.Number(node);
+        }
+
+        static ushort[] Seeds(JsonObject match)
+        {
+            return new[] { Ushort(match, "m_usSeedHome"), Ushort(match, "m_usSeedAway") };
+        }
+
+        /// <summary>
+        /// A world cup match with a result: one not begun is "unearned".
+        /// </summary>
+        static bool Played(JsonObject match)
+        {
+            return match["m_eMatchResultType"].GetValue<string>() != eMatchResultType.eMatchResult_Unearned.ToString();
         }
 
         /// <summary>
