@@ -34,14 +34,6 @@ namespace gameServer
             return node == null ? 0 : (long)WorldValues.Number(node);
         }
 
-        static DateTime Date(JsonNode node)
-        {
-            var date = (T_MINIDATETIME)WorldValues.FromJson(typeof(T_MINIDATETIME), node);
-            DateTime value;
-            T_MINIDATETIME.Minidate2Datetime(ref date, out value);
-            return value;
-        }
-
         /// <summary>
         /// A record as the struct the client reads.
         /// </summary>
