@@ -64,9 +64,10 @@ namespace Tests
                 "click " + Result + "/obj_Right/obj_New", "wait 1");
             Assert.Equal(("Go Minsu", "Bae Jihoon"), (Text(Result + "/obj_Right/obj_Group/item_00/obj_Card/lbl_YearName"), Text(Result + "/obj_Right/obj_Group/item_01/obj_Card/lbl_YearName")));
 
-            // The found players of the region, and a bid under the player's cost, then two bids.
-            Run(player, "key Escape", "wait 3",
-                "click " + Scout + "/obj_ScoutPage/btn_FoundPlayers", "wait 1",
+            // The players found in the region, listed again from the regions' popup; a bid under
+            // the player's cost, then two bids.
+            Run(player, "click " + Result + "/btn_FoundPlayers", "wait 3",
+                "click " + List + "/btn_Local", "wait 1",
                 "click " + Locale, "wait 0.5", "click " + Locale, "wait 3");
             int nOffers = int.Parse(Text(List + "/lbl_OfferCount").Split('/')[0]);
             Run(player, "click " + List + "/pnl_List/obj_Group/Item_00000", "wait 2",
