@@ -1,0 +1,203 @@
+// A plain stand-in for the game's servers: the rules of the league's screens (schedule,
+// standings, rank history, friends, friendly match, season info), computed from the request and
+// the world.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json.Nodes;
+using contentsBase;
+using netCommon;
+using utilCommon;
+
+namespace gameServer
+{
+    public partial class GameDispatcher
+    {
+        // All the world's records of a struct class, built (the reply's own list may be narrowed).
+        List<T> Items<T>()
+        {
+            return m_world.Build(typeof(T), m_world.Records(typeof(T).Name)).Cast<T>().ToList();
+        }
+
+        static void Fill(packetVector vector, IEnumerable<object> items)
+        {
+            vector.Clear();
+            foreach (object item in items)
+                vector.Add(item);
+        }
+
+        static DateTime Time(T_MINIDATETIME date)
+        {
+            DateTime time;
+            T_MINIDATETIME.Minidate2Datetime(ref date, out time);
+            return time;
+        }
+
+        partial void AddLeagueRules()
+        {
+            // The day's matches from the request's begin date: those of the asker's games of
+            // that season and the asker's own (friendly) matches.
+            m_rules[typeof(CPT_MATCH_UB_RQ_SCHEDULE)] = (session, request, reply, account) =>
+            {
+                var schedule = (CPT_MATCH_UB_RQ_SCHEDULE)request;
+                m_world.FillReply(reply, request, account);
+                DateTime begin = Time(schedule.m_beginDate);
+                long[] games = m_world.Games(account, schedule.m_serialSeason);
+                long serialTeam = (long)account["m_serialTeam"];
+                var matches = ((CPT_MATCH_UB_RS_SCHEDULE)reply).m_vecMatchSchedule;
+                Fill(matches, Items<T_stMatchInfoSchedule>().Where(x => (games.Contains(x.m_serialGame) || x.m_serialTeam_Home == serialTeam || x.m_serialTeam_Away == serialTeam)
+                    && Time(x.m_timeMatchStart) >= begin && Time(x.m_timeMatchStart) < begin.AddDays(1)));
+            };
+
+            // The asker's matches whose reward is not yet confirmed are confirmed and counted.
+            m_rules[typeof(CPT_MATCH_UB_RQ_UNCONFIRMEDMATCH_CONFIRMALL)] = (session, request, reply, account) =>
+            {
+                long serialTeam = (long)account["m_serialTeam"];
+                var unconfirmed = m_world.Records("T_stMatchInfoSchedule").Where(x => ((long)WorldValues.Number(x["m_serialTeam_Home"]) == serialTeam || (long)WorldValues.Number(x["m_serialTeam_Away"]) == serialTeam)
+                    && (eRewardMatchReceiveType)WorldValues.FromJson(typeof(eRewardMatchReceiveType), x["m_eRewardMatchReceiveType"]) == eRewardMatchReceiveType.eRewardMatchReceive_Create).ToList();
+                foreach (JsonObject match in unconfirmed)
+                    match["m_eRewardMatchReceiveType"] = eRewardMatchReceiveType.eRewardMatchReceive_Received.ToString();
+                m_world.FillReply(reply, request, account);
+                ((CPT_MATCH_UB_RS_UNCONFIRMEDMATCH_CONFIRMALL)reply).m_nMatchCount = unconfirmed.Count;
+            };
+
+            // The players of the asked category, ranked by their value.
+            m_rules[typeof(CPT_STATISTICS_UB_RQ_PLAYER_RANKS_INGAME)] = (session, request, reply, account) =>
+            {
+                var category = ((CPT_STATISTICS_UB_RQ_PLAYER_RANKS_INGAME)request).m_eCategoryPlayerRank;
+                m_world.FillReply(reply, request, account);
+                var ranks = ((CPT_STATISTICS_UB_RS_PLAYER_RANKS_INGAME)reply).m_vecRank;
+                var ranked = Items<T_stStatistics_PlayerRanksInGame>().Where(x => x.m_eCategoryPlayerRank == category).OrderByDescending(x => x.m_fRankValue).ToList();
+                for (int i = 0; i < ranked.Count; i++)
+                    ranked[i].m_nRankInCatergory = i + 1;
+                Fill(ranks, ranked);
+            };
+
+            // The teams (the asker and its friends, for the friend class) ranked by the
+            // category's value, the asked rows of them (all for rows 0 to 0), and the asker's rank.
+            // The world has no earlier season to rank.
+            m_rules[typeof(CPT_RANK_UB_RQ_TEAM_RANK)] = (session, request, reply, account) =>
+            {
+                var rank = (CPT_RANK_UB_RQ_TEAM_RANK)request;
+                var result = (CPT_RANK_UB_RS_TEAM_RANK)reply;
+                m_world.FillReply(reply, request, account);
+                long serialTeam = (long)account["m_serialTeam"];
+                var friends = m_world.Friends(serialTeam).Select(x => (long)WorldValues.Number(x["m_infoFriend"]["m_serialTeam"])).ToList();
+                var teams = Items<T_stRankTeamRank>().Where(x => rank.m_eCategoryRankClass == eCategoryRankClass.eCategoryRankClass_Current
+                    || (rank.m_eCategoryRankClass == eCategoryRankClass.eCategoryRankClass_Friend && (x.m_serialTeam == serialTeam || friends.Contains(x.m_serialTeam)))).ToList();
+                foreach (T_stRankTeamRank team in teams)
+                {
+                    team.m_fRankValue = m_world.RankValue(team.m_serialTeam, rank.m_eCategoryRankTeam);
+                    team.m_nFame = (int)m_world.RankValue(team.m_serialTeam, eCategoryRankTeam.eCategoryRankTeam_Fame);
+                }
+                teams = teams.OrderByDescending(x => x.m_fRankValue).ToList();
+                for (int i = 0; i < teams.Count; i++)
+                    teams[i].m_nRankInCategory = teams[i].m_nRowNumber = i + 1;
+                result.m_nTotalRows = teams.Count;
+                result.m_nMyRanking = teams.Where(x => x.m_serialTeam == serialTeam).Select(x => x.m_nRankInCategory).FirstOrDefault();
+                Fill(result.m_vecRankTeamFame, teams.Where(x => rank.m_nBeginRow == 0 || (x.m_nRowNumber >= rank.m_nBeginRow && x.m_nRowNumber <= rank.m_nEndRow)));
+            };
+
+            // The asker's friends, or its requests sent and received.
+            m_rules[typeof(CPT_FRIEND_UB_RQ_LIST)] = (session, request, reply, account) =>
+            {
+                var list = (CPT_FRIEND_UB_RQ_LIST)request;
+                m_world.FillReply(reply, request, account);
+                var joinTypes = new List<eFriendJoinType>();
+                if (list.m_byIsNormal == 1)
+                    joinTypes.Add(eFriendJoinType.eFriendJoinType_Normal);
+                if (list.m_byIsOffer == 1)
+                    joinTypes.Add(eFriendJoinType.eFriendJoinType_Offer);
+                if (list.m_byIsAccept == 1)
+                    joinTypes.Add(eFriendJoinType.eFriendJoinType_Accept);
+                var friends = m_world.Friends((long)account["m_serialTeam"]).Where(x => joinTypes.Contains((eFriendJoinType)WorldValues.FromJson(typeof(eFriendJoinType), x["m_infoFriend"]["m_eFriendJoinType"])));
+                Fill(((CPT_FRIEND_UB_RS_LIST)reply).m_vecFriend, m_world.Build(typeof(T_stFriend_Skill), friends));
+            };
+
+            // The teams of that name, or without a name the teams the asker may ask: neither
+            // itself nor already in its friend entries.
+            m_rules[typeof(CPT_FRIEND_UB_RQ_SEARCH)] = (session, request, reply, account) =>
+            {
+                string name = ((CPT_FRIEND_UB_RQ_SEARCH)request).m_strTargetTeamName;
+                long serialTeam = (long)account["m_serialTeam"];
+                var known = m_world.Friends(serialTeam).Select(x => (long)WorldValues.Number(x["m_infoFriend"]["m_serialTeam"])).ToList();
+                known.Add(serialTeam);
+                var found = m_world.Records("T_stTeamInfoBasic").Select(x => (long)WorldValues.Number(x["m_serialTeam"]))
+                    .Where(x => name.Length == 0 ? !known.Contains(x) : (string)m_world.TeamOf(x)["m_strTeamName"] == name);
+                m_world.FillReply(reply, request, account);
+                Fill(((CPT_FRIEND_UB_RS_SEARCH)reply).m_vecSearched, m_world.Build(typeof(T_stFriend_Skill), found.Select(x => m_world.FriendEntry(x, eFriendJoinType.eFriendJoinType_Invalid))));
+            };
+
+            // A friend request: kept as sent by the asker and received by the other team.
+            m_rules[typeof(CPT_FRIEND_UB_RQ_OFFER)] = (session, request, reply, account) =>
+            {
+                long serialTarget = ((CPT_FRIEND_UB_RQ_OFFER)request).m_serialTargetTeam;
+                long serialTeam = (long)account["m_serialTeam"];
+                m_world.FillReply(reply, request, account);
+                var result = (CPT_FRIEND_UB_RS_OFFER)reply;
+                if (m_world.TeamOf(serialTarget) == null)
+                    result.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_FRIEND_OFFER_NOT_USER;
+                else if (serialTarget == serialTeam)
+                    result.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_FRIEND_OFFER_MY_TEAM;
+                else if (m_world.Friends(serialTeam).Any(x => (long)WorldValues.Number(x["m_infoFriend"]["m_serialTeam"]) == serialTarget))
+                    result.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_FRIEND_OFFER_ALREADY_FRIEND;
+                else
+                {
+                    m_world.Friends(serialTeam).Add(m_world.FriendEntry(serialTarget, eFriendJoinType.eFriendJoinType_Offer));
+                    m_world.Friends(serialTarget).Add(m_world.FriendEntry(serialTeam, eFriendJoinType.eFriendJoinType_Accept));
+                }
+            };
+
+            // A friendly match against a team the server picks: the first that takes friendly
+            // matches and has not played the asker today (else the first of them).
+            m_rules[typeof(CPT_MATCH_UB_RQ_1VS1_FRIENDLY_RANDOM)] = (session, request, reply, account) =>
+            {
+                long serialTeam = (long)account["m_serialTeam"];
+                var played = m_world.FriendliesToday(serialTeam).SelectMany(x => new[] { (long)WorldValues.Number(x["m_serialTeam_Home"]), (long)WorldValues.Number(x["m_serialTeam_Away"]) }).ToList();
+                var teams = m_world.Records("T_stTeamInfoBasic").Select(x => (long)WorldValues.Number(x["m_serialTeam"])).Where(x => x != serialTeam && m_world.PlaysFriendly(x)).ToList();
+                long serialTarget = teams.Where(x => !played.Contains(x)).DefaultIfEmpty(teams.FirstOrDefault()).First();
+                m_world.FillReply(reply, request, account);
+                var result = (CPT_MATCH_UB_RS_1VS1_FRIENDLY_RANDOM)reply;
+                if (serialTarget == 0)
+                {
+                    result.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_1VS1_MATCH_NOT_EXIST_TEAM_TARGET;
+                    return;
+                }
+                m_world.AddFriendly(serialTeam, serialTarget);
+                result.m_serialTeamTarget = serialTarget;
+                result.m_teamNameTarget = (string)m_world.TeamOf(serialTarget)["m_strTeamName"];
+                result.m_byMatchedCountOnToday = (byte)m_world.FriendliesToday(serialTeam).Count;
+            };
+
+            // A friendly match against the asked team, if it takes friendly matches.
+            m_rules[typeof(CPT_MATCH_UB_RQ_1VS1_FRIENDLY_NOWAIT)] = (session, request, reply, account) =>
+            {
+                long serialTarget = ((CPT_MATCH_UB_RQ_1VS1_FRIENDLY_NOWAIT)request).m_serialTeamTarget;
+                long serialTeam = (long)account["m_serialTeam"];
+                m_world.FillReply(reply, request, account);
+                var result = (CPT_MATCH_UB_RS_1VS1_FRIENDLY_NOWAIT)reply;
+                if (m_world.TeamOf(serialTarget) == null)
+                    result.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_1VS1_MATCH_NOT_EXIST_TEAM_TARGET;
+                else if (!m_world.PlaysFriendly(serialTarget))
+                    result.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_1VS1_MATCH_REFUSE_SETTING;
+                else
+                {
+                    m_world.AddFriendly(serialTeam, serialTarget);
+                    result.m_byMatchedCountOnToday = (byte)m_world.FriendliesToday(serialTeam).Count;
+                }
+            };
+
+            // The season's news comes in three replies; the client waits for the other two, which
+            // have no request of their own.
+            m_rules[typeof(CPT_MAIN_UB_RQ_NEWSEASON_VIEW)] = (session, request, reply, account) =>
+            {
+                m_world.FillReply(reply, request, account);
+                foreach (netPacketBase more in new netPacketBase[] { new CPT_MAIN_UB_RS_NEWSEASON_VIEW_02(), new CPT_MAIN_UB_RS_NEWSEASON_VIEW_03() })
+                {
+                    m_world.FillReply(more, request, account);
+                    Send(session, more);
+                }
+            };
+        }
+    }
+}

@@ -1,0 +1,161 @@
+// A plain stand-in for the game's servers: what the league's rules look up in the world (games,
+// friendly matches, team rankings) and the friendships that friend requests make.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Text.Json.Nodes;
+using contentsBase;
+
+namespace gameServer
+{
+    public partial class World
+    {
+        // Each team's friend entries (T_stFriend_Skill as the world file writes it), kept while the
+        // server runs; the world file's entries are the friends of its first account's team.
+        Dictionary<long, List<JsonObject>> m_friends;
+
+        static long Long(JsonNode node)
+        {
+            return (long)WorldValues.Number(node);
+        }
+
+        /// <summary>
+        /// The serials of the games (T_stGameInfoSmall) the account's team plays in that season.
+        /// </summary>
+        public long[] Games(JsonObject account, int serialSeason)
+        {
+            return Records("T_stGameInfoSmall").Where(x => Long(x["m_serialTeam"]) == Long(account["m_serialTeam"]) && Long(x["m_serialSeason"]) == serialSeason).Select(x => Long(x["m_serialGame"])).ToArray();
+        }
+
+        /// <summary>
+        /// Records of the world file built as their struct class.
+        /// </summary>
+        public List<object> Build(Type type, IEnumerable<JsonObject> records)
+        {
+            m_types[type.Name] = type;
+            return records.Select(x => Build(type, x, true, new List<Leaf>())).ToList();
+        }
+
+        public JsonObject TeamOf(long serialTeam)
+        {
+            return Records("T_stTeamInfoBasic").FirstOrDefault(x => Long(x["m_serialTeam"]) == serialTeam);
+        }
+
+        /// <summary>
+        /// Whether a team takes friendly matches (T_stTeamInfoDetailOther); a user's team does.
+        /// </summary>
+        public bool PlaysFriendly(long serialTeam)
+        {
+            JsonObject other = Records("T_stTeamInfoDetailOther").FirstOrDefault(x => Long(x["m_stTeamInfoBasic"]["m_serialTeam"]) == serialTeam);
+            return other == null ? TeamOf(serialTeam) != null : Long(other["m_byIsEnableFriendlyMatch"]) == 1;
+        }
+
+        #region friendly matches
+
+        static string Now(double minutes)
+        {
+            return DateTime.Now.AddMinutes(minutes).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+        }
+
+        static bool IsToday(JsonNode date)
+        {
+            DateTime time;
+            T_MINIDATETIME value = (T_MINIDATETIME)WorldValues.FromJson(typeof(T_MINIDATETIME), date);
+            T_MINIDATETIME.Minidate2Datetime(ref value, out time);
+            return time.Date == DateTime.Today;
+        }
+
+        /// <summary>
+        /// The friendly matches (schedule rows of competition eGameType_Friendly) the team has on
+        /// today's schedule.
+        /// </summary>
+        public List<JsonObject> FriendliesToday(long serialTeam)
+        {
+            return Records("T_stMatchInfoSchedule").Where(x => Long(x["m_indexCompetition"]) == (long)eGameType.eGameType_Friendly && IsToday(x["m_timeMatchStart"])
+                && (Long(x["m_serialTeam_Home"]) == serialTeam || Long(x["m_serialTeam_Away"]) == serialTeam)).ToList();
+        }
+
+        /// <summary>
+        /// Puts a friendly match of the two teams on the schedule, starting in a few minutes.
+        /// </summary>
+        public void AddFriendly(long serialHome, long serialAway)
+        {
+            List<JsonObject> schedule = Records("T_stMatchInfoSchedule");
+            var match = new JsonObject
+            {
+                ["m_indexCompetition"] = (long)eGameType.eGameType_Friendly,
+                ["m_serialMatch"] = schedule.Select(x => Long(x["m_serialMatch"])).DefaultIfEmpty(0).Max() + 1,
+                ["m_byMatchServerId"] = 1L,
+                ["m_eMatchResultType"] = "eMatchResult_Invalid",
+                ["m_usMatchEngineId"] = 1L,
+                ["m_eRewardMatchReceiveType"] = "eRewardMatchReceive_Invalid",
+                ["m_timeMatchStart"] = Now(5),
+                ["m_timeMatchStarted"] = "1980-01-01 00:00:00",
+            };
+            foreach (var side in new[] { new { Name = "Home", Serial = serialHome }, new { Name = "Away", Serial = serialAway } })
+            {
+                JsonObject team = TeamOf(side.Serial);
+                match["m_serialTeam_" + side.Name] = side.Serial;
+                match["m_loadedTeam_" + side.Name] = side.Serial;
+                match["m_strTeamName_" + side.Name] = team["m_strTeamName"].DeepClone();
+                match["m_indexNation_" + side.Name] = team["m_indexNation"].DeepClone();
+                match["m_indexEmblem_" + side.Name] = team["m_indexEmblem"].DeepClone();
+                match["m_nFame_" + side.Name] = team["m_nFame"].DeepClone();
+            }
+            schedule.Add(match);
+        }
+
+        #endregion
+
+        #region friends
+
+        public List<JsonObject> Friends(long serialTeam)
+        {
+            if (m_friends == null)
+                m_friends = new Dictionary<long, List<JsonObject>> { [Long(FirstAccount["m_serialTeam"])] = Records("T_stFriend_Skill") };
+            List<JsonObject> friends;
+            if (!m_friends.TryGetValue(serialTeam, out friends))
+                m_friends[serialTeam] = friends = new List<JsonObject>();
+            return friends;
+        }
+
+        /// <summary>
+        /// A team as a friend entry of another team: its name, level, emblem and manager, and
+        /// whether it takes friendly matches; its skills follow from its serial.
+        /// </summary>
+        public JsonObject FriendEntry(long serialTeam, eFriendJoinType joinType)
+        {
+            JsonObject team = TeamOf(serialTeam);
+            var info = new JsonObject { ["m_eFriendJoinType"] = joinType.ToString(), ["m_dateCreated"] = Now(0), ["m_byIsEnableFriendlyMatch"] = PlaysFriendly(serialTeam) ? 1L : 0L };
+            foreach (string name in new[] { "m_serialTeam", "m_strTeamName", "m_byTeamLevel", "m_indexEmblem", "m_indexNation", "m_strManagerName", "m_indexManagerImg" })
+                info[name] = team[name].DeepClone();
+            return new JsonObject { ["m_infoFriend"] = info };
+        }
+
+        #endregion
+
+        #region rankings
+
+        /// <summary>
+        /// The value a team is ranked by in a category: its fame, or its league wins or goals
+        /// (T_stMatchInfoRank_LeagueStyle of its seed); the other categories have no records.
+        /// </summary>
+        public float RankValue(long serialTeam, eCategoryRankTeam category)
+        {
+            if (category == eCategoryRankTeam.eCategoryRankTeam_Fame)
+                return (float)WorldValues.Number(TeamOf(serialTeam)["m_nFame"]);
+            JsonObject seed = Records("T_stMatchInfoRank_Team").FirstOrDefault(x => Long(x["m_serialTeam"]) == serialTeam);
+            JsonObject league = seed == null ? null : Records("T_stMatchInfoRank_LeagueStyle").FirstOrDefault(x => Long(x["m_usTeamSeed"]) == Long(seed["m_usTeamSeed"]));
+            if (league == null)
+                return 0;
+            if (category == eCategoryRankTeam.eCategoryRankTeam_Wins)
+                return (float)WorldValues.Number(league["m_usWins"]);
+            if (category == eCategoryRankTeam.eCategoryRankTeam_Goal)
+                return (float)WorldValues.Number(league["m_usGoals"]);
+            return 0;
+        }
+
+        #endregion
+    }
+}
