@@ -18,12 +18,12 @@ public class RankTotalFriend : MonoBehaviour
 
     protected virtual SortedDictionary<int, T_stRankTeamRank> GetRankList()
     {
-        return RankHistoryMgr.Instance.m_sdtnFameRankFriend;
+        return RankHistoryMgr.Instance.m_sdtnTopFriendRankWin;
     }
 
     protected virtual int GetMyRank()
     {
-        return RankHistoryMgr.Instance.m_nFameMyRankFriend;
+        return RankHistoryMgr.Instance.m_nTotalMyRankWinFriend;
     }
 
     public void SetList()

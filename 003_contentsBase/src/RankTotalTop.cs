@@ -9,11 +9,11 @@ public class RankTotalTop : RankTotalFriend
 {
     protected override SortedDictionary<int, T_stRankTeamRank> GetRankList()
     {
-        return RankHistoryMgr.Instance.m_sdtnFameRankTop20;
+        return RankHistoryMgr.Instance.m_sdtnTopRankWin;
     }
 
     protected override int GetMyRank()
     {
-        return RankHistoryMgr.Instance.m_nFameMyRank;
+        return RankHistoryMgr.Instance.m_nTotalMyRankWinTop;
     }
 }

@@ -185,7 +185,7 @@ public class RenewalRankHistory : MonoBehaviour {
 			utilSingleTon<RankHistoryMgr>.Instance.m_sdtnFameRankMyRank = null;
 		}
 
-		appDataLogin	infoLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)0, 0);
+		appDataLogin	infoLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
 
 
 		// 새로 받아 오자
@@ -223,7 +223,7 @@ public class RenewalRankHistory : MonoBehaviour {
 
 	private void	SendNationRankTapData()
 	{
-		appDataLogin	infoLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)0, 0);
+		appDataLogin	infoLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
 
 		CPT_RANK_UB_RQ_NATION			sendPacket			= new CPT_RANK_UB_RQ_NATION();
 		// ID
@@ -236,7 +236,7 @@ public class RenewalRankHistory : MonoBehaviour {
 
 	private void	SendTotalRankTapData()
 	{
-		appDataLogin	infoLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)0, 0);
+		appDataLogin	infoLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
 
 		// A request still marked as sent blocks a second one; NaviBtnClicked clears the mark
 		// before calling this.
@@ -267,7 +267,7 @@ public class RenewalRankHistory : MonoBehaviour {
 
 	private void	SendFameHallTapData()
 	{
-		appDataLogin	infoLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)0, 0);
+		appDataLogin	infoLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
 		appLog.Log("infoLogin : "+infoLogin.m_serialTeam);
 		if(utilSingleTon<RankHistoryMgr>.Instance.bSendPacketCheck == true)
 		{
