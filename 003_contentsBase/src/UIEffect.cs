@@ -107,6 +107,8 @@ public class UIEffect : MonoBehaviour
 			if (null == item.m_comEffect)
 				continue;
 
+			// A part hidden until its turn is shown as it starts.
+			item.m_comEffect.gameObject.SetActive(true);
 			UITweener tween = item.m_comEffect as UITweener;
 			if (null != tween)
 			{

@@ -187,11 +187,14 @@ namespace gameServer
                 }
             };
 
-            // The season's news comes in three replies; the client waits for the other two, which
-            // have no request of their own.
+            // The season's news (with the team's rank by fame) comes in three replies; the client
+            // waits for the other two, which have no request of their own.
             m_rules[typeof(CPT_MAIN_UB_RQ_NEWSEASON_VIEW)] = (session, request, reply, account) =>
             {
                 m_world.FillReply(reply, request, account);
+                long serialTeam = (long)account["m_serialTeam"];
+                float fame = m_world.RankValue(serialTeam, eCategoryRankTeam.eCategoryRankTeam_Fame);
+                ((CPT_MAIN_UB_RS_NEWSEASON_VIEW)reply).m_nFameRank = 1 + m_world.Records("T_stTeamInfoBasic").Count(x => m_world.RankValue((long)WorldValues.Number(x["m_serialTeam"]), eCategoryRankTeam.eCategoryRankTeam_Fame) > fame);
                 foreach (netPacketBase more in new netPacketBase[] { new CPT_MAIN_UB_RS_NEWSEASON_VIEW_02(), new CPT_MAIN_UB_RS_NEWSEASON_VIEW_03() })
                 {
                     m_world.FillReply(more, request, account);
