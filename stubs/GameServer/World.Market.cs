@@ -29,11 +29,6 @@ namespace gameServer
         /// </summary>
         const string Bid = "T_stScout_AuctionBettingTeam";
 
-        static long Long(JsonNode node)
-        {
-            return node == null ? 0 : (long)WorldValues.Number(node);
-        }
-
         /// <summary>
         /// A record as the struct the client reads.
         /// </summary>
