@@ -38,7 +38,7 @@ namespace gameServer
                 int nCurrentInformation;
                 rs.m_vecPlayer.Clear();
                 foreach (JsonObject player in m_world.ScoutFind(rq.m_indexScoutRegion, out nCurrentInformation))
-                    rs.m_vecPlayer.Add(m_world.T_ScoutPlayer<T_stScout_PlayerAbil>(player));
+                    rs.m_vecPlayer.Add(m_world.ScoutPlayerInfo<T_stScout_PlayerAbil>(player));
                 rs.m_nCurrentInformation = nCurrentInformation;
                 rs.m_n64CurrentMoney = (long)WorldValues.Number(m_world.Team(account)["m_n64Fund"]);
             };
@@ -53,7 +53,7 @@ namespace gameServer
                 rs.m_usTotalRows = (ushort)found.Count;
                 rs.m_vecPlayer.Clear();
                 foreach (JsonObject player in found.Skip(Math.Max(rq.m_usRowBegin - 1, 0)).Take(Math.Max(rq.m_usRowEnd - rq.m_usRowBegin + 1, 0)))
-                    rs.m_vecPlayer.Add(m_world.T_ScoutPlayer<T_stScout_PlayerBasic>(player));
+                    rs.m_vecPlayer.Add(m_world.ScoutPlayerInfo<T_stScout_PlayerBasic>(player));
             };
 
             m_rules[typeof(CPT_SCOUT_UB_RQ_PLAYER_INFO)] = (session, request, reply, account) =>
@@ -65,7 +65,7 @@ namespace gameServer
                 if (player == null)
                     rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_INVALID_PLAYER;
                 else
-                    rs.m_infoPlayer = m_world.T_ScoutPlayer<T_stScout_PlayerAbil>(player);
+                    rs.m_infoPlayer = m_world.ScoutPlayerInfo<T_stScout_PlayerAbil>(player);
             };
 
             // A bid on a found player: at least the player's cost, above the best bid, paid now.
@@ -80,7 +80,7 @@ namespace gameServer
                     rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_INVALID_PLAYER;
                     return;
                 }
-                T_stScout_PlayerAbil abil = m_world.T_ScoutPlayer<T_stScout_PlayerAbil>(player);
+                T_stScout_PlayerAbil abil = m_world.ScoutPlayerInfo<T_stScout_PlayerAbil>(player);
                 if (rq.m_n64BettingMoney < abil.m_n64CostPrice)
                     rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_SCOUTE_BELOW_PLAYER_PRICE;
                 else if (rq.m_n64BettingMoney <= abil.m_infoGoods.m_n64MaxBettingMoney)
@@ -91,7 +91,7 @@ namespace gameServer
                 {
                     m_world.AddBid(account, abil.m_infoGoods.m_serialGoods, rq.m_n64BettingMoney);
                     m_world.CountScoutBid();
-                    rs.m_infoGoods = m_world.T_ScoutPlayer<T_stScout_PlayerAbil>(player).m_infoGoods;
+                    rs.m_infoGoods = m_world.ScoutPlayerInfo<T_stScout_PlayerAbil>(player).m_infoGoods;
                 }
                 rs.m_n64CurrentMoney = (long)WorldValues.Number(m_world.Team(account)["m_n64Fund"]);
             };

@@ -90,7 +90,7 @@ namespace gameServer
         /// <summary>
         /// A scout player as the client reads it, its goods with the bids on them.
         /// </summary>
-        public T T_ScoutPlayer<T>(JsonObject scoutPlayer) where T : T_stScout_PlayerBasic
+        public T ScoutPlayerInfo<T>(JsonObject scoutPlayer) where T : T_stScout_PlayerBasic
         {
             var player = (T)Build(typeof(T), scoutPlayer, true, new List<Leaf>());
             player.m_infoGoods.m_n64MaxBettingMoney = MaxBid(player.m_infoGoods.m_serialGoods);
