@@ -1,6 +1,7 @@
 // The Unity player's part and no more, for running the game client (003_contentsBase/src) on this
 // machine. It makes the objects of the first scene that the code finds: mgr_System with its
-// SystemManager (the scene's value: a development build) and the AudioSource the sound manager plays
+// SystemManager (the scene's value: a development build), the AndroidManagerTALDAVEX that reaches the
+// device (the engine stand-in's, signed in to nothing) and the AudioSource the sound manager plays
 // on, and under it the UI camera holding root_UI, the root of the screens. Then it runs frames at a
 // steady rate and carries out typed commands that stand in for a person's touches. Everything else
 // (configuration, patch check, data tables, the intro screen, the login) is the client's own code,
@@ -12,6 +13,8 @@
 //                         object, with each UILabel's text as shown and each UISprite's sprite
 //                         name
 //   wait <seconds>        run frames for that long
+//   key <name>            a device key (a KeyCode name; Escape is the back key), down during the
+//                         next frame
 //   quit                  end
 // A path starts at a scene root or at any object, e.g. root_UI/pfb_Intro(Clone)/pnl_Develop/btn_Login.
 using System;
@@ -68,6 +71,7 @@ namespace player
 			SystemObject.AddComponent<AudioSource>();
 			SystemManager systemManager = SystemObject.AddComponent<SystemManager>();
 			systemManager.m_bDevelopVersion = true;
+			SystemObject.AddComponent<AndroidManagerTALDAVEX>();
 
 			SystemObject.SetActive(true);
 		}
@@ -156,10 +160,19 @@ namespace player
 							Wait(seconds);
 						break;
 					}
+				case "key":
+					{
+						KeyCode key;
+						if (!Enum.TryParse(rest, out key))
+							m_output.WriteLine("key: no key " + rest);
+						else
+							Input.PressKey(key);
+						break;
+					}
 				case "quit":
 					return false;
 				default:
-					m_output.WriteLine("commands: click <path> | type <path> <text> | dump [path] | wait <seconds> | quit");
+					m_output.WriteLine("commands: click <path> | type <path> <text> | dump [path] | wait <seconds> | key <name> | quit");
 					break;
 			}
 			m_output.Flush();

@@ -1,5 +1,7 @@
-// Part of a plain stand-in for the Unity engine: Java objects of an Android device. There is no device
-// here: making one works, and every call returns the default value of what it returns.
+// Part of a plain stand-in for the Unity engine: Java objects of an Android device. The device is there
+// and signed in to nothing: making a class or object works, a static object field (such as
+// UnityPlayer.currentActivity) is an object of the device, and every call answers false, 0, null or an
+// empty string; a call that would start something (a sign-in, a purchase) does nothing.
 namespace UnityEngine
 {
 	public class AndroidJavaObject
@@ -17,11 +19,13 @@ namespace UnityEngine
 
 		public ReturnType Call<ReturnType>(string methodName, params object[] args)
 		{
-			return default(ReturnType);
+			return typeof(ReturnType) == typeof(string) ? (ReturnType)(object)string.Empty : default(ReturnType);
 		}
 
 		public FieldType GetStatic<FieldType>(string fieldName)
 		{
+			if (typeof(FieldType) == typeof(AndroidJavaObject))
+				return (FieldType)(object)new AndroidJavaObject(m_className + "." + fieldName);
 			return default(FieldType);
 		}
 	}
