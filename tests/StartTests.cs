@@ -32,17 +32,23 @@ namespace Tests
         public readonly string m_strTemp = Path.Combine(Path.GetTempPath(), "fchm_start_" + Guid.NewGuid().ToString("N"));
         public readonly GameServer m_server;
         public readonly int m_nPort;
+        public readonly ReplayServer m_replays;
+        public readonly int m_nReplayPort;
         public Player m_player;
 
         public StartFixture()
         {
-            m_server = new GameServer(World.Load(StartFixture.WorldPath), TextWriter.Null);
+            World world = World.Load(StartFixture.WorldPath);
+            m_server = new GameServer(world, TextWriter.Null);
             m_nPort = m_server.Start(0);
+            m_replays = new ReplayServer(world, line => { });
+            m_nReplayPort = m_replays.Start(0);
         }
 
         public void Dispose()
         {
             m_server.Stop();
+            m_replays.Stop();
             try
             {
                 Directory.Delete(m_strTemp, true);
@@ -63,7 +69,8 @@ namespace Tests
             return Resources.root ?? Path.GetFullPath(Path.Combine(Path.GetDirectoryName(strThisFile), "..", "003_contentsBase", "Resources"));
         }
 
-        // The client's resource folder, copied, with every server's port set to the stand-in's.
+        // The client's resource folder, copied, with every server's port set to the stand-in's
+        // (and the replay address to its replay port).
         string CopyResources()
         {
             string source = ShippedResources();
@@ -77,6 +84,8 @@ namespace Tests
             }
             string frontServers = Path.Combine(target, "config", "FrontServerGroup.xml");
             File.WriteAllText(frontServers, File.ReadAllText(frontServers).Replace("port=\"41642\"", "port=\"" + m_nPort + "\""));
+            string client = Path.Combine(target, "config", "client.xml");
+            File.WriteAllText(client, File.ReadAllText(client).Replace(":41643/", ":" + m_nReplayPort + "/"));
             return target;
         }
 
