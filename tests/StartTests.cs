@@ -169,7 +169,7 @@ namespace Tests
         // The team of the world's account, by the world file the server reads.
         static string TeamName(long serialTeam)
         {
-            JsonNode world = JsonNode.Parse(File.ReadAllText(StartFixture.WorldPath), null, new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip });
+            JsonNode world = JsonNode.Parse(File.ReadAllText(StartFixture.WorldPath), null, new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true });
             JsonNode team = world["records"]["T_stTeamInfoBasic"].AsArray().First(t => (long)t["m_serialTeam"] == serialTeam);
             return (string)team["m_strTeamName"];
         }
