@@ -11,15 +11,15 @@ namespace gameServer
     {
         partial void AddMatchRules()
         {
-            // The match of the key and its state now; a key the world has no match for is answered
-            // with an empty key (no live match).
+            // The match of the key and its state now; a key of a match the engine does not have
+            // is answered with an empty key (no live match).
             m_rules[typeof(CPT_MATCH_UE_RQ_LIVEMATCH)] = (session, request, reply, account) =>
             {
                 var live = (CPT_MATCH_UE_RQ_LIVEMATCH)request;
                 var answer = (CPT_MATCH_UE_RS_LIVEMATCH)reply;
                 m_world.FillReply(reply, request, account);
                 World.Match match = m_world.FindMatch(live.m_keyMatch.GetGameSerial(), live.m_keyMatch.GetMatchSerial());
-                if (match == null)
+                if (match == null || !match.Loaded)
                     answer.m_keyMatch = new T_MATCHKEY();
                 else
                     answer.m_eStatusMatch = match.Status;
@@ -32,7 +32,7 @@ namespace gameServer
                 var answer = (CPT_MATCH_UE_RS_BROAD)reply;
                 m_world.FillReply(reply, request, account);
                 World.Match match = m_world.FindMatch(broad.m_keyMatch.GetGameSerial(), broad.m_keyMatch.GetMatchSerial());
-                if (match == null)
+                if (match == null || !match.Loaded)
                 {
                     answer.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_MATCH_BROADCAST_FAILED_NOT_EXISTED;
                     return;
@@ -48,15 +48,16 @@ namespace gameServer
             };
 
             // A tactics change (type 2: triples of player index or 255 for the team, option and
-            // value up to 100) for the asker's team in a match being played, kept and broadcast to
-            // the asker as BROAD_INFO; m_iChangeFormaitonErrorCode tells why one is refused.
+            // value up to 100) for the asker's team in a match the engine has and that is not over,
+            // kept and broadcast to the asker as BROAD_INFO; m_iChangeFormaitonErrorCode tells why
+            // one is refused.
             m_rules[typeof(CPT_MATCH_UE_RQ_BROAD_CHANGE_TACTICS)] = (session, request, reply, account) =>
             {
                 var change = (CPT_MATCH_UE_RQ_BROAD_CHANGE_TACTICS)request;
                 var answer = (CPT_MATCH_UE_RS_BROAD_CHANGE_TACTICS)reply;
                 m_world.FillReply(reply, request, account);
                 World.Match match = m_world.FindMatch(change.m_keyMatch.GetGameSerial(), change.m_keyMatch.GetMatchSerial());
-                if (match == null)
+                if (match == null || !match.Loaded)
                 {
                     answer.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_MATCH_BROADCAST_FAILED_NOT_EXISTED;
                     return;
@@ -68,7 +69,7 @@ namespace gameServer
                     valid = (buffer[i] == 255 || buffer[i] < 18) && buffer[i + 2] <= 100;
                 if (team < 0)
                     answer.m_iChangeFormaitonErrorCode = (int)ERRORCODE_PACKET.ERRORCODE_TACTICS_UNKNOWN_TEAM;
-                else if (match.Status != eStatusMatch.eStatusMatch_PlayBegin)
+                else if (match.Status == eStatusMatch.eStatusMatch_PlayEnd)
                     answer.m_iChangeFormaitonErrorCode = (int)ERRORCODE_PACKET.ERRORCODE_MATCH_NO_CALCULATING_AVAILABLE_NOW;
                 else if (!valid)
                     answer.m_iChangeFormaitonErrorCode = (int)ERRORCODE_PACKET.ERRORCODE_TACTICS_INVALID_PLAYER;

@@ -1,8 +1,9 @@
 // A plain stand-in for the game's match engine: plays the world's matches from the two teams'
 // lineups (their players in the world) and writes them as the broadcast the client's match classes
 // read (appMatch.MatchEventHeader and the MatchEvent* payloads), with the records a played match
-// leaves. A match runs 90 minutes from its start; one the schedule gives a result is over, with the
-// schedule's goals. Tactics changes made during a match are kept and broadcast with it.
+// leaves. The engine has a match once it is a next match (T_stMatchInfo_Next) or has started; it
+// runs 90 minutes from its start, and one the schedule gives a result is over, with the schedule's
+// goals. Tactics changes made before or during a match are kept and broadcast with it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -50,7 +51,16 @@ namespace gameServer
             public readonly List<MatchPlayer>[] Lineups = new List<MatchPlayer>[2];
             public readonly List<MatchGoal> Goals = new List<MatchGoal>();
             public bool Played;
+            public bool Next;
             public DateTime Start;
+
+            /// <summary>
+            /// Whether the engine has the match: a next match, or one started or played.
+            /// </summary>
+            public bool Loaded
+            {
+                get { return Next || Played || DateTime.Now >= Start; }
+            }
 
             /// <summary>
             /// The second the match has reached: 0 before its start, the full time once over.
@@ -91,13 +101,13 @@ namespace gameServer
 
         /// <summary>
         /// The match of a key, from the schedule (teams, result and goals) or else from the next
-        /// matches (teams by seed, not yet played); null when the world has neither.
+        /// matches (not yet played); null when the world has neither.
         /// </summary>
         public Match FindMatch(long serialGame, long serialMatch)
         {
-            var match = new Match { SerialGame = serialGame, SerialMatch = serialMatch };
             JsonObject schedule = Records("T_stMatchInfoSchedule").FirstOrDefault(x => Long(x, "m_serialGame") == serialGame && Long(x, "m_serialMatch") == serialMatch);
             JsonObject next = Records("T_stMatchInfo_Next").FirstOrDefault(x => Long(x, "m_serialGames") == serialGame && Long(x, "m_serialMatch") == serialMatch);
+            var match = new Match { SerialGame = serialGame, SerialMatch = serialMatch, Next = next != null };
             if (schedule != null)
             {
                 match.Teams[0] = Long(schedule, "m_serialTeam_Home");
