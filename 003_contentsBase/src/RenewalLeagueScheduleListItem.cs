@@ -111,7 +111,7 @@ public class RenewalLeagueScheduleListItem : MonoBehaviour
 		// A zero team serial means the side is not loaded, so the match view is only entered with
 		// both sides present.
 		if( m_pSchedule.m_eRewardMatchReceiveType == eRewardMatchReceiveType.eRewardMatchReceive_Invalid &&
-		    m_pSchedule.m_eMatchResultType == eMatchResultType.eMatchResult_Nogame &&
+		    m_pSchedule.m_eMatchResultType == eMatchResultType.eMatchResult_Invalid &&
 		    m_pSchedule.m_loadedTeam_Away != 0 &&
 			m_pSchedule.m_loadedTeam_Home != 0)
 		{

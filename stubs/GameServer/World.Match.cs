@@ -1,9 +1,10 @@
 // A plain stand-in for the game's match engine: plays the world's matches from the two teams'
 // lineups (their players in the world) and writes them as the broadcast the client's match classes
 // read (appMatch.MatchEventHeader and the MatchEvent* payloads), with the records a played match
-// leaves. The engine has a match once it is a next match (T_stMatchInfo_Next) or has started; it
-// runs 90 minutes from its start, and one the schedule gives a result is over, with the schedule's
-// goals. Tactics changes made before or during a match are kept and broadcast with it.
+// leaves. The engine has a match once it is a next match (T_stMatchInfo_Next), has started without
+// a result, or was played; it runs 90 minutes from its start, and one the schedule gives a result
+// is over (played with the schedule's goals, or not played). Tactics changes made before or during
+// a match are kept and broadcast with it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -50,16 +51,22 @@ namespace gameServer
             public readonly string[] Names = new string[2];
             public readonly List<MatchPlayer>[] Lineups = new List<MatchPlayer>[2];
             public readonly List<MatchGoal> Goals = new List<MatchGoal>();
-            public bool Played;
+            public eMatchResultType Result;
             public bool Next;
             public DateTime Start;
 
+            public bool Played
+            {
+                get { return Result == eMatchResultType.eMatchResult_Normal; }
+            }
+
             /// <summary>
-            /// Whether the engine has the match: a next match, or one started or played.
+            /// Whether the engine has the match: a next match, one started without a result, or one
+            /// played.
             /// </summary>
             public bool Loaded
             {
-                get { return Next || Played || DateTime.Now >= Start; }
+                get { return Next || Played || (Result == eMatchResultType.eMatchResult_Invalid && DateTime.Now >= Start); }
             }
 
             /// <summary>
@@ -72,7 +79,7 @@ namespace gameServer
 
             public eStatusMatch Status
             {
-                get { return Second >= MatchSeconds ? eStatusMatch.eStatusMatch_PlayEnd : DateTime.Now < Start ? eStatusMatch.eStatusMatch_LoadBegin : eStatusMatch.eStatusMatch_PlayBegin; }
+                get { return Second >= MatchSeconds || Result != eMatchResultType.eMatchResult_Invalid ? eStatusMatch.eStatusMatch_PlayEnd : DateTime.Now < Start ? eStatusMatch.eStatusMatch_LoadBegin : eStatusMatch.eStatusMatch_PlayBegin; }
             }
 
             /// <summary>
@@ -112,7 +119,7 @@ namespace gameServer
             {
                 match.Teams[0] = Long(schedule, "m_serialTeam_Home");
                 match.Teams[1] = Long(schedule, "m_serialTeam_Away");
-                match.Played = (eMatchResultType)WorldValues.FromJson(typeof(eMatchResultType), schedule["m_eMatchResultType"]) == eMatchResultType.eMatchResult_Normal;
+                match.Result = (eMatchResultType)WorldValues.FromJson(typeof(eMatchResultType), schedule["m_eMatchResultType"]);
                 match.Start = Time(schedule, "m_timeMatchStart");
             }
             else if (next != null)
