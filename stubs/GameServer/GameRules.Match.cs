@@ -1,7 +1,7 @@
 // A plain stand-in for the game's match engine and match schedule servers: the live match and its
 // broadcast, tactics changes during a match, and the records of a played match, computed from the
 // world's schedule and the teams' players (World.Match.cs).
-using System;
+using System.Collections.Generic;
 using System.Linq;
 using contentsBase;
 
@@ -94,9 +94,9 @@ namespace gameServer
                     answer.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_MATCH_BROADCAST_FAILED_NOT_EXISTED;
                     return;
                 }
-                System.Collections.Generic.List<T_stMatchRecordTeam> teams;
-                System.Collections.Generic.List<T_stMatchRecordPlayer> players;
-                System.Collections.Generic.List<T_stMatchRecordGoals> goals;
+                List<T_stMatchRecordTeam> teams;
+                List<T_stMatchRecordPlayer> players;
+                List<T_stMatchRecordGoals> goals;
                 m_world.MatchRecords(match, out teams, out players, out goals, out answer.m_serialPlayerMOM);
                 answer.m_usSeedHome = match.Seeds[0];
                 answer.m_usSeedAway = match.Seeds[1];
