@@ -131,6 +131,16 @@ namespace Tests
         {
             Player player = m_start.AtLobby();
 
+            // The lobby lists today's cup match as live; its card opens the match.
+            const string Live = Lobby + "/obj_NextMatchGroup/obj_NextList/Item01";
+            Until(player, () => Text(Live + "/lbl_AwayTeamName") == "Busan United", "no live match in the lobby");
+            Assert.Equal("Main_Fixtures_Btn_Live", Player.Find(Live + "/spr_State").GetComponent<UISprite>().spriteName);
+            Click(player, Live);
+            Until(player, () => Player.Find(MatchUI) != null && Events(Broadcast()).Teams != null, "no broadcast");
+            Assert.Equal(new[] { "Seoul FC", "Busan United" }, Events(Broadcast()).Teams);
+            Click(player, MatchUI + "/btn_Back");
+            Until(player, () => Player.Find(Lobby + "/obj_MainTop/Item03") != null, "no lobby");
+
             // Today's cup match, being played: the broadcast so far holds the two teams and the
             // kick-off, and a tactics change comes back as a broadcast of its own.
             string row = Row(player, "item_0007", "Busan United");
