@@ -41,6 +41,7 @@ namespace gameServer
             AddLeagueRules();
             AddEventRules();
             AddMatchRules();
+            AddClubRules();
         }
 
         // Each part's rules, in GameRules.<part>.cs.
@@ -51,6 +52,7 @@ namespace gameServer
         partial void AddLeagueRules();
         partial void AddEventRules();
         partial void AddMatchRules();
+        partial void AddClubRules();
 
         public override void Initialize()
         {

@@ -133,8 +133,23 @@ namespace appCommon{
             return bLv;
         }
 
+        /// <summary>
+        /// The team's own coach data: its skill point, usable-skill count, last-use date and skills.
+        /// </summary>
         public void InitializeData(CPT_SKILL_UB_RS_LOAD_MINE packet)
         {
+            m_byUsableSkillCount = packet.m_byUsableSkillCount;
+            m_dateUsed = packet.m_dateUsed;
+
+            m_pCoachData = new CCoachData();
+            m_pCoachData.m_bySkillPoint = packet.m_bySkillPoint;
+            for (int i = 0; i < packet.m_vecSkill.Length(); ++i)
+            {
+                CCoachSkillData pCoachSkillData = new CCoachSkillData();
+                pCoachSkillData.m_stSkillInfo = packet.m_vecSkill[i] as T_stSkill_Info;
+                pCoachSkillData.m_phdSkill = utilSingleTon<theManagerBaseData>.Instance.GetBaseData(TTYPE.eData_Skill, pCoachSkillData.m_stSkillInfo.m_indexSkill) as hdSkill;
+                m_pCoachData.m_dicSkill[pCoachSkillData.m_stSkillInfo.m_indexSkill] = pCoachSkillData;
+            }
         }
 
         /// <summary>

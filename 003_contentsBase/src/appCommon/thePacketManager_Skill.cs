@@ -51,17 +51,19 @@ namespace appCommon
             }
 
             // The old coach data is cleared before it is rebuilt from the packet, so skills from
-            // an earlier load do not remain.
+            // an earlier load do not remain. Clearing resets the type the skills were asked for, so
+            // it is read first.
+            appDataCoach.eDataCoachType eDataCoachType = pDataSkill.m_eDataCoachType;
             pDataSkill.ClearCoachData();
             pDataSkill.InitializeData(packetRecv);
 
-            // When the coach data is being loaded for the player's own team info, the team info
-            // prefab is shown directly. In any other context, loading the player's own skills is
-            // followed by a lobby request for the normal friend list. That request is flagged as
-            // not offers and not accepts.
-            if (pDataSkill.m_eDataCoachType == appDataCoach.eDataCoachType.TeamInfoMe)
+            // When the coach data is being loaded for the player's own team info, the team's
+            // detail is asked for, and its reply shows the team info prefab. In any other context,
+            // loading the player's own skills is followed by a lobby request for the normal friend
+            // list. That request is flagged as not offers and not accepts.
+            if (eDataCoachType == appDataCoach.eDataCoachType.TeamInfoMe)
             {
-                UIDefineInfo.AddTeamInfoMePrefab();
+                utilSingleTon<appUIMgr>.Instance.ShowTeamInfo(packetRecv.m_serialTeam);
             }
             else
             {

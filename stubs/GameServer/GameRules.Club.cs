@@ -1,0 +1,86 @@
+// Part of a plain stand-in for the game's servers: the computed replies of training, tutoring and
+// the team info. A saved training plan replaces the team's; a tutoring charges the team, removes the
+// material players and gives their value to the target; the emblems and uniforms are worn as the
+// team wears them and changed only to owned ones; another team's info holds the asking team and the
+// asked one, and the asked team's player cards.
+using System.Linq;
+using contentsBase;
+
+namespace gameServer
+{
+    public partial class GameDispatcher
+    {
+        partial void AddClubRules()
+        {
+            m_rules[typeof(CPT_TRAINING_UB_RQ_SAVE)] = (session, request, reply, account) =>
+            {
+                m_world.FillReply(reply, request, account);
+                if (!m_world.SaveTraining(account, ((CPT_TRAINING_UB_RQ_SAVE)request).m_vecPlayerTraining))
+                    ((CPT_TRAINING_UB_RS_SAVE)reply).m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_TRAINING_PLAYER_NOT_EXISTED;
+            };
+
+            m_rules[typeof(CPT_ABIL_EXPAND_UB_RQ_EXP)] = (session, request, reply, account) =>
+            {
+                var exp = (CPT_ABIL_EXPAND_UB_RQ_EXP)request;
+                var result = (CPT_ABIL_EXPAND_UB_RS_EXP)reply;
+                m_world.FillReply(reply, request, account);
+                long n64Money = m_world.Tutor(account, exp.m_serialPlayer, new[] { exp.m_serialPlayerRes1, exp.m_serialPlayerRes2, exp.m_serialPlayerRes3, exp.m_serialPlayerRes4, exp.m_serialPlayerRes5 });
+                if (n64Money == -1)
+                    result.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_ABIL_EXPAND;
+                else if (n64Money == -2)
+                    result.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_NOMONEY;
+                else
+                    result.m_nUseMoney = (int)n64Money;
+            };
+
+            m_rules[typeof(CPT_TEAM_UB_RQ_UNI_EM_LIST)] = (session, request, reply, account) =>
+            {
+                m_world.FillReply(reply, request, account);
+                packetVector list = ((CPT_TEAM_UB_RS_UNI_EM_LIST)reply).m_vecUniEm;
+                for (int i = 0; i < list.Length(); i++)
+                    ((T_stTeam_Uni_Em)list[i]).m_eUni_Em_SelectType = m_world.UniEmSelectType(account, (T_stTeam_Uni_Em)list[i]);
+            };
+
+            // An emblem is worn at home (m_indexUni_em_Home); uniforms as home and away, two owned
+            // ones that differ.
+            m_rules[typeof(CPT_TEAM_UB_RQ_UNI_EM_CHANGE)] = (session, request, reply, account) =>
+            {
+                var change = (CPT_TEAM_UB_RQ_UNI_EM_CHANGE)request;
+                m_world.FillReply(reply, request, account);
+                bool bUniform = change.m_isUniform != 0;
+                if (!m_world.OwnsUniEm(change.m_indexUni_em_Home, bUniform) || (bUniform && (!m_world.OwnsUniEm(change.m_indexUni_em_Away, true) || change.m_indexUni_em_Home == change.m_indexUni_em_Away)))
+                {
+                    ((CPT_TEAM_UB_RS_UNI_EM_CHANGE)reply).m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_TEAM_UNI_EM_CHANGE_INVALID;
+                    return;
+                }
+                if (bUniform)
+                {
+                    m_world.Team(account)["m_indexUniformHome"] = change.m_indexUni_em_Home;
+                    m_world.Team(account)["m_indexUniformAway"] = change.m_indexUni_em_Away;
+                }
+                else
+                    m_world.Team(account)["m_indexEmblem"] = change.m_indexUni_em_Home;
+            };
+
+            m_rules[typeof(CPT_TEAM_UB_RQ_TEAMINFO_OTHER)] = (session, request, reply, account) =>
+            {
+                var other = (CPT_TEAM_UB_RQ_TEAMINFO_OTHER)request;
+                var info = (CPT_TEAM_UB_RS_TEAMINFO_OTHER)reply;
+                m_world.FillReply(reply, request, account);
+                T_stTeamInfoDetailOther mine = m_world.TeamInfoOther(other.m_serialTeam_My);
+                T_stTeamInfoDetailOther theirs = m_world.TeamInfoOther(other.m_serialTeam_Other);
+                info.m_vecTeamInfoDetail.Clear();
+                info.m_vecPlayerCardInfo.Clear();
+                if (mine == null || theirs == null)
+                {
+                    info.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_INVALID_TEAM;
+                    return;
+                }
+                info.m_vecTeamInfoDetail.Add(mine);
+                info.m_vecTeamInfoDetail.Add(theirs);
+                foreach (T_stPlayerCardInfo card in m_world.PlayerCards(other.m_serialTeam_Other))
+                    info.m_vecPlayerCardInfo.Add(card);
+            };
+        }
+    }
+}

@@ -1,0 +1,142 @@
+// Part of a plain stand-in for the game's servers: the world's parts that training, tutoring and
+// the team info read and change: a team's players and training plan, the tutoring of a player with
+// material players, the emblems and uniforms a team wears, and another team's info.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json.Nodes;
+using contentsBase;
+
+namespace gameServer
+{
+    public partial class World
+    {
+        static long PlayerSerial(JsonObject player)
+        {
+            return (long)WorldValues.Number(player["m_stPlayerInfoBasic"]["m_serialPlayer"]);
+        }
+
+        static long PlayerTeam(JsonObject player)
+        {
+            return (long)WorldValues.Number(player["m_stPlayerInfoBasic"]["m_serialTeam"]);
+        }
+
+        /// <summary>
+        /// The player of the account's team with that serial (T_stPlayerInfo), or null.
+        /// </summary>
+        public JsonObject TeamPlayer(JsonObject account, long serialPlayer)
+        {
+            return Records("T_stPlayerInfo").FirstOrDefault(x => PlayerSerial(x) == serialPlayer && PlayerTeam(x) == (long)account["m_serialTeam"]);
+        }
+
+        /// <summary>
+        /// The account's training plan becomes the request's: the plans of its team's players are
+        /// replaced by the listed ones (T_stPlayerTraining). False, and nothing changed, when a
+        /// listed player is not one of the team's.
+        /// </summary>
+        public bool SaveTraining(JsonObject account, packetVector plan)
+        {
+            var entries = new List<T_stPlayerTraining>();
+            for (int i = 0; i < plan.Length(); i++)
+                entries.Add((T_stPlayerTraining)plan[i]);
+            if (entries.Any(x => TeamPlayer(account, x.m_serialPlayer) == null))
+                return false;
+            List<JsonObject> records = Records("T_stPlayerTraining");
+            records.RemoveAll(x => TeamPlayer(account, (long)WorldValues.Number(x["m_serialPlayer"])) != null);
+            records.AddRange(entries.Select(x => (JsonObject)WorldValues.ToJson(x)));
+            return true;
+        }
+
+        /// <summary>
+        /// What one material player costs: the money of its grade in the client's data tables
+        /// (hdPlayerGrade: an average ability up to 40 is grade 1, one grade more for each 10 above,
+        /// grade 6 at most; hdAbilExpand: 1000 for grade 1, doubled for each grade above).
+        /// </summary>
+        static long ExpandMoney(JsonObject player)
+        {
+            double fAvgAbility = (double)WorldValues.Number(player["m_stPlayerInfoBasic"]["m_fAvgAbility"]);
+            int nGrade = Math.Min(6, Math.Max(1, (int)Math.Ceiling(fAvgAbility / 10) - 3));
+            return 1000L << (nGrade - 1);
+        }
+
+        /// <summary>
+        /// Tutors a player of the account's team with other players of it: the team pays each
+        /// material's money, the materials leave the world, and their value (m_nPrice) goes to the
+        /// target's experience (T_stPlayerAbilityExpand), shared out evenly over the categories of
+        /// its kind (a keeper's goalkeeping, physical and mental, another's attack, defence,
+        /// physical and mental). The money paid; -1 when the target or a material is not the team's
+        /// or none is given, -2 when the team has too little money.
+        /// </summary>
+        public long Tutor(JsonObject account, long serialTarget, IEnumerable<long> serialMaterials)
+        {
+            JsonObject target = TeamPlayer(account, serialTarget);
+            List<long> serials = serialMaterials.Where(x => x != 0).ToList();
+            List<JsonObject> materials = serials.Select(x => TeamPlayer(account, x)).ToList();
+            if (target == null || materials.Count == 0 || materials.Contains(null) || serials.Contains(serialTarget) || serials.Distinct().Count() != serials.Count)
+                return -1;
+            long n64Money = materials.Sum(ExpandMoney);
+            if (!Spend(account, n64Money, 0))
+                return -2;
+
+            List<JsonObject> expands = Records("T_stPlayerAbilityExpand");
+            JsonObject expand = expands.FirstOrDefault(x => (long)WorldValues.Number(x["serialPlayer"]) == serialTarget);
+            if (expand == null)
+                expands.Add(expand = new JsonObject { ["serialPlayer"] = serialTarget });
+            bool bKeeper = (string)target["m_stPlayerInfoBasic"]["m_eBestPosition"] == "POS_GK";
+            string[] categories = bKeeper ? new[] { "ab_gk_Exp", "ab_phy_Exp", "ab_men_Exp" } : new[] { "ab_att_Exp", "ab_def_Exp", "ab_phy_Exp", "ab_men_Exp" };
+            long nShare = (long)materials.Sum(x => WorldValues.Number(x["m_nPrice"])) / categories.Length;
+            foreach (string category in categories)
+                expand[category] = (expand[category] == null ? 0 : (long)WorldValues.Number(expand[category])) + nShare;
+
+            foreach (long serial in serials)
+            {
+                Records("T_stPlayerInfo").RemoveAll(x => PlayerSerial(x) == serial);
+                expands.RemoveAll(x => (long)WorldValues.Number(x["serialPlayer"]) == serial);
+                Records("T_stPlayerTraining").RemoveAll(x => (long)WorldValues.Number(x["m_serialPlayer"]) == serial);
+            }
+            return n64Money;
+        }
+
+        /// <summary>
+        /// Whether the team owns the emblem or uniform (T_stTeam_Uni_Em, every team's list).
+        /// </summary>
+        public bool OwnsUniEm(ushort index, bool bUniform)
+        {
+            return Records("T_stTeam_Uni_Em").Any(x => (long)WorldValues.Number(x["m_index_Uni_Em"]) == index && (WorldValues.Number(x["m_isUniform"]) != 0) == bUniform);
+        }
+
+        /// <summary>
+        /// How the account's team wears an emblem or a uniform: home, away or not at all.
+        /// </summary>
+        public eUni_Em_SelectType UniEmSelectType(JsonObject account, T_stTeam_Uni_Em uniEm)
+        {
+            JsonObject team = Team(account);
+            if (uniEm.m_isUniform == 0)
+                return (long)WorldValues.Number(team["m_indexEmblem"]) == uniEm.m_index_Uni_Em ? eUni_Em_SelectType.eUni_Em_Select_Home : eUni_Em_SelectType.eUni_Em_Select_Invalid;
+            if ((long)WorldValues.Number(team["m_indexUniformHome"]) == uniEm.m_index_Uni_Em)
+                return eUni_Em_SelectType.eUni_Em_Select_Home;
+            return (long)WorldValues.Number(team["m_indexUniformAway"]) == uniEm.m_index_Uni_Em ? eUni_Em_SelectType.eUni_Em_Select_Away : eUni_Em_SelectType.eUni_Em_Select_Invalid;
+        }
+
+        /// <summary>
+        /// A team's info as another team sees it (T_stTeamInfoDetailOther): the world's record of it,
+        /// or else one made of the team's basics; null for a team the world lacks.
+        /// </summary>
+        public T_stTeamInfoDetailOther TeamInfoOther(long serialTeam)
+        {
+            if (!Records("T_stTeamInfoBasic").Any(x => (long)x["m_serialTeam"] == serialTeam))
+                return null;
+            var spec = new JsonObject { ["m_stTeamInfoBasic"] = new JsonObject { ["m_serialTeam"] = serialTeam } };
+            return (T_stTeamInfoDetailOther)Build(typeof(T_stTeamInfoDetailOther), spec, false, new List<Leaf>());
+        }
+
+        /// <summary>
+        /// The player cards of a team (T_stPlayerCardInfo).
+        /// </summary>
+        public IEnumerable<T_stPlayerCardInfo> PlayerCards(long serialTeam)
+        {
+            foreach (JsonObject card in Records("T_stPlayerCardInfo").Where(x => PlayerTeam(x) == serialTeam))
+                yield return (T_stPlayerCardInfo)Build(typeof(T_stPlayerCardInfo), card, true, new List<Leaf>());
+        }
+    }
+}
