@@ -275,7 +275,7 @@ public class TeamInfoMe : MonoBehaviour
         }
 
         //이름 다른지 체크
-        if( kTeamMeData.m_stTeamInfoDetailMy.m_stTeamInfoBasic.m_strManagerName != string.Empty )
+        if( kTeamMeData.m_stTeamInfoDetailMy.m_stTeamInfoBasic.m_strManagerName != comBase.comCommon.comCoachName.text )
         {
             IsCoachNameSend = true;
             appLog.Log( "이름다름 : " + kTeamMeData.m_stTeamInfoDetailMy.m_stTeamInfoBasic.m_strManagerName );
@@ -585,7 +585,7 @@ public class TeamInfoMe : MonoBehaviour
 
     private void Awake()
     {
-        utilCommon.utilSingleTon<appUIMgr>.Instance.RegisterUI( eUIType.TeamInfoMe, this.gameObject );
+        utilCommon.utilSingleTon<appUIMgr>.Instance.RegisterUI( eUIType.TeamInfoMe, this.gameObject, false );
     }
 
     private void OnDestroy()

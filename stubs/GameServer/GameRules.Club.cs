@@ -5,6 +5,7 @@
 // asked one, and the asked team's player cards.
 using System.Linq;
 using contentsBase;
+using utilCommon;
 
 namespace gameServer
 {

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json.Nodes;
 using contentsBase;
+using utilCommon;
 
 namespace gameServer
 {

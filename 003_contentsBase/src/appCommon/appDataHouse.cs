@@ -186,6 +186,7 @@ namespace appCommon
             }
 
             CreateObject((int)eTableData.eTable_Interview, 0, 0);
+            CreateObject((int)eTableData.eTable_TeamInfoMe, 0, 0);
 
             appDataCoach pData8 = (appDataCoach)CreateObject((int)eTableData.eTable_Coach, 0, 0);
             if (null != pData8)

@@ -63,7 +63,7 @@ namespace appCommon
             // list. That request is flagged as not offers and not accepts.
             if (eDataCoachType == appDataCoach.eDataCoachType.TeamInfoMe)
             {
-                utilSingleTon<appUIMgr>.Instance.ShowTeamInfo(packetRecv.m_serialTeam);
+                utilSingleTon<appUIMgr>.Instance.ShowTeamInfo(utilSingleTon<appDataMgr>.Instance.m_pLoginData.m_serialTeam);
             }
             else
             {
