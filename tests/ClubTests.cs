@@ -43,11 +43,11 @@ namespace Tests
             return Player.Find(path).GetComponent<UILabel>().text;
         }
 
-        // Closes the client's popup after checking its text.
+        // Closes the client's popup after checking its text as shown.
         static void ClosePopup(Player player, string strText)
         {
             Assert.True(player.WaitUntil(() => Player.Find(Popup) != null, 10), "no popup:\n" + Dump());
-            Assert.Equal(strText, Text(Popup + "/lbl_Description"));
+            Assert.Equal(strText, Player.Find(Popup + "/lbl_Description").GetComponent<UILabel>().processedText);
             Assert.True(player.Execute("click " + Popup + "/btn_Okay"));
             Assert.True(player.WaitUntil(() => Player.Find(Popup) == null, 5), "the popup stays:\n" + Dump());
         }
@@ -73,25 +73,25 @@ namespace Tests
             Assert.True(player.Execute("click " + TrainingList + "/03obj_MF"));
             player.Wait(0.5);
             Assert.True(player.Execute("click " + TrainingList + "/pnl_StandBy/grd_StandBy/flag_000"));
-            ClosePopup(player, "$KeyString:UI_pop_training_1");
+            ClosePopup(player, "Up to 5 players can train.");
             Assert.True(player.Execute("click " + TrainingList + "/pnl_Select/grd_Select/flag_002"));
             player.Wait(0.5);
             Assert.Equal(("3/5", "4/5"), (strBefore, Text(TrainingList + "/lbl_PlayerCount")));
             Assert.True(player.Execute("click " + TrainingList + "/btn_Close"));
             Assert.True(player.Execute("click " + TrainingScreen + "/obj_TrainingButtons/btn_Save"));
-            ClosePopup(player, "$KeyString:UI_training_pop_4");
+            ClosePopup(player, "The training plan is saved.");
 
             Assert.True(player.Execute("click " + TrainingScreen + "/obj_TrainingButtons/btn_Setting"));
             Assert.True(player.WaitUntil(() => Player.Find(Setting) != null, 5), "no settings:\n" + Dump());
             Assert.True(player.Execute("click " + Setting + "/obj_Option/btn_StartingRest"));
             Assert.True(player.Execute("click " + Setting + "/btn_OK"));
-            ClosePopup(player, "$KeyString:UI_training_pop_2");
+            ClosePopup(player, "The training settings are saved.");
 
             Assert.True(player.Execute("click " + TrainingScreen + "/obj_TrainingButtons/btn_Start"));
             Assert.True(player.WaitUntil(() => Player.Find(Coach) != null, 10), "no coach:\n" + Dump());
             player.Wait(0.5);
             Assert.True(player.Execute("click " + Coach + "/obj_Training/ibtn_Next"));
-            ClosePopup(player, "$KeyString:UI_TEXT_pop_12");
+            ClosePopup(player, "No player was trained.");
             Assert.Null(Player.Find(Coach));
         }
 
@@ -117,7 +117,7 @@ namespace Tests
                 Assert.True(player.Execute("click " + Tutoring + "/obj_Bottom/pnl_List/grd_List/Player_0000" + i));
             Assert.Equal("8,000", Text(Tutoring + "/obj_Price/obj_OKMoney/lbl_Price"));
             Assert.True(player.Execute("click " + Tutoring + "/btn_OK"));
-            ClosePopup(player, "$KeyString:UI_PlayerTutor_Main_11");
+            ClosePopup(player, "Tutor the target with the chosen players?");
             const string Keeping = Tutoring + "/pnl_DetailInfo(Clone)/obj_Main/obj_Ability/obj_Stats/gobAbilityStatType_00/lbl_AbilityPercent";
             Assert.True(player.WaitUntil(() => Player.Find(Keeping)?.GetComponent<UILabel>().text == "100%", 15), "no gain in the detail:\n" + Dump());
             Assert.True(player.WaitUntil(() => Text(Tutoring + "/lbl_GameMoney") == (n64Fund - 8000).ToString("N0"), 5), "no money paid:\n" + Dump());
@@ -140,12 +140,12 @@ namespace Tests
             Assert.True(player.WaitUntil(() => Player.Find(TeamInfoMe + "/obj_Base/obj_Emblem/pnl_Emblem/grd_Emblem/item_Emblem0011") != null, 10), "no emblems:\n" + Dump());
             Assert.True(player.Execute("click " + TeamInfoMe + "/obj_Base/obj_Emblem/pnl_Emblem/grd_Emblem/item_Emblem0011"));
             Assert.True(player.Execute("click " + TeamInfoMe + "/obj_Bottom/obj_Base/btn_Save"));
-            ClosePopup(player, "$KeyString:UI_TEXT_pop_36");
+            ClosePopup(player, "Saved.");
             Assert.Equal("Kim Coach", Text(TeamInfoMe + "/obj_Base/obj_Common/inp_CoachName/lbl_CoachName"));
             Assert.Equal("Busan United", Text(TeamInfoMe + "/obj_Base/obj_Emblem/pnl_Emblem/grd_Emblem/item_Emblem0000/lbl_Name"));
 
             Assert.True(player.Execute("click " + TeamInfoMe + "/obj_Bottom/obj_Base/btn_Save"));
-            ClosePopup(player, "$KeyString:UI_Coach_pop_21");
+            ClosePopup(player, "Nothing has changed.");
             Assert.True(player.Execute("click " + TeamInfoMe + "/obj_Bottom/btn_Back"));
             Assert.True(player.WaitUntil(() => Player.Find(TeamInfoMe) == null, 5), "the club info stays:\n" + Dump());
 
