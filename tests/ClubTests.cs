@@ -154,6 +154,8 @@ namespace Tests
             player.Wait(0.5);
             Assert.Equal("Kim Coach", Text(TeamInfoOther + "/obj_MainInfo/obj_MyTeam/lbl_CoachName"));
             Assert.Equal("Daegu Rovers", Text(TeamInfoOther + "/obj_MainInfo/obj_OtherTeam/lbl_TeamName"));
+            Assert.True(player.Execute("click " + TeamInfoOther + "/btn_Back"));
+            Assert.True(player.WaitUntil(() => Player.Find(TeamInfoOther) == null, 5), "the team info stays:\n" + Dump());
         }
     
         class ClientSocket : PacketSocket4Client
