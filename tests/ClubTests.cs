@@ -25,6 +25,7 @@ namespace Tests
         const string Setting = "root_UI/pfb_TraingSetting(Clone)";
         const string Coach = "root_UI/pnl_Coach(Clone)";
         const string Tutoring = "root_UI/pfb_Tutoring(Clone)";
+        const string ClubManagement = "root_UI/pfb_Clubmanagement";
 
         readonly StartFixture m_start;
 
@@ -156,6 +157,15 @@ namespace Tests
             Assert.Equal("Daegu Rovers", Text(TeamInfoOther + "/obj_MainInfo/obj_OtherTeam/lbl_TeamName"));
             Assert.True(player.Execute("click " + TeamInfoOther + "/btn_Back"));
             Assert.True(player.WaitUntil(() => Player.Find(TeamInfoOther) == null, 5), "the team info stays:\n" + Dump());
+
+            // The club management (the more view's tile of its scene code, 20) opens the club's info too.
+            Assert.True(player.Execute("click " + Lobby + "/btn_More"));
+            Assert.True(player.WaitUntil(() => Player.Find(Lobby + "/obj_More/Item16") != null, 5), "no more view:\n" + Dump());
+            Assert.True(player.Execute("click " + Lobby + "/obj_More/Item16"));
+            Assert.True(player.WaitUntil(() => Player.Find(ClubManagement + "/obj_List/Item04") != null, 10), "no club management:\n" + Dump());
+            Assert.Equal(("Club", "Collection"), (Text(ClubManagement + "/obj_List/Item01/lbl_Name"), Text(ClubManagement + "/obj_List/Item04/lbl_Name")));
+            Assert.True(player.Execute("click " + ClubManagement + "/obj_List/Item01"));
+            Assert.True(player.WaitUntil(() => Player.Find(TeamInfoMe + "/obj_Base/obj_Common/lbl_TeamName") != null, 10), "no club info:\n" + Dump());
         }
     
         class ClientSocket : PacketSocket4Client
