@@ -150,11 +150,12 @@ namespace Tests
             Assert.True(player.Execute("click " + TeamInfoMe + "/obj_Bottom/btn_Back"));
             Assert.True(player.WaitUntil(() => Player.Find(TeamInfoMe) == null, 5), "the club info stays:\n" + Dump());
 
+            string strAway = Text(Lobby + "/obj_NextMatchGroup/obj_Away/lbl_TeamName");
             Assert.True(player.Execute("click " + Lobby + "/obj_NextMatchGroup/obj_Away"));
             Assert.True(player.WaitUntil(() => Player.Find(TeamInfoOther) != null, 10), "no team info:\n" + Dump());
             player.Wait(0.5);
             Assert.Equal("Kim Coach", Text(TeamInfoOther + "/obj_MainInfo/obj_MyTeam/lbl_CoachName"));
-            Assert.Equal("Daegu Rovers", Text(TeamInfoOther + "/obj_MainInfo/obj_OtherTeam/lbl_TeamName"));
+            Assert.Equal(strAway, Text(TeamInfoOther + "/obj_MainInfo/obj_OtherTeam/lbl_TeamName"));
             Assert.True(player.Execute("click " + TeamInfoOther + "/btn_Back"));
             Assert.True(player.WaitUntil(() => Player.Find(TeamInfoOther) == null, 5), "the team info stays:\n" + Dump());
 
