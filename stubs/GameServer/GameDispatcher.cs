@@ -41,6 +41,7 @@ namespace gameServer
             AddLeagueRules();
             AddEventRules();
             AddMatchRules();
+            AddClubRules();
             AddTradeRules();
         }
 
@@ -52,6 +53,7 @@ namespace gameServer
         partial void AddLeagueRules();
         partial void AddEventRules();
         partial void AddMatchRules();
+        partial void AddClubRules();
         partial void AddTradeRules();
 
         public override void Initialize()
