@@ -12,6 +12,7 @@ public class CLoadSceneMailBox : CLoadScene
         }
 
         utilCommon.utilSingleTon<SeasonInfoDataMgr>.Instance.m_bSeasonInfoCheck = true;
+        utilCommon.utilSingleTon<appMgr.appUIMgr>.Instance.m_eCurUIType = appMgr.eUIType.MailBox;
 
         appLog.Log("CPT_POST_UB_RQ_LIST 패킷 전송");
         contentsBase.CPT_POST_UB_RQ_LIST info = new contentsBase.CPT_POST_UB_RQ_LIST();

@@ -128,7 +128,7 @@ public class MailBox : MonoBehaviour
 			comItem.m_lblItemTitle.text = pMail.m_strMessage;
 		if (null != comItem.m_lblItemCount)
 			comItem.m_lblItemCount.text = string.IsNullOrEmpty(pMail.m_strRewardValue) ? pMail.m_nItemCount.ToString() : pMail.m_strRewardValue;
-		if (null != comItem.m_lblItemDate && null != pMail.GetDatePush())
+		if (null != comItem.m_lblItemDate && null != (object)pMail.GetDatePush())
 			comItem.m_lblItemDate.text = pMail.GetDatePush().AsString();
 		if (null != comItem.m_lblItemName)
 			comItem.m_lblItemName.text = 0 == pMail.m_stPostInfo.m_n64SenderSerialTeam ? "GM" : pMail.m_stPostInfo.m_n64SenderSerialTeam.ToString();

@@ -1351,8 +1351,8 @@ public class UIDefineInfo
 	}
 
 	/// <summary>
-	/// Object name that sorts list items by line-up place: starters by location, then the bench,
-	/// then players outside the line-up.
+	/// Object name that sorts list items by line-up place: starters by location, then the bench;
+	/// "NONE" for players outside the line-up, whom the callers name.
 	/// </summary>
 	public static string SortItemByLineUp(eLocationPlayer eLocation)
 	{
@@ -1360,7 +1360,7 @@ public class UIDefineInfo
 			return string.Format("0_{0:000}", (int)eLocation);
 		if (eLocation >= eLocationPlayer.SUB_1 && eLocation <= eLocationPlayer.SUB_7)
 			return string.Format("1_{0:000}", (int)eLocation);
-		return "2_999";
+		return "NONE";
 	}
 
 	#endregion

@@ -42,6 +42,7 @@ namespace gameServer
             AddEventRules();
             AddMatchRules();
             AddTradeRules();
+            AddNewsRules();
         }
 
         // Each part's rules, in GameRules.<part>.cs.
@@ -53,6 +54,7 @@ namespace gameServer
         partial void AddEventRules();
         partial void AddMatchRules();
         partial void AddTradeRules();
+        partial void AddNewsRules();
 
         public override void Initialize()
         {

@@ -1,0 +1,56 @@
+// Part of a plain stand-in for the game's servers: the computed replies of the interview, the club
+// news (real-time events) and the mailbox (World.News.cs). An interview costs one of the team's
+// interviews and names the interview it invoked, whose answer pays its reward and is kept in the
+// player's history; a club news answer is kept and pays its reward; a claimed mail leaves the
+// world and pays its contents.
+using System.Collections.Generic;
+using System.Linq;
+using contentsBase;
+
+namespace gameServer
+{
+    public partial class GameDispatcher
+    {
+        partial void AddNewsRules()
+        {
+            m_rules[typeof(CPT_INTERVIEW_UB_RQ_HISTORY_LOAD)] = (session, request, reply, account) =>
+            {
+                var result = (CPT_INTERVIEW_UB_RS_HISTORY_LOAD)reply;
+                List<object> history;
+                m_world.FillReply(reply, request, account);
+                result.m_eErrorCode = m_world.InterviewHistory(account, ((CPT_INTERVIEW_UB_RQ_HISTORY_LOAD)request).m_serialPlayer, out result.m_byInterviewCount, out result.m_dateLastUpdate, out history);
+                WorldValues.FillVector(result, typeof(CPT_INTERVIEW_UB_RS_HISTORY_LOAD).GetField("m_vecHistory"), history);
+            };
+
+            m_rules[typeof(CPT_INTERVIEW_UB_RQ_INTERVIEW)] = (session, request, reply, account) =>
+            {
+                var result = (CPT_INTERVIEW_UB_RS_INTERVIEW)reply;
+                m_world.FillReply(reply, request, account);
+                result.m_eErrorCode = m_world.Interview(account, ((CPT_INTERVIEW_UB_RQ_INTERVIEW)request).m_serialPlayer, out result.m_indexInvoked, out result.m_byInterviewCount, out result.m_dateLastUpdate, out result.m_InterviewAnswerKey);
+            };
+
+            m_rules[typeof(CPT_INTERVIEW_UB_RQ_ANSWER)] = (session, request, reply, account) =>
+            {
+                var answer = (CPT_INTERVIEW_UB_RQ_ANSWER)request;
+                var result = (CPT_INTERVIEW_UB_RS_ANSWER)reply;
+                m_world.FillReply(reply, request, account);
+                result.m_eErrorCode = m_world.AnswerInterview(account, answer.m_serialPlayer, answer.m_indexInvoked, answer.m_InterviewAnswerKey, answer.m_byAnswerNumber, out result.m_stAnswered, out result.m_nRewardCost);
+            };
+
+            m_rules[typeof(CPT_REALEVENT_UB_RQ_ANSWER)] = (session, request, reply, account) =>
+            {
+                var answer = (CPT_REALEVENT_UB_RQ_ANSWER)request;
+                var result = (CPT_REALEVENT_UB_RS_ANSWER)reply;
+                m_world.FillReply(reply, request, account);
+                result.m_eErrorCode = m_world.AnswerRealEvent(account, answer.m_serialRealEvent, answer.m_byEventStep, answer.m_byAnswerNumber, out result.m_n64RemainFund);
+            };
+
+            m_rules[typeof(CPT_POST_UB_RQ_POP)] = (session, request, reply, account) =>
+            {
+                List<long> popped = m_world.PopPosts(account, ((CPT_POST_UB_RQ_POP)request).m_serialPost);
+                m_world.FillReply(reply, request, account);
+                WorldValues.FillVector(reply, typeof(CPT_POST_UB_RS_POP).GetField("m_vecSuccessPost"), popped.Cast<object>());
+            };
+        }
+    }
+}

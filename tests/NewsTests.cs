@@ -1,0 +1,198 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json.Nodes;
+using appMgr;
+using contentsBase;
+using gameServer;
+using player;
+using UnityEngine;
+using utilCommon;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The interview, the club news and the mailbox, opened from the lobby: two players interviewed
+    /// until the team holds no interview, two club news events answered, one mail received and
+    /// then all; and the server's rules they rest on.
+    /// </summary>
+    [Collection("GameServer")]
+    public class NewsTests
+    {
+        const string Lobby = StartFixture.Lobby;
+        const string Interview = "root_UI/pfb_Interview(Clone)";
+        const string Players = Interview + "/obj_Basic/pnl_Scroll/grd_Players";
+        const string Talk = Interview + "/pnl_InterviewTalk(Clone)/grd_Talk";
+        const string InterviewLabel = Interview + "/obj_SelectInBottom/btn_Interview/lbl_Interview";
+        const string Reward = "root_UI/pfb_NewRewardPopup(Clone)";
+        const string News = "root_UI/pfb_RealTimeEvent(Clone)";
+        const string Events = News + "/obj_EventList/pnl_Scroll/grd_Events";
+        const string UnRead = News + "/obj_Bottom/lbl_UnReadCount";
+        const string Multi = News + "/obj_Detail/obj_RealTimeMulti(Clone)/obj_Root";
+        const string Single = News + "/obj_Detail/obj_RealTimeSingle(Clone)/obj_Root";
+        const string MailBox = "root_UI/pfb_MailBox(Clone)";
+        const string Mails = MailBox + "/obj_MailBox/pnl_Scroll/grd_Mails";
+        const string Confirm = "root_UI/pfb_Popup_Confirm(Clone)";
+
+        readonly StartFixture m_start;
+
+        public NewsTests(StartFixture start)
+        {
+            m_start = start;
+        }
+
+        static string Dump()
+        {
+            return StartFixture.Dump();
+        }
+
+        static string Text(string path)
+        {
+            GameObject go = Player.Find(path);
+            return go == null ? null : go.GetComponent<UILabel>().text;
+        }
+
+        static void Click(Player player, string path, string waitFor)
+        {
+            Assert.True(player.WaitUntil(() => UICamera.CanTouch(Player.Find(path)), 10), "can't click " + path + ":\n" + Dump());
+            Assert.True(player.Execute("click " + path));
+            Assert.True(player.WaitUntil(() => Player.Find(waitFor) != null, 10), "no " + waitFor + ":\n" + Dump());
+        }
+
+        // A talk line is clicked once its animation has ended.
+        static void ClickLine(Player player, string path, string waitFor)
+        {
+            player.Wait(2);
+            Click(player, path, waitFor);
+        }
+
+        // A player tapped and interviewed, the talk read to the coach's answers and one answered:
+        // the reward popup is closed, and back on the player's page.
+        static void InterviewPlayer(Player player, string item, string answer)
+        {
+            Click(player, Players + "/" + item, InterviewLabel);
+            Click(player, Interview + "/obj_SelectInBottom/btn_Interview", Talk + "/obj_TalkItem000");
+            ClickLine(player, Talk + "/obj_TalkItem000", Talk + "/obj_TalkItem001");
+            ClickLine(player, Talk + "/obj_TalkItem001", Talk + "/obj_InterviewTalkAnswer(Clone)");
+            ClickLine(player, Talk + "/obj_InterviewTalkAnswer(Clone)/" + answer, Reward);
+            Assert.True(player.Execute("click " + Reward + "/btn_Okay"));
+            Click(player, Interview + "/btn_Back", InterviewLabel);
+        }
+
+        [Fact]
+        public void TwoPlayersAreInterviewedUntilTheTeamHoldsNoInterview()
+        {
+            Player player = m_start.AtLobby();
+            Click(player, Lobby + "/btn_More", Lobby + "/obj_More/Item05");
+            Click(player, Lobby + "/obj_More/Item05", Players + "/0_001");
+
+            InterviewPlayer(player, "0_000", "btn_AnswerA");
+            Assert.Equal("$KeyString:UI_AddList_37 1/2 ", Text(InterviewLabel));
+            Assert.Equal("Playing Time", Text(Interview + "/obj_SelectIn/pnl_History/grd_History/B_1001/lbl_Name"));
+            Click(player, Interview + "/btn_Back", Players + "/0_001");
+            InterviewPlayer(player, "0_001", "btn_AnswerB");
+            Assert.Equal("$KeyString:UI_AddList_37 0/2 ", Text(InterviewLabel));
+
+            // No interview left: the button asks nothing.
+            Assert.True(player.Execute("click " + Interview + "/obj_SelectInBottom/btn_Interview"));
+            player.Wait(2);
+            Assert.Null(Player.Find(Interview + "/pnl_InterviewTalk(Clone)"));
+            Assert.Equal("Playing Time", Text(Interview + "/obj_SelectIn/pnl_History/grd_History/B_1001/lbl_Name"));
+        }
+
+        [Fact]
+        public void TwoClubNewsEventsAreAnsweredAndAClosedOneDoesNotOpen()
+        {
+            Player player = m_start.AtLobby();
+            Click(player, Lobby + "/btn_More", Lobby + "/obj_More/Item10");
+            Click(player, Lobby + "/obj_More/Item10", Events + "/EventItem_002");
+            int nUnRead = int.Parse(Text(UnRead));
+
+            // The team dinner is a talk, read to its answers; A has the club pay for it.
+            Click(player, Events + "/EventItem_000", Multi + "/pnl_Talk/grd_Talk/obj_TalkItem000");
+            ClickLine(player, Multi + "/pnl_Talk/grd_Talk/obj_TalkItem000", Multi + "/pnl_Talk/grd_Talk/obj_TalkItem001");
+            ClickLine(player, Multi + "/pnl_Talk/grd_Talk/obj_TalkItem001", Multi + "/pnl_Talk/grd_Talk/obj_TalkAnswer(Clone)");
+            player.Wait(2);
+            Assert.True(player.Execute("click " + Multi + "/pnl_Talk/grd_Talk/obj_TalkAnswer(Clone)/btn_AnswerA"));
+            ClickLine(player, Multi + "/btn_Back", UnRead);
+            Assert.Equal((nUnRead - 1).ToString(), Text(UnRead));
+
+            // The open training is one question; A brings the supporters' reward.
+            Click(player, Events + "/EventItem_001", Single + "/btn_Back");
+            ClickLine(player, Single + "/obj_Block/pnl_Main/obj_MainRoot/btn_AnswerA", Reward);
+            Assert.True(player.Execute("click " + Reward + "/btn_Okay"));
+            Click(player, Single + "/btn_Back", UnRead);
+            Assert.Equal((nUnRead - 2).ToString(), Text(UnRead));
+            player.Wait(1.5);
+            Assert.Equal(new[] { "$KeyString:UI_news_state_1", "$KeyString:UI_news_state_1", "$KeyString:UI_news_state_2" },
+                Enumerable.Range(0, 3).Select(i => Text(Events + "/EventItem_00" + i + "/lbl_State")));
+
+            // A closed event doesn't open.
+            Assert.True(player.Execute("click " + Events + "/EventItem_002"));
+            player.Wait(1);
+            Assert.Null(Player.Find(Single));
+        }
+
+        [Fact]
+        public void OneMailAndThenAllAreReceived()
+        {
+            Player player = m_start.AtLobby();
+            Click(player, Lobby + "/btn_MailBox", Mails + "/Item_00002");
+            long fund = utilSingleTon<appDataMgr>.Instance.m_pTeamBasicData.m_stTeamBasic.m_n64Fund;
+            Assert.Equal(new[] { "10,000", "5,000", "1,000" }, Enumerable.Range(0, 3).Select(i => Text(Mails + "/Item_0000" + i + "/lbl_Count")));
+
+            Click(player, Mails + "/Item_00000/btn_Accept", Mails);
+            Assert.True(player.WaitUntil(() => Player.Find(Mails + "/Item_00002") == null && Text(MailBox + "/obj_Money/lbl_GameMoney") == UIDefineInfo.GetUIMoney(fund + 10000), 5), Dump());
+            Assert.Equal("5,000", Text(Mails + "/Item_00000/lbl_Count"));
+
+            Click(player, MailBox + "/obj_MailBoxBottom/btn_GetAll", MailBox + "/obj_MailBox/lbl_Empty");
+            Assert.True(player.WaitUntil(() => Text(MailBox + "/obj_Money/lbl_GameMoney") == UIDefineInfo.GetUIMoney(fund + 16000), 5), Dump());
+            Assert.Null(Player.Find(Mails + "/Item_00000"));
+
+            // Nothing left to receive.
+            Click(player, MailBox + "/obj_MailBoxBottom/btn_GetAll", Confirm);
+            Assert.Equal("$KeyString:UI_Shop_pop_1", Text(Confirm + "/lbl_Description"));
+            Assert.True(player.Execute("click " + Confirm + "/btn_Okay"));
+        }
+
+        // The server's own checks: interviews run out, an answer must bring its interview's key and
+        // one of its answers, an event is answered once and before its end, and a mail is received
+        // by its own team only.
+        [Fact]
+        public void ServerRefusesWhatItsRulesForbid()
+        {
+            World world = World.Load(StartFixture.WorldPath);
+            JsonObject account = world.FirstAccount;
+            decimal fund = WorldValues.Number(world.Team(account)["m_n64Fund"]);
+            ushort indexInvoked;
+            byte byCount;
+            T_MINIDATETIME date;
+            int nKey;
+            T_stInterview_History answered;
+            int nCost;
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_INTERVIEW_NOT_EXIST_PLAYER, world.Interview(account, 200001, out indexInvoked, out byCount, out date, out nKey));
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, world.Interview(account, 100001, out indexInvoked, out byCount, out date, out nKey));
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_INTERVIEW_INVALID_INTERVIEW, world.AnswerInterview(account, 100001, indexInvoked, nKey + 1, 1, out answered, out nCost));
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_INTERVIEW_INVALID_ANSWER, world.AnswerInterview(account, 100001, indexInvoked, nKey, 3, out answered, out nCost));
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, world.AnswerInterview(account, 100001, indexInvoked, nKey, 1, out answered, out nCost));
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_INTERVIEW_INVALID_INTERVIEW, world.AnswerInterview(account, 100001, indexInvoked, nKey, 1, out answered, out nCost));
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, world.Interview(account, 100002, out indexInvoked, out byCount, out date, out nKey));
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_INTERVIEW_TRY_LATER, world.Interview(account, 100003, out indexInvoked, out byCount, out date, out nKey));
+            Assert.Equal(0, byCount);
+            Assert.Equal(fund + 5000, WorldValues.Number(world.Team(account)["m_n64Fund"]));
+
+            long n64Fund;
+            world.Team(account)["m_n64Fund"] = 1000L;
+            Assert.Equal((ERRORCODE_PACKET)100, world.AnswerRealEvent(account, 8002, 3, 1, out n64Fund));
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, world.AnswerRealEvent(account, 8002, 3, 2, out n64Fund));
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_REALEVENT_ALREADY_ANSWERED, world.AnswerRealEvent(account, 8002, 3, 1, out n64Fund));
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_REALEVENT_EXPIRED, world.AnswerRealEvent(account, 8003, 2, 1, out n64Fund));
+            Assert.Equal(1000, n64Fund);
+
+            world.Records("T_stPostInfo").First()["m_serialTeam"] = 1002L;
+            Assert.Equal(new List<long>(), world.PopPosts(account, 7001));
+            Assert.Equal(new List<long> { 7002, 7003 }, world.PopPosts(account, 0));
+            Assert.Equal(7000m, WorldValues.Number(world.Team(account)["m_n64Fund"]));
+        }
+    }
+}
