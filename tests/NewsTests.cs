@@ -62,7 +62,7 @@ namespace Tests
         // A talk line is clicked once its animation has ended.
         static void ClickLine(Player player, string path, string waitFor)
         {
-            player.Wait(2);
+            player.Wait(2.5);
             Click(player, path, waitFor);
         }
 
@@ -112,7 +112,7 @@ namespace Tests
             Click(player, Events + "/EventItem_000", Multi + "/pnl_Talk/grd_Talk/obj_TalkItem000");
             ClickLine(player, Multi + "/pnl_Talk/grd_Talk/obj_TalkItem000", Multi + "/pnl_Talk/grd_Talk/obj_TalkItem001");
             ClickLine(player, Multi + "/pnl_Talk/grd_Talk/obj_TalkItem001", Multi + "/pnl_Talk/grd_Talk/obj_TalkAnswer(Clone)");
-            player.Wait(2);
+            player.Wait(2.5);
             Assert.True(player.Execute("click " + Multi + "/pnl_Talk/grd_Talk/obj_TalkAnswer(Clone)/btn_AnswerA"));
             ClickLine(player, Multi + "/btn_Back", UnRead);
             Assert.Equal((nUnRead - 1).ToString(), Text(UnRead));
@@ -137,14 +137,15 @@ namespace Tests
         public void OneMailAndThenAllAreReceived()
         {
             Player player = m_start.AtLobby();
-            Click(player, Lobby + "/btn_MailBox", Mails + "/Item_00002");
-            long fund = utilSingleTon<appDataMgr>.Instance.m_pTeamBasicData.m_stTeamBasic.m_n64Fund;
-            Assert.Equal(new[] { "10,000", "5,000", "1,000" }, Enumerable.Range(0, 3).Select(i => Text(Mails + "/Item_0000" + i + "/lbl_Count")));
+            Click(player, Lobby + "/btn_MailBox", Mails + "/Item_00003");
+            T_stTeamInfoBasic team = utilSingleTon<appDataMgr>.Instance.m_pTeamBasicData.m_stTeamBasic;
+            long fund = team.m_n64Fund, cash = team.m_n64Cash;
+            Assert.Equal(new[] { "20", "10,000", "5,000", "1,000" }, Enumerable.Range(0, 4).Select(i => Text(Mails + "/Item_0000" + i + "/lbl_Count")));
 
+            // The gold of the first mail, then the money of all the others.
             Click(player, Mails + "/Item_00000/btn_Accept", Mails);
-            Assert.True(player.WaitUntil(() => Player.Find(Mails + "/Item_00002") == null && Text(MailBox + "/obj_Money/lbl_GameMoney") == UIDefineInfo.GetUIMoney(fund + 10000), 5), Dump());
-            Assert.Equal("5,000", Text(Mails + "/Item_00000/lbl_Count"));
-
+            Assert.True(player.WaitUntil(() => Player.Find(Mails + "/Item_00003") == null && Text(MailBox + "/obj_Money/lbl_CashMoney") == UIDefineInfo.GetUIMoney(cash + 20), 5), Dump());
+            Assert.Equal("10,000", Text(Mails + "/Item_00000/lbl_Count"));
             Click(player, MailBox + "/obj_MailBoxBottom/btn_GetAll", MailBox + "/obj_MailBox/lbl_Empty");
             Assert.True(player.WaitUntil(() => Text(MailBox + "/obj_Money/lbl_GameMoney") == UIDefineInfo.GetUIMoney(fund + 16000), 5), Dump());
             Assert.Null(Player.Find(Mails + "/Item_00000"));
@@ -189,9 +190,9 @@ namespace Tests
             Assert.Equal(ERRORCODE_PACKET.ERRORCODE_REALEVENT_EXPIRED, world.AnswerRealEvent(account, 8003, 2, 1, out n64Fund));
             Assert.Equal(1000, n64Fund);
 
-            world.Records("T_stPostInfo").First()["m_serialTeam"] = 1002L;
+            world.Records("T_stPostInfo").First(x => (long)x["m_serialPost"] == 7001)["m_serialTeam"] = 1002L;
             Assert.Equal(new List<long>(), world.PopPosts(account, 7001));
-            Assert.Equal(new List<long> { 7002, 7003 }, world.PopPosts(account, 0));
+            Assert.Equal(new List<long> { 7004, 7002, 7003 }, world.PopPosts(account, 0));
             Assert.Equal(7000m, WorldValues.Number(world.Team(account)["m_n64Fund"]));
         }
     }
