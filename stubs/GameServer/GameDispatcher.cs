@@ -41,6 +41,7 @@ namespace gameServer
             AddLeagueRules();
             AddEventRules();
             AddMatchRules();
+            AddClubRules();
             AddTradeRules();
             AddNewsRules();
         }
@@ -53,6 +54,7 @@ namespace gameServer
         partial void AddLeagueRules();
         partial void AddEventRules();
         partial void AddMatchRules();
+        partial void AddClubRules();
         partial void AddTradeRules();
         partial void AddNewsRules();
 
