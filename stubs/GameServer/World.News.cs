@@ -61,11 +61,6 @@ namespace gameServer
             return Tables.GetConfigValue(strName);
         }
 
-        JsonObject TeamPlayer(JsonObject account, long serialPlayer)
-        {
-            return Records("T_stPlayerInfo").FirstOrDefault(x => NewsNumber(x["m_stPlayerInfoBasic"]["m_serialPlayer"]) == serialPlayer && NewsNumber(x["m_stPlayerInfoBasic"]["m_serialTeam"]) == (long)account["m_serialTeam"]);
-        }
-
         /// <summary>
         /// Pays a reward group's money rewards (hdReward type 1, its first parameter) to the team.
         /// </summary>
