@@ -43,6 +43,7 @@ namespace gameServer
             AddMatchRules();
             AddClubRules();
             AddTradeRules();
+            AddNewsRules();
         }
 
         // Each part's rules, in GameRules.<part>.cs.
@@ -55,6 +56,7 @@ namespace gameServer
         partial void AddMatchRules();
         partial void AddClubRules();
         partial void AddTradeRules();
+        partial void AddNewsRules();
 
         public override void Initialize()
         {
