@@ -49,15 +49,15 @@ namespace gameServer
         }
 
         /// <summary>
-        /// What one material player costs: the money of its grade in the client's data tables
-        /// (hdPlayerGrade: an average ability up to 40 is grade 1, one grade more for each 10 above,
-        /// grade 6 at most; hdAbilExpand: 1000 for grade 1, doubled for each grade above).
+        /// What one material player costs: the money (hdAbilExpand) of its grade (hdPlayerGrade: the
+        /// band its average ability falls in), as the client's tables give it.
         /// </summary>
-        static long ExpandMoney(JsonObject player)
+        long ExpandMoney(JsonObject player)
         {
             double fAvgAbility = (double)WorldValues.Number(player["m_stPlayerInfoBasic"]["m_fAvgAbility"]);
-            int nGrade = Math.Min(6, Math.Max(1, (int)Math.Ceiling(fAvgAbility / 10) - 3));
-            return 1000L << (nGrade - 1);
+            hdPlayerGrade grade = TableRows<hdPlayerGrade>(TTYPE.eData_PlayerGrade).FirstOrDefault(x => fAvgAbility > x.m_nMinAvg && fAvgAbility <= x.m_nMaxAvg);
+            hdAbilExpand expand = grade == null ? null : TableRow<hdAbilExpand>(TTYPE.eData_AbilExpand, grade.GetIndex());
+            return expand == null ? 0 : expand.m_nMoney;
         }
 
         /// <summary>

@@ -57,7 +57,6 @@ namespace gameServer
         /// </summary>
         float NewsConfig(string strName)
         {
-            Tables.SetConfigValue();
             return Tables.GetConfigValue(strName);
         }
 

@@ -32,6 +32,7 @@ namespace gameServer
                     string path = Path.Combine(AppContext.BaseDirectory, "fchm_client.hmd");
                     if (!tables.Open(path))
                         throw new FileNotFoundException("the client's data tables do not load", path);
+                    tables.SetConfigValue();
                     m_tables = tables;
                 }
                 return m_tables;
