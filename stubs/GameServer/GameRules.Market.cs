@@ -30,7 +30,7 @@ namespace gameServer
                 var rq = (CPT_SCOUT_UB_RQ_PLAYER_FIND)request;
                 var rs = (CPT_SCOUT_UB_RS_PLAYER_FIND)reply;
                 m_world.FillReply(rs, rq, account);
-                if (!m_world.Spend(account, World.ScoutFindFund, 0))
+                if (!m_world.Spend(account, m_world.ScoutFindFund, 0))
                 {
                     rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_NOMONEY;
                     return;
@@ -68,7 +68,8 @@ namespace gameServer
                     rs.m_infoPlayer = m_world.ScoutPlayerInfo<T_stScout_PlayerAbil>(player);
             };
 
-            // A bid on a found player: at least the player's cost, above the best bid, paid now.
+            // A bid on a found player while the season's offers last: at least the player's cost,
+            // above the best bid, paid now.
             m_rules[typeof(CPT_SCOUT_UB_RQ_AUCTION_REGIST)] = (session, request, reply, account) =>
             {
                 var rq = (CPT_SCOUT_UB_RQ_AUCTION_REGIST)request;
@@ -81,7 +82,9 @@ namespace gameServer
                     return;
                 }
                 T_stScout_PlayerAbil abil = m_world.ScoutPlayerInfo<T_stScout_PlayerAbil>(player);
-                if (rq.m_n64BettingMoney < abil.m_n64CostPrice)
+                if (!m_world.CanScoutBid())
+                    rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_SCOUTE_BID_COUNT_LIMIT;
+                else if (rq.m_n64BettingMoney < abil.m_n64CostPrice)
                     rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_SCOUTE_BELOW_PLAYER_PRICE;
                 else if (rq.m_n64BettingMoney <= abil.m_infoGoods.m_n64MaxBettingMoney)
                     rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_SCOUTE_OFFER_SHORT_BETTING_MONEY;

@@ -11,9 +11,12 @@ namespace gameServer
     public partial class World
     {
         /// <summary>
-        /// The scout's fee for one search, the value the client shows (config requireMoney).
+        /// The scout's fee for one search (config requireMoney).
         /// </summary>
-        public const long ScoutFindFund = 1000;
+        public long ScoutFindFund
+        {
+            get { return (long)Tables.GetConfigValue("requireMoney"); }
+        }
 
         /// <summary>
         /// Players one search finds at most, and the information it adds to its region.
@@ -134,7 +137,16 @@ namespace gameServer
         }
 
         /// <summary>
-        /// A bid is one more of the season's bids (the client counts them in m_byMaxBettingCount).
+        /// Whether the season's bids (m_byMaxBettingCount, as the client counts them) leave one
+        /// more of the offers a season starts with (config initialBettingCount).
+        /// </summary>
+        public bool CanScoutBid()
+        {
+            return Records("T_stScout_SeasonInfo").All(x => Long(x["m_byMaxBettingCount"]) < Tables.GetConfigValue("initialBettingCount"));
+        }
+
+        /// <summary>
+        /// A bid is one more of the season's bids.
         /// </summary>
         public void CountScoutBid()
         {
