@@ -1712,7 +1712,7 @@ public class SquadUI : MonoBehaviour
                 });
 
             // Ends the hide-players animation before any placement.
-            if (comTeamLineUpFormationMain.isShowPlyers)
+            if (null != comTeamLineUpFormationMain && comTeamLineUpFormationMain.isShowPlyers)
             {
                 comTeamLineUpFormationMain.EndHidePlayersAni();
             }

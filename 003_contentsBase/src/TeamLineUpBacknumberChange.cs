@@ -100,8 +100,8 @@ public class TeamLineUpBacknumberChange : MonoBehaviour
 				gob.SetActive( true );
 				BacknumberPlayerListItem pBasicPlayerItem_Temp = gob.GetComponent< BacknumberPlayerListItem >();
 
-				// n64AccountUserID == 0 이면 NPC
-				if( itemValue.m_stPlayerInfoBasic.m_serialPlayer < 0 )
+				// A player of the team (serial above 0) links its row to its number.
+				if( itemValue.m_stPlayerInfoBasic.m_serialPlayer > 0 )
 				{
 					if( m_dicBacknumberUI.TryGetValue( itemValue.m_byUniformNumber, out pUpdateUITeamLineup_Temp ) == false )
 					{
@@ -163,8 +163,8 @@ public class TeamLineUpBacknumberChange : MonoBehaviour
 				gob.SetActive( true );
 				BacknumberPlayerListItem pBasicPlayerItem_Temp = gob.GetComponent< BacknumberPlayerListItem >();
 
-				// n64AccountUserID == 0 이면 NPC
-				if( itemValue.m_stPlayerInfoBasic.m_serialPlayer < 0 )
+				// A player of the team (serial above 0) links its row to its number.
+				if( itemValue.m_stPlayerInfoBasic.m_serialPlayer > 0 )
 				{
 					if( m_dicBacknumberUI.TryGetValue( itemValue.m_byUniformNumber, out pUpdateUITeamLineup_Temp ) == false )
 					{
