@@ -13,6 +13,33 @@ namespace gameServer
                 m_world.FillReply(reply, request, account);
                 ((CPT_TEAM_UB_RS_TACTICS_UPDATE)reply).m_eErrorCode = m_world.SetTactics(account, ((CPT_TEAM_UB_RQ_TACTICS_UPDATE)request).m_stTacticsTeam);
             };
+            m_rules[typeof(CPT_PLAYER_UB_RQ_RENEW_CONTRACT)] = (session, request, reply, account) =>
+            {
+                var renew = (CPT_PLAYER_UB_RS_RENEW_CONTRACT)reply;
+                m_world.FillReply(reply, request, account);
+                renew.m_eErrorCode = m_world.RenewContract(account, (CPT_PLAYER_UB_RQ_RENEW_CONTRACT)request, out renew.m_nContractEndSeason, out renew.m_nDeposit);
+            };
+            // Cash uses of other parts keep the rule given before this one, else the generic answer.
+            Rule otherCashUse;
+            m_rules.TryGetValue(typeof(CPT_CASH_UB_RQ_USE_COMM), out otherCashUse);
+            m_rules[typeof(CPT_CASH_UB_RQ_USE_COMM)] = (session, request, reply, account) =>
+            {
+                if (((CPT_CASH_UB_RQ_USE_COMM)request).m_eCashUseType != eCashUseType.eCashUseType_PlayerMaxCount_Increase)
+                {
+                    if (otherCashUse != null)
+                        otherCashUse(session, request, reply, account);
+                    else
+                    {
+                        m_world.Change(request, account);
+                        m_world.FillReply(reply, request, account);
+                    }
+                    return;
+                }
+                m_world.FillReply(reply, request, account);
+                var use = (CPT_CASH_UB_RS_USE_COMM)reply;
+                if (!m_world.UsePlayerMaxCount(account, use))
+                    use.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_NOCASH;
+            };
         }
     }
 }

@@ -1,5 +1,6 @@
 // Part of a plain stand-in for the game's servers: the team's players and tactics as the squad,
 // tactics and player requests change them.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json.Nodes;
@@ -47,6 +48,60 @@ namespace gameServer
             records.RemoveAll(x => (long)x["m_serialTeam"] == serialTeam);
             records.Add(record);
             return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
+        }
+
+        /// <summary>
+        /// The serial of the season in progress (0 when the world has none).
+        /// </summary>
+        long CurrentSeason()
+        {
+            JsonObject season = Records("T_stSeasonInfo").FirstOrDefault(x => (string)x["m_eStatusSeason"] == "eSeason_Proceeding");
+            return season == null ? 0 : (long)season["m_serialSeason"];
+        }
+
+        /// <summary>
+        /// Renews a player's contract by some seasons from the later of its end and the season
+        /// before this one, for at most five seasons left. The deposit is the player's annual
+        /// salary for each new season, paid from the fund, or the cash the client offers instead;
+        /// the deposit becomes the player's salary, as the client shows it.
+        /// </summary>
+        public ERRORCODE_PACKET RenewContract(JsonObject account, CPT_PLAYER_UB_RQ_RENEW_CONTRACT request, out int nEndSeason, out int nDeposit)
+        {
+            nEndSeason = 0;
+            nDeposit = 0;
+            JsonObject player = TeamPlayer(account, request.m_serialPlayer);
+            if (player == null || request.m_nContractSeason <= 0)
+                return ERRORCODE_PACKET.ERRORCODE_INVALID_PLAYER;
+            long season = CurrentSeason();
+            nEndSeason = (int)Math.Max((long)player["m_nContractEndSeason"], season - 1) + request.m_nContractSeason;
+            if (nEndSeason - season + 1 > MaxContractSeasons)
+                return ERRORCODE_PACKET.ERRORCODE_CONTRACT_MAX_SEASON;
+            nDeposit = (int)(long)player["m_nAnnualSalary"] * request.m_nContractSeason;
+            bool bCash = request.m_bUseCash == 1;
+            if (!Spend(account, bCash ? 0 : nDeposit, bCash ? request.m_nContackCash : 0))
+                return bCash ? ERRORCODE_PACKET.ERRORCODE_NOCASH : ERRORCODE_PACKET.ERRORCODE_NOMONEY;
+            player["m_nContractEndSeason"] = nEndSeason;
+            player["m_nAnnualSalary"] = nDeposit;
+            return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
+        }
+
+        /// <summary>
+        /// Seasons a contract may have left (the client's renewContractMaxSeason).
+        /// </summary>
+        const int MaxContractSeasons = 5;
+
+        /// <summary>
+        /// A cash use of the squad: the price and what it buys are the reply's values in the world
+        /// file for its use type (m_nUseCash, m_fResultParam); more player places add the bought
+        /// number to the team's most players. False, and nothing taken, without the cash.
+        /// </summary>
+        public bool UsePlayerMaxCount(JsonObject account, CPT_CASH_UB_RS_USE_COMM reply)
+        {
+            if (!Spend(account, 0, reply.m_nUseCash))
+                return false;
+            JsonObject team = Team(account);
+            team["m_nPlayerMaxCount"] = (long)team["m_nPlayerMaxCount"] + (long)reply.m_fResultParam;
+            return true;
         }
     }
 }
