@@ -19,6 +19,12 @@ namespace gameServer
                 m_world.FillReply(reply, request, account);
                 renew.m_eErrorCode = m_world.RenewContract(account, (CPT_PLAYER_UB_RQ_RENEW_CONTRACT)request, out renew.m_nContractEndSeason, out renew.m_nDeposit);
             };
+            m_rules[typeof(CPT_PLAYER_SKILL_UB_RQ_LEVEL_UP)] = (session, request, reply, account) =>
+            {
+                var levelUp = (CPT_PLAYER_SKILL_UB_RS_LEVEL_UP)reply;
+                m_world.FillReply(reply, request, account);
+                levelUp.m_eErrorCode = m_world.LevelUpSkill(account, (CPT_PLAYER_SKILL_UB_RQ_LEVEL_UP)request, levelUp.m_useCash, out levelUp.m_deltaSkillLevel);
+            };
             // Cash uses of other parts keep the rule given before this one, else the generic answer.
             Rule otherCashUse;
             m_rules.TryGetValue(typeof(CPT_CASH_UB_RQ_USE_COMM), out otherCashUse);

@@ -103,5 +103,42 @@ namespace gameServer
             team["m_nPlayerMaxCount"] = (long)team["m_nPlayerMaxCount"] + (long)reply.m_fResultParam;
             return true;
         }
+
+        /// <summary>
+        /// A teammate teaches a student one of its skills: the student's slot with that skill goes
+        /// up a level, up to the teacher's, or else its empty slot learns it at level 1. The price
+        /// (the reply's m_useCash in the world file) is paid in cash. The level gained, or 0 and an
+        /// error, and nothing changed.
+        /// </summary>
+        public ERRORCODE_PACKET LevelUpSkill(JsonObject account, CPT_PLAYER_SKILL_UB_RQ_LEVEL_UP request, int nUseCash, out byte byDelta)
+        {
+            byDelta = 0;
+            JsonObject student = TeamPlayer(account, request.m_serialPlayerStudent);
+            JsonObject teacher = TeamPlayer(account, request.m_serialPlayerTeacher);
+            if (student == null || teacher == null || student == teacher)
+                return ERRORCODE_PACKET.ERRORCODE_INVALID_PLAYER;
+            JsonObject taught = Skills(teacher).FirstOrDefault(x => (long)x["m_indexPlayerSkill"] == request.m_indexPlayerSkill && (long)x["m_bySkillLevel"] > 0);
+            if (taught == null)
+                return ERRORCODE_PACKET.ERRORCODE_PLAYER_SKILL_TEACHER_NOT_SKILL;
+            JsonObject slot = Skills(student).FirstOrDefault(x => (long)x["m_indexPlayerSkill"] == request.m_indexPlayerSkill)
+                ?? Skills(student).FirstOrDefault(x => (long)x["m_bySkillLevel"] == 0);
+            if (slot == null)
+                return ERRORCODE_PACKET.ERRORCODE_PLAYER_SKILL_NON_SLOT;
+            long level = (long)slot["m_indexPlayerSkill"] == request.m_indexPlayerSkill ? (long)slot["m_bySkillLevel"] : 0;
+            if (level >= (long)taught["m_bySkillLevel"])
+                return ERRORCODE_PACKET.ERRORCODE_PLAYER_SKILL_TEACHER_SHORT_LEVEL;
+            if (!Spend(account, 0, nUseCash))
+                return ERRORCODE_PACKET.ERRORCODE_NOCASH;
+            slot["m_indexPlayerSkill"] = request.m_indexPlayerSkill;
+            slot["m_bySkillLevel"] = level + 1;
+            byDelta = 1;
+            return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
+        }
+
+        static IEnumerable<JsonObject> Skills(JsonObject player)
+        {
+            var skills = player["m_vecPlayerSkill"] as JsonArray;
+            return skills == null ? Enumerable.Empty<JsonObject>() : skills.Cast<JsonObject>();
+        }
     }
 }

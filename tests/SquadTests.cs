@@ -1,0 +1,234 @@
+using System;
+using System.Linq;
+using System.Threading;
+using contentsBase;
+using netCommon;
+using player;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The squad's jobs from the lobby: the line-up (swap, auto-place, save), the tactics
+    /// (formation and team strategy), the back numbers and a player's card (more places, contract,
+    /// skill), each kept by the server and shown again on reopening; and the server's refusals.
+    /// </summary>
+    [Collection("GameServer")]
+    public class SquadTests
+    {
+        const string Lobby = StartFixture.Lobby;
+        const string Menu = "root_UI/pfb_PlayerManager";
+        const string Squad = "root_UI/pfb_Squad(Clone)";
+        const string List = Squad + "/obj_TeamMembers/pnl_List/grd_List";
+        const string Tactics = "root_UI/pfb_Tactics(Clone)";
+        const string Confirm = "root_UI/pfb_Popup_Confirm(Clone)";
+        const string Card = Squad + "/pnl_PlayerInfo(Clone)";
+        const string Detail = Card + "/pnl_DetailInfo(Clone)";
+
+        readonly StartFixture m_start;
+
+        public SquadTests(StartFixture start)
+        {
+            m_start = start;
+        }
+
+        static string Text(string path)
+        {
+            GameObject go = Player.Find(path);
+            Assert.True(go != null, "no " + path + ":\n" + StartFixture.Dump());
+            return go.GetComponent<UILabel>().text;
+        }
+
+        static void Run(Player player, params string[] lines)
+        {
+            foreach (string line in lines)
+                Assert.True(player.Execute(line));
+        }
+
+        static void Until(Player player, string path)
+        {
+            Assert.True(player.WaitUntil(() => Player.Find(path) != null, 10), "no " + path + ":\n" + StartFixture.Dump());
+        }
+
+        static void OpenLineup(Player player)
+        {
+            Run(player, "click " + Lobby + "/obj_MainTop/Item01");
+            Until(player, Menu + "/obj_List/Item01");
+            Run(player, "click " + Menu + "/obj_List/Item01");
+            Until(player, List + "/0_000");
+            player.Wait(1);
+        }
+
+        [Fact]
+        public void LineupSwapsAutoPlacesAndKeepsTheSavedLineup()
+        {
+            Player player = m_start.AtLobby();
+            OpenLineup(player);
+            Assert.Matches(@"^\d+/\d+$", Text(Squad + "/obj_TeamMembers/lbl_PlayerCount"));
+            string dcl = Text(List + "/0_002/obj_Item/obj_Common/lbl_Name"), dcr = Text(List + "/0_004/obj_Item/obj_Common/lbl_Name");
+
+            // A row dropped on itself changes nothing; on another row the two swap places.
+            Run(player, "drag " + List + "/0_002 " + List + "/0_002", "drag " + List + "/0_004 " + List + "/0_002", "wait 1");
+            Assert.Equal((dcr, dcl), (Text(List + "/0_002/obj_Item/obj_Common/lbl_Name"), Text(List + "/0_004/obj_Item/obj_Common/lbl_Name")));
+            Run(player, "click " + Squad + "/obj_BottomMenu/btn_AutoLocation", "wait 2");
+            Assert.Equal("GK", Text(List + "/0_000/obj_Item/obj_Common/lbl_Position"));
+
+            string mcl = Text(List + "/0_012/obj_Item/obj_Common/lbl_Name"), mcr = Text(List + "/0_014/obj_Item/obj_Common/lbl_Name");
+            Run(player, "drag " + List + "/0_014 " + List + "/0_012", "wait 1");
+            // Leaving unsaved asks first; its Yes saves.
+            Run(player, "click " + Squad + "/obj_BottomMenu/btn_Back", "wait 1");
+            Assert.Equal("$KeyString:UI_Pop_memory_1", Text("root_UI/pfb_Popup_Alert(Clone)/lbl_Description"));
+            Run(player, "click root_UI/pfb_Popup_Alert(Clone)/btn_Yes");
+            Until(player, Confirm);
+            Assert.Equal("$KeyString:UI_AddList_40", Text(Confirm + "/lbl_Description"));
+            Run(player, "click " + Confirm + "/btn_Okay", "click " + Squad + "/obj_BottomMenu/btn_Back");
+            Until(player, Lobby + "/obj_MainTop/Item01");
+
+            OpenLineup(player);
+            Assert.Equal((mcr, mcl), (Text(List + "/0_012/obj_Item/obj_Common/lbl_Name"), Text(List + "/0_014/obj_Item/obj_Common/lbl_Name")));
+        }
+
+        [Fact]
+        public void TacticsKeepTheFormationAndTheTeamStrategy()
+        {
+            const string Bottom = Tactics + "/obj_BottomMenu/obj_2TeamFormationBottom(Clone)";
+            const string Types = Tactics + "/obj_Strategy/obj_TeamLineUpStrategyMain(Clone)/obj_TeamStrategy(Clone)/obj_Types";
+            Player player = m_start.AtLobby();
+            Run(player, "click " + Lobby + "/obj_MainTop/Item02", "wait 3");
+
+            // The tab shown already stays; 3-5-2 places the eleven, the first strategy is chosen.
+            Run(player, "click " + Tactics + "/obj_TopNavi/Formation", "click " + Bottom + "/btn_Formation", "wait 1",
+                "click " + Bottom + "/list_btn_Formation_Group/list_item_02", "wait 1", "click " + Tactics + "/obj_TopNavi/Strategy", "wait 1",
+                "click " + Types + "/obj_TypeItem(Clone)", "wait 1", "click " + Tactics + "/obj_BottomMenu/btn_Save");
+            Until(player, Confirm);
+            Assert.Equal("$KeyString:UI_AddList_40", Text(Confirm + "/lbl_Description"));
+            Run(player, "click " + Confirm + "/btn_Okay", "click " + Tactics + "/obj_BottomMenu/btn_Back");
+            Until(player, Lobby + "/obj_MainTop/Item02");
+
+            Run(player, "click " + Lobby + "/obj_MainTop/Item02", "wait 3");
+            var places = Player.Find(Tactics + "/obj_Formation/obj_TeamLineUpFormationMain(Clone)/obj_Top11").GetComponentsInChildren<PlayerInfoSmall>().Select(x => x.transform.localPosition).ToList();
+            var expected = UIDefineInfo.GetFormationType(UIDefineInfo.eFormationType.F3_5_2).Select(FormationBase.GetLoctionPos).ToList();
+            Assert.True(expected.All(places.Contains) && places.Count == 11, string.Join(" ", places));
+            Run(player, "click " + Tactics + "/obj_TopNavi/Strategy", "wait 1");
+            Assert.Equal(new[] { true, false }, Player.Find(Types).GetComponentsInChildren<UICheckbox>().Take(2).Select(x => x.isChecked));
+        }
+
+        [Fact]
+        public void BackNumbersGoToTheChosenNumbers()
+        {
+            const string Numbers = Squad + "/obj_BacknumberChange/pfb_SquadBacknumberChange(Clone)";
+            Player player = m_start.AtLobby();
+            Run(player, "click " + Lobby + "/btn_More", "wait 1", "click " + Lobby + "/obj_More/Item01");
+            Until(player, List + "/0_000");
+            Run(player, "click " + Squad + "/obj_TopNavi/BackNumbers", "wait 1");
+            string first = Text(Numbers + "/pnl_PlayerList/grd_PlayerList/obj_0001/obj_Info/lbl_Name");
+            string second = Text(Numbers + "/pnl_PlayerList/grd_PlayerList/obj_0002/obj_Info/lbl_Name");
+
+            // Two free numbers swap nothing; a player and then a free number give him the number.
+            Run(player, "click " + Numbers + "/pnl_BacknumberList/grd_BacknumberList/obj_0030", "click " + Numbers + "/pnl_BacknumberList/grd_BacknumberList/obj_0031",
+                "click " + Numbers + "/pnl_PlayerList/grd_PlayerList/obj_0001", "click " + Numbers + "/pnl_BacknumberList/grd_BacknumberList/obj_0030",
+                "click " + Numbers + "/pnl_PlayerList/grd_PlayerList/obj_0002", "click " + Numbers + "/pnl_BacknumberList/grd_BacknumberList/obj_0031",
+                "click " + Squad + "/obj_BottomMenu/btn_Save");
+            Until(player, Confirm);
+            Run(player, "click " + Confirm + "/btn_Okay", "click " + Squad + "/obj_BottomMenu/btn_Back");
+            Until(player, Lobby + "/obj_More/Item01");
+
+            Run(player, "click " + Lobby + "/obj_More/Item01");
+            Until(player, List + "/0_000");
+            Run(player, "click " + Squad + "/obj_TopNavi/BackNumbers", "wait 1");
+            Assert.Equal((first, "30"), (Text(Numbers + "/pnl_PlayerList/grd_PlayerList/obj_0030/obj_Info/lbl_Name"), Text(Numbers + "/pnl_PlayerList/grd_PlayerList/obj_0030/obj_Info/lbl_Backnumber")));
+            Assert.Equal(second, Text(Numbers + "/pnl_PlayerList/grd_PlayerList/obj_0031/obj_Info/lbl_Name"));
+            Assert.Null(Player.Find(Numbers + "/pnl_PlayerList/grd_PlayerList/obj_0001"));
+        }
+
+        [Fact]
+        public void PlayerCardBuysPlacesRenewsTheContractAndTeachesASkill()
+        {
+            const string Extension = "root_UI/pfb_PlayerExtention_Team";
+            const string Skill = Detail + "/obj_Main/obj_Ability/obj_Skill";
+            Player player = m_start.AtLobby();
+            OpenLineup(player);
+            string count = Text(Squad + "/obj_TeamMembers/lbl_PlayerCount");
+
+            // Recovering full stamina is refused on the client; one more place is bought.
+            Run(player, "click " + Squad + "/btn_Plus", "wait 1", "click " + Extension + "/obj_Contents/item_0001", "click " + Extension + "/btn_OK", "wait 1");
+            Assert.Equal("$KeyString:UI_TEXT_pop_158", Text(Confirm + "/lbl_Description"));
+            Run(player, "click " + Confirm + "/btn_Okay", "click " + Squad + "/btn_Plus", "wait 1", "click " + Extension + "/btn_OK", "wait 2");
+            int max = int.Parse(count.Split('/')[1]);
+            Assert.Equal(count.Split('/')[0] + "/" + (max + 1), Text(Squad + "/obj_TeamMembers/lbl_PlayerCount"));
+
+            Run(player, "click " + List + "/0_000", "wait 1", "click " + Card + "/pnl_Button/grd_Button/btn_01");
+            Until(player, "root_UI/pnl_Coach(Clone)/obj_Player/ibtn_Next");
+            int years = int.Parse(Text("root_UI/pnl_Coach(Clone)/obj_Player/obj_Contract/lbl_LeftContract").Replace("year", ""));
+            Run(player, "click root_UI/pnl_Coach(Clone)/obj_Player/ibtn_Next");
+            Until(player, Confirm);
+            Assert.StartsWith("$KeyString:UI_Test_pop_1", Text(Confirm + "/lbl_Description"));
+
+            Run(player, "click " + Confirm + "/btn_Okay", "click " + Card + "/pnl_Button/grd_Button/btn_05", "wait 2",
+                "click " + Skill + "/obj_SkillPanel/obj_Panel_0/obj_Common/btn_Target", "wait 1",
+                "click " + Skill + "/obj_TargetList/obj_Item_0/obj_SkillInfo1", "click " + Detail + "/obj_BottomMenu/obj_SkillPlayerList/ibtn_OK", "wait 1",
+                "click root_UI/pfb_Popup_Cash(Clone)/btn_Okay");
+            Until(player, Skill + "/obj_CardAnimation");
+            Run(player, "wait 8", "click " + Skill + "/obj_CardAnimation", "wait 1");
+            Assert.Equal("$KeyString:UI_PlayerSkill_pop_2", Text("root_UI/pfb_Popup_Info(Clone)/lbl_Description"));
+            Assert.Equal("Lv.1", Text(Skill + "/obj_SkillPanel/obj_Panel_0/obj_SkillDescription_1/lbl_Level"));
+            Assert.EndsWith("/ " + (years + 1) + "YR", Text(Detail + "/obj_Main/obj_Base/lbl_Pay"));
+        }
+
+        class ClientSocket : PacketSocket4Client
+        {
+            readonly netPacketDispatcher m_dispatcher = new netPacketDispatcher();
+
+            public ClientSocket()
+            {
+                if (theManagerThirdParty.Instance.Dispatcher == null)
+                    theManagerThirdParty.Instance.SetMethodDispatcher(new netPacketDispatcher());
+                m_dispatcher.Initialize();
+            }
+
+            public T Ask<T>(netPacketBase request) where T : netPacketBase
+            {
+                SendPacket(request);
+                for (DateTime end = DateTime.Now.AddSeconds(5); DateTime.Now < end; Thread.Sleep(10))
+                {
+                    netPacketBase packet;
+                    if (m_dispatcher.DecodePacket(out packet, ref m_recvRingBuffer) == 0)
+                        return Assert.IsType<T>(packet);
+                }
+                return null;
+            }
+        }
+
+        static CPT_TEAM_UB_RQ_TACTICS_UPDATE Lineup(params long[] serials)
+        {
+            var update = new CPT_TEAM_UB_RQ_TACTICS_UPDATE { m_keyRoute = 1, m_nTacticsIdx = 1, m_serialTeam = 1001 };
+            for (int i = 0; i < serials.Length; i++)
+                update.m_stTacticsTeam.m_vecTacticsPlayer.Add(new T_stTacticsPlayer { m_serialPlayer = serials[i], m_eLocation = (eLocationPlayer)i });
+            return update;
+        }
+
+        // The server refuses what its rules forbid, and then changes nothing: another team's player
+        // or one player twice in the tactics, a contract past five seasons left, a skill the
+        // teacher lacks.
+        [Fact]
+        public void ServerRefusesWhatTheSquadRulesForbid()
+        {
+            var socket = new ClientSocket();
+            Assert.True(socket.TryConnect_777(SERVER_TYPE.SERVER_Login, "127.0.0.1", m_start.m_nPort, 1, "SquadTests"));
+            Assert.True(SpinWait.SpinUntil(socket.IsConnected, 5000));
+            socket.Ask<CPT_HELLO_COMM_RS_HI>(new CPT_HELLO_COMM_RQ_HI { m_keyRoute = 1, m_byAcceptorConnectorType = (byte)ACCEPTOR_CONNECTOR_TYPE.CONNECTOR_User_To_Lobby });
+
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_TACTICS_INVALID_PLAYER, socket.Ask<CPT_TEAM_UB_RS_TACTICS_UPDATE>(Lineup(100001, 200001)).m_eErrorCode);
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_TACTICS_PLAYER_OVERLAP, socket.Ask<CPT_TEAM_UB_RS_TACTICS_UPDATE>(Lineup(100001, 100002, 100001)).m_eErrorCode);
+            var tactics = socket.Ask<CPT_TEAM_UB_RS_TACTICS_LOAD>(new CPT_TEAM_UB_RQ_TACTICS_LOAD { m_keyRoute = 1, m_nTacticsIdx = 1, m_serialTeam = 1001 });
+            Assert.True(tactics.m_stTacticsTeam.m_vecTacticsPlayer.Length() >= 11);
+
+            var renew = socket.Ask<CPT_PLAYER_UB_RS_RENEW_CONTRACT>(new CPT_PLAYER_UB_RQ_RENEW_CONTRACT { m_keyRoute = 1, m_serialPlayer = 100003, m_nContractSeason = 5 });
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_CONTRACT_MAX_SEASON, renew.m_eErrorCode);
+            var skill = socket.Ask<CPT_PLAYER_SKILL_UB_RS_LEVEL_UP>(new CPT_PLAYER_SKILL_UB_RQ_LEVEL_UP { m_keyRoute = 1, m_serialPlayerStudent = 100001, m_serialPlayerTeacher = 100003, m_indexPlayerSkill = 1 });
+            Assert.Equal((ERRORCODE_PACKET.ERRORCODE_PLAYER_SKILL_TEACHER_NOT_SKILL, (byte)0), (skill.m_eErrorCode, skill.m_deltaSkillLevel));
+            socket.Disconnect_777("SquadTests");
+        }
+    }
+}
