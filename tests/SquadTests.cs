@@ -33,59 +33,47 @@ namespace Tests
             m_start = start;
         }
 
-        static string Text(string path)
+        // A label's text, once its object is shown (a reply may still be on its way).
+        string Text(string path)
         {
+            m_start.m_player.WaitUntil(() => Player.Find(path) != null, 10);
             GameObject go = Player.Find(path);
             Assert.True(go != null, "no " + path + ":\n" + StartFixture.Dump());
             return go.GetComponent<UILabel>().text;
         }
 
-        static void Run(Player player, params string[] lines)
+        const string Open = "click " + Lobby + "/obj_MainTop/Item01|wait 2|click " + Menu + "/obj_List/Item01|wait 3";
+        const string Back = "click " + Confirm + "/btn_Okay|click " + Squad + "/obj_BottomMenu/btn_Back|wait 3";
+
+        // The lines as typed into the Player, separated by '|'.
+        static void Run(Player player, string lines)
         {
-            foreach (string line in lines)
+            foreach (string line in lines.Split('|'))
                 Assert.True(player.Execute(line));
-        }
-
-        static void Until(Player player, string path)
-        {
-            Assert.True(player.WaitUntil(() => Player.Find(path) != null, 10), "no " + path + ":\n" + StartFixture.Dump());
-        }
-
-        static void OpenLineup(Player player)
-        {
-            Run(player, "click " + Lobby + "/obj_MainTop/Item01");
-            Until(player, Menu + "/obj_List/Item01");
-            Run(player, "click " + Menu + "/obj_List/Item01");
-            Until(player, List + "/0_000");
-            player.Wait(1);
         }
 
         [Fact]
         public void LineupSwapsAutoPlacesAndKeepsTheSavedLineup()
         {
             Player player = m_start.AtLobby();
-            OpenLineup(player);
+            Run(player, Open);
             Assert.Matches(@"^\d+/\d+$", Text(Squad + "/obj_TeamMembers/lbl_PlayerCount"));
             string dcl = Text(List + "/0_002/obj_Item/obj_Common/lbl_Name"), dcr = Text(List + "/0_004/obj_Item/obj_Common/lbl_Name");
 
             // A row dropped on itself changes nothing; on another row the two swap places.
-            Run(player, "drag " + List + "/0_002 " + List + "/0_002", "drag " + List + "/0_004 " + List + "/0_002", "wait 1");
+            Run(player, "drag " + List + "/0_002 " + List + "/0_002|drag " + List + "/0_004 " + List + "/0_002|wait 1");
             Assert.Equal((dcr, dcl), (Text(List + "/0_002/obj_Item/obj_Common/lbl_Name"), Text(List + "/0_004/obj_Item/obj_Common/lbl_Name")));
-            Run(player, "click " + Squad + "/obj_BottomMenu/btn_AutoLocation", "wait 2");
+            Run(player, "click " + Squad + "/obj_BottomMenu/btn_AutoLocation|wait 2");
             Assert.Equal("GK", Text(List + "/0_000/obj_Item/obj_Common/lbl_Position"));
 
             string mcl = Text(List + "/0_012/obj_Item/obj_Common/lbl_Name"), mcr = Text(List + "/0_014/obj_Item/obj_Common/lbl_Name");
-            Run(player, "drag " + List + "/0_014 " + List + "/0_012", "wait 1");
             // Leaving unsaved asks first; its Yes saves.
-            Run(player, "click " + Squad + "/obj_BottomMenu/btn_Back", "wait 1");
+            Run(player, "drag " + List + "/0_014 " + List + "/0_012|wait 1|click " + Squad + "/obj_BottomMenu/btn_Back|wait 1");
             Assert.Equal("$KeyString:UI_Pop_memory_1", Text("root_UI/pfb_Popup_Alert(Clone)/lbl_Description"));
-            Run(player, "click root_UI/pfb_Popup_Alert(Clone)/btn_Yes");
-            Until(player, Confirm);
+            Run(player, "click root_UI/pfb_Popup_Alert(Clone)/btn_Yes|wait 2");
             Assert.Equal("$KeyString:UI_AddList_40", Text(Confirm + "/lbl_Description"));
-            Run(player, "click " + Confirm + "/btn_Okay", "click " + Squad + "/obj_BottomMenu/btn_Back");
-            Until(player, Lobby + "/obj_MainTop/Item01");
 
-            OpenLineup(player);
+            Run(player, Back + "|" + Open + "|dump " + Squad + "/obj_TeamMembers");
             Assert.Equal((mcr, mcl), (Text(List + "/0_012/obj_Item/obj_Common/lbl_Name"), Text(List + "/0_014/obj_Item/obj_Common/lbl_Name")));
         }
 
@@ -95,22 +83,18 @@ namespace Tests
             const string Bottom = Tactics + "/obj_BottomMenu/obj_2TeamFormationBottom(Clone)";
             const string Types = Tactics + "/obj_Strategy/obj_TeamLineUpStrategyMain(Clone)/obj_TeamStrategy(Clone)/obj_Types";
             Player player = m_start.AtLobby();
-            Run(player, "click " + Lobby + "/obj_MainTop/Item02", "wait 3");
 
             // The tab shown already stays; 3-5-2 places the eleven, the first strategy is chosen.
-            Run(player, "click " + Tactics + "/obj_TopNavi/Formation", "click " + Bottom + "/btn_Formation", "wait 1",
-                "click " + Bottom + "/list_btn_Formation_Group/list_item_02", "wait 1", "click " + Tactics + "/obj_TopNavi/Strategy", "wait 1",
-                "click " + Types + "/obj_TypeItem(Clone)", "wait 1", "click " + Tactics + "/obj_BottomMenu/btn_Save");
-            Until(player, Confirm);
+            Run(player, "click " + Lobby + "/obj_MainTop/Item02|wait 3|click " + Tactics + "/obj_TopNavi/Formation|click " + Bottom + "/btn_Formation|wait 1" +
+                "|click " + Bottom + "/list_btn_Formation_Group/list_item_02|wait 1|click " + Tactics + "/obj_TopNavi/Strategy|wait 1" +
+                "|click " + Types + "/obj_TypeItem(Clone)|wait 1|click " + Tactics + "/obj_BottomMenu/btn_Save|wait 2");
             Assert.Equal("$KeyString:UI_AddList_40", Text(Confirm + "/lbl_Description"));
-            Run(player, "click " + Confirm + "/btn_Okay", "click " + Tactics + "/obj_BottomMenu/btn_Back");
-            Until(player, Lobby + "/obj_MainTop/Item02");
+            Run(player, "click " + Confirm + "/btn_Okay|click " + Tactics + "/obj_BottomMenu/btn_Back|wait 3|click " + Lobby + "/obj_MainTop/Item02|wait 3|dump " + Tactics + "/obj_Formation");
 
-            Run(player, "click " + Lobby + "/obj_MainTop/Item02", "wait 3");
             var places = Player.Find(Tactics + "/obj_Formation/obj_TeamLineUpFormationMain(Clone)/obj_Top11").GetComponentsInChildren<PlayerInfoSmall>().Select(x => x.transform.localPosition).ToList();
             var expected = UIDefineInfo.GetFormationType(UIDefineInfo.eFormationType.F3_5_2).Select(FormationBase.GetLoctionPos).ToList();
             Assert.True(expected.All(places.Contains) && places.Count == 11, string.Join(" ", places));
-            Run(player, "click " + Tactics + "/obj_TopNavi/Strategy", "wait 1");
+            Run(player, "click " + Tactics + "/obj_TopNavi/Strategy|wait 1");
             Assert.Equal(new[] { true, false }, Player.Find(Types).GetComponentsInChildren<UICheckbox>().Take(2).Select(x => x.isChecked));
         }
 
@@ -118,28 +102,20 @@ namespace Tests
         public void BackNumbersGoToTheChosenNumbers()
         {
             const string Numbers = Squad + "/obj_BacknumberChange/pfb_SquadBacknumberChange(Clone)";
+            const string Players = Numbers + "/pnl_PlayerList/grd_PlayerList", Cells = Numbers + "/pnl_BacknumberList/grd_BacknumberList";
+            const string Tab = "click " + Squad + "/obj_TopNavi/BackNumbers|wait 1";
             Player player = m_start.AtLobby();
-            Run(player, "click " + Lobby + "/btn_More", "wait 1", "click " + Lobby + "/obj_More/Item01");
-            Until(player, List + "/0_000");
-            Run(player, "click " + Squad + "/obj_TopNavi/BackNumbers", "wait 1");
-            string first = Text(Numbers + "/pnl_PlayerList/grd_PlayerList/obj_0001/obj_Info/lbl_Name");
-            string second = Text(Numbers + "/pnl_PlayerList/grd_PlayerList/obj_0002/obj_Info/lbl_Name");
+            Run(player, "click " + Lobby + "/btn_More|wait 1|click " + Lobby + "/obj_More/Item01|wait 3|" + Tab);
+            string first = Text(Players + "/obj_0001/obj_Info/lbl_Name"), second = Text(Players + "/obj_0002/obj_Info/lbl_Name");
 
             // Two free numbers swap nothing; a player and then a free number give him the number.
-            Run(player, "click " + Numbers + "/pnl_BacknumberList/grd_BacknumberList/obj_0030", "click " + Numbers + "/pnl_BacknumberList/grd_BacknumberList/obj_0031",
-                "click " + Numbers + "/pnl_PlayerList/grd_PlayerList/obj_0001", "click " + Numbers + "/pnl_BacknumberList/grd_BacknumberList/obj_0030",
-                "click " + Numbers + "/pnl_PlayerList/grd_PlayerList/obj_0002", "click " + Numbers + "/pnl_BacknumberList/grd_BacknumberList/obj_0031",
-                "click " + Squad + "/obj_BottomMenu/btn_Save");
-            Until(player, Confirm);
-            Run(player, "click " + Confirm + "/btn_Okay", "click " + Squad + "/obj_BottomMenu/btn_Back");
-            Until(player, Lobby + "/obj_More/Item01");
-
-            Run(player, "click " + Lobby + "/obj_More/Item01");
-            Until(player, List + "/0_000");
-            Run(player, "click " + Squad + "/obj_TopNavi/BackNumbers", "wait 1");
-            Assert.Equal((first, "30"), (Text(Numbers + "/pnl_PlayerList/grd_PlayerList/obj_0030/obj_Info/lbl_Name"), Text(Numbers + "/pnl_PlayerList/grd_PlayerList/obj_0030/obj_Info/lbl_Backnumber")));
-            Assert.Equal(second, Text(Numbers + "/pnl_PlayerList/grd_PlayerList/obj_0031/obj_Info/lbl_Name"));
-            Assert.Null(Player.Find(Numbers + "/pnl_PlayerList/grd_PlayerList/obj_0001"));
+            Run(player, "click " + Cells + "/obj_0030|click " + Cells + "/obj_0031|click " + Players + "/obj_0001|click " + Cells + "/obj_0030" +
+                "|click " + Players + "/obj_0002|click " + Cells + "/obj_0031|click " + Squad + "/obj_BottomMenu/btn_Save|wait 2");
+            Assert.Equal("$KeyString:UI_AddList_40", Text(Confirm + "/lbl_Description"));
+            Run(player, Back + "|click " + Lobby + "/obj_More/Item01|wait 3|" + Tab + "|dump " + Numbers + "/pnl_PlayerList");
+            Assert.Equal((first, "30"), (Text(Players + "/obj_0030/obj_Info/lbl_Name"), Text(Players + "/obj_0030/obj_Info/lbl_Backnumber")));
+            Assert.Equal(second, Text(Players + "/obj_0031/obj_Info/lbl_Name"));
+            Assert.Null(Player.Find(Players + "/obj_0001"));
         }
 
         [Fact]
@@ -148,29 +124,24 @@ namespace Tests
             const string Extension = "root_UI/pfb_PlayerExtention_Team";
             const string Skill = Detail + "/obj_Main/obj_Ability/obj_Skill";
             Player player = m_start.AtLobby();
-            OpenLineup(player);
+            Run(player, Open);
             string count = Text(Squad + "/obj_TeamMembers/lbl_PlayerCount");
 
             // Recovering full stamina is refused on the client; one more place is bought.
-            Run(player, "click " + Squad + "/btn_Plus", "wait 1", "click " + Extension + "/obj_Contents/item_0001", "click " + Extension + "/btn_OK", "wait 1");
+            Run(player, "click " + Squad + "/btn_Plus|wait 1|click " + Extension + "/obj_Contents/item_0001|click " + Extension + "/btn_OK|wait 1");
             Assert.Equal("$KeyString:UI_TEXT_pop_158", Text(Confirm + "/lbl_Description"));
-            Run(player, "click " + Confirm + "/btn_Okay", "click " + Squad + "/btn_Plus", "wait 1", "click " + Extension + "/btn_OK", "wait 2");
-            int max = int.Parse(count.Split('/')[1]);
-            Assert.Equal(count.Split('/')[0] + "/" + (max + 1), Text(Squad + "/obj_TeamMembers/lbl_PlayerCount"));
+            Run(player, "click " + Confirm + "/btn_Okay|click " + Squad + "/btn_Plus|wait 1|click " + Extension + "/btn_OK|wait 2");
+            Assert.Equal(count.Split('/')[0] + "/" + (int.Parse(count.Split('/')[1]) + 1), Text(Squad + "/obj_TeamMembers/lbl_PlayerCount"));
 
-            Run(player, "click " + List + "/0_000", "wait 1", "click " + Card + "/pnl_Button/grd_Button/btn_01");
-            Until(player, "root_UI/pnl_Coach(Clone)/obj_Player/ibtn_Next");
+            Run(player, "click " + List + "/0_000|wait 1|click " + Card + "/pnl_Button/grd_Button/btn_01|wait 2");
             int years = int.Parse(Text("root_UI/pnl_Coach(Clone)/obj_Player/obj_Contract/lbl_LeftContract").Replace("year", ""));
-            Run(player, "click root_UI/pnl_Coach(Clone)/obj_Player/ibtn_Next");
-            Until(player, Confirm);
+            Run(player, "click root_UI/pnl_Coach(Clone)/obj_Player/ibtn_Next|wait 2");
             Assert.StartsWith("$KeyString:UI_Test_pop_1", Text(Confirm + "/lbl_Description"));
 
-            Run(player, "click " + Confirm + "/btn_Okay", "click " + Card + "/pnl_Button/grd_Button/btn_05", "wait 2",
-                "click " + Skill + "/obj_SkillPanel/obj_Panel_0/obj_Common/btn_Target", "wait 1",
-                "click " + Skill + "/obj_TargetList/obj_Item_0/obj_SkillInfo1", "click " + Detail + "/obj_BottomMenu/obj_SkillPlayerList/ibtn_OK", "wait 1",
-                "click root_UI/pfb_Popup_Cash(Clone)/btn_Okay");
-            Until(player, Skill + "/obj_CardAnimation");
-            Run(player, "wait 8", "click " + Skill + "/obj_CardAnimation", "wait 1");
+            Run(player, "click " + Confirm + "/btn_Okay|click " + Card + "/pnl_Button/grd_Button/btn_05|wait 2" +
+                "|click " + Skill + "/obj_SkillPanel/obj_Panel_0/obj_Common/btn_Target|wait 1|click " + Skill + "/obj_TargetList/obj_Item_0/obj_SkillInfo1" +
+                "|click " + Detail + "/obj_BottomMenu/obj_SkillPlayerList/ibtn_OK|wait 1|click root_UI/pfb_Popup_Cash(Clone)/btn_Okay|wait 8" +
+                "|click " + Skill + "/obj_CardAnimation|wait 1|dump " + Squad + "/obj_TeamMembers/lbl_PlayerCount|dump " + Detail + "/obj_Main|dump root_UI/pfb_Popup_Info(Clone)");
             Assert.Equal("$KeyString:UI_PlayerSkill_pop_2", Text("root_UI/pfb_Popup_Info(Clone)/lbl_Description"));
             Assert.Equal("Lv.1", Text(Skill + "/obj_SkillPanel/obj_Panel_0/obj_SkillDescription_1/lbl_Level"));
             Assert.EndsWith("/ " + (years + 1) + "YR", Text(Detail + "/obj_Main/obj_Base/lbl_Pay"));
