@@ -51,15 +51,6 @@ namespace gameServer
         }
 
         /// <summary>
-        /// The serial of the season in progress (0 when the world has none).
-        /// </summary>
-        long CurrentSeason()
-        {
-            JsonObject season = Records("T_stSeasonInfo").FirstOrDefault(x => (string)x["m_eStatusSeason"] == "eSeason_Proceeding");
-            return season == null ? 0 : (long)season["m_serialSeason"];
-        }
-
-        /// <summary>
         /// Renews a player's contract by some seasons from the later of its end and the season
         /// before this one, for at most five seasons left. The deposit is the player's annual
         /// salary for each new season, paid from the fund, or the cash the client offers instead;
