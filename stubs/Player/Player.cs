@@ -1,6 +1,7 @@
 // The Unity player's part and no more, for running the game client (003_contentsBase/src) on this
 // machine. It makes the objects of the first scene that the code finds: mgr_System with its
-// SystemManager (the scene's value: a development build) and the AudioSource the sound manager plays
+// SystemManager (the scene's value: a development build), the AndroidManagerTALDAVEX that reaches the
+// device (the engine stand-in's, signed in to nothing) and the AudioSource the sound manager plays
 // on, and under it the UI camera holding root_UI, the root of the screens. Then it runs frames at a
 // steady rate and carries out typed commands that stand in for a person's touches. Everything else
 // (configuration, patch check, data tables, the intro screen, the login) is the client's own code,
@@ -78,6 +79,7 @@ namespace player
 			SystemObject.AddComponent<AudioSource>();
 			SystemManager systemManager = SystemObject.AddComponent<SystemManager>();
 			systemManager.m_bDevelopVersion = true;
+			SystemObject.AddComponent<AndroidManagerTALDAVEX>();
 
 			SystemObject.SetActive(true);
 		}
