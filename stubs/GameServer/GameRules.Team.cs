@@ -1,5 +1,6 @@
-// Part of a plain stand-in for the game's servers: the computed replies of the squad, the tactics,
-// the back numbers and the player's detail, contract and skills.
+// Part of a plain stand-in for the game's servers: the computed replies of the squad: the line-up and
+// tactics kept, a player's contract renewed and skill taught, more player places bought (the back
+// numbers need no rule: the generic answer keeps them).
 using contentsBase;
 
 namespace gameServer
