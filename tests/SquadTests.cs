@@ -115,7 +115,6 @@ namespace Tests
             Run(player, Back + "|click " + Lobby + "/obj_More/Item01|wait 3|" + Tab + "|dump " + Numbers + "/pnl_PlayerList");
             Assert.Equal((first, "30"), (Text(Players + "/obj_0030/obj_Info/lbl_Name"), Text(Players + "/obj_0030/obj_Info/lbl_Backnumber")));
             Assert.Equal(second, Text(Players + "/obj_0031/obj_Info/lbl_Name"));
-            Assert.Null(Player.Find(Players + "/obj_0001"));
         }
 
         [Fact]

@@ -11,15 +11,6 @@ namespace gameServer
     public partial class World
     {
         /// <summary>
-        /// The player of that serial in the account's team, or null.
-        /// </summary>
-        public JsonObject TeamPlayer(JsonObject account, long serialPlayer)
-        {
-            return Records("T_stPlayerInfo").FirstOrDefault(x => (long)x["m_stPlayerInfoBasic"]["m_serialPlayer"] == serialPlayer
-                && (long)x["m_stPlayerInfoBasic"]["m_serialTeam"] == (long)account["m_serialTeam"]);
-        }
-
-        /// <summary>
         /// Keeps the tactics a team sends as its own, in place of those it had: the players at
         /// their locations (a serial of 0 is a location left out, -1 an empty place of the
         /// formation), the formation, the team's strategy and the players' roles. A player not in
