@@ -1,0 +1,126 @@
+// Part of a plain stand-in for the game's servers: the team's players and tactics as the squad,
+// tactics and player requests change them.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json.Nodes;
+using contentsBase;
+
+namespace gameServer
+{
+    public partial class World
+    {
+        /// <summary>
+        /// Keeps the tactics a team sends as its own, in place of those it had: the players at
+        /// their locations (a serial of 0 is a location left out, -1 an empty place of the
+        /// formation), the formation, the team's strategy and the players' roles. A player not in
+        /// the team, or one at two locations, refuses it and nothing changes.
+        /// </summary>
+        public ERRORCODE_PACKET SetTactics(JsonObject account, T_stTacticsTeam tactics)
+        {
+            long serialTeam = (long)account["m_serialTeam"];
+            var serials = new HashSet<long>();
+            var players = new JsonArray();
+            for (int i = 0; i < tactics.m_vecTacticsPlayer.Length(); i++)
+            {
+                var player = (T_stTacticsPlayer)tactics.m_vecTacticsPlayer[i];
+                if (player.m_serialPlayer == 0)
+                    continue;
+                if (player.m_serialPlayer > 0 && TeamPlayer(account, player.m_serialPlayer) == null)
+                    return ERRORCODE_PACKET.ERRORCODE_TACTICS_INVALID_PLAYER;
+                if (player.m_serialPlayer > 0 && !serials.Add(player.m_serialPlayer))
+                    return ERRORCODE_PACKET.ERRORCODE_TACTICS_PLAYER_OVERLAP;
+                players.Add(WorldValues.ToJson(player));
+            }
+            var record = (JsonObject)WorldValues.ToJson(tactics);
+            record["m_serialTeam"] = serialTeam;
+            record["m_vecTacticsPlayer"] = players;
+            List<JsonObject> records = Records("T_stTacticsTeam");
+            records.RemoveAll(x => (long)x["m_serialTeam"] == serialTeam);
+            records.Add(record);
+            return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
+        }
+
+        /// <summary>
+        /// Renews a player's contract by some seasons from the later of its end and the season
+        /// before this one, for at most five seasons left. The deposit is the player's annual
+        /// salary for each new season, paid from the fund, or the cash the client offers instead;
+        /// the deposit becomes the player's salary, as the client shows it.
+        /// </summary>
+        public ERRORCODE_PACKET RenewContract(JsonObject account, CPT_PLAYER_UB_RQ_RENEW_CONTRACT request, out int nEndSeason, out int nDeposit)
+        {
+            nEndSeason = 0;
+            nDeposit = 0;
+            JsonObject player = TeamPlayer(account, request.m_serialPlayer);
+            if (player == null || request.m_nContractSeason <= 0)
+                return ERRORCODE_PACKET.ERRORCODE_INVALID_PLAYER;
+            long season = CurrentSeason();
+            nEndSeason = (int)Math.Max((long)player["m_nContractEndSeason"], season - 1) + request.m_nContractSeason;
+            if (nEndSeason - season + 1 > MaxContractSeasons)
+                return ERRORCODE_PACKET.ERRORCODE_CONTRACT_MAX_SEASON;
+            nDeposit = (int)(long)player["m_nAnnualSalary"] * request.m_nContractSeason;
+            bool bCash = request.m_bUseCash == 1;
+            if (!Spend(account, bCash ? 0 : nDeposit, bCash ? request.m_nContackCash : 0))
+                return bCash ? ERRORCODE_PACKET.ERRORCODE_NOCASH : ERRORCODE_PACKET.ERRORCODE_NOMONEY;
+            player["m_nContractEndSeason"] = nEndSeason;
+            player["m_nAnnualSalary"] = nDeposit;
+            return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
+        }
+
+        /// <summary>
+        /// Seasons a contract may have left (the client's renewContractMaxSeason).
+        /// </summary>
+        const int MaxContractSeasons = 5;
+
+        /// <summary>
+        /// A cash use of the squad: the price and what it buys are the reply's values in the world
+        /// file for its use type (m_nUseCash, m_fResultParam); more player places add the bought
+        /// number to the team's most players. False, and nothing taken, without the cash.
+        /// </summary>
+        public bool UsePlayerMaxCount(JsonObject account, CPT_CASH_UB_RS_USE_COMM reply)
+        {
+            if (!Spend(account, 0, reply.m_nUseCash))
+                return false;
+            JsonObject team = Team(account);
+            team["m_nPlayerMaxCount"] = (long)team["m_nPlayerMaxCount"] + (long)reply.m_fResultParam;
+            return true;
+        }
+
+        /// <summary>
+        /// A teammate teaches a student one of its skills: the student's slot with that skill goes
+        /// up a level, up to the teacher's, or else its empty slot learns it at level 1. The price
+        /// (the reply's m_useCash in the world file) is paid in cash. The level gained, or 0 and an
+        /// error, and nothing changed.
+        /// </summary>
+        public ERRORCODE_PACKET LevelUpSkill(JsonObject account, CPT_PLAYER_SKILL_UB_RQ_LEVEL_UP request, int nUseCash, out byte byDelta)
+        {
+            byDelta = 0;
+            JsonObject student = TeamPlayer(account, request.m_serialPlayerStudent);
+            JsonObject teacher = TeamPlayer(account, request.m_serialPlayerTeacher);
+            if (student == null || teacher == null || student == teacher)
+                return ERRORCODE_PACKET.ERRORCODE_INVALID_PLAYER;
+            JsonObject taught = Skills(teacher).FirstOrDefault(x => (long)x["m_indexPlayerSkill"] == request.m_indexPlayerSkill && (long)x["m_bySkillLevel"] > 0);
+            if (taught == null)
+                return ERRORCODE_PACKET.ERRORCODE_PLAYER_SKILL_TEACHER_NOT_SKILL;
+            JsonObject slot = Skills(student).FirstOrDefault(x => (long)x["m_indexPlayerSkill"] == request.m_indexPlayerSkill)
+                ?? Skills(student).FirstOrDefault(x => (long)x["m_bySkillLevel"] == 0);
+            if (slot == null)
+                return ERRORCODE_PACKET.ERRORCODE_PLAYER_SKILL_NON_SLOT;
+            long level = (long)slot["m_indexPlayerSkill"] == request.m_indexPlayerSkill ? (long)slot["m_bySkillLevel"] : 0;
+            if (level >= (long)taught["m_bySkillLevel"])
+                return ERRORCODE_PACKET.ERRORCODE_PLAYER_SKILL_TEACHER_SHORT_LEVEL;
+            if (!Spend(account, 0, nUseCash))
+                return ERRORCODE_PACKET.ERRORCODE_NOCASH;
+            slot["m_indexPlayerSkill"] = request.m_indexPlayerSkill;
+            slot["m_bySkillLevel"] = level + 1;
+            byDelta = 1;
+            return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
+        }
+
+        static IEnumerable<JsonObject> Skills(JsonObject player)
+        {
+            var skills = player["m_vecPlayerSkill"] as JsonArray;
+            return skills == null ? Enumerable.Empty<JsonObject>() : skills.Cast<JsonObject>();
+        }
+    }
+}
