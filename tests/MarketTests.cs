@@ -90,7 +90,7 @@ namespace Tests
         }
 
         [Fact]
-        public void TransferMarketListsFiltersAndTakesBids()
+        public void TransferMarketListsFiltersTakesBidsAndSales()
         {
             const string Market = "root_UI/pfb_TransferMarket(Clone)";
             const string Rows = Market + "/obj_Main/obj_List/pnl_List/flag_000";
@@ -126,6 +126,29 @@ namespace Tests
             Assert.Equal("Nam Taehee", Text(Rows + "0/lbl_Name"));
             Assert.Null(Player.Find(Rows + "1"));
             Assert.Equal(UIDefineInfo.GetUIMoney(n64Fund - 180000), Text(Market + "/obj_Top/lbl_GameMoney"));
+
+            // A player of the squad put on sale from its card's transfer page shows among the
+            // team's own sales.
+            const string Squad = "root_UI/pfb_Squad(Clone)";
+            const string Transfer = Squad + "/pnl_PlayerInfo(Clone)/pnl_DetailInfo(Clone)/obj_Main/obj_Base/obj_Transfer";
+            Run(player, "click " + Market + "/btn_Back", "wait 3",
+                "click " + Lobby + "/obj_MainTop/Item01", "wait 2",
+                "click root_UI/pfb_PlayerManager/obj_List/Item01", "wait 3",
+                "click " + Squad + "/obj_TeamMembers/pnl_List/grd_List/0_024", "wait 2");
+            string strName = Text(Squad + "/pnl_PlayerInfo(Clone)/obj_Card/lbl_YearName");
+            Run(player, "click " + Squad + "/pnl_PlayerInfo(Clone)/pnl_Button/grd_Button/btn_04", "wait 2",
+                "click " + Squad + "/pnl_PlayerInfo(Clone)/pnl_DetailInfo(Clone)/obj_Main/obj_Base/obj_Trade/btn_Item01", "wait 1",
+                "type " + Transfer + "/input_Item01 70000",
+                "type " + Transfer + "/input_Item02 140000",
+                "click " + Transfer + "/btn_Ok", "wait 2");
+            Assert.Equal("$KeyString:UI_TEXT_pop_51", Text(Confirm + "/lbl_Description"));
+            Run(player, "click " + Confirm + "/btn_Okay", "wait 1",
+                "click " + Squad + "/pnl_PlayerInfo(Clone)/pnl_DetailInfo(Clone)/obj_BottomMenu/ibtn_Back", "wait 1",
+                "click " + Squad + "/obj_BottomMenu/btn_Back", "wait 3",
+                "click " + Lobby + "/obj_MainBottom/Item03", "wait 3",
+                "click " + Market + "/obj_Top/btn_TabRegist", "wait 2");
+            Assert.EndsWith(Text(Rows + "0/lbl_Name"), strName);
+            Assert.Equal(("70,000", "140,000"), (Text(Rows + "0/lbl_Price"), Text(Rows + "0/lbl_Buyout")));
         }
 
         [Fact]
