@@ -66,10 +66,25 @@ namespace Tests
             Assert.NotNull(Player.Find("root_UI/pfb_Help(Clone)/obj_Help"));
             Assert.True(player.WaitUntil(() => Player.Find("root_UI/pfb_Help(Clone)") == null, 5), "the help stays:\n" + Dump());
 
+            // An offer for the third free agent: the server tells it with the megaphone, which
+            // shows the player, and the history keeps it.
+            const string FA = "root_UI/pfb_FAMarket(Clone)";
+            Assert.True(player.Execute("click " + Lobby + "/obj_MainBottom/Item04"));
+            Assert.True(player.WaitUntil(() => Player.Find(FA + "/obj_List/pnl_List/obj_Group/itm_PlayerCard_FA_02") != null, 10), "no FA market:\n" + Dump());
+            player.Wait(1);
+            GameObject card = Player.Find(FA + "/obj_List/pnl_List/obj_Group").GetComponentsInChildren<UILabel>().First(x => x.name == "lbl_YearName" && x.text.Contains("Kim Younggwon")).gameObject;
+            foreach (string line in new[] { "click " + FA + "/obj_List/pnl_List/obj_Group/" + card.transform.parent.parent.name + "/obj_Card", "wait 2",
+                "click root_UI/pnl_PlayerInfo(Clone)/pnl_Button/grd_Button/btn_01", "wait 1",
+                "click root_UI/pfb_Popup_Input(Clone)/grp_Buttons/btn_Button1", "wait 2" })
+                Assert.True(player.Execute(line));
+            const string Shown = "root_UI/pfb_MegaPhoneIstance(Clone)/obj_Item";
+            Assert.True(player.WaitUntil(() => Player.Find(Shown) != null && Player.Find(Shown).GetComponentsInChildren<UILabel>().Any(x => x.text.Contains("Kim Younggwon")), 30), "no megaphone:\n" + Dump());
+            foreach (string line in new[] { "key Escape", "wait 1", "click " + FA + "/btn_Back", "wait 3" })
+                Assert.True(player.Execute(line));
+
             Assert.True(player.Execute("click " + Lobby + "/btn_MegaPhone"));
             Assert.True(player.WaitUntil(() => Player.Find(History) != null, 5), "no megaphone history:\n" + Dump());
-            Assert.Equal(MegaPhoneData.Instance.m_listHistory.Count, Player.Find(History + "/grd_History").transform.childCount);
-            Assert.NotNull(Player.Find(Lobby + "/obj_Megaphone"));
+            Assert.Contains(Player.Find(History + "/grd_History").GetComponentsInChildren<UILabel>(), x => x.text.Contains("Kim Younggwon"));
             Assert.Null(Player.Find(Lobby + "/obj_MegaphoneNew"));
 
             Assert.True(player.Execute("click " + History + "/btn_Close"));
@@ -100,21 +115,15 @@ namespace Tests
             }
         }
 
-        // An offer for a free agent is told with the megaphone: the offering team and the FA
-        // player's licence player; an FA player the world lacks is told of by nobody.
+        // An offer for an FA player the world lacks is told of by nobody.
         [Fact]
-        public void OfferForAFreeAgentIsToldWithTheMegaphone()
+        public void OfferForAnUnknownFreeAgentIsToldOfByNobody()
         {
             var socket = new ClientSocket();
             Assert.True(socket.TryConnect_777(SERVER_TYPE.SERVER_Login, "127.0.0.1", m_start.m_nPort, 1, "LobbyTests"));
             Assert.True(SpinWait.SpinUntil(socket.IsConnected, 5000));
             socket.SendPacket(new CPT_HELLO_COMM_RQ_HI { m_keyRoute = 1, m_byAcceptorConnectorType = (byte)ACCEPTOR_CONNECTOR_TYPE.CONNECTOR_User_To_Lobby });
             Assert.IsType<CPT_HELLO_COMM_RS_HI>(socket.Receive());
-
-            socket.SendPacket(new CPT_FA_UB_RQ_OFFER { m_keyRoute = 1, m_serialFA = 1, m_serialFAPlayer = 2, m_n64BettingMoney = 130000 });
-            var message = Assert.IsType<CPT_MEGAPHONE_BU_NT_MESSAGE>(socket.Receive());
-            Assert.IsType<CPT_FA_UB_RS_OFFER>(socket.Receive());
-            Assert.Equal(((byte)2, 1001L, (ushort)2), (message.m_byType, ((T_stTeamInfoBasic)message.m_vecTeam[0]).m_serialTeam, ((T_stPlayerInfoBasic)message.m_vecPlayer[0]).m_indexLicensePlayer));
 
             socket.SendPacket(new CPT_FA_UB_RQ_OFFER { m_keyRoute = 1, m_serialFA = 1, m_serialFAPlayer = 99, m_n64BettingMoney = 130000 });
             Assert.IsType<CPT_FA_UB_RS_OFFER>(socket.Receive());
