@@ -300,12 +300,13 @@ namespace gameServer
                     play["m_nBestPoint"] = 0;
             };
 
-            // Sponsor missions: a team's sponsor is the one of its missions of the season in
-            // progress; a sponsor is chosen once a season, with the season goals of its choice.
+            // Sponsor missions, each team's own: a team's sponsor is the one of its missions of the
+            // season in progress; a sponsor is chosen once a season, with the season goals of its
+            // choice.
             m_rules[typeof(CPT_SPONSOR_UB_RQ_SPONSOR_LIST)] = (session, request, reply, account) =>
             {
                 m_world.FillReply(reply, request, account);
-                if (SponsorMissions(true).Any(x => WorldValues.Number(x["m_indexSponsor"]) != 0))
+                if (SponsorMissions(account, true).Any(x => WorldValues.Number(x["m_indexSponsor"]) != 0))
                     ((CPT_SPONSOR_UB_RS_SPONSOR_LIST)reply).m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_SPONSOR_SELECTED;
             };
 
@@ -316,19 +317,19 @@ namespace gameServer
                 m_world.FillReply(reply, request, account);
                 JsonArray sponsors = (JsonArray)m_world.ReplyValues("CPT_SPONSOR_UB_RS_SPONSOR_LIST")["m_vecSerialSponsor"];
                 int[] goals = new[] { select.m_nSeasonGoal1, select.m_nSeasonGoal2, select.m_nSeasonGoal3 }.Where(x => x != 0).ToArray();
-                if (SponsorMissions(true).Any(x => WorldValues.Number(x["m_indexSponsor"]) != 0))
+                if (SponsorMissions(account, true).Any(x => WorldValues.Number(x["m_indexSponsor"]) != 0))
                     result.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_SPONSOR_SELECTED;
                 else if (goals.Length == 0 || !sponsors.Any(x => WorldValues.Number(x) == select.m_serialSponsor))
                     result.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_SPONSOR_NOT_FIND;
                 else
                     foreach (int goal in goals)
-                        m_world.Records("T_stSponsorMission").Add(new JsonObject { ["m_indexSponsor"] = select.m_serialSponsor, ["m_indexMission"] = goal, ["m_isReward"] = 0, ["m_nType"] = 1, ["m_nValues1"] = 0, ["m_nValues2"] = 0, ["m_nValues3"] = 0, ["m_serialSeason"] = m_world.CurrentSeason(), ["m_isComplete"] = 0 });
+                        m_world.SponsorMissions(TeamOf(account)).Add(new JsonObject { ["m_indexSponsor"] = select.m_serialSponsor, ["m_indexMission"] = goal, ["m_isReward"] = 0, ["m_nType"] = 1, ["m_nValues1"] = 0, ["m_nValues2"] = 0, ["m_nValues3"] = 0, ["m_serialSeason"] = m_world.CurrentSeason(), ["m_isComplete"] = 0 });
             };
 
             m_rules[typeof(CPT_SPONSOR_UB_RQ_MISSION_LIST)] = (session, request, reply, account) =>
             {
                 m_world.FillReply(reply, request, account);
-                FillMissions(((CPT_SPONSOR_UB_RS_MISSION_LIST)reply).m_vecSponsorMission, SponsorMissions(true));
+                FillMissions(((CPT_SPONSOR_UB_RS_MISSION_LIST)reply).m_vecSponsorMission, SponsorMissions(account, true));
             };
 
             // A mission's reward, once the mission is done and not yet rewarded.
@@ -337,7 +338,7 @@ namespace gameServer
                 var ask = (CPT_SPONSOR_UB_RQ_MISSION_REWARD)request;
                 m_world.FillReply(reply, request, account);
                 var result = (CPT_SPONSOR_UB_RS_MISSION_REWARD)reply;
-                JsonObject mission = SponsorMissions(true).FirstOrDefault(x => (int)WorldValues.Number(x["m_indexMission"]) == ask.m_serialMission);
+                JsonObject mission = SponsorMissions(account, true).FirstOrDefault(x => (int)WorldValues.Number(x["m_indexMission"]) == ask.m_serialMission);
                 if (mission == null)
                     result.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_SPONSOR_NOT_FIND;
                 else if (WorldValues.Number(mission["m_isComplete"]) != 1 || WorldValues.Number(mission["m_isReward"]) != 0)
@@ -353,13 +354,13 @@ namespace gameServer
             m_rules[typeof(CPT_SPONSOR_UB_RQ_BEFORE_SPONSOR_RESULT)] = (session, request, reply, account) =>
             {
                 m_world.FillReply(reply, request, account);
-                FillMissions(((CPT_SPONSOR_UB_RS_BEFORE_SPONSOR_RESULT)reply).m_vecSponsorMission, SponsorMissions(false).Where(x => WorldValues.Number(x["m_isReward"]) == 0));
+                FillMissions(((CPT_SPONSOR_UB_RS_BEFORE_SPONSOR_RESULT)reply).m_vecSponsorMission, SponsorMissions(account, false).Where(x => WorldValues.Number(x["m_isReward"]) == 0));
             };
 
             m_rules[typeof(CPT_SPONSOR_UB_RQ_BEFORE_SPONSOR_REWARD)] = (session, request, reply, account) =>
             {
                 m_world.FillReply(reply, request, account);
-                List<JsonObject> missions = SponsorMissions(false).Where(x => WorldValues.Number(x["m_isReward"]) == 0).ToList();
+                List<JsonObject> missions = SponsorMissions(account, false).Where(x => WorldValues.Number(x["m_isReward"]) == 0).ToList();
                 if (missions.Count == 0)
                     ((CPT_SPONSOR_UB_RS_BEFORE_SPONSOR_REWARD)reply).m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_SPONSOR_NOT_HAVE_SEASONMISSION;
                 foreach (JsonObject mission in missions)
@@ -424,12 +425,13 @@ namespace gameServer
         }
 
         /// <summary>
-        /// The sponsor missions of the season in progress, or of the seasons before it.
+        /// The account's team's sponsor missions of the season in progress, or of the seasons
+        /// before it.
         /// </summary>
-        IEnumerable<JsonObject> SponsorMissions(bool bCurrentSeason)
+        IEnumerable<JsonObject> SponsorMissions(JsonObject account, bool bCurrentSeason)
         {
             int serialSeason = m_world.CurrentSeason();
-            return m_world.Records("T_stSponsorMission").Where(x => ((int)WorldValues.Number(x["m_serialSeason"]) == serialSeason) == bCurrentSeason);
+            return m_world.SponsorMissions(TeamOf(account)).Where(x => ((int)WorldValues.Number(x["m_serialSeason"]) == serialSeason) == bCurrentSeason);
         }
 
         void FillMissions(packetVector vector, IEnumerable<JsonObject> missions)

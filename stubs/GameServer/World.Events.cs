@@ -30,6 +30,20 @@ namespace gameServer
         }
 
         /// <summary>
+        /// Each team's sponsor missions: the world file's (T_stSponsorMission) are the first
+        /// account's team's; another team starts with none.
+        /// </summary>
+        readonly Dictionary<long, List<JsonObject>> m_sponsorMissions = new Dictionary<long, List<JsonObject>>();
+
+        public List<JsonObject> SponsorMissions(long serialTeam)
+        {
+            List<JsonObject> missions;
+            if (!m_sponsorMissions.TryGetValue(serialTeam, out missions))
+                m_sponsorMissions[serialTeam] = missions = serialTeam == (long)FirstAccount["m_serialTeam"] ? Records("T_stSponsorMission") : new List<JsonObject>();
+            return missions;
+        }
+
+        /// <summary>
         /// The serial of the season in progress (the latest of T_stSeasonInfo).
         /// </summary>
         public int CurrentSeason()
