@@ -1222,6 +1222,9 @@ namespace appMgr
 			utilSingleTon<FriendlyMatch>.Instance.SetNextMatch( null );
 
 			appUIMgr.Instance.m_bOwnedItemPacketReceive = false;
+			// The next login asks for its attendance again: its reply reopens the season info and
+			// sponsor checks that SeasonInfoDataMgr.ClearData below closes.
+			appUIMgr.Instance.m_flagSendAttendanceOnce = false;
 			appUIMgr.Instance.m_bShopGoToEvent = false;
 			appUIMgr.Instance.m_pShopGoToEventObject = null;
 			appUIMgr.Instance.m_strShopGoToEventMethod = string.Empty;
