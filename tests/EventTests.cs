@@ -127,24 +127,51 @@ namespace Tests
         [Fact]
         public void ASponsorIsChosenAndADoneMissionsRewardTaken()
         {
+            const string Foundation = "root_UI/pfb_Foundation(Clone)";
+            const string Attendance = "root_UI/pfb_LoginCheck(Clone)";
+            const string Select = "root_UI/pfb_SponsorSelect(Clone)";
+            const string Item = Select + "/obj_SponsorSelectList/pnl_SponsorList/obj_SponsorItem(Clone)";
             const string Sponsor = "root_UI/pfb_Sponsor(Clone)";
             const string List = Sponsor + "/obj_SponsorMission/obj_MissionList";
             const string Popup = "root_UI/pfb_Popup_SponsorMission(Clone)";
-            Player player = OpenTile("Item08", "root_UI/obj_PrevSeasonMissionResult(Clone)");
 
-            // The last season's result, the sponsor's season goals, then the contract.
-            Assert.True(player.Execute("click root_UI/obj_PrevSeasonMissionResult(Clone)/btn_Next"));
-            Assert.True(player.WaitUntil(() => Player.Find("root_UI/pfb_SponsorSelect(Clone)/obj_SponsorSelectList/pnl_SponsorList/obj_SponsorItem(Clone)") != null, 10), "no sponsors:\n" + StartFixture.Dump());
-            Assert.True(player.Execute("click root_UI/pfb_SponsorSelect(Clone)/obj_SponsorSelectList/pnl_SponsorList/obj_SponsorItem(Clone)/col_BgBox"));
+            // A new account founds its team, which has no sponsor.
+            Player player = m_start.AtIntro();
+            Assert.True(player.Execute("type " + StartFixture.InputID + " spo01"));
+            Assert.True(player.Execute("type " + StartFixture.InputPassword + " spo01"));
+            Assert.True(player.Execute("click " + StartFixture.Intro + "/pnl_Develop/btn_CreateAccount"));
+            Assert.True(player.WaitUntil(() => Player.Find(Confirm) != null, 30), "no account popup:\n" + StartFixture.Dump());
+            player.Wait(0.5);
+            Assert.True(player.Execute("click " + Confirm + "/btn_Okay"));
+            Assert.True(player.WaitUntil(() => Player.Find(Foundation) != null, 60), "no team creation:\n" + StartFixture.Dump());
+            player.Wait(0.5);
+            for (int i = 0; i < 3; i++)
+                Assert.True(player.Execute("click " + Foundation + "/btn_Next"));
+            Assert.True(player.WaitUntil(() => Player.Find(Foundation + "/pnl_CoachSetting") != null, 10), "no coach page:\n" + StartFixture.Dump());
+            Assert.True(player.Execute("type " + Foundation + "/pnl_CoachSetting/inp_TeamName Ulsan FC"));
+            Assert.True(player.Execute("click " + Foundation + "/pnl_CoachSetting/btn_Create"));
+            Assert.True(player.WaitUntil(() => Player.Find(Foundation + "/pfb_Popup_Confirm(Clone)") != null, 30), "no team popup:\n" + StartFixture.Dump());
+            Assert.True(player.Execute("click " + Foundation + "/pfb_Popup_Confirm(Clone)/btn_Okay"));
+
+            // In the lobby, once the attendance popup is closed, the sponsor choice opens: a
+            // sponsor's card, the contract, then the sponsor's season goal and no missions yet.
+            Assert.True(player.WaitUntil(() => Player.Find(Attendance) != null, 60), "no attendance popup:\n" + StartFixture.Dump());
             player.Wait(1);
-            Assert.True(player.Execute("click root_UI/pfb_SponsorSelect(Clone)/btn_Contract"));
+            Assert.True(player.Execute("click " + Attendance + "/btn_Close"));
+            Assert.True(player.WaitUntil(() => Player.Find(Item) != null, 20), "no sponsors:\n" + StartFixture.Dump());
+            player.Wait(1);
+            Assert.True(player.Execute("click " + Item + "/col_BgBox"));
+            player.Wait(1);
+            Assert.True(player.Execute("click " + Select + "/btn_Contract"));
             Assert.True(player.WaitUntil(() => Player.Find("root_UI/obj_SponsorContractPopup(Clone)") != null, 10), "no contract:\n" + StartFixture.Dump());
             Assert.True(player.Execute("click root_UI/obj_SponsorContractPopup(Clone)/btn_OK"));
-            Assert.True(player.WaitUntil(() => Text(List + "/pnl_List/ReusableItem_00001/lbl_Title") != null, 10), "no missions:\n" + StartFixture.Dump());
-            Assert.Equal("2", Text(List + "/lbl_ListCount"));
-            Assert.Equal("Finish in the top 3 of the league.", Text(Sponsor + "/obj_SponsorMission/obj_Info/obj_SeasonMissionList/obj_SeasonMissionItem_00/lbl_Desc"));
+            Assert.True(player.WaitUntil(() => Text(Sponsor + "/obj_SponsorMission/obj_Info/obj_SeasonMissionList/obj_SeasonMissionItem_00/lbl_Desc") == "Finish in the top 3 of the league.", 10), "no missions:\n" + StartFixture.Dump());
+            Assert.Equal("0", Text(List + "/lbl_ListCount"));
 
-            // A mission not done only shows its details; the done one's reward is taken.
+            // The developer's team has its sponsor and missions, shown by the more view's tile: a
+            // mission not done only shows its details; the done one's reward is taken.
+            player = OpenTile("Item08", List + "/pnl_List/ReusableItem_00001/lbl_Title");
+            Assert.Equal("2", Text(List + "/lbl_ListCount"));
             Assert.Equal("Clean sheets", Text(List + "/pnl_List/ReusableItem_00001/lbl_Title"));
             Assert.True(player.Execute("click " + List + "/pnl_List/ReusableItem_00001/btn_Active"));
             Assert.True(player.WaitUntil(() => Text(Popup + "/lbl_MissionTitle") == "Clean sheets", 10));
