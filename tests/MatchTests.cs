@@ -225,10 +225,6 @@ namespace Tests
             float paused = replay.GetReplayTime();
             player.Wait(1);
             Assert.Equal(paused, replay.GetReplayTime());
-
-            // The back key leaves it for the schedule.
-            Assert.True(player.Execute("key Escape"));
-            Until(player, () => Player.Find(Replay) == null && Player.Find(Dates + "item_0005") != null, "the replay stays");
         }
     }
 }

@@ -144,6 +144,8 @@ namespace Tests
             Assert.Equal("$KeyString:UI_PlayerSkill_pop_2", Text("root_UI/pfb_Popup_Info(Clone)/lbl_Description"));
             Assert.Equal("Lv.1", Text(Skill + "/obj_SkillPanel/obj_Panel_0/obj_SkillDescription_1/lbl_Level"));
             Assert.EndsWith("/ " + (years + 1) + "YR", Text(Detail + "/obj_Main/obj_Base/lbl_Pay"));
+            Run(player, "click root_UI/pfb_Popup_Info(Clone)/btn_Okay|wait 1");
+            Assert.Null(Player.Find("root_UI/pfb_Popup_Info(Clone)"));
         }
 
         class ClientSocket : PacketSocket4Client
