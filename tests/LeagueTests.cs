@@ -118,9 +118,19 @@ namespace Tests
             Click(player, Standing + "/obj_BottomRL/btn_Reward");
             Until(player, () => Text(League + "/obj_StandingReward(Clone)/obj_Grid/obj_Prize(Clone)00001/lbl_Money") == "$100,000", "no rewards");
 
-            // The team plays in no champions league: its view says so.
+            // The team's champions league opens on its final to come; the semi-finals show the ties
+            // played.
             Tab(player, Standing + "/obj_Navi/Champions");
-            Until(player, () => Player.Find(Standing + "/obj_LeagueCL/obj_TeamRecord/obj_NoGame") != null, "no notice");
+            const string Final = Standing + "/obj_LeagueCL/obj_TeamRecord/obj_StandingTeamRecordFinal(Clone)/";
+            Until(player, () => Text(Final + "obj_Away/lbl_TeamName") == "Daegu Rovers", "no final");
+            Assert.Equal(("Seoul FC", "Lv.1"), (Text(Final + "obj_Home/lbl_TeamName"), Text(Final + "lbl_TitleLeagueLevel")));
+            Assert.NotNull(Player.Find(Final + "spr_VS"));
+            Click(player, Standing + "/obj_BottomCL/btn_SemiFinal");
+            const string Ties = Standing + "/obj_LeagueCL/obj_TeamRecord/obj_StandingTeamRecordTorn(Clone)/obj_Grid/";
+            Until(player, () => Text(Ties + "obj_Item(Clone)0001/lbl_Away") == "Daegu Rovers", "no semi-finals");
+            Assert.Equal(("Seoul FC", "2 : 1", "Incheon City"), (Text(Ties + "obj_Item(Clone)0000/lbl_Home"), Text(Ties + "obj_Item(Clone)0000/lbl_Score"), Text(Ties + "obj_Item(Clone)0000/lbl_Away")));
+            Assert.Equal(("Busan United", "0 : 1"), (Text(Ties + "obj_Item(Clone)0001/lbl_Home"), Text(Ties + "obj_Item(Clone)0001/lbl_Score")));
+            Assert.Null(Player.Find(Final));
         }
 
         [Fact]

@@ -148,14 +148,17 @@ namespace gameServer
 
             // The stages of a world cup game, from its schedule: their groups, whether they are
             // played as leagues (groups of more than two) and over, and the group of the world cup
-            // team asked for. Other games get the generic answer.
+            // team asked for. Other games get the generic answer, a cup's stages the league's.
             m_rules[typeof(CPT_MATCH_UM_RQ_GAME_SPEC_GROUP)] = (session, request, reply, account) =>
             {
                 var ask = (CPT_MATCH_UM_RQ_GAME_SPEC_GROUP)request;
                 m_world.FillReply(reply, request, account);
                 List<JsonObject> matches = WorldcupMatches(ask.m_serialGame).ToList();
                 if (matches.Count == 0)
+                {
+                    CupStages(ask, (CPT_MATCH_UM_RS_GAME_SPEC_GROUP)reply);
                     return;
+                }
                 var spec = (CPT_MATCH_UM_RS_GAME_SPEC_GROUP)reply;
                 JsonObject team = m_world.Records("T_stWorldcupTeam").FirstOrDefault(x => ask.m_serialTeam != 0 && (long)WorldValues.Number(x["m_serialTeam"]) == ask.m_serialTeam);
                 ushort usSeed = team == null ? (ushort)0 : (ushort)WorldValues.Number(team["m_usTeamSeed"]);
@@ -178,13 +181,16 @@ namespace gameServer
 
             // A world cup group's standing, from the results of its matches played: each team's
             // goals, goals against, wins, draws and losses (the client orders them). Other games
-            // get the generic answer.
+            // get the generic answer, a cup's knockout stage the league's.
             m_rules[typeof(CPT_MATCH_UM_RQ_GAME_RANK)] = (session, request, reply, account) =>
             {
                 var ask = (CPT_MATCH_UM_RQ_GAME_RANK)request;
                 m_world.FillReply(reply, request, account);
                 if (!WorldcupMatches(ask.m_serialGame).Any())
+                {
+                    CupRank(ask, (CPT_MATCH_UM_RS_GAME_RANK)reply);
                     return;
+                }
                 var rank = (CPT_MATCH_UM_RS_GAME_RANK)reply;
                 List<JsonObject> matches = WorldcupMatches(ask.m_serialGame).Where(x => Ushort(x, "m_usStageIdx") == ask.m_usStageIdx && Ushort(x, "m_usGroupNumber") == ask.m_usGroupNumber).ToList();
                 List<ushort> seeds = matches.SelectMany(Seeds).Distinct().OrderBy(x => x).ToList();

@@ -33,6 +33,123 @@ namespace gameServer
             return time;
         }
 
+        /// <summary>
+        /// The cup game (Champions League or FA Cup, the standings' tournaments) of that serial, as
+        /// the game lists have it (T_stGameInfoSmall), or null.
+        /// </summary>
+        JsonObject CupGame(long serialGame)
+        {
+            return m_world.Records("T_stGameInfoSmall").FirstOrDefault(x => (long)WorldValues.Number(x["m_serialGame"]) == serialGame
+                && ((ushort)WorldValues.Number(x["m_indexCompetition"]) == (ushort)eGameType.eGameType_Champs || (ushort)WorldValues.Number(x["m_indexCompetition"]) == (ushort)eGameType.eGameType_FACup));
+        }
+
+        // The schedule's matches of a game.
+        List<JsonObject> CupMatches(long serialGame)
+        {
+            return m_world.Records("T_stMatchInfoSchedule").Where(x => (long)WorldValues.Number(x["m_serialGame"]) == serialGame).ToList();
+        }
+
+        static long[] MatchTeams(JsonObject match)
+        {
+            return new[] { (long)WorldValues.Number(match["m_serialTeam_Home"]), (long)WorldValues.Number(match["m_serialTeam_Away"]) };
+        }
+
+        // A team's seed in a game: the m_usSeedNum of its T_stGameInfoSmall.
+        ushort GameSeed(long serialGame, long serialTeam)
+        {
+            JsonObject game = m_world.Records("T_stGameInfoSmall").FirstOrDefault(x => (long)WorldValues.Number(x["m_serialGame"]) == serialGame && (long)WorldValues.Number(x["m_serialTeam"]) == serialTeam);
+            return game == null ? (ushort)0 : Ushort(game, "m_usSeedNum");
+        }
+
+        static bool HasResult(JsonObject match)
+        {
+            return match["m_eMatchResultType"].GetValue<string>() != eMatchResultType.eMatchResult_Invalid.ToString();
+        }
+
+        /// <summary>
+        /// The stages of a cup game, from its schedule: their groups (a knockout stage's ties),
+        /// whether they are played as leagues (groups of more than two) and over, and the asker's
+        /// group. Other games keep the answer they have.
+        /// </summary>
+        void CupStages(CPT_MATCH_UM_RQ_GAME_SPEC_GROUP ask, CPT_MATCH_UM_RS_GAME_SPEC_GROUP spec)
+        {
+            if (CupGame(ask.m_serialGame) == null)
+                return;
+            spec.m_vecGameSpecNjoinGroup.Clear();
+            foreach (IGrouping<ushort, JsonObject> stage in CupMatches(ask.m_serialGame).GroupBy(x => Ushort(x, "m_usStageIdx")))
+            {
+                JsonObject joined = stage.FirstOrDefault(x => ask.m_serialTeam != 0 && MatchTeams(x).Contains(ask.m_serialTeam));
+                spec.m_vecGameSpecNjoinGroup.Add(new T_stGameSpecNjoinGroup
+                {
+                    m_serialGame = ask.m_serialGame,
+                    m_usStageIdx = stage.Key,
+                    m_usGroupCount = (ushort)stage.Select(x => Ushort(x, "m_usGroupNumber")).Distinct().Count(),
+                    m_byIsLeague = (byte)(stage.GroupBy(x => Ushort(x, "m_usGroupNumber")).Any(x => x.SelectMany(MatchTeams).Distinct().Count() > 2) ? 1 : 0),
+                    m_byIsFinished = (byte)(stage.All(HasResult) ? 1 : 0),
+                    m_joinSerialTeam = joined == null ? 0 : ask.m_serialTeam,
+                    m_usJoinGroupNumber = joined == null ? (ushort)1 : Ushort(joined, "m_usGroupNumber"),
+                });
+            }
+        }
+
+        /// <summary>
+        /// A knockout stage of a cup game, from its schedule: its ties (a row each, from the row
+        /// asked as the group, as many as asked; a tie's legs by round), the teams by their seeds
+        /// and the results of the legs played, the home team's. Other games keep the answer they
+        /// have.
+        /// </summary>
+        void CupRank(CPT_MATCH_UM_RQ_GAME_RANK ask, CPT_MATCH_UM_RS_GAME_RANK rank)
+        {
+            JsonObject game = CupGame(ask.m_serialGame);
+            if (game == null)
+                return;
+            List<JsonObject> stage = CupMatches(ask.m_serialGame).Where(x => Ushort(x, "m_usStageIdx") == ask.m_usStageIdx).ToList();
+            List<IGrouping<ushort, JsonObject>> ties = stage.GroupBy(x => Ushort(x, "m_usGroupNumber")).Where(x => x.Key >= ask.m_usGroupNumber && x.Key < ask.m_usGroupNumber + ask.m_usRowMore).OrderBy(x => x.Key).ToList();
+            rank.m_indexCompetition = Ushort(game, "m_indexCompetition");
+            rank.m_byIsLeague = 0;
+            rank.m_usRowMax = (ushort)stage.Select(x => Ushort(x, "m_usGroupNumber")).Distinct().Count();
+            rank.m_vecTeam.Clear();
+            rank.m_vecLeagueStyle.Clear();
+            rank.m_vecTornSchedule.Clear();
+            rank.m_vecTornResult.Clear();
+            foreach (long serialTeam in ties.SelectMany(x => x).SelectMany(MatchTeams).Distinct())
+            {
+                JsonObject team = m_world.TeamOf(serialTeam);
+                rank.m_vecTeam.Add(new T_stMatchInfoRank_Team { m_serialTeam = serialTeam, m_usTeamSeed = GameSeed(ask.m_serialGame, serialTeam), m_indexEmblem = Ushort(team, "m_indexEmblem"), m_indexNation = Ushort(team, "m_indexNation"), m_strTeamName = team["m_strTeamName"].GetValue<string>() });
+            }
+            foreach (IGrouping<ushort, JsonObject> tie in ties)
+            {
+                ushort usSeq = 0;
+                foreach (JsonObject match in tie.OrderBy(x => Ushort(x, "m_usRoundNumber")))
+                {
+                    long serialMatch = (long)WorldValues.Number(match["m_serialMatch"]);
+                    ushort usHome = GameSeed(ask.m_serialGame, MatchTeams(match)[0]);
+                    rank.m_vecTornSchedule.Add(new T_stMatchInfoRank_TornStyleSchedule
+                    {
+                        m_usRowNumber = tie.Key,
+                        m_serialMatch = serialMatch,
+                        m_usRoundNumber = Ushort(match, "m_usRoundNumber"),
+                        m_usHomeSeed = usHome,
+                        m_usAwaySeed = GameSeed(ask.m_serialGame, MatchTeams(match)[1]),
+                        m_usSeqHomeAway = ++usSeq,
+                        m_timeStart = (T_MINIDATETIME)WorldValues.FromJson(typeof(T_MINIDATETIME), match["m_timeMatchStart"]),
+                        m_byIsFinished = (byte)(HasResult(match) ? 1 : 0),
+                    });
+                    if (!HasResult(match))
+                        continue;
+                    ushort usGoals = Ushort(match, "m_usGoals_Home"), usConcs = Ushort(match, "m_usGoals_Away");
+                    rank.m_vecTornResult.Add(new T_stMatchInfoRank_TornStyleResult
+                    {
+                        m_serialMatch = serialMatch,
+                        m_usTeamSeed = usHome,
+                        m_eMatchTeamResultType = usGoals > usConcs ? eMatchTeamResultType.eMatchTeamResult_Win : usGoals == usConcs ? eMatchTeamResultType.eMatchTeamResult_Draw : eMatchTeamResultType.eMatchTeamResult_Lose,
+                        m_usGoals = usGoals,
+                        m_usConcs = usConcs,
+                    });
+                }
+            }
+        }
+
         partial void AddLeagueRules()
         {
             // The day's matches from the request's begin date: those of the asker's games of
