@@ -82,12 +82,30 @@ namespace Tests
         {
             const string Bottom = Tactics + "/obj_BottomMenu/obj_2TeamFormationBottom(Clone)";
             const string Types = Tactics + "/obj_Strategy/obj_TeamLineUpStrategyMain(Clone)/obj_TeamStrategy(Clone)/obj_Types";
+            const string Main = Tactics + "/obj_Formation/obj_TeamLineUpFormationMain(Clone)";
+            const string StrategyType = Tactics + "/obj_BottomMenu/obj_3StrategyBottom(Clone)";
+            const string Personal = Tactics + "/obj_Strategy/obj_TeamLineUpStrategyMain(Clone)/obj_PersonalStrategy(Clone)";
+            const string OpenPersonal = "|click " + StrategyType + "/btn_StrategyType|wait 1|click " + StrategyType + "/list_btn_StrategyType_Group/list_item_01|wait 1|click " + Personal + "/grd_Players/0_002|wait 1";
             Player player = m_start.AtLobby();
 
-            // The tab shown already stays; 3-5-2 places the eleven, the first strategy is chosen.
-            Run(player, "click " + Lobby + "/obj_MainTop/Item02|wait 3|click " + Tactics + "/obj_TopNavi/Formation|click " + Bottom + "/btn_Formation|wait 1" +
+            // A card dragged onto another card, then onto a place of the board, swaps the two players.
+            Run(player, "click " + Lobby + "/obj_MainTop/Item02|wait 3");
+            var cards = Player.Find(Main + "/obj_Top11").GetComponentsInChildren<PlayerInfoSmall>().ToList();
+            string first = cards[2].comPlayerName.text, second = cards[3].comPlayerName.text;
+            Assert.True(player.Drag(cards[2].gameObject, cards[3].gameObject));
+            Assert.Equal((second, first), (cards[2].comPlayerName.text, cards[3].comPlayerName.text));
+            var place = Player.Find(Main + "/pnl_FormationBase(Clone)").GetComponentsInChildren<ItemEventFormationOneSide>().Single(x => x.transform.localPosition == cards[3].transform.localPosition);
+            Assert.True(player.Drag(cards[2].gameObject, place.gameObject));
+            Assert.Equal((first, second), (cards[2].comPlayerName.text, cards[3].comPlayerName.text));
+
+            // The tab shown already stays; 3-5-2 places the eleven, the first strategy is chosen, and
+            // a player's first personal slider is dragged to its end.
+            Run(player, "click " + Tactics + "/obj_TopNavi/Formation|click " + Bottom + "/btn_Formation|wait 1" +
                 "|click " + Bottom + "/list_btn_Formation_Group/list_item_02|wait 1|click " + Tactics + "/obj_TopNavi/Strategy|wait 1" +
-                "|click " + Types + "/obj_TypeItem(Clone)|wait 1|click " + Tactics + "/obj_BottomMenu/btn_Save|wait 2");
+                "|click " + Types + "/obj_TypeItem(Clone)|wait 1" + OpenPersonal +
+                "|drag " + Personal + "/pnl_Settings/obj_StrategySettingItem(Clone)/obj_Slider " + Personal + "/pnl_Settings/obj_StrategySettingItem(Clone)/lbl_Max" +
+                "|click " + Tactics + "/obj_BottomMenu/btn_Save|wait 2");
+            string personal = Text(Personal + "/grd_Players/0_002/lbl_Name");
             Assert.Equal("$KeyString:UI_AddList_40", Text(Confirm + "/lbl_Description"));
             Run(player, "click " + Confirm + "/btn_Okay|click " + Tactics + "/obj_BottomMenu/btn_Back|wait 3|click " + Lobby + "/obj_MainTop/Item02|wait 3|dump " + Tactics + "/obj_Formation");
 
@@ -96,6 +114,9 @@ namespace Tests
             Assert.True(expected.All(places.Contains) && places.Count == 11, string.Join(" ", places));
             Run(player, "click " + Tactics + "/obj_TopNavi/Strategy|wait 1");
             Assert.Equal(new[] { true, false }, Player.Find(Types).GetComponentsInChildren<UICheckbox>().Take(2).Select(x => x.isChecked));
+            Run(player, OpenPersonal.Substring(1));
+            Assert.Equal(personal, Text(Personal + "/grd_Players/0_002/lbl_Name"));
+            Assert.Equal(new[] { 1f, 0.01f }, Player.Find(Personal + "/pnl_Settings").GetComponentsInChildren<UISlider>().Take(2).Select(x => x.sliderValue));
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 // A small replacement for NGUI's UISlider, written from the project's callers: a bar showing a
 // value from 0 to 1. The foreground is scaled to that share of fullSize (or, when it is a filled
-// sprite, filled by it), and each change sends functionName (with the value) to eventReceiver.
+// sprite, filled by it), and each change sends functionName (with the value) to eventReceiver. A
+// touch dragged along its collider moves it.
 using UnityEngine;
 
 public class UISlider : MonoBehaviour
@@ -63,6 +64,36 @@ public class UISlider : MonoBehaviour
 		UpdateForeground();
 		if (eventReceiver != null && !string.IsNullOrEmpty(functionName))
 			eventReceiver.SendMessage(functionName, v, SendMessageOptions.DontRequireReceiver);
+	}
+
+	// A touch on the slider's collider sets the value where the finger is along it, as NGUI's
+	// UpdateDrag does: the stand-in's finger goes down at the slider's own position and moves by
+	// OnDrag's screen pixels (a slider without a BoxCollider takes no touch).
+	Vector3 mTouch;
+
+	void OnPress(bool pressed)
+	{
+		if (!pressed)
+			return;
+		mTouch = transform.position;
+		UpdateDrag();
+	}
+
+	void OnDrag(Vector2 delta)
+	{
+		Camera cam = UICamera.currentCamera;
+		float unitsPerPixel = 2f * (cam != null ? cam.orthographicSize : 1f) / Screen.height;
+		mTouch += new Vector3(delta.x, delta.y, 0f) * unitsPerPixel;
+		UpdateDrag();
+	}
+
+	void UpdateDrag()
+	{
+		BoxCollider col = GetComponent<BoxCollider>();
+		if (col == null)
+			return;
+		Vector3 dir = transform.InverseTransformPoint(mTouch) - (col.center - col.size * 0.5f);
+		Set(direction == Direction.Horizontal ? dir.x / col.size.x : dir.y / col.size.y);
 	}
 
 	void UpdateForeground()
