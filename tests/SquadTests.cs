@@ -134,10 +134,15 @@ namespace Tests
 
             Run(player, "click " + List + "/0_000|wait 1|click " + Card + "/pnl_Button/grd_Button/btn_01|wait 2");
             int years = int.Parse(Text("root_UI/pnl_Coach(Clone)/obj_Player/obj_Contract/lbl_LeftContract").Replace("year", ""));
+            // The server charges the price the coach page shows, and the fund drops by it.
+            long price = long.Parse(Text("root_UI/pnl_Coach(Clone)/obj_Player/obj_Contract/lbl_ContractMoney").Replace(",", ""));
+            long fund = long.Parse(Text("root_UI/pnl_Coach(Clone)/obj_Player/lbl_GameMoney").Replace(",", ""));
             Run(player, "click root_UI/pnl_Coach(Clone)/obj_Player/ibtn_Next|wait 2");
-            Assert.StartsWith("$KeyString:UI_Test_pop_1", Text(Confirm + "/lbl_Description"));
+            Assert.Equal("$KeyString:UI_Test_pop_1\n" + price.ToString("$###,##0"), Text(Confirm + "/lbl_Description"));
+            Run(player, "click " + Confirm + "/btn_Okay|click " + Card + "/pnl_Button/grd_Button/btn_01|wait 2");
+            Assert.Equal((fund - price).ToString("#,##0"), Text("root_UI/pnl_Coach(Clone)/obj_Player/lbl_GameMoney"));
 
-            Run(player, "click " + Confirm + "/btn_Okay|click " + Card + "/pnl_Button/grd_Button/btn_05|wait 2" +
+            Run(player, "click root_UI/pnl_Coach(Clone)/btn_Close|wait 1|click " + Card + "/pnl_Button/grd_Button/btn_05|wait 2" +
                 "|click " + Skill + "/obj_SkillPanel/obj_Panel_0/obj_Common/btn_Target|wait 1|click " + Skill + "/obj_TargetList/obj_Item_0/obj_SkillInfo1" +
                 "|click " + Detail + "/obj_BottomMenu/obj_SkillPlayerList/ibtn_OK|wait 1|click root_UI/pfb_Popup_Cash(Clone)/btn_Okay|wait 8" +
                 "|click " + Skill + "/obj_CardAnimation|wait 1|dump " + Squad + "/obj_TeamMembers/lbl_PlayerCount|dump " + Detail + "/obj_Main|dump root_UI/pfb_Popup_Info(Clone)");

@@ -43,9 +43,9 @@ namespace gameServer
 
         /// <summary>
         /// Renews a player's contract by some seasons from the later of its end and the season
-        /// before this one, for at most five seasons left. The deposit is the player's annual
-        /// salary for each new season, paid from the fund, or the cash the client offers instead;
-        /// the deposit becomes the player's salary, as the client shows it.
+        /// before this one, for at most five seasons left. The deposit is the price the coach page
+        /// shows for the new seasons (ContractDeposit), paid from the fund, or the cash the client
+        /// offers instead; the deposit becomes the player's salary, as the client keeps it.
         /// </summary>
         public ERRORCODE_PACKET RenewContract(JsonObject account, CPT_PLAYER_UB_RQ_RENEW_CONTRACT request, out int nEndSeason, out int nDeposit)
         {
@@ -58,13 +58,51 @@ namespace gameServer
             nEndSeason = (int)Math.Max((long)player["m_nContractEndSeason"], season - 1) + request.m_nContractSeason;
             if (nEndSeason - season + 1 > MaxContractSeasons)
                 return ERRORCODE_PACKET.ERRORCODE_CONTRACT_MAX_SEASON;
-            nDeposit = (int)(long)player["m_nAnnualSalary"] * request.m_nContractSeason;
+            nDeposit = ContractDeposit(BuildPlayer(player), request.m_nContractSeason, (int)season);
             bool bCash = request.m_bUseCash == 1;
             if (!Spend(account, bCash ? 0 : nDeposit, bCash ? request.m_nContackCash : 0))
                 return bCash ? ERRORCODE_PACKET.ERRORCODE_NOCASH : ERRORCODE_PACKET.ERRORCODE_NOMONEY;
             player["m_nContractEndSeason"] = nEndSeason;
             player["m_nAnnualSalary"] = nDeposit;
             return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
+        }
+
+        /// <summary>
+        /// The price of renewing a contract by some seasons, by the client's formula and config
+        /// values (PlayerFunction.GetPlayerContractDeposit and the annual salary it reads): the
+        /// salary of the player's ability, positions and satisfaction, times the seasons and the
+        /// ratio of his age and the contract's length.
+        /// </summary>
+        int ContractDeposit(T_stPlayerInfo player, int nContractSeason, int currentSeason)
+        {
+            T_stPlayerInfoBasic basic = player.m_stPlayerInfoBasic;
+            float startAge = Tables.GetConfigValue("renewContractStartAge");
+            float endAge = Tables.GetConfigValue("renewContractEndAge");
+            float peakAge = Tables.GetConfigValue("renewContractPeakAge");
+            byte age = (byte)(basic.m_byAge + (basic.m_serialSeasonDormant > 0 ? basic.m_serialSeasonDormant : currentSeason) - basic.m_nSerialSeason);
+            if (startAge > age)
+                age = (byte)startAge;
+            else if (endAge < age)
+                age = (byte)endAge;
+            int contractSeasons = Math.Max(player.m_nContractEndSeason - currentSeason, 0) + nContractSeason;
+
+            int worthAbil = (int)(Math.Pow(basic.m_fAvgAbility, Tables.GetConfigValue("playerPayPower")) * Tables.GetConfigValue("playerPayConst"));
+            float minPrice = Tables.GetConfigValue("playerMinPrice");
+            if (worthAbil < minPrice)
+                worthAbil = (int)minPrice;
+            T_stPlayerPosition pos = player.m_stPosition;
+            int positions = new[] { pos.m_POS_GK, pos.m_POS_DL, pos.m_POS_DC, pos.m_POS_DR, pos.m_POS_WBL, pos.m_POS_DMC, pos.m_POS_WBR, pos.m_POS_ML, pos.m_POS_MC, pos.m_POS_MR, pos.m_POS_AML, pos.m_POS_AMC, pos.m_POS_AMR, pos.m_POS_WFL, pos.m_POS_ST, pos.m_POS_WFR }.Count(x => x > 0);
+            float worthPos = Tables.GetConfigValue("contractDepositPosition_A") + (float)Math.Pow((float)positions, Tables.GetConfigValue("contractDepositPosition_B")) / Tables.GetConfigValue("contractDepositPosition_C");
+            float worthSat = Tables.GetConfigValue("contractDepositSatisfaction_A") + (Tables.GetConfigValue("contractDepositSatisfaction_B") - (float)player.m_bySatisfaction) / Tables.GetConfigValue("contractDepositSatisfaction_C");
+            int salary = (int)(worthAbil * worthPos * worthSat);
+            if (salary < minPrice)
+                salary = (int)minPrice;
+            salary = (salary / 1000) * 1000;
+
+            float ratio = 1f;
+            if (contractSeasons > 1)
+                ratio = Tables.GetConfigValue("renewContract_A") + contractSeasons * Tables.GetConfigValue("renewContract_B") + (peakAge - age) * ((contractSeasons - Tables.GetConfigValue("renewContract_C")) * Tables.GetConfigValue(peakAge >= age ? "renewContract_D1" : "renewContract_D2") + Tables.GetConfigValue("renewContract_E"));
+            return (int)(nContractSeason * salary * ratio);
         }
 
         /// <summary>
