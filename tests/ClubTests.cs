@@ -5,6 +5,7 @@ using netCommon;
 using player;
 using UnityEngine;
 using Xunit;
+using static Tests.StartFixture;
 
 namespace Tests
 {
@@ -32,16 +33,6 @@ namespace Tests
         public ClubTests(StartFixture start)
         {
             m_start = start;
-        }
-
-        static string Dump()
-        {
-            return StartFixture.Dump();
-        }
-
-        static string Text(string path)
-        {
-            return Player.Find(path).GetComponent<UILabel>().text;
         }
 
         // Closes the client's popup after checking its text as shown.

@@ -2,6 +2,7 @@ using System;
 using player;
 using UnityEngine;
 using Xunit;
+using static Tests.StartFixture;
 
 namespace Tests
 {
@@ -20,12 +21,6 @@ namespace Tests
         public EventTests(StartFixture start)
         {
             m_start = start;
-        }
-
-        static string Text(string path)
-        {
-            GameObject go = Player.Find(path);
-            return go == null ? null : go.GetComponent<UILabel>().text;
         }
 
         static long Money(string path)

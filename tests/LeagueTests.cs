@@ -2,6 +2,7 @@ using System;
 using player;
 using UnityEngine;
 using Xunit;
+using static Tests.StartFixture;
 
 namespace Tests
 {
@@ -21,17 +22,6 @@ namespace Tests
         public LeagueTests(StartFixture start)
         {
             m_start = start;
-        }
-
-        static string Dump()
-        {
-            return StartFixture.Dump();
-        }
-
-        static string Text(string path)
-        {
-            GameObject go = Player.Find(path);
-            return go == null ? null : go.GetComponent<UILabel>().text;
         }
 
         static void Click(Player player, string path)

@@ -6,6 +6,7 @@ using netCommon;
 using player;
 using UnityEngine;
 using Xunit;
+using static Tests.StartFixture;
 
 namespace Tests
 {
@@ -25,16 +26,6 @@ namespace Tests
         public LobbyTests(StartFixture start)
         {
             m_start = start;
-        }
-
-        static string Dump()
-        {
-            return StartFixture.Dump();
-        }
-
-        static string Text(string path)
-        {
-            return Player.Find(path).GetComponent<UILabel>().text;
         }
 
         [Fact]

@@ -3,6 +3,7 @@ using System.Linq;
 using player;
 using UnityEngine;
 using Xunit;
+using static Tests.StartFixture;
 
 namespace Tests
 {
@@ -23,16 +24,6 @@ namespace Tests
         public MarketTests(StartFixture start)
         {
             m_start = start;
-        }
-
-        static string Dump()
-        {
-            return StartFixture.Dump();
-        }
-
-        static string Text(string path)
-        {
-            return Player.Find(path).GetComponent<UILabel>().text;
         }
 
         // Each line as typed into the Player; a line that names an object waits for it first.

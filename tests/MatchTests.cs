@@ -7,6 +7,7 @@ using player;
 using UnityEngine;
 using utilCommon;
 using Xunit;
+using static Tests.StartFixture;
 
 namespace Tests
 {
@@ -32,12 +33,6 @@ namespace Tests
         public MatchTests(StartFixture start)
         {
             m_start = start;
-        }
-
-        static string Text(string path)
-        {
-            GameObject found = Player.Find(path);
-            return found == null ? null : found.GetComponent<UILabel>().text;
         }
 
         // A click once the object is shown and takes touches.

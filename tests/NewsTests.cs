@@ -8,6 +8,7 @@ using player;
 using UnityEngine;
 using utilCommon;
 using Xunit;
+using static Tests.StartFixture;
 
 namespace Tests
 {
@@ -39,24 +40,6 @@ namespace Tests
         public NewsTests(StartFixture start)
         {
             m_start = start;
-        }
-
-        static string Dump()
-        {
-            return StartFixture.Dump();
-        }
-
-        static string Text(string path)
-        {
-            GameObject go = Player.Find(path);
-            return go == null ? null : go.GetComponent<UILabel>().text;
-        }
-
-        static void Click(Player player, string path, string waitFor)
-        {
-            Assert.True(player.WaitUntil(() => UICamera.CanTouch(Player.Find(path)), 10), "can't click " + path + ":\n" + Dump());
-            Assert.True(player.Execute("click " + path));
-            Assert.True(player.WaitUntil(() => Player.Find(waitFor) != null, 10), "no " + waitFor + ":\n" + Dump());
         }
 
         // A talk line is clicked once its animation has ended.

@@ -10,6 +10,7 @@ using player;
 using UnityEngine;
 using utilCommon;
 using Xunit;
+using static Tests.StartFixture;
 
 namespace Tests
 {
@@ -92,6 +93,21 @@ namespace Tests
         public static string Dump()
         {
             return Player.Dump(string.Empty);
+        }
+
+        // A label's text, or null while its object is not shown.
+        public static string Text(string path)
+        {
+            GameObject go = Player.Find(path);
+            return go == null ? null : go.GetComponent<UILabel>().text;
+        }
+
+        // A click once the object can be touched, then a wait for what it opens.
+        public static void Click(Player player, string path, string waitFor)
+        {
+            Assert.True(player.WaitUntil(() => UICamera.CanTouch(Player.Find(path)), 10), "can't click " + path + ":\n" + Dump());
+            Assert.True(player.Execute("click " + path));
+            Assert.True(player.WaitUntil(() => Player.Find(waitFor) != null, 10), "no " + waitFor + ":\n" + Dump());
         }
 
         // The client on its intro: started by the first test; for the next ones, logged out of
@@ -178,11 +194,6 @@ namespace Tests
             JsonNode world = JsonNode.Parse(File.ReadAllText(StartFixture.WorldPath), null, new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true });
             JsonNode team = world["records"]["T_stTeamInfoBasic"].AsArray().First(t => (long)t["m_serialTeam"] == serialTeam);
             return (string)team["m_strTeamName"];
-        }
-
-        static string Dump()
-        {
-            return StartFixture.Dump();
         }
 
         Player AtIntro()

@@ -7,6 +7,7 @@ using gameServer;
 using player;
 using UnityEngine;
 using Xunit;
+using static Tests.StartFixture;
 
 namespace Tests
 {
@@ -35,27 +36,9 @@ namespace Tests
             m_start = start;
         }
 
-        static string Dump()
-        {
-            return StartFixture.Dump();
-        }
-
-        static string Text(string path)
-        {
-            GameObject go = Player.Find(path);
-            return go == null ? null : go.GetComponent<UILabel>().text;
-        }
-
         static long Money(string path)
         {
             return long.Parse(Text(path), NumberStyles.AllowThousands, CultureInfo.InvariantCulture);
-        }
-
-        static void Click(Player player, string path, string waitFor)
-        {
-            Assert.True(player.WaitUntil(() => UICamera.CanTouch(Player.Find(path)), 10), "can't click " + path + ":\n" + Dump());
-            Assert.True(player.Execute("click " + path));
-            Assert.True(player.WaitUntil(() => Player.Find(waitFor) != null, 10), "no " + waitFor + ":\n" + Dump());
         }
 
         static void OpenMore(Player player, string item, string waitFor)
