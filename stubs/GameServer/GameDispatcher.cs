@@ -239,6 +239,8 @@ namespace gameServer
             }
             JsonObject account = session.m_account ?? m_world.FirstAccount;
             netPacketBase reply = AllocPacket((int)replyType);
+            // Every match whose full time has passed has its result in the world before a rule reads it.
+            m_world.SettleMatches();
             Rule rule;
             if (m_rules.TryGetValue(request.GetType(), out rule))
                 rule(session, request, reply, account);

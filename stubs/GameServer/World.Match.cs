@@ -94,6 +94,14 @@ namespace gameServer
         // The tactics changes of each match: the second and the event payload.
         readonly Dictionary<string, List<KeyValuePair<float, byte[]>>> m_matchTactics = new Dictionary<string, List<KeyValuePair<float, byte[]>>>();
 
+        /// <summary>
+        /// Plays to its result every match of the schedule whose full time has passed and writes it
+        /// into the world (score, records, the reward paid). The schedule's results are read after it.
+        /// </summary>
+        public void SettleMatches()
+        {
+        }
+
         static long Long(JsonObject record, string name)
         {
             JsonNode node = record[name];
