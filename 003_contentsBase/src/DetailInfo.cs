@@ -232,11 +232,13 @@ public class DetailInfo : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The owned item list arrived (asked for by the skill page): show the trainer items.
+	/// The owned item list arrived, asked for by the skill page: the page that asked (the trainer
+	/// page, else the slot panel) uses its skill item with it.
 	/// </summary>
 	public void RecvPlayerSkillItemList()
 	{
-		comBottomMenu.comAbilitySkill.SetPage_TrainerItem();
+		DetailInfoAbilitySkill comSkill = comBottomMenu.comAbilitySkill;
+		(comSkill.m_objTrainerSkill.activeSelf ? comSkill.m_objTrainerSkill : comSkill.m_objSkillPanel).SendMessage("OnEventPlayerSkill");
 	}
 
 	/// <summary>

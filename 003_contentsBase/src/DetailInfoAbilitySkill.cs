@@ -161,8 +161,8 @@ public class DetailInfoAbilitySkill
 
 		m_scriptTrainerSkill.SelectedItem = null;
 		m_scriptTrainerSkill.SelectedSprite.gameObject.SetActive(false);
-		m_scriptTrainerSkill.SetData( bGK ? contentsBase.ePlayerSkillCategory.ePlayerSkillCategory_GK : contentsBase.ePlayerSkillCategory.ePlayerSkillCategory_Att );
 		m_objTrainerSkill.SetActive( true );
+		m_scriptTrainerSkill.SetData( bGK ? contentsBase.ePlayerSkillCategory.ePlayerSkillCategory_GK : contentsBase.ePlayerSkillCategory.ePlayerSkillCategory_Att );
 
 		m_comBackButton.DetailInfoBackbuttonType = DetailInfoBackbutton.eDetailInfoBackbuttonType.SkillTrainerItem;
 		

@@ -149,7 +149,7 @@ namespace gameServer
                 return ERRORCODE_PACKET.ERRORCODE_PLAYER_SKILL_TEACHER_SHORT_LEVEL;
             if (!Spend(account, 0, nUseCash))
                 return ERRORCODE_PACKET.ERRORCODE_NOCASH;
-            slot["m_indexPlayerSkill"] = request.m_indexPlayerSkill;
+            slot["m_indexPlayerSkill"] = (long)request.m_indexPlayerSkill;
             slot["m_bySkillLevel"] = level + 1;
             byDelta = 1;
             return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
