@@ -65,8 +65,8 @@ namespace gameServer
         /// material's money, the materials leave the world, and their value (m_nPrice) goes to the
         /// target's experience (T_stPlayerAbilityExpand), shared out evenly over the categories of
         /// its kind (a keeper's goalkeeping, physical and mental, another's attack, defence,
-        /// physical and mental). The money paid; -1 when the target or a material is not the team's
-        /// or none is given, -2 when the team has too little money.
+        /// physical and mental), where it raises their levels. The money paid; -1 when the target
+        /// or a material is not the team's or none is given, -2 when the team has too little money.
         /// </summary>
         public long Tutor(JsonObject account, long serialTarget, IEnumerable<long> serialMaterials)
         {
@@ -87,7 +87,19 @@ namespace gameServer
             string[] categories = bKeeper ? new[] { "ab_gk_Exp", "ab_phy_Exp", "ab_men_Exp" } : new[] { "ab_att_Exp", "ab_def_Exp", "ab_phy_Exp", "ab_men_Exp" };
             long nShare = (long)materials.Sum(x => WorldValues.Number(x["m_nPrice"])) / categories.Length;
             foreach (string category in categories)
-                expand[category] = (expand[category] == null ? 0 : (long)WorldValues.Number(expand[category])) + nShare;
+            {
+                // A category's level is its points spent on its abilities and those still to
+                // spend; the experience of the next level (hdAbilExpand) turns into a point.
+                string prefix = category.Substring(0, category.Length - "Exp".Length);
+                long exp = ExpandValue(expand, category) + nShare;
+                long level = typeof(T_stPlayerAbilityExpand).GetFields().Where(x => x.Name.StartsWith(prefix) && x.Name != category).Sum(x => ExpandValue(expand, x.Name));
+                for (hdAbilExpand next; (next = TableRow<hdAbilExpand>(TTYPE.eData_AbilExpand, (int)level + 1)) != null && exp >= next.m_nNeedExp; level++)
+                {
+                    exp -= next.m_nNeedExp;
+                    expand[prefix + "Point"] = ExpandValue(expand, prefix + "Point") + 1;
+                }
+                expand[category] = exp;
+            }
 
             foreach (long serial in serials)
             {
@@ -96,6 +108,11 @@ namespace gameServer
                 Records("T_stPlayerTraining").RemoveAll(x => (long)WorldValues.Number(x["m_serialPlayer"]) == serial);
             }
             return n64Money;
+        }
+
+        static long ExpandValue(JsonObject expand, string name)
+        {
+            return expand[name] == null ? 0 : (long)WorldValues.Number(expand[name]);
         }
 
         /// <summary>
