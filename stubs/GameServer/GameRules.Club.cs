@@ -1,9 +1,10 @@
 // Part of a plain stand-in for the game's servers: the computed replies of training, tutoring and
-// the team info. A saved training plan replaces the team's; a tutoring charges the team, removes the
-// material players and gives their value to the target; the emblems and uniforms are worn as the
-// team wears them and changed only to owned ones; another team's info holds the asking team and the
-// asked one, and the asked team's player cards.
+// the team info. A saved training plan replaces the team's, and a training trains its players; a
+// tutoring charges the team, removes the material players and gives their value to the target; the
+// emblems and uniforms are worn as the team wears them and changed only to owned ones; another
+// team's info holds the asking team and the asked one, and the asked team's player cards.
 using System.Linq;
+using System.Text.Json.Nodes;
 using contentsBase;
 using utilCommon;
 
@@ -18,6 +19,22 @@ namespace gameServer
                 m_world.FillReply(reply, request, account);
                 if (!m_world.SaveTraining(account, ((CPT_TRAINING_UB_RQ_SAVE)request).m_vecPlayerTraining))
                     ((CPT_TRAINING_UB_RS_SAVE)reply).m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_TRAINING_PLAYER_NOT_EXISTED;
+            };
+
+            // The saved plan trains: a result for each player of it, and the team's experience.
+            m_rules[typeof(CPT_TRAINING_UB_RQ_TRAINING)] = (session, request, reply, account) =>
+            {
+                var training = (CPT_TRAINING_UB_RS_TRAINING)reply;
+                m_world.FillReply(reply, request, account);
+                training.m_vecPlayerTrainingResult.Clear();
+                foreach (T_stPlayerTrainingResult result in m_world.Train(account, out training.m_nDeltaTeamLevelExp))
+                    training.m_vecPlayerTrainingResult.Add(result);
+                if (training.m_vecPlayerTrainingResult.Length() == 0)
+                    training.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_TRAINING_PLAYER_NOT_EXISTED;
+                JsonObject team = m_world.Team(account);
+                training.m_byTeamLevel = (byte)WorldValues.Number(team["m_byTeamLevel"]);
+                training.m_nTeamLevelExp = (int)WorldValues.Number(team["m_nTeamLevelExp"]);
+                training.m_byRemainSkillPoint = (byte)WorldValues.Number(team["m_bySkillPoint"]);
             };
 
             m_rules[typeof(CPT_ABIL_EXPAND_UB_RQ_EXP)] = (session, request, reply, account) =>

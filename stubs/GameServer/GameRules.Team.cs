@@ -1,6 +1,6 @@
 // Part of a plain stand-in for the game's servers: the computed replies of the squad: the line-up and
-// tactics kept, a player's contract renewed and skill taught, more player places bought (the back
-// numbers need no rule: the generic answer keeps them).
+// tactics kept, a player's contract renewed and skill taught, more player places bought and all
+// players' stamina recovered (the back numbers need no rule: the generic answer keeps them).
 using contentsBase;
 
 namespace gameServer
@@ -31,7 +31,8 @@ namespace gameServer
             m_rules.TryGetValue(typeof(CPT_CASH_UB_RQ_USE_COMM), out otherCashUse);
             m_rules[typeof(CPT_CASH_UB_RQ_USE_COMM)] = (session, request, reply, account) =>
             {
-                if (((CPT_CASH_UB_RQ_USE_COMM)request).m_eCashUseType != eCashUseType.eCashUseType_PlayerMaxCount_Increase)
+                eCashUseType eType = ((CPT_CASH_UB_RQ_USE_COMM)request).m_eCashUseType;
+                if (eType != eCashUseType.eCashUseType_PlayerMaxCount_Increase && eType != eCashUseType.eCashUseType_Stamina_RecoveryAll)
                 {
                     if (otherCashUse != null)
                         otherCashUse(session, request, reply, account);
@@ -44,7 +45,7 @@ namespace gameServer
                 }
                 m_world.FillReply(reply, request, account);
                 var use = (CPT_CASH_UB_RS_USE_COMM)reply;
-                if (!m_world.UsePlayerMaxCount(account, use))
+                if (!(eType == eCashUseType.eCashUseType_Stamina_RecoveryAll ? m_world.RecoverStamina(account, use) : m_world.UsePlayerMaxCount(account, use)))
                     use.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_NOCASH;
             };
         }

@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Text.Json.Nodes;
 using contentsBase;
 using utilCommon;
@@ -46,6 +47,67 @@ namespace gameServer
             records.RemoveAll(x => TeamPlayer(account, (long)WorldValues.Number(x["m_serialPlayer"])) != null);
             records.AddRange(entries.Select(x => (JsonObject)WorldValues.ToJson(x)));
             return true;
+        }
+
+        /// <summary>
+        /// Trains the account's saved plan (T_stPlayerTraining): each player of it trains his type by
+        /// the training tables. The row of hdTraining_Formula for the type and his age sets what he
+        /// spends and gains: with less stamina than m_byUseStamina he is short of it and gains
+        /// nothing; else he spends it, and each ability of the type (hdTraining_Abil's base
+        /// abilities) between m_byStartValue and m_byEndValue gains m_byBaseIncrease plus the row's
+        /// curve at its value (m_fA v² + m_fB v + m_fC), kept between m_byMinIncrease and
+        /// m_byMaxIncreaseValue and not past m_byEndValue. The team gains a point of experience for
+        /// each point gained, its levels and skill points by hdTeamLevelExp. The results, and the
+        /// experience gained.
+        /// </summary>
+        public List<T_stPlayerTrainingResult> Train(JsonObject account, out int nDeltaTeamExp)
+        {
+            var results = new List<T_stPlayerTrainingResult>();
+            nDeltaTeamExp = 0;
+            FieldInfo[] abilities = WorldValues.Fields(typeof(T_stPlayerAbility));
+            foreach (JsonObject plan in Records("T_stPlayerTraining"))
+            {
+                JsonObject player = TeamPlayer(account, (long)WorldValues.Number(plan["m_serialPlayer"]));
+                var eType = (ePlayerTrainigType)WorldValues.FromJson(typeof(ePlayerTrainigType), plan["m_ePlayerTrainigType"]);
+                T_stPlayerInfo info = player == null ? null : BuildPlayer(player);
+                hdTraining_Formula formula = info == null ? null : TableRows<hdTraining_Formula>(TTYPE.eData_Training_Formula).FirstOrDefault(x => x.m_ePlayerTrainigType == eType && x.m_byMinAge <= info.m_stPlayerInfoBasic.m_byAge && info.m_stPlayerInfoBasic.m_byAge <= x.m_byMaxAge);
+                hdTraining_Abil abil = TableRow<hdTraining_Abil>(TTYPE.eData_Training_Abil, (int)eType);
+                if (formula == null || abil == null)
+                    continue;
+                var result = new T_stPlayerTrainingResult { m_serialPlayer = info.m_stPlayerInfoBasic.m_serialPlayer, m_byStamina = info.m_stPlayerInfoBasic.m_byStamina, m_eTrainingResultType = eTrainingResultType.eTrainingResultType_ShortStamina };
+                results.Add(result);
+                if (result.m_byStamina < formula.m_byUseStamina)
+                    continue;
+                result.m_eTrainingResultType = eTrainingResultType.eTrainingResultType_Success;
+                result.m_useStamina = formula.m_byUseStamina;
+                result.m_byStamina -= formula.m_byUseStamina;
+                for (int i = 0; i < abil.m_vecAbilPlayerBase.Length(); i++)
+                {
+                    FieldInfo ability = abilities[Convert.ToInt32(abil.m_vecAbilPlayerBase[i])];
+                    int value = (byte)ability.GetValue(info.m_stAbility);
+                    if (value < formula.m_byStartValue || value >= formula.m_byEndValue)
+                        continue;
+                    int gain = formula.m_byBaseIncrease + (int)(formula.m_fA * value * value + formula.m_fB * value + formula.m_fC);
+                    gain = Math.Min(Math.Min(Math.Max(gain, formula.m_byMinIncrease), formula.m_byMaxIncreaseValue), formula.m_byEndValue - value);
+                    ability.SetValue(info.m_stAbility, (byte)(value + gain));
+                    result.m_vecTrainingResult.Add(new T_stTrainingResult { m_eAbilPlayer = (eAbilPlayer)Convert.ToInt32(abil.m_vecAbilPlayerBase[i]), m_increasePoint = (byte)gain });
+                    nDeltaTeamExp += gain;
+                }
+                player["m_stAbility"] = WorldValues.ToJson(info.m_stAbility);
+                player["m_stPlayerInfoBasic"]["m_byStamina"] = result.m_byStamina;
+                player["m_stPlayerInfoBasic"]["m_stStaminaLastUpdateTime"] = Now(0);
+            }
+
+            JsonObject team = Team(account);
+            long level = (long)WorldValues.Number(team["m_byTeamLevel"]), exp = (long)WorldValues.Number(team["m_nTeamLevelExp"]) + nDeltaTeamExp;
+            for (hdTeamLevelExp row; (row = TableRows<hdTeamLevelExp>(TTYPE.eData_TeamLevelExp).FirstOrDefault(x => x.m_byTeamLevel == level)) != null && exp >= row.m_nNextLevelExp; level++)
+            {
+                exp -= row.m_nNextLevelExp;
+                team["m_bySkillPoint"] = (long)WorldValues.Number(team["m_bySkillPoint"]) + row.m_byAcquirableSkillPoint;
+            }
+            team["m_byTeamLevel"] = level;
+            team["m_nTeamLevelExp"] = exp;
+            return results;
         }
 
         /// <summary>

@@ -125,6 +125,22 @@ namespace gameServer
         }
 
         /// <summary>
+        /// All players of the team get their stamina back, for the cash of the reply's value in the
+        /// world file. False, and nothing taken, without the cash.
+        /// </summary>
+        public bool RecoverStamina(JsonObject account, CPT_CASH_UB_RS_USE_COMM reply)
+        {
+            if (!Spend(account, 0, reply.m_nUseCash))
+                return false;
+            foreach (JsonObject player in Records("T_stPlayerInfo").Where(x => PlayerTeam(x) == (long)account["m_serialTeam"]))
+            {
+                player["m_stPlayerInfoBasic"]["m_byStamina"] = 100;
+                player["m_stPlayerInfoBasic"]["m_stStaminaLastUpdateTime"] = Now(0);
+            }
+            return true;
+        }
+
+        /// <summary>
         /// A teammate teaches a student one of its skills: the student's slot with that skill goes
         /// up a level, up to the teacher's, or else its empty slot learns it at level 1. The price
         /// (the reply's m_useCash in the world file) is paid in cash. The level gained, or 0 and an
