@@ -89,10 +89,10 @@ public class CoachPlayerSelectTypeItem : MonoBehaviour
                     {
                         if (data.m_stSkillInfo.m_bySkillLevel == pEffect.m_byEffectLevel)
                         {
-                            // The skill index selects the meaning of fValue: for 3 it is the
-                            // contract discount fraction, and the text shows its negated
+                            // The skill index selects the meaning of fValue: for the contract's
+                            // slot it is the discount fraction, and the text shows its negated
                             // percentage, so -0.1 shows 10%.
-                            if (IndexSkill == 3)
+                            if (IndexSkill == (ushort)eSkillSlot.eSkillSlot_Recharter_Cost)
                             {
                                 //사기 증가
                                 value = string.Format("{0}%", pEffect.m_fParam01 * -100);

@@ -200,14 +200,34 @@ namespace gameServer
 
         /// <summary>
         /// A team's info as another team sees it (T_stTeamInfoDetailOther): the world's record of it,
-        /// or else one made of the team's basics; null for a team the world lacks.
+        /// or else one made of the team's basics, with the abilities of its players; null for a team
+        /// the world lacks.
         /// </summary>
         public T_stTeamInfoDetailOther TeamInfoOther(long serialTeam)
         {
             if (!Records("T_stTeamInfoBasic").Any(x => (long)x["m_serialTeam"] == serialTeam))
                 return null;
             var spec = new JsonObject { ["m_stTeamInfoBasic"] = new JsonObject { ["m_serialTeam"] = serialTeam } };
-            return (T_stTeamInfoDetailOther)Build(typeof(T_stTeamInfoDetailOther), spec, false, new List<Leaf>());
+            var info = (T_stTeamInfoDetailOther)Build(typeof(T_stTeamInfoDetailOther), spec, false, new List<Leaf>());
+            info.m_stPlayerAvgCategory = PlayerAvgCategory(serialTeam);
+            return info;
+        }
+
+        /// <summary>
+        /// A team's abilities by category, the average of its players' ones: attack and defence
+        /// of its field players, goalkeeping of its keepers, physical and mental of all.
+        /// </summary>
+        T_stPlayerAvgCategory PlayerAvgCategory(long serialTeam)
+        {
+            List<T_stPlayerInfo> players = Records("T_stPlayerInfo").Where(x => PlayerTeam(x) == serialTeam).Select(BuildPlayer).ToList();
+            List<T_stPlayerInfo> keepers = players.Where(x => x.m_stPlayerInfoBasic.m_eBestPosition == ePositionPlayer.POS_GK).ToList();
+            List<T_stPlayerInfo> field = players.Except(keepers).ToList();
+            Func<List<T_stPlayerInfo>, string, float> average = (list, prefix) =>
+            {
+                List<float> values = list.SelectMany(x => WorldValues.Fields(typeof(T_stPlayerAbility)).Where(f => f.Name.StartsWith(prefix)).Select(f => (float)(byte)f.GetValue(x.m_stAbility))).ToList();
+                return values.Count == 0 ? 0f : values.Average();
+            };
+            return new T_stPlayerAvgCategory { m_fAttAvg = average(field, "ab_att_"), m_fDefAvg = average(field, "ab_def_"), m_fPhyAvg = average(players, "ab_phy_"), m_fMenAvg = average(players, "ab_men_"), m_fGkAvg = average(keepers, "ab_gk_") };
         }
 
         /// <summary>

@@ -44,8 +44,10 @@ namespace gameServer
         /// <summary>
         /// Renews a player's contract by some seasons from the later of its end and the season
         /// before this one, for at most five seasons left. The deposit is the price the coach page
-        /// shows for the new seasons (ContractDeposit), paid from the fund, or the cash the client
-        /// offers instead; the deposit becomes the player's salary, as the client keeps it.
+        /// shows for the new seasons (ContractDeposit), less the discount of the coach skills the
+        /// request uses (their effects' m_fParam01, -0.1 a tenth off), paid from the fund, or the
+        /// cash the client offers instead; the deposit becomes the player's salary, as the client
+        /// keeps it. A skill that is not a usable contract skill refuses it.
         /// </summary>
         public ERRORCODE_PACKET RenewContract(JsonObject account, CPT_PLAYER_UB_RQ_RENEW_CONTRACT request, out int nEndSeason, out int nDeposit)
         {
@@ -59,12 +61,35 @@ namespace gameServer
             if (nEndSeason - season + 1 > MaxContractSeasons)
                 return ERRORCODE_PACKET.ERRORCODE_CONTRACT_MAX_SEASON;
             nDeposit = ContractDeposit(BuildPlayer(player), request.m_nContractSeason, (int)season);
+            float fDiscount = 0f;
+            for (int i = 0; i < request.m_vecSkill.Length(); i++)
+            {
+                hdEffect effect = SkillEffect((T_stSkill_Use)request.m_vecSkill[i], eSkillSlot.eSkillSlot_Recharter_Cost);
+                if (effect == null)
+                    return ERRORCODE_PACKET.ERRORCODE_SKILL_USE_FAILED;
+                fDiscount -= effect.m_fParam01;
+            }
+            nDeposit = (int)(nDeposit - nDeposit * fDiscount);
             bool bCash = request.m_bUseCash == 1;
             if (!Spend(account, bCash ? 0 : nDeposit, bCash ? request.m_nContackCash : 0))
                 return bCash ? ERRORCODE_PACKET.ERRORCODE_NOCASH : ERRORCODE_PACKET.ERRORCODE_NOMONEY;
             player["m_nContractEndSeason"] = nEndSeason;
             player["m_nAnnualSalary"] = nDeposit;
             return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
+        }
+
+        /// <summary>
+        /// The effect a coach skill used in a slot has (hdEffect, of the skill's level): the skill
+        /// (T_stSkill_Info, by its serial) usable and of the slot's kind (the coach panel's slot
+        /// takes the skill whose index is the slot's number). Null when it is not.
+        /// </summary>
+        hdEffect SkillEffect(T_stSkill_Use use, eSkillSlot eSlot)
+        {
+            JsonObject info = Records("T_stSkill_Info").FirstOrDefault(x => (long)WorldValues.Number(x["m_serialSkill"]) == use.m_serialSkill);
+            if (info == null || use.m_eSlot != eSlot || WorldValues.Number(info["m_byIsUsable"]) != 1 || (int)WorldValues.Number(info["m_indexSkill"]) != (int)eSlot)
+                return null;
+            hdSkill skill = TableRow<hdSkill>(TTYPE.eData_Skill, (int)eSlot);
+            return skill == null ? null : skill.m_linkEffect.GetLinked().OfType<hdEffect>().FirstOrDefault(x => x.m_byEffectLevel == WorldValues.Number(info["m_bySkillLevel"]));
         }
 
         /// <summary>
