@@ -57,7 +57,7 @@ namespace gameServer
             if (player == null || request.m_nContractSeason <= 0)
                 return ERRORCODE_PACKET.ERRORCODE_INVALID_PLAYER;
             long season = CurrentSeason();
-            nEndSeason = (int)Math.Max((long)player["m_nContractEndSeason"], season - 1) + request.m_nContractSeason;
+            nEndSeason = (int)Math.Max((long)WorldValues.Number(player["m_nContractEndSeason"]), season - 1) + request.m_nContractSeason;
             if (nEndSeason - season + 1 > MaxContractSeasons)
                 return ERRORCODE_PACKET.ERRORCODE_CONTRACT_MAX_SEASON;
             nDeposit = ContractDeposit(BuildPlayer(player), request.m_nContractSeason, (int)season);
