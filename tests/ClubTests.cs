@@ -1,9 +1,12 @@
 using System;
+using System.Linq;
+using System.Text.Json.Nodes;
 using System.Threading;
 using contentsBase;
 using netCommon;
 using player;
 using UnityEngine;
+using gameServer;
 using Xunit;
 using static Tests.StartFixture;
 
@@ -26,6 +29,7 @@ namespace Tests
         const string Setting = "root_UI/pfb_TraingSetting(Clone)";
         const string Coach = "root_UI/pnl_Coach(Clone)";
         const string Tutoring = "root_UI/pfb_Tutoring(Clone)";
+        const string Squad = "root_UI/pfb_Squad(Clone)";
         const string ClubManagement = "root_UI/pfb_Clubmanagement";
 
         readonly StartFixture m_start;
@@ -46,10 +50,11 @@ namespace Tests
 
         // The training tile opens the training setup: two players join the attack training, one
         // more than the slots hold is refused, one leaves again, and the plan is saved; the
-        // settings are saved; a training is started through the coach, whose result the server
-        // has none of.
+        // settings are saved; a training is started through the coach: its result page lists the
+        // players with their gains, which the squad shows after the screens are left, and the
+        // stamina they spent is bought back.
         [Fact]
-        public void TrainingSavesThePlanAndTheSettingsAndStartsThroughTheCoach()
+        public void TrainingSavesThePlanAndTheSettingsAndTrainsThroughTheCoach()
         {
             Player player = m_start.AtLobby();
             Assert.True(player.Execute("click " + Lobby + "/obj_MainBottom/Item01"));
@@ -83,15 +88,37 @@ namespace Tests
             Assert.True(player.WaitUntil(() => Player.Find(Coach) != null, 10), "no coach:\n" + Dump());
             player.Wait(0.5);
             Assert.True(player.Execute("click " + Coach + "/obj_Training/ibtn_Next"));
-            ClosePopup(player, "No player was trained.");
+            const string Rows = TrainingScreen + "/03obj_TrainingAction/pnl_Scroll/grd_Players";
+            Assert.True(player.WaitUntil(() => Player.Find(Rows + "/item_0003") != null, 15), "no training results:\n" + Dump());
             Assert.Null(Player.Find(Coach));
+            string strName = Text(Rows + "/item_0000/lbl_Name"), strAbility = Text(Rows + "/item_0000/obj_Ability0/lbl_Title"), strValue = Text(Rows + "/item_0000/obj_Ability0/lbl_Value");
+
+            for (int i = 0; i < 3; i++)
+                Assert.True(player.Execute("click " + TrainingScreen + "/btn_Back"));
+            Assert.True(player.WaitUntil(() => Player.Find(Lobby + "/obj_MainTop/Item01") != null, 15), "no lobby:\n" + Dump());
+            Click(player, Lobby + "/obj_MainTop/Item01", "root_UI/pfb_PlayerManager/obj_List/Item01");
+            Click(player, "root_UI/pfb_PlayerManager/obj_List/Item01", Squad + "/obj_TeamMembers/pnl_List/grd_List/0_000");
+            Func<GameObject> row = () => Player.Find(Squad + "/obj_TeamMembers/pnl_List/grd_List").GetComponentsInChildren<UILabel>().First(x => x.name == "lbl_Name" && x.text.EndsWith(" " + strName)).transform.parent.parent.parent.gameObject;
+            Assert.True(UICamera.Click(row()));
+            Click(player, Squad + "/pnl_PlayerInfo(Clone)/pnl_Button/grd_Button/btn_00", Squad + "/pnl_PlayerInfo(Clone)/pnl_DetailInfo(Clone)/obj_Main/obj_Ability/obj_Stats");
+            player.Wait(1);
+            UILabel title = Player.Find(Squad + "/pnl_PlayerInfo(Clone)/pnl_DetailInfo(Clone)/obj_Main/obj_Ability/obj_Stats").GetComponentsInChildren<UILabel>().First(x => x.name == "lbl_Title" && x.text == strAbility);
+            Assert.Equal(strValue, title.transform.parent.Find("lbl_Value").GetComponent<UILabel>().text);
+
+            Click(player, Squad + "/pnl_PlayerInfo(Clone)/pnl_DetailInfo(Clone)/obj_BottomMenu/ibtn_Back", Squad + "/btn_Plus");
+            Click(player, Squad + "/btn_Plus", "root_UI/pfb_PlayerExtention_Team/obj_Contents/item_0001");
+            Assert.True(player.Execute("click root_UI/pfb_PlayerExtention_Team/obj_Contents/item_0001"));
+            Click(player, "root_UI/pfb_PlayerExtention_Team/btn_OK", "root_UI/pfb_Popup_Info(Clone)");
+            Assert.True(player.Execute("click root_UI/pfb_Popup_Info(Clone)/btn_Okay"));
+            Assert.True(player.WaitUntil(() => row().transform.Find("obj_Item/obj_View/obj_Normal/lbl_Stamina").GetComponent<UILabel>().text == "100", 5), "no stamina back:\n" + Dump());
         }
 
         // The tutoring from the more view: a target and two materials are chosen, the money it
-        // costs is shown and paid, the materials leave the team, and the target's detail opens;
-        // the OK button does nothing before a material is chosen.
+        // costs is shown and paid, the materials leave the team, and the target's detail opens
+        // with his levels raised; a second tutoring raises them again; the OK button does nothing
+        // before a material is chosen.
         [Fact]
-        public void TutoringPaysForTwoMaterialsAndShowsTheTarget()
+        public void TutoringPaysForTwoMaterialsAndRaisesTheTargetsLevels()
         {
             Player player = m_start.AtLobby();
             Assert.True(player.Execute("click " + Lobby + "/btn_More"));
@@ -110,9 +137,25 @@ namespace Tests
             Assert.Equal("8,000", Text(Tutoring + "/obj_Price/obj_OKMoney/lbl_Price"));
             Assert.True(player.Execute("click " + Tutoring + "/btn_OK"));
             ClosePopup(player, "Tutor the target with the chosen players?");
-            const string Keeping = Tutoring + "/pnl_DetailInfo(Clone)/obj_Main/obj_Ability/obj_Stats/gobAbilityStatType_00/lbl_AbilityPercent";
-            Assert.True(player.WaitUntil(() => Player.Find(Keeping)?.GetComponent<UILabel>().text == "100%", 15), "no gain in the detail:\n" + Dump());
+            const string Level = Tutoring + "/pnl_DetailInfo(Clone)/obj_Main/obj_Ability/obj_Stats/gobAbilityStatType_00/spr_AbilityLv";
+            Assert.True(player.WaitUntil(() => Player.Find(Level) != null, 15), "no detail:\n" + Dump());
+            player.Wait(1);
+            int nLevel = int.Parse(Player.Find(Level).GetComponent<UISprite>().spriteName.Replace("Tutoring_Consolidation_font_", ""));
+            Assert.True(nLevel > 0, "no level gained:\n" + Dump());
             Assert.True(player.WaitUntil(() => Text(Tutoring + "/lbl_GameMoney") == (n64Fund - 8000).ToString("N0"), 5), "no money paid:\n" + Dump());
+
+            Assert.True(player.Execute("click " + Tutoring + "/pnl_DetailInfo(Clone)/obj_BottomMenu/ibtn_Back"));
+            Assert.True(player.WaitUntil(() => Player.Find(Level) == null, 5), "the detail stays:\n" + Dump());
+            foreach (string item in new[] { "Player_00000", "Player_00001", "Player_00002" })
+            {
+                Assert.True(player.Execute("click " + Tutoring + "/obj_Bottom/pnl_List/grd_List/" + item));
+                player.Wait(0.5);
+            }
+            Assert.True(player.Execute("click " + Tutoring + "/btn_OK"));
+            ClosePopup(player, "Tutor the target with the chosen players?");
+            Assert.True(player.WaitUntil(() => Player.Find(Level) != null, 15), "no detail:\n" + Dump());
+            player.Wait(1);
+            Assert.True(int.Parse(Player.Find(Level).GetComponent<UISprite>().spriteName.Replace("Tutoring_Consolidation_font_", "")) > nLevel, "no level gained:\n" + Dump());
         }
 
         // The club tile opens the club's info; the manager's name and the emblem are changed and
@@ -147,6 +190,8 @@ namespace Tests
             player.Wait(0.5);
             Assert.Equal("Kim Coach", Text(TeamInfoOther + "/obj_MainInfo/obj_MyTeam/lbl_CoachName"));
             Assert.Equal(strAway, Text(TeamInfoOther + "/obj_MainInfo/obj_OtherTeam/lbl_TeamName"));
+            // Each team's abilities are its own players' (the two teams' keepers differ).
+            Assert.NotEqual(Text(TeamInfoOther + "/obj_MainInfo/obj_Center/lbl_MyGK"), Text(TeamInfoOther + "/obj_MainInfo/obj_Center/lbl_OtherGK"));
             Assert.True(player.Execute("click " + TeamInfoOther + "/btn_Back"));
             Assert.True(player.WaitUntil(() => Player.Find(TeamInfoOther) == null, 5), "the team info stays:\n" + Dump());
 
@@ -209,6 +254,35 @@ namespace Tests
             Assert.Equal(ERRORCODE_PACKET.ERRORCODE_TEAM_UNI_EM_CHANGE_INVALID, socket.Ask<CPT_TEAM_UB_RS_UNI_EM_CHANGE>(new CPT_TEAM_UB_RQ_UNI_EM_CHANGE { m_keyRoute = 1, m_indexUni_em_Home = 6 }).m_eErrorCode);
             Assert.Equal(ERRORCODE_PACKET.ERRORCODE_TEAM_UNI_EM_CHANGE_INVALID, socket.Ask<CPT_TEAM_UB_RS_UNI_EM_CHANGE>(new CPT_TEAM_UB_RQ_UNI_EM_CHANGE { m_keyRoute = 1, m_isUniform = 1, m_indexUni_em_Home = 3, m_indexUni_em_Away = 3 }).m_eErrorCode);
             socket.Disconnect_777("ClubTests");
+        }
+
+        // The training and tutoring rules by the tables: a player short of stamina gains nothing, an
+        // ability grows no further than the end value, and the team's experience raises its level;
+        // a tutoring's experience turns into points level by level, and stops at the last level.
+        [Fact]
+        public void TrainingAndTutoringFollowTheTables()
+        {
+            World world = World.Load(StartFixture.WorldPath);
+            JsonObject account = world.FirstAccount, team = world.Team(account);
+            JsonObject keeper = world.TeamPlayer(account, 100001), back = world.TeamPlayer(account, 100003);
+            keeper["m_stPlayerInfoBasic"]["m_byStamina"] = 10;
+            back["m_stAbility"] = new JsonObject { ["ab_def_Marking"] = 99, ["ab_def_Positioning"] = 20 };
+            team["m_nTeamLevelExp"] = 95;
+            int nExp;
+            var results = world.Train(account, out nExp);
+            T_stPlayerTrainingResult keeping = results.Single(x => x.m_serialPlayer == 100001), defending = results.Single(x => x.m_serialPlayer == 100003);
+            Assert.Equal((eTrainingResultType.eTrainingResultType_ShortStamina, 0, 10m), (keeping.m_eTrainingResultType, keeping.m_vecTrainingResult.Length(), WorldValues.Number(keeper["m_stPlayerInfoBasic"]["m_byStamina"])));
+            Assert.Equal(new[] { (eAbilPlayer.AB_DEF_POSITIONING, (byte)3), (eAbilPlayer.AB_DEF_TACKLE, (byte)1) }, Enumerable.Range(0, defending.m_vecTrainingResult.Length()).Select(i => (T_stTrainingResult)defending.m_vecTrainingResult[i]).Select(x => (x.m_eAbilPlayer, x.m_increasePoint)));
+            Assert.Equal((99m, 23m, 80m), (WorldValues.Number(back["m_stAbility"]["ab_def_Marking"]), WorldValues.Number(back["m_stAbility"]["ab_def_Positioning"]), WorldValues.Number(back["m_stPlayerInfoBasic"]["m_byStamina"])));
+            Assert.Equal((7, 2m, 2m, 2m), (nExp, WorldValues.Number(team["m_byTeamLevel"]), WorldValues.Number(team["m_nTeamLevelExp"]), WorldValues.Number(team["m_bySkillPoint"])));
+
+            // 235,000 of material shared over three categories: levels 1 and 2 (20,000 and 30,000).
+            Assert.Equal(8000, world.Tutor(account, 100001, new long[] { 100024, 100025 }));
+            JsonObject expand = world.Records("T_stPlayerAbilityExpand").Single(x => WorldValues.Number(x["serialPlayer"]) == 100001);
+            Assert.Equal((2m, 78333m - 50000), (WorldValues.Number(expand["ab_gk_Point"]), WorldValues.Number(expand["ab_gk_Exp"])));
+            world.TeamPlayer(account, 100021)["m_nPrice"] = 10000000;
+            world.Tutor(account, 100001, new long[] { 100021 });
+            Assert.Equal(6m, WorldValues.Number(expand["ab_gk_Point"]));
         }
     }
 }

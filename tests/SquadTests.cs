@@ -10,9 +10,10 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The squad's jobs from the lobby: the line-up (swap, auto-place, save), the tactics
-    /// (formation and team strategy), the back numbers and a player's card (more places, contract,
-    /// skill), each kept by the server and shown again on reopening; and the server's refusals.
+    /// The squad's jobs from the lobby: the line-up (swap, auto-place, save, the bench), the tactics
+    /// (formation and team strategy), the back numbers and a player's card (more places, contract
+    /// with and without a coach skill, skills), each kept by the server and shown again on
+    /// reopening; and the server's refusals.
     /// </summary>
     [Collection("GameServer")]
     public class SquadTests
@@ -65,6 +66,8 @@ namespace Tests
             Assert.Equal((dcr, dcl), (Text(List + "/0_002/obj_Item/obj_Common/lbl_Name"), Text(List + "/0_004/obj_Item/obj_Common/lbl_Name")));
             Run(player, "click " + Squad + "/obj_BottomMenu/btn_AutoLocation|wait 2");
             Assert.Equal("GK", Text(List + "/0_000/obj_Item/obj_Common/lbl_Position"));
+            // The tactics have a bench, which the auto place fills too.
+            Assert.Equal("SUB", Text(List + "/1_101/obj_Item/obj_Common/btn_Lineup/lbl_Lineup"));
 
             string mcl = Text(List + "/0_012/obj_Item/obj_Common/lbl_Name"), mcr = Text(List + "/0_014/obj_Item/obj_Common/lbl_Name");
             // Leaving unsaved asks first; its Yes saves.
@@ -128,6 +131,7 @@ namespace Tests
             Player player = m_start.AtLobby();
             Run(player, "click " + Lobby + "/btn_More|wait 1|click " + Lobby + "/obj_More/Item01|wait 3|" + Tab);
             string first = Text(Players + "/obj_0001/obj_Info/lbl_Name"), second = Text(Players + "/obj_0002/obj_Info/lbl_Name");
+            Assert.Null(Player.Find(Players + "/obj_0000"));
 
             // Two free numbers swap nothing; a player and then a free number give him the number.
             Run(player, "click " + Cells + "/obj_0030|click " + Cells + "/obj_0031|click " + Players + "/obj_0001|click " + Cells + "/obj_0030" +
@@ -163,15 +167,33 @@ namespace Tests
             Run(player, "click " + Confirm + "/btn_Okay|click " + Card + "/pnl_Button/grd_Button/btn_01|wait 2");
             Assert.Equal((fund - price).ToString("#,##0"), Text("root_UI/pnl_Coach(Clone)/obj_Player/lbl_GameMoney"));
 
-            Run(player, "click root_UI/pnl_Coach(Clone)/btn_Close|wait 1|click " + Card + "/pnl_Button/grd_Button/btn_05|wait 2" +
-                "|click " + Skill + "/obj_SkillPanel/obj_Panel_0/obj_Common/btn_Target|wait 1|click " + Skill + "/obj_TargetList/obj_Item_0/obj_SkillInfo1" +
-                "|click " + Detail + "/obj_BottomMenu/obj_SkillPlayerList/ibtn_OK|wait 1|click root_UI/pfb_Popup_Cash(Clone)/btn_Okay|wait 8" +
-                "|click " + Skill + "/obj_CardAnimation|wait 1|dump " + Squad + "/obj_TeamMembers/lbl_PlayerCount|dump " + Detail + "/obj_Main|dump root_UI/pfb_Popup_Info(Clone)");
+            // A friend's contract skill takes its discount off the next year, and the server charges
+            // that price.
+            price = long.Parse(Text("root_UI/pnl_Coach(Clone)/obj_Player/obj_Contract/lbl_ContractMoney").Replace(",", ""));
+            Run(player, "click root_UI/pnl_Coach(Clone)/obj_Player/obj_Friends/grd_Friends/B_0000|wait 1");
+            long discounted = long.Parse(Text("root_UI/pnl_Coach(Clone)/obj_Player/obj_Contract/lbl_ContractMoney").Replace(",", ""));
+            Assert.Equal((long)(price - price * 0.1f), discounted);
+            Run(player, "click root_UI/pnl_Coach(Clone)/obj_Player/ibtn_Next|wait 2");
+            Assert.Equal("$KeyString:UI_Test_pop_1\n" + discounted.ToString("$###,##0"), Text(Confirm + "/lbl_Description"));
+
+            // The skill is learned from a teammate, then raised a level by him.
+            const string Learn = "|click " + Skill + "/obj_SkillPanel/obj_Panel_0/obj_Common/btn_Target|wait 1|click " + Skill + "/obj_TargetList/obj_Item_0/obj_SkillInfo1" +
+                "|click " + Detail + "/obj_BottomMenu/obj_SkillPlayerList/ibtn_OK|wait 1|click root_UI/pfb_Popup_Cash(Clone)/btn_Okay|wait 8|click " + Skill + "/obj_CardAnimation|wait 1";
+            Run(player, "click " + Confirm + "/btn_Okay|click " + Card + "/pnl_Button/grd_Button/btn_05|wait 2" + Learn);
             Assert.Equal("$KeyString:UI_PlayerSkill_pop_2", Text("root_UI/pfb_Popup_Info(Clone)/lbl_Description"));
-            Assert.Equal("Lv.1", Text(Skill + "/obj_SkillPanel/obj_Panel_0/obj_SkillDescription_1/lbl_Level"));
-            Assert.EndsWith("/ " + (years + 1) + "YR", Text(Detail + "/obj_Main/obj_Base/lbl_Pay"));
+            Run(player, "click root_UI/pfb_Popup_Info(Clone)/btn_Okay" + Learn + "|dump " + Squad + "/obj_TeamMembers/lbl_PlayerCount|dump " + Detail + "/obj_Main|dump root_UI/pfb_Popup_Info(Clone)");
+            Assert.Equal("The skill rose from Lv.1 to Lv.2.", Text("root_UI/pfb_Popup_Info(Clone)/lbl_Description"));
+            Assert.Equal(("Lv.2", "Lv.3"), (Text(Skill + "/obj_SkillPanel/obj_Panel_0/obj_SkillDescription_1/lbl_Level"), Text(Skill + "/obj_SkillPanel/obj_Panel_0/obj_SkillDescription_2/lbl_Level")));
+            Assert.Equal(string.Format("$ {0:#,##0} / {1}YR", discounted, years + 2), Text(Detail + "/obj_Main/obj_Base/lbl_Pay"));
             Run(player, "click root_UI/pfb_Popup_Info(Clone)/btn_Okay|wait 1");
             Assert.Null(Player.Find("root_UI/pfb_Popup_Info(Clone)"));
+
+            // A player without a skill slot is offered one for a slot item, which the team lacks.
+            Run(player, "click " + Detail + "/obj_BottomMenu/ibtn_Back|wait 1|click " + List + "/0_002|wait 1|click " + Card + "/pnl_Button/grd_Button/btn_05|wait 2");
+            Assert.Equal("$KeyString:UI_PlayerSkill_menu_13", Text(Skill + "/obj_SkillPanel/obj_Panel_1/obj_Common/btn_Target/lbl_Text"));
+            Run(player, "click " + Skill + "/obj_SkillPanel/obj_Panel_0/obj_Common/btn_Target|wait 2");
+            Assert.Equal("$KeyString:UI_Pop_Shop_4", Text(Confirm + "/lbl_Description"));
+            Run(player, "click " + Confirm + "/btn_Okay");
         }
 
         class ClientSocket : PacketSocket4Client
@@ -207,8 +229,8 @@ namespace Tests
         }
 
         // The server refuses what its rules forbid, and then changes nothing: another team's player
-        // or one player twice in the tactics, a contract past five seasons left, a skill the
-        // teacher lacks.
+        // or one player twice in the tactics, a contract past five seasons left or with a coach
+        // skill that is not a contract's, a skill the teacher lacks.
         [Fact]
         public void ServerRefusesWhatTheSquadRulesForbid()
         {
@@ -224,6 +246,9 @@ namespace Tests
 
             var renew = socket.Ask<CPT_PLAYER_UB_RS_RENEW_CONTRACT>(new CPT_PLAYER_UB_RQ_RENEW_CONTRACT { m_keyRoute = 1, m_serialPlayer = 100003, m_nContractSeason = 5 });
             Assert.Equal(ERRORCODE_PACKET.ERRORCODE_CONTRACT_MAX_SEASON, renew.m_eErrorCode);
+            var skilled = new CPT_PLAYER_UB_RQ_RENEW_CONTRACT { m_keyRoute = 1, m_serialPlayer = 100003, m_nContractSeason = 1 };
+            skilled.m_vecSkill.Add(new T_stSkill_Use { m_eSlot = eSkillSlot.eSkillSlot_Recharter_Cost, m_serialSkill = 1 });
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SKILL_USE_FAILED, socket.Ask<CPT_PLAYER_UB_RS_RENEW_CONTRACT>(skilled).m_eErrorCode);
             var skill = socket.Ask<CPT_PLAYER_SKILL_UB_RS_LEVEL_UP>(new CPT_PLAYER_SKILL_UB_RQ_LEVEL_UP { m_keyRoute = 1, m_serialPlayerStudent = 100001, m_serialPlayerTeacher = 100003, m_indexPlayerSkill = 1 });
             Assert.Equal((ERRORCODE_PACKET.ERRORCODE_PLAYER_SKILL_TEACHER_NOT_SKILL, (byte)0), (skill.m_eErrorCode, skill.m_deltaSkillLevel));
             socket.Disconnect_777("SquadTests");
