@@ -237,7 +237,7 @@ public class UIDefineInfo
 	public enum eItemShopTabType
 	{
 		CASH = 0,
-		GOLD,
+		GOLD = 5,	// the shop's gold tab, as appDataMain.m_nShopMoveSaveTab (ItemShopScene.SelectNaviFromOut)
 		ITEM,
 		UNIFORM,
 		EMBLEM,

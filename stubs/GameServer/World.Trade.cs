@@ -247,9 +247,11 @@ namespace gameServer
 
         /// <summary>
         /// Buys goods (hdShopGoods) with game money, cash or friend points: refused for goods not
-        /// sold or sold for real money (a store's, never paid here) and beyond the team's money; the
-        /// team pays the price and gets the goods' items (hdShopGoodsElement: item and count). The
-        /// payment and the price are given back.
+        /// sold or sold for real money (a store's, never paid here), beyond the team's money, and
+        /// once goods sold a number of times a team (m_usMaxBuyCountPerTeam) have none left
+        /// (T_stItemRemainBuyCount); the team pays the price and gets the goods' elements
+        /// (hdShopGoodsElement): an item and its count, or an emblem or kit it owns from then on
+        /// (T_stTeam_Uni_Em). The payment and the price are given back.
         /// </summary>
         public ERRORCODE_PACKET BuyGoods(JsonObject account, int indexShopGoods, out ePaymentType ePayment, out int nPrice)
         {
@@ -259,6 +261,9 @@ namespace gameServer
             if (goods == null)
                 return ERRORCODE_PACKET.ERRORCODE_SHOP_BUY_INVALID_GOODS;
             JsonObject team = Team(account);
+            JsonObject remain = Records("T_stItemRemainBuyCount").FirstOrDefault(x => TradeNumber(x["m_indexShopGoods"]) == indexShopGoods);
+            if (goods.m_usMaxBuyCountPerTeam > 0 && remain != null && TradeNumber(remain["m_usRemainBuyCounts"]) <= 0)
+                return ERRORCODE_PACKET.ERRORCODE_SHOP_BUY_OVER_LIMIT_COUNT;
             if (ePayment == ePaymentType.ePaymentType_FriendPoint)
             {
                 if (TradeNumber(team["m_nFriendPoint"]) < nPrice)
@@ -269,9 +274,24 @@ namespace gameServer
                 return ERRORCODE_PACKET.ERRORCODE_SHOP_BUY_INVALID_PAYMENT;
             else if (!Spend(account, ePayment == ePaymentType.ePaymentType_GameMoney ? nPrice : 0, ePayment == ePaymentType.ePaymentType_Cash ? nPrice : 0))
                 return ePayment == ePaymentType.ePaymentType_GameMoney ? ERRORCODE_PACKET.ERRORCODE_NOMONEY : ERRORCODE_PACKET.ERRORCODE_NOCASH;
-
-            foreach (hdShopGoodsElement element in TableRows<hdShopGoodsElement>(TTYPE.eData_Shop_GoodsElement).Where(x => x.m_eShopGoodsType == eShopGoodsType.eShopGoodsType_Item && x.m_linkShopGoods.GetLinked().Any(y => y.GetIndex() == indexShopGoods)))
+            if (goods.m_usMaxBuyCountPerTeam > 0)
             {
+                if (remain == null)
+                    Records("T_stItemRemainBuyCount").Add(remain = new JsonObject { ["m_indexShopGoods"] = indexShopGoods, ["m_usRemainBuyCounts"] = goods.m_usMaxBuyCountPerTeam });
+                remain["m_usRemainBuyCounts"] = TradeNumber(remain["m_usRemainBuyCounts"]) - 1;
+            }
+
+            foreach (hdShopGoodsElement element in TableRows<hdShopGoodsElement>(TTYPE.eData_Shop_GoodsElement).Where(x => x.m_linkShopGoods.GetLinked().Any(y => y.GetIndex() == indexShopGoods)))
+            {
+                int isUniform = element.m_eShopGoodsType == eShopGoodsType.eShopGoodsType_Uniform ? 1 : 0;
+                if (element.m_eShopGoodsType == eShopGoodsType.eShopGoodsType_Emblem || isUniform == 1)
+                {
+                    if (!Records("T_stTeam_Uni_Em").Any(x => TradeNumber(x["m_index_Uni_Em"]) == element.m_nParam1 && TradeNumber(x["m_isUniform"]) == isUniform))
+                        Records("T_stTeam_Uni_Em").Add(new JsonObject { ["m_index_Uni_Em"] = element.m_nParam1, ["m_isUniform"] = isUniform });
+                    continue;
+                }
+                if (element.m_eShopGoodsType != eShopGoodsType.eShopGoodsType_Item)
+                    continue;
                 int nCount = Math.Max(1, element.m_nParam2);
                 JsonObject item = Records("T_stItem").FirstOrDefault(x => TradeNumber(x["m_indexItem"]) == element.m_nParam1);
                 if (item == null)
