@@ -14,7 +14,8 @@ namespace Tests
     /// <summary>
     /// The trade trial, the multi-player trade and the item shop, opened from the lobby: a trial
     /// with an advert and two of its players signed, two players traded for an offered one, goods
-    /// bought with game money and with cash; and the server's rules they rest on.
+    /// bought on the shop's tabs with game money and with friend points, a real-money good left
+    /// unpaid; and the server's rules they rest on.
     /// </summary>
     [Collection("GameServer")]
     public class TradeTests
@@ -111,31 +112,47 @@ namespace Tests
         }
 
         [Fact]
-        public void GoodsAreBoughtWithGameMoneyAndCash()
+        public void ShopTabsSellForGameMoneyAndFriendPointsButRealMoneyStaysUnpaid()
         {
             Player player = m_start.AtLobby();
-            Click(player, Lobby + "/obj_MainBottom/Item05", Goods + "/Item_00002");
+            // The trial's coach page sends to the shop's coach tab, with its drill cards.
+            OpenMore(player, "Item03", Trial + "/pnl_ADSetting/pnl_Ads/ad_Itm_1");
+            Click(player, Trial + "/btn_Confirm", "root_UI/pnl_Coach(Clone)/btn_Shop");
+            Click(player, "root_UI/pnl_Coach(Clone)/btn_Shop", Goods + "/Item_00001");
+            Assert.Equal("Top_Navi_On", Player.Find(Shop + "/obj_Navi/Coach/obj_BG/spr_NaviBG").GetComponent<UISprite>().spriteName);
+            Assert.Equal(new[] { "Attack Drill Card", "Fitness Drill Card" }, new[] { Text(Goods + "/Item_00000/lbl_Name"), Text(Goods + "/Item_00001/lbl_Name") });
             player.Wait(1.5);
-            long fund = Money(Shop + "/obj_Money/lbl_GameMoney"), cash = Money(Shop + "/obj_Money/lbl_CashMoney");
+            long fund = Money(Shop + "/obj_Money/lbl_GameMoney"), cash = Money(Shop + "/obj_Money/lbl_CashMoney"), points = Money(Shop + "/obj_Money/lbl_FriendPoint");
 
-            // The pass for 1,000 of game money, the ticket for 30 cash.
-            foreach (string goods in new[] { "Item_00000", "Item_00001" })
+            // The attack card for 5,000 of game money, then on the friends tab the mind card for 5 friend points.
+            foreach (string tab in new[] { "Coach", "Friends" })
             {
-                Click(player, Goods + "/" + goods + "/btn_Buy", "root_UI/pfb_ShopBuyItemBG(Clone)");
+                Click(player, Shop + "/obj_Navi/" + tab, Goods + "/Item_00000");
+                Assert.True(player.WaitUntil(() => Text(Goods + "/Item_00000/lbl_Name") == (tab == "Coach" ? "Attack Drill Card" : "Mind Drill Card"), 5), Dump());
+                Click(player, Goods + "/Item_00000/btn_Buy", "root_UI/pfb_ShopBuyItemBG(Clone)");
                 Click(player, "root_UI/pfb_ShopBuyItemBG(Clone)/btn_Okay", Confirm);
                 Assert.Equal("$KeyString:UI_Pop_Shop_02", Text(Confirm + "/lbl_Description"));
                 Assert.True(player.Execute("click " + Confirm + "/btn_Okay"));
                 Assert.True(player.WaitUntil(() => Player.Find(Confirm) == null, 5), Dump());
+                player.Wait(0.5);
             }
-            Assert.True(player.WaitUntil(() => Money(Shop + "/obj_Money/lbl_GameMoney") == fund - 1000 && Money(Shop + "/obj_Money/lbl_CashMoney") == cash - 30, 5), Dump());
+            Assert.True(player.WaitUntil(() => Money(Shop + "/obj_Money/lbl_GameMoney") == fund - 5000 && Money(Shop + "/obj_Money/lbl_FriendPoint") == points - 5, 5), Dump());
 
-            // The pack costs 50 friend points, more than the team has.
-            long friendPoints = Money(Shop + "/obj_Money/lbl_FriendPoint");
-            Click(player, Goods + "/Item_00002/btn_Buy", "root_UI/pfb_ShopBuyLackMoneyBG(Clone)");
+            // The pack's 50 friend points are more than the team has left.
+            Click(player, Goods + "/Item_00001/btn_Buy", "root_UI/pfb_ShopBuyLackMoneyBG(Clone)");
             Assert.Equal("$KeyString:UI_friendpoint_pop_1", Text("root_UI/pfb_ShopBuyLackMoneyBG(Clone)/lbl_ItemDesc"));
-            Assert.Null(Player.Find("root_UI/pfb_ShopBuyItemBG(Clone)"));
-            Assert.Equal(friendPoints, Money(Shop + "/obj_Money/lbl_FriendPoint"));
             Assert.True(player.Execute("click root_UI/pfb_ShopBuyLackMoneyBG(Clone)/btn_Okay"));
+
+            // Gold is sold for real money, which the store of this desktop player never takes: nothing is bought.
+            Click(player, Shop + "/obj_Navi/Gold", Goods + "/Item_00001");
+            Assert.True(player.WaitUntil(() => Text(Goods + "/Item_00000/lbl_Name") == "100 Gold", 5), Dump());
+            Click(player, Goods + "/Item_00000/btn_Buy", "root_UI/pfb_ShopBuyItemBG(Clone)");
+            Assert.Equal("$KeyString:UI_Shop_monetary_4", Text("root_UI/pfb_ShopBuyItemBG(Clone)/lbl_Price"));
+            Assert.True(player.Execute("click root_UI/pfb_ShopBuyItemBG(Clone)/btn_Okay"));
+            player.Wait(2);
+            Assert.Null(Player.Find("root_UI/pfb_ShopBuyItemBG(Clone)"));
+            Assert.Null(Player.Find(Confirm));
+            Assert.Equal((fund - 5000, cash, points - 5), (Money(Shop + "/obj_Money/lbl_GameMoney"), Money(Shop + "/obj_Money/lbl_CashMoney"), Money(Shop + "/obj_Money/lbl_FriendPoint")));
         }
 
         // The server's own checks: an advert cooling down, money or points short, players that
@@ -168,6 +185,27 @@ namespace Tests
             Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, world.RegistMultiTrade(account, new List<long> { 100019, 100020 }, 1));
             Assert.Equal(300m - (3 + 1) * 5, WorldValues.Number(team["m_n64Cash"]));
             Assert.Equal(ERRORCODE_PACKET.ERRORCODE_INVALID_PLAYER, world.RegistMultiTrade(account, new List<long> { 100301, 100302 }, 0));
+        }
+
+        // Goods paid each way: an emblem for game money (once a team), a kit for cash, a card for
+        // friend points, each given to the team; gold for real money is the store's, never paid here.
+        [Fact]
+        public void ShopChargesEachPaymentAndGivesTheGoods()
+        {
+            World world = World.Load(StartFixture.WorldPath);
+            JsonObject account = world.FirstAccount, team = world.Team(account);
+            var before = (WorldValues.Number(team["m_n64Fund"]), WorldValues.Number(team["m_n64Cash"]), WorldValues.Number(team["m_nFriendPoint"]));
+            ePaymentType ePayment;
+            int nPrice;
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SHOP_BUY_INVALID_PAYMENT, world.BuyGoods(account, 4, out ePayment, out nPrice));
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, world.BuyGoods(account, 6, out ePayment, out nPrice));
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SHOP_BUY_OVER_LIMIT_COUNT, world.BuyGoods(account, 6, out ePayment, out nPrice));
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, world.BuyGoods(account, 7, out ePayment, out nPrice));
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, world.BuyGoods(account, 11, out ePayment, out nPrice));
+            Assert.Equal((before.Item1 - 20000, before.Item2 - 20, before.Item3 - 5), (WorldValues.Number(team["m_n64Fund"]), WorldValues.Number(team["m_n64Cash"]), WorldValues.Number(team["m_nFriendPoint"])));
+            Assert.Contains(world.Records("T_stTeam_Uni_Em"), x => WorldValues.Number(x["m_index_Uni_Em"]) == 4 && WorldValues.Number(x["m_isUniform"]) == 0);
+            Assert.Contains(world.Records("T_stTeam_Uni_Em"), x => WorldValues.Number(x["m_index_Uni_Em"]) == 4 && WorldValues.Number(x["m_isUniform"]) == 1);
+            Assert.Equal(1m, WorldValues.Number(world.Records("T_stItem").Single(x => WorldValues.Number(x["m_indexItem"]) == 800)["m_usAmounts"]));
         }
     }
 }
