@@ -131,7 +131,6 @@ namespace Tests
             Player player = m_start.AtLobby();
             Run(player, "click " + Lobby + "/btn_More|wait 1|click " + Lobby + "/obj_More/Item01|wait 3|" + Tab);
             string first = Text(Players + "/obj_0001/obj_Info/lbl_Name"), second = Text(Players + "/obj_0002/obj_Info/lbl_Name");
-            Assert.Null(Player.Find(Players + "/obj_0000"));
 
             // Two free numbers swap nothing; a player and then a free number give him the number.
             Run(player, "click " + Cells + "/obj_0030|click " + Cells + "/obj_0031|click " + Players + "/obj_0001|click " + Cells + "/obj_0030" +

@@ -80,12 +80,13 @@ namespace gameServer
 
         /// <summary>
         /// The effect a coach skill used in a slot has (hdEffect, of the skill's level): the skill
-        /// (T_stSkill_Info, by its serial) usable and of the slot's kind (the coach panel's slot
-        /// takes the skill whose index is the slot's number). Null when it is not.
+        /// one of the usable skills the coach panels offer (T_stSkill_Usable, by its serial), usable
+        /// and of the slot's kind (the coach panel's slot takes the skill whose index is the slot's
+        /// number). Null when it is not.
         /// </summary>
         hdEffect SkillEffect(T_stSkill_Use use, eSkillSlot eSlot)
         {
-            JsonObject info = Records("T_stSkill_Info").FirstOrDefault(x => (long)WorldValues.Number(x["m_serialSkill"]) == use.m_serialSkill);
+            JsonObject info = Records("T_stSkill_Usable").SelectMany(x => ((JsonArray)x["m_vecSkill"]).Cast<JsonObject>()).FirstOrDefault(x => (long)WorldValues.Number(x["m_serialSkill"]) == use.m_serialSkill);
             if (info == null || use.m_eSlot != eSlot || WorldValues.Number(info["m_byIsUsable"]) != 1 || (int)WorldValues.Number(info["m_indexSkill"]) != (int)eSlot)
                 return null;
             hdSkill skill = TableRow<hdSkill>(TTYPE.eData_Skill, (int)eSlot);
