@@ -1,6 +1,10 @@
 using System;
+using System.Linq;
+using appMgr;
+using gameServer;
 using player;
 using UnityEngine;
+using utilCommon;
 using Xunit;
 using static Tests.StartFixture;
 
@@ -163,13 +167,17 @@ namespace Tests
             Assert.True(player.WaitUntil(() => Text(Sponsor + "/obj_SponsorMission/obj_Info/obj_SeasonMissionList/obj_SeasonMissionItem_00/lbl_Desc") == "Finish in the top 3 of the league.", 10), "no missions:\n" + StartFixture.Dump());
             Assert.Equal("0", Text(List + "/lbl_ListCount"));
 
-            // The developer's team has its sponsor and missions, shown by the more view's tile: a
-            // mission not done only shows its details; the done one's reward is taken.
-            player = OpenTile("Item08", List + "/pnl_List/ReusableItem_00001/lbl_Title");
-            Assert.Equal("2", Text(List + "/lbl_ListCount"));
-            Assert.Equal("Clean sheets", Text(List + "/pnl_List/ReusableItem_00001/lbl_Title"));
-            Assert.True(player.Execute("click " + List + "/pnl_List/ReusableItem_00001/btn_Active"));
-            Assert.True(player.WaitUntil(() => Text(Popup + "/lbl_MissionTitle") == "Clean sheets", 10));
+            // The developer's team has its sponsor and missions, shown by the more view's tile, their
+            // progress counted from the league's results: the done one first, its reward taken; a
+            // mission not done only shows its details.
+            player = OpenTile("Item08", List + "/pnl_List/ReusableItem_00002/lbl_Title");
+            long n64Fund = utilSingleTon<appDataMgr>.Instance.m_pTeamBasicData.m_stTeamBasic.m_n64Fund;
+            Assert.Equal("3", Text(List + "/lbl_ListCount"));
+            string wins = Enumerable.Range(0, 3).Select(i => List + "/pnl_List/ReusableItem_0000" + i).First(x => Text(x + "/lbl_Title") == "Three wins");
+            Assert.Equal(new[] { "Regular starts", "Play 2 league matches. (2/2)" }, new[] { Text(List + "/pnl_List/ReusableItem_00000/lbl_Title"), Text(List + "/pnl_List/ReusableItem_00000/lbl_Content") });
+            Assert.Equal("Win 3 league matches. (" + LeagueWins() + "/3)", Text(wins + "/lbl_Content"));
+            Assert.True(player.Execute("click " + wins + "/btn_Active"));
+            Assert.True(player.WaitUntil(() => Text(Popup + "/lbl_MissionTitle") == "Three wins", 10));
             player.Wait(0.6);
             Assert.True(player.Execute("click " + Popup + "/btn_OK"));
             player.Wait(0.6);
@@ -177,8 +185,21 @@ namespace Tests
             Assert.True(player.WaitUntil(() => Text(Popup + "/lbl_MissionTitle") == "$KeyString:UI_Sponsor_Reward_1", 10), "no reward:\n" + StartFixture.Dump());
             player.Wait(0.6);
             Assert.True(player.Execute("click " + Popup + "/btn_CompleteOK"));
-            Assert.True(player.WaitUntil(() => Player.Find(List + "/pnl_List/ReusableItem_00001/spr_Success") != null, 10), "the reward is not shown:\n" + StartFixture.Dump());
-            Assert.Equal("Three wins", Text(List + "/pnl_List/ReusableItem_00001/lbl_Title"));
+            Assert.True(player.WaitUntil(() => Player.Find(List + "/pnl_List/ReusableItem_00002/spr_Success") != null, 10), "the reward is not shown:\n" + StartFixture.Dump());
+            Assert.Equal("Regular starts", Text(List + "/pnl_List/ReusableItem_00002/lbl_Title"));
+
+            // Back in the lobby, the fund holds the mission's reward and its reward group's money.
+            Assert.True(player.Execute("click " + Sponsor + "/btn_Back"));
+            Assert.True(player.WaitUntil(() => Text(Lobby + "/lbl_GameMoney") == (n64Fund + 20000 + 5000).ToString("N0"), 20), "the lobby's fund:\n" + StartFixture.Dump());
+        }
+
+        // The developer's team's league wins, as the world's schedule has them played.
+        static int LeagueWins()
+        {
+            World world = World.Load(StartFixture.WorldPath);
+            world.SettleMatches();
+            return world.Records("T_stMatchInfoSchedule").Count(x => (int)x["m_indexCompetition"] == 1 && (string)x["m_eMatchResultType"] == "eMatchResult_Normal"
+                && ((long)x["m_serialTeam_Home"] == 1001 ? (int)x["m_usGoals_Home"] > (int)x["m_usGoals_Away"] : (long)x["m_serialTeam_Away"] == 1001 && (int)x["m_usGoals_Away"] > (int)x["m_usGoals_Home"]));
         }
     }
 }

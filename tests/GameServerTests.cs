@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text.Json.Nodes;
 using System.Threading;
 using contentsBase;
@@ -20,6 +21,7 @@ namespace Tests
         static readonly object s_setup = new object();
         static readonly TimeSpan s_wait = TimeSpan.FromSeconds(5);
 
+        readonly World m_world = World.Load(Path.Combine(AppContext.BaseDirectory, "world.json"));
         readonly GameServer m_server;
         readonly int m_nPort;
         readonly netPacketDispatcher m_client = new netPacketDispatcher();
@@ -32,7 +34,7 @@ namespace Tests
                     theManagerThirdParty.Instance.SetMethodDispatcher(new netPacketDispatcher());
             m_client.Initialize();
 
-            m_server = new GameServer(World.Load(Path.Combine(AppContext.BaseDirectory, "world.json")), TextWriter.Null);
+            m_server = new GameServer(m_world, TextWriter.Null);
             m_nPort = m_server.Start(0);
         }
 
@@ -200,6 +202,32 @@ namespace Tests
             Assert.Equal((ERRORCODE_PACKET.ERRORCODE_SUCCESS, "New Name"), (renamed.m_eErrorCode, renamed.m_strPlayerName));
             Assert.Equal((100002L, "New Name"), (info.m_stPlayerInfo.m_stPlayerInfoBasic.m_serialPlayer, info.m_stPlayerInfo.m_stPlayerInfoBasic.m_strPlayerName));
             socket.Disconnect_777("GameServerTests");
+        }
+
+        // Two teams cheer the same world cup match: each once, each seeing its own cheer, the
+        // match's sums holding both.
+        [Fact]
+        public void EachTeamCheersAMatchOnceAndSeesItsOwnCheer()
+        {
+            JsonObject other = m_world.AddAccount("wnc01", "wnc01");
+            var create = new CPT_TEAMCREATE_UB_RQ_TEAMCREAT { strTeamName = "Jeju FC" };
+            create.m_vecIndexLicensePlayer.Add(1);
+            m_world.CreateTeam(other, create);
+            const string Cheer = "<root><bet serialGame=\"5101\" serialMatch=\"7002\" serialTeamWin=\"{0}\" bettingFund=\"100000\" modeWhere=\"{1}\"/></root>";
+            foreach (var team in new[] { new { User = 1L, Win = 3057L, Where = 1 }, new { User = (long)other["m_serialUser"], Win = 3082L, Where = 3 } })
+            {
+                ClientSocket socket = Connect();
+                Ask<CPT_HELLO_COMM_RS_HI>(socket, ToLobby(Hello(ACCEPTOR_CONNECTOR_TYPE.CONNECTOR_User_To_Lobby, team.User), team.User));
+                var bet = new CPT_MATCH_UB_RQ_MATCH_BETTING { m_keyRoute = team.User, m_xmlBetting = string.Format(Cheer, team.Win, team.Where) };
+                Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, Ask<CPT_MATCH_UB_RS_MATCH_BETTING>(socket, ToLobby(bet, team.User)).m_eErrorCode);
+                Assert.Equal(ERRORCODE_PACKET.ERRORCODE_PACKET_WORLDCUP_INVALID_STATE, Ask<CPT_MATCH_UB_RS_MATCH_BETTING>(socket, ToLobby(bet, team.User)).m_eErrorCode);
+
+                var info = Ask<CPT_MATCH_UB_RS_MATCH_BETTING_INFO>(socket, ToLobby(new CPT_MATCH_UB_RQ_MATCH_BETTING_INFO { m_keyRoute = team.User, m_xmlBettingMatchs = "<root><b g=\"5101\" m=\"7002\"/></root>" }, team.User));
+                Assert.Equal((1, team.Win), (info.m_vecBettingInfo.Length(), ((T_stMatchBettingInfo)info.m_vecBettingInfo[0]).m_serialTeamWin));
+                socket.Disconnect_777("GameServerTests");
+            }
+            var sums = m_world.Records("T_stMatchBettingInfoMatchs").Single(x => (long)x["m_keyMatch"]["m_serialMatch"] == 7002);
+            Assert.Equal((100000m, 100000m), (WorldValues.Number(sums["m_n64SumFundWinHome"]), WorldValues.Number(sums["m_n64SumFundWinAway"])));
         }
     }
 }

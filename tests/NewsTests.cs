@@ -87,6 +87,7 @@ namespace Tests
         public void TwoClubNewsEventsAreAnsweredAndAClosedOneDoesNotOpen()
         {
             Player player = m_start.AtLobby();
+            long n64Fund = long.Parse(Text(Lobby + "/lbl_GameMoney"), System.Globalization.NumberStyles.AllowThousands);
             Click(player, Lobby + "/btn_More", Lobby + "/obj_More/Item10");
             Click(player, Lobby + "/obj_More/Item10", Events + "/EventItem_002");
             int nUnRead = int.Parse(Text(UnRead));
@@ -114,20 +115,25 @@ namespace Tests
             Assert.True(player.Execute("click " + Events + "/EventItem_002"));
             player.Wait(1);
             Assert.Null(Player.Find(Single));
+
+            // The back key leaves for the lobby, whose fund shows the dinner's cost and the
+            // training's reward.
+            Assert.True(player.Execute("key Escape"));
+            Assert.True(player.WaitUntil(() => Player.Find(News) == null && Text(Lobby + "/lbl_GameMoney") == (n64Fund - 2000 + 3000).ToString("N0"), 20), "the lobby's fund:\n" + Dump());
         }
 
         [Fact]
         public void OneMailAndThenAllAreReceived()
         {
             Player player = m_start.AtLobby();
-            Click(player, Lobby + "/btn_MailBox", Mails + "/Item_00003");
+            Click(player, Lobby + "/btn_MailBox", Mails + "/Item_00004");
             T_stTeamInfoBasic team = utilSingleTon<appDataMgr>.Instance.m_pTeamBasicData.m_stTeamBasic;
             long fund = team.m_n64Fund, cash = team.m_n64Cash;
-            Assert.Equal(new[] { "20", "10,000", "5,000", "1,000" }, Enumerable.Range(0, 4).Select(i => Text(Mails + "/Item_0000" + i + "/lbl_Count")));
+            Assert.Equal(new[] { "20", "10,000", "5,000", "1,000", "Transfer Market Pass" }, Enumerable.Range(0, 5).Select(i => Text(Mails + "/Item_0000" + i + "/lbl_Count")));
 
-            // The gold of the first mail, then the money of all the others.
+            // The gold of the first mail, then the money and the items of all the others.
             Click(player, Mails + "/Item_00000/btn_Accept", Mails);
-            Assert.True(player.WaitUntil(() => Player.Find(Mails + "/Item_00003") == null && Text(MailBox + "/obj_Money/lbl_CashMoney") == UIDefineInfo.GetUIMoney(cash + 20), 5), Dump());
+            Assert.True(player.WaitUntil(() => Player.Find(Mails + "/Item_00004") == null && Text(MailBox + "/obj_Money/lbl_CashMoney") == UIDefineInfo.GetUIMoney(cash + 20), 5), Dump());
             Assert.Equal("10,000", Text(Mails + "/Item_00000/lbl_Count"));
             Click(player, MailBox + "/obj_MailBoxBottom/btn_GetAll", MailBox + "/obj_MailBox/lbl_Empty");
             Assert.True(player.WaitUntil(() => Text(MailBox + "/obj_Money/lbl_GameMoney") == UIDefineInfo.GetUIMoney(fund + 16000), 5), Dump());
@@ -141,7 +147,7 @@ namespace Tests
 
         // The server's own checks: interviews run out, an answer must bring its interview's key and
         // one of its answers, an event is answered once and before its end, and a mail is received
-        // by its own team only.
+        // by its own team only, one of goods giving their items.
         [Fact]
         public void ServerRefusesWhatItsRulesForbid()
         {
@@ -175,8 +181,10 @@ namespace Tests
 
             world.Records("T_stPostInfo").First(x => (long)x["m_serialPost"] == 7001)["m_serialTeam"] = 1002L;
             Assert.Equal(new List<long>(), world.PopPosts(account, 7001));
-            Assert.Equal(new List<long> { 7004, 7002, 7003 }, world.PopPosts(account, 0));
+            decimal passes = WorldValues.Number(world.Records("T_stItem").First(x => (int)x["m_indexItem"] == 1)["m_usAmounts"]);
+            Assert.Equal(new List<long> { 7004, 7002, 7003, 7005 }, world.PopPosts(account, 0));
             Assert.Equal(7000m, WorldValues.Number(world.Team(account)["m_n64Fund"]));
+            Assert.Equal(passes + 3, WorldValues.Number(world.Records("T_stItem").First(x => (int)x["m_indexItem"] == 1)["m_usAmounts"]));
         }
     }
 }

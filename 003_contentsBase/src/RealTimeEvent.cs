@@ -56,6 +56,28 @@ public class RealTimeEvent : MonoBehaviour
 		SetBottomMenu(true);
 	}
 
+	void Update()
+	{
+		// 뒤로가기 버튼 기본 동작 처리, as the mailbox does
+		if (Input.GetKeyDown(KeyCode.Escape))
+			BackButtonEvent();
+	}
+
+	/// <summary>
+	/// 뒤로가기 (btn_Back and the back key): with no event open, back to the lobby.
+	/// </summary>
+	void BackButtonEvent()
+	{
+		if (null != gobDetailParent && 0 < gobDetailParent.transform.childCount)
+			return;
+		if (false == utilSingleTon<appUIMgr>.Instance.OnCheckBackBtn())
+			return;
+
+		utilSingleTon<appNetMgr>.Instance.OnShowNetworkLoading(true, false, 5.0f);
+		CLoadScene LoadScene = CLoadScene.Allocator(eUIType.MainRobby);
+		LoadScene.ChangeScene();
+	}
+
 	void MakeEventList()
 	{
 		appDataRealEvent pData = (appDataRealEvent)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_RealEvent, 0);

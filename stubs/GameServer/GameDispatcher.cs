@@ -241,6 +241,7 @@ namespace gameServer
             netPacketBase reply = AllocPacket((int)replyType);
             // Every match whose full time has passed has its result in the world before a rule reads it.
             m_world.SettleMatches();
+            m_world.SettleTour();
             Rule rule;
             if (m_rules.TryGetValue(request.GetType(), out rule))
                 rule(session, request, reply, account);

@@ -1,6 +1,7 @@
 // A plain stand-in for the game's servers: the computed replies of the world nations cup (the
-// coach bids, the schedule and its cheers), the world tour (tickets, stages and rewards) and the
-// sponsor missions (the sponsor chosen, its missions and their rewards).
+// coach bids, the schedule and each team's cheers), the world tour (each team's tickets, stages
+// played as matches and league rewards) and the sponsor missions (the sponsor chosen, its
+// missions counted from the team's results and their rewards paid).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -88,7 +89,7 @@ namespace gameServer
                 }
             };
 
-            // The asker's cheers (match bets) and every team's sums for the matches asked.
+            // The asker's team's cheers (match bets) and every team's sums for the matches asked.
             m_rules[typeof(CPT_MATCH_UB_RQ_MATCH_BETTING_INFO)] = (session, request, reply, account) =>
             {
                 m_world.FillReply(reply, request, account);
@@ -96,21 +97,22 @@ namespace gameServer
                 List<string> keys = XElement.Parse(((CPT_MATCH_UB_RQ_MATCH_BETTING_INFO)request).m_xmlBettingMatchs).Elements("b")
                     .Select(x => MatchKey((long)x.Attribute("g"), (long)x.Attribute("m"))).ToList();
                 info.m_vecBettingInfo.Clear();
-                foreach (JsonObject bet in m_world.Records("T_stMatchBettingInfo").Where(x => keys.Contains(x["m_keyMatch"].ToJsonString())))
+                foreach (JsonObject bet in m_world.TeamRecords("T_stMatchBettingInfo", TeamOf(account)).Where(x => keys.Contains(x["m_keyMatch"].ToJsonString())))
                     info.m_vecBettingInfo.Add(m_world.Struct(typeof(T_stMatchBettingInfo), bet));
                 info.m_vecBettingMatchs.Clear();
                 foreach (JsonObject sums in m_world.Records("T_stMatchBettingInfoMatchs").Where(x => keys.Contains(x["m_keyMatch"].ToJsonString())))
                     info.m_vecBettingMatchs.Add(m_world.Struct(typeof(T_stMatchBettingInfoMatchs), sums));
             };
 
-            // Cheers on world cup matches not yet begun and not cheered yet: the fund staked is
-            // paid, each cheer kept and added to its match's sum for the side cheered.
+            // Cheers on world cup matches not yet begun and not cheered yet by the asker's team: the
+            // fund staked is paid, each cheer kept with the team's and added to its match's sum for
+            // the side cheered.
             m_rules[typeof(CPT_MATCH_UB_RQ_MATCH_BETTING)] = (session, request, reply, account) =>
             {
                 m_world.FillReply(reply, request, account);
                 var result = (CPT_MATCH_UB_RS_MATCH_BETTING)reply;
                 List<XElement> bets = XElement.Parse(((CPT_MATCH_UB_RQ_MATCH_BETTING)request).m_xmlBetting).Elements("bet").ToList();
-                List<JsonObject> cheered = m_world.Records("T_stMatchBettingInfo");
+                List<JsonObject> cheered = m_world.TeamRecords("T_stMatchBettingInfo", TeamOf(account));
                 var keys = new List<string>();
                 foreach (XElement bet in bets)
                 {
@@ -239,14 +241,28 @@ namespace gameServer
                 WorldValues.FillVector(next, typeof(CPT_MATCH_UB_RS_NEXTMATCH).GetField("m_vecNextMatchTeam"), teams);
             };
 
+            // World tour, each team's own tickets and records: the world's tour teams, the team's
+            // leagues and stages played, and its tickets now.
+            m_rules[typeof(CPT_MATCH_UB_RQ_INFO_SINGLE_TOUR)] = (session, request, reply, account) =>
+            {
+                m_world.FillReply(reply, request, account);
+                var info = (CPT_MATCH_UB_RS_INFO_SINGLE_TOUR)reply;
+                JsonObject tickets = m_world.TourTickets(TeamOf(account));
+                WorldValues.FillVector(info, typeof(CPT_MATCH_UB_RS_INFO_SINGLE_TOUR).GetField("m_PlayLeagueInfo"), m_world.Build(typeof(T_stSingleTourPlayLeagueInfo), m_world.TeamRecords("T_stSingleTourPlayLeagueInfo", TeamOf(account))));
+                WorldValues.FillVector(info, typeof(CPT_MATCH_UB_RS_INFO_SINGLE_TOUR).GetField("m_PlayTeamInfo"), m_world.Build(typeof(T_stSingleTourPlayTeamInfo), m_world.TeamRecords("T_stSingleTourPlayTeamInfo", TeamOf(account))));
+                info.m_byMatchedCountOnToday = (byte)WorldValues.Number(tickets["m_byMatchedCountOnToday"]);
+                info.m_UpdateTime = (T_MINIDATETIME)WorldValues.FromJson(typeof(T_MINIDATETIME), tickets["m_UpdateTime"]);
+            };
+
             // World tour: a stage played against the tour team of the difficulty, league and team
-            // asked, for a ticket or, when the request names one, a ticket item; the play is kept.
+            // asked, for a ticket or, when the request names one, a ticket item: its match is put on
+            // the schedule and the play is kept.
             m_rules[typeof(CPT_MATCH_UB_RQ_MATCH_SINGLE_TOUR)] = (session, request, reply, account) =>
             {
                 var offer = (CPT_MATCH_UB_RQ_MATCH_SINGLE_TOUR)request;
                 m_world.FillReply(reply, request, account);
                 var match = (CPT_MATCH_UB_RS_MATCH_SINGLE_TOUR)reply;
-                JsonObject tour = m_world.ReplyValues("CPT_MATCH_UB_RS_INFO_SINGLE_TOUR");
+                JsonObject tour = m_world.TourTickets(TeamOf(account));
                 int nLeagueTeamIndex = offer.m_difficuteLevel * 10000 + offer.m_leagueIndex * 100 + offer.m_teamIndex;
                 JsonObject tourTeam = m_world.Records("T_stSingleTourTeamInfo").FirstOrDefault(x => (int)WorldValues.Number(x["m_nLeagueTeamIndex"]) == nLeagueTeamIndex);
                 if (tourTeam == null)
@@ -275,34 +291,38 @@ namespace gameServer
                     tour["m_byMatchedCountOnToday"] = --nTickets;
                     tour["m_UpdateTime"] = WorldValues.ToJson(Now());
                 }
-                JsonObject play = m_world.Records("T_stSingleTourPlayTeamInfo").FirstOrDefault(x => (int)WorldValues.Number(x["m_nLeagueTeamIndex"]) == nLeagueTeamIndex);
+                List<JsonObject> plays = m_world.TeamRecords("T_stSingleTourPlayTeamInfo", TeamOf(account));
+                JsonObject play = plays.FirstOrDefault(x => (int)WorldValues.Number(x["m_nLeagueTeamIndex"]) == nLeagueTeamIndex);
                 if (play == null)
                 {
-                    play = new JsonObject { ["m_nDifficultyOption"] = offer.m_difficuteLevel, ["m_nLeagueIndex"] = offer.m_leagueIndex, ["m_nLeagueTeamIndex"] = nLeagueTeamIndex, ["m_nTeamIndex"] = offer.m_teamIndex, ["m_nPlayCount"] = 0 };
-                    m_world.Records("T_stSingleTourPlayTeamInfo").Add(play);
+                    play = new JsonObject { ["m_nDifficultyOption"] = offer.m_difficuteLevel, ["m_nLeagueIndex"] = offer.m_leagueIndex, ["m_nLeagueTeamIndex"] = nLeagueTeamIndex, ["m_nTeamIndex"] = offer.m_teamIndex, ["m_nBestRank"] = 0, ["m_nBestPoint"] = 0, ["m_nPlayCount"] = 0 };
+                    plays.Add(play);
                 }
                 play["m_nChooseSerialTeam"] = tourTeam["m_nAISerialTeam"].DeepClone();
                 play["m_nPlayCount"] = (int)WorldValues.Number(play["m_nPlayCount"]) + 1;
-                play["m_UpdateTime"] = WorldValues.ToJson(Now());
+                m_world.AddTourMatch(TeamOf(account), (long)WorldValues.Number(tourTeam["m_nAISerialTeam"]), play);
                 match.m_byMatchedCountOnToday = (byte)nTickets;
                 match.m_serialTeamTarget = (long)WorldValues.Number(tourTeam["m_nAISerialTeam"]);
             };
 
-            // A league's reward, once its stages are all cleared and not yet rewarded; the reward
-            // starts the league over, as the client does: its points and clears go back to none.
+            // A league's reward, once its stages are all cleared and not yet rewarded: the reward
+            // group of its rank is paid to the team. The reward starts the league over, as the
+            // client does: its points and clears go back to none.
             m_rules[typeof(CPT_MATCH_UB_RQ_REWARD_SINGLE_TOUR)] = (session, request, reply, account) =>
             {
                 var ask = (CPT_MATCH_UB_RQ_REWARD_SINGLE_TOUR)request;
                 m_world.FillReply(reply, request, account);
-                JsonObject league = m_world.Records("T_stSingleTourPlayLeagueInfo").FirstOrDefault(x => (int)WorldValues.Number(x["m_nDifficultyOption"]) == ask.m_difficuteLevel && (int)WorldValues.Number(x["m_nLeagueIndex"]) == ask.m_leagueIndex);
-                if (league == null || ask.m_nRewardRank == 0 || WorldValues.Number(league["m_nRewardFlag"]) != 0 || WorldValues.Number(league["m_nAchievementCount"]) != WorldValues.Number(league["m_nTagetCompletionCount"]))
+                JsonObject league = m_world.TeamRecords("T_stSingleTourPlayLeagueInfo", TeamOf(account)).FirstOrDefault(x => (int)WorldValues.Number(x["m_nDifficultyOption"]) == ask.m_difficuteLevel && (int)WorldValues.Number(x["m_nLeagueIndex"]) == ask.m_leagueIndex);
+                int indexRewardGroup = league == null ? 0 : m_world.TourRewardGroup(league);
+                if (league == null || indexRewardGroup == 0 || WorldValues.Number(league["m_nRewardFlag"]) != 0 || WorldValues.Number(league["m_nAchievementCount"]) != WorldValues.Number(league["m_nTagetCompletionCount"]))
                 {
                     ((CPT_MATCH_UB_RS_REWARD_SINGLE_TOUR)reply).m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_SINGLETORU_MATCH_REWARD_CONDITION_ERROR;
                     return;
                 }
+                m_world.PayRewardGroup(account, indexRewardGroup);
                 league["m_nSumPoint"] = 0;
                 league["m_nAchievementCount"] = 0;
-                foreach (JsonObject play in m_world.Records("T_stSingleTourPlayTeamInfo").Where(x => (int)WorldValues.Number(x["m_nDifficultyOption"]) == ask.m_difficuteLevel && (int)WorldValues.Number(x["m_nLeagueIndex"]) == ask.m_leagueIndex))
+                foreach (JsonObject play in m_world.TeamRecords("T_stSingleTourPlayTeamInfo", TeamOf(account)).Where(x => (int)WorldValues.Number(x["m_nDifficultyOption"]) == ask.m_difficuteLevel && (int)WorldValues.Number(x["m_nLeagueIndex"]) == ask.m_leagueIndex))
                     play["m_nBestPoint"] = 0;
             };
 
@@ -332,17 +352,21 @@ namespace gameServer
                         m_world.SponsorMissions(TeamOf(account)).Add(new JsonObject { ["m_indexSponsor"] = select.m_serialSponsor, ["m_indexMission"] = goal, ["m_isReward"] = 0, ["m_nType"] = 1, ["m_nValues1"] = 0, ["m_nValues2"] = 0, ["m_nValues3"] = 0, ["m_serialSeason"] = m_world.CurrentSeason(), ["m_isComplete"] = 0 });
             };
 
+            // The missions with their progress counted from the team's results.
             m_rules[typeof(CPT_SPONSOR_UB_RQ_MISSION_LIST)] = (session, request, reply, account) =>
             {
                 m_world.FillReply(reply, request, account);
+                m_world.CountMissions(account);
                 FillMissions(((CPT_SPONSOR_UB_RS_MISSION_LIST)reply).m_vecSponsorMission, SponsorMissions(account, true));
             };
 
-            // A mission's reward, once the mission is done and not yet rewarded.
+            // A mission's reward, once the mission is done and not yet rewarded: its row's reward
+            // is paid.
             m_rules[typeof(CPT_SPONSOR_UB_RQ_MISSION_REWARD)] = (session, request, reply, account) =>
             {
                 var ask = (CPT_SPONSOR_UB_RQ_MISSION_REWARD)request;
                 m_world.FillReply(reply, request, account);
+                m_world.CountMissions(account);
                 var result = (CPT_SPONSOR_UB_RS_MISSION_REWARD)reply;
                 JsonObject mission = SponsorMissions(account, true).FirstOrDefault(x => (int)WorldValues.Number(x["m_indexMission"]) == ask.m_serialMission);
                 if (mission == null)
@@ -352,25 +376,33 @@ namespace gameServer
                 else
                 {
                     mission["m_isReward"] = 1;
+                    m_world.PayMission(account, mission);
                     result.m_nType = (int)WorldValues.Number(mission["m_nType"]);
                 }
             };
 
-            // The missions of the seasons before, until their result is taken.
+            // The missions of the seasons before, until their result is taken; taking it pays the
+            // done ones.
             m_rules[typeof(CPT_SPONSOR_UB_RQ_BEFORE_SPONSOR_RESULT)] = (session, request, reply, account) =>
             {
                 m_world.FillReply(reply, request, account);
+                m_world.CountMissions(account);
                 FillMissions(((CPT_SPONSOR_UB_RS_BEFORE_SPONSOR_RESULT)reply).m_vecSponsorMission, SponsorMissions(account, false).Where(x => WorldValues.Number(x["m_isReward"]) == 0));
             };
 
             m_rules[typeof(CPT_SPONSOR_UB_RQ_BEFORE_SPONSOR_REWARD)] = (session, request, reply, account) =>
             {
                 m_world.FillReply(reply, request, account);
+                m_world.CountMissions(account);
                 List<JsonObject> missions = SponsorMissions(account, false).Where(x => WorldValues.Number(x["m_isReward"]) == 0).ToList();
                 if (missions.Count == 0)
                     ((CPT_SPONSOR_UB_RS_BEFORE_SPONSOR_REWARD)reply).m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_SPONSOR_NOT_HAVE_SEASONMISSION;
                 foreach (JsonObject mission in missions)
+                {
                     mission["m_isReward"] = 1;
+                    if (WorldValues.Number(mission["m_isComplete"]) == 1)
+                        m_world.PayMission(account, mission);
+                }
             };
         }
 

@@ -1,10 +1,15 @@
 // A plain stand-in for the game's servers: the world's parts that the world nations cup, the world
-// tour and the sponsor missions read and change, kept in memory with the rest of the world.
+// tour and the sponsor missions read and change, kept in memory with the rest of the world. A
+// world tour stage is a match of the schedule (competition 7) that the match engine plays; its
+// result gives the stage's points and clear and pays the win money, as the client's tables
+// (hdSingleTour*) count them.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json.Nodes;
 using contentsBase;
+using dataCommon;
+using utilCommon;
 
 namespace gameServer
 {
@@ -30,18 +35,229 @@ namespace gameServer
         }
 
         /// <summary>
-        /// Each team's sponsor missions: the world file's (T_stSponsorMission) are the first
-        /// account's team's; another team starts with none.
+        /// The records of a class that each team keeps for itself (sponsor missions, cheers, world
+        /// tour records), by class and team: the world file's are the first account's team's;
+        /// another team starts with none.
         /// </summary>
-        readonly Dictionary<long, List<JsonObject>> m_sponsorMissions = new Dictionary<long, List<JsonObject>>();
+        readonly Dictionary<string, List<JsonObject>> m_teamRecords = new Dictionary<string, List<JsonObject>>();
+
+        public List<JsonObject> TeamRecords(string name, long serialTeam)
+        {
+            List<JsonObject> records;
+            if (!m_teamRecords.TryGetValue(name + "/" + serialTeam, out records))
+                m_teamRecords[name + "/" + serialTeam] = records = serialTeam == (long)FirstAccount["m_serialTeam"] ? Records(name) : new List<JsonObject>();
+            return records;
+        }
 
         public List<JsonObject> SponsorMissions(long serialTeam)
         {
-            List<JsonObject> missions;
-            if (!m_sponsorMissions.TryGetValue(serialTeam, out missions))
-                m_sponsorMissions[serialTeam] = missions = serialTeam == (long)FirstAccount["m_serialTeam"] ? Records("T_stSponsorMission") : new List<JsonObject>();
-            return missions;
+            return TeamRecords("T_stSponsorMission", serialTeam);
         }
+
+        /// <summary>
+        /// Counts the progress of the team's sponsor missions whose row counts results
+        /// (hdSponsorMission.m_nMissionNum: 2 goals scored, 3 wins, 4 clean sheets, 5 matches
+        /// played) from the team's played matches of the mission's competition (m_nMissionType)
+        /// and season: m_nValues1, and m_isComplete once it reaches the row's m_nClearParam1.
+        /// Other missions keep their values.
+        /// </summary>
+        public void CountMissions(JsonObject account)
+        {
+            long serialTeam = (long)account["m_serialTeam"];
+            foreach (JsonObject mission in SponsorMissions(serialTeam))
+            {
+                hdSponsorMission row = TableRow<hdSponsorMission>(TTYPE.eData_Sponsor_Mission, (int)NewsNumber(mission["m_indexMission"]));
+                if (row == null || row.m_nMissionNum < 2 || row.m_nMissionNum > 5)
+                    continue;
+                long[] games = Games(account, (int)NewsNumber(mission["m_serialSeason"]));
+                int nValue = 0;
+                foreach (JsonObject match in Records("T_stMatchInfoSchedule").Where(x => NewsNumber(x["m_indexCompetition"]) == row.m_nMissionType && games.Contains(NewsNumber(x["m_serialGame"])) && (string)x["m_eMatchResultType"] == "eMatchResult_Normal"))
+                {
+                    string side = NewsNumber(match["m_serialTeam_Home"]) == serialTeam ? "Home" : NewsNumber(match["m_serialTeam_Away"]) == serialTeam ? "Away" : null;
+                    if (side == null)
+                        continue;
+                    long nGoals = NewsNumber(match["m_usGoals_" + side]), nAgainst = NewsNumber(match[side == "Home" ? "m_usGoals_Away" : "m_usGoals_Home"]);
+                    nValue += row.m_nMissionNum == 2 ? (int)nGoals : row.m_nMissionNum == 3 ? (nGoals > nAgainst ? 1 : 0) : row.m_nMissionNum == 4 ? (nAgainst == 0 ? 1 : 0) : 1;
+                }
+                mission["m_nValues1"] = nValue;
+                mission["m_isComplete"] = nValue >= row.m_nClearParam1 ? 1 : 0;
+            }
+        }
+
+        /// <summary>
+        /// Pays a sponsor mission's reward to the team: its row's m_nRewardCost and reward group.
+        /// </summary>
+        public void PayMission(JsonObject account, JsonObject mission)
+        {
+            hdSponsorMission row = TableRow<hdSponsorMission>(TTYPE.eData_Sponsor_Mission, (int)NewsNumber(mission["m_indexMission"]));
+            if (row == null)
+                return;
+            Spend(account, -row.m_nRewardCost, 0);
+            PayRewardGroup(account, row.m_indexRewardGroup);
+        }
+
+        #region world tour
+
+        // Each team's world tour tickets: the world file's CPT_MATCH_UB_RS_INFO_SINGLE_TOUR values,
+        // the first account's team's, copied for another team.
+        readonly Dictionary<long, JsonObject> m_tourTickets = new Dictionary<long, JsonObject>();
+
+        /// <summary>
+        /// The team's world tour tickets (m_byMatchedCountOnToday) and their update time: a ticket
+        /// more every WorldTourTicketIncrease minutes from it, up to WorldTourMaxTicket, as the
+        /// client counts them (WorldTourUI.SetUITicketInfo).
+        /// </summary>
+        public JsonObject TourTickets(long serialTeam)
+        {
+            JsonObject tickets;
+            if (!m_tourTickets.TryGetValue(serialTeam, out tickets))
+            {
+                tickets = ReplyValues("CPT_MATCH_UB_RS_INFO_SINGLE_TOUR");
+                m_tourTickets[serialTeam] = tickets = serialTeam == (long)FirstAccount["m_serialTeam"] ? tickets : (JsonObject)tickets.DeepClone();
+            }
+            int nTickets = (int)NewsNumber(tickets["m_byMatchedCountOnToday"]);
+            DateTime update = NewsDate(tickets["m_UpdateTime"]);
+            double dMinutes = Tables.GetConfigValue("WorldTourTicketIncrease");
+            for (; nTickets < Tables.GetConfigValue("WorldTourMaxTicket") && update.AddMinutes(dMinutes) <= DateTime.Now; ++nTickets)
+            {
+                update = update.AddMinutes(dMinutes);
+                tickets["m_byMatchedCountOnToday"] = nTickets + 1;
+                tickets["m_UpdateTime"] = NewsDate(update);
+            }
+            return tickets;
+        }
+
+        /// <summary>
+        /// Puts a world tour stage's match on the schedule: the team at home against the stage's
+        /// tour team, in a game of its own whose one match the client asks for by the game alone
+        /// (match serial 0), kicked off two match minutes from now (the client's count-down), and
+        /// a next match of the team with both teams. The stage's play record takes the game, and
+        /// an update time five minutes before the full time, since the client counts a stage as
+        /// live until five minutes past its update time.
+        /// </summary>
+        public void AddTourMatch(long serialTeam, long serialTourTeam, JsonObject play)
+        {
+            List<JsonObject> schedule = Records("T_stMatchInfoSchedule");
+            long serialGame = schedule.Select(x => NewsNumber(x["m_serialGame"])).Concat(Records("T_stSingleTourPlayTeamInfo").Select(x => NewsNumber(x["m_nSerialGame"]))).DefaultIfEmpty(0).Max() + 1;
+            DateTime start = DateTime.Now.AddSeconds(2 * MatchMinuteSeconds);
+            var match = new JsonObject
+            {
+                ["m_indexCompetition"] = (long)eGameType.eGameType_SingleTour,
+                ["m_serialGame"] = serialGame,
+                ["m_serialMatch"] = 0L,
+                ["m_byMatchServerId"] = 1L,
+                ["m_eMatchResultType"] = "eMatchResult_Invalid",
+                ["m_usMatchEngineId"] = 1L,
+                ["m_eRewardMatchReceiveType"] = "eRewardMatchReceive_Invalid",
+                ["m_timeMatchStart"] = NewsDate(start),
+                ["m_timeMatchStarted"] = "1980-01-01 00:00:00",
+            };
+            var next = new JsonObject
+            {
+                ["m_indexCompetition"] = (long)eGameType.eGameType_SingleTour,
+                ["m_serialGames"] = serialGame,
+                ["m_serialMatch"] = 0L,
+                ["m_eStatusMatch"] = "eStatusMatch_LoadBegin",
+                ["m_usSeedHome"] = 1L,
+                ["m_usSeedAway"] = 2L,
+                ["m_byMatchServerId"] = 1L,
+                ["m_usMatchEngineId"] = 1L,
+                ["m_loadedTeam_Home"] = serialTeam,
+                ["m_loadedTeam_Away"] = serialTourTeam,
+                ["m_timeMatchStart"] = NewsDate(start),
+            };
+            foreach (var side in new[] { new { Name = "Home", Serial = serialTeam, Seed = 1L }, new { Name = "Away", Serial = serialTourTeam, Seed = 2L } })
+            {
+                JsonObject team = TeamOf(side.Serial);
+                match["m_serialTeam_" + side.Name] = side.Serial;
+                match["m_loadedTeam_" + side.Name] = side.Serial;
+                match["m_strTeamName_" + side.Name] = team["m_strTeamName"].DeepClone();
+                match["m_indexNation_" + side.Name] = team["m_indexNation"].DeepClone();
+                match["m_indexEmblem_" + side.Name] = team["m_indexEmblem"].DeepClone();
+                match["m_nFame_" + side.Name] = team["m_nFame"].DeepClone();
+                Records("T_stMatchInfoTeam_Next").Add(new JsonObject
+                {
+                    ["m_serialGames"] = serialGame, ["m_usTeamSeed"] = side.Seed, ["m_serialTeam"] = side.Serial,
+                    ["m_indexEmblem"] = team["m_indexEmblem"].DeepClone(), ["m_indexNation"] = team["m_indexNation"].DeepClone(), ["m_usFame"] = team["m_nFame"].DeepClone(),
+                    ["m_indexUniformHome"] = NewsNumber(team["m_indexUniformHome"]), ["m_indexUniformAway"] = NewsNumber(team["m_indexUniformAway"]), ["m_strTeamName"] = team["m_strTeamName"].DeepClone(),
+                });
+            }
+            schedule.Add(match);
+            Records("T_stMatchInfo_Next").Add(next);
+            play["m_nSerialGame"] = serialGame;
+            play["m_isMatchStored"] = 0;
+            play["m_UpdateTime"] = NewsDate(start.AddSeconds(90 * MatchMinuteSeconds).AddMinutes(-5));
+        }
+
+        /// <summary>
+        /// Takes the results of the world tour's played matches (competition 7, eMatchResult_Normal)
+        /// into their stages' play records not yet stored: the stage's best rank and points by
+        /// the goal difference (hdSingleTourWinnerRank), its league's sum of points and count of
+        /// stages with points (cleared since the league's last reward; its target is the league's
+        /// stages), and the result's money paid to the team (WorldTourDataMgr.GetRewardMatch: the
+        /// difficulty's, the stage's and the league's reward by the result's rate). The match is no
+        /// longer a next match.
+        /// </summary>
+        public void SettleTour()
+        {
+            foreach (JsonObject match in Records("T_stMatchInfoSchedule").Where(x => NewsNumber(x["m_indexCompetition"]) == (long)eGameType.eGameType_SingleTour && (string)x["m_eMatchResultType"] == "eMatchResult_Normal"))
+            {
+                long serialTeam = NewsNumber(match["m_serialTeam_Home"]), serialGame = NewsNumber(match["m_serialGame"]);
+                List<JsonObject> plays = TeamRecords("T_stSingleTourPlayTeamInfo", serialTeam);
+                JsonObject play = plays.FirstOrDefault(x => NewsNumber(x["m_nSerialGame"]) == serialGame && NewsNumber(x["m_isMatchStored"]) == 0);
+                if (play == null)
+                    continue;
+                int nDifference = (int)(NewsNumber(match["m_usGoals_Home"]) - NewsNumber(match["m_usGoals_Away"]));
+                long nDifficulty = NewsNumber(play["m_nDifficultyOption"]), nLeague = NewsNumber(play["m_nLeagueIndex"]), nStage = NewsNumber(play["m_nTeamIndex"]);
+                hdSingleTourWinnerRank rank = TableRows<hdSingleTourWinnerRank>(TTYPE.eData_SingleTour_WinnerRank).FirstOrDefault(x => nDifference >= x.m_nScore.boundaryMin && nDifference <= x.m_nScore.boundaryMax);
+                play["m_isMatchStored"] = 1;
+                if (rank != null && (NewsNumber(play["m_nBestRank"]) == 0 || rank.m_cRank < NewsNumber(play["m_nBestRank"])))
+                    play["m_nBestRank"] = rank.m_cRank;
+                if (rank != null && rank.m_byPoint > NewsNumber(play["m_nBestPoint"]))
+                    play["m_nBestPoint"] = rank.m_byPoint;
+
+                List<JsonObject> stages = plays.Where(x => NewsNumber(x["m_nDifficultyOption"]) == nDifficulty && NewsNumber(x["m_nLeagueIndex"]) == nLeague).ToList();
+                JsonObject league = TeamRecords("T_stSingleTourPlayLeagueInfo", serialTeam).FirstOrDefault(x => NewsNumber(x["m_nDifficultyOption"]) == nDifficulty && NewsNumber(x["m_nLeagueIndex"]) == nLeague);
+                if (league == null)
+                {
+                    int nTarget = TableRows<hdSingleTourTeam>(TTYPE.eData_SingleTour_Team).Count(x => x.m_nLeagueTeamIndex / 100 == nDifficulty * 100 + nLeague);
+                    TeamRecords("T_stSingleTourPlayLeagueInfo", serialTeam).Add(league = new JsonObject { ["m_nDifficultyOption"] = nDifficulty, ["m_nLeagueIndex"] = nLeague, ["m_nTagetCompletionCount"] = nTarget, ["m_nRewardFlag"] = 0 });
+                }
+                league["m_nSumPoint"] = stages.Sum(x => NewsNumber(x["m_nBestPoint"]));
+                league["m_nAchievementCount"] = stages.Count(x => NewsNumber(x["m_nBestPoint"]) > 0);
+
+                int cResult = nDifference > 0 ? 3 : nDifference == 0 ? 1 : 0;
+                hdSingleTourResultReward result = TableRows<hdSingleTourResultReward>(TTYPE.eData_SingleTour_ResultReward).FirstOrDefault(x => x.m_cResult == cResult);
+                hdSingleTourRewardTable byDifficulty = TableRow<hdSingleTourRewardTable>(TTYPE.eData_SingleTour_ResultRewardTable, (int)nDifficulty);
+                hdSingleTourRewardTable byLeague = TableRow<hdSingleTourRewardTable>(TTYPE.eData_SingleTour_ResultRewardTable, (int)nLeague);
+                JsonObject account = m_accounts.FirstOrDefault(x => (long)x["m_serialTeam"] == serialTeam);
+                if (result != null && byDifficulty != null && byLeague != null && account != null)
+                    Spend(account, -(long)((byDifficulty.m_nDifficultyReward.boundaryMin + byDifficulty.m_nDifficultyTeamReward.boundaryMin * (int)nStage + byLeague.m_nLeagueReward.boundaryMin) * result.m_fRewardRate), 0);
+                Records("T_stMatchInfo_Next").RemoveAll(x => NewsNumber(x["m_serialGames"]) == serialGame);
+                Records("T_stMatchInfoTeam_Next").RemoveAll(x => NewsNumber(x["m_serialGames"]) == serialGame);
+            }
+        }
+
+        /// <summary>
+        /// The reward group of a league's rank (1 S, 2 A, 3 B by its sum of points and the league's
+        /// cut-offs, hdSingleTourLeague) at its difficulty, as the client ranks it; 0 for no rank.
+        /// </summary>
+        public int TourRewardGroup(JsonObject league)
+        {
+            int nDifficulty = (int)NewsNumber(league["m_nDifficultyOption"]);
+            hdSingleTourLeague row = TableRow<hdSingleTourLeague>(TTYPE.eData_SingleTour_League, (int)NewsNumber(league["m_nLeagueIndex"]));
+            if (row == null || row.m_vecCutOffPoint.Length() < 3)
+                return 0;
+            int nRank = Enumerable.Range(0, 3).FirstOrDefault(i => (int)row.m_vecCutOffPoint[i] <= NewsNumber(league["m_nSumPoint"]), -1);
+            int nOption = Enumerable.Range(0, row.m_vecDifficulyOption.Length()).FirstOrDefault(i => (int)row.m_vecDifficulyOption[i] == nDifficulty, -1);
+            packetVector groups = nRank == 0 ? row.m_vecSRankRewardGroup : nRank == 1 ? row.m_vecARankRewardGroup : row.m_vecBRankRewardGroup;
+            return nRank < 0 || nOption < 0 || nOption >= groups.Length() ? 0 : (int)groups[nOption];
+        }
+
+        // TEMPORARY until the match engine's setting lands: the seconds of a match minute.
+        public static double MatchMinuteSeconds = 60;
+
+        #endregion
 
         /// <summary>
         /// The serial of the season in progress (the latest of T_stSeasonInfo).

@@ -63,7 +63,7 @@ namespace gameServer
         /// <summary>
         /// Pays a reward group's money rewards (hdReward type 1, its first parameter) to the team.
         /// </summary>
-        void PayRewardGroup(JsonObject account, int indexRewardGroup)
+        public void PayRewardGroup(JsonObject account, int indexRewardGroup)
         {
             hdRewardGroup group = TableRow<hdRewardGroup>(TTYPE.eData_RewardGroup, indexRewardGroup);
             if (group == null)
@@ -215,7 +215,9 @@ namespace gameServer
         /// <summary>
         /// Receives the team's mail of the serial, or all its mails for serial 0: a mail whose
         /// reward XML holds money (eRewardType_Money fund) or cash (eRewardType_Cash cash) pays it
-        /// to the team and leaves the world; other mails stay. The serials received are given back.
+        /// to the team, one of goods (eRewardType_ShopGoods protoShopGoods) gives the goods' items
+        /// (hdShopGoodsElement: item and count), and it leaves the world; other mails stay. The
+        /// serials received are given back.
         /// </summary>
         public List<long> PopPosts(JsonObject account, long serialPost)
         {
@@ -226,8 +228,11 @@ namespace gameServer
                 doc.LoadXml((string)post["m_xmlString"] ?? "<root/>");
                 XmlElement money = doc.SelectSingleNode("/root/eRewardType_Money") as XmlElement;
                 XmlElement cash = doc.SelectSingleNode("/root/eRewardType_Cash") as XmlElement;
-                if (money == null && cash == null)
+                XmlElement goods = doc.SelectSingleNode("/root/eRewardType_ShopGoods") as XmlElement;
+                if (money == null && cash == null && goods == null)
                     continue;
+                if (goods != null)
+                    GiveGoodsItems(goods.GetAttribute("protoShopGoods") == "" ? 0 : Convert.ToInt32(goods.GetAttribute("protoShopGoods")));
                 long n64Fund = money == null || money.GetAttribute("fund") == "" ? 0 : Convert.ToInt64(money.GetAttribute("fund"));
                 long n64Cash = cash == null || cash.GetAttribute("cash") == "" ? 0 : Convert.ToInt64(cash.GetAttribute("cash"));
                 Spend(account, -n64Fund, -n64Cash);
@@ -235,6 +240,21 @@ namespace gameServer
                 popped.Add(NewsNumber(post["m_serialPost"]));
             }
             return popped;
+        }
+
+        /// <summary>
+        /// Adds the items of goods (its hdShopGoodsElement rows of eShopGoodsType_Item: the item
+        /// and its count) to the world's items.
+        /// </summary>
+        void GiveGoodsItems(int indexShopGoods)
+        {
+            foreach (hdShopGoodsElement element in TableRows<hdShopGoodsElement>(TTYPE.eData_Shop_GoodsElement).Where(x => x.m_eShopGoodsType == eShopGoodsType.eShopGoodsType_Item && x.m_linkShopGoods.GetLinked().Any(y => y.GetIndex() == indexShopGoods)))
+            {
+                JsonObject item = Records("T_stItem").FirstOrDefault(x => NewsNumber(x["m_indexItem"]) == element.m_nParam1);
+                if (item == null)
+                    Records("T_stItem").Add(item = new JsonObject { ["m_indexItem"] = element.m_nParam1, ["m_usAmounts"] = 0 });
+                item["m_usAmounts"] = NewsNumber(item["m_usAmounts"]) + Math.Max(1, element.m_nParam2);
+            }
         }
 
         #endregion
