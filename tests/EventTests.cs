@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Text.Json.Nodes;
+using contentsBase;
 using appMgr;
 using gameServer;
 using player;
@@ -78,6 +80,35 @@ namespace Tests
             }
             Assert.True(player.WaitUntil(() => Money(Apply + "/obj_Money/lbl_GameMoney") == fund - 600000, 5), "the fund: " + Text(Apply + "/obj_Money/lbl_GameMoney"));
             Assert.Equal("1", Text(Row + "/lbl_BidCount"));
+        }
+
+        [Fact]
+        public void AMatchCheeredIsPaidFromTheFundAndShown()
+        {
+            const string Schedule = "root_UI/pfb_WncSchedule(Clone)";
+            const string Betting = "root_UI/obj_WncScheduleBettingPopup(Clone)/obj_Main";
+            Player player = OpenTile("Item06", "root_UI/pfb_WorldNationsCup(Clone)");
+            Click(player, "root_UI/pfb_WorldNationsCup(Clone)/btn_Schedule", Schedule + "/obj_DateList/pnl_Dates/flag_010");
+            long fund = utilSingleTon<appDataMgr>.Instance.m_pTeamBasicData.m_stTeamBasic.m_n64Fund;
+
+            // Germany v England, an hour from now, on its day's list.
+            DateTime day = DateTime.Now.AddHours(1);
+            string date = Enumerable.Range(0, 11).Select(i => Schedule + "/obj_DateList/pnl_Dates/flag_" + i.ToString("000")).First(x => Text(x + "/lbl_Date") == day.Year + "-" + day.Month + "-" + day.Day);
+            Assert.True(player.Execute("click " + date));
+            string row = null;
+            Assert.True(player.WaitUntil(() => (row = Enumerable.Range(0, 3).Select(i => Schedule + "/obj_ScheduleList/pnl_Schedule/flag_" + i.ToString("000")).FirstOrDefault(x => Text(x + "/lbl_HomeNation") == "Germany")) != null, 10), "no match:\n" + StartFixture.Dump());
+            string Row = row;
+
+            // Nothing chosen yet; then the home win for 500,000.
+            player.Wait(1);
+            Click(player, Schedule + "/btn_Cheer", Confirm);
+            Close(player, "$KeyString:UI_tutorial_world_19");
+            Click(player, Row + "/btn_Cheer", Betting + "/btn_OK");
+            Assert.True(player.Execute("click " + Betting + "/btn_Expect0"));
+            Assert.True(player.Execute("click " + Betting + "/btn_Bet1"));
+            Assert.True(player.Execute("click " + Betting + "/btn_OK"));
+            Assert.True(player.WaitUntil(() => Text(Row + "/btn_Cheer/lbl_Cheer") == "$KeyString:UI_news_menu_7" && Text(Row + "/lbl_SupportMoney") == "$ 500,000"
+                && Money(Schedule + "/obj_Money/lbl_GameMoney") == fund - 500000, 10), "no cheer:\n" + StartFixture.Dump());
         }
 
         [Fact]
@@ -193,13 +224,58 @@ namespace Tests
             Assert.True(player.WaitUntil(() => Text(Lobby + "/lbl_GameMoney") == (n64Fund + 20000 + 5000).ToString("N0"), 20), "the lobby's fund:\n" + StartFixture.Dump());
         }
 
+        // The server's rules of the world tour and the sponsor missions: a team's tickets and tour
+        // records are its own; a stage's match, once the schedule has its result, gives the stage's
+        // best rank and points once, its league's sum and clears and the result's money, and the
+        // cleared league's rank its reward group; a mission counts the team's results of its kind.
+        [Fact]
+        public void ServerCountsEachTeamsStagesAndMissionsFromItsResults()
+        {
+            World world = World.Load(StartFixture.WorldPath);
+            JsonObject account = world.FirstAccount, other = world.AddAccount("tour01", "tour01");
+            var create = new CPT_TEAMCREATE_UB_RQ_TEAMCREAT { strTeamName = "Jeju FC" };
+            create.m_vecIndexLicensePlayer.Add(1);
+            world.CreateTeam(other, create);
+            JsonObject tickets = world.TourTickets(1001);
+            (tickets["m_byMatchedCountOnToday"], tickets["m_UpdateTime"]) = (0, "now-61m");
+            Assert.Equal((2m, 5m), (WorldValues.Number(world.TourTickets(1001)["m_byMatchedCountOnToday"]), WorldValues.Number(world.TourTickets((long)other["m_serialTeam"])["m_byMatchedCountOnToday"])));
+            Assert.Empty(world.TeamRecords("T_stSingleTourPlayTeamInfo", (long)other["m_serialTeam"]));
+
+            // The league's second stage won by two goals.
+            decimal n64Fund = WorldValues.Number(world.Team(account)["m_n64Fund"]);
+            var stage = new JsonObject { ["m_nDifficultyOption"] = 1, ["m_nLeagueIndex"] = 1, ["m_nLeagueTeamIndex"] = 10102, ["m_nTeamIndex"] = 2, ["m_nBestRank"] = 0, ["m_nBestPoint"] = 0 };
+            world.TeamRecords("T_stSingleTourPlayTeamInfo", 1001).Add(stage);
+            world.AddTourMatch(1001, 1003, stage);
+            JsonObject match = world.Records("T_stMatchInfoSchedule").Single(x => (long)x["m_serialGame"] == (long)stage["m_nSerialGame"]);
+            Assert.Equal((7m, 0m), (WorldValues.Number(match["m_indexCompetition"]), WorldValues.Number(match["m_serialMatch"])));
+            Assert.Single(world.Records("T_stMatchInfo_Next").Where(x => (long)x["m_serialGames"] == (long)stage["m_nSerialGame"]));
+            match["m_eMatchResultType"] = "eMatchResult_Normal";
+            (match["m_usGoals_Home"], match["m_usGoals_Away"]) = (2, 0);
+            world.SettleTour();
+            world.SettleTour();
+            JsonObject league = world.TeamRecords("T_stSingleTourPlayLeagueInfo", 1001).Single();
+            Assert.Equal(new[] { 2m, 2m, 5m, 2m, 2m }, new[] { stage["m_nBestRank"], stage["m_nBestPoint"], league["m_nSumPoint"], league["m_nAchievementCount"], league["m_nTagetCompletionCount"] }.Select(WorldValues.Number));
+            Assert.Equal(n64Fund + (10000 + 2000 * 2 + 5000), WorldValues.Number(world.Team(account)["m_n64Fund"]));
+            Assert.Empty(world.Records("T_stMatchInfo_Next").Where(x => (long)x["m_serialGames"] == (long)stage["m_nSerialGame"]));
+            Assert.Equal(1701, world.TourRewardGroup(league));
+
+            // The league's matches as the engine writes them: a 2-0 win and a 1-1 draw.
+            foreach (var (serialMatch, nHome, nAway) in new[] { (6001L, 2, 0), (6002L, 1, 1) })
+            {
+                JsonObject played = world.Records("T_stMatchInfoSchedule").Single(x => (long)x["m_serialMatch"] == serialMatch);
+                (played["m_eMatchResultType"], played["m_usGoals_Home"], played["m_usGoals_Away"]) = ("eMatchResult_Normal", nHome, nAway);
+            }
+            world.CountMissions(account);
+            Assert.Equal(new[] { "3:1:0", "4:1:0", "5:2:1" }, world.SponsorMissions(1001).Where(x => WorldValues.Number(x["m_indexSponsor"]) == 0).Select(x => x["m_indexMission"] + ":" + x["m_nValues1"] + ":" + x["m_isComplete"]));
+        }
+
         // The developer's team's league wins, as the world's schedule has them played.
         static int LeagueWins()
         {
             World world = World.Load(StartFixture.WorldPath);
             world.SettleMatches();
-            return world.Records("T_stMatchInfoSchedule").Count(x => (int)x["m_indexCompetition"] == 1 && (string)x["m_eMatchResultType"] == "eMatchResult_Normal"
-                && ((long)x["m_serialTeam_Home"] == 1001 ? (int)x["m_usGoals_Home"] > (int)x["m_usGoals_Away"] : (long)x["m_serialTeam_Away"] == 1001 && (int)x["m_usGoals_Away"] > (int)x["m_usGoals_Home"]));
+            return world.Records("T_stMatchInfoSchedule").Count(x => WorldValues.Number(x["m_indexCompetition"]) == 1 && (string)x["m_eMatchResultType"] == "eMatchResult_Normal"
+                && Math.Sign(WorldValues.Number(x["m_usGoals_Home"]) - WorldValues.Number(x["m_usGoals_Away"])) == (WorldValues.Number(x["m_serialTeam_Home"]) == 1001 ? 1 : WorldValues.Number(x["m_serialTeam_Away"]) == 1001 ? -1 : 2));
         }
     }
 }

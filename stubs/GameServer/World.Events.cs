@@ -98,8 +98,8 @@ namespace gameServer
 
         #region world tour
 
-        // Each team's world tour tickets: the world file's CPT_MATCH_UB_RS_INFO_SINGLE_TOUR values,
-        // the first account's team's, copied for another team.
+        // Each team's world tour tickets: the world file's CPT_MATCH_UB_RS_INFO_SINGLE_TOUR values
+        // are the first account's team's; another team starts with all its tickets.
         readonly Dictionary<long, JsonObject> m_tourTickets = new Dictionary<long, JsonObject>();
 
         /// <summary>
@@ -111,10 +111,8 @@ namespace gameServer
         {
             JsonObject tickets;
             if (!m_tourTickets.TryGetValue(serialTeam, out tickets))
-            {
-                tickets = ReplyValues("CPT_MATCH_UB_RS_INFO_SINGLE_TOUR");
-                m_tourTickets[serialTeam] = tickets = serialTeam == (long)FirstAccount["m_serialTeam"] ? tickets : (JsonObject)tickets.DeepClone();
-            }
+                m_tourTickets[serialTeam] = tickets = serialTeam == (long)FirstAccount["m_serialTeam"] ? ReplyValues("CPT_MATCH_UB_RS_INFO_SINGLE_TOUR")
+                    : new JsonObject { ["m_byMatchedCountOnToday"] = (int)Tables.GetConfigValue("WorldTourMaxTicket"), ["m_UpdateTime"] = NewsDate(DateTime.Now) };
             int nTickets = (int)NewsNumber(tickets["m_byMatchedCountOnToday"]);
             DateTime update = NewsDate(tickets["m_UpdateTime"]);
             double dMinutes = Tables.GetConfigValue("WorldTourTicketIncrease");
