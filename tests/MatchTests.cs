@@ -1,8 +1,14 @@
+using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Text.Json.Nodes;
+using System.Xml.Linq;
 using appMatch;
+using contentsBase;
+using gameServer;
 using player;
 using UnityEngine;
 using utilCommon;
@@ -124,6 +130,10 @@ namespace Tests
         [Fact]
         public void MatchReceivesTheBroadcastAndSendsTacticsChanges()
         {
+            // The world's cup match is over at the fixture's match minute: a copy of it, started a
+            // minute before it, is played in real time while the test runs.
+            NewCupMatch(m_start.m_world, cup => cup.AddMinutes(-1));
+            using var realTime = new MatchMinute(60);
             Player player = m_start.AtLobby();
 
             // The lobby lists today's cup match as live; its card opens the match.
@@ -174,21 +184,26 @@ namespace Tests
         {
             Player player = m_start.AtLobby();
 
-            // Two days ago: Seoul FC 2, Suwon Stars 0, the man of the match and the win's reward.
+            // Two days ago: Seoul FC against Suwon Stars, the score the engine played, its man of
+            // the match and the team's reward.
+            (string Home, string Away, string Mom, XElement Reward) played = Played(6001);
             Click(player, Row(player, "item_0005", "Suwon Stars") + "btn_After");
-            Until(player, () => Text(Result + "/obj_MOM/lbl_PlayerName") == "Lim Jihun", "no result");
-            Assert.Equal(("Seoul FC", "2", "0", "Suwon Stars"), (Text(Result + "/obj_TopInfo_League/lbl_HomeTeamName"), Text(Result + "/obj_Score/lbl_HomeScore"), Text(Result + "/obj_Score/lbl_AwayScore"), Text(Result + "/obj_TopInfo_League/lbl_AwayTeamName")));
+            Until(player, () => Text(Result + "/obj_MOM/lbl_PlayerName") == played.Mom, "no result");
+            Assert.Equal(("Seoul FC", played.Home, played.Away, "Suwon Stars"), (Text(Result + "/obj_TopInfo_League/lbl_HomeTeamName"), Text(Result + "/obj_Score/lbl_HomeScore"), Text(Result + "/obj_Score/lbl_AwayScore"), Text(Result + "/obj_TopInfo_League/lbl_AwayTeamName")));
             Click(player, Result + "/obj_Navi5/Reward");
-            Until(player, () => Text(Result + "/obj_Reward/lbl_TotalFund") == "15,000", "no reward");
-            Assert.Equal(("Win", "10,000", "20"), (Text(Result + "/obj_Reward/obj_List/itm_00/lbl_Title"), Text(Result + "/obj_Reward/obj_List/itm_00/lbl_Value"), Text(Result + "/obj_Reward/lbl_TeamExp")));
+            XElement money = played.Reward.Element("eRewardType_Money"), first = money.Element("REASON");
+            Until(player, () => Text(Result + "/obj_Reward/lbl_TotalFund") == ((long)money.Attribute("fund")).ToString("N0", CultureInfo.InvariantCulture), "no reward");
+            Assert.Equal((new[] { "", "Win", "Lose", "Draw", "Admission" }[(int)first.Attribute("idexReward")], ((long)first.Attribute("fund")).ToString("N0", CultureInfo.InvariantCulture), (string)played.Reward.Element("eRewardType_TeamExp").Attribute("deltaTeamExp")),
+                (Text(Result + "/obj_Reward/obj_List/itm_00/lbl_Title"), Text(Result + "/obj_Reward/obj_List/itm_00/lbl_Value"), Text(Result + "/obj_Reward/lbl_TeamExp")));
 
-            // Yesterday's draw away; three days ago, a friendly that was not played.
+            // Yesterday's match away; three days ago, a friendly that was not played.
             Click(player, Result + "/btn_Back");
             Click(player, Dates + "item_0006");
             Until(player, () => Text(Rows + "item_0000/lbl_AwayTeamName") == "Seoul FC", "no match yesterday");
             Click(player, Rows + "item_0000/btn_After");
             Until(player, () => Text(Result + "/obj_TopInfo_League/lbl_HomeTeamName") == "Incheon City", "no result");
-            Assert.Equal(("1", "1"), (Text(Result + "/obj_Score/lbl_HomeScore"), Text(Result + "/obj_Score/lbl_AwayScore")));
+            played = Played(6002);
+            Assert.Equal((played.Home, played.Away), (Text(Result + "/obj_Score/lbl_HomeScore"), Text(Result + "/obj_Score/lbl_AwayScore")));
             Click(player, Result + "/btn_Back");
             Click(player, Dates + "item_0004");
             Until(player, () => Text(Rows + "item_0000/lbl_AwayTeamName") == "Incheon City", "no friendly three days ago");
@@ -220,6 +235,174 @@ namespace Tests
             float paused = replay.GetReplayTime();
             player.Wait(1);
             Assert.Equal(paused, replay.GetReplayTime());
+        }
+
+        // A match minute of the seconds given until the end of the test.
+        sealed class MatchMinute : IDisposable
+        {
+            readonly double m_fBefore = World.MatchMinuteSeconds;
+
+            public MatchMinute(double seconds)
+            {
+                World.MatchMinuteSeconds = seconds;
+            }
+
+            public void Dispose()
+            {
+                World.MatchMinuteSeconds = m_fBefore;
+            }
+        }
+
+        // A copy of the world's cup match against Busan United put on the schedule as a new match,
+        // starting when the function of the cup match's start says.
+        static JsonObject NewCupMatch(World world, Func<DateTime, DateTime> start)
+        {
+            lock (world)
+            {
+                List<JsonObject> schedule = world.Records("T_stMatchInfoSchedule");
+                JsonObject cup = schedule.First(x => (long)x["m_serialMatch"] == 6401);
+                var match = (JsonObject)cup.DeepClone();
+                var cupStart = (T_MINIDATETIME)WorldValues.FromJson(typeof(T_MINIDATETIME), cup["m_timeMatchStart"]);
+                DateTime time;
+                T_MINIDATETIME.Minidate2Datetime(ref cupStart, out time);
+                match["m_serialMatch"] = schedule.Max(x => (long)x["m_serialMatch"]) + 1;
+                match["m_eMatchResultType"] = "eMatchResult_Invalid";
+                match["m_eRewardMatchReceiveType"] = "eRewardMatchReceive_Invalid";
+                match.Remove("m_usGoals_Home");
+                match.Remove("m_usGoals_Away");
+                match["m_timeMatchStart"] = start(time).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+                schedule.Add(match);
+                return match;
+            }
+        }
+
+        // A played match of the world: its score, its man of the match and the team's reward.
+        (string Home, string Away, string Mom, XElement Reward) Played(long serialMatch)
+        {
+            World world = m_start.m_world;
+            lock (world)
+            {
+                JsonObject match = world.Records("T_stMatchInfoSchedule").Single(x => (long)x["m_serialMatch"] == serialMatch);
+                List<T_stMatchRecordTeam> teams;
+                List<T_stMatchRecordPlayer> players;
+                List<T_stMatchRecordGoals> goals;
+                long serialMom;
+                world.MatchRecords(world.FindMatch(5001, serialMatch), out teams, out players, out goals, out serialMom);
+                JsonObject reward = world.Records("T_stMatchReward").Single(x => (long)x["m_serialMatch"] == serialMatch && (long)x["m_serialTeam"] == 1001);
+                return (match["m_usGoals_Home"].ToString(), match["m_usGoals_Away"].ToString(), players.Single(x => x.m_serialPlayer == serialMom).m_strPlayerName, XElement.Parse((string)reward["m_rewardXml"]));
+            }
+        }
+
+        // The money of the team's reward for a match, by the reward row the engine wrote.
+        static long Reward(World world, JsonObject match, long serialTeam)
+        {
+            JsonObject row = world.Records("T_stMatchReward").Single(x => (long)x["m_serialMatch"] == (long)match["m_serialMatch"] && (long)x["m_serialTeam"] == serialTeam);
+            return (long)XElement.Parse((string)row["m_rewardXml"]).Element("eRewardType_Money").Attribute("fund");
+        }
+
+        static long Money(string path)
+        {
+            return long.Parse(Text(path), NumberStyles.AllowThousands, CultureInfo.InvariantCulture);
+        }
+
+        [Fact]
+        public void MatchIsPlayedToItsEndAndItsResultWritten()
+        {
+            // A cup match about to start against Busan United is the team's next match.
+            World world = m_start.m_world;
+            JsonObject match = NewCupMatch(world, cup => DateTime.Now.AddSeconds(3));
+            const string Next = Lobby + "/obj_NextMatchGroup";
+            Player player = m_start.AtLobby();
+            Until(player, () => Text(Next + "/obj_Away/lbl_TeamName") == "Busan United", "not the next match");
+            long fund = Money(Lobby + "/lbl_GameMoney");
+
+            // After its 90 minutes it has its result and the team its reward, and the lobby's next
+            // match is tomorrow's.
+            player.Wait((DateTime.ParseExact((string)match["m_timeMatchStart"], "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) - DateTime.Now).TotalSeconds + 90 * World.MatchMinuteSeconds + 0.5);
+            player = m_start.AtLobby();
+            Until(player, () => Text(Next + "/obj_Away/lbl_TeamName") == "Daegu Rovers", "the next match stays");
+            long reward;
+            string[] score;
+            lock (world)
+            {
+                Assert.Equal("eMatchResult_Normal", (string)match["m_eMatchResultType"]);
+                reward = Reward(world, match, 1001);
+                score = new[] { match["m_usGoals_Home"].ToString(), match["m_usGoals_Away"].ToString() };
+            }
+            Assert.True(reward > 0);
+            Assert.Equal(fund + reward, Money(Lobby + "/lbl_GameMoney"));
+
+            // Its row of today (the cup's at its time) shows the result written.
+            Row(player, "item_0007", "Busan United");
+            string time = ((string)match["m_timeMatchStart"]).Substring(11, 5);
+            string row = Enumerable.Range(0, 20).Select(i => Rows + "item_" + i.ToString("D4") + "/")
+                .First(x => Text(x + "lbl_GameTime") == time && Player.Find(x + "spr_LeagueIcon").GetComponent<UISprite>().spriteName == "Fixtures_Icon_FA");
+            Assert.Equal(score, new[] { Text(row + "lbl_HomeScore1"), Text(row + "lbl_AwayScore1") });
+        }
+
+        // A world of its own whose matches of the day after tomorrow and of five days ago (the
+        // same teams) have been played.
+        static World PlayedWorld()
+        {
+            World world = World.Load(StartFixture.WorldPath);
+            foreach (JsonObject match in world.Records("T_stMatchInfoSchedule").Where(x => (long)x["m_serialMatch"] == 6003 || (long)x["m_serialMatch"] == 6503))
+                match["m_timeMatchStart"] = "now-1d";
+            world.SettleMatches();
+            return world;
+        }
+
+        static byte[] Whole(World world, long serialGame, long serialMatch)
+        {
+            float end = World.MatchSeconds;
+            return world.MatchEvents(world.FindMatch(serialGame, serialMatch), 0, ref end, int.MaxValue);
+        }
+
+        [Fact]
+        public void EngineGivesTheSameMatchForTheSameSeedsAndAnotherMatchDiffers()
+        {
+            World first = PlayedWorld(), second = PlayedWorld();
+            Assert.Equal(Whole(first, 5001, 6001), Whole(second, 5001, 6001));
+            Assert.Equal(Whole(first, 5003, 6503), Whole(second, 5003, 6503));
+            Assert.NotEqual(Whole(first, 5001, 6003), Whole(first, 5003, 6503));
+            Assert.Equal(2, Events(Whole(first, 5001, 6003)).Types.Count(x => x == E_MatchEventType.Formation));
+
+            // The broadcast asked for in parts, as a reply carries it, holds every event once.
+            World.Match match = first.FindMatch(5001, 6003);
+            var parts = new List<byte>();
+            for (float from = 0, end = 0; end < World.MatchSeconds; from = end)
+            {
+                end = World.MatchSeconds;
+                parts.AddRange(first.MatchEvents(match, from, ref end, 3000));
+            }
+            Assert.Equal(Whole(first, 5001, 6003), parts.ToArray());
+        }
+
+        [Fact]
+        public void FullTimeWritesTheResultAndPaysTheRewardOnce()
+        {
+            World world = World.Load(StartFixture.WorldPath);
+            JsonObject team = world.Team(world.FirstAccount);
+            List<JsonObject> schedule = world.Records("T_stMatchInfoSchedule");
+            long fund = (long)team["m_n64Fund"];
+
+            // The world's past matches get their scores and reward rows but were paid before; its
+            // cup match of ten minutes ago is over at this match minute, and paid.
+            world.SettleMatches();
+            JsonObject played = schedule.First(x => (long)x["m_serialMatch"] == 6001), cup = schedule.First(x => (long)x["m_serialMatch"] == 6401);
+            Assert.NotNull(played["m_usGoals_Home"]);
+            Assert.Equal("eMatchResult_Normal", (string)cup["m_eMatchResultType"]);
+            Assert.Equal(fund + Reward(world, cup, 1001), (long)team["m_n64Fund"]);
+
+            // Tomorrow's match, once over, is played as the engine has it and paid once.
+            JsonObject match = schedule.First(x => (long)x["m_serialMatch"] == 6003);
+            match["m_timeMatchStart"] = "2000-01-01 00:00:00";
+            fund = (long)team["m_n64Fund"];
+            world.SettleMatches();
+            world.SettleMatches();
+            World.Match engine = world.FindMatch(5001, 6003);
+            Assert.Equal((engine.Score(0), engine.Score(1)), ((int)match["m_usGoals_Home"], (int)match["m_usGoals_Away"]));
+            Assert.Equal("eRewardMatchReceive_Create", (string)match["m_eRewardMatchReceiveType"]);
+            Assert.Equal(fund + Reward(world, match, 1001), (long)team["m_n64Fund"]);
         }
     }
 }

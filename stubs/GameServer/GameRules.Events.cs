@@ -224,17 +224,24 @@ namespace gameServer
                 }
             };
 
-            // The next matches of the world tour (the single tour, competition 7) when the request
-            // asks for them, else the others, with their teams.
+            // The team's matches being played and its next matches, from its schedule, and the
+            // world's next matches off the schedule, with their teams: those of the world tour (the
+            // single tour, competition 7) when the request asks for them, else the others.
             m_rules[typeof(CPT_MATCH_UB_RQ_NEXTMATCH)] = (session, request, reply, account) =>
             {
                 m_world.FillReply(reply, request, account);
                 var next = (CPT_MATCH_UB_RS_NEXTMATCH)reply;
                 bool bSingleTour = ((CPT_MATCH_UB_RQ_NEXTMATCH)request).m_competition == (int)eGameType.eGameType_SingleTour;
-                var matches = Enumerable.Range(0, next.m_vecNextMatch.Length()).Select(i => (T_stMatchInfo_Next)next.m_vecNextMatch[i])
-                    .Where(x => (x.m_indexCompetition == (ushort)eGameType.eGameType_SingleTour) == bSingleTour).ToList();
-                var teams = Enumerable.Range(0, next.m_vecNextMatchTeam.Length()).Select(i => (T_stMatchInfoTeam_Next)next.m_vecNextMatchTeam[i])
-                    .Where(x => matches.Any(y => y.m_serialGames == x.m_serialGames)).ToList();
+                var matches = Enumerable.Range(0, next.m_vecNextMatch.Length()).Select(i => (T_stMatchInfo_Next)next.m_vecNextMatch[i]).ToList();
+                var teams = Enumerable.Range(0, next.m_vecNextMatchTeam.Length()).Select(i => (T_stMatchInfoTeam_Next)next.m_vecNextMatchTeam[i]).ToList();
+                foreach (World.Match scheduled in m_world.NextMatches((long)account["m_serialTeam"]).Where(x => !matches.Any(y => y.m_serialGames == x.SerialGame && y.m_serialMatch == x.SerialMatch)))
+                {
+                    matches.Add(m_world.NextMatch(scheduled));
+                    teams.Add(m_world.NextMatchTeam(scheduled, 0));
+                    teams.Add(m_world.NextMatchTeam(scheduled, 1));
+                }
+                matches = matches.Where(x => (x.m_indexCompetition == (ushort)eGameType.eGameType_SingleTour) == bSingleTour).ToList();
+                teams = teams.Where(x => matches.Any(y => y.m_serialGames == x.m_serialGames)).ToList();
                 WorldValues.FillVector(next, typeof(CPT_MATCH_UB_RS_NEXTMATCH).GetField("m_vecNextMatch"), matches);
                 WorldValues.FillVector(next, typeof(CPT_MATCH_UB_RS_NEXTMATCH).GetField("m_vecNextMatchTeam"), teams);
             };

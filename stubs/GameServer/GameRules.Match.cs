@@ -9,36 +9,43 @@ namespace gameServer
 {
     public partial class GameDispatcher
     {
+        /// <summary>
+        /// The most a broadcast reply carries (a packet holds at most netCommon.Common
+        /// MAX_PACKET_BUF_LEN bytes); the client asks for the rest from the second it ends at.
+        /// </summary>
+        const int BroadcastBytes = 12000;
+
         partial void AddMatchRules()
         {
             // The match of the key and its state now; a key of a match the engine does not have
-            // is answered with an empty key (no live match).
+            // (or the asker's team may not follow yet) is answered with an empty key (no live match).
             m_rules[typeof(CPT_MATCH_UE_RQ_LIVEMATCH)] = (session, request, reply, account) =>
             {
                 var live = (CPT_MATCH_UE_RQ_LIVEMATCH)request;
                 var answer = (CPT_MATCH_UE_RS_LIVEMATCH)reply;
                 m_world.FillReply(reply, request, account);
                 World.Match match = m_world.FindMatch(live.m_keyMatch.GetGameSerial(), live.m_keyMatch.GetMatchSerial());
-                if (match == null || !match.Loaded)
+                if (match == null || !m_world.Watchable(match, (long)account["m_serialTeam"]))
                     answer.m_keyMatch = new T_MATCHKEY();
                 else
                     answer.m_eStatusMatch = match.Status;
             };
 
-            // The broadcast from the asked second to the second the match has reached.
+            // The broadcast after the asked second up to the second the match has reached, or as
+            // far as one reply carries.
             m_rules[typeof(CPT_MATCH_UE_RQ_BROAD)] = (session, request, reply, account) =>
             {
                 var broad = (CPT_MATCH_UE_RQ_BROAD)request;
                 var answer = (CPT_MATCH_UE_RS_BROAD)reply;
                 m_world.FillReply(reply, request, account);
                 World.Match match = m_world.FindMatch(broad.m_keyMatch.GetGameSerial(), broad.m_keyMatch.GetMatchSerial());
-                if (match == null || !match.Loaded)
+                if (match == null || !m_world.Watchable(match, (long)account["m_serialTeam"]))
                 {
                     answer.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_MATCH_BROADCAST_FAILED_NOT_EXISTED;
                     return;
                 }
                 float end = match.Second;
-                byte[] events = m_world.MatchEvents(match, broad.m_fBroadBeginSecond, end);
+                byte[] events = m_world.MatchEvents(match, broad.m_fBroadBeginSecond, ref end, BroadcastBytes);
                 if (events.Length == 0)
                     answer.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_MATCH_BROADCAST_FAILED_NO_DATA_TO_SEND;
                 WorldValues.FillVector(answer, typeof(CPT_MATCH_UE_RS_BROAD).GetField("m_buffer"), events.Cast<object>());
@@ -49,15 +56,15 @@ namespace gameServer
 
             // A tactics change (type 2: triples of player index or 255 for the team, option and
             // value up to 100) for the asker's team in a match the engine has and that is not over,
-            // kept and broadcast to the asker as BROAD_INFO; m_iChangeFormaitonErrorCode tells why
-            // one is refused.
+            // kept, played from the next minute and broadcast to the asker as BROAD_INFO;
+            // m_iChangeFormaitonErrorCode tells why one is refused.
             m_rules[typeof(CPT_MATCH_UE_RQ_BROAD_CHANGE_TACTICS)] = (session, request, reply, account) =>
             {
                 var change = (CPT_MATCH_UE_RQ_BROAD_CHANGE_TACTICS)request;
                 var answer = (CPT_MATCH_UE_RS_BROAD_CHANGE_TACTICS)reply;
                 m_world.FillReply(reply, request, account);
                 World.Match match = m_world.FindMatch(change.m_keyMatch.GetGameSerial(), change.m_keyMatch.GetMatchSerial());
-                if (match == null || !match.Loaded)
+                if (match == null || !m_world.Watchable(match, (long)account["m_serialTeam"]))
                 {
                     answer.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_MATCH_BROADCAST_FAILED_NOT_EXISTED;
                     return;

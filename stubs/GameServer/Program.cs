@@ -1,7 +1,9 @@
 // A plain stand-in for the game's servers (login, session and lobby) on this machine only, so the
 // client's code can run: `dotnet run --project stubs/GameServer [-- --port 41642 --world world.json]`
-// (`--replay-port 41643`: the replay downloads).
+// (`--replay-port 41643`: the replay downloads; `--match-minute 60`: the real seconds a match minute
+// lasts).
 using System;
+using System.Globalization;
 using System.IO;
 using System.Threading;
 
@@ -22,9 +24,11 @@ namespace gameServer
                     nReplayPort = int.Parse(args[i + 1]);
                 else if (args[i] == "--world")
                     worldPath = args[i + 1];
+                else if (args[i] == "--match-minute")
+                    World.MatchMinuteSeconds = double.Parse(args[i + 1], CultureInfo.InvariantCulture);
                 else
                 {
-                    Console.Error.WriteLine("usage: GameServer [--port 41642] [--replay-port 41643] [--world world.json]");
+                    Console.Error.WriteLine("usage: GameServer [--port 41642] [--replay-port 41643] [--world world.json] [--match-minute 60]");
                     return 2;
                 }
             }

@@ -116,7 +116,8 @@ namespace gameServer
                 World.Match match = m_world.FindMatch(serialGame, serialMatch);
                 if (match == null || !match.Played)
                     return null;
-                return m_world.MatchEvents(match, 0, World.MatchSeconds);
+                float end = World.MatchSeconds;
+                return m_world.MatchEvents(match, 0, ref end, int.MaxValue);
             }
         }
     }

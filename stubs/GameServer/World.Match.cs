@@ -1,12 +1,17 @@
-// A plain stand-in for the game's match engine: plays the world's matches from the two teams'
-// lineups (their players in the world) and writes them as the broadcast the client's match classes
-// read (appMatch.MatchEventHeader and the MatchEvent* payloads), with the records a played match
-// leaves. The engine has a match once it is a next match (T_stMatchInfo_Next), has started without
-// a result, or was played; it runs 90 minutes from its start, and one the schedule gives a result
-// is over (played with the schedule's goals, or not played). Tactics changes made before or during
-// a match are kept and broadcast with it.
+// A plain stand-in for the game's match engine: plays the world's matches minute by minute from
+// the two teams' lineups (their players in the world and their abilities) and tactics (the team's
+// kept tactics and the changes made before or during the match), with a random draw seeded by the
+// match (its teams' seeds and serial), and writes them as the broadcast the client's match classes
+// read (appMatch.MatchEventHeader and the MatchEvent* payloads): the kick-offs, passes, tackles,
+// shots and goals, the ball's place, the players' records and ratings (the man of the match is the
+// best rated). A match runs 90 match minutes from its start (a match minute lasts
+// MatchMinuteSeconds); the engine has it once it has started or was played, and a team's next
+// match before its kick-off. A match is played once and kept, the same every time for the same
+// lineups and tactics; at full time SettleMatches writes its result into the schedule and pays
+// the teams their rewards, and the world's past matches are played the same way from their seeds.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -19,13 +24,27 @@ namespace gameServer
     {
         public const float MatchSeconds = 90 * 60;
 
+        /// <summary>
+        /// The real seconds a match minute lasts (the start option --match-minute): 60, real time,
+        /// by default.
+        /// </summary>
+        public static double MatchMinuteSeconds = 60;
+
         // The client's appMatch values (E_MatchEventType, E_MatchState, E_MatchRecordType,
-        // E_MatchKickIntentionType) and sizes (MatchDefine), which the server does not build.
-        const ushort EventSetupGameInfo = 1, EventLocation = 2, EventRecord = 3, EventMatchState = 5, EventFormation = 7, EventTacticsOption = 8, EventKick = 10;
-        const int StateKickOff = 1, StatePlaying = 2, StateGoal = 5, StateHalfTime = 8, StateFinish = 9;
-        const ushort RecordScore = 0, RecordShoot = 2, RecordShootOnTarget = 3;
-        const byte KickShoot = 1;
-        const int TeamNameSize = 40, PlayerNameSize = 100, StarterPlayers = 11, MatchPlayers = 18, PlayingSections = 18;
+        // E_MatchKickIntentionType, E_MatchDetailTacticsTeamType) and sizes (MatchDefine), which
+        // the server does not build.
+        const ushort EventSetupGameInfo = 1, EventLocation = 2, EventRecord = 3, EventMatchState = 5, EventFormation = 7, EventTacticsOption = 8, EventKick = 10, EventLocationVariable = 32;
+        const int StateKickOff = 1, StatePlaying = 2, StateGoal = 5, StateGoalKick = 7, StateHalfTime = 8, StateFinish = 9;
+        const ushort RecordScore = 0, RecordAssist = 1, RecordShoot = 2, RecordShootOnTarget = 3, RecordPassTry = 4, RecordPassSuccess = 5, RecordBlocking = 7, RecordSteal = 9, RecordRating = 21, RecordGKLoseGoal = 22, RecordTackleTry = 23, RecordPossession = 100;
+        const byte KickShoot = 1, KickPass = 2, KickTackle = 9, KickGKHold = 10;
+        const byte TacticsDefenceLine = 0, TacticsAttackTempo = 5, TeamData = 255, BallIndicator = 100;
+        const int TeamNameSize = 40, PlayerNameSize = 100, StarterPlayers = 11, MatchPlayers = 18, PlayingSections = 18, RecordKinds = 24;
+
+        // How much each line (goalkeeper, defence, defensive midfield, midfield, attacking
+        // midfield, attack) takes part in the build-up, the finish and the defending.
+        static readonly double[] s_passWeights = { 0.2, 1, 1.2, 1.5, 1.2, 0.6 };
+        static readonly double[] s_shotWeights = { 0, 0.2, 0.4, 0.8, 2, 3 };
+        static readonly double[] s_defenceWeights = { 0, 2, 1.6, 1, 0.5, 0.3 };
 
         public class MatchPlayer
         {
@@ -34,26 +53,42 @@ namespace gameServer
             public byte BackNumber;
             public int License;
             public eLocationPlayer Location;
+            public float Ability;
         }
 
         public class MatchGoal
         {
             public int Team;
             public int Player;
+            public int Assist;
             public float Second;
         }
 
         public class Match
         {
             public long SerialGame, SerialMatch;
+            public ushort Competition, EngineId;
+            public byte ServerId;
             public readonly long[] Teams = new long[2];
             public readonly ushort[] Seeds = new ushort[2];
             public readonly string[] Names = new string[2];
             public readonly List<MatchPlayer>[] Lineups = new List<MatchPlayer>[2];
             public readonly List<MatchGoal> Goals = new List<MatchGoal>();
             public eMatchResultType Result;
-            public bool Next;
             public DateTime Start;
+
+            // The play, from the kick-off on: its draw, the minutes played, the events so far
+            // (second and bytes), the tactics changes (second and payload), each team's tempo and
+            // defence line (0 to 1), the records of each team's players by E_MatchRecordType and
+            // the minutes each team had the ball.
+            public Random Random;
+            public bool KickedOff, Finished;
+            public int Minute;
+            public readonly List<KeyValuePair<float, byte[]>> Events = new List<KeyValuePair<float, byte[]>>();
+            public readonly List<KeyValuePair<float, byte[]>> Tactics = new List<KeyValuePair<float, byte[]>>();
+            public readonly float[] Tempo = { 0.5f, 0.5f }, DefenceLine = { 0.5f, 0.5f };
+            public readonly int[,,] Stats = new int[2, MatchPlayers, RecordKinds];
+            public readonly int[] Possession = new int[2];
 
             public bool Played
             {
@@ -61,20 +96,19 @@ namespace gameServer
             }
 
             /// <summary>
-            /// Whether the engine has the match: a next match, one started without a result, or one
-            /// played.
+            /// Played, or started without a result.
             /// </summary>
-            public bool Loaded
+            public bool Started
             {
-                get { return Next || Played || (Result == eMatchResultType.eMatchResult_Invalid && DateTime.Now >= Start); }
+                get { return Played || (Result == eMatchResultType.eMatchResult_Invalid && DateTime.Now >= Start); }
             }
 
             /// <summary>
-            /// The second the match has reached: 0 before its start, the full time once over.
+            /// The match second reached: 0 before its start, the full time once over.
             /// </summary>
             public float Second
             {
-                get { return Played ? MatchSeconds : (float)Math.Min(MatchSeconds, Math.Max(0, (DateTime.Now - Start).TotalSeconds)); }
+                get { return Played ? MatchSeconds : (float)Math.Min(MatchSeconds, Math.Max(0, (DateTime.Now - Start).TotalSeconds * 60 / MatchMinuteSeconds)); }
             }
 
             public eStatusMatch Status
@@ -89,23 +123,108 @@ namespace gameServer
             {
                 return Teams[0] == serialTeam ? 0 : Teams[1] == serialTeam ? 1 : -1;
             }
+
+            public int Score(int team)
+            {
+                return Goals.Count(x => x.Team == team);
+            }
         }
 
-        // The tactics changes of each match: the second and the event payload.
-        readonly Dictionary<string, List<KeyValuePair<float, byte[]>>> m_matchTactics = new Dictionary<string, List<KeyValuePair<float, byte[]>>>();
+        // The matches the engine has played or plays, by their key.
+        readonly Dictionary<string, Match> m_matches = new Dictionary<string, Match>();
+        bool m_matchTimesFixed;
 
         /// <summary>
-        /// Plays to its result every match of the schedule whose full time has passed and writes it
-        /// into the world (score, records, the reward paid). The schedule's results are read after it.
+        /// Plays to its end every match of the schedule whose full time has passed and writes its
+        /// result into its record (the score, a normal result, its reward not yet confirmed), and
+        /// pays both teams their rewards. A past match of the world (a result without a score) is
+        /// played and written the same way; its reward was paid before.
         /// </summary>
         public void SettleMatches()
         {
+            FixMatchTimes();
+            foreach (JsonObject record in Records("T_stMatchInfoSchedule").ToList())
+            {
+                eMatchResultType result = ResultOf(record);
+                bool past = result == eMatchResultType.eMatchResult_Normal && record["m_usGoals_Home"] == null;
+                bool over = result == eMatchResultType.eMatchResult_Invalid && (DateTime.Now - Time(record, "m_timeMatchStart")).TotalSeconds * 60 / MatchMinuteSeconds >= MatchSeconds;
+                if (!past && !over)
+                    continue;
+                Match match = FindMatch(Long(record, "m_serialGame"), Long(record, "m_serialMatch"));
+                record["m_eMatchResultType"] = eMatchResultType.eMatchResult_Normal.ToString();
+                record["m_usGoals_Home"] = match.Score(0);
+                record["m_usGoals_Away"] = match.Score(1);
+                if (over)
+                {
+                    record["m_timeMatchStarted"] = record["m_timeMatchStart"].DeepClone();
+                    record["m_eRewardMatchReceiveType"] = eRewardMatchReceiveType.eRewardMatchReceive_Create.ToString();
+                }
+                match.Result = eMatchResultType.eMatchResult_Normal;
+                for (int team = 0; team < 2; team++)
+                    MatchReward(record, match, team, over);
+            }
+        }
+
+        /// <summary>
+        /// The world file's match times ("now-10m") are read once, when the engine first looks at
+        /// the schedule, so its matches start and end.
+        /// </summary>
+        void FixMatchTimes()
+        {
+            if (m_matchTimesFixed)
+                return;
+            m_matchTimesFixed = true;
+            foreach (JsonObject record in Records("T_stMatchInfoSchedule").Concat(Records("T_stMatchInfo_Next")))
+                record["m_timeMatchStart"] = WorldValues.ToJson(WorldValues.FromJson(typeof(T_MINIDATETIME), record["m_timeMatchStart"]));
+        }
+
+        /// <summary>
+        /// A team's reward for a match: the reward group of the match's competition and the team's
+        /// result (hdRewardMatch, its hdReward rows: money, fame and experience; the admission's
+        /// money goes to the home team), kept as the team's T_stMatchReward with the reward XML the
+        /// result screen reads, and paid to the team when pay is set.
+        /// </summary>
+        void MatchReward(JsonObject record, Match match, int team, bool pay)
+        {
+            int difference = match.Score(team) - match.Score(1 - team);
+            eMatchTeamResultType result = difference > 0 ? eMatchTeamResultType.eMatchTeamResult_Win : difference == 0 ? eMatchTeamResultType.eMatchTeamResult_Draw : eMatchTeamResultType.eMatchTeamResult_Lose;
+            hdRewardMatch row = TableRows<hdRewardMatch>(TTYPE.eData_RewardMatch).FirstOrDefault(x => x.m_indexCompetition == match.Competition && x.m_eMatchTeamResultType == result);
+            hdRewardGroup group = row == null ? null : TableRow<hdRewardGroup>(TTYPE.eData_RewardGroup, row.m_indexRewardGroup);
+            List<hdReward> rewards = group == null ? new List<hdReward>() : group.m_linkReward.GetLinked().OfType<hdReward>()
+                .Where(x => team == 0 || x.m_eRewardCompetitionType != eRewardCompetitionType.eRewardCompetition_Admission).ToList();
+            List<hdReward> money = rewards.Where(x => x.m_nRewardType == (int)eRewardType.eRewardType_Money).ToList();
+            long fund = money.Sum(x => (long)x.m_nRewardParam1);
+            long fame = rewards.Where(x => x.m_nRewardType == (int)eRewardType.eRewardType_TeamFame).Sum(x => (long)x.m_nRewardParam1);
+            long exp = rewards.Where(x => x.m_nRewardType == (int)eRewardType.eRewardType_TeamExp).Sum(x => (long)x.m_nRewardParam1);
+
+            // A money row's reason, as the result screen names them: the result (1 win, 2 lose,
+            // 3 draw), or its competition reward kind after them (4 admission, ...).
+            int resultReason = difference > 0 ? 1 : difference < 0 ? 2 : 3;
+            long serialTeam = match.Teams[team];
+            string reasons = string.Concat(money.Select(x => string.Format(CultureInfo.InvariantCulture, "<REASON idexReward=\"{0}\" fund=\"{1}\"/>", x.m_eRewardCompetitionType == eRewardCompetitionType.eRewardCompetition_Invalid ? resultReason : 3 + (int)x.m_eRewardCompetitionType, x.m_nRewardParam1)));
+            string xml = string.Format(CultureInfo.InvariantCulture, "<REWARD><eRewardType_Money serialTeam=\"{0}\" fund=\"{1}\" indexRewardGroup=\"{2}\">{3}</eRewardType_Money><eRewardType_TeamFame serialTeam=\"{0}\" deltaFame=\"{4}\"/><eRewardType_TeamExp serialTeam=\"{0}\" deltaTeamExp=\"{5}\"/></REWARD>",
+                serialTeam, fund, row == null ? 0 : row.m_indexRewardGroup, reasons, fame, exp);
+            List<JsonObject> rows = Records("T_stMatchReward");
+            rows.RemoveAll(x => Long(x, "m_serialGame") == match.SerialGame && Long(x, "m_serialMatch") == match.SerialMatch && Long(x, "m_serialTeam") == serialTeam);
+            rows.Add(new JsonObject { ["m_serialGame"] = match.SerialGame, ["m_serialMatch"] = match.SerialMatch, ["m_serialTeam"] = serialTeam, ["m_byIsReward"] = 1, ["m_byIsEnableReplay"] = 1, ["m_rewardXml"] = xml });
+
+            JsonObject basic = TeamOf(serialTeam);
+            if (!pay || basic == null)
+                return;
+            basic["m_n64Fund"] = Long(basic, "m_n64Fund") + fund;
+            basic["m_nFame"] = Long(basic, "m_nFame") + fame;
+            basic["m_nTeamLevelExp"] = Long(basic, "m_nTeamLevelExp") + exp;
         }
 
         static long Long(JsonObject record, string name)
         {
             JsonNode node = record[name];
             return node == null ? 0 : (long)WorldValues.Number(node);
+        }
+
+        static eMatchResultType ResultOf(JsonObject schedule)
+        {
+            return (eMatchResultType)WorldValues.FromJson(typeof(eMatchResultType), schedule["m_eMatchResultType"]);
         }
 
         static DateTime Time(JsonObject record, string name)
@@ -115,54 +234,52 @@ namespace gameServer
         }
 
         /// <summary>
-        /// The match of a key, from the schedule (teams, result and goals) or else from the next
-        /// matches (not yet played); null when the world has neither.
+        /// The match of a key, from the schedule (teams and result) or else from the world's next
+        /// matches (not yet played), played up to now; null when the world has neither. Until its
+        /// kick-off its lineups follow the teams' players.
         /// </summary>
         public Match FindMatch(long serialGame, long serialMatch)
         {
+            FixMatchTimes();
             JsonObject schedule = Records("T_stMatchInfoSchedule").FirstOrDefault(x => Long(x, "m_serialGame") == serialGame && Long(x, "m_serialMatch") == serialMatch);
             JsonObject next = Records("T_stMatchInfo_Next").FirstOrDefault(x => Long(x, "m_serialGames") == serialGame && Long(x, "m_serialMatch") == serialMatch);
-            var match = new Match { SerialGame = serialGame, SerialMatch = serialMatch, Next = next != null };
-            if (schedule != null)
-            {
-                match.Teams[0] = Long(schedule, "m_serialTeam_Home");
-                match.Teams[1] = Long(schedule, "m_serialTeam_Away");
-                match.Result = (eMatchResultType)WorldValues.FromJson(typeof(eMatchResultType), schedule["m_eMatchResultType"]);
-                match.Start = Time(schedule, "m_timeMatchStart");
-            }
-            else if (next != null)
-            {
-                match.Teams[0] = Long(next, "m_loadedTeam_Home");
-                match.Teams[1] = Long(next, "m_loadedTeam_Away");
-                match.Start = Time(next, "m_timeMatchStart");
-            }
-            else
+            JsonObject record = schedule ?? next;
+            if (record == null)
                 return null;
 
-            for (int i = 0; i < 2; i++)
+            Match match;
+            if (!m_matches.TryGetValue(serialGame + "/" + serialMatch, out match))
             {
-                JsonObject team = Records("T_stTeamInfoBasic").FirstOrDefault(x => Long(x, "m_serialTeam") == match.Teams[i]);
-                match.Names[i] = team == null ? string.Empty : (string)team["m_strTeamName"];
-                JsonObject seed = next != null ? null : Records("T_stMatchInfoRank_Team").FirstOrDefault(x => Long(x, "m_serialTeam") == match.Teams[i]);
-                match.Seeds[i] = (ushort)(next != null ? Long(next, i == 0 ? "m_usSeedHome" : "m_usSeedAway") : seed != null ? Long(seed, "m_usTeamSeed") : i + 1);
-                match.Lineups[i] = Lineup(match.Teams[i]);
-            }
-
-            // A played match's goals, spread evenly over the match, home's first; each is scored
-            // by the team's forwards in turn (the last starters of the lineup).
-            if (match.Played)
-            {
-                int[] goals = { (int)Long(schedule, "m_usGoals_Home"), (int)Long(schedule, "m_usGoals_Away") };
-                int total = goals[0] + goals[1];
-                for (int i = 0; i < total; i++)
+                match = new Match { SerialGame = serialGame, SerialMatch = serialMatch, Competition = (ushort)Long(record, "m_indexCompetition"), ServerId = (byte)Long(record, "m_byMatchServerId"), EngineId = (ushort)Long(record, "m_usMatchEngineId") };
+                for (int i = 0; i < 2; i++)
                 {
-                    int team = i < goals[0] ? 0 : 1;
-                    int k = team == 0 ? i : i - goals[0];
-                    int starters = Math.Max(1, Math.Min(StarterPlayers, match.Lineups[team].Count));
-                    match.Goals.Add(new MatchGoal { Team = team, Player = starters - 1 - k % Math.Min(3, starters), Second = (i + 1) * MatchSeconds / (total + 1) });
+                    string side = i == 0 ? "Home" : "Away";
+                    match.Teams[i] = Long(record, schedule != null ? "m_serialTeam_" + side : "m_loadedTeam_" + side);
+                    JsonObject team = TeamOf(match.Teams[i]);
+                    match.Names[i] = team != null ? (string)team["m_strTeamName"] : schedule != null ? (string)schedule["m_strTeamName_" + side] ?? string.Empty : string.Empty;
+                    match.Seeds[i] = next != null ? (ushort)Long(next, i == 0 ? "m_usSeedHome" : "m_usSeedAway") : Seed(serialGame, match.Teams[i], i);
                 }
+                match.Random = new Random(match.Seeds[0] * 65599 + match.Seeds[1] * 257 + (int)(serialMatch % 1000003));
+                m_matches[serialGame + "/" + serialMatch] = match;
             }
+            match.Result = schedule == null ? eMatchResultType.eMatchResult_Invalid : ResultOf(schedule);
+            match.Start = Time(record, "m_timeMatchStart");
+            if (!match.KickedOff)
+                for (int i = 0; i < 2; i++)
+                    match.Lineups[i] = Lineup(match.Teams[i]);
+            Play(match);
             return match;
+        }
+
+        /// <summary>
+        /// A team's seed in a game: its place in the game (T_stGameInfoSmall), else in the league's
+        /// table (T_stMatchInfoRank_Team), else its side (1 home, 2 away).
+        /// </summary>
+        ushort Seed(long serialGame, long serialTeam, int side)
+        {
+            JsonObject game = Records("T_stGameInfoSmall").FirstOrDefault(x => Long(x, "m_serialGame") == serialGame && Long(x, "m_serialTeam") == serialTeam);
+            JsonObject rank = Records("T_stMatchInfoRank_Team").FirstOrDefault(x => Long(x, "m_serialTeam") == serialTeam);
+            return (ushort)(game != null ? Long(game, "m_usSeedNum") : rank != null ? Long(rank, "m_usTeamSeed") : side + 1);
         }
 
         /// <summary>
@@ -180,7 +297,8 @@ namespace gameServer
                 var location = (eLocationPlayer)WorldValues.FromJson(typeof(eLocationPlayer), basic["m_eLocationPlayer"]);
                 if (location == eLocationPlayer.LOC_NONE)
                     continue;
-                players.Add(new MatchPlayer { Serial = Long(basic, "m_serialPlayer"), Name = (string)basic["m_strPlayerName"] ?? string.Empty, BackNumber = (byte)Long(info, "m_byUniformNumber"), License = (int)Long(basic, "m_indexLicensePlayer"), Location = location });
+                float ability = basic["m_fAvgAbility"] == null ? 50 : (float)WorldValues.Number(basic["m_fAvgAbility"]);
+                players.Add(new MatchPlayer { Serial = Long(basic, "m_serialPlayer"), Name = (string)basic["m_strPlayerName"] ?? string.Empty, BackNumber = (byte)Long(info, "m_byUniformNumber"), License = (int)Long(basic, "m_indexLicensePlayer"), Location = location, Ability = ability });
             }
             return players.OrderBy(x => (int)x.Location).Take(MatchPlayers).ToList();
         }
@@ -190,59 +308,383 @@ namespace gameServer
             return location == eLocationPlayer.LOC_GK ? 0 : 1 + ((int)location - 1) / 5;
         }
 
-        #region events
-
-        /// <summary>
-        /// The match's events from one second to another, in order, as the broadcast carries them.
-        /// </summary>
-        public byte[] MatchEvents(Match match, float fromSecond, float toSecond)
-        {
-            var events = new List<KeyValuePair<float, byte[]>>();
-            events.Add(Event(0, EventSetupGameInfo, SetupGameInfo(match)));
-            for (byte team = 0; team < 2; team++)
-                events.Add(Event(0, EventFormation, w => { w.Write(team); foreach (MatchPlayer player in Starters(match, team)) { w.Write((byte)player.Location); w.Write((byte)Line(player.Location)); } w.Write(new byte[2 * (StarterPlayers - Starters(match, team).Count)]); }));
-            if (DateTime.Now >= match.Start || match.Played)
-            {
-                events.Add(Event(0, EventLocation, w => WriteKickOffPositions(w, match)));
-                events.Add(State(0, StateKickOff));
-                events.Add(State(1, StatePlaying));
-                foreach (MatchGoal goal in match.Goals)
-                {
-                    byte team = (byte)goal.Team, player = (byte)goal.Player;
-                    events.Add(Event(goal.Second, EventKick, w => { w.Write(team); w.Write(player); w.Write(KickShoot); }));
-                    events.Add(Event(goal.Second, EventRecord, w => { w.Write((ushort)3); foreach (ushort record in new[] { RecordShoot, RecordShootOnTarget, RecordScore }) { w.Write(record); w.Write(team); w.Write(player); w.Write(1); } }));
-                    events.Add(State(goal.Second, StateGoal));
-                    events.Add(State(goal.Second + 30, StateKickOff));
-                    events.Add(State(goal.Second + 31, StatePlaying));
-                }
-                events.Add(State(MatchSeconds / 2, StateHalfTime));
-                events.Add(State(MatchSeconds / 2 + 1, StateKickOff));
-                events.Add(State(MatchSeconds / 2 + 2, StatePlaying));
-                events.Add(State(MatchSeconds, StateFinish));
-            }
-            List<KeyValuePair<float, byte[]>> tactics;
-            if (m_matchTactics.TryGetValue(MatchKey(match), out tactics))
-                events.AddRange(tactics.Select(x => Event(x.Key, EventTacticsOption, x.Value)));
-
-            var stream = new MemoryStream();
-            foreach (var e in events.Where(x => x.Key >= fromSecond && x.Key <= toSecond).OrderBy(x => x.Key))
-                stream.Write(e.Value, 0, e.Value.Length);
-            return stream.ToArray();
-        }
-
-        static string MatchKey(Match match)
-        {
-            return match.SerialGame + "/" + match.SerialMatch;
-        }
-
         static List<MatchPlayer> Starters(Match match, int team)
         {
             return match.Lineups[team].Where(x => x.Location < eLocationPlayer.LOC_END).Take(StarterPlayers).ToList();
         }
 
+        #region next matches
+
+        /// <summary>
+        /// Whether a team may follow the match now: the engine has it once it has started or was
+        /// played, and the team's next matches before their kick-off.
+        /// </summary>
+        public bool Watchable(Match match, long serialTeam)
+        {
+            return match.Started || NextMatches(serialTeam).Contains(match);
+        }
+
+        /// <summary>
+        /// A team's matches being played, its next match (the first to start) and its next
+        /// friendly or practice match (which the lobby keeps apart), from its schedule.
+        /// </summary>
+        public List<Match> NextMatches(long serialTeam)
+        {
+            List<Match> matches = Records("T_stMatchInfoSchedule").Where(x => (Long(x, "m_serialTeam_Home") == serialTeam || Long(x, "m_serialTeam_Away") == serialTeam)
+                    && ResultOf(x) == eMatchResultType.eMatchResult_Invalid)
+                .Select(x => FindMatch(Long(x, "m_serialGame"), Long(x, "m_serialMatch"))).Where(x => x.Second < MatchSeconds).OrderBy(x => x.Start).ToList();
+            return matches.Where(x => x.Started).Concat(matches.Where(x => !x.Started).GroupBy(x => x.Competition == (ushort)eGameType.eGameType_Friendly || x.Competition == (ushort)eGameType.eGameType_Practice).Select(x => x.First())).ToList();
+        }
+
+        /// <summary>
+        /// A match as the lobby lists it.
+        /// </summary>
+        public T_stMatchInfo_Next NextMatch(Match match)
+        {
+            var next = new T_stMatchInfo_Next
+            {
+                m_indexCompetition = match.Competition, m_serialGames = match.SerialGame, m_serialMatch = match.SerialMatch, m_eStatusMatch = match.Started ? match.Status : eStatusMatch.eStatusMatch_Invalid,
+                m_usSeedHome = match.Seeds[0], m_usSeedAway = match.Seeds[1], m_byMatchServerId = match.ServerId, m_usMatchEngineId = match.EngineId, m_loadedTeam_Home = match.Teams[0], m_loadedTeam_Away = match.Teams[1],
+            };
+            DateTime start = match.Start;
+            T_MINIDATETIME.Datetime2Minidate(ref start, out next.m_timeMatchStart);
+            return next;
+        }
+
+        /// <summary>
+        /// One of a match's teams as the lobby shows it (its name, emblem, nation, fame and
+        /// uniforms).
+        /// </summary>
+        public T_stMatchInfoTeam_Next NextMatchTeam(Match match, int team)
+        {
+            JsonObject basic = TeamOf(match.Teams[team]) ?? new JsonObject();
+            return new T_stMatchInfoTeam_Next
+            {
+                m_serialGames = match.SerialGame, m_usTeamSeed = match.Seeds[team], m_serialTeam = match.Teams[team], m_strTeamName = match.Names[team],
+                m_indexEmblem = (ushort)Long(basic, "m_indexEmblem"), m_indexNation = (ushort)Long(basic, "m_indexNation"), m_usFame = (ushort)Long(basic, "m_nFame"),
+                m_indexUniformHome = (ushort)Long(basic, "m_indexUniformHome"), m_indexUniformAway = (ushort)Long(basic, "m_indexUniformAway"),
+            };
+        }
+
+        #endregion
+
+        #region play
+
+        /// <summary>
+        /// Plays a started match up to the minute it has reached: the kick-off, each minute once
+        /// it begins, the half time, and the full time once it is over.
+        /// </summary>
+        void Play(Match match)
+        {
+            if (!match.Started || match.Finished)
+                return;
+            float second = match.Second;
+            if (!match.KickedOff)
+                KickOff(match);
+            while (match.Minute < 90 && match.Minute * 60 <= second)
+                PlayMinute(match, match.Minute++);
+            if (second >= MatchSeconds)
+            {
+                match.Events.Add(RecordEvent(MatchSeconds, match, Ratings(match)));
+                match.Events.Add(State(MatchSeconds, StateFinish));
+                match.Finished = true;
+            }
+        }
+
+        /// <summary>
+        /// The lineups are kept from the kick-off; each team plays with its kept tactics (its
+        /// tempo and defence line, 0 to 100) and the changes sent for the match before it.
+        /// </summary>
+        void KickOff(Match match)
+        {
+            match.KickedOff = true;
+            for (int team = 0; team < 2; team++)
+            {
+                JsonObject tactics = Records("T_stTacticsTeam").FirstOrDefault(x => Long(x, "m_serialTeam") == match.Teams[team]);
+                var detail = tactics == null ? null : tactics["m_stTacticsTeamDetail"] as JsonObject;
+                if (detail == null)
+                    continue;
+                match.Tempo[team] = Math.Min(100, Long(detail, "byTempo")) / 100f;
+                match.DefenceLine[team] = Math.Min(100, Long(detail, "byDefenceLine")) / 100f;
+            }
+            foreach (var change in match.Tactics)
+                ApplyTactics(match, change.Value);
+            match.Events.Add(Event(0, EventLocation, w => WritePositions(w, match, 0, 0)));
+            match.Events.Add(State(0, StateKickOff));
+            match.Events.Add(State(1, StatePlaying));
+        }
+
+        /// <summary>
+        /// One minute: the team that wins the ball (by its midfield's strength and its defence
+        /// line) builds an attack with passes, which the other team may win back with a tackle;
+        /// one that gets through may end in a shot (more often for a strong attack against a weak
+        /// defence, a high tempo and a high line against it), on target or not, saved or a goal
+        /// (by the shooter's ability against the goalkeeper's).
+        /// </summary>
+        void PlayMinute(Match match, int minute)
+        {
+            if (minute == 45)
+            {
+                match.Events.Add(RecordEvent(MatchSeconds / 2, match, Ratings(match)));
+                match.Events.Add(State(MatchSeconds / 2, StateHalfTime));
+                match.Events.Add(Event(MatchSeconds / 2, EventLocation, w => WritePositions(w, match, 1, 0)));
+                match.Events.Add(State(MatchSeconds / 2 + 1, StateKickOff));
+                match.Events.Add(State(MatchSeconds / 2 + 2, StatePlaying));
+            }
+            var hold = new double[2];
+            for (int i = 0; i < 2; i++)
+                hold[i] = Starters(match, i).Count == 0 ? 0 : Math.Pow(Strength(match, i, 2, 4), 2) * (0.8 + 0.4 * match.DefenceLine[i]);
+            if (hold[0] + hold[1] == 0)
+                return;
+
+            Random random = match.Random;
+            int half = minute < 45 ? 0 : 1;
+            int team = random.NextDouble() * (hold[0] + hold[1]) < hold[0] ? 0 : 1, other = 1 - team;
+            float direction = Direction(team, half), second = minute * 60 + 3;
+            float x = -25 * direction, y = Lane(random);
+            match.Possession[team]++;
+            if (minute % 5 == 0)
+                match.Events.Add(Event(second - 1, EventLocation, w => WritePositions(w, match, half, x)));
+
+            int passer = Pick(match, team, random, s_passWeights, -1), assist = -1;
+            int passes = 2 + random.Next(3) - (match.Tempo[team] > 0.6f ? 1 : 0);
+            for (int i = 0; i < passes; i++, second += 4 + random.Next(4))
+            {
+                match.Events.Add(Ball(second, x, y, 0));
+                match.Events.Add(Kick(second, team, passer, KickPass));
+                match.Stats[team, passer, RecordPassTry]++;
+                double success = Math.Max(0.35, Math.Min(0.92, 0.8 + (match.Lineups[team][passer].Ability - Strength(match, other, 1, 3)) / 125 - 0.08 * match.Tempo[team]));
+                if (random.NextDouble() >= success)
+                {
+                    int defender = Pick(match, other, random, s_defenceWeights, -1);
+                    x += direction * 6;
+                    match.Events.Add(Ball(second + 2, x, y, 0));
+                    if (defender < 0)
+                    {
+                        match.Events.Add(RecordEvent(second + 2, match, new[] { Tuple.Create(team, passer, RecordPassTry) }));
+                        return;
+                    }
+                    match.Events.Add(Kick(second + 2, other, defender, KickTackle));
+                    match.Stats[other, defender, RecordTackleTry]++;
+                    match.Stats[other, defender, RecordSteal]++;
+                    match.Events.Add(RecordEvent(second + 2, match, new[] { Tuple.Create(team, passer, RecordPassTry), Tuple.Create(other, defender, RecordTackleTry), Tuple.Create(other, defender, RecordSteal) }));
+                    return;
+                }
+                match.Stats[team, passer, RecordPassSuccess]++;
+                match.Events.Add(RecordEvent(second, match, new[] { Tuple.Create(team, passer, RecordPassTry), Tuple.Create(team, passer, RecordPassSuccess) }));
+                assist = passer;
+                passer = Pick(match, team, random, i == passes - 1 ? s_shotWeights : s_passWeights, passer);
+                x += direction * (10 + random.Next(8));
+                y = Lane(random);
+            }
+
+            double chance = 0.3 * Math.Pow(Strength(match, team, 4, 5) / Strength(match, other, 1, 2), 2) * (0.7 + 0.6 * match.Tempo[team]) * (0.9 + 0.2 * match.DefenceLine[other]);
+            if (random.NextDouble() >= chance)
+                return;
+            int shooter = passer, keeper = Starters(match, other).FindIndex(p => p.Location == eLocationPlayer.LOC_GK);
+            float shooterAbility = match.Lineups[team][shooter].Ability, keeperAbility = keeper < 0 ? 30 : match.Lineups[other][keeper].Ability;
+            x = direction * (34 + random.Next(16));
+            y = (float)(random.NextDouble() * 24 - 12);
+            match.Events.Add(Ball(second, x, y, 0));
+            match.Events.Add(Kick(second, team, shooter, KickShoot));
+            match.Stats[team, shooter, RecordShoot]++;
+            if (random.NextDouble() >= Math.Max(0.2, Math.Min(0.7, 0.4 + (shooterAbility - 60) / 150)))
+            {
+                match.Events.Add(RecordEvent(second, match, new[] { Tuple.Create(team, shooter, RecordShoot) }));
+                match.Events.Add(State(second + 2, StateGoalKick));
+                match.Events.Add(State(second + 4, StatePlaying));
+                return;
+            }
+            match.Stats[team, shooter, RecordShootOnTarget]++;
+            var records = new List<Tuple<int, int, ushort>> { Tuple.Create(team, shooter, RecordShoot), Tuple.Create(team, shooter, RecordShootOnTarget) };
+            if (random.NextDouble() >= shooterAbility / (shooterAbility + 1.3 * keeperAbility) * (0.9 + 0.2 * match.DefenceLine[other]))
+            {
+                match.Events.Add(Ball(second + 1, direction * 50, y / 2, 0));
+                if (keeper >= 0)
+                {
+                    match.Events.Add(Kick(second + 1, other, keeper, KickGKHold));
+                    match.Stats[other, keeper, RecordBlocking]++;
+                    records.Add(Tuple.Create(other, keeper, RecordBlocking));
+                }
+                match.Events.Add(RecordEvent(second + 1, match, records));
+                return;
+            }
+
+            match.Stats[team, shooter, RecordScore]++;
+            records.Add(Tuple.Create(team, shooter, RecordScore));
+            if (assist >= 0 && assist != shooter)
+            {
+                match.Stats[team, assist, RecordAssist]++;
+                records.Add(Tuple.Create(team, assist, RecordAssist));
+            }
+            if (keeper >= 0)
+            {
+                match.Stats[other, keeper, RecordGKLoseGoal]++;
+                records.Add(Tuple.Create(other, keeper, RecordGKLoseGoal));
+            }
+            match.Goals.Add(new MatchGoal { Team = team, Player = shooter, Assist = assist != shooter ? assist : -1, Second = second + 1 });
+            match.Events.Add(Ball(second + 1, direction * 52.5f, y / 3, 0.5f));
+            match.Events.Add(RecordEvent(second + 1, match, records));
+            match.Events.Add(State(second + 1, StateGoal));
+            match.Events.Add(Event(second + 20, EventLocation, w => WritePositions(w, match, half, 0)));
+            match.Events.Add(State(second + 20, StateKickOff));
+            match.Events.Add(State(second + 21, StatePlaying));
+        }
+
+        /// <summary>
+        /// +1 for the team attacking towards +x: the home team in the first half.
+        /// </summary>
+        static float Direction(int team, int half)
+        {
+            return (team == 0) == (half == 0) ? 1 : -1;
+        }
+
+        static float Lane(Random random)
+        {
+            return (float)(random.NextDouble() * 50 - 25);
+        }
+
+        /// <summary>
+        /// The average ability of a team's starters on the lines from one to another (all its
+        /// starters when it has none there; 30 for a team without players).
+        /// </summary>
+        static float Strength(Match match, int team, int fromLine, int toLine)
+        {
+            List<MatchPlayer> starters = Starters(match, team);
+            List<MatchPlayer> line = starters.Where(x => Line(x.Location) >= fromLine && Line(x.Location) <= toLine).ToList();
+            return line.Count > 0 ? line.Average(x => x.Ability) : starters.Count > 0 ? starters.Average(x => x.Ability) : 30;
+        }
+
+        /// <summary>
+        /// A starter of the team, drawn by his line's weight and his ability (other than the one
+        /// excepted, when there is another); -1 for a team without players.
+        /// </summary>
+        static int Pick(Match match, int team, Random random, double[] weights, int except)
+        {
+            List<MatchPlayer> starters = Starters(match, team);
+            double[] chances = starters.Select((x, i) => i == except && starters.Count > 1 ? 0 : weights[Line(x.Location)] * x.Ability).ToArray();
+            double draw = random.NextDouble() * chances.Sum();
+            for (int i = 0; i < chances.Length; i++)
+            {
+                draw -= chances[i];
+                if (draw < 0)
+                    return i;
+            }
+            return starters.Count > 0 ? starters.Count - 1 : -1;
+        }
+
+        /// <summary>
+        /// Each starter's rating so far, and each team's possession: a player's rating (4 to 10,
+        /// by tenths) starts at 6 and his ability, and goes with his goals, assists, shots on
+        /// target, passes, tackles won, saves and goals against (a goalkeeper's and a
+        /// defender's), and his team's result.
+        /// </summary>
+        static List<Tuple<int, int, ushort>> Ratings(Match match)
+        {
+            var records = new List<Tuple<int, int, ushort>>();
+            for (int team = 0; team < 2; team++)
+            {
+                for (int i = 0; i < Starters(match, team).Count; i++)
+                    records.Add(Tuple.Create(team, i, RecordRating));
+                records.Add(Tuple.Create(team, (int)TeamData, RecordPossession));
+            }
+            return records;
+        }
+
+        static int Rating(Match match, int team, int player)
+        {
+            Func<ushort, int> stat = kind => match.Stats[team, player, kind];
+            int against = match.Score(1 - team), line = Line(match.Lineups[team][player].Location);
+            double rating = 6 + (match.Lineups[team][player].Ability - 60) / 20 + stat(RecordScore) + 0.6 * stat(RecordAssist) + 0.2 * stat(RecordShootOnTarget)
+                + 0.03 * stat(RecordPassSuccess) - 0.1 * (stat(RecordPassTry) - stat(RecordPassSuccess)) + 0.15 * stat(RecordSteal) + 0.3 * stat(RecordBlocking)
+                - (line <= 1 ? 0.3 * against : 0) + 0.3 * Math.Sign(match.Score(team) - against);
+            return (int)Math.Round(Math.Max(4, Math.Min(10, rating)) * 10);
+        }
+
+        static void ApplyTactics(Match match, byte[] payload)
+        {
+            int team = payload[0];
+            for (int i = 1; i + 2 < payload.Length; i += 3)
+            {
+                if (payload[i] != TeamData)
+                    continue;
+                if (payload[i + 1] == TacticsDefenceLine)
+                    match.DefenceLine[team] = payload[i + 2] / 100f;
+                else if (payload[i + 1] == TacticsAttackTempo)
+                    match.Tempo[team] = payload[i + 2] / 100f;
+            }
+        }
+
+        #endregion
+
+        #region events
+
+        /// <summary>
+        /// The match's events after one second (from the start when it is 0) up to another, in
+        /// order, as the broadcast carries them: at most about maxBytes of them (the events of one
+        /// second, and those of the kick-off, go together), and toSecond comes back as the last
+        /// second they reach.
+        /// </summary>
+        public byte[] MatchEvents(Match match, float fromSecond, ref float toSecond, int maxBytes)
+        {
+            var events = new List<KeyValuePair<float, byte[]>>();
+            events.Add(Event(0, EventSetupGameInfo, SetupGameInfo(match)));
+            for (byte team = 0; team < 2; team++)
+                events.Add(Event(0, EventFormation, w => { w.Write(team); foreach (MatchPlayer player in Starters(match, team)) { w.Write((byte)player.Location); w.Write((byte)Line(player.Location)); } w.Write(new byte[2 * (StarterPlayers - Starters(match, team).Count)]); }));
+            events.AddRange(match.Events);
+            events.AddRange(match.Tactics.Select(x => Event(x.Key, EventTacticsOption, x.Value)));
+
+            var stream = new MemoryStream();
+            float from = fromSecond, to = toSecond, last = fromSecond;
+            foreach (var e in events.Where(x => (x.Key > from || (from == 0 && x.Key == 0)) && x.Key <= to).OrderBy(x => x.Key))
+            {
+                if (stream.Length + e.Value.Length > maxBytes && e.Key > last && last > 0)
+                {
+                    toSecond = last;
+                    break;
+                }
+                stream.Write(e.Value, 0, e.Value.Length);
+                last = e.Key;
+            }
+            return stream.ToArray();
+        }
+
         static KeyValuePair<float, byte[]> State(float second, int state)
         {
             return Event(second, EventMatchState, w => w.Write(state));
+        }
+
+        static KeyValuePair<float, byte[]> Kick(float second, int team, int player, byte intention)
+        {
+            return Event(second, EventKick, w => { w.Write((byte)team); w.Write((byte)player); w.Write(intention); });
+        }
+
+        /// <summary>
+        /// The ball's place (MatchEventLocationVariable: in hundredths of a metre).
+        /// </summary>
+        static KeyValuePair<float, byte[]> Ball(float second, float x, float y, float z)
+        {
+            return Event(second, EventLocationVariable, w => { w.Write((byte)1); w.Write(BallIndicator); w.Write((short)(x * 100)); w.Write((short)(y * 100)); w.Write((short)(z * 100)); });
+        }
+
+        /// <summary>
+        /// Records of players (team, player, record kind) with their values so far; a team's
+        /// possession (player 255) as its share of the minutes, a rating in tenths.
+        /// </summary>
+        static KeyValuePair<float, byte[]> RecordEvent(float second, Match match, IList<Tuple<int, int, ushort>> records)
+        {
+            int minutes = Math.Max(1, match.Possession[0] + match.Possession[1]);
+            return Event(second, EventRecord, w =>
+            {
+                w.Write((ushort)records.Count);
+                foreach (var record in records)
+                {
+                    w.Write(record.Item3);
+                    w.Write((byte)record.Item1);
+                    w.Write((byte)record.Item2);
+                    w.Write(record.Item3 == RecordPossession ? 100 * match.Possession[record.Item1] / minutes : record.Item3 == RecordRating ? Rating(match, record.Item1, record.Item2) : match.Stats[record.Item1, record.Item2, record.Item3]);
+                }
+            });
         }
 
         static KeyValuePair<float, byte[]> Event(float second, ushort type, Action<BinaryWriter> payload)
@@ -300,23 +742,25 @@ namespace gameServer
         }
 
         /// <summary>
-        /// Each team in its own half by line (home on the left), the ball on the centre spot.
+        /// The players' places in metres from the centre spot (MatchEventLocation): each team in
+        /// its own half by line and side (the home team attacks towards +x in the first half),
+        /// moved up with the ball; then the ball.
         /// </summary>
-        static void WriteKickOffPositions(BinaryWriter w, Match match)
+        static void WritePositions(BinaryWriter w, Match match, int half, float ballX)
         {
             for (int team = 0; team < 2; team++)
             {
                 List<MatchPlayer> starters = Starters(match, team);
+                float direction = Direction(team, half);
                 for (int i = 0; i < StarterPlayers; i++)
                 {
                     eLocationPlayer location = i < starters.Count ? starters[i].Location : eLocationPlayer.LOC_GK;
-                    float x = 3f + Line(location) * 9.5f;
-                    w.Write(team == 0 ? x : 105f - x);
-                    w.Write(location == eLocationPlayer.LOC_GK ? 34f : 68f * (((int)location - 1) % 5 + 1) / 6f);
+                    w.Write(Math.Max(-51f, Math.Min(51f, direction * (-48 + Line(location) * 8.5f) + (location == eLocationPlayer.LOC_GK ? 0 : ballX * 0.35f))));
+                    w.Write(location == eLocationPlayer.LOC_GK ? 0f : direction * (2 - ((int)location - 1) % 5) * 12f);
                 }
             }
-            w.Write(52.5f);
-            w.Write(34f);
+            w.Write(ballX);
+            w.Write(0f);
             w.Write(0f);
         }
 
@@ -324,46 +768,47 @@ namespace gameServer
 
         /// <summary>
         /// Keeps a tactics change (the options of the client's change buffer) made now in a match,
-        /// to be broadcast with it; returns its event.
+        /// to be broadcast with it and played from the next minute (from the kick-off, for one made
+        /// before it); returns its event.
         /// </summary>
         public byte[] ChangeTactics(Match match, int team, byte[] options)
         {
-            List<KeyValuePair<float, byte[]>> tactics;
-            if (!m_matchTactics.TryGetValue(MatchKey(match), out tactics))
-                m_matchTactics[MatchKey(match)] = tactics = new List<KeyValuePair<float, byte[]>>();
             byte[] payload = new[] { (byte)team }.Concat(options).ToArray();
-            tactics.Add(new KeyValuePair<float, byte[]>(match.Second, payload));
+            match.Tactics.Add(new KeyValuePair<float, byte[]>(match.Second, payload));
+            if (match.KickedOff)
+                ApplyTactics(match, payload);
             return Event(match.Second, EventTacticsOption, payload).Value;
         }
 
         #region records
 
         /// <summary>
-        /// The records of a played match: each player's (goals, time played, rating), the teams'
-        /// possession, the goals, and the man of the match (the best rated, home first).
+        /// The records of a played match: each player's (goals, assists, shots, passes, tackles,
+        /// saves, time played, rating), the teams' possession, the goals, and the man of the
+        /// match (the best rated, home first).
         /// </summary>
         public void MatchRecords(Match match, out List<T_stMatchRecordTeam> teams, out List<T_stMatchRecordPlayer> players, out List<T_stMatchRecordGoals> goals, out long serialMom)
         {
             teams = new List<T_stMatchRecordTeam>();
             players = new List<T_stMatchRecordPlayer>();
             goals = new List<T_stMatchRecordGoals>();
-            int difference = match.Goals.Count(x => x.Team == 0) - match.Goals.Count(x => x.Team == 1);
             T_stMatchRecordPlayer mom = null;
             for (int team = 0; team < 2; team++)
             {
-                int possession = 50 + (team == 0 ? 5 : -5) * Math.Max(-4, Math.Min(4, difference));
-                teams.Add(new T_stMatchRecordTeam { m_usTeamSeed = match.Seeds[team], m_usPossessionTicks_Total = (ushort)possession, m_usPossessionTicks_Att = (ushort)possession, m_usPossessionTicks_Mid = (ushort)possession, m_usPossessionTicks_Def = (ushort)possession });
+                var possession = (ushort)match.Possession[team];
+                teams.Add(new T_stMatchRecordTeam { m_usTeamSeed = match.Seeds[team], m_usPossessionTicks_Total = possession, m_usPossessionTicks_Att = possession, m_usPossessionTicks_Mid = possession, m_usPossessionTicks_Def = possession });
+                int starters = Starters(match, team).Count;
                 for (int i = 0; i < match.Lineups[team].Count; i++)
                 {
                     MatchPlayer player = match.Lineups[team][i];
-                    bool starter = player.Location < eLocationPlayer.LOC_END;
-                    int scored = match.Goals.Count(x => x.Team == team && x.Player == i);
-                    int won = Math.Sign(team == 0 ? difference : -difference);
+                    bool starter = i < starters;
+                    Func<ushort, ushort> stat = kind => (ushort)match.Stats[team, i, kind];
                     var record = new T_stMatchRecordPlayer
                     {
                         m_usTeamSeed = match.Seeds[team], m_serialPlayer = player.Serial, m_strPlayerName = player.Name,
-                        m_usGoals_field = (ushort)scored, m_usShoot_ing = (ushort)scored, m_usShoot_OnTarget = (ushort)scored,
-                        m_usPlaySeconds = (ushort)(starter ? MatchSeconds : 0), m_fRating = starter ? 6.0f + 0.5f * won + scored : 0f,
+                        m_usGoals_field = stat(RecordScore), m_usAssists = stat(RecordAssist), m_usShoot_ing = stat(RecordShoot), m_usShoot_OnTarget = stat(RecordShootOnTarget),
+                        m_usPass_Try = stat(RecordPassTry), m_usPass_Success = stat(RecordPassSuccess), m_usTackle = stat(RecordTackleTry), m_usIntercept = stat(RecordSteal), m_usGoodDefence = stat(RecordBlocking),
+                        m_usPlaySeconds = (ushort)(starter ? MatchSeconds : 0), m_fRating = starter ? Rating(match, team, i) / 10f : 0f,
                         m_strPlayingSection = PlayingSection(player, team, starter),
                         m_eStartLocation = player.Location, m_eLastLocation = player.Location,
                     };
@@ -373,7 +818,7 @@ namespace gameServer
                 }
             }
             foreach (MatchGoal goal in match.Goals)
-                goals.Add(new T_stMatchRecordGoals { m_usTeamSeed = match.Seeds[goal.Team], m_serialPlayerGoal = goal.Player < match.Lineups[goal.Team].Count ? match.Lineups[goal.Team][goal.Player].Serial : 0, m_usPlaySeconds = (ushort)goal.Second, m_eGoalType = eGoalType.eGoalType_Field });
+                goals.Add(new T_stMatchRecordGoals { m_usTeamSeed = match.Seeds[goal.Team], m_serialPlayerGoal = match.Lineups[goal.Team][goal.Player].Serial, m_serialPlayerAssist = goal.Assist < 0 ? 0 : match.Lineups[goal.Team][goal.Assist].Serial, m_usPlaySeconds = (ushort)goal.Second, m_eGoalType = eGoalType.eGoalType_Field });
             serialMom = mom == null ? 0 : mom.m_serialPlayer;
         }
 
