@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using player;
 using UnityEngine;
 using Xunit;
@@ -51,6 +52,16 @@ namespace Tests
             return text;
         }
 
+        // A played match's goals, home and away, as the match engine wrote them into the schedule.
+        string[] Goals(long serialMatch)
+        {
+            lock (m_start.m_world)
+            {
+                var match = m_start.m_world.Records("T_stMatchInfoSchedule").Single(x => (long)x["m_serialMatch"] == serialMatch);
+                return new[] { match["m_usGoals_Home"].ToString(), match["m_usGoals_Away"].ToString() };
+            }
+        }
+
         static Player More(StartFixture start, string item)
         {
             Player player = start.AtLobby();
@@ -74,7 +85,7 @@ namespace Tests
 
             Click(player, Dates + "item_0005");
             Until(player, () => Text(Row + "lbl_AwayTeamName") == "Suwon Stars", "no match of two days ago");
-            Assert.Equal(("Seoul FC", "2", "0"), (Text(Row + "lbl_HomeTeamName"), Text(Row + "lbl_HomeScore1"), Text(Row + "lbl_AwayScore1")));
+            Assert.Equal(("Seoul FC", Goals(6001)[0], Goals(6001)[1]), (Text(Row + "lbl_HomeTeamName"), Text(Row + "lbl_HomeScore1"), Text(Row + "lbl_AwayScore1")));
 
             Click(player, Dates + "item_0008");
             Until(player, () => Text(Row + "lbl_AwayTeamName") == "Daegu Rovers", "no match of tomorrow");
@@ -118,8 +129,8 @@ namespace Tests
             Click(player, Standing + "/obj_BottomCL/btn_SemiFinal");
             const string Ties = Standing + "/obj_LeagueCL/obj_TeamRecord/obj_StandingTeamRecordTorn(Clone)/obj_Grid/";
             Until(player, () => Text(Ties + "obj_Item(Clone)0001/lbl_Away") == "Daegu Rovers", "no semi-finals");
-            Assert.Equal(("Seoul FC", "2 : 1", "Incheon City"), (Text(Ties + "obj_Item(Clone)0000/lbl_Home"), Text(Ties + "obj_Item(Clone)0000/lbl_Score"), Text(Ties + "obj_Item(Clone)0000/lbl_Away")));
-            Assert.Equal(("Busan United", "0 : 1"), (Text(Ties + "obj_Item(Clone)0001/lbl_Home"), Text(Ties + "obj_Item(Clone)0001/lbl_Score")));
+            Assert.Equal(("Seoul FC", string.Join(" : ", Goals(6501)), "Incheon City"), (Text(Ties + "obj_Item(Clone)0000/lbl_Home"), Text(Ties + "obj_Item(Clone)0000/lbl_Score"), Text(Ties + "obj_Item(Clone)0000/lbl_Away")));
+            Assert.Equal(("Busan United", string.Join(" : ", Goals(6502))), (Text(Ties + "obj_Item(Clone)0001/lbl_Home"), Text(Ties + "obj_Item(Clone)0001/lbl_Score")));
             Assert.Null(Player.Find(Final));
         }
 
