@@ -143,13 +143,24 @@ namespace Tests
             Assert.Equal("$KeyString:UI_friendpoint_pop_1", Text("root_UI/pfb_ShopBuyLackMoneyBG(Clone)/lbl_ItemDesc"));
             Assert.True(player.Execute("click root_UI/pfb_ShopBuyLackMoneyBG(Clone)/btn_Okay"));
 
-            // Gold is sold for real money, which the store of this desktop player never takes: nothing is bought.
+            // Gold is sold for real money: as the Android player, the billing asks the device's store,
+            // whose loading goes when the purchase comes back unpaid; nothing is bought or shown.
             Click(player, Shop + "/obj_Navi/Gold", Goods + "/Item_00001");
             Assert.True(player.WaitUntil(() => Text(Goods + "/Item_00000/lbl_Name") == "100 Gold", 5), Dump());
             Click(player, Goods + "/Item_00000/btn_Buy", "root_UI/pfb_ShopBuyItemBG(Clone)");
             Assert.Equal("$KeyString:UI_Shop_monetary_4", Text("root_UI/pfb_ShopBuyItemBG(Clone)/lbl_Price"));
-            Assert.True(player.Execute("click root_UI/pfb_ShopBuyItemBG(Clone)/btn_Okay"));
-            player.Wait(2);
+            RuntimePlatform desktop = Application.platform;
+            Application.platform = RuntimePlatform.Android;
+            try
+            {
+                Click(player, "root_UI/pfb_ShopBuyItemBG(Clone)/btn_Okay", "root_UI/pnl_Loading(Clone)");
+                Assert.True(player.WaitUntil(() => Player.Find("root_UI/pnl_Loading(Clone)") == null, 5), Dump());
+            }
+            finally
+            {
+                Application.platform = desktop;
+            }
+            player.Wait(1);
             Assert.Null(Player.Find("root_UI/pfb_ShopBuyItemBG(Clone)"));
             Assert.Null(Player.Find(Confirm));
             Assert.Equal((fund - 5000, cash, points - 5), (Money(Shop + "/obj_Money/lbl_GameMoney"), Money(Shop + "/obj_Money/lbl_CashMoney"), Money(Shop + "/obj_Money/lbl_FriendPoint")));

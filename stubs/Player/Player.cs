@@ -18,6 +18,8 @@
 //                         object, with each UILabel's text as shown and each UISprite's sprite
 //                         name
 //   wait <seconds>        run frames for that long
+//   agree                 on the Android player, the agree button of the device's terms page, which
+//                         the device shows at the start until the terms are agreed
 //   quit                  end
 // A path starts at a scene root or at any object, e.g. root_UI/pfb_Intro(Clone)/pnl_Develop/btn_Login.
 using System;
@@ -80,6 +82,8 @@ namespace player
 			SystemManager systemManager = SystemObject.AddComponent<SystemManager>();
 			systemManager.m_bDevelopVersion = true;
 			SystemObject.AddComponent<AndroidManagerTALDAVEX>();
+			// The game's part of the Android player answers the game on this object.
+			AndroidJavaObject.messageReceiver = SystemObject.name;
 
 			SystemObject.SetActive(true);
 		}
@@ -195,10 +199,16 @@ namespace player
 							Wait(seconds);
 						break;
 					}
+				case "agree":
+					if (Application.platform != RuntimePlatform.Android || appConfig.GetConfigBoolean(appConfig.E_ConfigType.ContractAgree))
+						m_output.WriteLine("agree: no terms page shown");
+					else
+						AndroidManagerTALDAVEX.OnAgreeWebPage();
+					break;
 				case "quit":
 					return false;
 				default:
-					m_output.WriteLine("commands: click <path> | type <path> <text> | drag <from> <to> | key <name> | dump [path] | wait <seconds> | quit");
+					m_output.WriteLine("commands: click <path> | type <path> <text> | drag <from> <to> | key <name> | dump [path] | wait <seconds> | agree | quit");
 					break;
 			}
 			m_output.Flush();

@@ -1,7 +1,8 @@
 // The Unity player's part and no more (see Player.cs): loads the first scene, runs frames at a steady
 // rate and reads commands from standard input, one a line, between frames; the end of standard
 // input ends the program as quit does. `dotnet run --project stubs/Player`, with the game server
-// stand-in running (`dotnet run --project stubs/GameServer`).
+// stand-in running (`dotnet run --project stubs/GameServer`); `-- --platform Android` runs it as the
+// player built for Android (by default it is this machine's desktop player).
 using System;
 using System.Collections.Concurrent;
 using System.Threading;
@@ -12,6 +13,9 @@ namespace player
 	{
 		public static int Main(string[] args)
 		{
+			int option = Array.IndexOf(args, "--platform");
+			if (option >= 0 && option + 1 < args.Length)
+				UnityEngine.Application.platform = Enum.Parse<UnityEngine.RuntimePlatform>(args[option + 1]);
 			Player player = new Player(Console.Out);
 			BlockingCollection<string> commands = new BlockingCollection<string>();
 

@@ -1,5 +1,5 @@
 // Part of a plain stand-in for the Unity engine: the frame loop that the player host drives.
-// One frame: advance the clock, Start for new scripts, fixed-step coroutines, Update, coroutines,
+// One frame: advance the clock, the device's messages, Start for new scripts, fixed-step coroutines, Update, coroutines,
 // LateUpdate, end-of-frame coroutines, then destroy what was destroyed during the frame.
 namespace UnityEngine
 {
@@ -17,6 +17,7 @@ namespace UnityEngine
 			s_beforeEndOfFrame = true;
 			Time.Advance(deltaTime);
 			AudioSource.AdvanceAll(deltaTime);
+			AndroidJavaObject.DeliverMessages();
 			Lifecycle.RunStarts();
 			Coroutines.RunPass(Coroutine.Wait.FixedUpdate);
 			Lifecycle.RunUpdates();

@@ -1,5 +1,6 @@
-// Part of a plain stand-in for the Unity engine: the running player. It runs as a desktop player
-// (never the editor); its data folders are real folders on this machine.
+// Part of a plain stand-in for the Unity engine: the running player. It runs as the desktop player of
+// this machine (never the editor) unless the host sets the platform the player was built for (the
+// Android player); its data folders are real folders on this machine.
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
@@ -11,6 +12,7 @@ namespace UnityEngine
 		private static string s_persistentDataPath;
 		private static string s_streamingAssetsPath;
 		private static string s_loadedLevelName = "";
+		private static RuntimePlatform? s_platform;
 
 		// Where the game keeps its own files: by default "fchm" in the user's local application data
 		// folder. The folder is made when first asked for.
@@ -44,12 +46,15 @@ namespace UnityEngine
 		{
 			get
 			{
+				if (s_platform.HasValue)
+					return s_platform.Value;
 				if (RuntimeInformation.IsOSPlatform(OSPlatform.Windows))
 					return RuntimePlatform.WindowsPlayer;
 				if (RuntimeInformation.IsOSPlatform(OSPlatform.OSX))
 					return RuntimePlatform.OSXPlayer;
 				return RuntimePlatform.LinuxPlayer;
 			}
+			set { s_platform = value; }
 		}
 
 		public static bool isEditor
