@@ -200,7 +200,9 @@ namespace player
 						break;
 					}
 				case "agree":
-					if (Application.platform != RuntimePlatform.Android || appConfig.GetConfigBoolean(appConfig.E_ConfigType.ContractAgree))
+					// The page shows once the start has loaded the data tables, until the terms are agreed.
+					if (Application.platform != RuntimePlatform.Android || !utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_bHMDLoaded
+						|| appConfig.GetConfigBoolean(appConfig.E_ConfigType.ContractAgree))
 						m_output.WriteLine("agree: no terms page shown");
 					else
 						AndroidManagerTALDAVEX.OnAgreeWebPage();
