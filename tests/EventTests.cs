@@ -247,8 +247,7 @@ namespace Tests
             world.TeamRecords("T_stSingleTourPlayTeamInfo", 1001).Add(stage);
             world.AddTourMatch(1001, 1003, stage);
             JsonObject match = world.Records("T_stMatchInfoSchedule").Single(x => (long)x["m_serialGame"] == (long)stage["m_nSerialGame"]);
-            Assert.Equal((7m, 0m), (WorldValues.Number(match["m_indexCompetition"]), WorldValues.Number(match["m_serialMatch"])));
-            Assert.Single(world.Records("T_stMatchInfo_Next").Where(x => (long)x["m_serialGames"] == (long)stage["m_nSerialGame"]));
+            Assert.Equal((7m, WorldValues.Number(match["m_serialMatch"])), (WorldValues.Number(match["m_indexCompetition"]), world.TourMatchSerial((long)stage["m_nSerialGame"])));
             match["m_eMatchResultType"] = "eMatchResult_Normal";
             (match["m_usGoals_Home"], match["m_usGoals_Away"]) = (2, 0);
             world.SettleTour();
@@ -256,7 +255,6 @@ namespace Tests
             JsonObject league = world.TeamRecords("T_stSingleTourPlayLeagueInfo", 1001).Single();
             Assert.Equal(new[] { 2m, 2m, 5m, 2m, 2m }, new[] { stage["m_nBestRank"], stage["m_nBestPoint"], league["m_nSumPoint"], league["m_nAchievementCount"], league["m_nTagetCompletionCount"] }.Select(WorldValues.Number));
             Assert.Equal(n64Fund + (10000 + 2000 * 2 + 5000), WorldValues.Number(world.Team(account)["m_n64Fund"]));
-            Assert.Empty(world.Records("T_stMatchInfo_Next").Where(x => (long)x["m_serialGames"] == (long)stage["m_nSerialGame"]));
             Assert.Equal(1701, world.TourRewardGroup(league));
 
             // The league's matches as the engine writes them: a 2-0 win and a 1-1 draw.

@@ -127,11 +127,10 @@ namespace gameServer
 
         /// <summary>
         /// Puts a world tour stage's match on the schedule: the team at home against the stage's
-        /// tour team, in a game of its own whose one match the client asks for by the game alone
-        /// (match serial 0), kicked off two match minutes from now (the client's count-down), and
-        /// a next match of the team with both teams. The stage's play record takes the game, and
-        /// an update time five minutes before the full time, since the client counts a stage as
-        /// live until five minutes past its update time.
+        /// tour team, in a game of its own, kicked off two match minutes from now (the client's
+        /// count-down); the lobby's next matches list it from there. The stage's play record takes
+        /// the game, and an update time five minutes before the full time, since the client counts
+        /// a stage as live until five minutes past its update time.
         /// </summary>
         public void AddTourMatch(long serialTeam, long serialTourTeam, JsonObject play)
         {
@@ -142,7 +141,7 @@ namespace gameServer
             {
                 ["m_indexCompetition"] = (long)eGameType.eGameType_SingleTour,
                 ["m_serialGame"] = serialGame,
-                ["m_serialMatch"] = 0L,
+                ["m_serialMatch"] = schedule.Select(x => NewsNumber(x["m_serialMatch"])).DefaultIfEmpty(0).Max() + 1,
                 ["m_byMatchServerId"] = 1L,
                 ["m_eMatchResultType"] = "eMatchResult_Invalid",
                 ["m_usMatchEngineId"] = 1L,
@@ -150,21 +149,7 @@ namespace gameServer
                 ["m_timeMatchStart"] = NewsDate(start),
                 ["m_timeMatchStarted"] = "1980-01-01 00:00:00",
             };
-            var next = new JsonObject
-            {
-                ["m_indexCompetition"] = (long)eGameType.eGameType_SingleTour,
-                ["m_serialGames"] = serialGame,
-                ["m_serialMatch"] = 0L,
-                ["m_eStatusMatch"] = "eStatusMatch_LoadBegin",
-                ["m_usSeedHome"] = 1L,
-                ["m_usSeedAway"] = 2L,
-                ["m_byMatchServerId"] = 1L,
-                ["m_usMatchEngineId"] = 1L,
-                ["m_loadedTeam_Home"] = serialTeam,
-                ["m_loadedTeam_Away"] = serialTourTeam,
-                ["m_timeMatchStart"] = NewsDate(start),
-            };
-            foreach (var side in new[] { new { Name = "Home", Serial = serialTeam, Seed = 1L }, new { Name = "Away", Serial = serialTourTeam, Seed = 2L } })
+            foreach (var side in new[] { new { Name = "Home", Serial = serialTeam }, new { Name = "Away", Serial = serialTourTeam } })
             {
                 JsonObject team = TeamOf(side.Serial);
                 match["m_serialTeam_" + side.Name] = side.Serial;
@@ -173,18 +158,21 @@ namespace gameServer
                 match["m_indexNation_" + side.Name] = team["m_indexNation"].DeepClone();
                 match["m_indexEmblem_" + side.Name] = team["m_indexEmblem"].DeepClone();
                 match["m_nFame_" + side.Name] = team["m_nFame"].DeepClone();
-                Records("T_stMatchInfoTeam_Next").Add(new JsonObject
-                {
-                    ["m_serialGames"] = serialGame, ["m_usTeamSeed"] = side.Seed, ["m_serialTeam"] = side.Serial,
-                    ["m_indexEmblem"] = team["m_indexEmblem"].DeepClone(), ["m_indexNation"] = team["m_indexNation"].DeepClone(), ["m_usFame"] = team["m_nFame"].DeepClone(),
-                    ["m_indexUniformHome"] = NewsNumber(team["m_indexUniformHome"]), ["m_indexUniformAway"] = NewsNumber(team["m_indexUniformAway"]), ["m_strTeamName"] = team["m_strTeamName"].DeepClone(),
-                });
             }
             schedule.Add(match);
-            Records("T_stMatchInfo_Next").Add(next);
             play["m_nSerialGame"] = serialGame;
             play["m_isMatchStored"] = 0;
             play["m_UpdateTime"] = NewsDate(start.AddSeconds(90 * MatchMinuteSeconds).AddMinutes(-5));
+        }
+
+        /// <summary>
+        /// The match serial of a world tour stage's game, which the client asks for by the game
+        /// alone (WorldTourDataMgr.SendPacketMatchResult); 0 for another game.
+        /// </summary>
+        public long TourMatchSerial(long serialGame)
+        {
+            JsonObject match = Records("T_stMatchInfoSchedule").FirstOrDefault(x => NewsNumber(x["m_serialGame"]) == serialGame && NewsNumber(x["m_indexCompetition"]) == (long)eGameType.eGameType_SingleTour);
+            return match == null ? 0 : NewsNumber(match["m_serialMatch"]);
         }
 
         /// <summary>
@@ -193,8 +181,7 @@ namespace gameServer
         /// the goal difference (hdSingleTourWinnerRank), its league's sum of points and count of
         /// stages with points (cleared since the league's last reward; its target is the league's
         /// stages), and the result's money paid to the team (WorldTourDataMgr.GetRewardMatch: the
-        /// difficulty's, the stage's and the league's reward by the result's rate). The match is no
-        /// longer a next match.
+        /// difficulty's, the stage's and the league's reward by the result's rate).
         /// </summary>
         public void SettleTour()
         {
@@ -231,8 +218,6 @@ namespace gameServer
                 JsonObject account = m_accounts.FirstOrDefault(x => (long)x["m_serialTeam"] == serialTeam);
                 if (result != null && byDifficulty != null && byLeague != null && account != null)
                     Spend(account, -(long)((byDifficulty.m_nDifficultyReward.boundaryMin + byDifficulty.m_nDifficultyTeamReward.boundaryMin * (int)nStage + byLeague.m_nLeagueReward.boundaryMin) * result.m_fRewardRate), 0);
-                Records("T_stMatchInfo_Next").RemoveAll(x => NewsNumber(x["m_serialGames"]) == serialGame);
-                Records("T_stMatchInfoTeam_Next").RemoveAll(x => NewsNumber(x["m_serialGames"]) == serialGame);
             }
         }
 
@@ -251,9 +236,6 @@ namespace gameServer
             packetVector groups = nRank == 0 ? row.m_vecSRankRewardGroup : nRank == 1 ? row.m_vecARankRewardGroup : row.m_vecBRankRewardGroup;
             return nRank < 0 || nOption < 0 || nOption >= groups.Length() ? 0 : (int)groups[nOption];
         }
-
-        // TEMPORARY until the match engine's setting lands: the seconds of a match minute.
-        public static double MatchMinuteSeconds = 60;
 
         #endregion
 
