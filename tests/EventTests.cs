@@ -123,35 +123,60 @@ namespace Tests
         }
 
         [Fact]
-        public void AStagePlayedTakesATicketAndALeaguesRewardIsPaid()
+        public void ALeaguesRewardIsPaidAndAStagesMatchPlayedToItsResult()
         {
             const string Tour = "root_UI/pfb_WorldTour(Clone)";
             const string Main = Tour + "/obj_Main";
+            const string Leagues = Main + "/obj_SideWindow/obj_List/pnl_List/obj_Group";
+            const string Review = Tour + "/obj_Animation";
             Player player = OpenTile("Item07", Tour);
+            long n64Fund = utilSingleTon<appDataMgr>.Instance.m_pTeamBasicData.m_stTeamBasic.m_n64Fund;
 
             // A charge while the tickets are full is refused by the client.
             string tickets = Text(Main + "/obj_Ticket/lbl_TicketCount");
             Assert.True(player.Execute("click " + Main + "/obj_Ticket/btn_TicketCharge"));
             Close(player, "Your World Tour Tickets are full.");
 
-            // The league, the stage with its team popup, then the kick-off: a ticket less and the
-            // match preview.
-            for (int i = 0; i < 3; i++)
-            {
-                Assert.True(player.Execute("click " + Main + "/btn_OK"));
-                player.Wait(1.5);
-            }
-            Assert.True(player.WaitUntil(() => Player.Find(Tour + "/obj_Animation/obj_Preview") != null, 10), "no preview:\n" + StartFixture.Dump());
-            Assert.True(player.WaitUntil(() => Player.Find(Tour + "/obj_Animation/btn_Close") != null, 20), "the preview does not end:\n" + StartFixture.Dump());
-            Assert.True(player.Execute("click " + Tour + "/obj_Animation/btn_Close"));
+            // The first league, its two stages cleared, pays its rank's reward.
+            Assert.True(player.Execute("click " + Leagues + "/item_0"));
+            player.Wait(0.5);
+            Assert.True(player.Execute("click " + Main + "/btn_OK"));
+            player.Wait(1.5);
+            Click(player, Main + "/obj_SideWindow/btn_Reward", "root_UI/pfb_Popup_WorldTourUIReward(Clone)/btn_Yes");
+            Assert.True(player.Execute("click root_UI/pfb_Popup_WorldTourUIReward(Clone)/btn_Yes"));
+            Close(player, "$KeyString:UI_WorldTour_Main_61");
+
+            // A stage against its tour team, whose popup shows the money of a win, a draw and a
+            // loss; the kick-off takes a ticket and shows the match preview.
+            Click(player, Main + "/btn_OK", Main + "/obj_PopupTeamInfo/lbl_WinMoney");
+            long[] money = new[] { "lbl_WinMoney", "lbl_DrawMoney", "lbl_LoseMoney" }.Select(x => long.Parse(Text(Main + "/obj_PopupTeamInfo/" + x).Substring(2).Replace(",", ""))).ToArray();
+            Assert.True(player.Execute("click " + Main + "/btn_OK"));
+            Assert.True(player.WaitUntil(() => Player.Find(Review + "/btn_Close") != null, 30), "the preview does not end:\n" + StartFixture.Dump());
+            Assert.True(player.Execute("click " + Review + "/btn_Close"));
             Close(player, "$KeyString:UI_WorldTour_Main_76\n$KeyString:UI_WorldTour_Main_77");
             Assert.Equal(int.Parse(tickets.Split('/')[0]) - 1 + "/" + tickets.Split('/')[1], Text(Main + "/obj_Ticket/lbl_TicketCount"));
 
-            // The league's reward, its stages all cleared.
-            Assert.True(player.Execute("click " + Main + "/obj_SideWindow/btn_Reward"));
-            Assert.True(player.WaitUntil(() => Player.Find("root_UI/pfb_Popup_WorldTourUIReward(Clone)") != null, 10));
-            Assert.True(player.Execute("click root_UI/pfb_Popup_WorldTourUIReward(Clone)/btn_Yes"));
-            Close(player, "$KeyString:UI_WorldTour_Main_61");
+            // Past its full time, the tour opened again reviews the match: its score, and the points
+            // its goal difference gives the stage and its league.
+            player.Wait(92 * World.MatchMinuteSeconds + 1);
+            for (int i = 0; i < 3; i++)
+            {
+                Assert.True(player.Execute("key Escape"));
+                player.Wait(1);
+            }
+            Click(player, Lobby + "/obj_More/Item07", Review + "/obj_Basic/lbl_Score");
+            string[] score = null;
+            Assert.True(player.WaitUntil(() => (score = Text(Review + "/obj_Basic/lbl_Score").Split(" : ")).All(x => x.All(char.IsDigit)), 30), "no score:\n" + StartFixture.Dump());
+            int nDifference = int.Parse(score[0]) - int.Parse(score[1]);
+            int nPoints = Math.Max(0, Math.Min(3, nDifference));
+            Assert.True(player.WaitUntil(() => Player.Find(Review + "/btn_Close") != null, 30), "the review does not end:\n" + StartFixture.Dump());
+            Assert.Equal(nPoints + "Pts", Text(Review + "/obj_Review/obj_RewardBar/obj_Bar/lbl_ArrowPoint"));
+            Click(player, Review + "/btn_Close", Leagues + "/item_0/lbl_Point");
+            Assert.Equal(nPoints + "Pts.", Text(Leagues + "/item_0/lbl_Point"));
+
+            // Back in the lobby, the fund holds the league's reward and the result's money.
+            Assert.True(player.Execute("key Escape"));
+            Assert.True(player.WaitUntil(() => Text(Lobby + "/lbl_GameMoney") == (n64Fund + 30000 + money[nDifference > 0 ? 0 : nDifference == 0 ? 1 : 2]).ToString("N0"), 20), "the lobby's fund:\n" + StartFixture.Dump());
         }
 
         [Fact]
@@ -241,21 +266,21 @@ namespace Tests
             Assert.Equal((2m, 5m), (WorldValues.Number(world.TourTickets(1001)["m_byMatchedCountOnToday"]), WorldValues.Number(world.TourTickets((long)other["m_serialTeam"])["m_byMatchedCountOnToday"])));
             Assert.Empty(world.TeamRecords("T_stSingleTourPlayTeamInfo", (long)other["m_serialTeam"]));
 
-            // The league's second stage won by two goals.
+            // The second league's stage won by two goals.
             decimal n64Fund = WorldValues.Number(world.Team(account)["m_n64Fund"]);
-            var stage = new JsonObject { ["m_nDifficultyOption"] = 1, ["m_nLeagueIndex"] = 1, ["m_nLeagueTeamIndex"] = 10102, ["m_nTeamIndex"] = 2, ["m_nBestRank"] = 0, ["m_nBestPoint"] = 0 };
+            var stage = new JsonObject { ["m_nDifficultyOption"] = 1, ["m_nLeagueIndex"] = 2, ["m_nLeagueTeamIndex"] = 10201, ["m_nTeamIndex"] = 1, ["m_nBestRank"] = 0, ["m_nBestPoint"] = 0 };
             world.TeamRecords("T_stSingleTourPlayTeamInfo", 1001).Add(stage);
-            world.AddTourMatch(1001, 1003, stage);
+            world.AddTourMatch(1001, 1004, stage);
             JsonObject match = world.Records("T_stMatchInfoSchedule").Single(x => (long)x["m_serialGame"] == (long)stage["m_nSerialGame"]);
             Assert.Equal((7m, WorldValues.Number(match["m_serialMatch"])), (WorldValues.Number(match["m_indexCompetition"]), world.TourMatchSerial((long)stage["m_nSerialGame"])));
             match["m_eMatchResultType"] = "eMatchResult_Normal";
             (match["m_usGoals_Home"], match["m_usGoals_Away"]) = (2, 0);
             world.SettleTour();
             world.SettleTour();
-            JsonObject league = world.TeamRecords("T_stSingleTourPlayLeagueInfo", 1001).Single();
-            Assert.Equal(new[] { 2m, 2m, 5m, 2m, 2m }, new[] { stage["m_nBestRank"], stage["m_nBestPoint"], league["m_nSumPoint"], league["m_nAchievementCount"], league["m_nTagetCompletionCount"] }.Select(WorldValues.Number));
-            Assert.Equal(n64Fund + (10000 + 2000 * 2 + 5000), WorldValues.Number(world.Team(account)["m_n64Fund"]));
-            Assert.Equal(1701, world.TourRewardGroup(league));
+            JsonObject league = world.TeamRecords("T_stSingleTourPlayLeagueInfo", 1001).Single(x => WorldValues.Number(x["m_nLeagueIndex"]) == 2);
+            Assert.Equal(new[] { 2m, 2m, 2m, 1m, 1m }, new[] { stage["m_nBestRank"], stage["m_nBestPoint"], league["m_nSumPoint"], league["m_nAchievementCount"], league["m_nTagetCompletionCount"] }.Select(WorldValues.Number));
+            Assert.Equal(n64Fund + (10000 + 2000 * 1 + 8000), WorldValues.Number(world.Team(account)["m_n64Fund"]));
+            Assert.Equal(1702, world.TourRewardGroup(league));
 
             // The league's matches as the engine writes them: a 2-0 win and a 1-1 draw.
             foreach (var (serialMatch, nHome, nAway) in new[] { (6001L, 2, 0), (6002L, 1, 1) })
