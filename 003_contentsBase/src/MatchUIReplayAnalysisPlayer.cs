@@ -71,6 +71,7 @@ public class MatchUIReplayAnalysisPlayer : MonoBehaviour
     public E_PlayerAnalysisType             m_eType             = E_PlayerAnalysisType.Shoot;
     public int                              m_iSelectedPlayer   = -1;
     public MatchEventSetupGameInfo          m_EventSetupInfo    = null;
+    MatchEventFormation[]                   m_arrEventFormation = null;
 
     public MatchUIReplayAnalysisPlayer_SideList m_scriptSideList = null;
 
@@ -80,6 +81,7 @@ public class MatchUIReplayAnalysisPlayer : MonoBehaviour
     /// </summary>
     public void SetData()
     {
+        utilSingleTon<MatchDataMgr>.Instance.LoadReplay();
         MatchReplayAnalysis repAnalysis = utilSingleTon<MatchDataMgr>.Instance.m_replayAnalysis;
         if (repAnalysis == null)
         {
@@ -88,6 +90,7 @@ public class MatchUIReplayAnalysisPlayer : MonoBehaviour
         }
 
         m_EventSetupInfo = repAnalysis.m_EventSetupInfo;
+        m_arrEventFormation = repAnalysis.m_arrEventFormation;
 
         if (m_scriptSideList == null)
             m_scriptSideList = GetComponentInChildren<MatchUIReplayAnalysisPlayer_SideList>();
@@ -163,19 +166,16 @@ public class MatchUIReplayAnalysisPlayer : MonoBehaviour
     }
 
     /// <summary>
-    /// Starters show their formation location (e.g. "DCL"); everyone else shows "SUB".
+    /// Starters show their location in the team's formation broadcast (e.g. "DCL", the first byte
+    /// of slot i's pair for player i); everyone else shows "SUB".
     /// </summary>
     string GetPositionName(int iOriginalIndex)
     {
-        if (m_EventSetupInfo == null || m_EventSetupInfo.m_Team[m_iTeam] == null)
+        if (m_arrEventFormation == null || m_arrEventFormation[m_iTeam] == null)
             return string.Empty;
 
-        for (int i = 0; i < MatchDefine.con_iStarterPlayers; ++i)
-        {
-            S_Position stPosition = m_EventSetupInfo.m_Team[m_iTeam].m_stFormation.GetLocaction((byte)i);
-            if (stPosition.OriginalIdx == iOriginalIndex)
-                return ((eLocationPlayer)stPosition.Location).ToString().Replace("LOC_", string.Empty);
-        }
+        if (iOriginalIndex < MatchDefine.con_iStarterPlayers)
+            return ((eLocationPlayer)m_arrEventFormation[m_iTeam].arrFormation[iOriginalIndex * 2]).ToString().Replace("LOC_", string.Empty);
 
         return "SUB";
     }

@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Team analysis page of the match result. It holds the atlas and the home and away colours its
-/// panels draw with, and the clock of their animation: SetData restarts every panel below it, and
+/// panels draw with, and the clock of their animation: SetData analyses the saved replay (once) and
+/// restarts every panel below it, and
 /// GetUpdateElpasedTime tells how far the animation has come, 1.0 being the end.
 /// </summary>
 public class MatchUIReplayAnalysis_Team : MonoBehaviour
@@ -20,6 +21,7 @@ public class MatchUIReplayAnalysis_Team : MonoBehaviour
     public void SetData()
     {
         m_fStartTime = Time.time;
+        utilCommon.utilSingleTon<appMatch.MatchDataMgr>.Instance.LoadReplay();
 
         foreach (MatchUIReplayAnalysis_TeamShotZone shotZone in GetComponentsInChildren<MatchUIReplayAnalysis_TeamShotZone>())
             shotZone.SetData();

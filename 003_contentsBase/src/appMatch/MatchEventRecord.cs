@@ -5,7 +5,8 @@ namespace appMatch
 {
     /// <summary>
     /// Record broadcast: a ushort count, then per record the record type (ushort), team and
-    /// original player index (bytes) and the value (int). GetRecord hands them out one at a time.
+    /// original player index (bytes) and the value (int). GetRecord hands them out one at a time;
+    /// GetRecords shows them without handing them out.
     /// </summary>
     public class MatchEventRecord : MatchEventHeader
     {
@@ -57,6 +58,14 @@ namespace appMatch
                 return null;
 
             return m_queueRecord.Dequeue();
+        }
+
+        /// <summary>
+        /// The records not yet handed out, which stay for GetRecord.
+        /// </summary>
+        public S_Record[] GetRecords()
+        {
+            return m_queueRecord.ToArray();
         }
     }
 }
