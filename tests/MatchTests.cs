@@ -23,7 +23,7 @@ namespace Tests
         const string Dates = "root_UI/pfb_LeagueSchedule(Clone)/obj_All/obj_Dates/pnl_Scroll/grd_Dates/";
         const string Rows = "root_UI/pfb_LeagueSchedule(Clone)/obj_All/obj_Matches/pnl_Scroll/grd_Matches/";
         const string MatchUI = "root_UI/pfb_Match(Clone)/sc_MatchUI";
-        const string Tactics = MatchUI + "/pnl_TopMenu/obj_Group/Page_01_Tactics/obj_Tactics";
+        const string Tactics = MatchUI + "/pnl_TopMenu/obj_Group/Page_04_Tactics/obj_Tactics";
         const string Result = "root_UI/pfb_MatchResult(Clone)";
         const string Replay = "root_UI/pfb_MatchReplay(Clone)/sc_MatchReplayUI";
         const string Popup = "root_UI/pfb_Popup_Confirm(Clone)";
@@ -72,37 +72,21 @@ namespace Tests
         // and each record's type.
         static (string[] Teams, List<E_MatchRecordType> Records, List<E_MatchEventType> Types) Events(byte[] bytes)
         {
-            var stream = new MemoryStream(bytes);
-            string[] teams = null;
-            var records = new List<E_MatchRecordType>();
-            var types = new List<E_MatchEventType>();
-            while (stream.Position < stream.Length)
-            {
-                long at = stream.Position;
-                var header = new MatchEventHeader(stream);
-                types.Add(header.GetEventType());
-                stream.Position = at;
-                if (header.GetEventType() == E_MatchEventType.SetupGameInfo)
-                    teams = new MatchEventSetupGameInfo(stream).m_Team.Select(x => Encoding.Unicode.GetString(x.m_szTeamName).TrimEnd('\0')).ToArray();
-                else if (header.GetEventType() == E_MatchEventType.Record)
-                    for (var record = new MatchEventRecord(stream); ; )
-                    {
-                        S_Record one = record.GetRecord();
-                        if (one == null)
-                            break;
-                        records.Add(one.GetRecordType());
-                    }
-                stream.Position = at + 12 + header.GetPayloadSize();
-            }
-            return (teams, records, types);
+            return Events(MatchDataMgr.ReadEvents(bytes));
         }
 
-        static byte[] Broadcast()
+        static (string[] Teams, List<E_MatchRecordType> Records, List<E_MatchEventType> Types) Events(List<MatchEventBase> events)
         {
-            utilRingBuffer ring = utilSingleTon<MatchDataMgr>.Instance.m_ringBuffer;
-            var bytes = new byte[ring.UsedSize()];
-            ring.Get(ref bytes, bytes.Length);
-            return bytes;
+            var setup = events.OfType<MatchEventSetupGameInfo>().FirstOrDefault();
+            string[] teams = setup == null ? null : setup.m_Team.Select(x => Encoding.Unicode.GetString(x.m_szTeamName).TrimEnd('\0')).ToArray();
+            var records = events.OfType<MatchEventRecord>().SelectMany(x => x.GetRecords()).Select(x => x.GetRecordType()).ToList();
+            return (teams, records, events.Select(x => x.GetEventType()).ToList());
+        }
+
+        // The events of the match's broadcast the client has read.
+        static List<MatchEventBase> Broadcast()
+        {
+            return utilSingleTon<MatchDataMgr>.Instance.m_listEvent.ToList();
         }
 
         [Fact]
@@ -143,7 +127,7 @@ namespace Tests
             Click(player, row + "btn_Before");
             Until(player, () => Player.Find(MatchUI) != null && Events(Broadcast()).Types.Contains(E_MatchEventType.MatchState), "no broadcast");
             Assert.Equal(new[] { "Seoul FC", "Busan United" }, Events(Broadcast()).Teams);
-            Click(player, MatchUI + "/pnl_TopMenu/obj_Menu/Button_01_Tactics");
+            Open(player, MatchUI + "/pnl_TopMenu/obj_Menu/Button_04_Tactics");
             Click(player, Tactics + "/btn_Save");
             Assert.Equal("$KeyString:UI_AddList_40", PopupText(player));
             Assert.Contains(E_MatchEventType.TacticsOption, Events(Broadcast()).Types);
@@ -153,7 +137,7 @@ namespace Tests
             Click(player, Row(player, "item_0008", "Daegu Rovers") + "btn_Before");
             Until(player, () => Player.Find(MatchUI) != null && Events(Broadcast()).Teams != null, "no broadcast");
             Assert.Equal(new[] { "Seoul FC", "Daegu Rovers" }, Events(Broadcast()).Teams);
-            Click(player, MatchUI + "/pnl_TopMenu/obj_Menu/Button_01_Tactics");
+            Open(player, MatchUI + "/pnl_TopMenu/obj_Menu/Button_04_Tactics");
             Click(player, Tactics + "/btn_Save");
             Assert.Equal("$KeyString:UI_AddList_40", PopupText(player));
 
@@ -162,11 +146,11 @@ namespace Tests
             Click(player, MatchUI + "/btn_Back");
             Click(player, Row(player, "item_0010", "Gwangju Athletic") + "btn_Before");
             Until(player, () => Player.Find(MatchUI) != null, "no match");
-            Click(player, MatchUI + "/pnl_TopMenu/obj_Menu/Button_01_Tactics");
+            Open(player, MatchUI + "/pnl_TopMenu/obj_Menu/Button_04_Tactics");
             Click(player, Tactics + "/btn_Save");
             Assert.Equal("$KeyString:UI_TEXT_pop_31", PopupText(player));
             Until(player, () => Player.Find(Lobby + "/obj_MainTop/Item01") != null && Player.Find(MatchUI) == null, "no lobby");
-            Assert.Equal(0, Broadcast().Length);
+            Assert.Empty(Broadcast());
         }
 
         [Fact]
@@ -201,9 +185,10 @@ namespace Tests
         {
             Player player = m_start.AtLobby();
             Click(player, Row(player, "item_0005", "Suwon Stars") + "btn_After");
+            Until(player, () => Text(Result + "/obj_TopInfo_League/lbl_AwayTeamName") == "Suwon Stars", "no result");
+            string home = Text(Result + "/obj_Score/lbl_HomeScore"), away = Text(Result + "/obj_Score/lbl_AwayScore");
             Click(player, Result + "/btn_Replay");
-            Click(player, "root_UI/pfb_Popup_Alert(Clone)/btn_Yes");
-            Until(player, () => Player.Find(Replay) != null, "no replay");
+            Download(player, Replay);
 
             // The file saved holds the match: its teams and the two home goals.
             var events = Events(File.ReadAllBytes(utilSingleTon<MatchDataMgr>.Instance.m_strReplayTxt));
@@ -220,6 +205,129 @@ namespace Tests
             float paused = replay.GetReplayTime();
             player.Wait(1);
             Assert.Equal(paused, replay.GetReplayTime());
+
+            // Forward plays it on its pages to its end, with the result's score; rewind goes back
+            // to the kick-off; the back key leaves it for the result.
+            string pages = Replay + "/pnl_TopMenu/obj_Group/", time = pages + "Page_03_PlayerRecord/obj_PlayerRecord/obj_Detail/lbl_PlayTime";
+            Open(player, Replay + "/pnl_TopMenu/obj_Menu/Button_03_PlayerRecord");
+            Until(player, () => Text(time) == "Playing Time : 0'", "not at the kick-off");
+            for (int i = 0; i < 200; i++)
+                Click(player, Replay + "/btn_Forward");
+            Until(player, () => Text(time) == "Playing Time : 90'", "not at the end");
+            Open(player, Replay + "/pnl_TopMenu/obj_Menu/Button_02_TeamRecord");
+            string score = pages + "Page_02_TeamRecord/obj_TeamRecord/obj_Compare/";
+            Until(player, () => Text(score + "lbl_HomeName") == "Seoul FC", "no team record");
+            Assert.Equal((home, away), (Text(score + "lbl_HomeScore"), Text(score + "lbl_AwayScore")));
+            for (int i = 0; i < 400; i++)
+                Click(player, Replay + "/btn_Rewind");
+            Until(player, () => replay.GetReplayTime() == 0, "not back at the kick-off");
+            Open(player, Replay + "/pnl_TopMenu/obj_Menu/Button_03_PlayerRecord");
+            Open(player, Replay + "/pnl_TopMenu/obj_Menu/Button_02_TeamRecord");
+            Until(player, () => Text(score + "lbl_HomeScore") == "0" && Text(score + "lbl_AwayScore") == "0", "the score stays");
+            Assert.True(player.Execute("key Escape"));
+            Until(player, () => Player.Find(Replay) == null && UICamera.CanTouch(Player.Find(Result + "/btn_Replay")), "the replay stays");
+        }
+
+        // A tab of the result, or a page of the match or replay screen's top menu, opened as a
+        // person does (the tabs take no touch while one turns, a page starts as it is shown).
+        static void Open(Player player, string path)
+        {
+            Click(player, path);
+            player.Wait(1);
+        }
+
+        // The replay download's question (unless an earlier test saved the replay), then what it opens.
+        static void Download(Player player, string opened)
+        {
+            const string Ask = "root_UI/pfb_Popup_Alert(Clone)/btn_Yes";
+            Until(player, () => Player.Find(Ask) != null || Player.Find(opened) != null, "no download");
+            if (Player.Find(Ask) != null)
+                Click(player, Ask);
+            Until(player, () => Player.Find(opened) != null, "no " + opened);
+        }
+
+        [Fact]
+        public void ResultShowsTheMatchRecordsAndTheirAnalysis()
+        {
+            Player player = m_start.AtLobby();
+            Click(player, Row(player, "item_0005", "Suwon Stars") + "btn_After");
+            Until(player, () => Text(Result + "/obj_TopInfo_League/lbl_AwayTeamName") == "Suwon Stars" && Text(Result + "/obj_MOM/lbl_PlayerName") != string.Empty, "no result");
+            string home = Text(Result + "/obj_Score/lbl_HomeScore"), away = Text(Result + "/obj_Score/lbl_AwayScore");
+            string mom = Text(Result + "/obj_MOM/lbl_PlayerName"), rating = Text(Result + "/obj_MOM/lbl_Rating");
+
+            // The record tab: both teams with the score of the match's records, and each player's
+            // rating, the man of the match's the best and his card's.
+            string record = Result + "/obj_Record/";
+            Open(player, Result + "/obj_Navi5/Record");
+            Until(player, () => Text(record + "obj_Compare/lbl_AwayName") == "Suwon Stars", "no record");
+            Assert.Equal(("Seoul FC", home, away), (Text(record + "obj_Compare/lbl_HomeName"), Text(record + "obj_Compare/lbl_HomeScore"), Text(record + "obj_Compare/lbl_AwayScore")));
+            string shots = Text(record + "obj_Compare/obj_Items/itm_02/lbl_Home");
+            Click(player, record + "obj_List/Btn_1");
+            Until(player, () => Player.Find(record + "obj_Position/obj_Players/itm_00") != null, "no ratings");
+            var ratings = Enumerable.Range(0, 11).Select(i => record + "obj_Position/obj_Players/itm_" + i.ToString("00") + "/").ToDictionary(x => Text(x + "lbl_Name"), x => Text(x + "lbl_Record"));
+            Assert.Equal(rating, ratings[mom]);
+            Assert.Equal(ratings.Values.Max(x => float.Parse(x, System.Globalization.CultureInfo.InvariantCulture)), float.Parse(rating, System.Globalization.CultureInfo.InvariantCulture));
+
+            // The team analysis of the replay: the home team's shots by zone add up to its shots.
+            string zones = Result + "/obj_TeamAnalysis/obj_Field/obj_ShotZone/objLableZone_0:";
+            Open(player, Result + "/obj_Navi5/Team Analysis");
+            Download(player, zones + "0");
+            Until(player, () => Enumerable.Range(0, 3).Sum(i => int.Parse(Text(zones + i + "/lbl_Shots") ?? "-1")).ToString() == shots, "no shots by zone");
+
+            // The player analysis: the home squad by place with the team's shots, then the away team.
+            string analysis = Result + "/obj_PlayerAnalysis/";
+            Open(player, Result + "/obj_Navi5/Player Analysis");
+            Until(player, () => Text(analysis + "obj_SideList/obj_ListRoot/ListItem:17/lbl_Position") == "SUB", "no player analysis");
+            Assert.Equal(("GK", "Seoul FC"), (Text(analysis + "obj_SideList/obj_ListRoot/ListItem:0/lbl_Position"), Text(analysis + "obj_Pies/obj_PiePanel/lbl_TeamName")));
+            Click(player, analysis + "btn_Away");
+            Until(player, () => Text(analysis + "obj_Pies/obj_PiePanel/lbl_TeamName") == "Suwon Stars", "no away team");
+        }
+
+        [Fact]
+        public void MatchScreenShowsBothTeamsAndKeepsATacticsChange()
+        {
+            Player player = m_start.AtLobby();
+
+            // Tomorrow's league match: both line-ups, the teams and their score, the time.
+            Click(player, Row(player, "item_0008", "Daegu Rovers") + "btn_Before");
+            string pages = MatchUI + "/pnl_TopMenu/obj_Group/";
+            Until(player, () => Player.Find(MatchUI) != null && Events(Broadcast()).Teams != null, "no broadcast");
+            Open(player, MatchUI + "/pnl_TopMenu/obj_Menu/Button_01_LineUp");
+            string[] goalkeepers = Broadcast().OfType<MatchEventSetupGameInfo>().First().m_Team.Select(x => Encoding.Unicode.GetString(x.m_stPlayerInfo[0].m_szPlayerName).TrimEnd('\0')).ToArray();
+            string lineUp = pages + "Page_01_LineUp/obj_LineUp/";
+            Until(player, () => Text(lineUp + "obj_AwayList/itm_00/lbl_Name") == goalkeepers[1], "no line-ups");
+            Assert.Equal((goalkeepers[0], "GK", "GK"), (Text(lineUp + "obj_HomeList/itm_00/lbl_Name"), Text(lineUp + "obj_HomeList/itm_00/lbl_Position"), Text(lineUp + "obj_AwayList/itm_00/lbl_Position")));
+            Open(player, MatchUI + "/pnl_TopMenu/obj_Menu/Button_02_TeamRecord");
+            string compare = pages + "Page_02_TeamRecord/obj_TeamRecord/obj_Compare/";
+            Until(player, () => Text(compare + "lbl_AwayName") == "Daegu Rovers", "no team record");
+            Assert.Equal(("Seoul FC", "0", "0"), (Text(compare + "lbl_HomeName"), Text(compare + "lbl_HomeScore"), Text(compare + "lbl_AwayScore")));
+            Open(player, MatchUI + "/pnl_TopMenu/obj_Menu/Button_03_PlayerRecord");
+            Until(player, () => Text(pages + "Page_03_PlayerRecord/obj_PlayerRecord/obj_Detail/lbl_PlayTime") == "Playing Time : 0'", "no time");
+
+            // The tactics page is built from the team's tactics as the match has them (a change
+            // saved first when it has none yet); a change to the tempo is sent, answered, and kept
+            // by the match when it is opened again.
+            string tempo = pages + "Page_04_Tactics/obj_Tactics/obj_MainTeam/obj_TeamStrategy_Tempo/";
+            for (int i = 0; i < 3; i++)
+            {
+                Open(player, MatchUI + "/pnl_TopMenu/obj_Menu/Button_04_Tactics");
+                if (i == 1)
+                {
+                    Until(player, () => Player.Find(tempo + "sld_Value") != null, "no tactics");
+                    Assert.True(player.Execute("drag " + tempo + "sld_Value " + tempo + "lbl_Max"));
+                }
+                if (i == 2)
+                {
+                    Until(player, () => Player.Find(tempo + "sld_Value") != null, "no tactics");
+                    Assert.Equal(1f, Player.Find(tempo + "sld_Value").GetComponent<UISlider>().sliderValue);
+                    break;
+                }
+                Click(player, Tactics + "/btn_Save");
+                Assert.Equal("$KeyString:UI_AddList_40", PopupText(player));
+                Click(player, MatchUI + "/btn_Back");
+                Click(player, Row(player, "item_0008", "Daegu Rovers") + "btn_Before");
+                Until(player, () => Player.Find(MatchUI) != null && Events(Broadcast()).Types.Contains(E_MatchEventType.TacticsOption), "no tactics broadcast");
+            }
         }
     }
 }

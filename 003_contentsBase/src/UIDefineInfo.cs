@@ -114,16 +114,16 @@ public class UIDefineInfo
 	}
 
 	/// <summary>
-	/// Option index of a team tactic in the match engine.
+	/// Option index of a team tactic in the match engine (appMatch.E_MatchDetailTacticsTeamType).
 	/// </summary>
 	public enum eTeamTactics_MatcEngine
 	{
 		DefenceLine = 0,
+		PassDirectionWide,
+		OffsideTrap,
+		WasteTime,
 		Width,
 		Tempo,
-		OffsideTrap,
-		PassDirectionWide,
-		WasteTime,
 	}
 
 	/// <summary>
@@ -144,18 +144,18 @@ public class UIDefineInfo
 	}
 
 	/// <summary>
-	/// Option index of a player tactic in the match engine.
+	/// Option index of a player tactic in the match engine (appMatch.E_MatchDetailTacticsPlayerType).
 	/// </summary>
 	public enum ePersonalStrategy_MatchEngine
 	{
 		PassType = 0,
-		Pressure,
-		DefenceType,
-		Overlapping,
 		Dribble,
 		LongShot,
-		Cross,
 		ThroughPass,
+		Overlapping,
+		Cross,
+		Pressure,
+		DefenceType,
 		MarkingDistance,
 	}
 
@@ -1701,12 +1701,12 @@ public class UIDefineInfo
 
 	public static eTeamTactics_MatcEngine ConvertToEngineTeamTactics(eTeamTactics eTactics)
 	{
-		return (eTeamTactics_MatcEngine)(int)eTactics;
+		return (eTeamTactics_MatcEngine)Enum.Parse(typeof(eTeamTactics_MatcEngine), eTactics.ToString());
 	}
 
 	public static ePersonalStrategy_MatchEngine ConvertToEnginePersonalTactics(ePersonalStrategyType eStrategy)
 	{
-		return (ePersonalStrategy_MatchEngine)(int)eStrategy;
+		return (ePersonalStrategy_MatchEngine)Enum.Parse(typeof(ePersonalStrategy_MatchEngine), eStrategy.ToString());
 	}
 
 	/// <summary>
