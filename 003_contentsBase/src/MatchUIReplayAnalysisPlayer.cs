@@ -109,8 +109,6 @@ public class MatchUIReplayAnalysisPlayer : MonoBehaviour
     void FillSideList(MatchReplayAnalysis_TeamPlayerResult teamResult)
     {
         m_scriptSideList.Clear();
-        m_scriptSideList.ChangeHomeAway(m_iTeam == (int)E_HometownType.Away);
-        m_scriptSideList.ChangeFieldNames("Total", const_strField2Name[(int)m_eType]);
 
         for (int i = 0; i < (int)E_Constant.MAXPLAYERCOUNT; ++i)
         {
@@ -124,6 +122,10 @@ public class MatchUIReplayAnalysisPlayer : MonoBehaviour
             m_scriptSideList.AddItem(i, GetPositionName(i), GetPlayerName(i), playerResult.m_bRun ? iValue1 : -1, playerResult.m_bRun ? iValue2 : -1, playerResult.m_bRun,
                 m_eType == E_PlayerAnalysisType.PlayingSection ? "%" : string.Empty);
         }
+
+        // The list is set up by its first row.
+        m_scriptSideList.ChangeHomeAway(m_iTeam == (int)E_HometownType.Away);
+        m_scriptSideList.ChangeFieldNames("Total", const_strField2Name[(int)m_eType]);
     }
 
     void GetFieldValues(MatchReplayAnalysis_PlayerResult playerResult, ref int iValue1, ref int iValue2)

@@ -82,8 +82,8 @@ public class UIDefineInfo
 	}
 
 	/// <summary>
-	/// Presets 1-7 are rows of the team tactics table; User (0) is the player's own setting and
-	/// Manual marks values that match no preset.
+	/// Presets 1-7 are rows of the team tactics table; User (0) is the player's own setting, which
+	/// Manual (values that match no preset) also names: the match's tactics page checks its box.
 	/// </summary>
 	public enum eTeamStrategyType
 	{
@@ -96,7 +96,7 @@ public class UIDefineInfo
 		Domination,
 		Attack,
 		ExtreamAttack,
-		Manual,
+		Manual = User,
 	}
 
 	/// <summary>
