@@ -310,7 +310,7 @@ namespace Tests
         {
             // A cup match about to start against Busan United is the team's next match.
             World world = m_start.m_world;
-            JsonObject match = NewCupMatch(world, cup => DateTime.Now.AddSeconds(3));
+            JsonObject match = NewCupMatch(world, cup => DateTime.Now.AddSeconds(5));
             const string Next = Lobby + "/obj_NextMatchGroup";
             Player player = m_start.AtLobby();
             Until(player, () => Text(Next + "/obj_Away/lbl_TeamName") == "Busan United", "not the next match");

@@ -18,7 +18,8 @@ namespace gameServer
         partial void AddMatchRules()
         {
             // The match of the key and its state now; a key of a match the engine does not have
-            // (or the asker's team may not follow yet) is answered with an empty key (no live match).
+            // (or the asker's team may not follow yet) is answered with an empty key (no live
+            // match).
             m_rules[typeof(CPT_MATCH_UE_RQ_LIVEMATCH)] = (session, request, reply, account) =>
             {
                 var live = (CPT_MATCH_UE_RQ_LIVEMATCH)request;
