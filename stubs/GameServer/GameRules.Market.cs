@@ -1,8 +1,9 @@
 // Part of a plain stand-in for the game's servers: the computed replies of the scout and the
 // transfer market (the FA market's offer is the lobby's rule, which also tells it with the
-// megaphone): searches that find players and cost the scout's fee, bids that cost what is bid,
-// lists narrowed to what is asked for, a player put on sale.
+// megaphone): the coaches' skills, searches that find players and cost the scout's fee, bids that
+// cost what is bid, lists narrowed to what is asked for, a player put on sale.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json.Nodes;
 using contentsBase;
@@ -24,20 +25,55 @@ namespace gameServer
                 WorldValues.FillVector(rs, typeof(CPT_SCOUT_UB_RS_REGIONGROUP_INFO).GetField("m_vecRegionInfo"), group);
             };
 
-            // A search costs the scout's fee and finds the region's next players.
+            // The coaches' skills of the asked group, and how many the team may still use today.
+            m_rules[typeof(CPT_SKILL_UB_RQ_USABLE)] = (session, request, reply, account) =>
+            {
+                var rq = (CPT_SKILL_UB_RQ_USABLE)request;
+                var rs = (CPT_SKILL_UB_RS_USABLE)reply;
+                m_world.FillReply(rs, rq, account);
+                DateTime dateUsed;
+                rs.m_byUsableSkillCount = (byte)Math.Max(m_world.UsableSkillCount(account, out dateUsed), 0);
+                T_MINIDATETIME.Datetime2Minidate(ref dateUsed, out rs.m_dateUsed);
+                WorldValues.FillVector(rs, typeof(CPT_SKILL_UB_RS_USABLE).GetField("m_vecUsableSkill"), m_world.UsableSkills(account, rq.m_eLoadingGroup));
+            };
+
+            // A search costs the scout's fee and finds the region's next players. The coaches'
+            // scout skills chosen for it (no more than the team may use today) work as their
+            // effect rows say at their level: the cost's lowers the fee by its share, the
+            // information's adds its amount, the find rate's is the chance of one more player.
             m_rules[typeof(CPT_SCOUT_UB_RQ_PLAYER_FIND)] = (session, request, reply, account) =>
             {
                 var rq = (CPT_SCOUT_UB_RQ_PLAYER_FIND)request;
                 var rs = (CPT_SCOUT_UB_RS_PLAYER_FIND)reply;
                 m_world.FillReply(rs, rq, account);
-                if (!m_world.Spend(account, m_world.ScoutFindFund, 0))
+                var effects = new List<KeyValuePair<eSkillSlot, hdEffect>>();
+                for (int i = 0; i < rq.m_vecSkill.Length(); i++)
+                {
+                    var use = (T_stSkill_Use)rq.m_vecSkill[i];
+                    effects.Add(new KeyValuePair<eSkillSlot, hdEffect>(use.m_eSlot, m_world.CoachSkillEffect(account, use.m_serialSkill, eSkillLoadingGroup.eSkillLoadingGroup_Scout)));
+                }
+                DateTime dateUsed;
+                if (effects.Any(x => x.Value == null))
+                {
+                    rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_SKILL_USE_FAILED;
+                    return;
+                }
+                if (effects.Count > m_world.UsableSkillCount(account, out dateUsed))
+                {
+                    rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCOED_SKILL_USABLE_COUNT_LIMIT;
+                    return;
+                }
+                Func<eSkillSlot, float> param = slot => effects.Where(x => x.Key == slot).Sum(x => x.Value.m_fParam01);
+                if (!m_world.Spend(account, (long)(m_world.ScoutFindFund * (1f + param(eSkillSlot.eSkillSlot_Scout_Cost))), 0))
                 {
                     rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_NOMONEY;
                     return;
                 }
+                m_world.UseSkills(account, effects.Count);
+                int nMore = Random.Shared.NextDouble() < param(eSkillSlot.eSkillSlot_Scout_ExtendedFindRate) ? 1 : 0;
                 int nCurrentInformation;
                 rs.m_vecPlayer.Clear();
-                foreach (JsonObject player in m_world.ScoutFind(rq.m_indexScoutRegion, out nCurrentInformation))
+                foreach (JsonObject player in m_world.ScoutFind(rq.m_indexScoutRegion, nMore, (int)param(eSkillSlot.eSkillSlot_Scout_Information), out nCurrentInformation))
                     rs.m_vecPlayer.Add(m_world.ScoutPlayerInfo<T_stScout_PlayerAbil>(player));
                 rs.m_nCurrentInformation = nCurrentInformation;
                 rs.m_n64CurrentMoney = (long)WorldValues.Number(m_world.Team(account)["m_n64Fund"]);
@@ -105,7 +141,7 @@ namespace gameServer
                 var rq = (CPT_TRADE_MARKET_UB_RQ_LIST)request;
                 var rs = (CPT_TRADE_MARKET_UB_RS_LIST)reply;
                 m_world.FillReply(rs, rq, account);
-                var sales = m_world.MarketSales(rq.m_stFilter).Select(x => (T_stTradeMarket_PlayerList)m_world.Record(typeof(T_stTradeMarket_PlayerList), x)).ToList();
+                var sales = m_world.MarketSales(rq.m_stFilter).Select(m_world.MarketSaleInfo).ToList();
                 Func<T_stTradeMarket_PlayerList, IComparable> key;
                 switch (rq.m_stFilter.m_eSortType)
                 {
@@ -155,8 +191,8 @@ namespace gameServer
                 rs.m_isFinished = (byte)(World.IsOpen(sale) ? 0 : 1);
             };
 
-            // A bid (betting money) or a buyout (buyout money): paid now; a buyout ends the sale and
-            // the player joins the team.
+            // A bid (betting money) or a buyout (buyout money): paid now, the team's earlier bid on
+            // the sale given back by mail; a buyout ends the sale and the player joins the team.
             m_rules[typeof(CPT_TRADE_MARKET_UB_RQ_OFFER)] = (session, request, reply, account) =>
             {
                 var rq = (CPT_TRADE_MARKET_UB_RQ_OFFER)request;
@@ -183,6 +219,8 @@ namespace gameServer
                     rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_NOMONEY;
                 else
                 {
+                    if (m_world.OwnBid(account, info.m_serialMarketPlayer) > 0)
+                        m_world.ReturnBid(account, m_world.OwnBid(account, info.m_serialMarketPlayer));
                     m_world.AddBid(account, info.m_serialMarketPlayer, n64Money);
                     if (bBuyOut)
                         m_world.SellMarketPlayer(sale, account);

@@ -71,6 +71,33 @@ namespace gameServer
         }
 
         /// <summary>
+        /// The account's team's bid on the goods, 0 without one.
+        /// </summary>
+        public long OwnBid(JsonObject account, long serialGoods)
+        {
+            return Bids(serialGoods).Where(x => Long(x["m_serialBettingTeam"]) == (long)account["m_serialTeam"]).Select(x => Long(x["m_n64BettingMoney"])).DefaultIfEmpty(0).First();
+        }
+
+        /// <summary>
+        /// A bid given back: a mail of its money to the account's team (eRewardReason_TradeMarket_ReturnPrice),
+        /// paid when the team receives it.
+        /// </summary>
+        public void ReturnBid(JsonObject account, long n64Money)
+        {
+            List<JsonObject> posts = Records("T_stPostInfo");
+            posts.Add(new JsonObject
+            {
+                ["m_serialPost"] = posts.Select(x => Long(x["m_serialPost"])).DefaultIfEmpty(7000).Max() + 1,
+                ["m_serialTeam"] = (long)account["m_serialTeam"],
+                ["m_eRewardType"] = eRewardType.eRewardType_Money.ToString(),
+                ["m_eRewardReason"] = eRewardReason.eRewardReason_TradeMarket_ReturnPrice.ToString(),
+                ["m_xmlString"] = "<root><eRewardType_Money fund=\"" + n64Money + "\" indexRewardGroup=\"0\" reasonType=\"TradeMarket_ReturnPrice\"/></root>",
+                ["m_datePushDate"] = WorldValues.ToJson(WorldValues.FromJson(typeof(T_MINIDATETIME), JsonValue.Create("now"))),
+                ["m_datePopDate"] = WorldValues.ToJson(WorldValues.FromJson(typeof(T_MINIDATETIME), JsonValue.Create("now+7d"))),
+            });
+        }
+
+        /// <summary>
         /// The bids on the goods as the transfer and FA markets send them, highest first.
         /// </summary>
         public IEnumerable<object> TradeBettingTeams(long serialGoods)
@@ -103,14 +130,15 @@ namespace gameServer
         }
 
         /// <summary>
-        /// A search in the region: the first players not found yet are found now; the region and
-        /// its group count them and gain information. Returns the found ones, then the next player
-        /// still hidden (the client shows it when none is found).
+        /// A search in the region: the first players not found yet are found now (nMore more than a
+        /// search finds); the region and its group count them and gain information (nMoreInformation
+        /// more). Returns the found ones, then the next player still hidden, which the client always
+        /// reads as the last entry (it shows it when none is found): an empty one when none is left.
         /// </summary>
-        public List<JsonObject> ScoutFind(ushort indexScoutRegion, out int nCurrentInformation)
+        public List<JsonObject> ScoutFind(ushort indexScoutRegion, int nMore, int nMoreInformation, out int nCurrentInformation)
         {
             List<JsonObject> hidden = Records("T_stScout_PlayerAbil").Where(x => Long(x["m_indexScoutRegion"]) == indexScoutRegion && !IsFound(x)).ToList();
-            List<JsonObject> found = hidden.Take(ScoutFindCount).ToList();
+            List<JsonObject> found = hidden.Take(ScoutFindCount + nMore).ToList();
             JsonNode now = WorldValues.ToJson(WorldValues.FromJson(typeof(T_MINIDATETIME), JsonValue.Create("now")));
             foreach (JsonObject player in found)
                 player["m_dateFound"] = now.DeepClone();
@@ -120,12 +148,12 @@ namespace gameServer
             if (region != null)
             {
                 region["m_usFoundPlayerCount"] = Long(region["m_usFoundPlayerCount"]) + found.Count;
-                region["m_usCurrentInformation"] = nCurrentInformation = (int)Long(region["m_usCurrentInformation"]) + ScoutFindInformation;
+                region["m_usCurrentInformation"] = nCurrentInformation = (int)Long(region["m_usCurrentInformation"]) + ScoutFindInformation + nMoreInformation;
             }
             foreach (JsonObject group in Records("T_stScout_RegionGroupInfo").Where(x => Long(x["m_indexScoutRegion"]) == indexScoutRegion))
                 group["m_usFoundPlayerCount"] = Long(group["m_usFoundPlayerCount"]) + found.Count;
 
-            return found.Concat(hidden.Skip(found.Count).Take(1)).ToList();
+            return found.Concat(hidden.Skip(found.Count).Take(1).DefaultIfEmpty(new JsonObject())).ToList();
         }
 
         /// <summary>
@@ -152,6 +180,79 @@ namespace gameServer
         {
             foreach (JsonObject season in Records("T_stScout_SeasonInfo"))
                 season["m_byMaxBettingCount"] = Long(season["m_byMaxBettingCount"]) + 1;
+        }
+
+        #endregion
+
+        #region coach skills
+
+        /// <summary>
+        /// The coach skills each team used: the day of its last use and the skills used that day.
+        /// </summary>
+        readonly Dictionary<long, KeyValuePair<DateTime, int>> m_skillUses = new Dictionary<long, KeyValuePair<DateTime, int>>();
+
+        static bool IsSkillOf(hdSkill skill, eSkillLoadingGroup eGroup)
+        {
+            return skill != null && skill.m_eLoadingGroup == (ushort)eGroup;
+        }
+
+        /// <summary>
+        /// The account's team's friends (not the requests sent or received) as its coaches.
+        /// </summary>
+        IEnumerable<JsonObject> Coaches(JsonObject account)
+        {
+            return Friends((long)account["m_serialTeam"]).Where(x => (string)x["m_infoFriend"]["m_eFriendJoinType"] == eFriendJoinType.eFriendJoinType_Normal.ToString());
+        }
+
+        /// <summary>
+        /// The account's team's coaches as T_stSkill_Usable, each with its team's skills
+        /// (T_stSkill_Info records) whose hdSkill row is of the loading group.
+        /// </summary>
+        public List<object> UsableSkills(JsonObject account, eSkillLoadingGroup eGroup)
+        {
+            var coaches = new List<object>();
+            foreach (JsonObject friend in Coaches(account))
+            {
+                var coach = (T_stSkill_Usable)Record(typeof(T_stSkill_Usable), friend);
+                var skills = Enumerable.Range(0, coach.m_vecSkill.Length()).Select(i => (T_stSkill_Info)coach.m_vecSkill[i]);
+                WorldValues.FillVector(coach, typeof(T_stSkill_Usable).GetField("m_vecSkill"), skills.Where(x => IsSkillOf(TableRow<hdSkill>(TTYPE.eData_Skill, x.m_indexSkill), eGroup)).ToList());
+                coaches.Add(coach);
+            }
+            return coaches;
+        }
+
+        /// <summary>
+        /// The coach skills the account's team may still use today (config skillUsableCountOnDay),
+        /// and the day it last used one (today when never).
+        /// </summary>
+        public int UsableSkillCount(JsonObject account, out DateTime dateUsed)
+        {
+            KeyValuePair<DateTime, int> uses;
+            if (!m_skillUses.TryGetValue((long)account["m_serialTeam"], out uses))
+                uses = new KeyValuePair<DateTime, int>(DateTime.Now, 0);
+            dateUsed = uses.Key;
+            return (int)Tables.GetConfigValue("skillUsableCountOnDay") - (uses.Key.Date == DateTime.Today ? uses.Value : 0);
+        }
+
+        public void UseSkills(JsonObject account, int nCount)
+        {
+            DateTime dateUsed;
+            int nLeft = UsableSkillCount(account, out dateUsed);
+            m_skillUses[(long)account["m_serialTeam"]] = new KeyValuePair<DateTime, int>(DateTime.Now, (int)Tables.GetConfigValue("skillUsableCountOnDay") - nLeft + nCount);
+        }
+
+        /// <summary>
+        /// The effect of a coach's usable skill of the loading group: the hdEffect row its hdSkill
+        /// row links for its level; null for another skill.
+        /// </summary>
+        public hdEffect CoachSkillEffect(JsonObject account, uint serialSkill, eSkillLoadingGroup eGroup)
+        {
+            var friends = new HashSet<long>(Coaches(account).Select(x => Long(x["m_infoFriend"]["m_serialTeam"])));
+            JsonObject skill = Records("T_stSkill_Info").FirstOrDefault(x => Long(x["m_serialSkill"]) == serialSkill && friends.Contains(Long(x["m_serialTeam"])) && Long(x["m_byIsUsable"]) == 1);
+            hdSkill row = skill == null ? null : TableRow<hdSkill>(TTYPE.eData_Skill, (int)Long(skill["m_indexSkill"]));
+            if (!IsSkillOf(row, eGroup))
+                return null;
+            return row.m_linkEffect.GetLinked().OfType<hdEffect>().FirstOrDefault(x => x.m_byEffectLevel == Long(skill["m_bySkillLevel"]));
         }
 
         #endregion
@@ -229,7 +330,17 @@ namespace gameServer
         }
 
         /// <summary>
-        /// A sale bought out: it ends now and its player joins the buying team.
+        /// A sale as the market's list shows it: its price, or the best bid once it has bids.
+        /// </summary>
+        public T_stTradeMarket_PlayerList MarketSaleInfo(JsonObject sale)
+        {
+            var info = (T_stTradeMarket_PlayerList)Record(typeof(T_stTradeMarket_PlayerList), sale);
+            info.m_n64BettingMoney = Math.Max(info.m_n64BettingMoney, MaxBid(info.m_serialMarketPlayer));
+            return info;
+        }
+
+        /// <summary>
+        /// A sale bought out: it ends now and its player joins the buying team, in no place of it.
         /// </summary>
         public void SellMarketPlayer(JsonObject sale, JsonObject account)
         {
@@ -238,6 +349,7 @@ namespace gameServer
             if (player == null)
                 return;
             player["m_stPlayerInfoBasic"]["m_serialTeam"] = (long)account["m_serialTeam"];
+            player["m_stPlayerInfoBasic"]["m_eLocationPlayer"] = "LOC_NONE";
             player["m_eStatusPlayer"] = "eStatusPlayer_Normal";
         }
 
@@ -275,7 +387,7 @@ namespace gameServer
         {
             List<JsonObject> bids = Bids(player.m_serialFAPlayer);
             player.m_nBidders = bids.Count;
-            player.m_n64MyBettingMoney = bids.Where(x => Long(x["m_serialBettingTeam"]) == (long)account["m_serialTeam"]).Select(x => Long(x["m_n64BettingMoney"])).DefaultIfEmpty(0).First();
+            player.m_n64MyBettingMoney = OwnBid(account, player.m_serialFAPlayer);
         }
 
         #endregion

@@ -804,6 +804,7 @@ namespace contentsBase
             utilCommon.packetVector.AddAlloc("T_stSkill_Usable", T_stSkill_Usable.Allocator);
             utilCommon.packetVector.AddAlloc("T_stFriend_Skill", T_stFriend_Skill.Allocator);
             utilCommon.packetVector.AddAlloc("T_stSkill_LevelUp", T_stSkill_LevelUp.Allocator);
+            utilCommon.packetVector.AddAlloc("T_stSkill_Use", T_stSkill_Use.Allocator);
             utilCommon.packetVector.AddAlloc("T_stSeasonInfo", T_stSeasonInfo.Allocator);
             utilCommon.packetVector.AddAlloc("T_stMainInfo", T_stMainInfo.Allocator);
             utilCommon.packetVector.AddAlloc("T_stPlayerGradeChance", T_stPlayerGradeChance.Allocator);
