@@ -138,22 +138,25 @@ namespace Tests
             Assert.True(player.Execute("click root_UI/pfb_ShopBuyLackMoneyBG(Clone)/btn_Okay"));
         }
 
-        // The server's own checks: an advert cooling down, money or points short, players that
-        // can't be traded, and the offers of a registration waiting to be taken.
+        // The server's own checks: an advert cooling down, a free trial before its reward, money or
+        // points short, players that can't be traded, and the offers of a registration waiting to
+        // be taken.
         [Fact]
         public void ServerRefusesWhatItsRulesForbid()
         {
             World world = World.Load(StartFixture.WorldPath);
             JsonObject account = world.FirstAccount, team = world.Team(account);
             int nUseCash;
-            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_TRIAL_CREATE_COOLTIME, world.CreateTrial(account, 1, out nUseCash));
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_TRIAL_CREATE_FAILED, world.CreateTrial(account, 2, true, out nUseCash));
             team["m_n64Fund"] = 75000L;
-            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, world.CreateTrial(account, 2, out nUseCash));
-            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_TRIAL_CREATE_COOLTIME, world.CreateTrial(account, 2, out nUseCash));
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, world.CreateTrial(account, 2, false, out nUseCash));
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_TRIAL_CREATE_COOLTIME, world.CreateTrial(account, 2, false, out nUseCash));
             JsonObject signed;
             Assert.Equal(ERRORCODE_PACKET.ERRORCODE_NOMONEY, world.OfferTrial(account, 2, 0, out signed));
             Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, world.OfferTrial(account, 2, 2, out signed));
             Assert.Equal(ERRORCODE_PACKET.ERRORCODE_TRIAL_OFFER_ALREADY_OFFER, world.OfferTrial(account, 2, 2, out signed));
+            // Advert 1's free trial costs nothing, though its price is above the fund left.
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, world.CreateTrial(account, 1, true, out nUseCash));
             Assert.Equal(5000m, WorldValues.Number(team["m_n64Fund"]));
 
             ePaymentType ePayment;

@@ -246,7 +246,7 @@ public class CoachFriendsListItem : MonoBehaviour
 			//Tryout 일때는 기본 스킬과, 나머지 스킬 버튼 체크를 별도로 한다.
 			if(utilSingleTon<appMgr.appUIMgr>.Instance.GetUI(appMgr.eUIType.Coach).GetComponent<Coach>().CoachType == Coach.eCoachType.Tryout)
 			{
-				hdAdvertisement data = utilSingleTon<appMgr.appDataMgr>.Instance.m_pCoachData.m_pTryoutUI.SelectAdItem.GetComponent<UITrialADInfo>().AdvertiseInfo;
+				hdAdvertisement data = utilSingleTon<appMgr.appDataMgr>.Instance.m_pCoachData.m_pTryoutUI.SelectAdItem.GetComponent<TryoutUIRenewal_ADInfo>().AdvertiseInfo;
 
 				int nCash = UIDefineInfo.GetCashUse(eCashUseType.eCashUseType_PlayerTrial_Create, data.GetIndex(),
 					0f, 0f, 0f);

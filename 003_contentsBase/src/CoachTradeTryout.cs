@@ -13,7 +13,7 @@ public class CoachTradeTryout : MonoBehaviour
 
     public void SetData()
     {
-        hdAdvertisement pAd = utilSingleTon<appDataMgr>.Instance.m_pCoachData.m_pTryoutUI.SelectAdItem.GetComponent<UITrialADInfo>().AdvertiseInfo;
+        hdAdvertisement pAd = utilSingleTon<appDataMgr>.Instance.m_pCoachData.m_pTryoutUI.SelectAdItem.GetComponent<TryoutUIRenewal_ADInfo>().AdvertiseInfo;
         comSelectTypeIcon.atlas = UIDefineInfo.GetUIAtlas("TryoutRenewal");
         comSelectTypeIcon.spriteName = pAd.m_strImg;
         comSelectTypeLabel.text = pAd.m_stAdvertisement;
@@ -29,7 +29,7 @@ public class CoachTradeTryout : MonoBehaviour
 
     public void UpdateMoney(float fDiscount)
     {
-        hdAdvertisement pAd = utilSingleTon<appDataMgr>.Instance.m_pCoachData.m_pTryoutUI.SelectAdItem.GetComponent<UITrialADInfo>().AdvertiseInfo;
+        hdAdvertisement pAd = utilSingleTon<appDataMgr>.Instance.m_pCoachData.m_pTryoutUI.SelectAdItem.GetComponent<TryoutUIRenewal_ADInfo>().AdvertiseInfo;
         bool isMoney = pAd.m_nMoney > 0;
         long cost = isMoney? pAd.m_nMoney : pAd.m_nCash;
         float fRequireMoney = cost * (1f + fDiscount);

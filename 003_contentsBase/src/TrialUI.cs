@@ -123,7 +123,7 @@ public class TrialUI : MonoBehaviour
 		{
 			GameObject gameObject2 = NGUITools.AddChild(this.AdDragPanel, gameObject);
 			gameObject2.name = string.Format("ad_Itm_{0}", i).ToString();
-			UITrialADInfo component = gameObject2.transform.GetComponent<UITrialADInfo>();
+			TryoutUIRenewal_ADInfo component = gameObject2.transform.GetComponent<TryoutUIRenewal_ADInfo>();
 			gameObject2.transform.localScale = Vector3.one * 0.9f;
 			Vector3 appliedScreen = appConfig.GetAppliedScreen();
 			// Item width after the 0.9 scale: 268 * 0.9 = 241.2.
@@ -147,7 +147,7 @@ public class TrialUI : MonoBehaviour
 			{
 				this.SelectAdItem = gameObject2;
 			}
-			component.trialUI = this;
+			component.tryoutUIRenewal = this;
 			hdAdvertisement adInfo = list[i];
 			int nMoney = 0;
 			// An advert with no game-money price is given a cash price; one with a money price has
@@ -301,7 +301,7 @@ public class TrialUI : MonoBehaviour
 			TimeSpan remainTime = TrialUI.GetRemainTime(t_stTeamTrial.m_dateTrialEndDate);
 			for (int j = 0; j < this.AdDragPanel.transform.childCount; j++)
 			{
-				UITrialADInfo component = this.AdDragPanel.transform.GetChild(j).GetComponent<UITrialADInfo>();
+				TryoutUIRenewal_ADInfo component = this.AdDragPanel.transform.GetChild(j).GetComponent<TryoutUIRenewal_ADInfo>();
 				if (!(null == component))
 				{
 					if (component.GetData().GetIndex() == t_stTeamTrial.m_indexAdvertisement)
@@ -329,7 +329,7 @@ public class TrialUI : MonoBehaviour
 		{
 		case TrialUI.eTrialPage.ADSetting:
 			this.UpdateUIADTimer();
-			this.ADSettingUI.GetComponent<UIADSettingPage>().SetPage();
+			this.ADSettingUI.GetComponent<TryoutUIRenewal_ADSetting>().SetPage();
 			this.eNextButtenEventType = UITrialBtnEvent.E_EventType.CoachSkill;
 			UITopStateIcon.UIHelpType = eUIHelpType.Help_Tryout_Advertisement;
 			break;
@@ -342,7 +342,7 @@ public class TrialUI : MonoBehaviour
 				return;
 			}
 			packetVector packetVector = new packetVector("T_stPlayerTrial");
-			hdAdvertisement data = this.SelectAdItem.GetComponent<UITrialADInfo>().GetData();
+			hdAdvertisement data = this.SelectAdItem.GetComponent<TryoutUIRenewal_ADInfo>().GetData();
 			for (int i = 0; i < utilSingleTon<appDataMgr>.Instance.m_pTradeData.m_packetTrialList.m_vecPlayerTrial.Length(); i++)
 			{
 				T_stPlayerTrial t_stPlayerTrial = (T_stPlayerTrial)utilSingleTon<appDataMgr>.Instance.m_pTradeData.m_packetTrialList.m_vecPlayerTrial[i];
@@ -363,14 +363,14 @@ public class TrialUI : MonoBehaviour
 		this.ADSettingUI.SetActive(TrialUI.eTrialPage.ADSetting == ePage);
 		this.TryoutsPlayerUI.SetActive(TrialUI.eTrialPage.TryoutPlayers == ePage);
 		this.AdRequestButton.SetActive(TrialUI.eTrialPage.TryoutPlayers != ePage);
-		// Back returns to the players page from anywhere other than the advert page, and to the
+		// Back returns to the advert page from anywhere other than the advert page, and to the
 		// lobby from the advert page.
-		this.eBackButtenEventType = ((ePage != TrialUI.eTrialPage.ADSetting) ? UITrialBtnEvent.E_EventType.TryoutList : UITrialBtnEvent.E_EventType.Robby);
+		this.eBackButtenEventType = ((ePage != TrialUI.eTrialPage.ADSetting) ? UITrialBtnEvent.E_EventType.AdSettingPage : UITrialBtnEvent.E_EventType.Robby);
 		this.BackButten.GetComponent<UITrialBtnEvent>().m_eEventType = this.eBackButtenEventType;
 		this.ConfirmButton.GetComponent<UITrialBtnEvent>().m_eEventType = this.eNextButtenEventType;
 		if (ePage == TrialUI.eTrialPage.ADSetting)
 		{
-			this.ADSettingUI.GetComponent<UIADSettingPage>().UpdateUIPlayersTimer();
+			this.ADSettingUI.GetComponent<TryoutUIRenewal_ADSetting>().UpdateUIPlayersTimer();
 		}
 		this.UpdateMoeny();
 	}

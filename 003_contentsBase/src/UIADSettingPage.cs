@@ -62,7 +62,7 @@ public class UIADSettingPage : MonoBehaviour
                 ++j ) 
         {
             var adItem  = 
-                TrailUIScript.SelectAdItem.GetComponent<UITrialADInfo>().GetData();
+                TrailUIScript.SelectAdItem.GetComponent<TryoutUIRenewal_ADInfo>().GetData();
             var playerInfo 
                 = (contentsBase.T_stPlayerTrial)pTradeData.m_packetTrialList.m_vecPlayerTrial[j];
             if ( adItem.GetIndex() != playerInfo.m_indexAdvertisement ) 
@@ -79,7 +79,7 @@ public class UIADSettingPage : MonoBehaviour
                 ++j ) 
         {
             var adItem  = 
-                TrailUIScript.SelectAdItem.GetComponent<UITrialADInfo>().GetData();
+                TrailUIScript.SelectAdItem.GetComponent<TryoutUIRenewal_ADInfo>().GetData();
             var teamInfo = 
                 (contentsBase.T_stTeamTrial)pTradeData.m_packetTrialList.m_vecTeamTrial[j];
             if (adItem.GetIndex() == teamInfo.m_indexAdvertisement)
@@ -181,7 +181,7 @@ public class UIADSettingPage : MonoBehaviour
                     ++j ) 
             {
                 var adInfo = 
-                    TrailUIScript.SelectAdItem.GetComponent<UITrialADInfo>().GetData();
+                    TrailUIScript.SelectAdItem.GetComponent<TryoutUIRenewal_ADInfo>().GetData();
                 var pTeamTrial 
                     = (contentsBase.T_stTeamTrial)utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_pTradeData.m_packetTrialList.m_vecTeamTrial[j];
 

@@ -41,7 +41,7 @@ public class UIPlayerTrialPage : MonoBehaviour
             utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_pTradeData;
 
         m_vecPlayers.Clear();
-        var adInfo = TrailUIScript.SelectAdItem.GetComponent<UITrialADInfo>().GetData();
+        var adInfo = TrailUIScript.SelectAdItem.GetComponent<TryoutUIRenewal_ADInfo>().GetData();
         for ( int j = 0; j < pTradeData.m_packetTrialList.m_vecPlayerTrial.Length(); ++j ) 
         {
             var player = (contentsBase.T_stPlayerTrial)pTradeData.m_packetTrialList.m_vecPlayerTrial[j];

@@ -120,11 +120,12 @@ public class UITrialBtnEvent : MonoBehaviour
                 break;
             case E_EventType.CoachSkill:
 		    case E_EventType.CoachSkill_OneMore:
-                    UITrialADInfo adComponent = TrailUIScript.SelectAdItem.GetComponent<UITrialADInfo>();
+                    TryoutUIRenewal_ADInfo adComponent = TrailUIScript.SelectAdItem.GetComponent<TryoutUIRenewal_ADInfo>();
 
+                    T_stTeamTrial teamTrial = adComponent.GetTeamTrialData();
                     // m_bOneMore is stored globally here and later read by SendTrialCreate and the
-                    // IgnoreAdReqeust path; the screen's advert card has no free chance (as in its OnClick).
-                    utilSingleTon<appDataMgr>.Instance.m_pTradeData.m_bOneMore = false;
+                    // IgnoreAdReqeust path.
+                    utilSingleTon<appDataMgr>.Instance.m_pTradeData.m_bOneMore = adComponent.CheckFreeChance(teamTrial, null);
 
                     // A free chance, or an ad that costs neither cash nor one-more money, skips
                     // the coach skill query and creates the trial directly; otherwise the usable
@@ -157,7 +158,7 @@ public class UITrialBtnEvent : MonoBehaviour
         }
 
         packetVector vec = new packetVector("T_stPlayerTrial");
-        hdAdvertisement ad = TrailUIScript.SelectAdItem.GetComponent<UITrialADInfo>().GetData();
+        hdAdvertisement ad = TrailUIScript.SelectAdItem.GetComponent<TryoutUIRenewal_ADInfo>().GetData();
 
         // Collects only the trial players belonging to the selected ad.
         for (int i = 0; i < utilSingleTon<appDataMgr>.Instance.m_pTradeData.m_packetTrialList.m_vecPlayerTrial.Length(); i++)
@@ -227,7 +228,7 @@ public class UITrialBtnEvent : MonoBehaviour
     private void SendTrialCreate(bool isOneMore)
     {
         CPT_TRIAL_UB_RQ_CREATE_VIP sendPacket = new CPT_TRIAL_UB_RQ_CREATE_VIP();
-        hdAdvertisement ad = TrailUIScript.SelectAdItem.GetComponent<UITrialADInfo>().GetData();
+        hdAdvertisement ad = TrailUIScript.SelectAdItem.GetComponent<TryoutUIRenewal_ADInfo>().GetData();
         sendPacket.m_keyRoute = utilSingleTon<appDataMgr>.Instance.m_pLoginData.m_serialUser;
         sendPacket.m_indexAdvertisement = ad.GetIndex();
         sendPacket.m_vecSkill = new packetVector("T_stSkill_Use");

@@ -202,13 +202,13 @@ public class UITrialCoachSkill : UICoachSkillBasic
             return;
         }
 
-        var test = pCoachInfo.m_pTrialUI.SelectAdItem.GetComponent<UITrialADInfo>();
+        var test = pCoachInfo.m_pTrialUI.SelectAdItem.GetComponent<TryoutUIRenewal_ADInfo>();
 
         hdAdvertisement pAdData = test.GetData();
 
-        SelectADColor.color = UITrialADInfo.GetColor((byte)pAdData.GetIndex());
-        SelectADIcon.spriteName = UITrialADInfo.GetADImage((byte)pAdData.GetIndex());
-        Vector4 vectemp = UITrialADInfo.GetVecColor((byte)(pAdData.GetIndex() / 10));
+        SelectADColor.color = TryoutUIRenewal_ADInfo.GetColor((byte)pAdData.GetIndex());
+        SelectADIcon.spriteName = TryoutUIRenewal_ADInfo.GetADImage((byte)pAdData.GetIndex());
+        Vector4 vectemp = TryoutUIRenewal_ADInfo.GetVecColor((byte)(pAdData.GetIndex() / 10));
 
         SelectADTitle.text = pAdData.m_stAdvertisement;
         var cost = (1 + _decreasecost) * (float)pAdData.m_nMoney;

@@ -22,11 +22,13 @@ namespace gameServer
                 m_world.FillReply(reply, request, account);
             };
 
+            // A trial asked as one more (m_isOneMore) is the advert's free chance.
             m_rules[typeof(CPT_TRIAL_UB_RQ_CREATE_VIP)] = (session, request, reply, account) =>
             {
                 var result = (CPT_TRIAL_UB_RS_CREATE_VIP)reply;
+                var create = (CPT_TRIAL_UB_RQ_CREATE_VIP)request;
                 int nUseCash;
-                ERRORCODE_PACKET eError = m_world.CreateTrial(account, ((CPT_TRIAL_UB_RQ_CREATE_VIP)request).m_indexAdvertisement, out nUseCash);
+                ERRORCODE_PACKET eError = m_world.CreateTrial(account, create.m_indexAdvertisement, create.m_isOneMore == 1, out nUseCash);
                 m_world.FillReply(reply, request, account);
                 result.m_eErrorCode = eError;
                 result.m_nUseCash = nUseCash;

@@ -130,13 +130,26 @@ namespace gameServer
         }
 
         /// <summary>
+        /// Whether the team's trials with the advert since its last reward reach the next reward
+        /// (the advert's hdTrialReward row numbered one past the rewards taken, m_nTrialNum): a
+        /// free trial.
+        /// </summary>
+        bool HasFreeTrial(JsonObject teamTrial)
+        {
+            hdTrialReward reward = teamTrial == null ? null : TableRows<hdTrialReward>(TTYPE.eData_Trial_Reward).FirstOrDefault(x => x.m_nConfigTrialIdx == TradeNumber(teamTrial["m_indexAdvertisement"]) && x.m_nNum == TradeNumber(teamTrial["m_nTrialNum"]) + 1);
+            return reward != null && reward.m_nTrialCount > 0 && TradeNumber(teamTrial["m_nTrialCount"]) >= reward.m_nTrialCount;
+        }
+
+        /// <summary>
         /// A trial with an advert (hdAdvertisement): refused while the advert cools down for the
         /// team; the team pays the advert's money, or when it has none the cash of a one-more trial
         /// (hdCashUse, as the screen shows it), and gets the advert's players (its pool, replacing
         /// the team's earlier ones of that advert) until the hold time ends; the cooldown starts
-        /// again. The cash used is given back in nUseCash.
+        /// again and the trial counts towards the next reward. A free trial (bFree, the advert's
+        /// free chance) is refused before the reward is reached, costs nothing and takes the
+        /// reward. The cash used is given back in nUseCash.
         /// </summary>
-        public ERRORCODE_PACKET CreateTrial(JsonObject account, int indexAdvertisement, out int nUseCash)
+        public ERRORCODE_PACKET CreateTrial(JsonObject account, int indexAdvertisement, bool bFree, out int nUseCash)
         {
             nUseCash = 0;
             hdAdvertisement ad = TableRow<hdAdvertisement>(TTYPE.eData_Advertisement, indexAdvertisement);
@@ -145,19 +158,22 @@ namespace gameServer
             JsonObject teamTrial = TeamTrial(account, indexAdvertisement);
             if (teamTrial != null && TradeDate(teamTrial["m_dateTrialEndDate"]) > DateTime.Now)
                 return ERRORCODE_PACKET.ERRORCODE_TRIAL_CREATE_COOLTIME;
-            if (ad.m_nMoney <= 0)
+            if (bFree && !HasFreeTrial(teamTrial))
+                return ERRORCODE_PACKET.ERRORCODE_TRIAL_CREATE_FAILED;
+            if (ad.m_nMoney <= 0 && !bFree)
             {
                 hdCashUse cash = TableRows<hdCashUse>(TTYPE.eData_CashUse).FirstOrDefault(x => x.m_eCashUseType == eCashUseType.eCashUseType_PlayerTrial_OneMore && x.m_fParam_1 == indexAdvertisement);
                 nUseCash = cash == null ? 0 : (int)cash.m_fCashValue;
             }
-            if (!Spend(account, Math.Max(0, ad.m_nMoney), nUseCash))
+            if (!Spend(account, bFree ? 0 : Math.Max(0, ad.m_nMoney), nUseCash))
                 return ad.m_nMoney > 0 ? ERRORCODE_PACKET.ERRORCODE_NOMONEY : ERRORCODE_PACKET.ERRORCODE_NOCASH;
 
             if (teamTrial == null)
                 Records("T_stTeamTrial").Add(teamTrial = new JsonObject { ["m_serialTeam"] = (long)account["m_serialTeam"], ["m_indexAdvertisement"] = indexAdvertisement });
             teamTrial["m_dateTrialEndDate"] = TradeDate(DateTime.Now.AddMinutes(ad.m_nCoolTime));
             teamTrial["m_datePlayerHoldEndDate"] = TradeDate(DateTime.Now.AddMinutes(ad.m_nPlayerHoldTime));
-            teamTrial["m_nTrialCount"] = TradeNumber(teamTrial["m_nTrialCount"]) + 1;
+            teamTrial["m_nTrialCount"] = bFree ? 0 : TradeNumber(teamTrial["m_nTrialCount"]) + 1;
+            teamTrial["m_nTrialNum"] = TradeNumber(teamTrial["m_nTrialNum"]) + (bFree ? 1 : 0);
 
             List<JsonObject> trials = Records("T_stPlayerTrial");
             trials.RemoveAll(x => TradeNumber(TradeBasic(x)["m_serialTeam"]) == (long)account["m_serialTeam"] && TradeNumber(x["m_indexAdvertisement"]) == indexAdvertisement);

@@ -539,7 +539,7 @@ namespace appCommon
             appMgr.appDataMgr.Instance.m_pTradeData.m_bCreate = true;
             // The money cost is taken from the advertisement currently selected in the UI, while
             // the cash cost comes from the reply.
-            contentsBase.hdAdvertisement hd = com.SelectAdItem.GetComponent<UITrialADInfo>().GetData();
+            contentsBase.hdAdvertisement hd = com.SelectAdItem.GetComponent<TryoutUIRenewal_ADInfo>().GetData();
 
             long n64Money = hd.m_nMoney;
             long n64Cash = packRecv.m_nUseCash;

@@ -324,7 +324,7 @@ namespace appCommon
 
                 // The cost is read from the ad item selected in the client UI, not from the
                 // packet. That item must still be selected when the reply arrives.
-                var mission = csTrialUI.SelectAdItem.GetComponent<UITrialADInfo>().GetData();
+                var mission = csTrialUI.SelectAdItem.GetComponent<TryoutUIRenewal_ADInfo>().GetData();
                 long lMoney = mission.m_nMoney;
                 long lAddUseCash = packetRecv.m_nUseCash;
 
