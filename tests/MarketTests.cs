@@ -8,8 +8,9 @@ using static Tests.StartFixture;
 namespace Tests
 {
     /// <summary>
-    /// The markets from the lobby: the scout's search and bids on the players it found, the
-    /// transfer market's list, filter and bids, and offers for free agents.
+    /// The markets from the lobby: the scout's search and bids on the players it found, its coach
+    /// page with a friend's skills, the transfer market's list, filter and bids, and offers for
+    /// free agents.
     /// </summary>
     [Collection("GameServer")]
     public class MarketTests
@@ -81,6 +82,34 @@ namespace Tests
         }
 
         [Fact]
+        public void ScoutCoachLendsAFriendsSkillToASearch()
+        {
+            const string Scout = "root_UI/pfb_Scout(Clone)";
+            const string Coach = "root_UI/pnl_Coach(Clone)/obj_Scouts";
+            const string Friend = Coach + "/obj_Friends/grd_Friends/B_0000";
+            const string Cards = "root_UI/pfb_ScoutResult(Clone)/obj_Right/obj_Group";
+            Player player = m_start.AtLobby();
+            long n64Fund = appMgr.appDataMgr.Instance.m_pTeamBasicData.m_stTeamBasic.m_n64Fund;
+
+            // Southeast Asia's coach page lists the friend Busan United with its three scout skills.
+            Run(player, "click " + Lobby + "/obj_MainBottom/Item02", "wait 3",
+                "click " + Scout + "/obj_Buttons/btn_01", "wait 5",
+                "click " + Scout + "/obj_Buttons/btn_02", "wait 3");
+            Assert.Equal("Busan United", Text(Friend + "/obj_Coach/lbl_CoachTeam"));
+            Assert.Equal(new[] { "Skill_Scout_01", "Skill_Scout_02", "Skill_Scout_03" }, Player.Find(Friend).GetComponentsInChildren<CoachSkillIcon>().Select(x => x.comIcon.spriteName));
+            Assert.EndsWith("3/3", Text(Coach + "/lbl_UsableCount"));
+
+            // Its budget skill in the cost slot: the search costs 800 instead of 1,000, and finds
+            // the region's last two players.
+            Assert.Equal("1,000", Text(Coach + "/obj_CoachTradeScouts/lbl_CostGameMoney"));
+            Run(player, "click " + Friend, "wait 1", "click " + Coach + "/btn_Slot2", "wait 1");
+            Assert.Equal("800", Text(Coach + "/obj_CoachTradeScouts/lbl_CostGameMoney"));
+            Run(player, "click " + Coach + "/ibtn_Next", "wait 3", "click root_UI/pfb_ScoutResult(Clone)/obj_Right/obj_New", "wait 1");
+            Assert.Equal(("Sato Haruto", "Suzuki Ren"), (Text(Cards + "/item_00/obj_Card/lbl_YearName"), Text(Cards + "/item_01/obj_Card/lbl_YearName")));
+            Assert.Equal(n64Fund - 800, appMgr.appDataMgr.Instance.m_pTeamBasicData.m_stTeamBasic.m_n64Fund);
+        }
+
+        [Fact]
         public void TransferMarketListsFiltersTakesBidsAndSales()
         {
             const string Market = "root_UI/pfb_TransferMarket(Clone)";
@@ -103,7 +132,15 @@ namespace Tests
                 "click " + Offer + "/btn_Betting", "wait 2");
             Assert.Equal("$KeyString:UI_TEXT_pop_54", Text(Confirm + "/lbl_Description"));
 
-            // The filter by name leaves one sale, bid for at its price.
+            // The team raises its bid to the 111,000 the offer page suggests.
+            Run(player, "click " + Confirm + "/btn_Okay", "wait 1",
+                "click " + MarketCard + "/pnl_DetailInfo(Clone)/obj_BottomMenu/ibtn_Back", "wait 1",
+                "click " + Rows + "0", "wait 3",
+                "click " + MarketCard + "/pnl_Button/grd_Button/btn_01", "wait 2",
+                "click " + Offer + "/btn_Betting", "wait 2");
+            Assert.Equal("$KeyString:UI_TEXT_pop_54", Text(Confirm + "/lbl_Description"));
+
+            // The filter by name leaves one sale, bought out.
             Run(player, "click " + Confirm + "/btn_Okay", "wait 1",
                 "click " + MarketCard + "/pnl_DetailInfo(Clone)/obj_BottomMenu/ibtn_Back", "wait 1",
                 "click " + Market + "/btn_Filter", "wait 1",
@@ -111,15 +148,16 @@ namespace Tests
                 "click " + Market + "/obj_FilterMenu/btn_Search", "wait 2",
                 "click " + Rows + "0", "wait 3",
                 "click " + MarketCard + "/pnl_Button/grd_Button/btn_01", "wait 2",
-                "click " + Offer + "/btn_Betting", "wait 2",
+                "click " + Offer + "/btn_Buyout", "wait 2",
                 "click " + Confirm + "/btn_Okay", "wait 1",
                 "click " + MarketCard + "/pnl_DetailInfo(Clone)/obj_BottomMenu/ibtn_Back", "wait 1");
             Assert.Equal("Nam Taehee", Text(Rows + "0/lbl_Name"));
             Assert.Null(Player.Find(Rows + "1"));
-            Assert.Equal(UIDefineInfo.GetUIMoney(n64Fund - 180000), Text(Market + "/obj_Top/lbl_GameMoney"));
+            Assert.Equal(UIDefineInfo.GetUIMoney(n64Fund - 100000 - 111000 - 150000), Text(Market + "/obj_Top/lbl_GameMoney"));
 
             // A player of the squad put on sale from its card's transfer page shows among the
-            // team's own sales.
+            // team's own sales; the bought player is in the squad's second kind, in no place; the
+            // market lists the best bid.
             const string Squad = "root_UI/pfb_Squad(Clone)";
             const string Transfer = Squad + "/pnl_PlayerInfo(Clone)/pnl_DetailInfo(Clone)/obj_Main/obj_Base/obj_Transfer";
             Run(player, "click " + Market + "/btn_Back", "wait 3",
@@ -135,11 +173,23 @@ namespace Tests
             Assert.Equal("$KeyString:UI_TEXT_pop_51", Text(Confirm + "/lbl_Description"));
             Run(player, "click " + Confirm + "/btn_Okay", "wait 1",
                 "click " + Squad + "/pnl_PlayerInfo(Clone)/pnl_DetailInfo(Clone)/obj_BottomMenu/ibtn_Back", "wait 1",
-                "click " + Squad + "/obj_BottomMenu/btn_Back", "wait 3",
-                "click " + Lobby + "/obj_MainBottom/Item03", "wait 3",
-                "click " + Market + "/obj_Top/btn_TabRegist", "wait 2");
+                "click " + Squad + "/obj_BottomMenu/obj_1TeamMembersBottom(Clone)/btn_PlayerKind", "wait 1",
+                "click " + Squad + "/obj_BottomMenu/obj_1TeamMembersBottom(Clone)/list_btn_PlayerKind_Group/list_item_01", "wait 2");
+            Assert.Equal("2014 Nam Taehee", Text(Squad + "/obj_TeamMembers/pnl_List/grd_List/NONE/obj_Item/obj_Common/lbl_Name"));
+            Run(player, "click " + Squad + "/obj_BottomMenu/btn_Back", "wait 3",
+                "click " + Lobby + "/obj_MainBottom/Item03", "wait 3");
+            UILabel best = Player.Find(Market + "/obj_Main/obj_List/pnl_List").GetComponentsInChildren<UILabel>().First(x => x.text == "Baek Seungho");
+            Assert.Equal("111,000", best.transform.parent.Find("lbl_Price").GetComponent<UILabel>().text);
+            Run(player, "click " + Market + "/obj_Top/btn_TabRegist", "wait 2");
             Assert.EndsWith(Text(Rows + "0/lbl_Name"), strName);
             Assert.Equal(("70,000", "140,000"), (Text(Rows + "0/lbl_Price"), Text(Rows + "0/lbl_Buyout")));
+
+            // The first bid comes back by mail: the raise cost only the difference.
+            const string Mails = "root_UI/pfb_MailBox(Clone)/obj_MailBox/pnl_Scroll/grd_Mails";
+            Run(player, "click " + Market + "/btn_Back", "wait 3", "click " + Lobby + "/btn_MailBox", "wait 3");
+            string refund = Player.Find(Mails).GetComponentsInChildren<UILabel>().First(x => x.name == "lbl_Count" && x.text == "100,000").transform.parent.name;
+            Run(player, "click " + Mails + "/" + refund + "/btn_Accept", "wait 2");
+            Assert.Equal(UIDefineInfo.GetUIMoney(n64Fund - 111000 - 150000), Text("root_UI/pfb_MailBox(Clone)/obj_Money/lbl_GameMoney"));
         }
 
         [Fact]

@@ -13,8 +13,9 @@ namespace Tests
 {
     /// <summary>
     /// The trade trial, the multi-player trade and the item shop, opened from the lobby: a trial
-    /// with an advert and two of its players signed, two players traded for an offered one, goods
-    /// bought with game money and with cash; and the server's rules they rest on.
+    /// with an advert and two of its players signed, another advert's free trial, two players
+    /// traded for an offered one, goods bought with game money and with cash; and the server's
+    /// rules they rest on.
     /// </summary>
     [Collection("GameServer")]
     public class TradeTests
@@ -74,6 +75,17 @@ namespace Tests
             Assert.Equal("$KeyString:UI_Test_pop_12", Text(Trial + "/pfb_Popup_Confirm(Clone)/lbl_Description"));
             Assert.Equal(fund - 105000, Money(Trial + "/lbl_GameMoney"));
             Assert.True(player.Execute("click " + Trial + "/pfb_Popup_Confirm(Clone)/btn_Okay"));
+
+            // Back on the adverts, the Local Newspaper has reached its free trial, which brings its
+            // players without asking the coach.
+            const string Newspaper = Trial + "/pnl_ADSetting/pnl_Ads/ad_Itm_1";
+            Click(player, Trial + "/btn_Back", Newspaper);
+            Assert.Null(Player.Find(Cards));
+            Click(player, Newspaper, Newspaper + "/spr_Select");
+            Assert.Equal(("GET", "FREE"), (Text(Newspaper + "/obj_Reward/lbl_FreeChance"), Text(Newspaper + "/lbl_Money")));
+            Click(player, Trial + "/btn_Confirm", Cards + "/itm_Card_01");
+            Assert.Equal(new[] { "Shin Dongmin", "Oh Jaewon" }, Enumerable.Range(0, 2).Select(i => Text(Cards + "/itm_Card_0" + i + "/obj_PlayerInfo/obj_Card/lbl_YearName")));
+            Assert.Null(Player.Find("root_UI/pnl_Coach(Clone)"));
         }
 
         [Fact]
