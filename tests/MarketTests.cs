@@ -1,5 +1,8 @@
 using System;
 using System.Linq;
+using System.Text.Json.Nodes;
+using contentsBase;
+using gameServer;
 using player;
 using UnityEngine;
 using Xunit;
@@ -107,6 +110,25 @@ namespace Tests
             Run(player, "click " + Coach + "/ibtn_Next", "wait 3", "click root_UI/pfb_ScoutResult(Clone)/obj_Right/obj_New", "wait 1");
             Assert.Equal(("Sato Haruto", "Suzuki Ren"), (Text(Cards + "/item_00/obj_Card/lbl_YearName"), Text(Cards + "/item_01/obj_Card/lbl_YearName")));
             Assert.Equal(n64Fund - 800, appMgr.appDataMgr.Instance.m_pTeamBasicData.m_stTeamBasic.m_n64Fund);
+        }
+
+        // The server's own checks: only a friend's skill of the asked group works, at its level's
+        // effect; the day's uses run out; a region's last search still ends with the hint entry.
+        [Fact]
+        public void ServerLendsFriendsSkillsAndCountsTheirUse()
+        {
+            World world = World.Load(StartFixture.WorldPath);
+            JsonObject account = world.FirstAccount;
+            Assert.Equal(-0.2f, world.CoachSkillEffect(account, 12, eSkillLoadingGroup.eSkillLoadingGroup_Scout).m_fParam01);
+            Assert.Null(world.CoachSkillEffect(account, 1, eSkillLoadingGroup.eSkillLoadingGroup_Scout));
+            Assert.Null(world.CoachSkillEffect(account, 12, eSkillLoadingGroup.eSkillLoadingGroup_TrialPlayer));
+            DateTime dateUsed;
+            world.UseSkills(account, 2);
+            Assert.Equal(1, world.UsableSkillCount(account, out dateUsed));
+
+            int nInformation;
+            Assert.Equal(3, world.ScoutFind(15, 0, 0, out nInformation).Count);
+            Assert.Null(Assert.Single(world.ScoutFind(15, 0, 0, out nInformation))["m_serialScoutPlayer"]);
         }
 
         [Fact]

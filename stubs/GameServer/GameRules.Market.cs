@@ -52,12 +52,12 @@ namespace gameServer
                     var use = (T_stSkill_Use)rq.m_vecSkill[i];
                     effects.Add(new KeyValuePair<eSkillSlot, hdEffect>(use.m_eSlot, m_world.CoachSkillEffect(account, use.m_serialSkill, eSkillLoadingGroup.eSkillLoadingGroup_Scout)));
                 }
-                DateTime dateUsed;
                 if (effects.Any(x => x.Value == null))
                 {
                     rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_SKILL_USE_FAILED;
                     return;
                 }
+                DateTime dateUsed;
                 if (effects.Count > m_world.UsableSkillCount(account, out dateUsed))
                 {
                     rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCOED_SKILL_USABLE_COUNT_LIMIT;

@@ -79,8 +79,8 @@ namespace gameServer
         }
 
         /// <summary>
-        /// A bid given back: a mail of its money to the account's team (eRewardReason_TradeMarket_ReturnPrice),
-        /// paid when the team receives it.
+        /// A bid given back: a mail of its money to the account's team
+        /// (eRewardReason_TradeMarket_ReturnPrice), paid when the team receives it.
         /// </summary>
         public void ReturnBid(JsonObject account, long n64Money)
         {
@@ -222,23 +222,30 @@ namespace gameServer
         }
 
         /// <summary>
-        /// The coach skills the account's team may still use today (config skillUsableCountOnDay),
-        /// and the day it last used one (today when never).
+        /// The coach skills the account's team used today, and the day it last used one (today
+        /// when never).
         /// </summary>
-        public int UsableSkillCount(JsonObject account, out DateTime dateUsed)
+        int SkillsUsedToday(JsonObject account, out DateTime dateUsed)
         {
             KeyValuePair<DateTime, int> uses;
             if (!m_skillUses.TryGetValue((long)account["m_serialTeam"], out uses))
                 uses = new KeyValuePair<DateTime, int>(DateTime.Now, 0);
             dateUsed = uses.Key;
-            return (int)Tables.GetConfigValue("skillUsableCountOnDay") - (uses.Key.Date == DateTime.Today ? uses.Value : 0);
+            return uses.Key.Date == DateTime.Today ? uses.Value : 0;
+        }
+
+        /// <summary>
+        /// The coach skills the account's team may still use today (config skillUsableCountOnDay).
+        /// </summary>
+        public int UsableSkillCount(JsonObject account, out DateTime dateUsed)
+        {
+            return (int)Tables.GetConfigValue("skillUsableCountOnDay") - SkillsUsedToday(account, out dateUsed);
         }
 
         public void UseSkills(JsonObject account, int nCount)
         {
             DateTime dateUsed;
-            int nLeft = UsableSkillCount(account, out dateUsed);
-            m_skillUses[(long)account["m_serialTeam"]] = new KeyValuePair<DateTime, int>(DateTime.Now, (int)Tables.GetConfigValue("skillUsableCountOnDay") - nLeft + nCount);
+            m_skillUses[(long)account["m_serialTeam"]] = new KeyValuePair<DateTime, int>(DateTime.Now, SkillsUsedToday(account, out dateUsed) + nCount);
         }
 
         /// <summary>
