@@ -301,27 +301,43 @@ namespace Tests
         [Fact]
         public void MatchScreenShowsBothTeamsAndKeepsATacticsChange()
         {
+            // A friendly against Busan United (a copy of the cup match) started a moment ago, at the
+            // fixture's match minute: the lobby's live card opens it with both line-ups; its time
+            // moves between two looks, and at full time its team record has the score the engine
+            // played.
+            JsonObject cup = NewCupMatch(m_start.m_world, start => DateTime.Now.AddSeconds(-1));
+            lock (m_start.m_world)
+                cup["m_indexCompetition"] = (long)eGameType.eGameType_Friendly;
             Player player = m_start.AtLobby();
-
-            // Tomorrow's league match: both line-ups, the teams and their score, the time.
-            Click(player, Row(player, "item_0008", "Daegu Rovers") + "btn_Before");
+            const string Live = Lobby + "/obj_NextMatchGroup/obj_NextList/Item01";
+            Until(player, () => Text(Live + "/lbl_AwayTeamName") == "Busan United", "no live match");
+            Click(player, Live);
             string pages = MatchUI + "/pnl_TopMenu/obj_Group/";
             Until(player, () => Player.Find(MatchUI) != null && Events(Broadcast()).Teams != null, "no broadcast");
             Open(player, MatchUI + "/pnl_TopMenu/obj_Menu/Button_01_LineUp");
             string[] goalkeepers = Broadcast().OfType<MatchEventSetupGameInfo>().First().m_Team.Select(x => Encoding.Unicode.GetString(x.m_stPlayerInfo[0].m_szPlayerName).TrimEnd('\0')).ToArray();
             string lineUp = pages + "Page_01_LineUp/obj_LineUp/";
-            Until(player, () => Text(lineUp + "obj_AwayList/itm_00/lbl_Name") == goalkeepers[1], "no line-ups");
-            Assert.Equal((goalkeepers[0], "GK", "GK"), (Text(lineUp + "obj_HomeList/itm_00/lbl_Name"), Text(lineUp + "obj_HomeList/itm_00/lbl_Position"), Text(lineUp + "obj_AwayList/itm_00/lbl_Position")));
+            Assert.Equal((goalkeepers[0], "GK", goalkeepers[1], "GK"), (Text(lineUp + "obj_HomeList/itm_00/lbl_Name"), Text(lineUp + "obj_HomeList/itm_00/lbl_Position"), Text(lineUp + "obj_AwayList/itm_00/lbl_Name"), Text(lineUp + "obj_AwayList/itm_00/lbl_Position")));
+            Open(player, MatchUI + "/pnl_TopMenu/obj_Menu/Button_03_PlayerRecord");
+            string time = pages + "Page_03_PlayerRecord/obj_PlayerRecord/obj_Detail/lbl_PlayTime", first = Text(time);
+            Until(player, () => Text(time) != first, "the time stays");
+            Until(player, () => Text(time) == "Playing Time : 90'", "no full time");
             Open(player, MatchUI + "/pnl_TopMenu/obj_Menu/Button_02_TeamRecord");
             string compare = pages + "Page_02_TeamRecord/obj_TeamRecord/obj_Compare/";
-            Until(player, () => Text(compare + "lbl_AwayName") == "Daegu Rovers", "no team record");
-            Assert.Equal(("Seoul FC", "0", "0"), (Text(compare + "lbl_HomeName"), Text(compare + "lbl_HomeScore"), Text(compare + "lbl_AwayScore")));
-            Open(player, MatchUI + "/pnl_TopMenu/obj_Menu/Button_03_PlayerRecord");
-            Until(player, () => Text(pages + "Page_03_PlayerRecord/obj_PlayerRecord/obj_Detail/lbl_PlayTime") == "Playing Time : 0'", "no time");
+            string[] score;
+            lock (m_start.m_world)
+            {
+                World.Match played = m_start.m_world.FindMatch(5401, (long)cup["m_serialMatch"]);
+                score = new[] { played.Score(0).ToString(), played.Score(1).ToString() };
+            }
+            Assert.Equal(("Seoul FC", score[0], score[1], "Busan United"), (Text(compare + "lbl_HomeName"), Text(compare + "lbl_HomeScore"), Text(compare + "lbl_AwayScore"), Text(compare + "lbl_AwayName")));
+            Click(player, MatchUI + "/btn_Back");
+            Click(player, Row(player, "item_0008", "Daegu Rovers") + "btn_Before");
+            Until(player, () => Player.Find(MatchUI) != null && Events(Broadcast()).Teams != null, "no broadcast");
 
-            // The tactics page is built from the team's tactics as the match has them (a change
-            // saved first when it has none yet); a change to the tempo is sent, answered, and kept
-            // by the match when it is opened again.
+            // Tomorrow's match: the tactics page is built from the team's tactics as the match has
+            // them (a change saved first when it has none yet); a change to the tempo is sent,
+            // answered, and kept by the match when it is opened again.
             string tempo = pages + "Page_04_Tactics/obj_Tactics/obj_MainTeam/obj_TeamStrategy_Tempo/";
             for (int i = 0; i < 3; i++)
             {
