@@ -121,10 +121,10 @@ public class SeasonInfoUISeasonOutlook : SeasonInfoUIBase
 		int iDF_PositionCount = SeasonInfoDataMgr.Instance.GetPositionByPlayersCount(UIDefineInfo.PositionCate.MC);
 		int iGK_PositionCount = SeasonInfoDataMgr.Instance.GetPositionByPlayersCount(UIDefineInfo.PositionCate.ST);
 
-		GK_PositionLabel.text = iFW_PositionCount.ToString("[FF9600]GK[FFFFFF] 0");
-		DF_PositionLabel.text = iMF_PositionCount.ToString("[007DFF]DF[FFFFFF] 0");
-		MF_PositionLabel.text = iDF_PositionCount.ToString("[23C314]MF[FFFFFF] 0");
-		FW_PositionLabel.text = iGK_PositionCount.ToString("[E10000]FW[FFFFFF] 0");
+		GK_PositionLabel.text = string.Format("[FF9600]GK[FFFFFF] {0}", iFW_PositionCount);
+		DF_PositionLabel.text = string.Format("[007DFF]DF[FFFFFF] {0}", iMF_PositionCount);
+		MF_PositionLabel.text = string.Format("[23C314]MF[FFFFFF] {0}", iDF_PositionCount);
+		FW_PositionLabel.text = string.Format("[E10000]FW[FFFFFF] {0}", iGK_PositionCount);
 
 		int iExistCount = 0;
 		if( iFW_PositionCount > 0 )

@@ -66,6 +66,35 @@ namespace gameServer
             return match["m_eMatchResultType"].GetValue<string>() != eMatchResultType.eMatchResult_Invalid.ToString();
         }
 
+        // A player's value in a ranking category from his record of one match.
+        static float PlayerRankValue(eCategoryPlayerRank category, T_stMatchRecordPlayer player, long serialMom)
+        {
+            switch (category)
+            {
+                case eCategoryPlayerRank.eCategoryPlayerRank_Goal: return player.m_usGoals_field + player.m_usGoals_pk;
+                case eCategoryPlayerRank.eCategoryPlayerRank_Assist: return player.m_usAssists;
+                case eCategoryPlayerRank.eCategoryPlayerRank_Intercept: return player.m_usIntercept;
+                case eCategoryPlayerRank.eCategoryPlayerRank_GoodDefense: return player.m_usGoodDefence;
+                case eCategoryPlayerRank.eCategoryPlayerRank_ManOfMatch: return player.m_serialPlayer == serialMom ? 1 : 0;
+                case eCategoryPlayerRank.eCategoryPlayerRank_Matchs: return player.m_usPlaySeconds > 0 ? 1 : 0;
+            }
+            return 0;
+        }
+
+        // A ranked player: his player info from the world, his team's name and emblem, the value.
+        T_stStatistics_PlayerRanksInGame PlayerRank(long serialPlayer, long serialTeam, eCategoryPlayerRank category, float value)
+        {
+            JsonObject info = m_world.Records("T_stPlayerInfo").FirstOrDefault(x => x["m_stPlayerInfoBasic"] != null && (long)WorldValues.Number(x["m_stPlayerInfoBasic"]["m_serialPlayer"]) == serialPlayer)
+                ?? new JsonObject { ["m_stPlayerInfoBasic"] = new JsonObject { ["m_serialPlayer"] = serialPlayer, ["m_serialTeam"] = serialTeam } };
+            var rank = (T_stStatistics_PlayerRanksInGame)m_world.Build(typeof(T_stStatistics_PlayerRanksInGame), new[] { info })[0];
+            JsonObject team = m_world.TeamOf(serialTeam);
+            rank.m_eCategoryPlayerRank = category;
+            rank.m_fRankValue = value;
+            rank.m_strTeamName = team["m_strTeamName"].GetValue<string>();
+            rank.m_indexTeamEmblem = Ushort(team, "m_indexEmblem");
+            return rank;
+        }
+
         /// <summary>
         /// The stages of a cup game, from its schedule: their groups (a knockout stage's ties),
         /// whether they are played as leagues (groups of more than two) and over, and the asker's
@@ -93,16 +122,46 @@ namespace gameServer
         }
 
         /// <summary>
+        /// A regular league's table: each team of the game (its T_stGameInfoSmall, by its seed)
+        /// with its row from the league's played matches (the client orders them). Other games
+        /// keep the answer they have.
+        /// </summary>
+        void LeagueRank(CPT_MATCH_UM_RQ_GAME_RANK ask, CPT_MATCH_UM_RS_GAME_RANK rank)
+        {
+            List<JsonObject> teams = m_world.Records("T_stGameInfoSmall").Where(x => (long)WorldValues.Number(x["m_serialGame"]) == ask.m_serialGame
+                && Ushort(x, "m_indexCompetition") == (ushort)eGameType.eGameType_RegularLeague).ToList();
+            if (teams.Count == 0)
+                return;
+            rank.m_indexCompetition = (ushort)eGameType.eGameType_RegularLeague;
+            rank.m_byIsLeague = 1;
+            rank.m_usRowMax = (ushort)teams.Count;
+            rank.m_vecTeam.Clear();
+            rank.m_vecLeagueStyle.Clear();
+            rank.m_vecTornSchedule.Clear();
+            rank.m_vecTornResult.Clear();
+            foreach (JsonObject game in teams)
+            {
+                long serialTeam = (long)WorldValues.Number(game["m_serialTeam"]);
+                JsonObject team = m_world.TeamOf(serialTeam);
+                rank.m_vecTeam.Add(new T_stMatchInfoRank_Team { m_serialTeam = serialTeam, m_usTeamSeed = Ushort(game, "m_usSeedNum"), m_indexEmblem = Ushort(team, "m_indexEmblem"), m_indexNation = Ushort(team, "m_indexNation"), m_strTeamName = team["m_strTeamName"].GetValue<string>() });
+                rank.m_vecLeagueStyle.Add(m_world.Standing(ask.m_serialGame, serialTeam, Ushort(game, "m_usSeedNum")));
+            }
+        }
+
+        /// <summary>
         /// A knockout stage of a cup game, from its schedule: its ties (a row each, from the row
         /// asked as the group, as many as asked; a tie's legs by round), the teams by their seeds
-        /// and the results of the legs played, the home team's. Other games keep the answer they
-        /// have.
+        /// and the results of the legs played, the home team's. A league game gets its table
+        /// (LeagueRank).
         /// </summary>
         void CupRank(CPT_MATCH_UM_RQ_GAME_RANK ask, CPT_MATCH_UM_RS_GAME_RANK rank)
         {
             JsonObject game = CupGame(ask.m_serialGame);
             if (game == null)
+            {
+                LeagueRank(ask, rank);
                 return;
+            }
             List<JsonObject> stage = CupMatches(ask.m_serialGame).Where(x => Ushort(x, "m_usStageIdx") == ask.m_usStageIdx).ToList();
             List<IGrouping<ushort, JsonObject>> ties = stage.GroupBy(x => Ushort(x, "m_usGroupNumber")).Where(x => x.Key >= ask.m_usGroupNumber && x.Key < ask.m_usGroupNumber + ask.m_usRowMore).OrderBy(x => x.Key).ToList();
             rank.m_indexCompetition = Ushort(game, "m_indexCompetition");
@@ -166,31 +225,54 @@ namespace gameServer
                     && Time(x.m_timeMatchStart) >= begin && Time(x.m_timeMatchStart) < begin.AddDays(1)));
             };
 
-            // The asker's matches whose reward is not yet confirmed are confirmed and counted.
+            // The asker's played matches whose reward is not yet received are confirmed, counted,
+            // and the fund of their rewards is paid.
             m_rules[typeof(CPT_MATCH_UB_RQ_UNCONFIRMEDMATCH_CONFIRMALL)] = (session, request, reply, account) =>
             {
                 long serialTeam = (long)account["m_serialTeam"];
-                var unconfirmed = m_world.Records("T_stMatchInfoSchedule").Where(x => ((long)WorldValues.Number(x["m_serialTeam_Home"]) == serialTeam || (long)WorldValues.Number(x["m_serialTeam_Away"]) == serialTeam)
-                    && (eRewardMatchReceiveType)WorldValues.FromJson(typeof(eRewardMatchReceiveType), x["m_eRewardMatchReceiveType"]) == eRewardMatchReceiveType.eRewardMatchReceive_Create).ToList();
+                var unconfirmed = m_world.Records("T_stMatchInfoSchedule").Where(x => MatchTeams(x).Contains(serialTeam)
+                    && (eMatchResultType)WorldValues.FromJson(typeof(eMatchResultType), x["m_eMatchResultType"]) == eMatchResultType.eMatchResult_Normal
+                    && (eRewardMatchReceiveType)WorldValues.FromJson(typeof(eRewardMatchReceiveType), x["m_eRewardMatchReceiveType"]) != eRewardMatchReceiveType.eRewardMatchReceive_Received).ToList();
+                long n64Fund = unconfirmed.Sum(x => m_world.MatchRewardFund(x, serialTeam));
                 foreach (JsonObject match in unconfirmed)
                     match["m_eRewardMatchReceiveType"] = eRewardMatchReceiveType.eRewardMatchReceive_Received.ToString();
+                m_world.Spend(account, -n64Fund, 0);
                 m_world.FillReply(reply, request, account);
                 ((CPT_MATCH_UB_RS_UNCONFIRMEDMATCH_CONFIRMALL)reply).m_nMatchCount = unconfirmed.Count;
+                ((CPT_MATCH_UB_RS_UNCONFIRMEDMATCH_CONFIRMALL)reply).m_64SumFund = n64Fund;
             };
 
-            // The players of the asked category, ranked by their value.
+            // The players of the asked game's played matches, ranked by the category's value summed
+            // over their records there (players without any are left out).
             m_rules[typeof(CPT_STATISTICS_UB_RQ_PLAYER_RANKS_INGAME)] = (session, request, reply, account) =>
             {
-                var category = ((CPT_STATISTICS_UB_RQ_PLAYER_RANKS_INGAME)request).m_eCategoryPlayerRank;
+                var ask = (CPT_STATISTICS_UB_RQ_PLAYER_RANKS_INGAME)request;
                 m_world.FillReply(reply, request, account);
-                var ranks = ((CPT_STATISTICS_UB_RS_PLAYER_RANKS_INGAME)reply).m_vecRank;
-                var ranked = Items<T_stStatistics_PlayerRanksInGame>().Where(x => x.m_eCategoryPlayerRank == category).OrderByDescending(x => x.m_fRankValue).ToList();
+                var values = new Dictionary<long, float>();
+                var teams = new Dictionary<long, long>();
+                foreach (JsonObject played in m_world.PlayedMatches(ask.m_serialGame))
+                {
+                    World.Match match = m_world.FindMatch(ask.m_serialGame, (long)WorldValues.Number(played["m_serialMatch"]));
+                    List<T_stMatchRecordTeam> records;
+                    List<T_stMatchRecordPlayer> players;
+                    List<T_stMatchRecordGoals> goals;
+                    long serialMom;
+                    m_world.MatchRecords(match, out records, out players, out goals, out serialMom);
+                    foreach (T_stMatchRecordPlayer player in players)
+                    {
+                        float value;
+                        values.TryGetValue(player.m_serialPlayer, out value);
+                        values[player.m_serialPlayer] = value + PlayerRankValue(ask.m_eCategoryPlayerRank, player, serialMom);
+                        teams[player.m_serialPlayer] = match.Teams[player.m_usTeamSeed == match.Seeds[0] ? 0 : 1];
+                    }
+                }
+                var ranked = values.Where(x => x.Value > 0).OrderByDescending(x => x.Value).Select(x => PlayerRank(x.Key, teams[x.Key], ask.m_eCategoryPlayerRank, x.Value)).ToList();
                 for (int i = 0; i < ranked.Count; i++)
                     ranked[i].m_nRankInCatergory = i + 1;
-                Fill(ranks, ranked);
+                Fill(((CPT_STATISTICS_UB_RS_PLAYER_RANKS_INGAME)reply).m_vecRank, ranked);
             };
 
-            // The teams (the asker and its friends, for the friend class) ranked by the
+            // The teams (the asker and its accepted friends, for the friend class) ranked by the
             // category's value, the asked rows of them (all for rows 0 to 0), and the asker's rank.
             // The world has no earlier season to rank.
             m_rules[typeof(CPT_RANK_UB_RQ_TEAM_RANK)] = (session, request, reply, account) =>
@@ -199,7 +281,7 @@ namespace gameServer
                 var result = (CPT_RANK_UB_RS_TEAM_RANK)reply;
                 m_world.FillReply(reply, request, account);
                 long serialTeam = (long)account["m_serialTeam"];
-                var friends = m_world.Friends(serialTeam).Select(x => (long)WorldValues.Number(x["m_infoFriend"]["m_serialTeam"])).ToList();
+                var friends = m_world.AcceptedFriends(serialTeam);
                 var teams = Items<T_stRankTeamRank>().Where(x => rank.m_eCategoryRankClass == eCategoryRankClass.eCategoryRankClass_Current
                     || (rank.m_eCategoryRankClass == eCategoryRankClass.eCategoryRankClass_Friend && (x.m_serialTeam == serialTeam || friends.Contains(x.m_serialTeam)))).ToList();
                 foreach (T_stRankTeamRank team in teams)
@@ -266,7 +348,8 @@ namespace gameServer
             };
 
             // A friendly match against a team the server picks: the first that takes friendly
-            // matches and has not played the asker today (else the first of them).
+            // matches and has not played the asker today (else the first of them); none once the
+            // asker has had the day's friendly matches.
             m_rules[typeof(CPT_MATCH_UB_RQ_1VS1_FRIENDLY_RANDOM)] = (session, request, reply, account) =>
             {
                 long serialTeam = (long)account["m_serialTeam"];
@@ -275,6 +358,11 @@ namespace gameServer
                 long serialTarget = teams.Where(x => !played.Contains(x)).DefaultIfEmpty(teams.FirstOrDefault()).First();
                 m_world.FillReply(reply, request, account);
                 var result = (CPT_MATCH_UB_RS_1VS1_FRIENDLY_RANDOM)reply;
+                if (m_world.FriendlyLimitReached(serialTeam))
+                {
+                    result.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_1VS1_MATCH_RESPONSE_COUNT_LIMIT;
+                    return;
+                }
                 if (serialTarget == 0)
                 {
                     result.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_1VS1_MATCH_NOT_EXIST_TEAM_TARGET;
@@ -286,7 +374,8 @@ namespace gameServer
                 result.m_byMatchedCountOnToday = (byte)m_world.FriendliesToday(serialTeam).Count;
             };
 
-            // A friendly match against the asked team, if it takes friendly matches.
+            // A friendly match against the asked team, if it takes friendly matches and the asker
+            // has not had the day's friendly matches.
             m_rules[typeof(CPT_MATCH_UB_RQ_1VS1_FRIENDLY_NOWAIT)] = (session, request, reply, account) =>
             {
                 long serialTarget = ((CPT_MATCH_UB_RQ_1VS1_FRIENDLY_NOWAIT)request).m_serialTeamTarget;
@@ -295,6 +384,8 @@ namespace gameServer
                 var result = (CPT_MATCH_UB_RS_1VS1_FRIENDLY_NOWAIT)reply;
                 if (m_world.TeamOf(serialTarget) == null)
                     result.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_1VS1_MATCH_NOT_EXIST_TEAM_TARGET;
+                else if (m_world.FriendlyLimitReached(serialTeam))
+                    result.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_1VS1_MATCH_RESPONSE_COUNT_LIMIT;
                 else if (!m_world.PlaysFriendly(serialTarget))
                     result.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_1VS1_MATCH_REFUSE_SETTING;
                 else
@@ -302,6 +393,34 @@ namespace gameServer
                     m_world.AddFriendly(serialTeam, serialTarget);
                     result.m_byMatchedCountOnToday = (byte)m_world.FriendliesToday(serialTeam).Count;
                 }
+            };
+
+            // The lobby's notice carries the asker's friendly matches of the day.
+            m_rules[typeof(CPT_MAIN_UB_RQ_NOTIFY)] = (session, request, reply, account) =>
+            {
+                m_world.FillReply(reply, request, account);
+                ((CPT_MAIN_UB_RS_NOTIFY)reply).m_stNotifyMain.m_byMatchedCountOnToday = (byte)m_world.FriendliesToday((long)account["m_serialTeam"]).Count;
+            };
+
+            // The regular league rows of the asker and its accepted friends, each from its league's
+            // played matches (the client orders them).
+            m_rules[typeof(CPT_FRIEND_UB_RQ_REGULARLEAGUE_INFO)] = (session, request, reply, account) =>
+            {
+                long serialTeam = (long)account["m_serialTeam"];
+                m_world.FillReply(reply, request, account);
+                var rows = new List<object>();
+                foreach (long serial in new[] { serialTeam }.Concat(m_world.AcceptedFriends(serialTeam)))
+                {
+                    JsonObject team = m_world.TeamOf(serial);
+                    T_stMatchInfoRank_LeagueStyle league = m_world.Standing(m_world.LeagueGame(serial), serial, 0);
+                    rows.Add(new T_stFriend_RegularLeague_Info
+                    {
+                        m_serialTeam = serial, m_indexEmblem = Ushort(team, "m_indexEmblem"), m_indexNation = Ushort(team, "m_indexNation"), m_strTeamName = team["m_strTeamName"].GetValue<string>(),
+                        m_byRegularLeagueLevel = (byte)Ushort(team, "m_byRegularLeagueLevel"),
+                        m_usGoals = league.m_usGoals, m_usConcs = league.m_usConcs, m_usWins = league.m_usWins, m_usDraws = league.m_usDraws, m_usLoses = league.m_usLoses,
+                    });
+                }
+                Fill(((CPT_FRIEND_UB_RS_REGULARLEAGUE_INFO)reply).m_vecRegularLeagueInfo, rows);
             };
 
             // The season's news (with the team's rank by fame) comes in three replies; the client

@@ -1,10 +1,12 @@
 // A plain stand-in for the game's servers: what the league's rules look up in the world (games,
-// friendly matches, team rankings) and the friendships that friend requests make.
+// friendly matches, team rankings, tables from the played matches) and the friendships that
+// friend requests make.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Text.Json.Nodes;
+using System.Xml.Linq;
 using contentsBase;
 
 namespace gameServer
@@ -106,6 +108,15 @@ namespace gameServer
             schedule.Add(match);
         }
 
+        /// <summary>
+        /// Whether a team has had as many friendly matches today as a team may ask for in a day
+        /// (the config's match1vs1OfferMaxCountOnDay).
+        /// </summary>
+        public bool FriendlyLimitReached(long serialTeam)
+        {
+            return FriendliesToday(serialTeam).Count >= (int)Tables.GetConfigValue("match1vs1OfferMaxCountOnDay");
+        }
+
         #endregion
 
         #region friends
@@ -118,6 +129,16 @@ namespace gameServer
             if (!m_friends.TryGetValue(serialTeam, out friends))
                 m_friends[serialTeam] = friends = new List<JsonObject>();
             return friends;
+        }
+
+        /// <summary>
+        /// The teams a team is friends with: its entries accepted (eFriendJoinType_Normal), not
+        /// the requests sent or received.
+        /// </summary>
+        public List<long> AcceptedFriends(long serialTeam)
+        {
+            return Friends(serialTeam).Where(x => (eFriendJoinType)WorldValues.FromJson(typeof(eFriendJoinType), x["m_infoFriend"]["m_eFriendJoinType"]) == eFriendJoinType.eFriendJoinType_Normal)
+                .Select(x => Long(x["m_infoFriend"]["m_serialTeam"])).ToList();
         }
 
         /// <summary>
@@ -138,22 +159,73 @@ namespace gameServer
         #region rankings
 
         /// <summary>
-        /// The value a team is ranked by in a category: its fame, or its league wins or goals
-        /// (T_stMatchInfoRank_LeagueStyle of its seed); the other categories have no records.
+        /// The value a team is ranked by in a category: its fame, or its wins or goals in its
+        /// regular league's played matches; the other categories have no records.
         /// </summary>
         public float RankValue(long serialTeam, eCategoryRankTeam category)
         {
             if (category == eCategoryRankTeam.eCategoryRankTeam_Fame)
                 return (float)WorldValues.Number(TeamOf(serialTeam)["m_nFame"]);
-            JsonObject seed = Records("T_stMatchInfoRank_Team").FirstOrDefault(x => Long(x["m_serialTeam"]) == serialTeam);
-            JsonObject league = seed == null ? null : Records("T_stMatchInfoRank_LeagueStyle").FirstOrDefault(x => Long(x["m_usTeamSeed"]) == Long(seed["m_usTeamSeed"]));
-            if (league == null)
-                return 0;
+            T_stMatchInfoRank_LeagueStyle league = Standing(LeagueGame(serialTeam), serialTeam, 0);
             if (category == eCategoryRankTeam.eCategoryRankTeam_Wins)
-                return (float)WorldValues.Number(league["m_usWins"]);
+                return league.m_usWins;
             if (category == eCategoryRankTeam.eCategoryRankTeam_Goal)
-                return (float)WorldValues.Number(league["m_usGoals"]);
+                return league.m_usGoals;
             return 0;
+        }
+
+        /// <summary>
+        /// The fund a played match's reward row (T_stMatchReward) gives a team, 0 without one.
+        /// </summary>
+        public long MatchRewardFund(JsonObject match, long serialTeam)
+        {
+            JsonObject reward = Records("T_stMatchReward").FirstOrDefault(x => Long(x["m_serialGame"]) == Long(match["m_serialGame"]) && Long(x["m_serialMatch"]) == Long(match["m_serialMatch"]) && Long(x["m_serialTeam"]) == serialTeam);
+            return reward == null ? 0 : XElement.Parse((string)reward["m_rewardXml"]).Elements("eRewardType_Money").Sum(x => (long)x.Attribute("fund"));
+        }
+
+        /// <summary>
+        /// The regular league game (T_stGameInfoSmall of eGameType_RegularLeague) a team plays in,
+        /// 0 for none.
+        /// </summary>
+        public long LeagueGame(long serialTeam)
+        {
+            JsonObject game = Records("T_stGameInfoSmall").FirstOrDefault(x => Long(x["m_serialTeam"]) == serialTeam && Long(x["m_indexCompetition"]) == (long)eGameType.eGameType_RegularLeague);
+            return game == null ? 0 : Long(game["m_serialGame"]);
+        }
+
+        /// <summary>
+        /// The schedule's matches of a game that were played (m_eMatchResultType
+        /// eMatchResult_Normal), with their results.
+        /// </summary>
+        public List<JsonObject> PlayedMatches(long serialGame)
+        {
+            return Records("T_stMatchInfoSchedule").Where(x => Long(x["m_serialGame"]) == serialGame
+                && (eMatchResultType)WorldValues.FromJson(typeof(eMatchResultType), x["m_eMatchResultType"]) == eMatchResultType.eMatchResult_Normal).ToList();
+        }
+
+        /// <summary>
+        /// A team's row in a game's table, under the seed given: its goals for and against, wins,
+        /// draws and losses in the game's played matches.
+        /// </summary>
+        public T_stMatchInfoRank_LeagueStyle Standing(long serialGame, long serialTeam, ushort usSeed)
+        {
+            var standing = new T_stMatchInfoRank_LeagueStyle { m_usTeamSeed = usSeed };
+            foreach (JsonObject match in PlayedMatches(serialGame))
+            {
+                string side = Long(match["m_serialTeam_Home"]) == serialTeam ? "Home" : Long(match["m_serialTeam_Away"]) == serialTeam ? "Away" : null;
+                if (side == null)
+                    continue;
+                long nGoals = Long(match, "m_usGoals_" + side), nConcs = Long(match, side == "Home" ? "m_usGoals_Away" : "m_usGoals_Home");
+                standing.m_usGoals += (ushort)nGoals;
+                standing.m_usConcs += (ushort)nConcs;
+                if (nGoals > nConcs)
+                    standing.m_usWins++;
+                else if (nGoals == nConcs)
+                    standing.m_usDraws++;
+                else
+                    standing.m_usLoses++;
+            }
+            return standing;
         }
 
         #endregion
