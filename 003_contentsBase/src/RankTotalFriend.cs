@@ -5,7 +5,7 @@ using contentsBase;
 /// <summary>
 /// Friend list of the total ranking: one RankTotalFriendItem row per ranked friend team, in rank
 /// order, with the own rank above the list and the own team marked. With no rows only the
-/// no-information label shows.
+/// no-information label shows, and a list not yet received is asked for.
 /// </summary>
 public class RankTotalFriend : MonoBehaviour
 {
@@ -26,6 +26,23 @@ public class RankTotalFriend : MonoBehaviour
         return RankHistoryMgr.Instance.m_nTotalMyRankWinFriend;
     }
 
+    /// <summary>
+    /// Asks the server for the friends' wins ranking (rows 1 to 20) as the rank history's Total
+    /// tab asks for the top one; the reply fills the list and draws it again.
+    /// </summary>
+    protected virtual void AskRankList()
+    {
+        appCommon.appDataLogin infoLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
+        CPT_RANK_UB_RQ_TEAM_RANK sendPacket = new CPT_RANK_UB_RQ_TEAM_RANK();
+        sendPacket.m_keyRoute = infoLogin.m_serialUser;
+        sendPacket.m_serialTeam = infoLogin.m_serialTeam;
+        sendPacket.m_eCategoryRankTeam = eCategoryRankTeam.eCategoryRankTeam_Wins;
+        sendPacket.m_eCategoryRankClass = eCategoryRankClass.eCategoryRankClass_Friend;
+        sendPacket.m_nBeginRow = 1;
+        sendPacket.m_nEndRow = 20;
+        utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(sendPacket, netCommon.SERVER_TYPE.SERVER_Lobby, 0);
+    }
+
     public void SetList()
     {
         ClearScroll();
@@ -37,6 +54,8 @@ public class RankTotalFriend : MonoBehaviour
         SortedDictionary<int, T_stRankTeamRank> sdtnRank = GetRankList();
         if (null == sdtnRank || 0 == sdtnRank.Count)
         {
+            if (null == sdtnRank)
+                AskRankList();
             if (null != m_lblNotInfo)
                 m_lblNotInfo.gameObject.SetActive(true);
             return;

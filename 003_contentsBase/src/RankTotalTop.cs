@@ -16,4 +16,11 @@ public class RankTotalTop : RankTotalFriend
     {
         return RankHistoryMgr.Instance.m_nTotalMyRankWinTop;
     }
+
+    /// <summary>
+    /// The top list is asked for by the rank history's Total tab (RenewalRankHistory).
+    /// </summary>
+    protected override void AskRankList()
+    {
+    }
 }

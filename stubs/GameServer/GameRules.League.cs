@@ -225,21 +225,18 @@ namespace gameServer
                     && Time(x.m_timeMatchStart) >= begin && Time(x.m_timeMatchStart) < begin.AddDays(1)));
             };
 
-            // The asker's played matches whose reward is not yet received are confirmed, counted,
-            // and the fund of their rewards is paid.
+            // The asker's matches whose reward is not yet confirmed are confirmed and counted, with
+            // the fund their rewards paid.
             m_rules[typeof(CPT_MATCH_UB_RQ_UNCONFIRMEDMATCH_CONFIRMALL)] = (session, request, reply, account) =>
             {
                 long serialTeam = (long)account["m_serialTeam"];
-                var unconfirmed = m_world.Records("T_stMatchInfoSchedule").Where(x => MatchTeams(x).Contains(serialTeam)
-                    && (eMatchResultType)WorldValues.FromJson(typeof(eMatchResultType), x["m_eMatchResultType"]) == eMatchResultType.eMatchResult_Normal
-                    && (eRewardMatchReceiveType)WorldValues.FromJson(typeof(eRewardMatchReceiveType), x["m_eRewardMatchReceiveType"]) != eRewardMatchReceiveType.eRewardMatchReceive_Received).ToList();
-                long n64Fund = unconfirmed.Sum(x => m_world.MatchRewardFund(x, serialTeam));
+                var unconfirmed = m_world.Records("T_stMatchInfoSchedule").Where(x => ((long)WorldValues.Number(x["m_serialTeam_Home"]) == serialTeam || (long)WorldValues.Number(x["m_serialTeam_Away"]) == serialTeam)
+                    && (eRewardMatchReceiveType)WorldValues.FromJson(typeof(eRewardMatchReceiveType), x["m_eRewardMatchReceiveType"]) == eRewardMatchReceiveType.eRewardMatchReceive_Create).ToList();
                 foreach (JsonObject match in unconfirmed)
                     match["m_eRewardMatchReceiveType"] = eRewardMatchReceiveType.eRewardMatchReceive_Received.ToString();
-                m_world.Spend(account, -n64Fund, 0);
                 m_world.FillReply(reply, request, account);
                 ((CPT_MATCH_UB_RS_UNCONFIRMEDMATCH_CONFIRMALL)reply).m_nMatchCount = unconfirmed.Count;
-                ((CPT_MATCH_UB_RS_UNCONFIRMEDMATCH_CONFIRMALL)reply).m_64SumFund = n64Fund;
+                ((CPT_MATCH_UB_RS_UNCONFIRMEDMATCH_CONFIRMALL)reply).m_64SumFund = unconfirmed.Sum(x => m_world.MatchRewardFund(x, serialTeam));
             };
 
             // The players of the asked game's played matches, ranked by the category's value summed
