@@ -1,4 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json.Nodes;
+using contentsBase;
+using gameServer;
 using player;
 using UnityEngine;
 using Xunit;
@@ -7,9 +12,10 @@ using static Tests.StartFixture;
 namespace Tests
 {
     /// <summary>
-    /// The league's screens from the lobby: the schedule by day, the standings with their views,
-    /// the rank history's tabs, the friends with a match and a request, the friendly match against
-    /// a team the server picks, and the season news.
+    /// The league's screens from the lobby: the schedule by day and its results confirmed, the
+    /// standings with their views, the rank history's tabs, the friends with a match and a request,
+    /// the friendly match against a team the server picks up to the day's limit, and the season
+    /// news of the developer's team and of a new one. Results are the world's schedule's.
     /// </summary>
     [Collection("GameServer")]
     public class LeagueTests
@@ -22,6 +28,32 @@ namespace Tests
         public LeagueTests(StartFixture start)
         {
             m_start = start;
+        }
+
+        World World
+        {
+            get { return m_start.m_world; }
+        }
+
+        static long Long(JsonNode node)
+        {
+            return (long)WorldValues.Number(node);
+        }
+
+        JsonObject ScheduleMatch(long serialMatch)
+        {
+            return World.Records("T_stMatchInfoSchedule").First(x => Long(x["m_serialMatch"]) == serialMatch);
+        }
+
+        long TeamSerial(string name)
+        {
+            return Long(World.Records("T_stTeamInfoBasic").First(x => (string)x["m_strTeamName"] == name)["m_serialTeam"]);
+        }
+
+        // A game's matches with a result in the world's schedule.
+        IEnumerable<JsonObject> Played(long serialGame)
+        {
+            return World.Records("T_stMatchInfoSchedule").Where(x => Long(x["m_serialGame"]) == serialGame && (string)x["m_eMatchResultType"] == "eMatchResult_Normal");
         }
 
         static void Click(Player player, string path)
@@ -74,7 +106,8 @@ namespace Tests
 
             Click(player, Dates + "item_0005");
             Until(player, () => Text(Row + "lbl_AwayTeamName") == "Suwon Stars", "no match of two days ago");
-            Assert.Equal(("Seoul FC", "2", "0"), (Text(Row + "lbl_HomeTeamName"), Text(Row + "lbl_HomeScore1"), Text(Row + "lbl_AwayScore1")));
+            JsonObject match = ScheduleMatch(6001);
+            Assert.Equal(("Seoul FC", Long(match["m_usGoals_Home"]).ToString(), Long(match["m_usGoals_Away"]).ToString()), (Text(Row + "lbl_HomeTeamName"), Text(Row + "lbl_HomeScore1"), Text(Row + "lbl_AwayScore1")));
 
             Click(player, Dates + "item_0008");
             Until(player, () => Text(Row + "lbl_AwayTeamName") == "Daegu Rovers", "no match of tomorrow");
@@ -88,6 +121,32 @@ namespace Tests
         }
 
         [Fact]
+        public void AllResultsConfirmTheUnconfirmedMatchesOnce()
+        {
+            const string All = "root_UI/pfb_PopupScheduleAllPopup(Clone)";
+            long serialTeam = (long)World.FirstAccount["m_serialTeam"];
+            List<JsonObject> unconfirmed = World.Records("T_stMatchInfoSchedule").Where(x => (Long(x["m_serialTeam_Home"]) == serialTeam || Long(x["m_serialTeam_Away"]) == serialTeam)
+                && (string)x["m_eRewardMatchReceiveType"] == "eRewardMatchReceive_Create").ToList();
+            Assert.NotEmpty(unconfirmed);
+            Player player = m_start.AtLobby();
+            Click(player, Lobby + "/obj_MainTop/Item03");
+            Until(player, () => Player.Find("root_UI/pfb_LeagueSchedule(Clone)/btn_AllResult") != null, "no schedule");
+            player.Wait(0.5);
+
+            Click(player, "root_UI/pfb_LeagueSchedule(Clone)/btn_AllResult");
+            Until(player, () => Player.Find(All) != null, "no results");
+            Assert.Contains(" " + unconfirmed.Count + " ", Text(All + "/lbl_Text2"));
+            Assert.Equal(unconfirmed.Sum(x => World.MatchRewardFund(x, serialTeam)).ToString("###,##0"), Text(All + "/lbl_Money"));
+            Click(player, All + "/btn_Yes");
+            Until(player, () => Player.Find(All) == null, "the results stay");
+
+            // They are confirmed: a second time there is none.
+            Click(player, "root_UI/pfb_LeagueSchedule(Clone)/btn_AllResult");
+            Assert.Equal("$KeyString:UI_schedule_menu_6", PopupText(player));
+            Assert.All(unconfirmed, x => Assert.Equal("eRewardMatchReceive_Received", (string)x["m_eRewardMatchReceiveType"]));
+        }
+
+        [Fact]
         public void StandingsListTheLeagueAndSwitchViews()
         {
             const string Standing = "root_UI/pfb_Standing(Clone)";
@@ -95,15 +154,17 @@ namespace Tests
             const string Table = League + "/obj_TeamRecord/obj_StandingTeamRecordList(Clone)";
             Player player = m_start.AtLobby();
             Click(player, Lobby + "/obj_MainTop/Item04");
-            Until(player, () => Text(Table + "/obj_Grid/obj_Item(Clone)0005/lbl_TeamName") == "Suwon Stars", "no table");
-            Assert.Equal(("Seoul FC", "7", "1st"), (Text(Table + "/obj_Grid/obj_Item(Clone)0000/lbl_TeamName"), Text(Table + "/obj_Grid/obj_Item(Clone)0000/lbl_PTS"), Text(Table + "/lbl_Rank")));
+            Until(player, () => Text(Table + "/obj_Grid/obj_Item(Clone)0005/lbl_TeamName") != null, "no table");
+            AssertTable(Table + "/obj_Grid/obj_Item(Clone)", 5001);
+            Assert.StartsWith(TableRank(Table + "/obj_Grid/obj_Item(Clone)", "Seoul FC"), Text(Table + "/lbl_Rank"));
 
+            // The scorers of the league, then of the champions league: each game's own goals.
             Click(player, Standing + "/obj_BottomRL/btn_PlayerRecord");
-            const string Players = League + "/obj_StandingPlayerRecord(Clone)/pnl_List/obj_Grid/obj_Item(Clone)0001/";
-            Until(player, () => Text(Players + "lbl_PlayerName") == "2014 Kim Minjun", "no men of the match");
+            const string Players = League + "/obj_StandingPlayerRecord(Clone)/pnl_List/obj_Grid/obj_Item(Clone)";
+            Until(player, () => Text(Players + "0001/lbl_Value") != null, "no men of the match");
             Click(player, Standing + "/obj_BottomRL/btn_Goal");
-            Until(player, () => Text(Players + "lbl_PlayerName") == "2014 Park Dohyun", "no scorers");
-            Assert.Equal("3", Text(Players + "lbl_Value"));
+            Until(player, () => Text(League + "/obj_StandingPlayerRecord(Clone)/lbl_ValueTitle") == "$KeyString:standing_regular_playerrecord_5", "no scorers");
+            List<string> leagueScorers = Scorers(Players, 5001);
 
             Click(player, Standing + "/obj_BottomRL/btn_Reward");
             Until(player, () => Text(League + "/obj_StandingReward(Clone)/obj_Grid/obj_Prize(Clone)00001/lbl_Money") == "$100,000", "no rewards");
@@ -118,9 +179,92 @@ namespace Tests
             Click(player, Standing + "/obj_BottomCL/btn_SemiFinal");
             const string Ties = Standing + "/obj_LeagueCL/obj_TeamRecord/obj_StandingTeamRecordTorn(Clone)/obj_Grid/";
             Until(player, () => Text(Ties + "obj_Item(Clone)0001/lbl_Away") == "Daegu Rovers", "no semi-finals");
-            Assert.Equal(("Seoul FC", "2 : 1", "Incheon City"), (Text(Ties + "obj_Item(Clone)0000/lbl_Home"), Text(Ties + "obj_Item(Clone)0000/lbl_Score"), Text(Ties + "obj_Item(Clone)0000/lbl_Away")));
-            Assert.Equal(("Busan United", "0 : 1"), (Text(Ties + "obj_Item(Clone)0001/lbl_Home"), Text(Ties + "obj_Item(Clone)0001/lbl_Score")));
+            foreach (var tie in new[] { new { Row = "0000", Match = 6501L }, new { Row = "0001", Match = 6502L } })
+            {
+                JsonObject match = ScheduleMatch(tie.Match);
+                Assert.Equal(((string)match["m_strTeamName_Home"], Long(match["m_usGoals_Home"]) + " : " + Long(match["m_usGoals_Away"]), (string)match["m_strTeamName_Away"]),
+                    (Text(Ties + "obj_Item(Clone)" + tie.Row + "/lbl_Home"), Text(Ties + "obj_Item(Clone)" + tie.Row + "/lbl_Score"), Text(Ties + "obj_Item(Clone)" + tie.Row + "/lbl_Away")));
+            }
             Assert.Null(Player.Find(Final));
+            Click(player, Standing + "/obj_BottomCL/btn_PlayerRecord");
+            const string CupPlayers = Standing + "/obj_LeagueCL/obj_StandingPlayerRecord(Clone)/pnl_List/obj_Grid/obj_Item(Clone)";
+            Until(player, () => Text(CupPlayers + "0001/lbl_Value") != null, "no men of the champions league's matches");
+            Click(player, Standing + "/obj_BottomCL/btn_Goal");
+            Until(player, () => Text(Standing + "/obj_LeagueCL/obj_StandingPlayerRecord(Clone)/lbl_ValueTitle") == "$KeyString:standing_champions_playerrecord_5", "no scorers of the champions league");
+            Assert.NotEqual(leagueScorers, Scorers(CupPlayers, 5003));
+
+            // The FA cup's final; the friends' table of their leagues.
+            Tab(player, Standing + "/obj_Navi/FACup");
+            const string FA = Standing + "/obj_LeagueFA/obj_TeamRecord/obj_StandingTeamRecordFinal(Clone)/";
+            Until(player, () => Text(FA + "obj_Away/lbl_TeamName") == "Busan United", "no FA cup");
+            Assert.Equal("Seoul FC", Text(FA + "obj_Home/lbl_TeamName"));
+            Tab(player, Standing + "/obj_Navi/Friends");
+            const string Friends = Standing + "/obj_LeagueFriend/obj_TeamRecord/obj_StandingTeamRecordList(Clone)/obj_Grid/obj_Item(Clone)";
+            Until(player, () => Text(Friends + "000000/lbl_TeamName") != null, "no friends' table");
+            long serialTeam = (long)World.FirstAccount["m_serialTeam"];
+            var teams = new[] { serialTeam }.Concat(World.AcceptedFriends(serialTeam)).ToList();
+            for (int i = 0; i < teams.Count; i++)
+            {
+                string item = Friends + i.ToString("000000") + "/";
+                string[] row = Row(5001, TeamSerial(Text(item + "lbl_TeamName")));
+                Assert.Equal(new[] { row[0], row[1], row[2], row[3], row[6] }, new[] { "lbl_L", "lbl_GF", "lbl_GA", "lbl_GD", "lbl_PTS" }.Select(x => Text(item + x)).ToArray());
+            }
+            Assert.Null(Text(Friends + teams.Count.ToString("000000") + "/lbl_TeamName"));
+        }
+
+        // A team's row (played, won, drawn, lost, goals for and against, points) from a game's
+        // played matches.
+        string[] Row(long serialGame, long serialTeam)
+        {
+            var row = new int[6];
+            foreach (JsonObject match in Played(serialGame))
+            {
+                string side = Long(match["m_serialTeam_Home"]) == serialTeam ? "Home" : Long(match["m_serialTeam_Away"]) == serialTeam ? "Away" : null;
+                if (side == null)
+                    continue;
+                int goals = (int)Long(match["m_usGoals_" + side]), concs = (int)Long(match[side == "Home" ? "m_usGoals_Away" : "m_usGoals_Home"]);
+                row[0]++;
+                row[goals > concs ? 1 : goals == concs ? 2 : 3]++;
+                row[4] += goals;
+                row[5] += concs;
+            }
+            return row.Concat(new[] { row[1] * 3 + row[2] }).Select(x => x.ToString()).ToArray();
+        }
+
+        // The league table shown: every team of the league once, each row from the played matches,
+        // by points.
+        void AssertTable(string items, long serialGame)
+        {
+            string[] columns = { "lbl_MP", "lbl_W", "lbl_D", "lbl_L", "lbl_GF", "lbl_GA", "lbl_PTS" };
+            var names = new List<string>();
+            for (int i = 0; Text(items + i.ToString("0000") + "/lbl_TeamName") != null; i++)
+            {
+                string item = items + i.ToString("0000") + "/";
+                names.Add(Text(item + "lbl_TeamName"));
+                string[] row = Row(serialGame, TeamSerial(names.Last()));
+                Assert.Equal(new[] { row[0], row[1], row[2], row[3], row[4], row[5], row[6] }, columns.Select(x => Text(item + x)).ToArray());
+            }
+            Assert.Equal(World.Records("T_stGameInfoSmall").Where(x => Long(x["m_serialGame"]) == serialGame).Select(x => (string)World.TeamOf(Long(x["m_serialTeam"]))["m_strTeamName"]).OrderBy(x => x), names.OrderBy(x => x));
+            List<int> points = names.Select(x => int.Parse(Row(serialGame, TeamSerial(x))[6])).ToList();
+            Assert.Equal(points.OrderByDescending(x => x), points);
+        }
+
+        string TableRank(string items, string team)
+        {
+            for (int i = 0; ; i++)
+                if (Text(items + i.ToString("0000") + "/lbl_TeamName") == team)
+                    return Text(items + i.ToString("0000") + "/lbl_Rank");
+        }
+
+        // The scorers shown (name and goals): together they scored the goals of the game's played
+        // matches.
+        List<string> Scorers(string items, long serialGame)
+        {
+            var scorers = new List<string>();
+            for (int i = 1; Text(items + i.ToString("0000") + "/lbl_Value") != null; i++)
+                scorers.Add(Text(items + i.ToString("0000") + "/lbl_PlayerName") + " " + Text(items + i.ToString("0000") + "/lbl_Value"));
+            Assert.Equal(Played(serialGame).Sum(x => Long(x["m_usGoals_Home"]) + Long(x["m_usGoals_Away"])), scorers.Sum(x => long.Parse(x.Split(' ').Last())));
+            return scorers;
         }
 
         [Fact]
@@ -136,12 +280,42 @@ namespace Tests
             Until(player, () => Text(Nation + "lbl_Nation") == "Korea Republic", "no nations");
             Assert.Equal("190", Text(Nation + "lbl_Score"));
 
-            Tab(player, History + "/obj_Navi/Total");
-            Until(player, () => Text(History + "/obj_Total/obj_Top/pnl_Scroll/grd_List/item_0001/lbl_TeamName") == "Seoul FC", "no wins ranking");
-            Assert.Equal(("2", "0"), (Text(History + "/obj_Total/obj_Top/pnl_Scroll/grd_List/item_0001/lbl_Score"), Text(History + "/obj_Total/obj_Top/pnl_Scroll/grd_List/item_0006/lbl_Score")));
+            // The ranking by the league's wins, of all teams, then of the team and its friends: a
+            // request still pending is no friend.
+            long serialTeam = (long)World.FirstAccount["m_serialTeam"];
+            JsonObject pending = World.FriendEntry(TeamSerial("Daegu Rovers"), eFriendJoinType.eFriendJoinType_Offer);
+            World.Friends(serialTeam).Add(pending);
+            try
+            {
+                Tab(player, History + "/obj_Navi/Total");
+                Until(player, () => Text(History + "/obj_Total/obj_Top/pnl_Scroll/grd_List/item_0006/lbl_TeamName") != null, "no wins ranking");
+                Assert.Equal(6, Wins(History + "/obj_Total/obj_Top/pnl_Scroll/grd_List/item_").Count);
+                Click(player, History + "/obj_Total/obj_Tap/pnl_Tap/grd_Tap/000000");
+                Until(player, () => Text(History + "/obj_Total/obj_Friend/pnl_Scroll/grd_List/item_0001/lbl_TeamName") != null, "no friends' wins ranking");
+                Assert.Equal(new[] { serialTeam }.Concat(World.AcceptedFriends(serialTeam)).Select(x => (string)World.TeamOf(x)["m_strTeamName"]).OrderBy(x => x), Wins(History + "/obj_Total/obj_Friend/pnl_Scroll/grd_List/item_").OrderBy(x => x));
+            }
+            finally
+            {
+                World.Friends(serialTeam).Remove(pending);
+            }
 
             Tab(player, History + "/obj_Navi/FameHall");
             Until(player, () => Text(History + "/obj_FameHall/obj_Top/pnl_Scroll/grd_List/item_0000000001/lbl_TeamName") == "Busan United", "no hall of fame");
+        }
+
+        // The teams of a wins ranking shown, each with its wins in the league's played matches,
+        // most first.
+        List<string> Wins(string items)
+        {
+            var teams = new List<string>();
+            for (int i = 1; Text(items + i.ToString("0000") + "/lbl_TeamName") != null; i++)
+            {
+                teams.Add(Text(items + i.ToString("0000") + "/lbl_TeamName"));
+                Assert.Equal(Row(5001, TeamSerial(teams.Last()))[1], Text(items + i.ToString("0000") + "/lbl_Score"));
+            }
+            List<int> wins = teams.Select(x => int.Parse(Row(5001, TeamSerial(x))[1])).ToList();
+            Assert.Equal(wins.OrderByDescending(x => x), wins);
+            return teams;
         }
 
         [Fact]
@@ -162,6 +336,11 @@ namespace Tests
             Until(player, () => Player.Find(Search) != null, "no search");
             Click(player, Search + "/btn_Search");
             Assert.Equal("$KeyString:UI_Friend_pop_1", PopupText(player));
+
+            // A name no team has finds nothing.
+            Assert.True(player.Execute("type " + Search + "/inp_Name Mokpo FC"));
+            Click(player, Search + "/btn_Search");
+            Until(player, () => Player.Find(Search + "/obj_Notice") != null, "no notice of none found");
 
             Assert.True(player.Execute("type " + Search + "/inp_Name Incheon City"));
             Click(player, Search + "/btn_Search");
@@ -205,31 +384,84 @@ namespace Tests
         }
 
         [Fact]
+        public void TheDaysFriendlyMatchesStopAtTheLimit()
+        {
+            const string Request = "root_UI/pfb_PopupFriendlyMatchRequest/pfb_PopupFriendlyMatchRequest(Clone)";
+            long serialTeam = (long)World.FirstAccount["m_serialTeam"];
+            List<JsonObject> schedule = World.Records("T_stMatchInfoSchedule");
+            long lastMatch = schedule.Max(x => Long(x["m_serialMatch"]));
+            Player player = m_start.AtLobby();
+            Func<string> count = () =>
+            {
+                Click(player, Lobby + "/btn_FriendlyMatch");
+                Until(player, () => Text(Request + "/lbl_Count") != null, "no request popup");
+                return Text(Request + "/lbl_Count");
+            };
+            string limit = count().Split('/')[1];
+            Click(player, Request + "/btn_No");
+            try
+            {
+                // All but one of the day's matches played, the lobby's notice tells the count.
+                while (World.FriendliesToday(serialTeam).Count < int.Parse(limit) - 1)
+                    World.AddFriendly(serialTeam, TeamSerial("Busan United"));
+                player = m_start.AtLobby();
+                Assert.Equal("1/" + limit, count());
+                Click(player, Request + "/btn_Yes");
+                Assert.StartsWith("A friendly match against ", PopupText(player));
+                Assert.Equal("0/" + limit, count());
+                Click(player, Request + "/btn_Yes");
+                Assert.Contains("ERRORCODE_1VS1_MATCH_RESPONSE_COUNT_LIMIT", PopupText(player));
+                Assert.Equal(int.Parse(limit), World.FriendliesToday(serialTeam).Count);
+            }
+            finally
+            {
+                schedule.RemoveAll(x => Long(x["m_serialMatch"]) > lastMatch && Long(x["m_indexCompetition"]) == (long)eGameType.eGameType_Friendly);
+            }
+        }
+
+        [Fact]
         public void SeasonNewsGoesThroughItsPagesAndCloses()
         {
             const string Season = "root_UI/pfb_SeasonInfo(Clone)";
-            Player player = More(m_start, "Item13");
-            Until(player, () => Player.Find(Season + "/obj_Begin") != null, "no season news");
-            SeasonInfoUI news = Player.Find(Season).GetComponent<SeasonInfoUI>();
-
-            // Next while the page plays is not taken.
-            Click(player, Season + "/btn_Next");
-            Assert.NotNull(Player.Find(Season + "/obj_Begin"));
-
-            foreach (string page in new[] { "obj_Finance", "obj_ContractRetire", "obj_ContractRetire", "obj_SeasonOutlook", null })
+            const string Card = Season + "/obj_ContractRetire/obj_Detail/obj_Groups/obj_Contract/btn_Contract/lbl_Description";
+            // A player whose contract ends this season is on the contracts' page with its button.
+            JsonObject contract = World.Records("T_stPlayerInfo").First(x => Long(x["m_stPlayerInfoBasic"]["m_serialTeam"]) == (long)World.FirstAccount["m_serialTeam"] && x["m_nContractEndSeason"] != null);
+            JsonNode end = contract["m_nContractEndSeason"].DeepClone();
+            contract["m_nContractEndSeason"] = World.CurrentSeason();
+            try
             {
-                Until(player, () => !news.IsAnimation, "the page plays on");
-                Click(player, Season + "/btn_Next");
-                if (page != null)
-                    Until(player, () => Player.Find(Season + "/" + page) != null, "no " + page);
-            }
-            Until(player, () => Player.Find(Season) == null, "the news stay");
+                Player player = More(m_start, "Item13");
+                Until(player, () => Player.Find(Season + "/obj_Begin") != null, "no season news");
+                SeasonInfoUI news = Player.Find(Season).GetComponent<SeasonInfoUI>();
 
-            Click(player, Lobby + "/btn_SeasonInfo");
-            Until(player, () => Player.Find(Season + "/btn_Close") != null, "no season news again");
-            player.Wait(0.5);
-            Click(player, Season + "/btn_Close");
-            Until(player, () => Player.Find(Season) == null, "close leaves them open");
+                // Next while the page plays is not taken.
+                Click(player, Season + "/btn_Next");
+                Assert.NotNull(Player.Find(Season + "/obj_Begin"));
+
+                string[] pages = { "obj_Finance", "obj_ContractRetire", "obj_ContractRetire", "obj_SeasonOutlook", null };
+                for (int i = 0; i < pages.Length; i++)
+                {
+                    Until(player, () => !news.IsAnimation, "the page plays on");
+                    Click(player, Season + "/btn_Next");
+                    if (pages[i] != null)
+                        Until(player, () => Player.Find(Season + "/" + pages[i]) != null, "no " + pages[i]);
+                    if (i == 1)
+                        Assert.Equal(("$KeyString:UI_NewSeason_63", "$KeyString:UI_PlyerList_menu_19"), (Text(Season + "/obj_ContractRetire/lbl_Title"), Text(Card)));
+                    if (i == 3)
+                        Assert.Equal(string.Format("[007DFF]DF[FFFFFF] {0}", SeasonInfoDataMgr.Instance.GetPositionByPlayersCount(UIDefineInfo.PositionCate.DC)), Text(Season + "/obj_SeasonOutlook/lbl_DF"));
+                }
+                Until(player, () => Player.Find(Season) == null, "the news stay");
+
+                Click(player, Lobby + "/btn_SeasonInfo");
+                Until(player, () => Player.Find(Season + "/btn_Close") != null, "no season news again");
+                player.Wait(0.5);
+                Click(player, Season + "/btn_Close");
+                Until(player, () => Player.Find(Season) == null, "close leaves them open");
+            }
+            finally
+            {
+                contract["m_nContractEndSeason"] = end;
+            }
         }
     }
 }

@@ -31,6 +31,7 @@ namespace Tests
         public const string Lobby = "root_UI/pfb_MainRobby2(Clone)";
 
         public readonly string m_strTemp = Path.Combine(Path.GetTempPath(), "fchm_start_" + Guid.NewGuid().ToString("N"));
+        public readonly World m_world;
         public readonly GameServer m_server;
         public readonly int m_nPort;
         public readonly ReplayServer m_replays;
@@ -39,10 +40,10 @@ namespace Tests
 
         public StartFixture()
         {
-            World world = World.Load(StartFixture.WorldPath);
-            m_server = new GameServer(world, TextWriter.Null);
+            m_world = World.Load(StartFixture.WorldPath);
+            m_server = new GameServer(m_world, TextWriter.Null);
             m_nPort = m_server.Start(0);
-            m_replays = new ReplayServer(world, line => { });
+            m_replays = new ReplayServer(m_world, line => { });
             m_nReplayPort = m_replays.Start(0);
         }
 

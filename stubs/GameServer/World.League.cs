@@ -87,6 +87,7 @@ namespace gameServer
             var match = new JsonObject
             {
                 ["m_indexCompetition"] = (long)eGameType.eGameType_Friendly,
+                ["m_serialGame"] = 0L,
                 ["m_serialMatch"] = schedule.Select(x => Long(x["m_serialMatch"])).DefaultIfEmpty(0).Max() + 1,
                 ["m_byMatchServerId"] = 1L,
                 ["m_eMatchResultType"] = "eMatchResult_Invalid",
