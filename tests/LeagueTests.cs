@@ -125,25 +125,28 @@ namespace Tests
         {
             const string All = "root_UI/pfb_PopupScheduleAllPopup(Clone)";
             long serialTeam = (long)World.FirstAccount["m_serialTeam"];
-            List<JsonObject> unconfirmed = World.Records("T_stMatchInfoSchedule").Where(x => (Long(x["m_serialTeam_Home"]) == serialTeam || Long(x["m_serialTeam_Away"]) == serialTeam)
-                && (string)x["m_eRewardMatchReceiveType"] == "eRewardMatchReceive_Create").ToList();
-            Assert.NotEmpty(unconfirmed);
+            Func<List<JsonObject>> received = () => World.Records("T_stMatchInfoSchedule").Where(x => (Long(x["m_serialTeam_Home"]) == serialTeam || Long(x["m_serialTeam_Away"]) == serialTeam)
+                && (string)x["m_eRewardMatchReceiveType"] == "eRewardMatchReceive_Received").ToList();
             Player player = m_start.AtLobby();
             Click(player, Lobby + "/obj_MainTop/Item03");
             Until(player, () => Player.Find("root_UI/pfb_LeagueSchedule(Clone)/btn_AllResult") != null, "no schedule");
             player.Wait(0.5);
 
+            // Yesterday's match, not yet seen, is among those confirmed, with the fund their
+            // rewards paid.
+            List<JsonObject> before = received();
             Click(player, "root_UI/pfb_LeagueSchedule(Clone)/btn_AllResult");
             Until(player, () => Player.Find(All) != null, "no results");
-            Assert.Contains(" " + unconfirmed.Count + " ", Text(All + "/lbl_Text2"));
-            Assert.Equal(unconfirmed.Sum(x => World.MatchRewardFund(x, serialTeam)).ToString("###,##0"), Text(All + "/lbl_Money"));
+            List<JsonObject> confirmed = received().Except(before).ToList();
+            Assert.Contains(ScheduleMatch(6002), confirmed);
+            Assert.Contains(" " + confirmed.Count + " ", Text(All + "/lbl_Text2"));
+            Assert.Equal(confirmed.Sum(x => World.MatchRewardFund(x, serialTeam)).ToString("###,##0"), Text(All + "/lbl_Money"));
             Click(player, All + "/btn_Yes");
             Until(player, () => Player.Find(All) == null, "the results stay");
 
             // They are confirmed: a second time there is none.
             Click(player, "root_UI/pfb_LeagueSchedule(Clone)/btn_AllResult");
             Assert.Equal("$KeyString:UI_schedule_menu_6", PopupText(player));
-            Assert.All(unconfirmed, x => Assert.Equal("eRewardMatchReceive_Received", (string)x["m_eRewardMatchReceiveType"]));
         }
 
         [Fact]
