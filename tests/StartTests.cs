@@ -40,6 +40,8 @@ namespace Tests
 
         public StartFixture()
         {
+            // A match minute of a tenth of a second: a match is over in nine seconds.
+            World.MatchMinuteSeconds = 0.1;
             m_world = World.Load(StartFixture.WorldPath);
             m_server = new GameServer(m_world, TextWriter.Null);
             m_nPort = m_server.Start(0);
