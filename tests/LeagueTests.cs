@@ -40,20 +40,27 @@ namespace Tests
             return (long)WorldValues.Number(node);
         }
 
+        // The world read or changed between the requests, which the server answers holding it.
+        T Locked<T>(Func<T> use)
+        {
+            lock (World)
+                return use();
+        }
+
         JsonObject ScheduleMatch(long serialMatch)
         {
-            return World.Records("T_stMatchInfoSchedule").First(x => Long(x["m_serialMatch"]) == serialMatch);
+            return Locked(() => World.Records("T_stMatchInfoSchedule").First(x => Long(x["m_serialMatch"]) == serialMatch));
         }
 
         long TeamSerial(string name)
         {
-            return Long(World.Records("T_stTeamInfoBasic").First(x => (string)x["m_strTeamName"] == name)["m_serialTeam"]);
+            return Locked(() => Long(World.Records("T_stTeamInfoBasic").First(x => (string)x["m_strTeamName"] == name)["m_serialTeam"]));
         }
 
         // A game's matches with a result in the world's schedule.
-        IEnumerable<JsonObject> Played(long serialGame)
+        List<JsonObject> Played(long serialGame)
         {
-            return World.Records("T_stMatchInfoSchedule").Where(x => Long(x["m_serialGame"]) == serialGame && (string)x["m_eMatchResultType"] == "eMatchResult_Normal");
+            return Locked(() => World.Records("T_stMatchInfoSchedule").Where(x => Long(x["m_serialGame"]) == serialGame && (string)x["m_eMatchResultType"] == "eMatchResult_Normal").ToList());
         }
 
         static void Click(Player player, string path)
@@ -125,8 +132,8 @@ namespace Tests
         {
             const string All = "root_UI/pfb_PopupScheduleAllPopup(Clone)";
             long serialTeam = (long)World.FirstAccount["m_serialTeam"];
-            Func<List<JsonObject>> received = () => World.Records("T_stMatchInfoSchedule").Where(x => (Long(x["m_serialTeam_Home"]) == serialTeam || Long(x["m_serialTeam_Away"]) == serialTeam)
-                && (string)x["m_eRewardMatchReceiveType"] == "eRewardMatchReceive_Received").ToList();
+            Func<List<JsonObject>> received = () => Locked(() => World.Records("T_stMatchInfoSchedule").Where(x => (Long(x["m_serialTeam_Home"]) == serialTeam || Long(x["m_serialTeam_Away"]) == serialTeam)
+                && (string)x["m_eRewardMatchReceiveType"] == "eRewardMatchReceive_Received").ToList());
             Player player = m_start.AtLobby();
             Click(player, Lobby + "/obj_MainTop/Item03");
             Until(player, () => Player.Find("root_UI/pfb_LeagueSchedule(Clone)/btn_AllResult") != null, "no schedule");
@@ -140,7 +147,7 @@ namespace Tests
             List<JsonObject> confirmed = received().Except(before).ToList();
             Assert.Contains(ScheduleMatch(6002), confirmed);
             Assert.Contains(" " + confirmed.Count + " ", Text(All + "/lbl_Text2"));
-            Assert.Equal(confirmed.Sum(x => World.MatchRewardFund(x, serialTeam)).ToString("###,##0"), Text(All + "/lbl_Money"));
+            Assert.Equal(Locked(() => confirmed.Sum(x => World.MatchRewardFund(x, serialTeam))).ToString("###,##0"), Text(All + "/lbl_Money"));
             Click(player, All + "/btn_Yes");
             Until(player, () => Player.Find(All) == null, "the results stay");
 
@@ -160,6 +167,31 @@ namespace Tests
             Until(player, () => Text(Table + "/obj_Grid/obj_Item(Clone)0005/lbl_TeamName") != null, "no table");
             AssertTable(Table + "/obj_Grid/obj_Item(Clone)", 5001);
             Assert.StartsWith(TableRank(Table + "/obj_Grid/obj_Item(Clone)", "Seoul FC"), Text(Table + "/lbl_Rank"));
+
+            // Once another league match is played (its kick-off moved back past its full time),
+            // the table opened again counts it; the match is put back afterwards.
+            JsonObject other = ScheduleMatch(6010);
+            var saved = Locked(() => (JsonObject)other.DeepClone());
+            try
+            {
+                lock (World)
+                    other["m_timeMatchStart"] = "now-1m";
+                player = m_start.AtLobby();
+                Click(player, Lobby + "/obj_MainTop/Item04");
+                Until(player, () => Text(Table + "/obj_Grid/obj_Item(Clone)0005/lbl_TeamName") != null, "no table again");
+                Assert.Equal("eMatchResult_Normal", Locked(() => (string)other["m_eMatchResultType"]));
+                AssertTable(Table + "/obj_Grid/obj_Item(Clone)", 5001);
+            }
+            finally
+            {
+                lock (World)
+                {
+                    foreach (string key in other.Select(x => x.Key).ToList())
+                        other.Remove(key);
+                    foreach (KeyValuePair<string, JsonNode> field in saved)
+                        other[field.Key] = field.Value.DeepClone();
+                }
+            }
 
             // The scorers of the league, then of the champions league: each game's own goals.
             Click(player, Standing + "/obj_BottomRL/btn_PlayerRecord");
@@ -205,7 +237,7 @@ namespace Tests
             const string Friends = Standing + "/obj_LeagueFriend/obj_TeamRecord/obj_StandingTeamRecordList(Clone)/obj_Grid/obj_Item(Clone)";
             Until(player, () => Text(Friends + "000000/lbl_TeamName") != null, "no friends' table");
             long serialTeam = (long)World.FirstAccount["m_serialTeam"];
-            var teams = new[] { serialTeam }.Concat(World.AcceptedFriends(serialTeam)).ToList();
+            var teams = Locked(() => new[] { serialTeam }.Concat(World.AcceptedFriends(serialTeam)).ToList());
             for (int i = 0; i < teams.Count; i++)
             {
                 string item = Friends + i.ToString("000000") + "/";
@@ -247,7 +279,7 @@ namespace Tests
                 string[] row = Row(serialGame, TeamSerial(names.Last()));
                 Assert.Equal(new[] { row[0], row[1], row[2], row[3], row[4], row[5], row[6] }, columns.Select(x => Text(item + x)).ToArray());
             }
-            Assert.Equal(World.Records("T_stGameInfoSmall").Where(x => Long(x["m_serialGame"]) == serialGame).Select(x => (string)World.TeamOf(Long(x["m_serialTeam"]))["m_strTeamName"]).OrderBy(x => x), names.OrderBy(x => x));
+            Assert.Equal(Locked(() => World.Records("T_stGameInfoSmall").Where(x => Long(x["m_serialGame"]) == serialGame).Select(x => (string)World.TeamOf(Long(x["m_serialTeam"]))["m_strTeamName"]).OrderBy(x => x).ToList()), names.OrderBy(x => x));
             List<int> points = names.Select(x => int.Parse(Row(serialGame, TeamSerial(x))[6])).ToList();
             Assert.Equal(points.OrderByDescending(x => x), points);
         }
@@ -275,8 +307,12 @@ namespace Tests
         {
             const string History = "root_UI/pfb_RankHistory(Clone)";
             Player player = More(m_start, "Item11");
-            Until(player, () => Text(History + "/obj_Fame/obj_MyRank/pnl_Scroll/grd_List/item_0000000006/lbl_TeamName") == "Suwon Stars", "no fame ranking");
-            Assert.Equal("1", Text(History + "/obj_Fame/obj_MyRank/lbl_MyRank"));
+            const string Fame = History + "/obj_Fame/obj_MyRank/pnl_Scroll/grd_List/item_000000000";
+            Until(player, () => Text(Fame + "6/lbl_TeamName") != null, "no fame ranking");
+            List<string> fame = Enumerable.Range(1, 6).Select(i => Text(Fame + i + "/lbl_Score")).ToList();
+            Assert.Equal(Enumerable.Range(1, 6).Select(i => Locked(() => WorldValues.Number(World.TeamOf(TeamSerial(Text(Fame + i + "/lbl_TeamName")))["m_nFame"])).ToString()), fame);
+            Assert.Equal(fame.Select(int.Parse).OrderByDescending(x => x), fame.Select(int.Parse));
+            Assert.Equal(Text(History + "/obj_Fame/obj_MyRank/lbl_MyRank"), Enumerable.Range(1, 6).First(i => Text(Fame + i + "/lbl_TeamName") == "Seoul FC").ToString());
 
             Tab(player, History + "/obj_Navi/Nation");
             const string Nation = History + "/obj_Nation/pnl_Scroll/grd_List/item_0000000001/";
@@ -286,8 +322,9 @@ namespace Tests
             // The ranking by the league's wins, of all teams, then of the team and its friends: a
             // request still pending is no friend.
             long serialTeam = (long)World.FirstAccount["m_serialTeam"];
-            JsonObject pending = World.FriendEntry(TeamSerial("Daegu Rovers"), eFriendJoinType.eFriendJoinType_Offer);
-            World.Friends(serialTeam).Add(pending);
+            JsonObject pending = Locked(() => World.FriendEntry(TeamSerial("Daegu Rovers"), eFriendJoinType.eFriendJoinType_Offer));
+            lock (World)
+                World.Friends(serialTeam).Add(pending);
             try
             {
                 Tab(player, History + "/obj_Navi/Total");
@@ -295,11 +332,12 @@ namespace Tests
                 Assert.Equal(6, Wins(History + "/obj_Total/obj_Top/pnl_Scroll/grd_List/item_").Count);
                 Click(player, History + "/obj_Total/obj_Tap/pnl_Tap/grd_Tap/000000");
                 Until(player, () => Text(History + "/obj_Total/obj_Friend/pnl_Scroll/grd_List/item_0001/lbl_TeamName") != null, "no friends' wins ranking");
-                Assert.Equal(new[] { serialTeam }.Concat(World.AcceptedFriends(serialTeam)).Select(x => (string)World.TeamOf(x)["m_strTeamName"]).OrderBy(x => x), Wins(History + "/obj_Total/obj_Friend/pnl_Scroll/grd_List/item_").OrderBy(x => x));
+                Assert.Equal(Locked(() => new[] { serialTeam }.Concat(World.AcceptedFriends(serialTeam)).Select(x => (string)World.TeamOf(x)["m_strTeamName"]).OrderBy(x => x).ToList()), Wins(History + "/obj_Total/obj_Friend/pnl_Scroll/grd_List/item_").OrderBy(x => x));
             }
             finally
             {
-                World.Friends(serialTeam).Remove(pending);
+                lock (World)
+                    World.Friends(serialTeam).Remove(pending);
             }
 
             Tab(player, History + "/obj_Navi/FameHall");
@@ -392,7 +430,7 @@ namespace Tests
             const string Request = "root_UI/pfb_PopupFriendlyMatchRequest/pfb_PopupFriendlyMatchRequest(Clone)";
             long serialTeam = (long)World.FirstAccount["m_serialTeam"];
             List<JsonObject> schedule = World.Records("T_stMatchInfoSchedule");
-            long lastMatch = schedule.Max(x => Long(x["m_serialMatch"]));
+            long lastMatch = Locked(() => schedule.Max(x => Long(x["m_serialMatch"])));
             Player player = m_start.AtLobby();
             Func<string> count = () =>
             {
@@ -405,8 +443,9 @@ namespace Tests
             try
             {
                 // All but one of the day's matches played, the lobby's notice tells the count.
-                while (World.FriendliesToday(serialTeam).Count < int.Parse(limit) - 1)
-                    World.AddFriendly(serialTeam, TeamSerial("Busan United"));
+                lock (World)
+                    while (World.FriendliesToday(serialTeam).Count < int.Parse(limit) - 1)
+                        World.AddFriendly(serialTeam, TeamSerial("Busan United"));
                 player = m_start.AtLobby();
                 Assert.Equal("1/" + limit, count());
                 Click(player, Request + "/btn_Yes");
@@ -414,11 +453,12 @@ namespace Tests
                 Assert.Equal("0/" + limit, count());
                 Click(player, Request + "/btn_Yes");
                 Assert.Contains("ERRORCODE_1VS1_MATCH_RESPONSE_COUNT_LIMIT", PopupText(player));
-                Assert.Equal(int.Parse(limit), World.FriendliesToday(serialTeam).Count);
+                Assert.Equal(int.Parse(limit), Locked(() => World.FriendliesToday(serialTeam).Count));
             }
             finally
             {
-                schedule.RemoveAll(x => Long(x["m_serialMatch"]) > lastMatch && Long(x["m_indexCompetition"]) == (long)eGameType.eGameType_Friendly);
+                lock (World)
+                    schedule.RemoveAll(x => Long(x["m_serialMatch"]) > lastMatch && Long(x["m_indexCompetition"]) == (long)eGameType.eGameType_Friendly);
             }
         }
 
@@ -428,9 +468,10 @@ namespace Tests
             const string Season = "root_UI/pfb_SeasonInfo(Clone)";
             const string Card = Season + "/obj_ContractRetire/obj_Detail/obj_Groups/obj_Contract/btn_Contract/lbl_Description";
             // A player whose contract ends this season is on the contracts' page with its button.
-            JsonObject contract = World.Records("T_stPlayerInfo").First(x => Long(x["m_stPlayerInfoBasic"]["m_serialTeam"]) == (long)World.FirstAccount["m_serialTeam"] && x["m_nContractEndSeason"] != null);
+            JsonObject contract = Locked(() => World.Records("T_stPlayerInfo").First(x => Long(x["m_stPlayerInfoBasic"]["m_serialTeam"]) == (long)World.FirstAccount["m_serialTeam"] && x["m_nContractEndSeason"] != null));
             JsonNode end = contract["m_nContractEndSeason"].DeepClone();
-            contract["m_nContractEndSeason"] = World.CurrentSeason();
+            lock (World)
+                contract["m_nContractEndSeason"] = World.CurrentSeason();
             try
             {
                 Player player = More(m_start, "Item13");
@@ -463,7 +504,8 @@ namespace Tests
             }
             finally
             {
-                contract["m_nContractEndSeason"] = end;
+                lock (World)
+                    contract["m_nContractEndSeason"] = end;
             }
         }
     }
