@@ -139,8 +139,10 @@ namespace Tests
             Until(player, () => Player.Find("root_UI/pfb_LeagueSchedule(Clone)/btn_AllResult") != null, "no schedule");
             player.Wait(0.5);
 
-            // Yesterday's match, not yet seen, is among those confirmed, with the fund their
-            // rewards paid.
+            // Yesterday's match, its result not yet seen, is among those confirmed, with the fund
+            // their rewards paid.
+            lock (World)
+                ScheduleMatch(6002)["m_eRewardMatchReceiveType"] = "eRewardMatchReceive_Create";
             List<JsonObject> before = received();
             Click(player, "root_UI/pfb_LeagueSchedule(Clone)/btn_AllResult");
             Until(player, () => Player.Find(All) != null, "no results");
