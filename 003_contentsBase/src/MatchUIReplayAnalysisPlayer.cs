@@ -71,6 +71,7 @@ public class MatchUIReplayAnalysisPlayer : MonoBehaviour
     public E_PlayerAnalysisType             m_eType             = E_PlayerAnalysisType.Shoot;
     public int                              m_iSelectedPlayer   = -1;
     public MatchEventSetupGameInfo          m_EventSetupInfo    = null;
+    MatchEventFormation[]                   m_arrEventFormation = null;
 
     public MatchUIReplayAnalysisPlayer_SideList m_scriptSideList = null;
 
@@ -80,6 +81,7 @@ public class MatchUIReplayAnalysisPlayer : MonoBehaviour
     /// </summary>
     public void SetData()
     {
+        utilSingleTon<MatchDataMgr>.Instance.LoadReplay();
         MatchReplayAnalysis repAnalysis = utilSingleTon<MatchDataMgr>.Instance.m_replayAnalysis;
         if (repAnalysis == null)
         {
@@ -88,6 +90,7 @@ public class MatchUIReplayAnalysisPlayer : MonoBehaviour
         }
 
         m_EventSetupInfo = repAnalysis.m_EventSetupInfo;
+        m_arrEventFormation = repAnalysis.m_arrEventFormation;
 
         if (m_scriptSideList == null)
             m_scriptSideList = GetComponentInChildren<MatchUIReplayAnalysisPlayer_SideList>();
@@ -106,8 +109,6 @@ public class MatchUIReplayAnalysisPlayer : MonoBehaviour
     void FillSideList(MatchReplayAnalysis_TeamPlayerResult teamResult)
     {
         m_scriptSideList.Clear();
-        m_scriptSideList.ChangeHomeAway(m_iTeam == (int)E_HometownType.Away);
-        m_scriptSideList.ChangeFieldNames("Total", const_strField2Name[(int)m_eType]);
 
         for (int i = 0; i < (int)E_Constant.MAXPLAYERCOUNT; ++i)
         {
@@ -121,6 +122,10 @@ public class MatchUIReplayAnalysisPlayer : MonoBehaviour
             m_scriptSideList.AddItem(i, GetPositionName(i), GetPlayerName(i), playerResult.m_bRun ? iValue1 : -1, playerResult.m_bRun ? iValue2 : -1, playerResult.m_bRun,
                 m_eType == E_PlayerAnalysisType.PlayingSection ? "%" : string.Empty);
         }
+
+        // The list is set up by its first row.
+        m_scriptSideList.ChangeHomeAway(m_iTeam == (int)E_HometownType.Away);
+        m_scriptSideList.ChangeFieldNames("Total", const_strField2Name[(int)m_eType]);
     }
 
     void GetFieldValues(MatchReplayAnalysis_PlayerResult playerResult, ref int iValue1, ref int iValue2)
@@ -163,19 +168,16 @@ public class MatchUIReplayAnalysisPlayer : MonoBehaviour
     }
 
     /// <summary>
-    /// Starters show their formation location (e.g. "DCL"); everyone else shows "SUB".
+    /// Starters show their location in the team's formation broadcast (e.g. "DCL", the first byte
+    /// of slot i's pair for player i); everyone else shows "SUB".
     /// </summary>
     string GetPositionName(int iOriginalIndex)
     {
-        if (m_EventSetupInfo == null || m_EventSetupInfo.m_Team[m_iTeam] == null)
+        if (m_arrEventFormation == null || m_arrEventFormation[m_iTeam] == null)
             return string.Empty;
 
-        for (int i = 0; i < MatchDefine.con_iStarterPlayers; ++i)
-        {
-            S_Position stPosition = m_EventSetupInfo.m_Team[m_iTeam].m_stFormation.GetLocaction((byte)i);
-            if (stPosition.OriginalIdx == iOriginalIndex)
-                return ((eLocationPlayer)stPosition.Location).ToString().Replace("LOC_", string.Empty);
-        }
+        if (iOriginalIndex < MatchDefine.con_iStarterPlayers)
+            return ((eLocationPlayer)m_arrEventFormation[m_iTeam].arrFormation[iOriginalIndex * 2]).ToString().Replace("LOC_", string.Empty);
 
         return "SUB";
     }
