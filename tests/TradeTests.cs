@@ -13,9 +13,9 @@ namespace Tests
 {
     /// <summary>
     /// The trade trial, the multi-player trade and the item shop, opened from the lobby: a trial
-    /// with an advert and two of its players signed, two players traded for an offered one, goods
-    /// bought on the shop's tabs with game money and with friend points, a real-money good left
-    /// unpaid; and the server's rules they rest on.
+    /// with an advert and two of its players signed, another advert's free trial, two players
+    /// traded for an offered one, goods bought on the shop's tabs with game money and with friend
+    /// points, a real-money good left unpaid; and the server's rules they rest on.
     /// </summary>
     [Collection("GameServer")]
     public class TradeTests
@@ -75,6 +75,17 @@ namespace Tests
             Assert.Equal("$KeyString:UI_Test_pop_12", Text(Trial + "/pfb_Popup_Confirm(Clone)/lbl_Description"));
             Assert.Equal(fund - 105000, Money(Trial + "/lbl_GameMoney"));
             Assert.True(player.Execute("click " + Trial + "/pfb_Popup_Confirm(Clone)/btn_Okay"));
+
+            // Back on the adverts, the Local Newspaper has reached its free trial, which brings its
+            // players without asking the coach.
+            const string Newspaper = Trial + "/pnl_ADSetting/pnl_Ads/ad_Itm_1";
+            Click(player, Trial + "/btn_Back", Newspaper);
+            Assert.Null(Player.Find(Cards));
+            Click(player, Newspaper, Newspaper + "/spr_Select");
+            Assert.Equal(("GET", "FREE"), (Text(Newspaper + "/obj_Reward/lbl_FreeChance"), Text(Newspaper + "/lbl_Money")));
+            Click(player, Trial + "/btn_Confirm", Cards + "/itm_Card_01");
+            Assert.Equal(new[] { "Shin Dongmin", "Oh Jaewon" }, Enumerable.Range(0, 2).Select(i => Text(Cards + "/itm_Card_0" + i + "/obj_PlayerInfo/obj_Card/lbl_YearName")));
+            Assert.Null(Player.Find("root_UI/pnl_Coach(Clone)"));
         }
 
         [Fact]
@@ -143,34 +154,48 @@ namespace Tests
             Assert.Equal("$KeyString:UI_friendpoint_pop_1", Text("root_UI/pfb_ShopBuyLackMoneyBG(Clone)/lbl_ItemDesc"));
             Assert.True(player.Execute("click root_UI/pfb_ShopBuyLackMoneyBG(Clone)/btn_Okay"));
 
-            // Gold is sold for real money, which the store of this desktop player never takes: nothing is bought.
+            // Gold is sold for real money: as the Android player, the billing asks the device's store,
+            // whose loading goes when the purchase comes back unpaid; nothing is bought or shown.
             Click(player, Shop + "/obj_Navi/Gold", Goods + "/Item_00001");
             Assert.True(player.WaitUntil(() => Text(Goods + "/Item_00000/lbl_Name") == "100 Gold", 5), Dump());
             Click(player, Goods + "/Item_00000/btn_Buy", "root_UI/pfb_ShopBuyItemBG(Clone)");
             Assert.Equal("$KeyString:UI_Shop_monetary_4", Text("root_UI/pfb_ShopBuyItemBG(Clone)/lbl_Price"));
-            Assert.True(player.Execute("click root_UI/pfb_ShopBuyItemBG(Clone)/btn_Okay"));
-            player.Wait(2);
+            RuntimePlatform desktop = Application.platform;
+            Application.platform = RuntimePlatform.Android;
+            try
+            {
+                Click(player, "root_UI/pfb_ShopBuyItemBG(Clone)/btn_Okay", "root_UI/pnl_Loading(Clone)");
+                Assert.True(player.WaitUntil(() => Player.Find("root_UI/pnl_Loading(Clone)") == null, 5), Dump());
+            }
+            finally
+            {
+                Application.platform = desktop;
+            }
+            player.Wait(1);
             Assert.Null(Player.Find("root_UI/pfb_ShopBuyItemBG(Clone)"));
             Assert.Null(Player.Find(Confirm));
             Assert.Equal((fund - 5000, cash, points - 5), (Money(Shop + "/obj_Money/lbl_GameMoney"), Money(Shop + "/obj_Money/lbl_CashMoney"), Money(Shop + "/obj_Money/lbl_FriendPoint")));
         }
 
-        // The server's own checks: an advert cooling down, money or points short, players that
-        // can't be traded, and the offers of a registration waiting to be taken.
+        // The server's own checks: an advert cooling down, a free trial before its reward, money or
+        // points short, players that can't be traded, and the offers of a registration waiting to
+        // be taken.
         [Fact]
         public void ServerRefusesWhatItsRulesForbid()
         {
             World world = World.Load(StartFixture.WorldPath);
             JsonObject account = world.FirstAccount, team = world.Team(account);
             int nUseCash;
-            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_TRIAL_CREATE_COOLTIME, world.CreateTrial(account, 1, out nUseCash));
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_TRIAL_CREATE_FAILED, world.CreateTrial(account, 2, true, out nUseCash));
             team["m_n64Fund"] = 75000L;
-            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, world.CreateTrial(account, 2, out nUseCash));
-            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_TRIAL_CREATE_COOLTIME, world.CreateTrial(account, 2, out nUseCash));
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, world.CreateTrial(account, 2, false, out nUseCash));
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_TRIAL_CREATE_COOLTIME, world.CreateTrial(account, 2, false, out nUseCash));
             JsonObject signed;
             Assert.Equal(ERRORCODE_PACKET.ERRORCODE_NOMONEY, world.OfferTrial(account, 2, 0, out signed));
             Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, world.OfferTrial(account, 2, 2, out signed));
             Assert.Equal(ERRORCODE_PACKET.ERRORCODE_TRIAL_OFFER_ALREADY_OFFER, world.OfferTrial(account, 2, 2, out signed));
+            // Advert 1's free trial costs nothing, though its price is above the fund left.
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, world.CreateTrial(account, 1, true, out nUseCash));
             Assert.Equal(5000m, WorldValues.Number(team["m_n64Fund"]));
 
             ePaymentType ePayment;
