@@ -45,10 +45,9 @@ namespace gameServer
         /// Renews a player's contract by some seasons from the later of its end and the season
         /// before this one, for at most five seasons left. The deposit is the price the coach page
         /// shows for the new seasons (ContractDeposit), less the discount of the coaches' contract
-        /// skills the request uses (their effects' m_fParam01, -0.1 a tenth off; each one of the
-        /// team's uses today), paid from the fund, or the cash the client offers instead; the
-        /// deposit becomes the player's salary, as the client keeps it. A skill that is not a
-        /// coach's contract skill, or more than the team may use today, refuses it.
+        /// skills the request uses (their effects' m_fParam01, -0.1 a tenth off), paid from the
+        /// fund, or the cash the client offers instead; the deposit becomes the player's salary, as
+        /// the client keeps it. A skill that is not a coach's contract skill refuses it.
         /// </summary>
         public ERRORCODE_PACKET RenewContract(JsonObject account, CPT_PLAYER_UB_RQ_RENEW_CONTRACT request, out int nEndSeason, out int nDeposit)
         {
@@ -70,16 +69,12 @@ namespace gameServer
                     return ERRORCODE_PACKET.ERRORCODE_SKILL_USE_FAILED;
                 fDiscount -= effect.m_fParam01;
             }
-            DateTime dateUsed;
-            if (request.m_vecSkill.Length() > UsableSkillCount(account, out dateUsed))
-                return ERRORCODE_PACKET.ERRORCOED_SKILL_USABLE_COUNT_LIMIT;
             nDeposit = (int)(nDeposit - nDeposit * fDiscount);
             bool bCash = request.m_bUseCash == 1;
             if (!Spend(account, bCash ? 0 : nDeposit, bCash ? request.m_nContackCash : 0))
                 return bCash ? ERRORCODE_PACKET.ERRORCODE_NOCASH : ERRORCODE_PACKET.ERRORCODE_NOMONEY;
             player["m_nContractEndSeason"] = nEndSeason;
             player["m_nAnnualSalary"] = nDeposit;
-            UseSkills(account, request.m_vecSkill.Length());
             return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
         }
 
