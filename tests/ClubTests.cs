@@ -152,8 +152,8 @@ namespace Tests
 
             // The club management (the more view's tile of its scene code, 20) opens the club's info too.
             Assert.True(player.Execute("click " + Lobby + "/btn_More"));
-            Assert.True(player.WaitUntil(() => Player.Find(Lobby + "/obj_More/Item16") != null, 5), "no more view:\n" + Dump());
-            Assert.True(player.Execute("click " + Lobby + "/obj_More/Item16"));
+            Assert.True(player.WaitUntil(() => Player.Find(Lobby + "/obj_More/Item15") != null, 5), "no more view:\n" + Dump());
+            Assert.True(player.Execute("click " + Lobby + "/obj_More/Item15"));
             Assert.True(player.WaitUntil(() => Player.Find(ClubManagement + "/obj_List/Item04") != null, 10), "no club management:\n" + Dump());
             Assert.Equal(("Club", "Collection"), (Text(ClubManagement + "/obj_List/Item01/lbl_Name"), Text(ClubManagement + "/obj_List/Item04/lbl_Name")));
             Assert.True(player.Execute("click " + ClubManagement + "/obj_List/Item01"));

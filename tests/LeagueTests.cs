@@ -208,7 +208,7 @@ namespace Tests
         public void SeasonNewsGoesThroughItsPagesAndCloses()
         {
             const string Season = "root_UI/pfb_SeasonInfo(Clone)";
-            Player player = More(m_start, "Item13");
+            Player player = More(m_start, "Item12");
             Until(player, () => Player.Find(Season + "/obj_Begin") != null, "no season news");
             SeasonInfoUI news = Player.Find(Season).GetComponent<SeasonInfoUI>();
 

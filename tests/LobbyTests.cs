@@ -37,8 +37,8 @@ namespace Tests
 
             // The more view replaces the top tiles; its tiles go by their rows' order.
             Assert.True(player.Execute("click " + Lobby + "/btn_More"));
-            Assert.True(player.WaitUntil(() => Player.Find(Lobby + "/obj_More/Item15") != null, 5), "no more tiles:\n" + Dump());
-            Assert.Equal(("Back Numbers", "Kick Off", "Friendly Match"), (Text(Lobby + "/obj_More/Item01/lbl_Name"), Text(Lobby + "/obj_More/Item14/lbl_Name"), Text(Lobby + "/obj_More/Item15/lbl_Name")));
+            Assert.True(player.WaitUntil(() => Player.Find(Lobby + "/obj_More/Item14") != null, 5), "no more tiles:\n" + Dump());
+            Assert.Equal(("Back Numbers", "Kick Off", "Friendly Match"), (Text(Lobby + "/obj_More/Item01/lbl_Name"), Text(Lobby + "/obj_More/Item13/lbl_Name"), Text(Lobby + "/obj_More/Item14/lbl_Name")));
             Assert.Equal("Btn_Close", Player.Find(Lobby + "/btn_More").GetComponent<UISprite>().spriteName);
             Assert.Null(Player.Find(Lobby + "/obj_MainTop"));
 

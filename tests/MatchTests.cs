@@ -110,13 +110,13 @@ namespace Tests
         {
             Player player = m_start.AtLobby();
             Click(player, Lobby + "/btn_More");
-            Click(player, Lobby + "/obj_More/Item14");
+            Click(player, Lobby + "/obj_More/Item13");
             Until(player, () => Player.Find(KickOff + "Item04") != null, "no kick-off menu");
             Assert.Equal(new[] { "Fixtures", "Standings", "Friendly Match", "World Tour" }, new[] { 1, 2, 3, 4 }.Select(i => Text(KickOff + "Item0" + i + "/lbl_Name")));
 
             Click(player, KickOff + "Item01");
             Click(player, "root_UI/pfb_LeagueSchedule(Clone)/btn_Back");
-            Click(player, Lobby + "/obj_More/Item14");
+            Click(player, Lobby + "/obj_More/Item13");
             Click(player, KickOff + "Item02");
             Until(player, () => Player.Find("root_UI/pfb_Standing(Clone)") != null, "no standings");
         }

@@ -267,6 +267,8 @@ public class AssetBundlePatcher : MonoBehaviour
 
     private static bool m_bFontSettingDoneAtLeastOnce = false;
     private static contentsBase.TTYPE m_eLastLoadedHMDType = contentsBase.TTYPE.eData_Invalid;
+    /// <summary>The language table loaded last (eData_String_English, ...).</summary>
+    public static contentsBase.TTYPE LastLoadedHMDType { get { return m_eLastLoadedHMDType; } }
 
     #endregion // internal vars
 

@@ -115,13 +115,15 @@ public class Inventory : MonoReusableItemSetter
 		if (null != comItem.m_goBottomBar)
 			comItem.m_goBottomBar.SetActive(null != m_pSelectItem && m_pSelectItem.m_indexItem == pItem.m_indexItem);
 
-		TextureFromBundle texIcon = gobItem.GetComponentInChildren<TextureFromBundle>();
-		if (null != texIcon && null != pItemData)
-			texIcon.SetTextureRuntime(pItemData.m_strIcon);
+		// A new row is still hidden here (the list shows it once it is set), so its widgets are
+		// looked up among the inactive ones too.
+		TextureFromBundle[] texIcons = gobItem.GetComponentsInChildren<TextureFromBundle>(true);
+		if (0 < texIcons.Length && null != pItemData)
+			texIcons[0].SetTextureRuntime(pItemData.m_strIcon);
 
-		UILabel lblAmount = gobItem.GetComponentInChildren<UILabel>();
-		if (null != lblAmount)
-			lblAmount.text = pItem.m_usAmounts.ToString();
+		UILabel[] lblAmounts = gobItem.GetComponentsInChildren<UILabel>(true);
+		if (0 < lblAmounts.Length)
+			lblAmounts[0].text = pItem.m_usAmounts.ToString();
 
 		// A click on the row selects it.
 		SendMessage sender = gobItem.GetComponent<SendMessage>();

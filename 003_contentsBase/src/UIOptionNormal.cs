@@ -36,7 +36,7 @@ public class UIOptionNormal : MonoBehaviour
 	public void SelectNationClick(int idx)
 	{
 		appDataMgr.Instance.m_stOption.iOption_Language = idx;
-		SetLanguageName();
+		SetLanguageName(idx);
 
 		GameObject goNation = GameObject.Find("pfb_NationSelect(Clone)");
 		if (null != goNation)
@@ -45,17 +45,24 @@ public class UIOptionNormal : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// Shows the language loaded: until one is chosen that is the device's, while the option reads
+	/// 1 in memory (appConfig.GetLaguageTType).
+	/// </summary>
 	public	void	InitalOptionNomal()
 	{
-		SetLanguageName();
+		SetLanguageName((int)AssetBundlePatcher.LastLoadedHMDType - (int)TTYPE.eData_String);
 	}
 
-	void SetLanguageName()
+	/// <summary>
+	/// iLanguage: a language table row, its table's TTYPE less eData_String.
+	/// </summary>
+	void SetLanguageName(int iLanguage)
 	{
 		if (null == m_lblLanguage)
 			return;
 
-		hdStringLanguage dataLang = (hdStringLanguage)utilSingleTon<theManagerBaseData>.Instance.GetBaseData(TTYPE.eData_String_Language, (ushort)appDataMgr.Instance.m_stOption.iOption_Language);
+		hdStringLanguage dataLang = (hdStringLanguage)utilSingleTon<theManagerBaseData>.Instance.GetBaseData(TTYPE.eData_String_Language, (ushort)iLanguage);
 		m_lblLanguage.text = (null == dataLang) ? string.Empty : dataLang.m_strLanguageName;
 	}
 }

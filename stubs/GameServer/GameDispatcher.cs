@@ -213,14 +213,15 @@ namespace gameServer
 
         /// <summary>
         /// The team of an account without one, made in the world from the request; the reply
-        /// carries its serial (the account's team).
+        /// carries its serial (the account's team), or the error that refused it.
         /// </summary>
         void AnswerCreateTeam(GameSession session, CPT_TEAMCREATE_UB_RQ_TEAMCREAT create)
         {
             JsonObject account = session.m_account ?? m_world.FirstAccount;
-            m_world.CreateTeam(account, create);
+            ERRORCODE_PACKET eErrorCode = m_world.CreateTeam(account, create);
             var reply = new CPT_TEAMCREATE_UB_RS_TEAMCREAT();
             m_world.FillReply(reply, create, account);
+            reply.m_eErrorCode = eErrorCode;
             Send(session, reply);
         }
 

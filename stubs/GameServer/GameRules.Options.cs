@@ -1,6 +1,8 @@
 // Part of a plain stand-in for the game's servers: the options, each account's own. The option XML
-// an account saves is what its next load returns; an account that saved none gets the world's.
+// an account saves is what its next load returns; an account that saved none gets the world's. The
+// Account tab shows the account's own invite code; another account's code may be entered once.
 using System.Collections.Generic;
+using System.Text.Json.Nodes;
 using contentsBase;
 
 namespace gameServer
@@ -26,6 +28,29 @@ namespace gameServer
                 string xmlOption;
                 if (m_options.TryGetValue((long)account["m_serialUser"], out xmlOption))
                     ((CPT_OPTION_UB_RS_LOAD)reply).m_xmlOption = xmlOption;
+            };
+
+            m_rules[typeof(CPT_RECOMMAND_UB_RQ_MYINFO)] = (session, request, reply, account) =>
+            {
+                m_world.FillReply(reply, request, account);
+                var myInfo = (CPT_RECOMMAND_UB_RS_MYINFO)reply;
+                myInfo.m_strUniqueCodeString = World.InviteCode(account);
+                myInfo.m_byRecommanderCount = (byte)(account["invitedBy"] == null ? 0 : 1);
+                myInfo.m_byRecommandedCount = (byte)m_world.InvitedCount(account);
+            };
+
+            // A code is refused when the account entered one already, or when no other account has it.
+            m_rules[typeof(CPT_RECOMMAND_UB_RQ_RECOMMAND)] = (session, request, reply, account) =>
+            {
+                m_world.FillReply(reply, request, account);
+                JsonObject inviter = m_world.FindAccountByInviteCode(((CPT_RECOMMAND_UB_RQ_RECOMMAND)request).m_strUniqueCodeString);
+                var recommand = (CPT_RECOMMAND_UB_RS_RECOMMAND)reply;
+                if (account["invitedBy"] != null)
+                    recommand.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_RECOMMAND_ALREADY_INPUT_CODE;
+                else if (inviter == null || inviter == account)
+                    recommand.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_RECOMMAND_INVALID_USER;
+                else
+                    account["invitedBy"] = (long)inviter["m_serialUser"];
             };
         }
     }

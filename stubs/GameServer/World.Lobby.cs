@@ -1,5 +1,5 @@
 // Part of a plain stand-in for the game's servers: the lobby's megaphone messages, made from the
-// world's records.
+// world's records, and the accounts' invite codes (the options' Account tab).
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json.Nodes;
@@ -28,6 +28,30 @@ namespace gameServer
             message.m_vecTeam.Add(Build(typeof(T_stTeamInfoBasic), team, true, new List<Leaf>()));
             message.m_vecPlayer.Add(new T_stPlayerInfoBasic { m_indexLicensePlayer = (ushort)(long)faPlayer["m_nProtoLicensePlayer"] });
             return message;
+        }
+
+        /// <summary>
+        /// An account's own invite code, made from its user serial.
+        /// </summary>
+        public static string InviteCode(JsonObject account)
+        {
+            return string.Format("FC{0:D6}", (long)account["m_serialUser"]);
+        }
+
+        /// <summary>
+        /// The account whose invite code that is, or null.
+        /// </summary>
+        public JsonObject FindAccountByInviteCode(string strCode)
+        {
+            return m_accounts.FirstOrDefault(x => InviteCode(x) == strCode);
+        }
+
+        /// <summary>
+        /// How many accounts entered the account's code ("invitedBy", kept in memory).
+        /// </summary>
+        public int InvitedCount(JsonObject account)
+        {
+            return m_accounts.Count(x => x["invitedBy"] != null && (long)x["invitedBy"] == (long)account["m_serialUser"]);
         }
     }
 }

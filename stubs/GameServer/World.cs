@@ -315,11 +315,14 @@ namespace gameServer
         /// Makes the team of an account without one (CPT_TEAMCREATE_UB_RQ_TEAMCREAT): the world's
         /// first team is the pattern for what the request leaves out (fund, sizes, emblem and
         /// uniforms), with a new serial, the request's name and nation, the account's id as manager
-        /// name, and the chosen licence players as its players.
+        /// name, and the chosen licence players as its players. A name another team has is refused
+        /// with ERRORCODE_TEAM_DUP_NAME, and nothing is made.
         /// </summary>
-        public void CreateTeam(JsonObject account, CPT_TEAMCREATE_UB_RQ_TEAMCREAT request)
+        public ERRORCODE_PACKET CreateTeam(JsonObject account, CPT_TEAMCREATE_UB_RQ_TEAMCREAT request)
         {
             List<JsonObject> teams = m_records["T_stTeamInfoBasic"];
+            if (teams.Any(x => (string)x["m_strTeamName"] == request.strTeamName))
+                return ERRORCODE_PACKET.ERRORCODE_TEAM_DUP_NAME;
             long serialTeam = teams.Max(x => (long)x["m_serialTeam"]) + 1;
             var team = (JsonObject)teams[0].DeepClone();
             team["m_serialTeam"] = serialTeam;
@@ -332,7 +335,41 @@ namespace gameServer
             List<JsonObject> players = m_records["T_stPlayerInfo"];
             long serialPlayer = players.Max(x => (long)x["m_stPlayerInfoBasic"]["m_serialPlayer"]);
             for (int i = 0; i < request.m_vecIndexLicensePlayer.Length(); i++)
-                players.Add(new JsonObject { ["m_stPlayerInfoBasic"] = new JsonObject { ["m_serialPlayer"] = ++serialPlayer, ["m_serialTeam"] = serialTeam, ["m_ePlayerType"] = "ePlayerType_License", ["m_indexLicensePlayer"] = Convert.ToInt64(request.m_vecIndexLicensePlayer[i]) } });
+                players.Add(LicensePlayer(Convert.ToInt32(request.m_vecIndexLicensePlayer[i]), ++serialPlayer, serialTeam));
+            return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
+        }
+
+        /// <summary>
+        /// A new team's player from his licence row (hdLicensePlayer), filled as the team creation
+        /// shows him (FoundationUI.GetPlayerInfoConvertTableToStruture), and as the world's own
+        /// players are beside that: from this season, on a contract of three seasons, with an
+        /// empty skill slot.
+        /// </summary>
+        JsonObject LicensePlayer(int indexLicensePlayer, long serialPlayer, long serialTeam)
+        {
+            hdLicensePlayer row = TableRow<hdLicensePlayer>(TTYPE.eData_LicensePlayer, indexLicensePlayer);
+            int season = CurrentSeason();
+            var player = new T_stPlayerInfo
+            {
+                m_eStatusPlayer = eStatusPlayer.eStatusPlayer_Normal, m_byHeight = row.m_byHeight, m_byWeight = row.m_byWeight, m_wYear = row.m_wYear,
+                m_nProtoClub = row.m_indexClub, m_nProtoNation = row.m_indexNation, m_eFoot = (ePlayerFoot)row.m_nFoot, m_byExperienceLevel = row.m_byExperienceLevel,
+                m_stAbility = row.m_stAbility, m_stPosition = row.m_stPosition, m_nFanCount = row.m_nFanCount, m_ePlayerKind = ePlayerKind.ePlayerKind_1,
+                m_bySatisfaction = 80, m_byTeamWork = 50, m_nContractStartSeason = season, m_nContractEndSeason = season + 2,
+            };
+            T_stPlayerInfoBasic basic = player.m_stPlayerInfoBasic;
+            basic.m_serialPlayer = serialPlayer;
+            basic.m_serialTeam = serialTeam;
+            basic.m_strPlayerName = row.m_strPlayerName;
+            basic.m_ePlayerType = ePlayerType.ePlayerType_License;
+            basic.m_indexLicensePlayer = (ushort)indexLicensePlayer;
+            basic.m_byAge = row.m_byAge;
+            basic.m_byStamina = 100;
+            basic.m_nSerialSeason = season;
+            basic.m_eLocationPlayer = eLocationPlayer.LOC_NONE;
+            basic.m_fAvgAbility = row.m_fAvgAbility;
+            basic.m_eBestPosition = row.m_eBestPosition;
+            player.m_vecPlayerSkill.Add(new T_stPlayerSkill());
+            return (JsonObject)WorldValues.ToJson(player);
         }
 
         /// <summary>

@@ -134,6 +134,7 @@ namespace appCommon
 				case eRewardReason.eRewardReason_TradeMarket_ReturnPrice:		m_strMessage = "$KeyString:UI_TRANSFER_list_10 $KeyString:UI_MatchAnalysis_Player_43"; break;
 				case eRewardReason.eRewardReason_TradeMarket_SuccessfulPrice:	m_strMessage = "$KeyString:UI_AddList_22$KeyString:UI_Market_Money_1"; break;
 				case eRewardReason.eRewardReason_Scout_ReturnPrice:				m_strMessage = "$KeyString:UI_Friend_menu_6 $KeyString:UI_MatchAnalysis_Player_43"; break;
+				case eRewardReason.eRewardReason_Present:						m_strMessage = "$KeyString:UI_REWARD_PRESENT_1"; break;
 				case eRewardReason.eRewardReason_WorldcupCoach_Return:			m_strMessage = "$KeyString:UI_REWARD_world_5"; break;
 				case eRewardReason.eRewardReason_MatchBetting:					m_strMessage = "$KeyString:UI_REWARD_batting_1"; break;
                 case eRewardReason.eRewardReason_Login_Worldcup_HostNation:     m_strMessage = "$KeyString:UI_REWARD_HOST_1"; break;

@@ -18,6 +18,12 @@ public class UICamera : MonoBehaviour
 	// The UICamera handling the touch being sent, or null between touches.
 	public static UICamera current;
 
+	// The object the last tap selected.
+	public static GameObject selectedObject
+	{
+		get { return mSelected; }
+	}
+
 	// The camera of the UICamera handling touches (the first one in the scene when none is).
 	public static Camera currentCamera
 	{
