@@ -12,8 +12,8 @@ namespace Tests
 {
     /// <summary>
     /// The lobby's entries: the "more" view with its tiles, the help and the megaphone history
-    /// opened from the lobby's buttons, and the megaphone the server pushes on an offer for a free
-    /// agent.
+    /// opened from the lobby's buttons, the megaphone the server pushes on an offer for a free
+    /// agent (only once taken), the mailbox's items, and a back button that adds its scene change.
     /// </summary>
     [Collection("GameServer")]
     public class LobbyTests
@@ -82,7 +82,9 @@ namespace Tests
             Assert.True(player.WaitUntil(() => Player.Find(History) == null, 5), "the history stays:\n" + Dump());
         }
 
-        class ClientSocket : PacketSocket4Client
+        // A connection of the lobby's own, as the developer account (user serial 1), to send a
+        // request as the client would and read the packets the server sends back.
+        internal class ClientSocket : PacketSocket4Client
         {
             readonly netPacketDispatcher m_dispatcher = new netPacketDispatcher();
 
@@ -92,6 +94,16 @@ namespace Tests
                 if (theManagerThirdParty.Instance.Dispatcher == null)
                     theManagerThirdParty.Instance.SetMethodDispatcher(new netPacketDispatcher());
                 m_dispatcher.Initialize();
+            }
+
+            public static ClientSocket Connect(StartFixture start)
+            {
+                var socket = new ClientSocket();
+                Assert.True(socket.TryConnect_777(SERVER_TYPE.SERVER_Login, "127.0.0.1", start.m_nPort, 1, "LobbyTests"));
+                Assert.True(SpinWait.SpinUntil(socket.IsConnected, 5000));
+                socket.SendPacket(new CPT_HELLO_COMM_RQ_HI { m_keyRoute = 1, m_byAcceptorConnectorType = (byte)ACCEPTOR_CONNECTOR_TYPE.CONNECTOR_User_To_Lobby });
+                Assert.IsType<CPT_HELLO_COMM_RS_HI>(socket.Receive());
+                return socket;
             }
 
             public netPacketBase Receive()
@@ -106,19 +118,42 @@ namespace Tests
             }
         }
 
-        // An offer for an FA player the world lacks is told of by nobody.
+        // An offer for an FA player the world lacks, or one refused (below the player's price), is
+        // told of by nobody: the reply comes with no megaphone before it.
         [Fact]
-        public void OfferForAnUnknownFreeAgentIsToldOfByNobody()
+        public void RefusedOfferIsToldOfByNobody()
         {
-            var socket = new ClientSocket();
-            Assert.True(socket.TryConnect_777(SERVER_TYPE.SERVER_Login, "127.0.0.1", m_start.m_nPort, 1, "LobbyTests"));
-            Assert.True(SpinWait.SpinUntil(socket.IsConnected, 5000));
-            socket.SendPacket(new CPT_HELLO_COMM_RQ_HI { m_keyRoute = 1, m_byAcceptorConnectorType = (byte)ACCEPTOR_CONNECTOR_TYPE.CONNECTOR_User_To_Lobby });
-            Assert.IsType<CPT_HELLO_COMM_RS_HI>(socket.Receive());
-
+            ClientSocket socket = ClientSocket.Connect(m_start);
             socket.SendPacket(new CPT_FA_UB_RQ_OFFER { m_keyRoute = 1, m_serialFA = 1, m_serialFAPlayer = 99, m_n64BettingMoney = 130000 });
             Assert.IsType<CPT_FA_UB_RS_OFFER>(socket.Receive());
+            socket.SendPacket(new CPT_FA_UB_RQ_OFFER { m_keyRoute = 1, m_serialFA = 1, m_serialFAPlayer = 1, m_n64BettingMoney = 1 });
+            Assert.NotEqual(ERRORCODE_PACKET.ERRORCODE_SUCCESS, Assert.IsType<CPT_FA_UB_RS_OFFER>(socket.Receive()).m_eErrorCode);
             socket.Disconnect_777("LobbyTests");
+        }
+
+        // The mailbox's Items tab lists the team's items, each with the amount the world gives it.
+        [Fact]
+        public void MailBoxItemsTabListsTheTeamsItems()
+        {
+            const string MailBox = "root_UI/pfb_MailBox(Clone)";
+            Player player = m_start.AtLobby();
+            Click(player, Lobby + "/btn_MailBox", MailBox + "/obj_Navi/Items");
+            player.Wait(1);
+            Click(player, MailBox + "/obj_Navi/Items", MailBox + "/obj_Inventory/pnl_Scroll/grd_Items/ReusableItem_00000");
+            string[] amounts = m_start.m_world.Records("T_stItem").Select(x => x["m_usAmounts"].ToString()).OrderBy(x => x).ToArray();
+            Assert.True(player.WaitUntil(() => Enumerable.Range(0, amounts.Length).Select(i => Text(MailBox + "/obj_Inventory/pnl_Scroll/grd_Items/ReusableItem_" + i.ToString("00000") + "/lbl_Count")).OrderBy(x => x).SequenceEqual(amounts), 5), Dump());
+        }
+
+        // A back button that adds the scene change on its tap (the training's) changes the scene then.
+        [Fact]
+        public void TrainingBackButtonReturnsToTheLobbyOnItsFirstTap()
+        {
+            const string Training = "root_UI/pfb_Training(Clone)";
+            Player player = m_start.AtLobby();
+            Click(player, Lobby + "/obj_MainBottom/Item01", Training + "/btn_Back");
+            player.Wait(1);
+            Click(player, Training + "/btn_Back", Lobby + "/obj_MainTop/Item01");
+            Assert.Null(Player.Find(Training));
         }
     }
 }

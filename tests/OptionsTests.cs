@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using contentsBase;
+using gameServer;
 using player;
 using UnityEngine;
 using Xunit;
@@ -9,7 +11,8 @@ namespace Tests
     /// <summary>
     /// The options from the lobby: settings changed on the alarm and normal tabs and saved with the
     /// back key come back after the next login, on another device too (the server keeps them); the
-    /// Account tab's Play Games buttons reach the Play Games service, which is never signed in.
+    /// language shown is the one loaded; the Account tab shows the account's invite code and refuses
+    /// a wrong one; its Play Games buttons reach the Play Games service, which is never signed in.
     /// </summary>
     [Collection("GameServer")]
     public class OptionsTests
@@ -90,6 +93,42 @@ namespace Tests
             {
                 Application.persistentDataPath = strData;
             }
+        }
+
+        // The Normal tab shows the language loaded; the Account tab the account's own invite code,
+        // and a code no account has is refused with its message.
+        [Fact]
+        public void LanguageAndInviteCodeShowAndAnUnknownCodeIsRefused()
+        {
+            const string Input = "root_UI/pfb_Popup_Input(Clone)";
+            Player player = m_start.AtLobby();
+            Open(player);
+            Tab(player, "Normal", Normal);
+            var language = (hdStringLanguage)theManagerBaseData.Instance.GetBaseData(TTYPE.eData_String_Language, (ushort)(AssetBundlePatcher.LastLoadedHMDType - TTYPE.eData_String));
+            Assert.Equal("English", language.m_strLanguageName);
+            Assert.Equal(language.m_strLanguageName, StartFixture.Text(Normal + "/lbl_Language"));
+            Tab(player, "Account", Account);
+            Assert.True(player.WaitUntil(() => StartFixture.Text(Account + "/lbl_MyCode") == World.InviteCode(m_start.m_world.FirstAccount), 10), StartFixture.Dump());
+
+            StartFixture.Click(player, Account + "/btn_Input", Input + "/grp_PresentCode/input_Code");
+            Assert.True(player.Execute("type " + Input + "/grp_PresentCode/input_Code FC999999"));
+            StartFixture.Click(player, Input + "/grp_Buttons/btn_Button1", StartFixture.ErrorPopup);
+            Assert.Equal("$KeyString:UI_recommend_pop_6", StartFixture.Text(StartFixture.ErrorPopup + "/lbl_Description"));
+            Assert.True(player.Execute("click " + StartFixture.ErrorPopup + "/btn_Okay"));
+
+            // The code's input stays open for another try until it is closed.
+            Assert.True(player.Execute("click " + Input + "/btn_Close"));
+            Assert.True(player.WaitUntil(() => !Shown(Input), 10), "the code's input stays:\n" + StartFixture.Dump());
+        }
+
+        // The account's own code, which the client does not send, is refused by the server too.
+        [Fact]
+        public void OwnInviteCodeIsRefused()
+        {
+            LobbyTests.ClientSocket socket = LobbyTests.ClientSocket.Connect(m_start);
+            socket.SendPacket(new CPT_RECOMMAND_UB_RQ_RECOMMAND { m_keyRoute = 1, m_serialTeamRecommander = 1001, m_strUniqueCodeString = World.InviteCode(m_start.m_world.FirstAccount) });
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_RECOMMAND_INVALID_USER, Assert.IsType<CPT_RECOMMAND_UB_RS_RECOMMAND>(socket.Receive()).m_eErrorCode);
+            socket.Disconnect_777("OptionsTests");
         }
 
         [Fact]

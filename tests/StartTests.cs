@@ -4,8 +4,12 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text.Json;
 using System.Text.Json.Nodes;
+using System.Threading;
+using appCommon;
 using appMgr;
+using contentsBase;
 using gameServer;
+using netCommon;
 using player;
 using UnityEngine;
 using utilCommon;
@@ -31,6 +35,7 @@ namespace Tests
         public const string Lobby = "root_UI/pfb_MainRobby2(Clone)";
 
         public readonly string m_strTemp = Path.Combine(Path.GetTempPath(), "fchm_start_" + Guid.NewGuid().ToString("N"));
+        public readonly World m_world;
         public readonly GameServer m_server;
         public readonly int m_nPort;
         public readonly ReplayServer m_replays;
@@ -39,7 +44,7 @@ namespace Tests
 
         public StartFixture()
         {
-            World world = World.Load(StartFixture.WorldPath);
+            World world = m_world = World.Load(StartFixture.WorldPath);
             m_server = new GameServer(world, TextWriter.Null);
             m_nPort = m_server.Start(0);
             m_replays = new ReplayServer(world, line => { });
@@ -146,14 +151,19 @@ namespace Tests
                 Assert.True(player.Execute("click " + Lobby + "/btn_More"));
                 Assert.True(player.WaitUntil(() => Player.Find(Lobby + "/obj_More") == null, 10), "the more view stays:\n" + Dump());
             }
-            // The attendance popup of the day's first login.
+            CloseAttendance(player);
+            return player;
+        }
+
+        // The attendance popup of the day's first login, closed.
+        public static void CloseAttendance(Player player)
+        {
             const string Attendance = "root_UI/pfb_LoginCheck(Clone)";
             if (Player.Find(Attendance) != null)
             {
                 Assert.True(player.Execute("click " + Attendance + "/btn_Close"));
                 Assert.True(player.WaitUntil(() => Player.Find(Attendance) == null, 10), "the attendance popup stays:\n" + Dump());
             }
-            return player;
         }
     }
 
@@ -168,8 +178,9 @@ namespace Tests
 
     /// <summary>
     /// The start, end to end: a wrong password is answered with the client's own error popup; the
-    /// developer account reaches the lobby, which shows the team's name from the server; a new
-    /// account creates its team and reaches the lobby with it.
+    /// developer account reaches the lobby, which shows the team's name from the server, also when
+    /// a connect's callback comes at once; a new account creates its team, whose players are
+    /// those of its licence rows, and reaches the lobby with it; a taken team name is refused.
     /// </summary>
     [Collection("GameServer")]
     public class StartTests
@@ -233,18 +244,53 @@ namespace Tests
             Assert.Null(Player.Find(Intro));
         }
 
-        [Fact]
-        public void NewAccountCreatesItsTeamAndReachesTheLobby()
+        // A connect whose callback comes before TryConnect_777 returns, as on a busy machine's
+        // loopback: the callback ends the connect step before the caller goes on.
+        class QuickConnectSocket : appUserSocket
         {
-            const string Foundation = "root_UI/pfb_Foundation(Clone)";
-            const string TeamPopup = Foundation + "/pfb_Popup_Confirm(Clone)";
-            const string strTeamName = "Jeju FC";
+            public override bool TryConnect_777(SERVER_TYPE eServerType, string host, int port, int serverId, string strInvoker)
+            {
+                CONNECTION_STEP_INFO before;
+                GetConnectionMgr().GetStepInfo(out before);
+                bool bResult = base.TryConnect_777(eServerType, host, port, serverId, strInvoker);
+                SpinWait.SpinUntil(() =>
+                {
+                    CONNECTION_STEP_INFO now;
+                    GetConnectionMgr().GetStepInfo(out now);
+                    return now.m_Step != before.m_Step || now.m_StepSub != before.m_StepSub;
+                }, 5000);
+                return bResult;
+            }
+        }
 
-            Player player = AtIntro();
+        [Fact]
+        public void LoginWhoseConnectCallbackComesAtOnceReachesTheLobby()
+        {
+            m_start.AtIntro();
+            appUserSocket client = theAppMain.Instance.m_client;
+            var quick = new QuickConnectSocket { ConnectionMgr_NotifyProc = client.ConnectionMgr_NotifyProc };
+            quick.SetOnError(theAppMain.Instance.UserSocket_OnError);
+            quick.Start();
+            theAppMain.Instance.m_client = quick;
+            try
+            {
+                // The login and the session connects: each step is Run before its callback ends it.
+                Player player = m_start.AtLobby();
+                utilSingleTon<appDataMgr>.Instance.OnLogoutByFenvirio();
+                Assert.True(player.WaitUntil(() => Player.Find(LoginButton) != null, 30), "no intro screen:\n" + Dump());
+            }
+            finally
+            {
+                theAppMain.Instance.m_client = client;
+            }
+        }
 
+        // A new account's team creation, to its coach page with the team's name typed and sent.
+        static Player Found(Player player, string strID, string strTeamName)
+        {
             // A new account has no team: its login, from the account's popup, opens the team creation.
-            Assert.True(player.Execute("type " + InputID + " new01"));
-            Assert.True(player.Execute("type " + InputPassword + " new01"));
+            Assert.True(player.Execute("type " + InputID + " " + strID));
+            Assert.True(player.Execute("type " + InputPassword + " " + strID));
             Assert.True(player.Execute("click " + Intro + "/pnl_Develop/btn_CreateAccount"));
             Assert.True(player.WaitUntil(() => Player.Find(ErrorPopup) != null, 30), "no account popup:\n" + Dump());
             player.Wait(0.5);
@@ -260,8 +306,48 @@ namespace Tests
             Assert.True(player.Execute("type " + Foundation + "/pnl_CoachSetting/inp_TeamName " + strTeamName));
             Assert.True(player.Execute("click " + Foundation + "/pnl_CoachSetting/btn_Create"));
             Assert.True(player.WaitUntil(() => Player.Find(TeamPopup) != null, 30), "no team popup:\n" + Dump());
+            return player;
+        }
+
+        const string Foundation = "root_UI/pfb_Foundation(Clone)";
+        const string TeamPopup = Foundation + "/pfb_Popup_Confirm(Clone)";
+
+        [Fact]
+        public void NewAccountCreatesItsTeamAndReachesTheLobby()
+        {
+            const string strTeamName = "Jeju FC";
+
+            Player player = Found(AtIntro(), "new01", strTeamName);
             Assert.True(player.Execute("click " + TeamPopup + "/btn_Okay"));
             Assert.True(player.WaitUntil(() => Player.Find(Lobby + "/lbl_TeamName")?.GetComponent<UILabel>().text == strTeamName, 60), "no team name in the lobby:\n" + Dump());
+
+            // The line-up lists the starter pack's players as their licence rows give them, each
+            // on a contract of this season and two more.
+            player.Wait(1);
+            CloseAttendance(player);
+            Click(player, Lobby + "/obj_MainTop/Item01", "root_UI/pfb_PlayerManager/obj_List/Item01");
+            Click(player, "root_UI/pfb_PlayerManager/obj_List/Item01", "root_UI/pfb_Squad(Clone)/obj_TeamMembers/lbl_PlayerCount");
+            int nSeason = ((appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject(16, 0)).GetSerialSeason();
+            T_stPlayerInfo[] players = utilSingleTon<appDataMgr>.Instance.m_pPlayerData.DicPlayerInfo.Values.ToArray();
+            Assert.Equal(3, players.Length);
+            foreach (T_stPlayerInfo info in players)
+            {
+                var row = (hdLicensePlayer)theManagerBaseData.Instance.GetBaseData(TTYPE.eData_LicensePlayer, info.m_stPlayerInfoBasic.m_indexLicensePlayer);
+                Assert.Equal((row.m_strPlayerName, row.m_eBestPosition, row.m_byAge, row.m_stAbility.ab_att_Pass), (info.m_stPlayerInfoBasic.m_strPlayerName, info.m_stPlayerInfoBasic.m_eBestPosition, info.m_stPlayerInfoBasic.m_byAge, info.m_stAbility.ab_att_Pass));
+                Assert.Equal(3, info.m_nContractEndSeason - nSeason + 1);
+            }
+        }
+
+        [Fact]
+        public void TakenTeamNameIsRefusedAndMakesNoTeam()
+        {
+            string strTaken = TeamName((long)m_start.m_world.FirstAccount["m_serialTeam"]);
+            int nTeams = m_start.m_world.Records("T_stTeamInfoBasic").Count;
+
+            Player player = Found(AtIntro(), "dup01", strTaken);
+            Assert.Equal("$KeyString:UI_ERROR_pop_3", Text(TeamPopup + "/lbl_Description"));
+            Assert.Equal(nTeams, m_start.m_world.Records("T_stTeamInfoBasic").Count);
+            Assert.Equal(0L, (long)m_start.m_world.FindAccount("dup01")["m_serialTeam"]);
         }
     }
 }
