@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using contentsBase;
 using player;
 using UnityEngine;
 using Xunit;
@@ -65,7 +66,7 @@ namespace Tests
                 "click " + Card + "/pnl_Button/grd_Button/btn_01", "wait 2",
                 "type " + Input + "/grp_ScoutOffer/input_Offer 1000",
                 "click " + Input + "/grp_Buttons/btn_Button1", "wait 2");
-            Assert.Equal("$KeyString:UI_ERROR_pop_12", Text(Confirm + "/lbl_Description"));
+            Assert.Equal(string.Format(theManagerBaseData.Instance.Method.ToLocal("$KeyString:UI_ERROR_pop_12"), (theManagerBaseData.Instance.Method.GetConfigValue("ratioMaxOverBettingMoney") * 100).ToString()), Text(Confirm + "/lbl_Description"));
             Run(player, "click " + Confirm + "/btn_Okay", "wait 1",
                 "type " + Input + "/grp_ScoutOffer/input_Offer 33001",
                 "click " + Input + "/grp_Buttons/btn_Button1", "wait 2");
