@@ -44,10 +44,12 @@ namespace Tests
 
         public StartFixture()
         {
-            World world = m_world = World.Load(StartFixture.WorldPath);
-            m_server = new GameServer(world, TextWriter.Null);
+            // A match minute of a tenth of a second: a match is over in nine seconds.
+            World.MatchMinuteSeconds = 0.1;
+            m_world = World.Load(StartFixture.WorldPath);
+            m_server = new GameServer(m_world, TextWriter.Null);
             m_nPort = m_server.Start(0);
-            m_replays = new ReplayServer(world, line => { });
+            m_replays = new ReplayServer(m_world, line => { });
             m_nReplayPort = m_replays.Start(0);
         }
 
