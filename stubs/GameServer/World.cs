@@ -335,7 +335,12 @@ namespace gameServer
             List<JsonObject> players = m_records["T_stPlayerInfo"];
             long serialPlayer = players.Max(x => (long)x["m_stPlayerInfoBasic"]["m_serialPlayer"]);
             for (int i = 0; i < request.m_vecIndexLicensePlayer.Length(); i++)
-                players.Add(LicensePlayer(Convert.ToInt32(request.m_vecIndexLicensePlayer[i]), ++serialPlayer, serialTeam));
+            {
+                // An index of no licence row (0 for a starter pack the client never drew) adds none.
+                hdLicensePlayer row = TableRow<hdLicensePlayer>(TTYPE.eData_LicensePlayer, Convert.ToInt32(request.m_vecIndexLicensePlayer[i]));
+                if (row != null)
+                    players.Add(LicensePlayer(row, ++serialPlayer, serialTeam));
+            }
             return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
         }
 
@@ -345,9 +350,8 @@ namespace gameServer
         /// players are beside that: from this season, on a contract of three seasons, with an
         /// empty skill slot.
         /// </summary>
-        JsonObject LicensePlayer(int indexLicensePlayer, long serialPlayer, long serialTeam)
+        JsonObject LicensePlayer(hdLicensePlayer row, long serialPlayer, long serialTeam)
         {
-            hdLicensePlayer row = TableRow<hdLicensePlayer>(TTYPE.eData_LicensePlayer, indexLicensePlayer);
             int season = CurrentSeason();
             var player = new T_stPlayerInfo
             {
@@ -361,7 +365,7 @@ namespace gameServer
             basic.m_serialTeam = serialTeam;
             basic.m_strPlayerName = row.m_strPlayerName;
             basic.m_ePlayerType = ePlayerType.ePlayerType_License;
-            basic.m_indexLicensePlayer = (ushort)indexLicensePlayer;
+            basic.m_indexLicensePlayer = (ushort)row.GetIndex();
             basic.m_byAge = row.m_byAge;
             basic.m_byStamina = 100;
             basic.m_nSerialSeason = season;
