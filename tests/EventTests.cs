@@ -1,6 +1,12 @@
 using System;
+using System.Linq;
+using System.Text.Json.Nodes;
+using contentsBase;
+using appMgr;
+using gameServer;
 using player;
 using UnityEngine;
+using utilCommon;
 using Xunit;
 using static Tests.StartFixture;
 
@@ -77,6 +83,35 @@ namespace Tests
         }
 
         [Fact]
+        public void AMatchCheeredIsPaidFromTheFundAndShown()
+        {
+            const string Schedule = "root_UI/pfb_WncSchedule(Clone)";
+            const string Betting = "root_UI/obj_WncScheduleBettingPopup(Clone)/obj_Main";
+            Player player = OpenTile("Item06", "root_UI/pfb_WorldNationsCup(Clone)");
+            Click(player, "root_UI/pfb_WorldNationsCup(Clone)/btn_Schedule", Schedule + "/obj_DateList/pnl_Dates/flag_010");
+            long fund = utilSingleTon<appDataMgr>.Instance.m_pTeamBasicData.m_stTeamBasic.m_n64Fund;
+
+            // Germany v England, an hour from now, on its day's list.
+            DateTime day = DateTime.Now.AddHours(1);
+            string date = Enumerable.Range(0, 11).Select(i => Schedule + "/obj_DateList/pnl_Dates/flag_" + i.ToString("000")).First(x => Text(x + "/lbl_Date") == day.Year + "-" + day.Month + "-" + day.Day);
+            Assert.True(player.Execute("click " + date));
+            string row = null;
+            Assert.True(player.WaitUntil(() => (row = Enumerable.Range(0, 3).Select(i => Schedule + "/obj_ScheduleList/pnl_Schedule/flag_" + i.ToString("000")).FirstOrDefault(x => Text(x + "/lbl_HomeNation") == "Germany")) != null, 10), "no match:\n" + StartFixture.Dump());
+            string Row = row;
+
+            // Nothing chosen yet; then the home win for 500,000.
+            player.Wait(1);
+            Click(player, Schedule + "/btn_Cheer", Confirm);
+            Close(player, "$KeyString:UI_tutorial_world_19");
+            Click(player, Row + "/btn_Cheer", Betting + "/btn_OK");
+            Assert.True(player.Execute("click " + Betting + "/btn_Expect0"));
+            Assert.True(player.Execute("click " + Betting + "/btn_Bet1"));
+            Assert.True(player.Execute("click " + Betting + "/btn_OK"));
+            Assert.True(player.WaitUntil(() => Text(Row + "/btn_Cheer/lbl_Cheer") == "$KeyString:UI_news_menu_7" && Text(Row + "/lbl_SupportMoney") == "$ 500,000"
+                && Money(Schedule + "/obj_Money/lbl_GameMoney") == fund - 500000, 10), "no cheer:\n" + StartFixture.Dump());
+        }
+
+        [Fact]
         public void TheRankingsGroupStandsByItsResults()
         {
             const string Group = "root_UI/pfb_WncRanking(Clone)/obj_Main/obj_NationRanking/pnl_Group";
@@ -88,35 +123,60 @@ namespace Tests
         }
 
         [Fact]
-        public void AStagePlayedTakesATicketAndALeaguesRewardIsPaid()
+        public void ALeaguesRewardIsPaidAndAStagesMatchPlayedToItsResult()
         {
             const string Tour = "root_UI/pfb_WorldTour(Clone)";
             const string Main = Tour + "/obj_Main";
+            const string Leagues = Main + "/obj_SideWindow/obj_List/pnl_List/obj_Group";
+            const string Review = Tour + "/obj_Animation";
             Player player = OpenTile("Item07", Tour);
+            long n64Fund = utilSingleTon<appDataMgr>.Instance.m_pTeamBasicData.m_stTeamBasic.m_n64Fund;
 
             // A charge while the tickets are full is refused by the client.
             string tickets = Text(Main + "/obj_Ticket/lbl_TicketCount");
             Assert.True(player.Execute("click " + Main + "/obj_Ticket/btn_TicketCharge"));
             Close(player, "Your World Tour Tickets are full.");
 
-            // The league, the stage with its team popup, then the kick-off: a ticket less and the
-            // match preview.
-            for (int i = 0; i < 3; i++)
-            {
-                Assert.True(player.Execute("click " + Main + "/btn_OK"));
-                player.Wait(1.5);
-            }
-            Assert.True(player.WaitUntil(() => Player.Find(Tour + "/obj_Animation/obj_Preview") != null, 10), "no preview:\n" + StartFixture.Dump());
-            Assert.True(player.WaitUntil(() => Player.Find(Tour + "/obj_Animation/btn_Close") != null, 20), "the preview does not end:\n" + StartFixture.Dump());
-            Assert.True(player.Execute("click " + Tour + "/obj_Animation/btn_Close"));
+            // The first league, its two stages cleared, pays its rank's reward.
+            Assert.True(player.Execute("click " + Leagues + "/item_0"));
+            player.Wait(0.5);
+            Assert.True(player.Execute("click " + Main + "/btn_OK"));
+            player.Wait(1.5);
+            Click(player, Main + "/obj_SideWindow/btn_Reward", "root_UI/pfb_Popup_WorldTourUIReward(Clone)/btn_Yes");
+            Assert.True(player.Execute("click root_UI/pfb_Popup_WorldTourUIReward(Clone)/btn_Yes"));
+            Close(player, "$KeyString:UI_WorldTour_Main_61");
+
+            // A stage against its tour team, whose popup shows the money of a win, a draw and a
+            // loss; the kick-off takes a ticket and shows the match preview.
+            Click(player, Main + "/btn_OK", Main + "/obj_PopupTeamInfo/lbl_WinMoney");
+            long[] money = new[] { "lbl_WinMoney", "lbl_DrawMoney", "lbl_LoseMoney" }.Select(x => long.Parse(Text(Main + "/obj_PopupTeamInfo/" + x).Substring(2).Replace(",", ""))).ToArray();
+            Assert.True(player.Execute("click " + Main + "/btn_OK"));
+            Assert.True(player.WaitUntil(() => Player.Find(Review + "/btn_Close") != null, 30), "the preview does not end:\n" + StartFixture.Dump());
+            Assert.True(player.Execute("click " + Review + "/btn_Close"));
             Close(player, "$KeyString:UI_WorldTour_Main_76\n$KeyString:UI_WorldTour_Main_77");
             Assert.Equal(int.Parse(tickets.Split('/')[0]) - 1 + "/" + tickets.Split('/')[1], Text(Main + "/obj_Ticket/lbl_TicketCount"));
 
-            // The league's reward, its stages all cleared.
-            Assert.True(player.Execute("click " + Main + "/obj_SideWindow/btn_Reward"));
-            Assert.True(player.WaitUntil(() => Player.Find("root_UI/pfb_Popup_WorldTourUIReward(Clone)") != null, 10));
-            Assert.True(player.Execute("click root_UI/pfb_Popup_WorldTourUIReward(Clone)/btn_Yes"));
-            Close(player, "$KeyString:UI_WorldTour_Main_61");
+            // Past its full time, the tour opened again reviews the match: its score, and the points
+            // its goal difference gives the stage and its league.
+            player.Wait(92 * World.MatchMinuteSeconds + 1);
+            for (int i = 0; i < 3; i++)
+            {
+                Assert.True(player.Execute("key Escape"));
+                player.Wait(1);
+            }
+            Click(player, Lobby + "/obj_More/Item07", Review + "/obj_Basic/lbl_Score");
+            string[] score = null;
+            Assert.True(player.WaitUntil(() => (score = Text(Review + "/obj_Basic/lbl_Score").Split(" : ")).All(x => x.All(char.IsDigit)), 30), "no score:\n" + StartFixture.Dump());
+            int nDifference = int.Parse(score[0]) - int.Parse(score[1]);
+            int nPoints = Math.Max(0, Math.Min(3, nDifference));
+            Assert.True(player.WaitUntil(() => Player.Find(Review + "/btn_Close") != null, 30), "the review does not end:\n" + StartFixture.Dump());
+            Assert.Equal(nPoints + "Pts", Text(Review + "/obj_Review/obj_RewardBar/obj_Bar/lbl_ArrowPoint"));
+            Click(player, Review + "/btn_Close", Leagues + "/item_0/lbl_Point");
+            Assert.Equal(nPoints + "Pts.", Text(Leagues + "/item_0/lbl_Point"));
+
+            // Back in the lobby, the fund holds the league's reward and the result's money.
+            Assert.True(player.Execute("key Escape"));
+            Assert.True(player.WaitUntil(() => Text(Lobby + "/lbl_GameMoney") == (n64Fund + 30000 + money[nDifference > 0 ? 0 : nDifference == 0 ? 1 : 2]).ToString("N0"), 20), "the lobby's fund:\n" + StartFixture.Dump());
         }
 
         [Fact]
@@ -163,13 +223,17 @@ namespace Tests
             Assert.True(player.WaitUntil(() => Text(Sponsor + "/obj_SponsorMission/obj_Info/obj_SeasonMissionList/obj_SeasonMissionItem_00/lbl_Desc") == "Finish in the top 3 of the league.", 10), "no missions:\n" + StartFixture.Dump());
             Assert.Equal("0", Text(List + "/lbl_ListCount"));
 
-            // The developer's team has its sponsor and missions, shown by the more view's tile: a
-            // mission not done only shows its details; the done one's reward is taken.
-            player = OpenTile("Item08", List + "/pnl_List/ReusableItem_00001/lbl_Title");
-            Assert.Equal("2", Text(List + "/lbl_ListCount"));
-            Assert.Equal("Clean sheets", Text(List + "/pnl_List/ReusableItem_00001/lbl_Title"));
-            Assert.True(player.Execute("click " + List + "/pnl_List/ReusableItem_00001/btn_Active"));
-            Assert.True(player.WaitUntil(() => Text(Popup + "/lbl_MissionTitle") == "Clean sheets", 10));
+            // The developer's team has its sponsor and missions, shown by the more view's tile, their
+            // progress counted from the league's results: the done one first, its reward taken; a
+            // mission not done only shows its details.
+            player = OpenTile("Item08", List + "/pnl_List/ReusableItem_00002/lbl_Title");
+            long n64Fund = utilSingleTon<appDataMgr>.Instance.m_pTeamBasicData.m_stTeamBasic.m_n64Fund;
+            Assert.Equal("3", Text(List + "/lbl_ListCount"));
+            string wins = Enumerable.Range(0, 3).Select(i => List + "/pnl_List/ReusableItem_0000" + i).First(x => Text(x + "/lbl_Title") == "Three wins");
+            Assert.Equal(new[] { "Regular starts", "Play 2 league matches. (2/2)" }, new[] { Text(List + "/pnl_List/ReusableItem_00000/lbl_Title"), Text(List + "/pnl_List/ReusableItem_00000/lbl_Content") });
+            Assert.Equal("Win 3 league matches. (" + LeagueWins() + "/3)", Text(wins + "/lbl_Content"));
+            Assert.True(player.Execute("click " + wins + "/btn_Active"));
+            Assert.True(player.WaitUntil(() => Text(Popup + "/lbl_MissionTitle") == "Three wins", 10));
             player.Wait(0.6);
             Assert.True(player.Execute("click " + Popup + "/btn_OK"));
             player.Wait(0.6);
@@ -177,8 +241,64 @@ namespace Tests
             Assert.True(player.WaitUntil(() => Text(Popup + "/lbl_MissionTitle") == "$KeyString:UI_Sponsor_Reward_1", 10), "no reward:\n" + StartFixture.Dump());
             player.Wait(0.6);
             Assert.True(player.Execute("click " + Popup + "/btn_CompleteOK"));
-            Assert.True(player.WaitUntil(() => Player.Find(List + "/pnl_List/ReusableItem_00001/spr_Success") != null, 10), "the reward is not shown:\n" + StartFixture.Dump());
-            Assert.Equal("Three wins", Text(List + "/pnl_List/ReusableItem_00001/lbl_Title"));
+            Assert.True(player.WaitUntil(() => Player.Find(List + "/pnl_List/ReusableItem_00002/spr_Success") != null, 10), "the reward is not shown:\n" + StartFixture.Dump());
+            Assert.Equal("Regular starts", Text(List + "/pnl_List/ReusableItem_00002/lbl_Title"));
+
+            // Back in the lobby, the fund holds the mission's reward and its reward group's money.
+            Assert.True(player.Execute("click " + Sponsor + "/btn_Back"));
+            Assert.True(player.WaitUntil(() => Text(Lobby + "/lbl_GameMoney") == (n64Fund + 20000 + 5000).ToString("N0"), 20), "the lobby's fund:\n" + StartFixture.Dump());
+        }
+
+        // The server's rules of the world tour and the sponsor missions: a team's tickets and tour
+        // records are its own; a stage's match, once the schedule has its result, gives the stage's
+        // best rank and points once, its league's sum and clears and the result's money, and the
+        // cleared league's rank its reward group; a mission counts the team's results of its kind.
+        [Fact]
+        public void ServerCountsEachTeamsStagesAndMissionsFromItsResults()
+        {
+            World world = World.Load(StartFixture.WorldPath);
+            JsonObject account = world.FirstAccount, other = world.AddAccount("tour01", "tour01");
+            var create = new CPT_TEAMCREATE_UB_RQ_TEAMCREAT { strTeamName = "Jeju FC" };
+            create.m_vecIndexLicensePlayer.Add(1);
+            world.CreateTeam(other, create);
+            JsonObject tickets = world.TourTickets(1001);
+            (tickets["m_byMatchedCountOnToday"], tickets["m_UpdateTime"]) = (0, "now-61m");
+            Assert.Equal((2m, 5m), (WorldValues.Number(world.TourTickets(1001)["m_byMatchedCountOnToday"]), WorldValues.Number(world.TourTickets((long)other["m_serialTeam"])["m_byMatchedCountOnToday"])));
+            Assert.Empty(world.TeamRecords("T_stSingleTourPlayTeamInfo", (long)other["m_serialTeam"]));
+
+            // The second league's stage won by two goals.
+            decimal n64Fund = WorldValues.Number(world.Team(account)["m_n64Fund"]);
+            var stage = new JsonObject { ["m_nDifficultyOption"] = 1, ["m_nLeagueIndex"] = 2, ["m_nLeagueTeamIndex"] = 10201, ["m_nTeamIndex"] = 1, ["m_nBestRank"] = 0, ["m_nBestPoint"] = 0 };
+            world.TeamRecords("T_stSingleTourPlayTeamInfo", 1001).Add(stage);
+            world.AddTourMatch(1001, 1004, stage);
+            JsonObject match = world.Records("T_stMatchInfoSchedule").Single(x => (long)x["m_serialGame"] == (long)stage["m_nSerialGame"]);
+            Assert.Equal((7m, WorldValues.Number(match["m_serialMatch"])), (WorldValues.Number(match["m_indexCompetition"]), world.TourMatchSerial((long)stage["m_nSerialGame"])));
+            match["m_eMatchResultType"] = "eMatchResult_Normal";
+            (match["m_usGoals_Home"], match["m_usGoals_Away"]) = (2, 0);
+            world.SettleTour();
+            world.SettleTour();
+            JsonObject league = world.TeamRecords("T_stSingleTourPlayLeagueInfo", 1001).Single(x => WorldValues.Number(x["m_nLeagueIndex"]) == 2);
+            Assert.Equal(new[] { 2m, 2m, 2m, 1m, 1m }, new[] { stage["m_nBestRank"], stage["m_nBestPoint"], league["m_nSumPoint"], league["m_nAchievementCount"], league["m_nTagetCompletionCount"] }.Select(WorldValues.Number));
+            Assert.Equal(n64Fund + (10000 + 2000 * 1 + 8000), WorldValues.Number(world.Team(account)["m_n64Fund"]));
+            Assert.Equal(1702, world.TourRewardGroup(league));
+
+            // The league's matches as the engine writes them: a 2-0 win and a 1-1 draw.
+            foreach (var (serialMatch, nHome, nAway) in new[] { (6001L, 2, 0), (6002L, 1, 1) })
+            {
+                JsonObject played = world.Records("T_stMatchInfoSchedule").Single(x => (long)x["m_serialMatch"] == serialMatch);
+                (played["m_eMatchResultType"], played["m_usGoals_Home"], played["m_usGoals_Away"]) = ("eMatchResult_Normal", nHome, nAway);
+            }
+            world.CountMissions(account);
+            Assert.Equal(new[] { "3:1:0", "4:1:0", "5:2:1" }, world.SponsorMissions(1001).Where(x => WorldValues.Number(x["m_indexSponsor"]) == 0).Select(x => x["m_indexMission"] + ":" + x["m_nValues1"] + ":" + x["m_isComplete"]));
+        }
+
+        // The developer's team's league wins, as the world's schedule has them played.
+        static int LeagueWins()
+        {
+            World world = World.Load(StartFixture.WorldPath);
+            world.SettleMatches();
+            return world.Records("T_stMatchInfoSchedule").Count(x => WorldValues.Number(x["m_indexCompetition"]) == 1 && (string)x["m_eMatchResultType"] == "eMatchResult_Normal"
+                && Math.Sign(WorldValues.Number(x["m_usGoals_Home"]) - WorldValues.Number(x["m_usGoals_Away"])) == (WorldValues.Number(x["m_serialTeam_Home"]) == 1001 ? 1 : WorldValues.Number(x["m_serialTeam_Away"]) == 1001 ? -1 : 2));
         }
     }
 }

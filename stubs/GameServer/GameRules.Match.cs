@@ -96,7 +96,9 @@ namespace gameServer
                 var record = (CPT_MATCH_UM_RQ_MATCH_RECORD)request;
                 var answer = (CPT_MATCH_UM_RS_MATCH_RECORD)reply;
                 m_world.FillReply(reply, request, account);
-                World.Match match = m_world.FindMatch(record.m_keyMatch.GetGameSerial(), record.m_keyMatch.GetMatchSerial());
+                // A world tour stage's is asked for by its game alone (match serial 0).
+                long serialMatch = record.m_keyMatch.GetMatchSerial() != 0 ? record.m_keyMatch.GetMatchSerial() : m_world.TourMatchSerial(record.m_keyMatch.GetGameSerial());
+                World.Match match = m_world.FindMatch(record.m_keyMatch.GetGameSerial(), serialMatch);
                 if (match == null || !match.Played)
                 {
                     answer.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_MATCH_BROADCAST_FAILED_NOT_EXISTED;
