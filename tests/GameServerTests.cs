@@ -187,6 +187,12 @@ namespace Tests
             var standings = new CPT_MATCH_UM_RS_GAME_RANK();
             world.FillReply(standings, new CPT_MATCH_UM_RQ_GAME_RANK(), other);
             Assert.Equal(world.Records("T_stMatchInfoRank_Team").Count, standings.m_vecTeam.Length());
+
+            // An account without a team yet: its team creation's list holds no team's players, so it
+            // stays small however many teams the world holds.
+            var offered = new CPT_TEAMCREATE_UB_RS_PLAYERS();
+            world.FillReply(offered, new CPT_TEAMCREATE_UB_RQ_PLAYERS(), world.AddAccount("new02", "new02"));
+            Assert.Equal(0, offered.listCreateTeamPlayerInfo.Length());
         }
 
         [Fact]

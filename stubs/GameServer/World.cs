@@ -485,7 +485,7 @@ namespace gameServer
         /// asker's team's records. Not by the request: a request's m_serialTeam names the asker, not
         /// the list. Lists of teams, whose records have no serial but their team (standings,
         /// rankings, friends), and the classes of "everyTeam" keep every team's records; an account
-        /// without a team gets every record.
+        /// without a team (its team of 0) gets none of a team's records.
         /// </summary>
         public void FillReply(netPacketBase reply, netPacketBase request, JsonObject extra)
         {
@@ -501,8 +501,7 @@ namespace gameServer
             if (errorCode != null)
                 errorCode.SetValue(reply, ERRORCODE_PACKET.ERRORCODE_SUCCESS);
             var listKeys = new List<Leaf>();
-            if (extra != null && (long)extra["m_serialTeam"] != 0)
-                AddAccountTeam(listKeys, extra);
+            AddAccountTeam(listKeys, extra);
             Fill(reply, entry ?? new JsonObject(), requestKeys, listKeys, request, extra);
         }
 
