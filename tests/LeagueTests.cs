@@ -108,21 +108,27 @@ namespace Tests
             Player player = m_start.AtLobby();
             Click(player, Lobby + "/obj_MainTop/Item03");
             Until(player, () => Player.Find(Dates + "item_0013") != null, "no schedule");
-            DateTime day = DateTime.Today.AddDays(-2);
-            Assert.Equal(day.Year + "-" + day.Month + "-" + day.Day, Text(Dates + "item_0005/lbl_Date"));
+            // The date of a match's day, as the world fixed its times when it loaded (maybe the day
+            // before the clock's).
+            Func<long, string> date = serialMatch =>
+            {
+                var time = Locked(() => (T_MINIDATETIME)WorldValues.FromJson(typeof(T_MINIDATETIME), ScheduleMatch(serialMatch)["m_timeMatchStart"]));
+                string day = time.nYear + "-" + time.nMonth + "-" + time.nDay;
+                return Enumerable.Range(0, 14).Select(i => Dates + "item_" + i.ToString("D4")).First(x => Text(x + "/lbl_Date") == day);
+            };
 
-            Click(player, Dates + "item_0005");
+            Click(player, date(6001));
             Until(player, () => Text(Row + "lbl_AwayTeamName") == "Suwon Stars", "no match of two days ago");
             JsonObject match = ScheduleMatch(6001);
             Assert.Equal(("Seoul FC", Long(match["m_usGoals_Home"]).ToString(), Long(match["m_usGoals_Away"]).ToString()), (Text(Row + "lbl_HomeTeamName"), Text(Row + "lbl_HomeScore1"), Text(Row + "lbl_AwayScore1")));
 
-            Click(player, Dates + "item_0008");
+            Click(player, date(6003));
             Until(player, () => Text(Row + "lbl_AwayTeamName") == "Daegu Rovers", "no match of tomorrow");
             Assert.Equal("Fixtures_Btn_Wait", Player.Find(Row + "btn_Before").GetComponent<UISprite>().spriteName);
 
             // The day shown is not asked for again.
             GameObject row = Player.Find(Row);
-            Click(player, Dates + "item_0008");
+            Click(player, date(6003));
             player.Wait(1);
             Assert.Same(row, Player.Find(Row));
         }

@@ -116,9 +116,22 @@ namespace Tests
         {
             // The world's cup match is over at the fixture's match minute: a copy of it, started a
             // minute before it, is played in real time while the test runs.
-            NewCupMatch(m_start.m_world, cup => cup.AddMinutes(-1));
+            JsonObject live = NewCupMatch(m_start.m_world, cup => cup.AddMinutes(-1));
             using var realTime = new MatchMinute(60);
             Player player = m_start.AtLobby();
+            // The schedule's date of a match's day: its dates run from the season's start as the
+            // client has it, the match's day is the world's (its times fixed when it loaded, maybe
+            // the day before the clock's).
+            Func<long, string> date = serialMatch =>
+            {
+                T_MINIDATETIME start = ((appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0)).GetCurrentSeasonInfo().m_timeCreated, time;
+                lock (m_start.m_world)
+                    time = (T_MINIDATETIME)WorldValues.FromJson(typeof(T_MINIDATETIME), m_start.m_world.Records("T_stMatchInfoSchedule").First(x => (long)x["m_serialMatch"] == serialMatch)["m_timeMatchStart"]);
+                DateTime day, first;
+                T_MINIDATETIME.Minidate2Datetime(ref time, out day);
+                T_MINIDATETIME.Minidate2Datetime(ref start, out first);
+                return "item_" + (day.Date - first.Date).Days.ToString("D4");
+            };
 
             // The lobby lists today's cup match as live; its card opens the match.
             const string Live = Lobby + "/obj_NextMatchGroup/obj_NextList/Item01";
@@ -132,7 +145,7 @@ namespace Tests
 
             // Today's cup match, being played: the broadcast so far holds the two teams and the
             // kick-off, and a tactics change comes back as a broadcast of its own.
-            string row = Row(player, "item_0007", "Busan United");
+            string row = Row(player, date((long)live["m_serialMatch"]), "Busan United");
             Assert.Equal("Fixtures_Btn_Live", Player.Find(row + "btn_Before").GetComponent<UISprite>().spriteName);
             Click(player, row + "btn_Before");
             Until(player, () => Player.Find(MatchUI) != null && Events(Broadcast()).Types.Contains(E_MatchEventType.MatchState), "no broadcast");
@@ -144,7 +157,7 @@ namespace Tests
 
             // Tomorrow's league match before its kick-off: its teams, and a change taken.
             Click(player, MatchUI + "/btn_Back");
-            Click(player, Row(player, "item_0008", "Daegu Rovers") + "btn_Before");
+            Click(player, Row(player, date(6003), "Daegu Rovers") + "btn_Before");
             Until(player, () => Player.Find(MatchUI) != null && Events(Broadcast()).Teams != null, "no broadcast");
             Assert.Equal(new[] { "Seoul FC", "Daegu Rovers" }, Events(Broadcast()).Teams);
             Open(player, MatchUI + "/pnl_TopMenu/obj_Menu/Button_04_Tactics");
@@ -154,7 +167,7 @@ namespace Tests
             // A match the engine has not got yet (in three days): no broadcast, and the change is
             // refused, back to the lobby.
             Click(player, MatchUI + "/btn_Back");
-            Click(player, Row(player, "item_0010", "Gwangju Athletic") + "btn_Before");
+            Click(player, Row(player, date(6005), "Gwangju Athletic") + "btn_Before");
             Until(player, () => Player.Find(MatchUI) != null, "no match");
             Open(player, MatchUI + "/pnl_TopMenu/obj_Menu/Button_04_Tactics");
             Click(player, Tactics + "/btn_Save");
