@@ -2,9 +2,9 @@
 // the two teams' lineups (their players in the world and their abilities) and tactics (the team's
 // kept tactics and the changes made before or during the match), with a random draw seeded by the
 // match (its teams' seeds and serial), and writes them as the broadcast the client's match classes
-// read (appMatch.MatchEventHeader and the MatchEvent* payloads): the kick-offs, passes, tackles,
-// shots and goals, the ball's place, the players' records and ratings (the man of the match is the
-// best rated). A match runs 90 match minutes from its start (a match minute lasts
+// read (appMatch.MatchEventHeader and the MatchEvent* payloads): each team's kept tactics, the
+// kick-offs, passes, tackles, shots and goals, the ball's place, the players' records, ratings,
+// distance run and stamina (the man of the match is the best rated). A match runs 90 match minutes from its start (a match minute lasts
 // MatchMinuteSeconds); the engine has it once it has started or was played, and a team's next
 // match before its kick-off. A match is played once and kept, the same every time for the same
 // lineups and tactics; at full time SettleMatches writes its result into the schedule and pays
@@ -35,7 +35,7 @@ namespace gameServer
         // the server does not build.
         const ushort EventSetupGameInfo = 1, EventLocation = 2, EventRecord = 3, EventMatchState = 5, EventFormation = 7, EventTacticsOption = 8, EventKick = 10, EventLocationVariable = 32;
         const int StateKickOff = 1, StatePlaying = 2, StateGoal = 5, StateGoalKick = 7, StateHalfTime = 8, StateFinish = 9;
-        const ushort RecordScore = 0, RecordAssist = 1, RecordShoot = 2, RecordShootOnTarget = 3, RecordPassTry = 4, RecordPassSuccess = 5, RecordBlocking = 7, RecordSteal = 9, RecordRating = 21, RecordGKLoseGoal = 22, RecordTackleTry = 23, RecordPossession = 100;
+        const ushort RecordScore = 0, RecordAssist = 1, RecordShoot = 2, RecordShootOnTarget = 3, RecordPassTry = 4, RecordPassSuccess = 5, RecordBlocking = 7, RecordSteal = 9, RecordRunDistance = 19, RecordStamina = 20, RecordRating = 21, RecordGKLoseGoal = 22, RecordTackleTry = 23, RecordPossession = 100;
         const byte KickShoot = 1, KickPass = 2, KickTackle = 9, KickGKHold = 10;
         const byte TacticsDefenceLine = 0, TacticsAttackTempo = 5, TeamData = 255, BallIndicator = 100;
         const int TeamNameSize = 40, PlayerNameSize = 100, StarterPlayers = 11, MatchPlayers = 18, PlayingSections = 18, RecordKinds = 24;
@@ -46,6 +46,12 @@ namespace gameServer
         static readonly double[] s_shotWeights = { 0, 0.2, 0.4, 0.8, 2, 3 };
         static readonly double[] s_defenceWeights = { 0, 2, 1.6, 1, 0.5, 0.3 };
 
+        // A team's and a player's kept tactics (T_stTacticsTeamDetail, T_stTacticsPlayerDetail)
+        // in the engine's order of options (E_MatchDetailTacticsTeamType,
+        // E_MatchDetailTacticsPlayerType).
+        static readonly string[] s_teamTactics = { "byDefenceLine", "byPassDirection", "byOffsideTrap", "byWasteTime", "byWidth", "byTempo" };
+        static readonly string[] s_playerTactics = { "byPassType", "byDribble", "byLongShot", "byThroughPass", "byOverlapping", "byCross", "byPressure", "byDefenceType", "byMarkingDistance" };
+
         public class MatchPlayer
         {
             public long Serial;
@@ -54,6 +60,7 @@ namespace gameServer
             public int License;
             public eLocationPlayer Location;
             public float Ability;
+            public float Stamina;
         }
 
         public class MatchGoal
@@ -73,14 +80,16 @@ namespace gameServer
             public readonly ushort[] Seeds = new ushort[2];
             public readonly string[] Names = new string[2];
             public readonly List<MatchPlayer>[] Lineups = new List<MatchPlayer>[2];
+            public readonly byte[][] Kept = new byte[2][];
             public readonly List<MatchGoal> Goals = new List<MatchGoal>();
             public eMatchResultType Result;
             public DateTime Start;
 
             // The play, from the kick-off on: its draw, the minutes played, the events so far
-            // (second and bytes), the tactics changes (second and payload), each team's tempo and
-            // defence line (0 to 1), the records of each team's players by E_MatchRecordType and
-            // the minutes each team had the ball.
+            // (second and bytes), each team's kept tactics and the tactics changes (second and
+            // payload), each team's tempo and defence line (0 to 1), the records of each team's
+            // players by E_MatchRecordType (the distance in metres) and the minutes each team had
+            // the ball.
             public Random Random;
             public bool KickedOff, Finished;
             public int Minute;
@@ -236,7 +245,7 @@ namespace gameServer
         /// <summary>
         /// The match of a key, from the schedule (teams and result) or else from the world's next
         /// matches (not yet played), played up to now; null when the world has neither. Until its
-        /// kick-off its lineups follow the teams' players.
+        /// kick-off its lineups and kept tactics follow the teams' players and tactics.
         /// </summary>
         public Match FindMatch(long serialGame, long serialMatch)
         {
@@ -266,7 +275,10 @@ namespace gameServer
             match.Start = Time(record, "m_timeMatchStart");
             if (!match.KickedOff)
                 for (int i = 0; i < 2; i++)
+                {
                     match.Lineups[i] = Lineup(match.Teams[i]);
+                    match.Kept[i] = KeptTactics(match, i);
+                }
             Play(match);
             return match;
         }
@@ -298,9 +310,34 @@ namespace gameServer
                 if (location == eLocationPlayer.LOC_NONE)
                     continue;
                 float ability = basic["m_fAvgAbility"] == null ? 50 : (float)WorldValues.Number(basic["m_fAvgAbility"]);
-                players.Add(new MatchPlayer { Serial = Long(basic, "m_serialPlayer"), Name = (string)basic["m_strPlayerName"] ?? string.Empty, BackNumber = (byte)Long(info, "m_byUniformNumber"), License = (int)Long(basic, "m_indexLicensePlayer"), Location = location, Ability = ability });
+                float stamina = basic["m_byStamina"] == null ? 100 : Long(basic, "m_byStamina");
+                players.Add(new MatchPlayer { Serial = Long(basic, "m_serialPlayer"), Name = (string)basic["m_strPlayerName"] ?? string.Empty, BackNumber = (byte)Long(info, "m_byUniformNumber"), License = (int)Long(basic, "m_indexLicensePlayer"), Location = location, Ability = ability, Stamina = stamina });
             }
             return players.OrderBy(x => (int)x.Location).Take(MatchPlayers).ToList();
+        }
+
+        /// <summary>
+        /// A team's kept tactics as the match's tactics event carries them: the team, then its
+        /// options (255, option, value) and each player's of the lineup (index, option, value),
+        /// up to 100; 50 where the team or the player has none kept.
+        /// </summary>
+        byte[] KeptTactics(Match match, int team)
+        {
+            JsonObject tactics = Records("T_stTacticsTeam").FirstOrDefault(x => Long(x, "m_serialTeam") == match.Teams[team]);
+            var payload = new List<byte> { (byte)team };
+            Action<byte, JsonObject, string[]> add = (target, detail, options) =>
+            {
+                for (int i = 0; i < options.Length; i++)
+                    payload.AddRange(new[] { target, (byte)i, (byte)(detail == null ? 50 : Math.Min(100, Long(detail, options[i]))) });
+            };
+            add(TeamData, tactics == null ? null : tactics["m_stTacticsTeamDetail"] as JsonObject, s_teamTactics);
+            var players = tactics == null ? null : tactics["m_vecTacticsPlayer"] as JsonArray;
+            for (int i = 0; i < match.Lineups[team].Count; i++)
+            {
+                JsonObject player = players == null ? null : players.OfType<JsonObject>().FirstOrDefault(x => Long(x, "m_serialPlayer") == match.Lineups[team][i].Serial);
+                add((byte)i, player == null ? null : player["m_stPlayerTacticsDetail"] as JsonObject, s_playerTactics);
+            }
+            return payload.ToArray();
         }
 
         static int Line(eLocationPlayer location)
@@ -392,30 +429,24 @@ namespace gameServer
         }
 
         /// <summary>
-        /// The lineups are kept from the kick-off; each team plays with its kept tactics (its
-        /// tempo and defence line, 0 to 100) and the changes sent for the match before it.
+        /// The lineups and kept tactics are kept from the kick-off; each team plays with its kept
+        /// tactics (its tempo and defence line, 0 to 100) and the changes sent for the match before
+        /// it. The starters begin with their stamina.
         /// </summary>
         void KickOff(Match match)
         {
             match.KickedOff = true;
-            for (int team = 0; team < 2; team++)
-            {
-                JsonObject tactics = Records("T_stTacticsTeam").FirstOrDefault(x => Long(x, "m_serialTeam") == match.Teams[team]);
-                var detail = tactics == null ? null : tactics["m_stTacticsTeamDetail"] as JsonObject;
-                if (detail == null)
-                    continue;
-                match.Tempo[team] = Math.Min(100, Long(detail, "byTempo")) / 100f;
-                match.DefenceLine[team] = Math.Min(100, Long(detail, "byDefenceLine")) / 100f;
-            }
-            foreach (var change in match.Tactics)
-                ApplyTactics(match, change.Value);
+            foreach (byte[] tactics in match.Kept.Concat(match.Tactics.Select(x => x.Value)))
+                ApplyTactics(match, tactics);
+            match.Events.Add(RecordEvent(0, match, StarterRecords(match, RecordStamina)));
             match.Events.Add(Event(0, EventLocation, w => WritePositions(w, match, 0, 0)));
             match.Events.Add(State(0, StateKickOff));
             match.Events.Add(State(1, StatePlaying));
         }
 
         /// <summary>
-        /// One minute: the team that wins the ball (by its midfield's strength and its defence
+        /// One minute: every five the starters' distance and stamina so far; each starter runs
+        /// (Run); the team that wins the ball (by its midfield's strength and its defence
         /// line) builds an attack with passes, which the other team may win back with a tackle;
         /// one that gets through may end in a shot (more often for a strong attack against a weak
         /// defence, a high tempo and a high line against it), on target or not, saved or a goal
@@ -431,6 +462,9 @@ namespace gameServer
                 match.Events.Add(State(MatchSeconds / 2 + 1, StateKickOff));
                 match.Events.Add(State(MatchSeconds / 2 + 2, StatePlaying));
             }
+            else if (minute % 5 == 0 && minute > 0)
+                match.Events.Add(RecordEvent(minute * 60, match, StarterRecords(match, RecordRunDistance, RecordStamina)));
+            Run(match);
             var hold = new double[2];
             for (int i = 0; i < 2; i++)
                 hold[i] = Starters(match, i).Count == 0 ? 0 : Math.Pow(Strength(match, i, 2, 4), 2) * (0.8 + 0.4 * match.DefenceLine[i]);
@@ -574,20 +608,53 @@ namespace gameServer
         }
 
         /// <summary>
-        /// Each starter's rating so far, and each team's possession: a player's rating (4 to 10,
-        /// by tenths) starts at 6 and his ability, and goes with his goals, assists, shots on
-        /// target, passes, tackles won, saves and goals against (a goalkeeper's and a
-        /// defender's), and his team's result.
+        /// A minute's run of each starter, in metres: a goalkeeper's 40, an outfield player's 95,
+        /// up to 30 more with his team's tempo and more with his ability, less as his stamina
+        /// goes down.
         /// </summary>
-        static List<Tuple<int, int, ushort>> Ratings(Match match)
+        static void Run(Match match)
+        {
+            for (int team = 0; team < 2; team++)
+                for (int i = 0; i < Starters(match, team).Count; i++)
+                {
+                    MatchPlayer player = match.Lineups[team][i];
+                    double metres = player.Location == eLocationPlayer.LOC_GK ? 40 : 95 + 30 * match.Tempo[team] + (player.Ability - 50) / 5;
+                    match.Stats[team, i, RecordRunDistance] += (int)(metres * (0.7 + 0.3 * Stamina(match, team, i) / 100));
+                }
+        }
+
+        /// <summary>
+        /// A starter's stamina so far: his stamina at the kick-off, one less for each 200 metres
+        /// he has run.
+        /// </summary>
+        static int Stamina(Match match, int team, int player)
+        {
+            return (int)Math.Max(0, match.Lineups[team][player].Stamina - match.Stats[team, player, RecordRunDistance] / 200);
+        }
+
+        /// <summary>
+        /// The records of each starter of the kinds given.
+        /// </summary>
+        static List<Tuple<int, int, ushort>> StarterRecords(Match match, params ushort[] kinds)
         {
             var records = new List<Tuple<int, int, ushort>>();
             for (int team = 0; team < 2; team++)
-            {
                 for (int i = 0; i < Starters(match, team).Count; i++)
-                    records.Add(Tuple.Create(team, i, RecordRating));
+                    records.AddRange(kinds.Select(x => Tuple.Create(team, i, x)));
+            return records;
+        }
+
+        /// <summary>
+        /// Each starter's rating, distance and stamina so far, and each team's possession: a
+        /// player's rating (4 to 10, by tenths) starts at 6 and his ability, and goes with his
+        /// goals, assists, shots on target, passes, tackles won, saves and goals against (a
+        /// goalkeeper's and a defender's), and his team's result.
+        /// </summary>
+        static List<Tuple<int, int, ushort>> Ratings(Match match)
+        {
+            List<Tuple<int, int, ushort>> records = StarterRecords(match, RecordRating, RecordRunDistance, RecordStamina);
+            for (int team = 0; team < 2; team++)
                 records.Add(Tuple.Create(team, (int)TeamData, RecordPossession));
-            }
             return records;
         }
 
@@ -621,9 +688,10 @@ namespace gameServer
 
         /// <summary>
         /// The match's events after one second (from the start when it is 0) up to another, in
-        /// order, as the broadcast carries them: at most about maxBytes of them (the events of one
-        /// second, and those of the kick-off, go together), and toSecond comes back as the last
-        /// second they reach.
+        /// order, as the broadcast carries them (from the start: the teams, their formations and
+        /// kept tactics, and before the kick-off the starters' stamina): at most about maxBytes of
+        /// them (the events of one second, and those of the kick-off, go together), and toSecond
+        /// comes back as the last second they reach.
         /// </summary>
         public byte[] MatchEvents(Match match, float fromSecond, ref float toSecond, int maxBytes)
         {
@@ -631,6 +699,9 @@ namespace gameServer
             events.Add(Event(0, EventSetupGameInfo, SetupGameInfo(match)));
             for (byte team = 0; team < 2; team++)
                 events.Add(Event(0, EventFormation, w => { w.Write(team); foreach (MatchPlayer player in Starters(match, team)) { w.Write((byte)player.Location); w.Write((byte)Line(player.Location)); } w.Write(new byte[2 * (StarterPlayers - Starters(match, team).Count)]); }));
+            events.AddRange(match.Kept.Select(x => Event(0, EventTacticsOption, x)));
+            if (!match.KickedOff)
+                events.Add(RecordEvent(0, match, StarterRecords(match, RecordStamina)));
             events.AddRange(match.Events);
             events.AddRange(match.Tactics.Select(x => Event(x.Key, EventTacticsOption, x.Value)));
 
@@ -669,7 +740,8 @@ namespace gameServer
 
         /// <summary>
         /// Records of players (team, player, record kind) with their values so far; a team's
-        /// possession (player 255) as its share of the minutes, a rating in tenths.
+        /// possession (player 255) as its share of the minutes, a rating in tenths, a stamina in
+        /// percent.
         /// </summary>
         static KeyValuePair<float, byte[]> RecordEvent(float second, Match match, IList<Tuple<int, int, ushort>> records)
         {
@@ -682,7 +754,8 @@ namespace gameServer
                     w.Write(record.Item3);
                     w.Write((byte)record.Item1);
                     w.Write((byte)record.Item2);
-                    w.Write(record.Item3 == RecordPossession ? 100 * match.Possession[record.Item1] / minutes : record.Item3 == RecordRating ? Rating(match, record.Item1, record.Item2) : match.Stats[record.Item1, record.Item2, record.Item3]);
+                    w.Write(record.Item3 == RecordPossession ? 100 * match.Possession[record.Item1] / minutes : record.Item3 == RecordRating ? Rating(match, record.Item1, record.Item2)
+                        : record.Item3 == RecordStamina ? Stamina(match, record.Item1, record.Item2) : match.Stats[record.Item1, record.Item2, record.Item3]);
                 }
             });
         }
@@ -784,7 +857,7 @@ namespace gameServer
 
         /// <summary>
         /// The records of a played match: each player's (goals, assists, shots, passes, tackles,
-        /// saves, time played, rating), the teams' possession, the goals, and the man of the
+        /// saves, time played, distance, rating), the teams' possession, the goals, and the man of the
         /// match (the best rated, home first).
         /// </summary>
         public void MatchRecords(Match match, out List<T_stMatchRecordTeam> teams, out List<T_stMatchRecordPlayer> players, out List<T_stMatchRecordGoals> goals, out long serialMom)
@@ -808,7 +881,7 @@ namespace gameServer
                         m_usTeamSeed = match.Seeds[team], m_serialPlayer = player.Serial, m_strPlayerName = player.Name,
                         m_usGoals_field = stat(RecordScore), m_usAssists = stat(RecordAssist), m_usShoot_ing = stat(RecordShoot), m_usShoot_OnTarget = stat(RecordShootOnTarget),
                         m_usPass_Try = stat(RecordPassTry), m_usPass_Success = stat(RecordPassSuccess), m_usTackle = stat(RecordTackleTry), m_usIntercept = stat(RecordSteal), m_usGoodDefence = stat(RecordBlocking),
-                        m_usPlaySeconds = (ushort)(starter ? MatchSeconds : 0), m_fRating = starter ? Rating(match, team, i) / 10f : 0f,
+                        m_usPlaySeconds = (ushort)(starter ? MatchSeconds : 0), m_nTotalRunDistance = match.Stats[team, i, RecordRunDistance], m_fRating = starter ? Rating(match, team, i) / 10f : 0f,
                         m_strPlayingSection = PlayingSection(player, team, starter),
                         m_eStartLocation = player.Location, m_eLastLocation = player.Location,
                     };
