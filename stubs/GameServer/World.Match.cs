@@ -529,10 +529,13 @@ namespace gameServer
                 match.Events.Add(State(second + 4, StatePlaying));
                 return;
             }
-            match.Stats[team, shooter, RecordShootOnTarget]++;
-            var records = new List<Tuple<int, int, ushort>> { Tuple.Create(team, shooter, RecordShoot), Tuple.Create(team, shooter, RecordShootOnTarget) };
+            // A shot on target is saved or a goal, which the records (and the replay's analysis)
+            // count apart.
+            var records = new List<Tuple<int, int, ushort>> { Tuple.Create(team, shooter, RecordShoot) };
             if (random.NextDouble() >= shooterAbility / (shooterAbility + 1.3 * keeperAbility) * (0.9 + 0.2 * match.DefenceLine[other]))
             {
+                match.Stats[team, shooter, RecordShootOnTarget]++;
+                records.Add(Tuple.Create(team, shooter, RecordShootOnTarget));
                 match.Events.Add(Ball(second + 1, direction * 50, y / 2, 0));
                 if (keeper >= 0)
                 {
@@ -662,7 +665,7 @@ namespace gameServer
         {
             Func<ushort, int> stat = kind => match.Stats[team, player, kind];
             int against = match.Score(1 - team), line = Line(match.Lineups[team][player].Location);
-            double rating = 6 + (match.Lineups[team][player].Ability - 60) / 20 + stat(RecordScore) + 0.6 * stat(RecordAssist) + 0.2 * stat(RecordShootOnTarget)
+            double rating = 6 + (match.Lineups[team][player].Ability - 60) / 20 + 1.2 * stat(RecordScore) + 0.6 * stat(RecordAssist) + 0.2 * stat(RecordShootOnTarget)
                 + 0.03 * stat(RecordPassSuccess) - 0.1 * (stat(RecordPassTry) - stat(RecordPassSuccess)) + 0.15 * stat(RecordSteal) + 0.3 * stat(RecordBlocking)
                 - (line <= 1 ? 0.3 * against : 0) + 0.3 * Math.Sign(match.Score(team) - against);
             return (int)Math.Round(Math.Max(4, Math.Min(10, rating)) * 10);
@@ -880,7 +883,7 @@ namespace gameServer
                     {
                         m_usTeamSeed = match.Seeds[team], m_serialPlayer = player.Serial, m_strPlayerName = player.Name,
                         m_usGoals_field = stat(RecordScore), m_usAssists = stat(RecordAssist), m_usShoot_ing = stat(RecordShoot), m_usShoot_OnTarget = stat(RecordShootOnTarget),
-                        m_usPass_Try = stat(RecordPassTry), m_usPass_Success = stat(RecordPassSuccess), m_usTackle = stat(RecordTackleTry), m_usIntercept = stat(RecordSteal), m_usGoodDefence = stat(RecordBlocking),
+                        m_usPass_Try = stat(RecordPassTry), m_usPass_Success = stat(RecordPassSuccess), m_usTackle = stat(RecordTackleTry), m_usGoodDefence = stat(RecordBlocking),
                         m_usPlaySeconds = (ushort)(starter ? MatchSeconds : 0), m_nTotalRunDistance = match.Stats[team, i, RecordRunDistance], m_fRating = starter ? Rating(match, team, i) / 10f : 0f,
                         m_strPlayingSection = PlayingSection(player, team, starter),
                         m_eStartLocation = player.Location, m_eLastLocation = player.Location,
