@@ -140,7 +140,7 @@ namespace Tests
             Open(player, MatchUI + "/pnl_TopMenu/obj_Menu/Button_04_Tactics");
             Click(player, Tactics + "/btn_Save");
             Assert.Equal("$KeyString:UI_AddList_40", PopupText(player));
-            Assert.Contains(E_MatchEventType.TacticsOption, Events(Broadcast()).Types);
+            Assert.True(Events(Broadcast()).Types.Count(x => x == E_MatchEventType.TacticsOption) > 2, "no change broadcast");
 
             // Tomorrow's league match before its kick-off: its teams, and a change taken.
             Click(player, MatchUI + "/btn_Back");
@@ -293,7 +293,7 @@ namespace Tests
             string analysis = Result + "/obj_PlayerAnalysis/";
             Open(player, Result + "/obj_Navi5/Player Analysis");
             Until(player, () => Text(analysis + "obj_SideList/obj_ListRoot/ListItem:17/lbl_Position") == "SUB", "no player analysis");
-            Assert.Equal(("GK", "Seoul FC"), (Text(analysis + "obj_SideList/obj_ListRoot/ListItem:0/lbl_Position"), Text(analysis + "obj_Pies/obj_PiePanel/lbl_TeamName")));
+            Assert.Equal(("GK", "Seoul FC", shots), (Text(analysis + "obj_SideList/obj_ListRoot/ListItem:0/lbl_Position"), Text(analysis + "obj_Pies/obj_PiePanel/lbl_TeamName"), Text(analysis + "obj_Pies/obj_PiePanel/obj_Summary/lbl_Value")));
             Click(player, analysis + "btn_Away");
             Until(player, () => Text(analysis + "obj_Pies/obj_PiePanel/lbl_TeamName") == "Suwon Stars", "no away team");
         }
@@ -302,9 +302,9 @@ namespace Tests
         public void MatchScreenShowsBothTeamsAndKeepsATacticsChange()
         {
             // A friendly against Busan United (a copy of the cup match) started a moment ago, at the
-            // fixture's match minute: the lobby's live card opens it with both line-ups; its time
-            // moves between two looks, and at full time its team record has the score the engine
-            // played.
+            // fixture's match minute: the lobby's live card opens it with both line-ups and their
+            // stamina; its time moves between two looks, and at full time its team record has the
+            // score the engine played and the distance run.
             JsonObject cup = NewCupMatch(m_start.m_world, start => DateTime.Now.AddSeconds(-1));
             lock (m_start.m_world)
                 cup["m_indexCompetition"] = (long)eGameType.eGameType_Friendly;
@@ -318,6 +318,7 @@ namespace Tests
             string[] goalkeepers = Broadcast().OfType<MatchEventSetupGameInfo>().First().m_Team.Select(x => Encoding.Unicode.GetString(x.m_stPlayerInfo[0].m_szPlayerName).TrimEnd('\0')).ToArray();
             string lineUp = pages + "Page_01_LineUp/obj_LineUp/";
             Assert.Equal((goalkeepers[0], "GK", goalkeepers[1], "GK"), (Text(lineUp + "obj_HomeList/itm_00/lbl_Name"), Text(lineUp + "obj_HomeList/itm_00/lbl_Position"), Text(lineUp + "obj_AwayList/itm_00/lbl_Name"), Text(lineUp + "obj_AwayList/itm_00/lbl_Position")));
+            Assert.NotEqual("0%", Text(lineUp + "obj_AwayList/itm_10/lbl_Stamina"));
             Open(player, MatchUI + "/pnl_TopMenu/obj_Menu/Button_03_PlayerRecord");
             string time = pages + "Page_03_PlayerRecord/obj_PlayerRecord/obj_Detail/lbl_PlayTime", first = Text(time);
             Until(player, () => Text(time) != first, "the time stays");
@@ -331,34 +332,34 @@ namespace Tests
                 score = new[] { played.Score(0).ToString(), played.Score(1).ToString() };
             }
             Assert.Equal(("Seoul FC", score[0], score[1], "Busan United"), (Text(compare + "lbl_HomeName"), Text(compare + "lbl_HomeScore"), Text(compare + "lbl_AwayScore"), Text(compare + "lbl_AwayName")));
+            Assert.NotEqual("0Km", Text(compare + "obj_Items/itm_00/lbl_Home"));
             Click(player, MatchUI + "/btn_Back");
             Click(player, Row(player, "item_0008", "Daegu Rovers") + "btn_Before");
             Until(player, () => Player.Find(MatchUI) != null && Events(Broadcast()).Teams != null, "no broadcast");
 
-            // Tomorrow's match: the tactics page is built from the team's tactics as the match has
-            // them (a change saved first when it has none yet); a change to the tempo is sent,
-            // answered, and kept by the match when it is opened again.
-            string tempo = pages + "Page_04_Tactics/obj_Tactics/obj_MainTeam/obj_TeamStrategy_Tempo/";
-            for (int i = 0; i < 3; i++)
+            // Tomorrow's match: the tactics page opens with the team's kept tactics; a change to the
+            // tempo is sent, answered, and kept by the match when it is opened again, with the
+            // tactics left untouched as they were.
+            string strategy = pages + "Page_04_Tactics/obj_Tactics/obj_MainTeam/obj_TeamStrategy_";
+            Func<string, float> slider = name => Player.Find(strategy + name + "/sld_Value").GetComponent<UISlider>().sliderValue;
+            float tempo, line;
+            lock (m_start.m_world)
             {
-                Open(player, MatchUI + "/pnl_TopMenu/obj_Menu/Button_04_Tactics");
-                if (i == 1)
-                {
-                    Until(player, () => Player.Find(tempo + "sld_Value") != null, "no tactics");
-                    Assert.True(player.Execute("drag " + tempo + "sld_Value " + tempo + "lbl_Max"));
-                }
-                if (i == 2)
-                {
-                    Until(player, () => Player.Find(tempo + "sld_Value") != null, "no tactics");
-                    Assert.Equal(1f, Player.Find(tempo + "sld_Value").GetComponent<UISlider>().sliderValue);
-                    break;
-                }
-                Click(player, Tactics + "/btn_Save");
-                Assert.Equal("$KeyString:UI_AddList_40", PopupText(player));
-                Click(player, MatchUI + "/btn_Back");
-                Click(player, Row(player, "item_0008", "Daegu Rovers") + "btn_Before");
-                Until(player, () => Player.Find(MatchUI) != null && Events(Broadcast()).Types.Contains(E_MatchEventType.TacticsOption), "no tactics broadcast");
+                var kept = (JsonObject)m_start.m_world.Records("T_stTacticsTeam").First(x => (long)WorldValues.Number(x["m_serialTeam"]) == 1001)["m_stTacticsTeamDetail"];
+                (tempo, line) = ((float)WorldValues.Number(kept["byTempo"]) / 100, (float)WorldValues.Number(kept["byDefenceLine"]) / 100);
             }
+            Open(player, MatchUI + "/pnl_TopMenu/obj_Menu/Button_04_Tactics");
+            Until(player, () => Player.Find(strategy + "Tempo/sld_Value") != null, "no tactics");
+            Assert.Equal((tempo, line), (slider("Tempo"), slider("DefenceLine")));
+            Assert.True(player.Execute("drag " + strategy + "Tempo/sld_Value " + strategy + "Tempo/lbl_Max"));
+            Click(player, Tactics + "/btn_Save");
+            Assert.Equal("$KeyString:UI_AddList_40", PopupText(player));
+            Click(player, MatchUI + "/btn_Back");
+            Click(player, Row(player, "item_0008", "Daegu Rovers") + "btn_Before");
+            Until(player, () => Player.Find(MatchUI) != null && Events(Broadcast()).Types.Count(x => x == E_MatchEventType.TacticsOption) > 2, "no tactics change broadcast");
+            Open(player, MatchUI + "/pnl_TopMenu/obj_Menu/Button_04_Tactics");
+            Until(player, () => Player.Find(strategy + "Tempo/sld_Value") != null, "no tactics");
+            Assert.Equal((1f, line), (slider("Tempo"), slider("DefenceLine")));
         }
 
         // A match minute of the seconds given until the end of the test.
