@@ -212,15 +212,7 @@ namespace gameServer
                     foreach (JsonObject match in matches.Where(x => Played(x) && Seeds(x).Contains(usSeed)))
                     {
                         bool bHome = Ushort(match, "m_usSeedHome") == usSeed;
-                        int nGoals = Ushort(match, bHome ? "m_usGoalsHome" : "m_usGoalsAway"), nConcs = Ushort(match, bHome ? "m_usGoalsAway" : "m_usGoalsHome");
-                        standing.m_usGoals += (ushort)nGoals;
-                        standing.m_usConcs += (ushort)nConcs;
-                        if (nGoals > nConcs)
-                            standing.m_usWins++;
-                        else if (nGoals == nConcs)
-                            standing.m_usDraws++;
-                        else
-                            standing.m_usLoses++;
+                        World.AddResult(standing, Ushort(match, bHome ? "m_usGoalsHome" : "m_usGoalsAway"), Ushort(match, bHome ? "m_usGoalsAway" : "m_usGoalsHome"));
                     }
                     rank.m_vecLeagueStyle.Add(standing);
                 }

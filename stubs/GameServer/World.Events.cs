@@ -137,29 +137,7 @@ namespace gameServer
             List<JsonObject> schedule = Records("T_stMatchInfoSchedule");
             long serialGame = schedule.Select(x => NewsNumber(x["m_serialGame"])).Concat(Records("T_stSingleTourPlayTeamInfo").Select(x => NewsNumber(x["m_nSerialGame"]))).DefaultIfEmpty(0).Max() + 1;
             DateTime start = DateTime.Now.AddSeconds(2 * MatchMinuteSeconds);
-            var match = new JsonObject
-            {
-                ["m_indexCompetition"] = (long)eGameType.eGameType_SingleTour,
-                ["m_serialGame"] = serialGame,
-                ["m_serialMatch"] = schedule.Select(x => NewsNumber(x["m_serialMatch"])).DefaultIfEmpty(0).Max() + 1,
-                ["m_byMatchServerId"] = 1L,
-                ["m_eMatchResultType"] = "eMatchResult_Invalid",
-                ["m_usMatchEngineId"] = 1L,
-                ["m_eRewardMatchReceiveType"] = "eRewardMatchReceive_Invalid",
-                ["m_timeMatchStart"] = NewsDate(start),
-                ["m_timeMatchStarted"] = "1980-01-01 00:00:00",
-            };
-            foreach (var side in new[] { new { Name = "Home", Serial = serialTeam }, new { Name = "Away", Serial = serialTourTeam } })
-            {
-                JsonObject team = TeamOf(side.Serial);
-                match["m_serialTeam_" + side.Name] = side.Serial;
-                match["m_loadedTeam_" + side.Name] = side.Serial;
-                match["m_strTeamName_" + side.Name] = team["m_strTeamName"].DeepClone();
-                match["m_indexNation_" + side.Name] = team["m_indexNation"].DeepClone();
-                match["m_indexEmblem_" + side.Name] = team["m_indexEmblem"].DeepClone();
-                match["m_nFame_" + side.Name] = team["m_nFame"].DeepClone();
-            }
-            schedule.Add(match);
+            AddScheduleMatch(eGameType.eGameType_SingleTour, serialGame, serialTeam, serialTourTeam, NewsDate(start));
             play["m_nSerialGame"] = serialGame;
             play["m_isMatchStored"] = 0;
             play["m_UpdateTime"] = NewsDate(start.AddSeconds(90 * MatchMinuteSeconds).AddMinutes(-5));

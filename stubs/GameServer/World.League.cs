@@ -83,17 +83,25 @@ namespace gameServer
         /// </summary>
         public void AddFriendly(long serialHome, long serialAway)
         {
+            AddScheduleMatch(eGameType.eGameType_Friendly, 0, serialHome, serialAway, Now(5));
+        }
+
+        /// <summary>
+        /// Puts a match of the two teams on the schedule, not yet played, with the next match serial.
+        /// </summary>
+        public JsonObject AddScheduleMatch(eGameType competition, long serialGame, long serialHome, long serialAway, JsonNode start)
+        {
             List<JsonObject> schedule = Records("T_stMatchInfoSchedule");
             var match = new JsonObject
             {
-                ["m_indexCompetition"] = (long)eGameType.eGameType_Friendly,
-                ["m_serialGame"] = 0L,
+                ["m_indexCompetition"] = (long)competition,
+                ["m_serialGame"] = serialGame,
                 ["m_serialMatch"] = schedule.Select(x => Long(x["m_serialMatch"])).DefaultIfEmpty(0).Max() + 1,
                 ["m_byMatchServerId"] = 1L,
                 ["m_eMatchResultType"] = "eMatchResult_Invalid",
                 ["m_usMatchEngineId"] = 1L,
                 ["m_eRewardMatchReceiveType"] = "eRewardMatchReceive_Invalid",
-                ["m_timeMatchStart"] = Now(5),
+                ["m_timeMatchStart"] = start,
                 ["m_timeMatchStarted"] = "1980-01-01 00:00:00",
             };
             foreach (var side in new[] { new { Name = "Home", Serial = serialHome }, new { Name = "Away", Serial = serialAway } })
@@ -107,6 +115,7 @@ namespace gameServer
                 match["m_nFame_" + side.Name] = team["m_nFame"].DeepClone();
             }
             schedule.Add(match);
+            return match;
         }
 
         /// <summary>
@@ -216,17 +225,24 @@ namespace gameServer
                 string side = Long(match["m_serialTeam_Home"]) == serialTeam ? "Home" : Long(match["m_serialTeam_Away"]) == serialTeam ? "Away" : null;
                 if (side == null)
                     continue;
-                long nGoals = Long(match, "m_usGoals_" + side), nConcs = Long(match, side == "Home" ? "m_usGoals_Away" : "m_usGoals_Home");
-                standing.m_usGoals += (ushort)nGoals;
-                standing.m_usConcs += (ushort)nConcs;
-                if (nGoals > nConcs)
-                    standing.m_usWins++;
-                else if (nGoals == nConcs)
-                    standing.m_usDraws++;
-                else
-                    standing.m_usLoses++;
+                AddResult(standing, Long(match, "m_usGoals_" + side), Long(match, side == "Home" ? "m_usGoals_Away" : "m_usGoals_Home"));
             }
             return standing;
+        }
+
+        /// <summary>
+        /// One played match in a team's standing: its goals, those conceded, and a win, draw or loss.
+        /// </summary>
+        public static void AddResult(T_stMatchInfoRank_LeagueStyle standing, long nGoals, long nConcs)
+        {
+            standing.m_usGoals += (ushort)nGoals;
+            standing.m_usConcs += (ushort)nConcs;
+            if (nGoals > nConcs)
+                standing.m_usWins++;
+            else if (nGoals == nConcs)
+                standing.m_usDraws++;
+            else
+                standing.m_usLoses++;
         }
 
         #endregion
