@@ -476,7 +476,7 @@ namespace Tests
                 contract["m_nContractEndSeason"] = World.CurrentSeason();
             try
             {
-                Player player = More(m_start, "Item13");
+                Player player = More(m_start, "Item12");
                 Until(player, () => Player.Find(Season + "/obj_Begin") != null, "no season news");
                 SeasonInfoUI news = Player.Find(Season).GetComponent<SeasonInfoUI>();
 
