@@ -63,6 +63,20 @@ namespace Tests
             return text;
         }
 
+        // The schedule's date of a match's day: its dates run from the season's start as the client
+        // has it, the match's day is the world's (its times fixed when it loaded, maybe the day
+        // before the clock's).
+        static string Date(StartFixture start, long serialMatch)
+        {
+            T_MINIDATETIME created = ((appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0)).GetCurrentSeasonInfo().m_timeCreated, time;
+            lock (start.m_world)
+                time = (T_MINIDATETIME)WorldValues.FromJson(typeof(T_MINIDATETIME), start.m_world.Records("T_stMatchInfoSchedule").First(x => (long)x["m_serialMatch"] == serialMatch)["m_timeMatchStart"]);
+            DateTime day, first;
+            T_MINIDATETIME.Minidate2Datetime(ref time, out day);
+            T_MINIDATETIME.Minidate2Datetime(ref created, out first);
+            return "item_" + (day.Date - first.Date).Days.ToString("D4");
+        }
+
         // The day's first match (against the team given), in the schedule opened from the lobby.
         static string Row(Player player, string day, string away)
         {
@@ -119,19 +133,6 @@ namespace Tests
             JsonObject live = NewCupMatch(m_start.m_world, cup => cup.AddMinutes(-1));
             using var realTime = new MatchMinute(60);
             Player player = m_start.AtLobby();
-            // The schedule's date of a match's day: its dates run from the season's start as the
-            // client has it, the match's day is the world's (its times fixed when it loaded, maybe
-            // the day before the clock's).
-            Func<long, string> date = serialMatch =>
-            {
-                T_MINIDATETIME start = ((appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0)).GetCurrentSeasonInfo().m_timeCreated, time;
-                lock (m_start.m_world)
-                    time = (T_MINIDATETIME)WorldValues.FromJson(typeof(T_MINIDATETIME), m_start.m_world.Records("T_stMatchInfoSchedule").First(x => (long)x["m_serialMatch"] == serialMatch)["m_timeMatchStart"]);
-                DateTime day, first;
-                T_MINIDATETIME.Minidate2Datetime(ref time, out day);
-                T_MINIDATETIME.Minidate2Datetime(ref start, out first);
-                return "item_" + (day.Date - first.Date).Days.ToString("D4");
-            };
 
             // The lobby lists today's cup match as live; its card opens the match.
             const string Live = Lobby + "/obj_NextMatchGroup/obj_NextList/Item01";
@@ -145,7 +146,7 @@ namespace Tests
 
             // Today's cup match, being played: the broadcast so far holds the two teams and the
             // kick-off, and a tactics change comes back as a broadcast of its own.
-            string row = Row(player, date((long)live["m_serialMatch"]), "Busan United");
+            string row = Row(player, Date(m_start, (long)live["m_serialMatch"]), "Busan United");
             Assert.Equal("Fixtures_Btn_Live", Player.Find(row + "btn_Before").GetComponent<UISprite>().spriteName);
             Click(player, row + "btn_Before");
             Until(player, () => Player.Find(MatchUI) != null && Events(Broadcast()).Types.Contains(E_MatchEventType.MatchState), "no broadcast");
@@ -157,7 +158,7 @@ namespace Tests
 
             // Tomorrow's league match before its kick-off: its teams, and a change taken.
             Click(player, MatchUI + "/btn_Back");
-            Click(player, Row(player, date(6003), "Daegu Rovers") + "btn_Before");
+            Click(player, Row(player, Date(m_start, 6003), "Daegu Rovers") + "btn_Before");
             Until(player, () => Player.Find(MatchUI) != null && Events(Broadcast()).Teams != null, "no broadcast");
             Assert.Equal(new[] { "Seoul FC", "Daegu Rovers" }, Events(Broadcast()).Teams);
             Open(player, MatchUI + "/pnl_TopMenu/obj_Menu/Button_04_Tactics");
@@ -167,7 +168,7 @@ namespace Tests
             // A match the engine has not got yet (in three days): no broadcast, and the change is
             // refused, back to the lobby.
             Click(player, MatchUI + "/btn_Back");
-            Click(player, Row(player, date(6005), "Gwangju Athletic") + "btn_Before");
+            Click(player, Row(player, Date(m_start, 6005), "Gwangju Athletic") + "btn_Before");
             Until(player, () => Player.Find(MatchUI) != null, "no match");
             Open(player, MatchUI + "/pnl_TopMenu/obj_Menu/Button_04_Tactics");
             Click(player, Tactics + "/btn_Save");
@@ -184,7 +185,7 @@ namespace Tests
             // Two days ago: Seoul FC against Suwon Stars, the score the engine played, its man of
             // the match and the team's reward.
             (string Home, string Away, string Mom, XElement Reward) played = Played(6001);
-            Click(player, Row(player, "item_0005", "Suwon Stars") + "btn_After");
+            Click(player, Row(player, Date(m_start, 6001), "Suwon Stars") + "btn_After");
             Until(player, () => Text(Result + "/obj_MOM/lbl_PlayerName") == played.Mom, "no result");
             Assert.Equal(("Seoul FC", played.Home, played.Away, "Suwon Stars"), (Text(Result + "/obj_TopInfo_League/lbl_HomeTeamName"), Text(Result + "/obj_Score/lbl_HomeScore"), Text(Result + "/obj_Score/lbl_AwayScore"), Text(Result + "/obj_TopInfo_League/lbl_AwayTeamName")));
             Click(player, Result + "/obj_Navi5/Reward");
@@ -195,14 +196,14 @@ namespace Tests
 
             // Yesterday's match away; three days ago, a friendly that was not played.
             Click(player, Result + "/btn_Back");
-            Click(player, Dates + "item_0006");
+            Click(player, Dates + Date(m_start, 6002));
             Until(player, () => Text(Rows + "item_0000/lbl_AwayTeamName") == "Seoul FC", "no match yesterday");
             Click(player, Rows + "item_0000/btn_After");
             Until(player, () => Text(Result + "/obj_TopInfo_League/lbl_HomeTeamName") == "Incheon City", "no result");
             played = Played(6002);
             Assert.Equal((played.Home, played.Away), (Text(Result + "/obj_Score/lbl_HomeScore"), Text(Result + "/obj_Score/lbl_AwayScore")));
             Click(player, Result + "/btn_Back");
-            Click(player, Dates + "item_0004");
+            Click(player, Dates + Date(m_start, 6402));
             Until(player, () => Text(Rows + "item_0000/lbl_AwayTeamName") == "Incheon City", "no friendly three days ago");
             Click(player, Rows + "item_0000/btn_After");
             Assert.Equal("$KeyString:UI_POP_RESULTERROR_1", PopupText(player));
@@ -212,7 +213,7 @@ namespace Tests
         public void ReplayOfAPlayedMatchDownloadsAndPlays()
         {
             Player player = m_start.AtLobby();
-            Click(player, Row(player, "item_0005", "Suwon Stars") + "btn_After");
+            Click(player, Row(player, Date(m_start, 6001), "Suwon Stars") + "btn_After");
             Until(player, () => Text(Result + "/obj_TopInfo_League/lbl_AwayTeamName") == "Suwon Stars", "no result");
             string home = Text(Result + "/obj_Score/lbl_HomeScore"), away = Text(Result + "/obj_Score/lbl_AwayScore");
             Click(player, Result + "/btn_Replay");
@@ -278,7 +279,7 @@ namespace Tests
         public void ResultShowsTheMatchRecordsAndTheirAnalysis()
         {
             Player player = m_start.AtLobby();
-            Click(player, Row(player, "item_0005", "Suwon Stars") + "btn_After");
+            Click(player, Row(player, Date(m_start, 6001), "Suwon Stars") + "btn_After");
             Until(player, () => Text(Result + "/obj_TopInfo_League/lbl_AwayTeamName") == "Suwon Stars" && Text(Result + "/obj_MOM/lbl_PlayerName") != string.Empty, "no result");
             string home = Text(Result + "/obj_Score/lbl_HomeScore"), away = Text(Result + "/obj_Score/lbl_AwayScore");
             string mom = Text(Result + "/obj_MOM/lbl_PlayerName"), rating = Text(Result + "/obj_MOM/lbl_Rating");
@@ -347,7 +348,7 @@ namespace Tests
             Assert.Equal(("Seoul FC", score[0], score[1], "Busan United"), (Text(compare + "lbl_HomeName"), Text(compare + "lbl_HomeScore"), Text(compare + "lbl_AwayScore"), Text(compare + "lbl_AwayName")));
             Assert.NotEqual("0Km", Text(compare + "obj_Items/itm_00/lbl_Home"));
             Click(player, MatchUI + "/btn_Back");
-            Click(player, Row(player, "item_0008", "Daegu Rovers") + "btn_Before");
+            Click(player, Row(player, Date(m_start, 6003), "Daegu Rovers") + "btn_Before");
             Until(player, () => Player.Find(MatchUI) != null && Events(Broadcast()).Teams != null, "no broadcast");
 
             // Tomorrow's match: the tactics page opens with the team's kept tactics; a change to the
@@ -368,7 +369,7 @@ namespace Tests
             Click(player, Tactics + "/btn_Save");
             Assert.Equal("$KeyString:UI_AddList_40", PopupText(player));
             Click(player, MatchUI + "/btn_Back");
-            Click(player, Row(player, "item_0008", "Daegu Rovers") + "btn_Before");
+            Click(player, Row(player, Date(m_start, 6003), "Daegu Rovers") + "btn_Before");
             Until(player, () => Player.Find(MatchUI) != null && Events(Broadcast()).Types.Count(x => x == E_MatchEventType.TacticsOption) > 2, "no tactics change broadcast");
             Open(player, MatchUI + "/pnl_TopMenu/obj_Menu/Button_04_Tactics");
             Until(player, () => Player.Find(strategy + "Tempo/sld_Value") != null, "no tactics");
@@ -471,7 +472,7 @@ namespace Tests
             Assert.Equal(fund + reward, Money(Lobby + "/lbl_GameMoney"));
 
             // Its row of today (the cup's at its time) shows the result written.
-            Row(player, "item_0007", "Busan United");
+            Row(player, Date(m_start, (long)match["m_serialMatch"]), "Busan United");
             string time = ((string)match["m_timeMatchStart"]).Substring(11, 5);
             string row = Enumerable.Range(0, 20).Select(i => Rows + "item_" + i.ToString("D4") + "/")
                 .First(x => Text(x + "lbl_GameTime") == time && Player.Find(x + "spr_LeagueIcon").GetComponent<UISprite>().spriteName == "Fixtures_Icon_FA");
