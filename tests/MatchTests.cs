@@ -63,6 +63,20 @@ namespace Tests
             return text;
         }
 
+        // The schedule's date of a match's day: its dates run from the season's start as the client
+        // has it, the match's day is the world's (its times fixed when it loaded, maybe the day
+        // before the clock's).
+        static string Date(StartFixture start, long serialMatch)
+        {
+            T_MINIDATETIME created = ((appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0)).GetCurrentSeasonInfo().m_timeCreated, time;
+            lock (start.m_world)
+                time = (T_MINIDATETIME)WorldValues.FromJson(typeof(T_MINIDATETIME), start.m_world.Records("T_stMatchInfoSchedule").First(x => (long)x["m_serialMatch"] == serialMatch)["m_timeMatchStart"]);
+            DateTime day, first;
+            T_MINIDATETIME.Minidate2Datetime(ref time, out day);
+            T_MINIDATETIME.Minidate2Datetime(ref created, out first);
+            return "item_" + (day.Date - first.Date).Days.ToString("D4");
+        }
+
         // The day's first match (against the team given), in the schedule opened from the lobby.
         static string Row(Player player, string day, string away)
         {
@@ -100,13 +114,13 @@ namespace Tests
         {
             Player player = m_start.AtLobby();
             Click(player, Lobby + "/btn_More");
-            Click(player, Lobby + "/obj_More/Item14");
+            Click(player, Lobby + "/obj_More/Item13");
             Until(player, () => Player.Find(KickOff + "Item04") != null, "no kick-off menu");
             Assert.Equal(new[] { "Fixtures", "Standings", "Friendly Match", "World Tour" }, new[] { 1, 2, 3, 4 }.Select(i => Text(KickOff + "Item0" + i + "/lbl_Name")));
 
             Click(player, KickOff + "Item01");
             Click(player, "root_UI/pfb_LeagueSchedule(Clone)/btn_Back");
-            Click(player, Lobby + "/obj_More/Item14");
+            Click(player, Lobby + "/obj_More/Item13");
             Click(player, KickOff + "Item02");
             Until(player, () => Player.Find("root_UI/pfb_Standing(Clone)") != null, "no standings");
         }
@@ -116,7 +130,7 @@ namespace Tests
         {
             // The world's cup match is over at the fixture's match minute: a copy of it, started a
             // minute before it, is played in real time while the test runs.
-            NewCupMatch(m_start.m_world, cup => cup.AddMinutes(-1));
+            JsonObject live = NewCupMatch(m_start.m_world, cup => cup.AddMinutes(-1));
             using var realTime = new MatchMinute(60);
             Player player = m_start.AtLobby();
 
@@ -132,7 +146,7 @@ namespace Tests
 
             // Today's cup match, being played: the broadcast so far holds the two teams and the
             // kick-off, and a tactics change comes back as a broadcast of its own.
-            string row = Row(player, "item_0007", "Busan United");
+            string row = Row(player, Date(m_start, (long)live["m_serialMatch"]), "Busan United");
             Assert.Equal("Fixtures_Btn_Live", Player.Find(row + "btn_Before").GetComponent<UISprite>().spriteName);
             Click(player, row + "btn_Before");
             Until(player, () => Player.Find(MatchUI) != null && Events(Broadcast()).Types.Contains(E_MatchEventType.MatchState), "no broadcast");
@@ -140,11 +154,11 @@ namespace Tests
             Open(player, MatchUI + "/pnl_TopMenu/obj_Menu/Button_04_Tactics");
             Click(player, Tactics + "/btn_Save");
             Assert.Equal("$KeyString:UI_AddList_40", PopupText(player));
-            Assert.Contains(E_MatchEventType.TacticsOption, Events(Broadcast()).Types);
+            Assert.True(Events(Broadcast()).Types.Count(x => x == E_MatchEventType.TacticsOption) > 2, "no change broadcast");
 
             // Tomorrow's league match before its kick-off: its teams, and a change taken.
             Click(player, MatchUI + "/btn_Back");
-            Click(player, Row(player, "item_0008", "Daegu Rovers") + "btn_Before");
+            Click(player, Row(player, Date(m_start, 6003), "Daegu Rovers") + "btn_Before");
             Until(player, () => Player.Find(MatchUI) != null && Events(Broadcast()).Teams != null, "no broadcast");
             Assert.Equal(new[] { "Seoul FC", "Daegu Rovers" }, Events(Broadcast()).Teams);
             Open(player, MatchUI + "/pnl_TopMenu/obj_Menu/Button_04_Tactics");
@@ -154,7 +168,7 @@ namespace Tests
             // A match the engine has not got yet (in three days): no broadcast, and the change is
             // refused, back to the lobby.
             Click(player, MatchUI + "/btn_Back");
-            Click(player, Row(player, "item_0010", "Gwangju Athletic") + "btn_Before");
+            Click(player, Row(player, Date(m_start, 6005), "Gwangju Athletic") + "btn_Before");
             Until(player, () => Player.Find(MatchUI) != null, "no match");
             Open(player, MatchUI + "/pnl_TopMenu/obj_Menu/Button_04_Tactics");
             Click(player, Tactics + "/btn_Save");
@@ -171,7 +185,7 @@ namespace Tests
             // Two days ago: Seoul FC against Suwon Stars, the score the engine played, its man of
             // the match and the team's reward.
             (string Home, string Away, string Mom, XElement Reward) played = Played(6001);
-            Click(player, Row(player, "item_0005", "Suwon Stars") + "btn_After");
+            Click(player, Row(player, Date(m_start, 6001), "Suwon Stars") + "btn_After");
             Until(player, () => Text(Result + "/obj_MOM/lbl_PlayerName") == played.Mom, "no result");
             Assert.Equal(("Seoul FC", played.Home, played.Away, "Suwon Stars"), (Text(Result + "/obj_TopInfo_League/lbl_HomeTeamName"), Text(Result + "/obj_Score/lbl_HomeScore"), Text(Result + "/obj_Score/lbl_AwayScore"), Text(Result + "/obj_TopInfo_League/lbl_AwayTeamName")));
             Click(player, Result + "/obj_Navi5/Reward");
@@ -182,14 +196,14 @@ namespace Tests
 
             // Yesterday's match away; three days ago, a friendly that was not played.
             Click(player, Result + "/btn_Back");
-            Click(player, Dates + "item_0006");
+            Click(player, Dates + Date(m_start, 6002));
             Until(player, () => Text(Rows + "item_0000/lbl_AwayTeamName") == "Seoul FC", "no match yesterday");
             Click(player, Rows + "item_0000/btn_After");
             Until(player, () => Text(Result + "/obj_TopInfo_League/lbl_HomeTeamName") == "Incheon City", "no result");
             played = Played(6002);
             Assert.Equal((played.Home, played.Away), (Text(Result + "/obj_Score/lbl_HomeScore"), Text(Result + "/obj_Score/lbl_AwayScore")));
             Click(player, Result + "/btn_Back");
-            Click(player, Dates + "item_0004");
+            Click(player, Dates + Date(m_start, 6402));
             Until(player, () => Text(Rows + "item_0000/lbl_AwayTeamName") == "Incheon City", "no friendly three days ago");
             Click(player, Rows + "item_0000/btn_After");
             Assert.Equal("$KeyString:UI_POP_RESULTERROR_1", PopupText(player));
@@ -199,7 +213,7 @@ namespace Tests
         public void ReplayOfAPlayedMatchDownloadsAndPlays()
         {
             Player player = m_start.AtLobby();
-            Click(player, Row(player, "item_0005", "Suwon Stars") + "btn_After");
+            Click(player, Row(player, Date(m_start, 6001), "Suwon Stars") + "btn_After");
             Until(player, () => Text(Result + "/obj_TopInfo_League/lbl_AwayTeamName") == "Suwon Stars", "no result");
             string home = Text(Result + "/obj_Score/lbl_HomeScore"), away = Text(Result + "/obj_Score/lbl_AwayScore");
             Click(player, Result + "/btn_Replay");
@@ -265,7 +279,7 @@ namespace Tests
         public void ResultShowsTheMatchRecordsAndTheirAnalysis()
         {
             Player player = m_start.AtLobby();
-            Click(player, Row(player, "item_0005", "Suwon Stars") + "btn_After");
+            Click(player, Row(player, Date(m_start, 6001), "Suwon Stars") + "btn_After");
             Until(player, () => Text(Result + "/obj_TopInfo_League/lbl_AwayTeamName") == "Suwon Stars" && Text(Result + "/obj_MOM/lbl_PlayerName") != string.Empty, "no result");
             string home = Text(Result + "/obj_Score/lbl_HomeScore"), away = Text(Result + "/obj_Score/lbl_AwayScore");
             string mom = Text(Result + "/obj_MOM/lbl_PlayerName"), rating = Text(Result + "/obj_MOM/lbl_Rating");
@@ -293,7 +307,7 @@ namespace Tests
             string analysis = Result + "/obj_PlayerAnalysis/";
             Open(player, Result + "/obj_Navi5/Player Analysis");
             Until(player, () => Text(analysis + "obj_SideList/obj_ListRoot/ListItem:17/lbl_Position") == "SUB", "no player analysis");
-            Assert.Equal(("GK", "Seoul FC"), (Text(analysis + "obj_SideList/obj_ListRoot/ListItem:0/lbl_Position"), Text(analysis + "obj_Pies/obj_PiePanel/lbl_TeamName")));
+            Assert.Equal(("GK", "Seoul FC", shots), (Text(analysis + "obj_SideList/obj_ListRoot/ListItem:0/lbl_Position"), Text(analysis + "obj_Pies/obj_PiePanel/lbl_TeamName"), Text(analysis + "obj_Pies/obj_PiePanel/obj_Summary/lbl_Value")));
             Click(player, analysis + "btn_Away");
             Until(player, () => Text(analysis + "obj_Pies/obj_PiePanel/lbl_TeamName") == "Suwon Stars", "no away team");
         }
@@ -302,9 +316,9 @@ namespace Tests
         public void MatchScreenShowsBothTeamsAndKeepsATacticsChange()
         {
             // A friendly against Busan United (a copy of the cup match) started a moment ago, at the
-            // fixture's match minute: the lobby's live card opens it with both line-ups; its time
-            // moves between two looks, and at full time its team record has the score the engine
-            // played.
+            // fixture's match minute: the lobby's live card opens it with both line-ups and their
+            // stamina; its time moves between two looks, and at full time its team record has the
+            // score the engine played and the distance run.
             JsonObject cup = NewCupMatch(m_start.m_world, start => DateTime.Now.AddSeconds(-1));
             lock (m_start.m_world)
                 cup["m_indexCompetition"] = (long)eGameType.eGameType_Friendly;
@@ -318,6 +332,7 @@ namespace Tests
             string[] goalkeepers = Broadcast().OfType<MatchEventSetupGameInfo>().First().m_Team.Select(x => Encoding.Unicode.GetString(x.m_stPlayerInfo[0].m_szPlayerName).TrimEnd('\0')).ToArray();
             string lineUp = pages + "Page_01_LineUp/obj_LineUp/";
             Assert.Equal((goalkeepers[0], "GK", goalkeepers[1], "GK"), (Text(lineUp + "obj_HomeList/itm_00/lbl_Name"), Text(lineUp + "obj_HomeList/itm_00/lbl_Position"), Text(lineUp + "obj_AwayList/itm_00/lbl_Name"), Text(lineUp + "obj_AwayList/itm_00/lbl_Position")));
+            Assert.NotEqual("0%", Text(lineUp + "obj_AwayList/itm_10/lbl_Stamina"));
             Open(player, MatchUI + "/pnl_TopMenu/obj_Menu/Button_03_PlayerRecord");
             string time = pages + "Page_03_PlayerRecord/obj_PlayerRecord/obj_Detail/lbl_PlayTime", first = Text(time);
             Until(player, () => Text(time) != first, "the time stays");
@@ -331,34 +346,34 @@ namespace Tests
                 score = new[] { played.Score(0).ToString(), played.Score(1).ToString() };
             }
             Assert.Equal(("Seoul FC", score[0], score[1], "Busan United"), (Text(compare + "lbl_HomeName"), Text(compare + "lbl_HomeScore"), Text(compare + "lbl_AwayScore"), Text(compare + "lbl_AwayName")));
+            Assert.NotEqual("0Km", Text(compare + "obj_Items/itm_00/lbl_Home"));
             Click(player, MatchUI + "/btn_Back");
-            Click(player, Row(player, "item_0008", "Daegu Rovers") + "btn_Before");
+            Click(player, Row(player, Date(m_start, 6003), "Daegu Rovers") + "btn_Before");
             Until(player, () => Player.Find(MatchUI) != null && Events(Broadcast()).Teams != null, "no broadcast");
 
-            // Tomorrow's match: the tactics page is built from the team's tactics as the match has
-            // them (a change saved first when it has none yet); a change to the tempo is sent,
-            // answered, and kept by the match when it is opened again.
-            string tempo = pages + "Page_04_Tactics/obj_Tactics/obj_MainTeam/obj_TeamStrategy_Tempo/";
-            for (int i = 0; i < 3; i++)
+            // Tomorrow's match: the tactics page opens with the team's kept tactics; a change to the
+            // tempo is sent, answered, and kept by the match when it is opened again, with the
+            // tactics left untouched as they were.
+            string strategy = pages + "Page_04_Tactics/obj_Tactics/obj_MainTeam/obj_TeamStrategy_";
+            Func<string, float> slider = name => Player.Find(strategy + name + "/sld_Value").GetComponent<UISlider>().sliderValue;
+            float tempo, line;
+            lock (m_start.m_world)
             {
-                Open(player, MatchUI + "/pnl_TopMenu/obj_Menu/Button_04_Tactics");
-                if (i == 1)
-                {
-                    Until(player, () => Player.Find(tempo + "sld_Value") != null, "no tactics");
-                    Assert.True(player.Execute("drag " + tempo + "sld_Value " + tempo + "lbl_Max"));
-                }
-                if (i == 2)
-                {
-                    Until(player, () => Player.Find(tempo + "sld_Value") != null, "no tactics");
-                    Assert.Equal(1f, Player.Find(tempo + "sld_Value").GetComponent<UISlider>().sliderValue);
-                    break;
-                }
-                Click(player, Tactics + "/btn_Save");
-                Assert.Equal("$KeyString:UI_AddList_40", PopupText(player));
-                Click(player, MatchUI + "/btn_Back");
-                Click(player, Row(player, "item_0008", "Daegu Rovers") + "btn_Before");
-                Until(player, () => Player.Find(MatchUI) != null && Events(Broadcast()).Types.Contains(E_MatchEventType.TacticsOption), "no tactics broadcast");
+                var kept = (JsonObject)m_start.m_world.Records("T_stTacticsTeam").First(x => (long)WorldValues.Number(x["m_serialTeam"]) == 1001)["m_stTacticsTeamDetail"];
+                (tempo, line) = ((float)WorldValues.Number(kept["byTempo"]) / 100, (float)WorldValues.Number(kept["byDefenceLine"]) / 100);
             }
+            Open(player, MatchUI + "/pnl_TopMenu/obj_Menu/Button_04_Tactics");
+            Until(player, () => Player.Find(strategy + "Tempo/sld_Value") != null, "no tactics");
+            Assert.Equal((tempo, line), (slider("Tempo"), slider("DefenceLine")));
+            Assert.True(player.Execute("drag " + strategy + "Tempo/sld_Value " + strategy + "Tempo/lbl_Max"));
+            Click(player, Tactics + "/btn_Save");
+            Assert.Equal("$KeyString:UI_AddList_40", PopupText(player));
+            Click(player, MatchUI + "/btn_Back");
+            Click(player, Row(player, Date(m_start, 6003), "Daegu Rovers") + "btn_Before");
+            Until(player, () => Player.Find(MatchUI) != null && Events(Broadcast()).Types.Count(x => x == E_MatchEventType.TacticsOption) > 2, "no tactics change broadcast");
+            Open(player, MatchUI + "/pnl_TopMenu/obj_Menu/Button_04_Tactics");
+            Until(player, () => Player.Find(strategy + "Tempo/sld_Value") != null, "no tactics");
+            Assert.Equal((1f, line), (slider("Tempo"), slider("DefenceLine")));
         }
 
         // A match minute of the seconds given until the end of the test.
@@ -457,7 +472,7 @@ namespace Tests
             Assert.Equal(fund + reward, Money(Lobby + "/lbl_GameMoney"));
 
             // Its row of today (the cup's at its time) shows the result written.
-            Row(player, "item_0007", "Busan United");
+            Row(player, Date(m_start, (long)match["m_serialMatch"]), "Busan United");
             string time = ((string)match["m_timeMatchStart"]).Substring(11, 5);
             string row = Enumerable.Range(0, 20).Select(i => Rows + "item_" + i.ToString("D4") + "/")
                 .First(x => Text(x + "lbl_GameTime") == time && Player.Find(x + "spr_LeagueIcon").GetComponent<UISprite>().spriteName == "Fixtures_Icon_FA");
