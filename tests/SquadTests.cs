@@ -133,12 +133,12 @@ namespace Tests
             string first = Text(Players + "/obj_0001/obj_Info/lbl_Name"), second = Text(Players + "/obj_0002/obj_Info/lbl_Name");
 
             // Two free numbers swap nothing; a player and then a free number give him the number.
-            Run(player, "click " + Cells + "/obj_0030|click " + Cells + "/obj_0031|click " + Players + "/obj_0001|click " + Cells + "/obj_0030" +
-                "|click " + Players + "/obj_0002|click " + Cells + "/obj_0031|click " + Squad + "/obj_BottomMenu/btn_Save|wait 2");
+            Run(player, "click " + Cells + "/obj_0040|click " + Cells + "/obj_0041|click " + Players + "/obj_0001|click " + Cells + "/obj_0040" +
+                "|click " + Players + "/obj_0002|click " + Cells + "/obj_0041|click " + Squad + "/obj_BottomMenu/btn_Save|wait 2");
             Assert.Equal("$KeyString:UI_AddList_40", Text(Confirm + "/lbl_Description"));
             Run(player, Back + "|click " + Lobby + "/obj_More/Item01|wait 3|" + Tab + "|dump " + Numbers + "/pnl_PlayerList");
-            Assert.Equal((first, "30"), (Text(Players + "/obj_0030/obj_Info/lbl_Name"), Text(Players + "/obj_0030/obj_Info/lbl_Backnumber")));
-            Assert.Equal(second, Text(Players + "/obj_0031/obj_Info/lbl_Name"));
+            Assert.Equal((first, "40"), (Text(Players + "/obj_0040/obj_Info/lbl_Name"), Text(Players + "/obj_0040/obj_Info/lbl_Backnumber")));
+            Assert.Equal(second, Text(Players + "/obj_0041/obj_Info/lbl_Name"));
         }
 
         [Fact]
