@@ -26,7 +26,7 @@ namespace gameServer
                 var answer = (CPT_MATCH_UE_RS_LIVEMATCH)reply;
                 m_world.FillReply(reply, request, account);
                 World.Match match = m_world.FindMatch(live.m_keyMatch.GetGameSerial(), live.m_keyMatch.GetMatchSerial());
-                if (match == null || !m_world.Watchable(match, (long)account["m_serialTeam"]))
+                if (match == null || !m_world.Watchable(match, TeamOf(account)))
                     answer.m_keyMatch = new T_MATCHKEY();
                 else
                     answer.m_eStatusMatch = match.Status;
@@ -40,7 +40,7 @@ namespace gameServer
                 var answer = (CPT_MATCH_UE_RS_BROAD)reply;
                 m_world.FillReply(reply, request, account);
                 World.Match match = m_world.FindMatch(broad.m_keyMatch.GetGameSerial(), broad.m_keyMatch.GetMatchSerial());
-                if (match == null || !m_world.Watchable(match, (long)account["m_serialTeam"]))
+                if (match == null || !m_world.Watchable(match, TeamOf(account)))
                 {
                     answer.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_MATCH_BROADCAST_FAILED_NOT_EXISTED;
                     return;
@@ -65,7 +65,7 @@ namespace gameServer
                 var answer = (CPT_MATCH_UE_RS_BROAD_CHANGE_TACTICS)reply;
                 m_world.FillReply(reply, request, account);
                 World.Match match = m_world.FindMatch(change.m_keyMatch.GetGameSerial(), change.m_keyMatch.GetMatchSerial());
-                if (match == null || !m_world.Watchable(match, (long)account["m_serialTeam"]))
+                if (match == null || !m_world.Watchable(match, TeamOf(account)))
                 {
                     answer.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_MATCH_BROADCAST_FAILED_NOT_EXISTED;
                     return;
