@@ -168,7 +168,6 @@ namespace gameServer
                     record["m_timeMatchStarted"] = record["m_timeMatchStart"].DeepClone();
                     record["m_eRewardMatchReceiveType"] = eRewardMatchReceiveType.eRewardMatchReceive_Create.ToString();
                 }
-                match.Result = eMatchResultType.eMatchResult_Normal;
                 for (int team = 0; team < 2; team++)
                     MatchReward(record, match, team, over);
             }
