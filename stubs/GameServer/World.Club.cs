@@ -153,12 +153,12 @@ namespace gameServer
                 // A category's level is its points spent on its abilities and those still to
                 // spend; the experience of the next level (hdAbilExpand) turns into a point.
                 string prefix = category.Substring(0, category.Length - "Exp".Length);
-                long exp = ExpandValue(expand, category) + nShare;
-                long level = typeof(T_stPlayerAbilityExpand).GetFields().Where(x => x.Name.StartsWith(prefix) && x.Name != category).Sum(x => ExpandValue(expand, x.Name));
+                long exp = Long(expand, category) + nShare;
+                long level = typeof(T_stPlayerAbilityExpand).GetFields().Where(x => x.Name.StartsWith(prefix) && x.Name != category).Sum(x => Long(expand, x.Name));
                 for (hdAbilExpand next; (next = TableRow<hdAbilExpand>(TTYPE.eData_AbilExpand, (int)level + 1)) != null && exp >= next.m_nNeedExp; level++)
                 {
                     exp -= next.m_nNeedExp;
-                    expand[prefix + "Point"] = ExpandValue(expand, prefix + "Point") + 1;
+                    expand[prefix + "Point"] = Long(expand, prefix + "Point") + 1;
                 }
                 expand[category] = exp;
             }
@@ -170,11 +170,6 @@ namespace gameServer
                 Records("T_stPlayerTraining").RemoveAll(x => (long)WorldValues.Number(x["m_serialPlayer"]) == serial);
             }
             return n64Money;
-        }
-
-        static long ExpandValue(JsonObject expand, string name)
-        {
-            return expand[name] == null ? 0 : (long)WorldValues.Number(expand[name]);
         }
 
         /// <summary>
