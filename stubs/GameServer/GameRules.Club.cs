@@ -26,7 +26,6 @@ namespace gameServer
             {
                 var training = (CPT_TRAINING_UB_RS_TRAINING)reply;
                 m_world.FillReply(reply, request, account);
-                training.m_vecPlayerTrainingResult.Clear();
                 foreach (T_stPlayerTrainingResult result in m_world.Train(account, out training.m_nDeltaTeamLevelExp))
                     training.m_vecPlayerTrainingResult.Add(result);
                 if (training.m_vecPlayerTrainingResult.Length() == 0)
