@@ -69,9 +69,8 @@ namespace gameServer
                 hdSponsorMission row = TableRow<hdSponsorMission>(TTYPE.eData_Sponsor_Mission, (int)NewsNumber(mission["m_indexMission"]));
                 if (row == null || row.m_nMissionNum < 2 || row.m_nMissionNum > 5)
                     continue;
-                long[] games = Games(account, (int)NewsNumber(mission["m_serialSeason"]));
                 int nValue = 0;
-                foreach (JsonObject match in Records("T_stMatchInfoSchedule").Where(x => NewsNumber(x["m_indexCompetition"]) == row.m_nMissionType && games.Contains(NewsNumber(x["m_serialGame"])) && (string)x["m_eMatchResultType"] == "eMatchResult_Normal"))
+                foreach (JsonObject match in Games(account, (int)NewsNumber(mission["m_serialSeason"])).SelectMany(PlayedMatches).Where(x => NewsNumber(x["m_indexCompetition"]) == row.m_nMissionType))
                 {
                     string side = NewsNumber(match["m_serialTeam_Home"]) == serialTeam ? "Home" : NewsNumber(match["m_serialTeam_Away"]) == serialTeam ? "Away" : null;
                     if (side == null)
@@ -163,7 +162,7 @@ namespace gameServer
         /// </summary>
         public void SettleTour()
         {
-            foreach (JsonObject match in Records("T_stMatchInfoSchedule").Where(x => NewsNumber(x["m_indexCompetition"]) == (long)eGameType.eGameType_SingleTour && (string)x["m_eMatchResultType"] == "eMatchResult_Normal"))
+            foreach (JsonObject match in Records("T_stMatchInfoSchedule").Where(x => NewsNumber(x["m_indexCompetition"]) == (long)eGameType.eGameType_SingleTour && ResultOf(x) == eMatchResultType.eMatchResult_Normal))
             {
                 long serialTeam = NewsNumber(match["m_serialTeam_Home"]), serialGame = NewsNumber(match["m_serialGame"]);
                 List<JsonObject> plays = TeamRecords("T_stSingleTourPlayTeamInfo", serialTeam);

@@ -210,7 +210,7 @@ namespace gameServer
         public List<JsonObject> PlayedMatches(long serialGame)
         {
             return Records("T_stMatchInfoSchedule").Where(x => Long(x["m_serialGame"]) == serialGame
-                && (eMatchResultType)WorldValues.FromJson(typeof(eMatchResultType), x["m_eMatchResultType"]) == eMatchResultType.eMatchResult_Normal).ToList();
+                && ResultOf(x) == eMatchResultType.eMatchResult_Normal).ToList();
         }
 
         /// <summary>
