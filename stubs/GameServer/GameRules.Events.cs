@@ -196,18 +196,12 @@ namespace gameServer
                 var rank = (CPT_MATCH_UM_RS_GAME_RANK)reply;
                 List<JsonObject> matches = WorldcupMatches(ask.m_serialGame).Where(x => Ushort(x, "m_usStageIdx") == ask.m_usStageIdx && Ushort(x, "m_usGroupNumber") == ask.m_usGroupNumber).ToList();
                 List<ushort> seeds = matches.SelectMany(Seeds).Distinct().OrderBy(x => x).ToList();
-                rank.m_byIsLeague = 1;
-                rank.m_indexCompetition = (ushort)eGameType.eGameType_WorldCup;
-                rank.m_usRowMax = (ushort)seeds.Count;
-                rank.m_vecTeam.Clear();
-                rank.m_vecLeagueStyle.Clear();
-                rank.m_vecTornSchedule.Clear();
-                rank.m_vecTornResult.Clear();
+                NewRank(rank, (ushort)eGameType.eGameType_WorldCup, 1, seeds.Count);
                 foreach (ushort usSeed in seeds)
                 {
                     JsonObject team = m_world.Records("T_stWorldcupTeam").FirstOrDefault(x => Ushort(x, "m_usTeamSeed") == usSeed);
                     if (team != null)
-                        rank.m_vecTeam.Add(new T_stMatchInfoRank_Team { m_serialTeam = (long)WorldValues.Number(team["m_serialTeam"]), m_usTeamSeed = usSeed, m_indexEmblem = Ushort(team, "m_indexEmblem"), m_indexNation = Ushort(team, "m_indexNation"), m_strTeamName = team["m_strTeamName"].GetValue<string>() });
+                        rank.m_vecTeam.Add(RankTeam((long)WorldValues.Number(team["m_serialTeam"]), usSeed, team));
                     var standing = new T_stMatchInfoRank_LeagueStyle { m_usTeamSeed = usSeed };
                     foreach (JsonObject match in matches.Where(x => Played(x) && Seeds(x).Contains(usSeed)))
                     {

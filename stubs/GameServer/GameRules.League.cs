@@ -121,6 +121,24 @@ namespace gameServer
             }
         }
 
+        // A game's table answered anew: its competition, kind and rows, and its lists emptied.
+        static void NewRank(CPT_MATCH_UM_RS_GAME_RANK rank, ushort indexCompetition, byte byIsLeague, int nRows)
+        {
+            rank.m_indexCompetition = indexCompetition;
+            rank.m_byIsLeague = byIsLeague;
+            rank.m_usRowMax = (ushort)nRows;
+            rank.m_vecTeam.Clear();
+            rank.m_vecLeagueStyle.Clear();
+            rank.m_vecTornSchedule.Clear();
+            rank.m_vecTornResult.Clear();
+        }
+
+        // A team of a game's table under its seed: its serial, and the name, emblem and nation of its record.
+        static T_stMatchInfoRank_Team RankTeam(long serialTeam, ushort usSeed, JsonObject team)
+        {
+            return new T_stMatchInfoRank_Team { m_serialTeam = serialTeam, m_usTeamSeed = usSeed, m_indexEmblem = Ushort(team, "m_indexEmblem"), m_indexNation = Ushort(team, "m_indexNation"), m_strTeamName = team["m_strTeamName"].GetValue<string>() };
+        }
+
         /// <summary>
         /// A regular league's table: each team of the game (its T_stGameInfoSmall, by its seed)
         /// with its row from the league's played matches (the client orders them). Other games
@@ -132,18 +150,11 @@ namespace gameServer
                 && Ushort(x, "m_indexCompetition") == (ushort)eGameType.eGameType_RegularLeague).ToList();
             if (teams.Count == 0)
                 return;
-            rank.m_indexCompetition = (ushort)eGameType.eGameType_RegularLeague;
-            rank.m_byIsLeague = 1;
-            rank.m_usRowMax = (ushort)teams.Count;
-            rank.m_vecTeam.Clear();
-            rank.m_vecLeagueStyle.Clear();
-            rank.m_vecTornSchedule.Clear();
-            rank.m_vecTornResult.Clear();
+            NewRank(rank, (ushort)eGameType.eGameType_RegularLeague, 1, teams.Count);
             foreach (JsonObject game in teams)
             {
                 long serialTeam = (long)WorldValues.Number(game["m_serialTeam"]);
-                JsonObject team = m_world.TeamOf(serialTeam);
-                rank.m_vecTeam.Add(new T_stMatchInfoRank_Team { m_serialTeam = serialTeam, m_usTeamSeed = Ushort(game, "m_usSeedNum"), m_indexEmblem = Ushort(team, "m_indexEmblem"), m_indexNation = Ushort(team, "m_indexNation"), m_strTeamName = team["m_strTeamName"].GetValue<string>() });
+                rank.m_vecTeam.Add(RankTeam(serialTeam, Ushort(game, "m_usSeedNum"), m_world.TeamOf(serialTeam)));
                 rank.m_vecLeagueStyle.Add(m_world.Standing(ask.m_serialGame, serialTeam, Ushort(game, "m_usSeedNum")));
             }
         }
@@ -164,18 +175,9 @@ namespace gameServer
             }
             List<JsonObject> stage = CupMatches(ask.m_serialGame).Where(x => Ushort(x, "m_usStageIdx") == ask.m_usStageIdx).ToList();
             List<IGrouping<ushort, JsonObject>> ties = stage.GroupBy(x => Ushort(x, "m_usGroupNumber")).Where(x => x.Key >= ask.m_usGroupNumber && x.Key < ask.m_usGroupNumber + ask.m_usRowMore).OrderBy(x => x.Key).ToList();
-            rank.m_indexCompetition = Ushort(game, "m_indexCompetition");
-            rank.m_byIsLeague = 0;
-            rank.m_usRowMax = (ushort)stage.Select(x => Ushort(x, "m_usGroupNumber")).Distinct().Count();
-            rank.m_vecTeam.Clear();
-            rank.m_vecLeagueStyle.Clear();
-            rank.m_vecTornSchedule.Clear();
-            rank.m_vecTornResult.Clear();
+            NewRank(rank, Ushort(game, "m_indexCompetition"), 0, stage.Select(x => Ushort(x, "m_usGroupNumber")).Distinct().Count());
             foreach (long serialTeam in ties.SelectMany(x => x).SelectMany(MatchTeams).Distinct())
-            {
-                JsonObject team = m_world.TeamOf(serialTeam);
-                rank.m_vecTeam.Add(new T_stMatchInfoRank_Team { m_serialTeam = serialTeam, m_usTeamSeed = GameSeed(ask.m_serialGame, serialTeam), m_indexEmblem = Ushort(team, "m_indexEmblem"), m_indexNation = Ushort(team, "m_indexNation"), m_strTeamName = team["m_strTeamName"].GetValue<string>() });
-            }
+                rank.m_vecTeam.Add(RankTeam(serialTeam, GameSeed(ask.m_serialGame, serialTeam), m_world.TeamOf(serialTeam)));
             foreach (IGrouping<ushort, JsonObject> tie in ties)
             {
                 ushort usSeq = 0;
