@@ -219,8 +219,9 @@ namespace gameServer
                     rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_NOMONEY;
                 else
                 {
-                    if (m_world.OwnBid(account, info.m_serialMarketPlayer) > 0)
-                        m_world.ReturnBid(account, m_world.OwnBid(account, info.m_serialMarketPlayer));
+                    long n64OwnBid = m_world.OwnBid(account, info.m_serialMarketPlayer);
+                    if (n64OwnBid > 0)
+                        m_world.ReturnBid(account, n64OwnBid);
                     m_world.AddBid(account, info.m_serialMarketPlayer, n64Money);
                     if (bBuyOut)
                         m_world.SellMarketPlayer(sale, account);
