@@ -201,7 +201,8 @@ namespace gameServer
         /// </summary>
         IEnumerable<JsonObject> Coaches(JsonObject account)
         {
-            return Friends((long)account["m_serialTeam"]).Where(x => (string)x["m_infoFriend"]["m_eFriendJoinType"] == eFriendJoinType.eFriendJoinType_Normal.ToString());
+            List<long> accepted = AcceptedFriends((long)account["m_serialTeam"]);
+            return Friends((long)account["m_serialTeam"]).Where(x => accepted.Contains(Long(x["m_infoFriend"]["m_serialTeam"])));
         }
 
         /// <summary>
@@ -254,7 +255,7 @@ namespace gameServer
         /// </summary>
         public hdEffect CoachSkillEffect(JsonObject account, uint serialSkill, eSkillLoadingGroup eGroup)
         {
-            var friends = new HashSet<long>(Coaches(account).Select(x => Long(x["m_infoFriend"]["m_serialTeam"])));
+            List<long> friends = AcceptedFriends((long)account["m_serialTeam"]);
             JsonObject skill = Records("T_stSkill_Info").FirstOrDefault(x => Long(x["m_serialSkill"]) == serialSkill && friends.Contains(Long(x["m_serialTeam"])) && Long(x["m_byIsUsable"]) == 1);
             hdSkill row = skill == null ? null : TableRow<hdSkill>(TTYPE.eData_Skill, (int)Long(skill["m_indexSkill"]));
             if (!IsSkillOf(row, eGroup))
