@@ -439,8 +439,6 @@ namespace appMatch
 				MatchEventLocation pLocation = (MatchEventLocation)pEvent;
 				S_Coordination stCoordination = new S_Coordination();
 				stCoordination.m_fTime = pLocation.GetEventRealTime();
-				stCoordination.m_iMinute = pLocation.GetEventTimeMinute();
-				stCoordination.m_iSecond = pLocation.GetEventTimeSecond();
 				for (int i = 0; i < MatchDefine.con_iTeams; ++i)
 				{
 					for (int j = 0; j < MatchDefine.con_iStarterPlayers; ++j)
