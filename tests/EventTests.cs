@@ -29,11 +29,6 @@ namespace Tests
             m_start = start;
         }
 
-        static long Money(string path)
-        {
-            return long.Parse(Text(path).Replace(",", ""));
-        }
-
         // The lobby's more view and one of its tiles.
         Player OpenTile(string item, string screen)
         {

@@ -439,11 +439,6 @@ namespace Tests
             return (long)XElement.Parse((string)row["m_rewardXml"]).Element("eRewardType_Money").Attribute("fund");
         }
 
-        static long Money(string path)
-        {
-            return long.Parse(Text(path), NumberStyles.AllowThousands, CultureInfo.InvariantCulture);
-        }
-
         [Fact]
         public void MatchIsPlayedToItsEndAndItsResultWritten()
         {

@@ -109,6 +109,12 @@ namespace Tests
             return go == null ? null : go.GetComponent<UILabel>().text;
         }
 
+        // A label's amount of money, its thousands separated by commas.
+        public static long Money(string path)
+        {
+            return long.Parse(Text(path), System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture);
+        }
+
         // A click once the object can be touched, then a wait for what it opens.
         public static void Click(Player player, string path, string waitFor)
         {

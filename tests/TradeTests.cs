@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
 using System.Text.Json.Nodes;
 using contentsBase;
@@ -35,11 +34,6 @@ namespace Tests
         public TradeTests(StartFixture start)
         {
             m_start = start;
-        }
-
-        static long Money(string path)
-        {
-            return long.Parse(Text(path), NumberStyles.AllowThousands, CultureInfo.InvariantCulture);
         }
 
         static void OpenMore(Player player, string item, string waitFor)
