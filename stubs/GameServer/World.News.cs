@@ -232,7 +232,7 @@ namespace gameServer
                 if (money == null && cash == null && goods == null)
                     continue;
                 if (goods != null)
-                    GiveGoodsItems(goods.GetAttribute("protoShopGoods") == "" ? 0 : Convert.ToInt32(goods.GetAttribute("protoShopGoods")));
+                    GiveGoods(goods.GetAttribute("protoShopGoods") == "" ? 0 : Convert.ToInt32(goods.GetAttribute("protoShopGoods")));
                 long n64Fund = money == null || money.GetAttribute("fund") == "" ? 0 : Convert.ToInt64(money.GetAttribute("fund"));
                 long n64Cash = cash == null || cash.GetAttribute("cash") == "" ? 0 : Convert.ToInt64(cash.GetAttribute("cash"));
                 Spend(account, -n64Fund, -n64Cash);
@@ -240,21 +240,6 @@ namespace gameServer
                 popped.Add(NewsNumber(post["m_serialPost"]));
             }
             return popped;
-        }
-
-        /// <summary>
-        /// Adds the items of goods (its hdShopGoodsElement rows of eShopGoodsType_Item: the item
-        /// and its count) to the world's items.
-        /// </summary>
-        void GiveGoodsItems(int indexShopGoods)
-        {
-            foreach (hdShopGoodsElement element in TableRows<hdShopGoodsElement>(TTYPE.eData_Shop_GoodsElement).Where(x => x.m_eShopGoodsType == eShopGoodsType.eShopGoodsType_Item && x.m_linkShopGoods.GetLinked().Any(y => y.GetIndex() == indexShopGoods)))
-            {
-                JsonObject item = Records("T_stItem").FirstOrDefault(x => NewsNumber(x["m_indexItem"]) == element.m_nParam1);
-                if (item == null)
-                    Records("T_stItem").Add(item = new JsonObject { ["m_indexItem"] = element.m_nParam1, ["m_usAmounts"] = 0 });
-                item["m_usAmounts"] = NewsNumber(item["m_usAmounts"]) + Math.Max(1, element.m_nParam2);
-            }
         }
 
         #endregion

@@ -297,6 +297,16 @@ namespace gameServer
                 remain["m_usRemainBuyCounts"] = TradeNumber(remain["m_usRemainBuyCounts"]) - 1;
             }
 
+            GiveGoods(indexShopGoods);
+            return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
+        }
+
+        /// <summary>
+        /// Gives the goods' elements (hdShopGoodsElement): an item and its count, or an emblem or kit
+        /// the team owns from then on (T_stTeam_Uni_Em).
+        /// </summary>
+        void GiveGoods(int indexShopGoods)
+        {
             foreach (hdShopGoodsElement element in TableRows<hdShopGoodsElement>(TTYPE.eData_Shop_GoodsElement).Where(x => x.m_linkShopGoods.GetLinked().Any(y => y.GetIndex() == indexShopGoods)))
             {
                 int isUniform = element.m_eShopGoodsType == eShopGoodsType.eShopGoodsType_Uniform ? 1 : 0;
@@ -315,7 +325,6 @@ namespace gameServer
                 else
                     item["m_usAmounts"] = TradeNumber(item["m_usAmounts"]) + nCount;
             }
-            return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
         }
 
         #endregion
