@@ -98,7 +98,15 @@ namespace gameServer
                 player["m_stPlayerInfoBasic"]["m_stStaminaLastUpdateTime"] = Now(0);
             }
 
-            JsonObject team = Team(account);
+            AddTeamExp(Team(account), nDeltaTeamExp);
+            return results;
+        }
+
+        /// <summary>
+        /// Adds experience to a team: its levels and skill points by hdTeamLevelExp.
+        /// </summary>
+        void AddTeamExp(JsonObject team, long nDeltaTeamExp)
+        {
             long level = (long)WorldValues.Number(team["m_byTeamLevel"]), exp = (long)WorldValues.Number(team["m_nTeamLevelExp"]) + nDeltaTeamExp;
             for (hdTeamLevelExp row; (row = TableRows<hdTeamLevelExp>(TTYPE.eData_TeamLevelExp).FirstOrDefault(x => x.m_byTeamLevel == level)) != null && exp >= row.m_nNextLevelExp; level++)
             {
@@ -107,7 +115,6 @@ namespace gameServer
             }
             team["m_byTeamLevel"] = level;
             team["m_nTeamLevelExp"] = exp;
-            return results;
         }
 
         /// <summary>

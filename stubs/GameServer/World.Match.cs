@@ -221,7 +221,7 @@ namespace gameServer
                 return;
             basic["m_n64Fund"] = Long(basic, "m_n64Fund") + fund;
             basic["m_nFame"] = Long(basic, "m_nFame") + fame;
-            basic["m_nTeamLevelExp"] = Long(basic, "m_nTeamLevelExp") + exp;
+            AddTeamExp(basic, exp);
         }
 
         static long Long(JsonObject record, string name)
