@@ -188,11 +188,11 @@ namespace Tests
             world.FillReply(standings, new CPT_MATCH_UM_RQ_GAME_RANK(), other);
             Assert.Equal(world.Records("T_stMatchInfoRank_Team").Count, standings.m_vecTeam.Length());
 
-            // An account without a team yet: its team creation's list holds no team's players, so it
-            // stays small however many teams the world holds.
-            var offered = new CPT_TEAMCREATE_UB_RS_PLAYERS();
-            world.FillReply(offered, new CPT_TEAMCREATE_UB_RQ_PLAYERS(), world.AddAccount("new02", "new02"));
-            Assert.Equal(0, offered.listCreateTeamPlayerInfo.Length());
+            // An account without a team yet: its team creation's list holds the players offered for
+            // the asked nation and formation (4-4-2's 21 of England), none of a team.
+            var offered = world.OfferPlayers(world.AddAccount("new02", "new02"), new CPT_TEAMCREATE_UB_RQ_PLAYERS { m_indexFormation = 1, m_nProtoNation = 82 });
+            Assert.Equal(21, offered.Count);
+            Assert.All(offered, x => Assert.Equal((82L, 0L), ((long)x["m_nProtoNation"], (long)x["m_stPlayerInfoBasic"]["m_serialTeam"])));
         }
 
         [Fact]

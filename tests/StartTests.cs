@@ -187,8 +187,9 @@ namespace Tests
     /// <summary>
     /// The start, end to end: a wrong password is answered with the client's own error popup; the
     /// developer account reaches the lobby, which shows the team's name from the server, also when
-    /// a connect's callback comes at once; a new account creates its team, whose players are
-    /// those of its licence rows, and reaches the lobby with it; a taken team name is refused.
+    /// a connect's callback comes at once; a new account creates its team of the chosen nation,
+    /// whose players are those last offered for the nation and formation and those of its licence
+    /// rows, and reaches the lobby with it; a taken team name is refused.
     /// </summary>
     [Collection("GameServer")]
     public class StartTests
@@ -293,10 +294,9 @@ namespace Tests
             }
         }
 
-        // A new account's team creation, to its coach page with the team's name typed and sent.
-        static Player Found(Player player, string strID, string strTeamName)
+        // A new account has no team: its login, from the account's popup, opens the team creation.
+        static Player NewAccount(Player player, string strID)
         {
-            // A new account has no team: its login, from the account's popup, opens the team creation.
             Assert.True(player.Execute("type " + InputID + " " + strID));
             Assert.True(player.Execute("type " + InputPassword + " " + strID));
             Assert.True(player.Execute("click " + Intro + "/pnl_Develop/btn_CreateAccount"));
@@ -305,10 +305,15 @@ namespace Tests
             Assert.True(player.Execute("click " + ErrorPopup + "/btn_Okay"));
             Assert.True(player.WaitUntil(() => Player.Find(Foundation) != null, 60), "no team creation:\n" + Dump());
             player.Wait(0.5);
+            return player;
+        }
 
-            // The nation, team and licence pages, then the coach page with the team's name; the
-            // founded team's popup leads to the lobby, which shows the team.
-            for (int i = 0; i < 3; i++)
+        // The team creation, to its coach page with the team's name typed and sent.
+        static Player Found(Player player, string strTeamName)
+        {
+            // Those of the nation, team and licence pages still ahead, then the coach page with the
+            // team's name; the founded team's popup leads to the lobby, which shows the team.
+            for (int i = 0; i < 3 && Player.Find(Foundation + "/pnl_CoachSetting") == null; i++)
                 Assert.True(player.Execute("click " + Foundation + "/btn_Next"));
             Assert.True(player.WaitUntil(() => Player.Find(Foundation + "/pnl_CoachSetting") != null, 10), "no coach page:\n" + Dump());
             Assert.True(player.Execute("type " + Foundation + "/pnl_CoachSetting/inp_TeamName " + strTeamName));
@@ -319,26 +324,63 @@ namespace Tests
 
         const string Foundation = "root_UI/pfb_Foundation(Clone)";
         const string TeamPopup = Foundation + "/pfb_Popup_Confirm(Clone)";
+        const string NationList = Foundation + "/pnl_NationSetting/pnl_NationPopup/pnl_NationList";
+        const string FormationList = Foundation + "/btn_Formation/obj_FormationList";
+
+        // The names of the team page's cards, the eleven starters and the ten reserves.
+        static string[] Cards()
+        {
+            return Enumerable.Range(0, 11).Select(i => Text(Foundation + "/obj_StartingPlayers/obj_CreatePlayer_" + i + "/obj_Player/lbl_Name"))
+                .Concat(Enumerable.Range(0, 10).Select(i => Text(Foundation + "/obj_SubPlayers/obj_CreatePlayer_" + i + "/obj_Player/lbl_Name"))).ToArray();
+        }
+
+        // The players the server last offered the account, by name.
+        string[] Offered(string strID)
+        {
+            return (m_start.m_world.FindAccount(strID)["offeredPlayers"] as JsonArray ?? new JsonArray()).Select(x => (string)x["m_stPlayerInfoBasic"]["m_strPlayerName"]).ToArray();
+        }
 
         [Fact]
         public void NewAccountCreatesItsTeamAndReachesTheLobby()
         {
             const string strTeamName = "Jeju FC";
+            const int England = 82;
+            string[] formation433 = { "GK", "DL", "DC", "DC", "DR", "MC", "MC", "MC", "LWF", "ST", "RWF" };
 
-            Player player = Found(AtIntro(), "new01", strTeamName);
+            // The nation list's second flag, England (after the device's Korea), moves on to the team
+            // page; with the formation list's 4-3-3 it shows the 21 players the server offers, the
+            // starters at the formation's places; btn_Again has other players offered.
+            Player player = NewAccount(AtIntro(), "new01");
+            Click(player, Foundation + "/btn_NationSelect", NationList + "/flag_001");
+            Click(player, NationList + "/flag_001", Foundation + "/pnl_TeamSetting");
+            Click(player, Foundation + "/btn_Formation", FormationList + "/btn_formation_01");
+            Assert.True(player.Execute("click " + FormationList + "/btn_formation_01"));
+            Assert.True(player.WaitUntil(() => Enumerable.Range(0, 11).Select(i => Text(Foundation + "/obj_StartingPlayers/obj_CreatePlayer_" + i + "/obj_Player/lbl_Position")).SequenceEqual(formation433)
+                && Cards().OrderBy(x => x).SequenceEqual(Offered("new01").OrderBy(x => x)), 10), "no 4-3-3 players:\n" + Dump());
+            string[] first = Offered("new01");
+            Click(player, Foundation + "/btn_Again", Foundation + "/btn_Again");
+            Assert.True(player.WaitUntil(() => !Offered("new01").SequenceEqual(first) && Cards().OrderBy(x => x).SequenceEqual(Offered("new01").OrderBy(x => x)), 10), "no other players:\n" + Dump());
+            string[] offered = Offered("new01");
+
+            player = Found(player, strTeamName);
             Assert.True(player.Execute("click " + TeamPopup + "/btn_Okay"));
             Assert.True(player.WaitUntil(() => Player.Find(Lobby + "/lbl_TeamName")?.GetComponent<UILabel>().text == strTeamName, 60), "no team name in the lobby:\n" + Dump());
 
-            // The line-up lists the starter pack's players as their licence rows give them, each
-            // on a contract of this season and two more.
+            // The team is of England; the line-up lists the players last offered, and the starter
+            // pack's players as their licence rows give them, each on a contract of this season
+            // and two more.
+            Assert.Equal(England, (int)WorldValues.Number(m_start.m_world.Team(m_start.m_world.FindAccount("new01"))["m_indexNation"]));
             player.Wait(1);
             CloseAttendance(player);
             Click(player, Lobby + "/obj_MainTop/Item01", "root_UI/pfb_PlayerManager/obj_List/Item01");
             Click(player, "root_UI/pfb_PlayerManager/obj_List/Item01", "root_UI/pfb_Squad(Clone)/obj_TeamMembers/lbl_PlayerCount");
             int nSeason = ((appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject(16, 0)).GetSerialSeason();
             T_stPlayerInfo[] players = utilSingleTon<appDataMgr>.Instance.m_pPlayerData.DicPlayerInfo.Values.ToArray();
-            Assert.Equal(3, players.Length);
-            foreach (T_stPlayerInfo info in players)
+            T_stPlayerInfo[] aces = players.Where(x => x.m_stPlayerInfoBasic.m_indexLicensePlayer != 0).ToArray();
+            Assert.Equal(offered.OrderBy(x => x), players.Except(aces).Select(x => x.m_stPlayerInfoBasic.m_strPlayerName).OrderBy(x => x));
+            Assert.All(players.Except(aces), x => Assert.Equal(England, x.m_nProtoNation));
+            Assert.Equal(3, aces.Length);
+            foreach (T_stPlayerInfo info in aces)
             {
                 var row = (hdLicensePlayer)theManagerBaseData.Instance.GetBaseData(TTYPE.eData_LicensePlayer, info.m_stPlayerInfoBasic.m_indexLicensePlayer);
                 Assert.Equal((row.m_strPlayerName, row.m_eBestPosition, row.m_byAge, row.m_stAbility.ab_att_Pass), (info.m_stPlayerInfoBasic.m_strPlayerName, info.m_stPlayerInfoBasic.m_eBestPosition, info.m_stPlayerInfoBasic.m_byAge, info.m_stAbility.ab_att_Pass));
@@ -352,7 +394,7 @@ namespace Tests
             string strTaken = TeamName((long)m_start.m_world.FirstAccount["m_serialTeam"]);
             int nTeams = m_start.m_world.Records("T_stTeamInfoBasic").Count;
 
-            Player player = Found(AtIntro(), "dup01", strTaken);
+            Player player = Found(NewAccount(AtIntro(), "dup01"), strTaken);
             Assert.Equal("$KeyString:UI_ERROR_pop_3", Text(TeamPopup + "/lbl_Description"));
             Assert.Equal(nTeams, m_start.m_world.Records("T_stTeamInfoBasic").Count);
             Assert.Equal(0L, (long)m_start.m_world.FindAccount("dup01")["m_serialTeam"]);

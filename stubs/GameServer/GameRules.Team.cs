@@ -1,6 +1,8 @@
-// Part of a plain stand-in for the game's servers: the computed replies of the squad: the line-up and
-// tactics kept, a player's contract renewed and skill taught, more player places bought and all
-// players' stamina recovered (the back numbers need no rule: the generic answer keeps them).
+// Part of a plain stand-in for the game's servers: the computed replies of the squad: the players a
+// team creation offers, the line-up and tactics kept, a player's contract renewed and skill taught,
+// more player places bought and all players' stamina recovered (the back numbers need no rule: the
+// generic answer keeps them).
+using System.Text.Json.Nodes;
 using contentsBase;
 
 namespace gameServer
@@ -9,6 +11,12 @@ namespace gameServer
     {
         partial void AddTeamRules()
         {
+            m_rules[typeof(CPT_TEAMCREATE_UB_RQ_PLAYERS)] = (session, request, reply, account) =>
+            {
+                m_world.FillReply(reply, request, account);
+                foreach (JsonObject player in m_world.OfferPlayers(account, (CPT_TEAMCREATE_UB_RQ_PLAYERS)request))
+                    ((CPT_TEAMCREATE_UB_RS_PLAYERS)reply).listCreateTeamPlayerInfo.Add(m_world.BuildPlayer(player));
+            };
             m_rules[typeof(CPT_TEAM_UB_RQ_TACTICS_UPDATE)] = (session, request, reply, account) =>
             {
                 m_world.FillReply(reply, request, account);

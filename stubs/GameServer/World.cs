@@ -341,7 +341,70 @@ namespace gameServer
                 if (row != null)
                     players.Add(LicensePlayer(row, ++serialPlayer, serialTeam));
             }
+            // Beside them, the players last offered to the account (OfferPlayers).
+            foreach (JsonNode offered in account["offeredPlayers"] as JsonArray ?? new JsonArray())
+            {
+                var player = (JsonObject)offered.DeepClone();
+                player["m_stPlayerInfoBasic"]["m_serialPlayer"] = ++serialPlayer;
+                player["m_stPlayerInfoBasic"]["m_serialTeam"] = serialTeam;
+                players.Add(player);
+            }
             return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
+        }
+
+        /// <summary>
+        /// The players a team creation offers the account (CPT_TEAMCREATE_UB_RQ_PLAYERS), kept as its
+        /// last offer, which CreateTeam gives the new team: as many players of each best position as
+        /// the formation's hdCreatePlayerCount row has (its places and their reserves), of the asked
+        /// nation, each named by a first name and a surname of the nation's name group, no name twice,
+        /// 18 to 30 years old, of an average ability in a grade of hdConfig_CreatePlayer's range
+        /// (hdPlayerGrade), every ability at that average, and as the licence players on a contract
+        /// of three seasons from this one. A formation or nation of no row is offered no one.
+        /// </summary>
+        public List<JsonObject> OfferPlayers(JsonObject account, CPT_TEAMCREATE_UB_RQ_PLAYERS request)
+        {
+            var offer = new List<JsonObject>();
+            hdCreatePlayerCount count = TableRow<hdCreatePlayerCount>(TTYPE.eData_CreatePlayerCount, request.m_indexFormation);
+            hdNation nation = TableRow<hdNation>(TTYPE.eData_Nation, request.m_nProtoNation);
+            if (count != null && nation != null)
+            {
+                int[] counts = { count.m_nGKCount, count.m_nDLCount, count.m_nDCCount, count.m_nDRCount, count.m_nWBLCount, count.m_nDMCount, count.m_nWBRCount, count.m_nMLCount,
+                    count.m_nMCCount, count.m_nMRCount, count.m_nAMLCount, count.m_nAMCCount, count.m_nAMRCount, count.m_nLWFCount, count.m_nSTCount, count.m_nRWFCount };
+                string[] positions = { "GK", "DL", "DC", "DR", "WBL", "DMC", "WBR", "ML", "MC", "MR", "AML", "AMC", "AMR", "WFL", "ST", "WFR" };
+                Queue<string> names = new Queue<string>((from first in TableRows<hdPlayerFirstnames>(TTYPE.eData_PlayerFirstnames).Where(x => x.m_idxexNationGroupByName == nation.m_nNameGroup)
+                                                         from sur in TableRows<hdPlayerSurnames>(TTYPE.eData_PlayerSurnames).Where(x => x.m_idxexNationGroupByName == nation.m_nNameGroup)
+                                                         select first.m_strFirstname + " " + sur.m_strSurname).OrderBy(x => Random.Shared.Next()));
+                hdConfig_CreatePlayer config = TableRows<hdConfig_CreatePlayer>(TTYPE.eData_Config_CreatePlayer).First();
+                List<hdPlayerGrade> grades = TableRows<hdPlayerGrade>(TTYPE.eData_PlayerGrade).Where(x => x.GetIndex() >= config.m_nMinPlayerGrade && x.GetIndex() <= config.m_nMaxPlayerGrade).ToList();
+                int season = CurrentSeason();
+                for (int i = 0; i < counts.Length; i++)
+                    for (int n = 0; n < counts[i] && names.Count > 0; n++)
+                    {
+                        hdPlayerGrade grade = grades[Random.Shared.Next(grades.Count)];
+                        byte avg = (byte)Random.Shared.Next(grade.m_nMinAvg + 1, grade.m_nMaxAvg + 1);
+                        var player = new T_stPlayerInfo
+                        {
+                            m_eStatusPlayer = eStatusPlayer.eStatusPlayer_Normal, m_nProtoNation = request.m_nProtoNation, m_ePlayerKind = ePlayerKind.ePlayerKind_1,
+                            m_bySatisfaction = 80, m_byTeamWork = 50, m_nContractStartSeason = season, m_nContractEndSeason = season + 2,
+                        };
+                        T_stPlayerInfoBasic basic = player.m_stPlayerInfoBasic;
+                        basic.m_strPlayerName = names.Dequeue();
+                        basic.m_ePlayerType = ePlayerType.ePlayerType_Virtual;
+                        basic.m_byAge = (byte)Random.Shared.Next(18, 31);
+                        basic.m_byStamina = 100;
+                        basic.m_nSerialSeason = season;
+                        basic.m_eLocationPlayer = eLocationPlayer.LOC_NONE;
+                        basic.m_fAvgAbility = avg;
+                        basic.m_eBestPosition = (ePositionPlayer)i;
+                        typeof(T_stPlayerPosition).GetField("m_POS_" + positions[i]).SetValue(player.m_stPosition, (byte)20);
+                        foreach (FieldInfo field in typeof(T_stPlayerAbility).GetFields())
+                            field.SetValue(player.m_stAbility, avg);
+                        player.m_vecPlayerSkill.Add(new T_stPlayerSkill());
+                        offer.Add((JsonObject)WorldValues.ToJson(player));
+                    }
+            }
+            account["offeredPlayers"] = new JsonArray(offer.Select(x => x.DeepClone()).ToArray());
+            return offer;
         }
 
         /// <summary>
