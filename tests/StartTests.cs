@@ -188,7 +188,9 @@ namespace Tests
     /// The start, end to end: a wrong password is answered with the client's own error popup; the
     /// developer account reaches the lobby, which shows the team's name from the server, also when
     /// a connect's callback comes at once; a new account creates its team, whose players are
-    /// those of its licence rows, and reaches the lobby with it; a taken team name is refused.
+    /// those of its licence rows, and reaches the lobby with it, their cards showing their price and
+    /// their details their club; a new team and account start from the world file's values; a taken
+    /// team name is refused.
     /// </summary>
     [Collection("GameServer")]
     public class StartTests
@@ -344,6 +346,49 @@ namespace Tests
                 Assert.Equal((row.m_strPlayerName, row.m_eBestPosition, row.m_byAge, row.m_stAbility.ab_att_Pass), (info.m_stPlayerInfoBasic.m_strPlayerName, info.m_stPlayerInfoBasic.m_eBestPosition, info.m_stPlayerInfoBasic.m_byAge, info.m_stAbility.ab_att_Pass));
                 Assert.Equal(3, info.m_nContractEndSeason - nSeason + 1);
             }
+        }
+
+        // A new player's card shows his price, as the licence page works it out with his decline
+        // age and rate, and his details page his licence row's club.
+        [Fact]
+        public void NewPlayersCardShowsHisPriceAndHisDetailsHisClub()
+        {
+            const string Squad = "root_UI/pfb_Squad(Clone)";
+            const string Card = Squad + "/pnl_PlayerInfo(Clone)";
+            Player player = Found(AtIntro(), "card01", "Gimhae FC");
+            Assert.True(player.Execute("click " + TeamPopup + "/btn_Okay"));
+            Assert.True(player.WaitUntil(() => Player.Find(Lobby + "/lbl_TeamName") != null, 60), "no lobby:\n" + Dump());
+            player.Wait(1);
+            CloseAttendance(player);
+            Click(player, Lobby + "/obj_MainTop/Item01", "root_UI/pfb_PlayerManager/obj_List/Item01");
+            Click(player, "root_UI/pfb_PlayerManager/obj_List/Item01", Squad + "/obj_TeamMembers/pnl_List/grd_List/NONE");
+            Click(player, Squad + "/obj_TeamMembers/pnl_List/grd_List/NONE", Card + "/obj_Card/lbl_Price");
+            T_stPlayerInfo info = utilSingleTon<appDataMgr>.Instance.m_pPlayerData.m_pSelectedPlayerInfo;
+            T_stPlayerInfoBasic basic = info.m_stPlayerInfoBasic;
+            Assert.Equal((PlayerFunction.GetPlayerPrice(info), basic.m_byAge, basic.m_byAge), (info.m_nPrice, basic.m_byDeclineAge, basic.m_byDeclineRate));
+            Assert.NotEqual(0, info.m_nPrice);
+            Assert.Equal(UIDefineInfo.GetUIMoney(info.m_nPrice), Text(Card + "/obj_Card/lbl_Price"));
+
+            Click(player, Card + "/pnl_Button/grd_Button/btn_00", Card + "/pnl_DetailInfo(Clone)/obj_Main/obj_Base/lbl_Team");
+            var row = (hdLicensePlayer)theManagerBaseData.Instance.GetBaseData(TTYPE.eData_LicensePlayer, basic.m_indexLicensePlayer);
+            var club = (hdNationClub)theManagerBaseData.Instance.GetBaseData(TTYPE.eData_NationClub, row.m_indexClub);
+            Assert.Equal(club?.m_strClubName, Text(Card + "/pnl_DetailInfo(Clone)/obj_Main/obj_Base/lbl_Team"));
+        }
+
+        // A team founded after the first team spent, by an account made after the first one entered
+        // an invite code, starts from the world file's values.
+        [Fact]
+        public void NewTeamAndAccountStartFromTheirOwnValues()
+        {
+            World world = World.Load(StartFixture.WorldPath);
+            JsonObject first = world.FirstAccount;
+            decimal n64Fund = WorldValues.Number(world.Team(first)["m_n64Fund"]);
+            Assert.True(world.Spend(first, 1000, 0));
+            first["invitedBy"] = 2L;
+            JsonObject account = world.AddAccount("fund01", "fund01");
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, world.CreateTeam(account, new CPT_TEAMCREATE_UB_RQ_TEAMCREAT { strTeamName = "Jeju FC" }));
+            Assert.Equal(n64Fund, WorldValues.Number(world.Team(account)["m_n64Fund"]));
+            Assert.Null(account["invitedBy"]);
         }
 
         [Fact]

@@ -48,6 +48,12 @@ namespace gameServer
         readonly HashSet<string> m_everyTeam = new HashSet<string>();
         readonly Dictionary<string, Type> m_types = new Dictionary<string, Type>();
 
+        /// <summary>
+        /// The first account and team as the world file holds them: the starting values of a new
+        /// account (AddAccount) and team (CreateTeam), whatever the first ones did since.
+        /// </summary>
+        JsonObject m_newAccount, m_newTeam;
+
         public static World Load(string path)
         {
             var options = new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true };
@@ -83,6 +89,8 @@ namespace gameServer
                 }
                 world.m_records[pair.Key] = list;
             }
+            world.m_newAccount = (JsonObject)world.m_accounts[0].DeepClone();
+            world.m_newTeam = (JsonObject)world.m_records["T_stTeamInfoBasic"][0].DeepClone();
 
             var replies = root["replies"] as JsonObject;
             if (replies != null)
@@ -196,7 +204,7 @@ namespace gameServer
         /// </summary>
         public JsonObject AddAccount(string id, string password)
         {
-            var account = (JsonObject)m_accounts[0].DeepClone();
+            var account = (JsonObject)m_newAccount.DeepClone();
             account["id"] = id;
             account["password"] = password;
             account["m_serialUser"] = m_accounts.Max(x => (long)x["m_serialUser"]) + 1;
@@ -312,8 +320,8 @@ namespace gameServer
         }
 
         /// <summary>
-        /// Makes the team of an account without one (CPT_TEAMCREATE_UB_RQ_TEAMCREAT): the world's
-        /// first team is the pattern for what the request leaves out (fund, sizes, emblem and
+        /// Makes the team of an account without one (CPT_TEAMCREATE_UB_RQ_TEAMCREAT): the world
+        /// file's first team is the pattern for what the request leaves out (fund, sizes, emblem and
         /// uniforms), with a new serial, the request's name and nation, the account's id as manager
         /// name, and the chosen licence players as its players. A name another team has is refused
         /// with ERRORCODE_TEAM_DUP_NAME, and nothing is made.
@@ -324,7 +332,7 @@ namespace gameServer
             if (teams.Any(x => (string)x["m_strTeamName"] == request.strTeamName))
                 return ERRORCODE_PACKET.ERRORCODE_TEAM_DUP_NAME;
             long serialTeam = teams.Max(x => (long)x["m_serialTeam"]) + 1;
-            var team = (JsonObject)teams[0].DeepClone();
+            var team = (JsonObject)m_newTeam.DeepClone();
             team["m_serialTeam"] = serialTeam;
             team["m_strTeamName"] = request.strTeamName;
             team["m_indexNation"] = request.byNationId;
@@ -367,13 +375,35 @@ namespace gameServer
             basic.m_ePlayerType = ePlayerType.ePlayerType_License;
             basic.m_indexLicensePlayer = (ushort)row.GetIndex();
             basic.m_byAge = row.m_byAge;
+            basic.m_byDeclineAge = row.m_byAge;
+            basic.m_byDeclineRate = row.m_byAge;
             basic.m_byStamina = 100;
             basic.m_nSerialSeason = season;
             basic.m_eLocationPlayer = eLocationPlayer.LOC_NONE;
             basic.m_fAvgAbility = row.m_fAvgAbility;
             basic.m_eBestPosition = row.m_eBestPosition;
             player.m_vecPlayerSkill.Add(new T_stPlayerSkill());
+            player.m_nPrice = Price(player);
             return (JsonObject)WorldValues.ToJson(player);
+        }
+
+        /// <summary>
+        /// A player's price by the client's formula and config values (PlayerFunction.GetPlayerPrice,
+        /// of his stored age): the worth of his ability, positions and age, in whole thousands.
+        /// </summary>
+        int Price(T_stPlayerInfo player)
+        {
+            int worthAbil = (int)(Math.Pow(player.m_stPlayerInfoBasic.m_fAvgAbility, Tables.GetConfigValue("playerPayPower")) * Tables.GetConfigValue("playerPayConst"));
+            if (worthAbil < Tables.GetConfigValue("playerMinPrice"))
+                worthAbil = (int)Tables.GetConfigValue("playerMinPrice");
+            float worthPos = Tables.GetConfigValue("contractDepositPosition_A") + (float)Math.Pow((float)PlayerFunction.GetPlayerPossiblePosCount(player), Tables.GetConfigValue("contractDepositPosition_B")) / Tables.GetConfigValue("contractDepositPosition_C");
+            byte age = player.m_stPlayerInfoBasic.m_byAge;
+            if (age < Tables.GetConfigValue("renewContractStartAge"))
+                age = (byte)Tables.GetConfigValue("renewContractStartAge");
+            else if (age > Tables.GetConfigValue("renewContractEndAge"))
+                age = (byte)Tables.GetConfigValue("renewContractEndAge");
+            float worthAge = (Tables.GetConfigValue("contractDepositAge_A") * (float)Math.Pow((float)age, Tables.GetConfigValue("contractDepositAge_B")) + Tables.GetConfigValue("contractDepositAge_C") * age + Tables.GetConfigValue("contractDepositAge_D")) * Tables.GetConfigValue("contractDepositAge_E");
+            return (int)(worthAbil * worthPos * worthAge) / 1000 * 1000;
         }
 
         /// <summary>
