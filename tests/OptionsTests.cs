@@ -12,7 +12,8 @@ namespace Tests
     /// The options from the lobby: settings changed on the alarm and normal tabs and saved with the
     /// back key come back after the next login, on another device too (the server keeps them); the
     /// language shown is the one loaded; the Account tab shows the account's invite code and refuses
-    /// a wrong one; its Play Games buttons reach the Play Games service, which is never signed in.
+    /// a wrong one; its Play Games buttons, on the Android player, reach the Play Games service,
+    /// which is never signed in.
     /// </summary>
     [Collection("GameServer")]
     public class OptionsTests
@@ -135,17 +136,21 @@ namespace Tests
         public void PlayGamesButtonsShowTheSignedOutState()
         {
             Player player = m_start.AtLobby();
-            Open(player);
-            Tab(player, "Account", Account);
-            int nScreens = Player.Find("root_UI").transform.childCount;
 
+            // On the Android player, whose Account tab shows Play Games in place of Game Center.
             // Achievements and leaderboard: the device answers that Play Games is not signed in, so
             // each only asks the service to sign in, which it never does; nothing else opens.
+            RuntimePlatform desktop = Application.platform;
+            Application.platform = RuntimePlatform.Android;
             TextWriter error = Console.Error;
             StringWriter log = new StringWriter();
             Console.SetError(log);
+            int nScreens;
             try
             {
+                Open(player);
+                Tab(player, "Account", Account);
+                nScreens = Player.Find("root_UI").transform.childCount;
                 Assert.True(player.Execute("click " + Account + "/btn_PlayGameAchi"));
                 Assert.True(player.Execute("click " + Account + "/btn_PlayGameBoard"));
                 player.Wait(1);
@@ -153,8 +158,10 @@ namespace Tests
             finally
             {
                 Console.SetError(error);
+                Application.platform = desktop;
             }
             Assert.False(log.ToString().Contains("Exception"), log.ToString());
+            Assert.True(Shown(Account + "/obj_PlayGame") && !Shown(Account + "/obj_GameCenter"), StartFixture.Dump());
             Assert.Equal(nScreens, Player.Find("root_UI").transform.childCount);
             Assert.Equal("dev01", Player.Find(Account + "/lbl_AccountID").GetComponent<UILabel>().text);
             Assert.True(player.Execute("key Escape"));
