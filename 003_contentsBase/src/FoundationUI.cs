@@ -810,6 +810,7 @@ public class FoundationUI : MonoBehaviour
     {
         contentsBase.T_stPlayerInfo playerInfo = new contentsBase.T_stPlayerInfo();
         playerInfo.m_stPlayerInfoBasic.m_byAge = hdTableData.m_byAge;
+        playerInfo.m_stPlayerInfoBasic.m_nSerialSeason = ((appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0)).GetSerialSeason();
         // Decline age and decline rate are both set to the player's age.
         playerInfo.m_stPlayerInfoBasic.m_byDeclineAge = playerInfo.m_stPlayerInfoBasic.m_byAge;
         playerInfo.m_stPlayerInfoBasic.m_byDeclineRate = playerInfo.m_stPlayerInfoBasic.m_byAge;
