@@ -14,7 +14,8 @@ namespace Tests
     /// The trade trial, the multi-player trade and the item shop, opened from the lobby: a trial
     /// with an advert and two of its players signed, another advert's free trial, two players
     /// traded for an offered one, goods bought on the shop's tabs with game money and with friend
-    /// points, a real-money good left unpaid; and the server's rules they rest on.
+    /// points and received from the mailbox, a real-money good left unpaid; and the server's rules
+    /// they rest on.
     /// </summary>
     [Collection("GameServer")]
     public class TradeTests
@@ -169,11 +170,28 @@ namespace Tests
             Assert.Null(Player.Find("root_UI/pfb_ShopBuyItemBG(Clone)"));
             Assert.Null(Player.Find(Confirm));
             Assert.Equal((fund - 5000, cash, points - 5), (Money(Shop + "/obj_Money/lbl_GameMoney"), Money(Shop + "/obj_Money/lbl_CashMoney"), Money(Shop + "/obj_Money/lbl_FriendPoint")));
+
+            // The two cards come in the shop's mails; received, they are among the Items tab's.
+            const string MailBox = "root_UI/pfb_MailBox(Clone)";
+            const string Mails = MailBox + "/obj_MailBox/pnl_Scroll/grd_Mails";
+            Assert.True(player.Execute("key Escape"));
+            Click(player, Lobby + "/btn_MailBox", Mails + "/Item_00000");
+            foreach (string card in new[] { "Attack Drill Card", "Mind Drill Card" })
+            {
+                Transform mail = Player.Find(Mails).GetComponentsInChildren<UILabel>().Single(x => x.name == "lbl_Count" && x.text == card).transform.parent;
+                Assert.Equal("$KeyString:UI_TEXT_menu_32", mail.Find("lbl_Title").GetComponent<UILabel>().text);
+                Click(player, Mails + "/" + mail.name + "/btn_Accept", Mails);
+                Assert.True(player.WaitUntil(() => Player.Find(Mails).GetComponentsInChildren<UILabel>().All(x => x.text != card), 5), Dump());
+            }
+            player.Wait(1);
+            Click(player, MailBox + "/obj_Navi/Items", MailBox + "/obj_Inventory/pnl_Scroll/grd_Items/ReusableItem_00000");
+            string[] amounts = m_start.m_world.TeamItems(m_start.m_world.FirstAccount).Select(x => x["m_usAmounts"].ToString()).OrderBy(x => x).ToArray();
+            Assert.True(player.WaitUntil(() => Enumerable.Range(0, amounts.Length + 1).Select(i => Text(MailBox + "/obj_Inventory/pnl_Scroll/grd_Items/ReusableItem_" + i.ToString("00000") + "/lbl_Count")).Where(x => x != null).OrderBy(x => x).SequenceEqual(amounts), 5), Dump());
         }
 
         // The server's own checks: an advert cooling down, a free trial before its reward, money or
-        // points short, players that can't be traded, and the offers of a registration waiting to
-        // be taken.
+        // points short, a full mailbox, players that can't be traded, and the offers of a
+        // registration waiting to be taken.
         [Fact]
         public void ServerRefusesWhatItsRulesForbid()
         {
@@ -198,6 +216,9 @@ namespace Tests
             Assert.Equal(ERRORCODE_PACKET.ERRORCODE_NOMONEY, world.BuyGoods(account, 1, out ePayment, out nPrice));
             Assert.Equal(ERRORCODE_PACKET.ERRORCODE_NO_FRIEND_POINT, world.BuyGoods(account, 3, out ePayment, out nPrice));
             Assert.Equal((500m, 10m), (WorldValues.Number(team["m_n64Fund"]), WorldValues.Number(team["m_nFriendPoint"])));
+            world.Records("T_stPostInfo").AddRange(Enumerable.Range(0, 100).Select(i => new JsonObject { ["m_serialPost"] = 9000 + i, ["m_serialTeam"] = 1001L }));
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_MAX_COUNT_OVER_POST, world.BuyGoods(account, 11, out ePayment, out nPrice));
+            Assert.Equal(10m, WorldValues.Number(team["m_nFriendPoint"]));
 
             Assert.Equal(ERRORCODE_PACKET.ERRORCODE_INVALID_PLAYER, world.RegistMultiTrade(account, new List<long> { 100019 }, 0));
             Assert.Equal(ERRORCODE_PACKET.ERRORCODE_INVALID_PLAYER, world.RegistMultiTrade(account, new List<long> { 100019, 100001 }, 0));
@@ -207,7 +228,8 @@ namespace Tests
         }
 
         // Goods paid each way: an emblem for game money (once a team), a kit for cash, a card for
-        // friend points, each given to the team; gold for real money is the store's, never paid here.
+        // friend points, each given to the team, the card by a mail that gives it to the team that
+        // receives it; gold for real money is the store's, never paid here.
         [Fact]
         public void ShopChargesEachPaymentAndGivesTheGoods()
         {
@@ -224,7 +246,35 @@ namespace Tests
             Assert.Equal((before.Item1 - 20000, before.Item2 - 20, before.Item3 - 5), (WorldValues.Number(team["m_n64Fund"]), WorldValues.Number(team["m_n64Cash"]), WorldValues.Number(team["m_nFriendPoint"])));
             Assert.Contains(world.Records("T_stTeam_Uni_Em"), x => WorldValues.Number(x["m_index_Uni_Em"]) == 4 && WorldValues.Number(x["m_isUniform"]) == 0);
             Assert.Contains(world.Records("T_stTeam_Uni_Em"), x => WorldValues.Number(x["m_index_Uni_Em"]) == 4 && WorldValues.Number(x["m_isUniform"]) == 1);
-            Assert.Equal(1m, WorldValues.Number(world.Records("T_stItem").Single(x => WorldValues.Number(x["m_indexItem"]) == 800)["m_usAmounts"]));
+            Assert.DoesNotContain(world.TeamItems(account), x => WorldValues.Number(x["m_indexItem"]) == 800);
+            long serialPost = (long)world.Records("T_stPostInfo").Single(x => (string)x["m_eRewardReason"] == eRewardReason.eRewardReason_Shop.ToString())["m_serialPost"];
+            Assert.Equal(new List<long> { serialPost }, world.PopPosts(account, serialPost));
+
+            JsonObject other = world.AddAccount("shop01", "shop01");
+            var create = new CPT_TEAMCREATE_UB_RQ_TEAMCREAT { strTeamName = "Jeju FC" };
+            create.m_vecIndexLicensePlayer.Add(1);
+            world.CreateTeam(other, create);
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, world.BuyGoods(other, 11, out ePayment, out nPrice));
+            world.PopPosts(other, 0);
+            Assert.Equal((1m, 1m), (WorldValues.Number(world.TeamItems(account).Single(x => WorldValues.Number(x["m_indexItem"]) == 800)["m_usAmounts"]), WorldValues.Number(world.TeamItems(other).Single(x => WorldValues.Number(x["m_indexItem"]) == 800)["m_usAmounts"])));
+        }
+
+        // A taken offer's reward money comes by mail (the multi-player trade's reason), which pays
+        // it once received.
+        [Fact]
+        public void TakenOffersRewardComesByMail()
+        {
+            World world = World.Load(StartFixture.WorldPath);
+            JsonObject account = world.FirstAccount, team = world.Team(account);
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, world.RegistMultiTrade(account, new List<long> { 100019, 100020 }, 0));
+            JsonObject offer = world.Records("T_stPlayerMultiTrade").Single(x => WorldValues.Number(x["m_stPlayerInfoBasic"]["m_serialTeam"]) == 1001 && WorldValues.Number(x["m_nRewardMoney"]) > 0);
+            decimal fund = WorldValues.Number(team["m_n64Fund"]);
+            JsonObject player;
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, world.OfferMultiTrade(account, (int)WorldValues.Number(offer["m_nSlotNum"]), out player));
+            Assert.Equal(fund, WorldValues.Number(team["m_n64Fund"]));
+            long serialPost = (long)world.Records("T_stPostInfo").Single(x => (string)x["m_eRewardReason"] == eRewardReason.eRewardReason_MultiTrade_SuccessMoney.ToString())["m_serialPost"];
+            world.PopPosts(account, serialPost);
+            Assert.Equal(fund + WorldValues.Number(offer["m_nRewardMoney"]), WorldValues.Number(team["m_n64Fund"]));
         }
     }
 }

@@ -248,8 +248,8 @@ namespace gameServer
             };
 
             // World tour: a stage played against the tour team of the difficulty, league and team
-            // asked, for a ticket or, when the request names one, a ticket item: its match is put on
-            // the schedule and the play is kept.
+            // asked, for a ticket or, when the request names one, a ticket item of the team's: its
+            // match is put on the schedule and the play is kept; the team's items left go back.
             m_rules[typeof(CPT_MATCH_UB_RQ_MATCH_SINGLE_TOUR)] = (session, request, reply, account) =>
             {
                 var offer = (CPT_MATCH_UB_RQ_MATCH_SINGLE_TOUR)request;
@@ -266,7 +266,7 @@ namespace gameServer
                 int nTickets = (int)WorldValues.Number(tour["m_byMatchedCountOnToday"]);
                 if (offer.m_protoItem != 0)
                 {
-                    JsonObject item = m_world.Records("T_stItem").FirstOrDefault(x => (int)WorldValues.Number(x["m_indexItem"]) == offer.m_protoItem && WorldValues.Number(x["m_usAmounts"]) > 0);
+                    JsonObject item = m_world.TeamItems(account).FirstOrDefault(x => (int)WorldValues.Number(x["m_indexItem"]) == offer.m_protoItem && WorldValues.Number(x["m_usAmounts"]) > 0);
                     if (item == null)
                     {
                         match.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_SINGLETORU_NOT_EXIST_ITEM;
@@ -295,6 +295,7 @@ namespace gameServer
                 play["m_nPlayCount"] = (int)WorldValues.Number(play["m_nPlayCount"]) + 1;
                 m_world.AddTourMatch(TeamOf(account), (long)WorldValues.Number(tourTeam["m_nAISerialTeam"]), play);
                 match.m_byMatchedCountOnToday = (byte)nTickets;
+                WorldValues.FillVector(match, typeof(CPT_MATCH_UB_RS_MATCH_SINGLE_TOUR).GetField("m_vecItemCount"), m_world.Build(typeof(T_stItem), m_world.TeamItems(account)));
                 match.m_serialTeamTarget = (long)WorldValues.Number(tourTeam["m_nAISerialTeam"]);
             };
 

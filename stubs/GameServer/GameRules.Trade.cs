@@ -80,6 +80,13 @@ namespace gameServer
                 result.m_ePaymentType = ePayment;
                 result.m_nDeltaPrice = eError == ERRORCODE_PACKET.ERRORCODE_SUCCESS ? -nPrice : 0;
             };
+
+            // The items listed (the mailbox's Items tab) are the team's own.
+            m_rules[typeof(CPT_ITEM_UB_RQ_ITEM_LIST)] = (session, request, reply, account) =>
+            {
+                m_world.FillReply(reply, request, account);
+                WorldValues.FillVector(reply, typeof(CPT_ITEM_UB_RS_ITEM_LIST).GetField("m_vecItem"), m_world.Build(typeof(T_stItem), m_world.TeamItems(account)));
+            };
         }
     }
 }

@@ -84,14 +84,23 @@ namespace gameServer
         /// </summary>
         public void ReturnBid(JsonObject account, long n64Money)
         {
+            PostMail(account, eRewardType.eRewardType_Money, eRewardReason.eRewardReason_TradeMarket_ReturnPrice, "fund=\"" + n64Money + "\"");
+        }
+
+        /// <summary>
+        /// A mail to the account's team: its reward type's element in the reward XML, with the
+        /// attributes given and the reason.
+        /// </summary>
+        void PostMail(JsonObject account, eRewardType eType, eRewardReason eReason, string strAttributes)
+        {
             List<JsonObject> posts = Records("T_stPostInfo");
             posts.Add(new JsonObject
             {
                 ["m_serialPost"] = posts.Select(x => Long(x["m_serialPost"])).DefaultIfEmpty(7000).Max() + 1,
                 ["m_serialTeam"] = (long)account["m_serialTeam"],
-                ["m_eRewardType"] = eRewardType.eRewardType_Money.ToString(),
-                ["m_eRewardReason"] = eRewardReason.eRewardReason_TradeMarket_ReturnPrice.ToString(),
-                ["m_xmlString"] = "<root><eRewardType_Money fund=\"" + n64Money + "\" indexRewardGroup=\"0\" reasonType=\"TradeMarket_ReturnPrice\"/></root>",
+                ["m_eRewardType"] = eType.ToString(),
+                ["m_eRewardReason"] = eReason.ToString(),
+                ["m_xmlString"] = "<root><" + eType + " " + strAttributes + " indexRewardGroup=\"0\" reasonType=\"" + eReason.ToString().Substring("eRewardReason_".Length) + "\"/></root>",
                 ["m_datePushDate"] = WorldValues.ToJson(WorldValues.FromJson(typeof(T_MINIDATETIME), JsonValue.Create("now"))),
                 ["m_datePopDate"] = WorldValues.ToJson(WorldValues.FromJson(typeof(T_MINIDATETIME), JsonValue.Create("now+7d"))),
             });

@@ -232,7 +232,7 @@ namespace gameServer
                 if (money == null && cash == null && goods == null)
                     continue;
                 if (goods != null)
-                    GiveGoods(goods.GetAttribute("protoShopGoods") == "" ? 0 : Convert.ToInt32(goods.GetAttribute("protoShopGoods")));
+                    GiveGoods(account, goods.GetAttribute("protoShopGoods") == "" ? 0 : Convert.ToInt32(goods.GetAttribute("protoShopGoods")));
                 long n64Fund = money == null || money.GetAttribute("fund") == "" ? 0 : Convert.ToInt64(money.GetAttribute("fund"));
                 long n64Cash = cash == null || cash.GetAttribute("cash") == "" ? 0 : Convert.ToInt64(cash.GetAttribute("cash"));
                 Spend(account, -n64Fund, -n64Cash);

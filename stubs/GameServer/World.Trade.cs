@@ -241,8 +241,9 @@ namespace gameServer
         }
 
         /// <summary>
-        /// Takes the offer of a slot: its player joins the team with its reward money, and the
-        /// other offers go.
+        /// Takes the offer of a slot: its player joins the team, its reward money comes in a mail
+        /// (eRewardReason_MultiTrade_SuccessMoney) paid when the team receives it, and the other
+        /// offers go.
         /// </summary>
         public ERRORCODE_PACKET OfferMultiTrade(JsonObject account, int nSlotNum, out JsonObject player)
         {
@@ -251,7 +252,8 @@ namespace gameServer
             JsonObject offer = offers.FirstOrDefault(x => TradeNumber(x["m_nSlotNum"]) == nSlotNum);
             if (offer == null)
                 return ERRORCODE_PACKET.ERRORCODE_INVALID_PLAYER;
-            Spend(account, -TradeNumber(offer["m_nRewardMoney"]), 0);
+            if (TradeNumber(offer["m_nRewardMoney"]) > 0)
+                PostMail(account, eRewardType.eRewardType_Money, eRewardReason.eRewardReason_MultiTrade_SuccessMoney, "fund=\"" + TradeNumber(offer["m_nRewardMoney"]) + "\"");
             Records("T_stPlayerMultiTrade").RemoveAll(offers.Contains);
             player = JoinTeam(offer, "m_nSlotNum", "m_nRewardMoney");
             return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
@@ -262,12 +264,22 @@ namespace gameServer
         #region item shop
 
         /// <summary>
+        /// The team's items (T_stItem), which each team keeps for itself.
+        /// </summary>
+        public List<JsonObject> TeamItems(JsonObject account)
+        {
+            return TeamRecords("T_stItem", (long)account["m_serialTeam"]);
+        }
+
+        /// <summary>
         /// Buys goods (hdShopGoods) with game money, cash or friend points: refused for goods not
-        /// sold or sold for real money (a store's, never paid here), beyond the team's money, and
-        /// once goods sold a number of times a team (m_usMaxBuyCountPerTeam) have none left
-        /// (T_stItemRemainBuyCount); the team pays the price and gets the goods' elements
-        /// (hdShopGoodsElement): an item and its count, or an emblem or kit it owns from then on
-        /// (T_stTeam_Uni_Em). The payment and the price are given back.
+        /// sold or sold for real money (a store's, never paid here), beyond the team's money, once
+        /// goods sold a number of times a team (m_usMaxBuyCountPerTeam) have none left
+        /// (T_stItemRemainBuyCount), and for goods with an item while the team's mailbox holds
+        /// postMaxCount mails. The team pays the price; goods with an item come in a shop-goods mail
+        /// (eRewardReason_Shop) that gives them when the team receives it, other goods' elements
+        /// (hdShopGoodsElement) at once: an emblem or kit it owns from then on (T_stTeam_Uni_Em).
+        /// The payment and the price are given back.
         /// </summary>
         public ERRORCODE_PACKET BuyGoods(JsonObject account, int indexShopGoods, out ePaymentType ePayment, out int nPrice)
         {
@@ -280,6 +292,9 @@ namespace gameServer
             JsonObject remain = Records("T_stItemRemainBuyCount").FirstOrDefault(x => TradeNumber(x["m_indexShopGoods"]) == indexShopGoods);
             if (goods.m_usMaxBuyCountPerTeam > 0 && remain != null && TradeNumber(remain["m_usRemainBuyCounts"]) <= 0)
                 return ERRORCODE_PACKET.ERRORCODE_SHOP_BUY_OVER_LIMIT_COUNT;
+            bool isMailed = TableRows<hdShopGoodsElement>(TTYPE.eData_Shop_GoodsElement).Any(x => x.m_eShopGoodsType == eShopGoodsType.eShopGoodsType_Item && x.m_linkShopGoods.GetLinked().Any(y => y.GetIndex() == indexShopGoods));
+            if (isMailed && Records("T_stPostInfo").Count(x => TradeNumber(x["m_serialTeam"]) == (long)account["m_serialTeam"]) >= Tables.GetConfigValue("postMaxCount"))
+                return ERRORCODE_PACKET.ERRORCODE_MAX_COUNT_OVER_POST;
             if (ePayment == ePaymentType.ePaymentType_FriendPoint)
             {
                 if (TradeNumber(team["m_nFriendPoint"]) < nPrice)
@@ -297,15 +312,18 @@ namespace gameServer
                 remain["m_usRemainBuyCounts"] = TradeNumber(remain["m_usRemainBuyCounts"]) - 1;
             }
 
-            GiveGoods(indexShopGoods);
+            if (isMailed)
+                PostMail(account, eRewardType.eRewardType_ShopGoods, eRewardReason.eRewardReason_Shop, "protoShopGoods=\"" + indexShopGoods + "\"");
+            else
+                GiveGoods(account, indexShopGoods);
             return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
         }
 
         /// <summary>
-        /// Gives the goods' elements (hdShopGoodsElement): an item and its count, or an emblem or kit
-        /// the team owns from then on (T_stTeam_Uni_Em).
+        /// Gives the goods' elements (hdShopGoodsElement) to the account's team: an item and its
+        /// count, or an emblem or kit the team owns from then on (T_stTeam_Uni_Em).
         /// </summary>
-        void GiveGoods(int indexShopGoods)
+        void GiveGoods(JsonObject account, int indexShopGoods)
         {
             foreach (hdShopGoodsElement element in TableRows<hdShopGoodsElement>(TTYPE.eData_Shop_GoodsElement).Where(x => x.m_linkShopGoods.GetLinked().Any(y => y.GetIndex() == indexShopGoods)))
             {
@@ -319,9 +337,9 @@ namespace gameServer
                 if (element.m_eShopGoodsType != eShopGoodsType.eShopGoodsType_Item)
                     continue;
                 int nCount = Math.Max(1, element.m_nParam2);
-                JsonObject item = Records("T_stItem").FirstOrDefault(x => TradeNumber(x["m_indexItem"]) == element.m_nParam1);
+                JsonObject item = TeamItems(account).FirstOrDefault(x => TradeNumber(x["m_indexItem"]) == element.m_nParam1);
                 if (item == null)
-                    Records("T_stItem").Add(new JsonObject { ["m_indexItem"] = element.m_nParam1, ["m_usAmounts"] = nCount });
+                    TeamItems(account).Add(new JsonObject { ["m_indexItem"] = element.m_nParam1, ["m_usAmounts"] = nCount });
                 else
                     item["m_usAmounts"] = TradeNumber(item["m_usAmounts"]) + nCount;
             }
