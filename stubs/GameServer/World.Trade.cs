@@ -252,8 +252,7 @@ namespace gameServer
             JsonObject offer = offers.FirstOrDefault(x => TradeNumber(x["m_nSlotNum"]) == nSlotNum);
             if (offer == null)
                 return ERRORCODE_PACKET.ERRORCODE_INVALID_PLAYER;
-            if (TradeNumber(offer["m_nRewardMoney"]) > 0)
-                PostMail(account, eRewardType.eRewardType_Money, eRewardReason.eRewardReason_MultiTrade_SuccessMoney, "fund=\"" + TradeNumber(offer["m_nRewardMoney"]) + "\"");
+            PostMail(account, eRewardType.eRewardType_Money, eRewardReason.eRewardReason_MultiTrade_SuccessMoney, "fund=\"" + TradeNumber(offer["m_nRewardMoney"]) + "\"");
             Records("T_stPlayerMultiTrade").RemoveAll(offers.Contains);
             player = JoinTeam(offer, "m_nSlotNum", "m_nRewardMoney");
             return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
