@@ -35,7 +35,7 @@ namespace gameServer
         // the server does not build.
         const ushort EventSetupGameInfo = 1, EventLocation = 2, EventRecord = 3, EventMatchState = 5, EventFormation = 7, EventTacticsOption = 8, EventKick = 10, EventLocationVariable = 32;
         const int StateKickOff = 1, StatePlaying = 2, StateGoal = 5, StateGoalKick = 7, StateHalfTime = 8, StateFinish = 9;
-        const ushort RecordScore = 0, RecordAssist = 1, RecordShoot = 2, RecordShootOnTarget = 3, RecordPassTry = 4, RecordPassSuccess = 5, RecordBlocking = 7, RecordSteal = 9, RecordRunDistance = 19, RecordStamina = 20, RecordRating = 21, RecordGKLoseGoal = 22, RecordTackleTry = 23, RecordPossession = 100;
+        const ushort RecordScore = 0, RecordAssist = 1, RecordShoot = 2, RecordShootOnTarget = 3, RecordPassTry = 4, RecordPassSuccess = 5, RecordIntercept = 6, RecordBlocking = 7, RecordSteal = 9, RecordRunDistance = 19, RecordStamina = 20, RecordRating = 21, RecordGKLoseGoal = 22, RecordTackleTry = 23, RecordPossession = 100;
         const byte KickShoot = 1, KickPass = 2, KickTackle = 9, KickGKHold = 10;
         const byte TacticsDefenceLine = 0, TacticsAttackTempo = 5, TeamData = 255, BallIndicator = 100;
         const int TeamNameSize = 40, PlayerNameSize = 100, StarterPlayers = 11, MatchPlayers = 18, PlayingSections = 18, RecordKinds = 24;
@@ -500,7 +500,7 @@ namespace gameServer
                     match.Events.Add(Kick(second + 2, other, defender, KickTackle));
                     match.Stats[other, defender, RecordTackleTry]++;
                     match.Stats[other, defender, RecordSteal]++;
-                    match.Events.Add(RecordEvent(second + 2, match, new[] { Tuple.Create(team, passer, RecordPassTry), Tuple.Create(other, defender, RecordTackleTry), Tuple.Create(other, defender, RecordSteal) }));
+                    match.Events.Add(RecordEvent(second + 2, match, new[] { Tuple.Create(team, passer, RecordPassTry), Tuple.Create(other, defender, RecordTackleTry), Tuple.Create(other, defender, RecordSteal), Tuple.Create(other, defender, RecordIntercept) }));
                     return;
                 }
                 match.Stats[team, passer, RecordPassSuccess]++;
@@ -743,7 +743,7 @@ namespace gameServer
         /// <summary>
         /// Records of players (team, player, record kind) with their values so far; a team's
         /// possession (player 255) as its share of the minutes, a rating in tenths, a stamina in
-        /// percent.
+        /// percent, the interceptions as the tackles won (the count the result's m_usIntercept reads).
         /// </summary>
         static KeyValuePair<float, byte[]> RecordEvent(float second, Match match, IList<Tuple<int, int, ushort>> records)
         {
@@ -757,7 +757,7 @@ namespace gameServer
                     w.Write((byte)record.Item1);
                     w.Write((byte)record.Item2);
                     w.Write(record.Item3 == RecordPossession ? 100 * match.Possession[record.Item1] / minutes : record.Item3 == RecordRating ? Rating(match, record.Item1, record.Item2)
-                        : record.Item3 == RecordStamina ? Stamina(match, record.Item1, record.Item2) : match.Stats[record.Item1, record.Item2, record.Item3]);
+                        : record.Item3 == RecordStamina ? Stamina(match, record.Item1, record.Item2) : match.Stats[record.Item1, record.Item2, record.Item3 == RecordIntercept ? RecordSteal : record.Item3]);
                 }
             });
         }
