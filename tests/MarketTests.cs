@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Text.Json.Nodes;
 using contentsBase;
@@ -103,13 +104,26 @@ namespace Tests
             Assert.EndsWith("3/3", Text(Coach + "/lbl_UsableCount"));
 
             // Its budget skill in the cost slot: the search costs 800 instead of 1,000, and finds
-            // the region's last two players.
+            // the region's last two players, after which one more search is refused.
             Assert.Equal("1,000", Text(Coach + "/obj_CoachTradeScouts/lbl_CostGameMoney"));
             Run(player, "click " + Friend, "wait 1", "click " + Coach + "/btn_Slot2", "wait 1");
             Assert.Equal("800", Text(Coach + "/obj_CoachTradeScouts/lbl_CostGameMoney"));
             Run(player, "click " + Coach + "/ibtn_Next", "wait 3", "click root_UI/pfb_ScoutResult(Clone)/obj_Right/obj_New", "wait 1");
             Assert.Equal(("Sato Haruto", "Suzuki Ren"), (Text(Cards + "/item_00/obj_Card/lbl_YearName"), Text(Cards + "/item_01/obj_Card/lbl_YearName")));
             Assert.Equal(n64Fund - 800, appMgr.appDataMgr.Instance.m_pTeamBasicData.m_stTeamBasic.m_n64Fund);
+            TextWriter error = Console.Error;
+            StringWriter log = new StringWriter();
+            Console.SetError(log);
+            try
+            {
+                Run(player, "click root_UI/pfb_ScoutResult(Clone)/btn_MoreFound", "wait 1");
+            }
+            finally
+            {
+                Console.SetError(error);
+            }
+            Assert.False(log.ToString().Contains("Exception"), log.ToString());
+            Assert.Equal("$KeyString:UI_ScoutFeedBack_8", Text(Confirm + "/lbl_Description"));
         }
 
         // The server's own checks: only a friend's skill of the asked group works, at its level's

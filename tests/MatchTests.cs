@@ -318,7 +318,7 @@ namespace Tests
             // A friendly against Busan United (a copy of the cup match) started a moment ago, at the
             // fixture's match minute: the lobby's live card opens it with both line-ups and their
             // stamina; its time moves between two looks, and at full time its team record has the
-            // score the engine played and the distance run.
+            // score the engine played, the distance run and the interceptions the result counts.
             JsonObject cup = NewCupMatch(m_start.m_world, start => DateTime.Now.AddSeconds(-1));
             lock (m_start.m_world)
                 cup["m_indexCompetition"] = (long)eGameType.eGameType_Friendly;
@@ -339,13 +339,18 @@ namespace Tests
             Until(player, () => Text(time) == "Playing Time : 90'", "no full time");
             Open(player, MatchUI + "/pnl_TopMenu/obj_Menu/Button_02_TeamRecord");
             string compare = pages + "Page_02_TeamRecord/obj_TeamRecord/obj_Compare/";
-            string[] score;
+            string[] score, intercepts;
             lock (m_start.m_world)
             {
                 World.Match played = m_start.m_world.FindMatch(5401, (long)cup["m_serialMatch"]);
                 score = new[] { played.Score(0).ToString(), played.Score(1).ToString() };
+                List<T_stMatchRecordPlayer> players;
+                m_start.m_world.MatchRecords(played, out _, out players, out _, out _);
+                intercepts = new[] { players.Take(played.Lineups[0].Count), players.Skip(played.Lineups[0].Count) }.Select(x => x.Sum(p => p.m_usIntercept).ToString()).ToArray();
             }
             Assert.Equal(("Seoul FC", score[0], score[1], "Busan United"), (Text(compare + "lbl_HomeName"), Text(compare + "lbl_HomeScore"), Text(compare + "lbl_AwayScore"), Text(compare + "lbl_AwayName")));
+            Assert.Equal(intercepts, new[] { Text(compare + "obj_Items/itm_08/lbl_Home"), Text(compare + "obj_Items/itm_08/lbl_Away") });
+            Assert.NotEqual(new[] { "0", "0" }, intercepts);
             Assert.NotEqual("0Km", Text(compare + "obj_Items/itm_00/lbl_Home"));
             Click(player, MatchUI + "/btn_Back");
             Click(player, Row(player, Date(m_start, 6003), "Daegu Rovers") + "btn_Before");
@@ -527,16 +532,20 @@ namespace Tests
             Assert.Equal("eMatchResult_Normal", (string)cup["m_eMatchResultType"]);
             Assert.Equal(fund + Reward(world, cup, 1001), (long)team["m_n64Fund"]);
 
-            // Tomorrow's match, once over, is played as the engine has it and paid once.
+            // Tomorrow's match, once over, is played as the engine has it and paid once; its
+            // experience raises the team's level by the level table, as the training's does.
             JsonObject match = schedule.First(x => (long)x["m_serialMatch"] == 6003);
             match["m_timeMatchStart"] = "2000-01-01 00:00:00";
             fund = (long)team["m_n64Fund"];
+            team["m_nTeamLevelExp"] = 99;
             world.SettleMatches();
             world.SettleMatches();
             World.Match engine = world.FindMatch(5001, 6003);
             Assert.Equal((engine.Score(0), engine.Score(1)), ((int)match["m_usGoals_Home"], (int)match["m_usGoals_Away"]));
             Assert.Equal("eRewardMatchReceive_Create", (string)match["m_eRewardMatchReceiveType"]);
             Assert.Equal(fund + Reward(world, match, 1001), (long)team["m_n64Fund"]);
+            long exp = (long)XElement.Parse((string)world.Records("T_stMatchReward").Single(x => (long)x["m_serialMatch"] == 6003 && (long)x["m_serialTeam"] == 1001)["m_rewardXml"]).Element("eRewardType_TeamExp").Attribute("deltaTeamExp");
+            Assert.Equal((2m, 99m + exp - 100, 2m), (WorldValues.Number(team["m_byTeamLevel"]), WorldValues.Number(team["m_nTeamLevelExp"]), WorldValues.Number(team["m_bySkillPoint"])));
         }
     }
 }
