@@ -124,6 +124,7 @@ namespace Tests
             }
             Assert.False(log.ToString().Contains("Exception"), log.ToString());
             Assert.Equal("$KeyString:UI_ScoutFeedBack_8", Text(Confirm + "/lbl_Description"));
+            Run(player, "click " + Confirm + "/btn_Okay", "wait 1");
         }
 
         // The server's own checks: only a friend's skill of the asked group works, at its level's
