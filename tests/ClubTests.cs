@@ -115,8 +115,8 @@ namespace Tests
 
         // The tutoring from the more view: a target and two materials are chosen, the money it
         // costs is shown and paid, the materials leave the team, and the target's detail opens
-        // with his levels raised; a second tutoring raises them again; the OK button does nothing
-        // before a material is chosen.
+        // with his level and percentage raised as the preview showed them; a second tutoring raises
+        // them again; the OK button does nothing before a material is chosen.
         [Fact]
         public void TutoringPaysForTwoMaterialsAndRaisesTheTargetsLevels()
         {
@@ -135,27 +135,33 @@ namespace Tests
             for (int i = 0; i < 2; i++)
                 Assert.True(player.Execute("click " + Tutoring + "/obj_Bottom/pnl_List/grd_List/Player_0000" + i));
             Assert.Equal("8,000", Text(Tutoring + "/obj_Price/obj_OKMoney/lbl_Price"));
+            // The target's level and percentage as the preview shows them ("[e6e6e6]20%[ffC201]
+            // (+120%)"), and as the detail after OK shows them: the same.
+            const string Stats = Tutoring + "/pnl_DetailInfo(Clone)/obj_Main/obj_Ability/obj_Stats/gobAbilityStatType_00";
+            Func<(string, string)> preview = () => (Text(Tutoring + "/obj_Target/obj_TargetInfo/obj_Stats/obj_GK/lbl_Lv"), Text(Tutoring + "/obj_Target/obj_TargetInfo/obj_Stats/obj_GK/lbl_Percent").Split(']', '[')[2]);
+            Func<(string, string)> shown = () => (Player.Find(Stats + "/spr_AbilityLv").GetComponent<UISprite>().spriteName.Replace("Tutoring_Consolidation_font_", ""), Text(Stats + "/lbl_AbilityPercent"));
+            (string, string) first = preview();
             Assert.True(player.Execute("click " + Tutoring + "/btn_OK"));
             ClosePopup(player, "Tutor the target with the chosen players?");
-            const string Level = Tutoring + "/pnl_DetailInfo(Clone)/obj_Main/obj_Ability/obj_Stats/gobAbilityStatType_00/spr_AbilityLv";
-            Assert.True(player.WaitUntil(() => Player.Find(Level) != null, 15), "no detail:\n" + Dump());
+            Assert.True(player.WaitUntil(() => Player.Find(Stats) != null, 15), "no detail:\n" + Dump());
             player.Wait(1);
-            int nLevel = int.Parse(Player.Find(Level).GetComponent<UISprite>().spriteName.Replace("Tutoring_Consolidation_font_", ""));
-            Assert.True(nLevel > 0, "no level gained:\n" + Dump());
+            Assert.Equal(first, shown());
             Assert.True(player.WaitUntil(() => Text(Tutoring + "/lbl_GameMoney") == (n64Fund - 8000).ToString("N0"), 5), "no money paid:\n" + Dump());
 
             Assert.True(player.Execute("click " + Tutoring + "/pnl_DetailInfo(Clone)/obj_BottomMenu/ibtn_Back"));
-            Assert.True(player.WaitUntil(() => Player.Find(Level) == null, 5), "the detail stays:\n" + Dump());
+            Assert.True(player.WaitUntil(() => Player.Find(Stats) == null, 5), "the detail stays:\n" + Dump());
             foreach (string item in new[] { "Player_00000", "Player_00001", "Player_00002" })
             {
                 Assert.True(player.Execute("click " + Tutoring + "/obj_Bottom/pnl_List/grd_List/" + item));
                 player.Wait(0.5);
             }
+            (string, string) second = preview();
             Assert.True(player.Execute("click " + Tutoring + "/btn_OK"));
             ClosePopup(player, "Tutor the target with the chosen players?");
-            Assert.True(player.WaitUntil(() => Player.Find(Level) != null, 15), "no detail:\n" + Dump());
+            Assert.True(player.WaitUntil(() => Player.Find(Stats) != null, 15), "no detail:\n" + Dump());
             player.Wait(1);
-            Assert.True(int.Parse(Player.Find(Level).GetComponent<UISprite>().spriteName.Replace("Tutoring_Consolidation_font_", "")) > nLevel, "no level gained:\n" + Dump());
+            Assert.Equal(second, shown());
+            Assert.NotEqual(first, second);
         }
 
         // The club tile opens the club's info; the manager's name and the emblem are changed and
@@ -228,9 +234,9 @@ namespace Tests
         }
 
         // The rules the jobs rest on, asked by a client of the developer's team: another team's
-        // info holds both teams and the asked team's cards; players of another team neither train
-        // nor are tutored, nor tutor; an emblem not owned, or one uniform worn home and away, is
-        // refused.
+        // info holds both teams, each team's abilities its own players', and the asked team's
+        // cards; players of another team neither train nor are tutored, nor tutor; an emblem not
+        // owned, or one uniform worn home and away, is refused.
         [Fact]
         public void ClubRulesAnswerForTheAskingTeamAndRefuseWhatItDoesNotOwn()
         {
@@ -244,6 +250,9 @@ namespace Tests
             Assert.Equal((1001L, 1004L), (((T_stTeamInfoDetailOther)other.m_vecTeamInfoDetail[0]).m_stTeamInfoBasic.m_serialTeam, ((T_stTeamInfoDetailOther)other.m_vecTeamInfoDetail[1]).m_stTeamInfoBasic.m_serialTeam));
             Assert.Equal(2, other.m_vecPlayerCardInfo.Length());
             Assert.Equal(1004L, ((T_stPlayerCardInfo)other.m_vecPlayerCardInfo[0]).m_stPlayerInfoBasic.m_serialTeam);
+            // Two other teams compare each by its own players: their keepers' goalkeeping (58, 55).
+            var fifth = socket.Ask<CPT_TEAM_UB_RS_TEAMINFO_OTHER>(new CPT_TEAM_UB_RQ_TEAMINFO_OTHER { m_keyRoute = 1, m_serialTeam_My = 1001, m_serialTeam_Other = 1005 });
+            Assert.Equal((58f, 55f), (((T_stTeamInfoDetailOther)other.m_vecTeamInfoDetail[1]).m_stPlayerAvgCategory.m_fGkAvg, ((T_stTeamInfoDetailOther)fifth.m_vecTeamInfoDetail[1]).m_stPlayerAvgCategory.m_fGkAvg));
 
             var save = new CPT_TRAINING_UB_RQ_SAVE { m_keyRoute = 1 };
             save.m_vecPlayerTraining.Add(new T_stPlayerTraining { m_serialPlayer = 400002, m_ePlayerTrainigType = ePlayerTrainigType.ePlayerTraining_Att });
@@ -256,30 +265,36 @@ namespace Tests
             socket.Disconnect_777("ClubTests");
         }
 
-        // The training and tutoring rules by the tables: a player short of stamina gains nothing, an
-        // ability grows no further than the end value, and the team's experience raises its level;
-        // a tutoring's experience turns into points level by level, and stops at the last level.
+        // The training and tutoring rules by the tables: a player short of stamina gains nothing, nor
+        // does one whose average ability has reached the top of his experience level's grade (64 at
+        // level 1, up to 40), an ability grows no further than the end value, and the team's
+        // experience raises its level; a tutoring's experience turns into points level by level, and
+        // stops at the last level.
         [Fact]
         public void TrainingAndTutoringFollowTheTables()
         {
             World world = World.Load(StartFixture.WorldPath);
             JsonObject account = world.FirstAccount, team = world.Team(account);
-            JsonObject keeper = world.TeamPlayer(account, 100001), back = world.TeamPlayer(account, 100003);
+            JsonObject keeper = world.TeamPlayer(account, 100001), back = world.TeamPlayer(account, 100003), forward = world.TeamPlayer(account, 100010);
             keeper["m_stPlayerInfoBasic"]["m_byStamina"] = 10;
             back["m_stAbility"] = new JsonObject { ["ab_def_Marking"] = 99, ["ab_def_Positioning"] = 20 };
-            team["m_nTeamLevelExp"] = 95;
+            forward["m_byExperienceLevel"] = 1;
+            team["m_nTeamLevelExp"] = 98;
             int nExp;
             var results = world.Train(account, out nExp);
-            T_stPlayerTrainingResult keeping = results.Single(x => x.m_serialPlayer == 100001), defending = results.Single(x => x.m_serialPlayer == 100003);
+            T_stPlayerTrainingResult keeping = results.Single(x => x.m_serialPlayer == 100001), defending = results.Single(x => x.m_serialPlayer == 100003), attacking = results.Single(x => x.m_serialPlayer == 100010);
             Assert.Equal((eTrainingResultType.eTrainingResultType_ShortStamina, 0, 10m), (keeping.m_eTrainingResultType, keeping.m_vecTrainingResult.Length(), WorldValues.Number(keeper["m_stPlayerInfoBasic"]["m_byStamina"])));
+            Assert.Equal((eTrainingResultType.eTrainingResultType_ShortExpLevel, 0, 100m), (attacking.m_eTrainingResultType, attacking.m_vecTrainingResult.Length(), WorldValues.Number(forward["m_stPlayerInfoBasic"]["m_byStamina"])));
             Assert.Equal(new[] { (eAbilPlayer.AB_DEF_POSITIONING, (byte)3), (eAbilPlayer.AB_DEF_TACKLE, (byte)1) }, Enumerable.Range(0, defending.m_vecTrainingResult.Length()).Select(i => (T_stTrainingResult)defending.m_vecTrainingResult[i]).Select(x => (x.m_eAbilPlayer, x.m_increasePoint)));
             Assert.Equal((99m, 23m, 80m), (WorldValues.Number(back["m_stAbility"]["ab_def_Marking"]), WorldValues.Number(back["m_stAbility"]["ab_def_Positioning"]), WorldValues.Number(back["m_stPlayerInfoBasic"]["m_byStamina"])));
-            Assert.Equal((7, 2m, 2m, 2m), (nExp, WorldValues.Number(team["m_byTeamLevel"]), WorldValues.Number(team["m_nTeamLevelExp"]), WorldValues.Number(team["m_bySkillPoint"])));
+            Assert.Equal((4, 2m, 2m, 2m), (nExp, WorldValues.Number(team["m_byTeamLevel"]), WorldValues.Number(team["m_nTeamLevelExp"]), WorldValues.Number(team["m_bySkillPoint"])));
 
-            // 235,000 of material shared over three categories: levels 1 and 2 (20,000 and 30,000).
+            // 235,000 of material, a ninth of it to each of the keeper's categories (a third for the
+            // position, whose row has no shares, and a third for his even talents), as the client's
+            // preview: level 1 (20,000) and 6,111 towards level 2.
             Assert.Equal(8000, world.Tutor(account, 100001, new long[] { 100024, 100025 }));
             JsonObject expand = world.Records("T_stPlayerAbilityExpand").Single(x => WorldValues.Number(x["serialPlayer"]) == 100001);
-            Assert.Equal((2m, 78333m - 50000), (WorldValues.Number(expand["ab_gk_Point"]), WorldValues.Number(expand["ab_gk_Exp"])));
+            Assert.Equal((1m, 6111m), (WorldValues.Number(expand["ab_gk_Point"]), WorldValues.Number(expand["ab_gk_Exp"])));
             world.TeamPlayer(account, 100021)["m_nPrice"] = 10000000;
             world.Tutor(account, 100001, new long[] { 100021 });
             Assert.Equal(6m, WorldValues.Number(expand["ab_gk_Point"]));

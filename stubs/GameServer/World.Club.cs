@@ -51,14 +51,16 @@ namespace gameServer
 
         /// <summary>
         /// Trains the account's saved plan (T_stPlayerTraining): each player of it trains his type by
-        /// the training tables. The row of hdTraining_Formula for the type and his age sets what he
-        /// spends and gains: with less stamina than m_byUseStamina he is short of it and gains
-        /// nothing; else he spends it, and each ability of the type (hdTraining_Abil's base
-        /// abilities) between m_byStartValue and m_byEndValue gains m_byBaseIncrease plus the row's
-        /// curve at its value (m_fA v² + m_fB v + m_fC), kept between m_byMinIncrease and
-        /// m_byMaxIncreaseValue and not past m_byEndValue. The team gains a point of experience for
-        /// each point gained, its levels and skill points by hdTeamLevelExp. The results, and the
-        /// experience gained.
+        /// the training tables. A player whose average ability has reached the top of the grade
+        /// (hdPlayerGrade) of his experience level, as the client marks him unable
+        /// (TrainingMgr.SetPlayerExp), is short of experience and gains nothing. The row of
+        /// hdTraining_Formula for the type and his age sets what he spends and gains: with less
+        /// stamina than m_byUseStamina he is short of it and gains nothing; else he spends it, and
+        /// each ability of the type (hdTraining_Abil's base abilities) between m_byStartValue and
+        /// m_byEndValue gains m_byBaseIncrease plus the row's curve at its value (m_fA v² + m_fB v +
+        /// m_fC), kept between m_byMinIncrease and m_byMaxIncreaseValue and not past m_byEndValue.
+        /// The team gains a point of experience for each point gained, its levels and skill points
+        /// by hdTeamLevelExp. The results, and the experience gained.
         /// </summary>
         public List<T_stPlayerTrainingResult> Train(JsonObject account, out int nDeltaTeamExp)
         {
@@ -76,6 +78,12 @@ namespace gameServer
                     continue;
                 var result = new T_stPlayerTrainingResult { m_serialPlayer = info.m_stPlayerInfoBasic.m_serialPlayer, m_byStamina = info.m_stPlayerInfoBasic.m_byStamina, m_eTrainingResultType = eTrainingResultType.eTrainingResultType_ShortStamina };
                 results.Add(result);
+                hdPlayerGrade grade = TableRow<hdPlayerGrade>(TTYPE.eData_PlayerGrade, info.m_byExperienceLevel);
+                if (grade != null && grade.m_nMaxAvg <= info.m_stPlayerInfoBasic.m_fAvgAbility)
+                {
+                    result.m_eTrainingResultType = eTrainingResultType.eTrainingResultType_ShortExpLevel;
+                    continue;
+                }
                 if (result.m_byStamina < formula.m_byUseStamina)
                     continue;
                 result.m_eTrainingResultType = eTrainingResultType.eTrainingResultType_Success;
@@ -118,24 +126,33 @@ namespace gameServer
         }
 
         /// <summary>
-        /// What one material player costs: the money (hdAbilExpand) of its grade (hdPlayerGrade: the
-        /// band its average ability falls in), as the client's tables give it.
+        /// The tutoring row (hdAbilExpand) of a material player's grade (hdPlayerGrade: the band its
+        /// average ability falls in), as the client's tables give it, or null.
         /// </summary>
-        long ExpandMoney(JsonObject player)
+        hdAbilExpand MaterialExpand(JsonObject player)
         {
             double fAvgAbility = (double)WorldValues.Number(player["m_stPlayerInfoBasic"]["m_fAvgAbility"]);
             hdPlayerGrade grade = TableRows<hdPlayerGrade>(TTYPE.eData_PlayerGrade).FirstOrDefault(x => fAvgAbility > x.m_nMinAvg && fAvgAbility <= x.m_nMaxAvg);
-            hdAbilExpand expand = grade == null ? null : TableRow<hdAbilExpand>(TTYPE.eData_AbilExpand, grade.GetIndex());
+            return grade == null ? null : TableRow<hdAbilExpand>(TTYPE.eData_AbilExpand, grade.GetIndex());
+        }
+
+        /// <summary>
+        /// What one material player costs: the money of its grade's row.
+        /// </summary>
+        long ExpandMoney(JsonObject player)
+        {
+            hdAbilExpand expand = MaterialExpand(player);
             return expand == null ? 0 : expand.m_nMoney;
         }
 
         /// <summary>
         /// Tutors a player of the account's team with other players of it: the team pays each
         /// material's money, the materials leave the world, and their value (m_nPrice) goes to the
-        /// target's experience (T_stPlayerAbilityExpand), shared out evenly over the categories of
-        /// its kind (a keeper's goalkeeping, physical and mental, another's attack, defence,
-        /// physical and mental), where it raises their levels. The money paid; -1 when the target
-        /// or a material is not the team's or none is given, -2 when the team has too little money.
+        /// target's experience (T_stPlayerAbilityExpand) in the categories of its kind (a keeper's
+        /// goalkeeping, physical and mental, another's attack, defence, physical and mental), as the
+        /// client's preview computes it (TutoringTargetAbilityStats.SetPlayerExp), where it raises
+        /// their levels. The money paid; -1 when the target or a material is not the team's or none
+        /// is given, -2 when the team has too little money.
         /// </summary>
         public long Tutor(JsonObject account, long serialTarget, IEnumerable<long> serialMaterials)
         {
@@ -154,13 +171,33 @@ namespace gameServer
                 expands.Add(expand = new JsonObject { ["serialPlayer"] = serialTarget });
             bool bKeeper = (string)target["m_stPlayerInfoBasic"]["m_eBestPosition"] == "POS_GK";
             string[] categories = bKeeper ? new[] { "ab_gk_Exp", "ab_phy_Exp", "ab_men_Exp" } : new[] { "ab_att_Exp", "ab_def_Exp", "ab_phy_Exp", "ab_men_Exp" };
-            long nShare = (long)materials.Sum(x => WorldValues.Number(x["m_nPrice"])) / categories.Length;
-            foreach (string category in categories)
+            // A material's price goes to a category by the category's share of the material's
+            // position (its hdPosExpand row for a keeper target or another: the row's share and an
+            // even part of what the row's shares leave), its grade's m_nTakeExpPer percent, and the
+            // target's talent share of the category (the technical talent for attack, defence and
+            // goalkeeping, counted twice in a field player's sum).
+            T_stPlayerTalent talent = BuildPlayer(target).m_stPlayerTalent;
+            float[] talents = bKeeper ? new float[] { talent.ab_tal_Technical, talent.ab_tal_Physical, talent.ab_tal_Mental } : new float[] { talent.ab_tal_Technical, talent.ab_tal_Technical, talent.ab_tal_Physical, talent.ab_tal_Mental };
+            var gains = new float[categories.Length];
+            foreach (JsonObject material in materials)
             {
+                hdAbilExpand grade = MaterialExpand(material);
+                if (grade == null)
+                    continue;
+                ePositionPlayer ePosition = BuildPlayer(material).m_stPlayerInfoBasic.m_eBestPosition;
+                hdPosExpand pos = TableRows<hdPosExpand>(TTYPE.eData_PosExpand).LastOrDefault(x => x.m_byPos == (ushort)ePosition && x.m_isPos_GK == (bKeeper ? 1 : 0)) ?? new hdPosExpand();
+                int[] shares = bKeeper ? new[] { pos.m_byGK, pos.m_byPhy, pos.m_byMen } : new[] { pos.m_byAtk, pos.m_byDef, pos.m_byPhy, pos.m_byMen };
+                float fRest = 100 - 1f * (pos.m_byAtk + pos.m_byDef + pos.m_byPhy + pos.m_byMen + pos.m_byGK);
+                for (int i = 0; i < categories.Length; i++)
+                    gains[i] += (float)WorldValues.Number(material["m_nPrice"]) * ((fRest / categories.Length + shares[i]) / 100f * (grade.m_nTakeExpPer / 100f) * (talents[i] / talents.Sum()));
+            }
+            for (int i = 0; i < categories.Length; i++)
+            {
+                string category = categories[i];
                 // A category's level is its points spent on its abilities and those still to
                 // spend; the experience of the next level (hdAbilExpand) turns into a point.
                 string prefix = category.Substring(0, category.Length - "Exp".Length);
-                long exp = Long(expand, category) + nShare;
+                long exp = Long(expand, category) + (long)gains[i];
                 long level = typeof(T_stPlayerAbilityExpand).GetFields().Where(x => x.Name.StartsWith(prefix) && x.Name != category).Sum(x => Long(expand, x.Name));
                 for (hdAbilExpand next; (next = TableRow<hdAbilExpand>(TTYPE.eData_AbilExpand, (int)level + 1)) != null && exp >= next.m_nNeedExp; level++)
                 {
