@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Threading;
 using contentsBase;
+using gameServer;
 using netCommon;
 using player;
 using UnityEngine;
@@ -167,22 +168,36 @@ namespace Tests
             Assert.Equal((fund - price).ToString("#,##0"), Text("root_UI/pnl_Coach(Clone)/obj_Player/lbl_GameMoney"));
 
             // A friend's contract skill takes its discount off the next year, and the server charges
-            // that price.
+            // that price and counts the skill among the day's uses.
             price = long.Parse(Text("root_UI/pnl_Coach(Clone)/obj_Player/obj_Contract/lbl_ContractMoney").Replace(",", ""));
             Run(player, "click root_UI/pnl_Coach(Clone)/obj_Player/obj_Friends/grd_Friends/B_0000|wait 1");
             long discounted = long.Parse(Text("root_UI/pnl_Coach(Clone)/obj_Player/obj_Contract/lbl_ContractMoney").Replace(",", ""));
             Assert.Equal((long)(price - price * 0.1f), discounted);
+            World world = m_start.m_world;
+            DateTime dateUsed;
+            int nUsable;
+            lock (world)
+                nUsable = world.UsableSkillCount(world.FirstAccount, out dateUsed);
             Run(player, "click root_UI/pnl_Coach(Clone)/obj_Player/ibtn_Next|wait 2");
             Assert.Equal("$KeyString:UI_Test_pop_1\n" + discounted.ToString("$###,##0"), Text(Confirm + "/lbl_Description"));
+            lock (world)
+            {
+                Assert.Equal(nUsable - 1, world.UsableSkillCount(world.FirstAccount, out dateUsed));
+                // The use is given back to the shared server: the scout's test counts from none used.
+                world.UseSkills(world.FirstAccount, -1);
+            }
 
-            // The skill is learned from a teammate, then raised a level by him.
+            // The skill is learned from a teammate, then raised a level by him, and once more from
+            // his own level (Lv.2) to Lv.3.
             const string Learn = "|click " + Skill + "/obj_SkillPanel/obj_Panel_0/obj_Common/btn_Target|wait 1|click " + Skill + "/obj_TargetList/obj_Item_0/obj_SkillInfo1" +
                 "|click " + Detail + "/obj_BottomMenu/obj_SkillPlayerList/ibtn_OK|wait 1|click root_UI/pfb_Popup_Cash(Clone)/btn_Okay|wait 8|click " + Skill + "/obj_CardAnimation|wait 1";
             Run(player, "click " + Confirm + "/btn_Okay|click " + Card + "/pnl_Button/grd_Button/btn_05|wait 2" + Learn);
             Assert.Equal("$KeyString:UI_PlayerSkill_pop_2", Text("root_UI/pfb_Popup_Info(Clone)/lbl_Description"));
-            Run(player, "click root_UI/pfb_Popup_Info(Clone)/btn_Okay" + Learn + "|dump " + Squad + "/obj_TeamMembers/lbl_PlayerCount|dump " + Detail + "/obj_Main|dump root_UI/pfb_Popup_Info(Clone)");
+            Run(player, "click root_UI/pfb_Popup_Info(Clone)/btn_Okay" + Learn);
             Assert.Equal("The skill rose from Lv.1 to Lv.2.", Text("root_UI/pfb_Popup_Info(Clone)/lbl_Description"));
-            Assert.Equal(("Lv.2", "Lv.3"), (Text(Skill + "/obj_SkillPanel/obj_Panel_0/obj_SkillDescription_1/lbl_Level"), Text(Skill + "/obj_SkillPanel/obj_Panel_0/obj_SkillDescription_2/lbl_Level")));
+            Run(player, "click root_UI/pfb_Popup_Info(Clone)/btn_Okay" + Learn + "|dump " + Squad + "/obj_TeamMembers/lbl_PlayerCount|dump " + Detail + "/obj_Main|dump root_UI/pfb_Popup_Info(Clone)");
+            Assert.Equal("The skill rose from Lv.2 to Lv.3.", Text("root_UI/pfb_Popup_Info(Clone)/lbl_Description"));
+            Assert.Equal(("Lv.3", "Lv.4"), (Text(Skill + "/obj_SkillPanel/obj_Panel_0/obj_SkillDescription_1/lbl_Level"), Text(Skill + "/obj_SkillPanel/obj_Panel_0/obj_SkillDescription_2/lbl_Level")));
             Assert.Equal(string.Format("$ {0:#,##0} / {1}YR", discounted, years + 2), Text(Detail + "/obj_Main/obj_Base/lbl_Pay"));
             Run(player, "click root_UI/pfb_Popup_Info(Clone)/btn_Okay|wait 1");
             Assert.Null(Player.Find("root_UI/pfb_Popup_Info(Clone)"));
@@ -229,7 +244,8 @@ namespace Tests
 
         // The server refuses what its rules forbid, and then changes nothing: another team's player
         // or one player twice in the tactics, a contract past five seasons left or with a coach
-        // skill that is not a contract's, a skill the teacher lacks.
+        // skill that is not a contract's or beyond the day's uses, a skill the teacher lacks or one
+        // at the top level.
         [Fact]
         public void ServerRefusesWhatTheSquadRulesForbid()
         {
@@ -251,6 +267,21 @@ namespace Tests
             var skill = socket.Ask<CPT_PLAYER_SKILL_UB_RS_LEVEL_UP>(new CPT_PLAYER_SKILL_UB_RQ_LEVEL_UP { m_keyRoute = 1, m_serialPlayerStudent = 100001, m_serialPlayerTeacher = 100003, m_indexPlayerSkill = 1 });
             Assert.Equal((ERRORCODE_PACKET.ERRORCODE_PLAYER_SKILL_TEACHER_NOT_SKILL, (byte)0), (skill.m_eErrorCode, skill.m_deltaSkillLevel));
             socket.Disconnect_777("SquadTests");
+
+            // On a world of its own: a skill at the config's top level (playerMaxSkillLevel, 5) rises
+            // no further, though its teacher has it as high; a contract's coach skill is refused once
+            // the day's uses (skillUsableCountOnDay, 3) are used up.
+            World world = World.Load(StartFixture.WorldPath);
+            world.TeamPlayer(world.FirstAccount, 100001)["m_vecPlayerSkill"][0]["m_indexPlayerSkill"] = 1L;
+            world.TeamPlayer(world.FirstAccount, 100001)["m_vecPlayerSkill"][0]["m_bySkillLevel"] = 5L;
+            world.TeamPlayer(world.FirstAccount, 100012)["m_vecPlayerSkill"][0]["m_bySkillLevel"] = 5L;
+            byte byDelta;
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_PLAYER_SKILL_MAX_LEVEL, world.LevelUpSkill(world.FirstAccount, new CPT_PLAYER_SKILL_UB_RQ_LEVEL_UP { m_serialPlayerStudent = 100001, m_serialPlayerTeacher = 100012, m_indexPlayerSkill = 1 }, 10, out byDelta));
+            var contract = new CPT_PLAYER_UB_RQ_RENEW_CONTRACT { m_serialPlayer = 100003, m_nContractSeason = 1 };
+            contract.m_vecSkill.Add(new T_stSkill_Use { m_eSlot = eSkillSlot.eSkillSlot_Recharter_Cost, m_serialSkill = 31 });
+            int nEndSeason, nDeposit;
+            world.UseSkills(world.FirstAccount, 3);
+            Assert.Equal(ERRORCODE_PACKET.ERRORCOED_SKILL_USABLE_COUNT_LIMIT, world.RenewContract(world.FirstAccount, contract, out nEndSeason, out nDeposit));
         }
     }
 }

@@ -47,7 +47,8 @@ namespace gameServer
         /// shows for the new seasons (ContractDeposit), less the discount of the coaches' contract
         /// skills the request uses (their effects' m_fParam01, -0.1 a tenth off), paid from the
         /// fund, or the cash the client offers instead; the deposit becomes the player's salary, as
-        /// the client keeps it. A skill that is not a coach's contract skill refuses it.
+        /// the client keeps it. A skill that is not a coach's contract skill refuses it, and the
+        /// skills used count against the team's coach skills of the day, as the scout's do.
         /// </summary>
         public ERRORCODE_PACKET RenewContract(JsonObject account, CPT_PLAYER_UB_RQ_RENEW_CONTRACT request, out int nEndSeason, out int nDeposit)
         {
@@ -69,10 +70,14 @@ namespace gameServer
                     return ERRORCODE_PACKET.ERRORCODE_SKILL_USE_FAILED;
                 fDiscount -= effect.m_fParam01;
             }
+            DateTime dateUsed;
+            if (request.m_vecSkill.Length() > UsableSkillCount(account, out dateUsed))
+                return ERRORCODE_PACKET.ERRORCOED_SKILL_USABLE_COUNT_LIMIT;
             nDeposit = (int)(nDeposit - nDeposit * fDiscount);
             bool bCash = request.m_bUseCash == 1;
             if (!Spend(account, bCash ? 0 : nDeposit, bCash ? request.m_nContackCash : 0))
                 return bCash ? ERRORCODE_PACKET.ERRORCODE_NOCASH : ERRORCODE_PACKET.ERRORCODE_NOMONEY;
+            UseSkills(account, request.m_vecSkill.Length());
             player["m_nContractEndSeason"] = nEndSeason;
             player["m_nAnnualSalary"] = nDeposit;
             return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
@@ -153,9 +158,10 @@ namespace gameServer
 
         /// <summary>
         /// A teammate teaches a student one of its skills: the student's slot with that skill goes
-        /// up a level, up to the teacher's, or else its empty slot learns it at level 1. The price
-        /// (the reply's m_useCash in the world file) is paid in cash. The level gained, or 0 and an
-        /// error, and nothing changed.
+        /// up a level, from one no higher than the teacher's (as DetailInfoAbilitySkill_TargetList
+        /// offers him) and below the config's playerMaxSkillLevel, or else its empty slot learns it
+        /// at level 1. The price (the reply's m_useCash in the world file) is paid in cash. The
+        /// level gained, or 0 and an error, and nothing changed.
         /// </summary>
         public ERRORCODE_PACKET LevelUpSkill(JsonObject account, CPT_PLAYER_SKILL_UB_RQ_LEVEL_UP request, int nUseCash, out byte byDelta)
         {
@@ -172,8 +178,10 @@ namespace gameServer
             if (slot == null)
                 return ERRORCODE_PACKET.ERRORCODE_PLAYER_SKILL_NON_SLOT;
             long level = (long)slot["m_indexPlayerSkill"] == request.m_indexPlayerSkill ? (long)slot["m_bySkillLevel"] : 0;
-            if (level >= (long)taught["m_bySkillLevel"])
+            if (level > (long)taught["m_bySkillLevel"])
                 return ERRORCODE_PACKET.ERRORCODE_PLAYER_SKILL_TEACHER_SHORT_LEVEL;
+            if (level >= Tables.GetConfigValue("playerMaxSkillLevel"))
+                return ERRORCODE_PACKET.ERRORCODE_PLAYER_SKILL_MAX_LEVEL;
             if (!Spend(account, 0, nUseCash))
                 return ERRORCODE_PACKET.ERRORCODE_NOCASH;
             slot["m_indexPlayerSkill"] = (long)request.m_indexPlayerSkill;
