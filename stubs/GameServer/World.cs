@@ -365,8 +365,8 @@ namespace gameServer
         /// last offer, which CreateTeam gives the new team: as many players of each best position as
         /// the formation's hdCreatePlayerCount row has (its places and their reserves), of the asked
         /// nation, each named by a first name and a surname of the nation's name group, no name twice,
-        /// 18 to 30 years old, of an average ability in a grade of hdConfig_CreatePlayer's range
-        /// (hdPlayerGrade), every ability at that average, and as the licence players priced and on a
+        /// 18 to 30 years old, of an average ability inside a grade of hdConfig_CreatePlayer's range
+        /// (hdPlayerGrade) and of that grade's experience level, every ability at that average, and as the licence players priced and on a
         /// contract of three seasons from this one. A formation or nation of no row is offered no one.
         /// </summary>
         public List<JsonObject> OfferPlayers(JsonObject account, CPT_TEAMCREATE_UB_RQ_PLAYERS request)
@@ -389,10 +389,10 @@ namespace gameServer
                     for (int n = 0; n < counts[i] && names.Count > 0; n++)
                     {
                         hdPlayerGrade grade = grades[Random.Shared.Next(grades.Count)];
-                        byte avg = (byte)Random.Shared.Next(grade.m_nMinAvg + 1, grade.m_nMaxAvg + 1);
+                        byte avg = (byte)Random.Shared.Next(grade.m_nMinAvg + 1, grade.m_nMaxAvg);
                         var player = new T_stPlayerInfo
                         {
-                            m_eStatusPlayer = eStatusPlayer.eStatusPlayer_Normal, m_nProtoNation = request.m_nProtoNation, m_ePlayerKind = ePlayerKind.ePlayerKind_1,
+                            m_eStatusPlayer = eStatusPlayer.eStatusPlayer_Normal, m_nProtoNation = request.m_nProtoNation, m_ePlayerKind = ePlayerKind.ePlayerKind_1, m_byExperienceLevel = (byte)grade.GetIndex(),
                             m_bySatisfaction = 80, m_byTeamWork = 50, m_nContractStartSeason = season, m_nContractEndSeason = season + 2,
                         };
                         T_stPlayerInfoBasic basic = player.m_stPlayerInfoBasic;
