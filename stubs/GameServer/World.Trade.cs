@@ -241,9 +241,9 @@ namespace gameServer
         }
 
         /// <summary>
-        /// Takes the offer of a slot: its player joins the team, its reward money comes in a mail
-        /// (eRewardReason_MultiTrade_SuccessMoney) paid when the team receives it, and the other
-        /// offers go.
+        /// Takes the offer of a slot: its player joins the team, its reward money, if any, comes in a
+        /// mail (eRewardReason_MultiTrade_SuccessMoney) paid when the team receives it, and the
+        /// other offers go.
         /// </summary>
         public ERRORCODE_PACKET OfferMultiTrade(JsonObject account, int nSlotNum, out JsonObject player)
         {
@@ -252,7 +252,8 @@ namespace gameServer
             JsonObject offer = offers.FirstOrDefault(x => TradeNumber(x["m_nSlotNum"]) == nSlotNum);
             if (offer == null)
                 return ERRORCODE_PACKET.ERRORCODE_INVALID_PLAYER;
-            PostMail(account, eRewardType.eRewardType_Money, eRewardReason.eRewardReason_MultiTrade_SuccessMoney, "fund=\"" + TradeNumber(offer["m_nRewardMoney"]) + "\"");
+            if (TradeNumber(offer["m_nRewardMoney"]) > 0)
+                PostMail(account, eRewardType.eRewardType_Money, eRewardReason.eRewardReason_MultiTrade_SuccessMoney, "fund=\"" + TradeNumber(offer["m_nRewardMoney"]) + "\"");
             Records("T_stPlayerMultiTrade").RemoveAll(offers.Contains);
             player = JoinTeam(offer, "m_nSlotNum", "m_nRewardMoney");
             return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
