@@ -102,15 +102,9 @@ namespace gameServer
                 age = (byte)endAge;
             int contractSeasons = Math.Max(player.m_nContractEndSeason - currentSeason, 0) + nContractSeason;
 
-            int worthAbil = (int)(Math.Pow(basic.m_fAvgAbility, Tables.GetConfigValue("playerPayPower")) * Tables.GetConfigValue("playerPayConst"));
             float minPrice = Tables.GetConfigValue("playerMinPrice");
-            if (worthAbil < minPrice)
-                worthAbil = (int)minPrice;
-            T_stPlayerPosition pos = player.m_stPosition;
-            int positions = new[] { pos.m_POS_GK, pos.m_POS_DL, pos.m_POS_DC, pos.m_POS_DR, pos.m_POS_WBL, pos.m_POS_DMC, pos.m_POS_WBR, pos.m_POS_ML, pos.m_POS_MC, pos.m_POS_MR, pos.m_POS_AML, pos.m_POS_AMC, pos.m_POS_AMR, pos.m_POS_WFL, pos.m_POS_ST, pos.m_POS_WFR }.Count(x => x > 0);
-            float worthPos = Tables.GetConfigValue("contractDepositPosition_A") + (float)Math.Pow((float)positions, Tables.GetConfigValue("contractDepositPosition_B")) / Tables.GetConfigValue("contractDepositPosition_C");
             float worthSat = Tables.GetConfigValue("contractDepositSatisfaction_A") + (Tables.GetConfigValue("contractDepositSatisfaction_B") - (float)player.m_bySatisfaction) / Tables.GetConfigValue("contractDepositSatisfaction_C");
-            int salary = (int)(worthAbil * worthPos * worthSat);
+            int salary = (int)(AbilityPositionWorth(player) * worthSat);
             if (salary < minPrice)
                 salary = (int)minPrice;
             salary = (salary / 1000) * 1000;
@@ -119,6 +113,18 @@ namespace gameServer
             if (contractSeasons > 1)
                 ratio = Tables.GetConfigValue("renewContract_A") + contractSeasons * Tables.GetConfigValue("renewContract_B") + (peakAge - age) * ((contractSeasons - Tables.GetConfigValue("renewContract_C")) * Tables.GetConfigValue(peakAge >= age ? "renewContract_D1" : "renewContract_D2") + Tables.GetConfigValue("renewContract_E"));
             return (int)(nContractSeason * salary * ratio);
+        }
+
+        /// <summary>
+        /// The worth of a player's ability and positions, by the client's config values: the
+        /// factors his salary and his price share (PlayerFunction).
+        /// </summary>
+        float AbilityPositionWorth(T_stPlayerInfo player)
+        {
+            int worthAbil = (int)(Math.Pow(player.m_stPlayerInfoBasic.m_fAvgAbility, Tables.GetConfigValue("playerPayPower")) * Tables.GetConfigValue("playerPayConst"));
+            if (worthAbil < Tables.GetConfigValue("playerMinPrice"))
+                worthAbil = (int)Tables.GetConfigValue("playerMinPrice");
+            return worthAbil * (Tables.GetConfigValue("contractDepositPosition_A") + (float)Math.Pow((float)PlayerFunction.GetPlayerPossiblePosCount(player), Tables.GetConfigValue("contractDepositPosition_B")) / Tables.GetConfigValue("contractDepositPosition_C"));
         }
 
         /// <summary>

@@ -366,8 +366,8 @@ namespace gameServer
         /// the formation's hdCreatePlayerCount row has (its places and their reserves), of the asked
         /// nation, each named by a first name and a surname of the nation's name group, no name twice,
         /// 18 to 30 years old, of an average ability inside a grade of hdConfig_CreatePlayer's range
-        /// (hdPlayerGrade) and of that grade's experience level, every ability at that average, and as the licence players priced and on a
-        /// contract of three seasons from this one. A formation or nation of no row is offered no one.
+        /// (hdPlayerGrade) and of that grade's experience level, every ability at that average, and
+        /// as the licence players priced and on a contract of three seasons from this one. A formation or nation of no row is offered no one.
         /// </summary>
         public List<JsonObject> OfferPlayers(JsonObject account, CPT_TEAMCREATE_UB_RQ_PLAYERS request)
         {
@@ -457,17 +457,13 @@ namespace gameServer
         /// </summary>
         int Price(T_stPlayerInfo player)
         {
-            int worthAbil = (int)(Math.Pow(player.m_stPlayerInfoBasic.m_fAvgAbility, Tables.GetConfigValue("playerPayPower")) * Tables.GetConfigValue("playerPayConst"));
-            if (worthAbil < Tables.GetConfigValue("playerMinPrice"))
-                worthAbil = (int)Tables.GetConfigValue("playerMinPrice");
-            float worthPos = Tables.GetConfigValue("contractDepositPosition_A") + (float)Math.Pow((float)PlayerFunction.GetPlayerPossiblePosCount(player), Tables.GetConfigValue("contractDepositPosition_B")) / Tables.GetConfigValue("contractDepositPosition_C");
             byte age = player.m_stPlayerInfoBasic.m_byAge;
             if (age < Tables.GetConfigValue("renewContractStartAge"))
                 age = (byte)Tables.GetConfigValue("renewContractStartAge");
             else if (age > Tables.GetConfigValue("renewContractEndAge"))
                 age = (byte)Tables.GetConfigValue("renewContractEndAge");
             float worthAge = (Tables.GetConfigValue("contractDepositAge_A") * (float)Math.Pow((float)age, Tables.GetConfigValue("contractDepositAge_B")) + Tables.GetConfigValue("contractDepositAge_C") * age + Tables.GetConfigValue("contractDepositAge_D")) * Tables.GetConfigValue("contractDepositAge_E");
-            return (int)(worthAbil * worthPos * worthAge) / 1000 * 1000;
+            return (int)(AbilityPositionWorth(player) * worthAge) / 1000 * 1000;
         }
 
         /// <summary>
