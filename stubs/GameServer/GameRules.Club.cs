@@ -50,9 +50,11 @@ namespace gameServer
                     result.m_nUseMoney = (int)n64Money;
             };
 
+            // The team's own emblems and uniforms.
             m_rules[typeof(CPT_TEAM_UB_RQ_UNI_EM_LIST)] = (session, request, reply, account) =>
             {
                 m_world.FillReply(reply, request, account);
+                WorldValues.FillVector(reply, typeof(CPT_TEAM_UB_RS_UNI_EM_LIST).GetField("m_vecUniEm"), m_world.Build(typeof(T_stTeam_Uni_Em), m_world.TeamRecords("T_stTeam_Uni_Em", (long)account["m_serialTeam"])));
                 packetVector list = ((CPT_TEAM_UB_RS_UNI_EM_LIST)reply).m_vecUniEm;
                 for (int i = 0; i < list.Length(); i++)
                     ((T_stTeam_Uni_Em)list[i]).m_eUni_Em_SelectType = m_world.UniEmSelectType(account, (T_stTeam_Uni_Em)list[i]);
@@ -65,7 +67,7 @@ namespace gameServer
                 var change = (CPT_TEAM_UB_RQ_UNI_EM_CHANGE)request;
                 m_world.FillReply(reply, request, account);
                 bool bUniform = change.m_isUniform != 0;
-                if (!m_world.OwnsUniEm(change.m_indexUni_em_Home, bUniform) || (bUniform && (!m_world.OwnsUniEm(change.m_indexUni_em_Away, true) || change.m_indexUni_em_Home == change.m_indexUni_em_Away)))
+                if (!m_world.OwnsUniEm(account, change.m_indexUni_em_Home, bUniform) || (bUniform && (!m_world.OwnsUniEm(account, change.m_indexUni_em_Away, true) || change.m_indexUni_em_Home == change.m_indexUni_em_Away)))
                 {
                     ((CPT_TEAM_UB_RS_UNI_EM_CHANGE)reply).m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_TEAM_UNI_EM_CHANGE_INVALID;
                     return;

@@ -68,7 +68,8 @@ namespace gameServer
                     ((CPT_MULTI_TRADE_MARKET_UB_RS_OFFER)reply).m_stPlayerInfo = m_world.BuildPlayer(player);
             };
 
-            // The price goes back as the change of the money paid with (a purchase's is negative).
+            // The price goes back as the change of the money paid with (a purchase's is negative), with
+            // the team's buys left.
             m_rules[typeof(CPT_SHOP_UB_RQ_GOODS_BUY)] = (session, request, reply, account) =>
             {
                 var result = (CPT_SHOP_UB_RS_GOODS_BUY)reply;
@@ -79,13 +80,15 @@ namespace gameServer
                 result.m_eErrorCode = eError;
                 result.m_ePaymentType = ePayment;
                 result.m_nDeltaPrice = eError == ERRORCODE_PACKET.ERRORCODE_SUCCESS ? -nPrice : 0;
+                WorldValues.FillVector(reply, typeof(CPT_SHOP_UB_RS_GOODS_BUY).GetField("m_vecRemainBuyCount"), m_world.Build(typeof(T_stItemRemainBuyCount), m_world.TeamRecords("T_stItemRemainBuyCount", (long)account["m_serialTeam"])));
             };
 
-            // The items listed (the mailbox's Items tab) are the team's own.
+            // The items listed (the mailbox's Items tab) and the goods' buys left are the team's own.
             m_rules[typeof(CPT_ITEM_UB_RQ_ITEM_LIST)] = (session, request, reply, account) =>
             {
                 m_world.FillReply(reply, request, account);
                 WorldValues.FillVector(reply, typeof(CPT_ITEM_UB_RS_ITEM_LIST).GetField("m_vecItem"), m_world.Build(typeof(T_stItem), m_world.TeamItems(account)));
+                WorldValues.FillVector(reply, typeof(CPT_ITEM_UB_RS_ITEM_LIST).GetField("m_vecRemainBuyCount"), m_world.Build(typeof(T_stItemRemainBuyCount), m_world.TeamRecords("T_stItemRemainBuyCount", (long)account["m_serialTeam"])));
             };
         }
     }

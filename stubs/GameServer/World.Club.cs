@@ -217,11 +217,11 @@ namespace gameServer
         }
 
         /// <summary>
-        /// Whether the team owns the emblem or uniform (T_stTeam_Uni_Em, every team's list).
+        /// Whether the account's team owns the emblem or uniform (T_stTeam_Uni_Em, each team's own).
         /// </summary>
-        public bool OwnsUniEm(ushort index, bool bUniform)
+        public bool OwnsUniEm(JsonObject account, ushort index, bool bUniform)
         {
-            return Records("T_stTeam_Uni_Em").Any(x => (long)WorldValues.Number(x["m_index_Uni_Em"]) == index && (WorldValues.Number(x["m_isUniform"]) != 0) == bUniform);
+            return TeamRecords("T_stTeam_Uni_Em", (long)account["m_serialTeam"]).Any(x => (long)WorldValues.Number(x["m_index_Uni_Em"]) == index && (WorldValues.Number(x["m_isUniform"]) != 0) == bUniform);
         }
 
         /// <summary>

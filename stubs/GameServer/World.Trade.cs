@@ -274,12 +274,12 @@ namespace gameServer
         /// <summary>
         /// Buys goods (hdShopGoods) with game money, cash or friend points: refused for goods not
         /// sold or sold for real money (a store's, never paid here), beyond the team's money, once
-        /// goods sold a number of times a team (m_usMaxBuyCountPerTeam) have none left
-        /// (T_stItemRemainBuyCount), and for goods with an item while the team's mailbox holds
-        /// postMaxCount mails. The team pays the price; goods with an item come in a shop-goods mail
+        /// goods sold a number of times a team (m_usMaxBuyCountPerTeam) have none left for the team
+        /// (T_stItemRemainBuyCount, each team's own), and for goods with an item while the team's
+        /// mailbox holds postMaxCount mails. The team pays the price; goods with an item come in a shop-goods mail
         /// (eRewardReason_Shop) that gives them when the team receives it, other goods' elements
-        /// (hdShopGoodsElement) at once: an emblem or kit it owns from then on (T_stTeam_Uni_Em).
-        /// The payment and the price are given back.
+        /// (hdShopGoodsElement) at once: an emblem or kit it owns from then on (T_stTeam_Uni_Em, each
+        /// team's own). The payment and the price are given back.
         /// </summary>
         public ERRORCODE_PACKET BuyGoods(JsonObject account, int indexShopGoods, out ePaymentType ePayment, out int nPrice)
         {
@@ -289,7 +289,7 @@ namespace gameServer
             if (goods == null)
                 return ERRORCODE_PACKET.ERRORCODE_SHOP_BUY_INVALID_GOODS;
             JsonObject team = Team(account);
-            JsonObject remain = Records("T_stItemRemainBuyCount").FirstOrDefault(x => TradeNumber(x["m_indexShopGoods"]) == indexShopGoods);
+            JsonObject remain = TeamRecords("T_stItemRemainBuyCount", (long)account["m_serialTeam"]).FirstOrDefault(x => TradeNumber(x["m_indexShopGoods"]) == indexShopGoods);
             if (goods.m_usMaxBuyCountPerTeam > 0 && remain != null && TradeNumber(remain["m_usRemainBuyCounts"]) <= 0)
                 return ERRORCODE_PACKET.ERRORCODE_SHOP_BUY_OVER_LIMIT_COUNT;
             bool isMailed = TableRows<hdShopGoodsElement>(TTYPE.eData_Shop_GoodsElement).Any(x => x.m_eShopGoodsType == eShopGoodsType.eShopGoodsType_Item && x.m_linkShopGoods.GetLinked().Any(y => y.GetIndex() == indexShopGoods));
@@ -308,7 +308,7 @@ namespace gameServer
             if (goods.m_usMaxBuyCountPerTeam > 0)
             {
                 if (remain == null)
-                    Records("T_stItemRemainBuyCount").Add(remain = new JsonObject { ["m_indexShopGoods"] = indexShopGoods, ["m_usRemainBuyCounts"] = goods.m_usMaxBuyCountPerTeam });
+                    TeamRecords("T_stItemRemainBuyCount", (long)account["m_serialTeam"]).Add(remain = new JsonObject { ["m_indexShopGoods"] = indexShopGoods, ["m_usRemainBuyCounts"] = goods.m_usMaxBuyCountPerTeam });
                 remain["m_usRemainBuyCounts"] = TradeNumber(remain["m_usRemainBuyCounts"]) - 1;
             }
 
@@ -321,7 +321,7 @@ namespace gameServer
 
         /// <summary>
         /// Gives the goods' elements (hdShopGoodsElement) to the account's team: an item and its
-        /// count, or an emblem or kit the team owns from then on (T_stTeam_Uni_Em).
+        /// count, or an emblem or kit the team owns from then on (T_stTeam_Uni_Em, each team's own).
         /// </summary>
         void GiveGoods(JsonObject account, int indexShopGoods)
         {
@@ -330,8 +330,8 @@ namespace gameServer
                 int isUniform = element.m_eShopGoodsType == eShopGoodsType.eShopGoodsType_Uniform ? 1 : 0;
                 if (element.m_eShopGoodsType == eShopGoodsType.eShopGoodsType_Emblem || isUniform == 1)
                 {
-                    if (!Records("T_stTeam_Uni_Em").Any(x => TradeNumber(x["m_index_Uni_Em"]) == element.m_nParam1 && TradeNumber(x["m_isUniform"]) == isUniform))
-                        Records("T_stTeam_Uni_Em").Add(new JsonObject { ["m_index_Uni_Em"] = element.m_nParam1, ["m_isUniform"] = isUniform });
+                    if (!TeamRecords("T_stTeam_Uni_Em", (long)account["m_serialTeam"]).Any(x => TradeNumber(x["m_index_Uni_Em"]) == element.m_nParam1 && TradeNumber(x["m_isUniform"]) == isUniform))
+                        TeamRecords("T_stTeam_Uni_Em", (long)account["m_serialTeam"]).Add(new JsonObject { ["m_index_Uni_Em"] = element.m_nParam1, ["m_isUniform"] = isUniform });
                     continue;
                 }
                 if (element.m_eShopGoodsType != eShopGoodsType.eShopGoodsType_Item)
