@@ -229,6 +229,104 @@ namespace Tests
             Assert.Equal(UIDefineInfo.GetUIMoney(n64Fund - 111000 - 150000), Text("root_UI/pfb_MailBox(Clone)/obj_Money/lbl_GameMoney"));
         }
 
+        // A list's row by the name it shows.
+        static string Row(string list, string name)
+        {
+            return list + "/" + Player.Find(list).GetComponentsInChildren<UILabel>().First(x => x.name == "lbl_Name" && x.text == name).transform.parent.name;
+        }
+
+        [Fact]
+        public void TransferMarketKeepsWishesAndTakesASaleOff()
+        {
+            const string Market = "root_UI/pfb_TransferMarket(Clone)";
+            const string Rows = Market + "/obj_Main/obj_List/pnl_List";
+            const string MarketCard = Market + "/obj_Main/pnl_PlayerInfo(Clone)";
+            const string Squad = "root_UI/pfb_Squad(Clone)";
+            const string Base = Squad + "/pnl_PlayerInfo(Clone)/pnl_DetailInfo(Clone)/obj_Main/obj_Base";
+            Player player = m_start.AtLobby();
+            long n64Cash = appMgr.appDataMgr.Instance.m_pTeamBasicData.m_stTeamBasic.m_n64Cash;
+
+            // Baek Seungho's sale goes on the wish list from his card's offer page.
+            Run(player, "click " + Lobby + "/obj_MainBottom/Item03", "wait 3");
+            Run(player, "click " + Row(Rows, "Baek Seungho"), "wait 3",
+                "click " + MarketCard + "/pnl_Button/grd_Button/btn_01", "wait 2",
+                "click " + MarketCard + "/pnl_DetailInfo(Clone)/obj_Offer/btn_Wish", "wait 2");
+            Assert.Equal("$KeyString:UI_TRANSFER_pop_1", Text(Confirm + "/lbl_Description"));
+
+            // A player of the squad put on sale for his listing fee, a bid of another team on it,
+            // then the sale taken off from his card.
+            Run(player, "click " + Confirm + "/btn_Okay", "wait 1",
+                "click " + MarketCard + "/pnl_DetailInfo(Clone)/obj_BottomMenu/ibtn_Back", "wait 1",
+                "click " + Market + "/btn_Back", "wait 3",
+                "click " + Lobby + "/obj_MainTop/Item01", "wait 2",
+                "click root_UI/pfb_PlayerManager/obj_List/Item01", "wait 3",
+                "click " + Squad + "/obj_TeamMembers/pnl_List/grd_List/0_022", "wait 2");
+            string strName = Text(Squad + "/pnl_PlayerInfo(Clone)/obj_Card/lbl_YearName");
+            Run(player, "click " + Squad + "/pnl_PlayerInfo(Clone)/pnl_Button/grd_Button/btn_04", "wait 2",
+                "click " + Base + "/obj_Trade/btn_Item01", "wait 1",
+                "type " + Base + "/obj_Transfer/input_Item01 70000",
+                "type " + Base + "/obj_Transfer/input_Item02 140000");
+            long n64Fee = long.Parse(Text(Base + "/obj_Transfer/lbl_Item03"));
+            Assert.True(n64Fee > 0);
+            Run(player, "click " + Base + "/obj_Transfer/btn_Ok", "wait 2", "click " + Confirm + "/btn_Okay", "wait 1");
+            JsonObject sale = m_start.m_world.Records("T_stTradeMarket_PlayerList").Single(x => (string)x["m_playerName"] == strName && World.IsOpen(x));
+            m_start.m_world.AddBid(new JsonObject { ["m_serialTeam"] = 1002L }, (long)sale["m_serialMarketPlayer"], 70000);
+            Run(player, "click " + Squad + "/pnl_PlayerInfo(Clone)/pnl_DetailInfo(Clone)/obj_BottomMenu/ibtn_Back", "wait 1",
+                "click " + Squad + "/obj_TeamMembers/pnl_List/grd_List/0_022", "wait 2",
+                "click " + Squad + "/pnl_PlayerInfo(Clone)/pnl_Button/grd_Button/btn_04", "wait 2",
+                "click " + Base + "/obj_Trade/btn_Item01", "wait 2");
+            Assert.Equal("$KeyString:UI_TEXT_pop_25", Text(Confirm + "/lbl_Description"));
+            Assert.Contains(m_start.m_world.Records("T_stPostInfo"), x => WorldValues.Number(x["m_serialTeam"]) == 1002 && ((string)x["m_xmlString"]).Contains("fund=\"70000\" indexRewardGroup=\"0\" reasonType=\"TradeMarket_ReturnPrice\""));
+
+            // The market again: the fee taken, the wish list with Baek Seungho alone, his card
+            // wished, and none of the team's own sales is the player's.
+            Run(player, "click " + Confirm + "/btn_Okay", "wait 1",
+                "click " + Squad + "/pnl_PlayerInfo(Clone)/pnl_DetailInfo(Clone)/obj_BottomMenu/ibtn_Back", "wait 1",
+                "click " + Squad + "/obj_BottomMenu/btn_Back", "wait 3",
+                "click " + Lobby + "/obj_MainBottom/Item03", "wait 3");
+            Assert.Equal(n64Cash - n64Fee, Money(Market + "/obj_Top/lbl_RealMoney"));
+            Run(player, "click " + Market + "/obj_Top/btn_TabWish", "wait 2");
+            Assert.Equal(new[] { "Baek Seungho" }, Player.Find(Rows).GetComponentsInChildren<UILabel>().Where(x => x.name == "lbl_Name").Select(x => x.text));
+            Run(player, "click " + Row(Rows, "Baek Seungho"), "wait 3",
+                "click " + MarketCard + "/pnl_Button/grd_Button/btn_01", "wait 2");
+            Assert.NotNull(Player.Find(MarketCard + "/pnl_DetailInfo(Clone)/obj_Offer/btn_Wish/obj_WishIcon"));
+            Run(player, "click " + MarketCard + "/pnl_DetailInfo(Clone)/obj_BottomMenu/ibtn_Back", "wait 1",
+                "click " + Market + "/obj_Top/btn_TabRegist", "wait 2");
+            Assert.DoesNotContain(Player.Find(Rows).GetComponentsInChildren<UILabel>(), x => x.name == "lbl_Name" && strName.EndsWith(x.text));
+        }
+
+        [Fact]
+        public void OneMoreScoutSearchTakesItsCash()
+        {
+            const string Scout = "root_UI/pfb_Scout(Clone)";
+            const string Result = "root_UI/pfb_ScoutResult(Clone)";
+            Player player = m_start.AtLobby();
+            long n64Cash = appMgr.appDataMgr.Instance.m_pTeamBasicData.m_stTeamBasic.m_n64Cash;
+
+            // West Asia (the Middle East group's first region) searched, then once more for the
+            // cash btn_MoreFound shows.
+            Run(player, "click " + Lobby + "/obj_MainBottom/Item02", "wait 3",
+                "click " + Scout + "/obj_Buttons/btn_02", "wait 5",
+                "click " + Scout + "/obj_Buttons/btn_01", "wait 3",
+                "click root_UI/pnl_Coach(Clone)/obj_Scouts/ibtn_Next", "wait 3",
+                "click " + Result + "/obj_Right/obj_New", "wait 1");
+            Assert.Equal("10", Text(Result + "/btn_MoreFound/lbl_Cost"));
+            Run(player, "click " + Result + "/btn_MoreFound", "wait 3",
+                "click root_UI/pnl_Coach(Clone)/obj_Scouts/ibtn_Next", "wait 3",
+                "click " + Result + "/obj_Right/obj_New", "wait 1");
+            Assert.Equal("Lim Taemin", Text(Result + "/obj_Right/obj_Group/item_00/obj_Card/lbl_YearName"));
+            Assert.Equal(n64Cash - 10, Money(Result + "/lbl_RealMoney"));
+            Assert.Equal(n64Cash - 10, WorldValues.Number(m_start.m_world.Team(m_start.m_world.FirstAccount)["m_n64Cash"]));
+
+            // A team short of a listing's fee is refused, and pays nothing.
+            World world = World.Load(StartFixture.WorldPath);
+            JsonObject account = world.FirstAccount;
+            world.Team(account)["m_n64Cash"] = 5L;
+            int nUseCash;
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_NOCASH, world.AddMarketSale(account, 100011, 70000, 140000, 720, out nUseCash));
+            Assert.Equal(5m, WorldValues.Number(world.Team(account)["m_n64Cash"]));
+        }
+
         [Fact]
         public void FAMarketTakesOffersAndShowsThemOnTheCards()
         {

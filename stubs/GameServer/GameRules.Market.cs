@@ -1,7 +1,8 @@
 // Part of a plain stand-in for the game's servers: the computed replies of the scout and the
 // transfer market (the FA market's offer is the lobby's rule, which also tells it with the
 // megaphone): the coaches' skills, searches that find players and cost the scout's fee, bids that
-// cost what is bid, lists narrowed to what is asked for, a player put on sale.
+// cost what is bid, lists narrowed to what is asked for, a player put on sale and taken off it, the
+// team's wish list.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -40,7 +41,9 @@ namespace gameServer
             // A search costs the scout's fee and finds the region's next players. The coaches'
             // scout skills chosen for it (no more than the team may use today) work as their
             // effect rows say at their level: the cost's lowers the fee by its share, the
-            // information's adds its amount, the find rate's is the chance of one more player.
+            // information's adds its amount, the find rate's is the chance of one more player. A
+            // search asked as one more (m_isOneMore, the result's btn_MoreFound) also costs the cash
+            // of its hdCashUse row.
             m_rules[typeof(CPT_SCOUT_UB_RQ_PLAYER_FIND)] = (session, request, reply, account) =>
             {
                 var rq = (CPT_SCOUT_UB_RQ_PLAYER_FIND)request;
@@ -64,9 +67,10 @@ namespace gameServer
                     return;
                 }
                 Func<eSkillSlot, float> param = slot => effects.Where(x => x.Key == slot).Sum(x => x.Value.m_fParam01);
-                if (!m_world.Spend(account, (long)(m_world.ScoutFindFund * (1f + param(eSkillSlot.eSkillSlot_Scout_Cost))), 0))
+                rs.m_nUseCash = rq.m_isOneMore == 0 ? 0 : m_world.CashUse(eCashUseType.eCashUseType_Scout_OneMore, 0);
+                if (!m_world.Spend(account, (long)(m_world.ScoutFindFund * (1f + param(eSkillSlot.eSkillSlot_Scout_Cost))), rs.m_nUseCash))
                 {
-                    rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_NOMONEY;
+                    rs.m_eErrorCode = WorldValues.Number(m_world.Team(account)["m_n64Cash"]) < rs.m_nUseCash ? ERRORCODE_PACKET.ERRORCODE_NOCASH : ERRORCODE_PACKET.ERRORCODE_NOMONEY;
                     return;
                 }
                 m_world.UseSkills(account, effects.Count);
@@ -174,7 +178,7 @@ namespace gameServer
                 }
             };
 
-            // A sale's bids and end.
+            // A sale's bids and end, and whether the team wishes for it.
             m_rules[typeof(CPT_TRADE_MARKET_UB_RQ_PLAYER_INFO)] = (session, request, reply, account) =>
             {
                 var rq = (CPT_TRADE_MARKET_UB_RQ_PLAYER_INFO)request;
@@ -189,6 +193,35 @@ namespace gameServer
                 WorldValues.FillVector(rs, typeof(CPT_TRADE_MARKET_UB_RS_PLAYER_INFO).GetField("m_vecBettingTeam"), m_world.TradeBettingTeams(rq.m_serialMarketPlayer));
                 rs.m_dateEnd = ((T_stTradeMarket_PlayerList)m_world.Record(typeof(T_stTradeMarket_PlayerList), sale)).m_dateEnd;
                 rs.m_isFinished = (byte)(World.IsOpen(sale) ? 0 : 1);
+                rs.m_isWish = (byte)(m_world.Wishes(account).Contains(rq.m_serialMarketPlayer) ? 1 : 0);
+            };
+
+            // A sale on the team's wish list, while it is open.
+            m_rules[typeof(CPT_TRADE_MARKET_UB_RQ_WISHLIST_REGIST)] = (session, request, reply, account) =>
+            {
+                var rq = (CPT_TRADE_MARKET_UB_RQ_WISHLIST_REGIST)request;
+                var rs = (CPT_TRADE_MARKET_UB_RS_WISHLIST_REGIST)reply;
+                m_world.FillReply(rs, rq, account);
+                JsonObject sale = m_world.MarketSale(rq.m_serialMarketPlayer);
+                if (sale == null)
+                    rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_TRADE_MARKET_PLAYER_INVALID;
+                else if (!World.IsOpen(sale))
+                    rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_TRADE_MARKET_WISH_LIST_TRADE_END;
+                else
+                    m_world.Wishes(account).Add(rq.m_serialMarketPlayer);
+            };
+
+            m_rules[typeof(CPT_TRADE_MARKET_UB_RQ_WISHLIST_CANCEL)] = (session, request, reply, account) =>
+            {
+                m_world.FillReply(reply, request, account);
+                m_world.Wishes(account).Remove(((CPT_TRADE_MARKET_UB_RQ_WISHLIST_CANCEL)request).m_serialMarketPlayer);
+            };
+
+            // The sales on the team's wish list that the market still has.
+            m_rules[typeof(CPT_TRADE_MARKET_UB_RQ_WISHLIST_LIST)] = (session, request, reply, account) =>
+            {
+                m_world.FillReply(reply, request, account);
+                WorldValues.FillVector(reply, typeof(CPT_TRADE_MARKET_UB_RS_WISHLIST_LIST).GetField("m_vecPlayerList"), m_world.Wishes(account).Select(m_world.MarketSale).Where(x => x != null).Select(m_world.MarketSaleInfo));
             };
 
             // A bid (betting money) or a buyout (buyout money): paid now, the team's earlier bid on
@@ -230,7 +263,7 @@ namespace gameServer
                 }
             };
 
-            // The team's player put on sale.
+            // The team's player put on sale, for its listing fee in cash.
             m_rules[typeof(CPT_TRADE_MARKET_UB_RQ_REGIST)] = (session, request, reply, account) =>
             {
                 var rq = (CPT_TRADE_MARKET_UB_RQ_REGIST)request;
@@ -240,8 +273,16 @@ namespace gameServer
                     rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_TRADE_MARKET_PLAYER_REG_BELOW_PLAYER_PRICE;
                 else if (rq.m_nMinutePeriod <= 0)
                     rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_TRADE_MARKET_PLAYER_REG_INVALID_PERIOD;
-                else if (m_world.AddMarketSale(account, rq.m_serialPlayer, rq.m_n64BettingMoney, rq.m_n64BuyOutMoney, rq.m_nMinutePeriod) == null)
-                    rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_TRADE_MARKET_PLAYER_INVALID;
+                else
+                    rs.m_eErrorCode = m_world.AddMarketSale(account, rq.m_serialPlayer, rq.m_n64BettingMoney, rq.m_n64BuyOutMoney, rq.m_nMinutePeriod, out rs.m_nUseCash);
+            };
+
+            // The team's player taken off sale, the bids on it given back.
+            m_rules[typeof(CPT_TRADE_MARKET_UB_RQ_REGIST_CANCEL)] = (session, request, reply, account) =>
+            {
+                m_world.FillReply(reply, request, account);
+                if (!m_world.CancelMarketSale(account, ((CPT_TRADE_MARKET_UB_RQ_REGIST_CANCEL)request).m_serialPlayer))
+                    ((CPT_TRADE_MARKET_UB_RS_REGIST_CANCEL)reply).m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_TRADE_MARKET_PLAYER_INVALID;
             };
 
             // The FA players with the asking team's own offers.

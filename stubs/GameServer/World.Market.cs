@@ -46,6 +46,16 @@ namespace gameServer
         }
 
         /// <summary>
+        /// The cash an hdCashUse row of the type and first parameter asks (the last such row, as
+        /// the client's transfer page reads them); 0 without one.
+        /// </summary>
+        public int CashUse(eCashUseType eType, float fParam1)
+        {
+            hdCashUse row = TableRows<hdCashUse>(TTYPE.eData_CashUse).LastOrDefault(x => x.m_eCashUseType == eType && x.m_fParam_1 == fParam1);
+            return row == null ? 0 : (int)row.m_fCashValue;
+        }
+
+        /// <summary>
         /// The highest bid on the goods, 0 without bids.
         /// </summary>
         public long MaxBid(long serialGoods)
@@ -312,17 +322,23 @@ namespace gameServer
         }
 
         /// <summary>
-        /// Puts the team's player on sale: a sale made from the player's record, with the prices and
-        /// the end the request asks for; the player is then switched (on sale). Null when the team
-        /// has no such player or it is already on sale.
+        /// Puts the team's player on sale for the listing fee of his grade (hdCashUse
+        /// eCashUseType_TradeMarket_Register, given back in nUseCash): a sale made from the
+        /// player's record, with the prices and the end the request asks for; the player is then
+        /// switched (on sale). Refused when the team has no such player or it is already on sale,
+        /// and when the team's cash is short of the fee.
         /// </summary>
-        public JsonObject AddMarketSale(JsonObject account, long serialPlayer, long n64BettingMoney, long n64BuyOutMoney, int nMinutePeriod)
+        public ERRORCODE_PACKET AddMarketSale(JsonObject account, long serialPlayer, long n64BettingMoney, long n64BuyOutMoney, int nMinutePeriod, out int nUseCash)
         {
             long serialTeam = (long)account["m_serialTeam"];
             JsonObject player = Records("T_stPlayerInfo").FirstOrDefault(x => Long(x["m_stPlayerInfoBasic"]["m_serialPlayer"]) == serialPlayer && Long(x["m_stPlayerInfoBasic"]["m_serialTeam"]) == serialTeam);
             List<JsonObject> sales = Records("T_stTradeMarket_PlayerList");
+            nUseCash = 0;
             if (player == null || sales.Any(x => Long(x["m_serialPlayer"]) == serialPlayer && IsOpen(x)))
-                return null;
+                return ERRORCODE_PACKET.ERRORCODE_TRADE_MARKET_PLAYER_INVALID;
+            nUseCash = CashUse(eCashUseType.eCashUseType_TradeMarket_Register, TradeGrade(player));
+            if (!Spend(account, 0, nUseCash))
+                return ERRORCODE_PACKET.ERRORCODE_NOCASH;
             var basic = (JsonObject)player["m_stPlayerInfoBasic"];
             var sale = new JsonObject
             {
@@ -343,7 +359,41 @@ namespace gameServer
             };
             sales.Add(sale);
             player["m_eStatusPlayer"] = "eStatusPlayer_Switch";
-            return sale;
+            return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
+        }
+
+        /// <summary>
+        /// Takes the team's player off sale: the sale goes, each bid on it goes back to its team by
+        /// mail as a refund (ReturnBid), and the player is back to normal. False when the player
+        /// is not on sale.
+        /// </summary>
+        public bool CancelMarketSale(JsonObject account, long serialPlayer)
+        {
+            JsonObject sale = Records("T_stTradeMarket_PlayerList").FirstOrDefault(x => Long(x["m_serialPlayer"]) == serialPlayer && Long(x["m_serialTeam"]) == (long)account["m_serialTeam"] && IsOpen(x));
+            if (sale == null)
+                return false;
+            foreach (JsonObject bid in Bids(Long(sale["m_serialMarketPlayer"])))
+                ReturnBid(new JsonObject { ["m_serialTeam"] = Long(bid["m_serialBettingTeam"]) }, Long(bid["m_n64BettingMoney"]));
+            Records(Bid).RemoveAll(x => Long(x["m_serialGoods"]) == Long(sale["m_serialMarketPlayer"]));
+            Records("T_stTradeMarket_PlayerList").Remove(sale);
+            Records("T_stPlayerInfo").First(x => Long(x["m_stPlayerInfoBasic"]["m_serialPlayer"]) == serialPlayer)["m_eStatusPlayer"] = "eStatusPlayer_Normal";
+            return true;
+        }
+
+        /// <summary>
+        /// The sales each team wishes for (its wish list), by team.
+        /// </summary>
+        readonly Dictionary<long, HashSet<long>> m_wishes = new Dictionary<long, HashSet<long>>();
+
+        /// <summary>
+        /// The market serials of the sales the account's team wishes for.
+        /// </summary>
+        public HashSet<long> Wishes(JsonObject account)
+        {
+            HashSet<long> wishes;
+            if (!m_wishes.TryGetValue((long)account["m_serialTeam"], out wishes))
+                m_wishes[(long)account["m_serialTeam"]] = wishes = new HashSet<long>();
+            return wishes;
         }
 
         /// <summary>

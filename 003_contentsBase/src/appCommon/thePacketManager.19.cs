@@ -181,6 +181,7 @@ namespace appCommon {
 
 
 			appLog.LogWarning("정상적인 응답 :: m_eErrorCode : " + packetRecv.m_eErrorCode);
+			appDataMgr.Instance.m_pTeamBasicData.m_stTeamBasic.m_n64Cash -= packetRecv.m_nUseCash;
 
 			// When the player detail screen is open, it gets the update. Otherwise the selected
 			// player card kept in appDataMgr is updated and a success popup is shown.
