@@ -189,6 +189,39 @@ namespace Tests
             Assert.True(player.WaitUntil(() => Enumerable.Range(0, amounts.Length + 1).Select(i => Text(MailBox + "/obj_Inventory/pnl_Scroll/grd_Items/ReusableItem_" + i.ToString("00000") + "/lbl_Count")).Where(x => x != null).OrderBy(x => x).SequenceEqual(amounts), 5), Dump());
         }
 
+        // The back key from the trade trial lands on the trade menu, whose entries open the trade
+        // trial and the multi-player trade.
+        [Fact]
+        public void TradeMenuListsTheTrialAndTheMultiTrade()
+        {
+            const string Menu = "root_UI/pfb_Trade/obj_List";
+            Player player = m_start.AtLobby();
+            OpenMore(player, "Item03", Trial + "/pnl_ADSetting/pnl_Ads/ad_Itm_1");
+            Assert.True(player.Execute("key Escape"));
+            Assert.True(player.WaitUntil(() => Player.Find(Menu + "/Item02") != null, 10), Dump());
+            Assert.Equal(("Trade", "Trade Trial", "Multi Trade"), (Text("root_UI/pfb_Trade/lbl_Title"), Text(Menu + "/Item01/lbl_Name"), Text(Menu + "/Item02/lbl_Name")));
+            Assert.Equal(appMgr.eUIType.TradeTrial, Player.Find(Menu + "/Item01").GetComponent<ChangeScene_T>().SceneType);
+            Click(player, Menu + "/Item02", TradeList + "/Player_00000");
+        }
+
+        // Each team keeps its own emblems and kits and its goods' buys left: an emblem one team
+        // bought is not another's, which may still buy it.
+        [Fact]
+        public void EmblemsKitsAndBuysLeftAreEachTeams()
+        {
+            World world = World.Load(StartFixture.WorldPath);
+            JsonObject account = world.FirstAccount, other = world.AddAccount("emblem01", "emblem01");
+            world.CreateTeam(other, new CPT_TEAMCREATE_UB_RQ_TEAMCREAT { strTeamName = "Ulsan FC" });
+            ePaymentType ePayment;
+            int nPrice;
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, world.BuyGoods(account, 6, out ePayment, out nPrice));
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SHOP_BUY_OVER_LIMIT_COUNT, world.BuyGoods(account, 6, out ePayment, out nPrice));
+            Assert.True(world.OwnsUniEm(account, 4, false));
+            Assert.False(world.OwnsUniEm(other, 4, false));
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, world.BuyGoods(other, 6, out ePayment, out nPrice));
+            Assert.True(world.OwnsUniEm(other, 4, false));
+        }
+
         // The server's own checks: an advert cooling down, a free trial before its reward, money or
         // points short, a full mailbox, players that can't be traded, and the offers of a
         // registration waiting to be taken.
