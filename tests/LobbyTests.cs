@@ -1,6 +1,8 @@
 using System;
 using System.Linq;
+using System.Text.Json.Nodes;
 using System.Threading;
+using appMgr;
 using contentsBase;
 using netCommon;
 using player;
@@ -13,7 +15,8 @@ namespace Tests
     /// <summary>
     /// The lobby's entries: the "more" view with its tiles, the help and the megaphone history
     /// opened from the lobby's buttons, the megaphone the server pushes on an offer for a free
-    /// agent (only once taken), the mailbox's items, and a back button that adds its scene change.
+    /// agent (only once taken), the mailbox's items, a back button that adds its scene change, and
+    /// the attendance counted once a day with its reward by mail.
     /// </summary>
     [Collection("GameServer")]
     public class LobbyTests
@@ -142,6 +145,41 @@ namespace Tests
             Click(player, MailBox + "/obj_Navi/Items", MailBox + "/obj_Inventory/pnl_Scroll/grd_Items/ReusableItem_00000");
             string[] amounts = m_start.m_world.Records("T_stItem").Select(x => x["m_usAmounts"].ToString()).OrderBy(x => x).ToArray();
             Assert.True(player.WaitUntil(() => Enumerable.Range(0, amounts.Length).Select(i => Text(MailBox + "/obj_Inventory/pnl_Scroll/grd_Items/ReusableItem_" + i.ToString("00000") + "/lbl_Count")).OrderBy(x => x).SequenceEqual(amounts), 5), Dump());
+        }
+
+        // The client in the lobby of the account (its id its password), freshly logged in.
+        internal static Player LogIn(StartFixture start, string strID)
+        {
+            Player player = start.AtIntro();
+            Assert.True(player.Execute("type " + InputID + " " + strID));
+            Assert.True(player.Execute("type " + InputPassword + " " + strID));
+            Assert.True(player.Execute("click " + LoginButton));
+            Assert.True(player.WaitUntil(() => Player.Find(Lobby + "/lbl_TeamName") != null, 60), "no lobby:\n" + Dump());
+            return player;
+        }
+
+        // A team's first login of the day counts its attendance, which the popup stamps, and mails
+        // the day's reward; its next login that day is answered as already checked: no popup.
+        [Fact]
+        public void AttendanceIsCountedOnceADayWithItsRewardByMail()
+        {
+            const string Attendance = "root_UI/pfb_LoginCheck(Clone)";
+            JsonObject account = m_start.m_world.AddAccount("att01", "att01");
+            m_start.m_world.CreateTeam(account, new CPT_TEAMCREATE_UB_RQ_TEAMCREAT { strTeamName = "Attend FC" });
+            Player player = LogIn(m_start, "att01");
+            Assert.True(player.WaitUntil(() => Player.Find(Attendance + "/grd_Days/obj_Item(Clone)007") != null, 10), "no attendance popup:\n" + Dump());
+            player.Wait(1);
+            Assert.NotNull(Player.Find(Attendance + "/grd_Days/obj_Item(Clone)001/spr_Success"));
+            Assert.Null(Player.Find(Attendance + "/grd_Days/obj_Item(Clone)002/spr_Success"));
+            JsonObject mail = m_start.m_world.Records("T_stPostInfo").Single(x => (long)x["m_serialTeam"] == (long)account["m_serialTeam"]);
+            Assert.Equal(("eRewardReason_Attendance", "eRewardType_Money"), ((string)mail["m_eRewardReason"], (string)mail["m_eRewardType"]));
+            Assert.Contains("fund=\"10000\"", (string)mail["m_xmlString"]);
+            CloseAttendance(player);
+
+            player = LogIn(m_start, "att01");
+            Assert.True(player.WaitUntil(() => appUIMgr.Instance.m_flagSendAttendanceOnce, 10), "no attendance reply:\n" + Dump());
+            player.Wait(1);
+            Assert.Null(Player.Find(Attendance));
         }
 
         // A back button that adds the scene change on its tap (the training's) changes the scene then.

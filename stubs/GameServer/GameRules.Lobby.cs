@@ -1,7 +1,7 @@
-// Part of a plain stand-in for the game's servers: the lobby's computed replies. The megaphone
-// (CPT_MEGAPHONE_BU_NT_MESSAGE) tells of the trades of licence players; the client sends no request
-// of its own for it. A team's offer for a free agent, once taken, is told as the FA kind: the team
-// and the player.
+// Part of a plain stand-in for the game's servers: the lobby's computed replies. The attendance is
+// counted once a day, with the day's reward by mail. The megaphone (CPT_MEGAPHONE_BU_NT_MESSAGE)
+// tells of the trades of licence players; the client sends no request of its own for it. A team's
+// offer for a free agent, once taken, is told as the FA kind: the team and the player.
 using contentsBase;
 
 namespace gameServer
@@ -10,6 +10,15 @@ namespace gameServer
     {
         partial void AddLobbyRules()
         {
+            // The day's first request counts the account's attendance, which the client's popup
+            // shows (m_isUserCheck 0); a later one that day is answered as already checked.
+            m_rules[typeof(CPT_MAIN_UB_RQ_ATTENDANCE)] = (session, request, reply, account) =>
+            {
+                m_world.FillReply(reply, request, account);
+                ((CPT_MAIN_UB_RS_ATTENDANCE)reply).m_isUserCheck = (byte)(m_world.Attend(account) ? 0 : 1);
+                ((CPT_MAIN_UB_RS_ATTENDANCE)reply).m_nAccAttendance = World.Attendance(account);
+            };
+
             m_rules[typeof(CPT_FA_UB_RQ_OFFER)] = (session, request, reply, account) =>
             {
                 AnswerFAOffer((CPT_FA_UB_RQ_OFFER)request, (CPT_FA_UB_RS_OFFER)reply, account);

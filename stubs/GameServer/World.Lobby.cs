@@ -1,5 +1,7 @@
 // Part of a plain stand-in for the game's servers: the lobby's megaphone messages, made from the
-// world's records, and the accounts' invite codes (the options' Account tab).
+// world's records, the accounts' attendance, and the accounts' invite codes (the options' Account
+// tab).
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json.Nodes;
@@ -28,6 +30,35 @@ namespace gameServer
             message.m_vecTeam.Add(Build(typeof(T_stTeamInfoBasic), team, true, new List<Leaf>()));
             message.m_vecPlayer.Add(new T_stPlayerInfoBasic { m_indexLicensePlayer = (ushort)(long)faPlayer["m_nProtoLicensePlayer"] });
             return message;
+        }
+
+        /// <summary>
+        /// Counts the account's attendance once a day ("attendance" days, the last on "attendanceDay",
+        /// kept in memory) and mails the day's reward, the money and the gold of the hdRewardAttendance
+        /// row of that count, with the attendance reason; false, and nothing counted, when the account
+        /// attended today already.
+        /// </summary>
+        public bool Attend(JsonObject account)
+        {
+            string strToday = DateTime.Now.ToString("yyyy-MM-dd");
+            if ((string)account["attendanceDay"] == strToday)
+                return false;
+            account["attendanceDay"] = strToday;
+            account["attendance"] = Attendance(account) + 1;
+            hdRewardAttendance row = TableRows<hdRewardAttendance>(TTYPE.eData_RewardAttendance).FirstOrDefault(x => x.m_usAccAttendance == Attendance(account));
+            if (row != null && row.m_nFund != 0)
+                PostMail(account, eRewardType.eRewardType_Money, eRewardReason.eRewardReason_Attendance, "fund=\"" + row.m_nFund + "\"");
+            if (row != null && row.m_nCash != 0)
+                PostMail(account, eRewardType.eRewardType_Cash, eRewardReason.eRewardReason_Attendance, "cash=\"" + row.m_nCash + "\"");
+            return true;
+        }
+
+        /// <summary>
+        /// The days the account attended.
+        /// </summary>
+        public static int Attendance(JsonObject account)
+        {
+            return account["attendance"] == null ? 0 : (int)account["attendance"];
         }
 
         /// <summary>
