@@ -15,8 +15,8 @@ namespace Tests
     /// <summary>
     /// The lobby's entries: the "more" view with its tiles, the help and the megaphone history
     /// opened from the lobby's buttons, the megaphone the server pushes on an offer for a free
-    /// agent (only once taken), the mailbox's items, a back button that adds its scene change, and
-    /// the attendance counted once a day with its reward by mail.
+    /// agent (only once taken), the mailbox's items, a back button that adds its scene change, the
+    /// attendance counted once a day with its reward by mail, and the team experience's tooltip.
     /// </summary>
     [Collection("GameServer")]
     public class LobbyTests
@@ -180,6 +180,18 @@ namespace Tests
             Assert.True(player.WaitUntil(() => appUIMgr.Instance.m_flagSendAttendanceOnce, 10), "no attendance reply:\n" + Dump());
             player.Wait(1);
             Assert.Null(Player.Find(Attendance));
+        }
+
+        // The team experience bar's tooltip shows its text, and a click on it closes it.
+        [Fact]
+        public void TeamExpBarShowsItsTooltip()
+        {
+            const string Tooltip = "root_UI/pfb_Tooltip";
+            Player player = m_start.AtLobby();
+            Click(player, Lobby + "/spr_ExpBG", Tooltip + "/lbl_Description");
+            Assert.Equal(Player.Find(Lobby + "/spr_ExpBG").GetComponent<UIToolTip>().m_strToolTipText, Text(Tooltip + "/lbl_Description"));
+            Assert.True(player.Execute("click " + Tooltip));
+            Assert.True(player.WaitUntil(() => Player.Find(Tooltip) == null, 5), "the tooltip stays:\n" + Dump());
         }
 
         // A back button that adds the scene change on its tap (the training's) changes the scene then.
