@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Text.Json.Nodes;
 using contentsBase;
 using gameServer;
 using player;
@@ -12,8 +14,8 @@ namespace Tests
     /// The options from the lobby: settings changed on the alarm and normal tabs and saved with the
     /// back key come back after the next login, on another device too (the server keeps them); the
     /// language shown is the one loaded; the Account tab shows the account's invite code and refuses
-    /// a wrong one; its Play Games buttons, on the Android player, reach the Play Games service,
-    /// which is never signed in.
+    /// a wrong one, and a code entered mails its owner the reward of his count; its Play Games
+    /// buttons, on the Android player, reach the Play Games service, which is never signed in.
     /// </summary>
     [Collection("GameServer")]
     public class OptionsTests
@@ -120,6 +122,33 @@ namespace Tests
             // The code's input stays open for another try until it is closed.
             Assert.True(player.Execute("click " + Input + "/btn_Close"));
             Assert.True(player.WaitUntil(() => !Shown(Input), 10), "the code's input stays:\n" + StartFixture.Dump());
+        }
+
+        // Another account's code entered brings its owner's count to the first reward's row, whose
+        // goods the owner gets by mail.
+        [Fact]
+        public void EnteredInviteCodeMailsItsOwnerTheRewardOfHisCount()
+        {
+            const string Input = "root_UI/pfb_Popup_Input(Clone)";
+            World world = m_start.m_world;
+            JsonObject owner = world.AddAccount("own01", "own01"), account = world.AddAccount("inv01", "inv01");
+            world.CreateTeam(owner, new CPT_TEAMCREATE_UB_RQ_TEAMCREAT { strTeamName = "Owner FC" });
+            world.CreateTeam(account, new CPT_TEAMCREATE_UB_RQ_TEAMCREAT { strTeamName = "Invite FC" });
+            Player player = LobbyTests.LogIn(m_start, "inv01");
+            Assert.True(player.WaitUntil(() => Shown("root_UI/pfb_LoginCheck(Clone)"), 10), "no attendance popup:\n" + StartFixture.Dump());
+            player.Wait(1);
+            StartFixture.CloseAttendance(player);
+            Open(player);
+            Tab(player, "Account", Account);
+            StartFixture.Click(player, Account + "/btn_Input", Input + "/grp_PresentCode/input_Code");
+            Assert.True(player.Execute("type " + Input + "/grp_PresentCode/input_Code " + World.InviteCode(owner)));
+            StartFixture.Click(player, Input + "/grp_Buttons/btn_Button1", StartFixture.ErrorPopup);
+            Assert.Equal("$KeyString:UI_AddList_44\n$KeyString:UI_Return_pop_04", StartFixture.Text(StartFixture.ErrorPopup + "/lbl_Description"));
+            Assert.True(player.Execute("click " + StartFixture.ErrorPopup + "/btn_Okay"));
+
+            JsonObject mail = world.Records("T_stPostInfo").Single(x => (long)x["m_serialTeam"] == (long)owner["m_serialTeam"]);
+            Assert.Equal(("eRewardReason_Recommand", "eRewardType_ShopGoods"), ((string)mail["m_eRewardReason"], (string)mail["m_eRewardType"]));
+            Assert.Contains("protoShopGoods=\"2\"", (string)mail["m_xmlString"]);
         }
 
         // The account's own code, which the client does not send, is refused by the server too.

@@ -1,6 +1,7 @@
 // Part of a plain stand-in for the game's servers: the options, each account's own. The option XML
 // an account saves is what its next load returns; an account that saved none gets the world's. The
-// Account tab shows the account's own invite code; another account's code may be entered once.
+// Account tab shows the account's own invite code; another account's code may be entered once, and
+// the code's owner gets the reward of the count it brings him to, by mail.
 using System.Collections.Generic;
 using System.Text.Json.Nodes;
 using contentsBase;
@@ -50,7 +51,10 @@ namespace gameServer
                 else if (inviter == null || inviter == account)
                     recommand.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_RECOMMAND_INVALID_USER;
                 else
+                {
                     account["invitedBy"] = (long)inviter["m_serialUser"];
+                    m_world.RewardInviter(inviter);
+                }
             };
         }
     }

@@ -84,5 +84,16 @@ namespace gameServer
         {
             return m_accounts.Count(x => x["invitedBy"] != null && (long)x["invitedBy"] == (long)account["m_serialUser"]);
         }
+
+        /// <summary>
+        /// Mails the code's owner the shop goods of the hdRewardRecommand row his count of accounts
+        /// that entered his code has just reached, with the invite reason.
+        /// </summary>
+        public void RewardInviter(JsonObject inviter)
+        {
+            hdRewardRecommand row = TableRows<hdRewardRecommand>(TTYPE.eData_RewardRecommand).FirstOrDefault(x => x.m_byRecommandedCount == InvitedCount(inviter));
+            if (row != null)
+                PostMail(inviter, eRewardType.eRewardType_ShopGoods, eRewardReason.eRewardReason_Recommand, "protoShopGoods=\"" + row.m_indexShopGoods + "\"");
+        }
     }
 }
