@@ -1,5 +1,7 @@
 // Part of a plain stand-in for the game's servers: the lobby's megaphone messages, made from the
-// world's records, and the accounts' invite codes (the options' Account tab).
+// world's records, the accounts' attendance, and the accounts' invite codes (the options' Account
+// tab).
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json.Nodes;
@@ -31,6 +33,35 @@ namespace gameServer
         }
 
         /// <summary>
+        /// Counts the account's attendance once a day ("attendance" days, the last on "attendanceDay",
+        /// kept in memory) and mails the day's reward, the money and the gold of the hdRewardAttendance
+        /// row of that count, with the attendance reason; false, and nothing counted, when the account
+        /// attended today already.
+        /// </summary>
+        public bool Attend(JsonObject account)
+        {
+            string strToday = DateTime.Now.ToString("yyyy-MM-dd");
+            if ((string)account["attendanceDay"] == strToday)
+                return false;
+            account["attendanceDay"] = strToday;
+            account["attendance"] = Attendance(account) + 1;
+            hdRewardAttendance row = TableRows<hdRewardAttendance>(TTYPE.eData_RewardAttendance).FirstOrDefault(x => x.m_usAccAttendance == Attendance(account));
+            if (row != null && row.m_nFund != 0)
+                PostMail(account, eRewardType.eRewardType_Money, eRewardReason.eRewardReason_Attendance, "fund=\"" + row.m_nFund + "\"");
+            if (row != null && row.m_nCash != 0)
+                PostMail(account, eRewardType.eRewardType_Cash, eRewardReason.eRewardReason_Attendance, "cash=\"" + row.m_nCash + "\"");
+            return true;
+        }
+
+        /// <summary>
+        /// The days the account attended.
+        /// </summary>
+        public static int Attendance(JsonObject account)
+        {
+            return account["attendance"] == null ? 0 : (int)account["attendance"];
+        }
+
+        /// <summary>
         /// An account's own invite code, made from its user serial.
         /// </summary>
         public static string InviteCode(JsonObject account)
@@ -52,6 +83,17 @@ namespace gameServer
         public int InvitedCount(JsonObject account)
         {
             return m_accounts.Count(x => x["invitedBy"] != null && (long)x["invitedBy"] == (long)account["m_serialUser"]);
+        }
+
+        /// <summary>
+        /// Mails the code's owner the shop goods of the hdRewardRecommand row his count of accounts
+        /// that entered his code has just reached, with the invite reason.
+        /// </summary>
+        public void RewardInviter(JsonObject inviter)
+        {
+            hdRewardRecommand row = TableRows<hdRewardRecommand>(TTYPE.eData_RewardRecommand).FirstOrDefault(x => x.m_byRecommandedCount == InvitedCount(inviter));
+            if (row != null)
+                PostMail(inviter, eRewardType.eRewardType_ShopGoods, eRewardReason.eRewardReason_Recommand, "protoShopGoods=\"" + row.m_indexShopGoods + "\"");
         }
     }
 }
