@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.Linq;
+using System.Text.Json.Nodes;
 using System.Threading;
 using contentsBase;
 using gameServer;
@@ -14,7 +16,7 @@ namespace Tests
     /// The squad's jobs from the lobby: the line-up (swap, auto-place, save, the bench), the tactics
     /// (formation and team strategy), the back numbers and a player's card (more places, contract
     /// with and without a coach skill, skills), each kept by the server and shown again on
-    /// reopening; and the server's refusals.
+    /// reopening; the prices of btn_Plus; and the server's refusals.
     /// </summary>
     [Collection("GameServer")]
     public class SquadTests
@@ -208,6 +210,38 @@ namespace Tests
             Run(player, "click " + Skill + "/obj_SkillPanel/obj_Panel_0/obj_Common/btn_Target|wait 2");
             Assert.Equal("$KeyString:UI_Pop_Shop_4", Text(Confirm + "/lbl_Description"));
             Run(player, "click " + Confirm + "/btn_Okay");
+        }
+
+        // A team's cash on the server.
+        long Cash()
+        {
+            lock (m_start.m_world)
+                return (long)WorldValues.Number(m_start.m_world.Team(m_start.m_world.FirstAccount)["m_n64Cash"]);
+        }
+
+        [Fact]
+        public void PlusTakesThePricesItShows()
+        {
+            const string Extension = "root_UI/pfb_PlayerExtention_Team";
+            World world = m_start.m_world;
+            lock (world)
+            {
+                JsonNode basic = world.TeamPlayer(world.FirstAccount, 100001)["m_stPlayerInfoBasic"];
+                basic["m_byStamina"] = 50L;
+                basic["m_stStaminaLastUpdateTime"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+            }
+            Player player = m_start.AtLobby();
+            long cash = Cash();
+            Run(player, Open + "|click " + Squad + "/btn_Plus|wait 1");
+            long places = long.Parse(Text(Extension + "/obj_Contents/item_0000/lbl_MoneyValue")), recovery = long.Parse(Text(Extension + "/obj_Contents/item_0001/lbl_MoneyValue"));
+
+            // The stamina comes back for its own price, then a place is bought for its own.
+            Run(player, "click " + Extension + "/obj_Contents/item_0001|click " + Extension + "/btn_OK|wait 2|click root_UI/pfb_Popup_Info(Clone)/btn_Okay");
+            Assert.Equal(cash - recovery, Cash());
+            Run(player, "click " + Squad + "/btn_Plus|wait 1|click " + Extension + "/btn_OK|wait 2|click " + Squad + "/obj_BottomMenu/btn_Back|wait 3");
+            Assert.Equal((cash - recovery - places).ToString("#,##0"), Text(Lobby + "/lbl_CashMoney"));
+            Run(player, Open);
+            Assert.Equal("100", Text(List + "/0_000/obj_Item/obj_View/obj_Normal/lbl_Stamina"));
         }
 
         class ClientSocket : PacketSocket4Client

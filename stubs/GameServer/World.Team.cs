@@ -133,12 +133,23 @@ namespace gameServer
         const int MaxContractSeasons = 5;
 
         /// <summary>
-        /// A cash use of the squad: the price and what it buys are the reply's values in the world
-        /// file for its use type (m_nUseCash, m_fResultParam); more player places add the bought
-        /// number to the team's most players. False, and nothing taken, without the cash.
+        /// The cash price of a use type: its row's in hdCashUse, as the screen shows it
+        /// (UIDefineInfo.GetCashUse); 0 without a row.
+        /// </summary>
+        int CashUsePrice(eCashUseType eType)
+        {
+            hdCashUse cash = TableRows<hdCashUse>(TTYPE.eData_CashUse).FirstOrDefault(x => x.m_eCashUseType == eType);
+            return cash == null ? 0 : (int)cash.m_fCashValue;
+        }
+
+        /// <summary>
+        /// A cash use of the squad: more player places, for the price of its type (CashUsePrice),
+        /// add the number the reply's world file value buys (m_fResultParam) to the team's most
+        /// players. False, and nothing taken, without the cash.
         /// </summary>
         public bool UsePlayerMaxCount(JsonObject account, CPT_CASH_UB_RS_USE_COMM reply)
         {
+            reply.m_nUseCash = CashUsePrice(eCashUseType.eCashUseType_PlayerMaxCount_Increase);
             if (!Spend(account, 0, reply.m_nUseCash))
                 return false;
             JsonObject team = Team(account);
@@ -147,11 +158,12 @@ namespace gameServer
         }
 
         /// <summary>
-        /// All players of the team get their stamina back, for the cash of the reply's value in the
-        /// world file. False, and nothing taken, without the cash.
+        /// All players of the team get their stamina back, for the price of its type
+        /// (CashUsePrice). False, and nothing taken, without the cash.
         /// </summary>
         public bool RecoverStamina(JsonObject account, CPT_CASH_UB_RS_USE_COMM reply)
         {
+            reply.m_nUseCash = CashUsePrice(eCashUseType.eCashUseType_Stamina_RecoveryAll);
             if (!Spend(account, 0, reply.m_nUseCash))
                 return false;
             foreach (JsonObject player in Records("T_stPlayerInfo").Where(x => PlayerTeam(x) == (long)account["m_serialTeam"]))
