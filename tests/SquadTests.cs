@@ -15,7 +15,7 @@ namespace Tests
     /// <summary>
     /// The squad's jobs from the lobby: the line-up (swap, auto-place, save, the bench), the tactics
     /// (formation and team strategy), the back numbers and a player's card (more places, contract
-    /// with and without a coach skill, skills), each kept by the server and shown again on
+    /// with and without a coach skill, skills, release), each kept by the server and shown again on
     /// reopening; the prices of btn_Plus; and the server's refusals.
     /// </summary>
     [Collection("GameServer")]
@@ -242,6 +242,46 @@ namespace Tests
             Assert.Equal((cash - recovery - places).ToString("#,##0"), Text(Lobby + "/lbl_CashMoney"));
             Run(player, Open);
             Assert.Equal("100", Text(List + "/0_000/obj_Item/obj_View/obj_Normal/lbl_Stamina"));
+        }
+
+        [Fact]
+        public void ReleaseTakesThePlayerOffTheTeam()
+        {
+            const string Select = "root_UI/pfb_Popup_PlayerSelect(Clone)", Release = Card + "/pnl_Button/grd_Button/btn_09";
+            World world = m_start.m_world;
+            Player player = m_start.AtLobby();
+            Run(player, Open);
+            string count = Text(Squad + "/obj_TeamMembers/lbl_PlayerCount");
+
+            // The popup closed keeps him; its OK releases him.
+            Run(player, "click " + List + "/NONE|wait 1|click " + Release + "|wait 1");
+            string name = Text(Select + "/lbl_PlayerName");
+            JsonObject record;
+            int index;
+            lock (world)
+            {
+                index = world.Records("T_stPlayerInfo").FindIndex(x => (string)x["m_stPlayerInfoBasic"]["m_strPlayerName"] == name && world.TeamPlayer(world.FirstAccount, (long)WorldValues.Number(x["m_stPlayerInfoBasic"]["m_serialPlayer"])) == x);
+                record = world.Records("T_stPlayerInfo")[index];
+            }
+            try
+            {
+                Run(player, "click " + Select + "/btn_Close|wait 1|click " + Release + "|wait 1|click " + Select + "/btn_Okay|wait 2");
+                Assert.Null(Player.Find(Card));
+                // A player of the line-up is refused.
+                Run(player, "click " + List + "/0_000|wait 1|click " + Release + "|wait 1|click " + Select + "/btn_Okay|wait 2");
+                Assert.Equal("Fail : ERRORCODE_PLAYER_REMOVE_STARTING_MEMBER", Text(Confirm + "/lbl_Description"));
+                Run(player, Back + "|" + Open + "|dump " + Squad + "/obj_TeamMembers");
+                Assert.Equal(int.Parse(count.Split('/')[0]) - 1 + "/" + count.Split('/')[1], Text(Squad + "/obj_TeamMembers/lbl_PlayerCount"));
+                Assert.DoesNotContain("2014 " + name, Player.Find(List).GetComponentsInChildren<UILabel>().Select(x => x.text));
+                Assert.Contains("2014 Kim Minjun", Player.Find(List).GetComponentsInChildren<UILabel>().Select(x => x.text));
+            }
+            finally
+            {
+                // The player comes back for the tests after.
+                lock (world)
+                    if (world.TeamPlayer(world.FirstAccount, (long)WorldValues.Number(record["m_stPlayerInfoBasic"]["m_serialPlayer"])) == null)
+                        world.Records("T_stPlayerInfo").Insert(index, record);
+            }
         }
 
         class ClientSocket : PacketSocket4Client

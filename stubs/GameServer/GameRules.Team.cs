@@ -1,7 +1,7 @@
 // Part of a plain stand-in for the game's servers: the computed replies of the squad: the players a
 // team creation offers, the line-up and tactics kept, a player's contract renewed and skill taught,
-// more player places bought and all players' stamina recovered (the back numbers need no rule: the
-// generic answer keeps them).
+// a player released, more player places bought and all players' stamina recovered (the back numbers
+// need no rule: the generic answer keeps them).
 using System.Text.Json.Nodes;
 using contentsBase;
 
@@ -33,6 +33,11 @@ namespace gameServer
                 var levelUp = (CPT_PLAYER_SKILL_UB_RS_LEVEL_UP)reply;
                 m_world.FillReply(reply, request, account);
                 levelUp.m_eErrorCode = m_world.LevelUpSkill(account, (CPT_PLAYER_SKILL_UB_RQ_LEVEL_UP)request, levelUp.m_useCash, out levelUp.m_deltaSkillLevel);
+            };
+            m_rules[typeof(CPT_PLAYER_UB_RQ_REMOVE)] = (session, request, reply, account) =>
+            {
+                m_world.FillReply(reply, request, account);
+                ((CPT_PLAYER_UB_RS_REMOVE)reply).m_eErrorCode = m_world.RemovePlayer(account, ((CPT_PLAYER_UB_RQ_REMOVE)request).m_serialPlayer);
             };
             // Cash uses of other parts keep the rule given before this one, else the generic answer.
             Rule otherCashUse;

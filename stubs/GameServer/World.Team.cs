@@ -208,6 +208,23 @@ namespace gameServer
             return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
         }
 
+        /// <summary>
+        /// Releases a player of the team: he leaves the world with his training plan and his
+        /// experience. A player with a place in the team's tactics (the line-up or its bench) is
+        /// refused, as is one not in the team, and nothing changes.
+        /// </summary>
+        public ERRORCODE_PACKET RemovePlayer(JsonObject account, long serialPlayer)
+        {
+            if (TeamPlayer(account, serialPlayer) == null)
+                return ERRORCODE_PACKET.ERRORCODE_PLAYER_REMOVE_FAILED;
+            if (Records("T_stTacticsTeam").Where(x => (long)x["m_serialTeam"] == (long)account["m_serialTeam"]).Any(x => ((JsonArray)x["m_vecTacticsPlayer"]).Any(y => (long)WorldValues.Number(y["m_serialPlayer"]) == serialPlayer)))
+                return ERRORCODE_PACKET.ERRORCODE_PLAYER_REMOVE_STARTING_MEMBER;
+            Records("T_stPlayerInfo").RemoveAll(x => PlayerSerial(x) == serialPlayer);
+            Records("T_stPlayerAbilityExpand").RemoveAll(x => (long)WorldValues.Number(x["serialPlayer"]) == serialPlayer);
+            Records("T_stPlayerTraining").RemoveAll(x => (long)WorldValues.Number(x["m_serialPlayer"]) == serialPlayer);
+            return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
+        }
+
         static IEnumerable<JsonObject> Skills(JsonObject player)
         {
             var skills = player["m_vecPlayerSkill"] as JsonArray;
