@@ -15,8 +15,8 @@ namespace Tests
     /// <summary>
     /// The squad's jobs from the lobby: the line-up (swap, auto-place, save, the bench), the tactics
     /// (formation and team strategy), the back numbers and a player's card (more places, contract
-    /// with and without a coach skill, skills, release), each kept by the server and shown again on
-    /// reopening; the prices of btn_Plus; and the server's refusals.
+    /// with and without a coach skill, skills, release, best position), each kept by the server and
+    /// shown again on reopening; the prices of btn_Plus; and the server's refusals.
     /// </summary>
     [Collection("GameServer")]
     public class SquadTests
@@ -281,6 +281,48 @@ namespace Tests
                 lock (world)
                     if (world.TeamPlayer(world.FirstAccount, (long)WorldValues.Number(record["m_stPlayerInfoBasic"]["m_serialPlayer"])) == null)
                         world.Records("T_stPlayerInfo").Insert(index, record);
+            }
+        }
+
+        [Fact]
+        public void PositionPageKeepsTheBestPosition()
+        {
+            const string Position = Detail + "/obj_Main/obj_Ability/obj_Position", Bottom = Detail + "/obj_BottomMenu/obj_Ability";
+            const string Page = "|click " + List + "/0_000|wait 1|click " + Card + "/pnl_Button/grd_Button/btn_00|wait 2|click " + Bottom + "/btn_StrategyType|wait 1|click " + Bottom + "/list_btn_StrategyType_Group/list_item_02|wait 1";
+            World world = m_start.m_world;
+            long cash = Cash();
+            JsonObject keeper;
+            lock (world)
+            {
+                // The page offers no position to learn, so the server's addition is asked on the
+                // world: the goalkeeper learns DC at his best value, for its price, once.
+                keeper = world.TeamPlayer(world.FirstAccount, 100001);
+                int nUseCash;
+                Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, world.AddPosition(world.FirstAccount, 100001, ePositionPlayer.POS_DC, out nUseCash));
+                Assert.Equal(ERRORCODE_PACKET.ERRORCODE_POSITION_ADD_ALREADY_ACQUIRED, world.AddPosition(world.FirstAccount, 100001, ePositionPlayer.POS_DC, out nUseCash));
+                Assert.Equal((20m, cash - 10), (WorldValues.Number(keeper["m_stPosition"]["m_POS_DC"]), Cash()));
+            }
+            try
+            {
+                Player player = m_start.AtLobby();
+                Run(player, Open + Page);
+                Assert.Equal(("GK", "DC"), (Text(Position + "/btn_Best0/lbl_Name"), Text(Position + "/btn_Best1/lbl_Name")));
+                // His best slot asks nothing; the other becomes his best, kept after a new login.
+                Run(player, "click " + Position + "/btn_Best0|wait 1");
+                Assert.Null(Player.Find(Confirm));
+                Run(player, "click " + Position + "/btn_Best1|wait 2");
+                Assert.Equal("$KeyString:UI_position_pop_1", Text(Confirm + "/lbl_Description"));
+                player = m_start.AtLobby();
+                Run(player, Open + Page + "|dump " + Position);
+                Assert.Equal((false, true), (Player.Find(Position + "/btn_Best0/spr_SelectOn") != null, Player.Find(Position + "/btn_Best1/spr_SelectOn") != null));
+            }
+            finally
+            {
+                lock (world)
+                {
+                    ((JsonObject)keeper["m_stPosition"]).Remove("m_POS_DC");
+                    keeper["m_stPlayerInfoBasic"]["m_eBestPosition"] = "POS_GK";
+                }
             }
         }
 

@@ -1,7 +1,7 @@
 // Part of a plain stand-in for the game's servers: the computed replies of the squad: the players a
 // team creation offers, the line-up and tactics kept, a player's contract renewed and skill taught,
-// a player released, more player places bought and all players' stamina recovered (the back numbers
-// need no rule: the generic answer keeps them).
+// a player released, his best position changed and a position added, more player places bought and
+// all players' stamina recovered (the back numbers need no rule: the generic answer keeps them).
 using System.Text.Json.Nodes;
 using contentsBase;
 
@@ -38,6 +38,19 @@ namespace gameServer
             {
                 m_world.FillReply(reply, request, account);
                 ((CPT_PLAYER_UB_RS_REMOVE)reply).m_eErrorCode = m_world.RemovePlayer(account, ((CPT_PLAYER_UB_RQ_REMOVE)request).m_serialPlayer);
+            };
+            m_rules[typeof(CPT_PLAYER_UB_RQ_POSITION_CHANGE)] = (session, request, reply, account) =>
+            {
+                var change = (CPT_PLAYER_UB_RQ_POSITION_CHANGE)request;
+                m_world.FillReply(reply, request, account);
+                ((CPT_PLAYER_UB_RS_POSITION_CHANGE)reply).m_eErrorCode = m_world.ChangeBestPosition(account, change.m_serialPlayer, change.m_ePositionPlayer);
+            };
+            m_rules[typeof(CPT_PLAYER_UB_RQ_POSITION_ADDITION)] = (session, request, reply, account) =>
+            {
+                var addition = (CPT_PLAYER_UB_RQ_POSITION_ADDITION)request;
+                var added = (CPT_PLAYER_UB_RS_POSITION_ADDITION)reply;
+                m_world.FillReply(reply, request, account);
+                added.m_eErrorCode = m_world.AddPosition(account, addition.m_serialPlayer, addition.m_ePositionPlayer, out added.m_nUseCash);
             };
             // Cash uses of other parts keep the rule given before this one, else the generic answer.
             Rule otherCashUse;

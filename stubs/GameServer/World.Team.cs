@@ -225,6 +225,63 @@ namespace gameServer
             return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
         }
 
+        /// <summary>
+        /// The field of a position in T_stPlayerPosition, which holds them in the order of
+        /// ePositionPlayer (POS_GK's name is shared with POS_START, so it goes by number).
+        /// </summary>
+        static string PositionField(ePositionPlayer ePosition)
+        {
+            return typeof(T_stPlayerPosition).GetFields()[(int)ePosition].Name;
+        }
+
+        /// <summary>
+        /// A player's value of a position, 0 for none.
+        /// </summary>
+        static long PositionValue(JsonObject player, ePositionPlayer ePosition)
+        {
+            JsonNode value = player["m_stPosition"]?[PositionField(ePosition)];
+            return value == null ? 0 : (long)WorldValues.Number(value);
+        }
+
+        /// <summary>
+        /// Makes one of a player's positions his best (m_eBestPosition), as the detail's position
+        /// page asks. A position he has not got is refused (ERRORCODE_POSITION_CHANGE_NOT_ACQUIRED).
+        /// </summary>
+        public ERRORCODE_PACKET ChangeBestPosition(JsonObject account, long serialPlayer, ePositionPlayer ePosition)
+        {
+            JsonObject player = TeamPlayer(account, serialPlayer);
+            if (player == null)
+                return ERRORCODE_PACKET.ERRORCODE_INVALID_PLAYER;
+            if (ePosition < ePositionPlayer.POS_START || ePosition >= ePositionPlayer.POS_END || PositionValue(player, ePosition) <= 0)
+                return ERRORCODE_PACKET.ERRORCODE_POSITION_CHANGE_NOT_ACQUIRED;
+            player["m_stPlayerInfoBasic"]["m_eBestPosition"] = ePosition.ToString();
+            return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
+        }
+
+        /// <summary>
+        /// A player learns a position for the cash of its type (CashUsePrice): he gets it at the
+        /// value of his best one, as the page shows it then (DetailInfo.AddPositionSuccess). One he
+        /// has already is refused, and nothing is taken without the cash. The cash used is given
+        /// back in nUseCash.
+        /// </summary>
+        public ERRORCODE_PACKET AddPosition(JsonObject account, long serialPlayer, ePositionPlayer ePosition, out int nUseCash)
+        {
+            nUseCash = 0;
+            JsonObject player = TeamPlayer(account, serialPlayer);
+            if (player == null)
+                return ERRORCODE_PACKET.ERRORCODE_INVALID_PLAYER;
+            if (ePosition < ePositionPlayer.POS_START || ePosition >= ePositionPlayer.POS_END)
+                return ERRORCODE_PACKET.ERRORCODE_POSITION_ADD_IMPOSSIBLE;
+            if (PositionValue(player, ePosition) > 0)
+                return ERRORCODE_PACKET.ERRORCODE_POSITION_ADD_ALREADY_ACQUIRED;
+            nUseCash = CashUsePrice(eCashUseType.eCashUseType_Position_Addition);
+            if (!Spend(account, 0, nUseCash))
+                return ERRORCODE_PACKET.ERRORCODE_NOCASH;
+            long best = Enum.GetValues<ePositionPlayer>().Where(x => x >= ePositionPlayer.POS_START && x < ePositionPlayer.POS_END).Max(x => PositionValue(player, x));
+            (player["m_stPosition"] ??= new JsonObject())[PositionField(ePosition)] = best;
+            return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
+        }
+
         static IEnumerable<JsonObject> Skills(JsonObject player)
         {
             var skills = player["m_vecPlayerSkill"] as JsonArray;
