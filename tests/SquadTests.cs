@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.Linq;
+using System.Text.Json.Nodes;
 using System.Threading;
 using contentsBase;
 using gameServer;
@@ -13,8 +15,8 @@ namespace Tests
     /// <summary>
     /// The squad's jobs from the lobby: the line-up (swap, auto-place, save, the bench), the tactics
     /// (formation and team strategy), the back numbers and a player's card (more places, contract
-    /// with and without a coach skill, skills), each kept by the server and shown again on
-    /// reopening; and the server's refusals.
+    /// with and without a coach skill, skills, release, best position), each kept by the server and
+    /// shown again on reopening; the prices of btn_Plus; and the server's refusals.
     /// </summary>
     [Collection("GameServer")]
     public class SquadTests
@@ -208,6 +210,120 @@ namespace Tests
             Run(player, "click " + Skill + "/obj_SkillPanel/obj_Panel_0/obj_Common/btn_Target|wait 2");
             Assert.Equal("$KeyString:UI_Pop_Shop_4", Text(Confirm + "/lbl_Description"));
             Run(player, "click " + Confirm + "/btn_Okay");
+        }
+
+        // A team's cash on the server.
+        long Cash()
+        {
+            lock (m_start.m_world)
+                return (long)WorldValues.Number(m_start.m_world.Team(m_start.m_world.FirstAccount)["m_n64Cash"]);
+        }
+
+        [Fact]
+        public void PlusTakesThePricesItShows()
+        {
+            const string Extension = "root_UI/pfb_PlayerExtention_Team";
+            World world = m_start.m_world;
+            lock (world)
+            {
+                JsonNode basic = world.TeamPlayer(world.FirstAccount, 100001)["m_stPlayerInfoBasic"];
+                basic["m_byStamina"] = 50L;
+                basic["m_stStaminaLastUpdateTime"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+            }
+            Player player = m_start.AtLobby();
+            long cash = Cash();
+            Run(player, Open + "|click " + Squad + "/btn_Plus|wait 1");
+            long places = long.Parse(Text(Extension + "/obj_Contents/item_0000/lbl_MoneyValue")), recovery = long.Parse(Text(Extension + "/obj_Contents/item_0001/lbl_MoneyValue"));
+
+            // The stamina comes back for its own price, then a place is bought for its own.
+            Run(player, "click " + Extension + "/obj_Contents/item_0001|click " + Extension + "/btn_OK|wait 2|click root_UI/pfb_Popup_Info(Clone)/btn_Okay");
+            Assert.Equal(cash - recovery, Cash());
+            Run(player, "click " + Squad + "/btn_Plus|wait 1|click " + Extension + "/btn_OK|wait 2|click " + Squad + "/obj_BottomMenu/btn_Back|wait 3");
+            Assert.Equal((cash - recovery - places).ToString("#,##0"), Text(Lobby + "/lbl_CashMoney"));
+            Run(player, Open);
+            Assert.Equal("100", Text(List + "/0_000/obj_Item/obj_View/obj_Normal/lbl_Stamina"));
+        }
+
+        [Fact]
+        public void ReleaseTakesThePlayerOffTheTeam()
+        {
+            const string Select = "root_UI/pfb_Popup_PlayerSelect(Clone)", Release = Card + "/pnl_Button/grd_Button/btn_09";
+            World world = m_start.m_world;
+            Player player = m_start.AtLobby();
+            Run(player, Open);
+            string count = Text(Squad + "/obj_TeamMembers/lbl_PlayerCount");
+
+            // The popup closed keeps him; its OK releases him.
+            Run(player, "click " + List + "/NONE|wait 1|click " + Release + "|wait 1");
+            string name = Text(Select + "/lbl_PlayerName");
+            JsonObject record;
+            int index;
+            lock (world)
+            {
+                index = world.Records("T_stPlayerInfo").FindIndex(x => (string)x["m_stPlayerInfoBasic"]["m_strPlayerName"] == name && world.TeamPlayer(world.FirstAccount, (long)WorldValues.Number(x["m_stPlayerInfoBasic"]["m_serialPlayer"])) == x);
+                record = world.Records("T_stPlayerInfo")[index];
+            }
+            try
+            {
+                Run(player, "click " + Select + "/btn_Close|wait 1|click " + Release + "|wait 1|click " + Select + "/btn_Okay|wait 2");
+                Assert.Null(Player.Find(Card));
+                // A player of the line-up is refused.
+                Run(player, "click " + List + "/0_000|wait 1|click " + Release + "|wait 1|click " + Select + "/btn_Okay|wait 2");
+                Assert.Equal("Fail : ERRORCODE_PLAYER_REMOVE_STARTING_MEMBER", Text(Confirm + "/lbl_Description"));
+                Run(player, Back + "|" + Open + "|dump " + Squad + "/obj_TeamMembers");
+                Assert.Equal(int.Parse(count.Split('/')[0]) - 1 + "/" + count.Split('/')[1], Text(Squad + "/obj_TeamMembers/lbl_PlayerCount"));
+                Assert.DoesNotContain("2014 " + name, Player.Find(List).GetComponentsInChildren<UILabel>().Select(x => x.text));
+                Assert.Contains("2014 Kim Minjun", Player.Find(List).GetComponentsInChildren<UILabel>().Select(x => x.text));
+            }
+            finally
+            {
+                // The player comes back for the tests after.
+                lock (world)
+                    if (world.TeamPlayer(world.FirstAccount, (long)WorldValues.Number(record["m_stPlayerInfoBasic"]["m_serialPlayer"])) == null)
+                        world.Records("T_stPlayerInfo").Insert(index, record);
+            }
+        }
+
+        [Fact]
+        public void PositionPageKeepsTheBestPosition()
+        {
+            const string Position = Detail + "/obj_Main/obj_Ability/obj_Position", Bottom = Detail + "/obj_BottomMenu/obj_Ability";
+            const string Page = "|click " + List + "/0_000|wait 1|click " + Card + "/pnl_Button/grd_Button/btn_00|wait 2|click " + Bottom + "/btn_StrategyType|wait 1|click " + Bottom + "/list_btn_StrategyType_Group/list_item_02|wait 1";
+            World world = m_start.m_world;
+            long cash = Cash();
+            JsonObject keeper;
+            lock (world)
+            {
+                // The page offers no position to learn, so the server's addition is asked on the
+                // world: the goalkeeper learns DC at his best value, for its price, once.
+                keeper = world.TeamPlayer(world.FirstAccount, 100001);
+                int nUseCash;
+                Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, world.AddPosition(world.FirstAccount, 100001, ePositionPlayer.POS_DC, out nUseCash));
+                Assert.Equal(ERRORCODE_PACKET.ERRORCODE_POSITION_ADD_ALREADY_ACQUIRED, world.AddPosition(world.FirstAccount, 100001, ePositionPlayer.POS_DC, out nUseCash));
+                Assert.Equal((20m, cash - 10), (WorldValues.Number(keeper["m_stPosition"]["m_POS_DC"]), Cash()));
+            }
+            try
+            {
+                Player player = m_start.AtLobby();
+                Run(player, Open + Page);
+                Assert.Equal(("GK", "DC"), (Text(Position + "/btn_Best0/lbl_Name"), Text(Position + "/btn_Best1/lbl_Name")));
+                // His best slot asks nothing; the other becomes his best, kept after a new login.
+                Run(player, "click " + Position + "/btn_Best0|wait 1");
+                Assert.Null(Player.Find(Confirm));
+                Run(player, "click " + Position + "/btn_Best1|wait 2");
+                Assert.Equal("$KeyString:UI_position_pop_1", Text(Confirm + "/lbl_Description"));
+                player = m_start.AtLobby();
+                Run(player, Open + Page + "|dump " + Position);
+                Assert.Equal((false, true), (Player.Find(Position + "/btn_Best0/spr_SelectOn") != null, Player.Find(Position + "/btn_Best1/spr_SelectOn") != null));
+            }
+            finally
+            {
+                lock (world)
+                {
+                    ((JsonObject)keeper["m_stPosition"]).Remove("m_POS_DC");
+                    keeper["m_stPlayerInfoBasic"]["m_eBestPosition"] = "POS_GK";
+                }
+            }
         }
 
         class ClientSocket : PacketSocket4Client

@@ -133,12 +133,23 @@ namespace gameServer
         const int MaxContractSeasons = 5;
 
         /// <summary>
-        /// A cash use of the squad: the price and what it buys are the reply's values in the world
-        /// file for its use type (m_nUseCash, m_fResultParam); more player places add the bought
-        /// number to the team's most players. False, and nothing taken, without the cash.
+        /// The cash price of a use type: its row's in hdCashUse, as the screen shows it
+        /// (UIDefineInfo.GetCashUse); 0 without a row.
+        /// </summary>
+        int CashUsePrice(eCashUseType eType)
+        {
+            hdCashUse cash = TableRows<hdCashUse>(TTYPE.eData_CashUse).FirstOrDefault(x => x.m_eCashUseType == eType);
+            return cash == null ? 0 : (int)cash.m_fCashValue;
+        }
+
+        /// <summary>
+        /// A cash use of the squad: more player places, for the price of its type (CashUsePrice),
+        /// add the number the reply's world file value buys (m_fResultParam) to the team's most
+        /// players. False, and nothing taken, without the cash.
         /// </summary>
         public bool UsePlayerMaxCount(JsonObject account, CPT_CASH_UB_RS_USE_COMM reply)
         {
+            reply.m_nUseCash = CashUsePrice(eCashUseType.eCashUseType_PlayerMaxCount_Increase);
             if (!Spend(account, 0, reply.m_nUseCash))
                 return false;
             JsonObject team = Team(account);
@@ -147,11 +158,12 @@ namespace gameServer
         }
 
         /// <summary>
-        /// All players of the team get their stamina back, for the cash of the reply's value in the
-        /// world file. False, and nothing taken, without the cash.
+        /// All players of the team get their stamina back, for the price of its type
+        /// (CashUsePrice). False, and nothing taken, without the cash.
         /// </summary>
         public bool RecoverStamina(JsonObject account, CPT_CASH_UB_RS_USE_COMM reply)
         {
+            reply.m_nUseCash = CashUsePrice(eCashUseType.eCashUseType_Stamina_RecoveryAll);
             if (!Spend(account, 0, reply.m_nUseCash))
                 return false;
             foreach (JsonObject player in Records("T_stPlayerInfo").Where(x => PlayerTeam(x) == (long)account["m_serialTeam"]))
@@ -193,6 +205,80 @@ namespace gameServer
             slot["m_indexPlayerSkill"] = (long)request.m_indexPlayerSkill;
             slot["m_bySkillLevel"] = level + 1;
             byDelta = 1;
+            return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
+        }
+
+        /// <summary>
+        /// Releases a player of the team: he leaves the world with his training plan and his
+        /// experience. A player with a place in the team's tactics (the line-up or its bench) is
+        /// refused, as is one not in the team, and nothing changes.
+        /// </summary>
+        public ERRORCODE_PACKET RemovePlayer(JsonObject account, long serialPlayer)
+        {
+            if (TeamPlayer(account, serialPlayer) == null)
+                return ERRORCODE_PACKET.ERRORCODE_PLAYER_REMOVE_FAILED;
+            if (Records("T_stTacticsTeam").Where(x => (long)x["m_serialTeam"] == (long)account["m_serialTeam"]).Any(x => ((JsonArray)x["m_vecTacticsPlayer"]).Any(y => (long)WorldValues.Number(y["m_serialPlayer"]) == serialPlayer)))
+                return ERRORCODE_PACKET.ERRORCODE_PLAYER_REMOVE_STARTING_MEMBER;
+            Records("T_stPlayerInfo").RemoveAll(x => PlayerSerial(x) == serialPlayer);
+            Records("T_stPlayerAbilityExpand").RemoveAll(x => (long)WorldValues.Number(x["serialPlayer"]) == serialPlayer);
+            Records("T_stPlayerTraining").RemoveAll(x => (long)WorldValues.Number(x["m_serialPlayer"]) == serialPlayer);
+            return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
+        }
+
+        /// <summary>
+        /// The field of a position in T_stPlayerPosition, which holds them in the order of
+        /// ePositionPlayer (POS_GK's name is shared with POS_START, so it goes by number).
+        /// </summary>
+        static string PositionField(ePositionPlayer ePosition)
+        {
+            return typeof(T_stPlayerPosition).GetFields()[(int)ePosition].Name;
+        }
+
+        /// <summary>
+        /// A player's value of a position, 0 for none.
+        /// </summary>
+        static long PositionValue(JsonObject player, ePositionPlayer ePosition)
+        {
+            JsonNode value = player["m_stPosition"]?[PositionField(ePosition)];
+            return value == null ? 0 : (long)WorldValues.Number(value);
+        }
+
+        /// <summary>
+        /// Makes one of a player's positions his best (m_eBestPosition), as the detail's position
+        /// page asks. A position he has not got is refused (ERRORCODE_POSITION_CHANGE_NOT_ACQUIRED).
+        /// </summary>
+        public ERRORCODE_PACKET ChangeBestPosition(JsonObject account, long serialPlayer, ePositionPlayer ePosition)
+        {
+            JsonObject player = TeamPlayer(account, serialPlayer);
+            if (player == null)
+                return ERRORCODE_PACKET.ERRORCODE_INVALID_PLAYER;
+            if (ePosition < ePositionPlayer.POS_START || ePosition >= ePositionPlayer.POS_END || PositionValue(player, ePosition) <= 0)
+                return ERRORCODE_PACKET.ERRORCODE_POSITION_CHANGE_NOT_ACQUIRED;
+            player["m_stPlayerInfoBasic"]["m_eBestPosition"] = ePosition.ToString();
+            return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
+        }
+
+        /// <summary>
+        /// A player learns a position for the cash of its type (CashUsePrice): he gets it at the
+        /// value of his best one, as the page shows it then (DetailInfo.AddPositionSuccess). One he
+        /// has already is refused, and nothing is taken without the cash. The cash used is given
+        /// back in nUseCash.
+        /// </summary>
+        public ERRORCODE_PACKET AddPosition(JsonObject account, long serialPlayer, ePositionPlayer ePosition, out int nUseCash)
+        {
+            nUseCash = 0;
+            JsonObject player = TeamPlayer(account, serialPlayer);
+            if (player == null)
+                return ERRORCODE_PACKET.ERRORCODE_INVALID_PLAYER;
+            if (ePosition < ePositionPlayer.POS_START || ePosition >= ePositionPlayer.POS_END)
+                return ERRORCODE_PACKET.ERRORCODE_POSITION_ADD_IMPOSSIBLE;
+            if (PositionValue(player, ePosition) > 0)
+                return ERRORCODE_PACKET.ERRORCODE_POSITION_ADD_ALREADY_ACQUIRED;
+            nUseCash = CashUsePrice(eCashUseType.eCashUseType_Position_Addition);
+            if (!Spend(account, 0, nUseCash))
+                return ERRORCODE_PACKET.ERRORCODE_NOCASH;
+            long best = Enum.GetValues<ePositionPlayer>().Where(x => x >= ePositionPlayer.POS_START && x < ePositionPlayer.POS_END).Max(x => PositionValue(player, x));
+            (player["m_stPosition"] ??= new JsonObject())[PositionField(ePosition)] = best;
             return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
         }
 
