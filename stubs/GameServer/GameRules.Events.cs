@@ -17,6 +17,23 @@ namespace gameServer
     {
         partial void AddEventRules()
         {
+            // World nations cup: its base info, with the coaches of the nations whose bidding is
+            // over.
+            m_rules[typeof(CPT_WORLDCUP_UB_RQ_BASEINFO)] = (session, request, reply, account) =>
+            {
+                m_world.CoachTeams();
+                m_world.FillReply(reply, request, account);
+            };
+
+            // The national team's squad, which its coach's line-up shows: its players, in one part.
+            m_rules[typeof(CPT_WORLDCUP_UB_RQ_SQUAD)] = (session, request, reply, account) =>
+            {
+                m_world.FillReply(reply, request, account);
+                var squad = (CPT_WORLDCUP_UB_RS_SQUAD)reply;
+                squad.m_byTotalPacketCount = squad.m_byPacketNum = 1;
+                WorldValues.FillVector(squad, typeof(CPT_WORLDCUP_UB_RS_SQUAD).GetField("m_vecPlayerInfo"), m_world.TeamPlayers(((CPT_WORLDCUP_UB_RQ_SQUAD)request).m_serialTeamWorldCup));
+            };
+
             // World nations cup: the nations of the coach bids, with the asker's own bid and the
             // nations nobody bid for yet, which every team may bid for.
             m_rules[typeof(CPT_WORLDCUP_UB_RQ_COACH_BETTING_NATIONS_INFO)] = (session, request, reply, account) =>
@@ -299,6 +316,28 @@ namespace gameServer
                 match.m_serialTeamTarget = (long)WorldValues.Number(tourTeam["m_nAISerialTeam"]);
             };
 
+            // World tour tickets bought with cash; other cash uses keep the rule given before this
+            // one, else the generic answer.
+            Rule otherCashUse;
+            m_rules.TryGetValue(typeof(CPT_CASH_UB_RQ_USE_COMM), out otherCashUse);
+            m_rules[typeof(CPT_CASH_UB_RQ_USE_COMM)] = (session, request, reply, account) =>
+            {
+                if (((CPT_CASH_UB_RQ_USE_COMM)request).m_eCashUseType != eCashUseType.eCashUseType_WorldtourMaxCount_Increase)
+                {
+                    if (otherCashUse != null)
+                        otherCashUse(session, request, reply, account);
+                    else
+                    {
+                        m_world.Change(request, account);
+                        m_world.FillReply(reply, request, account);
+                    }
+                    return;
+                }
+                m_world.FillReply(reply, request, account);
+                var use = (CPT_CASH_UB_RS_USE_COMM)reply;
+                use.m_eErrorCode = m_world.ChargeTourTickets(account, out use.m_nUseCash);
+            };
+
             // A league's reward, once its stages are all cleared and not yet rewarded: the reward
             // group of its rank is paid to the team. The reward starts the league over, as the
             // client does: its points and clears go back to none.
@@ -318,6 +357,13 @@ namespace gameServer
                 league["m_nAchievementCount"] = 0;
                 foreach (JsonObject play in m_world.TeamRecords("T_stSingleTourPlayTeamInfo", TeamOf(account)).Where(x => (int)WorldValues.Number(x["m_nDifficultyOption"]) == ask.m_difficuteLevel && (int)WorldValues.Number(x["m_nLeagueIndex"]) == ask.m_leagueIndex))
                     play["m_nBestPoint"] = 0;
+            };
+
+            // The advertisement popups: the ad service is a stand-in that never shows one.
+            m_rules[typeof(CPT_AD_UB_RQ_POPUP_LIST)] = (session, request, reply, account) =>
+            {
+                m_world.FillReply(reply, request, account);
+                ((CPT_AD_UB_RS_POPUP_LIST)reply).m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_EVENT_NOTICE_NONE;
             };
 
             // Sponsor missions, each team's own: a team's sponsor is the one of its missions of the

@@ -49,9 +49,19 @@ namespace gameServer
             return records;
         }
 
+        /// <summary>
+        /// The team's sponsor missions. Every team has the ordinary missions (those of no sponsor,
+        /// the world file's) in the season in progress: a team without them gets them then, each
+        /// mission its own, its progress counted from the team's results (CountMissions).
+        /// </summary>
         public List<JsonObject> SponsorMissions(long serialTeam)
         {
-            return TeamRecords("T_stSponsorMission", serialTeam);
+            List<JsonObject> missions = TeamRecords("T_stSponsorMission", serialTeam);
+            int serialSeason = CurrentSeason();
+            if (!missions.Any(x => NewsNumber(x["m_indexSponsor"]) == 0 && NewsNumber(x["m_serialSeason"]) == serialSeason))
+                foreach (long indexMission in Records("T_stSponsorMission").Where(x => NewsNumber(x["m_indexSponsor"]) == 0).Select(x => NewsNumber(x["m_indexMission"])).Distinct().ToList())
+                    missions.Add(new JsonObject { ["m_indexSponsor"] = 0, ["m_indexMission"] = indexMission, ["m_isReward"] = 0, ["m_nType"] = 2, ["m_nValues1"] = 0, ["m_nValues2"] = 0, ["m_nValues3"] = 0, ["m_serialSeason"] = serialSeason, ["m_isComplete"] = 0 });
+            return missions;
         }
 
         /// <summary>
@@ -122,6 +132,26 @@ namespace gameServer
                 tickets["m_UpdateTime"] = NewsDate(update);
             }
             return tickets;
+        }
+
+        /// <summary>
+        /// World tour tickets bought with cash (hdCashUse eCashUseType_WorldtourMaxCount_Increase),
+        /// refused while they are full: the row's price is taken and WorldTourMaxTicket tickets are
+        /// added, as the client adds them (WorldTourDataMgr.RecivePacket). The price paid, or 0.
+        /// </summary>
+        public ERRORCODE_PACKET ChargeTourTickets(JsonObject account, out int nUseCash)
+        {
+            JsonObject tickets = TourTickets((long)account["m_serialTeam"]);
+            hdCashUse row = TableRows<hdCashUse>(TTYPE.eData_CashUse).FirstOrDefault(x => x.m_eCashUseType == eCashUseType.eCashUseType_WorldtourMaxCount_Increase);
+            int nMax = (int)Tables.GetConfigValue("WorldTourMaxTicket"), nTickets = (int)NewsNumber(tickets["m_byMatchedCountOnToday"]);
+            nUseCash = 0;
+            if (nTickets >= nMax)
+                return ERRORCODE_PACKET.ERRORCODE_SINGLETORU_TICKET_FULL_CHARGE_STATE;
+            if (row == null || !Spend(account, 0, (int)row.m_fCashValue))
+                return ERRORCODE_PACKET.ERRORCODE_NOCASH;
+            nUseCash = (int)row.m_fCashValue;
+            tickets["m_byMatchedCountOnToday"] = nTickets + nMax;
+            return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
         }
 
         /// <summary>
@@ -241,6 +271,33 @@ namespace gameServer
         public bool InWorldcupPeriod(eWorldcupTimeType type)
         {
             return Records("T_stWorldcupDate").Any(x => x["m_eWorldcupTimeType"].GetValue<string>() == type.ToString() && Date(x["m_dateBegin"]) <= DateTime.Now && DateTime.Now < Date(x["m_dateEnd"]));
+        }
+
+        /// <summary>
+        /// The coaches of the world cup's nations (T_stWorldcupCoachTeam), as the base info's coach
+        /// list gives them: once the coach bidding is over (its T_stWorldcupDate ended), each
+        /// nation's highest bid makes its team the nation's coach, kept with the world file's.
+        /// </summary>
+        public List<JsonObject> CoachTeams()
+        {
+            List<JsonObject> coaches = Records("T_stWorldcupCoachTeam");
+            if (!Records("T_stWorldcupDate").Any(x => x["m_eWorldcupTimeType"].GetValue<string>() == eWorldcupTimeType.eWorldcupTimeType_Coach_Betting.ToString() && Date(x["m_dateEnd"]) <= DateTime.Now))
+                return coaches;
+            foreach (IGrouping<ushort, KeyValuePair<long, KeyValuePair<ushort, long>>> bids in m_coachBids.Where(x => x.Value.Key != 0).GroupBy(x => x.Value.Key).ToList())
+            {
+                JsonObject team = TeamOf(bids.OrderByDescending(x => x.Value.Value).First().Key);
+                if (team != null && !coaches.Any(x => NewsNumber(x["m_indexNationWorldcup"]) == bids.Key))
+                    coaches.Add(new JsonObject { ["m_indexNationWorldcup"] = bids.Key, ["m_serialTeamCoach"] = team["m_serialTeam"].DeepClone(), ["m_strTeamNameCoach"] = team["m_strTeamName"].DeepClone(), ["m_indexNationCoach"] = team["m_indexNation"].DeepClone(), ["m_indexEmblemCoach"] = team["m_indexEmblem"].DeepClone() });
+            }
+            return coaches;
+        }
+
+        /// <summary>
+        /// A team's players, as the client's player structs.
+        /// </summary>
+        public List<T_stPlayerInfo> TeamPlayers(long serialTeam)
+        {
+            return Records("T_stPlayerInfo").Where(x => PlayerTeam(x) == serialTeam).Select(BuildPlayer).ToList();
         }
 
         /// <summary>
