@@ -216,7 +216,10 @@ namespace Tests
             Assert.True(player.WaitUntil(() => Player.Find("root_UI/obj_SponsorContractPopup(Clone)") != null, 10), "no contract:\n" + StartFixture.Dump());
             Assert.True(player.Execute("click root_UI/obj_SponsorContractPopup(Clone)/btn_OK"));
             Assert.True(player.WaitUntil(() => Text(Sponsor + "/obj_SponsorMission/obj_Info/obj_SeasonMissionList/obj_SeasonMissionItem_00/lbl_Desc") == "Finish in the top 3 of the league.", 10), "no missions:\n" + StartFixture.Dump());
-            Assert.Equal("0", Text(List + "/lbl_ListCount"));
+
+            // The new team has the ordinary missions too, with no progress from its own results.
+            Assert.True(player.WaitUntil(() => Text(List + "/pnl_List/ReusableItem_00002/lbl_Content") == "Play 2 league matches. (0/2)", 10), "no ordinary missions:\n" + StartFixture.Dump());
+            Assert.Equal("3", Text(List + "/lbl_ListCount"));
 
             // The developer's team has its sponsor and missions, shown by the more view's tile, their
             // progress counted from the league's results: the done one first, its reward taken; a
@@ -242,6 +245,71 @@ namespace Tests
             // Back in the lobby, the fund holds the mission's reward and its reward group's money.
             Assert.True(player.Execute("click " + Sponsor + "/btn_Back"));
             Assert.True(player.WaitUntil(() => Text(Lobby + "/lbl_GameMoney") == (n64Fund + 20000 + 5000).ToString("N0"), 20), "the lobby's fund:\n" + StartFixture.Dump());
+        }
+
+        [Fact]
+        public void WorldTourTicketsBoughtWithCashAreAddedAndPaid()
+        {
+            const string Ticket = "root_UI/pfb_WorldTour(Clone)/obj_Main/obj_Ticket";
+            const string CashUse = "root_UI/pfb_Popup_CashUse(Clone)";
+            World world = m_start.m_world;
+            lock (world)
+                (world.TourTickets(1001)["m_byMatchedCountOnToday"], world.TourTickets(1001)["m_UpdateTime"]) = (0, "now");
+            long n64Cash = (long)WorldValues.Number(world.Team(world.FirstAccount)["m_n64Cash"]);
+
+            // Out of tickets: the charge's price is the cash use row's, and its tickets are kept.
+            Player player = OpenTile("Item07", Ticket + "/lbl_TicketCount");
+            Assert.Equal("0/5", Text(Ticket + "/lbl_TicketCount"));
+            Click(player, Ticket + "/btn_TicketCharge", CashUse + "/btn_Okay");
+            Assert.Equal("10", Text(CashUse + "/lbl_UseCash"));
+            player.Wait(1);
+            Assert.True(player.Execute("click " + CashUse + "/btn_Okay"));
+            Assert.True(player.WaitUntil(() => Text(Ticket + "/lbl_TicketCount") == "5/5", 10), "no tickets:\n" + StartFixture.Dump());
+            Assert.Equal((5m, n64Cash - 10), (WorldValues.Number(world.TourTickets(1001)["m_byMatchedCountOnToday"]), (long)WorldValues.Number(world.Team(world.FirstAccount)["m_n64Cash"])));
+        }
+
+        [Fact]
+        public void TheHighestBidCoachesItsNationOnceTheBiddingClosesAndOpensItsLineUp()
+        {
+            const string Hub = "root_UI/pfb_WorldNationsCup(Clone)";
+            const string LineUp = "root_UI/pfb_TeamLineUp(Clone)";
+            World world = m_start.m_world;
+            JsonObject period = world.Records("T_stWorldcupDate").Single(x => (string)x["m_eWorldcupTimeType"] == "eWorldcupTimeType_Coach_Betting");
+            JsonNode end = period["m_dateEnd"].DeepClone();
+            var bid = world.CoachBid(1001);
+            lock (world)
+            {
+                world.SetCoachBid(1001, 82, bid.Value + 1000000);
+                period["m_dateEnd"] = DateTime.Now.AddMinutes(-1).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+            }
+            try
+            {
+                // The client asks for the cup's base info again, whose coaches now hold the team.
+                utilSingleTon<WncMgr>.Instance.m_flagCahsing_EnterFirst = false;
+                Player player = OpenTile("Item06", Hub + "/obj_PlayersOpen");
+                Click(player, Hub + "/btn_PlayerList", LineUp + "/obj_TeamMembers/lbl_PlayerCount");
+                Assert.Equal(new[] { "$KeyString:UI_TeamInformation_info_34", "0/50" }, new[] { Text(LineUp + "/lbl_Title"), Text(LineUp + "/obj_TeamMembers/lbl_PlayerCount") });
+                Assert.Contains(world.CoachTeams(), x => (long)x["m_serialTeamCoach"] == 1001 && WorldValues.Number(x["m_indexNationWorldcup"]) == 82);
+            }
+            finally
+            {
+                lock (world)
+                {
+                    period["m_dateEnd"] = end;
+                    world.SetCoachBid(1001, bid.Key, bid.Value);
+                    world.CoachTeams().RemoveAll(x => (long)x["m_serialTeamCoach"] == 1001);
+                }
+                utilSingleTon<WncMgr>.Instance.m_flagCahsing_EnterFirst = false;
+            }
+        }
+
+        [Fact]
+        public void TheLoginShowsNoAdvertisement()
+        {
+            Player player = m_start.AtLobby();
+            player.Wait(2);
+            Assert.Null(Player.Find("root_UI/pfb_Popup_Advertisement(Clone)"));
+            Assert.False(utilSingleTon<appDataMgr>.Instance.m_bAdvertisementPacket);
         }
 
         // The server's rules of the world tour and the sponsor missions: a team's tickets and tour
