@@ -1,7 +1,8 @@
 // A plain stand-in for the game's servers: the computed replies of the world nations cup (the
-// coach bids, the schedule and each team's cheers), the world tour (each team's tickets, stages
-// played as matches and league rewards) and the sponsor missions (the sponsor chosen, its
-// missions counted from the team's results and their rewards paid).
+// coach bids, the coaches they make once the bidding closes and their squads, the schedule and
+// each team's cheers), the world tour (each team's tickets, also bought with cash, stages played
+// as matches and league rewards) and the sponsor missions (the sponsor chosen, its missions
+// counted from the team's results and their rewards paid, and no advertisement).
 using System;
 using System.Collections.Generic;
 using System.Linq;
