@@ -145,6 +145,53 @@ namespace Tests
             Assert.True(player.Execute("click " + Confirm + "/btn_Okay"));
         }
 
+        // A team founded after another team answered the team dinner has the dinner to answer.
+        [Fact]
+        public void ANewTeamsClubNewsWaitForItsOwnAnswers()
+        {
+            const string Foundation = "root_UI/pfb_Foundation(Clone)";
+            const string Select = "root_UI/pfb_SponsorSelect(Clone)";
+            World world = m_start.m_world;
+            lock (world)
+            {
+                JsonObject other = world.AddAccount("nws02", "nws02");
+                Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, world.CreateTeam(other, new CPT_TEAMCREATE_UB_RQ_TEAMCREAT { strTeamName = "Gwangju FC" }));
+                long n64Fund;
+                Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, world.AnswerRealEvent(other, 8002, 3, 2, out n64Fund));
+            }
+
+            // A new account founds its team and signs a sponsor, which leads to the lobby.
+            Player player = m_start.AtIntro();
+            Assert.True(player.Execute("type " + StartFixture.InputID + " nws01"));
+            Assert.True(player.Execute("type " + StartFixture.InputPassword + " nws01"));
+            Click(player, StartFixture.Intro + "/pnl_Develop/btn_CreateAccount", Confirm);
+            player.Wait(0.5);
+            Click(player, Confirm + "/btn_Okay", Foundation);
+            player.Wait(0.5);
+            for (int i = 0; i < 3; i++)
+                Assert.True(player.Execute("click " + Foundation + "/btn_Next"));
+            Assert.True(player.Execute("type " + Foundation + "/pnl_CoachSetting/inp_TeamName Daejeon FC"));
+            Click(player, Foundation + "/pnl_CoachSetting/btn_Create", Foundation + "/pfb_Popup_Confirm(Clone)");
+            Click(player, Foundation + "/pfb_Popup_Confirm(Clone)/btn_Okay", "root_UI/pfb_LoginCheck(Clone)");
+            player.Wait(1);
+            CloseAttendance(player);
+            Click(player, Select + "/obj_SponsorSelectList/pnl_SponsorList/obj_SponsorItem(Clone)/col_BgBox", Select + "/btn_Contract");
+            Click(player, Select + "/btn_Contract", "root_UI/obj_SponsorContractPopup(Clone)");
+            Click(player, "root_UI/obj_SponsorContractPopup(Clone)/btn_OK", "root_UI/pfb_Sponsor(Clone)/btn_Back");
+            Click(player, "root_UI/pfb_Sponsor(Clone)/btn_Back", Lobby + "/btn_More");
+
+            // Its club news (the lobby keeps the more view open across logins): the dinner and the
+            // open training wait, and the dinner's talk ends in its answers.
+            player.Wait(1);
+            if (Player.Find(Lobby + "/obj_More") == null)
+                Click(player, Lobby + "/btn_More", Lobby + "/obj_More/Item10");
+            Click(player, Lobby + "/obj_More/Item10", Events + "/EventItem_002");
+            Assert.Equal(("2", null), (Text(UnRead), Text(Events + "/EventItem_000/lbl_State")));
+            Click(player, Events + "/EventItem_000", Multi + "/pnl_Talk/grd_Talk/obj_TalkItem000");
+            ClickLine(player, Multi + "/pnl_Talk/grd_Talk/obj_TalkItem000", Multi + "/pnl_Talk/grd_Talk/obj_TalkItem001");
+            ClickLine(player, Multi + "/pnl_Talk/grd_Talk/obj_TalkItem001", Multi + "/pnl_Talk/grd_Talk/obj_TalkAnswer(Clone)/btn_AnswerA");
+        }
+
         // The server's own checks: interviews run out, an answer must bring its interview's key and
         // one of its answers, an event is answered once and before its end, and a mail is received
         // by its own team only, one of goods giving their items.

@@ -37,6 +37,13 @@ namespace gameServer
                 result.m_eErrorCode = m_world.AnswerInterview(account, answer.m_serialPlayer, answer.m_indexInvoked, answer.m_InterviewAnswerKey, answer.m_byAnswerNumber, out result.m_stAnswered, out result.m_nRewardCost);
             };
 
+            // The team's own events, each with the team's answer.
+            m_rules[typeof(CPT_REALEVENT_UB_RQ_LIST)] = (session, request, reply, account) =>
+            {
+                m_world.FillReply(reply, request, account);
+                WorldValues.FillVector(reply, typeof(CPT_REALEVENT_UB_RS_LIST).GetField("m_vecInfo"), m_world.Build(typeof(T_stRealEventInfo), m_world.RealEvents(account)));
+            };
+
             m_rules[typeof(CPT_REALEVENT_UB_RQ_ANSWER)] = (session, request, reply, account) =>
             {
                 var answer = (CPT_REALEVENT_UB_RQ_ANSWER)request;

@@ -181,7 +181,26 @@ namespace gameServer
         #region club news
 
         /// <summary>
-        /// Answers a club news event (T_stRealEventInfo) with one of its answers (hdRealEvent_Step
+        /// The team's club news events (T_stRealEventInfo) and its answers, which each team keeps
+        /// for itself as it keeps its cheers and missions: the world file's are the first account's
+        /// team's; another team starts with the world's events, none of them answered.
+        /// </summary>
+        public List<JsonObject> RealEvents(JsonObject account)
+        {
+            List<JsonObject> events = TeamRecords("T_stRealEventInfo", (long)account["m_serialTeam"]);
+            if (events.Count == 0)
+                foreach (JsonObject info in Records("T_stRealEventInfo").ToList())
+                {
+                    var copy = (JsonObject)info.DeepClone();
+                    copy["m_byAnswerNumber"] = 0;
+                    copy["m_dateAnswered"] = WorldValues.ToJson(new T_MINIDATETIME());
+                    events.Add(copy);
+                }
+            return events;
+        }
+
+        /// <summary>
+        /// Answers the team's club news event (RealEvents) with one of its answers (hdRealEvent_Step
         /// of its step and answer number): refused once it is answered or past its final date; the
         /// team pays the answer's cost (the client's error 100 when it lacks the money) and gets its
         /// reward group, and the answer is kept. The team's money left is given back.
@@ -190,7 +209,7 @@ namespace gameServer
         {
             n64RemainFund = NewsNumber(Team(account)["m_n64Fund"]);
             DateTime now = DateTime.Now;
-            JsonObject info = Records("T_stRealEventInfo").FirstOrDefault(x => NewsNumber(x["m_serialRealEvent"]) == serialRealEvent);
+            JsonObject info = RealEvents(account).FirstOrDefault(x => NewsNumber(x["m_serialRealEvent"]) == serialRealEvent);
             if (info == null || NewsDate(info["m_dateAnswerFinal"]) <= now)
                 return ERRORCODE_PACKET.ERRORCODE_REALEVENT_EXPIRED;
             if (NewsNumber(info["m_byAnswerNumber"]) != 0)
