@@ -192,6 +192,49 @@ namespace Tests
             ClickLine(player, Multi + "/pnl_Talk/grd_Talk/obj_TalkItem001", Multi + "/pnl_Talk/grd_Talk/obj_TalkAnswer(Clone)/btn_AnswerA");
         }
 
+        // The Random Player Ticket of the Items tab brings a player the server draws from the
+        // licence rows: his card shows, and the team holds him and one ticket less.
+        [Fact]
+        public void ARandomPlayerTicketBringsAPlayer()
+        {
+            World world = m_start.m_world;
+            JsonObject account = world.FirstAccount, ticket;
+            int nPlayers;
+            lock (world)
+            {
+                ticket = world.TeamItems(account).First(x => (int)WorldValues.Number(x["m_indexItem"]) == 2);
+                ticket["m_usAmounts"] = (int)WorldValues.Number(ticket["m_usAmounts"]) + 1;
+                nPlayers = world.Records("T_stPlayerInfo").Count;
+            }
+            int nAmount = (int)WorldValues.Number(ticket["m_usAmounts"]);
+            Player player = m_start.AtLobby();
+            Click(player, Lobby + "/btn_MailBox", MailBox + "/obj_Navi/Items");
+            player.Wait(1);
+            Click(player, MailBox + "/obj_Navi/Items", MailBox + "/obj_Inventory/pnl_Scroll/grd_Items/ReusableItem_00000");
+            string item = MailBox + "/obj_Inventory/pnl_Scroll/grd_Items/" + Player.Find(MailBox + "/obj_Inventory/pnl_Scroll/grd_Items").GetComponentsInChildren<InventoryItem>().First(x => x.m_tItemData.GetIndex() == 2).name;
+            Click(player, item, MailBox + "/obj_Inventory/btn_Player");
+            Assert.Equal("Random Player Ticket", Text(MailBox + "/obj_Inventory/lbl_ItemName"));
+
+            Click(player, MailBox + "/obj_Inventory/btn_Player", MailBox + "/obj_CardAnimation/obj_Center/obj_PlayerInfo(Clone)/obj_Card/lbl_YearName");
+            JsonObject drawn;
+            lock (world)
+            {
+                Assert.Equal(nPlayers + 1, world.Records("T_stPlayerInfo").Count);
+                drawn = world.Records("T_stPlayerInfo").Last();
+                Assert.Equal((long)account["m_serialTeam"], (long)WorldValues.Number(drawn["m_stPlayerInfoBasic"]["m_serialTeam"]));
+                Assert.Equal(nAmount - 1, (int)WorldValues.Number(ticket["m_usAmounts"]));
+            }
+            Assert.Equal(drawn["m_wYear"] + " " + drawn["m_stPlayerInfoBasic"]["m_strPlayerName"], Text(MailBox + "/obj_CardAnimation/obj_Center/obj_PlayerInfo(Clone)/obj_Card/lbl_YearName"));
+            Assert.Equal((nAmount - 1).ToString(), Text(MailBox + "/obj_Inventory/lbl_ItemCount"));
+
+            // The card is tapped away once shown; the drawn player leaves the shared world again.
+            player.Wait(1.5);
+            Assert.True(player.Execute("click " + MailBox + "/obj_CardAnimation"));
+            Assert.True(player.WaitUntil(() => Player.Find(MailBox + "/obj_CardAnimation") == null, 5), Dump());
+            lock (world)
+                world.Records("T_stPlayerInfo").Remove(drawn);
+        }
+
         // The server's own checks: interviews run out, an answer must bring its interview's key and
         // one of its answers, an event is answered once and before its end, and a mail is received
         // by its own team only, one of goods giving their items.

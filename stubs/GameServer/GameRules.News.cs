@@ -5,6 +5,7 @@
 // world and pays its contents.
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.Json.Nodes;
 using contentsBase;
 
 namespace gameServer
@@ -57,6 +58,16 @@ namespace gameServer
                 List<long> popped = m_world.PopPosts(account, ((CPT_POST_UB_RQ_POP)request).m_serialPost);
                 m_world.FillReply(reply, request, account);
                 WorldValues.FillVector(reply, typeof(CPT_POST_UB_RS_POP).GetField("m_vecSuccessPost"), popped.Cast<object>());
+            };
+
+            m_rules[typeof(CPT_POST_UB_RQ_POP_RANDOM_PLAYER)] = (session, request, reply, account) =>
+            {
+                var result = (CPT_POST_UB_RS_POP_RANDOM_PLAYER)reply;
+                JsonObject player;
+                m_world.FillReply(reply, request, account);
+                result.m_eErrorCode = m_world.PopRandomPlayer(account, ((CPT_POST_UB_RQ_POP_RANDOM_PLAYER)request).m_indexItem, out player);
+                if (player != null)
+                    result.m_stPlayerInfo = m_world.BuildPlayer(player);
             };
         }
     }

@@ -261,6 +261,31 @@ namespace gameServer
             return popped;
         }
 
+        /// <summary>
+        /// Opens one of the team's random player tickets (an item of eItemType_RandomPlayer):
+        /// refused when the team holds none (ERRORCODE_RANDOM_PLAYER_FAILED) or its squad is full
+        /// (m_nPlayerMaxCount); the ticket is taken and the team gets a player of an enabled licence
+        /// row drawn at random, made as a new team's licence players are (LicensePlayer), who is
+        /// given back.
+        /// </summary>
+        public ERRORCODE_PACKET PopRandomPlayer(JsonObject account, ushort indexItem, out JsonObject player)
+        {
+            player = null;
+            hdItem row = TableRow<hdItem>(TTYPE.eData_Item, indexItem);
+            JsonObject item = TeamItems(account).FirstOrDefault(x => NewsNumber(x["m_indexItem"]) == indexItem && NewsNumber(x["m_usAmounts"]) > 0);
+            List<hdLicensePlayer> licenses = TableRows<hdLicensePlayer>(TTYPE.eData_LicensePlayer).Where(x => x.m_isEnable == 1).ToList();
+            if (row == null || row.m_eItemType != eItemType.eItemType_RandomPlayer || item == null || licenses.Count == 0)
+                return ERRORCODE_PACKET.ERRORCODE_RANDOM_PLAYER_FAILED;
+            List<JsonObject> players = Records("T_stPlayerInfo");
+            if (players.Count(x => NewsNumber(x["m_stPlayerInfoBasic"]["m_serialTeam"]) == (long)account["m_serialTeam"]) >= NewsNumber(Team(account)["m_nPlayerMaxCount"]))
+                return ERRORCODE_PACKET.ERRORCODE_MAX_COUNT_OVER_PLAYER;
+
+            item["m_usAmounts"] = NewsNumber(item["m_usAmounts"]) - 1;
+            long serialPlayer = new[] { "T_stPlayerInfo", "T_stPlayerTrial", "T_stPlayerMultiTrade" }.SelectMany(Records).Max(x => (long?)NewsNumber(x["m_stPlayerInfoBasic"]["m_serialPlayer"])) ?? 0;
+            players.Add(player = LicensePlayer(licenses[Random.Shared.Next(licenses.Count)], serialPlayer + 1, (long)account["m_serialTeam"]));
+            return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
+        }
+
         #endregion
     }
 }
