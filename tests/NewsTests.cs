@@ -14,8 +14,9 @@ namespace Tests
 {
     /// <summary>
     /// The interview, the club news and the mailbox, opened from the lobby: two players interviewed
-    /// until the team holds no interview, two club news events answered, one mail received and
-    /// then all; and the server's rules they rest on.
+    /// until the team holds no interview, an answered interview kept, two club news events
+    /// answered and a new team's own events, one mail received and then all, a random player
+    /// ticket opened; and the server's rules they rest on.
     /// </summary>
     [Collection("GameServer")]
     public class NewsTests
@@ -143,6 +144,33 @@ namespace Tests
             Click(player, MailBox + "/obj_MailBoxBottom/btn_GetAll", Confirm);
             Assert.Equal("$KeyString:UI_Shop_pop_1", Text(Confirm + "/lbl_Description"));
             Assert.True(player.Execute("click " + Confirm + "/btn_Okay"));
+        }
+
+        // A history row's mark keeps the answered interview, and the server keeps the mark.
+        [Fact]
+        public void AnAnsweredInterviewIsKept()
+        {
+            World world = m_start.m_world;
+            JsonObject record = new JsonObject { ["m_serialTeam"] = 1001L, ["m_serialPlayer"] = 100003L, ["m_indexInterview"] = 1, ["m_byAnswerNumber"] = 1, ["m_dateInterview"] = "2014-03-01 18:00:00", ["m_byIsSave"] = 0 };
+            lock (world)
+                world.Records("T_stInterview_History").Add(record);
+            Player player = m_start.AtLobby();
+            Click(player, Lobby + "/btn_More", Lobby + "/obj_More/Item05");
+            Click(player, Lobby + "/obj_More/Item05", Players + "/0_001");
+            string row = Players + "/" + Player.Find(Players).GetComponentsInChildren<UILabel>().Single(x => x.name == "lbl_Name" && x.text.EndsWith("Park Dohyun")).transform.parent.parent.name;
+            const string History = Interview + "/obj_SelectIn/pnl_History/grd_History";
+            Click(player, row, History + "/B_1001/lbl_Save");
+            Assert.Equal("$KeyString:UI_interview_button_1", Text(History + "/B_1001/lbl_Save"));
+
+            Click(player, History + "/B_1001/lbl_Save", History + "/A_1001");
+            Assert.Equal("$KeyString:UI_interview_button_2", Text(History + "/A_1001/lbl_Save"));
+            lock (world)
+                Assert.Equal(1, (int)WorldValues.Number(record["m_byIsSave"]));
+
+            // Kept when the player's page is opened again.
+            Click(player, Interview + "/btn_Back", row);
+            Click(player, row, History + "/A_1001/lbl_Save");
+            Assert.Equal("$KeyString:UI_interview_button_2", Text(History + "/A_1001/lbl_Save"));
         }
 
         // A team founded after another team answered the team dinner has the dinner to answer.

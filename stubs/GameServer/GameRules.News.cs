@@ -1,8 +1,9 @@
 // Part of a plain stand-in for the game's servers: the computed replies of the interview, the club
 // news (real-time events) and the mailbox (World.News.cs). An interview costs one of the team's
 // interviews and names the interview it invoked, whose answer pays its reward and is kept in the
-// player's history; a club news answer is kept and pays its reward; a claimed mail leaves the
-// world and pays its contents.
+// player's history, where the coach may keep it; a club news answer is kept with the team's own
+// events and pays its reward; a claimed mail leaves the world and pays its contents, and a random
+// player ticket brings the team a player.
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json.Nodes;
@@ -36,6 +37,13 @@ namespace gameServer
                 var result = (CPT_INTERVIEW_UB_RS_ANSWER)reply;
                 m_world.FillReply(reply, request, account);
                 result.m_eErrorCode = m_world.AnswerInterview(account, answer.m_serialPlayer, answer.m_indexInvoked, answer.m_InterviewAnswerKey, answer.m_byAnswerNumber, out result.m_stAnswered, out result.m_nRewardCost);
+            };
+
+            m_rules[typeof(CPT_INTERVIEW_UB_RQ_HISTORY_SAVE)] = (session, request, reply, account) =>
+            {
+                var save = (CPT_INTERVIEW_UB_RQ_HISTORY_SAVE)request;
+                m_world.FillReply(reply, request, account);
+                ((CPT_INTERVIEW_UB_RS_HISTORY_SAVE)reply).m_eErrorCode = m_world.SaveInterview(account, save.m_serialPlayer, save.m_indexInterview, save.m_dateInterview, save.m_byIsSave);
             };
 
             // The team's own events, each with the team's answer.

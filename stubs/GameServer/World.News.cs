@@ -1,10 +1,11 @@
 // Part of a plain stand-in for the game's servers: the world's parts that the interview, the club
 // news (real-time events) and the mailbox read and change. An interview, its answers and their
 // rewards come from the client's data tables (hdInterview, hdInterviewStep, hdRewardGroup, hdReward
-// and the config values), as do a club news event's answers (hdRealEvent_Step); mails pay what
-// their reward XML names. A team holds interviewCountMax interviews and gains
+// and the config values), as do a club news event's answers (hdRealEvent_Step), which each team
+// keeps for itself; mails pay what their reward XML names, and a random player ticket brings a
+// licence player. A team holds interviewCountMax interviews and gains
 // interviewCountIncreasePerHour an hour; the answered ones are kept as T_stInterview_History
-// records with the serials of their team and player beside them.
+// records with the serials of their team and player beside them, and the coach's keep mark.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -174,6 +175,19 @@ namespace gameServer
                 Records("T_stInterview_History").RemoveAll(history.Take(Math.Max(0, history.Count - (int)NewsConfig("interviewHistoryCounts"))).Contains);
             }
             answered = (T_stInterview_History)Build(typeof(T_stInterview_History), record, true, new List<Leaf>());
+            return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
+        }
+
+        /// <summary>
+        /// Keeps or releases (byIsSave 1 or 0) an answered interview of the player's history, the
+        /// one of the index and date the client shows; refused for none of the team's.
+        /// </summary>
+        public ERRORCODE_PACKET SaveInterview(JsonObject account, long serialPlayer, ushort indexInterview, T_MINIDATETIME dateInterview, byte byIsSave)
+        {
+            JsonObject record = InterviewRecords(account, serialPlayer).FirstOrDefault(x => NewsNumber(x["m_indexInterview"]) == indexInterview && NewsDate(x["m_dateInterview"]) == NewsDate(WorldValues.ToJson(dateInterview)));
+            if (record == null)
+                return ERRORCODE_PACKET.ERRORCODE_INTERVIEW_INVALID_INTERVIEW;
+            record["m_byIsSave"] = byIsSave;
             return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
         }
 
