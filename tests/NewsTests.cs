@@ -14,8 +14,9 @@ namespace Tests
 {
     /// <summary>
     /// The interview, the club news and the mailbox, opened from the lobby: two players interviewed
-    /// until the team holds no interview, two club news events answered, one mail received and
-    /// then all; and the server's rules they rest on.
+    /// until the team holds no interview, an answered interview kept, two club news events
+    /// answered and a new team's own events, one mail received and then all, a random player
+    /// ticket opened; and the server's rules they rest on.
     /// </summary>
     [Collection("GameServer")]
     public class NewsTests
@@ -143,6 +144,123 @@ namespace Tests
             Click(player, MailBox + "/obj_MailBoxBottom/btn_GetAll", Confirm);
             Assert.Equal("$KeyString:UI_Shop_pop_1", Text(Confirm + "/lbl_Description"));
             Assert.True(player.Execute("click " + Confirm + "/btn_Okay"));
+        }
+
+        // A history row's mark keeps the answered interview, and the server keeps the mark.
+        [Fact]
+        public void AnAnsweredInterviewIsKept()
+        {
+            World world = m_start.m_world;
+            JsonObject record = new JsonObject { ["m_serialTeam"] = 1001L, ["m_serialPlayer"] = 100003L, ["m_indexInterview"] = 1, ["m_byAnswerNumber"] = 1, ["m_dateInterview"] = "2014-03-01 18:00:00", ["m_byIsSave"] = 0 };
+            lock (world)
+                world.Records("T_stInterview_History").Add(record);
+            Player player = m_start.AtLobby();
+            Click(player, Lobby + "/btn_More", Lobby + "/obj_More/Item05");
+            Click(player, Lobby + "/obj_More/Item05", Players + "/0_001");
+            string row = Players + "/" + Player.Find(Players).GetComponentsInChildren<UILabel>().Single(x => x.name == "lbl_Name" && x.text.EndsWith("Park Dohyun")).transform.parent.parent.name;
+            const string History = Interview + "/obj_SelectIn/pnl_History/grd_History";
+            Click(player, row, History + "/B_1001/lbl_Save");
+            Assert.Equal("$KeyString:UI_interview_button_1", Text(History + "/B_1001/lbl_Save"));
+
+            Click(player, History + "/B_1001/lbl_Save", History + "/A_1001");
+            Assert.Equal("$KeyString:UI_interview_button_2", Text(History + "/A_1001/lbl_Save"));
+            lock (world)
+                Assert.Equal(1, (int)WorldValues.Number(record["m_byIsSave"]));
+
+            // Kept when the player's page is opened again.
+            Click(player, Interview + "/btn_Back", row);
+            Click(player, row, History + "/A_1001/lbl_Save");
+            Assert.Equal("$KeyString:UI_interview_button_2", Text(History + "/A_1001/lbl_Save"));
+        }
+
+        // A team founded after another team answered the team dinner has the dinner to answer.
+        [Fact]
+        public void ANewTeamsClubNewsWaitForItsOwnAnswers()
+        {
+            const string Foundation = "root_UI/pfb_Foundation(Clone)";
+            const string Select = "root_UI/pfb_SponsorSelect(Clone)";
+            World world = m_start.m_world;
+            lock (world)
+            {
+                JsonObject other = world.AddAccount("nws02", "nws02");
+                Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, world.CreateTeam(other, new CPT_TEAMCREATE_UB_RQ_TEAMCREAT { strTeamName = "Gwangju FC" }));
+                long n64Fund;
+                Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, world.AnswerRealEvent(other, 8002, 3, 2, out n64Fund));
+            }
+
+            // A new account founds its team and signs a sponsor, which leads to the lobby.
+            Player player = m_start.AtIntro();
+            Assert.True(player.Execute("type " + StartFixture.InputID + " nws01"));
+            Assert.True(player.Execute("type " + StartFixture.InputPassword + " nws01"));
+            Click(player, StartFixture.Intro + "/pnl_Develop/btn_CreateAccount", Confirm);
+            player.Wait(0.5);
+            Click(player, Confirm + "/btn_Okay", Foundation);
+            player.Wait(0.5);
+            for (int i = 0; i < 3; i++)
+                Assert.True(player.Execute("click " + Foundation + "/btn_Next"));
+            Assert.True(player.Execute("type " + Foundation + "/pnl_CoachSetting/inp_TeamName Daejeon FC"));
+            Click(player, Foundation + "/pnl_CoachSetting/btn_Create", Foundation + "/pfb_Popup_Confirm(Clone)");
+            Click(player, Foundation + "/pfb_Popup_Confirm(Clone)/btn_Okay", "root_UI/pfb_LoginCheck(Clone)");
+            player.Wait(1);
+            CloseAttendance(player);
+            Click(player, Select + "/obj_SponsorSelectList/pnl_SponsorList/obj_SponsorItem(Clone)/col_BgBox", Select + "/btn_Contract");
+            Click(player, Select + "/btn_Contract", "root_UI/obj_SponsorContractPopup(Clone)");
+            Click(player, "root_UI/obj_SponsorContractPopup(Clone)/btn_OK", "root_UI/pfb_Sponsor(Clone)/btn_Back");
+            Click(player, "root_UI/pfb_Sponsor(Clone)/btn_Back", Lobby + "/btn_More");
+
+            // Its club news (the lobby keeps the more view open across logins): the dinner and the
+            // open training wait, and the dinner's talk ends in its answers.
+            player.Wait(1);
+            if (Player.Find(Lobby + "/obj_More") == null)
+                Click(player, Lobby + "/btn_More", Lobby + "/obj_More/Item10");
+            Click(player, Lobby + "/obj_More/Item10", Events + "/EventItem_002");
+            Assert.Equal(("2", null), (Text(UnRead), Text(Events + "/EventItem_000/lbl_State")));
+            Click(player, Events + "/EventItem_000", Multi + "/pnl_Talk/grd_Talk/obj_TalkItem000");
+            ClickLine(player, Multi + "/pnl_Talk/grd_Talk/obj_TalkItem000", Multi + "/pnl_Talk/grd_Talk/obj_TalkItem001");
+            ClickLine(player, Multi + "/pnl_Talk/grd_Talk/obj_TalkItem001", Multi + "/pnl_Talk/grd_Talk/obj_TalkAnswer(Clone)/btn_AnswerA");
+        }
+
+        // The Random Player Ticket of the Items tab brings a player the server draws from the
+        // licence rows: his card shows, and the team holds him and one ticket less.
+        [Fact]
+        public void ARandomPlayerTicketBringsAPlayer()
+        {
+            World world = m_start.m_world;
+            JsonObject account = world.FirstAccount, ticket;
+            int nPlayers;
+            lock (world)
+            {
+                ticket = world.TeamItems(account).First(x => (int)WorldValues.Number(x["m_indexItem"]) == 2);
+                ticket["m_usAmounts"] = (int)WorldValues.Number(ticket["m_usAmounts"]) + 1;
+                nPlayers = world.Records("T_stPlayerInfo").Count;
+            }
+            int nAmount = (int)WorldValues.Number(ticket["m_usAmounts"]);
+            Player player = m_start.AtLobby();
+            Click(player, Lobby + "/btn_MailBox", MailBox + "/obj_Navi/Items");
+            player.Wait(1);
+            Click(player, MailBox + "/obj_Navi/Items", MailBox + "/obj_Inventory/pnl_Scroll/grd_Items/ReusableItem_00000");
+            string item = MailBox + "/obj_Inventory/pnl_Scroll/grd_Items/" + Player.Find(MailBox + "/obj_Inventory/pnl_Scroll/grd_Items").GetComponentsInChildren<InventoryItem>().First(x => x.m_tItemData.GetIndex() == 2).name;
+            Click(player, item, MailBox + "/obj_Inventory/btn_Player");
+            Assert.Equal("Random Player Ticket", Text(MailBox + "/obj_Inventory/lbl_ItemName"));
+
+            Click(player, MailBox + "/obj_Inventory/btn_Player", MailBox + "/obj_CardAnimation/obj_Center/obj_PlayerInfo(Clone)/obj_Card/lbl_YearName");
+            JsonObject drawn;
+            lock (world)
+            {
+                Assert.Equal(nPlayers + 1, world.Records("T_stPlayerInfo").Count);
+                drawn = world.Records("T_stPlayerInfo").Last();
+                Assert.Equal((long)account["m_serialTeam"], (long)WorldValues.Number(drawn["m_stPlayerInfoBasic"]["m_serialTeam"]));
+                Assert.Equal(nAmount - 1, (int)WorldValues.Number(ticket["m_usAmounts"]));
+            }
+            Assert.Equal(drawn["m_wYear"] + " " + drawn["m_stPlayerInfoBasic"]["m_strPlayerName"], Text(MailBox + "/obj_CardAnimation/obj_Center/obj_PlayerInfo(Clone)/obj_Card/lbl_YearName"));
+            Assert.Equal((nAmount - 1).ToString(), Text(MailBox + "/obj_Inventory/lbl_ItemCount"));
+
+            // The card is tapped away once shown; the drawn player leaves the shared world again.
+            player.Wait(1.5);
+            Assert.True(player.Execute("click " + MailBox + "/obj_CardAnimation"));
+            Assert.True(player.WaitUntil(() => Player.Find(MailBox + "/obj_CardAnimation") == null, 5), Dump());
+            lock (world)
+                world.Records("T_stPlayerInfo").Remove(drawn);
         }
 
         // The server's own checks: interviews run out, an answer must bring its interview's key and

@@ -1,10 +1,11 @@
 // Part of a plain stand-in for the game's servers: the world's parts that the interview, the club
 // news (real-time events) and the mailbox read and change. An interview, its answers and their
 // rewards come from the client's data tables (hdInterview, hdInterviewStep, hdRewardGroup, hdReward
-// and the config values), as do a club news event's answers (hdRealEvent_Step); mails pay what
-// their reward XML names. A team holds interviewCountMax interviews and gains
+// and the config values), as do a club news event's answers (hdRealEvent_Step), which each team
+// keeps for itself; mails pay what their reward XML names, and a random player ticket brings a
+// licence player. A team holds interviewCountMax interviews and gains
 // interviewCountIncreasePerHour an hour; the answered ones are kept as T_stInterview_History
-// records with the serials of their team and player beside them.
+// records with the serials of their team and player beside them, and the coach's keep mark.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -177,11 +178,43 @@ namespace gameServer
             return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
         }
 
+        /// <summary>
+        /// Keeps or releases (byIsSave 1 or 0) an answered interview of the player's history, the
+        /// one of the index and date the client shows; refused for none of the team's.
+        /// </summary>
+        public ERRORCODE_PACKET SaveInterview(JsonObject account, long serialPlayer, ushort indexInterview, T_MINIDATETIME dateInterview, byte byIsSave)
+        {
+            JsonObject record = InterviewRecords(account, serialPlayer).FirstOrDefault(x => NewsNumber(x["m_indexInterview"]) == indexInterview && NewsDate(x["m_dateInterview"]) == NewsDate(WorldValues.ToJson(dateInterview)));
+            if (record == null)
+                return ERRORCODE_PACKET.ERRORCODE_INTERVIEW_INVALID_INTERVIEW;
+            record["m_byIsSave"] = byIsSave;
+            return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
+        }
+
         #endregion
         #region club news
 
         /// <summary>
-        /// Answers a club news event (T_stRealEventInfo) with one of its answers (hdRealEvent_Step
+        /// The team's club news events (T_stRealEventInfo) and its answers, which each team keeps
+        /// for itself as it keeps its cheers and missions: the world file's are the first account's
+        /// team's; another team starts with the world's events, none of them answered.
+        /// </summary>
+        public List<JsonObject> RealEvents(JsonObject account)
+        {
+            List<JsonObject> events = TeamRecords("T_stRealEventInfo", (long)account["m_serialTeam"]);
+            if (events.Count == 0)
+                foreach (JsonObject info in Records("T_stRealEventInfo").ToList())
+                {
+                    var copy = (JsonObject)info.DeepClone();
+                    copy["m_byAnswerNumber"] = 0;
+                    copy["m_dateAnswered"] = WorldValues.ToJson(new T_MINIDATETIME());
+                    events.Add(copy);
+                }
+            return events;
+        }
+
+        /// <summary>
+        /// Answers the team's club news event (RealEvents) with one of its answers (hdRealEvent_Step
         /// of its step and answer number): refused once it is answered or past its final date; the
         /// team pays the answer's cost (the client's error 100 when it lacks the money) and gets its
         /// reward group, and the answer is kept. The team's money left is given back.
@@ -190,7 +223,7 @@ namespace gameServer
         {
             n64RemainFund = NewsNumber(Team(account)["m_n64Fund"]);
             DateTime now = DateTime.Now;
-            JsonObject info = Records("T_stRealEventInfo").FirstOrDefault(x => NewsNumber(x["m_serialRealEvent"]) == serialRealEvent);
+            JsonObject info = RealEvents(account).FirstOrDefault(x => NewsNumber(x["m_serialRealEvent"]) == serialRealEvent);
             if (info == null || NewsDate(info["m_dateAnswerFinal"]) <= now)
                 return ERRORCODE_PACKET.ERRORCODE_REALEVENT_EXPIRED;
             if (NewsNumber(info["m_byAnswerNumber"]) != 0)
@@ -240,6 +273,31 @@ namespace gameServer
                 popped.Add(NewsNumber(post["m_serialPost"]));
             }
             return popped;
+        }
+
+        /// <summary>
+        /// Opens one of the team's random player tickets (an item of eItemType_RandomPlayer):
+        /// refused when the team holds none (ERRORCODE_RANDOM_PLAYER_FAILED) or its squad is full
+        /// (m_nPlayerMaxCount); the ticket is taken and the team gets a player of an enabled licence
+        /// row drawn at random, made as a new team's licence players are (LicensePlayer), who is
+        /// given back.
+        /// </summary>
+        public ERRORCODE_PACKET PopRandomPlayer(JsonObject account, ushort indexItem, out JsonObject player)
+        {
+            player = null;
+            hdItem row = TableRow<hdItem>(TTYPE.eData_Item, indexItem);
+            JsonObject item = TeamItems(account).FirstOrDefault(x => NewsNumber(x["m_indexItem"]) == indexItem && NewsNumber(x["m_usAmounts"]) > 0);
+            List<hdLicensePlayer> licenses = TableRows<hdLicensePlayer>(TTYPE.eData_LicensePlayer).Where(x => x.m_isEnable == 1).ToList();
+            if (row == null || row.m_eItemType != eItemType.eItemType_RandomPlayer || item == null || licenses.Count == 0)
+                return ERRORCODE_PACKET.ERRORCODE_RANDOM_PLAYER_FAILED;
+            List<JsonObject> players = Records("T_stPlayerInfo");
+            if (players.Count(x => NewsNumber(x["m_stPlayerInfoBasic"]["m_serialTeam"]) == (long)account["m_serialTeam"]) >= NewsNumber(Team(account)["m_nPlayerMaxCount"]))
+                return ERRORCODE_PACKET.ERRORCODE_MAX_COUNT_OVER_PLAYER;
+
+            item["m_usAmounts"] = NewsNumber(item["m_usAmounts"]) - 1;
+            long serialPlayer = new[] { "T_stPlayerInfo", "T_stPlayerTrial", "T_stPlayerMultiTrade" }.SelectMany(Records).Max(x => (long?)NewsNumber(x["m_stPlayerInfoBasic"]["m_serialPlayer"])) ?? 0;
+            players.Add(player = LicensePlayer(licenses[Random.Shared.Next(licenses.Count)], serialPlayer + 1, (long)account["m_serialTeam"]));
+            return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
         }
 
         #endregion
