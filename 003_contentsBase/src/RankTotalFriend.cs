@@ -56,6 +56,7 @@ public class RankTotalFriend : MonoBehaviour
         {
             if (null == sdtnRank)
                 AskRankList();
+            m_dbcScrollItem.gameObject.SetActive(false);
             if (null != m_lblNotInfo)
                 m_lblNotInfo.gameObject.SetActive(true);
             return;

@@ -271,9 +271,9 @@ namespace gameServer
                 Fill(((CPT_STATISTICS_UB_RS_PLAYER_RANKS_INGAME)reply).m_vecRank, ranked);
             };
 
-            // The teams (the asker and its accepted friends, for the friend class) ranked by the
-            // category's value, the asked rows of them (all for rows 0 to 0), and the asker's rank.
-            // The world has no earlier season to rank.
+            // Every team (T_stTeamInfoBasic; the asker and its accepted friends, for the friend
+            // class) ranked by the category's value, the asked rows of them (all for rows 0 to 0),
+            // and the asker's rank. The world has no earlier season to rank.
             m_rules[typeof(CPT_RANK_UB_RQ_TEAM_RANK)] = (session, request, reply, account) =>
             {
                 var rank = (CPT_RANK_UB_RQ_TEAM_RANK)request;
@@ -281,7 +281,7 @@ namespace gameServer
                 m_world.FillReply(reply, request, account);
                 long serialTeam = (long)account["m_serialTeam"];
                 var friends = m_world.AcceptedFriends(serialTeam);
-                var teams = Items<T_stRankTeamRank>().Where(x => rank.m_eCategoryRankClass == eCategoryRankClass.eCategoryRankClass_Current
+                var teams = m_world.Build(typeof(T_stRankTeamRank), m_world.Records("T_stTeamInfoBasic")).Cast<T_stRankTeamRank>().Where(x => rank.m_eCategoryRankClass == eCategoryRankClass.eCategoryRankClass_Current
                     || (rank.m_eCategoryRankClass == eCategoryRankClass.eCategoryRankClass_Friend && (x.m_serialTeam == serialTeam || friends.Contains(x.m_serialTeam)))).ToList();
                 foreach (T_stRankTeamRank team in teams)
                 {
