@@ -346,6 +346,50 @@ namespace gameServer
                 }
             };
 
+            // A received request answered: accepted (eFriendJoinType_Normal), both teams' entries
+            // become friends and the reply carries the new friend; declined, both are removed.
+            m_rules[typeof(CPT_FRIEND_UB_RQ_ACCEPT)] = (session, request, reply, account) =>
+            {
+                var ask = (CPT_FRIEND_UB_RQ_ACCEPT)request;
+                long serialTeam = (long)account["m_serialTeam"];
+                m_world.FillReply(reply, request, account);
+                var result = (CPT_FRIEND_UB_RS_ACCEPT)reply;
+                result.m_vecFriend.Clear();
+                if (!m_world.IsFriendOf(serialTeam, ask.m_serialTeamTarget, eFriendJoinType.eFriendJoinType_Accept))
+                    result.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_FRIEND_OFFER_ACCEPT_NOT_READY;
+                else if (ask.m_eFriendJoinType == eFriendJoinType.eFriendJoinType_Normal)
+                {
+                    m_world.Befriend(serialTeam, ask.m_serialTeamTarget);
+                    Fill(result.m_vecFriend, m_world.Build(typeof(T_stFriend_Skill), new[] { m_world.FriendOf(serialTeam, ask.m_serialTeamTarget) }));
+                }
+                else
+                    m_world.Unfriend(serialTeam, ask.m_serialTeamTarget);
+            };
+
+            // A sent request withdrawn: both teams' entries are removed.
+            m_rules[typeof(CPT_FRIEND_UB_RQ_OFFER_CALCEL)] = (session, request, reply, account) =>
+            {
+                var ask = (CPT_FRIEND_UB_RQ_OFFER_CALCEL)request;
+                long serialTeam = (long)account["m_serialTeam"];
+                m_world.FillReply(reply, request, account);
+                if (!m_world.IsFriendOf(serialTeam, ask.m_serialTeamTarget, eFriendJoinType.eFriendJoinType_Offer))
+                    ((CPT_FRIEND_UB_RS_OFFER_CALCEL)reply).m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_FRIEND_OFFER_CANCEL_NOT_READY;
+                else
+                    m_world.Unfriend(serialTeam, ask.m_serialTeamTarget);
+            };
+
+            // A friend deleted: both teams' entries are removed.
+            m_rules[typeof(CPT_FRIEND_UB_RQ_CANCEL)] = (session, request, reply, account) =>
+            {
+                var ask = (CPT_FRIEND_UB_RQ_CANCEL)request;
+                long serialTeam = (long)account["m_serialTeam"];
+                m_world.FillReply(reply, request, account);
+                if (!m_world.IsFriendOf(serialTeam, ask.m_serialTeamTarget, eFriendJoinType.eFriendJoinType_Normal))
+                    ((CPT_FRIEND_UB_RS_CANCEL)reply).m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_FRIEND_OFFER_CANCEL_NOT_FRIEND;
+                else
+                    m_world.Unfriend(serialTeam, ask.m_serialTeamTarget);
+            };
+
             // A friendly match against a team the server picks: the first that takes friendly
             // matches and has not played the asker today (else the first of them); none once the
             // asker has had the day's friendly matches.

@@ -152,6 +152,48 @@ namespace gameServer
         }
 
         /// <summary>
+        /// A team's entry of another team (T_stFriend_Skill), or null.
+        /// </summary>
+        public JsonObject FriendOf(long serialTeam, long serialFriend)
+        {
+            return Friends(serialTeam).FirstOrDefault(x => Long(x["m_infoFriend"]["m_serialTeam"]) == serialFriend);
+        }
+
+        /// <summary>
+        /// Whether a team's entry of another team is of that join type.
+        /// </summary>
+        public bool IsFriendOf(long serialTeam, long serialFriend, eFriendJoinType joinType)
+        {
+            JsonObject entry = FriendOf(serialTeam, serialFriend);
+            return entry != null && (eFriendJoinType)WorldValues.FromJson(typeof(eFriendJoinType), entry["m_infoFriend"]["m_eFriendJoinType"]) == joinType;
+        }
+
+        /// <summary>
+        /// An accepted request: each team's entry of the other becomes a friend's
+        /// (eFriendJoinType_Normal), made where the team has none.
+        /// </summary>
+        public void Befriend(long serialTeam, long serialFriend)
+        {
+            foreach (long[] pair in new[] { new[] { serialTeam, serialFriend }, new[] { serialFriend, serialTeam } })
+            {
+                JsonObject entry = FriendOf(pair[0], pair[1]);
+                if (entry == null)
+                    Friends(pair[0]).Add(entry = FriendEntry(pair[1], eFriendJoinType.eFriendJoinType_Normal));
+                entry["m_infoFriend"]["m_eFriendJoinType"] = eFriendJoinType.eFriendJoinType_Normal.ToString();
+            }
+        }
+
+        /// <summary>
+        /// A request declined or cancelled, or a friend deleted: both teams' entries of each other
+        /// are removed.
+        /// </summary>
+        public void Unfriend(long serialTeam, long serialFriend)
+        {
+            Friends(serialTeam).RemoveAll(x => Long(x["m_infoFriend"]["m_serialTeam"]) == serialFriend);
+            Friends(serialFriend).RemoveAll(x => Long(x["m_infoFriend"]["m_serialTeam"]) == serialTeam);
+        }
+
+        /// <summary>
         /// A team as a friend entry of another team: its name, level, emblem and manager, and
         /// whether it takes friendly matches; its skills follow from its serial.
         /// </summary>
