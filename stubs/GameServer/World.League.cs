@@ -257,11 +257,14 @@ namespace gameServer
 
         /// <summary>
         /// A team's row in a game's table, under the seed given: its goals for and against, wins,
-        /// draws and losses in the game's played matches.
+        /// draws and losses in the game's played matches; empty for no game (0, whose matches are
+        /// the friendly ones), as a team founded while the server runs has.
         /// </summary>
         public T_stMatchInfoRank_LeagueStyle Standing(long serialGame, long serialTeam, ushort usSeed)
         {
             var standing = new T_stMatchInfoRank_LeagueStyle { m_usTeamSeed = usSeed };
+            if (serialGame == 0)
+                return standing;
             foreach (JsonObject match in PlayedMatches(serialGame))
             {
                 string side = Long(match["m_serialTeam_Home"]) == serialTeam ? "Home" : Long(match["m_serialTeam_Away"]) == serialTeam ? "Away" : null;
