@@ -13,9 +13,11 @@ namespace Tests
 {
     /// <summary>
     /// The league's screens from the lobby: the schedule by day and its results confirmed, the
-    /// standings with their views, the rank history's tabs, the friends with a match and a request,
-    /// the friendly match against a team the server picks up to the day's limit, and the season
-    /// news of the developer's team and of a new one. Results are the world's schedule's.
+    /// standings with their views and the league's name, the rank history's tabs (of a team
+    /// founded while the server runs too), the friends with a match and a request, requests
+    /// answered and a friend deleted, the friendly match against a team the server picks up to the
+    /// day's limit, and the season news of the developer's team and of a new one. Results are the
+    /// world's schedule's.
     /// </summary>
     [Collection("GameServer")]
     public class LeagueTests
@@ -97,6 +99,14 @@ namespace Tests
             Until(player, () => Player.Find(Lobby + "/obj_More/" + item) != null, "no more tiles");
             Click(player, Lobby + "/obj_More/" + item);
             return player;
+        }
+
+        // The row of a friends' grid that shows the team, or null.
+        static string FriendRow(string grid, string team)
+        {
+            GameObject go = Player.Find(grid);
+            return go == null ? null : Enumerable.Range(0, go.transform.childCount).Select(i => grid + "/" + go.transform.GetChild(i).name)
+                .FirstOrDefault(x => Text(x + "/obj_Disable/lbl_TeamName") == team);
         }
 
         [Fact]
@@ -311,6 +321,20 @@ namespace Tests
         }
 
         [Fact]
+        public void LeagueNameOpensFromTheStandingsAndAClickClosesIt()
+        {
+            const string Table = "root_UI/pfb_Standing(Clone)/obj_LeagueRL/obj_TeamRecord/obj_StandingTeamRecordList(Clone)";
+            const string Name = "root_UI/pfb_LeagueNamePopup(Clone)";
+            Player player = m_start.AtLobby();
+            Click(player, Lobby + "/obj_MainTop/Item04");
+            Until(player, () => Player.Find(Table + "/btn_LeagueName") != null, "no table");
+            Click(player, Table + "/btn_LeagueName");
+            Until(player, () => Text(Name + "/lbl_LeagueName") == "Premier Division", "no league name");
+            Click(player, Name);
+            Until(player, () => Player.Find(Name) == null, "the league name stays");
+        }
+
+        [Fact]
         public void RankHistoryTabsFillTheirLists()
         {
             const string History = "root_UI/pfb_RankHistory(Clone)";
@@ -337,7 +361,7 @@ namespace Tests
             {
                 Tab(player, History + "/obj_Navi/Total");
                 Until(player, () => Text(History + "/obj_Total/obj_Top/pnl_Scroll/grd_List/item_0006/lbl_TeamName") != null, "no wins ranking");
-                Assert.Equal(6, Wins(History + "/obj_Total/obj_Top/pnl_Scroll/grd_List/item_").Count);
+                Assert.Equal(Locked(() => World.Records("T_stTeamInfoBasic").Count), Wins(History + "/obj_Total/obj_Top/pnl_Scroll/grd_List/item_").Count);
                 Click(player, History + "/obj_Total/obj_Tap/pnl_Tap/grd_Tap/000000");
                 Until(player, () => Text(History + "/obj_Total/obj_Friend/pnl_Scroll/grd_List/item_0001/lbl_TeamName") != null, "no friends' wins ranking");
                 Assert.Equal(Locked(() => new[] { serialTeam }.Concat(World.AcceptedFriends(serialTeam)).Select(x => (string)World.TeamOf(x)["m_strTeamName"]).OrderBy(x => x).ToList()), Wins(History + "/obj_Total/obj_Friend/pnl_Scroll/grd_List/item_").OrderBy(x => x));
@@ -365,6 +389,49 @@ namespace Tests
             List<int> wins = teams.Select(x => int.Parse(Row(5001, TeamSerial(x))[1])).ToList();
             Assert.Equal(wins.OrderByDescending(x => x), wins);
             return teams;
+        }
+
+        [Fact]
+        public void RankHistoryRanksATeamFoundedWhileTheServerRuns()
+        {
+            const string History = "root_UI/pfb_RankHistory(Clone)";
+            lock (World)
+                Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, World.CreateTeam(World.AddAccount("rank01", "rank01"), new CPT_TEAMCREATE_UB_RQ_TEAMCREAT { strTeamName = "Yeosu FC", byNationId = 41 }));
+            int nTeams = Locked(() => World.Records("T_stTeamInfoBasic").Count);
+            Player player = m_start.AtIntro();
+            Assert.True(player.Execute("type " + StartFixture.InputID + " rank01"));
+            Assert.True(player.Execute("type " + StartFixture.InputPassword + " rank01"));
+            Assert.True(player.Execute("click " + StartFixture.LoginButton));
+            Until(player, () => Text(Lobby + "/lbl_TeamName") == "Yeosu FC", "no lobby of the new team");
+            player.Wait(1);
+            if (Player.Find(Lobby + "/obj_More") == null)
+                Click(player, Lobby + "/btn_More");
+            Until(player, () => Player.Find(Lobby + "/obj_More/Item11") != null, "no more tiles");
+            Click(player, Lobby + "/obj_More/Item11");
+
+            // By fame among every team, and alone among its friends.
+            const string Fame = History + "/obj_Fame/obj_MyRank/pnl_Scroll/grd_List/item_";
+            Until(player, () => Text(Fame + nTeams.ToString("D10") + "/lbl_TeamName") != null, "no fame ranking");
+            string row = Enumerable.Range(1, nTeams).Select(i => Fame + i.ToString("D10")).Single(x => Text(x + "/lbl_TeamName") == "Yeosu FC");
+            Assert.Equal(Text(row + "/lbl_Rank"), Text(History + "/obj_Fame/obj_MyRank/lbl_MyRank"));
+            Tab(player, History + "/obj_Fame/obj_Tap/pnl_Tap/grd_Tap/000000");
+            Until(player, () => Text(History + "/obj_Fame/obj_Friend/pnl_Scroll/grd_List/item_0000000001/lbl_TeamName") == "Yeosu FC", "no fame among friends");
+
+            // By wins among every team, and alone among its friends, with no template row shown.
+            Tab(player, History + "/obj_Navi/Total");
+            const string Top = History + "/obj_Total/obj_Top/pnl_Scroll/grd_List/item_";
+            Until(player, () => Text(Top + nTeams.ToString("D4") + "/lbl_TeamName") != null, "no wins ranking");
+            Assert.Contains("Yeosu FC", Enumerable.Range(1, nTeams).Select(i => Text(Top + i.ToString("D4") + "/lbl_TeamName")));
+            Click(player, History + "/obj_Total/obj_Tap/pnl_Tap/grd_Tap/000000");
+            const string Friends = History + "/obj_Total/obj_Friend";
+            Until(player, () => Text(Friends + "/pnl_Scroll/grd_List/item_0001/lbl_TeamName") == "Yeosu FC", "no wins among friends");
+            Assert.Equal("1", Text(Friends + "/lbl_MyRank"));
+            Assert.Null(Player.Find(Friends + "/lbl_NotInfo"));
+            Assert.Null(Player.Find(Friends + "/pnl_Scroll/obj_Item"));
+
+            // The day's attendance popup, closed last: without a sponsor the team is then offered
+            // the sponsors.
+            StartFixture.CloseAttendance(player);
         }
 
         [Fact]
@@ -399,8 +466,70 @@ namespace Tests
             Assert.Equal("$KeyString:UI_Friend_pop_4", PopupText(player));
 
             Tab(player, Friend + "/obj_Navi/Requests");
-            Until(player, () => Text(Friend + "/obj_Request/pnl_Send/grd_List/B_00000/obj_Disable/lbl_TeamName") == "Incheon City", "no request sent");
+            Until(player, () => FriendRow(Friend + "/obj_Request/pnl_Send/grd_List", "Incheon City") != null, "no request sent");
             Assert.Equal("1", Text(Friend + "/obj_Request/lbl_SendCount"));
+        }
+
+        [Fact]
+        public void FriendRequestsAnsweredAndAFriendDeletedStaySoWhenReopened()
+        {
+            const string Friend = "root_UI/pnl_Friend(Clone)";
+            const string List = Friend + "/obj_List/pnl_List/grd_List";
+            const string Received = Friend + "/obj_Request/pnl_Recv/grd_List";
+            const string Sent = Friend + "/obj_Request/pnl_Send/grd_List";
+            long serialTeam = (long)World.FirstAccount["m_serialTeam"];
+            long busan = TeamSerial("Busan United"), gwangju = TeamSerial("Gwangju Athletic"), suwon = TeamSerial("Suwon Stars"), daegu = TeamSerial("Daegu Rovers");
+            // The teams' entries are put back afterwards; the team has sent Daegu Rovers a request.
+            var saved = Locked(() => new[] { serialTeam, busan, gwangju, suwon, daegu }.ToDictionary(x => x, x => World.Friends(x).Select(y => (JsonObject)y.DeepClone()).ToList()));
+            lock (World)
+            {
+                World.Friends(serialTeam).Add(World.FriendEntry(daegu, eFriendJoinType.eFriendJoinType_Offer));
+                World.Friends(daegu).Add(World.FriendEntry(serialTeam, eFriendJoinType.eFriendJoinType_Accept));
+            }
+            try
+            {
+                // Gwangju's request accepted, Suwon's declined, the one sent to Daegu cancelled.
+                Player player = More(m_start, "Item09");
+                Until(player, () => FriendRow(List, "Busan United") != null, "no friends");
+                Tab(player, Friend + "/obj_Navi/Requests");
+                Until(player, () => FriendRow(Sent, "Daegu Rovers") != null, "no requests");
+                Click(player, FriendRow(Received, "Gwangju Athletic") + "/obj_Disable/btn_Accept");
+                Until(player, () => FriendRow(Received, "Gwangju Athletic") == null, "the accepted request stays");
+                Click(player, FriendRow(Received, "Suwon Stars") + "/obj_Disable/btn_Decline");
+                Until(player, () => FriendRow(Received, "Suwon Stars") == null, "the declined request stays");
+                Click(player, FriendRow(Sent, "Daegu Rovers") + "/obj_Disable/btn_Action");
+                Assert.Equal("$KeyString:UI_Friend_pop_5", PopupText(player));
+
+                // Busan deleted, after its popup's OK.
+                Tab(player, Friend + "/obj_Navi/Friends");
+                Until(player, () => FriendRow(List, "Gwangju Athletic") != null, "no new friend");
+                Click(player, FriendRow(List, "Busan United") + "/obj_Disable/btn_Delete");
+                Until(player, () => Text(Popup + "/lbl_Description") == "$KeyString:UI_Coach_pop_8", "no delete popup");
+                Click(player, Popup + "/btn_Okay");
+                Until(player, () => Text(Popup + "/lbl_Description") == "$KeyString:UI_TEXT_pop_63", "no deleted popup");
+                Click(player, Popup + "/btn_Okay");
+
+                // Reopened: Gwangju is the only friend and no request is left, on both teams' sides.
+                Click(player, Friend + "/btn_Back");
+                Until(player, () => Player.Find(Friend) == null, "the friends stay");
+                Click(player, Lobby + "/obj_More/Item09");
+                Until(player, () => Text(Friend + "/obj_List/lbl_Count") == "1/30", "not one friend");
+                Assert.NotNull(FriendRow(List, "Gwangju Athletic"));
+                Tab(player, Friend + "/obj_Navi/Requests");
+                Until(player, () => Text(Friend + "/obj_Request/lbl_RecvCount") == "0", "requests received left");
+                Assert.Null(FriendRow(Sent, "Daegu Rovers"));
+                Assert.True(Locked(() => World.IsFriendOf(gwangju, serialTeam, eFriendJoinType.eFriendJoinType_Normal)));
+                Assert.All(new[] { busan, suwon, daegu }, x => Assert.Null(Locked(() => World.FriendOf(x, serialTeam))));
+            }
+            finally
+            {
+                lock (World)
+                    foreach (KeyValuePair<long, List<JsonObject>> team in saved)
+                    {
+                        World.Friends(team.Key).Clear();
+                        World.Friends(team.Key).AddRange(team.Value);
+                    }
+            }
         }
 
         [Fact]
@@ -497,6 +626,8 @@ namespace Tests
                     Click(player, Season + "/btn_Next");
                     if (pages[i] != null)
                         Until(player, () => Player.Find(Season + "/" + pages[i]) != null, "no " + pages[i]);
+                    if (i == 0)
+                        Until(player, () => Text(Season + "/obj_Finance/obj_Income/lbl_Money") == "$ 5,000", "not the last rank's prize as the expected income");
                     if (i == 1)
                         Assert.Equal(("$KeyString:UI_NewSeason_63", "$KeyString:UI_PlyerList_menu_19"), (Text(Season + "/obj_ContractRetire/lbl_Title"), Text(Card)));
                     if (i == 3)
