@@ -271,9 +271,9 @@ namespace gameServer
                 Fill(((CPT_STATISTICS_UB_RS_PLAYER_RANKS_INGAME)reply).m_vecRank, ranked);
             };
 
-            // The teams (the asker and its accepted friends, for the friend class) ranked by the
-            // category's value, the asked rows of them (all for rows 0 to 0), and the asker's rank.
-            // The world has no earlier season to rank.
+            // Every team (T_stTeamInfoBasic; the asker and its accepted friends, for the friend
+            // class) ranked by the category's value, the asked rows of them (all for rows 0 to 0),
+            // and the asker's rank. The world has no earlier season to rank.
             m_rules[typeof(CPT_RANK_UB_RQ_TEAM_RANK)] = (session, request, reply, account) =>
             {
                 var rank = (CPT_RANK_UB_RQ_TEAM_RANK)request;
@@ -281,7 +281,7 @@ namespace gameServer
                 m_world.FillReply(reply, request, account);
                 long serialTeam = (long)account["m_serialTeam"];
                 var friends = m_world.AcceptedFriends(serialTeam);
-                var teams = Items<T_stRankTeamRank>().Where(x => rank.m_eCategoryRankClass == eCategoryRankClass.eCategoryRankClass_Current
+                var teams = m_world.Build(typeof(T_stRankTeamRank), m_world.Records("T_stTeamInfoBasic")).Cast<T_stRankTeamRank>().Where(x => rank.m_eCategoryRankClass == eCategoryRankClass.eCategoryRankClass_Current
                     || (rank.m_eCategoryRankClass == eCategoryRankClass.eCategoryRankClass_Friend && (x.m_serialTeam == serialTeam || friends.Contains(x.m_serialTeam)))).ToList();
                 foreach (T_stRankTeamRank team in teams)
                 {
@@ -344,6 +344,50 @@ namespace gameServer
                     m_world.Friends(serialTeam).Add(m_world.FriendEntry(serialTarget, eFriendJoinType.eFriendJoinType_Offer));
                     m_world.Friends(serialTarget).Add(m_world.FriendEntry(serialTeam, eFriendJoinType.eFriendJoinType_Accept));
                 }
+            };
+
+            // A received request answered: accepted (eFriendJoinType_Normal), both teams' entries
+            // become friends and the reply carries the new friend; declined, both are removed.
+            m_rules[typeof(CPT_FRIEND_UB_RQ_ACCEPT)] = (session, request, reply, account) =>
+            {
+                var ask = (CPT_FRIEND_UB_RQ_ACCEPT)request;
+                long serialTeam = (long)account["m_serialTeam"];
+                m_world.FillReply(reply, request, account);
+                var result = (CPT_FRIEND_UB_RS_ACCEPT)reply;
+                result.m_vecFriend.Clear();
+                if (!m_world.IsFriendOf(serialTeam, ask.m_serialTeamTarget, eFriendJoinType.eFriendJoinType_Accept))
+                    result.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_FRIEND_OFFER_ACCEPT_NOT_READY;
+                else if (ask.m_eFriendJoinType == eFriendJoinType.eFriendJoinType_Normal)
+                {
+                    m_world.Befriend(serialTeam, ask.m_serialTeamTarget);
+                    Fill(result.m_vecFriend, m_world.Build(typeof(T_stFriend_Skill), new[] { m_world.FriendOf(serialTeam, ask.m_serialTeamTarget) }));
+                }
+                else
+                    m_world.Unfriend(serialTeam, ask.m_serialTeamTarget);
+            };
+
+            // A sent request withdrawn: both teams' entries are removed.
+            m_rules[typeof(CPT_FRIEND_UB_RQ_OFFER_CALCEL)] = (session, request, reply, account) =>
+            {
+                var ask = (CPT_FRIEND_UB_RQ_OFFER_CALCEL)request;
+                long serialTeam = (long)account["m_serialTeam"];
+                m_world.FillReply(reply, request, account);
+                if (!m_world.IsFriendOf(serialTeam, ask.m_serialTeamTarget, eFriendJoinType.eFriendJoinType_Offer))
+                    ((CPT_FRIEND_UB_RS_OFFER_CALCEL)reply).m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_FRIEND_OFFER_CANCEL_NOT_READY;
+                else
+                    m_world.Unfriend(serialTeam, ask.m_serialTeamTarget);
+            };
+
+            // A friend deleted: both teams' entries are removed.
+            m_rules[typeof(CPT_FRIEND_UB_RQ_CANCEL)] = (session, request, reply, account) =>
+            {
+                var ask = (CPT_FRIEND_UB_RQ_CANCEL)request;
+                long serialTeam = (long)account["m_serialTeam"];
+                m_world.FillReply(reply, request, account);
+                if (!m_world.IsFriendOf(serialTeam, ask.m_serialTeamTarget, eFriendJoinType.eFriendJoinType_Normal))
+                    ((CPT_FRIEND_UB_RS_CANCEL)reply).m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_FRIEND_OFFER_CANCEL_NOT_FRIEND;
+                else
+                    m_world.Unfriend(serialTeam, ask.m_serialTeamTarget);
             };
 
             // A friendly match against a team the server picks: the first that takes friendly
