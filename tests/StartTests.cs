@@ -369,12 +369,18 @@ namespace Tests
 
             // The team is of England; the line-up lists the players last offered, and the starter
             // pack's players as their licence rows give them, each on a contract of this season
-            // and two more.
+            // and two more; the offered starters are at the 4-3-3's places, each fitting his place,
+            // and seven reserves on the bench.
             Assert.Equal(England, (int)WorldValues.Number(m_start.m_world.Team(m_start.m_world.FindAccount("new01"))["m_indexNation"]));
             player.Wait(1);
             CloseAttendance(player);
             Click(player, Lobby + "/obj_MainTop/Item01", "root_UI/pfb_PlayerManager/obj_List/Item01");
             Click(player, "root_UI/pfb_PlayerManager/obj_List/Item01", "root_UI/pfb_Squad(Clone)/obj_TeamMembers/lbl_PlayerCount");
+            const string Rows = "root_UI/pfb_Squad(Clone)/obj_TeamMembers/pnl_List/grd_List/";
+            string[] starters = UIDefineInfo.GetFormationType(UIDefineInfo.eFormationType.F4_3_3).Select(UIDefineInfo.SortItemByLineUp).ToArray();
+            string[] bench = Enumerable.Range((int)eLocationPlayer.SUB_1, 7).Select(x => UIDefineInfo.SortItemByLineUp((eLocationPlayer)x)).ToArray();
+            Assert.True(player.WaitUntil(() => starters.Concat(bench).All(x => Player.Find(Rows + x) != null), 10), "no line-up:\n" + Dump());
+            Assert.All(starters, x => Assert.Equal(Text(Rows + x + "/obj_Item/obj_Common/btn_Lineup/lbl_Lineup"), Text(Rows + x + "/obj_Item/obj_Common/lbl_Position")));
             int nSeason = ((appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject(16, 0)).GetSerialSeason();
             T_stPlayerInfo[] players = utilSingleTon<appDataMgr>.Instance.m_pPlayerData.DicPlayerInfo.Values.ToArray();
             T_stPlayerInfo[] aces = players.Where(x => x.m_stPlayerInfoBasic.m_indexLicensePlayer != 0).ToArray();
@@ -390,8 +396,9 @@ namespace Tests
         }
 
         // A new player's card shows his price, as the licence page works it out with his decline
-        // age and rate, and his details page his licence row's club; the licence page shows his age
-        // as the squad does.
+        // age and rate, and his details page his licence row's club and his pay; the licence page
+        // shows his age as the squad does. Every new player is paid by the client's formula and
+        // retires at his licence row's retirement age, or the creation's licence rows' one.
         [Fact]
         public void NewPlayersCardShowsHisPriceAndHisDetailsHisClub()
         {
@@ -425,6 +432,13 @@ namespace Tests
             var row = (hdLicensePlayer)theManagerBaseData.Instance.GetBaseData(TTYPE.eData_LicensePlayer, basic.m_indexLicensePlayer);
             var club = (hdNationClub)theManagerBaseData.Instance.GetBaseData(TTYPE.eData_NationClub, row.m_indexClub);
             Assert.Equal(club?.m_strClubName, Text(Card + "/pnl_DetailInfo(Clone)/obj_Main/obj_Base/lbl_Team"));
+            Assert.Equal(PlayerFunction.GetPlayerAnnualSalary(info).ToString("$ ###,##0") + " / 3YR", Text(Card + "/pnl_DetailInfo(Clone)/obj_Main/obj_Base/lbl_Pay"));
+            Assert.All(utilSingleTon<appDataMgr>.Instance.m_pPlayerData.DicPlayerInfo.Values, x =>
+            {
+                Assert.NotEqual(0, x.m_nAnnualSalary);
+                Assert.Equal(PlayerFunction.GetPlayerAnnualSalary(x), x.m_nAnnualSalary);
+                Assert.Equal(row.m_byRetirementAge.boundaryMax, x.m_byRetirementAge);
+            });
         }
 
         // A team founded after the first team spent, by an account made after the first one entered

@@ -49,10 +49,11 @@ namespace gameServer
         readonly Dictionary<string, Type> m_types = new Dictionary<string, Type>();
 
         /// <summary>
-        /// The first account and team as the world file holds them: the starting values of a new
-        /// account (AddAccount) and team (CreateTeam), whatever the first ones did since.
+        /// The first account, team and team's tactics as the world file holds them: the starting
+        /// values of a new account (AddAccount) and team (CreateTeam), whatever the first ones did
+        /// since.
         /// </summary>
-        JsonObject m_newAccount, m_newTeam;
+        JsonObject m_newAccount, m_newTeam, m_newTactics;
 
         public static World Load(string path)
         {
@@ -91,6 +92,7 @@ namespace gameServer
             }
             world.m_newAccount = (JsonObject)world.m_accounts[0].DeepClone();
             world.m_newTeam = (JsonObject)world.m_records["T_stTeamInfoBasic"][0].DeepClone();
+            world.m_newTactics = (JsonObject)world.Records("T_stTacticsTeam").FirstOrDefault(x => (long)x["m_serialTeam"] == (long)world.m_newTeam["m_serialTeam"])?.DeepClone();
 
             var replies = root["replies"] as JsonObject;
             if (replies != null)
@@ -323,8 +325,9 @@ namespace gameServer
         /// Makes the team of an account without one (CPT_TEAMCREATE_UB_RQ_TEAMCREAT): the world
         /// file's first team is the pattern for what the request leaves out (fund, sizes, emblem and
         /// uniforms), with a new serial, the request's name and nation, the account's id as manager
-        /// name, and the chosen licence players as its players. A name another team has is refused
-        /// with ERRORCODE_TEAM_DUP_NAME, and nothing is made.
+        /// name, and the chosen licence players as its players; its tactics are the world file's
+        /// first team's, with the offered players at the places OfferPlayers gave them. A name
+        /// another team has is refused with ERRORCODE_TEAM_DUP_NAME, and nothing is made.
         /// </summary>
         public ERRORCODE_PACKET CreateTeam(JsonObject account, CPT_TEAMCREATE_UB_RQ_TEAMCREAT request)
         {
@@ -349,13 +352,23 @@ namespace gameServer
                 if (row != null)
                     players.Add(LicensePlayer(row, ++serialPlayer, serialTeam));
             }
-            // Beside them, the players last offered to the account (OfferPlayers).
+            // Beside them, the players last offered to the account (OfferPlayers), at their places.
+            var places = new List<JsonObject>();
             foreach (JsonNode offered in account["offeredPlayers"] as JsonArray ?? new JsonArray())
             {
                 var player = (JsonObject)offered.DeepClone();
                 player["m_stPlayerInfoBasic"]["m_serialPlayer"] = ++serialPlayer;
                 player["m_stPlayerInfoBasic"]["m_serialTeam"] = serialTeam;
                 players.Add(player);
+                if ((string)player["m_stPlayerInfoBasic"]["m_eLocationPlayer"] != eLocationPlayer.LOC_NONE.ToString())
+                    places.Add(new JsonObject { ["m_serialPlayer"] = serialPlayer, ["m_eLocation"] = (string)player["m_stPlayerInfoBasic"]["m_eLocationPlayer"] });
+            }
+            if (m_newTactics != null)
+            {
+                var tactics = (JsonObject)m_newTactics.DeepClone();
+                tactics["m_serialTeam"] = serialTeam;
+                tactics["m_vecTacticsPlayer"] = new JsonArray(places.OrderBy(x => (int)Enum.Parse<eLocationPlayer>((string)x["m_eLocation"])).ToArray<JsonNode>());
+                Records("T_stTacticsTeam").Add(tactics);
             }
             return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
         }
@@ -367,7 +380,10 @@ namespace gameServer
         /// nation, each named by a first name and a surname of the nation's name group, no name twice,
         /// 18 to 30 years old, of an average ability inside a grade of hdConfig_CreatePlayer's range
         /// (hdPlayerGrade) and of that grade's experience level, every ability at that average, and
-        /// as the licence players priced and on a contract of three seasons from this one. A formation or nation of no row is offered no one.
+        /// as the licence players priced, paid and on a contract of three seasons from this one,
+        /// retiring at the creation's licence rows' retirement age. The first player of each place's
+        /// position is at that place of the formation, the others on the bench while it has room.
+        /// A formation or nation of no row is offered no one.
         /// </summary>
         public List<JsonObject> OfferPlayers(JsonObject account, CPT_TEAMCREATE_UB_RQ_PLAYERS request)
         {
@@ -383,6 +399,8 @@ namespace gameServer
                                                          from sur in TableRows<hdPlayerSurnames>(TTYPE.eData_PlayerSurnames).Where(x => x.m_idxexNationGroupByName == nation.m_nNameGroup)
                                                          select first.m_strFirstname + " " + sur.m_strSurname).OrderBy(x => Random.Shared.Next()));
                 hdConfig_CreatePlayer config = TableRows<hdConfig_CreatePlayer>(TTYPE.eData_Config_CreatePlayer).First();
+                byte retirementAge = TableRows<hdLicensePlayer>(TTYPE.eData_LicensePlayer).Where(x => x.m_isCreateTeam == 1).Select(x => x.m_byRetirementAge.boundaryMax).DefaultIfEmpty().Max();
+                var offered = new List<T_stPlayerInfo>();
                 List<hdPlayerGrade> grades = TableRows<hdPlayerGrade>(TTYPE.eData_PlayerGrade).Where(x => x.GetIndex() >= config.m_nMinPlayerGrade && x.GetIndex() <= config.m_nMaxPlayerGrade).ToList();
                 int season = CurrentSeason();
                 for (int i = 0; i < counts.Length; i++)
@@ -393,7 +411,7 @@ namespace gameServer
                         var player = new T_stPlayerInfo
                         {
                             m_eStatusPlayer = eStatusPlayer.eStatusPlayer_Normal, m_nProtoNation = request.m_nProtoNation, m_ePlayerKind = ePlayerKind.ePlayerKind_1, m_byExperienceLevel = (byte)grade.GetIndex(),
-                            m_bySatisfaction = 80, m_byTeamWork = 50, m_nContractStartSeason = season, m_nContractEndSeason = season + 2,
+                            m_bySatisfaction = 80, m_byTeamWork = 50, m_nContractStartSeason = season, m_nContractEndSeason = season + 2, m_byRetirementAge = retirementAge,
                         };
                         T_stPlayerInfoBasic basic = player.m_stPlayerInfoBasic;
                         basic.m_strPlayerName = names.Dequeue();
@@ -409,8 +427,19 @@ namespace gameServer
                             field.SetValue(player.m_stAbility, avg);
                         player.m_vecPlayerSkill.Add(new T_stPlayerSkill());
                         player.m_nPrice = Price(player);
-                        offer.Add((JsonObject)WorldValues.ToJson(player));
+                        player.m_nAnnualSalary = Salary(player);
+                        offered.Add(player);
                     }
+                foreach (eLocationPlayer place in s_formationPlaces.ElementAtOrDefault(request.m_indexFormation - 1) ?? new eLocationPlayer[0])
+                {
+                    T_stPlayerInfo starter = offered.FirstOrDefault(x => x.m_stPlayerInfoBasic.m_eLocationPlayer == eLocationPlayer.LOC_NONE && x.m_stPlayerInfoBasic.m_eBestPosition == PlacePosition(place));
+                    if (starter != null)
+                        starter.m_stPlayerInfoBasic.m_eLocationPlayer = place;
+                }
+                eLocationPlayer bench = eLocationPlayer.SUB_1;
+                foreach (T_stPlayerInfo reserve in offered.Where(x => x.m_stPlayerInfoBasic.m_eLocationPlayer == eLocationPlayer.LOC_NONE && bench <= eLocationPlayer.SUB_7))
+                    reserve.m_stPlayerInfoBasic.m_eLocationPlayer = bench++;
+                offer.AddRange(offered.Select(x => (JsonObject)WorldValues.ToJson(x)));
             }
             account["offeredPlayers"] = new JsonArray(offer.Select(x => x.DeepClone()).ToArray());
             return offer;
@@ -418,9 +447,10 @@ namespace gameServer
 
         /// <summary>
         /// A new team's player from his licence row (hdLicensePlayer), filled as the team creation
-        /// shows him (FoundationUI.GetPlayerInfoConvertTableToStruture), and as the world's own
-        /// players are beside that: from this season, on a contract of three seasons, with an
-        /// empty skill slot.
+        /// shows him (FoundationUI.GetPlayerInfoConvertTableToStruture) and as the client converts
+        /// a licence row (its retirement age the row's highest), and as the world's own players are
+        /// beside that: from this season, paid, on a contract of three seasons, with an empty skill
+        /// slot.
         /// </summary>
         JsonObject LicensePlayer(hdLicensePlayer row, long serialPlayer, long serialTeam)
         {
@@ -430,7 +460,7 @@ namespace gameServer
                 m_eStatusPlayer = eStatusPlayer.eStatusPlayer_Normal, m_byHeight = row.m_byHeight, m_byWeight = row.m_byWeight, m_wYear = row.m_wYear,
                 m_nProtoClub = row.m_indexClub, m_nProtoNation = row.m_indexNation, m_eFoot = (ePlayerFoot)row.m_nFoot, m_byExperienceLevel = row.m_byExperienceLevel,
                 m_stAbility = row.m_stAbility, m_stPosition = row.m_stPosition, m_nFanCount = row.m_nFanCount, m_ePlayerKind = ePlayerKind.ePlayerKind_1,
-                m_bySatisfaction = 80, m_byTeamWork = 50, m_nContractStartSeason = season, m_nContractEndSeason = season + 2,
+                m_bySatisfaction = 80, m_byTeamWork = 50, m_nContractStartSeason = season, m_nContractEndSeason = season + 2, m_byRetirementAge = row.m_byRetirementAge.boundaryMax,
             };
             T_stPlayerInfoBasic basic = player.m_stPlayerInfoBasic;
             basic.m_serialPlayer = serialPlayer;
@@ -448,7 +478,44 @@ namespace gameServer
             basic.m_eBestPosition = row.m_eBestPosition;
             player.m_vecPlayerSkill.Add(new T_stPlayerSkill());
             player.m_nPrice = Price(player);
+            player.m_nAnnualSalary = Salary(player);
             return (JsonObject)WorldValues.ToJson(player);
+        }
+
+        /// <summary>
+        /// A player's annual salary by the client's formula (PlayerFunction.GetPlayerAnnualSalary):
+        /// the deposit of one season from his contract's end, which is that salary.
+        /// </summary>
+        int Salary(T_stPlayerInfo player)
+        {
+            return ContractDeposit(player, 1, player.m_nContractEndSeason);
+        }
+
+        /// <summary>
+        /// The eleven places of the team creation's formations (hdCreatePlayerCount's indexes 1 to
+        /// 6: 4-4-2, 4-3-3, 3-5-2, 3-4-3, 5-3-2, 5-4-1), as the client places them
+        /// (UIDefineInfo.GetFormationLocation).
+        /// </summary>
+        static readonly eLocationPlayer[][] s_formationPlaces =
+        {
+            new[] { eLocationPlayer.LOC_GK, eLocationPlayer.LOC_DL, eLocationPlayer.LOC_DCL, eLocationPlayer.LOC_DCR, eLocationPlayer.LOC_DR, eLocationPlayer.LOC_ML, eLocationPlayer.LOC_MCL, eLocationPlayer.LOC_MCR, eLocationPlayer.LOC_MR, eLocationPlayer.LOC_FCL, eLocationPlayer.LOC_FCR },
+            new[] { eLocationPlayer.LOC_GK, eLocationPlayer.LOC_DL, eLocationPlayer.LOC_DCL, eLocationPlayer.LOC_DCR, eLocationPlayer.LOC_DR, eLocationPlayer.LOC_MCL, eLocationPlayer.LOC_MCC, eLocationPlayer.LOC_MCR, eLocationPlayer.LOC_FL, eLocationPlayer.LOC_FCC, eLocationPlayer.LOC_FR },
+            new[] { eLocationPlayer.LOC_GK, eLocationPlayer.LOC_DCL, eLocationPlayer.LOC_DCC, eLocationPlayer.LOC_DCR, eLocationPlayer.LOC_ML, eLocationPlayer.LOC_MCL, eLocationPlayer.LOC_AMCC, eLocationPlayer.LOC_MCR, eLocationPlayer.LOC_MR, eLocationPlayer.LOC_FCL, eLocationPlayer.LOC_FCR },
+            new[] { eLocationPlayer.LOC_GK, eLocationPlayer.LOC_DCL, eLocationPlayer.LOC_DCC, eLocationPlayer.LOC_DCR, eLocationPlayer.LOC_ML, eLocationPlayer.LOC_MCL, eLocationPlayer.LOC_MCR, eLocationPlayer.LOC_MR, eLocationPlayer.LOC_FL, eLocationPlayer.LOC_FCC, eLocationPlayer.LOC_FR },
+            new[] { eLocationPlayer.LOC_GK, eLocationPlayer.LOC_DML, eLocationPlayer.LOC_DCL, eLocationPlayer.LOC_DCC, eLocationPlayer.LOC_DCR, eLocationPlayer.LOC_DMR, eLocationPlayer.LOC_MCL, eLocationPlayer.LOC_MCC, eLocationPlayer.LOC_MCR, eLocationPlayer.LOC_FCL, eLocationPlayer.LOC_FCR },
+            new[] { eLocationPlayer.LOC_GK, eLocationPlayer.LOC_DML, eLocationPlayer.LOC_DCL, eLocationPlayer.LOC_DCC, eLocationPlayer.LOC_DCR, eLocationPlayer.LOC_DMR, eLocationPlayer.LOC_ML, eLocationPlayer.LOC_MCL, eLocationPlayer.LOC_MCR, eLocationPlayer.LOC_MR, eLocationPlayer.LOC_FCC },
+        };
+
+        /// <summary>
+        /// The position a place of the pitch asks for (the client's UIDefineInfo.GetPositionType):
+        /// the goalkeeper's, else in each line of five places (defence, defensive midfield,
+        /// midfield, attacking midfield, forwards) the line's left one's, its centre's or its right
+        /// one's.
+        /// </summary>
+        static ePositionPlayer PlacePosition(eLocationPlayer place)
+        {
+            int column = ((int)place - 1) % 5;
+            return place == eLocationPlayer.LOC_GK ? ePositionPlayer.POS_GK : (ePositionPlayer)(1 + ((int)place - 1) / 5 * 3 + (column == 0 ? 0 : column == 4 ? 2 : 1));
         }
 
         /// <summary>
