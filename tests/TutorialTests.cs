@@ -6,7 +6,8 @@ namespace Tests
 {
     /// <summary>
     /// The tutorial of a new account's team creation: each page shows its step, and a click on the
-    /// tutorial's box moves on to the next one.
+    /// tutorial's box moves on to the next one; once the team is founded it ends, and the back key
+    /// works again.
     /// </summary>
     [Collection("GameServer")]
     public class TutorialTests
@@ -31,7 +32,7 @@ namespace Tests
         }
 
         [Fact]
-        public void NewTeamsCreationShowsTheTutorialAndAClickAdvancesIt()
+        public void NewTeamsCreationShowsTheTutorialUntilTheTeamIsFounded()
         {
             Player player = m_start.AtIntro();
             Assert.True(player.Execute("type " + StartFixture.InputID + " tut01"));
@@ -55,6 +56,21 @@ namespace Tests
             Assert.True(player.WaitUntil(() => Shows("UI_Sponsor_tutorial_97"), 10), "no team page step:\n" + StartFixture.Dump());
             Assert.True(player.Execute("click " + Box));
             Assert.True(player.WaitUntil(() => Shows("tutorial_CreatetemaNew_formation_4"), 10), "no formation step:\n" + StartFixture.Dump());
+
+            // The team founded, the lobby has no tutorial, and the back key closes its attendance
+            // popup.
+            const string Attendance = "root_UI/pfb_LoginCheck(Clone)";
+            Assert.True(player.Execute("click " + Foundation + "/btn_Next"));
+            Assert.True(player.Execute("click " + Foundation + "/btn_Next"));
+            Assert.True(player.WaitUntil(() => Player.Find(Foundation + "/pnl_CoachSetting") != null, 10), "no coach page:\n" + StartFixture.Dump());
+            Assert.True(player.Execute("type " + Foundation + "/pnl_CoachSetting/inp_TeamName Mokpo FC"));
+            Assert.True(player.Execute("click " + Foundation + "/pnl_CoachSetting/btn_Create"));
+            Assert.True(player.WaitUntil(() => Player.Find(Foundation + "/pfb_Popup_Confirm(Clone)") != null, 30), "no team popup:\n" + StartFixture.Dump());
+            Assert.True(player.Execute("click " + Foundation + "/pfb_Popup_Confirm(Clone)/btn_Okay"));
+            Assert.True(player.WaitUntil(() => Player.Find(Attendance) != null, 60), "no lobby:\n" + StartFixture.Dump());
+            Assert.Null(Player.Find(Tutorial));
+            Assert.True(player.Execute("key Escape"));
+            Assert.True(player.WaitUntil(() => Player.Find(Attendance) == null, 10), "the back key does nothing:\n" + StartFixture.Dump());
         }
     }
 }

@@ -519,6 +519,8 @@ public class FoundationUI : MonoBehaviour
     /// </summary>
     private void OnGoToMainRobby()
     {
+        // The team is founded: its creation's tutorial ends, so the back key works again.
+        utilCommon.utilSingleTon<UIRenewalTutorialMgr>.Instance.EndTutorial();
         StartCoroutine(coWaitAfterSendPacketRobby(0.5f));
     }
 
