@@ -3,6 +3,7 @@
 // tutoring charges the team, removes the material players and gives their value to the target; the
 // emblems and uniforms are worn as the team wears them and changed only to owned ones; another
 // team's info holds the asking team and the asked one, and the asked team's player cards.
+using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json.Nodes;
 using contentsBase;
@@ -48,6 +49,65 @@ namespace gameServer
                     result.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_NOMONEY;
                 else
                     result.m_nUseMoney = (int)n64Money;
+            };
+
+            // The ability points a tutoring gave are spent on the abilities the client grew.
+            m_rules[typeof(CPT_ABIL_EXPAND_UB_RQ_UPDATE)] = (session, request, reply, account) =>
+            {
+                var result = (CPT_ABIL_EXPAND_UB_RS_UPDATE)reply;
+                m_world.FillReply(reply, request, account);
+                T_stPlayerAbilityExpand expand = m_world.SpendAbilityPoints(account, (CPT_ABIL_EXPAND_UB_RQ_UPDATE)request);
+                result.m_vecPlayerAbilityExpand.Clear();
+                if (expand == null)
+                    result.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_ABIL_EXPAND;
+                else
+                    result.m_vecPlayerAbilityExpand.Add(expand);
+            };
+
+            // The lobby's main info, as the generic answer has it, with the levels the team reached
+            // and has not confirmed, for the level-up popup.
+            m_rules[typeof(CPT_MAIN_UB_RQ_MAIN)] = (session, request, reply, account) =>
+            {
+                m_world.Change(request, account);
+                m_world.FillReply(reply, request, account);
+                foreach (byte level in m_world.LevelUps(account))
+                    ((CPT_MAIN_UB_RS_MAIN)reply).m_stMainInfo.m_vecLevelUp.Add(level);
+            };
+
+            // The level-up popup's OK confirms its level, the lowest one waiting, whose reward goes
+            // to the mailbox; the client then shows the next level's popup.
+            m_rules[typeof(CPT_TEAM_UB_RQ_TEAMLEVELUP_CONFIRM)] = (session, request, reply, account) =>
+            {
+                var confirm = (CPT_TEAM_UB_RS_TEAMLEVELUP_CONFIRM)reply;
+                m_world.FillReply(reply, request, account);
+                confirm.m_xmlReward = m_world.ConfirmLevelUp(account, ((CPT_TEAM_UB_RQ_TEAMLEVELUP_CONFIRM)request).m_byTeamLevel);
+                if (confirm.m_xmlReward == null)
+                    confirm.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_INVALID_TEAM;
+            };
+
+            // The club's skills raised from its info, for the team's skill points.
+            m_rules[typeof(CPT_SKILL_UB_RQ_LEVELUP)] = (session, request, reply, account) =>
+            {
+                var levelUp = (CPT_SKILL_UB_RS_LEVELUP)reply;
+                m_world.FillReply(reply, request, account);
+                levelUp.m_vecSkill.Clear();
+                foreach (T_stSkill_Info skill in m_world.LevelUpClubSkills(account, ((CPT_SKILL_UB_RQ_LEVELUP)request).m_vecLevelUp, out levelUp.m_eErrorCode) ?? new List<T_stSkill_Info>())
+                    levelUp.m_vecSkill.Add(skill);
+                levelUp.m_byRemainSkillPoint = (byte)WorldValues.Number(m_world.Team(account)["m_bySkillPoint"]);
+            };
+
+            // The club's skills reset for the cash its popup asks; the client then reopens the info.
+            m_rules[typeof(CPT_SKILL_UB_RQ_RESET)] = (session, request, reply, account) =>
+            {
+                var reset = (CPT_SKILL_UB_RS_RESET)reply;
+                m_world.FillReply(reply, request, account);
+                reset.m_nUseCash = m_world.ResetClubSkills(account);
+                if (reset.m_nUseCash == -1)
+                {
+                    reset.m_nUseCash = 0;
+                    reset.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_NOCASH;
+                }
+                reset.m_byRemainSkillPoint = (byte)WorldValues.Number(m_world.Team(account)["m_bySkillPoint"]);
             };
 
             m_rules[typeof(CPT_TEAM_UB_RQ_UNI_EM_LIST)] = (session, request, reply, account) =>

@@ -59,8 +59,9 @@ namespace gameServer
         /// each ability of the type (hdTraining_Abil's base abilities) between m_byStartValue and
         /// m_byEndValue gains m_byBaseIncrease plus the row's curve at its value (m_fA v² + m_fB v +
         /// m_fC), kept between m_byMinIncrease and m_byMaxIncreaseValue and not past m_byEndValue.
-        /// The team gains a point of experience for each point gained, its levels and skill points
-        /// by hdTeamLevelExp. The results, and the experience gained.
+        /// His average ability is kept as the client computes it from the new values. The team
+        /// gains a point of experience for each point gained, its levels and skill points by
+        /// hdTeamLevelExp. The results, and the experience gained.
         /// </summary>
         public List<T_stPlayerTrainingResult> Train(JsonObject account, out int nDeltaTeamExp)
         {
@@ -102,6 +103,7 @@ namespace gameServer
                     nDeltaTeamExp += gain;
                 }
                 player["m_stAbility"] = WorldValues.ToJson(info.m_stAbility);
+                player["m_stPlayerInfoBasic"]["m_fAvgAbility"] = AverageAbility(info);
                 player["m_stPlayerInfoBasic"]["m_byStamina"] = result.m_byStamina;
                 player["m_stPlayerInfoBasic"]["m_stStaminaLastUpdateTime"] = Now(0);
             }
@@ -111,7 +113,19 @@ namespace gameServer
         }
 
         /// <summary>
-        /// Adds experience to a team: its levels and skill points by hdTeamLevelExp.
+        /// A player's average ability as the client computes it after a training
+        /// (UIDefineInfo.GetAverageAbility): a keeper's goalkeeping, physical and mental abilities,
+        /// another's attack, defence, physical and mental ones.
+        /// </summary>
+        static float AverageAbility(T_stPlayerInfo info)
+        {
+            bool bKeeper = info.m_stPlayerInfoBasic.m_eBestPosition == ePositionPlayer.POS_GK;
+            return (float)WorldValues.Fields(typeof(T_stPlayerAbility)).Where(x => bKeeper ? !x.Name.StartsWith("ab_att_") && !x.Name.StartsWith("ab_def_") : !x.Name.StartsWith("ab_gk_")).Average(x => (byte)x.GetValue(info.m_stAbility));
+        }
+
+        /// <summary>
+        /// Adds experience to a team: its levels and skill points by hdTeamLevelExp. Each level it
+        /// reaches waits in the team's "levelUps" until it is confirmed (ConfirmLevelUp).
         /// </summary>
         void AddTeamExp(JsonObject team, long nDeltaTeamExp)
         {
@@ -120,9 +134,39 @@ namespace gameServer
             {
                 exp -= row.m_nNextLevelExp;
                 team["m_bySkillPoint"] = (long)WorldValues.Number(team["m_bySkillPoint"]) + row.m_byAcquirableSkillPoint;
+                if (team["levelUps"] == null)
+                    team["levelUps"] = new JsonArray();
+                ((JsonArray)team["levelUps"]).Add(level + 1);
             }
             team["m_byTeamLevel"] = level;
             team["m_nTeamLevelExp"] = exp;
+        }
+
+        /// <summary>
+        /// The levels the account's team reached and has not confirmed yet, lowest first (the main
+        /// info's m_vecLevelUp).
+        /// </summary>
+        public IEnumerable<byte> LevelUps(JsonObject account)
+        {
+            return (Team(account)["levelUps"] as JsonArray ?? new JsonArray()).Select(x => (byte)WorldValues.Number(x));
+        }
+
+        /// <summary>
+        /// Confirms the lowest level the account's team reached and has not confirmed (the level-up
+        /// popup's OK): the money of its hdTeamLevelExp row's reward group (hdRewardGroup, its
+        /// hdReward type 1 rows) is sent to the mailbox, as the popup says. The mail's reward XML;
+        /// null, and nothing sent, for another level.
+        /// </summary>
+        public string ConfirmLevelUp(JsonObject account, byte byLevel)
+        {
+            var levels = Team(account)["levelUps"] as JsonArray;
+            if (levels == null || levels.Count == 0 || (byte)WorldValues.Number(levels[0]) != byLevel)
+                return null;
+            levels.RemoveAt(0);
+            hdTeamLevelExp row = TableRows<hdTeamLevelExp>(TTYPE.eData_TeamLevelExp).FirstOrDefault(x => x.m_byTeamLevel == byLevel);
+            long n64Money = row == null ? 0 : row.m_linkRewardGroup.GetLinked().OfType<hdRewardGroup>().SelectMany(x => x.m_linkReward.GetLinked().OfType<hdReward>()).Where(x => x.m_nRewardType == 1).Sum(x => (long)x.m_nRewardParam1);
+            PostMail(account, eRewardType.eRewardType_Money, eRewardReason.eRewardReason_TeamLevelup, "fund=\"" + n64Money + "\"");
+            return (string)Records("T_stPostInfo").Last()["m_xmlString"];
         }
 
         /// <summary>
@@ -214,6 +258,96 @@ namespace gameServer
                 Records("T_stPlayerTraining").RemoveAll(x => (long)WorldValues.Number(x["m_serialPlayer"]) == serial);
             }
             return n64Money;
+        }
+
+        /// <summary>
+        /// Spends a tutored player's ability points (CPT_ABIL_EXPAND_UB_RQ_UPDATE): each ability's
+        /// growth in his T_stPlayerAbilityExpand becomes the request's (m_ab_x for ab_x; 0, which
+        /// the client sends for a category it did not open, keeps it), and each category's points
+        /// (ab_x_Point) pay for what its abilities grew. The record; null, and nothing spent, when
+        /// the player is not the team's or has no record, a growth would shrink, or a category
+        /// would spend more points than it has.
+        /// </summary>
+        public T_stPlayerAbilityExpand SpendAbilityPoints(JsonObject account, CPT_ABIL_EXPAND_UB_RQ_UPDATE update)
+        {
+            JsonObject expand = TeamPlayer(account, update.m_serialPlayer) == null ? null : Records("T_stPlayerAbilityExpand").FirstOrDefault(x => (long)WorldValues.Number(x["serialPlayer"]) == update.m_serialPlayer);
+            if (expand == null)
+                return null;
+            Dictionary<string, long> growth = typeof(CPT_ABIL_EXPAND_UB_RQ_UPDATE).GetFields().Where(x => x.Name.StartsWith("m_ab_") && (byte)x.GetValue(update) != 0).ToDictionary(x => x.Name.Substring(2), x => (long)(byte)x.GetValue(update));
+            string[] categories = { "ab_att_", "ab_def_", "ab_phy_", "ab_men_", "ab_gk_" };
+            if (growth.Any(x => x.Value < Long(expand, x.Key)) || categories.Any(c => growth.Where(x => x.Key.StartsWith(c)).Sum(x => x.Value - Long(expand, x.Key)) > Long(expand, c + "Point")))
+                return null;
+            foreach (string category in categories)
+                expand[category + "Point"] = Long(expand, category + "Point") - growth.Where(x => x.Key.StartsWith(category)).Sum(x => x.Value - Long(expand, x.Key));
+            foreach (var pair in growth)
+                expand[pair.Key] = pair.Value;
+            return (T_stPlayerAbilityExpand)Build(typeof(T_stPlayerAbilityExpand), expand, true, new List<Leaf>());
+        }
+
+        /// <summary>
+        /// The skill points a club skill's levels cost (hdEffect rows of its hdSkill: the
+        /// m_byRequireSkillPoint of each level above from up to to), or -1 when a level has no row.
+        /// </summary>
+        int SkillLevelsCost(ushort indexSkill, int from, int to)
+        {
+            hdSkill skill = TableRow<hdSkill>(TTYPE.eData_Skill, indexSkill);
+            List<hdEffect> effects = skill == null ? new List<hdEffect>() : skill.m_linkEffect.GetLinked().OfType<hdEffect>().ToList();
+            int cost = 0;
+            for (int level = from + 1; level <= to; level++)
+            {
+                hdEffect effect = effects.FirstOrDefault(x => x.m_byEffectLevel == level);
+                if (effect == null)
+                    return -1;
+                cost += effect.m_byRequireSkillPoint;
+            }
+            return cost;
+        }
+
+        /// <summary>
+        /// Raises the account's team's club skills (CPT_SKILL_UB_RQ_LEVELUP, from the club's info):
+        /// each listed skill (T_stSkill_Info, made at level 0 for a skill its coach has just
+        /// chosen) rises by its levels, for the skill points of their hdEffect rows. The team's
+        /// skills; null, and nothing raised, when a level has no row or the team has too few points.
+        /// </summary>
+        public List<T_stSkill_Info> LevelUpClubSkills(JsonObject account, packetVector levelUps, out ERRORCODE_PACKET eErrorCode)
+        {
+            JsonObject team = Team(account);
+            List<JsonObject> skills = Records("T_stSkill_Info");
+            var raises = Enumerable.Range(0, levelUps.Length()).Select(i => (T_stSkill_LevelUp)levelUps[i]).ToList();
+            Func<ushort, JsonObject> skillOf = index => skills.FirstOrDefault(x => Long(x["m_serialTeam"]) == Long(team["m_serialTeam"]) && Long(x["m_indexSkill"]) == index);
+            Func<ushort, int> levelOf = index => skillOf(index) == null ? 0 : (int)Long(skillOf(index)["m_bySkillLevel"]);
+            List<int> costs = raises.Select(x => SkillLevelsCost(x.m_indexSkill, levelOf(x.m_indexSkill), levelOf(x.m_indexSkill) + x.m_byIncLevel)).ToList();
+            eErrorCode = costs.Contains(-1) ? ERRORCODE_PACKET.ERRORCODE_SKILL_MAX_LEVEL : costs.Sum() > Long(team["m_bySkillPoint"]) ? ERRORCODE_PACKET.ERRORCODE_SKILL_NOT_ENOUGH_POINT : ERRORCODE_PACKET.ERRORCODE_SUCCESS;
+            if (eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
+                return null;
+            team["m_bySkillPoint"] = Long(team["m_bySkillPoint"]) - costs.Sum();
+            foreach (T_stSkill_LevelUp raise in raises)
+            {
+                JsonObject skill = skillOf(raise.m_indexSkill);
+                if (skill == null)
+                    skills.Add(skill = new JsonObject { ["m_serialSkill"] = skills.Max(x => Long(x["m_serialSkill"])) + 1, ["m_serialTeam"] = Long(team["m_serialTeam"]), ["m_indexSkill"] = raise.m_indexSkill, ["m_bySkillLevel"] = 0, ["m_byIsUsable"] = 1 });
+                skill["m_bySkillLevel"] = Long(skill["m_bySkillLevel"]) + raise.m_byIncLevel;
+            }
+            return skills.Where(x => Long(x["m_serialTeam"]) == Long(team["m_serialTeam"])).Select(x => (T_stSkill_Info)Build(typeof(T_stSkill_Info), x, true, new List<Leaf>())).ToList();
+        }
+
+        /// <summary>
+        /// Resets the account's team's club skills (CPT_SKILL_UB_RQ_RESET, the club's info's reset
+        /// after its cash popup): the team pays the popup's cash, its team level times 3, its
+        /// skills are removed, so that its coach chooses them anew, and their levels' skill points
+        /// (SkillLevelsCost) are given back. The cash paid; -1, and nothing reset, when the team
+        /// has too little cash.
+        /// </summary>
+        public int ResetClubSkills(JsonObject account)
+        {
+            JsonObject team = Team(account);
+            int nCash = (int)Long(team["m_byTeamLevel"]) * 3;
+            if (!Spend(account, 0, nCash))
+                return -1;
+            List<JsonObject> skills = Records("T_stSkill_Info").Where(x => Long(x["m_serialTeam"]) == Long(team["m_serialTeam"])).ToList();
+            team["m_bySkillPoint"] = Long(team["m_bySkillPoint"]) + skills.Sum(x => Math.Max(0, SkillLevelsCost((ushort)Long(x["m_indexSkill"]), 0, (int)Long(x["m_bySkillLevel"]))));
+            Records("T_stSkill_Info").RemoveAll(skills.Contains);
+            return nCash;
         }
 
         /// <summary>
