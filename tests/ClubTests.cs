@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json.Nodes;
 using System.Threading;
@@ -209,6 +210,163 @@ namespace Tests
             Assert.Equal(("Club", "Collection"), (Text(ClubManagement + "/obj_List/Item01/lbl_Name"), Text(ClubManagement + "/obj_List/Item04/lbl_Name")));
             Assert.True(player.Execute("click " + ClubManagement + "/obj_List/Item01"));
             Assert.True(player.WaitUntil(() => Player.Find(TeamInfoMe + "/obj_Base/obj_Common/lbl_TeamName") != null, 10), "no club info:\n" + Dump());
+        }
+
+        // A point a tutoring gave the keeper is spent from his detail (goalkeeping's details, a
+        // plus on reflexes, save): after a new login his detail shows the grown reflexes and one
+        // point less.
+        [Fact]
+        public void AbilityPointSpentInTheDetailIsKeptAfterANewLogin()
+        {
+            World world = m_start.m_world;
+            lock (world)
+            {
+                JsonObject expand = world.Records("T_stPlayerAbilityExpand").FirstOrDefault(x => WorldValues.Number(x["serialPlayer"]) == 100001);
+                if (expand == null)
+                    world.Records("T_stPlayerAbilityExpand").Add(expand = new JsonObject { ["serialPlayer"] = 100001 });
+                expand["ab_gk_Point"] = (expand["ab_gk_Point"] == null ? 0 : WorldValues.Number(expand["ab_gk_Point"])) + 1;
+            }
+            const string Detail = Squad + "/pnl_PlayerInfo(Clone)/pnl_DetailInfo(Clone)/obj_Main/obj_Ability";
+            Func<Player> openKeeper = () =>
+            {
+                Player opened = m_start.AtLobby();
+                Click(opened, Lobby + "/obj_MainTop/Item01", "root_UI/pfb_PlayerManager/obj_List/Item01");
+                Click(opened, "root_UI/pfb_PlayerManager/obj_List/Item01", Squad + "/obj_TeamMembers/pnl_List/grd_List/0_000");
+                Click(opened, Squad + "/obj_TeamMembers/pnl_List/grd_List/0_000", Squad + "/pnl_PlayerInfo(Clone)/pnl_Button/grd_Button/btn_00");
+                Click(opened, Squad + "/pnl_PlayerInfo(Clone)/pnl_Button/grd_Button/btn_00", Detail + "/obj_Stats/gobAbilityStatType_00/btn_Detail");
+                Click(opened, Detail + "/obj_Stats/gobAbilityStatType_00/btn_Detail", Detail + "/obj_StatsDetail/obj_DetailTitle/obj_Basicitem0");
+                opened.Wait(0.5);
+                return opened;
+            };
+            Player player = openKeeper();
+            int nPoints = int.Parse(Text(Detail + "/obj_StatsDetail/lbl_AbleSpecialAbility"));
+            Assert.True(player.Execute("click " + Detail + "/obj_StatsDetail/obj_DetailTitle/obj_Basicitem0/btn_Plus"));
+            player.Wait(0.5);
+            string strReflexes = Text(Detail + "/obj_StatsDetail/obj_DetailTitle/obj_Basicitem0/lbl_Value");
+            Assert.Contains("(+", strReflexes);
+            Assert.True(player.Execute("click " + Detail + "/obj_StatsDetail/btn_Save"));
+            ClosePopup(player, "The training plan is saved.");
+
+            openKeeper();
+            Assert.Equal((strReflexes, (nPoints - 1).ToString()), (Text(Detail + "/obj_StatsDetail/obj_DetailTitle/obj_Basicitem0/lbl_Value"), Text(Detail + "/obj_StatsDetail/lbl_AbleSpecialAbility")));
+        }
+
+        // A training that takes the team to its next level: back in the lobby the level-up popup
+        // shows the level, its OK confirms it and sends its reward to the mailbox, and the next
+        // login shows no popup.
+        [Fact]
+        public void LevelUpPopupConfirmsTheLevelAndMailsItsReward()
+        {
+            const string LevelUp = "root_UI/pfb_LevelUpRewardPopup(Clone)";
+            World world = m_start.m_world;
+            JsonObject team = world.Team(world.FirstAccount);
+            int nMails, nPlayers;
+            lock (world)
+            {
+                team["m_byTeamLevel"] = 1;
+                team["m_nTeamLevelExp"] = 99;
+                team.Remove("levelUps");
+                foreach (JsonObject plan in world.Records("T_stPlayerTraining"))
+                    world.TeamPlayer(world.FirstAccount, (long)WorldValues.Number(plan["m_serialPlayer"]))["m_stPlayerInfoBasic"]["m_byStamina"] = 100;
+                nMails = world.Records("T_stPostInfo").Count(x => (string)x["m_eRewardReason"] == "eRewardReason_TeamLevelup");
+                nPlayers = world.Records("T_stPlayerTraining").Count;
+            }
+            Player player = m_start.AtLobby();
+            Click(player, Lobby + "/obj_MainBottom/Item01", TrainingScreen + "/obj_TrainingButtons/btn_Start");
+            player.Wait(0.5);
+            Click(player, TrainingScreen + "/obj_TrainingButtons/btn_Start", Coach + "/obj_Training/ibtn_Next");
+            player.Wait(0.5);
+            Click(player, Coach + "/obj_Training/ibtn_Next", TrainingScreen + "/03obj_TrainingAction/pnl_Scroll/grd_Players/item_000" + (nPlayers - 1));
+            Assert.True(player.Execute("click " + TrainingScreen + "/btn_Back"));
+            player.Wait(1);
+            Assert.True(player.Execute("click " + TrainingScreen + "/btn_Back"));
+            Assert.True(player.Execute("click " + TrainingScreen + "/btn_Back"));
+            Assert.True(player.WaitUntil(() => Player.Find(LevelUp + "/btn_OK") != null, 15), "no level-up popup:\n" + Dump());
+            Assert.Equal("Lv.2", Text(LevelUp + "/lbl_LevelValue"));
+            Assert.True(player.Execute("click " + LevelUp + "/btn_OK"));
+            Assert.True(player.WaitUntil(() => Player.Find(LevelUp) == null, 5), "the popup stays:\n" + Dump());
+            Assert.True(player.WaitUntil(() => { lock (world) return world.Records("T_stPostInfo").Count(x => (string)x["m_eRewardReason"] == "eRewardReason_TeamLevelup") == nMails + 1; }, 5), "no reward mailed");
+
+            m_start.AtLobby();
+            Assert.Equal("Lv.2", Text(Lobby + "/lbl_TeamLv"));
+            Assert.Null(Player.Find(LevelUp));
+        }
+
+        // The club's info raises a skill for its skill point and saves it; its reset, for the
+        // cash the popup asks, removes the skills and gives their points back, so that the coach
+        // chooses them anew, also when the info is opened again.
+        [Fact]
+        public void ClubSkillRisesForItsPointAndTheResetGivesThePointsBackForCash()
+        {
+            World world = m_start.m_world;
+            JsonObject team = world.Team(world.FirstAccount);
+            JsonNode points = team["m_bySkillPoint"].DeepClone();
+            List<JsonObject> skills;
+            lock (world)
+            {
+                team["m_bySkillPoint"] = 1;
+                skills = world.Records("T_stSkill_Info").Where(x => WorldValues.Number(x["m_serialTeam"]) == 1001).Select(x => (JsonObject)x.DeepClone()).ToList();
+            }
+            const string Info = TeamInfoMe + "/obj_Base/obj_Info";
+            try
+            {
+                Player player = m_start.AtLobby();
+                Click(player, Lobby + "/obj_MainBottom/Item06", Info + "/grd_Skill/item_Skill(Clone)");
+                player.Wait(0.5);
+                string strLevel = Text(Info + "/grd_Skill/item_Skill(Clone)/lbl_Lv");
+                Assert.Equal(("+1", "1Pts"), (Text(Info + "/lbl_SkillPoint"), Text(Info + "/grd_Skill/item_Skill(Clone)/lbl_NeedPoint")));
+                Assert.True(player.Execute("click " + Info + "/grd_Skill/item_Skill(Clone)"));
+                Assert.True(player.Execute("click " + TeamInfoMe + "/obj_Bottom/obj_Base/btn_Save"));
+                ClosePopup(player, "Saved.");
+                Assert.True(player.Execute("click " + TeamInfoMe + "/obj_Bottom/btn_Back"));
+                Assert.True(player.WaitUntil(() => Player.Find(TeamInfoMe) == null, 5), "the club info stays:\n" + Dump());
+                Click(player, Lobby + "/obj_MainBottom/Item06", Info + "/grd_Skill/item_Skill(Clone)");
+                player.Wait(0.5);
+                Assert.Equal(("+0", "Lv." + (int.Parse(strLevel.Substring(3)) + 1)), (Text(Info + "/lbl_SkillPoint"), Text(Info + "/grd_Skill/item_Skill(Clone)/lbl_Lv")));
+
+                long n64Cash = Money(Lobby + "/lbl_CashMoney");
+                Click(player, Info + "/btn_Reset", "root_UI/pfb_Popup_Cash(Clone)/btn_Okay");
+                Assert.True(player.Execute("click root_UI/pfb_Popup_Cash(Clone)/btn_Okay"));
+                Assert.True(player.WaitUntil(() => Player.Find(TeamInfoMe + "/obj_Create/item_Type(Clone)") != null, 10), "no coach choice:\n" + Dump());
+                Assert.Equal(n64Cash - 3 * (long)WorldValues.Number(team["m_byTeamLevel"]), Money(Lobby + "/lbl_CashMoney"));
+                Assert.True(player.Execute("click " + TeamInfoMe + "/obj_Bottom/btn_Back"));
+                Assert.True(player.WaitUntil(() => Player.Find(TeamInfoMe) == null, 5), "the club info stays:\n" + Dump());
+                // Opened again it asks for the coach; the one chosen has the points of both skills'
+                // levels back (two levels of one point each, one level of the other).
+                Click(player, Lobby + "/obj_MainBottom/Item06", TeamInfoMe + "/obj_Create/item_Type(Clone)");
+                Assert.True(UICamera.Click(Player.Find(TeamInfoMe + "/obj_Create").GetComponentsInChildren<UILabel>().First(x => x.name == "lbl_Title" && x.text == "Tactician").transform.parent.gameObject));
+                Click(player, TeamInfoMe + "/obj_Bottom/obj_Create/btn_Next", Info + "/lbl_SkillPoint");
+                Assert.True(player.WaitUntil(() => Text(Info + "/lbl_SkillPoint") == "+3", 5), "no points back:\n" + Dump());
+            }
+            finally
+            {
+                lock (world)
+                {
+                    world.Records("T_stSkill_Info").RemoveAll(x => WorldValues.Number(x["m_serialTeam"]) == 1001);
+                    world.Records("T_stSkill_Info").AddRange(skills);
+                    team["m_bySkillPoint"] = points;
+                }
+            }
+        }
+
+        // A training keeps each player's average ability as the client computes it from his new
+        // values, so that one it brings to the top of his experience level's grade (Kang Yejun,
+        // 59.5 at level 3, whose grade ends at 60, after four attack trainings) is refused the next.
+        [Fact]
+        public void TrainingKeepsTheAverageSoThatThePlayerAtTheTopOfHisGradeIsRefused()
+        {
+            World world = World.Load(StartFixture.WorldPath);
+            JsonObject account = world.FirstAccount, player = world.TeamPlayer(account, 100006);
+            world.Records("T_stPlayerTraining").Clear();
+            world.Records("T_stPlayerTraining").Add(new JsonObject { ["m_serialPlayer"] = 100006, ["m_ePlayerTrainigType"] = "ePlayerTraining_Att" });
+            int nExp;
+            for (int i = 0; i < 4; i++)
+            {
+                player["m_stPlayerInfoBasic"]["m_byStamina"] = 100;
+                Assert.Equal(eTrainingResultType.eTrainingResultType_Success, world.Train(account, out nExp).Single().m_eTrainingResultType);
+            }
+            Assert.Equal(60m, WorldValues.Number(player["m_stPlayerInfoBasic"]["m_fAvgAbility"]));
+            Assert.Equal(eTrainingResultType.eTrainingResultType_ShortExpLevel, world.Train(account, out nExp).Single().m_eTrainingResultType);
         }
     
         class ClientSocket : PacketSocket4Client
