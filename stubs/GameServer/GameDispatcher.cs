@@ -58,6 +58,28 @@ namespace gameServer
         partial void AddTradeRules();
         partial void AddNewsRules();
 
+        /// <summary>
+        /// A part's rule for the cash uses (CPT_CASH_UB_RQ_USE_COMM) of the types it handles; the
+        /// other types keep the rule given before it, else the generic answer.
+        /// </summary>
+        void AddCashUseRule(Func<eCashUseType, bool> handles, Rule rule)
+        {
+            Rule other;
+            m_rules.TryGetValue(typeof(CPT_CASH_UB_RQ_USE_COMM), out other);
+            m_rules[typeof(CPT_CASH_UB_RQ_USE_COMM)] = (session, request, reply, account) =>
+            {
+                if (handles(((CPT_CASH_UB_RQ_USE_COMM)request).m_eCashUseType))
+                    rule(session, request, reply, account);
+                else if (other != null)
+                    other(session, request, reply, account);
+                else
+                {
+                    m_world.Change(request, account);
+                    m_world.FillReply(reply, request, account);
+                }
+            };
+        }
+
         public override void Initialize()
         {
             base.Initialize();

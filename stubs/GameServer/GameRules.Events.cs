@@ -317,27 +317,13 @@ namespace gameServer
                 match.m_serialTeamTarget = (long)WorldValues.Number(tourTeam["m_nAISerialTeam"]);
             };
 
-            // World tour tickets bought with cash; other cash uses keep the rule given before this
-            // one, else the generic answer.
-            Rule otherCashUse;
-            m_rules.TryGetValue(typeof(CPT_CASH_UB_RQ_USE_COMM), out otherCashUse);
-            m_rules[typeof(CPT_CASH_UB_RQ_USE_COMM)] = (session, request, reply, account) =>
+            // World tour tickets bought with cash.
+            AddCashUseRule(eType => eType == eCashUseType.eCashUseType_WorldtourMaxCount_Increase, (session, request, reply, account) =>
             {
-                if (((CPT_CASH_UB_RQ_USE_COMM)request).m_eCashUseType != eCashUseType.eCashUseType_WorldtourMaxCount_Increase)
-                {
-                    if (otherCashUse != null)
-                        otherCashUse(session, request, reply, account);
-                    else
-                    {
-                        m_world.Change(request, account);
-                        m_world.FillReply(reply, request, account);
-                    }
-                    return;
-                }
                 m_world.FillReply(reply, request, account);
                 var use = (CPT_CASH_UB_RS_USE_COMM)reply;
                 use.m_eErrorCode = m_world.ChargeTourTickets(account, out use.m_nUseCash);
-            };
+            });
 
             // A league's reward, once its stages are all cleared and not yet rewarded: the reward
             // group of its rank is paid to the team. The reward starts the league over, as the

@@ -52,28 +52,14 @@ namespace gameServer
                 m_world.FillReply(reply, request, account);
                 added.m_eErrorCode = m_world.AddPosition(account, addition.m_serialPlayer, addition.m_ePositionPlayer, out added.m_nUseCash);
             };
-            // Cash uses of other parts keep the rule given before this one, else the generic answer.
-            Rule otherCashUse;
-            m_rules.TryGetValue(typeof(CPT_CASH_UB_RQ_USE_COMM), out otherCashUse);
-            m_rules[typeof(CPT_CASH_UB_RQ_USE_COMM)] = (session, request, reply, account) =>
+            AddCashUseRule(eType => eType == eCashUseType.eCashUseType_PlayerMaxCount_Increase || eType == eCashUseType.eCashUseType_Stamina_RecoveryAll, (session, request, reply, account) =>
             {
                 eCashUseType eType = ((CPT_CASH_UB_RQ_USE_COMM)request).m_eCashUseType;
-                if (eType != eCashUseType.eCashUseType_PlayerMaxCount_Increase && eType != eCashUseType.eCashUseType_Stamina_RecoveryAll)
-                {
-                    if (otherCashUse != null)
-                        otherCashUse(session, request, reply, account);
-                    else
-                    {
-                        m_world.Change(request, account);
-                        m_world.FillReply(reply, request, account);
-                    }
-                    return;
-                }
                 m_world.FillReply(reply, request, account);
                 var use = (CPT_CASH_UB_RS_USE_COMM)reply;
                 if (!(eType == eCashUseType.eCashUseType_Stamina_RecoveryAll ? m_world.RecoverStamina(account, use) : m_world.UsePlayerMaxCount(account, use)))
                     use.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_NOCASH;
-            };
+            });
         }
     }
 }

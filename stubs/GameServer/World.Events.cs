@@ -142,14 +142,14 @@ namespace gameServer
         public ERRORCODE_PACKET ChargeTourTickets(JsonObject account, out int nUseCash)
         {
             JsonObject tickets = TourTickets((long)account["m_serialTeam"]);
-            hdCashUse row = TableRows<hdCashUse>(TTYPE.eData_CashUse).FirstOrDefault(x => x.m_eCashUseType == eCashUseType.eCashUseType_WorldtourMaxCount_Increase);
+            int nPrice = CashUse(eCashUseType.eCashUseType_WorldtourMaxCount_Increase, 0);
             int nMax = (int)Tables.GetConfigValue("WorldTourMaxTicket"), nTickets = (int)NewsNumber(tickets["m_byMatchedCountOnToday"]);
             nUseCash = 0;
             if (nTickets >= nMax)
                 return ERRORCODE_PACKET.ERRORCODE_SINGLETORU_TICKET_FULL_CHARGE_STATE;
-            if (row == null || !Spend(account, 0, (int)row.m_fCashValue))
+            if (nPrice == 0 || !Spend(account, 0, nPrice))
                 return ERRORCODE_PACKET.ERRORCODE_NOCASH;
-            nUseCash = (int)row.m_fCashValue;
+            nUseCash = nPrice;
             tickets["m_byMatchedCountOnToday"] = nTickets + nMax;
             return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
         }

@@ -133,23 +133,13 @@ namespace gameServer
         const int MaxContractSeasons = 5;
 
         /// <summary>
-        /// The cash price of a use type: its row's in hdCashUse, as the screen shows it
-        /// (UIDefineInfo.GetCashUse); 0 without a row.
-        /// </summary>
-        int CashUsePrice(eCashUseType eType)
-        {
-            hdCashUse cash = TableRows<hdCashUse>(TTYPE.eData_CashUse).FirstOrDefault(x => x.m_eCashUseType == eType);
-            return cash == null ? 0 : (int)cash.m_fCashValue;
-        }
-
-        /// <summary>
-        /// A cash use of the squad: more player places, for the price of its type (CashUsePrice),
+        /// A cash use of the squad: more player places, for the price of its type (CashUse),
         /// add the number the reply's world file value buys (m_fResultParam) to the team's most
         /// players. False, and nothing taken, without the cash.
         /// </summary>
         public bool UsePlayerMaxCount(JsonObject account, CPT_CASH_UB_RS_USE_COMM reply)
         {
-            reply.m_nUseCash = CashUsePrice(eCashUseType.eCashUseType_PlayerMaxCount_Increase);
+            reply.m_nUseCash = CashUse(eCashUseType.eCashUseType_PlayerMaxCount_Increase, 0);
             if (!Spend(account, 0, reply.m_nUseCash))
                 return false;
             JsonObject team = Team(account);
@@ -159,11 +149,11 @@ namespace gameServer
 
         /// <summary>
         /// All players of the team get their stamina back, for the price of its type
-        /// (CashUsePrice). False, and nothing taken, without the cash.
+        /// (CashUse). False, and nothing taken, without the cash.
         /// </summary>
         public bool RecoverStamina(JsonObject account, CPT_CASH_UB_RS_USE_COMM reply)
         {
-            reply.m_nUseCash = CashUsePrice(eCashUseType.eCashUseType_Stamina_RecoveryAll);
+            reply.m_nUseCash = CashUse(eCashUseType.eCashUseType_Stamina_RecoveryAll, 0);
             if (!Spend(account, 0, reply.m_nUseCash))
                 return false;
             foreach (JsonObject player in Records("T_stPlayerInfo").Where(x => PlayerTeam(x) == (long)account["m_serialTeam"]))
@@ -259,7 +249,7 @@ namespace gameServer
         }
 
         /// <summary>
-        /// A player learns a position for the cash of its type (CashUsePrice): he gets it at the
+        /// A player learns a position for the cash of its type (CashUse): he gets it at the
         /// value of his best one, as the page shows it then (DetailInfo.AddPositionSuccess). One he
         /// has already is refused, and nothing is taken without the cash. The cash used is given
         /// back in nUseCash.
@@ -274,7 +264,7 @@ namespace gameServer
                 return ERRORCODE_PACKET.ERRORCODE_POSITION_ADD_IMPOSSIBLE;
             if (PositionValue(player, ePosition) > 0)
                 return ERRORCODE_PACKET.ERRORCODE_POSITION_ADD_ALREADY_ACQUIRED;
-            nUseCash = CashUsePrice(eCashUseType.eCashUseType_Position_Addition);
+            nUseCash = CashUse(eCashUseType.eCashUseType_Position_Addition, 0);
             if (!Spend(account, 0, nUseCash))
                 return ERRORCODE_PACKET.ERRORCODE_NOCASH;
             long best = Enum.GetValues<ePositionPlayer>().Where(x => x >= ePositionPlayer.POS_START && x < ePositionPlayer.POS_END).Max(x => PositionValue(player, x));
