@@ -144,11 +144,11 @@ namespace gameServer
 
         /// <summary>
         /// The levels the account's team reached and has not confirmed yet, lowest first (the main
-        /// info's m_vecLevelUp).
+        /// info's m_vecLevelUp); none for an account without a team.
         /// </summary>
         public IEnumerable<byte> LevelUps(JsonObject account)
         {
-            return (Team(account)["levelUps"] as JsonArray ?? new JsonArray()).Select(x => (byte)WorldValues.Number(x));
+            return (Team(account)?["levelUps"] as JsonArray ?? new JsonArray()).Select(x => (byte)WorldValues.Number(x));
         }
 
         /// <summary>
