@@ -467,6 +467,13 @@ namespace Tests
             Assert.Equal("$KeyString:UI_ERROR_pop_3", Text(TeamPopup + "/lbl_Description"));
             Assert.Equal(nTeams, m_start.m_world.Records("T_stTeamInfoBasic").Count);
             Assert.Equal(0L, (long)m_start.m_world.FindAccount("dup01")["m_serialTeam"]);
+
+            // Another name founds the team, which ends the creation's tutorial for the next tests.
+            Assert.True(player.Execute("click " + TeamPopup + "/btn_Okay"));
+            Assert.True(player.WaitUntil(() => Player.Find(TeamPopup) == null, 10), "the popup stays:\n" + Dump());
+            Found(player, "Yeosu FC");
+            Assert.True(player.Execute("click " + TeamPopup + "/btn_Okay"));
+            Assert.True(player.WaitUntil(() => Player.Find(Lobby + "/lbl_TeamName") != null, 60), "no lobby:\n" + Dump());
         }
     }
 }
