@@ -454,7 +454,7 @@ namespace Tests
             Assert.Equal("$KeyString:UI_Friend_pop_1", PopupText(player));
 
             // A name no team has finds nothing.
-            Assert.True(player.Execute("type " + Search + "/inp_Name Mokpo FC"));
+            Assert.True(player.Execute("type " + Search + "/inp_Name Nowhere FC"));
             Click(player, Search + "/btn_Search");
             Until(player, () => Player.Find(Search + "/obj_Notice") != null, "no notice of none found");
 

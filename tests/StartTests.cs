@@ -471,7 +471,7 @@ namespace Tests
             // Another name founds the team, which ends the creation's tutorial for the next tests.
             Assert.True(player.Execute("click " + TeamPopup + "/btn_Okay"));
             Assert.True(player.WaitUntil(() => Player.Find(TeamPopup) == null, 10), "the popup stays:\n" + Dump());
-            Found(player, "Yeosu FC");
+            Found(player, "Andong FC");
             Assert.True(player.Execute("click " + TeamPopup + "/btn_Okay"));
             Assert.True(player.WaitUntil(() => Player.Find(Lobby + "/lbl_TeamName") != null, 60), "no lobby:\n" + Dump());
         }
