@@ -312,6 +312,7 @@ namespace Tests
                 Assert.Null(Player.Find(Confirm));
                 Run(player, "click " + Position + "/btn_Best1|wait 2");
                 Assert.Equal("$KeyString:UI_position_pop_1", Text(Confirm + "/lbl_Description"));
+                Run(player, "click " + Confirm + "/btn_Okay|wait 1");
                 player = m_start.AtLobby();
                 Run(player, Open + Page + "|dump " + Position);
                 Assert.Equal((false, true), (Player.Find(Position + "/btn_Best0/spr_SelectOn") != null, Player.Find(Position + "/btn_Best1/spr_SelectOn") != null));
