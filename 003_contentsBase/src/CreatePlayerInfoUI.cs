@@ -261,7 +261,21 @@ public class CreatePlayerInfoUI : MonoBehaviour
 			comDetail.comDetailInfoOffer.gameObject.SetActive(false);
 		comDetail.comBottomMenu.ChangeBottomMenu(DetailInfoBottomMenu.E_DetailInfoBottomMenuType.Record);
 		comDetail.comDetailInfoMain.comDetailInfoRecord.gameObject.SetActive(true);
-		comDetail.comDetailInfoMain.SetDataRecord(m_pPlayerInfo.m_stPlayerInfoBasic.m_serialPlayer);
+
+		// The page shows the player's records of every season, which the reply of this request
+		// (m_byIsCurrentSeason 0) puts in the records cache before it fills the page; the
+		// squad's statistic view keeps only the current season's there.
+		appDataLogin pLogin = utilSingleTon<appDataMgr>.Instance.m_pLoginData;
+		appDataRecord pRecordData = (appDataRecord)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Record, 0);
+		if (null == pLogin || null == pRecordData)
+			return;
+		pRecordData.m_dicPlayerRecord.Remove(m_pPlayerInfo.m_stPlayerInfoBasic.m_serialPlayer);
+		UIDefineInfo.AddLoadingPage(5.0f);
+		CPT_STATISTICS_UB_RQ_PLAYER_RECORD pSend = new CPT_STATISTICS_UB_RQ_PLAYER_RECORD();
+		pSend.m_keyRoute = pLogin.m_serialUser;
+		pSend.m_xmlPlayers = string.Format("<root><ARRAY_PLAYER><P sp=\"{0}\"/></ARRAY_PLAYER></root>", m_pPlayerInfo.m_stPlayerInfoBasic.m_serialPlayer);
+		pSend.m_byIsCurrentSeason = 0;
+		utilSingleTon<theAppMain>.Instance.m_client.Send2Server(pSend, SERVER_TYPE.SERVER_Lobby);
 	}
 
 	void TradeBtnClicked()

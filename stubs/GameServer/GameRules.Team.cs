@@ -1,8 +1,11 @@
 // Part of a plain stand-in for the game's servers: the computed replies of the squad: the players a
 // team creation offers, the line-up and tactics kept, a player's contract renewed and skill taught,
-// a player released, his best position changed and a position added, more player places bought and
-// all players' stamina recovered (the back numbers need no rule: the generic answer keeps them).
+// a player released, his best position changed and a position added, more player places bought,
+// all players' stamina recovered and a hidden talent shown, and the players' records and market
+// state the squad's views show (the back numbers need no rule: the generic answer keeps them).
+using System.Linq;
 using System.Text.Json.Nodes;
+using System.Xml.Linq;
 using contentsBase;
 
 namespace gameServer
@@ -32,6 +35,7 @@ namespace gameServer
             {
                 var levelUp = (CPT_PLAYER_SKILL_UB_RS_LEVEL_UP)reply;
                 m_world.FillReply(reply, request, account);
+                levelUp.m_useCash = m_world.CashUse(eCashUseType.eCashUseType_PlayerSkill_LevelUp, 0);
                 levelUp.m_eErrorCode = m_world.LevelUpSkill(account, (CPT_PLAYER_SKILL_UB_RQ_LEVEL_UP)request, levelUp.m_useCash, out levelUp.m_deltaSkillLevel);
             };
             m_rules[typeof(CPT_PLAYER_UB_RQ_REMOVE)] = (session, request, reply, account) =>
@@ -60,6 +64,25 @@ namespace gameServer
                 if (!(eType == eCashUseType.eCashUseType_Stamina_RecoveryAll ? m_world.RecoverStamina(account, use) : m_world.UsePlayerMaxCount(account, use)))
                     use.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_NOCASH;
             });
+            AddCashUseRule(eType => eType == eCashUseType.eCashUseType_Talent_View, (session, request, reply, account) =>
+            {
+                m_world.FillReply(reply, request, account);
+                var use = (CPT_CASH_UB_RS_USE_COMM)reply;
+                use.m_eErrorCode = m_world.ShowTalent(account, (CPT_CASH_UB_RQ_USE_COMM)request, use);
+            });
+            // The records of the players the request lists (<P sp="serial"/>), as the squad's
+            // statistic view, the card's records page and the compare ask them.
+            m_rules[typeof(CPT_STATISTICS_UB_RQ_PLAYER_RECORD)] = (session, request, reply, account) =>
+            {
+                m_world.FillReply(reply, request, account);
+                var serials = XDocument.Parse(((CPT_STATISTICS_UB_RQ_PLAYER_RECORD)request).m_xmlPlayers).Descendants("P").Select(x => (long)x.Attribute("sp"));
+                Fill(((CPT_STATISTICS_UB_RS_PLAYER_RECORD)reply).m_vecRecord, m_world.PlayerRecords(serials));
+            };
+            m_rules[typeof(CPT_PLAYER_UB_RQ_LIST_MARKET_INFO)] = (session, request, reply, account) =>
+            {
+                m_world.FillReply(reply, request, account);
+                Fill(((CPT_PLAYER_UB_RS_LIST_MARKET_INFO)reply).m_vecPlayerMarketInfo, m_world.PlayersOnSale(account));
+            };
         }
     }
 }

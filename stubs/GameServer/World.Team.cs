@@ -1,5 +1,5 @@
 // Part of a plain stand-in for the game's servers: the team's players and tactics as the squad,
-// tactics and player requests change them.
+// tactics and player requests change them, and the players' records and market state they show.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -168,8 +168,8 @@ namespace gameServer
         /// A teammate teaches a student one of its skills: the student's slot with that skill goes
         /// up a level, from one no higher than the teacher's (as DetailInfoAbilitySkill_TargetList
         /// offers him) and below the config's playerMaxSkillLevel, or else its empty slot learns it
-        /// at level 1. The price (the reply's m_useCash in the world file) is paid in cash. The
-        /// level gained, or 0 and an error, and nothing changed.
+        /// at level 1. The price (the hdCashUse row of eCashUseType_PlayerSkill_LevelUp, which the
+        /// client shows) is paid in cash. The level gained, or 0 and an error, and nothing changed.
         /// </summary>
         public ERRORCODE_PACKET LevelUpSkill(JsonObject account, CPT_PLAYER_SKILL_UB_RQ_LEVEL_UP request, int nUseCash, out byte byDelta)
         {
@@ -200,19 +200,102 @@ namespace gameServer
 
         /// <summary>
         /// Releases a player of the team: he leaves the world with his training plan and his
-        /// experience. A player with a place in the team's tactics (the line-up or its bench) is
-        /// refused, as is one not in the team, and nothing changes.
+        /// experience, and the team gets the config's PlayerBuyPercent percent of his price back
+        /// in its fund, as the release popup shows it. A player with a place in the team's tactics
+        /// (the line-up or its bench) is refused, as is one not in the team, and nothing changes.
         /// </summary>
         public ERRORCODE_PACKET RemovePlayer(JsonObject account, long serialPlayer)
         {
-            if (TeamPlayer(account, serialPlayer) == null)
+            JsonObject player = TeamPlayer(account, serialPlayer);
+            if (player == null)
                 return ERRORCODE_PACKET.ERRORCODE_PLAYER_REMOVE_FAILED;
             if (Records("T_stTacticsTeam").Where(x => (long)x["m_serialTeam"] == (long)account["m_serialTeam"]).Any(x => ((JsonArray)x["m_vecTacticsPlayer"]).Any(y => (long)WorldValues.Number(y["m_serialPlayer"]) == serialPlayer)))
                 return ERRORCODE_PACKET.ERRORCODE_PLAYER_REMOVE_STARTING_MEMBER;
             Records("T_stPlayerInfo").RemoveAll(x => PlayerSerial(x) == serialPlayer);
             Records("T_stPlayerAbilityExpand").RemoveAll(x => (long)WorldValues.Number(x["serialPlayer"]) == serialPlayer);
             Records("T_stPlayerTraining").RemoveAll(x => (long)WorldValues.Number(x["m_serialPlayer"]) == serialPlayer);
+            JsonObject team = Team(account);
+            team["m_n64Fund"] = Long(team, "m_n64Fund") + (long)(Long(player, "m_nPrice") * ((int)Tables.GetConfigValue("PlayerBuyPercent") * 0.01));
             return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
+        }
+
+        /// <summary>
+        /// Shows a player's hidden talent for the cash of its type (CashUse): the talent the
+        /// request names (m_fParam, an ePlayerInformationNotify) is kept among the player's notices
+        /// (m_ePlayerInformationNotify), which the talent page reads, and given back as the reply's
+        /// m_fResultParam. A player not in the team or a notice that is not a talent's is refused,
+        /// and nothing is taken without the cash.
+        /// </summary>
+        public ERRORCODE_PACKET ShowTalent(JsonObject account, CPT_CASH_UB_RQ_USE_COMM request, CPT_CASH_UB_RS_USE_COMM reply)
+        {
+            JsonObject player = TeamPlayer(account, request.m_serialPlayer);
+            var eNotify = (ePlayerInformationNotify)(int)request.m_fParam;
+            if (player == null || eNotify < ePlayerInformationNotify.ePlayerInformationNotify_Talent_Technical || eNotify > ePlayerInformationNotify.ePlayerInformationNotify_Talent_Adaptability || eNotify == ePlayerInformationNotify.ePlayerInformationNotify_Talent_Injuryprone)
+                return ERRORCODE_PACKET.ERRORCODE_INVALID_PLAYER;
+            reply.m_nUseCash = CashUse(eCashUseType.eCashUseType_Talent_View, 0);
+            if (!Spend(account, 0, reply.m_nUseCash))
+                return ERRORCODE_PACKET.ERRORCODE_NOCASH;
+            var notices = (JsonArray)(player["m_ePlayerInformationNotify"] ??= new JsonArray());
+            if (!notices.Any(x => (long)WorldValues.Number(x) == (long)eNotify))
+                notices.Add((long)eNotify);
+            reply.m_fResultParam = (float)eNotify;
+            return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
+        }
+
+        /// <summary>
+        /// The records of the players asked, one a competition, summed over the schedule's played
+        /// matches as the match engine records them (MatchRecords): the matches he started, his
+        /// goals, assists, ratings, time played, interceptions, saves and men of the match and,
+        /// for a goalkeeper, the goals his team let in; the match engine shows no cards. All of the
+        /// world's schedule is the current season's. A player without a match has no record.
+        /// </summary>
+        public List<T_stStatistics_PlayerRecord> PlayerRecords(IEnumerable<long> serials)
+        {
+            var asked = new HashSet<long>(serials);
+            var records = new Dictionary<string, T_stStatistics_PlayerRecord>();
+            foreach (JsonObject played in Records("T_stMatchInfoSchedule").Where(x => ResultOf(x) == eMatchResultType.eMatchResult_Normal).ToList())
+            {
+                Match match = FindMatch(Long(played, "m_serialGame"), Long(played, "m_serialMatch"));
+                List<T_stMatchRecordTeam> teams;
+                List<T_stMatchRecordPlayer> players;
+                List<T_stMatchRecordGoals> goals;
+                long serialMom;
+                MatchRecords(match, out teams, out players, out goals, out serialMom);
+                foreach (T_stMatchRecordPlayer player in players.Where(x => asked.Contains(x.m_serialPlayer) && x.m_usPlaySeconds > 0))
+                {
+                    string key = player.m_serialPlayer + "/" + match.Competition;
+                    T_stStatistics_PlayerRecord record;
+                    if (!records.TryGetValue(key, out record))
+                        records[key] = record = new T_stStatistics_PlayerRecord { m_serialSeason = CurrentSeason(), m_serialPlayer = player.m_serialPlayer, m_indexCompetition = match.Competition };
+                    record.m_usMatchs++;
+                    record.m_usGoals += (ushort)(player.m_usGoals_field + player.m_usGoals_pk);
+                    record.m_usAssists += player.m_usAssists;
+                    record.m_fRatings += player.m_fRating;
+                    record.m_nPlaySeconds += player.m_usPlaySeconds;
+                    record.m_usIntercepts += player.m_usIntercept;
+                    record.m_usGoodDefences += player.m_usGoodDefence;
+                    record.m_usManOfMatchs += (ushort)(player.m_serialPlayer == serialMom ? 1 : 0);
+                    if (player.m_eStartLocation == eLocationPlayer.LOC_GK)
+                        record.m_usGKConceed += (ushort)match.Score(player.m_usTeamSeed == match.Seeds[0] ? 1 : 0);
+                }
+            }
+            return records.Values.ToList();
+        }
+
+        /// <summary>
+        /// The team's players on the transfer market, as the squad's transfer view shows them: each
+        /// open sale's best bid (its starting price before any), buy-out price and end.
+        /// </summary>
+        public List<T_stPlayerMarketInfo> PlayersOnSale(JsonObject account)
+        {
+            var sales = new List<T_stPlayerMarketInfo>();
+            foreach (JsonObject sale in Records("T_stTradeMarket_PlayerList").Where(x => Long(x["m_serialTeam"]) == (long)account["m_serialTeam"] && IsOpen(x)))
+            {
+                var info = (T_stPlayerMarketInfo)Record(typeof(T_stPlayerMarketInfo), sale);
+                info.m_n64BettingMoney = MarketSaleInfo(sale).m_n64BettingMoney;
+                sales.Add(info);
+            }
+            return sales;
         }
 
         /// <summary>
