@@ -193,7 +193,10 @@ namespace Tests
             // his own level (Lv.2) to Lv.3.
             const string Learn = "|click " + Skill + "/obj_SkillPanel/obj_Panel_0/obj_Common/btn_Target|wait 1|click " + Skill + "/obj_TargetList/obj_Item_0/obj_SkillInfo1" +
                 "|click " + Detail + "/obj_BottomMenu/obj_SkillPlayerList/ibtn_OK|wait 1|click root_UI/pfb_Popup_Cash(Clone)/btn_Okay|wait 8|click " + Skill + "/obj_CardAnimation|wait 1";
+            // Each level is paid the price of its type that the cash popup shows (hdCashUse).
+            long cash = Cash();
             Run(player, "click " + Confirm + "/btn_Okay|click " + Card + "/pnl_Button/grd_Button/btn_05|wait 2" + Learn);
+            Assert.Equal(cash - UIDefineInfo.GetCashUse(eCashUseType.eCashUseType_PlayerSkill_LevelUp), Cash());
             Assert.Equal("$KeyString:UI_PlayerSkill_pop_2", Text("root_UI/pfb_Popup_Info(Clone)/lbl_Description"));
             Run(player, "click root_UI/pfb_Popup_Info(Clone)/btn_Okay" + Learn);
             Assert.Equal("The skill rose from Lv.1 to Lv.2.", Text("root_UI/pfb_Popup_Info(Clone)/lbl_Description"));
@@ -256,17 +259,23 @@ namespace Tests
             // The popup closed keeps him; its OK releases him.
             Run(player, "click " + List + "/NONE|wait 1|click " + Release + "|wait 1");
             string name = Text(Select + "/lbl_PlayerName");
+            long refund = long.Parse(Text(Select + "/obj_Money/lbl_Money"), NumberStyles.AllowThousands), fund;
+            Assert.True(refund > 0);
             JsonObject record;
             int index;
             lock (world)
             {
                 index = world.Records("T_stPlayerInfo").FindIndex(x => (string)x["m_stPlayerInfoBasic"]["m_strPlayerName"] == name && world.TeamPlayer(world.FirstAccount, (long)WorldValues.Number(x["m_stPlayerInfoBasic"]["m_serialPlayer"])) == x);
                 record = world.Records("T_stPlayerInfo")[index];
+                fund = (long)WorldValues.Number(world.Team(world.FirstAccount)["m_n64Fund"]);
             }
             try
             {
                 Run(player, "click " + Select + "/btn_Close|wait 1|click " + Release + "|wait 1|click " + Select + "/btn_Okay|wait 2");
                 Assert.Null(Player.Find(Card));
+                // The club gets back the share of his price the popup showed.
+                lock (world)
+                    Assert.Equal(fund + refund, (long)WorldValues.Number(world.Team(world.FirstAccount)["m_n64Fund"]));
                 // A player of the line-up is refused.
                 Run(player, "click " + List + "/0_000|wait 1|click " + Release + "|wait 1|click " + Select + "/btn_Okay|wait 2");
                 Assert.Equal("Fail : ERRORCODE_PLAYER_REMOVE_STARTING_MEMBER", Text(Confirm + "/lbl_Description"));
@@ -324,6 +333,96 @@ namespace Tests
                     ((JsonObject)keeper["m_stPosition"]).Remove("m_POS_DC");
                     keeper["m_stPlayerInfoBasic"]["m_eBestPosition"] = "POS_GK";
                 }
+            }
+        }
+
+        // The records of a world player as the server sums them from the played matches.
+        T_stStatistics_PlayerRecord Record(long serialPlayer)
+        {
+            lock (m_start.m_world)
+                return m_start.m_world.PlayerRecords(new[] { serialPlayer }).Aggregate(new T_stStatistics_PlayerRecord(), (sum, x) => { sum.m_usMatchs += x.m_usMatchs; sum.m_usGKConceed += x.m_usGKConceed; return sum; });
+        }
+
+        [Fact]
+        public void ViewListShowsTheRecordsAndTheMarketState()
+        {
+            const string Views = Squad + "/obj_BottomMenu/obj_1TeamMembersBottom(Clone)";
+            const string View = "|click " + Views + "/btn_ViewType|wait 1|click " + Views + "/list_btn_ViewType_Group/list_item_0";
+            World world = m_start.m_world;
+            int nUseCash;
+            lock (world)
+                Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, world.AddMarketSale(world.FirstAccount, 100001, 70000, 140000, 720, out nUseCash));
+            try
+            {
+                // The statistic view shows the goalkeeper's matches of the season, the transfer view his sale's price.
+                Player player = m_start.AtLobby();
+                Run(player, Open + View + "1|wait 2");
+                Assert.Equal(Record(100001).m_usMatchs.ToString(), Text(List + "/0_000/obj_Item/obj_View/obj_Statistic/lbl_Match"));
+                Run(player, View.Substring(1) + "3|wait 2");
+                Assert.Equal("70,000", Text(List + "/0_000/obj_Item/obj_View/obj_Transfer/lbl_BettingMoney"));
+                Assert.Equal("-", Text(List + "/0_002/obj_Item/obj_View/obj_Transfer/lbl_BettingMoney"));
+            }
+            finally
+            {
+                lock (world)
+                    world.CancelMarketSale(world.FirstAccount, 100001);
+            }
+        }
+
+        [Fact]
+        public void RecordsPageShowsThePlayersRecords()
+        {
+            const string Total = Detail + "/obj_Main/obj_Record/obj_Total";
+            Player player = m_start.AtLobby();
+            // The goalkeeper's page has the keeper's headings and his goals against.
+            Run(player, Open + "|click " + List + "/0_000|wait 1|click " + Card + "/pnl_Button/grd_Button/btn_07|wait 2");
+            T_stStatistics_PlayerRecord keeper = Record(100001);
+            Assert.Equal((keeper.m_usMatchs + "(0)", keeper.m_usGKConceed.ToString(), "$KeyString:player_records_gk_2"), (Text(Total + "/lbl_Item02"), Text(Total + "/lbl_Item04"), Text(Total + "/lbl_Title03")));
+            Run(player, "click " + Detail + "/obj_BottomMenu/ibtn_Back|wait 1|click " + List + "/0_002|wait 1|click " + Card + "/pnl_Button/grd_Button/btn_07|wait 2");
+            Assert.Equal(("$KeyString:UI_TeamInformation_record_9", "$KeyString:UI_TeamInformation_record_10", "$KeyString:UI_BoradCasting_BA_21"), (Text(Total + "/lbl_Title03"), Text(Total + "/lbl_Title04"), Text(Total + "/lbl_Title05")));
+        }
+
+        [Fact]
+        public void CompareShowsTheTwoPlayersAbilitiesAndRecords()
+        {
+            const string Compare = Detail + "/pnl_PlayerCompare(Clone)";
+            Player player = m_start.AtLobby();
+            Run(player, Open + "|click " + List + "/0_002|wait 1|click " + Card + "/pnl_Button/grd_Button/btn_00|wait 2|click " + Detail + "/obj_BottomMenu/obj_Ability/btn_Compare|wait 2");
+            Assert.Equal("Compare", Text(Detail + "/obj_BottomMenu/obj_Ability/btn_Compare/lbl_Text"));
+            // The list offers the other field players; one chosen is compared, and its records are asked.
+            string other = Text(Detail + "/obj_BottomMenu/pnl_PlayerCompareList(Clone)/pnl_List/grd_List/0_004/lbl_Name");
+            Run(player, "click " + Detail + "/obj_BottomMenu/pnl_PlayerCompareList(Clone)/pnl_List/grd_List/0_004|wait 2");
+            Assert.Equal(other, Text(Compare + "/obj_Ability/obj_RightPlayer/lbl_YearName"));
+            Run(player, "click " + Compare + "/obj_TopNavi/Record|wait 2");
+            long serial = Player.Find(Detail).GetComponent<DetailInfo>().m_pPlayerInfo.m_stPlayerInfoBasic.m_serialPlayer;
+            Assert.Equal(Record(serial).m_usMatchs + "(0)", Text(Compare + "/obj_Record/obj_Detail/obj_RecordItem(Clone)/obj_RecordChild(Clone)/lbl_LeftVal"));
+        }
+
+        [Fact]
+        public void HiddenTalentIsShownForItsPriceAndKept()
+        {
+            const string Bottom = Detail + "/obj_BottomMenu/obj_Ability", Talent = Detail + "/obj_Main/obj_Ability/obj_Talent/obj_TalentItem(Clone)";
+            const string Page = "|click " + List + "/0_002|wait 1|click " + Card + "/pnl_Button/grd_Button/btn_00|wait 2|click " + Bottom + "/btn_StrategyType|wait 1|click " + Bottom + "/list_btn_StrategyType_Group/list_item_01|wait 1";
+            World world = m_start.m_world;
+            long cash = Cash();
+            Player player = m_start.AtLobby();
+            Run(player, Open + Page);
+            JsonObject shown = world.TeamPlayer(world.FirstAccount, Player.Find(Detail).GetComponent<DetailInfo>().m_pPlayerInfo.m_stPlayerInfoBasic.m_serialPlayer);
+            try
+            {
+                Run(player, "click " + Talent + "|wait 1");
+                long price = long.Parse(Text("root_UI/pfb_Popup_Cash(Clone)/lbl_UseCash"));
+                Run(player, "click root_UI/pfb_Popup_Cash(Clone)/btn_Okay|wait 2");
+                Assert.Equal(cash - price, Cash());
+                // The first card (the intelligence) stays shown after a new login.
+                player = m_start.AtLobby();
+                Run(player, Open + Page);
+                Assert.NotEqual("PlayerDetail_Talent_Rank_Hidden", Player.Find(Talent + "/spr_Grade").GetComponent<UISprite>().spriteName);
+            }
+            finally
+            {
+                lock (world)
+                    shown.Remove("m_ePlayerInformationNotify");
             }
         }
 
