@@ -26,6 +26,15 @@ namespace gameServer
                 WorldValues.FillVector(rs, typeof(CPT_SCOUT_UB_RS_REGIONGROUP_INFO).GetField("m_vecRegionInfo"), group);
             };
 
+            // The scout's seasons, each with the asking team's own bids.
+            m_rules[typeof(CPT_SCOUT_UB_RQ_LOBBY_INFO)] = (session, request, reply, account) =>
+            {
+                var rs = (CPT_SCOUT_UB_RS_LOBBY_INFO)reply;
+                m_world.FillReply(rs, request, account);
+                for (int i = 0; i < rs.m_vecScout_SeasonInfo.Length(); i++)
+                    ((T_stScout_SeasonInfo)rs.m_vecScout_SeasonInfo[i]).m_byMaxBettingCount = (byte)m_world.ScoutBidCount(account);
+            };
+
             // The coaches' skills of the asked group, and how many the team may still use today.
             m_rules[typeof(CPT_SKILL_UB_RQ_USABLE)] = (session, request, reply, account) =>
             {
@@ -122,7 +131,7 @@ namespace gameServer
                     return;
                 }
                 T_stScout_PlayerAbil abil = m_world.ScoutPlayerInfo<T_stScout_PlayerAbil>(player);
-                if (!m_world.CanScoutBid())
+                if (!m_world.CanScoutBid(account))
                     rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_SCOUTE_BID_COUNT_LIMIT;
                 else if (rq.m_n64BettingMoney < abil.m_n64CostPrice)
                     rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_SCOUTE_BELOW_PLAYER_PRICE;
@@ -133,7 +142,7 @@ namespace gameServer
                 else
                 {
                     m_world.AddBid(account, abil.m_infoGoods.m_serialGoods, rq.m_n64BettingMoney);
-                    m_world.CountScoutBid();
+                    m_world.CountScoutBid(account);
                     rs.m_infoGoods = m_world.ScoutPlayerInfo<T_stScout_PlayerAbil>(player).m_infoGoods;
                 }
                 rs.m_n64CurrentMoney = (long)WorldValues.Number(m_world.Team(account)["m_n64Fund"]);

@@ -184,21 +184,34 @@ namespace gameServer
         }
 
         /// <summary>
-        /// Whether the season's bids (m_byMaxBettingCount, as the client counts them) leave one
-        /// more of the offers a season starts with (config initialBettingCount).
+        /// The season's bids each team made (m_byMaxBettingCount, as the client counts them): the
+        /// world file's season record holds its first team's, a team founded since has made none.
         /// </summary>
-        public bool CanScoutBid()
+        readonly Dictionary<long, long> m_scoutBids = new Dictionary<long, long>();
+
+        public long ScoutBidCount(JsonObject account)
         {
-            return Records("T_stScout_SeasonInfo").All(x => Long(x["m_byMaxBettingCount"]) < Tables.GetConfigValue("initialBettingCount"));
+            long serialTeam = (long)account["m_serialTeam"], nBids;
+            if (!m_scoutBids.TryGetValue(serialTeam, out nBids) && serialTeam == Long(m_newTeam["m_serialTeam"]))
+                nBids = Records("T_stScout_SeasonInfo").Select(x => Long(x["m_byMaxBettingCount"])).DefaultIfEmpty(0).Max();
+            return nBids;
         }
 
         /// <summary>
-        /// A bid is one more of the season's bids.
+        /// Whether the team's bids this season leave one more of the offers a season starts with
+        /// (config initialBettingCount).
         /// </summary>
-        public void CountScoutBid()
+        public bool CanScoutBid(JsonObject account)
         {
-            foreach (JsonObject season in Records("T_stScout_SeasonInfo"))
-                season["m_byMaxBettingCount"] = Long(season["m_byMaxBettingCount"]) + 1;
+            return ScoutBidCount(account) < Tables.GetConfigValue("initialBettingCount");
+        }
+
+        /// <summary>
+        /// A bid is one more of the team's bids this season.
+        /// </summary>
+        public void CountScoutBid(JsonObject account)
+        {
+            m_scoutBids[(long)account["m_serialTeam"]] = ScoutBidCount(account) + 1;
         }
 
         #endregion
