@@ -172,7 +172,7 @@ namespace gameServer
                     rs.m_vecPlayerList.Add(sale);
             };
 
-            // The team's own sales.
+            // The team's own sales, each with its price or the best bid once it has bids.
             m_rules[typeof(CPT_TRADE_MARKET_UB_RQ_LIST_REGIST)] = (session, request, reply, account) =>
             {
                 var rs = (CPT_TRADE_MARKET_UB_RS_LIST_REGIST)reply;
@@ -181,6 +181,7 @@ namespace gameServer
                 foreach (JsonObject sale in m_world.Records("T_stTradeMarket_PlayerList").Where(x => (long)WorldValues.Number(x["m_serialTeam"]) == (long)account["m_serialTeam"]))
                 {
                     var mine = (T_stTradeMarket_PlayerList_MyReg)m_world.Record(typeof(T_stTradeMarket_PlayerList_MyReg), sale);
+                    mine.m_n64BettingMoney = Math.Max(mine.m_n64BettingMoney, m_world.MaxBid(mine.m_serialMarketPlayer));
                     // -1 still on sale, 0 sold, 1 not sold.
                     mine.m_wIsSuccessfulBid = World.IsOpen(sale) ? -1 : m_world.Bids(mine.m_serialMarketPlayer).Count > 0 ? 0 : 1;
                     rs.m_vecPlayerList.Add(mine);
