@@ -85,6 +85,47 @@ namespace Tests
             Assert.Equal(("33K", "30.8K"), (Text(List + "/pnl_List/obj_Group/Item_00000/lbl_OfferMoney"), Text(List + "/pnl_List/obj_Group/Item_00001/lbl_OfferMoney")));
         }
 
+        // A team founded while the server runs counts its own scout offers: another team's used
+        // offers neither show on its scout nor refuse its bid (on East Asia's last player, found
+        // here so that the other tests' searches find the region's players in their order).
+        [Fact]
+        public void ANewTeamCountsItsOwnScoutOffers()
+        {
+            const string Scout = "root_UI/pfb_Scout(Clone)";
+            const string List = "root_UI/pfb_ScoutList(Clone)";
+            const string Locale = "root_UI/pfb_LocaleSelectPopup/pfb_PopupScoutLocaleSelect(Clone)/obj_Group/btn_Locale_01";
+            const string Select = "root_UI/pfb_SponsorSelect(Clone)";
+            World world = m_start.m_world;
+            lock (world)
+            {
+                JsonObject other = world.AddAccount("sct02", "sct02");
+                world.CreateTeam(other, new CPT_TEAMCREATE_UB_RQ_TEAMCREAT { strTeamName = "Ulsan FC" });
+                while (world.CanScoutBid(other))
+                    world.CountScoutBid(other);
+                world.CreateTeam(world.AddAccount("sct01", "sct01"), new CPT_TEAMCREATE_UB_RQ_TEAMCREAT { strTeamName = "Suwon FC" });
+                world.ScoutPlayer(5010)["m_dateFound"] = "now";
+                foreach (JsonObject region in world.Records("T_stScout_RegionGroupInfo").Concat(world.Records("T_stScout_RegionInfo")).Where(x => WorldValues.Number(x["m_indexScoutRegion"]) == 1))
+                    region["m_usFoundPlayerCount"] = WorldValues.Number(region["m_usFoundPlayerCount"]) + 1;
+            }
+            Player player = LobbyTests.LogIn(m_start, "sct01");
+            player.Wait(1);
+            CloseAttendance(player);
+            Click(player, Select + "/obj_SponsorSelectList/pnl_SponsorList/obj_SponsorItem(Clone)/col_BgBox", Select + "/btn_Contract");
+            Click(player, Select + "/btn_Contract", "root_UI/obj_SponsorContractPopup(Clone)");
+            Click(player, "root_UI/obj_SponsorContractPopup(Clone)/btn_OK", "root_UI/pfb_Sponsor(Clone)/btn_Back");
+            Click(player, "root_UI/pfb_Sponsor(Clone)/btn_Back", Lobby + "/obj_MainBottom/Item02");
+            Run(player, "click " + Lobby + "/obj_MainBottom/Item02", "wait 3");
+            Assert.Equal("5/5", Text(Scout + "/obj_ScoutPage/lbl_OfferCount"));
+            Run(player, "click " + Scout + "/obj_ScoutPage/btn_FoundPlayers", "wait 1",
+                "click " + Locale, "wait 0.5", "click " + Locale, "wait 3",
+                "click " + List + "/pnl_List/obj_Group/Item_00000", "wait 2",
+                "click " + Card + "/pnl_Button/grd_Button/btn_01", "wait 2",
+                "click " + Input + "/grp_Buttons/btn_Button1", "wait 2");
+            Assert.Equal("$KeyString:UI_scout_pop_6", Text(Confirm + "/lbl_Description"));
+            Run(player, "click " + Confirm + "/btn_Okay", "wait 1");
+            Assert.Equal("4/5", Text(List + "/lbl_OfferCount"));
+        }
+
         [Fact]
         public void ScoutCoachLendsAFriendsSkillToASearch()
         {
@@ -227,6 +268,28 @@ namespace Tests
             string refund = Player.Find(Mails).GetComponentsInChildren<UILabel>().First(x => x.name == "lbl_Count" && x.text == "100,000").transform.parent.name;
             Run(player, "click " + Mails + "/" + refund + "/btn_Accept", "wait 2");
             Assert.Equal(UIDefineInfo.GetUIMoney(n64Fund - 111000 - 150000), Text("root_UI/pfb_MailBox(Clone)/obj_Money/lbl_GameMoney"));
+        }
+
+        // The team's own sales show a sale's best bid, as the market's list does.
+        [Fact]
+        public void OwnSalesShowTheBestBid()
+        {
+            const string Market = "root_UI/pfb_TransferMarket(Clone)";
+            World world = m_start.m_world;
+            JsonObject account = world.FirstAccount;
+            int nUseCash;
+            lock (world)
+            {
+                Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, world.AddMarketSale(account, 100301, 90000, 180000, 720, out nUseCash));
+                JsonObject sale = world.Records("T_stTradeMarket_PlayerList").Single(x => WorldValues.Number(x["m_serialPlayer"]) == 100301 && World.IsOpen(x));
+                world.AddBid(new JsonObject { ["m_serialTeam"] = 1002L }, (long)sale["m_serialMarketPlayer"], 95000);
+            }
+            Player player = m_start.AtLobby();
+            Run(player, "click " + Lobby + "/obj_MainBottom/Item03", "wait 3", "click " + Market + "/obj_Top/btn_TabRegist", "wait 2");
+            string strRow = Row(Market + "/obj_Main/obj_List/pnl_List", "Moon Jaehyun");
+            Assert.Equal("95,000", Text(strRow + "/lbl_Price"));
+            lock (world)
+                world.CancelMarketSale(account, 100301);
         }
 
         // A list's row by the name it shows.
