@@ -267,6 +267,9 @@ namespace gameServer
                     match.Names[i] = team != null ? (string)team["m_strTeamName"] : schedule != null ? (string)schedule["m_strTeamName_" + side] ?? string.Empty : string.Empty;
                     match.Seeds[i] = next != null ? (ushort)Long(next, i == 0 ? "m_usSeedHome" : "m_usSeedAway") : Seed(serialGame, match.Teams[i], i);
                 }
+                // The client tells the sides apart by seed: an away team whose seed is the home's takes the next.
+                if (match.Seeds[1] == match.Seeds[0])
+                    match.Seeds[1]++;
                 match.Random = new Random(match.Seeds[0] * 65599 + match.Seeds[1] * 257 + (int)(serialMatch % 1000003));
                 m_matches[serialGame + "/" + serialMatch] = match;
             }
