@@ -561,6 +561,39 @@ namespace Tests
             Assert.NotEqual(first, second);
         }
 
+        // A team founded while the server runs plays a friendly against a league team (whose seed
+        // its own would have been): the result opens with both teams.
+        [Fact]
+        public void ANewTeamsFriendlyIsPlayedAndItsResultOpens()
+        {
+            const string Request = "root_UI/pfb_PopupFriendlyMatchRequest/pfb_PopupFriendlyMatchRequest(Clone)";
+            const string Result = "root_UI/pfb_MatchResult(Clone)/";
+            JsonObject account = Locked(() => World.AddAccount("fr01", "fr01"));
+            lock (World)
+                Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, World.CreateTeam(account, new CPT_TEAMCREATE_UB_RQ_TEAMCREAT { strTeamName = "Mokpo FC", byNationId = 41 }));
+            Player player = m_start.AtIntro();
+            Assert.True(player.Execute("type " + StartFixture.InputID + " fr01"));
+            Assert.True(player.Execute("type " + StartFixture.InputPassword + " fr01"));
+            Click(player, StartFixture.LoginButton);
+            Until(player, () => Text(Lobby + "/lbl_TeamName") == "Mokpo FC", "no lobby of the new team");
+            player.Wait(1);
+            Click(player, Lobby + "/btn_FriendlyMatch");
+            Until(player, () => Player.Find(Request + "/btn_Yes") != null, "no request popup");
+            Click(player, Request + "/btn_Yes");
+            string against = PopupText(player);
+
+            // Its start put back past its 90 minutes, it has been played.
+            lock (World)
+                World.FriendliesToday((long)account["m_serialTeam"]).Single()["m_timeMatchStart"] = DateTime.Now.AddSeconds(-100 * World.MatchMinuteSeconds).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+            Click(player, Lobby + "/obj_MainTop/Item03");
+            const string Row = "root_UI/pfb_LeagueSchedule(Clone)/obj_All/obj_Matches/pnl_Scroll/grd_Matches/item_0000/";
+            Until(player, () => !string.IsNullOrEmpty(Text(Row + "lbl_HomeScore1")), "not played");
+            Click(player, Row + "btn_Before");
+            Until(player, () => !string.IsNullOrEmpty(Text(Result + "obj_MOM/lbl_PlayerName")), "no result");
+            Assert.Equal(("Mokpo FC", against), (Text(Result + "obj_TopInfo_League/lbl_HomeTeamName"), "A friendly match against " + Text(Result + "obj_TopInfo_League/lbl_AwayTeamName") + " is set."));
+            StartFixture.CloseAttendance(player);
+        }
+
         [Fact]
         public void TheDaysFriendlyMatchesStopAtTheLimit()
         {

@@ -83,6 +83,31 @@ namespace Tests
             Assert.Equal((mcr, mcl), (Text(List + "/0_012/obj_Item/obj_Common/lbl_Name"), Text(List + "/0_014/obj_Item/obj_Common/lbl_Name")));
         }
 
+        // A row's place button opens the formation popup: the row's own player changes nothing, a
+        // bench player takes his place, kept by the save; the popup goes once faded.
+        [Fact]
+        public void FormationPopupSwapsARowsPlayerAndTheSaveKeepsIt()
+        {
+            const string Popup = Squad + "/obj_TeamMembers/pnl_FormationPopup(Clone)";
+            const string Keeper = List + "/0_000/obj_Item/obj_Common/lbl_Name";
+            Player player = m_start.AtLobby();
+            Run(player, Open + "|click " + List + "/0_000/obj_Item/obj_Common/btn_Lineup|wait 1");
+            string keeper = Text(Keeper), bench = Text(Popup + "/obj_Sub/itm_Sub(Clone)/lbl_Name");
+            Assert.EndsWith(Text(Popup + "/obj_Top11/itm_Top11(Clone)/lbl_Name"), keeper);
+            Run(player, "click " + Popup + "/obj_Top11/itm_Top11(Clone)|wait 1");
+            Assert.Equal(keeper, Text(Keeper));
+            Run(player, "click " + Popup + "/obj_Sub/itm_Sub(Clone)|wait 1");
+            Assert.Null(Player.Find(Popup));
+            Assert.EndsWith(bench, Text(Keeper));
+            Run(player, "click " + Squad + "/obj_BottomMenu/btn_Save|wait 2|" + Back + "|" + Open);
+            Assert.EndsWith(bench, Text(Keeper));
+
+            // The keeper, now the first on the bench, goes back in goal.
+            Run(player, "click " + List + "/0_000/obj_Item/obj_Common/btn_Lineup|wait 1|click " + Popup + "/obj_Sub/itm_Sub(Clone)|wait 1");
+            Assert.Equal(keeper, Text(Keeper));
+            Run(player, "click " + Squad + "/obj_BottomMenu/btn_Save|wait 2|" + Back);
+        }
+
         [Fact]
         public void TacticsKeepTheFormationAndTheTeamStrategy()
         {
