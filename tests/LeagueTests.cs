@@ -585,6 +585,9 @@ namespace Tests
             // Its start put back past its 90 minutes, it has been played.
             lock (World)
                 World.FriendliesToday((long)account["m_serialTeam"]).Single()["m_timeMatchStart"] = DateTime.Now.AddSeconds(-100 * World.MatchMinuteSeconds).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+            if (Player.Find(Lobby + "/obj_More") != null)
+                Click(player, Lobby + "/btn_More");
+            Until(player, () => Player.Find(Lobby + "/obj_MainTop/Item03") != null, "no main view");
             Click(player, Lobby + "/obj_MainTop/Item03");
             const string Row = "root_UI/pfb_LeagueSchedule(Clone)/obj_All/obj_Matches/pnl_Scroll/grd_Matches/item_0000/";
             Until(player, () => !string.IsNullOrEmpty(Text(Row + "lbl_HomeScore1")), "not played");

@@ -102,8 +102,9 @@ namespace Tests
             Run(player, "click " + Squad + "/obj_BottomMenu/btn_Save|wait 2|" + Back + "|" + Open);
             Assert.EndsWith(bench, Text(Keeper));
 
-            // The keeper, now the first on the bench, goes back in goal.
-            Run(player, "click " + List + "/0_000/obj_Item/obj_Common/btn_Lineup|wait 1|click " + Popup + "/obj_Sub/itm_Sub(Clone)|wait 1");
+            // The keeper, now on the bench, is dragged back in goal.
+            string row = Enumerable.Range(101, 7).Select(i => List + "/1_" + i).First(x => Text(x + "/obj_Item/obj_Common/lbl_Name") == keeper);
+            Run(player, "drag " + row + " " + List + "/0_000|wait 1");
             Assert.Equal(keeper, Text(Keeper));
             Run(player, "click " + Squad + "/obj_BottomMenu/btn_Save|wait 2|" + Back);
         }
