@@ -323,11 +323,10 @@ public class FormationPopup : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Runs once the fade ends: moves the tutorial on to the save step and removes the popup.
+	/// Runs once the fade ends and moves the tutorial on to the save step.
 	/// </summary>
 	void EndTweenAlphaDestroy()
 	{
 		UITutorialMgr.Instance.ShowTutorial(eUITutorialType.Tutorial_03_07_PlayerManage_Save);
-		Destroy(gameObject);
 	}
 }

@@ -43,6 +43,15 @@ public class TweenAlphaEx : UITweener
 	}
 
 	/// <summary>
+	/// The fade-out's end that the popups fading themselves out name as their callback
+	/// (FormationPopup, ChangeBacknumberPopup): the faded object goes.
+	/// </summary>
+	void EndTweenAlphaDestroy()
+	{
+		Destroy(gameObject);
+	}
+
+	/// <summary>
 	/// Fades the group on go from its current alpha to alpha over duration seconds.
 	/// </summary>
 	public static TweenAlphaEx Begin(GameObject go, float duration, float alpha)
