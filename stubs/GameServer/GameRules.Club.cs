@@ -1,8 +1,9 @@
 // Part of a plain stand-in for the game's servers: the computed replies of training, tutoring and
-// the team info. A saved training plan replaces the team's, and a training trains its players; a
-// tutoring charges the team, removes the material players and gives their value to the target; the
-// emblems and uniforms are worn as the team wears them and changed only to owned ones; another
-// team's info holds the asking team and the asked one, and the asked team's player cards.
+// the team info. A team's training plan lists its own players, a saved plan replaces the team's, and
+// a training trains its players; a tutoring charges the team, removes the material players and gives
+// their value to the target; the emblems and uniforms are worn as the team wears them and changed
+// only to owned ones; the club's info shows its players' abilities; another team's info holds the
+// asking team and the asked one, and the asked team's player cards.
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json.Nodes;
@@ -15,6 +16,14 @@ namespace gameServer
     {
         partial void AddClubRules()
         {
+            // The team's training plan holds its own players' entries (T_stPlayerTraining has no
+            // team), with its settings.
+            m_rules[typeof(CPT_TRAINING_UB_RQ_LIST)] = (session, request, reply, account) =>
+            {
+                m_world.FillReply(reply, request, account);
+                WorldValues.FillVector(reply, typeof(CPT_TRAINING_UB_RS_LIST).GetField("m_vecPlayerTraining"), m_world.Build(typeof(T_stPlayerTraining), m_world.Records("T_stPlayerTraining").Where(x => m_world.TeamPlayer(account, (long)WorldValues.Number(x["m_serialPlayer"])) != null)));
+            };
+
             m_rules[typeof(CPT_TRAINING_UB_RQ_SAVE)] = (session, request, reply, account) =>
             {
                 m_world.FillReply(reply, request, account);
@@ -139,6 +148,13 @@ namespace gameServer
                 }
                 else
                     m_world.Team(account)["m_indexEmblem"] = change.m_indexUni_em_Home;
+            };
+
+            // The club's own info, with its players' abilities by category.
+            m_rules[typeof(CPT_TEAM_UB_RQ_TEAMINFO_MY)] = (session, request, reply, account) =>
+            {
+                m_world.FillReply(reply, request, account);
+                ((CPT_TEAM_UB_RS_TEAMINFO_MY)reply).m_stTeamInfoDetail.m_stPlayerAvgCategory = m_world.PlayerAvgCategory((long)account["m_serialTeam"]);
             };
 
             m_rules[typeof(CPT_TEAM_UB_RQ_TEAMINFO_OTHER)] = (session, request, reply, account) =>

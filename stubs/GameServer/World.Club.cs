@@ -390,7 +390,7 @@ namespace gameServer
         /// A team's abilities by category, the average of its players' ones: attack and defence
         /// of its field players, goalkeeping of its keepers, physical and mental of all.
         /// </summary>
-        T_stPlayerAvgCategory PlayerAvgCategory(long serialTeam)
+        public T_stPlayerAvgCategory PlayerAvgCategory(long serialTeam)
         {
             List<T_stPlayerInfo> players = Records("T_stPlayerInfo").Where(x => PlayerTeam(x) == serialTeam).Select(BuildPlayer).ToList();
             List<T_stPlayerInfo> keepers = players.Where(x => x.m_stPlayerInfoBasic.m_eBestPosition == ePositionPlayer.POS_GK).ToList();

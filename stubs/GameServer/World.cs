@@ -326,8 +326,10 @@ namespace gameServer
         /// file's first team is the pattern for what the request leaves out (fund, sizes, emblem and
         /// uniforms), with a new serial, the request's name and nation, the account's id as manager
         /// name, and the chosen licence players as its players; its tactics are the world file's
-        /// first team's, with the offered players at the places OfferPlayers gave them. A name
-        /// another team has is refused with ERRORCODE_TEAM_DUP_NAME, and nothing is made.
+        /// first team's, with the offered players at the places OfferPlayers gave them; its training
+        /// settings those the client starts with (TrainingMgr: starters and substitutes train). Each
+        /// player wears a free number of the team's (FreeNumber). A name another team has is refused
+        /// with ERRORCODE_TEAM_DUP_NAME, and nothing is made.
         /// </summary>
         public ERRORCODE_PACKET CreateTeam(JsonObject account, CPT_TEAMCREATE_UB_RQ_TEAMCREAT request)
         {
@@ -342,6 +344,7 @@ namespace gameServer
             team["m_strManagerName"] = (string)account["id"];
             teams.Add(team);
             account["m_serialTeam"] = serialTeam;
+            Records("T_stTrainingOption").Add(new JsonObject { ["m_serialTeam"] = serialTeam, ["m_optionStarting"] = 1, ["m_optionSub"] = 1 });
 
             List<JsonObject> players = m_records["T_stPlayerInfo"];
             long serialPlayer = players.Max(x => (long)x["m_stPlayerInfoBasic"]["m_serialPlayer"]);
@@ -359,6 +362,7 @@ namespace gameServer
                 var player = (JsonObject)offered.DeepClone();
                 player["m_stPlayerInfoBasic"]["m_serialPlayer"] = ++serialPlayer;
                 player["m_stPlayerInfoBasic"]["m_serialTeam"] = serialTeam;
+                player["m_byUniformNumber"] = FreeNumber(serialTeam);
                 players.Add(player);
                 if ((string)player["m_stPlayerInfoBasic"]["m_eLocationPlayer"] != eLocationPlayer.LOC_NONE.ToString())
                     places.Add(new JsonObject { ["m_serialPlayer"] = serialPlayer, ["m_eLocation"] = (string)player["m_stPlayerInfoBasic"]["m_eLocationPlayer"] });
@@ -381,7 +385,8 @@ namespace gameServer
         /// 18 to 30 years old, of an average ability inside a grade of hdConfig_CreatePlayer's range
         /// (hdPlayerGrade) and of that grade's experience level, every ability at that average, and
         /// as the licence players priced, paid and on a contract of three seasons from this one,
-        /// retiring at the creation's licence rows' retirement age. The first player of each place's
+        /// retiring at the creation's licence rows' retirement age, of the world file's talents
+        /// (T_stPlayerTalent) and of a height, weight and foot drawn. The first player of each place's
         /// position is at that place of the formation, the others on the bench while it has room.
         /// A formation or nation of no row is offered no one.
         /// </summary>
@@ -412,7 +417,9 @@ namespace gameServer
                         {
                             m_eStatusPlayer = eStatusPlayer.eStatusPlayer_Normal, m_nProtoNation = request.m_nProtoNation, m_ePlayerKind = ePlayerKind.ePlayerKind_1, m_byExperienceLevel = (byte)grade.GetIndex(),
                             m_bySatisfaction = 80, m_byTeamWork = 50, m_nContractStartSeason = season, m_nContractEndSeason = season + 2, m_byRetirementAge = retirementAge,
+                            m_stPlayerTalent = (T_stPlayerTalent)Compose(typeof(T_stPlayerTalent), new List<Leaf>()), m_byHeight = (byte)Random.Shared.Next(170, 191), m_eFoot = (ePlayerFoot)Random.Shared.Next(1, 4),
                         };
+                        player.m_byWeight = (byte)(player.m_byHeight - Random.Shared.Next(100, 111));
                         T_stPlayerInfoBasic basic = player.m_stPlayerInfoBasic;
                         basic.m_strPlayerName = names.Dequeue();
                         basic.m_ePlayerType = ePlayerType.ePlayerType_Virtual;
@@ -448,9 +455,9 @@ namespace gameServer
         /// <summary>
         /// A new team's player from his licence row (hdLicensePlayer), filled as the team creation
         /// shows him (FoundationUI.GetPlayerInfoConvertTableToStruture) and as the client converts
-        /// a licence row (its retirement age the row's highest), and as the world's own players are
-        /// beside that: from this season, paid, on a contract of three seasons, with an empty skill
-        /// slot.
+        /// a licence row (its retirement age and talents the row's highest), and as the world's own
+        /// players are beside that: from this season, paid, on a contract of three seasons, with an
+        /// empty skill slot and a free number of the team's (FreeNumber).
         /// </summary>
         JsonObject LicensePlayer(hdLicensePlayer row, long serialPlayer, long serialTeam)
         {
@@ -461,6 +468,12 @@ namespace gameServer
                 m_nProtoClub = row.m_indexClub, m_nProtoNation = row.m_indexNation, m_eFoot = (ePlayerFoot)row.m_nFoot, m_byExperienceLevel = row.m_byExperienceLevel,
                 m_stAbility = row.m_stAbility, m_stPosition = row.m_stPosition, m_nFanCount = row.m_nFanCount, m_ePlayerKind = ePlayerKind.ePlayerKind_1,
                 m_bySatisfaction = 80, m_byTeamWork = 50, m_nContractStartSeason = season, m_nContractEndSeason = season + 2, m_byRetirementAge = row.m_byRetirementAge.boundaryMax,
+                m_byUniformNumber = FreeNumber(serialTeam),
+                m_stPlayerTalent = new T_stPlayerTalent
+                {
+                    ab_tal_Adaptable = row.m_byAb_tal_Adaptable.boundaryMax, ab_tal_Hardworking = row.m_byAb_tal_Hardworking.boundaryMax, ab_tal_Technical = row.m_byAb_tal_Technical.boundaryMax, ab_tal_Physical = row.m_byAb_tal_Physical.boundaryMax,
+                    ab_tal_Mental = row.m_byAb_tal_Mental.boundaryMax, ab_tal_InjuryFrequency = row.m_byAb_tal_InjuryFrequency.boundaryMax, ab_tal_Genius = row.m_byAb_tal_Genius.boundaryMax,
+                },
             };
             T_stPlayerInfoBasic basic = player.m_stPlayerInfoBasic;
             basic.m_serialPlayer = serialPlayer;
@@ -480,6 +493,15 @@ namespace gameServer
             player.m_nPrice = Price(player);
             player.m_nAnnualSalary = Salary(player);
             return (JsonObject)WorldValues.ToJson(player);
+        }
+
+        /// <summary>
+        /// The lowest back number, from 1, that none of the team's players wears; 0 when all are worn.
+        /// </summary>
+        public byte FreeNumber(long serialTeam)
+        {
+            var worn = new HashSet<decimal>(Records("T_stPlayerInfo").Where(x => PlayerTeam(x) == serialTeam && x["m_byUniformNumber"] != null).Select(x => WorldValues.Number(x["m_byUniformNumber"])));
+            return (byte)Enumerable.Range(1, 99).FirstOrDefault(x => !worn.Contains(x));
         }
 
         /// <summary>
@@ -640,9 +662,9 @@ namespace gameServer
         /// them (another team's info lists that team's records), else by the account's team: a
         /// list of records with a team (m_serialTeam at any depth: players, mails, skills) holds the
         /// asker's team's records. Not by the request: a request's m_serialTeam names the asker, not
-        /// the list. Lists of teams, whose records have no serial but their team (standings,
-        /// rankings, friends), and the classes of "everyTeam" keep every team's records; an account
-        /// without a team (its team of 0) gets none of a team's records.
+        /// the list. Lists of teams, whose records name a team and have no serial but its own
+        /// (standings, rankings, friends: IsTeamList), and the classes of "everyTeam" keep every
+        /// team's records; an account without a team (its team of 0) gets none of a team's records.
         /// </summary>
         public void FillReply(netPacketBase reply, netPacketBase request, JsonObject extra)
         {
@@ -698,7 +720,7 @@ namespace gameServer
                     Type elementType = WorldValues.VectorElementType(WorldValues.VectorTypeName(field));
                     if (elementType != null && m_records.ContainsKey(elementType.Name))
                     {
-                        List<Leaf> keys = m_everyTeam.Contains(elementType.Name) || Serials(elementType).All(x => x == "m_serialTeam") ? listKeys.Where(x => x.Field != s_implicitTeam).ToList() : listKeys;
+                        List<Leaf> keys = m_everyTeam.Contains(elementType.Name) || IsTeamList(elementType) ? listKeys.Where(x => x.Field != s_implicitTeam).ToList() : listKeys;
                         WorldValues.FillVector(target, field, Matching(m_records, elementType.Name, keys, false, true).ToList().Select(x => Build(elementType, x, true, keys)));
                     }
                 }
@@ -714,16 +736,27 @@ namespace gameServer
         }
 
         /// <summary>
-        /// The names of a struct class's serial fields, at any depth.
+        /// Whether a struct class's records are teams (standings, rankings, friends): they name the
+        /// team (m_strTeamName) and have no serial but its m_serialTeam, at any depth. A team's own
+        /// records (its trials, tactics and training settings) name none.
         /// </summary>
-        static IEnumerable<string> Serials(Type type)
+        static bool IsTeamList(Type type)
+        {
+            List<string> names = FieldNames(type).ToList();
+            return names.Contains("m_strTeamName") && names.Where(IsSerial).All(x => x == "m_serialTeam");
+        }
+
+        /// <summary>
+        /// The names of a struct class's fields, at any depth.
+        /// </summary>
+        static IEnumerable<string> FieldNames(Type type)
         {
             foreach (FieldInfo field in WorldValues.Fields(type))
             {
                 if (WorldValues.IsStruct(field.FieldType))
-                    foreach (string name in Serials(field.FieldType))
+                    foreach (string name in FieldNames(field.FieldType))
                         yield return name;
-                else if (IsSerial(field.Name))
+                else
                     yield return field.Name;
             }
         }
