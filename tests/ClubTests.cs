@@ -114,6 +114,38 @@ namespace Tests
             Assert.True(player.WaitUntil(() => row().transform.Find("obj_Item/obj_View/obj_Normal/lbl_Stamina").GetComponent<UILabel>().text == "100", 5), "no stamina back:\n" + Dump());
         }
 
+        // A founded team trains its own plan: it starts empty, two of its players are planned and
+        // saved, its settings saved, and the training trains them; its settings are kept.
+        [Fact]
+        public void FoundedTeamTrainsItsOwnPlanAndKeepsItsSettings()
+        {
+            Player player = m_start.AtNewTeam("trn01");
+            Click(player, Lobby + "/obj_MainBottom/Item01", Training + "/obj_TrainingSelect/obj01_Attack");
+            Click(player, Training + "/obj_TrainingSelect/obj01_Attack", TrainingList + "/pnl_StandBy/grd_StandBy/flag_001");
+            Assert.Equal("0/5", Text(TrainingList + "/lbl_PlayerCount"));
+            for (int i = 0; i < 2; i++)
+            {
+                Assert.True(player.Execute("click " + TrainingList + "/pnl_StandBy/grd_StandBy/flag_000"));
+                player.Wait(0.5);
+            }
+            Assert.True(player.Execute("click " + TrainingList + "/btn_Close"));
+            Assert.True(player.Execute("click " + TrainingScreen + "/obj_TrainingButtons/btn_Save"));
+            ClosePopup(player, "The training plan is saved.");
+            Click(player, TrainingScreen + "/obj_TrainingButtons/btn_Setting", Setting + "/obj_Option/btn_StartingRest");
+            Assert.True(player.Execute("click " + Setting + "/obj_Option/btn_StartingRest"));
+            Assert.True(player.Execute("click " + Setting + "/btn_OK"));
+            ClosePopup(player, "The training settings are saved.");
+            Click(player, TrainingScreen + "/obj_TrainingButtons/btn_Start", Coach + "/obj_Training/ibtn_Next");
+            player.Wait(0.5);
+            Click(player, Coach + "/obj_Training/ibtn_Next", TrainingScreen + "/03obj_TrainingAction/pnl_Scroll/grd_Players/item_0001");
+
+            player = m_start.AtLobby("trn01");
+            Click(player, Lobby + "/obj_MainBottom/Item01", TrainingScreen + "/obj_TrainingButtons/btn_Setting");
+            Click(player, TrainingScreen + "/obj_TrainingButtons/btn_Setting", Setting + "/obj_Option/btn_StartingRest/spr_Select");
+            player.Wait(0.5);
+            Assert.Equal((true, false), (Player.Find(Setting + "/obj_Option/btn_StartingRest/spr_Select") != null, Player.Find(Setting + "/obj_Option/btn_StartingTraining/spr_Select") != null));
+        }
+
         // The tutoring from the more view: a target and two materials are chosen, the money it
         // costs is shown and paid, the materials leave the team, and the target's detail opens
         // with his level and percentage raised as the preview showed them; a second tutoring raises
@@ -163,6 +195,46 @@ namespace Tests
             player.Wait(1);
             Assert.Equal(second, shown());
             Assert.NotEqual(first, second);
+        }
+
+        // A founded team's tutoring: its players have their talents, so that the target's detail
+        // after OK shows the materials' value as the preview did, and their foot.
+        [Fact]
+        public void FoundedTeamsTutoringRaisesItsTarget()
+        {
+            const string Detail = Tutoring + "/pnl_DetailInfo(Clone)";
+            Player player = m_start.AtNewTeam("tut01");
+            Click(player, Lobby + "/btn_More", Lobby + "/obj_More/Item02");
+            Click(player, Lobby + "/obj_More/Item02", Tutoring + "/obj_Bottom/pnl_List/grd_List/Player_00001");
+            player.Wait(2);
+            foreach (string item in new[] { "Player_00000", "Player_00000", "Player_00001" })
+            {
+                Assert.True(player.Execute("click " + Tutoring + "/obj_Bottom/pnl_List/grd_List/" + item));
+                player.Wait(0.5);
+            }
+            string strPreview = Text(Tutoring + "/obj_Target/obj_TargetInfo/obj_Stats/obj_PHY/lbl_Percent").Split(']', '[')[2];
+            Assert.NotEqual("0%", strPreview);
+            Assert.True(player.Execute("click " + Tutoring + "/btn_OK"));
+            ClosePopup(player, "Tutor the target with the chosen players?");
+            Assert.True(player.WaitUntil(() => Player.Find(Detail + "/obj_Main/obj_Ability/obj_Stats/gobAbilityStatType_03") != null, 15), "no detail:\n" + Dump());
+            player.Wait(1);
+            Assert.Equal(strPreview, Text(Detail + "/obj_Main/obj_Ability/obj_Stats/gobAbilityStatType_03/lbl_AbilityPercent"));
+            Assert.NotEqual("-", Text(Detail + "/obj_Top/obj_Card/lbl_Foot"));
+        }
+
+        // A founded team's club info, its coach chosen, shows its own players' abilities.
+        [Fact]
+        public void FoundedTeamsClubInfoShowsItsPlayersAbilities()
+        {
+            World world = m_start.m_world;
+            Player player = m_start.AtNewTeam("clb01");
+            Click(player, Lobby + "/obj_MainBottom/Item06", TeamInfoMe + "/obj_Create/item_Type(Clone)");
+            Assert.True(UICamera.Click(Player.Find(TeamInfoMe + "/obj_Create").GetComponentsInChildren<UILabel>().First(x => x.name == "lbl_Title" && x.text == "Tactician").transform.parent.gameObject));
+            Click(player, TeamInfoMe + "/obj_Bottom/obj_Create/btn_Next", TeamInfoMe + "/obj_Base/obj_Info/obj_Squad/item_Squad(Clone)");
+            T_stPlayerAvgCategory avg;
+            lock (world)
+                avg = world.PlayerAvgCategory((long)world.FindAccount("clb01")["m_serialTeam"]);
+            Assert.Equal(new[] { avg.m_fAttAvg, avg.m_fDefAvg, avg.m_fPhyAvg, avg.m_fMenAvg, avg.m_fGkAvg }.Select(x => ((int)x).ToString()), Player.Find(TeamInfoMe + "/obj_Base/obj_Info/obj_Squad").GetComponentsInChildren<UILabel>().Where(x => x.name == "lbl_Value").Select(x => x.text));
         }
 
         // The club tile opens the club's info; the manager's name and the emblem are changed and

@@ -144,6 +144,16 @@ namespace Tests
             Assert.Equal(second, Text(Players + "/obj_0041/obj_Info/lbl_Name"));
         }
 
+        // A team founded while the server runs: each of its 24 players wears a number of his own.
+        [Fact]
+        public void FoundedTeamsPlayersWearNumbersOfTheirOwn()
+        {
+            const string Players = Squad + "/obj_BacknumberChange/pfb_SquadBacknumberChange(Clone)/pnl_PlayerList/grd_PlayerList";
+            Player player = m_start.AtNewTeam("num01");
+            Run(player, "click " + Lobby + "/btn_More|wait 1|click " + Lobby + "/obj_More/Item01|wait 3|click " + Squad + "/obj_TopNavi/BackNumbers|wait 1");
+            Assert.Equal(Enumerable.Range(1, 24).Select(x => x.ToString()), Player.Find(Players).GetComponentsInChildren<UILabel>().Where(x => x.name == "lbl_Backnumber").Select(x => x.text));
+        }
+
         [Fact]
         public void PlayerCardBuysPlacesRenewsTheContractAndTeachesASkill()
         {

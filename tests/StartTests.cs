@@ -143,13 +143,14 @@ namespace Tests
             return m_player;
         }
 
-        // The client in the lobby of the world's developer account, freshly logged in.
-        public Player AtLobby()
+        // The client in the lobby of the world's developer account (or of the account whose id and
+        // password are strID), freshly logged in.
+        public Player AtLobby(string strID = null)
         {
             JsonObject account = World.Load(StartFixture.WorldPath).FirstAccount;
             Player player = AtIntro();
-            Assert.True(player.Execute("type " + InputID + " " + (string)account["id"]));
-            Assert.True(player.Execute("type " + InputPassword + " " + (string)account["password"]));
+            Assert.True(player.Execute("type " + InputID + " " + (strID ?? (string)account["id"])));
+            Assert.True(player.Execute("type " + InputPassword + " " + (strID ?? (string)account["password"])));
             Assert.True(player.Execute("click " + LoginButton));
             Assert.True(player.WaitUntil(() => Player.Find(Lobby + "/lbl_TeamName") != null, 60), "no lobby:\n" + Dump());
             player.Wait(1);
@@ -161,6 +162,29 @@ namespace Tests
             }
             CloseAttendance(player);
             return player;
+        }
+
+        // The client in the lobby of a team founded while the server runs, as the team creation
+        // founds it (the players offered for England's 4-4-2 and the three aces of the licence
+        // rows), logged in again after its first login signed a sponsor.
+        public Player AtNewTeam(string strID)
+        {
+            const string Select = "root_UI/pfb_SponsorSelect(Clone)";
+            lock (m_world)
+            {
+                JsonObject account = m_world.AddAccount(strID, strID);
+                m_world.OfferPlayers(account, new CPT_TEAMCREATE_UB_RQ_PLAYERS { m_indexFormation = 1, m_nProtoNation = 82 });
+                var create = new CPT_TEAMCREATE_UB_RQ_TEAMCREAT { strTeamName = strID };
+                for (int i = 1; i <= 3; i++)
+                    create.m_vecIndexLicensePlayer.Add(i);
+                Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, m_world.CreateTeam(account, create));
+            }
+            Player player = AtLobby(strID);
+            Click(player, Select + "/obj_SponsorSelectList/pnl_SponsorList/obj_SponsorItem(Clone)/col_BgBox", Select + "/btn_Contract");
+            Click(player, Select + "/btn_Contract", "root_UI/obj_SponsorContractPopup(Clone)");
+            Click(player, "root_UI/obj_SponsorContractPopup(Clone)/btn_OK", "root_UI/pfb_Sponsor(Clone)/btn_Back");
+            Click(player, "root_UI/pfb_Sponsor(Clone)/btn_Back", Lobby + "/btn_More");
+            return AtLobby(strID);
         }
 
         // The attendance popup of the day's first login, closed.

@@ -83,6 +83,20 @@ namespace Tests
             Assert.Null(Player.Find("root_UI/pnl_Coach(Clone)"));
         }
 
+        // A founded team's trials are its own: the Local Newspaper shows its price and no trial yet,
+        // and its trial, paid through the coach, brings the advert's players.
+        [Fact]
+        public void FoundedTeamsTrialIsItsOwn()
+        {
+            const string Newspaper = Trial + "/pnl_ADSetting/pnl_Ads/ad_Itm_1";
+            Player player = m_start.AtNewTeam("trl01");
+            OpenMore(player, "Item03", Newspaper);
+            Click(player, Newspaper, Newspaper + "/spr_Select");
+            Assert.Equal(("-", "20,000"), (Text(Newspaper + "/obj_Reward/lbl_FreeChance"), Text(Newspaper + "/lbl_Money")));
+            Click(player, Trial + "/btn_Confirm", "root_UI/pnl_Coach(Clone)/obj_Trade/ibtn_Next");
+            Click(player, "root_UI/pnl_Coach(Clone)/obj_Trade/ibtn_Next", Cards + "/itm_Card_01");
+        }
+
         [Fact]
         public void TwoPlayersAreTradedForAnOfferedOne()
         {
