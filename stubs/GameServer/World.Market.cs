@@ -420,7 +420,8 @@ namespace gameServer
         }
 
         /// <summary>
-        /// A sale bought out: it ends now and its player joins the buying team, in no place of it.
+        /// A sale bought out: it ends now and its player joins the buying team, in no place of it,
+        /// wearing a free number of the team's (FreeNumber).
         /// </summary>
         public void SellMarketPlayer(JsonObject sale, JsonObject account)
         {
@@ -428,6 +429,7 @@ namespace gameServer
             JsonObject player = Records("T_stPlayerInfo").FirstOrDefault(x => Long(x["m_stPlayerInfoBasic"]["m_serialPlayer"]) == Long(sale["m_serialPlayer"]));
             if (player == null)
                 return;
+            player["m_byUniformNumber"] = FreeNumber((long)account["m_serialTeam"]);
             player["m_stPlayerInfoBasic"]["m_serialTeam"] = (long)account["m_serialTeam"];
             player["m_stPlayerInfoBasic"]["m_eLocationPlayer"] = "LOC_NONE";
             player["m_eStatusPlayer"] = "eStatusPlayer_Normal";

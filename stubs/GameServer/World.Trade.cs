@@ -105,7 +105,7 @@ namespace gameServer
 
         /// <summary>
         /// A trial or traded player joins the account's team as one of its players, without the
-        /// fields of its offer.
+        /// fields of its offer, wearing a free number of the team's (FreeNumber).
         /// </summary>
         JsonObject JoinTeam(JsonObject offer, params string[] offerFields)
         {
@@ -113,6 +113,7 @@ namespace gameServer
             foreach (string field in offerFields)
                 player.Remove(field);
             TradeBasic(player)["m_eLocationPlayer"] = "LOC_NONE";
+            player["m_byUniformNumber"] = FreeNumber(TradeNumber(TradeBasic(player)["m_serialTeam"]));
             Records("T_stPlayerInfo").Add(player);
             return player;
         }
