@@ -273,23 +273,34 @@ namespace Tests
         {
             const string Hub = "root_UI/pfb_WorldNationsCup(Clone)";
             const string LineUp = "root_UI/pfb_TeamLineUp(Clone)";
+            const string Apply = "root_UI/pfb_WncApplyCoach(Clone)";
             World world = m_start.m_world;
             JsonObject period = world.Records("T_stWorldcupDate").Single(x => (string)x["m_eWorldcupTimeType"] == "eWorldcupTimeType_Coach_Betting");
             JsonNode end = period["m_dateEnd"].DeepClone();
             var bid = world.CoachBid(1001);
             lock (world)
             {
-                world.SetCoachBid(1001, 82, bid.Value + 1000000);
+                world.SetCoachBid(1001, 41, bid.Value + 1000000);
                 period["m_dateEnd"] = DateTime.Now.AddMinutes(-1).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
             }
             try
             {
-                // The client asks for the cup's base info again, whose coaches now hold the team.
+                // The client asks for the cup's base info again, whose coaches now hold the team;
+                // the bid screen shows it as its nation's coach (the nation's top bid).
                 utilSingleTon<WncMgr>.Instance.m_flagCahsing_EnterFirst = false;
                 Player player = OpenTile("Item06", Hub + "/obj_PlayersOpen");
+                Click(player, Hub + "/btn_ApplyCoach", Apply + "/obj_MyNationInfo/btn_Apply/tex_CoachEmblem");
+                Assert.Equal("Seoul FC", Text(Apply + "/obj_MyNationInfo/btn_Apply/lbl_Apply"));
+                Assert.True(player.Execute("key Escape"));
+                Assert.True(player.WaitUntil(() => Player.Find(Hub + "/btn_PlayerList") != null, 10), "no hub:\n" + StartFixture.Dump());
+
+                // Two players the coach took are in the national line-up.
+                lock (world)
+                    Assert.True(world.TakeNationalPlayers(3041, new System.Collections.Generic.List<long> { 100001, 100002 }));
                 Click(player, Hub + "/btn_PlayerList", LineUp + "/obj_TeamMembers/lbl_PlayerCount");
-                Assert.Equal(new[] { "$KeyString:UI_TeamInformation_info_34", "0/50" }, new[] { Text(LineUp + "/lbl_Title"), Text(LineUp + "/obj_TeamMembers/lbl_PlayerCount") });
-                Assert.Contains(world.CoachTeams(), x => (long)x["m_serialTeamCoach"] == 1001 && WorldValues.Number(x["m_indexNationWorldcup"]) == 82);
+                Assert.True(player.WaitUntil(() => Text(LineUp + "/obj_TeamMembers/lbl_PlayerCount") == "2/50", 10), "no players:\n" + Player.Dump(LineUp));
+                Assert.Equal("$KeyString:UI_TeamInformation_info_34", Text(LineUp + "/lbl_Title"));
+                Assert.Contains(world.CoachTeams(), x => (long)x["m_serialTeamCoach"] == 1001 && WorldValues.Number(x["m_indexNationWorldcup"]) == 41);
             }
             finally
             {
@@ -301,6 +312,53 @@ namespace Tests
                 }
                 utilSingleTon<WncMgr>.Instance.m_flagCahsing_EnterFirst = false;
             }
+        }
+
+        [Fact]
+        public void ATourMatchsResultOpensFromTheSchedule()
+        {
+            const string Rows = "root_UI/pfb_LeagueSchedule(Clone)/obj_All/obj_Matches/pnl_Scroll/grd_Matches/";
+            const string Result = "root_UI/pfb_MatchResult(Clone)";
+            World world = m_start.m_world;
+            var stage = new JsonObject();
+            lock (world)
+                world.AddTourMatch(1001, 1004, stage);
+            Player player = m_start.AtLobby();
+            player.Wait(92 * World.MatchMinuteSeconds + 1);
+            JsonObject match;
+            lock (world)
+                match = world.Records("T_stMatchInfoSchedule").Single(x => (long)x["m_serialGame"] == (long)stage["m_nSerialGame"]);
+
+            // Today's matches (the season's eighth day) list it, against the tour team.
+            Click(player, Lobby + "/obj_MainTop/Item03", "root_UI/pfb_LeagueSchedule(Clone)/obj_All/obj_Dates/pnl_Scroll/grd_Dates/item_0007");
+            Assert.True(player.Execute("click root_UI/pfb_LeagueSchedule(Clone)/obj_All/obj_Dates/pnl_Scroll/grd_Dates/item_0007"));
+            string row = null;
+            Assert.True(player.WaitUntil(() => (row = Enumerable.Range(0, 4).Select(i => Rows + "item_000" + i).FirstOrDefault(x => Text(x + "/lbl_AwayTeamName") == "Daegu Rovers")) != null, 10), "no tour match:\n" + StartFixture.Dump());
+            Click(player, row + "/btn_After", Result + "/obj_Score/lbl_HomeScore");
+            Assert.True(player.WaitUntil(() => Text(Result + "/obj_TopInfo_League/lbl_AwayTeamName") == "Daegu Rovers", 10), "no teams:\n" + Player.Dump(Result));
+            Assert.Equal(("Seoul FC", match["m_usGoals_Home"].ToString(), match["m_usGoals_Away"].ToString()), (Text(Result + "/obj_TopInfo_League/lbl_HomeTeamName"), Text(Result + "/obj_Score/lbl_HomeScore"), Text(Result + "/obj_Score/lbl_AwayScore")));
+            Assert.Equal("World Tour", UIDefineInfo.GetStringLocalizing(Text(Result + "/obj_Score/lbl_GameType")));
+            Assert.NotNull(Player.Find(Result + "/obj_Navi5/Record"));
+        }
+
+        [Fact]
+        public void TheTourTeamsFormationShowsItsPlayersAndAPlayersCard()
+        {
+            const string Main = "root_UI/pfb_WorldTour(Clone)/obj_Main";
+            const string Formation = Main + "/obj_PopupFormation";
+            Player player = OpenTile("Item07", Main + "/obj_SideWindow/obj_List/pnl_List/obj_Group/item_1");
+
+            // The Europe League's stage against Daegu Rovers: its popup's details show the tour
+            // team's formation, and a player's tap his card.
+            Assert.True(player.Execute("click " + Main + "/obj_SideWindow/obj_List/pnl_List/obj_Group/item_1"));
+            player.Wait(0.5);
+            Click(player, Main + "/btn_OK", Main + "/btn_OK");
+            player.Wait(1.5);
+            Click(player, Main + "/btn_OK", Main + "/obj_PopupTeamInfo/btn_Detail");
+            Click(player, Main + "/obj_PopupTeamInfo/btn_Detail", Formation + "/obj_List/obj_Card_01");
+            Assert.Equal(new[] { "Bae Jinwoo", "Moon Taeho", "Normal" }, new[] { Text(Formation + "/obj_List/obj_Card_00/obj_Player/lbl_Name"), Text(Formation + "/obj_List/obj_Card_01/obj_Player/lbl_Name"), Text(Formation + "/lbl_TacticsName") });
+            Click(player, Formation + "/obj_List/obj_Card_01", "root_UI/pnl_PlayerInfo(Clone)/obj_Card/lbl_YearName");
+            Assert.True(player.WaitUntil(() => Text("root_UI/pnl_PlayerInfo(Clone)/obj_Card/lbl_YearName").Contains("Moon Taeho"), 10), "no card:\n" + Player.Dump("root_UI/pnl_PlayerInfo(Clone)"));
         }
 
         [Fact]

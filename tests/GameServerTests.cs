@@ -212,6 +212,37 @@ namespace Tests
 
         // Two teams cheer the same world cup match: each once, each seeing its own cheer, the
         // match's sums holding both.
+        // A nation's coach searches its players and takes two, which its national squad then
+        // holds; before the team coaches the nation, and for a player of no nation, it is refused.
+        [Fact]
+        public void ANationsCoachTakesItsPlayersIntoTheNationalSquad()
+        {
+            ClientSocket socket = Connect();
+            Ask<CPT_HELLO_COMM_RS_HI>(socket, ToLobby(Hello(ACCEPTOR_CONNECTOR_TYPE.CONNECTOR_User_To_Lobby, 1), 1));
+            var search = new CPT_WORLDCUP_UB_RQ_COACH_PLAYER_SEARCH { m_keyRoute = 1, m_serialTeamCoach = 1001, m_serialTeamWorldcup = 3041, m_indexNation = 41, m_fMinAvgAbility = 0, m_fMaxAvgAbility = 100 };
+            search.m_stPlayerPosition.m_POS_GK = 1;
+            Func<string, CPT_WORLDCUP_UB_RS_COACH_PLAYER_TAKE> take = serials => Ask<CPT_WORLDCUP_UB_RS_COACH_PLAYER_TAKE>(socket, ToLobby(new CPT_WORLDCUP_UB_RQ_COACH_PLAYER_TAKE { m_keyRoute = 1, m_serialTeamOrder = 1001, m_serialTeamTo = 3041, m_xmlChoicedPlayer = "<root>" + string.Concat(serials.Split(' ').Select(x => "<ChoicedPlayer serialPlayer=\"" + x + "\" isPool=\"1\"/>")) + "</root>" }, 1));
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_CANNOT_PLAYER_COACH, Ask<CPT_WORLDCUP_UB_RS_COACH_PLAYER_SEARCH>(socket, ToLobby(search, 1)).m_eErrorCode);
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_CANNOT_PLAYER_COACH, take("100001").m_eErrorCode);
+
+            // The bidding over, the team's bid makes it Korea's coach: the keepers of Korea.
+            m_world.SetCoachBid(1001, 41, 500000);
+            m_world.Records("T_stWorldcupDate").Single(x => (string)x["m_eWorldcupTimeType"] == "eWorldcupTimeType_Coach_Betting")["m_dateEnd"] = "now-1m";
+            var found = Ask<CPT_WORLDCUP_UB_RS_COACH_PLAYER_SEARCH>(socket, ToLobby(search, 1));
+            var keepers = Enumerable.Range(0, found.m_vecSearchedPlayer.Length()).Select(i => (T_stWorldcupSearchedPlayer)found.m_vecSearchedPlayer[i]).ToList();
+            Assert.Contains(keepers, x => x.m_serialPlayer == 100001 && x.m_strTeamName == "Seoul FC");
+            Assert.Contains(keepers, x => x.m_serialPlayer == 102001 && x.m_strTeamName == "Busan United");
+            Assert.All(keepers, x => Assert.NotEqual(0, x.m_stPlayerPosition.m_POS_GK));
+
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_NO_COACHPLAYER_BY_DB, take("100001 999999").m_eErrorCode);
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, take("100001 102001").m_eErrorCode);
+            found = Ask<CPT_WORLDCUP_UB_RS_COACH_PLAYER_SEARCH>(socket, ToLobby(search, 1));
+            Assert.Equal(keepers.Count - 2, found.m_vecSearchedPlayer.Length());
+            var squad = Ask<CPT_WORLDCUP_UB_RS_SQUAD>(socket, ToLobby(new CPT_WORLDCUP_UB_RQ_SQUAD { m_keyRoute = 1, m_nTacticIdx = 1, m_serialTeamWorldCup = 3041 }, 1));
+            Assert.Equal(new[] { "100001:3041", "102001:3041" }, Enumerable.Range(0, squad.m_vecPlayerInfo.Length()).Select(i => (T_stPlayerInfo)squad.m_vecPlayerInfo[i]).Select(x => x.m_stPlayerInfoBasic.m_serialPlayer + ":" + x.m_stPlayerInfoBasic.m_serialTeam));
+            socket.Disconnect_777("GameServerTests");
+        }
+
         [Fact]
         public void EachTeamCheersAMatchOnceAndSeesItsOwnCheer()
         {

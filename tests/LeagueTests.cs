@@ -647,5 +647,36 @@ namespace Tests
                     contract["m_nContractEndSeason"] = end;
             }
         }
+
+        [Fact]
+        public void TheSeasonNewsOpenAtLoginUntilReadToTheEnd()
+        {
+            const string Season = "root_UI/pfb_SeasonInfo(Clone)";
+            lock (World)
+                World.FirstAccount["m_eNewSeasonViewCheck"] = 0;
+            try
+            {
+                // Not read yet: the login opens them; read to the end, the account keeps them read.
+                Player player = m_start.AtLobby();
+                Until(player, () => Player.Find(Season + "/obj_Begin") != null, "no season news at the login");
+                SeasonInfoUI news = Player.Find(Season).GetComponent<SeasonInfoUI>();
+                for (int i = 0; i < 5; i++)
+                {
+                    Until(player, () => !news.IsAnimation, "the page plays on");
+                    Click(player, Season + "/btn_Next");
+                }
+                Until(player, () => Player.Find(Season) == null, "the news stay");
+                Assert.Equal(1, Locked(() => (int)World.FirstAccount["m_eNewSeasonViewCheck"]));
+
+                player = m_start.AtLobby();
+                player.Wait(3);
+                Assert.Null(Player.Find(Season));
+            }
+            finally
+            {
+                lock (World)
+                    World.FirstAccount["m_eNewSeasonViewCheck"] = 1;
+            }
+        }
     }
 }

@@ -777,6 +777,7 @@ public class MatchResult : MonoBehaviour
             case eGameType.eGameType_Friendly:
             case eGameType.eGameType_Champs:
             case eGameType.eGameType_Practice:
+            case eGameType.eGameType_SingleTour:
                 m_gobTopInfo_League.SetActive(true);
                 m_gobTopInfo_Wnc.SetActive(false);
 

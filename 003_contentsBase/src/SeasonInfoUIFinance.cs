@@ -120,7 +120,7 @@ public class SeasonInfoUIFinance : SeasonInfoUIBase
 		}
 
 		long	lRetentionMoney			= SeasonInfoDataMgr.Instance.GetRetentionMoney(true);
-		long	lExpectedIncomeMoney	= SeasonInfoUI.GetExpectedIncomeMoney(contentsBase.eGameType.eGameType_RegularLeague, 6, 1, byRegularLeagueLevel);
+		long	lExpectedIncomeMoney	= SeasonInfoUI.GetExpectedIncomeMoney(contentsBase.eGameType.eGameType_RegularLeague, 7, 1, byRegularLeagueLevel);
 		long	lExpendMoneyByOneYear	= SeasonInfoDataMgr.Instance.GetExpendMoneyByOneYear();
 
 		// Total funds are current funds plus expected income; yearly costs are kept apart and

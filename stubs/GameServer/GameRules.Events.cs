@@ -26,17 +26,50 @@ namespace gameServer
                 m_world.FillReply(reply, request, account);
             };
 
-            // The national team's squad, which its coach's line-up shows: its players, in one part.
+            // The national team's squad, which its coach's line-up shows: its players and those its
+            // coach took, in one part.
             m_rules[typeof(CPT_WORLDCUP_UB_RQ_SQUAD)] = (session, request, reply, account) =>
             {
                 m_world.FillReply(reply, request, account);
                 var squad = (CPT_WORLDCUP_UB_RS_SQUAD)reply;
+                long serialTeamWorldcup = ((CPT_WORLDCUP_UB_RQ_SQUAD)request).m_serialTeamWorldCup;
                 squad.m_byTotalPacketCount = squad.m_byPacketNum = 1;
-                WorldValues.FillVector(squad, typeof(CPT_WORLDCUP_UB_RS_SQUAD).GetField("m_vecPlayerInfo"), m_world.TeamPlayers(((CPT_WORLDCUP_UB_RQ_SQUAD)request).m_serialTeamWorldCup));
+                WorldValues.FillVector(squad, typeof(CPT_WORLDCUP_UB_RS_SQUAD).GetField("m_vecPlayerInfo"), m_world.TeamPlayers(serialTeamWorldcup).Concat(m_world.NationalPlayers(serialTeamWorldcup)));
             };
 
-            // World nations cup: the nations of the coach bids, with the asker's own bid and the
-            // nations nobody bid for yet, which every team may bid for.
+            // A national team's coach searches his nation's players: those of the nation within
+            // the abilities and at a position asked, not yet in the national team.
+            m_rules[typeof(CPT_WORLDCUP_UB_RQ_COACH_PLAYER_SEARCH)] = (session, request, reply, account) =>
+            {
+                var search = (CPT_WORLDCUP_UB_RQ_COACH_PLAYER_SEARCH)request;
+                m_world.FillReply(reply, request, account);
+                var result = (CPT_WORLDCUP_UB_RS_COACH_PLAYER_SEARCH)reply;
+                result.m_serialTeam = search.m_serialTeamWorldcup;
+                if (!m_world.IsCoach(TeamOf(account), search.m_serialTeamWorldcup))
+                    result.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_CANNOT_PLAYER_COACH;
+                else
+                    WorldValues.FillVector(result, typeof(CPT_WORLDCUP_UB_RS_COACH_PLAYER_SEARCH).GetField("m_vecSearchedPlayer"), m_world.SearchNationPlayers(search));
+            };
+
+            // The players the coach chose (<ChoicedPlayer serialPlayer=".."/>) join the national
+            // team and are kept in its squad; only the nation's coach takes, and only players of
+            // the nation.
+            m_rules[typeof(CPT_WORLDCUP_UB_RQ_COACH_PLAYER_TAKE)] = (session, request, reply, account) =>
+            {
+                var take = (CPT_WORLDCUP_UB_RQ_COACH_PLAYER_TAKE)request;
+                m_world.FillReply(reply, request, account);
+                var result = (CPT_WORLDCUP_UB_RS_COACH_PLAYER_TAKE)reply;
+                result.m_serialTeam = take.m_serialTeamTo;
+                List<long> serials = XElement.Parse(take.m_xmlChoicedPlayer).Elements("ChoicedPlayer").Select(x => (long)x.Attribute("serialPlayer")).ToList();
+                if (!m_world.IsCoach(TeamOf(account), take.m_serialTeamTo))
+                    result.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_CANNOT_PLAYER_COACH;
+                else if (!m_world.TakeNationalPlayers(take.m_serialTeamTo, serials))
+                    result.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_NO_COACHPLAYER_BY_DB;
+            };
+
+            // World nations cup: the nations of the coach bids, with each nation's top bid (its
+            // coach once the bidding closes), the asker's own bid and the nations nobody bid for
+            // yet, which every team may bid for.
             m_rules[typeof(CPT_WORLDCUP_UB_RQ_COACH_BETTING_NATIONS_INFO)] = (session, request, reply, account) =>
             {
                 m_world.FillReply(reply, request, account);
@@ -44,6 +77,7 @@ namespace gameServer
                 KeyValuePair<ushort, long> bid = m_world.CoachBid(TeamOf(account));
                 info.m_indexNationMyBetting = bid.Key;
                 info.m_64FundMyBetting = bid.Value;
+                WorldValues.FillVector(info, typeof(CPT_WORLDCUP_UB_RS_COACH_BETTING_NATIONS_INFO).GetField("m_vecBettingTop"), m_world.Build(typeof(T_stWorldcupCoachBettingTop), m_world.TopBids()));
                 info.m_vecIndexNationFreeBetting.Clear();
                 foreach (JsonObject nation in m_world.Records("T_stWorldcupNationInfo"))
                 {
@@ -315,6 +349,20 @@ namespace gameServer
                 match.m_byMatchedCountOnToday = (byte)nTickets;
                 WorldValues.FillVector(match, typeof(CPT_MATCH_UB_RS_MATCH_SINGLE_TOUR).GetField("m_vecItemCount"), m_world.Build(typeof(T_stItem), m_world.TeamItems(account)));
                 match.m_serialTeamTarget = (long)WorldValues.Number(tourTeam["m_nAISerialTeam"]);
+            };
+
+            // A tour team's player tapped in its formation: the card of the team's player asked,
+            // one of the cards its team info lists.
+            m_rules[typeof(CPT_PLAYER_UB_RQ_INFO_CARD)] = (session, request, reply, account) =>
+            {
+                var ask = (CPT_PLAYER_UB_RQ_INFO_CARD)request;
+                var card = (CPT_PLAYER_UB_RS_INFO_CARD)reply;
+                m_world.FillReply(reply, request, account);
+                T_stPlayerCardInfo_Big player = m_world.PlayerCard(ask.m_serialTeam, ask.m_serialPlayer);
+                if (player == null)
+                    card.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_INVALID_PLAYER;
+                else
+                    card.m_stPlayerInfo = player;
             };
 
             // World tour tickets bought with cash.

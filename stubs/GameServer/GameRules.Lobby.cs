@@ -1,7 +1,8 @@
 // Part of a plain stand-in for the game's servers: the lobby's computed replies. The attendance is
 // counted once a day, with the day's reward by mail. The megaphone (CPT_MEGAPHONE_BU_NT_MESSAGE)
 // tells of the trades of licence players; the client sends no request of its own for it. A team's
-// offer for a free agent, once taken, is told as the FA kind: the team and the player.
+// offer for a free agent, once taken, is told as the FA kind: the team and the player. The season
+// news, once read, are kept read for the account.
 using contentsBase;
 
 namespace gameServer
@@ -17,6 +18,15 @@ namespace gameServer
                 m_world.FillReply(reply, request, account);
                 ((CPT_MAIN_UB_RS_ATTENDANCE)reply).m_isUserCheck = (byte)(m_world.Attend(account) ? 0 : 1);
                 ((CPT_MAIN_UB_RS_ATTENDANCE)reply).m_nAccAttendance = World.Attendance(account);
+            };
+
+            // The season news read to the end: the account's own flag, which the lobby's main info
+            // gives (m_eNewSeasonViewCheck), is set, so the news no longer open by themselves at
+            // its logins.
+            m_rules[typeof(CPT_MAIN_UB_RQ_NEWSEASON_VIEW_CHECK)] = (session, request, reply, account) =>
+            {
+                account["m_eNewSeasonViewCheck"] = 1;
+                m_world.FillReply(reply, request, account);
             };
 
             m_rules[typeof(CPT_FA_UB_RQ_OFFER)] = (session, request, reply, account) =>

@@ -35,6 +35,22 @@ namespace gameServer
         }
 
         /// <summary>
+        /// Each nation's top bid (T_stWorldcupCoachBettingTop): the nation bid for and the team of
+        /// its highest bid, with the team's name, nation and emblem.
+        /// </summary>
+        public List<JsonObject> TopBids()
+        {
+            var tops = new List<JsonObject>();
+            foreach (IGrouping<ushort, KeyValuePair<long, KeyValuePair<ushort, long>>> bids in m_coachBids.Where(x => x.Value.Key != 0).GroupBy(x => x.Value.Key))
+            {
+                JsonObject team = TeamOf(bids.OrderByDescending(x => x.Value.Value).First().Key);
+                if (team != null)
+                    tops.Add(new JsonObject { ["m_indexNationBetting"] = bids.Key, ["m_serialTeam"] = team["m_serialTeam"].DeepClone(), ["m_strTeamName"] = team["m_strTeamName"].DeepClone(), ["m_indexNation"] = team["m_indexNation"].DeepClone(), ["m_indexEmblem"] = team["m_indexEmblem"].DeepClone() });
+            }
+            return tops;
+        }
+
+        /// <summary>
         /// The records of a class that each team keeps for itself (sponsor missions, cheers, world
         /// tour records), by class and team: the world file's are the first account's team's;
         /// another team starts with none.
@@ -244,6 +260,16 @@ namespace gameServer
             return nRank < 0 || nOption < 0 || nOption >= groups.Length() ? 0 : (int)groups[nOption];
         }
 
+        /// <summary>
+        /// The card of a team's player (T_stPlayerCardInfo), as the tapped player's card shows it;
+        /// null when the team has no such card.
+        /// </summary>
+        public T_stPlayerCardInfo_Big PlayerCard(long serialTeam, long serialPlayer)
+        {
+            JsonObject card = Records("T_stPlayerCardInfo").FirstOrDefault(x => PlayerSerial(x) == serialPlayer && PlayerTeam(x) == serialTeam);
+            return card == null ? null : (T_stPlayerCardInfo_Big)Struct(typeof(T_stPlayerCardInfo_Big), card);
+        }
+
         #endregion
 
         /// <summary>
@@ -283,13 +309,80 @@ namespace gameServer
             List<JsonObject> coaches = Records("T_stWorldcupCoachTeam");
             if (!Records("T_stWorldcupDate").Any(x => x["m_eWorldcupTimeType"].GetValue<string>() == eWorldcupTimeType.eWorldcupTimeType_Coach_Betting.ToString() && Date(x["m_dateEnd"]) <= DateTime.Now))
                 return coaches;
-            foreach (IGrouping<ushort, KeyValuePair<long, KeyValuePair<ushort, long>>> bids in m_coachBids.Where(x => x.Value.Key != 0).GroupBy(x => x.Value.Key).ToList())
-            {
-                JsonObject team = TeamOf(bids.OrderByDescending(x => x.Value.Value).First().Key);
-                if (team != null && !coaches.Any(x => NewsNumber(x["m_indexNationWorldcup"]) == bids.Key))
-                    coaches.Add(new JsonObject { ["m_indexNationWorldcup"] = bids.Key, ["m_serialTeamCoach"] = team["m_serialTeam"].DeepClone(), ["m_strTeamNameCoach"] = team["m_strTeamName"].DeepClone(), ["m_indexNationCoach"] = team["m_indexNation"].DeepClone(), ["m_indexEmblemCoach"] = team["m_indexEmblem"].DeepClone() });
-            }
+            foreach (JsonObject top in TopBids())
+                if (!coaches.Any(x => NewsNumber(x["m_indexNationWorldcup"]) == NewsNumber(top["m_indexNationBetting"])))
+                    coaches.Add(new JsonObject { ["m_indexNationWorldcup"] = top["m_indexNationBetting"].DeepClone(), ["m_serialTeamCoach"] = top["m_serialTeam"].DeepClone(), ["m_strTeamNameCoach"] = top["m_strTeamName"].DeepClone(), ["m_indexNationCoach"] = top["m_indexNation"].DeepClone(), ["m_indexEmblemCoach"] = top["m_indexEmblem"].DeepClone() });
             return coaches;
+        }
+
+        /// <summary>
+        /// The players each national team's coach took, by the national team (T_stWorldcupTeam):
+        /// they stay with their clubs and play for their nation too.
+        /// </summary>
+        readonly Dictionary<long, List<long>> m_nationalSquads = new Dictionary<long, List<long>>();
+
+        /// <summary>
+        /// The nation of a national team (T_stWorldcupTeam), 0 for another team.
+        /// </summary>
+        long NationOf(long serialTeamWorldcup)
+        {
+            JsonObject team = Records("T_stWorldcupTeam").FirstOrDefault(x => NewsNumber(x["m_serialTeam"]) == serialTeamWorldcup);
+            return team == null ? 0 : NewsNumber(team["m_indexNation"]);
+        }
+
+        /// <summary>
+        /// Whether the team coaches the national team (CoachTeams).
+        /// </summary>
+        public bool IsCoach(long serialTeam, long serialTeamWorldcup)
+        {
+            return CoachTeams().Any(x => NewsNumber(x["m_serialTeamCoach"]) == serialTeam && NewsNumber(x["m_indexNationWorldcup"]) == NationOf(serialTeamWorldcup));
+        }
+
+        /// <summary>
+        /// The players a coach's search finds: of the nation asked (m_nProtoNation), their average
+        /// ability within the range asked, at one of the positions asked, not yet in the national
+        /// team; with their clubs.
+        /// </summary>
+        public List<T_stWorldcupSearchedPlayer> SearchNationPlayers(CPT_WORLDCUP_UB_RQ_COACH_PLAYER_SEARCH search)
+        {
+            List<long> taken;
+            if (!m_nationalSquads.TryGetValue(search.m_serialTeamWorldcup, out taken))
+                taken = new List<long>();
+            return Records("T_stPlayerInfo").Where(x => NewsNumber(x["m_nProtoNation"]) == search.m_indexNation && !taken.Contains(PlayerSerial(x))).Select(BuildPlayer)
+                .Where(x => x.m_stPlayerInfoBasic.m_fAvgAbility >= search.m_fMinAvgAbility && x.m_stPlayerInfoBasic.m_fAvgAbility <= search.m_fMaxAvgAbility)
+                .Where(x => WorldValues.Fields(typeof(T_stPlayerPosition)).Any(f => (byte)f.GetValue(search.m_stPlayerPosition) != 0 && (byte)f.GetValue(x.m_stPosition) != 0))
+                .Select(x => new T_stWorldcupSearchedPlayer { m_serialPlayer = x.m_stPlayerInfoBasic.m_serialPlayer, m_serialTeam = x.m_stPlayerInfoBasic.m_serialTeam, m_strTeamName = (string)TeamOf(x.m_stPlayerInfoBasic.m_serialTeam)?["m_strTeamName"] ?? "", m_indexLicensePlayer = x.m_stPlayerInfoBasic.m_indexLicensePlayer, m_stgrPlayerName = x.m_stPlayerInfoBasic.m_strPlayerName, m_byCurrentPlayerAge = x.m_stPlayerInfoBasic.m_byAge, m_fCurrentAvgAbility = x.m_stPlayerInfoBasic.m_fAvgAbility, m_stPlayerPosition = x.m_stPosition }).ToList();
+        }
+
+        /// <summary>
+        /// The players join the national team's squad, once each; false, and none joins, when one
+        /// of them is not a player of its nation.
+        /// </summary>
+        public bool TakeNationalPlayers(long serialTeamWorldcup, List<long> serials)
+        {
+            if (serials.Count == 0 || !serials.All(x => Records("T_stPlayerInfo").Any(y => PlayerSerial(y) == x && NewsNumber(y["m_nProtoNation"]) == NationOf(serialTeamWorldcup))))
+                return false;
+            List<long> squad;
+            if (!m_nationalSquads.TryGetValue(serialTeamWorldcup, out squad))
+                m_nationalSquads[serialTeamWorldcup] = squad = new List<long>();
+            squad.AddRange(serials.Except(squad).Distinct().ToList());
+            return true;
+        }
+
+        /// <summary>
+        /// The players the national team's coach took, as players of the national team.
+        /// </summary>
+        public IEnumerable<T_stPlayerInfo> NationalPlayers(long serialTeamWorldcup)
+        {
+            List<long> squad;
+            if (!m_nationalSquads.TryGetValue(serialTeamWorldcup, out squad))
+                yield break;
+            foreach (long serialPlayer in squad)
+            {
+                T_stPlayerInfo player = BuildPlayer(Records("T_stPlayerInfo").First(x => PlayerSerial(x) == serialPlayer));
+                player.m_stPlayerInfoBasic.m_serialTeam = serialTeamWorldcup;
+                yield return player;
+            }
         }
 
         /// <summary>

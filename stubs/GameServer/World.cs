@@ -202,7 +202,8 @@ namespace gameServer
         }
 
         /// <summary>
-        /// A new developer account has no team until it creates one (CreateTeam).
+        /// A new developer account has no team until it creates one (CreateTeam), and has not read
+        /// the season news yet.
         /// </summary>
         public JsonObject AddAccount(string id, string password)
         {
@@ -211,6 +212,7 @@ namespace gameServer
             account["password"] = password;
             account["m_serialUser"] = m_accounts.Max(x => (long)x["m_serialUser"]) + 1;
             account["m_serialTeam"] = 0L;
+            account["m_eNewSeasonViewCheck"] = 0;
             m_accounts.Add(account);
             return account;
         }
