@@ -286,20 +286,19 @@ namespace Tests
             try
             {
                 // The client asks for the cup's base info again, whose coaches now hold the team;
-                // the bid screen shows it as its nation's coach (the nation's top bid).
+                // two players the coach took are in the national line-up.
                 utilSingleTon<WncMgr>.Instance.m_flagCahsing_EnterFirst = false;
-                Player player = OpenTile("Item06", Hub + "/obj_PlayersOpen");
-                Click(player, Hub + "/btn_ApplyCoach", Apply + "/obj_MyNationInfo/btn_Apply/tex_CoachEmblem");
-                Assert.Equal("Seoul FC", Text(Apply + "/obj_MyNationInfo/btn_Apply/lbl_Apply"));
-                Assert.True(player.Execute("key Escape"));
-                Assert.True(player.WaitUntil(() => Player.Find(Hub + "/btn_PlayerList") != null, 10), "no hub:\n" + StartFixture.Dump());
-
-                // Two players the coach took are in the national line-up.
                 lock (world)
                     Assert.True(world.TakeNationalPlayers(3041, new System.Collections.Generic.List<long> { 100001, 100002 }));
+                Player player = OpenTile("Item06", Hub + "/obj_PlayersOpen");
                 Click(player, Hub + "/btn_PlayerList", LineUp + "/obj_TeamMembers/lbl_PlayerCount");
                 Assert.True(player.WaitUntil(() => Text(LineUp + "/obj_TeamMembers/lbl_PlayerCount") == "2/50", 10), "no players:\n" + Player.Dump(LineUp));
                 Assert.Equal("$KeyString:UI_TeamInformation_info_34", Text(LineUp + "/lbl_Title"));
+
+                // The bid screen shows the team as its nation's coach (the nation's top bid).
+                player = OpenTile("Item06", Hub + "/obj_PlayersOpen");
+                Click(player, Hub + "/btn_ApplyCoach", Apply + "/obj_MyNationInfo/btn_Apply/tex_CoachEmblem");
+                Assert.Equal("Seoul FC", Text(Apply + "/obj_MyNationInfo/btn_Apply/lbl_Apply"));
                 Assert.Contains(world.CoachTeams(), x => (long)x["m_serialTeamCoach"] == 1001 && WorldValues.Number(x["m_indexNationWorldcup"]) == 41);
             }
             finally
@@ -334,7 +333,7 @@ namespace Tests
             Assert.True(player.Execute("click root_UI/pfb_LeagueSchedule(Clone)/obj_All/obj_Dates/pnl_Scroll/grd_Dates/item_0007"));
             string row = null;
             Assert.True(player.WaitUntil(() => (row = Enumerable.Range(0, 4).Select(i => Rows + "item_000" + i).FirstOrDefault(x => Text(x + "/lbl_AwayTeamName") == "Daegu Rovers")) != null, 10), "no tour match:\n" + StartFixture.Dump());
-            Click(player, row + "/btn_After", Result + "/obj_Score/lbl_HomeScore");
+            Click(player, row + "/btn_Before", Result + "/obj_Score/lbl_HomeScore");
             Assert.True(player.WaitUntil(() => Text(Result + "/obj_TopInfo_League/lbl_AwayTeamName") == "Daegu Rovers", 10), "no teams:\n" + Player.Dump(Result));
             Assert.Equal(("Seoul FC", match["m_usGoals_Home"].ToString(), match["m_usGoals_Away"].ToString()), (Text(Result + "/obj_TopInfo_League/lbl_HomeTeamName"), Text(Result + "/obj_Score/lbl_HomeScore"), Text(Result + "/obj_Score/lbl_AwayScore")));
             Assert.Equal("World Tour", UIDefineInfo.GetStringLocalizing(Text(Result + "/obj_Score/lbl_GameType")));
