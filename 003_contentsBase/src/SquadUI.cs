@@ -2457,6 +2457,17 @@ public class SquadUI : MonoBehaviour
                 break;
             case 2:
                 break;
+            case 4:
+                // The cup's fifth tab: the coach's choice of players, made once in the tab's own
+                // panel, whose first search asks for the nation's players of every position and grade.
+                if (null == m_pWncSelectPlayerObj)
+                {
+                    m_pWncSelectPlayerObj = NGUITools.AddChild(m_pWncTopNaviBase.arrGobContents[4], (GameObject)appResMgr.Instance.GetResource("07_WorldNationsCup/obj_WncSelectPlayer", "Prefabs", appResMgr.eResourceType.eResourceType_Local, appResMgr.eResourceLoadType.eResourceLoadType_Direct));
+                    WncMgr.Instance.m_pWncSelectPlayer = m_pWncSelectPlayerObj.GetComponent<WncSelectPlayer>();
+                    WncMgr.Instance.m_pWncSelectPlayer.m_pWncSelectPlayerFilter.SendFilterData();
+                }
+                comBottomMenu.SetBottomBtnTypeWnc(true);
+                break;
         }
 
         // The help page follows the tab, and for tab 0 it also depends on the kind shown.
