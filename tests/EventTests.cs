@@ -203,11 +203,13 @@ namespace Tests
             Assert.True(player.WaitUntil(() => Player.Find(Foundation + "/pfb_Popup_Confirm(Clone)") != null, 30), "no team popup:\n" + StartFixture.Dump());
             Assert.True(player.Execute("click " + Foundation + "/pfb_Popup_Confirm(Clone)/btn_Okay"));
 
-            // In the lobby, once the attendance popup is closed, the sponsor choice opens: a
-            // sponsor's card, the contract, then the sponsor's season goal and no missions yet.
+            // In the lobby, once the attendance popup is closed and the season news read, the
+            // sponsor choice opens: a sponsor's card, the contract, then the sponsor's season goal
+            // and no missions yet.
             Assert.True(player.WaitUntil(() => Player.Find(Attendance) != null, 60), "no attendance popup:\n" + StartFixture.Dump());
             player.Wait(1);
             Assert.True(player.Execute("click " + Attendance + "/btn_Close"));
+            StartFixture.ReadSeasonNews(player);
             Assert.True(player.WaitUntil(() => Player.Find(Item) != null, 20), "no sponsors:\n" + StartFixture.Dump());
             player.Wait(1);
             Assert.True(player.Execute("click " + Item + "/col_BgBox"));
@@ -274,6 +276,7 @@ namespace Tests
             const string Hub = "root_UI/pfb_WorldNationsCup(Clone)";
             const string LineUp = "root_UI/pfb_TeamLineUp(Clone)";
             const string Apply = "root_UI/pfb_WncApplyCoach(Clone)";
+            const string Found = LineUp + "/obj_SelectPlayer/obj_WncSelectPlayer(Clone)/obj_Result/obj_SearchedList/pnl_List/";
             World world = m_start.m_world;
             JsonObject period = world.Records("T_stWorldcupDate").Single(x => (string)x["m_eWorldcupTimeType"] == "eWorldcupTimeType_Coach_Betting");
             JsonNode end = period["m_dateEnd"].DeepClone();
@@ -286,14 +289,30 @@ namespace Tests
             try
             {
                 // The client asks for the cup's base info again, whose coaches now hold the team;
-                // two players the coach took are in the national line-up.
+                // the national line-up's last tab searches the nation's players, two chosen are
+                // taken, and the line-up then lists them.
                 utilSingleTon<WncMgr>.Instance.m_flagCahsing_EnterFirst = false;
-                lock (world)
-                    Assert.True(world.TakeNationalPlayers(3041, new System.Collections.Generic.List<long> { 100001, 100002 }));
                 Player player = OpenTile("Item06", Hub + "/obj_PlayersOpen");
                 Click(player, Hub + "/btn_PlayerList", LineUp + "/obj_TeamMembers/lbl_PlayerCount");
+                Assert.Equal(("$KeyString:UI_TeamInformation_info_34", "0/50"), (Text(LineUp + "/lbl_Title"), Text(LineUp + "/obj_TeamMembers/lbl_PlayerCount")));
+                Click(player, LineUp + "/obj_WncTopNavi/SelectPlayer", Found + "ReusableItem_00001/btn_Select");
+                player.Wait(1);
+                Click(player, Found + "ReusableItem_00000/btn_Select", Found + "ReusableItem_00001/btn_Select");
+                Click(player, Found + "ReusableItem_00001/btn_Select", LineUp + "/obj_BottomMenu/btn_OK");
+                Click(player, LineUp + "/obj_BottomMenu/btn_OK", "root_UI/pfb_Popup_Alert(Clone)/btn_Yes");
+                Click(player, "root_UI/pfb_Popup_Alert(Clone)/btn_Yes", LineUp + "/obj_WncTopNavi/Players");
+                Assert.True(player.WaitUntil(() => world.NationalPlayers(3041).Count() == 2, 10), "none taken:\n" + Player.Dump(LineUp));
+                Click(player, LineUp + "/obj_WncTopNavi/Players", LineUp + "/obj_TeamMembers/lbl_PlayerCount");
                 Assert.True(player.WaitUntil(() => Text(LineUp + "/obj_TeamMembers/lbl_PlayerCount") == "2/50", 10), "no players:\n" + Player.Dump(LineUp));
-                Assert.Equal("$KeyString:UI_TeamInformation_info_34", Text(LineUp + "/lbl_Title"));
+
+                // A third chosen but not confirmed: leaving asks, and No leaves him out.
+                player.Wait(1);
+                Click(player, LineUp + "/obj_WncTopNavi/SelectPlayer", Found + "ReusableItem_00000/btn_Select");
+                player.Wait(1);
+                Click(player, Found + "ReusableItem_00000/btn_Select", LineUp + "/obj_BottomMenu/btn_Back");
+                Click(player, LineUp + "/obj_BottomMenu/btn_Back", "root_UI/pfb_Popup_Alert(Clone)/btn_No");
+                Click(player, "root_UI/pfb_Popup_Alert(Clone)/btn_No", Hub + "/btn_PlayerList");
+                Assert.Equal(2, world.NationalPlayers(3041).Count());
 
                 // The bid screen shows the team as its nation's coach (the nation's top bid).
                 player = OpenTile("Item06", Hub + "/obj_PlayersOpen");

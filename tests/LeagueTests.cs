@@ -658,14 +658,7 @@ namespace Tests
             {
                 // Not read yet: the login opens them; read to the end, the account keeps them read.
                 Player player = m_start.AtLobby();
-                Until(player, () => Player.Find(Season + "/obj_Begin") != null, "no season news at the login");
-                SeasonInfoUI news = Player.Find(Season).GetComponent<SeasonInfoUI>();
-                for (int i = 0; i < 5; i++)
-                {
-                    Until(player, () => !news.IsAnimation, "the page plays on");
-                    Click(player, Season + "/btn_Next");
-                }
-                Until(player, () => Player.Find(Season) == null, "the news stay");
+                StartFixture.ReadSeasonNews(player);
                 Assert.Equal(1, Locked(() => (int)World.FirstAccount["m_eNewSeasonViewCheck"]));
 
                 player = m_start.AtLobby();

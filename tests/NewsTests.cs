@@ -188,7 +188,8 @@ namespace Tests
                 Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, world.AnswerRealEvent(other, 8002, 3, 2, out n64Fund));
             }
 
-            // A new account founds its team and signs a sponsor, which leads to the lobby.
+            // A new account founds its team, reads its season news and signs a sponsor, which
+            // leads to the lobby.
             Player player = m_start.AtIntro();
             Assert.True(player.Execute("type " + StartFixture.InputID + " nws01"));
             Assert.True(player.Execute("type " + StartFixture.InputPassword + " nws01"));
@@ -203,6 +204,7 @@ namespace Tests
             Click(player, Foundation + "/pfb_Popup_Confirm(Clone)/btn_Okay", "root_UI/pfb_LoginCheck(Clone)");
             player.Wait(1);
             CloseAttendance(player);
+            ReadSeasonNews(player);
             Click(player, Select + "/obj_SponsorSelectList/pnl_SponsorList/obj_SponsorItem(Clone)/col_BgBox", Select + "/btn_Contract");
             Click(player, Select + "/btn_Contract", "root_UI/obj_SponsorContractPopup(Clone)");
             Click(player, "root_UI/obj_SponsorContractPopup(Clone)/btn_OK", "root_UI/pfb_Sponsor(Clone)/btn_Back");

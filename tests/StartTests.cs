@@ -173,6 +173,21 @@ namespace Tests
                 Assert.True(player.WaitUntil(() => Player.Find(Attendance) == null, 10), "the attendance popup stays:\n" + Dump());
             }
         }
+
+        // The season news that open by themselves (an account that has not read them), read to
+        // the end, each page once it has played: the server then keeps them read.
+        public static void ReadSeasonNews(Player player)
+        {
+            const string Season = "root_UI/pfb_SeasonInfo(Clone)";
+            Assert.True(player.WaitUntil(() => Player.Find(Season + "/obj_Begin") != null, 20), "no season news:\n" + Dump());
+            SeasonInfoUI news = Player.Find(Season).GetComponent<SeasonInfoUI>();
+            for (int i = 0; i < 5; i++)
+            {
+                Assert.True(player.WaitUntil(() => !news.IsAnimation, 20), "the page plays on:\n" + Dump());
+                Assert.True(player.Execute("click " + Season + "/btn_Next"));
+            }
+            Assert.True(player.WaitUntil(() => Player.Find(Season) == null, 20), "the news stay:\n" + Dump());
+        }
     }
 
     /// <summary>
