@@ -683,5 +683,29 @@ namespace Tests
                     contract["m_nContractEndSeason"] = end;
             }
         }
+
+        [Fact]
+        public void TheSeasonNewsOpenAtLoginUntilReadToTheEnd()
+        {
+            const string Season = "root_UI/pfb_SeasonInfo(Clone)";
+            lock (World)
+                World.FirstAccount["m_eNewSeasonViewCheck"] = 0;
+            try
+            {
+                // Not read yet: the login opens them; read to the end, the account keeps them read.
+                Player player = m_start.AtLobby();
+                StartFixture.ReadSeasonNews(player);
+                Assert.Equal(1, Locked(() => (int)World.FirstAccount["m_eNewSeasonViewCheck"]));
+
+                player = m_start.AtLobby();
+                player.Wait(3);
+                Assert.Null(Player.Find(Season));
+            }
+            finally
+            {
+                lock (World)
+                    World.FirstAccount["m_eNewSeasonViewCheck"] = 1;
+            }
+        }
     }
 }
