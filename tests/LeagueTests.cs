@@ -570,12 +570,12 @@ namespace Tests
             const string Result = "root_UI/pfb_MatchResult(Clone)/";
             JsonObject account = Locked(() => World.AddAccount("fr01", "fr01"));
             lock (World)
-                Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, World.CreateTeam(account, new CPT_TEAMCREATE_UB_RQ_TEAMCREAT { strTeamName = "Mokpo FC", byNationId = 41 }));
+                Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, World.CreateTeam(account, new CPT_TEAMCREATE_UB_RQ_TEAMCREAT { strTeamName = "Naju FC", byNationId = 41 }));
             Player player = m_start.AtIntro();
             Assert.True(player.Execute("type " + StartFixture.InputID + " fr01"));
             Assert.True(player.Execute("type " + StartFixture.InputPassword + " fr01"));
             Click(player, StartFixture.LoginButton);
-            Until(player, () => Text(Lobby + "/lbl_TeamName") == "Mokpo FC", "no lobby of the new team");
+            Until(player, () => Text(Lobby + "/lbl_TeamName") == "Naju FC", "no lobby of the new team");
             player.Wait(1);
             Click(player, Lobby + "/btn_FriendlyMatch");
             Until(player, () => Player.Find(Request + "/btn_Yes") != null, "no request popup");
@@ -593,8 +593,9 @@ namespace Tests
             Until(player, () => !string.IsNullOrEmpty(Text(Row + "lbl_HomeScore1")), "not played");
             Click(player, Row + "btn_Before");
             Until(player, () => !string.IsNullOrEmpty(Text(Result + "obj_MOM/lbl_PlayerName")), "no result");
-            Assert.Equal(("Mokpo FC", against), (Text(Result + "obj_TopInfo_League/lbl_HomeTeamName"), "A friendly match against " + Text(Result + "obj_TopInfo_League/lbl_AwayTeamName") + " is set."));
+            Assert.Equal(("Naju FC", against), (Text(Result + "obj_TopInfo_League/lbl_HomeTeamName"), "A friendly match against " + Text(Result + "obj_TopInfo_League/lbl_AwayTeamName") + " is set."));
             StartFixture.CloseAttendance(player);
+            StartFixture.ReadSeasonNews(player);
         }
 
         [Fact]

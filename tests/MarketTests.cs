@@ -99,7 +99,7 @@ namespace Tests
             lock (world)
             {
                 JsonObject other = world.AddAccount("sct02", "sct02");
-                world.CreateTeam(other, new CPT_TEAMCREATE_UB_RQ_TEAMCREAT { strTeamName = "Ulsan FC" });
+                world.CreateTeam(other, new CPT_TEAMCREATE_UB_RQ_TEAMCREAT { strTeamName = "Gimpo FC" });
                 while (world.CanScoutBid(other))
                     world.CountScoutBid(other);
                 world.CreateTeam(world.AddAccount("sct01", "sct01"), new CPT_TEAMCREATE_UB_RQ_TEAMCREAT { strTeamName = "Suwon FC" });
@@ -110,6 +110,7 @@ namespace Tests
             Player player = LobbyTests.LogIn(m_start, "sct01");
             player.Wait(1);
             CloseAttendance(player);
+            ReadSeasonNews(player);
             Click(player, Select + "/obj_SponsorSelectList/pnl_SponsorList/obj_SponsorItem(Clone)/col_BgBox", Select + "/btn_Contract");
             Click(player, Select + "/btn_Contract", "root_UI/obj_SponsorContractPopup(Clone)");
             Click(player, "root_UI/obj_SponsorContractPopup(Clone)/btn_OK", "root_UI/pfb_Sponsor(Clone)/btn_Back");

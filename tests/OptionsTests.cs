@@ -136,8 +136,8 @@ namespace Tests
             world.CreateTeam(account, new CPT_TEAMCREATE_UB_RQ_TEAMCREAT { strTeamName = "Invite FC" });
             Player player = LobbyTests.LogIn(m_start, "inv01");
             Assert.True(player.WaitUntil(() => Shown("root_UI/pfb_LoginCheck(Clone)"), 10), "no attendance popup:\n" + StartFixture.Dump());
+            // The attendance popup stays: its close would lead the new team to its season news.
             player.Wait(1);
-            StartFixture.CloseAttendance(player);
             Open(player);
             Tab(player, "Account", Account);
             StartFixture.Click(player, Account + "/btn_Input", Input + "/grp_PresentCode/input_Code");

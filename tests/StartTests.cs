@@ -166,7 +166,7 @@ namespace Tests
 
         // The client in the lobby of a team founded while the server runs, as the team creation
         // founds it (the players offered for England's 4-4-2 and the three aces of the licence
-        // rows), logged in again after its first login signed a sponsor.
+        // rows), logged in again after its first login read the season news and signed a sponsor.
         public Player AtNewTeam(string strID)
         {
             const string Select = "root_UI/pfb_SponsorSelect(Clone)";
@@ -180,6 +180,7 @@ namespace Tests
                 Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, m_world.CreateTeam(account, create));
             }
             Player player = AtLobby(strID);
+            ReadSeasonNews(player);
             Click(player, Select + "/obj_SponsorSelectList/pnl_SponsorList/obj_SponsorItem(Clone)/col_BgBox", Select + "/btn_Contract");
             Click(player, Select + "/btn_Contract", "root_UI/obj_SponsorContractPopup(Clone)");
             Click(player, "root_UI/obj_SponsorContractPopup(Clone)/btn_OK", "root_UI/pfb_Sponsor(Clone)/btn_Back");
