@@ -351,7 +351,7 @@ namespace Tests
             Click(player, Lobby + "/obj_MainTop/Item03", "root_UI/pfb_LeagueSchedule(Clone)/obj_All/obj_Dates/pnl_Scroll/grd_Dates/item_0007");
             Assert.True(player.Execute("click root_UI/pfb_LeagueSchedule(Clone)/obj_All/obj_Dates/pnl_Scroll/grd_Dates/item_0007"));
             string row = null;
-            Assert.True(player.WaitUntil(() => (row = Enumerable.Range(0, 4).Select(i => Rows + "item_000" + i).FirstOrDefault(x => Text(x + "/lbl_AwayTeamName") == "Daegu Rovers")) != null, 10), "no tour match:\n" + StartFixture.Dump());
+            Assert.True(player.WaitUntil(() => (row = Enumerable.Range(0, 10).Select(i => Rows + "item_000" + i).LastOrDefault(x => Text(x + "/lbl_AwayTeamName") == "Daegu Rovers")) != null, 10), "no tour match:\n" + StartFixture.Dump());
             Click(player, row + "/btn_Before", Result + "/obj_Score/lbl_HomeScore");
             Assert.True(player.WaitUntil(() => Text(Result + "/obj_TopInfo_League/lbl_AwayTeamName") == "Daegu Rovers", 10), "no teams:\n" + Player.Dump(Result));
             Assert.Equal(("Seoul FC", match["m_usGoals_Home"].ToString(), match["m_usGoals_Away"].ToString()), (Text(Result + "/obj_TopInfo_League/lbl_HomeTeamName"), Text(Result + "/obj_Score/lbl_HomeScore"), Text(Result + "/obj_Score/lbl_AwayScore")));
@@ -370,8 +370,6 @@ namespace Tests
             // team's formation, and a player's tap his card.
             Assert.True(player.Execute("click " + Main + "/obj_SideWindow/obj_List/pnl_List/obj_Group/item_1"));
             player.Wait(0.5);
-            Click(player, Main + "/btn_OK", Main + "/btn_OK");
-            player.Wait(1.5);
             Click(player, Main + "/btn_OK", Main + "/obj_PopupTeamInfo/btn_Detail");
             Click(player, Main + "/obj_PopupTeamInfo/btn_Detail", Formation + "/obj_List/obj_Card_01");
             Assert.Equal(new[] { "Bae Jinwoo", "Moon Taeho", "Normal" }, new[] { Text(Formation + "/obj_List/obj_Card_00/obj_Player/lbl_Name"), Text(Formation + "/obj_List/obj_Card_01/obj_Player/lbl_Name"), Text(Formation + "/lbl_TacticsName") });

@@ -361,7 +361,8 @@ namespace Tests
             {
                 Tab(player, History + "/obj_Navi/Total");
                 Until(player, () => Text(History + "/obj_Total/obj_Top/pnl_Scroll/grd_List/item_0006/lbl_TeamName") != null, "no wins ranking");
-                Assert.Equal(Locked(() => World.Records("T_stTeamInfoBasic").Count), Wins(History + "/obj_Total/obj_Top/pnl_Scroll/grd_List/item_").Count);
+                // Every team, up to the 20 rows the client asks for.
+                Assert.Equal(Locked(() => Math.Min(20, World.Records("T_stTeamInfoBasic").Count)), Wins(History + "/obj_Total/obj_Top/pnl_Scroll/grd_List/item_").Count);
                 Click(player, History + "/obj_Total/obj_Tap/pnl_Tap/grd_Tap/000000");
                 Until(player, () => Text(History + "/obj_Total/obj_Friend/pnl_Scroll/grd_List/item_0001/lbl_TeamName") != null, "no friends' wins ranking");
                 Assert.Equal(Locked(() => new[] { serialTeam }.Concat(World.AcceptedFriends(serialTeam)).Select(x => (string)World.TeamOf(x)["m_strTeamName"]).OrderBy(x => x).ToList()), Wins(History + "/obj_Total/obj_Friend/pnl_Scroll/grd_List/item_").OrderBy(x => x));

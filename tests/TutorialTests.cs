@@ -71,6 +71,7 @@ namespace Tests
             Assert.Null(Player.Find(Tutorial));
             Assert.True(player.Execute("key Escape"));
             Assert.True(player.WaitUntil(() => Player.Find(Attendance) == null, 10), "the back key does nothing:\n" + StartFixture.Dump());
+            StartFixture.ReadSeasonNews(player);
         }
     }
 }
