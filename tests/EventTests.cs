@@ -301,7 +301,7 @@ namespace Tests
                 Click(player, Found + "ReusableItem_00001/btn_Select", LineUp + "/obj_BottomMenu/btn_OK");
                 Click(player, LineUp + "/obj_BottomMenu/btn_OK", "root_UI/pfb_Popup_Alert(Clone)/btn_Yes");
                 Click(player, "root_UI/pfb_Popup_Alert(Clone)/btn_Yes", LineUp + "/obj_WncTopNavi/Players");
-                Assert.True(player.WaitUntil(() => world.NationalPlayers(3041).Count() == 2, 10), "none taken:\n" + Player.Dump(LineUp));
+                Assert.True(player.WaitUntil(() => world.NationalPlayers(3041).Count() == 2 && utilSingleTon<WncMgr>.Instance.m_pWncSelectPlayer.m_pSearchedList.m_lLstSerialPlayerForSend.Count == 0, 10), "none taken:\n" + Player.Dump(LineUp));
                 Click(player, LineUp + "/obj_WncTopNavi/Players", LineUp + "/obj_TeamMembers/lbl_PlayerCount");
                 Assert.True(player.WaitUntil(() => Text(LineUp + "/obj_TeamMembers/lbl_PlayerCount") == "2/50", 10), "no players:\n" + Player.Dump(LineUp));
 
@@ -351,7 +351,8 @@ namespace Tests
             Click(player, Lobby + "/obj_MainTop/Item03", "root_UI/pfb_LeagueSchedule(Clone)/obj_All/obj_Dates/pnl_Scroll/grd_Dates/item_0007");
             Assert.True(player.Execute("click root_UI/pfb_LeagueSchedule(Clone)/obj_All/obj_Dates/pnl_Scroll/grd_Dates/item_0007"));
             string row = null;
-            Assert.True(player.WaitUntil(() => (row = Enumerable.Range(0, 10).Select(i => Rows + "item_000" + i).LastOrDefault(x => Text(x + "/lbl_AwayTeamName") == "Daegu Rovers")) != null, 10), "no tour match:\n" + StartFixture.Dump());
+            Assert.True(player.WaitUntil(() => (row = Enumerable.Range(0, 10).Select(i => Rows + "item_000" + i).FirstOrDefault(x => Text(x + "/lbl_AwayTeamName") == "Daegu Rovers"
+                && Text(x + "/lbl_HomeScore1") == match["m_usGoals_Home"].ToString() && Text(x + "/lbl_AwayScore1") == match["m_usGoals_Away"].ToString())) != null, 10), "no tour match:\n" + StartFixture.Dump());
             Click(player, row + "/btn_Before", Result + "/obj_Score/lbl_HomeScore");
             Assert.True(player.WaitUntil(() => Text(Result + "/obj_TopInfo_League/lbl_AwayTeamName") == "Daegu Rovers", 10), "no teams:\n" + Player.Dump(Result));
             Assert.Equal(("Seoul FC", match["m_usGoals_Home"].ToString(), match["m_usGoals_Away"].ToString()), (Text(Result + "/obj_TopInfo_League/lbl_HomeTeamName"), Text(Result + "/obj_Score/lbl_HomeScore"), Text(Result + "/obj_Score/lbl_AwayScore")));

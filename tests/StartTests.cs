@@ -200,11 +200,15 @@ namespace Tests
         }
 
         // The season news that open by themselves (an account that has not read them), read to
-        // the end, each page once it has played: the server then keeps them read.
+        // the end, each page once it has played: the server then keeps them read. A new team's
+        // sponsor choice comes in their place when the client's own season check
+        // (SeasonInfoDataMgr, kept across the logins of one run) already counts them as seen.
         public static void ReadSeasonNews(Player player)
         {
             const string Season = "root_UI/pfb_SeasonInfo(Clone)";
-            Assert.True(player.WaitUntil(() => Player.Find(Season + "/obj_Begin") != null, 20), "no season news:\n" + Dump());
+            Assert.True(player.WaitUntil(() => Player.Find(Season + "/obj_Begin") != null || Player.Find("root_UI/pfb_SponsorSelect(Clone)") != null, 20), "no season news:\n" + Dump());
+            if (Player.Find(Season + "/obj_Begin") == null)
+                return;
             SeasonInfoUI news = Player.Find(Season).GetComponent<SeasonInfoUI>();
             for (int i = 0; i < 5; i++)
             {
