@@ -210,8 +210,6 @@ namespace Tests
             socket.Disconnect_777("GameServerTests");
         }
 
-        // Two teams cheer the same world cup match: each once, each seeing its own cheer, the
-        // match's sums holding both.
         // A nation's coach searches its players and takes two, which its national squad then
         // holds; before the team coaches the nation, and for a player of no nation, it is refused.
         [Fact]
@@ -243,6 +241,8 @@ namespace Tests
             socket.Disconnect_777("GameServerTests");
         }
 
+        // Two teams cheer the same world cup match: each once, each seeing its own cheer, the
+        // match's sums holding both.
         [Fact]
         public void EachTeamCheersAMatchOnceAndSeesItsOwnCheer()
         {

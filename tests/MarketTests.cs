@@ -94,7 +94,6 @@ namespace Tests
             const string Scout = "root_UI/pfb_Scout(Clone)";
             const string List = "root_UI/pfb_ScoutList(Clone)";
             const string Locale = "root_UI/pfb_LocaleSelectPopup/pfb_PopupScoutLocaleSelect(Clone)/obj_Group/btn_Locale_01";
-            const string Select = "root_UI/pfb_SponsorSelect(Clone)";
             World world = m_start.m_world;
             lock (world)
             {
@@ -110,11 +109,7 @@ namespace Tests
             Player player = LobbyTests.LogIn(m_start, "sct01");
             player.Wait(1);
             CloseAttendance(player);
-            ReadSeasonNews(player);
-            Click(player, Select + "/obj_SponsorSelectList/pnl_SponsorList/obj_SponsorItem(Clone)/col_BgBox", Select + "/btn_Contract");
-            Click(player, Select + "/btn_Contract", "root_UI/obj_SponsorContractPopup(Clone)");
-            Click(player, "root_UI/obj_SponsorContractPopup(Clone)/btn_OK", "root_UI/pfb_Sponsor(Clone)/btn_Back");
-            Click(player, "root_UI/pfb_Sponsor(Clone)/btn_Back", Lobby + "/obj_MainBottom/Item02");
+            SignFirstSponsor(player);
             Run(player, "click " + Lobby + "/obj_MainBottom/Item02", "wait 3");
             Assert.Equal("5/5", Text(Scout + "/obj_ScoutPage/lbl_OfferCount"));
             Run(player, "click " + Scout + "/obj_ScoutPage/btn_FoundPlayers", "wait 1",

@@ -178,7 +178,6 @@ namespace Tests
         public void ANewTeamsClubNewsWaitForItsOwnAnswers()
         {
             const string Foundation = "root_UI/pfb_Foundation(Clone)";
-            const string Select = "root_UI/pfb_SponsorSelect(Clone)";
             World world = m_start.m_world;
             lock (world)
             {
@@ -204,11 +203,7 @@ namespace Tests
             Click(player, Foundation + "/pfb_Popup_Confirm(Clone)/btn_Okay", "root_UI/pfb_LoginCheck(Clone)");
             player.Wait(1);
             CloseAttendance(player);
-            ReadSeasonNews(player);
-            Click(player, Select + "/obj_SponsorSelectList/pnl_SponsorList/obj_SponsorItem(Clone)/col_BgBox", Select + "/btn_Contract");
-            Click(player, Select + "/btn_Contract", "root_UI/obj_SponsorContractPopup(Clone)");
-            Click(player, "root_UI/obj_SponsorContractPopup(Clone)/btn_OK", "root_UI/pfb_Sponsor(Clone)/btn_Back");
-            Click(player, "root_UI/pfb_Sponsor(Clone)/btn_Back", Lobby + "/btn_More");
+            SignFirstSponsor(player);
 
             // Its club news (the lobby keeps the more view open across logins): the dinner and the
             // open training wait, and the dinner's talk ends in its answers.

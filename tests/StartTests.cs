@@ -169,7 +169,6 @@ namespace Tests
         // rows), logged in again after its first login read the season news and signed a sponsor.
         public Player AtNewTeam(string strID)
         {
-            const string Select = "root_UI/pfb_SponsorSelect(Clone)";
             lock (m_world)
             {
                 JsonObject account = m_world.AddAccount(strID, strID);
@@ -180,12 +179,20 @@ namespace Tests
                 Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, m_world.CreateTeam(account, create));
             }
             Player player = AtLobby(strID);
+            SignFirstSponsor(player);
+            return AtLobby(strID);
+        }
+
+        // A new team's first login after the attendance: its season news read, then the sponsor
+        // choice that follows them, the first sponsor signed, and back to the lobby.
+        public static void SignFirstSponsor(Player player)
+        {
+            const string Select = "root_UI/pfb_SponsorSelect(Clone)";
             ReadSeasonNews(player);
             Click(player, Select + "/obj_SponsorSelectList/pnl_SponsorList/obj_SponsorItem(Clone)/col_BgBox", Select + "/btn_Contract");
             Click(player, Select + "/btn_Contract", "root_UI/obj_SponsorContractPopup(Clone)");
             Click(player, "root_UI/obj_SponsorContractPopup(Clone)/btn_OK", "root_UI/pfb_Sponsor(Clone)/btn_Back");
             Click(player, "root_UI/pfb_Sponsor(Clone)/btn_Back", Lobby + "/btn_More");
-            return AtLobby(strID);
         }
 
         // The attendance popup of the day's first login, closed.
