@@ -203,8 +203,9 @@ namespace gameServer
         /// into their stages' play records not yet stored: the stage's best rank and points by
         /// the goal difference (hdSingleTourWinnerRank), its league's sum of points and count of
         /// stages with points (cleared since the league's last reward; its target is the league's
-        /// stages), and the result's money paid to the team (WorldTourDataMgr.GetRewardMatch: the
-        /// difficulty's, the stage's and the league's reward by the result's rate).
+        /// stages), and the result's money paid to the team and written into its match reward
+        /// (WorldTourDataMgr.GetRewardMatch: the difficulty's, the stage's and the league's reward
+        /// by the result's rate).
         /// </summary>
         public void SettleTour()
         {
@@ -239,8 +240,11 @@ namespace gameServer
                 hdSingleTourRewardTable byDifficulty = TableRow<hdSingleTourRewardTable>(TTYPE.eData_SingleTour_ResultRewardTable, (int)nDifficulty);
                 hdSingleTourRewardTable byLeague = TableRow<hdSingleTourRewardTable>(TTYPE.eData_SingleTour_ResultRewardTable, (int)nLeague);
                 JsonObject account = m_accounts.FirstOrDefault(x => (long)x["m_serialTeam"] == serialTeam);
-                if (result != null && byDifficulty != null && byLeague != null && account != null)
-                    Spend(account, -(long)((byDifficulty.m_nDifficultyReward.boundaryMin + byDifficulty.m_nDifficultyTeamReward.boundaryMin * (int)nStage + byLeague.m_nLeagueReward.boundaryMin) * result.m_fRewardRate), 0);
+                if (result == null || byDifficulty == null || byLeague == null || account == null)
+                    continue;
+                long n64Money = (long)((byDifficulty.m_nDifficultyReward.boundaryMin + byDifficulty.m_nDifficultyTeamReward.boundaryMin * (int)nStage + byLeague.m_nLeagueReward.boundaryMin) * result.m_fRewardRate);
+                Spend(account, -n64Money, 0);
+                MatchReward(match, FindMatch(serialGame, NewsNumber(match["m_serialMatch"])), 0, false, n64Money);
             }
         }
 
