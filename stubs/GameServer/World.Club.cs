@@ -387,12 +387,13 @@ namespace gameServer
         }
 
         /// <summary>
-        /// A team's abilities by category, the average of its players' ones: attack and defence
-        /// of its field players, goalkeeping of its keepers, physical and mental of all.
+        /// A team's abilities by category, the average of its players' ones (or one player's):
+        /// attack and defence of its field players, goalkeeping of its keepers, physical and mental
+        /// of all.
         /// </summary>
-        public T_stPlayerAvgCategory PlayerAvgCategory(long serialTeam)
+        public T_stPlayerAvgCategory PlayerAvgCategory(long serialTeam, long serialPlayer = 0)
         {
-            List<T_stPlayerInfo> players = Records("T_stPlayerInfo").Where(x => PlayerTeam(x) == serialTeam).Select(BuildPlayer).ToList();
+            List<T_stPlayerInfo> players = Records("T_stPlayerInfo").Where(x => PlayerTeam(x) == serialTeam && (serialPlayer == 0 || PlayerSerial(x) == serialPlayer)).Select(BuildPlayer).ToList();
             List<T_stPlayerInfo> keepers = players.Where(x => x.m_stPlayerInfoBasic.m_eBestPosition == ePositionPlayer.POS_GK).ToList();
             List<T_stPlayerInfo> field = players.Except(keepers).ToList();
             Func<List<T_stPlayerInfo>, string, float> average = (list, prefix) =>
@@ -404,12 +405,12 @@ namespace gameServer
         }
 
         /// <summary>
-        /// The player cards of a team (T_stPlayerCardInfo).
+        /// The player cards of a team (T_stPlayerCardInfo), one for each of its players.
         /// </summary>
         public IEnumerable<T_stPlayerCardInfo> PlayerCards(long serialTeam)
         {
-            foreach (JsonObject card in Records("T_stPlayerCardInfo").Where(x => PlayerTeam(x) == serialTeam))
-                yield return (T_stPlayerCardInfo)Build(typeof(T_stPlayerCardInfo), card, true, new List<Leaf>());
+            foreach (JsonObject player in Records("T_stPlayerInfo").Where(x => PlayerTeam(x) == serialTeam))
+                yield return new T_stPlayerCardInfo { m_stPlayerInfoBasic = BuildPlayer(player).m_stPlayerInfoBasic };
         }
     }
 }

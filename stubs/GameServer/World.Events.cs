@@ -265,13 +265,18 @@ namespace gameServer
         }
 
         /// <summary>
-        /// The card of a team's player (T_stPlayerCardInfo), as the tapped player's card shows it;
-        /// null when the team has no such card.
+        /// The card of a team's player (T_stPlayerCardInfo_Big), as the tapped player's card shows
+        /// it: his basics, nation, foot, year, price, positions, skills and abilities by category;
+        /// null when the team has no such player.
         /// </summary>
         public T_stPlayerCardInfo_Big PlayerCard(long serialTeam, long serialPlayer)
         {
-            JsonObject card = Records("T_stPlayerCardInfo").FirstOrDefault(x => PlayerSerial(x) == serialPlayer && PlayerTeam(x) == serialTeam);
-            return card == null ? null : (T_stPlayerCardInfo_Big)Struct(typeof(T_stPlayerCardInfo_Big), card);
+            JsonObject card = Records("T_stPlayerInfo").FirstOrDefault(x => PlayerSerial(x) == serialPlayer && PlayerTeam(x) == serialTeam);
+            if (card == null)
+                return null;
+            T_stPlayerInfo player = BuildPlayer(card);
+            return new T_stPlayerCardInfo_Big { m_stPlayerInfoBasic = player.m_stPlayerInfoBasic, m_indexNation = (ushort)player.m_nProtoNation, m_eFoot = player.m_eFoot, m_wYear = player.m_wYear, m_nPrice = player.m_nPrice,
+                m_stPosition = player.m_stPosition, m_vecPlayerSkill = player.m_vecPlayerSkill, m_stPlayerAvgCategory = PlayerAvgCategory(serialTeam, serialPlayer) };
         }
 
         #endregion
