@@ -296,6 +296,19 @@ namespace gameServer
                 Fill(result.m_vecRankTeamFame, teams.Where(x => rank.m_nBeginRow == 0 || (x.m_nRowNumber >= rank.m_nBeginRow && x.m_nRowNumber <= rank.m_nEndRow)));
             };
 
+            // Each nation of the teams (T_stTeamInfoBasic) ranked by its points this season, its
+            // teams' fame summed. The world has no earlier season: no points of it, no change of rank.
+            m_rules[typeof(CPT_RANK_UB_RQ_NATION)] = (session, request, reply, account) =>
+            {
+                m_world.FillReply(reply, request, account);
+                var nations = m_world.Records("T_stTeamInfoBasic").GroupBy(x => (ushort)WorldValues.Number(x["m_indexNation"]))
+                    .Select(x => new T_stRankNation { m_indexNation = x.Key, m_fPointNationCurrent = x.Sum(y => m_world.RankValue((long)WorldValues.Number(y["m_serialTeam"]), eCategoryRankTeam.eCategoryRankTeam_Fame)) })
+                    .OrderByDescending(x => x.m_fPointNationCurrent).ToList();
+                for (int i = 0; i < nations.Count; i++)
+                    nations[i].m_nRankNation = i + 1;
+                Fill(((CPT_RANK_UB_RS_NATION)reply).m_vecRankNation, nations);
+            };
+
             // The asker's friends, or its requests sent and received.
             m_rules[typeof(CPT_FRIEND_UB_RQ_LIST)] = (session, request, reply, account) =>
             {
