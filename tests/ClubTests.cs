@@ -478,7 +478,7 @@ namespace Tests
 
             var other = socket.Ask<CPT_TEAM_UB_RS_TEAMINFO_OTHER>(new CPT_TEAM_UB_RQ_TEAMINFO_OTHER { m_keyRoute = 1, m_serialTeam_My = 1001, m_serialTeam_Other = 1004 });
             Assert.Equal((1001L, 1004L), (((T_stTeamInfoDetailOther)other.m_vecTeamInfoDetail[0]).m_stTeamInfoBasic.m_serialTeam, ((T_stTeamInfoDetailOther)other.m_vecTeamInfoDetail[1]).m_stTeamInfoBasic.m_serialTeam));
-            Assert.Equal(2, other.m_vecPlayerCardInfo.Length());
+            Assert.Equal(m_start.m_world.TeamPlayers(1004).Count, other.m_vecPlayerCardInfo.Length());
             Assert.Equal(1004L, ((T_stPlayerCardInfo)other.m_vecPlayerCardInfo[0]).m_stPlayerInfoBasic.m_serialTeam);
             // Two other teams compare each by its own players: their keepers' goalkeeping (58, 55).
             var fifth = socket.Ask<CPT_TEAM_UB_RS_TEAMINFO_OTHER>(new CPT_TEAM_UB_RQ_TEAMINFO_OTHER { m_keyRoute = 1, m_serialTeam_My = 1001, m_serialTeam_Other = 1005 });

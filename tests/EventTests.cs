@@ -373,9 +373,9 @@ namespace Tests
             player.Wait(0.5);
             Click(player, Main + "/btn_OK", Main + "/obj_PopupTeamInfo/btn_Detail");
             Click(player, Main + "/obj_PopupTeamInfo/btn_Detail", Formation + "/obj_List/obj_Card_01");
-            Assert.Equal(new[] { "Bae Jinwoo", "Moon Taeho", "Normal" }, new[] { Text(Formation + "/obj_List/obj_Card_00/obj_Player/lbl_Name"), Text(Formation + "/obj_List/obj_Card_01/obj_Player/lbl_Name"), Text(Formation + "/lbl_TacticsName") });
+            Assert.Equal(new[] { "Pyo Jinwoo", "Gil Sangmin", "Normal" }, new[] { Text(Formation + "/obj_List/obj_Card_00/obj_Player/lbl_Name"), Text(Formation + "/obj_List/obj_Card_01/obj_Player/lbl_Name"), Text(Formation + "/lbl_TacticsName") });
             Click(player, Formation + "/obj_List/obj_Card_01", "root_UI/pnl_PlayerInfo(Clone)/obj_Card/lbl_YearName");
-            Assert.True(player.WaitUntil(() => Text("root_UI/pnl_PlayerInfo(Clone)/obj_Card/lbl_YearName").Contains("Moon Taeho"), 10), "no card:\n" + Player.Dump("root_UI/pnl_PlayerInfo(Clone)"));
+            Assert.True(player.WaitUntil(() => Text("root_UI/pnl_PlayerInfo(Clone)/obj_Card/lbl_YearName").Contains("Gil Sangmin"), 10), "no card:\n" + Player.Dump("root_UI/pnl_PlayerInfo(Clone)"));
         }
 
         [Fact]

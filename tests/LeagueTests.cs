@@ -349,7 +349,7 @@ namespace Tests
             Tab(player, History + "/obj_Navi/Nation");
             const string Nation = History + "/obj_Nation/pnl_Scroll/grd_List/item_0000000001/";
             Until(player, () => Text(Nation + "lbl_Nation") == "Korea Republic", "no nations");
-            Assert.Equal("190", Text(Nation + "lbl_Score"));
+            Assert.Equal(Locked(() => World.Records("T_stTeamInfoBasic").Where(x => WorldValues.Number(x["m_indexNation"]) == 41).Sum(x => WorldValues.Number(x["m_nFame"]))).ToString("###,##0"), Text(Nation + "lbl_Score"));
 
             // The ranking by the league's wins, of all teams, then of the team and its friends: a
             // request still pending is no friend.

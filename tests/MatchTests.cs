@@ -479,6 +479,100 @@ namespace Tests
             Assert.Equal(score, new[] { Text(row + "lbl_HomeScore1"), Text(row + "lbl_AwayScore1") });
         }
 
+        // A founded team's first friendly of the day pays the friendly table's money for its result
+        // (3,000, 2,000 or 1,000), a world tour stage's match the tour's money: each result's Reward
+        // tab shows it, and the lobby's money after another login holds both.
+        [Fact]
+        public void FriendlyAndTourMatchRewardsShowWhatTheyPay()
+        {
+            const string Request = "root_UI/pfb_PopupFriendlyMatchRequest/pfb_PopupFriendlyMatchRequest(Clone)/btn_Yes";
+            Player player = m_start.AtNewTeam("rwd_t3");
+            long fund = Money(Lobby + "/lbl_GameMoney");
+            Click(player, Lobby + "/btn_FriendlyMatch");
+            Click(player, Request);
+            PopupText(player);
+            World world = m_start.m_world;
+            var stage = new JsonObject { ["m_nDifficultyOption"] = 1, ["m_nLeagueIndex"] = 2, ["m_nTeamIndex"] = 1 };
+            lock (world)
+            {
+                long serialTeam = (long)world.FindAccount("rwd_t3")["m_serialTeam"];
+                world.FriendliesToday(serialTeam).Single()["m_timeMatchStart"] = DateTime.Now.AddSeconds(-100 * World.MatchMinuteSeconds).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+                world.TeamRecords("T_stSingleTourPlayTeamInfo", serialTeam).Add(stage);
+                world.AddTourMatch(serialTeam, 1004, stage);
+            }
+            player.Wait(92 * World.MatchMinuteSeconds + 1);
+            Func<string, string> reward = row =>
+            {
+                Until(player, () => !string.IsNullOrEmpty(Text(Rows + row + "/lbl_HomeScore1")), "not played");
+                Click(player, Rows + row + "/btn_Before");
+                Until(player, () => !string.IsNullOrEmpty(Text(Result + "/obj_MOM/lbl_PlayerName")), "no result");
+                int difference = Math.Sign(int.Parse(Text(Result + "/obj_Score/lbl_HomeScore")) - int.Parse(Text(Result + "/obj_Score/lbl_AwayScore")));
+                Open(player, Result + "/obj_Navi5/Reward");
+                Until(player, () => Text(Result + "/obj_Reward/lbl_TotalFund") != "0", "no reward");
+                string total = Text(Result + "/obj_Reward/lbl_TotalFund");
+                Click(player, Result + "/btn_Back");
+                return row == "item_0000" ? total + "/" + difference : total;
+            };
+            Click(player, Lobby + "/obj_MainTop/Item03");
+            string friendly = reward("item_0000");
+            Assert.Contains(friendly, new[] { "3,000/1", "2,000/0", "1,000/-1" });
+            Until(player, () => Text(Rows + "item_0001/lbl_AwayTeamName") == "Daegu Rovers", "no tour match");
+            long tour = long.Parse(reward("item_0001"), NumberStyles.AllowThousands, CultureInfo.InvariantCulture);
+            player = m_start.AtLobby("rwd_t3");
+            Assert.Equal(fund + long.Parse(friendly.Split('/')[0], NumberStyles.AllowThousands, CultureInfo.InvariantCulture) + tour, Money(Lobby + "/lbl_GameMoney"));
+        }
+
+        // Another team's cards are its players: the world tour's Europe League stage, against Daegu
+        // Rovers, shows a card for each of its placed players, and a card's tap his price and
+        // goalkeeping.
+        [Fact]
+        public void ATourTeamsCardsAreItsPlayers()
+        {
+            const string Main = "root_UI/pfb_WorldTour(Clone)/obj_Main";
+            const string Cards = Main + "/obj_PopupFormation/obj_List/obj_Card_";
+            Player player = m_start.AtLobby();
+            Click(player, Lobby + "/btn_More");
+            Click(player, Lobby + "/obj_More/Item07");
+            Until(player, () => Player.Find(Main + "/obj_SideWindow/obj_List/pnl_List/obj_Group/item_1") != null, "no tour");
+            player.Wait(1);
+            Click(player, Main + "/obj_SideWindow/obj_List/pnl_List/obj_Group/item_1");
+            player.Wait(0.5);
+            Click(player, Main + "/btn_OK");
+            Click(player, Main + "/obj_PopupTeamInfo/btn_Detail");
+            List<T_stPlayerInfo> placed = Locked(() => m_start.m_world.TeamPlayers(1004)).Where(x => x.m_stPlayerInfoBasic.m_eLocationPlayer != eLocationPlayer.LOC_NONE && x.m_stPlayerInfoBasic.m_eLocationPlayer < eLocationPlayer.LOC_END).ToList();
+            Until(player, () => Text(Cards + "00/obj_Player/lbl_Name") != null, "no cards");
+            Assert.Equal(placed.Select(x => x.m_stPlayerInfoBasic.m_strPlayerName), Enumerable.Range(0, placed.Count).Select(i => Text(Cards + i.ToString("00") + "/obj_Player/lbl_Name")));
+            Click(player, Cards + "00");
+            Until(player, () => Text("root_UI/pnl_PlayerInfo(Clone)/obj_Card/lbl_YearName")?.Contains(placed[0].m_stPlayerInfoBasic.m_strPlayerName) == true, "no card");
+            Assert.Equal((UIDefineInfo.GetUIMoney(placed[0].m_nPrice), placed[0].m_stAbility.ab_gk_Reflex.ToString()), (Text("root_UI/pnl_PlayerInfo(Clone)/obj_Card/lbl_Price"), Text("root_UI/pnl_PlayerInfo(Clone)/obj_Card/lbl_GK")));
+        }
+
+        // The nation ranking is of the teams' nations: a team founded in England ranks England,
+        // each nation with its teams' fame summed.
+        [Fact]
+        public void NationRankingSumsEachNationsTeams()
+        {
+            const string Rows = "root_UI/pfb_RankHistory(Clone)/obj_Nation/pnl_Scroll/grd_List/item_";
+            World world = m_start.m_world;
+            lock (world)
+                Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, world.CreateTeam(world.AddAccount("nat_t3", "nat_t3"), new CPT_TEAMCREATE_UB_RQ_TEAMCREAT { strTeamName = "Bristol Vale", byNationId = 82 }));
+            Player player = m_start.AtLobby();
+            Click(player, Lobby + "/btn_More");
+            Click(player, Lobby + "/obj_More/Item11");
+            player.Wait(1);
+            Click(player, "root_UI/pfb_RankHistory(Clone)/obj_Navi/Nation");
+            Until(player, () => Text(Rows + "0000000002/lbl_Nation") != null, "no nations");
+            var shown = Enumerable.Range(1, 9).Select(i => Rows + i.ToString("D10") + "/").Where(x => Text(x + "lbl_Nation") != null).ToDictionary(x => Text(x + "lbl_Nation"), x => Text(x + "lbl_Score"));
+            foreach (var (name, nation) in new[] { ("Korea Republic", 41m), ("England", 82m) })
+                Assert.Equal(Locked(() => world.Records("T_stTeamInfoBasic").Where(x => WorldValues.Number(x["m_indexNation"]) == nation).Sum(x => WorldValues.Number(x["m_nFame"]))).ToString("###,##0"), shown[name]);
+        }
+
+        T Locked<T>(Func<T> use)
+        {
+            lock (m_start.m_world)
+                return use();
+        }
+
         // A world of its own whose matches of the day after tomorrow and of five days ago (the
         // same teams) have been played.
         static World PlayedWorld()
