@@ -438,5 +438,56 @@ namespace Tests
             return world.Records("T_stMatchInfoSchedule").Count(x => WorldValues.Number(x["m_indexCompetition"]) == 1 && (string)x["m_eMatchResultType"] == "eMatchResult_Normal"
                 && Math.Sign(WorldValues.Number(x["m_usGoals_Home"]) - WorldValues.Number(x["m_usGoals_Away"])) == (WorldValues.Number(x["m_serialTeam_Home"]) == 1001 ? 1 : WorldValues.Number(x["m_serialTeam_Away"]) == 1001 ? -1 : 2));
         }
+
+        // Once the entry closes, the coach's take on leaving the choice is refused and none joins;
+        // the bid screen names Brazil's coach, the world file's.
+        [Fact]
+        public void AClosedEntryRefusesTheCoachsTakeAndTheBidsShowTheWorldsCoach()
+        {
+            const string Hub = "root_UI/pfb_WorldNationsCup(Clone)";
+            const string LineUp = "root_UI/pfb_TeamLineUp(Clone)";
+            const string Found = LineUp + "/obj_SelectPlayer/obj_WncSelectPlayer(Clone)/obj_Result/obj_SearchedList/pnl_List/";
+            const string Brazil = "root_UI/pfb_WncApplyCoach(Clone)/obj_NationList/pnl_List/ReusableItem_00000";
+            World world = m_start.m_world;
+            JsonObject[] periods = world.Records("T_stWorldcupDate").Where(x => (string)x["m_eWorldcupTimeType"] != "eWorldcupTimeType_Match_Betting").ToArray();
+            JsonNode[] ends = periods.Select(x => x["m_dateEnd"].DeepClone()).ToArray();
+            var bid = world.CoachBid(1001);
+            int taken = world.NationalPlayers(3041).Count();
+            lock (world)
+            {
+                world.SetCoachBid(1001, 41, bid.Value + 1000000);
+                foreach (JsonObject period in periods)
+                    period["m_dateEnd"] = DateTime.Now.AddMinutes(-1).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+            }
+            try
+            {
+                utilSingleTon<WncMgr>.Instance.m_flagCahsing_EnterFirst = false;
+                Player player = OpenTile("Item06", Hub + "/obj_PlayersOpen");
+                Click(player, Hub + "/btn_PlayerList", LineUp + "/obj_TeamMembers/lbl_PlayerCount");
+                Click(player, LineUp + "/obj_WncTopNavi/SelectPlayer", Found + "ReusableItem_00000/btn_Select");
+                player.Wait(1);
+                Click(player, Found + "ReusableItem_00000/btn_Select", LineUp + "/obj_BottomMenu/btn_Back");
+                Click(player, LineUp + "/obj_BottomMenu/btn_Back", "root_UI/pfb_Popup_Alert(Clone)/btn_Yes");
+                Click(player, "root_UI/pfb_Popup_Alert(Clone)/btn_Yes", Confirm);
+                Close(player, "Fail : ERRORCODE_PACKET_WORLDCUP_INVALID_STATE");
+                Assert.Equal(taken, world.NationalPlayers(3041).Count());
+
+                player = OpenTile("Item06", Hub + "/obj_PlayersOpen");
+                Click(player, Hub + "/btn_ApplyCoach", Brazil + "/obj_CoachTeam/lbl_CoachName");
+                Assert.Equal(("Brazil", "Busan United"), (Text(Brazil + "/lbl_NationName"), Text(Brazil + "/obj_CoachTeam/lbl_CoachName")));
+            }
+            finally
+            {
+                lock (world)
+                {
+                    for (int i = 0; i < periods.Length; i++)
+                        periods[i]["m_dateEnd"] = ends[i];
+                    world.SetCoachBid(1001, bid.Key, bid.Value);
+                    world.CoachTeams().RemoveAll(x => (long)x["m_serialTeamCoach"] == 1001);
+                }
+                utilSingleTon<WncMgr>.Instance.m_flagCahsing_EnterFirst = false;
+            }
+        }
+
     }
 }

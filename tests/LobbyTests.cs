@@ -205,5 +205,46 @@ namespace Tests
             Click(player, Training + "/btn_Back", Lobby + "/obj_MainTop/Item01");
             Assert.Null(Player.Find(Training));
         }
+
+        // The lobby's new-result badge shows while the team has a settled match whose result it
+        // has not opened, and no longer once the schedule's btn_AllResult has received them.
+        [Fact]
+        public void TheNewResultBadgeShowsTheTeamsUnopenedResults()
+        {
+            Player player = m_start.AtNewTeam("t4badge");
+            Assert.Null(Player.Find(Lobby + "/obj_NewMatchGame"));
+            lock (m_start.m_world)
+                m_start.m_world.AddTourMatch((long)m_start.m_world.FindAccount("t4badge")["m_serialTeam"], 1004, new JsonObject());
+            player.Wait(92 * gameServer.World.MatchMinuteSeconds + 1);
+            player = m_start.AtLobby("t4badge");
+            Assert.True(player.WaitUntil(() => Player.Find(Lobby + "/obj_NewMatchGame") != null, 10), "no badge:\n" + Dump());
+            Click(player, Lobby + "/obj_MainTop/Item03", "root_UI/pfb_LeagueSchedule(Clone)/btn_AllResult");
+            Click(player, "root_UI/pfb_LeagueSchedule(Clone)/btn_AllResult", "root_UI/pfb_PopupScheduleAllPopup(Clone)/btn_Yes");
+            player = m_start.AtLobby("t4badge");
+            player.Wait(1);
+            Assert.Null(Player.Find(Lobby + "/obj_NewMatchGame"));
+        }
+
+        // The megaphone of a team's offer for a free agent names him; a tap on his name opens his
+        // card.
+        [Fact]
+        public void TheMegaphonesPlayerNameOpensHisCard()
+        {
+            const string FA = "root_UI/pfb_FAMarket(Clone)";
+            const string Card = "root_UI/pnl_PlayerInfo(Clone)";
+            Player player = m_start.AtNewTeam("t4mega");
+            Click(player, Lobby + "/obj_MainBottom/Item04", FA + "/obj_List/pnl_List/obj_Group/itm_PlayerCard_FA_02/obj_Card");
+            player.Wait(1);
+            Click(player, FA + "/obj_List/pnl_List/obj_Group/itm_PlayerCard_FA_02/obj_Card", Card + "/pnl_Button/grd_Button/btn_01");
+            Click(player, Card + "/pnl_Button/grd_Button/btn_01", "root_UI/pfb_Popup_Input(Clone)/grp_Buttons/btn_Button1");
+            Click(player, "root_UI/pfb_Popup_Input(Clone)/grp_Buttons/btn_Button1", "root_UI/pfb_MegaPhoneIstance(Clone)/obj_Item");
+            player.Wait(1);
+            Assert.True(player.Execute("key Escape"));
+            Assert.True(player.WaitUntil(() => Player.Find(Card) == null, 5), "the card stays:\n" + Dump());
+            UILabel name = Player.Find("root_UI/pfb_MegaPhoneIstance(Clone)/obj_Item").GetComponentsInChildren<UILabel>().First(x => x.text.Contains("Kim Younggwon"));
+            Assert.True(UICamera.Click(name.gameObject));
+            Assert.True(player.WaitUntil(() => Text(Card + "/obj_Card/lbl_YearName") != null, 10), "no card:\n" + Dump());
+            Assert.Contains("Kim Younggwon", Text(Card + "/obj_Card/lbl_YearName"));
+        }
     }
 }

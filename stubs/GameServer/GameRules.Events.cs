@@ -53,7 +53,7 @@ namespace gameServer
 
             // The players the coach chose (<ChoicedPlayer serialPlayer=".."/>) join the national
             // team and are kept in its squad; only the nation's coach takes, and only players of
-            // the nation.
+            // the nation, while the entry is open (eWorldcupTimeType_Entry_Control).
             m_rules[typeof(CPT_WORLDCUP_UB_RQ_COACH_PLAYER_TAKE)] = (session, request, reply, account) =>
             {
                 var take = (CPT_WORLDCUP_UB_RQ_COACH_PLAYER_TAKE)request;
@@ -63,6 +63,8 @@ namespace gameServer
                 List<long> serials = XElement.Parse(take.m_xmlChoicedPlayer).Elements("ChoicedPlayer").Select(x => (long)x.Attribute("serialPlayer")).ToList();
                 if (!m_world.IsCoach(TeamOf(account), take.m_serialTeamTo))
                     result.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_CANNOT_PLAYER_COACH;
+                else if (!m_world.InWorldcupPeriod(eWorldcupTimeType.eWorldcupTimeType_Entry_Control))
+                    result.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_PACKET_WORLDCUP_INVALID_STATE;
                 else if (!m_world.TakeNationalPlayers(take.m_serialTeamTo, serials))
                     result.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_NO_COACHPLAYER_BY_DB;
             };

@@ -3,6 +3,7 @@
 // tells of the trades of licence players; the client sends no request of its own for it. A team's
 // offer for a free agent, once taken, is told as the FA kind: the team and the player. The season
 // news, once read, are kept read for the account.
+using System.Linq;
 using contentsBase;
 
 namespace gameServer
@@ -27,6 +28,26 @@ namespace gameServer
             {
                 account["m_eNewSeasonViewCheck"] = 1;
                 m_world.FillReply(reply, request, account);
+            };
+
+            // The lobby's new-result badge: whether the asker's team has a settled match whose
+            // result it has not yet opened (its reward created, not received).
+            m_rules[typeof(CPT_MATCH_UB_RQ_IS_MATCH_REWARD)] = (session, request, reply, account) =>
+            {
+                long serialTeam = (long)account["m_serialTeam"];
+                m_world.FillReply(reply, request, account);
+                ((CPT_MATCH_UB_RS_IS_MATCH_REWARD)reply).m_byIsRewarded = (byte)(m_world.Records("T_stMatchInfoSchedule").Any(x => ((long)WorldValues.Number(x["m_serialTeam_Home"]) == serialTeam || (long)WorldValues.Number(x["m_serialTeam_Away"]) == serialTeam)
+                    && (string)x["m_eRewardMatchReceiveType"] == eRewardMatchReceiveType.eRewardMatchReceive_Create.ToString()) ? 1 : 0);
+            };
+
+            // A player's card; the megaphone names an FA player by his m_serialFAPlayer, whose card
+            // is his licence row's player.
+            m_rules[typeof(CPT_PLAYER_UB_RQ_INFO)] = (session, request, reply, account) =>
+            {
+                m_world.FillReply(reply, request, account);
+                var info = (CPT_PLAYER_UB_RS_INFO)reply;
+                if (info.m_stPlayerInfo.m_stPlayerInfoBasic.m_serialPlayer == 0)
+                    info.m_stPlayerInfo = m_world.FAPlayerInfo(((CPT_PLAYER_UB_RQ_INFO)request).m_serialPlayer) ?? info.m_stPlayerInfo;
             };
 
             m_rules[typeof(CPT_FA_UB_RQ_OFFER)] = (session, request, reply, account) =>

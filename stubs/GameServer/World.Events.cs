@@ -36,15 +36,16 @@ namespace gameServer
 
         /// <summary>
         /// Each nation's top bid (T_stWorldcupCoachBettingTop): the nation bid for and the team of
-        /// its highest bid, with the team's name, nation and emblem.
+        /// its highest bid, with the team's name, nation and emblem; a nation whose coach the world
+        /// file holds (T_stWorldcupCoachTeam) has its coach as its top bid.
         /// </summary>
         public List<JsonObject> TopBids()
         {
-            var tops = new List<JsonObject>();
+            var tops = Records("T_stWorldcupCoachTeam").Select(x => new JsonObject { ["m_indexNationBetting"] = x["m_indexNationWorldcup"].DeepClone(), ["m_serialTeam"] = x["m_serialTeamCoach"].DeepClone(), ["m_strTeamName"] = x["m_strTeamNameCoach"].DeepClone(), ["m_indexNation"] = x["m_indexNationCoach"].DeepClone(), ["m_indexEmblem"] = x["m_indexEmblemCoach"].DeepClone() }).ToList();
             foreach (IGrouping<ushort, KeyValuePair<long, KeyValuePair<ushort, long>>> bids in m_coachBids.Where(x => x.Value.Key != 0).GroupBy(x => x.Value.Key))
             {
                 JsonObject team = TeamOf(bids.OrderByDescending(x => x.Value.Value).First().Key);
-                if (team != null)
+                if (team != null && !tops.Any(x => NewsNumber(x["m_indexNationBetting"]) == bids.Key))
                     tops.Add(new JsonObject { ["m_indexNationBetting"] = bids.Key, ["m_serialTeam"] = team["m_serialTeam"].DeepClone(), ["m_strTeamName"] = team["m_strTeamName"].DeepClone(), ["m_indexNation"] = team["m_indexNation"].DeepClone(), ["m_indexEmblem"] = team["m_indexEmblem"].DeepClone() });
             }
             return tops;

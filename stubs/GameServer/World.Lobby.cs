@@ -28,8 +28,18 @@ namespace gameServer
                 return null;
             var message = new CPT_MEGAPHONE_BU_NT_MESSAGE { m_byType = MegaphoneFAInfo };
             message.m_vecTeam.Add(Build(typeof(T_stTeamInfoBasic), team, true, new List<Leaf>()));
-            message.m_vecPlayer.Add(new T_stPlayerInfoBasic { m_indexLicensePlayer = (ushort)(long)faPlayer["m_nProtoLicensePlayer"] });
+            message.m_vecPlayer.Add(new T_stPlayerInfoBasic { m_serialPlayer = serialFAPlayer, m_indexLicensePlayer = (ushort)(long)faPlayer["m_nProtoLicensePlayer"] });
             return message;
+        }
+
+        /// <summary>
+        /// An FA player as his licence row makes him, with his m_serialFAPlayer as his serial; null
+        /// when the world has no such FA player.
+        /// </summary>
+        public T_stPlayerInfo FAPlayerInfo(long serialFAPlayer)
+        {
+            JsonObject faPlayer = FAPlayer(serialFAPlayer);
+            return faPlayer == null ? null : (T_stPlayerInfo)Record(typeof(T_stPlayerInfo), LicensePlayer(TableRow<hdLicensePlayer>(TTYPE.eData_LicensePlayer, (int)(long)faPlayer["m_nProtoLicensePlayer"]), serialFAPlayer, 0));
         }
 
         /// <summary>
