@@ -489,5 +489,24 @@ namespace Tests
             }
         }
 
+        // The cup ranking's selector lists its views: Player Rank opens the players' ranking in
+        // place of the nations', and Nation Rank brings the group back.
+        [Fact]
+        public void TheRankingsSelectorSwitchesItsViews()
+        {
+            const string Ranking = "root_UI/pfb_WncRanking(Clone)";
+            const string List = Ranking + "/list_btn_SelectRank_Group";
+            Player player = OpenTile("Item06", "root_UI/pfb_WorldNationsCup(Clone)/btn_Rank");
+            Click(player, "root_UI/pfb_WorldNationsCup(Clone)/btn_Rank", Ranking + "/obj_Main/obj_NationRanking/pnl_Group");
+            Click(player, Ranking + "/btn_SelectRank", List + "/list_item_01");
+            Assert.Equal(new[] { "Nation Rank", "Player Rank", "Prize Money" }, Enumerable.Range(0, 3).Select(i => Text(List + "/list_item_0" + i + "/lbl_Name")));
+            Click(player, List + "/list_item_01", Ranking + "/obj_StandingPlayerRecord(Clone)");
+            Assert.True(player.WaitUntil(() => Player.Find(List) == null, 5), "the list stays:\n" + Player.Dump(Ranking));
+            Assert.Equal("Player Rank", Text(Ranking + "/btn_SelectRank/lbl_Name"));
+            Assert.Null(Player.Find(Ranking + "/obj_Main/obj_NationRanking"));
+            Click(player, Ranking + "/btn_SelectRank", List + "/list_item_00");
+            Click(player, List + "/list_item_00", Ranking + "/obj_Main/obj_NationRanking/pnl_Group");
+            Assert.Null(Player.Find(Ranking + "/obj_StandingPlayerRecord(Clone)"));
+        }
     }
 }
