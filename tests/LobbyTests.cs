@@ -244,7 +244,7 @@ namespace Tests
             UILabel name = Player.Find("root_UI/pfb_MegaPhoneIstance(Clone)/obj_Item").GetComponentsInChildren<UILabel>().First(x => x.text.Contains("Kim Younggwon"));
             Assert.True(UICamera.Click(name.gameObject));
             Assert.True(player.WaitUntil(() => Text(Card + "/obj_Card/lbl_YearName") != null, 10), "no card:\n" + Dump());
-            Assert.Contains("Kim Younggwon", Text(Card + "/obj_Card/lbl_YearName"));
+            Assert.Equal("2014 Kim Younggwon", Text(Card + "/obj_Card/lbl_YearName"));
         }
     }
 }
