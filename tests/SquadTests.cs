@@ -462,6 +462,70 @@ namespace Tests
             }
         }
 
+        // The manager's name saved in the club info shows when the info is opened again.
+        [Fact]
+        public void ClubInfoOpenedAgainShowsTheSavedManagerName()
+        {
+            const string Info = "root_UI/pnl_TeamInfoMe(Clone)";
+            Player player = m_start.AtLobby();
+            Run(player, "click " + Lobby + "/obj_MainBottom/Item06|wait 1|type " + Info + "/obj_Base/obj_Common/inp_CoachName T2 Boss|click " + Info + "/obj_Bottom/obj_Base/btn_Save|wait 1" +
+                "|click " + Confirm + "/btn_Okay|click " + Info + "/obj_Bottom/btn_Back|wait 1|click " + Lobby + "/obj_MainBottom/Item06|wait 1");
+            Assert.Equal("T2 Boss", Text(Info + "/obj_Base/obj_Common/inp_CoachName/lbl_CoachName"));
+        }
+
+        // The card's btn_08 moves a player without a place to the second squad, kept after a new
+        // login; a placed player is refused.
+        [Fact]
+        public void SecondSquadTakesAPlayerWithoutAPlace()
+        {
+            Player player = m_start.AtNewTeam("t2kind");
+            Run(player, Open + "|click " + List + "/0_000|wait 1|click " + Card + "/pnl_Button/grd_Button/btn_08|wait 2");
+            Assert.Equal("Fail : ERRORCODE_PLAYER_REMOVE_STARTING_MEMBER", Text(Confirm + "/lbl_Description"));
+            Run(player, "click " + Confirm + "/btn_Okay|click " + List + "/NONE|wait 1|click " + Card + "/pnl_Button/grd_Button/btn_08|wait 2");
+            player = m_start.AtLobby("t2kind");
+            Run(player, Open);
+            Assert.Equal(("23", "1"), (Text(Squad + "/obj_TeamMembers/lbl_Kind1"), Text(Squad + "/obj_TeamMembers/lbl_Kind2")));
+        }
+
+        // A team colour applied and saved with the tactics is the team's own: after a new login the
+        // tab shows it applied.
+        [Fact]
+        public void TeamColourIsKeptAfterANewLogin()
+        {
+            const string Item = Tactics + "/obj_TeamColor/obj_TeamLineupTeamColorVer2(Clone)/obj_ItemList/pnl_Items/obj_item_0";
+            const string Colours = "click " + Lobby + "/obj_MainTop/Item02|wait 3|click " + Tactics + "/obj_TopNavi/TeamColor|wait 2";
+            Player player = m_start.AtLobby();
+            try
+            {
+                Run(player, Colours + "|click " + Item + "/btn_Apply|wait 1|click " + Tactics + "/obj_BottomMenu/btn_Save|wait 2|click " + Confirm + "/btn_Okay");
+                player = m_start.AtLobby();
+                Run(player, Colours);
+                Assert.True(Player.Find(Item + "/btn_Cancel") != null, StartFixture.Dump());
+            }
+            finally
+            {
+                lock (m_start.m_world)
+                    m_start.m_world.Team(m_start.m_world.FirstAccount).Remove("teamColors");
+            }
+        }
+
+        // The card's detail counts the matches the player played and his average rating, as his
+        // records (the world's past matches) have them.
+        [Fact]
+        public void CardDetailShowsTheMatchesAndTheRatingOfTheRecords()
+        {
+            Player player = m_start.AtLobby();
+            Run(player, Open + "|click " + List + "/0_002|wait 1|click " + Card + "/pnl_Button/grd_Button/btn_00|wait 2");
+            long serial = Player.Find(Detail).GetComponent<DetailInfo>().m_pPlayerInfo.m_stPlayerInfoBasic.m_serialPlayer;
+            T_stStatistics_PlayerRecord[] records;
+            lock (m_start.m_world)
+                records = m_start.m_world.PlayerRecords(new[] { serial }).ToArray();
+            int matches = records.Sum(x => x.m_usMatchs);
+            Assert.True(matches > 0);
+            Assert.Equal(matches.ToString(), Text(Detail + "/obj_Main/obj_Base/lbl_MatchCount"));
+            Assert.InRange(float.Parse(Text(Detail + "/obj_Main/obj_Base/lbl_Rating"), CultureInfo.InvariantCulture), records.Sum(x => x.m_fRatings) / matches - 0.06, records.Sum(x => x.m_fRatings) / matches + 0.06);
+        }
+
         class ClientSocket : PacketSocket4Client
         {
             readonly netPacketDispatcher m_dispatcher = new netPacketDispatcher();

@@ -438,11 +438,16 @@ namespace gameServer
                 }
             };
 
-            // The lobby's notice carries the asker's friendly matches of the day.
+            // The lobby's notice carries the asker's friendly matches of the day; the team's kept
+            // colours, which the client never asks, come with it.
             m_rules[typeof(CPT_MAIN_UB_RQ_NOTIFY)] = (session, request, reply, account) =>
             {
                 m_world.FillReply(reply, request, account);
                 ((CPT_MAIN_UB_RS_NOTIFY)reply).m_stNotifyMain.m_byMatchedCountOnToday = (byte)m_world.FriendliesToday((long)account["m_serialTeam"]).Count;
+                var colors = new CPT_PLAYER_UB_RS_TEAM_COLOR_LIST();
+                m_world.FillReply(colors, request, account);
+                Fill(colors.m_vecProtoTeamColor, m_world.TeamColors(account));
+                Send(session, colors);
             };
 
             // The regular league rows of the asker and its accepted friends, each from its league's

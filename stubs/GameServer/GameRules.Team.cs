@@ -1,8 +1,8 @@
 // Part of a plain stand-in for the game's servers: the computed replies of the squad: the players a
 // team creation offers, the line-up and tactics kept, a player's contract renewed and skill taught,
 // a player released, his best position changed and a position added, more player places bought,
-// all players' stamina recovered and a hidden talent shown, and the players' records and market
-// state the squad's views show (the back numbers need no rule: the generic answer keeps them).
+// all players' stamina recovered and a hidden talent shown, a player moved to the other squad, the
+// team colours kept, and the players' records and market state the squad's views show (the back numbers need no rule: the generic answer keeps them).
 using System.Linq;
 using System.Text.Json.Nodes;
 using System.Xml.Linq;
@@ -42,6 +42,18 @@ namespace gameServer
             {
                 m_world.FillReply(reply, request, account);
                 ((CPT_PLAYER_UB_RS_REMOVE)reply).m_eErrorCode = m_world.RemovePlayer(account, ((CPT_PLAYER_UB_RQ_REMOVE)request).m_serialPlayer);
+            };
+            m_rules[typeof(CPT_PLAYER_UB_RQ_KIND_CHANGE)] = (session, request, reply, account) =>
+            {
+                var change = (CPT_PLAYER_UB_RQ_KIND_CHANGE)request;
+                m_world.FillReply(reply, request, account);
+                ((CPT_PLAYER_UB_RS_KIND_CHANGE)reply).m_eErrorCode = m_world.ChangeKind(account, change.m_serialPlayer, change.m_ePlayerKind);
+            };
+            // The team colours applied are the team's own; the lobby's notice sends them back.
+            m_rules[typeof(CPT_PLAYER_UB_RQ_TEAM_COLOR_SET)] = (session, request, reply, account) =>
+            {
+                m_world.TeamColors(account, ((CPT_PLAYER_UB_RQ_TEAM_COLOR_SET)request).m_vecProtoTeamColor);
+                m_world.FillReply(reply, request, account);
             };
             m_rules[typeof(CPT_PLAYER_UB_RQ_POSITION_CHANGE)] = (session, request, reply, account) =>
             {

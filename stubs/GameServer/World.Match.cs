@@ -147,7 +147,8 @@ namespace gameServer
         /// Plays to its end every match of the schedule whose full time has passed and writes its
         /// result into its record (the score, a normal result, its reward not yet confirmed), and
         /// pays both teams their rewards. A past match of the world (a result without a score) is
-        /// played and written the same way; its reward was paid before.
+        /// played and written the same way; its reward was paid before. Each player who played it
+        /// counts it, and his rating in it, in his matches and ratings (m_nMatchs, m_fRating).
         /// </summary>
         public void SettleMatches()
         {
@@ -170,6 +171,17 @@ namespace gameServer
                 }
                 for (int team = 0; team < 2; team++)
                     MatchReward(record, match, team, over);
+                List<T_stMatchRecordTeam> teams;
+                List<T_stMatchRecordPlayer> players;
+                List<T_stMatchRecordGoals> goals;
+                long serialMom;
+                MatchRecords(match, out teams, out players, out goals, out serialMom);
+                foreach (T_stMatchRecordPlayer played in players.Where(x => x.m_usPlaySeconds > 0))
+                    foreach (JsonObject player in Records("T_stPlayerInfo").Where(x => PlayerSerial(x) == played.m_serialPlayer))
+                    {
+                        player["m_nMatchs"] = Long(player, "m_nMatchs") + 1;
+                        player["m_fRating"] = (double)(player["m_fRating"] == null ? 0 : WorldValues.Number(player["m_fRating"])) + played.m_fRating;
+                    }
             }
         }
 

@@ -1,10 +1,12 @@
 // Part of a plain stand-in for the game's servers: the team's players and tactics as the squad,
-// tactics and player requests change them, and the players' records and market state they show.
+// tactics and player requests change them, its team colours, and the players' records and market
+// state they show.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json.Nodes;
 using contentsBase;
+using utilCommon;
 
 namespace gameServer
 {
@@ -217,6 +219,34 @@ namespace gameServer
             JsonObject team = Team(account);
             team["m_n64Fund"] = Long(team, "m_n64Fund") + (long)(Long(player, "m_nPrice") * ((int)Tables.GetConfigValue("PlayerBuyPercent") * 0.01));
             return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
+        }
+
+        /// <summary>
+        /// Moves a player of the team to the first or the second squad (m_ePlayerKind). The
+        /// line-up holds first squad players only: one with a place in the team's tactics is
+        /// refused, as his release is, and nothing changes.
+        /// </summary>
+        public ERRORCODE_PACKET ChangeKind(JsonObject account, long serialPlayer, ePlayerKind eKind)
+        {
+            JsonObject player = TeamPlayer(account, serialPlayer);
+            if (player == null)
+                return ERRORCODE_PACKET.ERRORCODE_INVALID_PLAYER;
+            if (Records("T_stTacticsTeam").Where(x => (long)x["m_serialTeam"] == (long)account["m_serialTeam"]).Any(x => ((JsonArray)x["m_vecTacticsPlayer"]).Any(y => (long)WorldValues.Number(y["m_serialPlayer"]) == serialPlayer)))
+                return ERRORCODE_PACKET.ERRORCODE_PLAYER_REMOVE_STARTING_MEMBER;
+            player["m_ePlayerKind"] = eKind.ToString();
+            return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
+        }
+
+        /// <summary>
+        /// The team colours the team applied (its teamColors), which a colour set
+        /// (CPT_PLAYER_UB_RQ_TEAM_COLOR_SET) given as colors replaces first.
+        /// </summary>
+        public List<object> TeamColors(JsonObject account, packetVector colors = null)
+        {
+            JsonObject team = Team(account);
+            if (colors != null)
+                team["teamColors"] = WorldValues.ToJson(colors);
+            return (team["teamColors"] as JsonArray ?? new JsonArray()).Select(x => (object)(ushort)WorldValues.Number(x)).ToList();
         }
 
         /// <summary>

@@ -483,6 +483,8 @@ namespace appCommon
 		
 			kdataTeamInfoMe.m_stTeamInfoDetailMy.m_stTeamInfoBasic.m_strManagerName	= pkBody.m_strManagerName;
 			kdataTeamInfoMe.m_stTeamInfoDetailMy.m_stTeamInfoBasic.m_indexManagerImg	= pkBody.m_indexManagerImg;		
+			// The club info reads the name from the lobby's team data: it is kept in step.
+			utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_pTeamBasicData.m_stTeamBasic.m_strManagerName = pkBody.m_strManagerName;
 
 			kdataTeamInfoMe.m_usSavePacketNum--;
 			
