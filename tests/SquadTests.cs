@@ -498,6 +498,9 @@ namespace Tests
             try
             {
                 Run(player, Colours + "|click " + Item + "/btn_Apply|wait 1|click " + Tactics + "/obj_BottomMenu/btn_Save|wait 2|click " + Confirm + "/btn_Okay");
+                // The client started anew knows no colours: only the server's list brings them back.
+                appMgr.appDataMgr.Instance.m_pPlayerData.m_listTeamColorToSend.Clear();
+                appMgr.appDataMgr.Instance.m_pPlayerData.m_listTeamColorOriginal.Clear();
                 player = m_start.AtLobby();
                 Run(player, Colours);
                 Assert.True(Player.Find(Item + "/btn_Cancel") != null, StartFixture.Dump());
