@@ -2,7 +2,8 @@
 // team creation offers, the line-up and tactics kept, a player's contract renewed and skill taught,
 // a player released, his best position changed and a position added, more player places bought,
 // all players' stamina recovered and a hidden talent shown, a player moved to the other squad, the
-// team colours kept, and the players' records and market state the squad's views show (the back numbers need no rule: the generic answer keeps them).
+// team colours kept, and the players' records and market state the squad's views show (the back
+// numbers need no rule: the generic answer keeps them).
 using System.Linq;
 using System.Text.Json.Nodes;
 using System.Xml.Linq;
