@@ -301,5 +301,20 @@ namespace Tests
             Assert.Equal(7000m, WorldValues.Number(world.Team(account)["m_n64Fund"]));
             Assert.Equal(passes + 3, WorldValues.Number(world.Records("T_stItem").First(x => (int)x["m_indexItem"] == 1)["m_usAmounts"]));
         }
+
+        // A new team's dinner is asked for by one of its own players.
+        [Fact]
+        public void ANewTeamsDinnerIsAskedForByItsOwnPlayer()
+        {
+            Player player = m_start.AtNewTeam("nwst8");
+            List<string> names;
+            lock (m_start.m_world)
+                names = m_start.m_world.Records("T_stPlayerInfo").Where(x => (long)WorldValues.Number(x["m_stPlayerInfoBasic"]["m_serialTeam"]) == (long)m_start.m_world.FindAccount("nwst8")["m_serialTeam"]).Select(x => (string)x["m_stPlayerInfoBasic"]["m_strPlayerName"]).ToList();
+            if (Player.Find(Lobby + "/obj_More") == null)
+                Click(player, Lobby + "/btn_More", Lobby + "/obj_More/Item10");
+            Click(player, Lobby + "/obj_More/Item10", Events + "/EventItem_002");
+            Click(player, Events + "/EventItem_000", Multi + "/pnl_Talk/grd_Talk/obj_TalkItem000");
+            Assert.Contains(Text(Multi + "/pnl_Talk/grd_Talk/obj_TalkItem000/lbl_Name"), names);
+        }
     }
 }

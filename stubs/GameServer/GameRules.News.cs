@@ -46,11 +46,12 @@ namespace gameServer
                 ((CPT_INTERVIEW_UB_RS_HISTORY_SAVE)reply).m_eErrorCode = m_world.SaveInterview(account, save.m_serialPlayer, save.m_indexInterview, save.m_dateInterview, save.m_byIsSave);
             };
 
-            // The team's own events, each with the team's answer.
+            // The team's own events, each with the team's answer, and their talkers.
             m_rules[typeof(CPT_REALEVENT_UB_RQ_LIST)] = (session, request, reply, account) =>
             {
                 m_world.FillReply(reply, request, account);
                 WorldValues.FillVector(reply, typeof(CPT_REALEVENT_UB_RS_LIST).GetField("m_vecInfo"), m_world.Build(typeof(T_stRealEventInfo), m_world.RealEvents(account)));
+                WorldValues.FillVector(reply, typeof(CPT_REALEVENT_UB_RS_LIST).GetField("m_vecTalker"), m_world.Build(typeof(T_stRealEventTalker), m_world.RealEventTalkers(account)));
             };
 
             m_rules[typeof(CPT_REALEVENT_UB_RQ_ANSWER)] = (session, request, reply, account) =>

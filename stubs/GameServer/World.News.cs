@@ -214,6 +214,19 @@ namespace gameServer
         }
 
         /// <summary>
+        /// The talkers of the team's club news events (the world file's): a player talker
+        /// (eRETT_PlayerAll up to eRETT_Supporters) is the team's first player.
+        /// </summary>
+        public List<JsonObject> RealEventTalkers(JsonObject account)
+        {
+            JsonObject player = Records("T_stPlayerInfo").FirstOrDefault(x => NewsNumber(x["m_stPlayerInfoBasic"]["m_serialTeam"]) == (long)account["m_serialTeam"]);
+            var talkers = Records("T_stRealEventTalker").Select(x => (JsonObject)x.DeepClone()).ToList();
+            foreach (JsonObject talker in talkers.Where(x => player != null && NewsNumber(x["m_byTalkerType"]) >= (long)eRealEventTalkerType.eRETT_PlayerAll && NewsNumber(x["m_byTalkerType"]) < (long)eRealEventTalkerType.eRETT_Supporters))
+                talker["m_strTalkerParam3"] = player["m_stPlayerInfoBasic"]["m_strPlayerName"].DeepClone();
+            return talkers;
+        }
+
+        /// <summary>
         /// Answers the team's club news event (RealEvents) with one of its answers (hdRealEvent_Step
         /// of its step and answer number): refused once it is answered or past its final date; the
         /// team pays the answer's cost (the client's error 100 when it lacks the money) and gets its
