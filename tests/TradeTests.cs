@@ -236,6 +236,18 @@ namespace Tests
             Assert.True(world.OwnsUniEm(other, 4, false));
         }
 
+        // A founded team owns the emblem it was founded with: its club info lists it, worn.
+        [Fact]
+        public void AFoundedTeamOwnsItsEmblem()
+        {
+            const string Info = "root_UI/pnl_TeamInfoMe(Clone)";
+            Player player = m_start.AtNewTeam("embt8");
+            Click(player, Lobby + "/obj_MainBottom/Item06", Info + "/obj_Create/item_Type(Clone)");
+            Assert.True(player.Execute("click " + Info + "/obj_Create/item_Type(Clone)"));
+            Click(player, Info + "/obj_Bottom/obj_Create/btn_Next", Info + "/obj_Base/obj_Common/btn_Emblem");
+            Click(player, Info + "/obj_Base/obj_Common/btn_Emblem", Info + "/obj_Base/obj_Emblem/pnl_Emblem/grd_Emblem/item_Emblem0000");
+        }
+
         // The server's own checks: an advert cooling down, a free trial before its reward, money or
         // points short, a full mailbox, players that can't be traded, and the offers of a
         // registration waiting to be taken.
