@@ -110,7 +110,7 @@ public class PlayerCompareRecordDetail : MonoBehaviour {
 				{
 					listTitle.Add("$KeyString:UI_PlayerInformation_info_9");
 					listTitle.Add("$KeyString:UI_PlayerInformation_info_10");
-					listTitle.Add("$KeyString:UI_PlyerList_menu_17");
+					listTitle.Add("$KeyString:standing_regular_playerrecord_4");
 					listTitle.Add("$KeyString:UI_BoradCasting_BA_27");
 
 					if(false == bGK)
@@ -166,7 +166,7 @@ public class PlayerCompareRecordDetail : MonoBehaviour {
 				{
 					listTitle.Add("$KeyString:UI_PlayerInformation_info_9");
 					listTitle.Add("$KeyString:UI_PlayerInformation_info_10");
-					listTitle.Add("$KeyString:UI_PlyerList_menu_17");
+					listTitle.Add("$KeyString:standing_regular_playerrecord_4");
 					listTitle.Add("$KeyString:UI_BoradCasting_BA_27");
 
 					if(false == bGK)
