@@ -215,11 +215,11 @@ namespace gameServer
 
         /// <summary>
         /// The talkers of the team's club news events (the world file's): a player talker
-        /// (eRETT_PlayerAll up to eRETT_Supporters) is the team's first player.
+        /// (eRETT_PlayerAll up to eRETT_Supporters) is the team's first player (the lowest serial).
         /// </summary>
         public List<JsonObject> RealEventTalkers(JsonObject account)
         {
-            JsonObject player = Records("T_stPlayerInfo").FirstOrDefault(x => NewsNumber(x["m_stPlayerInfoBasic"]["m_serialTeam"]) == (long)account["m_serialTeam"]);
+            JsonObject player = Records("T_stPlayerInfo").Where(x => NewsNumber(x["m_stPlayerInfoBasic"]["m_serialTeam"]) == (long)account["m_serialTeam"]).MinBy(x => NewsNumber(x["m_stPlayerInfoBasic"]["m_serialPlayer"]));
             var talkers = Records("T_stRealEventTalker").Select(x => (JsonObject)x.DeepClone()).ToList();
             foreach (JsonObject talker in talkers.Where(x => player != null && NewsNumber(x["m_byTalkerType"]) >= (long)eRealEventTalkerType.eRETT_PlayerAll && NewsNumber(x["m_byTalkerType"]) < (long)eRealEventTalkerType.eRETT_Supporters))
                 talker["m_strTalkerParam3"] = player["m_stPlayerInfoBasic"]["m_strPlayerName"].DeepClone();
