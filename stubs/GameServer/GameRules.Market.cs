@@ -47,6 +47,19 @@ namespace gameServer
                 WorldValues.FillVector(rs, typeof(CPT_SKILL_UB_RS_USABLE).GetField("m_vecUsableSkill"), m_world.UsableSkills(account, rq.m_eLoadingGroup));
             };
 
+            // A coach's recovery skill or a recovery item used on a player: the change the client
+            // adds to his value, and the item it takes one of.
+            m_rules[typeof(CPT_SKILL_UB_RQ_USE_DOCTOR)] = (session, request, reply, account) =>
+            {
+                var rq = (CPT_SKILL_UB_RQ_USE_DOCTOR)request;
+                var rs = (CPT_SKILL_UB_RS_USE_DOCTOR)reply;
+                m_world.FillReply(rs, rq, account);
+                int nDelta;
+                rs.m_eErrorCode = m_world.UseDoctor(account, rq, out nDelta);
+                rs.m_nDeltaSkillCount = rq.m_vecSkill.Length();
+                rs.m_xmlSkill = string.Format("<root><skill deltaValue=\"{0}\" indexItem=\"{1}\"/></root>", nDelta, rq.m_vecItem.Length() == 0 ? 0 : ((T_stItem_Use)rq.m_vecItem[0]).m_indexItem);
+            };
+
             // A search costs the scout's fee and finds the region's next players. The coaches'
             // scout skills chosen for it (no more than the team may use today) work as their
             // effect rows say at their level: the cost's lowers the fee by its share, the

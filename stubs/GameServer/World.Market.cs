@@ -295,6 +295,45 @@ namespace gameServer
             return row.m_linkEffect.GetLinked().OfType<hdEffect>().FirstOrDefault(x => x.m_byEffectLevel == Long(skill["m_bySkillLevel"]));
         }
 
+        /// <summary>
+        /// Coaches' recovery skills or the team's recovery items used on one of its players
+        /// (CPT_SKILL_UB_RQ_USE_DOCTOR): each skill's effect at its level, or the effect an item
+        /// names (m_nParam1), of the request's group, adds its m_fParam01 to his stamina or
+        /// satisfaction (up to 100) or hours to his injury's end. The skills count among the team's
+        /// coach skills of the day and each item is taken. The change, or an error and nothing done.
+        /// </summary>
+        public ERRORCODE_PACKET UseDoctor(JsonObject account, CPT_SKILL_UB_RQ_USE_DOCTOR request, out int nDelta)
+        {
+            nDelta = 0;
+            eSkillLoadingGroup eGroup = request.m_eSkillLoadingGroup;
+            JsonObject player = TeamPlayer(account, request.m_serialPlayer);
+            var items = Enumerable.Range(0, request.m_vecItem.Length()).Select(i => TeamItems(account).FirstOrDefault(x => Long(x["m_indexItem"]) == ((T_stItem_Use)request.m_vecItem[i]).m_indexItem && Long(x["m_usAmounts"]) > 0)).ToList();
+            var effects = Enumerable.Range(0, request.m_vecSkill.Length()).Select(i => CoachSkillEffect(account, ((T_stSkill_Use)request.m_vecSkill[i]).m_serialSkill, eGroup)).ToList();
+            effects.AddRange(items.Select(x => x == null ? null : TableRow<hdEffect>(TTYPE.eData_Effect, TableRow<hdItem>(TTYPE.eData_Item, (int)Long(x["m_indexItem"])).m_nParam1)));
+            if (player == null)
+                return ERRORCODE_PACKET.ERRORCODE_INVALID_PLAYER;
+            if (effects.Count == 0 || eGroup < eSkillLoadingGroup.eSkillLoadingGroup_Injury || eGroup > eSkillLoadingGroup.eSkillLoadingGroup_Satisfaction || effects.Any(x => x == null || !IsSkillOf(x.m_linkSkill.GetFirstData() as hdSkill, eGroup)))
+                return ERRORCODE_PACKET.ERRORCODE_SKILL_USE_FAILED;
+            DateTime dateUsed;
+            if (request.m_vecSkill.Length() > UsableSkillCount(account, out dateUsed))
+                return ERRORCODE_PACKET.ERRORCOED_SKILL_USABLE_COUNT_LIMIT;
+            nDelta = (int)effects.Sum(x => x.m_fParam01);
+            if (eGroup == eSkillLoadingGroup.eSkillLoadingGroup_Injury)
+                player["m_stInjuryEndDate"] = TradeDate(TradeDate(player["m_stInjuryEndDate"]).AddHours(nDelta));
+            else if (eGroup == eSkillLoadingGroup.eSkillLoadingGroup_Satisfaction)
+                player["m_bySatisfaction"] = Long(player["m_bySatisfaction"]) + (nDelta = Math.Min(nDelta, 100 - (int)Long(player["m_bySatisfaction"])));
+            else
+            {
+                int nStamina = BuildPlayer(player).m_stPlayerInfoBasic.m_byStamina;
+                player["m_stPlayerInfoBasic"]["m_byStamina"] = nStamina + (nDelta = Math.Min(nDelta, 100 - nStamina));
+                player["m_stPlayerInfoBasic"]["m_stStaminaLastUpdateTime"] = Now(0);
+            }
+            UseSkills(account, request.m_vecSkill.Length());
+            foreach (JsonObject item in items)
+                item["m_usAmounts"] = Long(item["m_usAmounts"]) - 1;
+            return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
+        }
+
         #endregion
 
         #region transfer market
