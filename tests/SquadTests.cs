@@ -372,6 +372,75 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void CardRecoversStaminaByAFriendsPhysio()
+        {
+            const string Coach = "root_UI/pnl_Coach(Clone)/obj_Player";
+            const string Recover = Open + "|click " + List + "/0_000|wait 1|click " + Card + "/pnl_Button/grd_Button/btn_02|wait 2";
+            World world = m_start.m_world;
+            JsonObject keeper;
+            DateTime dateUsed;
+            int nUsable;
+            lock (world)
+            {
+                // The goalkeeper tired, as a training leaves him.
+                keeper = world.TeamPlayer(world.FirstAccount, 100001);
+                keeper["m_stPlayerInfoBasic"]["m_byStamina"] = 60;
+                nUsable = world.UsableSkillCount(world.FirstAccount, out dateUsed);
+            }
+            try
+            {
+                Player player = m_start.AtLobby();
+                Run(player, Recover);
+                Assert.Equal("60", Text(Coach + "/obj_Stamina/lbl_Stamina"));
+                // Busan United's Physio gives him the 30 of its effect and counts among the day's uses.
+                Run(player, "click " + Coach + "/obj_Friends/grd_Friends/B_0000|wait 1|click " + Coach + "/ibtn_Next|wait 2");
+                Assert.Equal("$KeyString:UI_Coach_pop_4", Text(Confirm + "/lbl_Description"));
+                lock (world)
+                    Assert.Equal(nUsable - 1, world.UsableSkillCount(world.FirstAccount, out dateUsed));
+                Run(player, "click " + Confirm + "/btn_Okay");
+                player = m_start.AtLobby();
+                Run(player, Recover);
+                Assert.Equal("90", Text(Coach + "/obj_Stamina/lbl_Stamina"));
+                Run(player, "click root_UI/pnl_Coach(Clone)/btn_Close|wait 1");
+            }
+            finally
+            {
+                lock (world)
+                {
+                    keeper["m_stPlayerInfoBasic"]["m_byStamina"] = 100;
+                    world.UseSkills(world.FirstAccount, -1);
+                }
+            }
+        }
+
+        [Fact]
+        public void RolesTabSetsAutoSelectsAndKeepsTheRoles()
+        {
+            const string Main = Tactics + "/obj_PlayerSelect/obj_TeamLineUpPlayerSelectMain(Clone)", Types = Main + "/obj_Types";
+            const string Roles = "click " + Lobby + "/obj_MainTop/Item02|wait 3|click " + Tactics + "/obj_TopNavi/Roles|wait 2";
+            const string Save = "|click " + Tactics + "/obj_BottomMenu/btn_Save|wait 2|click " + Confirm + "/btn_Okay|click " + Tactics + "/obj_BottomMenu/btn_Back|wait 3|" + Roles;
+            World world = m_start.m_world;
+            try
+            {
+                Player player = m_start.AtLobby();
+                Run(player, Roles);
+                string captain = Text(Main + "/obj_Top11/obj_Top11Item02/obj_Player/lbl_Name"), taker = Text(Main + "/obj_Top11/obj_Top11Item09/obj_Player/lbl_Name");
+                // Two starters dropped on two roles' slots take them, kept once saved.
+                Run(player, "drag " + Main + "/obj_Top11/obj_Top11Item02 " + Types + "/obj_Captain/obj_Slot|drag " + Main + "/obj_Top11/obj_Top11Item09 " + Types + "/obj_Penaltykick/obj_Slot|wait 1" + Save);
+                Assert.Equal((captain, taker), (Text(Types + "/obj_Captain/obj_Slot/obj_PlayerInfo/obj_Player/lbl_Name"), Text(Types + "/obj_Penaltykick/obj_Slot/obj_PlayerInfo/obj_Player/lbl_Name")));
+                Assert.Null(Player.Find(Types + "/obj_Freekick/obj_Slot2/obj_PlayerInfo"));
+                // The auto select fills every role's slots with starters.
+                Run(player, "click " + Tactics + "/obj_BottomMenu/obj_4PlayerSelectBottom(Clone)/btn_PlayerSelectAuto|wait 1" + Save);
+                Assert.NotEqual("", Text(Types + "/obj_Freekick/obj_Slot2/obj_PlayerInfo/obj_Player/lbl_Name"));
+            }
+            finally
+            {
+                lock (world)
+                    world.Records("T_stTacticsTeam").First(x => (long)WorldValues.Number(x["m_serialTeam"]) == 1001).Remove("m_vecTacticsPlayerRoll");
+            }
+        }
+
         // The records of a world player as the server sums them from the played matches.
         T_stStatistics_PlayerRecord Record(long serialPlayer)
         {
