@@ -4,7 +4,7 @@ using contentsBase;
 using utilCommon;
 
 /// <summary>
-/// General page of the match result, and the helpers the other result pages share: the name of a
+/// General page of the match result (its goals), and the helpers the other result pages share: the name of a
 /// competition and whether the match was won, drawn or lost.
 /// </summary>
 public class MatchResultGeneral : MonoBehaviour
@@ -14,6 +14,27 @@ public class MatchResultGeneral : MonoBehaviour
         Win = 0,
         Draw,
         Lose,
+    }
+
+    public GameObject gobBasicItem;
+    public GameObject gobHomeGoals;
+    public GameObject gobAwayGoals;
+
+    /// <summary>
+    /// The Result page: the match's goals as thePacketManager_PvP lists them, each under its side
+    /// with its minute and scorer.
+    /// </summary>
+    void Start()
+    {
+        appDataMatchResult pMatchResult = (appDataMatchResult)utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_MatchResult, 0);
+        if (pMatchResult == null)
+            return;
+        foreach (S_PlayerHistoryItem goal in pMatchResult.m_listHistoryGoals)
+        {
+            GameObject gob = NGUITools.AddChild(goal.m_bHome ? gobHomeGoals : gobAwayGoals, gobBasicItem);
+            gob.SetActive(true);
+            gob.GetComponent<WorldTourUIAnimationReviewMatchResultItem>().SetData(goal);
+        }
     }
 
     /// <summary>
