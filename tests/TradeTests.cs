@@ -248,7 +248,7 @@ namespace Tests
             Assert.Equal(ERRORCODE_PACKET.ERRORCODE_TRIAL_CREATE_FAILED, world.CreateTrial(account, 2, true, out nUseCash));
             team["m_n64Fund"] = 75000L;
             Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, world.CreateTrial(account, 2, false, out nUseCash));
-            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_TRIAL_CREATE_COOLTIME, world.CreateTrial(account, 2, false, out nUseCash));
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_TRIAL_CREATE_COOLTIME, world.CreateTrial(account, 2, true, out nUseCash));
             JsonObject signed;
             Assert.Equal(ERRORCODE_PACKET.ERRORCODE_NOMONEY, world.OfferTrial(account, 2, 0, out signed));
             Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, world.OfferTrial(account, 2, 2, out signed));

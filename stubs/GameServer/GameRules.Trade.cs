@@ -22,7 +22,8 @@ namespace gameServer
                 m_world.FillReply(reply, request, account);
             };
 
-            // A trial asked as one more (m_isOneMore) is the advert's free chance.
+            // A trial asked as one more (m_isOneMore) is the advert's free chance; one asked while
+            // the advert cools down is the players page's paid one more search.
             m_rules[typeof(CPT_TRIAL_UB_RQ_CREATE_VIP)] = (session, request, reply, account) =>
             {
                 var result = (CPT_TRIAL_UB_RS_CREATE_VIP)reply;

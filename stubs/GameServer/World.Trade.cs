@@ -142,9 +142,10 @@ namespace gameServer
         }
 
         /// <summary>
-        /// A trial with an advert (hdAdvertisement): refused while the advert cools down for the
-        /// team; the team pays the advert's money, or when it has none the cash of a one-more trial
-        /// (hdCashUse, as the screen shows it), and gets the advert's players (its pool, replacing
+        /// A trial with an advert (hdAdvertisement): while the advert cools down for the team, the
+        /// players page's one more search, for the cash of the advert's one-more trial (hdCashUse,
+        /// as the screen shows it; refused without one, or free); otherwise the team pays the advert's
+        /// money, or when it has none that cash, and gets the advert's players (its pool, replacing
         /// the team's earlier ones of that advert) until the hold time ends; the cooldown starts
         /// again and the trial counts towards the next reward. A free trial (bFree, the advert's
         /// free chance) is refused before the reward is reached, costs nothing and takes the
@@ -157,17 +158,16 @@ namespace gameServer
             if (ad == null)
                 return ERRORCODE_PACKET.ERRORCODE_TRIAL_CREATE_UNKNOWN_ADVERTISEMENT;
             JsonObject teamTrial = TeamTrial(account, indexAdvertisement);
-            if (teamTrial != null && TradeDate(teamTrial["m_dateTrialEndDate"]) > DateTime.Now)
+            hdCashUse cash = TableRows<hdCashUse>(TTYPE.eData_CashUse).FirstOrDefault(x => x.m_eCashUseType == eCashUseType.eCashUseType_PlayerTrial_OneMore && x.m_fParam_1 == indexAdvertisement);
+            bool bOneMore = teamTrial != null && TradeDate(teamTrial["m_dateTrialEndDate"]) > DateTime.Now;
+            if (bOneMore && (bFree || cash == null))
                 return ERRORCODE_PACKET.ERRORCODE_TRIAL_CREATE_COOLTIME;
             if (bFree && !HasFreeTrial(teamTrial))
                 return ERRORCODE_PACKET.ERRORCODE_TRIAL_CREATE_FAILED;
-            if (ad.m_nMoney <= 0 && !bFree)
-            {
-                hdCashUse cash = TableRows<hdCashUse>(TTYPE.eData_CashUse).FirstOrDefault(x => x.m_eCashUseType == eCashUseType.eCashUseType_PlayerTrial_OneMore && x.m_fParam_1 == indexAdvertisement);
+            if ((ad.m_nMoney <= 0 || bOneMore) && !bFree)
                 nUseCash = cash == null ? 0 : (int)cash.m_fCashValue;
-            }
-            if (!Spend(account, bFree ? 0 : Math.Max(0, ad.m_nMoney), nUseCash))
-                return ad.m_nMoney > 0 ? ERRORCODE_PACKET.ERRORCODE_NOMONEY : ERRORCODE_PACKET.ERRORCODE_NOCASH;
+            if (!Spend(account, bFree || bOneMore ? 0 : Math.Max(0, ad.m_nMoney), nUseCash))
+                return ad.m_nMoney > 0 && !bOneMore ? ERRORCODE_PACKET.ERRORCODE_NOMONEY : ERRORCODE_PACKET.ERRORCODE_NOCASH;
 
             if (teamTrial == null)
                 Records("T_stTeamTrial").Add(teamTrial = new JsonObject { ["m_serialTeam"] = (long)account["m_serialTeam"], ["m_indexAdvertisement"] = indexAdvertisement });
