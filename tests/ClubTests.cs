@@ -222,6 +222,23 @@ namespace Tests
             Assert.NotEqual("-", Text(Detail + "/obj_Top/obj_Card/lbl_Foot"));
         }
 
+        // The tutoring list's position tabs filter it: the keepers' tab lists the keepers alone,
+        // the all tab every player again.
+        [Fact]
+        public void TutoringPositionTabsFilterTheList()
+        {
+            const string List = Tutoring + "/obj_Bottom/pnl_List/grd_List";
+            Player player = m_start.AtLobby();
+            Click(player, Lobby + "/btn_More", Lobby + "/obj_More/Item02");
+            Click(player, Lobby + "/obj_More/Item02", List + "/Player_00002");
+            string[] Positions() => Player.Find(List).GetComponentsInChildren<UILabel>().Where(x => x.name == "lbl_Position").Select(x => x.text).ToArray();
+            int nAll = Positions().Length;
+            Assert.True(player.Execute("click " + Tutoring + "/obj_Bottom/obj_Position/obj_GK"));
+            Assert.True(player.WaitUntil(() => Positions().Length > 0 && Positions().All(x => x == "GK"), 5), Dump());
+            Assert.True(player.Execute("click " + Tutoring + "/obj_Bottom/obj_Position/obj_All"));
+            Assert.True(player.WaitUntil(() => Positions().Length == nAll, 5), Dump());
+        }
+
         // A founded team's club info, its coach chosen, shows its own players' abilities.
         [Fact]
         public void FoundedTeamsClubInfoShowsItsPlayersAbilities()

@@ -209,6 +209,27 @@ namespace Tests
             Assert.Equal("$KeyString:UI_POP_RESULTERROR_1", PopupText(player));
         }
 
+        // The Result tab lists the match's goals the server recorded, with their minutes and
+        // scorers, each side's as many as its score.
+        [Fact]
+        public void ResultTabListsTheMatchsGoals()
+        {
+            Player player = m_start.AtLobby();
+            (string Home, string Away, string Mom, XElement Reward) played = Played(6002);
+            string[] goals;
+            lock (m_start.m_world)
+            {
+                m_start.m_world.MatchRecords(m_start.m_world.FindMatch(5001, 6002), out List<T_stMatchRecordTeam> teams, out List<T_stMatchRecordPlayer> players, out List<T_stMatchRecordGoals> records, out long serialMom);
+                goals = records.Select(x => x.m_usPlaySeconds / 60 + "' " + players.Single(y => y.m_serialPlayer == x.m_serialPlayerGoal).m_strPlayerName).OrderBy(x => x).ToArray();
+            }
+            Click(player, Row(player, Date(m_start, 6002), "Seoul FC") + "btn_After");
+            Until(player, () => Player.Find(Result + "/obj_Result/grd_HomeGoals/item_Goal(Clone)") != null, "no goals");
+            string[] Side(string grid) => Player.Find(Result + "/obj_Result/" + grid).GetComponentsInChildren<UILabel>().Select(x => x.text).ToArray();
+            Assert.Equal((played.Home, played.Away), (Side("grd_HomeGoals").Length.ToString(), Side("grd_AwayGoals").Length.ToString()));
+            Assert.Equal(goals, Side("grd_HomeGoals").Concat(Side("grd_AwayGoals")).OrderBy(x => x));
+            Click(player, Result + "/btn_Back");
+        }
+
         [Fact]
         public void ReplayOfAPlayedMatchDownloadsAndPlays()
         {

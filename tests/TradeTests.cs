@@ -323,5 +323,61 @@ namespace Tests
             world.PopPosts(account, serialPost);
             Assert.Equal(fund + WorldValues.Number(offer["m_nRewardMoney"]), WorldValues.Number(team["m_n64Fund"]));
         }
+
+        // The players page's one more search: after a trial its btn_OneMore shows the advert's
+        // one-more cash; through the coach it searches again while the advert cools down, for that
+        // cash: the signed player's card comes back unsigned, and the lobby shows the cash taken.
+        [Fact]
+        public void TrialsOneMoreSearchIsPaidInCash()
+        {
+            const string Next = "root_UI/pnl_Coach(Clone)/obj_Trade/ibtn_Next", Signed = "root_UI/pfb_Popup_Alert(Clone)";
+            Player player = m_start.AtNewTeam("trial_t6");
+            OpenMore(player, "Item03", Trial + "/pnl_ADSetting/pnl_Ads/ad_Itm_1");
+            long cash = Money(Trial + "/lbl_CashMoney");
+            Click(player, Trial + "/btn_Confirm", Next);
+            Click(player, Next, Cards + "/itm_Card_02");
+            Assert.Equal("20", Text(Trial + "/pnl_TryoutsPlayers/btn_OneMore/lbl_Cash"));
+            Click(player, Cards + "/itm_Card_00/btn_Offer", Signed);
+            Click(player, Signed + "/btn_Yes", Cards + "/itm_Card_00/spr_Signed");
+            Click(player, Trial + "/pnl_TryoutsPlayers/btn_OneMore", Next);
+            Click(player, Next, Cards + "/itm_Card_02");
+            Assert.True(player.WaitUntil(() => Player.Find(Next) == null && Player.Find(Cards + "/itm_Card_00/spr_Signed") == null && Player.Find(Cards + "/itm_Card_02") != null, 10), Dump());
+            m_start.AtLobby("trial_t6");
+            Assert.Equal(cash - 20, Money(Lobby + "/lbl_CashMoney"));
+        }
+
+        // A kit bought in the shop is worn: the club's home kit opens the kit list, where the Sky
+        // Kit is chosen, and the away kit takes the Red one; saved and logged in again, the kit
+        // list (the bottom list's Uniform entry) shows them worn home and away.
+        [Fact]
+        public void BoughtKitIsWornHomeAndAway()
+        {
+            const string Club = "root_UI/pnl_TeamInfoMe(Clone)", Kits = Club + "/obj_Base/obj_Uniform/pnl_Uniform/grd_Uniform/item_Uniform", Types = Club + "/obj_Bottom/obj_Base/btn_BaseType";
+            Player player = m_start.AtNewTeam("kits_t6");
+            ePaymentType ePayment;
+            int nPrice;
+            lock (m_start.m_world)
+                Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, m_start.m_world.BuyGoods(m_start.m_world.FindAccount("kits_t6"), 7, out ePayment, out nPrice));
+            // The club's info asks a founded team for its coach at each login.
+            void Open()
+            {
+                player = m_start.AtLobby("kits_t6");
+                Click(player, Lobby + "/obj_MainBottom/Item06", Club + "/obj_Create/item_Type(Clone)");
+                Assert.True(player.Execute("click " + Club + "/obj_Create/item_Type(Clone)"));
+                Click(player, Club + "/obj_Bottom/obj_Create/btn_Next", Club + "/obj_Base/obj_Info/obj_Squad/item_Squad(Clone)");
+            }
+            Open();
+            Click(player, Club + "/obj_Base/obj_Common/tex_UniformHome", Kits + "0012");
+            Assert.Equal("Sky", Text(Kits + "0012/lbl_Name"));
+            Click(player, Kits + "0012", Kits + "0012/spr_SelectBG");
+            Click(player, Club + "/obj_Base/obj_Common/tex_UniformAway", Kits + "0001/spr_SelectBG");
+            Click(player, Kits + "0000", Kits + "0000/spr_SelectBG");
+            Click(player, Club + "/obj_Bottom/obj_Base/btn_Save", Confirm);
+            Assert.True(player.Execute("click " + Confirm + "/btn_Okay"));
+            Open();
+            Click(player, Types, Club + "/obj_Bottom/obj_Base/list_btn_BaseType_Group/list_item_02");
+            Click(player, Club + "/obj_Bottom/obj_Base/list_btn_BaseType_Group/list_item_02", Kits + "0001");
+            Assert.Equal(("Sky", "Red"), (Text(Kits + "0000/lbl_Name"), Text(Kits + "0001/lbl_Name")));
+        }
     }
 }

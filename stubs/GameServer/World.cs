@@ -346,6 +346,9 @@ namespace gameServer
             team["m_strManagerName"] = (string)account["id"];
             teams.Add(team);
             account["m_serialTeam"] = serialTeam;
+            // It owns the kits and the emblem it wears.
+            foreach (string strWorn in new[] { "m_indexUniformHome", "m_indexUniformAway", "m_indexEmblem" })
+                TeamRecords("T_stTeam_Uni_Em", serialTeam).Add(new JsonObject { ["m_index_Uni_Em"] = team[strWorn].DeepClone(), ["m_isUniform"] = strWorn == "m_indexEmblem" ? 0 : 1 });
             Records("T_stTrainingOption").Add(new JsonObject { ["m_serialTeam"] = serialTeam, ["m_optionStarting"] = 1, ["m_optionSub"] = 1 });
 
             List<JsonObject> players = m_records["T_stPlayerInfo"];
