@@ -4,8 +4,8 @@ using contentsBase;
 using utilCommon;
 
 /// <summary>
-/// General page of the match result (its goals), and the helpers the other result pages share: the name of a
-/// competition and whether the match was won, drawn or lost.
+/// General page of the match result (its goals), and the helpers the other result pages share:
+/// the name of a competition and whether the match was won, drawn or lost.
 /// </summary>
 public class MatchResultGeneral : MonoBehaviour
 {
