@@ -709,5 +709,28 @@ namespace Tests
                     World.FirstAccount["m_eNewSeasonViewCheck"] = 1;
             }
         }
+
+        // A played match's ratings (its result's record, Btn_1) show each starter's back number,
+        // as the match's line-up had it.
+        [Fact]
+        public void AResultsRatingsShowThePlayersBackNumbers()
+        {
+            const string All = "root_UI/pfb_LeagueSchedule(Clone)/obj_All", Result = "root_UI/pfb_MatchResult(Clone)", Rows = Result + "/obj_Record/obj_Position/obj_Players/itm_";
+            JsonObject played = ScheduleMatch(6001);
+            var time = Locked(() => (T_MINIDATETIME)WorldValues.FromJson(typeof(T_MINIDATETIME), played["m_timeMatchStart"]));
+            Player player = m_start.AtLobby();
+            Click(player, Lobby + "/obj_MainTop/Item03");
+            Until(player, () => Player.Find(All + "/obj_Dates/pnl_Scroll/grd_Dates/item_0013") != null, "no schedule");
+            Click(player, Enumerable.Range(0, 14).Select(i => All + "/obj_Dates/pnl_Scroll/grd_Dates/item_" + i.ToString("D4")).First(x => Text(x + "/lbl_Date") == time.nYear + "-" + time.nMonth + "-" + time.nDay));
+            Until(player, () => Text(All + "/obj_Matches/pnl_Scroll/grd_Matches/item_0000/lbl_AwayTeamName") == "Suwon Stars", "no match");
+            Click(player, All + "/obj_Matches/pnl_Scroll/grd_Matches/item_0000/btn_After");
+            Until(player, () => Text(Result + "/obj_MOM/lbl_PlayerName") != string.Empty, "no result");
+            Tab(player, Result + "/obj_Navi5/Record");
+            Tab(player, Result + "/obj_Record/obj_List/Btn_1");
+            Until(player, () => Player.Find(Rows + "10") != null, "no ratings");
+            List<World.MatchPlayer> lineup = Locked(() => World.FindMatch(Long(played["m_serialGame"]), 6001).Lineups[0]);
+            Assert.Equal(lineup.Take(11).Select(x => x.Name + " " + x.BackNumber).OrderBy(x => x), Enumerable.Range(0, 11).Select(i => Text(Rows + i.ToString("00") + "/lbl_Name") + " " + Text(Rows + i.ToString("00") + "/lbl_BackNumber")).OrderBy(x => x));
+            Assert.DoesNotContain(lineup, x => x.BackNumber == 0);
+        }
     }
 }

@@ -883,7 +883,7 @@ namespace gameServer
                     Func<ushort, ushort> stat = kind => (ushort)match.Stats[team, i, kind];
                     var record = new T_stMatchRecordPlayer
                     {
-                        m_usTeamSeed = match.Seeds[team], m_serialPlayer = player.Serial, m_strPlayerName = player.Name,
+                        m_usTeamSeed = match.Seeds[team], m_serialPlayer = player.Serial, m_strPlayerName = player.Name, m_byBackNumber = player.BackNumber,
                         m_usGoals_field = stat(RecordScore), m_usAssists = stat(RecordAssist), m_usShoot_ing = stat(RecordShoot), m_usShoot_OnTarget = stat(RecordShootOnTarget),
                         m_usPass_Try = stat(RecordPassTry), m_usPass_Success = stat(RecordPassSuccess), m_usTackle = stat(RecordTackleTry), m_usIntercept = stat(RecordSteal), m_usGoodDefence = stat(RecordBlocking),
                         m_usPlaySeconds = (ushort)(starter ? MatchSeconds : 0), m_nTotalRunDistance = match.Stats[team, i, RecordRunDistance], m_fRating = starter ? Rating(match, team, i) / 10f : 0f,

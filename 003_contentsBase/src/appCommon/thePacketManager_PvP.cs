@@ -458,6 +458,7 @@ namespace appCommon
 			playerInfo.m_lPlayerID			= packetPlayer.m_serialPlayer;
 			// The name is stored as UTF-16 little-endian bytes.
 			playerInfo.m_szPlayerName 		= (new UnicodeEncoding ()).GetBytes (packetPlayer.m_strPlayerName);
+			playerInfo.m_byBackNumber		= packetPlayer.m_byBackNumber;
 		
 	
 			playerRecord.m_iScore 				= packetPlayer.m_usGoals_field;

@@ -52,6 +52,7 @@ namespace contentsBase
 		public eLocationPlayer			m_eLastLocation = eLocationPlayer.LOC_NONE;
 		public ushort					m_indexInjury = 0;
 		public ushort					m_usInjuryDay = 0;
+		public byte						m_byBackNumber = 0;
 
 		public static object Allocator()
 		{
@@ -105,6 +106,7 @@ namespace contentsBase
 			// here, not the declaration order, is the wire layout.
 			netBuffer.EncodeDecode(eType, ref m_eStartLocation);
 			netBuffer.EncodeDecode(eType, ref m_eLastLocation);
+			netBuffer.EncodeDecode(eType, ref m_byBackNumber);
 		}
 	}
 
