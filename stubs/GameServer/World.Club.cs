@@ -61,13 +61,16 @@ namespace gameServer
         /// m_fC), kept between m_byMinIncrease and m_byMaxIncreaseValue and not past m_byEndValue.
         /// His average ability is kept as the client computes it from the new values. The team
         /// gains a point of experience for each point gained, its levels and skill points by
-        /// hdTeamLevelExp. The results, and the experience gained.
+        /// hdTeamLevelExp. A player whom the team's kept settings (T_stTrainingOption) rest, a
+        /// starter or a substitute by his place, does not train; a gain grows by the bonus of the
+        /// type (TrainingBonuses), rounded up. The results, and the experience gained.
         /// </summary>
-        public List<T_stPlayerTrainingResult> Train(JsonObject account, out int nDeltaTeamExp)
+        public List<T_stPlayerTrainingResult> Train(JsonObject account, out int nDeltaTeamExp, Dictionary<ePlayerTrainigType, float> bonuses = null)
         {
             var results = new List<T_stPlayerTrainingResult>();
             nDeltaTeamExp = 0;
             FieldInfo[] abilities = WorldValues.Fields(typeof(T_stPlayerAbility));
+            JsonObject option = Records("T_stTrainingOption").FirstOrDefault(x => Long(x["m_serialTeam"]) == (long)account["m_serialTeam"]);
             foreach (JsonObject plan in Records("T_stPlayerTraining"))
             {
                 JsonObject player = TeamPlayer(account, (long)WorldValues.Number(plan["m_serialPlayer"]));
@@ -75,8 +78,11 @@ namespace gameServer
                 T_stPlayerInfo info = player == null ? null : BuildPlayer(player);
                 hdTraining_Formula formula = info == null ? null : TableRows<hdTraining_Formula>(TTYPE.eData_Training_Formula).FirstOrDefault(x => x.m_ePlayerTrainigType == eType && x.m_byMinAge <= info.m_stPlayerInfoBasic.m_byAge && info.m_stPlayerInfoBasic.m_byAge <= x.m_byMaxAge);
                 hdTraining_Abil abil = TableRow<hdTraining_Abil>(TTYPE.eData_Training_Abil, (int)eType);
-                if (formula == null || abil == null)
+                eLocationPlayer eLocation = info == null ? eLocationPlayer.LOC_NONE : info.m_stPlayerInfoBasic.m_eLocationPlayer;
+                if (formula == null || abil == null || (option != null && eLocation != eLocationPlayer.LOC_NONE && Long(option[eLocation < eLocationPlayer.LOC_END ? "m_optionStarting" : "m_optionSub"]) == 0))
                     continue;
+                float fBonus = 0;
+                bonuses?.TryGetValue(eType, out fBonus);
                 var result = new T_stPlayerTrainingResult { m_serialPlayer = info.m_stPlayerInfoBasic.m_serialPlayer, m_byStamina = info.m_stPlayerInfoBasic.m_byStamina, m_eTrainingResultType = eTrainingResultType.eTrainingResultType_ShortStamina };
                 results.Add(result);
                 hdPlayerGrade grade = TableRow<hdPlayerGrade>(TTYPE.eData_PlayerGrade, info.m_byExperienceLevel);
@@ -97,7 +103,7 @@ namespace gameServer
                     if (value < formula.m_byStartValue || value >= formula.m_byEndValue)
                         continue;
                     int gain = formula.m_byBaseIncrease + (int)(formula.m_fA * value * value + formula.m_fB * value + formula.m_fC);
-                    gain = Math.Min(Math.Min(Math.Max(gain, formula.m_byMinIncrease), formula.m_byMaxIncreaseValue), formula.m_byEndValue - value);
+                    gain = Math.Min((int)Math.Ceiling(Math.Min(Math.Max(gain, formula.m_byMinIncrease), formula.m_byMaxIncreaseValue) * (1 + fBonus)), formula.m_byEndValue - value);
                     ability.SetValue(info.m_stAbility, (byte)(value + gain));
                     result.m_vecTrainingResult.Add(new T_stTrainingResult { m_eAbilPlayer = (eAbilPlayer)Convert.ToInt32(abil.m_vecAbilPlayerBase[i]), m_increasePoint = (byte)gain });
                     nDeltaTeamExp += gain;
@@ -110,6 +116,51 @@ namespace gameServer
 
             AddTeamExp(Team(account), nDeltaTeamExp);
             return results;
+        }
+
+        /// <summary>
+        /// The bonus of each training type from the drill cards and the coaches' training skills a
+        /// training uses (m_vecItem, m_vecSkill) on the type's slot: the m_fParam01 of a card's
+        /// effect row (hdEffect of its hdItem's m_nParam1), or of a skill's at its level. Null, with
+        /// the error, when the team has no such card, a skill is not a coach's training skill, or
+        /// more skills are used than the team may use today.
+        /// </summary>
+        public Dictionary<ePlayerTrainigType, float> TrainingBonuses(JsonObject account, CPT_TRAINING_UB_RQ_TRAINING request, out ERRORCODE_PACKET eErrorCode)
+        {
+            var effects = new List<KeyValuePair<eSkillSlot, hdEffect>>();
+            for (int i = 0; i < request.m_vecItem.Length(); i++)
+            {
+                var use = (T_stItem_Use)request.m_vecItem[i];
+                hdItem item = TeamItems(account).Any(x => Long(x["m_indexItem"]) == use.m_indexItem && Long(x["m_usAmounts"]) > 0) ? TableRow<hdItem>(TTYPE.eData_Item, use.m_indexItem) : null;
+                effects.Add(new KeyValuePair<eSkillSlot, hdEffect>(use.m_eSlot, item == null ? null : TableRow<hdEffect>(TTYPE.eData_Effect, item.m_nParam1)));
+            }
+            for (int i = 0; i < request.m_vecSkill.Length(); i++)
+            {
+                var use = (T_stSkill_Use)request.m_vecSkill[i];
+                effects.Add(new KeyValuePair<eSkillSlot, hdEffect>(use.m_eSlot, CoachSkillEffect(account, use.m_serialSkill, eSkillLoadingGroup.eSkillLoadingGroup_Training)));
+            }
+            DateTime dateUsed;
+            eErrorCode = effects.Take(request.m_vecItem.Length()).Any(x => x.Value == null) ? ERRORCODE_PACKET.ERRORCODE_ITEM_NONE : effects.Any(x => x.Value == null) ? ERRORCODE_PACKET.ERRORCODE_SKILL_USE_FAILED : request.m_vecSkill.Length() > UsableSkillCount(account, out dateUsed) ? ERRORCODE_PACKET.ERRORCOED_SKILL_USABLE_COUNT_LIMIT : ERRORCODE_PACKET.ERRORCODE_SUCCESS;
+            if (eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
+                return null;
+            return effects.GroupBy(x => (ePlayerTrainigType)(x.Key - eSkillSlot.eSkillSlot_Training_Attack + 1)).ToDictionary(x => x.Key, x => x.Sum(y => y.Value.m_fParam01));
+        }
+
+        /// <summary>
+        /// Takes one of each drill card a training used from the team's items, and counts its coach
+        /// skills against the team's skills of the day. The cards for the reply's m_xmlSkill
+        /// (indexItem), which the client counts down.
+        /// </summary>
+        public string UseTrainingCoaches(JsonObject account, CPT_TRAINING_UB_RQ_TRAINING request)
+        {
+            var uses = Enumerable.Range(0, request.m_vecItem.Length()).Select(i => (T_stItem_Use)request.m_vecItem[i]).ToList();
+            foreach (T_stItem_Use use in uses)
+            {
+                JsonObject item = TeamItems(account).First(x => Long(x["m_indexItem"]) == use.m_indexItem);
+                item["m_usAmounts"] = Long(item["m_usAmounts"]) - 1;
+            }
+            UseSkills(account, request.m_vecSkill.Length());
+            return "<root>" + string.Concat(uses.Select(x => "<ITEM indexItem=\"" + x.m_indexItem + "\"/>")) + "</root>";
         }
 
         /// <summary>
@@ -213,7 +264,7 @@ namespace gameServer
             JsonObject expand = expands.FirstOrDefault(x => (long)WorldValues.Number(x["serialPlayer"]) == serialTarget);
             if (expand == null)
                 expands.Add(expand = new JsonObject { ["serialPlayer"] = serialTarget });
-            bool bKeeper = (string)target["m_stPlayerInfoBasic"]["m_eBestPosition"] == "POS_GK";
+            bool bKeeper = BuildPlayer(target).m_stPlayerInfoBasic.m_eBestPosition == ePositionPlayer.POS_GK;
             string[] categories = bKeeper ? new[] { "ab_gk_Exp", "ab_phy_Exp", "ab_men_Exp" } : new[] { "ab_att_Exp", "ab_def_Exp", "ab_phy_Exp", "ab_men_Exp" };
             // A material's price goes to a category by the category's share of the material's
             // position (its hdPosExpand row for a keeper target or another: the row's share and an
