@@ -31,15 +31,33 @@ namespace gameServer
                     ((CPT_TRAINING_UB_RS_SAVE)reply).m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_TRAINING_PLAYER_NOT_EXISTED;
             };
 
-            // The saved plan trains: a result for each player of it, and the team's experience.
+            // The asking team's training settings (T_stTrainingOption), whatever team the request's
+            // option names.
+            m_rules[typeof(CPT_TRAINING_UB_RQ_SAVE_OPTION)] = (session, request, reply, account) =>
+            {
+                T_stTrainingOption option = ((CPT_TRAINING_UB_RQ_SAVE_OPTION)request).m_stTrainingOption;
+                JsonObject kept = m_world.Records("T_stTrainingOption").First(x => (long)WorldValues.Number(x["m_serialTeam"]) == (long)account["m_serialTeam"]);
+                kept["m_optionStarting"] = option.m_optionStarting;
+                kept["m_optionSub"] = option.m_optionSub;
+                m_world.FillReply(reply, request, account);
+            };
+
+            // The saved plan trains: a result for each player of it, and the team's experience,
+            // with the drill cards and coach skills used on its slots, a card taken for each.
             m_rules[typeof(CPT_TRAINING_UB_RQ_TRAINING)] = (session, request, reply, account) =>
             {
+                var rq = (CPT_TRAINING_UB_RQ_TRAINING)request;
                 var training = (CPT_TRAINING_UB_RS_TRAINING)reply;
                 m_world.FillReply(reply, request, account);
-                foreach (T_stPlayerTrainingResult result in m_world.Train(account, out training.m_nDeltaTeamLevelExp))
+                Dictionary<ePlayerTrainigType, float> bonuses = m_world.TrainingBonuses(account, rq, out training.m_eErrorCode);
+                if (bonuses == null)
+                    return;
+                foreach (T_stPlayerTrainingResult result in m_world.Train(account, out training.m_nDeltaTeamLevelExp, bonuses))
                     training.m_vecPlayerTrainingResult.Add(result);
                 if (training.m_vecPlayerTrainingResult.Length() == 0)
                     training.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_TRAINING_PLAYER_NOT_EXISTED;
+                else
+                    training.m_xmlSkill = m_world.UseTrainingCoaches(account, rq);
                 JsonObject team = m_world.Team(account);
                 training.m_byTeamLevel = (byte)WorldValues.Number(team["m_byTeamLevel"]);
                 training.m_nTeamLevelExp = (int)WorldValues.Number(team["m_nTeamLevelExp"]);
