@@ -81,7 +81,8 @@ namespace Tests
 
             Assert.True(player.Execute("click " + TrainingScreen + "/obj_TrainingButtons/btn_Setting"));
             Assert.True(player.WaitUntil(() => Player.Find(Setting) != null, 5), "no settings:\n" + Dump());
-            Assert.True(player.Execute("click " + Setting + "/obj_Option/btn_StartingRest"));
+            Assert.True(player.Execute("click " + Setting + "/obj_Option/btn_StartingTraining"));
+            Assert.True(player.Execute("click " + Setting + "/obj_Option/btn_SubstituteRest"));
             Assert.True(player.Execute("click " + Setting + "/btn_OK"));
             ClosePopup(player, "The training settings are saved.");
 
@@ -132,7 +133,8 @@ namespace Tests
             Assert.True(player.Execute("click " + TrainingScreen + "/obj_TrainingButtons/btn_Save"));
             ClosePopup(player, "The training plan is saved.");
             Click(player, TrainingScreen + "/obj_TrainingButtons/btn_Setting", Setting + "/obj_Option/btn_StartingRest");
-            Assert.True(player.Execute("click " + Setting + "/obj_Option/btn_StartingRest"));
+            Assert.True(player.Execute("click " + Setting + "/obj_Option/btn_StartingTraining"));
+            Assert.True(player.Execute("click " + Setting + "/obj_Option/btn_SubstituteRest"));
             Assert.True(player.Execute("click " + Setting + "/btn_OK"));
             ClosePopup(player, "The training settings are saved.");
             Click(player, TrainingScreen + "/obj_TrainingButtons/btn_Start", Coach + "/obj_Training/ibtn_Next");
@@ -141,9 +143,9 @@ namespace Tests
 
             player = m_start.AtLobby("trn01");
             Click(player, Lobby + "/obj_MainBottom/Item01", TrainingScreen + "/obj_TrainingButtons/btn_Setting");
-            Click(player, TrainingScreen + "/obj_TrainingButtons/btn_Setting", Setting + "/obj_Option/btn_StartingRest/spr_Select");
+            Click(player, TrainingScreen + "/obj_TrainingButtons/btn_Setting", Setting + "/obj_Option/btn_SubstituteRest/spr_Select");
             player.Wait(0.5);
-            Assert.Equal((true, false), (Player.Find(Setting + "/obj_Option/btn_StartingRest/spr_Select") != null, Player.Find(Setting + "/obj_Option/btn_StartingTraining/spr_Select") != null));
+            Assert.Equal((true, false), (Player.Find(Setting + "/obj_Option/btn_SubstituteRest/spr_Select") != null, Player.Find(Setting + "/obj_Option/btn_SubstituteTraining/spr_Select") != null));
         }
 
         // The tutoring from the more view: a target and two materials are chosen, the money it
@@ -338,10 +340,11 @@ namespace Tests
                 team["m_byTeamLevel"] = 1;
                 team["m_nTeamLevelExp"] = 99;
                 team.Remove("levelUps");
-                foreach (JsonObject plan in world.Records("T_stPlayerTraining"))
-                    world.TeamPlayer(world.FirstAccount, (long)WorldValues.Number(plan["m_serialPlayer"]))["m_stPlayerInfoBasic"]["m_byStamina"] = 100;
+                List<JsonObject> planned = world.Records("T_stPlayerTraining").Select(x => world.TeamPlayer(world.FirstAccount, (long)WorldValues.Number(x["m_serialPlayer"]))).Where(x => x != null).ToList();
+                foreach (JsonObject plan in planned)
+                    plan["m_stPlayerInfoBasic"]["m_byStamina"] = 100;
                 nMails = world.Records("T_stPostInfo").Count(x => (string)x["m_eRewardReason"] == "eRewardReason_TeamLevelup");
-                nPlayers = world.Records("T_stPlayerTraining").Count;
+                nPlayers = planned.Count;
             }
             Player player = m_start.AtLobby();
             Click(player, Lobby + "/obj_MainBottom/Item01", TrainingScreen + "/obj_TrainingButtons/btn_Start");
@@ -528,6 +531,113 @@ namespace Tests
             world.TeamPlayer(account, 100021)["m_nPrice"] = 10000000;
             world.Tutor(account, 100001, new long[] { 100021 });
             Assert.Equal(6m, WorldValues.Number(expand["ab_gk_Point"]));
+        }
+
+        // A founded team's keeper, chosen as the target by his position, tutored with two others:
+        // his detail after OK shows the goalkeeping his preview showed.
+        [Fact]
+        public void FoundedTeamsKeeperIsTutoredAsAKeeper()
+        {
+            const string List = Tutoring + "/obj_Bottom/pnl_List/grd_List";
+            Player player = m_start.AtNewTeam("t1gk");
+            Click(player, Lobby + "/btn_More", Lobby + "/obj_More/Item02");
+            Click(player, Lobby + "/obj_More/Item02", List + "/Player_00001");
+            player.Wait(2);
+            Assert.True(player.Execute("click " + Tutoring + "/obj_Bottom/obj_Position/obj_GK"));
+            Assert.True(player.WaitUntil(() => Text(List + "/Player_00000/obj_Card/lbl_Position") == "GK", 10), "no keeper:\n" + Dump());
+            foreach (string item in new[] { "pnl_List/grd_List/Player_00000", "obj_Position/obj_All", "pnl_List/grd_List/Player_00000", "pnl_List/grd_List/Player_00001" })
+            {
+                Assert.True(player.Execute("click " + Tutoring + "/obj_Bottom/" + item));
+                player.Wait(0.5);
+            }
+            Assert.Equal("GK", Text(Tutoring + "/obj_Target/obj_TargetCard/obj_Card/lbl_Position"));
+            string strPreview = Text(Tutoring + "/obj_Target/obj_TargetInfo/obj_Stats/obj_GK/lbl_Percent").Split(']', '[')[2];
+            Assert.NotEqual("0%", strPreview);
+            Assert.True(player.Execute("click " + Tutoring + "/btn_OK"));
+            ClosePopup(player, "Tutor the target with the chosen players?");
+            const string Keeping = Tutoring + "/pnl_DetailInfo(Clone)/obj_Main/obj_Ability/obj_Stats/gobAbilityStatType_00/lbl_AbilityPercent";
+            Assert.True(player.WaitUntil(() => Player.Find(Keeping) != null, 15), "no detail:\n" + Dump());
+            player.Wait(1);
+            Assert.Equal(strPreview, Text(Keeping));
+        }
+
+        // A founded team buys an Attack Drill Card and receives it from its mailbox; its plan of a
+        // forward without a place and a starter, its settings resting the starters, trained with
+        // the card in the attack slot: the starter rests, the other gains a point more at 60 (the
+        // card's 20%, rounded up), and the server takes the card.
+        [Fact]
+        public void TrainingRestsTheStartersAndTheDrillCardRaisesTheGains()
+        {
+            const string Rows = TrainingScreen + "/03obj_TrainingAction/pnl_Scroll/grd_Players";
+            const string Goods = "root_UI/pfb_ItemShop(Clone)/pnl_Page/pnl_Scroll/grd_Items", Mails = "root_UI/pfb_MailBox(Clone)/obj_MailBox/pnl_Scroll/grd_Mails";
+            World world = m_start.m_world;
+            Player player = m_start.AtNewTeam("t1drl");
+            List<JsonObject> planned;
+            lock (world)
+            {
+                JsonObject account = world.FindAccount("t1drl");
+                planned = new[] { "LOC_NONE", "LOC_F" }.Select(l => world.Records("T_stPlayerInfo").First(x => WorldValues.Number(x["m_stPlayerInfoBasic"]["m_serialTeam"]) == (long)account["m_serialTeam"] && ((string)x["m_stPlayerInfoBasic"]["m_eLocationPlayer"]).StartsWith(l))).ToList();
+                foreach (JsonObject forward in planned)
+                {
+                    foreach (string ability in new[] { "ab_att_Pass", "ab_att_Shoot", "ab_att_Dribble" })
+                        forward["m_stAbility"][ability] = 60;
+                    world.Records("T_stPlayerTraining").Add(new JsonObject { ["m_serialPlayer"] = forward["m_stPlayerInfoBasic"]["m_serialPlayer"].DeepClone(), ["m_ePlayerTrainigType"] = "ePlayerTraining_Att" });
+                }
+            }
+            Click(player, Lobby + "/obj_MainBottom/Item05", "root_UI/pfb_ItemShop(Clone)/obj_Navi/Coach");
+            player.Wait(1.5);
+            Click(player, "root_UI/pfb_ItemShop(Clone)/obj_Navi/Coach", Goods + "/Item_00000");
+            Assert.True(player.WaitUntil(() => Text(Goods + "/Item_00000/lbl_Name") == "Attack Drill Card", 5), Dump());
+            Click(player, Goods + "/Item_00000/btn_Buy", "root_UI/pfb_ShopBuyItemBG(Clone)");
+            Click(player, "root_UI/pfb_ShopBuyItemBG(Clone)/btn_Okay", Popup);
+            Assert.True(player.Execute("click " + Popup + "/btn_Okay"));
+            Assert.True(player.WaitUntil(() => Player.Find(Popup) == null, 5), Dump());
+            Assert.True(player.Execute("key Escape"));
+            Click(player, Lobby + "/btn_MailBox", Mails + "/Item_00000");
+            Click(player, Mails + "/" + Player.Find(Mails).GetComponentsInChildren<UILabel>().Single(x => x.name == "lbl_Count" && x.text == "Attack Drill Card").transform.parent.name + "/btn_Accept", Mails);
+            Func<decimal> owned = () => { lock (world) return world.TeamItems(world.FindAccount("t1drl")).Where(x => WorldValues.Number(x["m_indexItem"]) == 600).Sum(x => WorldValues.Number(x["m_usAmounts"])); };
+            Assert.True(player.WaitUntil(() => owned() == 1, 5), Dump());
+            Assert.True(player.Execute("key Escape"));
+            Click(player, Lobby + "/obj_MainBottom/Item01", TrainingScreen + "/obj_TrainingButtons/btn_Setting");
+            Click(player, TrainingScreen + "/obj_TrainingButtons/btn_Setting", Setting + "/obj_Option/btn_StartingRest");
+            Assert.True(player.Execute("click " + Setting + "/obj_Option/btn_StartingRest"));
+            Assert.True(player.Execute("click " + Setting + "/btn_OK"));
+            ClosePopup(player, "The training settings are saved.");
+            Click(player, TrainingScreen + "/obj_TrainingButtons/btn_Start", Coach + "/obj_Training/obj_Friends/grd_Friends/A_0000");
+            player.Wait(0.5);
+            Assert.True(player.Execute("click " + Coach + "/obj_Training/obj_Friends/grd_Friends/A_0000"));
+            Assert.True(player.Execute("click " + Coach + "/obj_Training/btn_Slot1"));
+            Click(player, Coach + "/obj_Training/ibtn_Next", Rows + "/item_0000");
+            Assert.Null(Player.Find(Rows + "/item_0001"));
+            Assert.Equal(((string)planned[0]["m_stPlayerInfoBasic"]["m_strPlayerName"], "62", "Training_Icon_Growth_2"), (Text(Rows + "/item_0000/lbl_Name"), Text(Rows + "/item_0000/obj_Ability0/lbl_Value"), Player.Find(Rows + "/item_0000/obj_Ability0/spr_StatPoint").GetComponent<UISprite>().spriteName));
+            Assert.Equal(0m, owned());
+        }
+
+        // A founded team chooses the Manager as its coach and raises his Training Drill with its
+        // skill point: saved, the club info opened after a new login shows the Manager's skill at
+        // its level, without asking for the coach again.
+        [Fact]
+        public void FoundedTeamsManagerSkillRisesAndTheCoachIsKept()
+        {
+            const string Info = TeamInfoMe + "/obj_Base/obj_Info";
+            World world = m_start.m_world;
+            Player player = m_start.AtNewTeam("t1mgr");
+            lock (world)
+                world.Team(world.FindAccount("t1mgr"))["m_bySkillPoint"] = 1;
+            Click(player, Lobby + "/obj_MainBottom/Item06", TeamInfoMe + "/obj_Create/item_Type(Clone)");
+            Assert.True(player.Execute("click " + TeamInfoMe + "/obj_Create/item_Type(Clone)"));
+            Click(player, TeamInfoMe + "/obj_Bottom/obj_Create/btn_Next", Info + "/grd_Skill/item_Skill(Clone)");
+            player.Wait(0.5);
+            Assert.Equal(("Manager", "1Pts"), (Text(Info + "/lbl_AttributeName"), Text(Info + "/grd_Skill/item_Skill(Clone)/lbl_NeedPoint")));
+            Click(player, Info + "/grd_Skill/item_Skill(Clone)", Info + "/grd_Skill/item_Skill(Clone)/lbl_Lv");
+            Assert.True(player.Execute("click " + TeamInfoMe + "/obj_Bottom/obj_Base/btn_Save"));
+            ClosePopup(player, "Saved.");
+
+            player = m_start.AtLobby("t1mgr");
+            Click(player, Lobby + "/obj_MainBottom/Item06", Info + "/grd_Skill/item_Skill(Clone)");
+            player.Wait(0.5);
+            Assert.Null(Player.Find(TeamInfoMe + "/obj_Create"));
+            Assert.Equal(("Manager", "Lv.1"), (Text(Info + "/lbl_AttributeName"), Text(Info + "/grd_Skill/item_Skill(Clone)/lbl_Lv")));
         }
     }
 }
