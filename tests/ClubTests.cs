@@ -533,8 +533,8 @@ namespace Tests
             Assert.Equal(6m, WorldValues.Number(expand["ab_gk_Point"]));
         }
 
-        // A founded team's keeper, chosen as the target by his position, tutored with two others:
-        // his detail after OK shows the goalkeeping his preview showed.
+        // A founded team's keeper, put first by the keepers' tab and chosen as the target, tutored
+        // with two others: his detail after OK shows the goalkeeping his preview showed.
         [Fact]
         public void FoundedTeamsKeeperIsTutoredAsAKeeper()
         {
@@ -545,9 +545,9 @@ namespace Tests
             player.Wait(2);
             Assert.True(player.Execute("click " + Tutoring + "/obj_Bottom/obj_Position/obj_GK"));
             Assert.True(player.WaitUntil(() => Text(List + "/Player_00000/obj_Card/lbl_Position") == "GK", 10), "no keeper:\n" + Dump());
-            foreach (string item in new[] { "pnl_List/grd_List/Player_00000", "obj_Position/obj_All", "pnl_List/grd_List/Player_00000", "pnl_List/grd_List/Player_00001" })
+            foreach (string item in new[] { "Player_00000", "Player_00000", "Player_00001" })
             {
-                Assert.True(player.Execute("click " + Tutoring + "/obj_Bottom/" + item));
+                Assert.True(player.Execute("click " + List + "/" + item));
                 player.Wait(0.5);
             }
             Assert.Equal("GK", Text(Tutoring + "/obj_Target/obj_TargetCard/obj_Card/lbl_Position"));
