@@ -568,7 +568,9 @@ namespace Tests
                 player.Wait(0.5);
             }
             Assert.Equal("GK", Text(Tutoring + "/obj_Target/obj_TargetCard/obj_Card/lbl_Position"));
-            string strPreview = Text(Tutoring + "/obj_Target/obj_TargetInfo/obj_Stats/obj_GK/lbl_Percent").Split(']', '[')[2];
+            const string Preview = Tutoring + "/obj_Target/obj_TargetInfo/obj_Stats/obj_GK/lbl_Percent";
+            Assert.True(player.WaitUntil(() => Text(Preview) != null, 10), "no preview:\n" + Dump());
+            string strPreview = Text(Preview).Split(']', '[')[2];
             Assert.NotEqual("0%", strPreview);
             Assert.True(player.Execute("click " + Tutoring + "/btn_OK"));
             ClosePopup(player, "Tutor the target with the chosen players?");

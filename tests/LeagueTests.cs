@@ -347,8 +347,10 @@ namespace Tests
             Assert.Equal(Text(History + "/obj_Fame/obj_MyRank/lbl_MyRank"), Enumerable.Range(1, 6).First(i => Text(Fame + i + "/lbl_TeamName") == "Seoul FC").ToString());
 
             Tab(player, History + "/obj_Navi/Nation");
-            const string Nation = History + "/obj_Nation/pnl_Scroll/grd_List/item_0000000001/";
-            Until(player, () => Text(Nation + "lbl_Nation") == "Korea Republic", "no nations");
+            // Korea's row among the nations (the tests' teams founded with no nation make one more).
+            const string Nations = History + "/obj_Nation/pnl_Scroll/grd_List/item_000000000";
+            Until(player, () => Enumerable.Range(1, 3).Any(i => Text(Nations + i + "/lbl_Nation") == "Korea Republic"), "no nations");
+            string Nation = Nations + Enumerable.Range(1, 3).First(i => Text(Nations + i + "/lbl_Nation") == "Korea Republic") + "/";
             Assert.Equal(Locked(() => World.Records("T_stTeamInfoBasic").Where(x => WorldValues.Number(x["m_indexNation"]) == 41).Sum(x => WorldValues.Number(x["m_nFame"]))).ToString("###,##0"), Text(Nation + "lbl_Score"));
 
             // The ranking by the league's wins, of all teams, then of the team and its friends: a
@@ -418,11 +420,12 @@ namespace Tests
             Tab(player, History + "/obj_Fame/obj_Tap/pnl_Tap/grd_Tap/000000");
             Until(player, () => Text(History + "/obj_Fame/obj_Friend/pnl_Scroll/grd_List/item_0000000001/lbl_TeamName") == "Yeosu FC", "no fame among friends");
 
-            // By wins among every team, and alone among its friends, with no template row shown.
+            // By wins among every team (the top 20 rows the client asks for, the team's own rank above
+            // them), and alone among its friends, with no template row shown.
             Tab(player, History + "/obj_Navi/Total");
             const string Top = History + "/obj_Total/obj_Top/pnl_Scroll/grd_List/item_";
-            Until(player, () => Text(Top + nTeams.ToString("D4") + "/lbl_TeamName") != null, "no wins ranking");
-            Assert.Contains("Yeosu FC", Enumerable.Range(1, nTeams).Select(i => Text(Top + i.ToString("D4") + "/lbl_TeamName")));
+            Until(player, () => Text(Top + Math.Min(20, nTeams).ToString("D4") + "/lbl_TeamName") != null, "no wins ranking");
+            Assert.InRange(int.Parse(Text(History + "/obj_Total/obj_Top/lbl_MyRank")), 1, nTeams);
             Click(player, History + "/obj_Total/obj_Tap/pnl_Tap/grd_Tap/000000");
             const string Friends = History + "/obj_Total/obj_Friend";
             Until(player, () => Text(Friends + "/pnl_Scroll/grd_List/item_0001/lbl_TeamName") == "Yeosu FC", "no wins among friends");

@@ -351,7 +351,8 @@ namespace gameServer
         /// <summary>
         /// The players a coach's search finds: of the nation asked (m_nProtoNation), their average
         /// ability within the range asked, at one of the positions asked, not yet in the national
-        /// team; with their clubs.
+        /// team; with their clubs. The best by ability first, no more than one reply holds (a packet
+        /// carries at most netCommon.Common.MAX_PACKET_BUF_LEN bytes).
         /// </summary>
         public List<T_stWorldcupSearchedPlayer> SearchNationPlayers(CPT_WORLDCUP_UB_RQ_COACH_PLAYER_SEARCH search)
         {
@@ -361,6 +362,7 @@ namespace gameServer
             return Records("T_stPlayerInfo").Where(x => NewsNumber(x["m_nProtoNation"]) == search.m_indexNation && !taken.Contains(PlayerSerial(x))).Select(BuildPlayer)
                 .Where(x => x.m_stPlayerInfoBasic.m_fAvgAbility >= search.m_fMinAvgAbility && x.m_stPlayerInfoBasic.m_fAvgAbility <= search.m_fMaxAvgAbility)
                 .Where(x => WorldValues.Fields(typeof(T_stPlayerPosition)).Any(f => (byte)f.GetValue(search.m_stPlayerPosition) != 0 && (byte)f.GetValue(x.m_stPosition) != 0))
+                .OrderByDescending(x => x.m_stPlayerInfoBasic.m_fAvgAbility).Take(100)
                 .Select(x => new T_stWorldcupSearchedPlayer { m_serialPlayer = x.m_stPlayerInfoBasic.m_serialPlayer, m_serialTeam = x.m_stPlayerInfoBasic.m_serialTeam, m_strTeamName = (string)TeamOf(x.m_stPlayerInfoBasic.m_serialTeam)?["m_strTeamName"] ?? "", m_indexLicensePlayer = x.m_stPlayerInfoBasic.m_indexLicensePlayer, m_stgrPlayerName = x.m_stPlayerInfoBasic.m_strPlayerName, m_byCurrentPlayerAge = x.m_stPlayerInfoBasic.m_byAge, m_fCurrentAvgAbility = x.m_stPlayerInfoBasic.m_fAvgAbility, m_stPlayerPosition = x.m_stPosition }).ToList();
         }
 
