@@ -562,9 +562,10 @@ namespace Tests
             player.Wait(2);
             Assert.True(player.Execute("click " + Tutoring + "/obj_Bottom/obj_Position/obj_GK"));
             Assert.True(player.WaitUntil(() => Text(List + "/Player_00000/obj_Card/lbl_Position") == "GK", 10), "no keeper:\n" + Dump());
-            foreach (string item in new[] { "Player_00000", "Player_00000", "Player_00001" })
+            // The keeper the target; two of all the players the materials.
+            foreach (string item in new[] { List + "/Player_00000", Tutoring + "/obj_Bottom/obj_Position/obj_All", List + "/Player_00000", List + "/Player_00001" })
             {
-                Assert.True(player.Execute("click " + List + "/" + item));
+                Assert.True(player.Execute("click " + item));
                 player.Wait(0.5);
             }
             Assert.Equal("GK", Text(Tutoring + "/obj_Target/obj_TargetCard/obj_Card/lbl_Position"));
