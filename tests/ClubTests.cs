@@ -303,6 +303,41 @@ namespace Tests
             Assert.True(player.WaitUntil(() => Player.Find(TeamInfoMe + "/obj_Base/obj_Common/lbl_TeamName") != null, 10), "no club info:\n" + Dump());
         }
 
+        // Another team's info switches the coaches' skills for both teams' kits and asks that team
+        // for a friendly match, one of the day's fewer.
+        [Fact]
+        public void OtherTeamsInfoShowsTheKitsAndAsksAFriendly()
+        {
+            World world = m_start.m_world;
+            List<JsonObject> schedule = world.Records("T_stMatchInfoSchedule");
+            long lastMatch;
+            lock (world)
+                lastMatch = schedule.Max(x => (long)WorldValues.Number(x["m_serialMatch"]));
+            try
+            {
+                Player player = m_start.AtLobby();
+                string strAway = Text(Lobby + "/obj_NextMatchGroup/obj_Away/lbl_TeamName");
+                Click(player, Lobby + "/obj_NextMatchGroup/obj_Away", TeamInfoOther + "/btn_Uniform");
+                player.Wait(0.5);
+                Assert.Equal("Kits", Player.Find(TeamInfoOther + "/btn_Uniform/lbl_Uniform").GetComponent<UILabel>().processedText);
+                Click(player, TeamInfoOther + "/btn_Uniform", TeamInfoOther + "/obj_MainInfo/obj_OtherTeam/obj_Uniform/tex_Home");
+                player.Wait(0.5);
+                Assert.Equal("Coach", Player.Find(TeamInfoOther + "/btn_Uniform/lbl_Uniform").GetComponent<UILabel>().processedText);
+                Assert.Null(Player.Find(TeamInfoOther + "/obj_MainInfo/obj_OtherTeam/obj_CoachInfo"));
+
+                int nLeft = int.Parse(Text(TeamInfoOther + "/btn_FriendlyMatch/lbl_FriendlyMatch").Split('(', '/')[1]);
+                Click(player, TeamInfoOther + "/btn_FriendlyMatch", Popup);
+                ClosePopup(player, "A friendly match against " + strAway + " is set.");
+                Assert.StartsWith("MATCH(" + (nLeft - 1) + "/", Text(TeamInfoOther + "/btn_FriendlyMatch/lbl_FriendlyMatch"));
+                Assert.True(player.Execute("click " + TeamInfoOther + "/btn_Back"));
+            }
+            finally
+            {
+                lock (world)
+                    schedule.RemoveAll(x => (long)WorldValues.Number(x["m_serialMatch"]) > lastMatch && (long)WorldValues.Number(x["m_indexCompetition"]) == (long)eGameType.eGameType_Friendly);
+            }
+        }
+
         // A point a tutoring gave the keeper is spent from his detail (goalkeeping's details, a
         // plus on reflexes, save): after a new login his detail shows the grown reflexes and one
         // point less.

@@ -414,6 +414,40 @@ namespace Tests
             }
         }
 
+        // The bottom menu's recovery gives every player his stamina back for its cash, kept by the server.
+        [Fact]
+        public void RecoveryGivesEveryPlayerHisStaminaBack()
+        {
+            World world = m_start.m_world;
+            JsonObject keeper;
+            long n64Cash;
+            lock (world)
+            {
+                keeper = world.TeamPlayer(world.FirstAccount, 100001);
+                keeper["m_stPlayerInfoBasic"]["m_byStamina"] = 60;
+                n64Cash = (long)WorldValues.Number(world.Team(world.FirstAccount)["m_n64Cash"]);
+            }
+            try
+            {
+                Player player = m_start.AtLobby();
+                Run(player, Open);
+                Assert.Equal("60", Text(List + "/0_000/obj_Item/obj_View/obj_Normal/lbl_Stamina"));
+                Run(player, "click " + Squad + "/obj_BottomMenu/obj_1TeamMembersBottom(Clone)/btn_Recovery|wait 1|click root_UI/pfb_Popup_Cash(Clone)/btn_Okay|wait 2");
+                Assert.Equal("100", Text(List + "/0_000/obj_Item/obj_View/obj_Normal/lbl_Stamina"));
+                lock (world)
+                    Assert.Equal((100m, n64Cash - 5), (WorldValues.Number(keeper["m_stPlayerInfoBasic"]["m_byStamina"]), (long)WorldValues.Number(world.Team(world.FirstAccount)["m_n64Cash"])));
+                Run(player, "click root_UI/pfb_Popup_Info(Clone)/btn_Okay");
+            }
+            finally
+            {
+                lock (world)
+                {
+                    keeper["m_stPlayerInfoBasic"]["m_byStamina"] = 100;
+                    world.Team(world.FirstAccount)["m_n64Cash"] = n64Cash;
+                }
+            }
+        }
+
         [Fact]
         public void RolesTabSetsAutoSelectsAndKeepsTheRoles()
         {
@@ -439,6 +473,19 @@ namespace Tests
                 lock (world)
                     world.Records("T_stTacticsTeam").First(x => (long)WorldValues.Number(x["m_serialTeam"]) == 1001).Remove("m_vecTacticsPlayerRoll");
             }
+        }
+
+        // The roles tab lists all eleven starters: the last one takes a role too.
+        [Fact]
+        public void RolesTabGivesTheLastStarterARole()
+        {
+            const string Main = Tactics + "/obj_PlayerSelect/obj_TeamLineUpPlayerSelectMain(Clone)";
+            Player player = m_start.AtLobby();
+            Run(player, "click " + Lobby + "/obj_MainTop/Item02|wait 3|click " + Tactics + "/obj_TopNavi/Roles|wait 2");
+            string last = Text(Main + "/obj_Top11/obj_Top11Item10/obj_Player/lbl_Name");
+            Run(player, "drag " + Main + "/obj_Top11/obj_Top11Item10 " + Main + "/obj_Types/obj_Captain/obj_Slot|wait 1");
+            Assert.Equal(last, Text(Main + "/obj_Types/obj_Captain/obj_Slot/obj_PlayerInfo/obj_Player/lbl_Name"));
+            Run(player, "click " + Tactics + "/obj_BottomMenu/btn_Back|wait 1|click root_UI/pfb_Popup_Alert(Clone)/btn_No|wait 3");
         }
 
         // The records of a world player as the server sums them from the played matches.

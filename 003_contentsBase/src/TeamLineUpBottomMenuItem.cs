@@ -54,6 +54,8 @@ public class TeamLineUpBottomMenuItem : MonoBehaviour
 				this.comViewType.GetEventObjtect = gobEventRecv;
 			}
 			this.SetViewType();
+			// The recovery goes to the screen the bottom menu sits on.
+			this.m_pRecoveryBtn.GetComponent<SendMessage>().gobEventTarget = gobEventRecv.transform.parent.gameObject;
 			break;
 		case TeamLineUpBottomMenuItem.eTeamLineUpBottomMenuType.Formation:
 			this.comForamtionType.GetEventObjtect = gobEventRecv;

@@ -119,10 +119,11 @@ public class TeamLineUpPlayerSelectMain : MonoBehaviour
 				comEvent.PickGameObject = gobPickItem;
 		}
 
-		for (int i = nIndex; i < gobTop11Panel.transform.childCount; ++i)
+		int nCount = 0;
+		for (int i = 0; i < gobTop11Panel.transform.childCount; ++i)
 		{
 			GameObject gobItem = gobTop11Panel.transform.GetChild(i).gameObject;
-			if (gobItem != gobBasicTop11Item)
+			if (gobItem != gobBasicTop11Item && nCount++ >= nIndex)
 				gobItem.SetActive(false);
 		}
 
