@@ -266,6 +266,42 @@ namespace Tests
             Assert.Equal(UIDefineInfo.GetUIMoney(n64Fund - 111000 - 150000), Text("root_UI/pfb_MailBox(Clone)/obj_Money/lbl_GameMoney"));
         }
 
+        // A sale of a founded team, bid on by Busan United, bought out by another founded team:
+        // the seller is paid the buyout by mail, and Busan United's bid comes back by mail.
+        [Fact]
+        public void BuyoutPaysTheSellerAndGivesTheOtherBidsBack()
+        {
+            const string Market = "root_UI/pfb_TransferMarket(Clone)";
+            const string MarketCard = Market + "/obj_Main/pnl_PlayerInfo(Clone)";
+            World world = m_start.m_world;
+            JsonObject seller, sale;
+            string strName;
+            int nUseCash;
+            lock (world)
+            {
+                seller = world.AddAccount("mkt_s1", "mkt_s1");
+                world.OfferPlayers(seller, new CPT_TEAMCREATE_UB_RQ_PLAYERS { m_indexFormation = 1, m_nProtoNation = 82 });
+                world.CreateTeam(seller, new CPT_TEAMCREATE_UB_RQ_TEAMCREAT { strTeamName = "mkt_s1" });
+                JsonObject sold = world.Records("T_stPlayerInfo").First(x => WorldValues.Number(x["m_stPlayerInfoBasic"]["m_serialTeam"]) == (long)seller["m_serialTeam"]);
+                strName = (string)sold["m_stPlayerInfoBasic"]["m_strPlayerName"];
+                Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, world.AddMarketSale(seller, (long)WorldValues.Number(sold["m_stPlayerInfoBasic"]["m_serialPlayer"]), 90000, 187000, 720, out nUseCash));
+                sale = world.Records("T_stTradeMarket_PlayerList").Single(x => WorldValues.Number(x["m_serialTeam"]) == (long)seller["m_serialTeam"]);
+                world.AddBid(new JsonObject { ["m_serialTeam"] = 1002L }, (long)sale["m_serialMarketPlayer"], 96000);
+            }
+            Player player = m_start.AtNewTeam("mkt_b1");
+            Run(player, "click " + Lobby + "/obj_MainBottom/Item03", "wait 3",
+                "click " + Market + "/btn_Filter", "wait 1",
+                "type " + Market + "/obj_Main/pnl_TransferMarketFilter(notuse)(Clone)/obj_Name/input_Name " + strName,
+                "click " + Market + "/obj_FilterMenu/btn_Search", "wait 2",
+                "click " + Market + "/obj_Main/obj_List/pnl_List/flag_0000", "wait 3",
+                "click " + MarketCard + "/pnl_Button/grd_Button/btn_01", "wait 2",
+                "click " + MarketCard + "/pnl_DetailInfo(Clone)/obj_Offer/obj_OfferPopup/btn_Buyout", "wait 2",
+                "click " + Confirm + "/btn_Okay", "wait 1");
+            Assert.False(World.IsOpen(sale));
+            Assert.Contains(world.Records("T_stPostInfo"), x => WorldValues.Number(x["m_serialTeam"]) == (long)seller["m_serialTeam"] && ((string)x["m_xmlString"]).Contains("fund=\"187000\" indexRewardGroup=\"0\" reasonType=\"TradeMarket_SuccessfulPrice\""));
+            Assert.Contains(world.Records("T_stPostInfo"), x => WorldValues.Number(x["m_serialTeam"]) == 1002 && ((string)x["m_xmlString"]).Contains("fund=\"96000\" indexRewardGroup=\"0\" reasonType=\"TradeMarket_ReturnPrice\""));
+        }
+
         // The team's own sales show a sale's best bid, as the market's list does.
         [Fact]
         public void OwnSalesShowTheBestBid()

@@ -459,12 +459,19 @@ namespace gameServer
         }
 
         /// <summary>
-        /// A sale bought out: it ends now and its player joins the buying team, in no place of it,
-        /// wearing a free number of the team's (FreeNumber).
+        /// A sale bought out: it ends now, the seller is paid its buyout by mail
+        /// (eRewardReason_TradeMarket_SuccessfulPrice), the other teams' bids go back to them
+        /// (ReturnBid), and its player joins the buying team, in no place of it, wearing a free
+        /// number of the team's (FreeNumber).
         /// </summary>
         public void SellMarketPlayer(JsonObject sale, JsonObject account)
         {
             sale["m_dateEnd"] = WorldValues.ToJson(WorldValues.FromJson(typeof(T_MINIDATETIME), JsonValue.Create("now")));
+            PostMail(new JsonObject { ["m_serialTeam"] = Long(sale["m_serialTeam"]) }, eRewardType.eRewardType_Money, eRewardReason.eRewardReason_TradeMarket_SuccessfulPrice, "fund=\"" + Long(sale["m_n64BuyOutMoney"]) + "\"");
+            List<JsonObject> outbid = Bids(Long(sale["m_serialMarketPlayer"])).Where(x => Long(x["m_serialBettingTeam"]) != (long)account["m_serialTeam"]).ToList();
+            foreach (JsonObject bid in outbid)
+                ReturnBid(new JsonObject { ["m_serialTeam"] = Long(bid["m_serialBettingTeam"]) }, Long(bid["m_n64BettingMoney"]));
+            Records(Bid).RemoveAll(outbid.Contains);
             JsonObject player = Records("T_stPlayerInfo").FirstOrDefault(x => Long(x["m_stPlayerInfoBasic"]["m_serialPlayer"]) == Long(sale["m_serialPlayer"]));
             if (player == null)
                 return;
