@@ -53,8 +53,9 @@ namespace Tests
             // The first advert (National TV, 50,000) asks the coach first; its trial brings three players.
             Click(player, Trial + "/btn_Confirm", "root_UI/pnl_Coach(Clone)/obj_Trade/ibtn_Next");
             Click(player, "root_UI/pnl_Coach(Clone)/obj_Trade/ibtn_Next", Cards + "/itm_Card_02");
-            Assert.Equal(new[] { "Ko Seungmin", "Ryu Jiwan", "Baek Inho" }, Enumerable.Range(0, 3).Select(i => Text(Cards + "/itm_Card_0" + i + "/obj_PlayerInfo/obj_Card/lbl_YearName")));
+            Assert.Equal(3, Enumerable.Range(0, 3).Select(i => Text(Cards + "/itm_Card_0" + i + "/obj_PlayerInfo/obj_Card/lbl_YearName")).Distinct().Count());
             Assert.True(player.WaitUntil(() => Money(Trial + "/lbl_GameMoney") == fund - 50000, 5), Dump());
+            long[] prices = Enumerable.Range(0, 2).Select(i => (long)WorldValues.Number(m_start.m_world.Records("T_stPlayerTrial").Single(x => WorldValues.Number(x["m_stPlayerInfoBasic"]["m_serialTeam"]) == 1001 && WorldValues.Number(x["m_indexAdvertisement"]) == 2 && WorldValues.Number(x["m_nSlotNum"]) == i)["m_nPrice"])).ToArray();
 
             // Two players signed, each for his price, with the popup.
             const string Signed = "root_UI/pfb_Popup_Alert(Clone)";
@@ -63,12 +64,12 @@ namespace Tests
             Click(player, Signed + "/btn_Yes", Cards + "/itm_Card_00/spr_Signed");
             Click(player, Cards + "/itm_Card_01/btn_Offer", Signed);
             Click(player, Signed + "/btn_Yes", Cards + "/itm_Card_01/spr_Signed");
-            Assert.True(player.WaitUntil(() => Money(Trial + "/lbl_GameMoney") == fund - 50000 - 30000 - 25000, 5), Dump());
+            Assert.True(player.WaitUntil(() => Money(Trial + "/lbl_GameMoney") == fund - 50000 - prices[0] - prices[1], 5), Dump());
 
             // A player signed already is refused.
             Click(player, Cards + "/itm_Card_00/btn_Offer", Trial + "/pfb_Popup_Confirm(Clone)");
             Assert.Equal("$KeyString:UI_Test_pop_12", Text(Trial + "/pfb_Popup_Confirm(Clone)/lbl_Description"));
-            Assert.Equal(fund - 105000, Money(Trial + "/lbl_GameMoney"));
+            Assert.Equal(fund - 50000 - prices[0] - prices[1], Money(Trial + "/lbl_GameMoney"));
             Assert.True(player.Execute("click " + Trial + "/pfb_Popup_Confirm(Clone)/btn_Okay"));
 
             // Back on the adverts, the Local Newspaper has reached its free trial, which brings its
@@ -79,7 +80,6 @@ namespace Tests
             Click(player, Newspaper, Newspaper + "/spr_Select");
             Assert.Equal(("GET", "FREE"), (Text(Newspaper + "/obj_Reward/lbl_FreeChance"), Text(Newspaper + "/lbl_Money")));
             Click(player, Trial + "/btn_Confirm", Cards + "/itm_Card_01");
-            Assert.Equal(new[] { "Shin Dongmin", "Oh Jaewon" }, Enumerable.Range(0, 2).Select(i => Text(Cards + "/itm_Card_0" + i + "/obj_PlayerInfo/obj_Card/lbl_YearName")));
             Assert.Null(Player.Find("root_UI/pnl_Coach(Clone)"));
         }
 
@@ -248,7 +248,8 @@ namespace Tests
             Click(player, Info + "/obj_Base/obj_Common/btn_Emblem", Info + "/obj_Base/obj_Emblem/pnl_Emblem/grd_Emblem/item_Emblem0000");
         }
 
-        // The server's own checks: an advert cooling down, a free trial before its reward, money or
+        // The server's own checks: a free trial before its reward, a free chance asked while the
+        // advert cools down taken as the one more search, money or
         // points short, a full mailbox, players that can't be traded, and the offers of a
         // registration waiting to be taken.
         [Fact]
@@ -260,9 +261,12 @@ namespace Tests
             Assert.Equal(ERRORCODE_PACKET.ERRORCODE_TRIAL_CREATE_FAILED, world.CreateTrial(account, 2, true, out nUseCash));
             team["m_n64Fund"] = 75000L;
             Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, world.CreateTrial(account, 2, false, out nUseCash));
-            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_TRIAL_CREATE_COOLTIME, world.CreateTrial(account, 2, true, out nUseCash));
+            Assert.Equal((ERRORCODE_PACKET.ERRORCODE_SUCCESS, 20), (world.CreateTrial(account, 2, true, out nUseCash), nUseCash));
             JsonObject signed;
-            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_NOMONEY, world.OfferTrial(account, 2, 0, out signed));
+            decimal price = WorldValues.Number(world.Records("T_stPlayerTrial").Single(x => WorldValues.Number(x["m_stPlayerInfoBasic"]["m_serialTeam"]) == 1001 && WorldValues.Number(x["m_nSlotNum"]) == 2)["m_nPrice"]);
+            team["m_n64Fund"] = (long)price - 1;
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_NOMONEY, world.OfferTrial(account, 2, 2, out signed));
+            team["m_n64Fund"] = (long)price + 5000;
             Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, world.OfferTrial(account, 2, 2, out signed));
             Assert.Equal(ERRORCODE_PACKET.ERRORCODE_TRIAL_OFFER_ALREADY_OFFER, world.OfferTrial(account, 2, 2, out signed));
             // Advert 1's free trial costs nothing, though its price is above the fund left.
@@ -282,7 +286,7 @@ namespace Tests
             Assert.Equal(ERRORCODE_PACKET.ERRORCODE_INVALID_PLAYER, world.RegistMultiTrade(account, new List<long> { 100019 }, 0));
             Assert.Equal(ERRORCODE_PACKET.ERRORCODE_INVALID_PLAYER, world.RegistMultiTrade(account, new List<long> { 100019, 100001 }, 0));
             Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, world.RegistMultiTrade(account, new List<long> { 100019, 100020 }, 1));
-            Assert.Equal(300m - (3 + 1) * 5, WorldValues.Number(team["m_n64Cash"]));
+            Assert.Equal(300m - 20 - (3 + 1) * 5, WorldValues.Number(team["m_n64Cash"]));
             Assert.Equal(ERRORCODE_PACKET.ERRORCODE_INVALID_PLAYER, world.RegistMultiTrade(account, new List<long> { 100301, 100302 }, 0));
         }
 
@@ -356,6 +360,30 @@ namespace Tests
             Assert.True(player.WaitUntil(() => Player.Find(Next) == null && Player.Find(Cards + "/itm_Card_00/spr_Signed") == null && Player.Find(Cards + "/itm_Card_02") != null, 10), Dump());
             m_start.AtLobby("trial_t6");
             Assert.Equal(cash - 20, Money(Lobby + "/lbl_CashMoney"));
+        }
+
+        // After the Local Newspaper's free trial, its players page's one more search (sent as one
+        // more) is the paid one: it is not refused, its players are drawn anew, so the one signed
+        // does not come again, and the lobby shows its cash taken.
+        [Fact]
+        public void OneMoreAfterTheFreeTrialDrawsNewPlayers()
+        {
+            const string Newspaper = Trial + "/pnl_ADSetting/pnl_Ads/ad_Itm_1", Signed = "root_UI/pfb_Popup_Alert(Clone)";
+            Player player = m_start.AtNewTeam("trial_t7");
+            lock (m_start.m_world)
+                m_start.m_world.Records("T_stTeamTrial").Add(new JsonObject { ["m_serialTeam"] = (long)m_start.m_world.FindAccount("trial_t7")["m_serialTeam"], ["m_indexAdvertisement"] = 1, ["m_dateTrialEndDate"] = "now-1h", ["m_datePlayerHoldEndDate"] = "now-1h", ["m_nTrialCount"] = 3, ["m_nTrialNum"] = 0 });
+            OpenMore(player, "Item03", Newspaper);
+            long cash = Money(Trial + "/lbl_CashMoney");
+            Click(player, Newspaper, Newspaper + "/spr_Select");
+            Click(player, Trial + "/btn_Confirm", Cards + "/itm_Card_01");
+            string name = Text(Cards + "/itm_Card_00/obj_PlayerInfo/obj_Card/lbl_YearName");
+            Click(player, Cards + "/itm_Card_00/btn_Offer", Signed);
+            Click(player, Signed + "/btn_Yes", Cards + "/itm_Card_00/spr_Signed");
+            Click(player, Trial + "/pnl_TryoutsPlayers/btn_OneMore", Cards);
+            Assert.True(player.WaitUntil(() => Player.Find(Cards + "/itm_Card_00/spr_Signed") == null && Player.Find(Cards + "/itm_Card_01") != null, 10), Dump());
+            Assert.DoesNotContain(name, Enumerable.Range(0, 2).Select(i => Text(Cards + "/itm_Card_0" + i + "/obj_PlayerInfo/obj_Card/lbl_YearName")));
+            m_start.AtLobby("trial_t7");
+            Assert.Equal(cash - 10, Money(Lobby + "/lbl_CashMoney"));
         }
 
         // A kit bought in the shop is worn: the club's home kit opens the kit list, where the Sky

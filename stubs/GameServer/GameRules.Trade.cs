@@ -23,7 +23,8 @@ namespace gameServer
             };
 
             // A trial asked as one more (m_isOneMore) is the advert's free chance; one asked while
-            // the advert cools down is the players page's paid one more search.
+            // the advert cools down (as one more too, once no free trial is left) is the players
+            // page's paid one more search.
             m_rules[typeof(CPT_TRIAL_UB_RQ_CREATE_VIP)] = (session, request, reply, account) =>
             {
                 var result = (CPT_TRIAL_UB_RS_CREATE_VIP)reply;

@@ -1,9 +1,9 @@
 // Part of a plain stand-in for the game's servers: the world's parts that the trade trial, the
 // multi-player trade and the item shop read and change. The prices, cooldowns and what goods give
 // come from the client's own data tables (fchm_client.hmd, copied beside the program), which the
-// game's servers share with the client. The players a trial advert brings and those other clubs
-// offer for a multi-player trade are the world's records of a team of 0 (the pools), copied to the
-// asking team with serials of their own.
+// game's servers share with the client. The players other clubs offer for a multi-player trade are
+// the world's records of a team of 0 (a pool), copied to the asking team with serials of their own;
+// a trial advert's pool gives the slots, whose players are drawn anew at each trial.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -145,11 +145,12 @@ namespace gameServer
         /// A trial with an advert (hdAdvertisement): while the advert cools down for the team, the
         /// players page's one more search, for the cash of the advert's one-more trial (hdCashUse,
         /// as the screen shows it; refused without one, or free); otherwise the team pays the advert's
-        /// money, or when it has none that cash, and gets the advert's players (its pool, replacing
-        /// the team's earlier ones of that advert) until the hold time ends; the cooldown starts
-        /// again and the trial counts towards the next reward. A free trial (bFree, the advert's
-        /// free chance) is refused before the reward is reached, costs nothing and takes the
-        /// reward. The cash used is given back in nUseCash.
+        /// money, or when it has none that cash, and gets the advert's players (drawn anew for its
+        /// pool's slots, replacing the team's earlier ones of that advert) until the hold time
+        /// ends; the cooldown starts again and the trial counts towards the next reward. A free
+        /// trial (bFree, the advert's free chance) is refused before the reward is reached, costs
+        /// nothing and takes the reward; asked while the advert cools down with no free trial
+        /// left, it is the one more search. The cash used is given back in nUseCash.
         /// </summary>
         public ERRORCODE_PACKET CreateTrial(JsonObject account, int indexAdvertisement, bool bFree, out int nUseCash)
         {
@@ -160,6 +161,8 @@ namespace gameServer
             JsonObject teamTrial = TeamTrial(account, indexAdvertisement);
             hdCashUse cash = TableRows<hdCashUse>(TTYPE.eData_CashUse).FirstOrDefault(x => x.m_eCashUseType == eCashUseType.eCashUseType_PlayerTrial_OneMore && x.m_fParam_1 == indexAdvertisement);
             bool bOneMore = teamTrial != null && TradeDate(teamTrial["m_dateTrialEndDate"]) > DateTime.Now;
+            if (bOneMore && !HasFreeTrial(teamTrial))
+                bFree = false;
             if (bOneMore && (bFree || cash == null))
                 return ERRORCODE_PACKET.ERRORCODE_TRIAL_CREATE_COOLTIME;
             if (bFree && !HasFreeTrial(teamTrial))
@@ -178,7 +181,21 @@ namespace gameServer
 
             List<JsonObject> trials = Records("T_stPlayerTrial");
             trials.RemoveAll(x => TradeNumber(TradeBasic(x)["m_serialTeam"]) == (long)account["m_serialTeam"] && TradeNumber(x["m_indexAdvertisement"]) == indexAdvertisement);
-            trials.AddRange(FromPool("T_stPlayerTrial", account, x => TradeNumber(x["m_indexAdvertisement"]) == indexAdvertisement));
+            // Each slot of the advert's pool brings a player drawn anew as a founded team's offered
+            // players are (OfferPlayers), of the slot's nation, nearest to its grade, none named as
+            // one of the team's players.
+            var names = new HashSet<string>(Records("T_stPlayerInfo").Where(x => TradeNumber(TradeBasic(x)["m_serialTeam"]) == (long)account["m_serialTeam"]).Select(x => (string)TradeBasic(x)["m_strPlayerName"]));
+            foreach (JsonObject slot in FromPool("T_stPlayerTrial", account, x => TradeNumber(x["m_indexAdvertisement"]) == indexAdvertisement))
+            {
+                List<JsonObject> drawn = OfferPlayers(new JsonObject(), new CPT_TEAMCREATE_UB_RQ_PLAYERS { m_indexFormation = 1, m_nProtoNation = (byte)TradeNumber(slot["m_nProtoNation"]) });
+                JsonObject player = drawn.OrderBy(x => names.Contains((string)TradeBasic(x)["m_strPlayerName"])).ThenBy(x => Math.Abs(TradeGrade(x) - TradeGrade(slot))).ThenBy(x => Random.Shared.Next()).First();
+                names.Add((string)TradeBasic(player)["m_strPlayerName"]);
+                foreach (string field in new[] { "m_indexAdvertisement", "m_nSlotNum", "m_eStatusPlayerTrial" })
+                    player[field] = slot[field].DeepClone();
+                foreach (string field in new[] { "m_serialPlayer", "m_serialTeam", "m_eLocationPlayer" })
+                    TradeBasic(player)[field] = TradeBasic(slot)[field].DeepClone();
+                trials.Add(player);
+            }
             return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
         }
 
