@@ -267,7 +267,8 @@ namespace Tests
         }
 
         // A sale of a founded team, bid on by Busan United, bought out by another founded team:
-        // the seller is paid the buyout by mail, and Busan United's bid comes back by mail.
+        // the seller is paid the buyout less the market's 5% commission by mail, and Busan
+        // United's bid comes back by mail.
         [Fact]
         public void BuyoutPaysTheSellerAndGivesTheOtherBidsBack()
         {
@@ -298,7 +299,7 @@ namespace Tests
                 "click " + MarketCard + "/pnl_DetailInfo(Clone)/obj_Offer/obj_OfferPopup/btn_Buyout", "wait 2",
                 "click " + Confirm + "/btn_Okay", "wait 1");
             Assert.False(World.IsOpen(sale));
-            Assert.Contains(world.Records("T_stPostInfo"), x => WorldValues.Number(x["m_serialTeam"]) == (long)seller["m_serialTeam"] && ((string)x["m_xmlString"]).Contains("fund=\"187000\" indexRewardGroup=\"0\" reasonType=\"TradeMarket_SuccessfulPrice\""));
+            Assert.Contains(world.Records("T_stPostInfo"), x => WorldValues.Number(x["m_serialTeam"]) == (long)seller["m_serialTeam"] && ((string)x["m_xmlString"]).Contains("fund=\"177650\" indexRewardGroup=\"0\" reasonType=\"TradeMarket_SuccessfulPrice\""));
             Assert.Contains(world.Records("T_stPostInfo"), x => WorldValues.Number(x["m_serialTeam"]) == 1002 && ((string)x["m_xmlString"]).Contains("fund=\"96000\" indexRewardGroup=\"0\" reasonType=\"TradeMarket_ReturnPrice\""));
         }
 

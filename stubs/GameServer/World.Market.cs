@@ -459,7 +459,8 @@ namespace gameServer
         }
 
         /// <summary>
-        /// A sale bought out: it ends now, the seller is paid its buyout by mail
+        /// A sale bought out: it ends now, the seller is paid its buyout less the market's
+        /// commission (marketSaleCommission, as the sale's page tells) by mail
         /// (eRewardReason_TradeMarket_SuccessfulPrice), the other teams' bids go back to them
         /// (ReturnBid), and its player joins the buying team, in no place of it, wearing a free
         /// number of the team's (FreeNumber).
@@ -467,7 +468,8 @@ namespace gameServer
         public void SellMarketPlayer(JsonObject sale, JsonObject account)
         {
             sale["m_dateEnd"] = WorldValues.ToJson(WorldValues.FromJson(typeof(T_MINIDATETIME), JsonValue.Create("now")));
-            PostMail(new JsonObject { ["m_serialTeam"] = Long(sale["m_serialTeam"]) }, eRewardType.eRewardType_Money, eRewardReason.eRewardReason_TradeMarket_SuccessfulPrice, "fund=\"" + Long(sale["m_n64BuyOutMoney"]) + "\"");
+            long n64BuyOut = Long(sale["m_n64BuyOutMoney"]);
+            PostMail(new JsonObject { ["m_serialTeam"] = Long(sale["m_serialTeam"]) }, eRewardType.eRewardType_Money, eRewardReason.eRewardReason_TradeMarket_SuccessfulPrice, "fund=\"" + (n64BuyOut - (long)(n64BuyOut * Tables.GetConfigValue("marketSaleCommission"))) + "\"");
             List<JsonObject> outbid = Bids(Long(sale["m_serialMarketPlayer"])).Where(x => Long(x["m_serialBettingTeam"]) != (long)account["m_serialTeam"]).ToList();
             foreach (JsonObject bid in outbid)
                 ReturnBid(new JsonObject { ["m_serialTeam"] = Long(bid["m_serialBettingTeam"]) }, Long(bid["m_n64BettingMoney"]));

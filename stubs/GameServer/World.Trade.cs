@@ -179,12 +179,12 @@ namespace gameServer
             teamTrial["m_nTrialCount"] = bFree ? 0 : TradeNumber(teamTrial["m_nTrialCount"]) + 1;
             teamTrial["m_nTrialNum"] = TradeNumber(teamTrial["m_nTrialNum"]) + (bFree ? 1 : 0);
 
-            List<JsonObject> trials = Records("T_stPlayerTrial");
-            trials.RemoveAll(x => TradeNumber(TradeBasic(x)["m_serialTeam"]) == (long)account["m_serialTeam"] && TradeNumber(x["m_indexAdvertisement"]) == indexAdvertisement);
             // Each slot of the advert's pool brings a player drawn anew as a founded team's offered
             // players are (OfferPlayers), of the slot's nation, nearest to its grade, none named as
-            // one of the team's players.
-            var names = new HashSet<string>(Records("T_stPlayerInfo").Where(x => TradeNumber(TradeBasic(x)["m_serialTeam"]) == (long)account["m_serialTeam"]).Select(x => (string)TradeBasic(x)["m_strPlayerName"]));
+            // one of the team's players or of its trials so far.
+            List<JsonObject> trials = Records("T_stPlayerTrial");
+            var names = new HashSet<string>(Records("T_stPlayerInfo").Concat(trials).Where(x => TradeNumber(TradeBasic(x)["m_serialTeam"]) == (long)account["m_serialTeam"]).Select(x => (string)TradeBasic(x)["m_strPlayerName"]));
+            trials.RemoveAll(x => TradeNumber(TradeBasic(x)["m_serialTeam"]) == (long)account["m_serialTeam"] && TradeNumber(x["m_indexAdvertisement"]) == indexAdvertisement);
             foreach (JsonObject slot in FromPool("T_stPlayerTrial", account, x => TradeNumber(x["m_indexAdvertisement"]) == indexAdvertisement))
             {
                 List<JsonObject> drawn = OfferPlayers(new JsonObject(), new CPT_TEAMCREATE_UB_RQ_PLAYERS { m_indexFormation = 1, m_nProtoNation = (byte)TradeNumber(slot["m_nProtoNation"]) });
