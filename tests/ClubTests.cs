@@ -633,6 +633,29 @@ namespace Tests
             Assert.Equal(0m, owned());
         }
 
+        // The Mind Drill Card put in the coach page's mental slot shows the card, its 20% and level
+        // 1, under the mental slot's own skill icon.
+        [Fact]
+        public void TheMindDrillCardFillsTheMentalSlot()
+        {
+            const string Slot = Coach + "/obj_Training/btn_Slot4";
+            World world = m_start.m_world;
+            m_start.AtNewTeam("t1mnd");
+            lock (world)
+                world.TeamItems(world.FindAccount("t1mnd")).Add(new JsonObject { ["m_indexItem"] = 800, ["m_usAmounts"] = 1 });
+            Player player = m_start.AtLobby("t1mnd");
+            // The item shop fetches the team's items.
+            Click(player, Lobby + "/obj_MainBottom/Item05", "root_UI/pfb_ItemShop(Clone)/obj_Navi/Coach");
+            player.Wait(1.5);
+            Assert.True(player.Execute("key Escape"));
+            Click(player, Lobby + "/obj_MainBottom/Item01", TrainingScreen + "/obj_TrainingButtons/btn_Start");
+            Click(player, TrainingScreen + "/obj_TrainingButtons/btn_Start", Coach + "/obj_Training/obj_Friends/grd_Friends/A_0002");
+            player.Wait(0.5);
+            Assert.True(player.Execute("click " + Coach + "/obj_Training/obj_Friends/grd_Friends/A_0002"));
+            Assert.True(player.Execute("click " + Slot));
+            Assert.Equal(("Mind Drill Card", "20%", "1", "Skill_Training_03"), (Text(Slot + "/lbl_CoachInfo"), Text(Slot + "/lbl_Value"), Text(Slot + "/lbl_SkillLv"), Player.Find(Slot + "/spr_SkillIcon").GetComponent<UISprite>().spriteName));
+        }
+
         // A founded team chooses the Manager as its coach and raises his Training Drill with its
         // skill point: saved, the club info opened after a new login shows the Manager's skill at
         // its level, without asking for the coach again.

@@ -62,7 +62,7 @@ public class CoachTraining : MonoBehaviour
 		comSelectSlot1.SetData(null, 9, strSkillName01);
 		comSelectSlot2.SetData(null, 9, strSkillName02);
 		comSelectSlot3.SetData(null, 10, strSkillName03);
-		comSelectSlot4.SetData(null, 11, strSkillName04);
+		comSelectSlot4.SetData(null, 14, strSkillName04);
 		comSelectSlot5.SetData(null, 9, strSkillName05);
 
 		InitializeBottomMoney();
