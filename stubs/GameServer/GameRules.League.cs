@@ -485,7 +485,9 @@ namespace gameServer
             };
 
             // The season's news (with the team's rank by fame) comes in three replies; the client
-            // waits for the other two, which have no request of their own.
+            // waits for the other two, which have no request of their own. The second lists the
+            // team's retiring players with their records: those whose card shows their retirement
+            // age (DetailInfoBase: a retirement notice, or a year short of it at their age).
             m_rules[typeof(CPT_MAIN_UB_RQ_NEWSEASON_VIEW)] = (session, request, reply, account) =>
             {
                 m_world.FillReply(reply, request, account);
@@ -495,6 +497,14 @@ namespace gameServer
                 foreach (netPacketBase more in new netPacketBase[] { new CPT_MAIN_UB_RS_NEWSEASON_VIEW_02(), new CPT_MAIN_UB_RS_NEWSEASON_VIEW_03() })
                 {
                     m_world.FillReply(more, request, account);
+                    if (more is CPT_MAIN_UB_RS_NEWSEASON_VIEW_02 retire)
+                    {
+                        List<T_stStatistics_NewSeasonViewRetirePlayer> retiring = m_world.Build(typeof(T_stStatistics_NewSeasonViewRetirePlayer), m_world.Records("T_stPlayerInfo").Where(x => (long)WorldValues.Number(x["m_stPlayerInfoBasic"]["m_serialTeam"]) == serialTeam))
+                            .Cast<T_stStatistics_NewSeasonViewRetirePlayer>().Where(x => Enumerable.Range(0, x.m_ePlayerInformationNotify.Length()).Any(i => Convert.ToInt32(x.m_ePlayerInformationNotify[i]) == (int)ePlayerInformationNotify.ePlayerInformationNotify_Retirement)
+                                || (x.m_ePlayerKind == ePlayerKind.ePlayerKind_etc ? x.m_stPlayerInfoBasic.m_byAge : PlayerFunction.GetPlayerAge(x, m_world.CurrentSeason())) + 1 >= x.m_byRetirementAge).ToList();
+                        Fill(retire.m_vecRetirePlayerInfo, retiring);
+                        Fill(retire.m_vecRecord, m_world.PlayerRecords(retiring.Select(x => x.m_stPlayerInfoBasic.m_serialPlayer)));
+                    }
                     Send(session, more);
                 }
             };

@@ -32,6 +32,16 @@ namespace gameServer
         }
 
         /// <summary>
+        /// A player's place in his team's kept tactics (T_stTacticsTeam), as the squad shows it:
+        /// LOC_NONE when the tactics leave him out.
+        /// </summary>
+        eLocationPlayer TacticsPlace(JsonObject account, long serialPlayer)
+        {
+            JsonObject place = Records("T_stTacticsTeam").Where(x => Long(x["m_serialTeam"]) == (long)account["m_serialTeam"]).SelectMany(x => ((JsonArray)x["m_vecTacticsPlayer"]).OfType<JsonObject>()).FirstOrDefault(x => Long(x["m_serialPlayer"]) == serialPlayer);
+            return place == null ? eLocationPlayer.LOC_NONE : (eLocationPlayer)WorldValues.FromJson(typeof(eLocationPlayer), place["m_eLocation"]);
+        }
+
+        /// <summary>
         /// The account's training plan becomes the request's: the plans of its team's players are
         /// replaced by the listed ones (T_stPlayerTraining). False, and nothing changed, when a
         /// listed player is not one of the team's.
@@ -62,8 +72,9 @@ namespace gameServer
         /// His average ability is kept as the client computes it from the new values. The team
         /// gains a point of experience for each point gained, its levels and skill points by
         /// hdTeamLevelExp. A player whom the team's kept settings (T_stTrainingOption) rest, a
-        /// starter or a substitute by his place, does not train; a gain grows by the bonus of the
-        /// type (TrainingBonuses), rounded up. The results, and the experience gained.
+        /// starter or a substitute by his place in the kept tactics (TacticsPlace), does not train;
+        /// a gain grows by the bonus of the type (TrainingBonuses), rounded up. The results, and
+        /// the experience gained.
         /// </summary>
         public List<T_stPlayerTrainingResult> Train(JsonObject account, out int nDeltaTeamExp, Dictionary<ePlayerTrainigType, float> bonuses = null)
         {
@@ -78,7 +89,7 @@ namespace gameServer
                 T_stPlayerInfo info = player == null ? null : BuildPlayer(player);
                 hdTraining_Formula formula = info == null ? null : TableRows<hdTraining_Formula>(TTYPE.eData_Training_Formula).FirstOrDefault(x => x.m_ePlayerTrainigType == eType && x.m_byMinAge <= info.m_stPlayerInfoBasic.m_byAge && info.m_stPlayerInfoBasic.m_byAge <= x.m_byMaxAge);
                 hdTraining_Abil abil = TableRow<hdTraining_Abil>(TTYPE.eData_Training_Abil, (int)eType);
-                eLocationPlayer eLocation = info == null ? eLocationPlayer.LOC_NONE : info.m_stPlayerInfoBasic.m_eLocationPlayer;
+                eLocationPlayer eLocation = info == null ? eLocationPlayer.LOC_NONE : TacticsPlace(account, info.m_stPlayerInfoBasic.m_serialPlayer);
                 if (formula == null || abil == null || (option != null && eLocation != eLocationPlayer.LOC_NONE && Long(option[eLocation < eLocationPlayer.LOC_END ? "m_optionStarting" : "m_optionSub"]) == 0))
                     continue;
                 float fBonus = 0;

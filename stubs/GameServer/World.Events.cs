@@ -204,9 +204,9 @@ namespace gameServer
         /// into their stages' play records not yet stored: the stage's best rank and points by
         /// the goal difference (hdSingleTourWinnerRank), its league's sum of points and count of
         /// stages with points (cleared since the league's last reward; its target is the league's
-        /// stages), and the result's money paid to the team and written into its match reward
-        /// (WorldTourDataMgr.GetRewardMatch: the difficulty's, the stage's and the league's reward
-        /// by the result's rate).
+        /// stages), and the result's money and team experience given to the team and written into
+        /// its match reward (WorldTourDataMgr.GetRewardMatch: the difficulty's, the stage's and the
+        /// league's reward, money its minimum and experience its maximum, by the result's rate).
         /// </summary>
         public void SettleTour()
         {
@@ -244,8 +244,10 @@ namespace gameServer
                 if (result == null || byDifficulty == null || byLeague == null || account == null)
                     continue;
                 long n64Money = (long)((byDifficulty.m_nDifficultyReward.boundaryMin + byDifficulty.m_nDifficultyTeamReward.boundaryMin * (int)nStage + byLeague.m_nLeagueReward.boundaryMin) * result.m_fRewardRate);
+                int nExp = (int)((byDifficulty.m_nDifficultyReward.boundaryMax + byDifficulty.m_nDifficultyTeamReward.boundaryMax * (int)nStage + byLeague.m_nLeagueReward.boundaryMax) * result.m_fRewardRate);
                 Spend(account, -n64Money, 0);
-                MatchReward(match, FindMatch(serialGame, NewsNumber(match["m_serialMatch"])), 0, false, n64Money);
+                AddTeamExp(Team(account), nExp);
+                MatchReward(match, FindMatch(serialGame, NewsNumber(match["m_serialMatch"])), 0, false, n64Money, nExp);
             }
         }
 

@@ -202,11 +202,11 @@ namespace gameServer
         /// A team's reward for a match: the reward group of the match's competition and the team's
         /// result (hdRewardMatch, its hdReward rows: money, fame and experience; the admission's
         /// money goes to the home team), a friendly's money by its count among the team's friendlies
-        /// of its day and the result (hdRewardMatchFriendly), and the money given (a world tour
-        /// stage's), kept as the team's T_stMatchReward with the reward XML the result screen
-        /// reads, and paid to the team when pay is set.
+        /// of its day and the result (hdRewardMatchFriendly), and the money and experience given (a
+        /// world tour stage's), kept as the team's T_stMatchReward with the reward XML the result
+        /// screen reads, and paid to the team when pay is set.
         /// </summary>
-        void MatchReward(JsonObject record, Match match, int team, bool pay, long given = 0)
+        void MatchReward(JsonObject record, Match match, int team, bool pay, long given = 0, long givenExp = 0)
         {
             int difference = match.Score(team) - match.Score(1 - team);
             eMatchTeamResultType result = difference > 0 ? eMatchTeamResultType.eMatchTeamResult_Win : difference == 0 ? eMatchTeamResultType.eMatchTeamResult_Draw : eMatchTeamResultType.eMatchTeamResult_Lose;
@@ -219,6 +219,8 @@ namespace gameServer
                     && Time(y, "m_timeMatchStart").Date == match.Start.Date && (Long(y, "m_serialTeam_Home") == match.Teams[team] || Long(y, "m_serialTeam_Away") == match.Teams[team])));
             if (friendly != null || given != 0)
                 rewards.Add(new hdReward { m_nRewardType = (int)eRewardType.eRewardType_Money, m_nRewardParam1 = friendly != null ? friendly.m_nRewardMoney : (int)given });
+            if (givenExp != 0)
+                rewards.Add(new hdReward { m_nRewardType = (int)eRewardType.eRewardType_TeamExp, m_nRewardParam1 = (int)givenExp });
             List<hdReward> money = rewards.Where(x => x.m_nRewardType == (int)eRewardType.eRewardType_Money).ToList();
             long fund = money.Sum(x => (long)x.m_nRewardParam1);
             long fame = rewards.Where(x => x.m_nRewardType == (int)eRewardType.eRewardType_TeamFame).Sum(x => (long)x.m_nRewardParam1);
