@@ -633,6 +633,52 @@ namespace Tests
             Assert.Equal(0m, owned());
         }
 
+        // A founded team's keeper goes to the bench in the squad for its first substitute, saved:
+        // with the settings training the starters and resting the substitutes, the substitute in
+        // goal trains and the keeper on the bench rests.
+        [Fact]
+        public void TrainingRestsByTheLineupTheSquadSaved()
+        {
+            const string List = Squad + "/obj_TeamMembers/pnl_List/grd_List", Popup = Squad + "/obj_TeamMembers/pnl_FormationPopup(Clone)";
+            const string Rows = TrainingScreen + "/03obj_TrainingAction/pnl_Scroll/grd_Players";
+            World world = m_start.m_world;
+            Player player = m_start.AtNewTeam("t1rst");
+            // The team's player at a place of its kept tactics.
+            Func<string, JsonObject> at = place =>
+            {
+                lock (world)
+                {
+                    JsonObject tactics = world.Records("T_stTacticsTeam").Single(x => WorldValues.Number(x["m_serialTeam"]) == (long)world.FindAccount("t1rst")["m_serialTeam"]);
+                    decimal serial = WorldValues.Number(tactics["m_vecTacticsPlayer"].AsArray().Single(x => (string)x["m_eLocation"] == place)["m_serialPlayer"]);
+                    return world.Records("T_stPlayerInfo").Single(x => WorldValues.Number(x["m_stPlayerInfoBasic"]["m_serialPlayer"]) == serial);
+                }
+            };
+            JsonObject keeper = at("LOC_GK"), substitute = at("SUB_1");
+            Click(player, Lobby + "/obj_MainTop/Item01", "root_UI/pfb_PlayerManager/obj_List/Item01");
+            Click(player, "root_UI/pfb_PlayerManager/obj_List/Item01", List + "/0_000/obj_Item/obj_Common/btn_Lineup");
+            Click(player, List + "/0_000/obj_Item/obj_Common/btn_Lineup", Popup + "/obj_Sub/itm_Sub(Clone)");
+            Assert.True(player.Execute("click " + Popup + "/obj_Sub/itm_Sub(Clone)"));
+            Assert.True(player.Execute("click " + Squad + "/obj_BottomMenu/btn_Save"));
+            ClosePopup(player, "The tactics have been changed.");
+            Assert.Equal((substitute, keeper), (at("LOC_GK"), at("SUB_1")));
+            lock (world)
+                foreach (JsonObject planned in new[] { keeper, substitute })
+                    world.Records("T_stPlayerTraining").Add(new JsonObject { ["m_serialPlayer"] = planned["m_stPlayerInfoBasic"]["m_serialPlayer"].DeepClone(), ["m_ePlayerTrainigType"] = "ePlayerTraining_Att" });
+
+            player = m_start.AtLobby("t1rst");
+            Click(player, Lobby + "/obj_MainBottom/Item01", TrainingScreen + "/obj_TrainingButtons/btn_Setting");
+            Click(player, TrainingScreen + "/obj_TrainingButtons/btn_Setting", Setting + "/obj_Option/btn_StartingTraining");
+            Assert.True(player.Execute("click " + Setting + "/obj_Option/btn_StartingTraining"));
+            Assert.True(player.Execute("click " + Setting + "/obj_Option/btn_SubstituteRest"));
+            Assert.True(player.Execute("click " + Setting + "/btn_OK"));
+            ClosePopup(player, "The training settings are saved.");
+            Click(player, TrainingScreen + "/obj_TrainingButtons/btn_Start", Coach + "/obj_Training/ibtn_Next");
+            player.Wait(0.5);
+            Click(player, Coach + "/obj_Training/ibtn_Next", Rows + "/item_0000");
+            Assert.Null(Player.Find(Rows + "/item_0001"));
+            Assert.Equal((string)substitute["m_stPlayerInfoBasic"]["m_strPlayerName"], Text(Rows + "/item_0000/lbl_Name"));
+        }
+
         // A founded team chooses the Manager as its coach and raises his Training Drill with its
         // skill point: saved, the club info opened after a new login shows the Manager's skill at
         // its level, without asking for the coach again.
