@@ -360,6 +360,46 @@ namespace Tests
             Assert.NotNull(Player.Find(Result + "/obj_Navi5/Record"));
         }
 
+        // A founded team's stage of the world tour (the second league's first, against Daegu
+        // Rovers) played to its full time: the result's reward shows the team experience the
+        // stage popup promises for its result (10 + 2 + 8 by the result's rate), which the team
+        // has gained.
+        [Fact]
+        public void ATourStagesResultGivesItsTeamExperience()
+        {
+            const string Rows = "root_UI/pfb_LeagueSchedule(Clone)/obj_All/obj_Matches/pnl_Scroll/grd_Matches/";
+            const string Result = "root_UI/pfb_MatchResult(Clone)";
+            World world = m_start.m_world;
+            Player player = m_start.AtNewTeam("t1tour");
+            var stage = new JsonObject { ["m_nDifficultyOption"] = 1, ["m_nLeagueIndex"] = 2, ["m_nLeagueTeamIndex"] = 10201, ["m_nTeamIndex"] = 1, ["m_nBestRank"] = 0, ["m_nBestPoint"] = 0 };
+            JsonObject team;
+            decimal nExp;
+            lock (world)
+            {
+                long serialTeam = (long)world.FindAccount("t1tour")["m_serialTeam"];
+                team = world.TeamOf(serialTeam);
+                nExp = WorldValues.Number(team["m_nTeamLevelExp"]);
+                world.TeamRecords("T_stSingleTourPlayTeamInfo", serialTeam).Add(stage);
+                world.AddTourMatch(serialTeam, 1004, stage);
+            }
+            player.Wait(92 * World.MatchMinuteSeconds + 1);
+
+            Click(player, Lobby + "/obj_MainTop/Item03", "root_UI/pfb_LeagueSchedule(Clone)/obj_All/obj_Dates/pnl_Scroll/grd_Dates/item_0007");
+            Assert.True(player.Execute("click root_UI/pfb_LeagueSchedule(Clone)/obj_All/obj_Dates/pnl_Scroll/grd_Dates/item_0007"));
+            string row = null;
+            Assert.True(player.WaitUntil(() => (row = Enumerable.Range(0, 10).Select(i => Rows + "item_000" + i).FirstOrDefault(x => Text(x + "/lbl_AwayTeamName") == "Daegu Rovers")) != null, 10), "no tour match:\n" + StartFixture.Dump());
+            Click(player, row + "/btn_Before", Result + "/obj_Navi5/Reward");
+            Assert.True(player.Execute("click " + Result + "/obj_Navi5/Reward"));
+            JsonObject match;
+            lock (world)
+                match = world.Records("T_stMatchInfoSchedule").Single(x => (long)x["m_serialGame"] == (long)stage["m_nSerialGame"]);
+            int nDifference = (int)WorldValues.Number(match["m_usGoals_Home"]) - (int)WorldValues.Number(match["m_usGoals_Away"]);
+            int nGained = nDifference > 0 ? 20 : nDifference == 0 ? 10 : 4;
+            Assert.True(player.WaitUntil(() => Text(Result + "/obj_Reward/lbl_TeamExp") == nGained.ToString(), 10), "not the stage's experience:\n" + Player.Dump(Result));
+            lock (world)
+                Assert.Equal(nExp + nGained, WorldValues.Number(team["m_nTeamLevelExp"]));
+        }
+
         [Fact]
         public void TheTourTeamsFormationShowsItsPlayersAndAPlayersCard()
         {
