@@ -689,6 +689,31 @@ namespace Tests
             }
         }
 
+        // A founded team's player of 37, past his retirement age of 36 as his card tells it, is
+        // the one on the season news' page of retiring players, with that age.
+        [Fact]
+        public void SeasonNewsListTheTeamsPlayerAtHisRetirementAge()
+        {
+            const string Season = "root_UI/pfb_SeasonInfo(Clone)", Retire = Season + "/obj_ContractRetire";
+            Player player = m_start.AtNewTeam("t1old");
+            JsonObject old = Locked(() => World.Records("T_stPlayerInfo").First(x => Long(x["m_stPlayerInfoBasic"]["m_serialTeam"]) == (long)World.FindAccount("t1old")["m_serialTeam"]));
+            lock (World)
+                (old["m_stPlayerInfoBasic"]["m_byAge"], old["m_stPlayerInfoBasic"]["m_nSerialSeason"], old["m_byRetirementAge"]) = (37, World.CurrentSeason(), 36);
+            Click(player, Lobby + "/btn_More");
+            Until(player, () => Player.Find(Lobby + "/obj_More/Item12") != null, "no more tiles");
+            Click(player, Lobby + "/obj_More/Item12");
+            Until(player, () => Player.Find(Season + "/obj_Begin") != null, "no season news");
+            SeasonInfoUI news = Player.Find(Season).GetComponent<SeasonInfoUI>();
+            for (int i = 0; i < 3; i++)
+            {
+                Until(player, () => !news.IsAnimation, "the page plays on");
+                Click(player, Season + "/btn_Next");
+            }
+            Until(player, () => Text(Retire + "/lbl_Title") == "$KeyString:UI_NewSeason_65", "no retiring page");
+            Assert.Equal(("[FF0000]1", "Age 36"), (Text(Retire + "/lbl_Count"), Text(Retire + "/obj_Detail/obj_Card/lbl_Age")));
+            Assert.EndsWith((string)old["m_stPlayerInfoBasic"]["m_strPlayerName"], Text(Retire + "/obj_Detail/obj_Card/lbl_Name"));
+        }
+
         [Fact]
         public void TheSeasonNewsOpenAtLoginUntilReadToTheEnd()
         {

@@ -792,6 +792,7 @@ namespace contentsBase
             utilCommon.packetVector.AddAlloc("T_stStatistics_PlayerRecord", T_stStatistics_PlayerRecord.Allocator);
             utilCommon.packetVector.AddAlloc("T_stStatistics_PlayerRecord_TopRanks", T_stStatistics_PlayerRecord_TopRanks.Allocator);
             utilCommon.packetVector.AddAlloc("T_stStatistics_PlayerRanksInGame", T_stStatistics_PlayerRanksInGame.Allocator);
+            utilCommon.packetVector.AddAlloc("T_stStatistics_NewSeasonViewRetirePlayer", T_stStatistics_NewSeasonViewRetirePlayer.Allocator);
             utilCommon.packetVector.AddAlloc("T_stTeamInfoRecord", T_stTeamInfoRecord.Allocator);
             utilCommon.packetVector.AddAlloc("T_stTeamInfoDetailOther", T_stTeamInfoDetailOther.Allocator);
             utilCommon.packetVector.AddAlloc("T_stPlayerCardInfo", T_stPlayerCardInfo.Allocator);
