@@ -712,6 +712,12 @@ namespace Tests
             Until(player, () => Text(Retire + "/lbl_Title") == "$KeyString:UI_NewSeason_65", "no retiring page");
             Assert.Equal(("[FF0000]1", "Age 36"), (Text(Retire + "/lbl_Count"), Text(Retire + "/obj_Detail/obj_Card/lbl_Age")));
             Assert.EndsWith((string)old["m_stPlayerInfoBasic"]["m_strPlayerName"], Text(Retire + "/obj_Detail/obj_Card/lbl_Name"));
+            for (int i = 0; i < 2; i++)
+            {
+                Until(player, () => !news.IsAnimation, "the page plays on");
+                Click(player, Season + "/btn_Next");
+            }
+            Until(player, () => Player.Find(Season) == null, "the news stay");
         }
 
         [Fact]
