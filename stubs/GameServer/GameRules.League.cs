@@ -81,13 +81,14 @@ namespace gameServer
             return 0;
         }
 
-        // A ranked player: his player info from the world, his team's name and emblem, the value.
+        // A ranked player: his player info from the world, his team's (or national team's) name and
+        // emblem, the value.
         T_stStatistics_PlayerRanksInGame PlayerRank(long serialPlayer, long serialTeam, eCategoryPlayerRank category, float value)
         {
             JsonObject info = m_world.Records("T_stPlayerInfo").FirstOrDefault(x => x["m_stPlayerInfoBasic"] != null && (long)WorldValues.Number(x["m_stPlayerInfoBasic"]["m_serialPlayer"]) == serialPlayer)
                 ?? new JsonObject { ["m_stPlayerInfoBasic"] = new JsonObject { ["m_serialPlayer"] = serialPlayer, ["m_serialTeam"] = serialTeam } };
             var rank = (T_stStatistics_PlayerRanksInGame)m_world.Build(typeof(T_stStatistics_PlayerRanksInGame), new[] { info })[0];
-            JsonObject team = m_world.TeamOf(serialTeam);
+            JsonObject team = m_world.TeamOf(serialTeam) ?? m_world.Records("T_stWorldcupTeam").First(x => (long)WorldValues.Number(x["m_serialTeam"]) == serialTeam);
             rank.m_eCategoryPlayerRank = category;
             rank.m_fRankValue = value;
             rank.m_strTeamName = team["m_strTeamName"].GetValue<string>();
@@ -241,17 +242,17 @@ namespace gameServer
                 ((CPT_MATCH_UB_RS_UNCONFIRMEDMATCH_CONFIRMALL)reply).m_64SumFund = unconfirmed.Sum(x => m_world.MatchRewardFund(x, serialTeam));
             };
 
-            // The players of the asked game's played matches, ranked by the category's value summed
-            // over their records there (players without any are left out).
+            // The players of the asked game's played matches (a world cup's too), ranked by the
+            // category's value summed over their records there (players without any are left out).
             m_rules[typeof(CPT_STATISTICS_UB_RQ_PLAYER_RANKS_INGAME)] = (session, request, reply, account) =>
             {
                 var ask = (CPT_STATISTICS_UB_RQ_PLAYER_RANKS_INGAME)request;
                 m_world.FillReply(reply, request, account);
                 var values = new Dictionary<long, float>();
                 var teams = new Dictionary<long, long>();
-                foreach (JsonObject played in m_world.PlayedMatches(ask.m_serialGame))
+                foreach (JsonNode played in m_world.PlayedMatches(ask.m_serialGame).Select(x => x["m_serialMatch"]).Concat(WorldcupMatches(ask.m_serialGame).Where(Played).Select(x => x["m_keyMatch"]["m_serialMatch"])))
                 {
-                    World.Match match = m_world.FindMatch(ask.m_serialGame, (long)WorldValues.Number(played["m_serialMatch"]));
+                    World.Match match = m_world.FindMatch(ask.m_serialGame, (long)WorldValues.Number(played));
                     List<T_stMatchRecordTeam> records;
                     List<T_stMatchRecordPlayer> players;
                     List<T_stMatchRecordGoals> goals;

@@ -183,6 +183,14 @@ namespace gameServer
                         player["m_fRating"] = (double)(player["m_fRating"] == null ? 0 : WorldValues.Number(player["m_fRating"])) + played.m_fRating;
                     }
             }
+            foreach (JsonObject cup in Records("T_stWorldcupSchedule").Where(x => ResultOf(x) == eMatchResultType.eMatchResult_Normal && x["m_usGoalsHome"] == null))
+            {
+                Match match = FindMatch(Long((JsonObject)cup["m_keyMatch"], "m_serialGames"), Long((JsonObject)cup["m_keyMatch"], "m_serialMatch"));
+                cup["m_usGoalsHome"] = match.Score(0);
+                cup["m_usGoalsAway"] = match.Score(1);
+                for (int team = 0; team < 2; team++)
+                    MatchReward(cup, match, team, false);
+            }
         }
 
         /// <summary>
@@ -270,21 +278,24 @@ namespace gameServer
             FixMatchTimes();
             JsonObject schedule = Records("T_stMatchInfoSchedule").FirstOrDefault(x => Long(x, "m_serialGame") == serialGame && Long(x, "m_serialMatch") == serialMatch);
             JsonObject next = Records("T_stMatchInfo_Next").FirstOrDefault(x => Long(x, "m_serialGames") == serialGame && Long(x, "m_serialMatch") == serialMatch);
-            JsonObject record = schedule ?? next;
+            JsonObject cup = Records("T_stWorldcupSchedule").FirstOrDefault(x => Long((JsonObject)x["m_keyMatch"], "m_serialGames") == serialGame && Long((JsonObject)x["m_keyMatch"], "m_serialMatch") == serialMatch);
+            JsonObject record = schedule ?? next ?? cup;
             if (record == null)
                 return null;
 
             Match match;
             if (!m_matches.TryGetValue(serialGame + "/" + serialMatch, out match))
             {
-                match = new Match { SerialGame = serialGame, SerialMatch = serialMatch, Competition = (ushort)Long(record, "m_indexCompetition"), ServerId = (byte)Long(record, "m_byMatchServerId"), EngineId = (ushort)Long(record, "m_usMatchEngineId") };
+                match = new Match { SerialGame = serialGame, SerialMatch = serialMatch, Competition = record == cup ? (ushort)eGameType.eGameType_WorldCup : (ushort)Long(record, "m_indexCompetition"), ServerId = (byte)Long(record, record == cup ? "m_usMatchServerId" : "m_byMatchServerId"), EngineId = (ushort)Long(record, "m_usMatchEngineId") };
                 for (int i = 0; i < 2; i++)
                 {
                     string side = i == 0 ? "Home" : "Away";
-                    match.Teams[i] = Long(record, schedule != null ? "m_serialTeam_" + side : "m_loadedTeam_" + side);
-                    JsonObject team = TeamOf(match.Teams[i]);
+                    // A world cup match's sides are the national teams of its seeds.
+                    JsonObject national = record == cup ? Records("T_stWorldcupTeam").FirstOrDefault(x => Long(x, "m_usTeamSeed") == Long(cup, "m_usSeed" + side)) : null;
+                    match.Teams[i] = national != null ? Long(national, "m_serialTeam") : Long(record, schedule != null ? "m_serialTeam_" + side : "m_loadedTeam_" + side);
+                    JsonObject team = TeamOf(match.Teams[i]) ?? national;
                     match.Names[i] = team != null ? (string)team["m_strTeamName"] : schedule != null ? (string)schedule["m_strTeamName_" + side] ?? string.Empty : string.Empty;
-                    match.Seeds[i] = next != null ? (ushort)Long(next, i == 0 ? "m_usSeedHome" : "m_usSeedAway") : Seed(serialGame, match.Teams[i], i);
+                    match.Seeds[i] = schedule == null ? (ushort)Long(record, "m_usSeed" + side) : Seed(serialGame, match.Teams[i], i);
                 }
                 // The client tells the sides apart by seed: an away team whose seed is the home's takes the next.
                 if (match.Seeds[1] == match.Seeds[0])
@@ -292,7 +303,7 @@ namespace gameServer
                 match.Random = new Random(match.Seeds[0] * 65599 + match.Seeds[1] * 257 + (int)(serialMatch % 1000003));
                 m_matches[serialGame + "/" + serialMatch] = match;
             }
-            match.Result = schedule == null ? eMatchResultType.eMatchResult_Invalid : ResultOf(schedule);
+            match.Result = record == next ? eMatchResultType.eMatchResult_Invalid : ResultOf(record);
             match.Start = Time(record, "m_timeMatchStart");
             if (!match.KickedOff)
                 for (int i = 0; i < 2; i++)
@@ -317,15 +328,17 @@ namespace gameServer
 
         /// <summary>
         /// A team's players in the match: the starters by location, then the substitutes in order
-        /// (at most 18); players without a place are left out.
+        /// (at most 18); players without a place are left out. A national team (T_stWorldcupTeam)
+        /// fields its nation's best player at each place its nation's players hold at their clubs.
         /// </summary>
         List<MatchPlayer> Lineup(long serialTeam)
         {
             var players = new List<MatchPlayer>();
+            long nation = NationOf(serialTeam);
             foreach (JsonObject info in Records("T_stPlayerInfo"))
             {
                 var basic = (JsonObject)info["m_stPlayerInfoBasic"];
-                if (basic == null || Long(basic, "m_serialTeam") != serialTeam || basic["m_eLocationPlayer"] == null)
+                if (basic == null || (Long(basic, "m_serialTeam") != serialTeam && (nation == 0 || Long(info, "m_nProtoNation") != nation)) || basic["m_eLocationPlayer"] == null)
                     continue;
                 var location = (eLocationPlayer)WorldValues.FromJson(typeof(eLocationPlayer), basic["m_eLocationPlayer"]);
                 if (location == eLocationPlayer.LOC_NONE)
@@ -334,6 +347,8 @@ namespace gameServer
                 float stamina = basic["m_byStamina"] == null ? 100 : Long(basic, "m_byStamina");
                 players.Add(new MatchPlayer { Serial = Long(basic, "m_serialPlayer"), Name = (string)basic["m_strPlayerName"] ?? string.Empty, BackNumber = (byte)Long(info, "m_byUniformNumber"), License = (int)Long(basic, "m_indexLicensePlayer"), Location = location, Ability = ability, Stamina = stamina });
             }
+            if (nation != 0)
+                players = players.GroupBy(x => x.Location).Select(x => x.OrderByDescending(y => y.Ability).First()).ToList();
             return players.OrderBy(x => (int)x.Location).Take(MatchPlayers).ToList();
         }
 
