@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json.Nodes;
 using contentsBase;
@@ -47,6 +48,16 @@ namespace Tests
             Assert.True(player.WaitUntil(() => Text(Confirm + "/lbl_Description") == text, 10), "no popup " + text + ":\n" + StartFixture.Dump());
             Assert.True(player.Execute("click " + Confirm + "/btn_Okay"));
             Assert.True(player.WaitUntil(() => Player.Find(Confirm) == null, 10));
+        }
+
+        // A world cup match's score, as the engine played it into the world's schedule.
+        (long Home, long Away) CupScore(long serialMatch)
+        {
+            lock (m_start.m_world)
+            {
+                JsonObject match = m_start.m_world.Records("T_stWorldcupSchedule").Single(x => (long)x["m_keyMatch"]["m_serialMatch"] == serialMatch);
+                return ((long)WorldValues.Number(match["m_usGoalsHome"]), (long)WorldValues.Number(match["m_usGoalsAway"]));
+            }
         }
 
         [Fact]
@@ -106,6 +117,29 @@ namespace Tests
                 && Money(Schedule + "/obj_Money/lbl_GameMoney") == fund - 500000, 10), "no cheer:\n" + StartFixture.Dump());
         }
 
+        // A played match's row opens its result from the server's records: its score and goals.
+        [Fact]
+        public void APlayedMatchsResultOpensFromTheSchedule()
+        {
+            const string Schedule = "root_UI/pfb_WncSchedule(Clone)";
+            const string Result = "root_UI/pfb_MatchResult(Clone)";
+            Player player = OpenTile("Item06", "root_UI/pfb_WorldNationsCup(Clone)");
+            Click(player, "root_UI/pfb_WorldNationsCup(Clone)/btn_Schedule", Schedule + "/obj_DateList/pnl_Dates/flag_010");
+
+            // Korea Republic v Brazil, an hour ago, on its day's list.
+            DateTime day = DateTime.Now.AddHours(-1);
+            string date = Enumerable.Range(0, 11).Select(i => Schedule + "/obj_DateList/pnl_Dates/flag_" + i.ToString("000")).First(x => Text(x + "/lbl_Date") == day.Year + "-" + day.Month + "-" + day.Day);
+            Assert.True(player.Execute("click " + date));
+            string row = null;
+            Assert.True(player.WaitUntil(() => (row = Enumerable.Range(0, 3).Select(i => Schedule + "/obj_ScheduleList/pnl_Schedule/flag_" + i.ToString("000")).FirstOrDefault(x => Text(x + "/lbl_AwayNation") == "Brazil")) != null, 10), "no match:\n" + StartFixture.Dump());
+            player.Wait(1);
+            (long Home, long Away) played = CupScore(7001);
+            Click(player, row + "/obj_Result", Result + "/obj_Score/lbl_HomeScore");
+            Assert.True(player.WaitUntil(() => Text(Result + "/obj_TopInfo_Wnc/lbl_HomeNationName") == "Korea Republic", 10), "no teams:\n" + Player.Dump(Result));
+            Assert.Equal(("Korea Republic", played.Home.ToString(), played.Away.ToString(), "Brazil"), (Text(Result + "/obj_TopInfo_Wnc/lbl_HomeNationName"), Text(Result + "/obj_Score/lbl_HomeScore"), Text(Result + "/obj_Score/lbl_AwayScore"), Text(Result + "/obj_TopInfo_Wnc/lbl_AwayNationName")));
+            Assert.Equal(played.Home + played.Away, Player.Dump(Result + "/obj_Result").Split('\n').Count(x => x.Contains("item_Goal(Clone)")));
+        }
+
         [Fact]
         public void TheRankingsGroupStandsByItsResults()
         {
@@ -113,8 +147,12 @@ namespace Tests
             Player player = OpenTile("Item06", "root_UI/pfb_WorldNationsCup(Clone)");
             Assert.True(player.Execute("click root_UI/pfb_WorldNationsCup(Clone)/btn_Rank"));
             Assert.True(player.WaitUntil(() => !string.IsNullOrEmpty(Text(Group + "/obj_GroupItem_03/lbl_NationName")), 20), "no group:\n" + StartFixture.Dump());
-            Assert.Equal(new[] { "Brazil", "3", "1" }, new[] { Text(Group + "/obj_GroupItem_00/lbl_NationName"), Text(Group + "/obj_GroupItem_00/lbl_PTs"), Text(Group + "/obj_GroupItem_00/lbl_GD") });
-            Assert.Equal(new[] { "Korea Republic", "0", "-1" }, new[] { Text(Group + "/obj_GroupItem_03/lbl_NationName"), Text(Group + "/obj_GroupItem_03/lbl_PTs"), Text(Group + "/obj_GroupItem_03/lbl_GD") });
+
+            // Korea Republic against Brazil, as the engine played it: the winner first, the loser last.
+            (long Home, long Away) played = CupScore(7001);
+            long nDifference = Math.Abs(played.Home - played.Away);
+            Assert.Equal(new[] { played.Home > played.Away ? "Korea Republic" : "Brazil", "3", nDifference.ToString() }, new[] { Text(Group + "/obj_GroupItem_00/lbl_NationName"), Text(Group + "/obj_GroupItem_00/lbl_PTs"), Text(Group + "/obj_GroupItem_00/lbl_GD") });
+            Assert.Equal(new[] { played.Home > played.Away ? "Brazil" : "Korea Republic", "0", (-nDifference).ToString() }, new[] { Text(Group + "/obj_GroupItem_03/lbl_NationName"), Text(Group + "/obj_GroupItem_03/lbl_PTs"), Text(Group + "/obj_GroupItem_03/lbl_GD") });
         }
 
         [Fact]
@@ -507,6 +545,37 @@ namespace Tests
             Click(player, Ranking + "/btn_SelectRank", List + "/list_item_00");
             Click(player, List + "/list_item_00", Ranking + "/obj_Main/obj_NationRanking/pnl_Group");
             Assert.Null(Player.Find(Ranking + "/obj_StandingPlayerRecord(Clone)"));
+        }
+
+        // The cup's players are ranked from its played matches' records (the man of the match of
+        // Korea Republic v Brazil first), and its prizes are the final's.
+        [Fact]
+        public void TheRankingsPlayersAndPrizesAreTheCups()
+        {
+            const string Ranking = "root_UI/pfb_WncRanking(Clone)";
+            const string List = Ranking + "/list_btn_SelectRank_Group";
+            const string Players = Ranking + "/obj_StandingPlayerRecord(Clone)";
+            World world = m_start.m_world;
+            string mom;
+            lock (world)
+            {
+                World.Match match = world.FindMatch(5101, 7001);
+                List<T_stMatchRecordTeam> teams;
+                List<T_stMatchRecordPlayer> records;
+                List<T_stMatchRecordGoals> goals;
+                long serialMom;
+                world.MatchRecords(match, out teams, out records, out goals, out serialMom);
+                mom = match.Lineups.SelectMany(x => x).First(x => x.Serial == serialMom).Name;
+            }
+            Player player = OpenTile("Item06", "root_UI/pfb_WorldNationsCup(Clone)/btn_Rank");
+            Click(player, "root_UI/pfb_WorldNationsCup(Clone)/btn_Rank", Ranking + "/obj_Main/obj_NationRanking/pnl_Group");
+            Click(player, Ranking + "/btn_SelectRank", List + "/list_item_01");
+            Click(player, List + "/list_item_01", Players + "/pnl_List/obj_Grid/obj_Item(Clone)0001");
+            Assert.Equal(("Man of the Match", "1", mom), (UIDefineInfo.GetStringLocalizing(Text(Players + "/lbl_ValueTitle")), Text(Players + "/obj_Left/lbl_Rank"), Text(Players + "/obj_Left/obj_Card/obj_PlayerInfo(Clone)/obj_Card/lbl_YearName")));
+            Click(player, Ranking + "/btn_SelectRank", List + "/list_item_02");
+            Click(player, List + "/list_item_02", Ranking + "/obj_Main/obj_StandingReward(Clone)/obj_Grid/obj_Prize(Clone)00004");
+            Assert.Equal(("Winner", "$500,000", "Runner-up", "$300,000"), (Text(Ranking + "/obj_Main/obj_StandingReward(Clone)/obj_Grid/obj_Prize(Clone)00003/lbl_Rank"), Text(Ranking + "/obj_Main/obj_StandingReward(Clone)/obj_Grid/obj_Prize(Clone)00003/lbl_Money"),
+                Text(Ranking + "/obj_Main/obj_StandingReward(Clone)/obj_Grid/obj_Prize(Clone)00004/lbl_Rank"), Text(Ranking + "/obj_Main/obj_StandingReward(Clone)/obj_Grid/obj_Prize(Clone)00004/lbl_Money")));
         }
     }
 }
