@@ -146,9 +146,10 @@ namespace gameServer
         /// <summary>
         /// Plays to its end every match of the schedule whose full time has passed and writes its
         /// result into its record (the score, a normal result, its reward not yet confirmed), and
-        /// pays both teams their rewards. A past match of the world (a result without a score) is
-        /// played and written the same way; its reward was paid before. Each player who played it
-        /// counts it, and his rating in it, in his matches and ratings (m_nMatchs, m_fRating).
+        /// pays both teams their rewards. A past match of the world (a result without a score, the
+        /// world cup's too) is played and written the same way; its reward was paid before. Each
+        /// player who played it (in the league's schedule) counts it, and his rating in it, in his
+        /// matches and ratings (m_nMatchs, m_fRating).
         /// </summary>
         public void SettleMatches()
         {
@@ -269,9 +270,10 @@ namespace gameServer
         }
 
         /// <summary>
-        /// The match of a key, from the schedule (teams and result) or else from the world's next
-        /// matches (not yet played), played up to now; null when the world has neither. Until its
-        /// kick-off its lineups and kept tactics follow the teams' players and tactics.
+        /// The match of a key, from the schedule (teams and result), else from the world's next
+        /// matches (not yet played), else from the world cup's schedule, played up to now; null
+        /// when the world has none. Until its kick-off its lineups and kept tactics follow the
+        /// teams' players and tactics.
         /// </summary>
         public Match FindMatch(long serialGame, long serialMatch)
         {
@@ -295,7 +297,7 @@ namespace gameServer
                     match.Teams[i] = national != null ? Long(national, "m_serialTeam") : Long(record, schedule != null ? "m_serialTeam_" + side : "m_loadedTeam_" + side);
                     JsonObject team = TeamOf(match.Teams[i]) ?? national;
                     match.Names[i] = team != null ? (string)team["m_strTeamName"] : schedule != null ? (string)schedule["m_strTeamName_" + side] ?? string.Empty : string.Empty;
-                    match.Seeds[i] = schedule == null ? (ushort)Long(record, "m_usSeed" + side) : Seed(serialGame, match.Teams[i], i);
+                    match.Seeds[i] = next != null || record == cup ? (ushort)Long(next ?? cup, "m_usSeed" + side) : Seed(serialGame, match.Teams[i], i);
                 }
                 // The client tells the sides apart by seed: an away team whose seed is the home's takes the next.
                 if (match.Seeds[1] == match.Seeds[0])
