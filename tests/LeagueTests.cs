@@ -114,7 +114,7 @@ namespace Tests
         {
             const string All = "root_UI/pfb_LeagueSchedule(Clone)/obj_All";
             const string Dates = All + "/obj_Dates/pnl_Scroll/grd_Dates/";
-            const string Row = All + "/obj_Matches/pnl_Scroll/grd_Matches/item_0000/";
+            const string Matches = All + "/obj_Matches/pnl_Scroll/grd_Matches/";
             Player player = m_start.AtLobby();
             Click(player, Lobby + "/obj_MainTop/Item03");
             Until(player, () => Player.Find(Dates + "item_0013") != null, "no schedule");
@@ -126,21 +126,25 @@ namespace Tests
                 string day = time.nYear + "-" + time.nMonth + "-" + time.nDay;
                 return Enumerable.Range(0, 14).Select(i => Dates + "item_" + i.ToString("D4")).First(x => Text(x + "/lbl_Date") == day);
             };
+            // The day's first row against the team: the rows run in kick-off order, with the matches
+            // other tests put at the clock's time, on the world's next day when the run crosses midnight.
+            string found = null;
+            Func<string, bool> shows = away => (found = Enumerable.Range(0, 20).Select(i => Matches + "item_" + i.ToString("D4") + "/").FirstOrDefault(x => Text(x + "lbl_AwayTeamName") == away)) != null;
 
             Click(player, date(6001));
-            Until(player, () => Text(Row + "lbl_AwayTeamName") == "Suwon Stars", "no match of two days ago");
+            Until(player, () => shows("Suwon Stars"), "no match of two days ago");
             JsonObject match = ScheduleMatch(6001);
-            Assert.Equal(("Seoul FC", Long(match["m_usGoals_Home"]).ToString(), Long(match["m_usGoals_Away"]).ToString()), (Text(Row + "lbl_HomeTeamName"), Text(Row + "lbl_HomeScore1"), Text(Row + "lbl_AwayScore1")));
+            Assert.Equal(("Seoul FC", Long(match["m_usGoals_Home"]).ToString(), Long(match["m_usGoals_Away"]).ToString()), (Text(found + "lbl_HomeTeamName"), Text(found + "lbl_HomeScore1"), Text(found + "lbl_AwayScore1")));
 
             Click(player, date(6003));
-            Until(player, () => Text(Row + "lbl_AwayTeamName") == "Daegu Rovers", "no match of tomorrow");
-            Assert.Equal("Fixtures_Btn_Wait", Player.Find(Row + "btn_Before").GetComponent<UISprite>().spriteName);
+            Until(player, () => shows("Daegu Rovers"), "no match of tomorrow");
+            Assert.Equal("Fixtures_Btn_Wait", Player.Find(found + "btn_Before").GetComponent<UISprite>().spriteName);
 
             // The day shown is not asked for again.
-            GameObject row = Player.Find(Row);
+            GameObject row = Player.Find(found);
             Click(player, date(6003));
             player.Wait(1);
-            Assert.Same(row, Player.Find(Row));
+            Assert.Same(row, Player.Find(found));
         }
 
         [Fact]

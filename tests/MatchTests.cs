@@ -77,15 +77,18 @@ namespace Tests
             return "item_" + (day.Date - first.Date).Days.ToString("D4");
         }
 
-        // The day's first match (against the team given), in the schedule opened from the lobby.
+        // The day's first match against the team given, in the schedule opened from the lobby: the
+        // day's rows run in kick-off order, with the matches the tests put at the clock's time,
+        // which fall on the world's next day when the run crosses midnight.
         static string Row(Player player, string day, string away)
         {
             Click(player, Lobby + "/obj_MainTop/Item03");
             Until(player, () => Player.Find(Dates + "item_0013") != null, "no schedule");
             Click(player, Dates + day);
             player.Wait(1);
-            Until(player, () => Text(Rows + "item_0000/lbl_AwayTeamName") == away, "no match against " + away);
-            return Rows + "item_0000/";
+            string row = null;
+            Until(player, () => (row = Enumerable.Range(0, 20).Select(i => Rows + "item_" + i.ToString("D4") + "/").FirstOrDefault(x => Text(x + "lbl_AwayTeamName") == away)) != null, "no match against " + away);
+            return row;
         }
 
         // The events of a broadcast, read with the client's match classes: the setup's team names

@@ -127,17 +127,25 @@ namespace Tests
         public void OneMailAndThenAllAreReceived()
         {
             Player player = m_start.AtLobby();
-            Click(player, Lobby + "/btn_MailBox", Mails + "/Item_00005");
+            // After the world's five mails, the attendance's money of each day the account attended
+            // (its first two days' rewards; two days when the run crossed midnight), as the server
+            // counted them.
+            Click(player, Lobby + "/btn_MailBox", Mails + "/Item_00004");
+            long[] attended;
+            lock (m_start.m_world)
+                attended = new[] { 10000L, 20000L }.Take(World.Attendance(m_start.m_world.FirstAccount)).ToArray();
+            string last = Mails + "/Item_" + (4 + attended.Length).ToString("D5");
+            Assert.True(player.WaitUntil(() => Player.Find(last) != null, 10), Dump());
             T_stTeamInfoBasic team = utilSingleTon<appDataMgr>.Instance.m_pTeamBasicData.m_stTeamBasic;
             long fund = team.m_n64Fund, cash = team.m_n64Cash;
-            Assert.Equal(new[] { "20", "10,000", "5,000", "1,000", "Transfer Market Pass", "10,000" }, Enumerable.Range(0, 6).Select(i => Text(Mails + "/Item_0000" + i + "/lbl_Count")));
+            Assert.Equal(new[] { "20", "10,000", "5,000", "1,000", "Transfer Market Pass" }.Concat(attended.Select(x => x.ToString("N0"))), Enumerable.Range(0, 5 + attended.Length).Select(i => Text(Mails + "/Item_0000" + i + "/lbl_Count")));
 
             // The gold of the first mail, then the money and the items of all the others.
             Click(player, Mails + "/Item_00000/btn_Accept", Mails);
-            Assert.True(player.WaitUntil(() => Player.Find(Mails + "/Item_00005") == null && Text(MailBox + "/obj_Money/lbl_CashMoney") == UIDefineInfo.GetUIMoney(cash + 20), 5), Dump());
+            Assert.True(player.WaitUntil(() => Player.Find(last) == null && Text(MailBox + "/obj_Money/lbl_CashMoney") == UIDefineInfo.GetUIMoney(cash + 20), 5), Dump());
             Assert.Equal("10,000", Text(Mails + "/Item_00000/lbl_Count"));
             Click(player, MailBox + "/obj_MailBoxBottom/btn_GetAll", MailBox + "/obj_MailBox/lbl_Empty");
-            Assert.True(player.WaitUntil(() => Text(MailBox + "/obj_Money/lbl_GameMoney") == UIDefineInfo.GetUIMoney(fund + 26000), 5), Dump());
+            Assert.True(player.WaitUntil(() => Text(MailBox + "/obj_Money/lbl_GameMoney") == UIDefineInfo.GetUIMoney(fund + 16000 + attended.Sum()), 5), Dump());
             Assert.Null(Player.Find(Mails + "/Item_00000"));
 
             // Nothing left to receive.

@@ -212,12 +212,14 @@ namespace gameServer
 
         /// <summary>
         /// A login accepted for an account: the session and lobby server ids the client then looks
-        /// up in its own server list, the user serial it sends as route key, and a token.
+        /// up in its own server list, the user serial it sends as route key, and a token. The
+        /// account keeps the login's time ("lastLogin"), its team's last login as friends see it.
         /// </summary>
         void AnswerLogin(GameSession session, netPacketBase login, JsonObject account)
         {
             session.m_account = account;
             account["m_uiTocken"] = ++m_uiNextToken;
+            account["lastLogin"] = WorldValues.ToJson(WorldValues.FromJson(typeof(T_MINIDATETIME), JsonValue.Create("now")));
             var reply = new CPT_LOGIN_UL_RS_LOGIN_BY_COMMON();
             m_world.FillReply(reply, login, account);
             Send(session, reply);

@@ -194,13 +194,14 @@ namespace gameServer
         }
 
         /// <summary>
-        /// A team as a friend entry of another team: its name, level, emblem and manager, and
-        /// whether it takes friendly matches; its skills follow from its serial.
+        /// A team as a friend entry of another team: its name, level, emblem and manager, its
+        /// account's last login, and whether it takes friendly matches; its skills follow from its
+        /// serial.
         /// </summary>
         public JsonObject FriendEntry(long serialTeam, eFriendJoinType joinType)
         {
-            JsonObject team = TeamOf(serialTeam);
-            var info = new JsonObject { ["m_eFriendJoinType"] = joinType.ToString(), ["m_dateCreated"] = Now(0), ["m_byIsEnableFriendlyMatch"] = PlaysFriendly(serialTeam) ? 1L : 0L };
+            JsonObject team = TeamOf(serialTeam), account = m_accounts.FirstOrDefault(x => (long)x["m_serialTeam"] == serialTeam);
+            var info = new JsonObject { ["m_eFriendJoinType"] = joinType.ToString(), ["m_dateCreated"] = Now(0), ["m_dateLastJoined"] = account?["lastLogin"]?.DeepClone(), ["m_byIsEnableFriendlyMatch"] = PlaysFriendly(serialTeam) ? 1L : 0L };
             foreach (string name in new[] { "m_serialTeam", "m_strTeamName", "m_byTeamLevel", "m_indexEmblem", "m_indexNation", "m_strManagerName", "m_indexManagerImg" })
                 info[name] = team[name].DeepClone();
             return new JsonObject { ["m_infoFriend"] = info };

@@ -125,10 +125,11 @@ namespace gameServer
 
         /// <summary>
         /// A misspelt field name in the world file would silently fill nothing, so it stops the load.
+        /// Its dates from now ("now-1h") are fixed here, once, so every reading gives the same date.
         /// </summary>
         static void Check(Type type, JsonObject record, string path)
         {
-            foreach (var pair in record)
+            foreach (var pair in record.ToList())
             {
                 if (pair.Key == "adds" && typeof(netPacketBase).IsAssignableFrom(type))
                     continue;
@@ -137,6 +138,8 @@ namespace gameServer
                     throw new FormatException(string.Format("world file: {0} has no field {1}", path, pair.Key));
                 if (WorldValues.IsStruct(field.FieldType) && pair.Value is JsonObject)
                     Check(field.FieldType, (JsonObject)pair.Value, path + "." + pair.Key);
+                else if (field.FieldType == typeof(T_MINIDATETIME) && pair.Value?.GetValueKind() == JsonValueKind.String)
+                    record[pair.Key] = WorldValues.ToJson(WorldValues.FromJson(field.FieldType, pair.Value));
             }
         }
 
