@@ -141,7 +141,6 @@ namespace gameServer
 
         // The matches the engine has played or plays, by their key.
         readonly Dictionary<string, Match> m_matches = new Dictionary<string, Match>();
-        bool m_matchTimesFixed;
 
         /// <summary>
         /// Plays to its end every match of the schedule whose full time has passed and writes its
@@ -153,7 +152,6 @@ namespace gameServer
         /// </summary>
         public void SettleMatches()
         {
-            FixMatchTimes();
             foreach (JsonObject record in Records("T_stMatchInfoSchedule").ToList())
             {
                 eMatchResultType result = ResultOf(record);
@@ -192,19 +190,6 @@ namespace gameServer
                 for (int team = 0; team < 2; team++)
                     MatchReward(cup, match, team, false);
             }
-        }
-
-        /// <summary>
-        /// The world file's match times ("now-10m") are read once, when the engine first looks at
-        /// the schedule, so its matches start and end.
-        /// </summary>
-        void FixMatchTimes()
-        {
-            if (m_matchTimesFixed)
-                return;
-            m_matchTimesFixed = true;
-            foreach (JsonObject record in Records("T_stMatchInfoSchedule").Concat(Records("T_stMatchInfo_Next")))
-                record["m_timeMatchStart"] = WorldValues.ToJson(WorldValues.FromJson(typeof(T_MINIDATETIME), record["m_timeMatchStart"]));
         }
 
         /// <summary>
@@ -279,7 +264,6 @@ namespace gameServer
         /// </summary>
         public Match FindMatch(long serialGame, long serialMatch)
         {
-            FixMatchTimes();
             JsonObject schedule = Records("T_stMatchInfoSchedule").FirstOrDefault(x => Long(x, "m_serialGame") == serialGame && Long(x, "m_serialMatch") == serialMatch);
             JsonObject next = Records("T_stMatchInfo_Next").FirstOrDefault(x => Long(x, "m_serialGames") == serialGame && Long(x, "m_serialMatch") == serialMatch);
             JsonObject cup = Records("T_stWorldcupSchedule").FirstOrDefault(x => Long((JsonObject)x["m_keyMatch"], "m_serialGames") == serialGame && Long((JsonObject)x["m_keyMatch"], "m_serialMatch") == serialMatch);
