@@ -50,6 +50,16 @@ namespace Tests
             Assert.True(player.WaitUntil(() => Player.Find(Confirm) == null, 10));
         }
 
+        // The cup schedule's date button of a world cup match's day, as the world fixed its time
+        // when it loaded (not the clock's, which may have passed midnight since).
+        string CupDay(long serialMatch)
+        {
+            T_MINIDATETIME time;
+            lock (m_start.m_world)
+                time = (T_MINIDATETIME)WorldValues.FromJson(typeof(T_MINIDATETIME), m_start.m_world.Records("T_stWorldcupSchedule").Single(x => (long)x["m_keyMatch"]["m_serialMatch"] == serialMatch)["m_timeMatchStart"]);
+            return Enumerable.Range(0, 11).Select(i => "root_UI/pfb_WncSchedule(Clone)/obj_DateList/pnl_Dates/flag_" + i.ToString("000")).First(x => Text(x + "/lbl_Date") == time.nYear + "-" + time.nMonth + "-" + time.nDay);
+        }
+
         // A world cup match's score, as the engine played it into the world's schedule.
         (long Home, long Away) CupScore(long serialMatch)
         {
@@ -98,9 +108,7 @@ namespace Tests
             long fund = utilSingleTon<appDataMgr>.Instance.m_pTeamBasicData.m_stTeamBasic.m_n64Fund;
 
             // Germany v England, an hour from now, on its day's list.
-            DateTime day = DateTime.Now.AddHours(1);
-            string date = Enumerable.Range(0, 11).Select(i => Schedule + "/obj_DateList/pnl_Dates/flag_" + i.ToString("000")).First(x => Text(x + "/lbl_Date") == day.Year + "-" + day.Month + "-" + day.Day);
-            Assert.True(player.Execute("click " + date));
+            Assert.True(player.Execute("click " + CupDay(7002)));
             string row = null;
             Assert.True(player.WaitUntil(() => (row = Enumerable.Range(0, 3).Select(i => Schedule + "/obj_ScheduleList/pnl_Schedule/flag_" + i.ToString("000")).FirstOrDefault(x => Text(x + "/lbl_HomeNation") == "Germany")) != null, 10), "no match:\n" + StartFixture.Dump());
             string Row = row;
@@ -127,9 +135,7 @@ namespace Tests
             Click(player, "root_UI/pfb_WorldNationsCup(Clone)/btn_Schedule", Schedule + "/obj_DateList/pnl_Dates/flag_010");
 
             // Korea Republic v Brazil, an hour ago, on its day's list.
-            DateTime day = DateTime.Now.AddHours(-1);
-            string date = Enumerable.Range(0, 11).Select(i => Schedule + "/obj_DateList/pnl_Dates/flag_" + i.ToString("000")).First(x => Text(x + "/lbl_Date") == day.Year + "-" + day.Month + "-" + day.Day);
-            Assert.True(player.Execute("click " + date));
+            Assert.True(player.Execute("click " + CupDay(7001)));
             string row = null;
             Assert.True(player.WaitUntil(() => (row = Enumerable.Range(0, 3).Select(i => Schedule + "/obj_ScheduleList/pnl_Schedule/flag_" + i.ToString("000")).FirstOrDefault(x => Text(x + "/lbl_AwayNation") == "Brazil")) != null, 10), "no match:\n" + StartFixture.Dump());
             player.Wait(1);
