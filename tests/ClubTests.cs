@@ -275,7 +275,7 @@ namespace Tests
             Assert.True(player.Execute("click " + TeamInfoMe + "/obj_Bottom/obj_Base/btn_Save"));
             ClosePopup(player, "Saved.");
             Assert.Equal("Kim Coach", Text(TeamInfoMe + "/obj_Base/obj_Common/inp_CoachName/lbl_CoachName"));
-            Assert.Equal("Busan United", Text(TeamInfoMe + "/obj_Base/obj_Emblem/pnl_Emblem/grd_Emblem/item_Emblem0000/lbl_Name"));
+            Assert.Equal("Founder's Shield", Text(TeamInfoMe + "/obj_Base/obj_Emblem/pnl_Emblem/grd_Emblem/item_Emblem0000/lbl_Name"));
 
             Assert.True(player.Execute("click " + TeamInfoMe + "/obj_Bottom/obj_Base/btn_Save"));
             ClosePopup(player, "Nothing has changed.");
