@@ -70,6 +70,29 @@ namespace Tests
             }
         }
 
+        // A cup match of group 2 still to be played (home and away seeds, its kick-off seconds from
+        // now), added to the world's schedule for a test, which takes it out again.
+        JsonObject AddCupMatch(long serialMatch, int seedHome, int seedAway, double seconds)
+        {
+            var match = new JsonObject { ["m_keyMatch"] = new JsonObject { ["m_serialGames"] = 5101, ["m_serialMatch"] = serialMatch }, ["m_usStageIdx"] = 6, ["m_usRoundNumber"] = 1, ["m_usGroupNumber"] = 2, ["m_usSeedHome"] = seedHome, ["m_usSeedAway"] = seedAway,
+                ["m_timeMatchStart"] = DateTime.Now.AddSeconds(seconds).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture), ["m_eMatchResultType"] = "eMatchResult_Unearned", ["m_usMatchServerId"] = 1, ["m_usMatchEngineId"] = 1 };
+            lock (m_start.m_world)
+                m_start.m_world.Records("T_stWorldcupSchedule").Add(match);
+            return match;
+        }
+
+        // The cup schedule opened on a cup match's day, and the match's row (by its away nation).
+        string CupRow(Player player, long serialMatch, string awayNation)
+        {
+            const string Schedule = "root_UI/pfb_WncSchedule(Clone)";
+            Click(player, "root_UI/pfb_WorldNationsCup(Clone)/btn_Schedule", Schedule + "/obj_DateList/pnl_Dates/flag_010");
+            Assert.True(player.Execute("click " + CupDay(serialMatch)));
+            string row = null;
+            Assert.True(player.WaitUntil(() => (row = Enumerable.Range(0, 6).Select(i => Schedule + "/obj_ScheduleList/pnl_Schedule/flag_" + i.ToString("000")).FirstOrDefault(x => Text(x + "/lbl_AwayNation") == awayNation)) != null, 10), "no match:\n" + StartFixture.Dump());
+            player.Wait(1);
+            return row;
+        }
+
         [Fact]
         public void CoachBidsRaiseTheNationsBidsAndLowerTheFund()
         {
@@ -144,6 +167,108 @@ namespace Tests
             Assert.True(player.WaitUntil(() => Text(Result + "/obj_TopInfo_Wnc/lbl_HomeNationName") == "Korea Republic", 10), "no teams:\n" + Player.Dump(Result));
             Assert.Equal(("Korea Republic", played.Home.ToString(), played.Away.ToString(), "Brazil"), (Text(Result + "/obj_TopInfo_Wnc/lbl_HomeNationName"), Text(Result + "/obj_Score/lbl_HomeScore"), Text(Result + "/obj_Score/lbl_AwayScore"), Text(Result + "/obj_TopInfo_Wnc/lbl_AwayNationName")));
             Assert.Equal(played.Home + played.Away, Player.Dump(Result + "/obj_Result").Split('\n').Count(x => x.Contains("item_Goal(Clone)")));
+        }
+
+        // A cup match still to be played is played once its full time passes: its row shows its
+        // score.
+        [Fact]
+        public void ACupMatchStillToBePlayedIsPlayedAtItsFullTime()
+        {
+            JsonObject match = AddCupMatch(7101, 2, 5, -100 * World.MatchMinuteSeconds);
+            try
+            {
+                string row = CupRow(OpenTile("Item06", "root_UI/pfb_WorldNationsCup(Clone)"), 7101, "Japan");
+                (long Home, long Away) played = CupScore(7101);
+                Assert.Equal((played.Home.ToString(), played.Away.ToString()), (Text(row + "/obj_Result/lbl_HomeScore1"), Text(row + "/obj_Result/lbl_AwayScore1")));
+            }
+            finally
+            {
+                lock (m_start.m_world)
+                    m_start.m_world.Records("T_stWorldcupSchedule").Remove(match);
+            }
+        }
+
+        // A cheer of the side that came out (Germany and Japan have no players: a draw) is paid its
+        // stake by the side's rate (1.75, with others' 1,500,000 on the home win) by mail.
+        [Fact]
+        public void ACheerOfTheRightSideIsPaidByMail()
+        {
+            const string Mails = "root_UI/pfb_MailBox(Clone)/obj_MailBox/pnl_Scroll/grd_Mails/";
+            JsonObject match = AddCupMatch(7102, 3, 5, -100 * World.MatchMinuteSeconds);
+            lock (m_start.m_world)
+            {
+                m_start.m_world.TeamRecords("T_stMatchBettingInfo", 1001).Add(new JsonObject { ["m_keyMatch"] = match["m_keyMatch"].DeepClone(), ["m_serialTeamWin"] = 0, ["m_nBettingFund"] = 500000 });
+                m_start.m_world.Records("T_stMatchBettingInfoMatchs").Add(new JsonObject { ["m_keyMatch"] = match["m_keyMatch"].DeepClone(), ["m_n64SumFundWinHome"] = 1500000, ["m_n64SumFundDraw"] = 500000, ["m_n64SumFundWinAway"] = 0 });
+            }
+            try
+            {
+                Player player = m_start.AtLobby();
+                Click(player, Lobby + "/btn_MailBox", Mails + "Item_00000");
+                Assert.Contains(Enumerable.Range(0, 30), i => Text(Mails + "Item_" + i.ToString("00000") + "/lbl_Count") == "875,000" && Text(Mails + "Item_" + i.ToString("00000") + "/lbl_Title") == "$KeyString:UI_REWARD_batting_1");
+            }
+            finally
+            {
+                lock (m_start.m_world)
+                    m_start.m_world.Records("T_stWorldcupSchedule").Remove(match);
+            }
+        }
+
+        // A played cup match's result shows the home side's reward (by its result) and the man of
+        // the match's card.
+        [Fact]
+        public void APlayedCupMatchsResultShowsItsRewardAndManOfTheMatch()
+        {
+            const string Result = "root_UI/pfb_MatchResult(Clone)";
+            World world = m_start.m_world;
+            Player player = OpenTile("Item06", "root_UI/pfb_WorldNationsCup(Clone)");
+            string mom;
+            lock (world)
+            {
+                World.Match match = world.FindMatch(5101, 7001);
+                List<T_stMatchRecordTeam> teams;
+                List<T_stMatchRecordPlayer> records;
+                List<T_stMatchRecordGoals> goals;
+                long serialMom;
+                world.MatchRecords(match, out teams, out records, out goals, out serialMom);
+                mom = match.Lineups.SelectMany(x => x).First(x => x.Serial == serialMom).Name;
+            }
+            (long Home, long Away) played = CupScore(7001);
+            Click(player, CupRow(player, 7001, "Brazil") + "/obj_Result", Result + "/obj_MOM/lbl_PlayerName");
+            Assert.True(player.WaitUntil(() => Text(Result + "/obj_MOM/lbl_PlayerName") == mom, 10), "no man of the match " + mom + ":\n" + Player.Dump(Result + "/obj_MOM"));
+
+            // The Reward tab, opened from another, shows the home side's reward.
+            player.Wait(1);
+            Assert.True(player.Execute("click " + Result + "/obj_Navi4/Record"));
+            player.Wait(1);
+            Assert.True(player.Execute("click " + Result + "/obj_Navi4/Reward"));
+            player.Wait(1);
+            string[] reward = played.Home > played.Away ? new[] { "15,000", "3", "20" } : played.Home == played.Away ? new[] { "10,000", "1", "10" } : new[] { "7,000", "0", "5" };
+            Assert.Equal(reward, new[] { Text(Result + "/obj_Reward/lbl_TotalFund"), Text(Result + "/obj_Reward/lbl_TeamFame"), Text(Result + "/obj_Reward/lbl_TeamExp") });
+        }
+
+        // Brazil's coach took its goalkeeper alone, whom the nation then fields alone: the man of
+        // its match with Japan (without players).
+        [Fact]
+        public void ANationFieldsThePlayersItsCoachTook()
+        {
+            const string Result = "root_UI/pfb_MatchResult(Clone)";
+            JsonObject match;
+            lock (m_start.m_world)
+            {
+                Assert.True(m_start.m_world.TakeNationalPlayers(3012, new List<long> { 106001 }));
+                match = AddCupMatch(7103, 2, 5, -100 * World.MatchMinuteSeconds);
+            }
+            try
+            {
+                Player player = OpenTile("Item06", "root_UI/pfb_WorldNationsCup(Clone)");
+                Click(player, CupRow(player, 7103, "Japan") + "/obj_Result", Result + "/obj_MOM/lbl_PlayerName");
+                Assert.True(player.WaitUntil(() => Text(Result + "/obj_MOM/lbl_PlayerName") == "Heo Jaewon", 10), "no man of the match:\n" + Player.Dump(Result));
+            }
+            finally
+            {
+                lock (m_start.m_world)
+                    m_start.m_world.Records("T_stWorldcupSchedule").Remove(match);
+            }
         }
 
         [Fact]

@@ -203,7 +203,8 @@ namespace gameServer
             };
 
             // The stages of a world cup game, from its schedule: their groups, whether they are
-            // played as leagues (groups of more than two) and over, and the group of the world cup
+            // played as leagues (groups of more than two) and over (played, and a later stage on
+            // the schedule, where the ranking goes on), and the group of the world cup
             // team asked for. Other games get the generic answer, a cup's stages the league's.
             m_rules[typeof(CPT_MATCH_UM_RQ_GAME_SPEC_GROUP)] = (session, request, reply, account) =>
             {
@@ -228,7 +229,7 @@ namespace gameServer
                         m_usStageIdx = stage.Key,
                         m_usGroupCount = (ushort)stage.Select(x => Ushort(x, "m_usGroupNumber")).Distinct().Count(),
                         m_byIsLeague = (byte)(stage.GroupBy(x => Ushort(x, "m_usGroupNumber")).Any(x => x.SelectMany(Seeds).Distinct().Count() > 2) ? 1 : 0),
-                        m_byIsFinished = (byte)(stage.All(Played) ? 1 : 0),
+                        m_byIsFinished = (byte)(stage.All(Played) && matches.Any(x => Ushort(x, "m_usStageIdx") < stage.Key) ? 1 : 0),
                         m_joinSerialTeam = joined == null ? 0 : ask.m_serialTeam,
                         m_usJoinGroupNumber = joined == null ? (ushort)1 : Ushort(joined, "m_usGroupNumber"),
                     });

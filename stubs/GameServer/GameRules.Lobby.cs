@@ -41,13 +41,15 @@ namespace gameServer
             };
 
             // A player's card; the megaphone names an FA player by his m_serialFAPlayer, whose card
-            // is his licence row's player.
+            // is his licence row's player; a cup match's man of the match is asked for under his
+            // national team.
             m_rules[typeof(CPT_PLAYER_UB_RQ_INFO)] = (session, request, reply, account) =>
             {
                 m_world.FillReply(reply, request, account);
                 var info = (CPT_PLAYER_UB_RS_INFO)reply;
+                var ask = (CPT_PLAYER_UB_RQ_INFO)request;
                 if (info.m_stPlayerInfo.m_stPlayerInfoBasic.m_serialPlayer == 0)
-                    info.m_stPlayerInfo = m_world.FAPlayerInfo(((CPT_PLAYER_UB_RQ_INFO)request).m_serialPlayer) ?? info.m_stPlayerInfo;
+                    info.m_stPlayerInfo = m_world.NationalPlayerInfo(ask.m_serialTeam, ask.m_serialPlayer) ?? m_world.FAPlayerInfo(ask.m_serialPlayer) ?? info.m_stPlayerInfo;
             };
 
             m_rules[typeof(CPT_FA_UB_RQ_OFFER)] = (session, request, reply, account) =>

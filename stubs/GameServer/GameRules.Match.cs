@@ -104,6 +104,11 @@ namespace gameServer
                     answer.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_MATCH_BROADCAST_FAILED_NOT_EXISTED;
                     return;
                 }
+                // A cup match's result asks for its records alone: its reward (as a league match's
+                // reward reply gives it) comes first.
+                T_stMatchReward reward = match.Competition == (ushort)eGameType.eGameType_WorldCup ? m_world.CupMatchReward(match, TeamOf(account)) : null;
+                if (reward != null)
+                    Send(session, new CPT_MATCH_UB_RS_MATCH_RESULT_REWARD { m_keyRoute = record.m_keyRoute, m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_SUCCESS, m_stMatchReward = reward });
                 List<T_stMatchRecordTeam> teams;
                 List<T_stMatchRecordPlayer> players;
                 List<T_stMatchRecordGoals> goals;

@@ -36,7 +36,7 @@ namespace gameServer
         const ushort EventSetupGameInfo = 1, EventLocation = 2, EventRecord = 3, EventMatchState = 5, EventFormation = 7, EventTacticsOption = 8, EventKick = 10, EventLocationVariable = 32;
         const int StateKickOff = 1, StatePlaying = 2, StateGoal = 5, StateGoalKick = 7, StateHalfTime = 8, StateFinish = 9;
         const ushort RecordScore = 0, RecordAssist = 1, RecordShoot = 2, RecordShootOnTarget = 3, RecordPassTry = 4, RecordPassSuccess = 5, RecordIntercept = 6, RecordBlocking = 7, RecordSteal = 9, RecordRunDistance = 19, RecordStamina = 20, RecordRating = 21, RecordGKLoseGoal = 22, RecordTackleTry = 23, RecordPossession = 100;
-        const byte KickShoot = 1, KickPass = 2, KickTackle = 9, KickGKHold = 10;
+        const byte KickShoot = 1, KickPass = 2, KickHold = 7, KickTackle = 9, KickGKHold = 10;
         const byte TacticsDefenceLine = 0, TacticsAttackTempo = 5, TeamData = 255, BallIndicator = 100;
         const int TeamNameSize = 40, PlayerNameSize = 100, StarterPlayers = 11, MatchPlayers = 18, PlayingSections = 18, RecordKinds = 24;
 
@@ -146,7 +146,9 @@ namespace gameServer
         /// Plays to its end every match of the schedule whose full time has passed and writes its
         /// result into its record (the score, a normal result, its reward not yet confirmed), and
         /// pays both teams their rewards. A past match of the world (a result without a score, the
-        /// world cup's too) is played and written the same way; its reward was paid before. Each
+        /// world cup's too) is played and written the same way; its reward was paid before. A world
+        /// cup match still to be played (unearned) is played at its full time as a league's is, and
+        /// its cheers paid (PayCheers). Each
         /// player who played it (in the league's schedule) counts it, and his rating in it, in his
         /// matches and ratings (m_nMatchs, m_fRating).
         /// </summary>
@@ -182,14 +184,43 @@ namespace gameServer
                         player["m_fRating"] = (double)(player["m_fRating"] == null ? 0 : WorldValues.Number(player["m_fRating"])) + played.m_fRating;
                     }
             }
-            foreach (JsonObject cup in Records("T_stWorldcupSchedule").Where(x => ResultOf(x) == eMatchResultType.eMatchResult_Normal && x["m_usGoalsHome"] == null))
+            foreach (JsonObject cup in Records("T_stWorldcupSchedule").Where(x => x["m_usGoalsHome"] == null))
             {
+                // A cup match not yet played (unearned) is played once its full time has passed.
+                bool over = ResultOf(cup) == eMatchResultType.eMatchResult_Unearned && (DateTime.Now - Time(cup, "m_timeMatchStart")).TotalSeconds * 60 / MatchMinuteSeconds >= MatchSeconds;
+                if (ResultOf(cup) != eMatchResultType.eMatchResult_Normal && !over)
+                    continue;
+                if (over)
+                {
+                    cup["m_eMatchResultType"] = eMatchResultType.eMatchResult_Normal.ToString();
+                    cup["m_timeMatchStarted"] = cup["m_timeMatchStart"].DeepClone();
+                }
                 Match match = FindMatch(Long((JsonObject)cup["m_keyMatch"], "m_serialGames"), Long((JsonObject)cup["m_keyMatch"], "m_serialMatch"));
                 cup["m_usGoalsHome"] = match.Score(0);
                 cup["m_usGoalsAway"] = match.Score(1);
                 for (int team = 0; team < 2; team++)
-                    MatchReward(cup, match, team, false);
+                    MatchReward(cup, match, team, over);
+                PayCheers(cup, match);
             }
+        }
+
+        /// <summary>
+        /// Pays each team that cheered the played cup match's side (its winner, or the draw) its
+        /// stake by that side's rate as the schedule shows it (1 and the share of the match's
+        /// cheers not on that side), by mail with the cheer reason.
+        /// </summary>
+        void PayCheers(JsonObject cup, Match match)
+        {
+            string key = cup["m_keyMatch"].ToJsonString();
+            JsonObject sums = Records("T_stMatchBettingInfoMatchs").FirstOrDefault(x => x["m_keyMatch"].ToJsonString() == key);
+            if (sums == null)
+                return;
+            int difference = match.Score(0) - match.Score(1);
+            string side = difference > 0 ? "m_n64SumFundWinHome" : difference < 0 ? "m_n64SumFundWinAway" : "m_n64SumFundDraw";
+            float rate = 1 + (1 - (float)Long(sums, side) / (Long(sums, "m_n64SumFundWinHome") + Long(sums, "m_n64SumFundDraw") + Long(sums, "m_n64SumFundWinAway")));
+            foreach (JsonObject account in m_accounts)
+                foreach (JsonObject bet in TeamRecords("T_stMatchBettingInfo", Long(account, "m_serialTeam")).Where(x => x["m_keyMatch"].ToJsonString() == key && Long(x, "m_serialTeamWin") == (difference > 0 ? match.Teams[0] : difference < 0 ? match.Teams[1] : 0)))
+                    PostMail(account, eRewardType.eRewardType_Money, eRewardReason.eRewardReason_MatchBetting, "fund=\"" + (long)(rate * Long(bet, "m_nBettingFund")) + "\"");
         }
 
         /// <summary>
@@ -304,6 +335,31 @@ namespace gameServer
         }
 
         /// <summary>
+        /// A player of a national team's nation as its card shows him under the national team
+        /// (a cup match's man of the match); null for another team or player.
+        /// </summary>
+        public T_stPlayerInfo NationalPlayerInfo(long serialTeamWorldcup, long serialPlayer)
+        {
+            JsonObject info = Records("T_stPlayerInfo").FirstOrDefault(x => PlayerSerial(x) == serialPlayer && NationOf(serialTeamWorldcup) != 0 && Long(x, "m_nProtoNation") == NationOf(serialTeamWorldcup));
+            if (info == null)
+                return null;
+            T_stPlayerInfo player = BuildPlayer(info);
+            player.m_stPlayerInfoBasic.m_serialTeam = serialTeamWorldcup;
+            return player;
+        }
+
+        /// <summary>
+        /// A cup match's reward for the side of the match the team coaches, else for its home
+        /// side (T_stMatchReward, kept when the match was played); null before.
+        /// </summary>
+        public T_stMatchReward CupMatchReward(Match match, long serialTeam)
+        {
+            long side = match.Teams.FirstOrDefault(x => IsCoach(serialTeam, x), match.Teams[0]);
+            JsonObject reward = Records("T_stMatchReward").FirstOrDefault(x => Long(x, "m_serialGame") == match.SerialGame && Long(x, "m_serialMatch") == match.SerialMatch && Long(x, "m_serialTeam") == side);
+            return reward == null ? null : (T_stMatchReward)Struct(typeof(T_stMatchReward), reward);
+        }
+
+        /// <summary>
         /// A team's seed in a game: its place in the game (T_stGameInfoSmall), else in the league's
         /// table (T_stMatchInfoRank_Team), else its side (1 home, 2 away).
         /// </summary>
@@ -317,16 +373,19 @@ namespace gameServer
         /// <summary>
         /// A team's players in the match: the starters by location, then the substitutes in order
         /// (at most 18); players without a place are left out. A national team (T_stWorldcupTeam)
-        /// fields its nation's best player at each place its nation's players hold at their clubs.
+        /// fields its nation's best player at each place its nation's players hold at their clubs,
+        /// of the players its coach took once he has taken some.
         /// </summary>
         List<MatchPlayer> Lineup(long serialTeam)
         {
             var players = new List<MatchPlayer>();
             long nation = NationOf(serialTeam);
+            List<long> squad;
+            m_nationalSquads.TryGetValue(serialTeam, out squad);
             foreach (JsonObject info in Records("T_stPlayerInfo"))
             {
                 var basic = (JsonObject)info["m_stPlayerInfoBasic"];
-                if (basic == null || (Long(basic, "m_serialTeam") != serialTeam && (nation == 0 || Long(info, "m_nProtoNation") != nation)) || basic["m_eLocationPlayer"] == null)
+                if (basic == null || (Long(basic, "m_serialTeam") != serialTeam && (nation == 0 || Long(info, "m_nProtoNation") != nation || (squad != null && !squad.Contains(Long(basic, "m_serialPlayer"))))) || basic["m_eLocationPlayer"] == null)
                     continue;
                 var location = (eLocationPlayer)WorldValues.FromJson(typeof(eLocationPlayer), basic["m_eLocationPlayer"]);
                 if (location == eLocationPlayer.LOC_NONE)
@@ -504,7 +563,7 @@ namespace gameServer
             if (minute % 5 == 0)
                 match.Events.Add(Event(second - 1, EventLocation, w => WritePositions(w, match, half, x)));
 
-            int passer = Pick(match, team, random, s_passWeights, -1), assist = -1;
+            int passer = Pick(match, team, random, s_passWeights, -1), assist = -1, keyPass = -1;
             int passes = 2 + random.Next(3) - (match.Tempo[team] > 0.6f ? 1 : 0);
             for (int i = 0; i < passes; i++, second += 4 + random.Next(4))
             {
@@ -529,6 +588,7 @@ namespace gameServer
                     return;
                 }
                 match.Stats[team, passer, RecordPassSuccess]++;
+                keyPass = match.Events.Count;
                 match.Events.Add(RecordEvent(second, match, new[] { Tuple.Create(team, passer, RecordPassTry), Tuple.Create(team, passer, RecordPassSuccess) }));
                 assist = passer;
                 passer = Pick(match, team, random, i == passes - 1 ? s_shotWeights : s_passWeights, passer);
@@ -537,8 +597,17 @@ namespace gameServer
             }
 
             double chance = 0.3 * Math.Pow(Strength(match, team, 4, 5) / Strength(match, other, 1, 2), 2) * (0.7 + 0.6 * match.Tempo[team]) * (0.9 + 0.2 * match.DefenceLine[other]);
+            // The last pass's receiver holds the ball until the other team wins it, so that the
+            // replay's analysis does not count the pass missed; the pass before a shot is a key
+            // pass, which the analysis counts from the shot: its record event carries the pass
+            // tried alone, so that it is counted once.
             if (random.NextDouble() >= chance)
+            {
+                match.Events.Add(Kick(second, team, passer, KickHold));
                 return;
+            }
+            if (keyPass >= 0)
+                match.Events[keyPass] = RecordEvent(match.Events[keyPass].Key, match, new[] { Tuple.Create(team, assist, RecordPassTry) });
             int shooter = passer, keeper = Starters(match, other).FindIndex(p => p.Location == eLocationPlayer.LOC_GK);
             float shooterAbility = match.Lineups[team][shooter].Ability, keeperAbility = keeper < 0 ? 30 : match.Lineups[other][keeper].Ability;
             x = direction * (34 + random.Next(16));
