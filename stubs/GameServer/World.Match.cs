@@ -322,7 +322,8 @@ namespace gameServer
                 match.Random = new Random(match.Seeds[0] * 65599 + match.Seeds[1] * 257 + (int)(serialMatch % 1000003));
                 m_matches[serialGame + "/" + serialMatch] = match;
             }
-            match.Result = record == next ? eMatchResultType.eMatchResult_Invalid : ResultOf(record);
+            // A cup match still to be played (unearned) is played from its kick-off as a league match is.
+            match.Result = record == next || record == cup && ResultOf(cup) == eMatchResultType.eMatchResult_Unearned ? eMatchResultType.eMatchResult_Invalid : ResultOf(record);
             match.Start = Time(record, "m_timeMatchStart");
             if (!match.KickedOff)
                 for (int i = 0; i < 2; i++)
