@@ -122,6 +122,66 @@ namespace Tests
             Assert.Equal("4/5", Text(List + "/lbl_OfferCount"));
         }
 
+        // A team founded while the server runs raises its own scout bid: it pays what the raise
+        // adds, not the whole new bid.
+        [Fact]
+        public void AScoutRaisePaysWhatItAdds()
+        {
+            const string Scout = "root_UI/pfb_Scout(Clone)";
+            const string List = "root_UI/pfb_ScoutList(Clone)";
+            const string Locale = "root_UI/pfb_LocaleSelectPopup/pfb_PopupScoutLocaleSelect(Clone)/obj_Group/btn_Locale_03";
+            World world = m_start.m_world;
+            JsonObject account;
+            lock (world)
+            {
+                world.CreateTeam(account = world.AddAccount("sct03", "sct03"), new CPT_TEAMCREATE_UB_RQ_TEAMCREAT { strTeamName = "Osan FC" });
+                world.Records("T_stScout_PlayerAbil").Add(new JsonObject { ["m_serialScoutPlayer"] = 5098L, ["m_strPlayerName"] = "Woo Jiwan", ["m_byAge"] = 19, ["m_indexNation"] = 41, ["m_fAvgAbil"] = 55.0, ["m_n64CostPrice"] = 25000, ["m_indexScoutRegion"] = 3, ["m_usYear"] = 2014, ["m_byPos_MC"] = 20, ["m_eBestPosition"] = "POS_MC", ["m_dateFound"] = "now", ["m_infoGoods"] = new JsonObject { ["m_serialAuction"] = 1, ["m_serialGoods"] = 7098L, ["m_dateEndBetting"] = "now+6d" } });
+                foreach (JsonObject region in world.Records("T_stScout_RegionGroupInfo").Concat(world.Records("T_stScout_RegionInfo")).Where(x => WorldValues.Number(x["m_indexScoutRegion"]) == 3))
+                    region["m_usFoundPlayerCount"] = WorldValues.Number(region["m_usFoundPlayerCount"]) + 1;
+            }
+            long n64Fund = (long)WorldValues.Number(world.Team(account)["m_n64Fund"]);
+            Player player = LobbyTests.LogIn(m_start, "sct03");
+            player.Wait(1);
+            CloseAttendance(player);
+            SignFirstSponsor(player);
+            Run(player, "click " + Lobby + "/obj_MainBottom/Item02", "wait 3",
+                "click " + Scout + "/obj_ScoutPage/btn_FoundPlayers", "wait 1",
+                "click " + Locale, "wait 0.5", "click " + Locale, "wait 3");
+            Run(player, "click " + Row(List + "/pnl_List/obj_Group", "Woo Jiwan"), "wait 2");
+            foreach (string bid in new[] { "27000", "30000" })
+            {
+                Run(player, "click " + Card + "/pnl_Button/grd_Button/btn_01", "wait 2",
+                    "type " + Input + "/grp_ScoutOffer/input_Offer " + bid,
+                    "click " + Input + "/grp_Buttons/btn_Button1", "wait 2");
+                Assert.Equal("$KeyString:UI_scout_pop_6", Text(Confirm + "/lbl_Description"));
+                Run(player, "click " + Confirm + "/btn_Okay", "wait 1");
+            }
+            Assert.Equal(n64Fund - 30000, (long)WorldValues.Number(world.Team(account)["m_n64Fund"]));
+        }
+
+        // A scout auction whose end has passed mails its player to the best bid's team, who joins
+        // it as the mail is taken, and gives the other bid back by mail.
+        [Fact]
+        public void AnEndedScoutAuctionMailsThePlayerAndGivesTheOtherBidBack()
+        {
+            const string Mails = "root_UI/pfb_MailBox(Clone)/obj_MailBox/pnl_Scroll/grd_Mails";
+            World world = m_start.m_world;
+            lock (world)
+            {
+                world.Records("T_stScout_PlayerAbil").Add(new JsonObject { ["m_serialScoutPlayer"] = 5099L, ["m_strPlayerName"] = "Ahn Jiwoo", ["m_byAge"] = 19, ["m_indexNation"] = 41, ["m_fAvgAbil"] = 55.0, ["m_n64CostPrice"] = 25000, ["m_indexScoutRegion"] = 3, ["m_usYear"] = 2014, ["m_byPos_MC"] = 20, ["m_eBestPosition"] = "POS_MC", ["m_infoGoods"] = new JsonObject { ["m_serialAuction"] = 1, ["m_serialGoods"] = 7099L, ["m_dateEndBetting"] = "now-1m" } });
+                world.AddBid(world.FirstAccount, 7099, 30000);
+                world.AddBid(new JsonObject { ["m_serialTeam"] = 1002L }, 7099, 26000);
+            }
+            Player player = m_start.AtLobby();
+            Run(player, "click " + Lobby + "/btn_MailBox", "wait 3");
+            string mail = Player.Find(Mails).GetComponentsInChildren<UILabel>().First(x => x.name == "lbl_Count" && x.text == "Ahn Jiwoo").transform.parent.name;
+            Run(player, "click " + Mails + "/" + mail + "/btn_Accept", "wait 2");
+            JsonObject joined = world.Records("T_stPlayerInfo").Single(x => (string)x["m_stPlayerInfoBasic"]["m_strPlayerName"] == "Ahn Jiwoo");
+            Assert.Equal((1001m, "LOC_NONE"), (WorldValues.Number(joined["m_stPlayerInfoBasic"]["m_serialTeam"]), (string)joined["m_stPlayerInfoBasic"]["m_eLocationPlayer"]));
+            Assert.NotEqual(0m, WorldValues.Number(joined["m_byUniformNumber"]));
+            Assert.Contains(world.Records("T_stPostInfo"), x => WorldValues.Number(x["m_serialTeam"]) == 1002 && ((string)x["m_xmlString"]).Contains("fund=\"26000\" indexRewardGroup=\"0\" reasonType=\"Scout_ReturnPrice\""));
+        }
+
         [Fact]
         public void ScoutCoachLendsAFriendsSkillToASearch()
         {

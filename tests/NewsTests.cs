@@ -84,6 +84,25 @@ namespace Tests
             Assert.Equal("Playing Time", Text(Interview + "/obj_SelectIn/pnl_History/grd_History/B_1001/lbl_Name"));
         }
 
+        // A player's page opens the coach page of his satisfaction's recovery (btn_Recover), and
+        // a row of his answered interviews opens the interview again.
+        [Fact]
+        public void APlayersPageRecoversSatisfactionAndReopensAnAnsweredInterview()
+        {
+            const string Coach = "root_UI/pnl_Coach(Clone)";
+            lock (m_start.m_world)
+                m_start.m_world.Records("T_stInterview_History").Add(new JsonObject { ["m_serialTeam"] = 1001L, ["m_serialPlayer"] = 100009L, ["m_indexInterview"] = 1, ["m_byAnswerNumber"] = 1, ["m_dateInterview"] = "now-1h", ["m_byIsSave"] = 0 });
+            Player player = m_start.AtLobby();
+            Click(player, Lobby + "/btn_More", Lobby + "/obj_More/Item05");
+            Click(player, Lobby + "/obj_More/Item05", Players + "/0_001");
+            string row = Player.Find(Players).GetComponentsInChildren<UILabel>().First(x => x.name == "lbl_Name" && x.text == "Jang Juwon").transform.parent.parent.name;
+            Click(player, Players + "/" + row, Interview + "/obj_SelectInBottom/btn_Recover");
+            Click(player, Interview + "/obj_SelectInBottom/btn_Recover", Coach + "/obj_Player/obj_Satisfaction");
+            Assert.Equal("Jang Juwon", Text(Coach + "/obj_Player/obj_PlayerInfoPos/obj_PlayerInfo(Clone)/obj_Card/lbl_YearName"));
+            Click(player, Coach + "/btn_Close", Interview + "/obj_SelectIn/pnl_History/grd_History/B_1001");
+            Click(player, Interview + "/obj_SelectIn/pnl_History/grd_History/B_1001", Talk + "/obj_TalkItem000");
+        }
+
         [Fact]
         public void TwoClubNewsEventsAreAnsweredAndAClosedOneDoesNotOpen()
         {

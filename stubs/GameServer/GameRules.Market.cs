@@ -131,7 +131,7 @@ namespace gameServer
             };
 
             // A bid on a found player while the season's offers last: at least the player's cost,
-            // above the best bid, paid now.
+            // above the best bid, paid now (a raise of the team's own bid pays what it adds).
             m_rules[typeof(CPT_SCOUT_UB_RQ_AUCTION_REGIST)] = (session, request, reply, account) =>
             {
                 var rq = (CPT_SCOUT_UB_RQ_AUCTION_REGIST)request;
@@ -150,7 +150,7 @@ namespace gameServer
                     rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_SCOUTE_BELOW_PLAYER_PRICE;
                 else if (rq.m_n64BettingMoney <= abil.m_infoGoods.m_n64MaxBettingMoney)
                     rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_SCOUTE_OFFER_SHORT_BETTING_MONEY;
-                else if (!m_world.Spend(account, rq.m_n64BettingMoney, 0))
+                else if (!m_world.Spend(account, rq.m_n64BettingMoney - m_world.OwnBid(account, abil.m_infoGoods.m_serialGoods), 0))
                     rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_NOMONEY;
                 else
                 {
@@ -173,7 +173,7 @@ namespace gameServer
                 {
                     case eSortType.eSortType_Age: key = x => x.m_byAge; break;
                     case eSortType.eSortType_Buyout: key = x => x.m_n64BuyOutMoney; break;
-                    case eSortType.eSortType_EndDate: key = x => x.m_dateEnd.m_n64time; break;
+                    case eSortType.eSortType_EndDate: key = x => World.Date(WorldValues.ToJson(x.m_dateEnd)); break;
                     case eSortType.eSortType_BettingMoney: key = x => x.m_n64BettingMoney; break;
                     default: key = x => x.m_fAvgAbility; break;
                 }

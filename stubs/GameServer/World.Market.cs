@@ -124,6 +124,81 @@ namespace gameServer
             return Bids(serialGoods).Select(x => Build(typeof(T_stTrade_BettingTeam), x, true, new List<Leaf>()));
         }
 
+        #region ends of the biddings
+
+        /// <summary>
+        /// The goods whose bidding has ended and been settled (SettleMarkets), or been bought out.
+        /// </summary>
+        readonly HashSet<long> m_settled = new HashSet<long>();
+
+        /// <summary>
+        /// Settles once each bidding whose end has passed: a scout auction's (m_dateEndBetting), a
+        /// transfer sale's (m_dateEnd) and the FA market's (its period's m_dateEnd). The best bid's
+        /// team gets its player by mail (eRewardType_ScoutPlayer, _MarketPlayer, _FAPlayer), who
+        /// waits in no team until the mail is taken (PopPosts); each other bid goes back to its
+        /// team by mail (eRewardReason_Scout_ReturnPrice, _TradeMarket_ReturnPrice,
+        /// _FA_ReturnPrice); a sale's seller is paid the best bid as a buyout pays him. A sale that
+        /// ends with no bid leaves its player with the seller, as a cancelled one does.
+        /// </summary>
+        public void SettleMarkets()
+        {
+            foreach (JsonObject scout in Records("T_stScout_PlayerAbil").Where(x => x["m_infoGoods"]?["m_dateEndBetting"] != null && Date(x["m_infoGoods"]["m_dateEndBetting"]) <= DateTime.Now))
+                SettleBids(Long(scout["m_infoGoods"]["m_serialGoods"]), eRewardType.eRewardType_ScoutPlayer, eRewardReason.eRewardReason_Scout_ReturnPrice, best => best == null ? null : ScoutedPlayer(scout));
+            foreach (JsonObject sale in Records("T_stTradeMarket_PlayerList").Where(x => !IsOpen(x)).ToList())
+                SettleBids(Long(sale["m_serialMarketPlayer"]), eRewardType.eRewardType_MarketPlayer, eRewardReason.eRewardReason_TradeMarket_ReturnPrice, best => EndMarketSale(sale, best));
+            if (Records("T_stFA_Info").Any(x => Date(x["m_dateEnd"]) <= DateTime.Now))
+                foreach (JsonObject fa in Records("T_stFA_PlayerInfo").ToList())
+                    SettleBids(Long(fa["m_serialFAPlayer"]), eRewardType.eRewardType_FAPlayer, eRewardReason.eRewardReason_FA_ReturnPrice, best => best == null ? null : LicensePlayer(TableRow<hdLicensePlayer>(TTYPE.eData_LicensePlayer, (int)Long(fa["m_nProtoLicensePlayer"])), NewPlayerSerial(), 0));
+        }
+
+        /// <summary>
+        /// The bids on the goods settled once: the others' bids go back by mail (eReturn), and the
+        /// player the best bid wins (given the best bid, or null without one; null for none) waits
+        /// in no team, his mail (eType) with his name and serial sent to the best bid's team.
+        /// </summary>
+        void SettleBids(long serialGoods, eRewardType eType, eRewardReason eReturn, Func<JsonObject, JsonObject> winner)
+        {
+            if (!m_settled.Add(serialGoods))
+                return;
+            List<JsonObject> bids = Bids(serialGoods), outbid = bids.Skip(1).ToList();
+            foreach (JsonObject bid in outbid)
+                PostMail(new JsonObject { ["m_serialTeam"] = Long(bid["m_serialBettingTeam"]) }, eRewardType.eRewardType_Money, eReturn, "fund=\"" + Long(bid["m_n64BettingMoney"]) + "\"");
+            Records(Bid).RemoveAll(outbid.Contains);
+            JsonObject player = winner(bids.FirstOrDefault());
+            if (player == null)
+                return;
+            if (!Records("T_stPlayerInfo").Contains(player))
+                Records("T_stPlayerInfo").Add(player);
+            player["m_stPlayerInfoBasic"]["m_serialTeam"] = 0;
+            player["m_stPlayerInfoBasic"]["m_eLocationPlayer"] = "LOC_NONE";
+            PostMail(new JsonObject { ["m_serialTeam"] = Long(bids[0]["m_serialBettingTeam"]) }, eType, eRewardReason.eRewardReason_Invalid, "playerName=\"" + System.Security.SecurityElement.Escape((string)player["m_stPlayerInfoBasic"]["m_strPlayerName"]) + "\" serialPlayer=\"" + Long(player["m_stPlayerInfoBasic"]["m_serialPlayer"]) + "\"");
+        }
+
+        /// <summary>
+        /// A player of the world (one waiting in no team, by his mail's serialPlayer) joins the
+        /// team, in no place of it, wearing a free number of the team's (FreeNumber).
+        /// </summary>
+        public void SignPlayer(long serialPlayer, long serialTeam)
+        {
+            JsonObject player = Records("T_stPlayerInfo").FirstOrDefault(x => Long(x["m_stPlayerInfoBasic"]["m_serialPlayer"]) == serialPlayer);
+            if (player == null)
+                return;
+            player["m_byUniformNumber"] = FreeNumber(serialTeam);
+            player["m_stPlayerInfoBasic"]["m_serialTeam"] = serialTeam;
+            player["m_stPlayerInfoBasic"]["m_eLocationPlayer"] = "LOC_NONE";
+            player["m_eStatusPlayer"] = "eStatusPlayer_Normal";
+        }
+
+        /// <summary>
+        /// A serial no player of the world has.
+        /// </summary>
+        long NewPlayerSerial()
+        {
+            return (new[] { "T_stPlayerInfo", "T_stPlayerTrial", "T_stPlayerMultiTrade" }.SelectMany(Records).Max(x => (long?)Long(x["m_stPlayerInfoBasic"]["m_serialPlayer"])) ?? 0) + 1;
+        }
+
+        #endregion
+
         #region scout
 
         public JsonObject ScoutPlayer(long serialScoutPlayer)
@@ -181,6 +256,47 @@ namespace gameServer
         public List<JsonObject> ScoutFound(ushort indexScoutRegion)
         {
             return Records("T_stScout_PlayerAbil").Where(x => Long(x["m_indexScoutRegion"]) == indexScoutRegion && IsFound(x)).ToList();
+        }
+
+        /// <summary>
+        /// A scout player as a new player of the world, converted as the client converts one
+        /// (ScoutUI.GetConvertPlayerInfo: his price, picture, licence, nation, name, age, year,
+        /// positions, abilities, talents, body, experience, club, best position and average), and
+        /// made as a new team's players are beside that (OfferPlayers): normal, of the first kind,
+        /// from this season on a contract of three, retiring at the creation's licence rows' age,
+        /// with an empty skill slot, paid.
+        /// </summary>
+        JsonObject ScoutedPlayer(JsonObject scout)
+        {
+            var abil = (T_stScout_PlayerAbil)Record(typeof(T_stScout_PlayerAbil), scout);
+            int season = CurrentSeason();
+            var player = new T_stPlayerInfo
+            {
+                m_eStatusPlayer = eStatusPlayer.eStatusPlayer_Normal, m_nPrice = (int)abil.m_n64CostPrice, m_nProtoNation = abil.m_indexNation, m_wYear = abil.m_usYear,
+                m_byHeight = abil.m_byHeight, m_byWeight = abil.m_byWeight, m_eFoot = abil.m_eFoot, m_byExperienceLevel = abil.m_byExperienceLevel, m_nExp = abil.m_nExp, m_nProtoClub = abil.m_nProtoClub,
+                m_ePlayerKind = ePlayerKind.ePlayerKind_1, m_bySatisfaction = 80, m_byTeamWork = 50, m_nContractStartSeason = season, m_nContractEndSeason = season + 2,
+                m_byRetirementAge = TableRows<hdLicensePlayer>(TTYPE.eData_LicensePlayer).Where(x => x.m_isCreateTeam == 1).Select(x => x.m_byRetirementAge.boundaryMax).DefaultIfEmpty().Max(),
+            };
+            // m_byPos_ST to the position's m_POS_ST, m_byAb_att_Pass to the ability's (or talent's) ab_att_Pass.
+            foreach (System.Reflection.FieldInfo field in typeof(T_stScout_PlayerAbil).GetFields().Where(x => x.Name.StartsWith("m_byPos_") || x.Name.StartsWith("m_byAb_")))
+            {
+                object part = field.Name.StartsWith("m_byPos_") ? player.m_stPosition : field.Name.StartsWith("m_byAb_tal_") ? player.m_stPlayerTalent : player.m_stAbility;
+                part.GetType().GetField(field.Name.StartsWith("m_byPos_") ? "m_POS_" + field.Name.Substring(8) : "ab_" + field.Name.Substring(7)).SetValue(part, field.GetValue(abil));
+            }
+            T_stPlayerInfoBasic basic = player.m_stPlayerInfoBasic;
+            basic.m_serialPlayer = NewPlayerSerial();
+            basic.m_strPlayerName = abil.m_strPlayerName;
+            basic.m_indexLicensePlayer = abil.m_indexLicensePlayer;
+            basic.m_ePlayerType = abil.m_indexLicensePlayer == 0 ? ePlayerType.ePlayerType_Virtual : ePlayerType.ePlayerType_License;
+            basic.m_indexImg = abil.m_indexImg;
+            basic.m_byAge = abil.m_byAge;
+            basic.m_byStamina = 100;
+            basic.m_nSerialSeason = season;
+            basic.m_fAvgAbility = abil.m_fAvgAbil;
+            basic.m_eBestPosition = abil.m_eBestPosition;
+            player.m_vecPlayerSkill.Add(new T_stPlayerSkill());
+            player.m_nAnnualSalary = Salary(player);
+            return (JsonObject)WorldValues.ToJson(player);
         }
 
         /// <summary>
@@ -468,19 +584,36 @@ namespace gameServer
         public void SellMarketPlayer(JsonObject sale, JsonObject account)
         {
             sale["m_dateEnd"] = WorldValues.ToJson(WorldValues.FromJson(typeof(T_MINIDATETIME), JsonValue.Create("now")));
-            long n64BuyOut = Long(sale["m_n64BuyOutMoney"]);
-            PostMail(new JsonObject { ["m_serialTeam"] = Long(sale["m_serialTeam"]) }, eRewardType.eRewardType_Money, eRewardReason.eRewardReason_TradeMarket_SuccessfulPrice, "fund=\"" + (n64BuyOut - (long)(n64BuyOut * Tables.GetConfigValue("marketSaleCommission"))) + "\"");
+            m_settled.Add(Long(sale["m_serialMarketPlayer"]));
+            PaySeller(sale, Long(sale["m_n64BuyOutMoney"]));
             List<JsonObject> outbid = Bids(Long(sale["m_serialMarketPlayer"])).Where(x => Long(x["m_serialBettingTeam"]) != (long)account["m_serialTeam"]).ToList();
             foreach (JsonObject bid in outbid)
                 ReturnBid(new JsonObject { ["m_serialTeam"] = Long(bid["m_serialBettingTeam"]) }, Long(bid["m_n64BettingMoney"]));
             Records(Bid).RemoveAll(outbid.Contains);
+            SignPlayer(Long(sale["m_serialPlayer"]), (long)account["m_serialTeam"]);
+        }
+
+        /// <summary>
+        /// The seller of a sale paid its price less the market's commission (marketSaleCommission)
+        /// by mail (eRewardReason_TradeMarket_SuccessfulPrice).
+        /// </summary>
+        void PaySeller(JsonObject sale, long n64Money)
+        {
+            PostMail(new JsonObject { ["m_serialTeam"] = Long(sale["m_serialTeam"]) }, eRewardType.eRewardType_Money, eRewardReason.eRewardReason_TradeMarket_SuccessfulPrice, "fund=\"" + (n64Money - (long)(n64Money * Tables.GetConfigValue("marketSaleCommission"))) + "\"");
+        }
+
+        /// <summary>
+        /// An ended sale's player, back to normal: without a bid he stays with the seller (null);
+        /// with one the seller is paid the best bid (PaySeller) and he goes to its team.
+        /// </summary>
+        JsonObject EndMarketSale(JsonObject sale, JsonObject best)
+        {
             JsonObject player = Records("T_stPlayerInfo").FirstOrDefault(x => Long(x["m_stPlayerInfoBasic"]["m_serialPlayer"]) == Long(sale["m_serialPlayer"]));
-            if (player == null)
-                return;
-            player["m_byUniformNumber"] = FreeNumber((long)account["m_serialTeam"]);
-            player["m_stPlayerInfoBasic"]["m_serialTeam"] = (long)account["m_serialTeam"];
-            player["m_stPlayerInfoBasic"]["m_eLocationPlayer"] = "LOC_NONE";
-            player["m_eStatusPlayer"] = "eStatusPlayer_Normal";
+            if (player != null)
+                player["m_eStatusPlayer"] = "eStatusPlayer_Normal";
+            if (best != null)
+                PaySeller(sale, Long(best["m_n64BettingMoney"]));
+            return best == null ? null : player;
         }
 
         #endregion

@@ -262,8 +262,10 @@ namespace gameServer
         /// Receives the team's mail of the serial, or all its mails for serial 0: a mail whose
         /// reward XML holds money (eRewardType_Money fund) or cash (eRewardType_Cash cash) pays it
         /// to the team, one of goods (eRewardType_ShopGoods protoShopGoods) gives the goods' items
-        /// (hdShopGoodsElement: item and count), and it leaves the world; other mails stay. The
-        /// serials received are given back.
+        /// (hdShopGoodsElement: item and count), one of a player won in a bidding
+        /// (eRewardType_ScoutPlayer, _FAPlayer, _MarketPlayer serialPlayer) brings him into the
+        /// team (SignPlayer), and it leaves the world; other mails stay. The serials received are
+        /// given back.
         /// </summary>
         public List<long> PopPosts(JsonObject account, long serialPost)
         {
@@ -275,8 +277,11 @@ namespace gameServer
                 XmlElement money = doc.SelectSingleNode("/root/eRewardType_Money") as XmlElement;
                 XmlElement cash = doc.SelectSingleNode("/root/eRewardType_Cash") as XmlElement;
                 XmlElement goods = doc.SelectSingleNode("/root/eRewardType_ShopGoods") as XmlElement;
-                if (money == null && cash == null && goods == null)
+                XmlElement player = doc.SelectSingleNode("/root/eRewardType_ScoutPlayer | /root/eRewardType_FAPlayer | /root/eRewardType_MarketPlayer") as XmlElement;
+                if (money == null && cash == null && goods == null && player == null)
                     continue;
+                if (player != null)
+                    SignPlayer(Convert.ToInt64(player.GetAttribute("serialPlayer")), (long)account["m_serialTeam"]);
                 if (goods != null)
                     GiveGoods(account, goods.GetAttribute("protoShopGoods") == "" ? 0 : Convert.ToInt32(goods.GetAttribute("protoShopGoods")));
                 long n64Fund = money == null || money.GetAttribute("fund") == "" ? 0 : Convert.ToInt64(money.GetAttribute("fund"));
