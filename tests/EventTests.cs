@@ -188,6 +188,32 @@ namespace Tests
             }
         }
 
+        // A cup match kicked off five minutes ago (match minutes of a minute, so that it lasts the
+        // test) shows btn_Live, which opens it on the match screen.
+        [Fact]
+        public void ACupMatchBeingPlayedOpensOnTheMatchScreen()
+        {
+            const string Compare = "root_UI/pfb_Match(Clone)/sc_MatchUI/pnl_TopMenu/obj_Group/Page_02_TeamRecord/obj_TeamRecord/obj_Compare";
+            double minute = World.MatchMinuteSeconds;
+            World.MatchMinuteSeconds = 60;
+            JsonObject match = AddCupMatch(7103, 4, 5, -5 * 60);
+            try
+            {
+                Player player = OpenTile("Item06", "root_UI/pfb_WorldNationsCup(Clone)");
+                Click(player, CupRow(player, 7103, "Japan") + "/btn_Live", "root_UI/pfb_Match(Clone)");
+                player.Wait(3);
+                Assert.True(player.Execute("click root_UI/pfb_Match(Clone)/sc_MatchUI/pnl_TopMenu/obj_Menu/Button_02_TeamRecord"));
+                Assert.True(player.WaitUntil(() => Text(Compare + "/lbl_HomeName") == "England" && Text(Compare + "/lbl_AwayName") == "Japan", 10), "no live match:\n" + StartFixture.Dump());
+                Assert.True(player.Execute("click root_UI/pfb_Match(Clone)/sc_MatchUI/btn_Back"));
+            }
+            finally
+            {
+                World.MatchMinuteSeconds = minute;
+                lock (m_start.m_world)
+                    m_start.m_world.Records("T_stWorldcupSchedule").Remove(match);
+            }
+        }
+
         // A cheer of the side that came out (Germany and Japan have no players: a draw) is paid its
         // stake by the side's rate (1.75, with others' 1,500,000 on the home win) by mail.
         [Fact]

@@ -186,15 +186,16 @@ namespace gameServer
             }
             foreach (JsonObject cup in Records("T_stWorldcupSchedule").Where(x => x["m_usGoalsHome"] == null))
             {
-                // A cup match not yet played (unearned) is played once its full time has passed.
-                bool over = ResultOf(cup) == eMatchResultType.eMatchResult_Unearned && (DateTime.Now - Time(cup, "m_timeMatchStart")).TotalSeconds * 60 / MatchMinuteSeconds >= MatchSeconds;
+                // A cup match not yet played (unearned) has started at its kick-off (the schedule
+                // shows it live) and is played once its full time has passed.
+                bool started = ResultOf(cup) == eMatchResultType.eMatchResult_Unearned && DateTime.Now >= Time(cup, "m_timeMatchStart");
+                if (started)
+                    cup["m_timeMatchStarted"] = cup["m_timeMatchStart"].DeepClone();
+                bool over = started && (DateTime.Now - Time(cup, "m_timeMatchStart")).TotalSeconds * 60 / MatchMinuteSeconds >= MatchSeconds;
                 if (ResultOf(cup) != eMatchResultType.eMatchResult_Normal && !over)
                     continue;
                 if (over)
-                {
                     cup["m_eMatchResultType"] = eMatchResultType.eMatchResult_Normal.ToString();
-                    cup["m_timeMatchStarted"] = cup["m_timeMatchStart"].DeepClone();
-                }
                 Match match = FindMatch(Long((JsonObject)cup["m_keyMatch"], "m_serialGames"), Long((JsonObject)cup["m_keyMatch"], "m_serialMatch"));
                 cup["m_usGoalsHome"] = match.Score(0);
                 cup["m_usGoalsAway"] = match.Score(1);
