@@ -98,6 +98,66 @@ namespace Tests
             Assert.Equal("1", Text(Row + "/lbl_BidCount"));
         }
 
+        // A founded team's bid for its nation (England), which the developer's team outbids, comes
+        // back when the bidding closes, less 20 %, by the coach bid's mail.
+        [Fact]
+        public void ALosingCoachBidComesBackByMailLessAFifth()
+        {
+            const string Hub = "root_UI/pfb_WorldNationsCup(Clone)";
+            const string Apply = "root_UI/pfb_WncApplyCoach(Clone)";
+            const string Input = Apply + "/pfb_Popup_Input(Clone)";
+            const string Mails = "root_UI/pfb_MailBox(Clone)/obj_MailBox/pnl_Scroll/grd_Mails";
+            World world = m_start.m_world;
+            m_start.AtNewTeam("cup_t1");
+            lock (world)
+                world.Team(world.FindAccount("cup_t1"))["m_indexNation"] = 82;
+            Player player = m_start.AtLobby("cup_t1");
+            utilSingleTon<WncMgr>.Instance.m_flagCahsing_EnterFirst = false;
+            Click(player, Lobby + "/btn_More", Lobby + "/obj_More/Item06");
+            Click(player, Lobby + "/obj_More/Item06", Hub + "/btn_ApplyCoach");
+            player.Wait(1);
+            Assert.True(player.Execute("click " + Hub + "/btn_ApplyCoach"));
+            Assert.True(player.WaitUntil(() => Text(Apply + "/obj_MyNationInfo/lbl_NationName") == "England", 20), "no bids:\n" + Dump());
+            player.Wait(1.5);
+            Click(player, Apply + "/obj_MyNationInfo/btn_Apply", Input);
+            player.Wait(0.5);
+            Assert.True(player.Execute("type " + Input + "/grp_WncBidCoach/grp_First/input_Bid 1200000"));
+            Assert.True(player.Execute("click " + Input + "/grp_Buttons/btn_Button1"));
+            Close(player, "$KeyString:UI_World_pop_4");
+
+            JsonObject period = world.Records("T_stWorldcupDate").Single(x => (string)x["m_eWorldcupTimeType"] == "eWorldcupTimeType_Coach_Betting");
+            JsonNode end = period["m_dateEnd"].DeepClone();
+            var bid = world.CoachBid(1001);
+            lock (world)
+            {
+                world.SetCoachBid(1001, 82, 2000000);
+                period["m_dateEnd"] = DateTime.Now.AddMinutes(-1).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+            }
+            try
+            {
+                // The cup's base info asked again closes the bidding; the mailbox then holds the bid's return.
+                player = m_start.AtLobby("cup_t1");
+                utilSingleTon<WncMgr>.Instance.m_flagCahsing_EnterFirst = false;
+                Click(player, Lobby + "/btn_More", Lobby + "/obj_More/Item06");
+                Click(player, Lobby + "/obj_More/Item06", Hub + "/btn_ApplyCoach");
+                Click(player, Hub + "/btn_Back", Lobby + "/btn_MailBox");
+                Click(player, Lobby + "/btn_MailBox", Mails + "/Item_00000");
+                Assert.True(player.WaitUntil(() => Player.Find(Mails).GetComponentsInChildren<UILabel>().Any(x => x.name == "lbl_Title" && x.text == "$KeyString:UI_REWARD_world_5"), 10), "no mail:\n" + Dump());
+                Transform mail = Player.Find(Mails).GetComponentsInChildren<UILabel>().Single(x => x.name == "lbl_Title" && x.text == "$KeyString:UI_REWARD_world_5").transform.parent;
+                Assert.Equal("960,000", mail.Find("lbl_Count").GetComponent<UILabel>().text);
+            }
+            finally
+            {
+                lock (world)
+                {
+                    period["m_dateEnd"] = end;
+                    world.SetCoachBid(1001, bid.Key, bid.Value);
+                    world.CoachTeams().RemoveAll(x => (long)x["m_serialTeamCoach"] == 1001);
+                }
+                utilSingleTon<WncMgr>.Instance.m_flagCahsing_EnterFirst = false;
+            }
+        }
+
         [Fact]
         public void AMatchCheeredIsPaidFromTheFundAndShown()
         {

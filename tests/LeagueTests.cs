@@ -724,6 +724,69 @@ namespace Tests
             Until(player, () => Player.Find(Season) == null, "the news stay");
         }
 
+        // The retiring page shows a player's one record over the season: Kim Minjun, at his
+        // retirement age, with his matches of every competition.
+        [Fact]
+        public void SeasonNewsRetiringPageCountsEveryCompetition()
+        {
+            const string Season = "root_UI/pfb_SeasonInfo(Clone)", Retire = Season + "/obj_ContractRetire";
+            JsonObject kim = Locked(() => World.Records("T_stPlayerInfo").First(x => Long(x["m_stPlayerInfoBasic"]["m_serialPlayer"]) == 100001));
+            JsonNode[] was = { kim["m_stPlayerInfoBasic"]["m_byAge"].DeepClone(), kim["m_stPlayerInfoBasic"]["m_nSerialSeason"].DeepClone(), kim["m_byRetirementAge"]?.DeepClone() };
+            lock (World)
+                (kim["m_stPlayerInfoBasic"]["m_byAge"], kim["m_stPlayerInfoBasic"]["m_nSerialSeason"], kim["m_byRetirementAge"]) = (37, World.CurrentSeason(), 36);
+            try
+            {
+                int matches = Locked(() => World.PlayerRecords(new[] { 100001L }).Sum(x => x.m_usMatchs));
+                Player player = More(m_start, "Item12");
+                Until(player, () => Player.Find(Season + "/obj_Begin") != null, "no season news");
+                SeasonInfoUI news = Player.Find(Season).GetComponent<SeasonInfoUI>();
+                for (int i = 0; i < 5; i++)
+                {
+                    Until(player, () => !news.IsAnimation, "the page plays on");
+                    if (i == 3)
+                        Assert.Equal((true, matches.ToString()), (Text(Retire + "/obj_Detail/obj_Card/lbl_Name").EndsWith("Kim Minjun"), Text(Retire + "/obj_Detail/lbl_Matchs")));
+                    Click(player, Season + "/btn_Next");
+                }
+                Until(player, () => Player.Find(Season) == null, "the news stay");
+            }
+            finally
+            {
+                lock (World)
+                    (kim["m_stPlayerInfoBasic"]["m_byAge"], kim["m_stPlayerInfoBasic"]["m_nSerialSeason"], kim["m_byRetirementAge"]) = (was[0], was[1], was[2]);
+            }
+        }
+
+        // A friend's last play is his account's last login at the list's reply: an entry made
+        // before the developer's login reads "long ago" no more once he has logged in.
+        [Fact]
+        public void AFriendsLastPlayIsHisLastLogin()
+        {
+            const string Grid = "root_UI/pnl_Friend(Clone)/obj_List/pnl_List/grd_List";
+            Player player = m_start.AtNewTeam("last_t1");
+            long serialTeam = TeamSerial("last_t1");
+            lock (World)
+            {
+                World.Befriend(serialTeam, 1001);
+                ((JsonObject)World.FriendOf(serialTeam, 1001)["m_infoFriend"]).Remove("m_dateLastJoined");
+            }
+            try
+            {
+                m_start.AtLobby();
+                player = m_start.AtLobby("last_t1");
+                Click(player, Lobby + "/btn_More");
+                Until(player, () => Player.Find(Lobby + "/obj_More/Item09") != null, "no more tiles");
+                Click(player, Lobby + "/obj_More/Item09");
+                string row = null;
+                Until(player, () => (row = FriendRow(Grid, "Seoul FC")) != null, "no friend");
+                Assert.Contains("$KeyString:UI_Friend_menu_17", Text(row + "/obj_Disable/lbl_LastPlayTime"));
+            }
+            finally
+            {
+                lock (World)
+                    World.Unfriend(serialTeam, 1001);
+            }
+        }
+
         [Fact]
         public void TheSeasonNewsOpenAtLoginUntilReadToTheEnd()
         {

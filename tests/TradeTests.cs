@@ -131,6 +131,33 @@ namespace Tests
             Assert.True(player.WaitUntil(() => Money(Trade + "/lbl_CashMoney") == cash, 5), Dump());
         }
 
+        // A founded team trades twice: the second trade's offers, drawn anew, name none of the
+        // team's players, the one its first trade brought among them.
+        [Fact]
+        public void MultiTradesOffersNameNoneOfTheTeamsPlayers()
+        {
+            Player player = m_start.AtNewTeam("mpt_t1");
+            long serialTeam = (long)m_start.m_world.FindAccount("mpt_t1")["m_serialTeam"];
+            OpenMore(player, "Item04", TradeList + "/Player_00001");
+            for (int i = 0; i < 2; i++)
+            {
+                player.Wait(1.5);
+                Click(player, TradeList + "/Player_00000", Trade + "/obj_SelectCards/Item_1");
+                Click(player, TradeList + "/Player_00001", Trade + "/obj_SelectCards/Item_2");
+                List<string> names;
+                lock (m_start.m_world)
+                    names = m_start.m_world.Records("T_stPlayerInfo").Where(x => WorldValues.Number(x["m_stPlayerInfoBasic"]["m_serialTeam"]) == serialTeam).Select(x => (string)x["m_stPlayerInfoBasic"]["m_strPlayerName"]).ToList();
+                Click(player, Trade + "/btn_OK", Confirm);
+                Click(player, Confirm + "/btn_Okay", Result + "/grd_Cards/Item03");
+                string[] offers = null;
+                Assert.True(player.WaitUntil(() => !(offers = Enumerable.Range(1, 3).Select(n => Text(Result + "/grd_Cards/Item0" + n + "/obj_PlayerCard/lbl_YearName")).ToArray()).Contains(null), 10), Dump());
+                Assert.DoesNotContain(offers, x => names.Any(x.EndsWith));
+                Click(player, Result + "/grd_Cards/Item01", Result + "/grd_Cards/Item01/spr_Select");
+                Click(player, Result + "/btn_OK", Confirm);
+                Click(player, Confirm + "/btn_Okay", TradeList + "/Player_00001");
+            }
+        }
+
         [Fact]
         public void ShopTabsSellForGameMoneyAndFriendPointsButRealMoneyStaysUnpaid()
         {

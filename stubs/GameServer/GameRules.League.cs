@@ -310,7 +310,8 @@ namespace gameServer
                 Fill(((CPT_RANK_UB_RS_NATION)reply).m_vecRankNation, nations);
             };
 
-            // The asker's friends, or its requests sent and received.
+            // The asker's friends, or its requests sent and received, each with its account's last
+            // login as it is now.
             m_rules[typeof(CPT_FRIEND_UB_RQ_LIST)] = (session, request, reply, account) =>
             {
                 var list = (CPT_FRIEND_UB_RQ_LIST)request;
@@ -322,7 +323,7 @@ namespace gameServer
                     joinTypes.Add(eFriendJoinType.eFriendJoinType_Offer);
                 if (list.m_byIsAccept == 1)
                     joinTypes.Add(eFriendJoinType.eFriendJoinType_Accept);
-                var friends = m_world.Friends((long)account["m_serialTeam"]).Where(x => joinTypes.Contains((eFriendJoinType)WorldValues.FromJson(typeof(eFriendJoinType), x["m_infoFriend"]["m_eFriendJoinType"])));
+                var friends = m_world.Friends((long)account["m_serialTeam"]).Where(x => joinTypes.Contains((eFriendJoinType)WorldValues.FromJson(typeof(eFriendJoinType), x["m_infoFriend"]["m_eFriendJoinType"]))).Select(m_world.LastLogin);
                 Fill(((CPT_FRIEND_UB_RS_LIST)reply).m_vecFriend, m_world.Build(typeof(T_stFriend_Skill), friends));
             };
 
@@ -487,8 +488,9 @@ namespace gameServer
 
             // The season's news (with the team's rank by fame) comes in three replies; the client
             // waits for the other two, which have no request of their own. The second lists the
-            // team's retiring players with their records: those whose card shows their retirement
-            // age (DetailInfoBase: a retirement notice, or a year short of it at their age).
+            // team's retiring players with their records, one a player over the season: those whose
+            // card shows their retirement age (DetailInfoBase: a retirement notice, or a year short
+            // of it at their age).
             m_rules[typeof(CPT_MAIN_UB_RQ_NEWSEASON_VIEW)] = (session, request, reply, account) =>
             {
                 m_world.FillReply(reply, request, account);
@@ -504,7 +506,7 @@ namespace gameServer
                             .Cast<T_stStatistics_NewSeasonViewRetirePlayer>().Where(x => Enumerable.Range(0, x.m_ePlayerInformationNotify.Length()).Any(i => Convert.ToInt32(x.m_ePlayerInformationNotify[i]) == (int)ePlayerInformationNotify.ePlayerInformationNotify_Retirement)
                                 || (x.m_ePlayerKind == ePlayerKind.ePlayerKind_etc ? x.m_stPlayerInfoBasic.m_byAge : PlayerFunction.GetPlayerAge(x, m_world.CurrentSeason())) + 1 >= x.m_byRetirementAge).ToList();
                         Fill(retire.m_vecRetirePlayerInfo, retiring);
-                        Fill(retire.m_vecRecord, m_world.PlayerRecords(retiring.Select(x => x.m_stPlayerInfoBasic.m_serialPlayer)));
+                        Fill(retire.m_vecRecord, m_world.PlayerRecords(retiring.Select(x => x.m_stPlayerInfoBasic.m_serialPlayer), true));
                     }
                     Send(session, more);
                 }

@@ -314,7 +314,10 @@ namespace gameServer
         /// <summary>
         /// The coaches of the world cup's nations (T_stWorldcupCoachTeam), as the base info's coach
         /// list gives them: once the coach bidding is over (its T_stWorldcupDate ended), each
-        /// nation's highest bid makes its team the nation's coach, kept with the world file's.
+        /// nation's highest bid makes its team the nation's coach, kept with the world file's; each
+        /// bid that did not comes back to its team less the 20 % the bid popup tells
+        /// (UI_World_tip_8), by a mail (eRewardReason_WorldcupCoach_Return) paid when the team
+        /// receives it, and is gone.
         /// </summary>
         public List<JsonObject> CoachTeams()
         {
@@ -324,6 +327,11 @@ namespace gameServer
             foreach (JsonObject top in TopBids())
                 if (!coaches.Any(x => NewsNumber(x["m_indexNationWorldcup"]) == NewsNumber(top["m_indexNationBetting"])))
                     coaches.Add(new JsonObject { ["m_indexNationWorldcup"] = top["m_indexNationBetting"].DeepClone(), ["m_serialTeamCoach"] = top["m_serialTeam"].DeepClone(), ["m_strTeamNameCoach"] = top["m_strTeamName"].DeepClone(), ["m_indexNationCoach"] = top["m_indexNation"].DeepClone(), ["m_indexEmblemCoach"] = top["m_indexEmblem"].DeepClone() });
+            foreach (long serialTeam in m_coachBids.Keys.Where(x => m_coachBids[x].Key != 0 && !coaches.Any(y => NewsNumber(y["m_serialTeamCoach"]) == x)).ToList())
+            {
+                PostMail(new JsonObject { ["m_serialTeam"] = serialTeam }, eRewardType.eRewardType_Money, eRewardReason.eRewardReason_WorldcupCoach_Return, "fund=\"" + m_coachBids[serialTeam].Value * 80 / 100 + "\"");
+                m_coachBids.Remove(serialTeam);
+            }
             return coaches;
         }
 

@@ -207,6 +207,18 @@ namespace gameServer
             return new JsonObject { ["m_infoFriend"] = info };
         }
 
+        /// <summary>
+        /// A friend entry with its team's account's last login as it is now; a team of no
+        /// account, or one not logged in since the server started, keeps the entry's.
+        /// </summary>
+        public JsonObject LastLogin(JsonObject entry)
+        {
+            JsonNode lastLogin = m_accounts.FirstOrDefault(x => (long)x["m_serialTeam"] == Long(entry["m_infoFriend"]["m_serialTeam"]))?["lastLogin"];
+            if (lastLogin != null)
+                entry["m_infoFriend"]["m_dateLastJoined"] = lastLogin.DeepClone();
+            return entry;
+        }
+
         #endregion
 
         #region rankings

@@ -273,13 +273,14 @@ namespace gameServer
         }
 
         /// <summary>
-        /// The records of the players asked, one a competition, summed over the schedule's played
+        /// The records of the players asked, one a competition (or with bSeason one a player, of
+        /// competition 0), summed over the schedule's played
         /// matches as the match engine records them (MatchRecords): the matches he started, his
         /// goals, assists, ratings, time played, interceptions, saves and men of the match and,
         /// for a goalkeeper, the goals his team let in; the match engine shows no cards. All of the
         /// world's schedule is the current season's. A player without a match has no record.
         /// </summary>
-        public List<T_stStatistics_PlayerRecord> PlayerRecords(IEnumerable<long> serials)
+        public List<T_stStatistics_PlayerRecord> PlayerRecords(IEnumerable<long> serials, bool bSeason = false)
         {
             var asked = new HashSet<long>(serials);
             var records = new Dictionary<string, T_stStatistics_PlayerRecord>();
@@ -293,10 +294,10 @@ namespace gameServer
                 MatchRecords(match, out teams, out players, out goals, out serialMom);
                 foreach (T_stMatchRecordPlayer player in players.Where(x => asked.Contains(x.m_serialPlayer) && x.m_usPlaySeconds > 0))
                 {
-                    string key = player.m_serialPlayer + "/" + match.Competition;
+                    string key = player.m_serialPlayer + "/" + (bSeason ? 0 : match.Competition);
                     T_stStatistics_PlayerRecord record;
                     if (!records.TryGetValue(key, out record))
-                        records[key] = record = new T_stStatistics_PlayerRecord { m_serialSeason = CurrentSeason(), m_serialPlayer = player.m_serialPlayer, m_indexCompetition = match.Competition };
+                        records[key] = record = new T_stStatistics_PlayerRecord { m_serialSeason = CurrentSeason(), m_serialPlayer = player.m_serialPlayer, m_indexCompetition = bSeason ? (ushort)0 : match.Competition };
                     record.m_usMatchs++;
                     record.m_usGoals += (ushort)(player.m_usGoals_field + player.m_usGoals_pk);
                     record.m_usAssists += player.m_usAssists;

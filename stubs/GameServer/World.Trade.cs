@@ -1,9 +1,9 @@
 // Part of a plain stand-in for the game's servers: the world's parts that the trade trial, the
 // multi-player trade and the item shop read and change. The prices, cooldowns and what goods give
 // come from the client's own data tables (fchm_client.hmd, copied beside the program), which the
-// game's servers share with the client. The players other clubs offer for a multi-player trade are
-// the world's records of a team of 0 (a pool), copied to the asking team with serials of their own;
-// a trial advert's pool gives the slots, whose players are drawn anew at each trial.
+// game's servers share with the client. The offers of a multi-player trade and a trial advert's
+// slots are the world's records of a team of 0 (a pool), copied to the asking team with serials of
+// their own; their players are drawn anew at each trade and trial.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -186,17 +186,25 @@ namespace gameServer
             var names = new HashSet<string>(Records("T_stPlayerInfo").Concat(trials).Where(x => TradeNumber(TradeBasic(x)["m_serialTeam"]) == (long)account["m_serialTeam"]).Select(x => (string)TradeBasic(x)["m_strPlayerName"]));
             trials.RemoveAll(x => TradeNumber(TradeBasic(x)["m_serialTeam"]) == (long)account["m_serialTeam"] && TradeNumber(x["m_indexAdvertisement"]) == indexAdvertisement);
             foreach (JsonObject slot in FromPool("T_stPlayerTrial", account, x => TradeNumber(x["m_indexAdvertisement"]) == indexAdvertisement))
-            {
-                List<JsonObject> drawn = OfferPlayers(new JsonObject(), new CPT_TEAMCREATE_UB_RQ_PLAYERS { m_indexFormation = 1, m_nProtoNation = (byte)TradeNumber(slot["m_nProtoNation"]) });
-                JsonObject player = drawn.OrderBy(x => names.Contains((string)TradeBasic(x)["m_strPlayerName"])).ThenBy(x => Math.Abs(TradeGrade(x) - TradeGrade(slot))).ThenBy(x => Random.Shared.Next()).First();
-                names.Add((string)TradeBasic(player)["m_strPlayerName"]);
-                foreach (string field in new[] { "m_indexAdvertisement", "m_nSlotNum", "m_eStatusPlayerTrial" })
-                    player[field] = slot[field].DeepClone();
-                foreach (string field in new[] { "m_serialPlayer", "m_serialTeam", "m_eLocationPlayer" })
-                    TradeBasic(player)[field] = TradeBasic(slot)[field].DeepClone();
-                trials.Add(player);
-            }
+                trials.Add(DrawPlayer(slot, TradeGrade(slot), names, "m_indexAdvertisement", "m_nSlotNum", "m_eStatusPlayerTrial"));
             return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
+        }
+
+        /// <summary>
+        /// A player drawn anew for a pool's slot as a founded team's offered players are
+        /// (OfferPlayers), of the slot's nation, nearest to the grade, none named as one of names
+        /// (which then holds his name too), with the slot's fields given and its serials and place.
+        /// </summary>
+        JsonObject DrawPlayer(JsonObject slot, int nGrade, HashSet<string> names, params string[] fields)
+        {
+            List<JsonObject> drawn = OfferPlayers(new JsonObject(), new CPT_TEAMCREATE_UB_RQ_PLAYERS { m_indexFormation = 1, m_nProtoNation = (byte)TradeNumber(slot["m_nProtoNation"]) });
+            JsonObject player = drawn.OrderBy(x => names.Contains((string)TradeBasic(x)["m_strPlayerName"])).ThenBy(x => Math.Abs(TradeGrade(x) - nGrade)).ThenBy(x => Random.Shared.Next()).First();
+            names.Add((string)TradeBasic(player)["m_strPlayerName"]);
+            foreach (string field in fields)
+                player[field] = slot[field].DeepClone();
+            foreach (string field in new[] { "m_serialPlayer", "m_serialTeam", "m_eLocationPlayer" })
+                TradeBasic(player)[field] = TradeBasic(slot)[field].DeepClone();
+            return player;
         }
 
         /// <summary>
@@ -235,8 +243,9 @@ namespace gameServer
         /// Registers two to five of the team's free players (in no position) for a multi-player
         /// trade while no offers wait: a paid upgrade (1 low, 2 high) costs the cash of its
         /// hdCashUse row times the players' top grade plus one, as the screen shows it; the players
-        /// leave the team, and three clubs offer the pool's players nearest in grade to the top
-        /// grade raised by the upgrade, in slots 1 to 3.
+        /// leave the team, and three clubs offer, in slots 1 to 3, the pool's players nearest in
+        /// grade to the top grade raised by the upgrade, each drawn anew (DrawPlayer) nearest to
+        /// that grade, none named as one of the team's players.
         /// </summary>
         public ERRORCODE_PACKET RegistMultiTrade(JsonObject account, List<long> serialPlayers, int nCashUseType)
         {
@@ -249,9 +258,10 @@ namespace gameServer
             if (!Spend(account, 0, nCashUseType == 0 || upgrade == null ? 0 : (nTopGrade + 1) * (int)upgrade.m_fCashValue))
                 return ERRORCODE_PACKET.ERRORCODE_NOCASH;
 
+            var names = new HashSet<string>(Records("T_stPlayerInfo").Where(x => TradeNumber(TradeBasic(x)["m_serialTeam"]) == (long)account["m_serialTeam"]).Select(x => (string)TradeBasic(x)["m_strPlayerName"]));
             Records("T_stPlayerInfo").RemoveAll(players.Contains);
             int nSlot = 0;
-            List<JsonObject> offers = FromPool("T_stPlayerMultiTrade", account, x => true).OrderBy(x => Math.Abs(TradeGrade(x) - (nTopGrade + nCashUseType))).Take(3).ToList();
+            List<JsonObject> offers = FromPool("T_stPlayerMultiTrade", account, x => true).OrderBy(x => Math.Abs(TradeGrade(x) - (nTopGrade + nCashUseType))).Take(3).Select(x => DrawPlayer(x, nTopGrade + nCashUseType, names, "m_nRewardMoney")).ToList();
             foreach (JsonObject offer in offers)
                 offer["m_nSlotNum"] = ++nSlot;
             Records("T_stPlayerMultiTrade").AddRange(offers);
