@@ -391,6 +391,39 @@ namespace Tests
             return list + "/" + Player.Find(list).GetComponentsInChildren<UILabel>().First(x => x.name == "lbl_Name" && x.text == name).transform.parent.name;
         }
 
+        // The end-time header sorts the sales by the time each has left, the soonest first: two
+        // more sales, the sooner ending at a later second of its minute.
+        [Fact]
+        public void TransferMarketSortsBySalesEnds()
+        {
+            const string Market = "root_UI/pfb_TransferMarket(Clone)";
+            DateTime hour = DateTime.Now.AddHours(2);
+            var sales = new JsonObject[2];
+            lock (m_start.m_world)
+                for (int i = 0; i < 2; i++)
+                {
+                    sales[i] = (JsonObject)m_start.m_world.Records("T_stTradeMarket_PlayerList").First().DeepClone();
+                    sales[i]["m_serialMarketPlayer"] = 9901 + i;
+                    sales[i]["m_dateEnd"] = new DateTime(hour.Year, hour.Month, hour.Day, hour.Hour, 0, i == 0 ? 59 : 0).AddHours(i).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+                    m_start.m_world.Records("T_stTradeMarket_PlayerList").Add(sales[i]);
+                }
+            try
+            {
+                Player player = m_start.AtLobby();
+                Run(player, "click " + Lobby + "/obj_MainBottom/Item03", "wait 3",
+                    "click " + Market + "/obj_Main/obj_List/obj_Top/btn_Top06", "wait 2");
+                int[] left = Enumerable.Range(0, 20).Select(i => Text(Market + "/obj_Main/obj_List/pnl_List/flag_" + i.ToString("0000") + "/lbl_DeadLine"))
+                    .Where(x => x != null && x.Contains(':')).Select(x => x.Split(':').Aggregate(0, (sum, part) => sum * 60 + int.Parse(part))).ToArray();
+                Assert.True(left.Length > 3, "no sales:\n" + Dump());
+                Assert.Equal(left.OrderBy(x => x), left);
+            }
+            finally
+            {
+                lock (m_start.m_world)
+                    m_start.m_world.Records("T_stTradeMarket_PlayerList").RemoveAll(x => sales.Contains(x));
+            }
+        }
+
         [Fact]
         public void TransferMarketKeepsWishesAndTakesASaleOff()
         {
