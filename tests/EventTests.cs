@@ -158,12 +158,8 @@ namespace Tests
             }
             try
             {
-                // The cup's base info asked again closes the bidding; the mailbox then holds the bid's return.
+                // The next request closes the bidding; the mailbox then holds the bid's return.
                 player = m_start.AtLobby("cup_t1");
-                utilSingleTon<WncMgr>.Instance.m_flagCahsing_EnterFirst = false;
-                Click(player, Lobby + "/btn_More", Lobby + "/obj_More/Item06");
-                Click(player, Lobby + "/obj_More/Item06", Hub + "/btn_ApplyCoach");
-                Click(player, Hub + "/btn_Back", Lobby + "/btn_MailBox");
                 Click(player, Lobby + "/btn_MailBox", Mails + "/Item_00000");
                 Assert.True(player.WaitUntil(() => Player.Find(Mails).GetComponentsInChildren<UILabel>().Any(x => x.name == "lbl_Title" && x.text == "$KeyString:UI_REWARD_world_5"), 10), "no mail:\n" + Dump());
                 Transform mail = Player.Find(Mails).GetComponentsInChildren<UILabel>().Single(x => x.name == "lbl_Title" && x.text == "$KeyString:UI_REWARD_world_5").transform.parent;

@@ -265,10 +265,11 @@ namespace gameServer
             JsonObject account = session.m_account ?? m_world.FirstAccount;
             netPacketBase reply = AllocPacket((int)replyType);
             // Every match whose full time has passed has its result in the world, and every bidding
-            // whose end has passed is settled, before a rule reads it.
+            // whose end has passed (the cup coaches' too) is settled, before a rule reads it.
             m_world.SettleMatches();
             m_world.SettleTour();
             m_world.SettleMarkets();
+            m_world.CoachTeams();
             Rule rule;
             if (m_rules.TryGetValue(request.GetType(), out rule))
                 rule(session, request, reply, account);
