@@ -252,11 +252,11 @@ namespace Tests
             const string Compare = "root_UI/pfb_Match(Clone)/sc_MatchUI/pnl_TopMenu/obj_Group/Page_02_TeamRecord/obj_TeamRecord/obj_Compare";
             double minute = World.MatchMinuteSeconds;
             World.MatchMinuteSeconds = 60;
-            JsonObject match = AddCupMatch(7103, 4, 5, -5 * 60);
+            JsonObject match = AddCupMatch(7104, 4, 5, -5 * 60);
             try
             {
                 Player player = OpenTile("Item06", "root_UI/pfb_WorldNationsCup(Clone)");
-                Click(player, CupRow(player, 7103, "Japan") + "/btn_Live", "root_UI/pfb_Match(Clone)");
+                Click(player, CupRow(player, 7104, "Japan") + "/btn_Live", "root_UI/pfb_Match(Clone)");
                 player.Wait(3);
                 Assert.True(player.Execute("click root_UI/pfb_Match(Clone)/sc_MatchUI/pnl_TopMenu/obj_Menu/Button_02_TeamRecord"));
                 Assert.True(player.WaitUntil(() => Text(Compare + "/lbl_HomeName") == "England" && Text(Compare + "/lbl_AwayName") == "Japan", 10), "no live match:\n" + StartFixture.Dump());
