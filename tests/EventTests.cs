@@ -328,28 +328,45 @@ namespace Tests
             Assert.Equal(reward, new[] { Text(Result + "/obj_Reward/lbl_TotalFund"), Text(Result + "/obj_Reward/lbl_TeamFame"), Text(Result + "/obj_Reward/lbl_TeamExp") });
         }
 
-        // Brazil's coach took its goalkeeper alone, whom the nation then fields alone: the man of
-        // its match with Japan (without players).
+        // Brazil's coach took its goalkeeper and Yeon Sungjae (ML), here without a place at his
+        // club: the nation fields both, Yeon at its left midfield, and fills the eleven with its
+        // best, as its match with Japan (without players) shows in its result's ratings.
         [Fact]
         public void ANationFieldsThePlayersItsCoachTook()
         {
-            const string Result = "root_UI/pfb_MatchResult(Clone)";
-            JsonObject match;
+            const string Result = "root_UI/pfb_MatchResult(Clone)", Rows = Result + "/obj_Record/obj_Position/obj_Players/itm_";
+            JsonObject match, yeon;
+            JsonNode place;
             lock (m_start.m_world)
             {
-                Assert.True(m_start.m_world.TakeNationalPlayers(3012, new List<long> { 106001 }));
+                yeon = (JsonObject)m_start.m_world.Records("T_stPlayerInfo").Single(x => (long)x["m_stPlayerInfoBasic"]["m_serialPlayer"] == 106018)["m_stPlayerInfoBasic"];
+                place = yeon["m_eLocationPlayer"];
+                yeon["m_eLocationPlayer"] = eLocationPlayer.LOC_NONE.ToString();
+                Assert.True(m_start.m_world.TakeNationalPlayers(3012, new List<long> { 106001, 106018 }));
                 match = AddCupMatch(7103, 2, 5, -100 * World.MatchMinuteSeconds);
             }
             try
             {
                 Player player = OpenTile("Item06", "root_UI/pfb_WorldNationsCup(Clone)");
                 Click(player, CupRow(player, 7103, "Japan") + "/obj_Result", Result + "/obj_MOM/lbl_PlayerName");
-                Assert.True(player.WaitUntil(() => Text(Result + "/obj_MOM/lbl_PlayerName") == "Heo Jaewon", 10), "no man of the match:\n" + Player.Dump(Result));
+                player.Wait(1);
+                Assert.True(player.Execute("click " + Result + "/obj_Navi4/Record"));
+                player.Wait(1);
+                Assert.True(player.Execute("click " + Result + "/obj_Record/obj_List/Btn_1"));
+                Assert.True(player.WaitUntil(() => !string.IsNullOrEmpty(Text(Rows + "00/lbl_Name")), 10), "no ratings:\n" + Player.Dump(Result + "/obj_Record"));
+                string[] names = Enumerable.Range(0, 11).Select(i => Text(Rows + i.ToString("00") + "/lbl_Name")).ToArray();
+                Assert.Equal(11, names.Where(x => !string.IsNullOrEmpty(x)).Distinct().Count());
+                Assert.Contains("Heo Jaewon", names);
+                Assert.Contains("Yeon Sungjae", names);
+                Assert.DoesNotContain("Jeon Hyukjin", names);
             }
             finally
             {
                 lock (m_start.m_world)
+                {
                     m_start.m_world.Records("T_stWorldcupSchedule").Remove(match);
+                    yeon["m_eLocationPlayer"] = place.DeepClone();
+                }
             }
         }
 

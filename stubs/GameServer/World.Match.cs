@@ -375,29 +375,48 @@ namespace gameServer
         /// <summary>
         /// A team's players in the match: the starters by location, then the substitutes in order
         /// (at most 18); players without a place are left out. A national team (T_stWorldcupTeam)
-        /// fields its nation's best player at each place its nation's players hold at their clubs,
-        /// of the players its coach took once he has taken some.
+        /// fields its nation's best player at each place its nation's players hold at their clubs;
+        /// the players its coach took, the best first, each take a place of their best position
+        /// (one it fields first, else a free one for one of the eleven), else one of the bench.
         /// </summary>
         List<MatchPlayer> Lineup(long serialTeam)
         {
             var players = new List<MatchPlayer>();
             long nation = NationOf(serialTeam);
             List<long> squad;
-            m_nationalSquads.TryGetValue(serialTeam, out squad);
+            if (!m_nationalSquads.TryGetValue(serialTeam, out squad))
+                squad = new List<long>();
+            var taken = new Dictionary<MatchPlayer, ePositionPlayer>();
             foreach (JsonObject info in Records("T_stPlayerInfo"))
             {
                 var basic = (JsonObject)info["m_stPlayerInfoBasic"];
-                if (basic == null || (Long(basic, "m_serialTeam") != serialTeam && (nation == 0 || Long(info, "m_nProtoNation") != nation || (squad != null && !squad.Contains(Long(basic, "m_serialPlayer"))))) || basic["m_eLocationPlayer"] == null)
+                if (basic == null || (Long(basic, "m_serialTeam") != serialTeam && (nation == 0 || Long(info, "m_nProtoNation") != nation)) || basic["m_eLocationPlayer"] == null)
                     continue;
                 var location = (eLocationPlayer)WorldValues.FromJson(typeof(eLocationPlayer), basic["m_eLocationPlayer"]);
-                if (location == eLocationPlayer.LOC_NONE)
+                bool bTaken = nation != 0 && squad.Contains(Long(basic, "m_serialPlayer"));
+                if (location == eLocationPlayer.LOC_NONE && !bTaken)
                     continue;
                 float ability = basic["m_fAvgAbility"] == null ? 50 : (float)WorldValues.Number(basic["m_fAvgAbility"]);
                 float stamina = basic["m_byStamina"] == null ? 100 : Long(basic, "m_byStamina");
-                players.Add(new MatchPlayer { Serial = Long(basic, "m_serialPlayer"), Name = (string)basic["m_strPlayerName"] ?? string.Empty, BackNumber = (byte)Long(info, "m_byUniformNumber"), License = (int)Long(basic, "m_indexLicensePlayer"), Location = location, Ability = ability, Stamina = stamina });
+                var player = new MatchPlayer { Serial = Long(basic, "m_serialPlayer"), Name = (string)basic["m_strPlayerName"] ?? string.Empty, BackNumber = (byte)Long(info, "m_byUniformNumber"), License = (int)Long(basic, "m_indexLicensePlayer"), Location = bTaken ? eLocationPlayer.LOC_NONE : location, Ability = ability, Stamina = stamina };
+                if (bTaken)
+                    taken[player] = basic["m_eBestPosition"] == null ? ePositionPlayer.POS_NONE : (ePositionPlayer)WorldValues.FromJson(typeof(ePositionPlayer), basic["m_eBestPosition"]);
+                else
+                    players.Add(player);
             }
             if (nation != 0)
                 players = players.GroupBy(x => x.Location).Select(x => x.OrderByDescending(y => y.Ability).First()).ToList();
+            foreach (MatchPlayer player in taken.Keys.OrderByDescending(x => x.Ability))
+            {
+                player.Location = Enumerable.Range(0, (int)eLocationPlayer.LOC_END).Select(x => (eLocationPlayer)x).Where(x => PlacePosition(x) == taken[player]).Concat(Enumerable.Range((int)eLocationPlayer.SUB_1, MatchPlayers - StarterPlayers).Select(x => (eLocationPlayer)x))
+                    .Where(x => !taken.Keys.Any(y => y.Location == x)).OrderBy(x => (x < eLocationPlayer.LOC_END ? 0 : 2) + (players.Any(y => y.Location == x) ? 0 : 1)).FirstOrDefault(eLocationPlayer.LOC_NONE);
+                // A place the nation fields none at leaves out its weakest other player of the eleven, of the place's line first.
+                if (player.Location >= eLocationPlayer.LOC_GK && player.Location < eLocationPlayer.LOC_END && !players.Any(x => x.Location == player.Location) && players.Count(x => x.Location < eLocationPlayer.LOC_END) >= StarterPlayers)
+                    players.Remove(players.Where(x => x.Location > eLocationPlayer.LOC_GK && x.Location < eLocationPlayer.LOC_END && !taken.ContainsKey(x)).OrderBy(x => Line(x.Location) == Line(player.Location) ? 0 : 1).ThenBy(x => x.Ability).FirstOrDefault());
+                players.RemoveAll(x => x.Location == player.Location);
+                if (player.Location != eLocationPlayer.LOC_NONE)
+                    players.Add(player);
+            }
             return players.OrderBy(x => (int)x.Location).Take(MatchPlayers).ToList();
         }
 
