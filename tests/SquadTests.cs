@@ -645,6 +645,55 @@ namespace Tests
             Assert.InRange(float.Parse(Text(Detail + "/obj_Main/obj_Base/lbl_Rating"), CultureInfo.InvariantCulture), records.Sum(x => x.m_fRatings) / matches - 0.06, records.Sum(x => x.m_fRatings) / matches + 0.06);
         }
 
+        // A won player's mail taken with a full squad (30/30) is refused with UI_Test_pop_11: the
+        // squad keeps its 30 and the mail stays in the mailbox.
+        [Fact]
+        public void AWonPlayersMailWaitsWhileTheSquadIsFull()
+        {
+            const string Mails = "root_UI/pfb_MailBox(Clone)/obj_MailBox/pnl_Scroll/grd_Mails";
+            World world = m_start.m_world;
+            var added = new System.Collections.Generic.List<JsonObject>();
+            JsonObject post;
+            Func<JsonObject, bool> inSquad = x => WorldValues.Number(x["m_stPlayerInfoBasic"]["m_serialTeam"]) == 1001;
+            Func<int> squad = () => world.Records("T_stPlayerInfo").Count(inSquad);
+            lock (world)
+            {
+                // Copies of a squad player fill it up to 30; one more (990031) waits in no team for
+                // his mail.
+                JsonObject model = world.Records("T_stPlayerInfo").First(inSquad);
+                for (int i = squad(); i <= 30; i++)
+                {
+                    added.Add((JsonObject)model.DeepClone());
+                    added[added.Count - 1]["m_stPlayerInfoBasic"]["m_serialPlayer"] = 990001L + i;
+                    added[added.Count - 1]["m_stPlayerInfoBasic"]["m_eLocationPlayer"] = "LOC_NONE";
+                }
+                added[added.Count - 1]["m_stPlayerInfoBasic"]["m_serialTeam"] = 0L;
+                world.Records("T_stPlayerInfo").AddRange(added);
+                post = new JsonObject { ["m_serialPost"] = 7199L, ["m_serialTeam"] = 1001L, ["m_eRewardType"] = "eRewardType_MarketPlayer", ["m_eRewardReason"] = "eRewardReason_Invalid", ["m_xmlString"] = "<root><eRewardType_MarketPlayer playerName=\"Won Player\" serialPlayer=\"990031\" indexRewardGroup=\"0\" reasonType=\"Invalid\"/></root>", ["m_datePushDate"] = "now", ["m_datePopDate"] = "now+7d" };
+                world.Records("T_stPostInfo").Add(post);
+            }
+            try
+            {
+                Player player = m_start.AtLobby();
+                Run(player, "click " + Lobby + "/btn_MailBox|wait 3");
+                string mail = Mails + "/" + Player.Find(Mails).GetComponentsInChildren<MailBoxListItem>().Single(x => x.m_lSaveserialPost == 7199).name;
+                Run(player, "click " + mail + "/btn_Accept|wait 2");
+                Assert.Equal("$KeyString:UI_Test_pop_11", Text(Confirm + "/lbl_Description"));
+                Run(player, "click " + Confirm + "/btn_Okay|wait 1");
+                Assert.True(Player.Find(mail) != null, StartFixture.Dump());
+                lock (world)
+                    Assert.Equal((30, true), (squad(), world.Records("T_stPostInfo").Contains(post)));
+            }
+            finally
+            {
+                lock (world)
+                {
+                    world.Records("T_stPlayerInfo").RemoveAll(added.Contains);
+                    world.Records("T_stPostInfo").Remove(post);
+                }
+            }
+        }
+
         class ClientSocket : PacketSocket4Client
         {
             readonly netPacketDispatcher m_dispatcher = new netPacketDispatcher();

@@ -66,7 +66,10 @@ namespace gameServer
             {
                 List<long> popped = m_world.PopPosts(account, ((CPT_POST_UB_RQ_POP)request).m_serialPost);
                 m_world.FillReply(reply, request, account);
-                WorldValues.FillVector(reply, typeof(CPT_POST_UB_RS_POP).GetField("m_vecSuccessPost"), popped.Cast<object>());
+                if (popped == null)
+                    ((CPT_POST_UB_RS_POP)reply).m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_MAX_COUNT_OVER_PLAYER;
+                else
+                    WorldValues.FillVector(reply, typeof(CPT_POST_UB_RS_POP).GetField("m_vecSuccessPost"), popped.Cast<object>());
             };
 
             m_rules[typeof(CPT_POST_UB_RQ_POP_RANDOM_PLAYER)] = (session, request, reply, account) =>

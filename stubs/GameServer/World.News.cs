@@ -265,12 +265,16 @@ namespace gameServer
         /// (hdShopGoodsElement: item and count), one of a player won in a bidding
         /// (eRewardType_ScoutPlayer, _FAPlayer, _MarketPlayer serialPlayer) brings him into the
         /// team (SignPlayer), and it leaves the world; other mails stay. The serials received are
-        /// given back.
+        /// given back; null, with nothing received, when the squad (m_nPlayerMaxCount) has no room
+        /// for the won players of the mails.
         /// </summary>
         public List<long> PopPosts(JsonObject account, long serialPost)
         {
             var popped = new List<long>();
-            foreach (JsonObject post in Records("T_stPostInfo").Where(x => NewsNumber(x["m_serialTeam"]) == (long)account["m_serialTeam"] && (serialPost == 0 || NewsNumber(x["m_serialPost"]) == serialPost)).ToList())
+            List<JsonObject> posts = Records("T_stPostInfo").Where(x => NewsNumber(x["m_serialTeam"]) == (long)account["m_serialTeam"] && (serialPost == 0 || NewsNumber(x["m_serialPost"]) == serialPost)).ToList();
+            if (posts.Count(x => new[] { "eRewardType_ScoutPlayer", "eRewardType_FAPlayer", "eRewardType_MarketPlayer" }.Contains((string)x["m_eRewardType"])) > NewsNumber(Team(account)["m_nPlayerMaxCount"]) - Records("T_stPlayerInfo").Count(x => NewsNumber(x["m_stPlayerInfoBasic"]["m_serialTeam"]) == (long)account["m_serialTeam"]))
+                return null;
+            foreach (JsonObject post in posts)
             {
                 var doc = new XmlDocument { XmlResolver = null };
                 doc.LoadXml((string)post["m_xmlString"] ?? "<root/>");
