@@ -336,6 +336,32 @@ namespace Tests
             Until(player, () => Text(analysis + "obj_Pies/obj_PiePanel/lbl_TeamName") == "Suwon Stars", "no away team");
         }
 
+        // The Record tab's player records are the home team's; the list under them (obj_Btm,
+        // "Home") chooses Away, and they are the away team's players'.
+        [Fact]
+        public void ResultRecordShowsTheAwayTeamsPlayersWhenAwayIsChosen()
+        {
+            Player player = m_start.AtLobby();
+            string[] away;
+            lock (m_start.m_world)
+            {
+                m_start.m_world.MatchRecords(m_start.m_world.FindMatch(5001, 6001), out List<T_stMatchRecordTeam> teams, out List<T_stMatchRecordPlayer> players, out _, out _);
+                away = players.Where(x => x.m_usTeamSeed == teams[1].m_usTeamSeed).Select(x => x.m_strPlayerName).ToArray();
+            }
+            Click(player, Row(player, Date(m_start, 6001), "Suwon Stars") + "btn_After");
+            string record = Result + "/obj_Record/";
+            string[] Names() => Enumerable.Range(0, 11).Select(i => Text(record + "obj_Position/obj_Players/itm_" + i.ToString("00") + "/lbl_Name")).ToArray();
+            Open(player, Result + "/obj_Navi5/Record");
+            Click(player, record + "obj_List/Btn_1");
+            Until(player, () => Player.Find(record + "obj_Position/obj_Players/itm_00") != null, "no ratings");
+            Assert.Empty(Names().Intersect(away));
+            Click(player, record + "obj_Btm");
+            Click(player, record + "obj_Btm/Drop-down List/Item1");
+            Until(player, () => Names().All(away.Contains), "no away players");
+            Assert.Equal("$KeyString:UI_BoradCasting_BA_31", Text(record + "obj_Btm/lbl_List"));
+            Click(player, Result + "/btn_Back");
+        }
+
         [Fact]
         public void MatchScreenShowsBothTeamsAndKeepsATacticsChange()
         {
