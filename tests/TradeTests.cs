@@ -158,6 +158,32 @@ namespace Tests
             }
         }
 
+        // A founded team trades its two aces (grade 4) with the high upgrade: its offers are of the
+        // grade it aims at (6), so the one taken lists first and, chosen with another, prices the
+        // high upgrade by that grade, (6 + 1) × 10.
+        [Fact]
+        public void HighUpgradeBringsOffersOfTheAimedGrade()
+        {
+            const string High = Trade + "/obj_GradePrice/btn_High";
+            Player player = m_start.AtNewTeam("mpt_t2");
+            OpenMore(player, "Item04", TradeList + "/Player_00001");
+            player.Wait(1.5);
+            Click(player, TradeList + "/Player_00000", Trade + "/obj_SelectCards/Item_1");
+            Click(player, TradeList + "/Player_00001", Trade + "/obj_SelectCards/Item_2");
+            Assert.True(player.WaitUntil(() => Text(High + "/lbl_Price") == "50", 5), Dump());
+            Assert.True(player.Execute("click " + High));
+            Assert.True(player.WaitUntil(() => Text(Trade + "/lbl_Grade") == "$KeyString:UI_Multiplayer_select_6", 5), Dump());
+            Click(player, Trade + "/btn_OK", Confirm);
+            Click(player, Confirm + "/btn_Okay", Result + "/grd_Cards/Item03");
+            Click(player, Result + "/grd_Cards/Item01", Result + "/grd_Cards/Item01/spr_Select");
+            Click(player, Result + "/btn_OK", Confirm);
+            Click(player, Confirm + "/btn_Okay", TradeList + "/Player_00001");
+            player.Wait(1.5);
+            Click(player, TradeList + "/Player_00000", Trade + "/obj_SelectCards/Item_1");
+            Click(player, TradeList + "/Player_00001", Trade + "/obj_SelectCards/Item_2");
+            Assert.True(player.WaitUntil(() => Text(High + "/lbl_Price") == "70", 5), Dump());
+        }
+
         [Fact]
         public void ShopTabsSellForGameMoneyAndFriendPointsButRealMoneyStaysUnpaid()
         {

@@ -208,6 +208,24 @@ namespace gameServer
         }
 
         /// <summary>
+        /// A drawn player made anew within the band of a grade (hdPlayerGrade, the highest up to it)
+        /// as OfferPlayers makes one: of that grade's experience level, every ability at an average
+        /// drawn inside the band, priced and paid by it.
+        /// </summary>
+        JsonObject GradePlayer(JsonObject player, int nGrade)
+        {
+            hdPlayerGrade grade = TableRows<hdPlayerGrade>(TTYPE.eData_PlayerGrade).Where(x => x.GetIndex() <= nGrade).OrderBy(x => x.GetIndex()).Last();
+            byte avg = (byte)Random.Shared.Next(grade.m_nMinAvg + 1, grade.m_nMaxAvg);
+            player["m_byExperienceLevel"] = grade.GetIndex();
+            TradeBasic(player)["m_fAvgAbility"] = (float)avg;
+            foreach (string ability in ((JsonObject)player["m_stAbility"]).Select(x => x.Key).ToList())
+                player["m_stAbility"][ability] = avg;
+            player["m_nPrice"] = Price(BuildPlayer(player));
+            player["m_nAnnualSalary"] = Salary(BuildPlayer(player));
+            return player;
+        }
+
+        /// <summary>
         /// Signing the player of a trial slot: it must be the team's, not yet signed, within the
         /// advert's hold time, with room in the squad; the team pays its price and it joins the
         /// team's players (given back in player).
@@ -244,8 +262,8 @@ namespace gameServer
         /// trade while no offers wait: a paid upgrade (1 low, 2 high) costs the cash of its
         /// hdCashUse row times the players' top grade plus one, as the screen shows it; the players
         /// leave the team, and three clubs offer, in slots 1 to 3, the pool's players nearest in
-        /// grade to the top grade raised by the upgrade, each drawn anew (DrawPlayer) nearest to
-        /// that grade, none named as one of the team's players.
+        /// grade to the top grade raised by the upgrade, each drawn anew (DrawPlayer) and made
+        /// within that grade's band (GradePlayer), none named as one of the team's players.
         /// </summary>
         public ERRORCODE_PACKET RegistMultiTrade(JsonObject account, List<long> serialPlayers, int nCashUseType)
         {
@@ -261,7 +279,7 @@ namespace gameServer
             var names = new HashSet<string>(Records("T_stPlayerInfo").Where(x => TradeNumber(TradeBasic(x)["m_serialTeam"]) == (long)account["m_serialTeam"]).Select(x => (string)TradeBasic(x)["m_strPlayerName"]));
             Records("T_stPlayerInfo").RemoveAll(players.Contains);
             int nSlot = 0;
-            List<JsonObject> offers = FromPool("T_stPlayerMultiTrade", account, x => true).OrderBy(x => Math.Abs(TradeGrade(x) - (nTopGrade + nCashUseType))).Take(3).Select(x => DrawPlayer(x, nTopGrade + nCashUseType, names, "m_nRewardMoney")).ToList();
+            List<JsonObject> offers = FromPool("T_stPlayerMultiTrade", account, x => true).OrderBy(x => Math.Abs(TradeGrade(x) - (nTopGrade + nCashUseType))).Take(3).Select(x => GradePlayer(DrawPlayer(x, nTopGrade + nCashUseType, names, "m_nRewardMoney"), nTopGrade + nCashUseType)).ToList();
             foreach (JsonObject offer in offers)
                 offer["m_nSlotNum"] = ++nSlot;
             Records("T_stPlayerMultiTrade").AddRange(offers);
