@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json.Nodes;
@@ -14,7 +15,8 @@ namespace Tests
 {
     /// <summary>
     /// The interview, the club news and the mailbox, opened from the lobby: two players interviewed
-    /// until the team holds no interview, an answered interview kept, two club news events
+    /// until the team holds no interview, an answered interview kept, a player's satisfaction
+    /// recovered by a friend's Motivator, two club news events
     /// answered and a new team's own events, one mail received and then all, a random player
     /// ticket opened; and the server's rules they rest on.
     /// </summary>
@@ -101,6 +103,69 @@ namespace Tests
             Assert.Equal("Jang Juwon", Text(Coach + "/obj_Player/obj_PlayerInfoPos/obj_PlayerInfo(Clone)/obj_Card/lbl_YearName"));
             Click(player, Coach + "/btn_Close", Interview + "/obj_SelectIn/pnl_History/grd_History/B_1001");
             Click(player, Interview + "/obj_SelectIn/pnl_History/grd_History/B_1001", Talk + "/obj_TalkItem000");
+        }
+
+        // A founded team's Manager raises his Motivator, the tenth of the club info's skill cells
+        // (each named item_Skill(Clone)), and the team becomes the developer's team's friend; the
+        // developer's interview recovery uses it on Kim Minjun: his satisfaction rises by the
+        // skill's level-1 effect and the day's uses drop by one.
+        [Fact]
+        public void AFriendsMotivatorRecoversAPlayersSatisfaction()
+        {
+            const string Info = "root_UI/pnl_TeamInfoMe(Clone)";
+            const string Skills = Info + "/obj_Base/obj_Info/grd_Skill";
+            const string Coach = "root_UI/pnl_Coach(Clone)/obj_Player";
+            World world = m_start.m_world;
+            Player player = m_start.AtNewTeam("nwsmv");
+            Click(player, Lobby + "/obj_MainBottom/Item06", Info + "/obj_Create/item_Type(Clone)");
+            Assert.True(player.Execute("click " + Info + "/obj_Create/item_Type(Clone)"));
+            Click(player, Info + "/obj_Bottom/obj_Create/btn_Next", Skills + "/item_Skill(Clone)#9");
+            player.Wait(0.5);
+            Assert.Equal("Motivator", Text(Skills + "/item_Skill(Clone)#9/lbl_Desc"));
+            Assert.True(player.Execute("click " + Skills + "/item_Skill(Clone)#9"));
+            Click(player, Info + "/obj_Bottom/obj_Base/btn_Save", Confirm + "/btn_Okay");
+            Assert.True(player.Execute("click " + Confirm + "/btn_Okay"));
+
+            long serialTeam;
+            JsonObject kim;
+            long nSatisfaction;
+            int nUsable;
+            DateTime dateUsed;
+            lock (world)
+            {
+                serialTeam = (long)world.FindAccount("nwsmv")["m_serialTeam"];
+                world.Befriend(serialTeam, 1001);
+                kim = world.Records("T_stPlayerInfo").First(x => (long)WorldValues.Number(x["m_stPlayerInfoBasic"]["m_serialPlayer"]) == 100001);
+                nSatisfaction = (long)WorldValues.Number(kim["m_bySatisfaction"]);
+                nUsable = world.UsableSkillCount(world.FirstAccount, out dateUsed);
+            }
+            try
+            {
+                player = m_start.AtLobby();
+                Click(player, Lobby + "/btn_More", Lobby + "/obj_More/Item05");
+                Click(player, Lobby + "/obj_More/Item05", Players + "/0_000");
+                Click(player, Players + "/0_000", Interview + "/obj_SelectInBottom/btn_Recover");
+                Click(player, Interview + "/obj_SelectInBottom/btn_Recover", Coach + "/obj_Friends/grd_Friends/B_0000");
+                Assert.Equal("nwsmv", Text(Coach + "/obj_Friends/grd_Friends/B_0000/obj_Coach/lbl_CoachTeam"));
+                Assert.True(player.Execute("click " + Coach + "/obj_Friends/grd_Friends/B_0000"));
+                player.Wait(1);
+                Click(player, Coach + "/ibtn_Next", Confirm + "/lbl_Description");
+                Assert.Equal("The satisfaction has recovered.", Player.Find(Confirm + "/lbl_Description").GetComponent<UILabel>().processedText);
+                lock (world)
+                {
+                    Assert.Equal(Math.Min(nSatisfaction + 10, 100), (long)WorldValues.Number(kim["m_bySatisfaction"]));
+                    Assert.Equal(nUsable - 1, world.UsableSkillCount(world.FirstAccount, out dateUsed));
+                }
+            }
+            finally
+            {
+                lock (world)
+                {
+                    kim["m_bySatisfaction"] = nSatisfaction;
+                    world.UseSkills(world.FirstAccount, nUsable - world.UsableSkillCount(world.FirstAccount, out dateUsed));
+                    world.Unfriend(serialTeam, 1001);
+                }
+            }
         }
 
         [Fact]

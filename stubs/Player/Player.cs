@@ -21,7 +21,9 @@
 //   agree                 on the Android player, the agree button of the device's terms page, which
 //                         the device shows at the start until the terms are agreed
 //   quit                  end
-// A path starts at a scene root or at any object, e.g. root_UI/pfb_Intro(Clone)/pnl_Develop/btn_Login.
+// A path starts at a scene root or at any object, e.g. root_UI/pfb_Intro(Clone)/pnl_Develop/btn_Login;
+// a step after the first may name one of same-named siblings by its place among the active ones,
+// counting from 0: .../grd_Skill/item_Skill(Clone)#9 is the tenth item_Skill(Clone).
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -250,13 +252,37 @@ namespace player
 		}
 
 		// The active object at the path, which starts at a scene root or at any object of the scene
-		// (root_UI/... is the screens' root, wherever it stands).
+		// (root_UI/... is the screens' root, wherever it stands). A step name#n after the first is
+		// the n-th (counting from 0) of the active children of that name, in the dump's order.
 		public static GameObject Find(string path)
 		{
 			path = path.Trim().Trim('/');
 			if (path.Length == 0)
 				return null;
-			return GameObject.Find("/" + path) ?? GameObject.Find(path);
+			int mark = path.IndexOf('#');
+			int step = mark < 0 ? -1 : path.LastIndexOf('/', mark);
+			if (step < 0)
+				return GameObject.Find("/" + path) ?? GameObject.Find(path);
+			GameObject go = Find(path.Substring(0, step));
+			foreach (string part in path.Substring(step + 1).Split('/'))
+			{
+				int hash = part.IndexOf('#');
+				string name = hash < 0 ? part : part.Substring(0, hash);
+				int n = 0;
+				if (go == null || hash >= 0 && !int.TryParse(part.Substring(hash + 1), out n))
+					return null;
+				GameObject next = null;
+				foreach (Transform child in go.transform)
+				{
+					if (child.gameObject.activeSelf && child.gameObject.name == name && n-- == 0)
+					{
+						next = child.gameObject;
+						break;
+					}
+				}
+				go = next;
+			}
+			return go != null && go.activeInHierarchy ? go : null;
 		}
 
 		// The active roots of the scene (loaded prefabs, which are outside the scene, are not found
