@@ -289,7 +289,7 @@ namespace Tests
             Assert.Null(Player.Find(Rows + "1"));
             Assert.Equal(UIDefineInfo.GetUIMoney(n64Fund - 100000 - 111000 - 150000), Text(Market + "/obj_Top/lbl_GameMoney"));
 
-            // A player of the squad put on sale from its card's transfer page shows among the
+            // A player of the squad's bench put on sale from its card's transfer page shows among the
             // team's own sales; the bought player is in the squad's second kind, in no place; the
             // market lists the best bid.
             const string Squad = "root_UI/pfb_Squad(Clone)";
@@ -297,7 +297,7 @@ namespace Tests
             Run(player, "click " + Market + "/btn_Back", "wait 3",
                 "click " + Lobby + "/obj_MainTop/Item01", "wait 2",
                 "click root_UI/pfb_PlayerManager/obj_List/Item01", "wait 3",
-                "click " + Squad + "/obj_TeamMembers/pnl_List/grd_List/0_024", "wait 2");
+                "click " + Squad + "/obj_TeamMembers/pnl_List/grd_List/1_105", "wait 2");
             string strName = Text(Squad + "/pnl_PlayerInfo(Clone)/obj_Card/lbl_YearName");
             Run(player, "click " + Squad + "/pnl_PlayerInfo(Clone)/pnl_Button/grd_Button/btn_04", "wait 2",
                 "click " + Squad + "/pnl_PlayerInfo(Clone)/pnl_DetailInfo(Clone)/obj_Main/obj_Base/obj_Trade/btn_Item01", "wait 1",
@@ -343,7 +343,7 @@ namespace Tests
                 seller = world.AddAccount("mkt_s1", "mkt_s1");
                 world.OfferPlayers(seller, new CPT_TEAMCREATE_UB_RQ_PLAYERS { m_indexFormation = 1, m_nProtoNation = 82 });
                 world.CreateTeam(seller, new CPT_TEAMCREATE_UB_RQ_TEAMCREAT { strTeamName = "mkt_s1" });
-                JsonObject sold = world.Records("T_stPlayerInfo").First(x => WorldValues.Number(x["m_stPlayerInfoBasic"]["m_serialTeam"]) == (long)seller["m_serialTeam"]);
+                JsonObject sold = world.Records("T_stPlayerInfo").First(x => WorldValues.Number(x["m_stPlayerInfoBasic"]["m_serialTeam"]) == (long)seller["m_serialTeam"] && ((string)x["m_stPlayerInfoBasic"]["m_eLocationPlayer"]).StartsWith("SUB"));
                 strName = (string)sold["m_stPlayerInfoBasic"]["m_strPlayerName"];
                 Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, world.AddMarketSale(seller, (long)WorldValues.Number(sold["m_stPlayerInfoBasic"]["m_serialPlayer"]), 90000, 187000, 720, out nUseCash));
                 sale = world.Records("T_stTradeMarket_PlayerList").Single(x => WorldValues.Number(x["m_serialTeam"]) == (long)seller["m_serialTeam"]);
@@ -383,6 +383,28 @@ namespace Tests
             Assert.Equal("95,000", Text(strRow + "/lbl_Price"));
             lock (world)
                 world.CancelMarketSale(account, 100301);
+        }
+
+        // A starter of the line-up (the keeper, 0_000) is refused a sale (UI_ERROR_pop_21); a
+        // player of the bench (1_107) goes on sale.
+        [Fact]
+        public void AStartersSaleIsRefused()
+        {
+            const string Squad = "root_UI/pfb_Squad(Clone)";
+            const string Base = Squad + "/pnl_PlayerInfo(Clone)/pnl_DetailInfo(Clone)/obj_Main/obj_Base";
+            Player player = m_start.AtLobby();
+            Run(player, "click " + Lobby + "/obj_MainTop/Item01", "wait 2", "click root_UI/pfb_PlayerManager/obj_List/Item01", "wait 3");
+            foreach (string row in new[] { "0_000", "1_107" })
+            {
+                Run(player, "click " + Squad + "/obj_TeamMembers/pnl_List/grd_List/" + row, "wait 2",
+                    "click " + Squad + "/pnl_PlayerInfo(Clone)/pnl_Button/grd_Button/btn_04", "wait 2",
+                    "click " + Base + "/obj_Trade/btn_Item01", "wait 1",
+                    "click " + Base + "/obj_Transfer/btn_Ok", "wait 2");
+                Assert.Equal(row == "0_000" ? "$KeyString:UI_ERROR_pop_21" : "$KeyString:UI_TEXT_pop_51", Text(Confirm + "/lbl_Description"));
+                Run(player, "click " + Confirm + "/btn_Okay", "wait 1", "click " + Squad + "/pnl_PlayerInfo(Clone)/pnl_DetailInfo(Clone)/obj_BottomMenu/ibtn_Back", "wait 1");
+            }
+            lock (m_start.m_world)
+                m_start.m_world.CancelMarketSale(m_start.m_world.FirstAccount, 100018);
         }
 
         // A list's row by the name it shows.
@@ -442,14 +464,14 @@ namespace Tests
                 "click " + MarketCard + "/pnl_DetailInfo(Clone)/obj_Offer/btn_Wish", "wait 2");
             Assert.Equal("$KeyString:UI_TRANSFER_pop_1", Text(Confirm + "/lbl_Description"));
 
-            // A player of the squad put on sale for his listing fee, a bid of another team on it,
-            // then the sale taken off from his card.
+            // A player of the squad's bench put on sale for his listing fee, a bid of another team
+            // on it, then the sale taken off from his card.
             Run(player, "click " + Confirm + "/btn_Okay", "wait 1",
                 "click " + MarketCard + "/pnl_DetailInfo(Clone)/obj_BottomMenu/ibtn_Back", "wait 1",
                 "click " + Market + "/btn_Back", "wait 3",
                 "click " + Lobby + "/obj_MainTop/Item01", "wait 2",
                 "click root_UI/pfb_PlayerManager/obj_List/Item01", "wait 3",
-                "click " + Squad + "/obj_TeamMembers/pnl_List/grd_List/0_022", "wait 2");
+                "click " + Squad + "/obj_TeamMembers/pnl_List/grd_List/1_106", "wait 2");
             string strName = Text(Squad + "/pnl_PlayerInfo(Clone)/obj_Card/lbl_YearName");
             Run(player, "click " + Squad + "/pnl_PlayerInfo(Clone)/pnl_Button/grd_Button/btn_04", "wait 2",
                 "click " + Base + "/obj_Trade/btn_Item01", "wait 1",
@@ -461,7 +483,7 @@ namespace Tests
             JsonObject sale = m_start.m_world.Records("T_stTradeMarket_PlayerList").Single(x => (string)x["m_playerName"] == strName && World.IsOpen(x));
             m_start.m_world.AddBid(new JsonObject { ["m_serialTeam"] = 1002L }, (long)sale["m_serialMarketPlayer"], 70000);
             Run(player, "click " + Squad + "/pnl_PlayerInfo(Clone)/pnl_DetailInfo(Clone)/obj_BottomMenu/ibtn_Back", "wait 1",
-                "click " + Squad + "/obj_TeamMembers/pnl_List/grd_List/0_022", "wait 2",
+                "click " + Squad + "/obj_TeamMembers/pnl_List/grd_List/1_106", "wait 2",
                 "click " + Squad + "/pnl_PlayerInfo(Clone)/pnl_Button/grd_Button/btn_04", "wait 2",
                 "click " + Base + "/obj_Trade/btn_Item01", "wait 2");
             Assert.Equal("$KeyString:UI_TEXT_pop_25", Text(Confirm + "/lbl_Description"));
@@ -512,7 +534,7 @@ namespace Tests
             JsonObject account = world.FirstAccount;
             world.Team(account)["m_n64Cash"] = 5L;
             int nUseCash;
-            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_NOCASH, world.AddMarketSale(account, 100011, 70000, 140000, 720, out nUseCash));
+            Assert.Equal(ERRORCODE_PACKET.ERRORCODE_NOCASH, world.AddMarketSale(account, 100012, 70000, 140000, 720, out nUseCash));
             Assert.Equal(5m, WorldValues.Number(world.Team(account)["m_n64Cash"]));
         }
 
@@ -546,6 +568,42 @@ namespace Tests
             Assert.Contains("150,000", offers);
             Assert.Contains(n64Second.ToString("###,##0"), offers);
             Assert.True(long.Parse(Text(FA + "/lbl_GameMoney").Replace(",", "")) < n64Fund, Dump());
+        }
+
+        // Once the FA market's period has ended, a won player's card names the best bid's team and
+        // its bid: an FA player of its own, the world's others set aside while the period is over.
+        [Fact]
+        public void AnEndedFAMarketShowsTheWinnerOnTheCard()
+        {
+            World world = m_start.m_world;
+            JsonObject fa = world.Records("T_stFA_Info").First();
+            JsonNode dateEnd = fa["m_dateEnd"].DeepClone();
+            var others = world.Records("T_stFA_PlayerInfo").ToList();
+            lock (world)
+            {
+                JsonObject winner = world.AddAccount("fa_w1", "fa_w1");
+                world.CreateTeam(winner, new CPT_TEAMCREATE_UB_RQ_TEAMCREAT { strTeamName = "Ansan FC" });
+                world.Records("T_stFA_PlayerInfo").Clear();
+                world.Records("T_stFA_PlayerInfo").Add(new JsonObject { ["m_serialFAPlayer"] = 99L, ["m_nProtoLicensePlayer"] = 3, ["m_nPrice"] = 110000 });
+                world.AddBid(winner, 99, 130000);
+                fa["m_dateEnd"] = "now-1m";
+            }
+            try
+            {
+                Player player = m_start.AtLobby();
+                Run(player, "click " + Lobby + "/obj_MainBottom/Item04", "wait 3");
+                const string Close = "root_UI/pfb_FAMarket(Clone)/obj_List/pnl_List/obj_Group/itm_PlayerCard_FA_00/obj_Close";
+                Assert.Equal(("Ansan FC", UIDefineInfo.GetUIMoney(130000, true)), (Text(Close + "/lbl_TeamName"), Text(Close + "/lbl_OfferPrice")));
+            }
+            finally
+            {
+                lock (world)
+                {
+                    fa["m_dateEnd"] = dateEnd;
+                    world.Records("T_stFA_PlayerInfo").Clear();
+                    world.Records("T_stFA_PlayerInfo").AddRange(others);
+                }
+            }
         }
     }
 }

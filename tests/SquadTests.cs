@@ -503,21 +503,21 @@ namespace Tests
             World world = m_start.m_world;
             int nUseCash;
             lock (world)
-                Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, world.AddMarketSale(world.FirstAccount, 100001, 70000, 140000, 720, out nUseCash));
+                Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, world.AddMarketSale(world.FirstAccount, 100012, 70000, 140000, 720, out nUseCash));
             try
             {
-                // The statistic view shows the goalkeeper's matches of the season, the transfer view his sale's price.
+                // The statistic view shows the goalkeeper's matches of the season, the transfer view the sale's price of the bench's first.
                 Player player = m_start.AtLobby();
                 Run(player, Open + View + "1|wait 2");
                 Assert.Equal(Record(100001).m_usMatchs.ToString(), Text(List + "/0_000/obj_Item/obj_View/obj_Statistic/lbl_Match"));
                 Run(player, View.Substring(1) + "3|wait 2");
-                Assert.Equal("70,000", Text(List + "/0_000/obj_Item/obj_View/obj_Transfer/lbl_BettingMoney"));
+                Assert.Equal("70,000", Text(List + "/1_101/obj_Item/obj_View/obj_Transfer/lbl_BettingMoney"));
                 Assert.Equal("-", Text(List + "/0_002/obj_Item/obj_View/obj_Transfer/lbl_BettingMoney"));
             }
             finally
             {
                 lock (world)
-                    world.CancelMarketSale(world.FirstAccount, 100001);
+                    world.CancelMarketSale(world.FirstAccount, 100012);
             }
         }
 

@@ -137,8 +137,9 @@ namespace gameServer
         /// team gets its player by mail (eRewardType_ScoutPlayer, _MarketPlayer, _FAPlayer), who
         /// waits in no team until the mail is taken (PopPosts); each other bid goes back to its
         /// team by mail (eRewardReason_Scout_ReturnPrice, _TradeMarket_ReturnPrice,
-        /// _FA_ReturnPrice); a sale's seller is paid the best bid as a buyout pays him. A sale that
-        /// ends with no bid leaves its player with the seller, as a cancelled one does.
+        /// _FA_ReturnPrice); a sale's seller is paid the best bid as a buyout pays him, and a won FA
+        /// player's card names the best bid's team, its nation, emblem and bid. A sale that ends
+        /// with no bid leaves its player with the seller, as a cancelled one does.
         /// </summary>
         public void SettleMarkets()
         {
@@ -148,7 +149,16 @@ namespace gameServer
                 SettleBids(Long(sale["m_serialMarketPlayer"]), eRewardType.eRewardType_MarketPlayer, eRewardReason.eRewardReason_TradeMarket_ReturnPrice, best => EndMarketSale(sale, best));
             if (Records("T_stFA_Info").Any(x => Date(x["m_dateEnd"]) <= DateTime.Now))
                 foreach (JsonObject fa in Records("T_stFA_PlayerInfo").ToList())
-                    SettleBids(Long(fa["m_serialFAPlayer"]), eRewardType.eRewardType_FAPlayer, eRewardReason.eRewardReason_FA_ReturnPrice, best => best == null ? null : LicensePlayer(TableRow<hdLicensePlayer>(TTYPE.eData_LicensePlayer, (int)Long(fa["m_nProtoLicensePlayer"])), NewPlayerSerial(), 0));
+                    SettleBids(Long(fa["m_serialFAPlayer"]), eRewardType.eRewardType_FAPlayer, eRewardReason.eRewardReason_FA_ReturnPrice, best =>
+                    {
+                        if (best == null)
+                            return null;
+                        fa["m_strSuccessfulTeamName"] = (string)best["m_strBettingTeamName"];
+                        fa["m_successfulTeamBettingMoney"] = Long(best["m_n64BettingMoney"]);
+                        fa["m_indexNation"] = Long(best["m_indexNation"]);
+                        fa["m_indexEmblem"] = Long(best["m_indexEmblem"]);
+                        return LicensePlayer(TableRow<hdLicensePlayer>(TTYPE.eData_LicensePlayer, (int)Long(fa["m_nProtoLicensePlayer"])), NewPlayerSerial(), 0);
+                    });
         }
 
         /// <summary>
@@ -494,7 +504,8 @@ namespace gameServer
         /// eCashUseType_TradeMarket_Register, given back in nUseCash): a sale made from the
         /// player's record, with the prices and the end the request asks for; the player is then
         /// switched (on sale). Refused when the team has no such player or it is already on sale,
-        /// and when the team's cash is short of the fee.
+        /// when he starts in the team's line-up (a place of its tactics before the bench), and
+        /// when the team's cash is short of the fee.
         /// </summary>
         public ERRORCODE_PACKET AddMarketSale(JsonObject account, long serialPlayer, long n64BettingMoney, long n64BuyOutMoney, int nMinutePeriod, out int nUseCash)
         {
@@ -504,6 +515,9 @@ namespace gameServer
             nUseCash = 0;
             if (player == null || sales.Any(x => Long(x["m_serialPlayer"]) == serialPlayer && IsOpen(x)))
                 return ERRORCODE_PACKET.ERRORCODE_TRADE_MARKET_PLAYER_INVALID;
+            eLocationPlayer ePlace = TacticsPlace(account, serialPlayer);
+            if (ePlace >= eLocationPlayer.LOC_START && ePlace < eLocationPlayer.LOC_END)
+                return ERRORCODE_PACKET.ERRORCODE_TRADE_MARKET_PLAYER_REG_STARTING;
             nUseCash = CashUse(eCashUseType.eCashUseType_TradeMarket_Register, TradeGrade(player));
             if (!Spend(account, 0, nUseCash))
                 return ERRORCODE_PACKET.ERRORCODE_NOCASH;
