@@ -151,6 +151,7 @@ namespace Tests
                 player.Wait(1);
                 Click(player, Coach + "/ibtn_Next", Confirm + "/lbl_Description");
                 Assert.Equal("The satisfaction has recovered.", Player.Find(Confirm + "/lbl_Description").GetComponent<UILabel>().processedText);
+                Assert.True(player.Execute("click " + Confirm + "/btn_Okay"));
                 lock (world)
                 {
                     Assert.Equal(Math.Min(nSatisfaction + 10, 100), (long)WorldValues.Number(kim["m_bySatisfaction"]));

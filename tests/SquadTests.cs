@@ -645,8 +645,8 @@ namespace Tests
             Assert.InRange(float.Parse(Text(Detail + "/obj_Main/obj_Base/lbl_Rating"), CultureInfo.InvariantCulture), records.Sum(x => x.m_fRatings) / matches - 0.06, records.Sum(x => x.m_fRatings) / matches + 0.06);
         }
 
-        // A won player's mail taken with a full squad (30/30) is refused with UI_Test_pop_11: the
-        // squad keeps its 30 and the mail stays in the mailbox.
+        // A won player's mail taken with a full squad (as many players as its m_nPlayerMaxCount) is
+        // refused with UI_Test_pop_11: the squad keeps its count and the mail stays in the mailbox.
         [Fact]
         public void AWonPlayersMailWaitsWhileTheSquadIsFull()
         {
@@ -654,14 +654,16 @@ namespace Tests
             World world = m_start.m_world;
             var added = new System.Collections.Generic.List<JsonObject>();
             JsonObject post;
+            long nMax;
             Func<JsonObject, bool> inSquad = x => WorldValues.Number(x["m_stPlayerInfoBasic"]["m_serialTeam"]) == 1001;
             Func<int> squad = () => world.Records("T_stPlayerInfo").Count(inSquad);
             lock (world)
             {
-                // Copies of a squad player fill it up to 30; one more (990031) waits in no team for
-                // his mail.
+                // Copies of a squad player fill it up to its most; one more (the last) waits in no
+                // team for his mail.
+                nMax = (long)WorldValues.Number(world.Team(world.FirstAccount)["m_nPlayerMaxCount"]);
                 JsonObject model = world.Records("T_stPlayerInfo").First(inSquad);
-                for (int i = squad(); i <= 30; i++)
+                for (int i = squad(); i <= nMax; i++)
                 {
                     added.Add((JsonObject)model.DeepClone());
                     added[added.Count - 1]["m_stPlayerInfoBasic"]["m_serialPlayer"] = 990001L + i;
@@ -669,7 +671,7 @@ namespace Tests
                 }
                 added[added.Count - 1]["m_stPlayerInfoBasic"]["m_serialTeam"] = 0L;
                 world.Records("T_stPlayerInfo").AddRange(added);
-                post = new JsonObject { ["m_serialPost"] = 7199L, ["m_serialTeam"] = 1001L, ["m_eRewardType"] = "eRewardType_MarketPlayer", ["m_eRewardReason"] = "eRewardReason_Invalid", ["m_xmlString"] = "<root><eRewardType_MarketPlayer playerName=\"Won Player\" serialPlayer=\"990031\" indexRewardGroup=\"0\" reasonType=\"Invalid\"/></root>", ["m_datePushDate"] = "now", ["m_datePopDate"] = "now+7d" };
+                post = new JsonObject { ["m_serialPost"] = 7199L, ["m_serialTeam"] = 1001L, ["m_eRewardType"] = "eRewardType_MarketPlayer", ["m_eRewardReason"] = "eRewardReason_Invalid", ["m_xmlString"] = "<root><eRewardType_MarketPlayer playerName=\"Won Player\" serialPlayer=\"" + (990001L + nMax) + "\" indexRewardGroup=\"0\" reasonType=\"Invalid\"/></root>", ["m_datePushDate"] = "now", ["m_datePopDate"] = "now+7d" };
                 world.Records("T_stPostInfo").Add(post);
             }
             try
@@ -682,7 +684,7 @@ namespace Tests
                 Run(player, "click " + Confirm + "/btn_Okay|wait 1");
                 Assert.True(Player.Find(mail) != null, StartFixture.Dump());
                 lock (world)
-                    Assert.Equal((30, true), (squad(), world.Records("T_stPostInfo").Contains(post)));
+                    Assert.Equal(((int)nMax, true), (squad(), world.Records("T_stPostInfo").Contains(post)));
             }
             finally
             {
