@@ -392,6 +392,9 @@ namespace Tests
         {
             const string Squad = "root_UI/pfb_Squad(Clone)";
             const string Base = Squad + "/pnl_PlayerInfo(Clone)/pnl_DetailInfo(Clone)/obj_Main/obj_Base";
+            World world = m_start.m_world;
+            Func<long[]> sales = () => { lock (world) return world.Records("T_stTradeMarket_PlayerList").Select(x => (long)WorldValues.Number(x["m_serialPlayer"])).ToArray(); };
+            long[] before = sales();
             Player player = m_start.AtLobby();
             Run(player, "click " + Lobby + "/obj_MainTop/Item01", "wait 2", "click root_UI/pfb_PlayerManager/obj_List/Item01", "wait 3");
             foreach (string row in new[] { "0_000", "1_107" })
@@ -403,8 +406,10 @@ namespace Tests
                 Assert.Equal(row == "0_000" ? "$KeyString:UI_ERROR_pop_21" : "$KeyString:UI_TEXT_pop_51", Text(Confirm + "/lbl_Description"));
                 Run(player, "click " + Confirm + "/btn_Okay", "wait 1", "click " + Squad + "/pnl_PlayerInfo(Clone)/pnl_DetailInfo(Clone)/obj_BottomMenu/ibtn_Back", "wait 1");
             }
-            lock (m_start.m_world)
-                m_start.m_world.CancelMarketSale(m_start.m_world.FirstAccount, 100018);
+            // The bench player's sale (whoever 1_107 is after the other tests) is taken off again.
+            foreach (long serialPlayer in sales().Except(before))
+                lock (world)
+                    world.CancelMarketSale(world.FirstAccount, serialPlayer);
         }
 
         // A list's row by the name it shows.

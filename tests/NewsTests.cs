@@ -163,7 +163,7 @@ namespace Tests
                 lock (world)
                 {
                     kim["m_bySatisfaction"] = nSatisfaction;
-                    world.UseSkills(world.FirstAccount, nUsable - world.UsableSkillCount(world.FirstAccount, out dateUsed));
+                    world.UseSkills(world.FirstAccount, world.UsableSkillCount(world.FirstAccount, out dateUsed) - nUsable);
                     world.Unfriend(serialTeam, 1001);
                 }
             }
