@@ -451,18 +451,18 @@ public class UIDefineInfo
 
 		long lAbs = Math.Abs(lMoney);
 		if (lAbs >= 1000000000L)
-			return string.Format("{0}B", TrimMoney(lMoney / 1000000000.0));
+			return string.Format("{0}B", TrimMoney(lMoney, 1000000000L));
 		if (lAbs >= 1000000L)
-			return string.Format("{0}M", TrimMoney(lMoney / 1000000.0));
+			return string.Format("{0}M", TrimMoney(lMoney, 1000000L));
 		if (lAbs >= 10000L)
-			return string.Format("{0}K", TrimMoney(lMoney / 1000.0));
+			return string.Format("{0}K", TrimMoney(lMoney, 1000L));
 		return lMoney.ToString("#,##0");
 	}
 
-	static string TrimMoney(double dValue)
+	static string TrimMoney(long lMoney, long lUnit)
 	{
-		// 소수 둘째자리까지 (버림)
-		double d = Math.Truncate(dValue * 100.0) / 100.0;
+		// 소수 둘째자리까지 (버림): the hundredths of the unit counted in whole numbers, exactly
+		double d = lMoney / (lUnit / 100) / 100.0;
 		return d.ToString("0.##");
 	}
 

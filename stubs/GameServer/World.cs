@@ -330,8 +330,8 @@ namespace gameServer
         /// Makes the team of an account without one (CPT_TEAMCREATE_UB_RQ_TEAMCREAT): the world
         /// file's first team is the pattern for what the request leaves out (fund, sizes, emblem and
         /// uniforms), with a new serial, the request's name and nation, the account's id as manager
-        /// name, and the chosen licence players as its players; it owns the emblem and uniforms it
-        /// wears (T_stTeam_Uni_Em); its tactics are the world file's
+        /// name, the day as its founding date, and the chosen licence players as its players; it owns
+        /// the emblem and uniforms it wears (T_stTeam_Uni_Em); its tactics are the world file's
         /// first team's, with the offered players at the places OfferPlayers gave them; its training
         /// settings those the client starts with (TrainingMgr: starters and substitutes train). Each
         /// player wears a free number of the team's (FreeNumber). A name another team has is refused
@@ -352,6 +352,7 @@ namespace gameServer
             account["m_serialTeam"] = serialTeam;
             foreach (string name in new[] { "m_indexEmblem", "m_indexUniformHome", "m_indexUniformAway" })
                 TeamRecords("T_stTeam_Uni_Em", serialTeam).Add(new JsonObject { ["m_index_Uni_Em"] = team[name].DeepClone(), ["m_isUniform"] = name == "m_indexEmblem" ? 0 : 1 });
+            Records("T_stTeamInfoDetailMy").Add(new JsonObject { ["m_stTeamInfoBasic"] = new JsonObject { ["m_serialTeam"] = serialTeam }, ["m_dateCreateDate"] = WorldValues.ToJson(WorldValues.FromJson(typeof(T_MINIDATETIME), JsonValue.Create("now"))) });
             Records("T_stTrainingOption").Add(new JsonObject { ["m_serialTeam"] = serialTeam, ["m_optionStarting"] = 1, ["m_optionSub"] = 1 });
 
             List<JsonObject> players = m_records["T_stPlayerInfo"];
