@@ -16,7 +16,8 @@ namespace Tests
     /// The lobby's entries: the "more" view with its tiles, the help and the megaphone history
     /// opened from the lobby's buttons, the megaphone the server pushes on an offer for a free
     /// agent (only once taken), the mailbox's items, a back button that adds its scene change, the
-    /// attendance counted once a day with its reward by mail, and the team experience's tooltip.
+    /// attendance counted once a day with its reward by mail, its week started again after its
+    /// last day, and the team experience's tooltip.
     /// </summary>
     [Collection("GameServer")]
     public class LobbyTests
@@ -180,6 +181,30 @@ namespace Tests
             Assert.True(player.WaitUntil(() => appUIMgr.Instance.m_flagSendAttendanceOnce, 10), "no attendance reply:\n" + Dump());
             player.Wait(1);
             Assert.Null(Player.Find(Attendance));
+        }
+
+        // The day after the week's last day (hdRewardAttendance's seventh row) starts a new week:
+        // the popup stamps day 1 alone, and day 1's reward is mailed.
+        [Fact]
+        public void AttendanceStartsANewWeekAfterItsLastDay()
+        {
+            const string Attendance = "root_UI/pfb_LoginCheck(Clone)";
+            JsonObject account;
+            lock (m_start.m_world)
+            {
+                account = m_start.m_world.AddAccount("att02", "att02");
+                m_start.m_world.CreateTeam(account, new CPT_TEAMCREATE_UB_RQ_TEAMCREAT { strTeamName = "Week FC" });
+                account["attendance"] = 7;
+                account["attendanceDay"] = DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd");
+            }
+            Player player = LogIn(m_start, "att02");
+            Assert.True(player.WaitUntil(() => Player.Find(Attendance + "/grd_Days/obj_Item(Clone)007") != null, 10), "no attendance popup:\n" + Dump());
+            player.Wait(1);
+            Assert.NotNull(Player.Find(Attendance + "/grd_Days/obj_Item(Clone)001/spr_Success"));
+            Assert.Null(Player.Find(Attendance + "/grd_Days/obj_Item(Clone)002/spr_Success"));
+            lock (m_start.m_world)
+                Assert.Contains("fund=\"10000\"", (string)m_start.m_world.Records("T_stPostInfo").Single(x => (long)x["m_serialTeam"] == (long)account["m_serialTeam"])["m_xmlString"]);
+            CloseAttendance(player);
         }
 
         // The team experience bar's tooltip shows its text, and a click on it closes it.

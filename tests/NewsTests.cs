@@ -17,8 +17,9 @@ namespace Tests
     /// The interview, the club news and the mailbox, opened from the lobby: two players interviewed
     /// until the team holds no interview, an answered interview kept, a player's satisfaction
     /// recovered by a friend's Motivator, two club news events
-    /// answered and a new team's own events, one mail received and then all, a random player
-    /// ticket opened; and the server's rules they rest on.
+    /// answered and a new team's own events, one mail received and then all, all received with
+    /// room for one of two won players, a random player ticket opened; and the server's rules they
+    /// rest on.
     /// </summary>
     [Collection("GameServer")]
     public class NewsTests
@@ -237,6 +238,64 @@ namespace Tests
             Click(player, MailBox + "/obj_MailBoxBottom/btn_GetAll", Confirm);
             Assert.Equal("$KeyString:UI_Shop_pop_1", Text(Confirm + "/lbl_Description"));
             Assert.True(player.Execute("click " + Confirm + "/btn_Okay"));
+        }
+
+        // A team founded while the server runs, its squad one short of its most, with two won
+        // players' mails: btn_GetAll receives its other mails and the first player, the second
+        // player's mail stays in the mailbox.
+        [Fact]
+        public void GetAllReceivesTheWonPlayersThereIsRoomFor()
+        {
+            Player player = m_start.AtNewTeam("getall1");
+            World world = m_start.m_world;
+            var added = new List<JsonObject>();
+            var posts = new List<JsonObject>();
+            long nMax;
+            Func<int> squad;
+            lock (world)
+            {
+                JsonObject account = world.FindAccount("getall1");
+                Func<JsonObject, bool> inSquad = x => (long)WorldValues.Number(x["m_stPlayerInfoBasic"]["m_serialTeam"]) == (long)account["m_serialTeam"];
+                squad = () => world.Records("T_stPlayerInfo").Count(inSquad);
+                nMax = (long)WorldValues.Number(world.Team(account)["m_nPlayerMaxCount"]);
+                // Copies of a squad player fill it to one short of its most; the last two wait in
+                // no team for their mails.
+                JsonObject model = world.Records("T_stPlayerInfo").First(inSquad);
+                for (int i = squad(); i <= nMax; i++)
+                {
+                    added.Add((JsonObject)model.DeepClone());
+                    added[added.Count - 1]["m_stPlayerInfoBasic"]["m_serialPlayer"] = 991001L + i;
+                    added[added.Count - 1]["m_stPlayerInfoBasic"]["m_eLocationPlayer"] = "LOC_NONE";
+                }
+                foreach (JsonObject waiting in added.Skip(added.Count - 2))
+                {
+                    waiting["m_stPlayerInfoBasic"]["m_serialTeam"] = 0L;
+                    posts.Add(new JsonObject { ["m_serialPost"] = 7291L + posts.Count, ["m_serialTeam"] = account["m_serialTeam"].DeepClone(), ["m_eRewardType"] = "eRewardType_MarketPlayer", ["m_eRewardReason"] = "eRewardReason_Invalid", ["m_xmlString"] = "<root><eRewardType_MarketPlayer playerName=\"Won Player\" serialPlayer=\"" + waiting["m_stPlayerInfoBasic"]["m_serialPlayer"] + "\" indexRewardGroup=\"0\" reasonType=\"Invalid\"/></root>", ["m_datePushDate"] = "now", ["m_datePopDate"] = "now+7d" });
+                }
+                world.Records("T_stPlayerInfo").AddRange(added);
+                world.Records("T_stPostInfo").AddRange(posts);
+            }
+            try
+            {
+                Click(player, Lobby + "/btn_MailBox", Mails + "/Item_00002");
+                Click(player, MailBox + "/obj_MailBoxBottom/btn_GetAll", Mails);
+                Assert.True(player.WaitUntil(() => Player.Find(Mails + "/Item_00001") == null, 5), Dump());
+                Assert.Equal(7292, Player.Find(Mails).GetComponentsInChildren<MailBoxListItem>().Single().m_lSaveserialPost);
+                Assert.Null(Player.Find(Confirm));
+                lock (world)
+                {
+                    Assert.Equal((int)nMax, squad());
+                    Assert.Equal(new[] { posts[1] }, world.Records("T_stPostInfo").Where(x => WorldValues.Number(x["m_serialTeam"]) == WorldValues.Number(posts[1]["m_serialTeam"])));
+                }
+            }
+            finally
+            {
+                lock (world)
+                {
+                    world.Records("T_stPlayerInfo").RemoveAll(added.Contains);
+                    world.Records("T_stPostInfo").RemoveAll(posts.Contains);
+                }
+            }
         }
 
         // A history row's mark keeps the answered interview, and the server keeps the mark.

@@ -44,9 +44,10 @@ namespace gameServer
 
         /// <summary>
         /// Counts the account's attendance once a day ("attendance" days, the last on "attendanceDay",
-        /// kept in memory) and mails the day's reward, the money and the gold of the hdRewardAttendance
-        /// row of that count, with the attendance reason; false, and nothing counted, when the account
-        /// attended today already.
+        /// kept in memory; after the last hdRewardAttendance row's day the week starts again at day 1)
+        /// and mails the day's reward, the money and the gold of the hdRewardAttendance row of that
+        /// count, with the attendance reason; false, and nothing counted, when the account attended
+        /// today already.
         /// </summary>
         public bool Attend(JsonObject account)
         {
@@ -54,8 +55,9 @@ namespace gameServer
             if ((string)account["attendanceDay"] == strToday)
                 return false;
             account["attendanceDay"] = strToday;
-            account["attendance"] = Attendance(account) + 1;
-            hdRewardAttendance row = TableRows<hdRewardAttendance>(TTYPE.eData_RewardAttendance).FirstOrDefault(x => x.m_usAccAttendance == Attendance(account));
+            List<hdRewardAttendance> rows = TableRows<hdRewardAttendance>(TTYPE.eData_RewardAttendance).ToList();
+            account["attendance"] = Attendance(account) >= rows.Max(x => (int?)x.m_usAccAttendance) ? 1 : Attendance(account) + 1;
+            hdRewardAttendance row = rows.FirstOrDefault(x => x.m_usAccAttendance == Attendance(account));
             if (row != null && row.m_nFund != 0)
                 PostMail(account, eRewardType.eRewardType_Money, eRewardReason.eRewardReason_Attendance, "fund=\"" + row.m_nFund + "\"");
             if (row != null && row.m_nCash != 0)
@@ -64,7 +66,7 @@ namespace gameServer
         }
 
         /// <summary>
-        /// The days the account attended.
+        /// The days the account attended in its week of attendance.
         /// </summary>
         public static int Attendance(JsonObject account)
         {

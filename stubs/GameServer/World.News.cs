@@ -264,16 +264,16 @@ namespace gameServer
         /// to the team, one of goods (eRewardType_ShopGoods protoShopGoods) gives the goods' items
         /// (hdShopGoodsElement: item and count), one of a player won in a bidding
         /// (eRewardType_ScoutPlayer, _FAPlayer, _MarketPlayer serialPlayer) brings him into the
-        /// team (SignPlayer), and it leaves the world; other mails stay. The serials received are
-        /// given back; null, with nothing received, when the squad (m_nPlayerMaxCount) has no room
-        /// for the won players of the mails.
+        /// team (SignPlayer), and it leaves the world; other mails stay, and so do the won players'
+        /// mails the squad (m_nPlayerMaxCount) has no room for. The serials received are given
+        /// back; null when none is received and a won player's mail stays for want of room.
         /// </summary>
         public List<long> PopPosts(JsonObject account, long serialPost)
         {
             var popped = new List<long>();
             List<JsonObject> posts = Records("T_stPostInfo").Where(x => NewsNumber(x["m_serialTeam"]) == (long)account["m_serialTeam"] && (serialPost == 0 || NewsNumber(x["m_serialPost"]) == serialPost)).ToList();
-            if (posts.Count(x => new[] { "eRewardType_ScoutPlayer", "eRewardType_FAPlayer", "eRewardType_MarketPlayer" }.Contains((string)x["m_eRewardType"])) > NewsNumber(Team(account)["m_nPlayerMaxCount"]) - Records("T_stPlayerInfo").Count(x => NewsNumber(x["m_stPlayerInfoBasic"]["m_serialTeam"]) == (long)account["m_serialTeam"]))
-                return null;
+            long nRoom = NewsNumber(Team(account)["m_nPlayerMaxCount"]) - Records("T_stPlayerInfo").Count(x => NewsNumber(x["m_stPlayerInfoBasic"]["m_serialTeam"]) == (long)account["m_serialTeam"]);
+            bool isFull = false;
             foreach (JsonObject post in posts)
             {
                 var doc = new XmlDocument { XmlResolver = null };
@@ -284,8 +284,16 @@ namespace gameServer
                 XmlElement player = doc.SelectSingleNode("/root/eRewardType_ScoutPlayer | /root/eRewardType_FAPlayer | /root/eRewardType_MarketPlayer") as XmlElement;
                 if (money == null && cash == null && goods == null && player == null)
                     continue;
+                if (player != null && nRoom <= 0)
+                {
+                    isFull = true;
+                    continue;
+                }
                 if (player != null)
+                {
                     SignPlayer(Convert.ToInt64(player.GetAttribute("serialPlayer")), (long)account["m_serialTeam"]);
+                    nRoom--;
+                }
                 if (goods != null)
                     GiveGoods(account, goods.GetAttribute("protoShopGoods") == "" ? 0 : Convert.ToInt32(goods.GetAttribute("protoShopGoods")));
                 long n64Fund = money == null || money.GetAttribute("fund") == "" ? 0 : Convert.ToInt64(money.GetAttribute("fund"));
@@ -294,7 +302,7 @@ namespace gameServer
                 Records("T_stPostInfo").Remove(post);
                 popped.Add(NewsNumber(post["m_serialPost"]));
             }
-            return popped;
+            return isFull && popped.Count == 0 ? null : popped;
         }
 
         /// <summary>
