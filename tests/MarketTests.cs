@@ -363,6 +363,72 @@ namespace Tests
             Assert.Contains(world.Records("T_stPostInfo"), x => WorldValues.Number(x["m_serialTeam"]) == 1002 && ((string)x["m_xmlString"]).Contains("fund=\"96000\" indexRewardGroup=\"0\" reasonType=\"TradeMarket_ReturnPrice\""));
         }
 
+        // A buyout into a squad filled to its most (copies of a squad player) is refused before
+        // anything is paid, on a sale of its own (a copy of Baek Seungho's), and the sale stays open.
+        [Fact]
+        public void ABuyoutIntoAFullSquadIsRefused()
+        {
+            const string Market = "root_UI/pfb_TransferMarket(Clone)";
+            const string MarketCard = Market + "/obj_Main/pnl_PlayerInfo(Clone)";
+            World world = m_start.m_world;
+            var added = new System.Collections.Generic.List<JsonObject>();
+            JsonObject sale, team;
+            JsonNode fund = null;
+            System.Collections.Generic.List<JsonObject> posts;
+            Func<JsonObject, bool> inSquad = x => WorldValues.Number(x["m_stPlayerInfoBasic"]["m_serialTeam"]) == 1001;
+            Func<int> squad = () => world.Records("T_stPlayerInfo").Count(inSquad);
+            lock (world)
+            {
+                team = world.Team(world.FirstAccount);
+                JsonObject model = world.Records("T_stPlayerInfo").First(inSquad);
+                for (int i = squad(); i < (long)WorldValues.Number(team["m_nPlayerMaxCount"]); i++)
+                {
+                    added.Add((JsonObject)model.DeepClone());
+                    added[added.Count - 1]["m_stPlayerInfoBasic"]["m_serialPlayer"] = 990101L + i;
+                    added[added.Count - 1]["m_stPlayerInfoBasic"]["m_eLocationPlayer"] = "LOC_NONE";
+                }
+                added.Add((JsonObject)world.Records("T_stPlayerInfo").First(x => WorldValues.Number(x["m_stPlayerInfoBasic"]["m_serialPlayer"]) == 200001).DeepClone());
+                added[added.Count - 1]["m_stPlayerInfoBasic"]["m_serialPlayer"] = 990100L;
+                added[added.Count - 1]["m_stPlayerInfoBasic"]["m_strPlayerName"] = "Fullsquad Baek";
+                world.Records("T_stPlayerInfo").AddRange(added);
+                sale = (JsonObject)world.MarketSale(9001).DeepClone();
+                sale["m_serialMarketPlayer"] = 9901L;
+                sale["m_serialPlayer"] = 990100L;
+                sale["m_playerName"] = "Fullsquad Baek";
+                sale["m_dateEnd"] = "now+1d";
+                world.Records("T_stTradeMarket_PlayerList").Add(sale);
+                posts = world.Records("T_stPostInfo").ToList();
+            }
+            try
+            {
+                Player player = m_start.AtLobby();
+                lock (world)
+                    fund = team["m_n64Fund"].DeepClone();
+                Run(player, "click " + Lobby + "/obj_MainBottom/Item03", "wait 3",
+                    "click " + Market + "/btn_Filter", "wait 1",
+                    "type " + Market + "/obj_Main/pnl_TransferMarketFilter(notuse)(Clone)/obj_Name/input_Name Fullsquad",
+                    "click " + Market + "/obj_FilterMenu/btn_Search", "wait 2",
+                    "click " + Market + "/obj_Main/obj_List/pnl_List/flag_0000", "wait 3",
+                    "click " + MarketCard + "/pnl_Button/grd_Button/btn_01", "wait 2",
+                    "click " + MarketCard + "/pnl_DetailInfo(Clone)/obj_Offer/obj_OfferPopup/btn_Buyout", "wait 2");
+                Assert.Equal("$KeyString:UI_Test_pop_11", Text(Confirm + "/lbl_Description"));
+                Run(player, "click " + Confirm + "/btn_Okay", "wait 1");
+                lock (world)
+                    Assert.Equal((true, (long)WorldValues.Number(team["m_nPlayerMaxCount"]), WorldValues.Number(fund), 0), (World.IsOpen(sale), (long)squad(), WorldValues.Number(team["m_n64Fund"]), world.Bids(9901).Count));
+            }
+            finally
+            {
+                lock (world)
+                {
+                    world.Records("T_stPlayerInfo").RemoveAll(added.Contains);
+                    world.Records("T_stTradeMarket_PlayerList").Remove(sale);
+                    world.Records("T_stPostInfo").RemoveAll(x => !posts.Contains(x));
+                    world.Records("T_stScout_AuctionBettingTeam").RemoveAll(x => WorldValues.Number(x["m_serialGoods"]) == 9901);
+                    team["m_n64Fund"] = fund ?? team["m_n64Fund"].DeepClone();
+                }
+            }
+        }
+
         // The team's own sales show a sale's best bid, as the market's list does.
         [Fact]
         public void OwnSalesShowTheBestBid()
@@ -576,7 +642,8 @@ namespace Tests
         }
 
         // Once the FA market's period has ended, a won player's card names the best bid's team and
-        // its bid: an FA player of its own, the world's others set aside while the period is over.
+        // its bid, and counts both teams that offered: an FA player of its own, the world's others
+        // set aside while the period is over.
         [Fact]
         public void AnEndedFAMarketShowsTheWinnerOnTheCard()
         {
@@ -591,20 +658,22 @@ namespace Tests
                 world.Records("T_stFA_PlayerInfo").Clear();
                 world.Records("T_stFA_PlayerInfo").Add(new JsonObject { ["m_serialFAPlayer"] = 99L, ["m_nProtoLicensePlayer"] = 3, ["m_nPrice"] = 110000 });
                 world.AddBid(winner, 99, 130000);
+                world.AddBid(new JsonObject { ["m_serialTeam"] = 1002L }, 99, 120000);
                 fa["m_dateEnd"] = "now-1m";
             }
             try
             {
                 Player player = m_start.AtLobby();
                 Run(player, "click " + Lobby + "/obj_MainBottom/Item04", "wait 3");
-                const string Close = "root_UI/pfb_FAMarket(Clone)/obj_List/pnl_List/obj_Group/itm_PlayerCard_FA_00/obj_Close";
-                Assert.Equal(("Ansan FC", UIDefineInfo.GetUIMoney(130000, true)), (Text(Close + "/lbl_TeamName"), Text(Close + "/lbl_OfferPrice")));
+                const string Item = "root_UI/pfb_FAMarket(Clone)/obj_List/pnl_List/obj_Group/itm_PlayerCard_FA_00", Close = Item + "/obj_Close";
+                Assert.Equal(("Ansan FC", UIDefineInfo.GetUIMoney(130000, true), "2"), (Text(Close + "/lbl_TeamName"), Text(Close + "/lbl_OfferPrice"), Text(Item + "/lbl_BidderCount")));
             }
             finally
             {
                 lock (world)
                 {
                     fa["m_dateEnd"] = dateEnd;
+                    world.Records("T_stPostInfo").RemoveAll(x => WorldValues.Number(x["m_serialTeam"]) == 1002 && (string)x["m_eRewardReason"] == "eRewardReason_FA_ReturnPrice");
                     world.Records("T_stFA_PlayerInfo").Clear();
                     world.Records("T_stFA_PlayerInfo").AddRange(others);
                 }

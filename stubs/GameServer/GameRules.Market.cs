@@ -248,7 +248,8 @@ namespace gameServer
             };
 
             // A bid (betting money) or a buyout (buyout money): paid now, the team's earlier bid on
-            // the sale given back by mail; a buyout ends the sale and the player joins the team.
+            // the sale given back by mail; a buyout ends the sale and the player joins the team,
+            // so it needs room in the squad (m_nPlayerMaxCount).
             m_rules[typeof(CPT_TRADE_MARKET_UB_RQ_OFFER)] = (session, request, reply, account) =>
             {
                 var rq = (CPT_TRADE_MARKET_UB_RQ_OFFER)request;
@@ -271,6 +272,8 @@ namespace gameServer
                     rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_TRADE_MARKET_OFFER_NOT_BUYOUT;
                 else if (!bBuyOut && (n64Money < info.m_n64BettingMoney || n64Money <= m_world.MaxBid(info.m_serialMarketPlayer)))
                     rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_TRADE_MARKET_OFFER_SHORT_BETTING_MONEY;
+                else if (bBuyOut && m_world.Records("T_stPlayerInfo").Count(x => (long)WorldValues.Number(x["m_stPlayerInfoBasic"]["m_serialTeam"]) == (long)account["m_serialTeam"]) >= (long)WorldValues.Number(m_world.Team(account)["m_nPlayerMaxCount"]))
+                    rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_MAX_COUNT_OVER_PLAYER;
                 else if (!m_world.Spend(account, n64Money, 0))
                     rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_NOMONEY;
                 else

@@ -138,8 +138,9 @@ namespace gameServer
         /// waits in no team until the mail is taken (PopPosts); each other bid goes back to its
         /// team by mail (eRewardReason_Scout_ReturnPrice, _TradeMarket_ReturnPrice,
         /// _FA_ReturnPrice); a sale's seller is paid the best bid as a buyout pays him, and a won FA
-        /// player's card names the best bid's team, its nation, emblem and bid. A sale that ends
-        /// with no bid leaves its player with the seller, as a cancelled one does.
+        /// player's card names the best bid's team, its nation, emblem and bid, and keeps how many
+        /// teams bid (m_nBidders). A sale that ends with no bid leaves its player with the seller,
+        /// as a cancelled one does.
         /// </summary>
         public void SettleMarkets()
         {
@@ -149,16 +150,20 @@ namespace gameServer
                 SettleBids(Long(sale["m_serialMarketPlayer"]), eRewardType.eRewardType_MarketPlayer, eRewardReason.eRewardReason_TradeMarket_ReturnPrice, best => EndMarketSale(sale, best));
             if (Records("T_stFA_Info").Any(x => Date(x["m_dateEnd"]) <= DateTime.Now))
                 foreach (JsonObject fa in Records("T_stFA_PlayerInfo").ToList())
+                {
+                    int nBidders = Bids(Long(fa["m_serialFAPlayer"])).Count;
                     SettleBids(Long(fa["m_serialFAPlayer"]), eRewardType.eRewardType_FAPlayer, eRewardReason.eRewardReason_FA_ReturnPrice, best =>
                     {
                         if (best == null)
                             return null;
+                        fa["m_nBidders"] = nBidders;
                         fa["m_strSuccessfulTeamName"] = (string)best["m_strBettingTeamName"];
                         fa["m_successfulTeamBettingMoney"] = Long(best["m_n64BettingMoney"]);
                         fa["m_indexNation"] = Long(best["m_indexNation"]);
                         fa["m_indexEmblem"] = Long(best["m_indexEmblem"]);
                         return LicensePlayer(TableRow<hdLicensePlayer>(TTYPE.eData_LicensePlayer, (int)Long(fa["m_nProtoLicensePlayer"])), NewPlayerSerial(), 0);
                     });
+                }
         }
 
         /// <summary>
@@ -658,12 +663,13 @@ namespace gameServer
         }
 
         /// <summary>
-        /// An FA player as the asking team sees it: its own offer and how many teams bid.
+        /// An FA player as the asking team sees it: its own offer and how many teams bid (a won
+        /// player's, as his settling kept it: the outbid offers are gone by then).
         /// </summary>
         public void ShowFAOffers(T_stFA_PlayerInfo player, JsonObject account)
         {
             List<JsonObject> bids = Bids(player.m_serialFAPlayer);
-            player.m_nBidders = bids.Count;
+            player.m_nBidders = Math.Max(player.m_nBidders, bids.Count);
             player.m_n64MyBettingMoney = OwnBid(account, player.m_serialFAPlayer);
         }
 
