@@ -328,9 +328,11 @@ namespace Tests
             Assert.Equal(reward, new[] { Text(Result + "/obj_Reward/lbl_TotalFund"), Text(Result + "/obj_Reward/lbl_TeamFame"), Text(Result + "/obj_Reward/lbl_TeamExp") });
         }
 
-        // Brazil's coach took its goalkeeper and Yeon Sungjae (ML), here without a place at his
-        // club: the nation fields both, Yeon at its left midfield, and fills the eleven with its
-        // best, as its match with Japan (without players) shows in its result's ratings.
+        // Brazil's coach took its goalkeeper, Yeon Sungjae (ML), here without a place at his club,
+        // and Min Kyungho (MC): the nation fields eleven at one formation's places, the three at
+        // places of their positions, Min beside the other centre midfielder, and fills the eleven
+        // and the bench with its best, as its match with Japan (without players) shows in its
+        // result's ratings.
         [Fact]
         public void ANationFieldsThePlayersItsCoachTook()
         {
@@ -342,7 +344,7 @@ namespace Tests
                 yeon = (JsonObject)m_start.m_world.Records("T_stPlayerInfo").Single(x => (long)x["m_stPlayerInfoBasic"]["m_serialPlayer"] == 106018)["m_stPlayerInfoBasic"];
                 place = yeon["m_eLocationPlayer"];
                 yeon["m_eLocationPlayer"] = eLocationPlayer.LOC_NONE.ToString();
-                Assert.True(m_start.m_world.TakeNationalPlayers(3012, new List<long> { 106001, 106018 }));
+                Assert.True(m_start.m_world.TakeNationalPlayers(3012, new List<long> { 106001, 106018, 106007 }));
                 match = AddCupMatch(7103, 2, 5, -100 * World.MatchMinuteSeconds);
             }
             try
@@ -358,7 +360,11 @@ namespace Tests
                 Assert.Equal(11, names.Where(x => !string.IsNullOrEmpty(x)).Distinct().Count());
                 Assert.Contains("Heo Jaewon", names);
                 Assert.Contains("Yeon Sungjae", names);
+                Assert.Contains("Min Kyungho", names);
+                Assert.Contains("Sim Woojae", names);
                 Assert.DoesNotContain("Jeon Hyukjin", names);
+                lock (m_start.m_world)
+                    Assert.Equal(7, m_start.m_world.FindMatch(5101, 7103).Lineups[0].Count(x => x.Location >= eLocationPlayer.SUB_1));
             }
             finally
             {
@@ -367,6 +373,96 @@ namespace Tests
                     m_start.m_world.Records("T_stWorldcupSchedule").Remove(match);
                     yeon["m_eLocationPlayer"] = place.DeepClone();
                 }
+            }
+        }
+
+        // Seoul FC made its nation's coach for a test, which takes the record out again.
+        JsonObject AddKoreasCoach()
+        {
+            var coach = new JsonObject { ["m_indexNationWorldcup"] = 41, ["m_serialTeamCoach"] = 1001, ["m_strTeamNameCoach"] = "Seoul FC", ["m_indexNationCoach"] = 41, ["m_indexEmblemCoach"] = 1 };
+            lock (m_start.m_world)
+                m_start.m_world.CoachTeams().Add(coach);
+            utilSingleTon<WncMgr>.Instance.m_flagCahsing_EnterFirst = false;
+            return coach;
+        }
+
+        // Seoul FC, Korea Republic's coach here, took its keeper Kim Minjun and Kang Yejun (ML),
+        // swaps them in the national line-up and saves it: the national team keeps it as its own,
+        // loads it again and its match fields it; the club's line-up stays as it was.
+        [Fact]
+        public void ACoachsNationalLineUpIsTheNationsOwnAndLeavesTheClubsWhole()
+        {
+            const string Hub = "root_UI/pfb_WorldNationsCup(Clone)", LineUp = "root_UI/pfb_TeamLineUp(Clone)", Rows = LineUp + "/obj_TeamMembers/pnl_List/grd_List/";
+            World world = m_start.m_world;
+            string club;
+            JsonObject match;
+            lock (world)
+            {
+                Assert.True(world.TakeNationalPlayers(3041, new List<long> { 100001, 100006 }));
+                club = world.Records("T_stTacticsTeam").Single(x => (long)x["m_serialTeam"] == 1001).ToJsonString();
+                match = AddCupMatch(7105, 1, 5, 3600);
+            }
+            JsonObject coach = AddKoreasCoach();
+            try
+            {
+                Player player = OpenTile("Item06", Hub + "/obj_PlayersOpen");
+                Click(player, Hub + "/btn_PlayerList", Rows + "0_011/obj_Item/obj_Common/lbl_Name");
+                Assert.EndsWith("Kim Minjun", Text(Rows + "0_000/obj_Item/obj_Common/lbl_Name"));
+                Assert.True(player.Execute("drag " + Rows + "0_000 " + Rows + "0_011"));
+                player.Wait(1);
+                Click(player, LineUp + "/obj_BottomMenu/btn_Save", Confirm);
+                Close(player, "$KeyString:UI_AddList_40");
+                lock (world)
+                {
+                    Assert.Equal(club, world.Records("T_stTacticsTeam").Single(x => (long)x["m_serialTeam"] == 1001).ToJsonString());
+                    List<World.MatchPlayer> fielded = world.FindMatch(5101, 7105).Lineups[0];
+                    Assert.Equal((eLocationPlayer.LOC_GK, eLocationPlayer.LOC_ML), (fielded.Single(x => x.Serial == 100006).Location, fielded.Single(x => x.Serial == 100001).Location));
+                }
+                Click(player, LineUp + "/obj_BottomMenu/btn_Back", Hub + "/btn_PlayerList");
+                player.Wait(1);
+                Click(player, Hub + "/btn_PlayerList", Rows + "0_000/obj_Item/obj_Common/lbl_Name");
+                Assert.True(player.WaitUntil(() => Text(Rows + "0_000/obj_Item/obj_Common/lbl_Name")?.EndsWith("Kang Yejun") == true, 10), "no saved line-up:\n" + Player.Dump(LineUp));
+            }
+            finally
+            {
+                lock (world)
+                {
+                    world.Records("T_stTacticsTeam").RemoveAll(x => (long)x["m_serialTeam"] == 3041);
+                    world.CoachTeams().Remove(coach);
+                    world.Records("T_stWorldcupSchedule").Remove(match);
+                }
+                utilSingleTon<WncMgr>.Instance.m_flagCahsing_EnterFirst = false;
+            }
+        }
+
+        // A player Korea Republic's coach took whose record is gone (released from his club) is left out of
+        // the national squad, which the coach's line-up then opens with.
+        [Fact]
+        public void TheNationalSquadLeavesOutATakenPlayerWhoseRecordIsGone()
+        {
+            const string Hub = "root_UI/pfb_WorldNationsCup(Clone)", Count = "root_UI/pfb_TeamLineUp(Clone)/obj_TeamMembers/lbl_PlayerCount";
+            World world = m_start.m_world;
+            lock (world)
+            {
+                var gone = (JsonObject)world.Records("T_stPlayerInfo").Single(x => (long)x["m_stPlayerInfoBasic"]["m_serialPlayer"] == 100021).DeepClone();
+                gone["m_stPlayerInfoBasic"]["m_serialPlayer"] = 100099;
+                world.Records("T_stPlayerInfo").Add(gone);
+                Assert.True(world.TakeNationalPlayers(3041, new List<long> { 100099 }));
+                world.Records("T_stPlayerInfo").Remove(gone);
+            }
+            JsonObject coach = AddKoreasCoach();
+            try
+            {
+                Player player = OpenTile("Item06", Hub + "/obj_PlayersOpen");
+                Click(player, Hub + "/btn_PlayerList", Count);
+                Assert.True(player.WaitUntil(() => Text(Count) == world.NationalPlayers(3041).Count() + "/50", 10), "no squad:\n" + Player.Dump(Count));
+                Assert.DoesNotContain(world.NationalPlayers(3041), x => x.m_stPlayerInfoBasic.m_serialPlayer == 100099);
+            }
+            finally
+            {
+                lock (world)
+                    world.CoachTeams().Remove(coach);
+                utilSingleTon<WncMgr>.Instance.m_flagCahsing_EnterFirst = false;
             }
         }
 
@@ -549,6 +645,7 @@ namespace Tests
             JsonObject period = world.Records("T_stWorldcupDate").Single(x => (string)x["m_eWorldcupTimeType"] == "eWorldcupTimeType_Coach_Betting");
             JsonNode end = period["m_dateEnd"].DeepClone();
             var bid = world.CoachBid(1001);
+            int taken = world.NationalPlayers(3041).Count();
             lock (world)
             {
                 world.SetCoachBid(1001, 41, bid.Value + 1000000);
@@ -562,16 +659,16 @@ namespace Tests
                 utilSingleTon<WncMgr>.Instance.m_flagCahsing_EnterFirst = false;
                 Player player = OpenTile("Item06", Hub + "/obj_PlayersOpen");
                 Click(player, Hub + "/btn_PlayerList", LineUp + "/obj_TeamMembers/lbl_PlayerCount");
-                Assert.Equal(("$KeyString:UI_TeamInformation_info_34", "0/50"), (Text(LineUp + "/lbl_Title"), Text(LineUp + "/obj_TeamMembers/lbl_PlayerCount")));
+                Assert.Equal(("$KeyString:UI_TeamInformation_info_34", taken + "/50"), (Text(LineUp + "/lbl_Title"), Text(LineUp + "/obj_TeamMembers/lbl_PlayerCount")));
                 Click(player, LineUp + "/obj_WncTopNavi/SelectPlayer", Found + "ReusableItem_00001/btn_Select");
                 player.Wait(1);
                 Click(player, Found + "ReusableItem_00000/btn_Select", Found + "ReusableItem_00001/btn_Select");
                 Click(player, Found + "ReusableItem_00001/btn_Select", LineUp + "/obj_BottomMenu/btn_OK");
                 Click(player, LineUp + "/obj_BottomMenu/btn_OK", "root_UI/pfb_Popup_Alert(Clone)/btn_Yes");
                 Click(player, "root_UI/pfb_Popup_Alert(Clone)/btn_Yes", LineUp + "/obj_WncTopNavi/Players");
-                Assert.True(player.WaitUntil(() => world.NationalPlayers(3041).Count() == 2 && utilSingleTon<WncMgr>.Instance.m_pWncSelectPlayer.m_pSearchedList.m_lLstSerialPlayerForSend.Count == 0, 10), "none taken:\n" + Player.Dump(LineUp));
+                Assert.True(player.WaitUntil(() => world.NationalPlayers(3041).Count() == taken + 2 && utilSingleTon<WncMgr>.Instance.m_pWncSelectPlayer.m_pSearchedList.m_lLstSerialPlayerForSend.Count == 0, 10), "none taken:\n" + Player.Dump(LineUp));
                 Click(player, LineUp + "/obj_WncTopNavi/Players", LineUp + "/obj_TeamMembers/lbl_PlayerCount");
-                Assert.True(player.WaitUntil(() => Text(LineUp + "/obj_TeamMembers/lbl_PlayerCount") == "2/50", 10), "no players:\n" + Player.Dump(LineUp));
+                Assert.True(player.WaitUntil(() => Text(LineUp + "/obj_TeamMembers/lbl_PlayerCount") == taken + 2 + "/50", 10), "no players:\n" + Player.Dump(LineUp));
 
                 // A third chosen but not confirmed: leaving asks, and No leaves him out.
                 player.Wait(1);
@@ -580,7 +677,7 @@ namespace Tests
                 Click(player, Found + "ReusableItem_00000/btn_Select", LineUp + "/obj_BottomMenu/btn_Back");
                 Click(player, LineUp + "/obj_BottomMenu/btn_Back", "root_UI/pfb_Popup_Alert(Clone)/btn_No");
                 Click(player, "root_UI/pfb_Popup_Alert(Clone)/btn_No", Hub + "/btn_PlayerList");
-                Assert.Equal(2, world.NationalPlayers(3041).Count());
+                Assert.Equal(taken + 2, world.NationalPlayers(3041).Count());
 
                 // The bid screen shows the team as its nation's coach (the nation's top bid).
                 player = OpenTile("Item06", Hub + "/obj_PlayersOpen");

@@ -21,10 +21,20 @@ namespace gameServer
                 foreach (JsonObject player in m_world.OfferPlayers(account, (CPT_TEAMCREATE_UB_RQ_PLAYERS)request))
                     ((CPT_TEAMCREATE_UB_RS_PLAYERS)reply).listCreateTeamPlayerInfo.Add(m_world.BuildPlayer(player));
             };
+            // The tactics of the national team the account coaches are that team's own; any other
+            // are the club's.
+            m_rules[typeof(CPT_TEAM_UB_RQ_TACTICS_LOAD)] = (session, request, reply, account) =>
+            {
+                long serialTeam = ((CPT_TEAM_UB_RQ_TACTICS_LOAD)request).m_serialTeam;
+                m_world.FillReply(reply, request, account);
+                if (m_world.IsCoach((long)account["m_serialTeam"], serialTeam))
+                    ((CPT_TEAM_UB_RS_TACTICS_LOAD)reply).m_stTacticsTeam = m_world.NationalTactics(serialTeam);
+            };
             m_rules[typeof(CPT_TEAM_UB_RQ_TACTICS_UPDATE)] = (session, request, reply, account) =>
             {
+                var update = (CPT_TEAM_UB_RQ_TACTICS_UPDATE)request;
                 m_world.FillReply(reply, request, account);
-                ((CPT_TEAM_UB_RS_TACTICS_UPDATE)reply).m_eErrorCode = m_world.SetTactics(account, ((CPT_TEAM_UB_RQ_TACTICS_UPDATE)request).m_stTacticsTeam);
+                ((CPT_TEAM_UB_RS_TACTICS_UPDATE)reply).m_eErrorCode = m_world.IsCoach((long)account["m_serialTeam"], update.m_serialTeam) ? m_world.SetNationalTactics(update.m_serialTeam, update.m_stTacticsTeam) : m_world.SetTactics(account, update.m_stTacticsTeam);
             };
             m_rules[typeof(CPT_PLAYER_UB_RQ_RENEW_CONTRACT)] = (session, request, reply, account) =>
             {

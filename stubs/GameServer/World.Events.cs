@@ -392,7 +392,8 @@ namespace gameServer
         }
 
         /// <summary>
-        /// The players the national team's coach took, as players of the national team.
+        /// The players the national team's coach took, as players of the national team; one whose
+        /// record is gone (released) is left out.
         /// </summary>
         public IEnumerable<T_stPlayerInfo> NationalPlayers(long serialTeamWorldcup)
         {
@@ -401,10 +402,66 @@ namespace gameServer
                 yield break;
             foreach (long serialPlayer in squad)
             {
-                T_stPlayerInfo player = BuildPlayer(Records("T_stPlayerInfo").First(x => PlayerSerial(x) == serialPlayer));
+                JsonObject info = Records("T_stPlayerInfo").FirstOrDefault(x => PlayerSerial(x) == serialPlayer);
+                if (info == null)
+                    continue;
+                T_stPlayerInfo player = BuildPlayer(info);
                 player.m_stPlayerInfoBasic.m_serialTeam = serialTeamWorldcup;
                 yield return player;
             }
+        }
+
+        /// <summary>
+        /// Keeps the tactics a national team's coach sends as the national team's own (T_stTacticsTeam
+        /// of its serial), in place of those it had, as SetTactics keeps a club's; the coach's club
+        /// keeps its own. A player the coach did not take, or one at two locations, refuses it and
+        /// nothing changes.
+        /// </summary>
+        public ERRORCODE_PACKET SetNationalTactics(long serialTeamWorldcup, T_stTacticsTeam tactics)
+        {
+            List<long> squad;
+            if (!m_nationalSquads.TryGetValue(serialTeamWorldcup, out squad))
+                squad = new List<long>();
+            var serials = new HashSet<long>();
+            var players = new JsonArray();
+            for (int i = 0; i < tactics.m_vecTacticsPlayer.Length(); i++)
+            {
+                var player = (T_stTacticsPlayer)tactics.m_vecTacticsPlayer[i];
+                if (player.m_serialPlayer == 0)
+                    continue;
+                if (player.m_serialPlayer > 0 && !squad.Contains(player.m_serialPlayer))
+                    return ERRORCODE_PACKET.ERRORCODE_TACTICS_INVALID_PLAYER;
+                if (player.m_serialPlayer > 0 && !serials.Add(player.m_serialPlayer))
+                    return ERRORCODE_PACKET.ERRORCODE_TACTICS_PLAYER_OVERLAP;
+                players.Add(WorldValues.ToJson(player));
+            }
+            var record = (JsonObject)WorldValues.ToJson(tactics);
+            record["m_serialTeam"] = serialTeamWorldcup;
+            record["m_vecTacticsPlayer"] = players;
+            List<JsonObject> records = Records("T_stTacticsTeam");
+            records.RemoveAll(x => NewsNumber(x["m_serialTeam"]) == serialTeamWorldcup);
+            records.Add(record);
+            return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
+        }
+
+        /// <summary>
+        /// A national team's tactics as its line-up loads them: those its coach saved
+        /// (SetNationalTactics), else the players he took at the places its match fields them
+        /// (Lineup); the places its nation's other players fill are left out, as the cup's screens
+        /// take no empty place (-1).
+        /// </summary>
+        public T_stTacticsTeam NationalTactics(long serialTeamWorldcup)
+        {
+            JsonObject saved = Records("T_stTacticsTeam").FirstOrDefault(x => NewsNumber(x["m_serialTeam"]) == serialTeamWorldcup);
+            if (saved != null)
+                return (T_stTacticsTeam)Struct(typeof(T_stTacticsTeam), saved);
+            List<long> squad;
+            if (!m_nationalSquads.TryGetValue(serialTeamWorldcup, out squad))
+                squad = new List<long>();
+            var tactics = new T_stTacticsTeam { m_serialTeam = serialTeamWorldcup, m_indexTactics = 1 };
+            foreach (MatchPlayer player in Lineup(serialTeamWorldcup).Where(x => squad.Contains(x.Serial)))
+                tactics.m_vecTacticsPlayer.Add(new T_stTacticsPlayer { m_serialPlayer = player.Serial, m_eLocation = player.Location });
+            return tactics;
         }
 
         /// <summary>

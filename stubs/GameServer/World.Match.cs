@@ -375,9 +375,12 @@ namespace gameServer
         /// <summary>
         /// A team's players in the match: the starters by location, then the substitutes in order
         /// (at most 18); players without a place are left out. A national team (T_stWorldcupTeam)
-        /// fields its nation's best player at each place its nation's players hold at their clubs;
-        /// the players its coach took, the best first, each take a place of their best position
-        /// (one it fields first, else a free one for one of the eleven), else one of the bench.
+        /// fields eleven at the eleven places of its coach's saved line-up (its T_stTacticsTeam),
+        /// else of the formation that holds the most of its saved places, then has places of their
+        /// best positions for the most of the players its coach took; and seven on the bench: the
+        /// players its coach saved at their places of these, the others he took, the best first, at
+        /// a free place of their best position, else on the bench, and at each place left the
+        /// nation's best player of the place's position, else its best, then its best on the bench.
         /// </summary>
         List<MatchPlayer> Lineup(long serialTeam)
         {
@@ -386,38 +389,51 @@ namespace gameServer
             List<long> squad;
             if (!m_nationalSquads.TryGetValue(serialTeam, out squad))
                 squad = new List<long>();
-            var taken = new Dictionary<MatchPlayer, ePositionPlayer>();
+            var positions = new Dictionary<MatchPlayer, ePositionPlayer>();
             foreach (JsonObject info in Records("T_stPlayerInfo"))
             {
                 var basic = (JsonObject)info["m_stPlayerInfoBasic"];
                 if (basic == null || (Long(basic, "m_serialTeam") != serialTeam && (nation == 0 || Long(info, "m_nProtoNation") != nation)) || basic["m_eLocationPlayer"] == null)
                     continue;
                 var location = (eLocationPlayer)WorldValues.FromJson(typeof(eLocationPlayer), basic["m_eLocationPlayer"]);
-                bool bTaken = nation != 0 && squad.Contains(Long(basic, "m_serialPlayer"));
-                if (location == eLocationPlayer.LOC_NONE && !bTaken)
+                if (location == eLocationPlayer.LOC_NONE && nation == 0)
                     continue;
                 float ability = basic["m_fAvgAbility"] == null ? 50 : (float)WorldValues.Number(basic["m_fAvgAbility"]);
                 float stamina = basic["m_byStamina"] == null ? 100 : Long(basic, "m_byStamina");
-                var player = new MatchPlayer { Serial = Long(basic, "m_serialPlayer"), Name = (string)basic["m_strPlayerName"] ?? string.Empty, BackNumber = (byte)Long(info, "m_byUniformNumber"), License = (int)Long(basic, "m_indexLicensePlayer"), Location = bTaken ? eLocationPlayer.LOC_NONE : location, Ability = ability, Stamina = stamina };
-                if (bTaken)
-                    taken[player] = basic["m_eBestPosition"] == null ? ePositionPlayer.POS_NONE : (ePositionPlayer)WorldValues.FromJson(typeof(ePositionPlayer), basic["m_eBestPosition"]);
-                else
-                    players.Add(player);
+                var player = new MatchPlayer { Serial = Long(basic, "m_serialPlayer"), Name = (string)basic["m_strPlayerName"] ?? string.Empty, BackNumber = (byte)Long(info, "m_byUniformNumber"), License = (int)Long(basic, "m_indexLicensePlayer"), Location = nation == 0 ? location : eLocationPlayer.LOC_NONE, Ability = ability, Stamina = stamina };
+                positions[player] = basic["m_eBestPosition"] == null ? ePositionPlayer.POS_NONE : (ePositionPlayer)WorldValues.FromJson(typeof(ePositionPlayer), basic["m_eBestPosition"]);
+                players.Add(player);
             }
-            if (nation != 0)
-                players = players.GroupBy(x => x.Location).Select(x => x.OrderByDescending(y => y.Ability).First()).ToList();
-            foreach (MatchPlayer player in taken.Keys.OrderByDescending(x => x.Ability))
+            if (nation == 0)
+                return players.OrderBy(x => (int)x.Location).Take(MatchPlayers).ToList();
+
+            JsonObject tactics = Records("T_stTacticsTeam").FirstOrDefault(x => Long(x, "m_serialTeam") == serialTeam);
+            List<KeyValuePair<long, eLocationPlayer>> saved = (tactics?["m_vecTacticsPlayer"] as JsonArray ?? new JsonArray()).OfType<JsonObject>()
+                .Select(x => new KeyValuePair<long, eLocationPlayer>(Long(x, "m_serialPlayer"), (eLocationPlayer)WorldValues.FromJson(typeof(eLocationPlayer), x["m_eLocation"]))).ToList();
+            List<MatchPlayer> taken = players.Where(x => squad.Contains(x.Serial)).OrderByDescending(x => x.Ability).ToList();
+            eLocationPlayer[] places = saved.Select(x => x.Value).Where(x => x >= eLocationPlayer.LOC_GK && x < eLocationPlayer.LOC_END).Distinct().ToArray();
+            if (places.Length != StarterPlayers)
+                places = s_formationPlaces.OrderByDescending(f => f.Count(places.Contains)).ThenByDescending(f => f.GroupBy(PlacePosition).Sum(g => Math.Min(g.Count(), taken.Count(x => positions[x] == g.Key)))).First();
+            eLocationPlayer[] bench = Enumerable.Range((int)eLocationPlayer.SUB_1, MatchPlayers - StarterPlayers).Select(x => (eLocationPlayer)x).ToArray();
+            var lineup = new List<MatchPlayer>();
+            Func<eLocationPlayer, bool> free = x => !lineup.Any(y => y.Location == x);
+            Action<MatchPlayer, eLocationPlayer> field = (player, place) =>
             {
-                player.Location = Enumerable.Range(0, (int)eLocationPlayer.LOC_END).Select(x => (eLocationPlayer)x).Where(x => PlacePosition(x) == taken[player]).Concat(Enumerable.Range((int)eLocationPlayer.SUB_1, MatchPlayers - StarterPlayers).Select(x => (eLocationPlayer)x))
-                    .Where(x => !taken.Keys.Any(y => y.Location == x)).OrderBy(x => (x < eLocationPlayer.LOC_END ? 0 : 2) + (players.Any(y => y.Location == x) ? 0 : 1)).FirstOrDefault(eLocationPlayer.LOC_NONE);
-                // A place the nation fields none at leaves out its weakest other player of the eleven, of the place's line first.
-                if (player.Location >= eLocationPlayer.LOC_GK && player.Location < eLocationPlayer.LOC_END && !players.Any(x => x.Location == player.Location) && players.Count(x => x.Location < eLocationPlayer.LOC_END) >= StarterPlayers)
-                    players.Remove(players.Where(x => x.Location > eLocationPlayer.LOC_GK && x.Location < eLocationPlayer.LOC_END && !taken.ContainsKey(x)).OrderBy(x => Line(x.Location) == Line(player.Location) ? 0 : 1).ThenBy(x => x.Ability).FirstOrDefault());
-                players.RemoveAll(x => x.Location == player.Location);
-                if (player.Location != eLocationPlayer.LOC_NONE)
-                    players.Add(player);
-            }
-            return players.OrderBy(x => (int)x.Location).Take(MatchPlayers).ToList();
+                if (player == null || place == eLocationPlayer.LOC_NONE || lineup.Contains(player) || !free(place))
+                    return;
+                player.Location = place;
+                lineup.Add(player);
+            };
+            foreach (KeyValuePair<long, eLocationPlayer> place in saved.Where(x => places.Contains(x.Value) || bench.Contains(x.Value)))
+                field(taken.FirstOrDefault(x => x.Serial == place.Key), place.Value);
+            foreach (MatchPlayer player in taken)
+                field(player, places.Where(x => free(x) && PlacePosition(x) == positions[player]).Concat(bench.Where(free)).FirstOrDefault(eLocationPlayer.LOC_NONE));
+            List<MatchPlayer> best = players.OrderByDescending(x => x.Ability).ToList();
+            foreach (eLocationPlayer place in places.Where(x => free(x)).ToList())
+                field(best.FirstOrDefault(x => !lineup.Contains(x) && positions[x] == PlacePosition(place)), place);
+            foreach (eLocationPlayer place in places.Concat(bench).Where(x => free(x)).ToList())
+                field(best.FirstOrDefault(x => !lineup.Contains(x)), place);
+            return lineup.OrderBy(x => (int)x.Location).ToList();
         }
 
         /// <summary>
