@@ -56,9 +56,31 @@ namespace Tests
                 Assert.True(player.Execute(line));
         }
 
+        // The developer team's kept tactics and its players' places as they are now: the action
+        // returned puts them back after a test has saved another line-up.
+        Action KeptLineup()
+        {
+            World world = m_start.m_world;
+            lock (world)
+            {
+                var tactics = (JsonObject)world.Records("T_stTacticsTeam").Single(x => WorldValues.Number(x["m_serialTeam"]) == 1001).DeepClone();
+                var places = world.Records("T_stPlayerInfo").Where(x => WorldValues.Number(x["m_stPlayerInfoBasic"]["m_serialTeam"]) == 1001).Select(x => (Basic: x["m_stPlayerInfoBasic"], Place: x["m_stPlayerInfoBasic"]["m_eLocationPlayer"]?.DeepClone())).ToList();
+                return () =>
+                {
+                    lock (world)
+                    {
+                        world.Records("T_stTacticsTeam").RemoveAll(x => WorldValues.Number(x["m_serialTeam"]) == 1001);
+                        world.Records("T_stTacticsTeam").Add(tactics);
+                        places.ForEach(x => x.Basic["m_eLocationPlayer"] = x.Place);
+                    }
+                };
+            }
+        }
+
         [Fact]
         public void LineupSwapsAutoPlacesAndKeepsTheSavedLineup()
         {
+            Action restore = KeptLineup();
             Player player = m_start.AtLobby();
             Run(player, Open);
             Assert.Matches(@"^\d+/\d+$", Text(Squad + "/obj_TeamMembers/lbl_PlayerCount"));
@@ -81,6 +103,7 @@ namespace Tests
 
             Run(player, Back + "|" + Open + "|dump " + Squad + "/obj_TeamMembers");
             Assert.Equal((mcr, mcl), (Text(List + "/0_012/obj_Item/obj_Common/lbl_Name"), Text(List + "/0_014/obj_Item/obj_Common/lbl_Name")));
+            restore();
         }
 
         // A row's place button opens the formation popup: the row's own player changes nothing, a
@@ -109,6 +132,38 @@ namespace Tests
             Run(player, "click " + Squad + "/obj_BottomMenu/btn_Save|wait 2|" + Back);
         }
 
+        // The keeper swapped with the bench's first and saved: tomorrow's league match against
+        // Daegu Rovers, before its kick-off, fields the substitute in goal and the keeper on its
+        // bench. The keeper is then put back in goal.
+        [Fact]
+        public void SavedSwapIsPlayedByTheNextMatch()
+        {
+            const string Popup = Squad + "/obj_TeamMembers/pnl_FormationPopup(Clone)";
+            const string Home = "root_UI/pfb_Match(Clone)/sc_MatchUI/pnl_TopMenu/obj_Group/Page_01_LineUp/obj_LineUp/obj_HomeList/";
+            const string Rows = "root_UI/pfb_LeagueSchedule(Clone)/obj_All/obj_Matches/pnl_Scroll/grd_Matches/item_";
+            Player player = m_start.AtLobby();
+            Run(player, Open + "|click " + List + "/0_000/obj_Item/obj_Common/btn_Lineup|wait 1");
+            string keeper = Text(Popup + "/obj_Top11/itm_Top11(Clone)/lbl_Name"), bench = Text(Popup + "/obj_Sub/itm_Sub(Clone)/lbl_Name");
+            Run(player, "click " + Popup + "/obj_Sub/itm_Sub(Clone)|wait 1|click " + Squad + "/obj_BottomMenu/btn_Save|wait 2|" + Back);
+
+            // The schedule's date of the match's day counts from the season's start as the client has it.
+            T_MINIDATETIME created = ((appCommon.appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0)).GetCurrentSeasonInfo().m_timeCreated, time;
+            lock (m_start.m_world)
+                time = (T_MINIDATETIME)WorldValues.FromJson(typeof(T_MINIDATETIME), m_start.m_world.Records("T_stMatchInfoSchedule").First(x => (long)x["m_serialMatch"] == 6003)["m_timeMatchStart"]);
+            T_MINIDATETIME.Minidate2Datetime(ref time, out DateTime day);
+            T_MINIDATETIME.Minidate2Datetime(ref created, out DateTime first);
+            Run(player, "click " + Lobby + "/obj_MainTop/Item03|wait 2|click root_UI/pfb_LeagueSchedule(Clone)/obj_All/obj_Dates/pnl_Scroll/grd_Dates/item_" + (day.Date - first.Date).Days.ToString("D4") + "|wait 1");
+            Text(Rows + "0000/lbl_AwayTeamName");
+            string match = Enumerable.Range(0, 20).Select(i => Rows + i.ToString("D4")).First(x => StartFixture.Text(x + "/lbl_AwayTeamName") == "Daegu Rovers");
+            Run(player, "click " + match + "/btn_Before|wait 3|click root_UI/pfb_Match(Clone)/sc_MatchUI/pnl_TopMenu/obj_Menu/Button_01_LineUp|wait 1");
+            Assert.Equal((bench, "GK"), (Text(Home + "itm_00/lbl_Name"), Text(Home + "itm_00/lbl_Position")));
+            Assert.Contains(keeper, Enumerable.Range(11, 7).Select(i => Text(Home + "itm_" + i + "/lbl_Name")));
+
+            Run(player, "click root_UI/pfb_Match(Clone)/sc_MatchUI/btn_Back|wait 2|" + Open);
+            string row = Enumerable.Range(101, 7).Select(i => List + "/1_" + i).First(x => Text(x + "/obj_Item/obj_Common/lbl_Name").EndsWith(keeper));
+            Run(player, "drag " + row + " " + List + "/0_000|wait 1|click " + Squad + "/obj_BottomMenu/btn_Save|wait 2|" + Back);
+        }
+
         [Fact]
         public void TacticsKeepTheFormationAndTheTeamStrategy()
         {
@@ -118,6 +173,7 @@ namespace Tests
             const string StrategyType = Tactics + "/obj_BottomMenu/obj_3StrategyBottom(Clone)";
             const string Personal = Tactics + "/obj_Strategy/obj_TeamLineUpStrategyMain(Clone)/obj_PersonalStrategy(Clone)";
             const string OpenPersonal = "|click " + StrategyType + "/btn_StrategyType|wait 1|click " + StrategyType + "/list_btn_StrategyType_Group/list_item_01|wait 1|click " + Personal + "/grd_Players/0_002|wait 1";
+            Action restore = KeptLineup();
             Player player = m_start.AtLobby();
 
             // A card dragged onto another card, then onto a place of the board, swaps the two players.
@@ -149,6 +205,7 @@ namespace Tests
             Run(player, OpenPersonal.Substring(1));
             Assert.Equal(personal, Text(Personal + "/grd_Players/0_002/lbl_Name"));
             Assert.Equal(new[] { 1f, 0.01f }, Player.Find(Personal + "/pnl_Settings").GetComponentsInChildren<UISlider>().Take(2).Select(x => x.sliderValue));
+            restore();
         }
 
         [Fact]

@@ -15,13 +15,14 @@ namespace gameServer
         /// <summary>
         /// Keeps the tactics a team sends as its own, in place of those it had: the players at
         /// their locations (a serial of 0 is a location left out, -1 an empty place of the
-        /// formation), the formation, the team's strategy and the players' roles. A player not in
-        /// the team, or one at two locations, refuses it and nothing changes.
+        /// formation), the formation, the team's strategy and the players' roles; each of the team's
+        /// players takes his location as his place (m_eLocationPlayer), those left out none. A
+        /// player not in the team, or one at two locations, refuses it and nothing changes.
         /// </summary>
         public ERRORCODE_PACKET SetTactics(JsonObject account, T_stTacticsTeam tactics)
         {
             long serialTeam = (long)account["m_serialTeam"];
-            var serials = new HashSet<long>();
+            var serials = new Dictionary<long, eLocationPlayer>();
             var players = new JsonArray();
             for (int i = 0; i < tactics.m_vecTacticsPlayer.Length(); i++)
             {
@@ -30,7 +31,7 @@ namespace gameServer
                     continue;
                 if (player.m_serialPlayer > 0 && TeamPlayer(account, player.m_serialPlayer) == null)
                     return ERRORCODE_PACKET.ERRORCODE_TACTICS_INVALID_PLAYER;
-                if (player.m_serialPlayer > 0 && !serials.Add(player.m_serialPlayer))
+                if (player.m_serialPlayer > 0 && !serials.TryAdd(player.m_serialPlayer, player.m_eLocation))
                     return ERRORCODE_PACKET.ERRORCODE_TACTICS_PLAYER_OVERLAP;
                 players.Add(WorldValues.ToJson(player));
             }
@@ -40,6 +41,8 @@ namespace gameServer
             List<JsonObject> records = Records("T_stTacticsTeam");
             records.RemoveAll(x => (long)x["m_serialTeam"] == serialTeam);
             records.Add(record);
+            foreach (JsonObject player in Records("T_stPlayerInfo").Where(x => PlayerTeam(x) == serialTeam))
+                player["m_stPlayerInfoBasic"]["m_eLocationPlayer"] = (serials.TryGetValue(PlayerSerial(player), out eLocationPlayer location) ? location : eLocationPlayer.LOC_NONE).ToString();
             return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
         }
 
