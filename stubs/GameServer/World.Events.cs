@@ -422,26 +422,7 @@ namespace gameServer
             List<long> squad;
             if (!m_nationalSquads.TryGetValue(serialTeamWorldcup, out squad))
                 squad = new List<long>();
-            var serials = new HashSet<long>();
-            var players = new JsonArray();
-            for (int i = 0; i < tactics.m_vecTacticsPlayer.Length(); i++)
-            {
-                var player = (T_stTacticsPlayer)tactics.m_vecTacticsPlayer[i];
-                if (player.m_serialPlayer == 0)
-                    continue;
-                if (player.m_serialPlayer > 0 && !squad.Contains(player.m_serialPlayer))
-                    return ERRORCODE_PACKET.ERRORCODE_TACTICS_INVALID_PLAYER;
-                if (player.m_serialPlayer > 0 && !serials.Add(player.m_serialPlayer))
-                    return ERRORCODE_PACKET.ERRORCODE_TACTICS_PLAYER_OVERLAP;
-                players.Add(WorldValues.ToJson(player));
-            }
-            var record = (JsonObject)WorldValues.ToJson(tactics);
-            record["m_serialTeam"] = serialTeamWorldcup;
-            record["m_vecTacticsPlayer"] = players;
-            List<JsonObject> records = Records("T_stTacticsTeam");
-            records.RemoveAll(x => NewsNumber(x["m_serialTeam"]) == serialTeamWorldcup);
-            records.Add(record);
-            return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
+            return SetTactics(serialTeamWorldcup, tactics, squad.Contains, false);
         }
 
         /// <summary>

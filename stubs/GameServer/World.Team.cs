@@ -21,7 +21,15 @@ namespace gameServer
         /// </summary>
         public ERRORCODE_PACKET SetTactics(JsonObject account, T_stTacticsTeam tactics)
         {
-            long serialTeam = (long)account["m_serialTeam"];
+            return SetTactics((long)account["m_serialTeam"], tactics, serial => TeamPlayer(account, serial) != null, true);
+        }
+
+        /// <summary>
+        /// Keeps a team's tactics (a club's or a national team's) in place of those it had, its
+        /// players those isPlayer owns; with bPlaces its players take their locations as places.
+        /// </summary>
+        ERRORCODE_PACKET SetTactics(long serialTeam, T_stTacticsTeam tactics, Func<long, bool> isPlayer, bool bPlaces)
+        {
             var serials = new Dictionary<long, eLocationPlayer>();
             var players = new JsonArray();
             for (int i = 0; i < tactics.m_vecTacticsPlayer.Length(); i++)
@@ -29,7 +37,7 @@ namespace gameServer
                 var player = (T_stTacticsPlayer)tactics.m_vecTacticsPlayer[i];
                 if (player.m_serialPlayer == 0)
                     continue;
-                if (player.m_serialPlayer > 0 && TeamPlayer(account, player.m_serialPlayer) == null)
+                if (player.m_serialPlayer > 0 && !isPlayer(player.m_serialPlayer))
                     return ERRORCODE_PACKET.ERRORCODE_TACTICS_INVALID_PLAYER;
                 if (player.m_serialPlayer > 0 && !serials.TryAdd(player.m_serialPlayer, player.m_eLocation))
                     return ERRORCODE_PACKET.ERRORCODE_TACTICS_PLAYER_OVERLAP;
@@ -41,7 +49,7 @@ namespace gameServer
             List<JsonObject> records = Records("T_stTacticsTeam");
             records.RemoveAll(x => (long)x["m_serialTeam"] == serialTeam);
             records.Add(record);
-            foreach (JsonObject player in Records("T_stPlayerInfo").Where(x => PlayerTeam(x) == serialTeam))
+            foreach (JsonObject player in Records("T_stPlayerInfo").Where(x => bPlaces && PlayerTeam(x) == serialTeam))
                 player["m_stPlayerInfoBasic"]["m_eLocationPlayer"] = (serials.TryGetValue(PlayerSerial(player), out eLocationPlayer location) ? location : eLocationPlayer.LOC_NONE).ToString();
             return ERRORCODE_PACKET.ERRORCODE_SUCCESS;
         }
