@@ -70,6 +70,13 @@ namespace Tests
             }
         }
 
+        // The national team's players, counted under the world's lock, as the server takes them in.
+        int NationalCount(long serialTeamWorldcup)
+        {
+            lock (m_start.m_world)
+                return m_start.m_world.NationalPlayers(serialTeamWorldcup).Count();
+        }
+
         // A cup match of group 2 still to be played (home and away seeds, its kick-off seconds from
         // now), added to the world's schedule for a test, which takes it out again.
         JsonObject AddCupMatch(long serialMatch, int seedHome, int seedAway, double seconds)
@@ -455,7 +462,7 @@ namespace Tests
             {
                 Player player = OpenTile("Item06", Hub + "/obj_PlayersOpen");
                 Click(player, Hub + "/btn_PlayerList", Count);
-                Assert.True(player.WaitUntil(() => Text(Count) == world.NationalPlayers(3041).Count() + "/50", 10), "no squad:\n" + Player.Dump(Count));
+                Assert.True(player.WaitUntil(() => Text(Count) == NationalCount(3041) + "/50", 10), "no squad:\n" + Player.Dump(Count));
                 Assert.DoesNotContain(world.NationalPlayers(3041), x => x.m_stPlayerInfoBasic.m_serialPlayer == 100099);
             }
             finally
@@ -645,7 +652,7 @@ namespace Tests
             JsonObject period = world.Records("T_stWorldcupDate").Single(x => (string)x["m_eWorldcupTimeType"] == "eWorldcupTimeType_Coach_Betting");
             JsonNode end = period["m_dateEnd"].DeepClone();
             var bid = world.CoachBid(1001);
-            int taken = world.NationalPlayers(3041).Count();
+            int taken = NationalCount(3041);
             lock (world)
             {
                 world.SetCoachBid(1001, 41, bid.Value + 1000000);
@@ -666,7 +673,7 @@ namespace Tests
                 Click(player, Found + "ReusableItem_00001/btn_Select", LineUp + "/obj_BottomMenu/btn_OK");
                 Click(player, LineUp + "/obj_BottomMenu/btn_OK", "root_UI/pfb_Popup_Alert(Clone)/btn_Yes");
                 Click(player, "root_UI/pfb_Popup_Alert(Clone)/btn_Yes", LineUp + "/obj_WncTopNavi/Players");
-                Assert.True(player.WaitUntil(() => world.NationalPlayers(3041).Count() == taken + 2 && utilSingleTon<WncMgr>.Instance.m_pWncSelectPlayer.m_pSearchedList.m_lLstSerialPlayerForSend.Count == 0, 10), "none taken:\n" + Player.Dump(LineUp));
+                Assert.True(player.WaitUntil(() => NationalCount(3041) == taken + 2 && utilSingleTon<WncMgr>.Instance.m_pWncSelectPlayer.m_pSearchedList.m_lLstSerialPlayerForSend.Count == 0, 10), "none taken:\n" + Player.Dump(LineUp));
                 Click(player, LineUp + "/obj_WncTopNavi/Players", LineUp + "/obj_TeamMembers/lbl_PlayerCount");
                 Assert.True(player.WaitUntil(() => Text(LineUp + "/obj_TeamMembers/lbl_PlayerCount") == taken + 2 + "/50", 10), "no players:\n" + Player.Dump(LineUp));
 
@@ -677,7 +684,7 @@ namespace Tests
                 Click(player, Found + "ReusableItem_00000/btn_Select", LineUp + "/obj_BottomMenu/btn_Back");
                 Click(player, LineUp + "/obj_BottomMenu/btn_Back", "root_UI/pfb_Popup_Alert(Clone)/btn_No");
                 Click(player, "root_UI/pfb_Popup_Alert(Clone)/btn_No", Hub + "/btn_PlayerList");
-                Assert.Equal(taken + 2, world.NationalPlayers(3041).Count());
+                Assert.Equal(taken + 2, NationalCount(3041));
 
                 // The bid screen shows the team as its nation's coach (the nation's top bid).
                 player = OpenTile("Item06", Hub + "/obj_PlayersOpen");
@@ -857,7 +864,7 @@ namespace Tests
             JsonObject[] periods = world.Records("T_stWorldcupDate").Where(x => (string)x["m_eWorldcupTimeType"] != "eWorldcupTimeType_Match_Betting").ToArray();
             JsonNode[] ends = periods.Select(x => x["m_dateEnd"].DeepClone()).ToArray();
             var bid = world.CoachBid(1001);
-            int taken = world.NationalPlayers(3041).Count();
+            int taken = NationalCount(3041);
             lock (world)
             {
                 world.SetCoachBid(1001, 41, bid.Value + 1000000);
@@ -875,7 +882,7 @@ namespace Tests
                 Click(player, LineUp + "/obj_BottomMenu/btn_Back", "root_UI/pfb_Popup_Alert(Clone)/btn_Yes");
                 Click(player, "root_UI/pfb_Popup_Alert(Clone)/btn_Yes", Confirm);
                 Close(player, "Fail : ERRORCODE_PACKET_WORLDCUP_INVALID_STATE");
-                Assert.Equal(taken, world.NationalPlayers(3041).Count());
+                Assert.Equal(taken, NationalCount(3041));
 
                 player = OpenTile("Item06", Hub + "/obj_PlayersOpen");
                 Click(player, Hub + "/btn_ApplyCoach", Brazil + "/obj_CoachTeam/lbl_CoachName");
