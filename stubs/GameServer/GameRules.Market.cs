@@ -272,7 +272,7 @@ namespace gameServer
                     rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_TRADE_MARKET_OFFER_NOT_BUYOUT;
                 else if (!bBuyOut && (n64Money < info.m_n64BettingMoney || n64Money <= m_world.MaxBid(info.m_serialMarketPlayer)))
                     rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_TRADE_MARKET_OFFER_SHORT_BETTING_MONEY;
-                else if (bBuyOut && m_world.Records("T_stPlayerInfo").Count(x => (long)WorldValues.Number(x["m_stPlayerInfoBasic"]["m_serialTeam"]) == (long)account["m_serialTeam"]) >= (long)WorldValues.Number(m_world.Team(account)["m_nPlayerMaxCount"]))
+                else if (bBuyOut && m_world.SquadRoom(account) <= 0)
                     rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_MAX_COUNT_OVER_PLAYER;
                 else if (!m_world.Spend(account, n64Money, 0))
                     rs.m_eErrorCode = ERRORCODE_PACKET.ERRORCODE_NOMONEY;

@@ -366,14 +366,21 @@ namespace gameServer
         /// </summary>
         public List<T_stWorldcupSearchedPlayer> SearchNationPlayers(CPT_WORLDCUP_UB_RQ_COACH_PLAYER_SEARCH search)
         {
-            List<long> taken;
-            if (!m_nationalSquads.TryGetValue(search.m_serialTeamWorldcup, out taken))
-                taken = new List<long>();
+            List<long> taken = NationalSquad(search.m_serialTeamWorldcup);
             return Records("T_stPlayerInfo").Where(x => NewsNumber(x["m_nProtoNation"]) == search.m_indexNation && !taken.Contains(PlayerSerial(x))).Select(BuildPlayer)
                 .Where(x => x.m_stPlayerInfoBasic.m_fAvgAbility >= search.m_fMinAvgAbility && x.m_stPlayerInfoBasic.m_fAvgAbility <= search.m_fMaxAvgAbility)
                 .Where(x => WorldValues.Fields(typeof(T_stPlayerPosition)).Any(f => (byte)f.GetValue(search.m_stPlayerPosition) != 0 && (byte)f.GetValue(x.m_stPosition) != 0))
                 .OrderByDescending(x => x.m_stPlayerInfoBasic.m_fAvgAbility).Take(100)
                 .Select(x => new T_stWorldcupSearchedPlayer { m_serialPlayer = x.m_stPlayerInfoBasic.m_serialPlayer, m_serialTeam = x.m_stPlayerInfoBasic.m_serialTeam, m_strTeamName = (string)TeamOf(x.m_stPlayerInfoBasic.m_serialTeam)?["m_strTeamName"] ?? "", m_indexLicensePlayer = x.m_stPlayerInfoBasic.m_indexLicensePlayer, m_stgrPlayerName = x.m_stPlayerInfoBasic.m_strPlayerName, m_byCurrentPlayerAge = x.m_stPlayerInfoBasic.m_byAge, m_fCurrentAvgAbility = x.m_stPlayerInfoBasic.m_fAvgAbility, m_stPlayerPosition = x.m_stPosition }).ToList();
+        }
+
+        /// <summary>
+        /// The serials of the players the national team's coach took (none before he takes any).
+        /// </summary>
+        List<long> NationalSquad(long serialTeamWorldcup)
+        {
+            List<long> squad;
+            return m_nationalSquads.TryGetValue(serialTeamWorldcup, out squad) ? squad : new List<long>();
         }
 
         /// <summary>
@@ -419,10 +426,7 @@ namespace gameServer
         /// </summary>
         public ERRORCODE_PACKET SetNationalTactics(long serialTeamWorldcup, T_stTacticsTeam tactics)
         {
-            List<long> squad;
-            if (!m_nationalSquads.TryGetValue(serialTeamWorldcup, out squad))
-                squad = new List<long>();
-            return SetTactics(serialTeamWorldcup, tactics, squad.Contains, false);
+            return SetTactics(serialTeamWorldcup, tactics, NationalSquad(serialTeamWorldcup).Contains, false);
         }
 
         /// <summary>
@@ -436,9 +440,7 @@ namespace gameServer
             JsonObject saved = Records("T_stTacticsTeam").FirstOrDefault(x => NewsNumber(x["m_serialTeam"]) == serialTeamWorldcup);
             if (saved != null)
                 return (T_stTacticsTeam)Struct(typeof(T_stTacticsTeam), saved);
-            List<long> squad;
-            if (!m_nationalSquads.TryGetValue(serialTeamWorldcup, out squad))
-                squad = new List<long>();
+            List<long> squad = NationalSquad(serialTeamWorldcup);
             var tactics = new T_stTacticsTeam { m_serialTeam = serialTeamWorldcup, m_indexTactics = 1 };
             foreach (MatchPlayer player in Lineup(serialTeamWorldcup).Where(x => squad.Contains(x.Serial)))
                 tactics.m_vecTacticsPlayer.Add(new T_stTacticsPlayer { m_serialPlayer = player.Serial, m_eLocation = player.Location });

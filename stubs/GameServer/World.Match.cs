@@ -386,9 +386,7 @@ namespace gameServer
         {
             var players = new List<MatchPlayer>();
             long nation = NationOf(serialTeam);
-            List<long> squad;
-            if (!m_nationalSquads.TryGetValue(serialTeam, out squad))
-                squad = new List<long>();
+            List<long> squad = NationalSquad(serialTeam);
             var positions = new Dictionary<MatchPlayer, ePositionPlayer>();
             foreach (JsonObject info in Records("T_stPlayerInfo"))
             {

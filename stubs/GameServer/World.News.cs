@@ -272,7 +272,7 @@ namespace gameServer
         {
             var popped = new List<long>();
             List<JsonObject> posts = Records("T_stPostInfo").Where(x => NewsNumber(x["m_serialTeam"]) == (long)account["m_serialTeam"] && (serialPost == 0 || NewsNumber(x["m_serialPost"]) == serialPost)).ToList();
-            long nRoom = NewsNumber(Team(account)["m_nPlayerMaxCount"]) - Records("T_stPlayerInfo").Count(x => NewsNumber(x["m_stPlayerInfoBasic"]["m_serialTeam"]) == (long)account["m_serialTeam"]);
+            long nRoom = SquadRoom(account);
             bool isFull = false;
             foreach (JsonObject post in posts)
             {
@@ -321,7 +321,7 @@ namespace gameServer
             if (row == null || row.m_eItemType != eItemType.eItemType_RandomPlayer || item == null || licenses.Count == 0)
                 return ERRORCODE_PACKET.ERRORCODE_RANDOM_PLAYER_FAILED;
             List<JsonObject> players = Records("T_stPlayerInfo");
-            if (players.Count(x => NewsNumber(x["m_stPlayerInfoBasic"]["m_serialTeam"]) == (long)account["m_serialTeam"]) >= NewsNumber(Team(account)["m_nPlayerMaxCount"]))
+            if (SquadRoom(account) <= 0)
                 return ERRORCODE_PACKET.ERRORCODE_MAX_COUNT_OVER_PLAYER;
 
             item["m_usAmounts"] = NewsNumber(item["m_usAmounts"]) - 1;

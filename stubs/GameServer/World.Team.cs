@@ -55,6 +55,14 @@ namespace gameServer
         }
 
         /// <summary>
+        /// The places left in the team's squad: its m_nPlayerMaxCount less its players.
+        /// </summary>
+        public long SquadRoom(JsonObject account)
+        {
+            return (long)WorldValues.Number(Team(account)["m_nPlayerMaxCount"]) - Records("T_stPlayerInfo").Count(x => PlayerTeam(x) == (long)account["m_serialTeam"]);
+        }
+
+        /// <summary>
         /// Renews a player's contract by some seasons from the later of its end and the season
         /// before this one, for at most five seasons left. The deposit is the price the coach page
         /// shows for the new seasons (ContractDeposit), less the discount of the coaches' contract

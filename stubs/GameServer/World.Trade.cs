@@ -239,7 +239,7 @@ namespace gameServer
                 return ERRORCODE_PACKET.ERRORCODE_TRIAL_OFFER_TRIAL_TIME_OVER;
             if ((string)trial["m_eStatusPlayerTrial"] == eStatusPlayerTrial.eStatusPlayerTrial_Offered.ToString())
                 return ERRORCODE_PACKET.ERRORCODE_TRIAL_OFFER_ALREADY_OFFER;
-            if (Records("T_stPlayerInfo").Count(x => TradeNumber(TradeBasic(x)["m_serialTeam"]) == (long)account["m_serialTeam"]) >= TradeNumber(Team(account)["m_nPlayerMaxCount"]))
+            if (SquadRoom(account) <= 0)
                 return ERRORCODE_PACKET.ERRORCODE_MAX_COUNT_OVER_PLAYER;
             if (!Spend(account, TradeNumber(trial["m_nPrice"]), 0))
                 return ERRORCODE_PACKET.ERRORCODE_NOMONEY;
