@@ -66,7 +66,7 @@ namespace Tests
         // The schedule's date of a match's day: its dates run from the season's start as the client
         // has it, the match's day is the world's (its times fixed when it loaded, maybe the day
         // before the clock's).
-        static string Date(StartFixture start, long serialMatch)
+        internal static string Date(StartFixture start, long serialMatch)
         {
             T_MINIDATETIME created = ((appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0)).GetCurrentSeasonInfo().m_timeCreated, time;
             lock (start.m_world)
@@ -80,7 +80,7 @@ namespace Tests
         // The day's first match against the team given, in the schedule opened from the lobby: the
         // day's rows run in kick-off order, with the matches the tests put at the clock's time,
         // which fall on the world's next day when the run crosses midnight.
-        static string Row(Player player, string day, string away)
+        internal static string Row(Player player, string day, string away)
         {
             Click(player, Lobby + "/obj_MainTop/Item03");
             Until(player, () => Player.Find(Dates + "item_0013") != null, "no schedule");

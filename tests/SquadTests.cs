@@ -140,22 +140,12 @@ namespace Tests
         {
             const string Popup = Squad + "/obj_TeamMembers/pnl_FormationPopup(Clone)";
             const string Home = "root_UI/pfb_Match(Clone)/sc_MatchUI/pnl_TopMenu/obj_Group/Page_01_LineUp/obj_LineUp/obj_HomeList/";
-            const string Rows = "root_UI/pfb_LeagueSchedule(Clone)/obj_All/obj_Matches/pnl_Scroll/grd_Matches/item_";
             Player player = m_start.AtLobby();
             Run(player, Open + "|click " + List + "/0_000/obj_Item/obj_Common/btn_Lineup|wait 1");
             string keeper = Text(Popup + "/obj_Top11/itm_Top11(Clone)/lbl_Name"), bench = Text(Popup + "/obj_Sub/itm_Sub(Clone)/lbl_Name");
             Run(player, "click " + Popup + "/obj_Sub/itm_Sub(Clone)|wait 1|click " + Squad + "/obj_BottomMenu/btn_Save|wait 2|" + Back);
-
-            // The schedule's date of the match's day counts from the season's start as the client has it.
-            T_MINIDATETIME created = ((appCommon.appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0)).GetCurrentSeasonInfo().m_timeCreated, time;
-            lock (m_start.m_world)
-                time = (T_MINIDATETIME)WorldValues.FromJson(typeof(T_MINIDATETIME), m_start.m_world.Records("T_stMatchInfoSchedule").First(x => (long)x["m_serialMatch"] == 6003)["m_timeMatchStart"]);
-            T_MINIDATETIME.Minidate2Datetime(ref time, out DateTime day);
-            T_MINIDATETIME.Minidate2Datetime(ref created, out DateTime first);
-            Run(player, "click " + Lobby + "/obj_MainTop/Item03|wait 2|click root_UI/pfb_LeagueSchedule(Clone)/obj_All/obj_Dates/pnl_Scroll/grd_Dates/item_" + (day.Date - first.Date).Days.ToString("D4") + "|wait 1");
-            Text(Rows + "0000/lbl_AwayTeamName");
-            string match = Enumerable.Range(0, 20).Select(i => Rows + i.ToString("D4")).First(x => StartFixture.Text(x + "/lbl_AwayTeamName") == "Daegu Rovers");
-            Run(player, "click " + match + "/btn_Before|wait 3|click root_UI/pfb_Match(Clone)/sc_MatchUI/pnl_TopMenu/obj_Menu/Button_01_LineUp|wait 1");
+            string match = MatchTests.Row(player, MatchTests.Date(m_start, 6003), "Daegu Rovers");
+            Run(player, "click " + match + "btn_Before|wait 3|click root_UI/pfb_Match(Clone)/sc_MatchUI/pnl_TopMenu/obj_Menu/Button_01_LineUp|wait 1");
             Assert.Equal((bench, "GK"), (Text(Home + "itm_00/lbl_Name"), Text(Home + "itm_00/lbl_Position")));
             Assert.Contains(keeper, Enumerable.Range(11, 7).Select(i => Text(Home + "itm_" + i + "/lbl_Name")));
 
