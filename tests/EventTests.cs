@@ -945,7 +945,9 @@ namespace Tests
             Click(player, "root_UI/pfb_WorldNationsCup(Clone)/btn_Rank", Ranking + "/obj_Main/obj_NationRanking/pnl_Group");
             Click(player, Ranking + "/btn_SelectRank", List + "/list_item_01");
             Click(player, List + "/list_item_01", Players + "/pnl_List/obj_Grid/obj_Item(Clone)0001");
-            Assert.Equal(("Man of the Match", "1", mom), (UIDefineInfo.GetStringLocalizing(Text(Players + "/lbl_ValueTitle")), Text(Players + "/obj_Left/lbl_Rank"), Text(Players + "/obj_Left/obj_Card/obj_PlayerInfo(Clone)/obj_Card/lbl_YearName")));
+            // The card's name carries the player's year where he has one (a club's "2014 Son Minho").
+            Assert.Equal(("Man of the Match", "1"), (UIDefineInfo.GetStringLocalizing(Text(Players + "/lbl_ValueTitle")), Text(Players + "/obj_Left/lbl_Rank")));
+            Assert.EndsWith(mom, Text(Players + "/obj_Left/obj_Card/obj_PlayerInfo(Clone)/obj_Card/lbl_YearName"));
             Click(player, Ranking + "/btn_SelectRank", List + "/list_item_02");
             Click(player, List + "/list_item_02", Ranking + "/obj_Main/obj_StandingReward(Clone)/obj_Grid/obj_Prize(Clone)00004");
             Assert.Equal(("Winner", "$500,000", "Runner-up", "$300,000"), (Text(Ranking + "/obj_Main/obj_StandingReward(Clone)/obj_Grid/obj_Prize(Clone)00003/lbl_Rank"), Text(Ranking + "/obj_Main/obj_StandingReward(Clone)/obj_Grid/obj_Prize(Clone)00003/lbl_Money"),
