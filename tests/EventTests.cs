@@ -414,8 +414,10 @@ namespace Tests
             {
                 Player player = OpenTile("Item06", Hub + "/obj_PlayersOpen");
                 Click(player, Hub + "/btn_PlayerList", Rows + "0_011/obj_Item/obj_Common/lbl_Name");
-                Assert.EndsWith("Kim Minjun", Text(Rows + "0_000/obj_Item/obj_Common/lbl_Name"));
-                Assert.True(player.Execute("drag " + Rows + "0_000 " + Rows + "0_011"));
+                // Their rows (kind_place), wherever the nation fields them beside keepers other tests took.
+                Func<string, string> row = name => Enumerable.Range(0, 26).Select(i => "0_" + i.ToString("D3")).Concat(Enumerable.Range(101, 7).Select(i => "1_" + i)).First(x => StartFixture.Text(Rows + x + "/obj_Item/obj_Common/lbl_Name")?.EndsWith(name) == true);
+                string kim = row("Kim Minjun"), kang = row("Kang Yejun");
+                Assert.True(player.Execute("drag " + Rows + kim + " " + Rows + kang));
                 player.Wait(1);
                 Click(player, LineUp + "/obj_BottomMenu/btn_Save", Confirm);
                 Close(player, "$KeyString:UI_AddList_40");
@@ -423,12 +425,12 @@ namespace Tests
                 {
                     Assert.Equal(club, world.Records("T_stTacticsTeam").Single(x => (long)x["m_serialTeam"] == 1001).ToJsonString());
                     List<World.MatchPlayer> fielded = world.FindMatch(5101, 7105).Lineups[0];
-                    Assert.Equal((eLocationPlayer.LOC_GK, eLocationPlayer.LOC_ML), (fielded.Single(x => x.Serial == 100006).Location, fielded.Single(x => x.Serial == 100001).Location));
+                    Assert.Equal(((eLocationPlayer)int.Parse(kim.Substring(2)), (eLocationPlayer)int.Parse(kang.Substring(2))), (fielded.Single(x => x.Serial == 100006).Location, fielded.Single(x => x.Serial == 100001).Location));
                 }
                 Click(player, LineUp + "/obj_BottomMenu/btn_Back", Hub + "/btn_PlayerList");
                 player.Wait(1);
-                Click(player, Hub + "/btn_PlayerList", Rows + "0_000/obj_Item/obj_Common/lbl_Name");
-                Assert.True(player.WaitUntil(() => Text(Rows + "0_000/obj_Item/obj_Common/lbl_Name")?.EndsWith("Kang Yejun") == true, 10), "no saved line-up:\n" + Player.Dump(LineUp));
+                Click(player, Hub + "/btn_PlayerList", Rows + kim + "/obj_Item/obj_Common/lbl_Name");
+                Assert.True(player.WaitUntil(() => Text(Rows + kim + "/obj_Item/obj_Common/lbl_Name")?.EndsWith("Kang Yejun") == true, 10), "no saved line-up:\n" + Player.Dump(LineUp));
             }
             finally
             {
