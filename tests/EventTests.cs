@@ -475,6 +475,31 @@ namespace Tests
             }
         }
 
+        // Korea Republic's coach takes Kim Minjun and Busan United's keepers Go Taeho and Yeon Jaeho,
+        // whose computer team's records have no kind: the national line-up lists and counts all three.
+        [Fact]
+        public void TheNationalLineUpListsThePlayersTakenFromAComputerTeam()
+        {
+            const string Hub = "root_UI/pfb_WorldNationsCup(Clone)", Members = "root_UI/pfb_TeamLineUp(Clone)/obj_TeamMembers";
+            lock (m_start.m_world)
+                Assert.True(m_start.m_world.TakeNationalPlayers(3041, new List<long> { 100001, 102001, 102012 }));
+            JsonObject coach = AddKoreasCoach();
+            try
+            {
+                Player player = OpenTile("Item06", Hub + "/obj_PlayersOpen");
+                Click(player, Hub + "/btn_PlayerList", Members + "/lbl_PlayerCount");
+                Assert.True(player.WaitUntil(() => Text(Members + "/lbl_PlayerCount") == NationalCount(3041) + "/50", 10), "not all counted:\n" + Player.Dump(Members));
+                string[] names = Player.Find(Members + "/pnl_List").GetComponentsInChildren<UILabel>().Select(x => x.text).ToArray();
+                Assert.All(new[] { "Kim Minjun", "Go Taeho", "Yeon Jaeho" }, x => Assert.Contains(names, y => y.EndsWith(x)));
+            }
+            finally
+            {
+                lock (m_start.m_world)
+                    m_start.m_world.CoachTeams().Remove(coach);
+                utilSingleTon<WncMgr>.Instance.m_flagCahsing_EnterFirst = false;
+            }
+        }
+
         [Fact]
         public void TheRankingsGroupStandsByItsResults()
         {

@@ -399,8 +399,8 @@ namespace gameServer
         }
 
         /// <summary>
-        /// The players the national team's coach took, as players of the national team; one whose
-        /// record is gone (released) is left out.
+        /// The players the national team's coach took, as players of the national team's one squad
+        /// (the first kind, whatever their club's); one whose record is gone (released) is left out.
         /// </summary>
         public IEnumerable<T_stPlayerInfo> NationalPlayers(long serialTeamWorldcup)
         {
@@ -414,6 +414,7 @@ namespace gameServer
                     continue;
                 T_stPlayerInfo player = BuildPlayer(info);
                 player.m_stPlayerInfoBasic.m_serialTeam = serialTeamWorldcup;
+                player.m_ePlayerKind = ePlayerKind.ePlayerKind_1;
                 yield return player;
             }
         }
