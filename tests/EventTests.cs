@@ -383,6 +383,57 @@ namespace Tests
             }
         }
 
+        // Founded teams hold copies of one licence player: here Ko Minhyuk has a better copy and
+        // Ju Taekyung a worse one Brazil's coach took. The nation fields each once, the taken copy,
+        // else the best, and its result's ratings name no one twice.
+        [Fact]
+        public void ANationFieldsALicencePlayerOnce()
+        {
+            const string Result = "root_UI/pfb_MatchResult(Clone)", Rows = Result + "/obj_Record/obj_Position/obj_Players/itm_";
+            var copies = new List<JsonObject>();
+            JsonObject match;
+            lock (m_start.m_world)
+            {
+                foreach (var (serial, license, ability) in new[] { (106011L, 9011, 90), (106009L, 9009, 40) })
+                {
+                    var basic = (JsonObject)m_start.m_world.Records("T_stPlayerInfo").Single(x => (long)x["m_stPlayerInfoBasic"]["m_serialPlayer"] == serial)["m_stPlayerInfoBasic"];
+                    basic["m_indexLicensePlayer"] = license;
+                    var copy = (JsonObject)basic.Parent.DeepClone();
+                    (copy["m_stPlayerInfoBasic"]["m_serialPlayer"], copy["m_stPlayerInfoBasic"]["m_fAvgAbility"], copy["m_stPlayerInfoBasic"]["m_eLocationPlayer"]) = (serial + 900, ability, eLocationPlayer.LOC_NONE.ToString());
+                    m_start.m_world.Records("T_stPlayerInfo").Add(copy);
+                    copies.Add(copy);
+                }
+                Assert.True(m_start.m_world.TakeNationalPlayers(3012, new List<long> { 106909 }));
+                match = AddCupMatch(7106, 2, 5, -100 * World.MatchMinuteSeconds);
+            }
+            try
+            {
+                Player player = OpenTile("Item06", "root_UI/pfb_WorldNationsCup(Clone)");
+                Click(player, CupRow(player, 7106, "Japan") + "/obj_Result", Result + "/obj_MOM/lbl_PlayerName");
+                player.Wait(1);
+                Assert.True(player.Execute("click " + Result + "/obj_Navi4/Record"));
+                player.Wait(1);
+                Assert.True(player.Execute("click " + Result + "/obj_Record/obj_List/Btn_1"));
+                Assert.True(player.WaitUntil(() => !string.IsNullOrEmpty(Text(Rows + "00/lbl_Name")), 10), "no ratings:\n" + Player.Dump(Result + "/obj_Record"));
+                string[] names = Enumerable.Range(0, 11).Select(i => Text(Rows + i.ToString("00") + "/lbl_Name")).ToArray();
+                Assert.Equal(11, names.Where(x => !string.IsNullOrEmpty(x)).Distinct().Count());
+                lock (m_start.m_world)
+                    Assert.Equal(new long[] { 106909, 106911 }, m_start.m_world.FindMatch(5101, 7106).Lineups[0].Where(x => x.License != 0).Select(x => x.Serial).OrderBy(x => x));
+            }
+            finally
+            {
+                lock (m_start.m_world)
+                {
+                    m_start.m_world.Records("T_stWorldcupSchedule").Remove(match);
+                    foreach (JsonObject copy in copies)
+                    {
+                        m_start.m_world.Records("T_stPlayerInfo").Remove(copy);
+                        m_start.m_world.Records("T_stPlayerInfo").Single(x => (long)x["m_stPlayerInfoBasic"]["m_serialPlayer"] == (long)copy["m_stPlayerInfoBasic"]["m_serialPlayer"] - 900)["m_stPlayerInfoBasic"].AsObject().Remove("m_indexLicensePlayer");
+                    }
+                }
+            }
+        }
+
         // Seoul FC made its nation's coach for a test, which takes the record out again.
         JsonObject AddKoreasCoach()
         {

@@ -381,6 +381,8 @@ namespace gameServer
         /// players its coach saved at their places of these, the others he took, the best first, at
         /// a free place of their best position, else on the bench, and at each place left the
         /// nation's best player of the place's position, else its best, then its best on the bench.
+        /// It fields a licence player once: of the records sharing his licence, the one its coach
+        /// took, else the best.
         /// </summary>
         List<MatchPlayer> Lineup(long serialTeam)
         {
@@ -404,6 +406,7 @@ namespace gameServer
             }
             if (nation == 0)
                 return players.OrderBy(x => (int)x.Location).Take(MatchPlayers).ToList();
+            players = players.GroupBy(x => x.License == 0 ? x.Serial : -x.License).Select(g => g.OrderByDescending(x => squad.Contains(x.Serial)).ThenByDescending(x => x.Ability).First()).ToList();
 
             JsonObject tactics = Records("T_stTacticsTeam").FirstOrDefault(x => Long(x, "m_serialTeam") == serialTeam);
             List<KeyValuePair<long, eLocationPlayer>> saved = (tactics?["m_vecTacticsPlayer"] as JsonArray ?? new JsonArray()).OfType<JsonObject>()
