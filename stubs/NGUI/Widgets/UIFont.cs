@@ -1,7 +1,8 @@
 // A small replacement for NGUI's UIFont, written from the project's callers: a font kept on a
 // prefab (loaded with Resources.Load(path, typeof(UIFont))). Nothing is drawn; a character is taken
-// to be one font size wide. TextLenghtSize is the project's own addition: the width in font pixels
-// of the widest line of the text that a label using this font last measured (characters × size).
+// to be half a font size wide (GlyphWidth). TextLenghtSize is the project's own addition: the width
+// in font pixels of the widest line of the text that a label using this font last measured
+// (characters × GlyphWidth × size).
 using UnityEngine;
 
 public class UIFont : MonoBehaviour
@@ -14,7 +15,10 @@ public class UIFont : MonoBehaviour
 
 	float mTextLength;
 
-	// Height of a line (and width of a character) in font pixels.
+	// A character's width in units of the font size.
+	internal const float GlyphWidth = 0.5f;
+
+	// Height of a line (and twice the width of a character) in font pixels.
 	public int size
 	{
 		get { return mSize; }

@@ -1,8 +1,8 @@
 // A small replacement for NGUI's UILabel, written from the project's callers. The label keeps its
-// text, font and layout settings; its size is measured plainly: every visible character is one
-// font size wide and every line one font size high (plus the font's vertical spacing), so a label
-// at scale 20 holding "Hello" is 100 pixels wide. Text wraps at lineWidth pixels and stops at
-// maxLineCount lines.
+// text, font and layout settings; its size is measured plainly: every visible character is half a
+// font size wide (a glyph's width) and every line one font size high (plus the font's vertical
+// spacing), so a label at scale 20 holding "Hello" is 50 pixels wide. Text wraps at lineWidth
+// pixels and stops at maxLineCount lines.
 using System;
 using System.Text.RegularExpressions;
 using System.Collections.Generic;
@@ -127,7 +127,7 @@ public class UILabel : UIWidget
 		}
 	}
 
-	// Width in characters of the widest line and height in lines, in units of the font size.
+	// Width of the widest line (GlyphWidth a character) and height in lines, in font sizes.
 	public override Vector2 relativeSize
 	{
 		get
@@ -203,10 +203,10 @@ public class UILabel : UIWidget
 		float height = lines.Count;
 		if (mFont != null && mFont.size > 0 && lines.Count > 1)
 			height += (lines.Count - 1) * (float)mFont.verticalSpacing / mFont.size;
-		mSize = new Vector2(widest, height);
+		mSize = new Vector2(widest * UIFont.GlyphWidth, height);
 
 		if (mFont != null)
-			mFont.TextLenghtSize = widest * mFont.size;
+			mFont.TextLenghtSize = widest * UIFont.GlyphWidth * mFont.size;
 	}
 
 	// Characters that fit in lineWidth pixels at the label's current scale.
@@ -214,7 +214,7 @@ public class UILabel : UIWidget
 	{
 		if (mMaxLineWidth <= 0 || gameObject == null)
 			return 0;
-		float charWidth = cachedTransform.localScale.x;
+		float charWidth = cachedTransform.localScale.x * UIFont.GlyphWidth;
 		if (charWidth <= 0f)
 			return 0;
 		int n = (int)(mMaxLineWidth / charWidth);
