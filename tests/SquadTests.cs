@@ -154,6 +154,38 @@ namespace Tests
             Run(player, "drag " + row + " " + List + "/0_000|wait 1|click " + Squad + "/obj_BottomMenu/btn_Save|wait 2|" + Back);
         }
 
+        // The bench's keeper, put on sale, swapped into goal: the save is refused with the error's
+        // text and the kept line-up stays.
+        [Fact]
+        public void SaveRefusesAPlayerOnSaleInTheEleven()
+        {
+            const string Keeper = List + "/0_000/obj_Item/obj_Common/lbl_Name";
+            Action restore = KeptLineup();
+            World world = m_start.m_world;
+            int nUseCash;
+            lock (world)
+                Assert.Equal(ERRORCODE_PACKET.ERRORCODE_SUCCESS, world.AddMarketSale(world.FirstAccount, 100012, 70000, 140000, 720, out nUseCash));
+            try
+            {
+                Player player = m_start.AtLobby();
+                Run(player, Open);
+                string keeper = Text(Keeper);
+                Run(player, "drag " + List + "/1_101 " + List + "/0_000|wait 1|click " + Squad + "/obj_BottomMenu/btn_Save|wait 2");
+                Assert.Equal("$KeyString:UI_TEXT_pop_149", Text(Confirm + "/lbl_Description"));
+                Run(player, Back + "|click root_UI/pfb_Popup_Alert(Clone)/btn_No|wait 2|" + Open);
+                Assert.Equal(keeper, Text(Keeper));
+            }
+            finally
+            {
+                lock (world)
+                {
+                    world.CancelMarketSale(world.FirstAccount, 100012);
+                    world.Spend(world.FirstAccount, 0, -nUseCash);
+                }
+                restore();
+            }
+        }
+
         [Fact]
         public void TacticsKeepTheFormationAndTheTeamStrategy()
         {

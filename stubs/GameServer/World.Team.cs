@@ -17,7 +17,8 @@ namespace gameServer
         /// their locations (a serial of 0 is a location left out, -1 an empty place of the
         /// formation), the formation, the team's strategy and the players' roles; each of the team's
         /// players takes his location as his place (m_eLocationPlayer), those left out none. A
-        /// player not in the team, or one at two locations, refuses it and nothing changes.
+        /// player not in the team, one on sale at a starting place, or one at two locations, refuses
+        /// it and nothing changes.
         /// </summary>
         public ERRORCODE_PACKET SetTactics(JsonObject account, T_stTacticsTeam tactics)
         {
@@ -37,7 +38,8 @@ namespace gameServer
                 var player = (T_stTacticsPlayer)tactics.m_vecTacticsPlayer[i];
                 if (player.m_serialPlayer == 0)
                     continue;
-                if (player.m_serialPlayer > 0 && !isPlayer(player.m_serialPlayer))
+                if (player.m_serialPlayer > 0 && (!isPlayer(player.m_serialPlayer) || player.m_eLocation >= eLocationPlayer.LOC_START && player.m_eLocation < eLocationPlayer.LOC_END
+                    && Records("T_stTradeMarket_PlayerList").Any(x => Long(x["m_serialPlayer"]) == player.m_serialPlayer && Long(x["m_serialTeam"]) == serialTeam && IsOpen(x))))
                     return ERRORCODE_PACKET.ERRORCODE_TACTICS_INVALID_PLAYER;
                 if (player.m_serialPlayer > 0 && !serials.TryAdd(player.m_serialPlayer, player.m_eLocation))
                     return ERRORCODE_PACKET.ERRORCODE_TACTICS_PLAYER_OVERLAP;
