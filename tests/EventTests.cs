@@ -343,7 +343,6 @@ namespace Tests
         [Fact]
         public void ANationFieldsThePlayersItsCoachTook()
         {
-            const string Result = "root_UI/pfb_MatchResult(Clone)", Rows = Result + "/obj_Record/obj_Position/obj_Players/itm_";
             JsonObject match, yeon;
             JsonNode place;
             lock (m_start.m_world)
@@ -356,14 +355,7 @@ namespace Tests
             }
             try
             {
-                Player player = OpenTile("Item06", "root_UI/pfb_WorldNationsCup(Clone)");
-                Click(player, CupRow(player, 7103, "Japan") + "/obj_Result", Result + "/obj_MOM/lbl_PlayerName");
-                player.Wait(1);
-                Assert.True(player.Execute("click " + Result + "/obj_Navi4/Record"));
-                player.Wait(1);
-                Assert.True(player.Execute("click " + Result + "/obj_Record/obj_List/Btn_1"));
-                Assert.True(player.WaitUntil(() => !string.IsNullOrEmpty(Text(Rows + "00/lbl_Name")), 10), "no ratings:\n" + Player.Dump(Result + "/obj_Record"));
-                string[] names = Enumerable.Range(0, 11).Select(i => Text(Rows + i.ToString("00") + "/lbl_Name")).ToArray();
+                string[] names = CupRatings(7103);
                 Assert.Equal(11, names.Where(x => !string.IsNullOrEmpty(x)).Distinct().Count());
                 Assert.Contains("Heo Jaewon", names);
                 Assert.Contains("Yeon Sungjae", names);
@@ -389,7 +381,6 @@ namespace Tests
         [Fact]
         public void ANationFieldsALicencePlayerOnce()
         {
-            const string Result = "root_UI/pfb_MatchResult(Clone)", Rows = Result + "/obj_Record/obj_Position/obj_Players/itm_";
             var copies = new List<JsonObject>();
             JsonObject match;
             lock (m_start.m_world)
@@ -408,14 +399,7 @@ namespace Tests
             }
             try
             {
-                Player player = OpenTile("Item06", "root_UI/pfb_WorldNationsCup(Clone)");
-                Click(player, CupRow(player, 7106, "Japan") + "/obj_Result", Result + "/obj_MOM/lbl_PlayerName");
-                player.Wait(1);
-                Assert.True(player.Execute("click " + Result + "/obj_Navi4/Record"));
-                player.Wait(1);
-                Assert.True(player.Execute("click " + Result + "/obj_Record/obj_List/Btn_1"));
-                Assert.True(player.WaitUntil(() => !string.IsNullOrEmpty(Text(Rows + "00/lbl_Name")), 10), "no ratings:\n" + Player.Dump(Result + "/obj_Record"));
-                string[] names = Enumerable.Range(0, 11).Select(i => Text(Rows + i.ToString("00") + "/lbl_Name")).ToArray();
+                string[] names = CupRatings(7106);
                 Assert.Equal(11, names.Where(x => !string.IsNullOrEmpty(x)).Distinct().Count());
                 lock (m_start.m_world)
                     Assert.Equal(new long[] { 106909, 106911 }, m_start.m_world.FindMatch(5101, 7106).Lineups[0].Where(x => x.License != 0).Select(x => x.Serial).OrderBy(x => x));
@@ -432,6 +416,20 @@ namespace Tests
                     }
                 }
             }
+        }
+
+        // The names of the eleven rated in the result of the cup match (with Japan) of the serial.
+        string[] CupRatings(long serialGame)
+        {
+            const string Result = "root_UI/pfb_MatchResult(Clone)", Rows = Result + "/obj_Record/obj_Position/obj_Players/itm_";
+            Player player = OpenTile("Item06", "root_UI/pfb_WorldNationsCup(Clone)");
+            Click(player, CupRow(player, serialGame, "Japan") + "/obj_Result", Result + "/obj_MOM/lbl_PlayerName");
+            player.Wait(1);
+            Assert.True(player.Execute("click " + Result + "/obj_Navi4/Record"));
+            player.Wait(1);
+            Assert.True(player.Execute("click " + Result + "/obj_Record/obj_List/Btn_1"));
+            Assert.True(player.WaitUntil(() => !string.IsNullOrEmpty(Text(Rows + "00/lbl_Name")), 10), "no ratings:\n" + Player.Dump(Result + "/obj_Record"));
+            return Enumerable.Range(0, 11).Select(i => Text(Rows + i.ToString("00") + "/lbl_Name")).ToArray();
         }
 
         // Seoul FC made its nation's coach for a test, which takes the record out again.
