@@ -286,7 +286,7 @@ namespace Tests
             Assert.True(player.Execute("click " + Lobby + "/obj_NextMatchGroup/obj_Away"));
             Assert.True(player.WaitUntil(() => Player.Find(TeamInfoOther) != null, 10), "no team info:\n" + Dump());
             player.Wait(0.5);
-            Assert.Equal("Kim Coach", Text(TeamInfoOther + "/obj_MainInfo/obj_MyTeam/lbl_CoachName"));
+            Assert.True(player.WaitUntil(() => Text(TeamInfoOther + "/obj_MainInfo/obj_MyTeam/lbl_CoachName") == "Kim Coach", 10), "not the team's own coach:\n" + Dump());
             Assert.Equal(strAway, Text(TeamInfoOther + "/obj_MainInfo/obj_OtherTeam/lbl_TeamName"));
             // Each team's abilities are its own players' (the two teams' keepers differ).
             Assert.NotEqual(Text(TeamInfoOther + "/obj_MainInfo/obj_Center/lbl_MyGK"), Text(TeamInfoOther + "/obj_MainInfo/obj_Center/lbl_OtherGK"));
@@ -328,7 +328,7 @@ namespace Tests
                 int nLeft = int.Parse(Text(TeamInfoOther + "/btn_FriendlyMatch/lbl_FriendlyMatch").Split('(', '/')[1]);
                 Click(player, TeamInfoOther + "/btn_FriendlyMatch", Popup);
                 ClosePopup(player, "A friendly match against " + strAway + " is set.");
-                Assert.StartsWith("MATCH(" + (nLeft - 1) + "/", Text(TeamInfoOther + "/btn_FriendlyMatch/lbl_FriendlyMatch"));
+                Assert.True(player.WaitUntil(() => Text(TeamInfoOther + "/btn_FriendlyMatch/lbl_FriendlyMatch").StartsWith("MATCH(" + (nLeft - 1) + "/"), 10), "the count stays:\n" + Dump());
                 Assert.True(player.Execute("click " + TeamInfoOther + "/btn_Back"));
             }
             finally
