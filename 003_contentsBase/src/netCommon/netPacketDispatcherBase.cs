@@ -56,7 +56,7 @@ namespace netCommon
 					// The size counts the header (11), the body, and 2 CRC bytes when m_bUserCRC
 					// is set. For example, a 20-byte body gives 31, or 33 with CRC. Above 65535,
 					// checked throws OverflowException, which is caught and returns -999.
-					packetHeader.m_nPacketSize = checked((ushort)(11 + bodyStream.GetUsedSize() + (m_bUserCRC ? 2 : 0)));
+					packetHeader.m_nPacketSize = checked((ushort)(CPacket_Header.m_nHeaderSize + bodyStream.GetUsedSize() + (m_bUserCRC ? CPacket_Header.m_wCRSSize : 0)));
 					packetHeader.m_nPacketType = packet.GetPacketType();
 					packetHeader.m_indexCrypt = index;
 					packetHeader.m_indexSeq = 0;
@@ -64,7 +64,7 @@ namespace netCommon
 
 					//packet header head write
 					packetHeader.EncodeDecode(eEncodeDecode.eEncode, ref packetHeaderStream);
-					int headerSize = 11;
+					int headerSize = CPacket_Header.m_nHeaderSize;
 					// Packet Header
 					int bodySize = bodyStream.GetUsedSize();
 					byte[] pData = packetHeaderStream.GetBuffer();
@@ -108,24 +108,24 @@ namespace netCommon
 				lock (this)
 				{
 					// Message seem incomplete
-					if (ringBuffer.UsedSize() < 11 + (m_bUserCRC ? 2 : 0))
+					if (ringBuffer.UsedSize() < CPacket_Header.m_nHeaderSize + (m_bUserCRC ? CPacket_Header.m_wCRSSize : 0))
 						return -1;
 
 					ushort wSizeOfPacket = ringBuffer.GetShortFromHead();
-					if (wSizeOfPacket < 11 + (m_bUserCRC ? 2 : 0))
+					if (wSizeOfPacket < CPacket_Header.m_nHeaderSize + (m_bUserCRC ? CPacket_Header.m_wCRSSize : 0))
 					{
 						return -2;
 					}
 
 					// Reserved Buffer Size least than Sum of (Packet Header Size + One Packet Body Size)
-					if (ringBuffer.UsedSize() + (m_bUserCRC ? 2 : 0) < wSizeOfPacket)
+					if (ringBuffer.UsedSize() + (m_bUserCRC ? CPacket_Header.m_wCRSSize : 0) < wSizeOfPacket)
 						return -3;
 
 					//패킷헤더 사이즈 처리
-					int headerSize = 11;
+					int headerSize = CPacket_Header.m_nHeaderSize;
 
 					//패킷헤더사이즈 = 11 바디사이즈 = 전체 - 11 - checksum
-					int nSizeOfpacketBody = wSizeOfPacket - 11 - (m_bUserCRC ? 2 : 0);
+					int nSizeOfpacketBody = wSizeOfPacket - CPacket_Header.m_nHeaderSize - (m_bUserCRC ? CPacket_Header.m_wCRSSize : 0);
 					// Packet Header
 					byte[] pData = new byte[headerSize];
 
