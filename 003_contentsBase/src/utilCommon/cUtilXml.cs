@@ -47,7 +47,7 @@ namespace utilCommon
         /// </summary>
         public virtual void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer sendBuffer)
         {
-            if ((int)eEncodeDecode.eEncode == (int)type)
+            if (eEncodeDecode.eEncode == type)
             {
                 // Encode writes a 2-byte length prefix followed by the UTF-16 bytes, and decode
                 // reads them back in that same order.
@@ -147,7 +147,7 @@ namespace utilCommon
 
         public virtual void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer sendBuffer)
         {
-            if ((int)eEncodeDecode.eEncode == (int)type)
+            if (eEncodeDecode.eEncode == type)
             {
                 // The frame is 0xFE, then a ushort count, then 0xEF, then each element. Decode
                 // checks both marker bytes.
