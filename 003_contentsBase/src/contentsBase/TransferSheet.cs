@@ -33,7 +33,7 @@ namespace contentsBase
 
         static public object Allocator()
         {
-            return (object)(new T_stScout_AuctionBettingTeam());
+            return new T_stScout_AuctionBettingTeam();
         }
 
         /// <summary>
@@ -79,7 +79,7 @@ namespace contentsBase
 
         static public object Allocator()
         {
-            return (object)(new T_stScout_GoodsInfo());
+            return new T_stScout_GoodsInfo();
         }
 
         public override void EncodeDecode(eEncodeDecode eType, ref utilEncodeDecodeBuffer netBuffer)
@@ -148,7 +148,7 @@ namespace contentsBase
 
         static public object Allocator()
         {
-            return (object)(new T_stScout_PlayerBasic());
+            return new T_stScout_PlayerBasic();
         }
 
         /// <summary>
@@ -266,7 +266,7 @@ namespace contentsBase
         /// </summary>
         static public new object Allocator()
         {
-            return (object)(new T_stScout_PlayerAbil());
+            return new T_stScout_PlayerAbil();
         }
 
         public override void EncodeDecode(eEncodeDecode eType, ref utilEncodeDecodeBuffer netBuffer)
@@ -346,7 +346,7 @@ namespace contentsBase
 
 		static public object Allocator()
 		{
-			return (object)(new T_stTrade_BettingTeam());
+			return new T_stTrade_BettingTeam();
 		}
 
 		public override void EncodeDecode(eEncodeDecode eType, ref utilEncodeDecodeBuffer netBuffer)
@@ -380,7 +380,7 @@ namespace contentsBase
 
 		static public object Allocator() 
 		{
-			return (object)(new T_stFA_Info());
+			return new T_stFA_Info();
 		}
 
 		public override void EncodeDecode(eEncodeDecode eType, ref utilEncodeDecodeBuffer netBuffer) 
@@ -415,7 +415,7 @@ namespace contentsBase
 
         static public object Allocator()
         {
-            return (object)(new T_stFA_PlayerInfo());
+            return new T_stFA_PlayerInfo();
         }
 
         /// <summary>
@@ -460,7 +460,7 @@ namespace contentsBase
 
         static public object Allocator()
         {
-            return (object)(new T_stTradeMarket_GoodsInfo());
+            return new T_stTradeMarket_GoodsInfo();
         }
 
         public override void EncodeDecode(eEncodeDecode eType, ref utilEncodeDecodeBuffer netBuffer)
@@ -490,7 +490,7 @@ namespace contentsBase
 
 		static public object Allocator()
 		{
-			return (object)(new T_stTradeMarket_PlayerListSort());
+			return new T_stTradeMarket_PlayerListSort();
 		}
 
 		public override void EncodeDecode(eEncodeDecode eType, ref utilEncodeDecodeBuffer netBuffer)
@@ -533,7 +533,7 @@ namespace contentsBase
 
         static public object Allocator()
         {
-            return (object)(new T_stTradeMarket_PlayerList());
+            return new T_stTradeMarket_PlayerList();
         }
 
         public override void EncodeDecode(eEncodeDecode eType, ref utilEncodeDecodeBuffer netBuffer)
@@ -572,7 +572,7 @@ namespace contentsBase
 
         static public new object Allocator()
         {
-            return (object)(new T_stTradeMarket_PlayerList_MyReg());
+            return new T_stTradeMarket_PlayerList_MyReg();
         }
 
         public override void EncodeDecode(eEncodeDecode eType, ref utilEncodeDecodeBuffer netBuffer)
@@ -685,7 +685,7 @@ namespace contentsBase
 			
 		static public object Allocator()
 		{
-			return (object)(new T_stPlayerMarketInfo());
+			return new T_stPlayerMarketInfo();
 		}
 
 		public override void EncodeDecode(eEncodeDecode eType, ref utilEncodeDecodeBuffer netBuffer)
@@ -714,7 +714,7 @@ namespace contentsBase
 
         static public object Allocator()
         {
-            return (object)( new T_stSkill_Use() );
+            return new T_stSkill_Use();
         }
 
         /// <summary>
@@ -740,7 +740,7 @@ namespace contentsBase
 
         static public object Allocator()
         {
-            return (object)( new T_stSkill_LevelUp() );
+            return new T_stSkill_LevelUp();
         }
 
         public override void EncodeDecode(eEncodeDecode eType, ref utilEncodeDecodeBuffer sendBuffer)
@@ -765,7 +765,7 @@ namespace contentsBase
 
         static public object Allocator()
         {
-            return (object)( new T_stSkill_Info() );
+            return new T_stSkill_Info();
         }
 
         public override void EncodeDecode(eEncodeDecode eType, ref utilEncodeDecodeBuffer sendBuffer)
@@ -797,7 +797,7 @@ namespace contentsBase
 
         static public object Allocator()
         {
-            return (object)(new T_stSponsorMission());
+            return new T_stSponsorMission();
         }
 
         /// <summary>
