@@ -172,7 +172,7 @@ namespace contentsBase
 
 			// The position factor rises with the number of playable positions;
 			// contractDepositPosition_C divides, so a zero in config yields infinity.
-			playerWorthPos = contractDepositPosition_A + (float) Math.Pow( (float) possibleNum , contractDepositPosition_B ) / contractDepositPosition_C;
+			playerWorthPos = contractDepositPosition_A + (float) Math.Pow( possibleNum , contractDepositPosition_B ) / contractDepositPosition_C;
 			
 			return playerWorthPos;
 		}
@@ -209,7 +209,7 @@ namespace contentsBase
 
 			// Quadratic-style age curve, (A * age^B + C * age + D) * E; with B 2 the shape is set
 			// entirely by config.
-			playerWorthAge = ( contractDepositAge_A * (float)Math.Pow( (float)playerAge , contractDepositAge_B ) +
+			playerWorthAge = ( contractDepositAge_A * (float)Math.Pow( playerAge , contractDepositAge_B ) +
 				contractDepositAge_C * playerAge + contractDepositAge_D ) * contractDepositAge_E;
 			
 			return playerWorthAge;
@@ -244,7 +244,7 @@ namespace contentsBase
 				playerAge = (byte)renewContractEndAge;
 			}
 
-			playerWorthAge = ( contractDepositAge_A * (float)Math.Pow( (float)playerAge , contractDepositAge_B ) +
+			playerWorthAge = ( contractDepositAge_A * (float)Math.Pow( playerAge , contractDepositAge_B ) +
 				contractDepositAge_C * playerAge + contractDepositAge_D ) * contractDepositAge_E;
 			
 			return playerWorthAge;
@@ -273,7 +273,7 @@ namespace contentsBase
 			plerWorthPos = GetPlayerWorthPos( playerInfo );
 			// Lower satisfaction raises the factor: A 1, B 100, C 200, satisfaction 60 gives 1 +
 			// 40 / 200 = 1.2.
-			contractDepositSat = contractDepositSatisfaction_A + ( contractDepositSatisfaction_B - (float)playerInfo.m_bySatisfaction ) / contractDepositSatisfaction_C;
+			contractDepositSat = contractDepositSatisfaction_A + ( contractDepositSatisfaction_B - playerInfo.m_bySatisfaction ) / contractDepositSatisfaction_C;
 			
 			ContractDeposit = (int)( plerWorthAbil * plerWorthPos * contractDepositSat );
 			
@@ -564,7 +564,7 @@ namespace contentsBase
 				iTargetLevel = 1;
 			
 			//백만이 넘어가니까 double
-			double igradientGenius = (Math.Pow ( 1.885369 , (double)(iTargetLevel - 1) )  - 1.0 )  * 90 * 60;
+			double igradientGenius = (Math.Pow ( 1.885369 , iTargetLevel - 1 )  - 1.0 )  * 90 * 60;
 			// Genius scales the total: genius 50 gives factor 1.0, genius 150 gives 0, higher
 			// genius goes negative.
 			int ilightGradientGenius = (int)(igradientGenius * (1.5f - iGenius/100.0f ) ) ;	
