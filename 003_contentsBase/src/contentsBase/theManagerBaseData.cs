@@ -50,9 +50,9 @@ namespace contentsBase
 
         public IBaseData GetBaseData(TTYPE eTable, ushort index)
         {
-            // The index is already ushort; the table enum is narrowed to ushort to match the
-            // backend key.
-            return m_method.GetBaseDataByTable((ushort)eTable, (ushort)index);
+            // The index is already ushort; only the table enum is narrowed to ushort to match
+            // the backend key.
+            return m_method.GetBaseDataByTable((ushort)eTable, index);
 	    }
 
         /// <summary>
