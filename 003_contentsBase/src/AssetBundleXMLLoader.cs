@@ -124,29 +124,29 @@ public class AssetBundleXMLLoader
 		for (int i = 0; i < xmlNodeList.Count; i++)
 		{
 			XmlElement xmlEle = (XmlElement)xmlNodeList.Item(i);
-			string attribute = xmlEle.GetAttribute("Name");
-			if (!m_dicBundle.ContainsKey(attribute))
+			string strBundleName = xmlEle.GetAttribute("Name");
+			if (!m_dicBundle.ContainsKey(strBundleName))
 			{
-				appLog.LogError(string.Format("XML PARSING ERROR : bundle name {0} not found from dicBundle!!", attribute));
+				appLog.LogError(string.Format("XML PARSING ERROR : bundle name {0} not found from dicBundle!!", strBundleName));
 				continue;
 			}
-			S_PatchFile s_PatchFile = m_dicBundle[attribute];
+			S_PatchFile s_PatchFile = m_dicBundle[strBundleName];
 			// Created only once, so a bundle listed twice gathers the resources of both entries.
 			if (s_PatchFile.m_strListResource == null)
 			{
 				s_PatchFile.m_strListResource = new List<string>();
 			}
-			XmlNodeList xmlNodeList2 = xmlEle.GetElementsByTagName("Res");
-			for (int j = 0; j < xmlNodeList2.Count; j++)
+			XmlNodeList xmlResList = xmlEle.GetElementsByTagName("Res");
+			for (int j = 0; j < xmlResList.Count; j++)
 			{
-				XmlElement xmlEle2 = (XmlElement)xmlNodeList2.Item(j);
-				string text = xmlEle2.GetAttribute("Name");
-				text = Path.GetFileNameWithoutExtension(text);
+				XmlElement xmlRes = (XmlElement)xmlResList.Item(j);
+				string strResName = xmlRes.GetAttribute("Name");
+				strResName = Path.GetFileNameWithoutExtension(strResName);
 
 				// Resource names are keyed without directory or extension, so "a.png" and
 				// "a.prefab" share the key "a"; a repeated key makes Add throw.
-				m_dicName.Add(text, attribute);
-				s_PatchFile.m_strListResource.Add(text);
+				m_dicName.Add(strResName, strBundleName);
+				s_PatchFile.m_strListResource.Add(strResName);
 			}
 		}
 		m_bResourceListLoadSuccess = true;
