@@ -10,13 +10,13 @@ public class AwardIcon : MonoBehaviour
 	public UISprite comIcon;
 	public UILabel comCount;
 
-	public void SetAward( int num , eCategoryPlayerRank type )
+	public void SetAward( int nCount , eCategoryPlayerRank type )
 	{
 		if( null != comIcon ){
 			comIcon.spriteName = GetIconSpriteName( type );
 		}
 		if( null != comCount ){
-			comCount.text = num.ToString();
+			comCount.text = nCount.ToString();
 		}
 	}
 

@@ -89,17 +89,17 @@ public class CoachFriends : MonoBehaviour
                     byte playerInjuryLv = pDataCoach.GetInjuryLv(indexProtoInjury); // �����Ȼ���
 
                     // ��ų�� �����л��°� ����Ʈ�� ���ų� �����Ͻ� ��ų����Ʈ���� �������� ����
-                    bool flag = true;
+                    bool bSkillCoversInjury = true;
                     foreach (appCommon.CCoachSkillData skillData in pDataCoach.m_listCoachFriend[i].m_listSkill)
                     {
                         if (skillData.m_phdSkill.m_eLoadingGroup == (ushort)contentsBase.eSkillLoadingGroup.eSkillLoadingGroup_Injury &&
                             skillData.m_stSkillInfo.m_bySkillLevel < playerInjuryLv)
                         {
-                            flag = false;
+                            bSkillCoversInjury = false;
                             break;
                         }
                     }
-                    if (!flag)
+                    if (!bSkillCoversInjury)
                     {
                         appLog.Log("�ѱ�!");
                         continue;

@@ -634,7 +634,7 @@ public class DetailInfoOffer : MonoBehaviour
 			return;
 		}
 
-		object obj = null;
+		object objPopupParam = null;
 		UIPopup_Input.E_PopupInputType e_Type = UIPopup_Input.E_PopupInputType.None;
 
 		// Only Scout uses the generic input popup, so every other mode keeps e_Type None and opens
@@ -644,7 +644,7 @@ public class DetailInfoOffer : MonoBehaviour
 			case DetailInfo.eDetailInfoType.Scout:
 				{
 					e_Type = UIPopup_Input.E_PopupInputType.Scout_Offer;
-					obj = utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_pScoutData.m_stScoutPlayerAbil;
+					objPopupParam = utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_pScoutData.m_stScoutPlayerAbil;
 				}
 				break;
 		}
@@ -661,7 +661,7 @@ public class DetailInfoOffer : MonoBehaviour
 				{
 					// The popup reports back by calling SendPacketFormPopup on this GameObject by
 					// name, so that method must keep its name and its single object parameter.
-					utilCommon.utilSingleTon<appMgr.appUIMgr>.Instance.AttachPopupInputUI(null, e_Type, obj, null, this.gameObject, "SendPacketFormPopup");
+					utilCommon.utilSingleTon<appMgr.appUIMgr>.Instance.AttachPopupInputUI(null, e_Type, objPopupParam, null, this.gameObject, "SendPacketFormPopup");
 				}
 				break;
 		}

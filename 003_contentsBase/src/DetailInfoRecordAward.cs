@@ -12,10 +12,10 @@ public class DetailInfoRecordAward : MonoBehaviour {
 	/// <summary>
 	/// Each call appends one icon 122 units right of the template, e.g. the fifth sits at +488.
 	/// </summary>
-	public void AddAwardItem( int num , eCategoryPlayerRank type ){
+	public void AddAwardItem( int nCount , eCategoryPlayerRank type ){
 		GameObject item = NGUITools.AddChild( gameObject , gobBasicItem );
 		item.SetActive( true );
-		item.GetComponent<AwardIcon>().SetAward(num,type);
+		item.GetComponent<AwardIcon>().SetAward(nCount,type);
 
 		Vector3 vTemp = gobBasicItem.transform.localPosition;
 		vTemp.x += m_nItemCount * 122;
