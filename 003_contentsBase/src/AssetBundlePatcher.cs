@@ -738,7 +738,7 @@ public class AssetBundlePatcher : MonoBehaviour
                 string strFileName = sFile.m_strFileName;
 
                 m_strPatchStateParameter = strFileName;
-                m_fInternalStateProgress = (float)iCopyCount++ / (float)loaderXML_SA.m_dicBundle.Count;
+                m_fInternalStateProgress = (float)iCopyCount++ / loaderXML_SA.m_dicBundle.Count;
                 yield return null;
 
                 yield return StartCoroutine(CopyFromWWWToFile(strDataFolder, strSAFolder, strFileName));
@@ -2451,7 +2451,7 @@ public class AssetBundlePatcher : MonoBehaviour
 
         // 하다만 로컬 로딩 (다운로드 폴더에 hmd 가 추가될 수 있게 됨)
 
-        appConfig.SetLanguage((int)eLangType - 1792, null);
+        appConfig.SetLanguage((int)eLangType - (int)contentsBase.TTYPE.eData_String, null);
 
         Destroy(this);
         yield return null;

@@ -427,9 +427,9 @@ public class appConfig
 
 
 		appLog.Log( "appConfig.SetLanguage : " + iIndex );
-		// Language option indexes are offsets from 1792 in the TTYPE table range: option 2 gives
+		// Language option indexes are offsets from TTYPE.eData_String (1792) in the TTYPE table range: option 2 gives
 		// 1794, the English entry (see m_iISO639_1_DEFAULT_TableNumber).
-		int			iType			= iIndex + 1792;
+		int			iType			= iIndex + (int)TTYPE.eData_String;
 		// Index 0 means the player has never chosen a language, so the device language picks the
 		// table. If no table row in use matches, English (1792 + 2) is loaded.
 		if( 0 == iIndex )
@@ -437,7 +437,7 @@ public class appConfig
 			iType = (int)GetTTypeDefaultLanguage();
 			if( 0 == iType )
 			{	// 영어로
-				iType = 1792 + 2;
+				iType = (int)TTYPE.eData_String_English;
 			}
 		}
 
@@ -446,7 +446,7 @@ public class appConfig
 		// keeps the chosen entry.
 		if( 0 != iIndex )
 		{	// 설정창에서 직접 언어 선택 후 Convert 처리
-			TTYPE		ttypeLanguage	= (TTYPE)(1792 + iIndex);
+			TTYPE		ttypeLanguage	= (TTYPE)((int)TTYPE.eData_String + iIndex);
 			string		strLang2		= GetStringTableTypeToISOLanguageCode( ttypeLanguage );
 			appLog.LogError("lang2 : " + strLang2);
 
@@ -455,7 +455,7 @@ public class appConfig
 			{
 				ttypeIndexConvert = TTYPE.eData_String_English;
 			}
-			iIndex = (int)ttypeIndexConvert - 1792;
+			iIndex = (int)ttypeIndexConvert - (int)TTYPE.eData_String;
 	
 			appLog.Log(string.Format( "설정 변환 체크 : 선택 {0} --> 셋트 {1} --> 변환 {2}, iIndex = {3}", ttypeLanguage, strLang2, ttypeIndexConvert, iIndex ));
 		}
@@ -565,7 +565,7 @@ public class appConfig
 	public static string	GetStringTableTypeToISOLanguageCode( TTYPE tType )
 	{
 		// Reverses the 1792 offset: TTYPE 1794 reads language row 2. A missing row gives "en".
-		ushort					ushortIndex	= (ushort)( (int)tType - 1792 );
+		ushort					ushortIndex	= (ushort)( (int)tType - (int)TTYPE.eData_String );
 		hdStringLanguage	dataLang	= (hdStringLanguage)util.GetBaseData().GetBaseData( TTYPE.eData_String_Language, ushortIndex );
 
 		return ( dataLang == null ) ? m_strISO639_1_DEFAULT : dataLang.m_strIso639_1;
@@ -617,7 +617,7 @@ public class appConfig
 				if( strISOLanguageCode == dataLang.m_strIso639_1
 					&& dataLang.m_byIsUseLanguage == 1 )	// 사용하는 언어
 				{
-					return (TTYPE)(dataLang.GetIndex() + 1792);
+					return (TTYPE)(dataLang.GetIndex() + (int)TTYPE.eData_String);
 				}
 			}
 		}
@@ -1303,8 +1303,8 @@ public class appConfig
 			
 			return GetTTypeDefaultLanguage();
 		}
-		appLog.Log( "GetLaguageTType() : " + (TTYPE)(1792 + util.GetDataMgr().m_stOption.iOption_Language) );
-		return (TTYPE)(1792 + util.GetDataMgr().m_stOption.iOption_Language);
+		appLog.Log( "GetLaguageTType() : " + (TTYPE)((int)TTYPE.eData_String + util.GetDataMgr().m_stOption.iOption_Language) );
+		return (TTYPE)((int)TTYPE.eData_String + util.GetDataMgr().m_stOption.iOption_Language);
 	}
 	//---------------------------------------------------------------------------------------------
 	public static eOSType GetDeviceOSType()
