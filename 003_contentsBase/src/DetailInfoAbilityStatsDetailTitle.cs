@@ -1052,7 +1052,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
                             fExpPercent = 1.0f;
 
                         vScale = sprStatsTypeGauge.transform.localScale;
-                        vScale.x = (float)fChangeSize * fExpPercent;
+                        vScale.x = fChangeSize * fExpPercent;
                         // A zero-width bar is hidden rather than drawn as a sliver.
                         sprStatsTypeGauge.gameObject.SetActive((0 < vScale.x));
                         sprStatsTypeGauge.transform.localScale = vScale;
@@ -1061,7 +1061,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
                     else
                     {
                         vScale = sprStatsTypeGauge.transform.localScale;
-                        vScale.x = (float)fChangeSize;
+                        vScale.x = fChangeSize;
                         sprStatsTypeGauge.gameObject.SetActive((0 < vScale.x)); 
                         sprStatsTypeGauge.transform.localScale = vScale;
                         lblStatsTypeVaulePercent.text = "100%";   
@@ -1081,7 +1081,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
                             fExpPercent = 1.0f;
 
                         vScale = sprStatsTypeGauge.transform.localScale;
-                        vScale.x = (float)fChangeSize * fExpPercent;
+                        vScale.x = fChangeSize * fExpPercent;
                         sprStatsTypeGauge.gameObject.SetActive((0 < vScale.x));
                         sprStatsTypeGauge.transform.localScale = vScale;
                         lblStatsTypeVaulePercent.text = ((int)(fExpPercent * 100)).ToString() + "%";
@@ -1089,7 +1089,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
                     else
                     {
                         vScale = sprStatsTypeGauge.transform.localScale;
-                        vScale.x = (float)fChangeSize;
+                        vScale.x = fChangeSize;
                         sprStatsTypeGauge.gameObject.SetActive((0 < vScale.x));
                         sprStatsTypeGauge.transform.localScale = vScale;
                         lblStatsTypeVaulePercent.text = "100%";   
@@ -1109,7 +1109,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
                             fExpPercent = 1.0f;
 
                         vScale = sprStatsTypeGauge.transform.localScale;
-                        vScale.x = (float)fChangeSize * fExpPercent;
+                        vScale.x = fChangeSize * fExpPercent;
                         sprStatsTypeGauge.gameObject.SetActive((0 < vScale.x));
                         sprStatsTypeGauge.transform.localScale = vScale;
                         lblStatsTypeVaulePercent.text = ((int)(fExpPercent * 100)).ToString() + "%";
@@ -1117,7 +1117,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
                     else
                     {
                         vScale = sprStatsTypeGauge.transform.localScale;
-                        vScale.x = (float)fChangeSize;
+                        vScale.x = fChangeSize;
                         sprStatsTypeGauge.gameObject.SetActive((0 < vScale.x));
                         sprStatsTypeGauge.transform.localScale = vScale;
                         lblStatsTypeVaulePercent.text = "100%";   
@@ -1137,7 +1137,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
                             fExpPercent = 1.0f;
 
                         vScale = sprStatsTypeGauge.transform.localScale;
-                        vScale.x = (float)fChangeSize * fExpPercent;
+                        vScale.x = fChangeSize * fExpPercent;
                         sprStatsTypeGauge.gameObject.SetActive((0 < vScale.x));
                         sprStatsTypeGauge.transform.localScale = vScale;
                         lblStatsTypeVaulePercent.text = ((int)(fExpPercent * 100)).ToString() + "%";
@@ -1145,7 +1145,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
                     else
                     {
                         vScale = sprStatsTypeGauge.transform.localScale;
-                        vScale.x = (float)fChangeSize;
+                        vScale.x = fChangeSize;
                         sprStatsTypeGauge.gameObject.SetActive((0 < vScale.x));
                         sprStatsTypeGauge.transform.localScale = vScale;
                         lblStatsTypeVaulePercent.text = "100%";   
@@ -1165,7 +1165,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
                             fExpPercent = 1.0f;
 
                         vScale = sprStatsTypeGauge.transform.localScale;
-                        vScale.x = (float)fChangeSize * fExpPercent;
+                        vScale.x = fChangeSize * fExpPercent;
                         sprStatsTypeGauge.gameObject.SetActive((0 < vScale.x));
                         sprStatsTypeGauge.transform.localScale = vScale;
                         lblStatsTypeVaulePercent.text = ((int)(fExpPercent * 100)).ToString() + "%";
@@ -1173,7 +1173,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
                     else
                     {
                         vScale = sprStatsTypeGauge.transform.localScale;
-                        vScale.x = (float)fChangeSize;
+                        vScale.x = fChangeSize;
                         sprStatsTypeGauge.gameObject.SetActive((0 < vScale.x));
                         sprStatsTypeGauge.transform.localScale = vScale;
                         lblStatsTypeVaulePercent.text = "100%";   

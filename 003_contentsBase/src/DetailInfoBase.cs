@@ -119,7 +119,7 @@ appLog.LogWarning("phdNationClub : "+phdNationClub);
 		// average, e.g. 45.0 over 6 matches shows "7.5". Zero matches shows "0.0" to avoid
 		// dividing by zero.
 		comRating.text = pPlayerData.m_nMatchs != 0 ? 
-			(pPlayerData.m_fRating / (float)pPlayerData.m_nMatchs).ToString("0.0") : "0.0"; 
+			(pPlayerData.m_fRating / pPlayerData.m_nMatchs).ToString("0.0") : "0.0"; 
 		if(bMatchLive)
 		{
 			comStamina.text = pPlayerData.m_stPlayerInfoBasic.m_byStamina.ToString();

@@ -110,7 +110,7 @@ public class DetailInfoRecord : MonoBehaviour {
 
 			// Conceded per match, e.g. 7 over 4 matches shows "1.8"; the casts avoid integer
 			// division.
-			float fGK_Conceed = ( pRecordData.m_totalSeasonRecord.m_usMatchs != 0 ) ? ( (float)pRecordData.m_totalSeasonRecord.m_usGKConceed / (float)pRecordData.m_totalSeasonRecord.m_usMatchs ) : 0f;
+			float fGK_Conceed = ( pRecordData.m_totalSeasonRecord.m_usMatchs != 0 ) ? ( (float)pRecordData.m_totalSeasonRecord.m_usGKConceed / pRecordData.m_totalSeasonRecord.m_usMatchs ) : 0f;
 			comItem05.text = fGK_Conceed.ToString( "0.0" );
 			
 			// Goalkeepers reuse the same three columns, so every title label is switched to the

@@ -83,7 +83,7 @@ public class DetailInfoTop : MonoBehaviour {
 			int iWantExp = UIDefineInfo.CalculateNextLvExp(iTargetLv, iGenius);
 
 			if( iWantExp > 0 ) {
-				fPercent = (float)pPlayerData.m_nExp / (float)iWantExp;
+				fPercent = (float)pPlayerData.m_nExp / iWantExp;
 			}
 			else {
 				fPercent = 0.0f;
@@ -158,7 +158,7 @@ public class DetailInfoTop : MonoBehaviour {
             int iTutoringExp = UIDefineInfo.CalculateNextLvExp(tutoringIndex, iGenius);
 
             if( 0 < iTutoringExp) {
-                fLinkPercent = fTutoringExp / (float)iTutoringExp;
+                fLinkPercent = fTutoringExp / iTutoringExp;
             }
             else {
                 fLinkPercent = 0f;
@@ -191,7 +191,7 @@ public class DetailInfoTop : MonoBehaviour {
                     fPercent = 1f;
                 }
                 else {
-                    fPercent = (float)pPlayerData.m_nExp / (float)iWantExp;
+                    fPercent = (float)pPlayerData.m_nExp / iWantExp;
                 }
             }
             else {

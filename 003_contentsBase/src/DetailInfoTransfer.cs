@@ -58,7 +58,7 @@ public class DetailInfoTransfer : MonoBehaviour
             pInfo = pDetailInfoScriptTemp.m_pPlayerInfo;
         }
        
-        int nPrice = (int)((float)pInfo.m_nPrice * utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("minRegMarketPriceRate"));
+        int nPrice = (int)(pInfo.m_nPrice * utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("minRegMarketPriceRate"));
         nPrice = nPrice / 100 ;
         nPrice = nPrice * 100;
 

@@ -86,8 +86,8 @@ public class FAMarketListUI : MonoReusableItemSetter {
 			{
 				// Screens narrower than 3:2 get a vertical scale from the real aspect, e.g.
 				// 1024x768 gives 960/1024*768/640 = 1.125.
-				if((float)p_Screen.x/(float)p_Screen.y < 1.5f)
-					expansion.y = ((float)960.0f / (float)p_Screen.x * (float)p_Screen.y) / 640;
+				if(p_Screen.x/p_Screen.y < 1.5f)
+					expansion.y = (960.0f / p_Screen.x * p_Screen.y) / 640;
 
 				appLog.Log(string.Format("p.Screen {0} v.Screen {1}, expansion {2} orgClipRange {3}", p_Screen, v_Screen, expansion, v4Clip));
 				// 일단 Rect.center + Rect.size 로 사용되는 UIPanel.clipRange 을 UIWidget($Button) 을 양산하는 원형인 드래거블 패널에서 변화 시켜버리자!
@@ -108,7 +108,7 @@ public class FAMarketListUI : MonoReusableItemSetter {
 		int iAdjustSpacingFactor = iExpextedHorizontalItemCount + 1;					// 계산 된 한 행의 아이템 갯수보다 아이템 하나가 더 배치 될 수 있도록 하기 위한 연산 인자.
 		// Continuing the example: 960 - 3*266 = 162 spare pixels, split into 4 gaps of 40, so the
 		// final cell spacing is 306.
-		int iWantlyTotal = (int)v_Screen.x - (int)((float)iExpextedHorizontalItemCount * fDefaultSpacingX);	// 화면 여유폭 전체를 계산하여 다시 un-clipped UIPanel 을 배치시킴 (+130).
+		int iWantlyTotal = (int)v_Screen.x - (int)(iExpextedHorizontalItemCount * fDefaultSpacingX);	// 화면 여유폭 전체를 계산하여 다시 un-clipped UIPanel 을 배치시킴 (+130).
 		int iExpectedMarginSpace = iWantlyTotal / iAdjustSpacingFactor;					// 새로이 계산된 여유폭 값.
 		float fDefaultMarginLeftRight = iExpectedMarginSpace;							// 최종 여유폭으로 부터 얻어진 새로운 화면 여유폭 값.
 		iUseSpacing = (int)fDefaultSpacingX + (int)fDefaultMarginLeftRight;				// 한 행의 아이템 갯수 산정을 위한 최종 여백 포함 한 셀 간격 값.

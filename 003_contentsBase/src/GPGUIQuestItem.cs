@@ -72,7 +72,7 @@ public class GPGUIQuestItem : MonoBehaviour
 
         // A quest target of 0 makes this ratio infinite or NaN. For 3 of 4, the bar is 359 * 0.75
         // = 269.25 wide.
-        float fRatio = (float)pGPGQuest.questCurrentProgress / (float)pGPGQuest.questTargetProgress;
+        float fRatio = (float)pGPGQuest.questCurrentProgress / pGPGQuest.questTargetProgress;
         m_spProgress.transform.localScale = new Vector3(359 * fRatio, 13, 1);
 
         // The download size of 88 differs from the 86 display scale set in Update.

@@ -56,7 +56,7 @@ public class appConfigScreen : utilCommon.utilSingleTon<appConfigScreen>
 	public Vector2 GetVirtualScreen()
 	{
 		// 비율에 맞게 설정
-		float fAspectRatio = (float)Screen.width / (float)Screen.height;
+		float fAspectRatio = (float)Screen.width / Screen.height;
 		// Screens narrower than 3:2 get the fixed 960x640; wider ones keep height 640 and stretch
 		// width, e.g. 16:9 gives 640 * 1.7778 ≈ 1137.8.
 		if( fAspectRatio < 1.5f )

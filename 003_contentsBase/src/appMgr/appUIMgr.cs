@@ -21,7 +21,7 @@ namespace appMgr
         /// Minimum gap, in seconds, between two asset unload passes started by RefreshUnloadUnused.
         /// If the last pass ran at 10:00:00, every call before 10:00:20 does nothing.
         /// </summary>
-        private const float m_con_RefreshTime = (float)20;      // 프레임워크에서 강제적으로 사용하는 메모리 데이터 상위로 파기 요청
+        private const float m_con_RefreshTime = 20;      // 프레임워크에서 강제적으로 사용하는 메모리 데이터 상위로 파기 요청
 
         public delegate void OnDelegateGoolgePlusFunc(string szID, GameObject pObj, UITexture pTex, LitJson.JsonData pJsonData);
         public OnDelegateGoolgePlusFunc FinishGetGooglePlusInfo;

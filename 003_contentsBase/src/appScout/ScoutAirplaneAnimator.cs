@@ -339,7 +339,7 @@ namespace appScout
 
 				for (int i = 0; i < iDivision; ++i)
 				{
-					float fFactor = (float)i / (float)iDivision;
+					float fFactor = (float)i / iDivision;
 					Vector2 vecPos = GetLocation(fFactor);
 
 					// Skip points that are too close to the previous one.
