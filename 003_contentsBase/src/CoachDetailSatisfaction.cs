@@ -26,13 +26,13 @@ public class CoachDetailSatisfaction : MonoBehaviour
         }
 
         int nValue = System.Convert.ToInt32(pDetailInfo.m_pPlayerInfo.m_bySatisfaction + m_fTitleValue) > 100 ? 100 : System.Convert.ToInt32(pDetailInfo.m_pPlayerInfo.m_bySatisfaction + m_fTitleValue);
-        contentsBase.hdPlayerSatisfactionGrade pData1 = UIDefineInfo.GetSatisfactionGrade(nValue);
+        contentsBase.hdPlayerSatisfactionGrade pGrade = UIDefineInfo.GetSatisfactionGrade(nValue);
 
         appLog.LogWarning("m_fTitleValue : " +m_fTitleValue + "  m_nSatisfaction : " + pDetailInfo.m_pPlayerInfo.m_bySatisfaction);
 
         comTitleValue.text = strValue;
-        comItemValue01.text = pData1.m_strName;
-        comEmoticon.spriteName = pData1.m_strEmotion;
+        comItemValue01.text = pGrade.m_strName;
+        comEmoticon.spriteName = pGrade.m_strEmotion;
     }
 
     public void UpdateUI()

@@ -934,14 +934,14 @@ public class DetailInfoOffer : MonoBehaviour
 						
 				// Safe to index 0 here: the vector is non-empty, and the first entry is always
 				// kept by the de-duplication.
-				contentsBase.T_stScout_AuctionBettingTeam pData2 = ScoutPlayerAbilList[0];
+				contentsBase.T_stScout_AuctionBettingTeam pTopBid = ScoutPlayerAbilList[0];
 				// Same change check for scout bids. It compares only the highest amount, so
 				// changes lower in the list alone do not redraw the rows.
-				if (m_TempMoney != pData2.m_n64BettingMoney)
+				if (m_TempMoney != pTopBid.m_n64BettingMoney)
 				{
 					appLog.LogError("지우기");
 					UIDefineInfo.ClearChild(this.gobItemListGrid);
-					m_TempMoney = pData2.m_n64BettingMoney;
+					m_TempMoney = pTopBid.m_n64BettingMoney;
 					for (int i = 0; i < 3; i++)
 					{
 						contentsBase.T_stScout_AuctionBettingTeam pBetData = null;
