@@ -634,7 +634,7 @@ public class DetailInfoOffer : MonoBehaviour
 			return;
 		}
 
-		object obj = null;
+		object objPopupParam = null;
 		UIPopup_Input.E_PopupInputType e_Type = UIPopup_Input.E_PopupInputType.None;
 
 		// Only Scout uses the generic input popup, so every other mode keeps e_Type None and opens
@@ -644,7 +644,7 @@ public class DetailInfoOffer : MonoBehaviour
 			case DetailInfo.eDetailInfoType.Scout:
 				{
 					e_Type = UIPopup_Input.E_PopupInputType.Scout_Offer;
-					obj = utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_pScoutData.m_stScoutPlayerAbil;
+					objPopupParam = utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_pScoutData.m_stScoutPlayerAbil;
 				}
 				break;
 		}
@@ -661,7 +661,7 @@ public class DetailInfoOffer : MonoBehaviour
 				{
 					// The popup reports back by calling SendPacketFormPopup on this GameObject by
 					// name, so that method must keep its name and its single object parameter.
-					utilCommon.utilSingleTon<appMgr.appUIMgr>.Instance.AttachPopupInputUI(null, e_Type, obj, null, this.gameObject, "SendPacketFormPopup");
+					utilCommon.utilSingleTon<appMgr.appUIMgr>.Instance.AttachPopupInputUI(null, e_Type, objPopupParam, null, this.gameObject, "SendPacketFormPopup");
 				}
 				break;
 		}
@@ -934,14 +934,14 @@ public class DetailInfoOffer : MonoBehaviour
 						
 				// Safe to index 0 here: the vector is non-empty, and the first entry is always
 				// kept by the de-duplication.
-				contentsBase.T_stScout_AuctionBettingTeam pData2 = ScoutPlayerAbilList[0];
+				contentsBase.T_stScout_AuctionBettingTeam pTopBid = ScoutPlayerAbilList[0];
 				// Same change check for scout bids. It compares only the highest amount, so
 				// changes lower in the list alone do not redraw the rows.
-				if (m_TempMoney != pData2.m_n64BettingMoney)
+				if (m_TempMoney != pTopBid.m_n64BettingMoney)
 				{
 					appLog.LogError("지우기");
 					UIDefineInfo.ClearChild(this.gobItemListGrid);
-					m_TempMoney = pData2.m_n64BettingMoney;
+					m_TempMoney = pTopBid.m_n64BettingMoney;
 					for (int i = 0; i < 3; i++)
 					{
 						contentsBase.T_stScout_AuctionBettingTeam pBetData = null;
