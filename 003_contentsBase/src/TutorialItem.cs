@@ -69,66 +69,66 @@ public class TutorialItem : MonoBehaviour
 	{
 		// Target edges rounded to whole units as (left, top, right, bottom). For example, pos
 		// (100, 50) and size (40, 20) give (80, 60, 120, 40).
-		Vector4 vector = new Vector4((float)Convert.ToInt32(vTargetPos.x - vTargetSize.x * 0.5f), (float)Convert.ToInt32(vTargetPos.y + vTargetSize.y * 0.5f), (float)Convert.ToInt32(vTargetPos.x + vTargetSize.x * 0.5f), (float)Convert.ToInt32(vTargetPos.y - vTargetSize.y * 0.5f));
+		Vector4 vTargetEdge = new Vector4(Convert.ToInt32(vTargetPos.x - vTargetSize.x * 0.5f), Convert.ToInt32(vTargetPos.y + vTargetSize.y * 0.5f), Convert.ToInt32(vTargetPos.x + vTargetSize.x * 0.5f), Convert.ToInt32(vTargetPos.y - vTargetSize.y * 0.5f));
 		for (int i = 0; i < 4; i++)
 		{
 			this.gobBackArr[i].SetActive(bActive);
 			if (bActive)
 			{
-				float num = 0f;
-				float num2 = 0f;
-				float num3 = 0f;
-				float num4 = 0f;
+				float fPosX = 0f;
+				float fPosY = 0f;
+				float fWidth = 0f;
+				float fHeight = 0f;
 				switch (i)
 				{
 				// vTargetScreen uses the same (left, top, right, bottom) layout. Each panel is
 				// anchored at a target corner and sized by its distance to the screen edges.
 				case 0:
 				{
-					num = vector.z;
-					num2 = vector.y;
-					num3 = Mathf.Abs(vTargetScreen.x - num);
-					num4 = Mathf.Abs(vTargetScreen.y - num2);
+					fPosX = vTargetEdge.z;
+					fPosY = vTargetEdge.y;
+					fWidth = Mathf.Abs(vTargetScreen.x - fPosX);
+					fHeight = Mathf.Abs(vTargetScreen.y - fPosY);
 					// When the screen rectangle's top is exactly 0, panels 0 and 3 get 50 extra
 					// height.
 					if (vTargetScreen.y == 0f)
 					{
-						num4 += 50f;
+						fHeight += 50f;
 					}
-					num4 *= UICamera.currentCamera.orthographicSize;
+					fHeight *= UICamera.currentCamera.orthographicSize;
 					break;
 				}
 				case 1:
 				{
-					num = vector.x;
-					num2 = vector.y;
-					num3 = Mathf.Abs(vTargetScreen.x - num);
-					num4 = Mathf.Abs(vTargetScreen.w - num2);
+					fPosX = vTargetEdge.x;
+					fPosY = vTargetEdge.y;
+					fWidth = Mathf.Abs(vTargetScreen.x - fPosX);
+					fHeight = Mathf.Abs(vTargetScreen.w - fPosY);
 					break;
 				}
 				case 2:
 				{
-					num = vector.x;
-					num2 = vector.w;
-					num3 = Mathf.Abs(vTargetScreen.z - num);
-					num4 = Mathf.Abs(vTargetScreen.w - num2);
+					fPosX = vTargetEdge.x;
+					fPosY = vTargetEdge.w;
+					fWidth = Mathf.Abs(vTargetScreen.z - fPosX);
+					fHeight = Mathf.Abs(vTargetScreen.w - fPosY);
 					break;
 				}
 				case 3:
 				{
-					num = vector.z;
-					num2 = vector.w;
-					num3 = Mathf.Abs(vTargetScreen.z - num);
-					num4 = Mathf.Abs(vTargetScreen.y - num2);
+					fPosX = vTargetEdge.z;
+					fPosY = vTargetEdge.w;
+					fWidth = Mathf.Abs(vTargetScreen.z - fPosX);
+					fHeight = Mathf.Abs(vTargetScreen.y - fPosY);
 					if (vTargetScreen.y == 0f)
 					{
-						num4 += 50f;
+						fHeight += 50f;
 					}
 					break;
 				}
 				}
-				this.gobBackArr[i].transform.localPosition = new Vector3(num + 0.01f, num2 + 0.01f, 0f);
-				this.gobBackArr[i].transform.localScale = new Vector3(num3, num4, 1f);
+				this.gobBackArr[i].transform.localPosition = new Vector3(fPosX + 0.01f, fPosY + 0.01f, 0f);
+				this.gobBackArr[i].transform.localScale = new Vector3(fWidth, fHeight, 1f);
 				// In one-area mode the panels stay active but fully transparent, so spr_OneBg does
 				// the dimming alone.
 				if (bOneArea)
@@ -150,7 +150,7 @@ public class TutorialItem : MonoBehaviour
 			// Insets from each screen edge to the target edge, with y signs flipped. For example,
 			// screen (-640, 360, 640, -360) and target (80, 60, 120, 40) give (720, 300, 520,
 			// 400).
-			this.spr_OneBg.CustomInner = new Vector4(vector.x - vTargetScreen.x, -(vector.y - vTargetScreen.y), vTargetScreen.z - vector.z, -(vTargetScreen.w - vector.w));
+			this.spr_OneBg.CustomInner = new Vector4(vTargetEdge.x - vTargetScreen.x, -(vTargetEdge.y - vTargetScreen.y), vTargetScreen.z - vTargetEdge.z, -(vTargetScreen.w - vTargetEdge.w));
 		}
 	}
 
@@ -185,69 +185,69 @@ public class TutorialItem : MonoBehaviour
 		{
 			return null;
 		}
-		UIAtlas uIAtlas = UIDefineInfo.GetUIAtlas("TutorialRenewal");
-		if (null == uIAtlas)
+		UIAtlas atlasTutorial = UIDefineInfo.GetUIAtlas("TutorialRenewal");
+		if (null == atlasTutorial)
 		{
 			return null;
 		}
-		UISprite uISprite = NGUITools.AddWidget<UISprite>(this.gobItem);
-		uISprite.type = UISprite.Type.Simple;
-		uISprite.name = "spr_Arrow";
-		uISprite.atlas = uIAtlas;
-		uISprite.spriteName = ((!bTight) ? "tutorial_aw_big" : "tutorial_aw_s");
-		uISprite.MakePixelPerfect();
-		this.SetArrow(ref uISprite, arrowDirection, vecArrowPosition);
-		return uISprite;
+		UISprite sprArrow = NGUITools.AddWidget<UISprite>(this.gobItem);
+		sprArrow.type = UISprite.Type.Simple;
+		sprArrow.name = "spr_Arrow";
+		sprArrow.atlas = atlasTutorial;
+		sprArrow.spriteName = ((!bTight) ? "tutorial_aw_big" : "tutorial_aw_s");
+		sprArrow.MakePixelPerfect();
+		this.SetArrow(ref sprArrow, arrowDirection, vecArrowPosition);
+		return sprArrow;
 	}
 
 	private void SetArrow(ref UISprite sprArrow, UIWidget.Pivot arrowDirection, Vector3 vecArrowPosition)
 	{
-		float num = 0f;
-		float num2 = 0f;
-		float num3 = 0f;
-		float num4 = 0f;
+		float fRotY = 0f;
+		float fRotZ = 0f;
+		float fOffsetX = 0f;
+		float fOffsetY = 0f;
 		switch (arrowDirection)
 		{
 		case UIWidget.Pivot.TopLeft:
-			num = 180f;
-			num2 = 290f;
-			num3 = 11f;
-			num4 = -17f;
+			fRotY = 180f;
+			fRotZ = 290f;
+			fOffsetX = 11f;
+			fOffsetY = -17f;
 			break;
 		case UIWidget.Pivot.TopRight:
-			num2 = 290f;
-			num3 = -11f;
-			num4 = -17f;
+			fRotZ = 290f;
+			fOffsetX = -11f;
+			fOffsetY = -17f;
 			break;
 		case UIWidget.Pivot.Left:
-			num3 = 10f;
-			num4 = -18f;
+			fOffsetX = 10f;
+			fOffsetY = -18f;
 			break;
 		case UIWidget.Pivot.Right:
-			num = 180f;
-			num3 = -12f;
-			num4 = -18f;
+			fRotY = 180f;
+			fOffsetX = -12f;
+			fOffsetY = -18f;
 			break;
 		case UIWidget.Pivot.BottomLeft:
-			num2 = 110f;
-			num3 = 13f;
-			num4 = 17f;
+			fRotZ = 110f;
+			fOffsetX = 13f;
+			fOffsetY = 17f;
 			break;
 		case UIWidget.Pivot.BottomRight:
-			num = 180f;
-			num2 = 110f;
-			num3 = -12f;
-			num4 = 17f;
+			fRotY = 180f;
+			fRotZ = 110f;
+			fOffsetX = -12f;
+			fOffsetY = 17f;
 			break;
 		default:
-			num = 180f;
-			num2 = 290f;
+			fRotY = 180f;
+			fRotZ = 290f;
 			break;
 		}
 		// Rotate is relative, so these angles are absolute only on a freshly created sprite. 180
 		// on y mirrors the arrow.
-		sprArrow.transform.Rotate(new Vector3(0f, num, num2));
-		sprArrow.transform.localPosition = new Vector3(vecArrowPosition.x + num3, vecArrowPosition.y + num4, vecArrowPosition.z);
+		sprArrow.transform.Rotate(new Vector3(0f, fRotY, fRotZ));
+		sprArrow.transform.localPosition = new Vector3(vecArrowPosition.x + fOffsetX, vecArrowPosition.y + fOffsetY, vecArrowPosition.z);
 	}
 
 	/// <summary>
@@ -255,75 +255,75 @@ public class TutorialItem : MonoBehaviour
 	/// </summary>
 	public UILabel MakeText(bool bTight, UIWidget.Pivot arrowDirection, Vector3 vecArrowPosition, float fTextPosZ, string strText, int nLen = 0)
 	{
-		UIFont uIFont = Resources.Load("DynamicFont/NanumGothicBold_R", typeof(UIFont)) as UIFont;
-		if (uIFont == null)
+		UIFont fontDynamic = Resources.Load("DynamicFont/NanumGothicBold_R", typeof(UIFont)) as UIFont;
+		if (fontDynamic == null)
 		{
 			return null;
 		}
-		UILabel uILabel = NGUITools.AddWidget<UILabel>(this.gobItem);
-		uILabel.name = "lbl_Dsscription";
-		uILabel.font = uIFont;
-		uILabel.text = string.Empty;
-		uILabel.transform.localScale = new Vector3(18f, 18f, 1f);
-		this.lbl_Text = uILabel;
-		float num = 0f;
-		float num2 = 0f;
+		UILabel lblDescription = NGUITools.AddWidget<UILabel>(this.gobItem);
+		lblDescription.name = "lbl_Dsscription";
+		lblDescription.font = fontDynamic;
+		lblDescription.text = string.Empty;
+		lblDescription.transform.localScale = new Vector3(18f, 18f, 1f);
+		this.lbl_Text = lblDescription;
+		float fOffsetX = 0f;
+		float fOffsetY = 0f;
 		switch (arrowDirection)
 		{
 		case UIWidget.Pivot.TopLeft:
-			num = 52f;
-			num2 = -58f;
+			fOffsetX = 52f;
+			fOffsetY = -58f;
 			break;
 		case UIWidget.Pivot.TopRight:
-			num = -55f;
-			num2 = -56f;
+			fOffsetX = -55f;
+			fOffsetY = -56f;
 			break;
 		case UIWidget.Pivot.Left:
-			num = 68f;
-			num2 = -39f;
+			fOffsetX = 68f;
+			fOffsetY = -39f;
 			break;
 		case UIWidget.Pivot.Right:
-			num = -78f;
-			num2 = -41f;
+			fOffsetX = -78f;
+			fOffsetY = -41f;
 			break;
 		case UIWidget.Pivot.BottomLeft:
-			num = 50f;
-			num2 = 66f;
+			fOffsetX = 50f;
+			fOffsetY = 66f;
 			break;
 		case UIWidget.Pivot.BottomRight:
-			num = -58f;
-			num2 = 66f;
+			fOffsetX = -58f;
+			fOffsetY = 66f;
 			break;
 		}
-		uILabel.transform.localPosition = new Vector3(vecArrowPosition.x + num, vecArrowPosition.y + num2, vecArrowPosition.z + -20f + fTextPosZ);
+		lblDescription.transform.localPosition = new Vector3(vecArrowPosition.x + fOffsetX, vecArrowPosition.y + fOffsetY, vecArrowPosition.z + -20f + fTextPosZ);
 		switch (arrowDirection)
 		{
 		case UIWidget.Pivot.TopRight:
 		case UIWidget.Pivot.Right:
 		case UIWidget.Pivot.BottomRight:
-			uILabel.pivot = UIWidget.Pivot.TopRight;
-			appLog.LogError("a: " + this.lbl_Text.transform.localScale.x * this.lbl_Text.relativeSize.x + "b:" + uILabel.transform.localPosition.x);
+			lblDescription.pivot = UIWidget.Pivot.TopRight;
+			appLog.LogError("a: " + this.lbl_Text.transform.localScale.x * this.lbl_Text.relativeSize.x + "b:" + lblDescription.transform.localPosition.x);
 			// A right-pivot label grows leftwards from x, so wrapping starts once its width
 			// exceeds x - 30. For example, x 300 with width 400 gives lineWidth 270, and width 200
 			// gives 0, meaning no wrap.
-			if (this.lbl_Text.transform.localScale.x * this.lbl_Text.relativeSize.x > uILabel.transform.localPosition.x - 30f)
+			if (this.lbl_Text.transform.localScale.x * this.lbl_Text.relativeSize.x > lblDescription.transform.localPosition.x - 30f)
 			{
-				uILabel.lineWidth = (int)uILabel.transform.localPosition.x - 30;
+				lblDescription.lineWidth = (int)lblDescription.transform.localPosition.x - 30;
 			}
 			else
 			{
-				uILabel.lineWidth = 0;
+				lblDescription.lineWidth = 0;
 			}
 			break;
 		case UIWidget.Pivot.Center:
-			uILabel.pivot = UIWidget.Pivot.Center;
-			uILabel.font.verticalSpacing = (int)(uILabel.transform.localScale.y / 2f);
+			lblDescription.pivot = UIWidget.Pivot.Center;
+			lblDescription.font.verticalSpacing = (int)(lblDescription.transform.localScale.y / 2f);
 			break;
 		default:
-			uILabel.pivot = UIWidget.Pivot.TopLeft;
+			lblDescription.pivot = UIWidget.Pivot.TopLeft;
 			// The room to the right of the label, less a 30 margin. For example, applied width
 			// 1280 and x 400 give 850.
-			uILabel.lineWidth = (int)(appConfig.GetAppliedScreen().x - uILabel.transform.localPosition.x) - 30;
+			lblDescription.lineWidth = (int)(appConfig.GetAppliedScreen().x - lblDescription.transform.localPosition.x) - 30;
 			break;
 		}
 		this.lbl_Text.text = strText;
@@ -334,22 +334,22 @@ public class TutorialItem : MonoBehaviour
 		case UIWidget.Pivot.TopRight:
 		case UIWidget.Pivot.Right:
 		case UIWidget.Pivot.BottomRight:
-			if (this.lbl_Text.transform.localScale.x * this.lbl_Text.relativeSize.x > uILabel.transform.localPosition.x - 30f)
+			if (this.lbl_Text.transform.localScale.x * this.lbl_Text.relativeSize.x > lblDescription.transform.localPosition.x - 30f)
 			{
-				uILabel.lineWidth = (int)uILabel.transform.localPosition.x - 30;
+				lblDescription.lineWidth = (int)lblDescription.transform.localPosition.x - 30;
 			}
 			else
 			{
-				uILabel.lineWidth = 0;
+				lblDescription.lineWidth = 0;
 			}
 			break;
 		case UIWidget.Pivot.Center:
 			break;
 		default:
-			uILabel.lineWidth = (int)(appConfig.GetAppliedScreen().x - uILabel.transform.localPosition.x) - 30;
+			lblDescription.lineWidth = (int)(appConfig.GetAppliedScreen().x - lblDescription.transform.localPosition.x) - 30;
 			break;
 		}
-		return uILabel;
+		return lblDescription;
 	}
 
 	public void AddText(string szValue)
@@ -396,44 +396,44 @@ public class TutorialItem : MonoBehaviour
 
 	private UISprite MakeStar(bool bTight, UIWidget.Pivot arrowDirection, UILabel lblDescription)
 	{
-		UIAtlas uIAtlas = UIDefineInfo.GetUIAtlas("TutorialRenewal");
-		if (null == uIAtlas)
+		UIAtlas atlasTutorial = UIDefineInfo.GetUIAtlas("TutorialRenewal");
+		if (null == atlasTutorial)
 		{
 			return null;
 		}
-		UISprite uISprite = NGUITools.AddWidget<UISprite>(this.gobItem);
-		uISprite.type = UISprite.Type.Simple;
-		uISprite.name = "spr_Star";
-		uISprite.atlas = uIAtlas;
-		uISprite.spriteName = "tutorial_star";
-		uISprite.MakePixelPerfect();
-		float num = 0f;
-		float num2 = 0f;
+		UISprite sprStar = NGUITools.AddWidget<UISprite>(this.gobItem);
+		sprStar.type = UISprite.Type.Simple;
+		sprStar.name = "spr_Star";
+		sprStar.atlas = atlasTutorial;
+		sprStar.spriteName = "tutorial_star";
+		sprStar.MakePixelPerfect();
+		float fOffsetX = 0f;
+		float fOffsetY = 0f;
 		switch (arrowDirection)
 		{
 		case UIWidget.Pivot.TopLeft:
 		case UIWidget.Pivot.Left:
 		case UIWidget.Pivot.BottomLeft:
-			num = -15f;
-			num2 = -5f;
+			fOffsetX = -15f;
+			fOffsetY = -5f;
 			break;
 		case UIWidget.Pivot.TopRight:
 		case UIWidget.Pivot.Right:
 		case UIWidget.Pivot.BottomRight:
-			num = 15f;
-			num2 = -5f;
+			fOffsetX = 15f;
+			fOffsetY = -5f;
 			break;
 		case UIWidget.Pivot.Center:
 			// Centered text puts the star half the label width to its left, plus 15. For example,
 			// scale 18 times width 10 gives -105.
-			num = -(lblDescription.transform.localScale.x * lblDescription.relativeSize.x / 2f) - 15f;
+			fOffsetX = -(lblDescription.transform.localScale.x * lblDescription.relativeSize.x / 2f) - 15f;
 			break;
 		default:
-			num = -15f;
-			num2 = -5f;
+			fOffsetX = -15f;
+			fOffsetY = -5f;
 			break;
 		}
-		uISprite.transform.localPosition = new Vector3(lblDescription.transform.localPosition.x + num, lblDescription.transform.localPosition.y + num2, lblDescription.transform.localPosition.z);
-		return uISprite;
+		sprStar.transform.localPosition = new Vector3(lblDescription.transform.localPosition.x + fOffsetX, lblDescription.transform.localPosition.y + fOffsetY, lblDescription.transform.localPosition.z);
+		return sprStar;
 	}
 }
