@@ -86,9 +86,9 @@ public class TutoringTargetAbilityStats : MonoBehaviour
     private float fTargetOriPerPhy;
     private float fTargetOriPerMen;
 
-    private float bTarget_Talent_Technical;
-    private float bTarget_Talent_Physical;
-    private float bTarget_Talent_Mental;
+    private float fTarget_Talent_Technical;
+    private float fTarget_Talent_Physical;
+    private float fTarget_Talent_Mental;
 
     private float fTechicalValue;
     private float fPhysicalValue;
@@ -595,21 +595,21 @@ public class TutoringTargetAbilityStats : MonoBehaviour
         fPhysicalValue = 0f;
         fMentalValue = 0f;
 
-        bTarget_Talent_Technical = m_TargetCardInfo.m_stPlayerTalent.ab_tal_Technical ;
-        bTarget_Talent_Physical = m_TargetCardInfo.m_stPlayerTalent.ab_tal_Physical;
-        bTarget_Talent_Mental = m_TargetCardInfo.m_stPlayerTalent.ab_tal_Mental;
+        fTarget_Talent_Technical = m_TargetCardInfo.m_stPlayerTalent.ab_tal_Technical ;
+        fTarget_Talent_Physical = m_TargetCardInfo.m_stPlayerTalent.ab_tal_Physical;
+        fTarget_Talent_Mental = m_TargetCardInfo.m_stPlayerTalent.ab_tal_Mental;
 
         if (!bGK)
         {
             // For non-keepers the technical talent is counted twice in the denominator, so it
             // covers both attack and defence. For example, talents 10, 10, 10 give 10/40 = 0.25
             // each. If all talents are 0, the float division gives NaN.
-            fTechicalValue = (float)(bTarget_Talent_Technical /
-                (bTarget_Talent_Technical + bTarget_Talent_Technical + bTarget_Talent_Physical + bTarget_Talent_Mental));
-            fPhysicalValue = (float)(bTarget_Talent_Physical /
-                (bTarget_Talent_Technical + bTarget_Talent_Technical + bTarget_Talent_Physical + bTarget_Talent_Mental));
-            fMentalValue = (float)(bTarget_Talent_Mental /
-                (bTarget_Talent_Technical + bTarget_Talent_Technical + bTarget_Talent_Physical + bTarget_Talent_Mental));
+            fTechicalValue = (fTarget_Talent_Technical /
+                (fTarget_Talent_Technical + fTarget_Talent_Technical + fTarget_Talent_Physical + fTarget_Talent_Mental));
+            fPhysicalValue = (fTarget_Talent_Physical /
+                (fTarget_Talent_Technical + fTarget_Talent_Technical + fTarget_Talent_Physical + fTarget_Talent_Mental));
+            fMentalValue = (fTarget_Talent_Mental /
+                (fTarget_Talent_Technical + fTarget_Talent_Technical + fTarget_Talent_Physical + fTarget_Talent_Mental));
 
             m_listComGaugeType.Add(eGAUGETYPE.ATK);
             m_listComGaugeType.Add(eGAUGETYPE.DEF);
@@ -617,9 +617,9 @@ public class TutoringTargetAbilityStats : MonoBehaviour
         else
         {
             // For a keeper each talent has a single weight, e.g. 10, 10, 10 gives 1/3 each.
-            fTechicalValue = (float)(bTarget_Talent_Technical / (bTarget_Talent_Technical + bTarget_Talent_Physical + bTarget_Talent_Mental));
-            fPhysicalValue = (float)(bTarget_Talent_Physical / (bTarget_Talent_Technical + bTarget_Talent_Physical + bTarget_Talent_Mental));
-            fMentalValue = (float)(bTarget_Talent_Mental / (bTarget_Talent_Technical + bTarget_Talent_Physical + bTarget_Talent_Mental));
+            fTechicalValue = (fTarget_Talent_Technical / (fTarget_Talent_Technical + fTarget_Talent_Physical + fTarget_Talent_Mental));
+            fPhysicalValue = (fTarget_Talent_Physical / (fTarget_Talent_Technical + fTarget_Talent_Physical + fTarget_Talent_Mental));
+            fMentalValue = (fTarget_Talent_Mental / (fTarget_Talent_Technical + fTarget_Talent_Physical + fTarget_Talent_Mental));
             
             m_listComGaugeType.Add(eGAUGETYPE.GK);
                         
