@@ -266,15 +266,15 @@ public partial class TutorialPopup : MonoBehaviour
 
 				// The popup is looked up by its object name. It must be active in the scene under
 				// exactly this name, or the step fails.
-				GameObject obj = GameObject.Find("pfb_PopupFriendlyMatchRequest");
+				GameObject gobFriendlyMatchRequest = GameObject.Find("pfb_PopupFriendlyMatchRequest");
 
-				if ( null == obj )
+				if ( null == gobFriendlyMatchRequest )
 				{
 					appLog.LogError( "pfb_PopupFriendlyMatchRequest == null 없음" );
 					return false;
 				}
 
-				UIPopupWindow pPopupFriendlyMatch_basic = obj.GetComponent<UIPopupWindow>();
+				UIPopupWindow pPopupFriendlyMatch_basic = gobFriendlyMatchRequest.GetComponent<UIPopupWindow>();
 
 				if ( null == pPopupFriendlyMatch_basic )
 				{
@@ -295,7 +295,7 @@ public partial class TutorialPopup : MonoBehaviour
 					return false;
 				}
 
-				UIPopupFriendlyMatchRequest pFriendlyMatchPopupRequest = pPopupFriendlyMatch_basic.m_pPopup.GetComponent<UIPopupFriendlyMatchRequest>() as UIPopupFriendlyMatchRequest;
+				UIPopupFriendlyMatchRequest pFriendlyMatchPopupRequest = pPopupFriendlyMatch_basic.m_pPopup.GetComponent<UIPopupFriendlyMatchRequest>();
 
 				// 타겟 박스 잡기
 				TutorialAreaData TutorialAreaData = new TutorialAreaData();
@@ -350,8 +350,8 @@ public partial class TutorialPopup : MonoBehaviour
 				utilCommon.utilSingleTon<UIRenewalTutorialMgr>.Instance.NextTutorialStep = UIRenewalTutorialMgr.Tutorial_Step.FriendlyMatch_Action_Stay_1;
 				utilCommon.utilSingleTon<UIRenewalTutorialMgr>.Instance.PrevTutorialStep = Step;
 				
-				GameObject obj = GameObject.Find("pfb_PopupFriendlyMatchRequest");
-				if(null == obj)
+				GameObject gobFriendlyMatchRequest = GameObject.Find("pfb_PopupFriendlyMatchRequest");
+				if(null == gobFriendlyMatchRequest)
 				{
 					appLog.LogError("pfb_PopupFriendlyMatchRequest == null 없음");
 					return false;
@@ -359,7 +359,7 @@ public partial class TutorialPopup : MonoBehaviour
 				
 				// The same popup checks as in the explanation step are repeated, because the popup
 				// may have closed between the two steps.
-				UIPopupWindow pPopupFriendlyMatch_basic = obj.GetComponent<UIPopupWindow>() as UIPopupWindow;
+				UIPopupWindow pPopupFriendlyMatch_basic = gobFriendlyMatchRequest.GetComponent<UIPopupWindow>();
 				if(null == pPopupFriendlyMatch_basic)
 				{
 					appLog.LogError("pPopupFriendlyMatch_basic == null 없음");
@@ -377,7 +377,7 @@ public partial class TutorialPopup : MonoBehaviour
 					return false;
 				}
 
-				UIPopupFriendlyMatchRequest pFriendlyMatchPopup = pPopupFriendlyMatch_basic.m_pPopup.GetComponent<UIPopupFriendlyMatchRequest>() as UIPopupFriendlyMatchRequest;
+				UIPopupFriendlyMatchRequest pFriendlyMatchPopup = pPopupFriendlyMatch_basic.m_pPopup.GetComponent<UIPopupFriendlyMatchRequest>();
 
 				// 타겟 박스 잡기
 				TutorialAreaData TutorialAreaData = new TutorialAreaData();
@@ -492,14 +492,14 @@ public partial class TutorialPopup : MonoBehaviour
 
 				// Unity adds "(Clone)" to instantiated objects. This lookup therefore finds the
 				// popup that the reward popup step created, and that step has to run first.
-				GameObject obj = GameObject.Find("pfb_Popup_SponsorMission(Clone)");
-				if(null == obj)
+				GameObject gobSponsorMissionPopup = GameObject.Find("pfb_Popup_SponsorMission(Clone)");
+				if(null == gobSponsorMissionPopup)
 				{
 					appLog.LogError("pfb_Popup_SponsorMission(Clone) == null 없음");
 					return false;
 				}
 
-				SponsorMissionPopup pSponsorMissionPopup = obj.GetComponent<SponsorMissionPopup>();
+				SponsorMissionPopup pSponsorMissionPopup = gobSponsorMissionPopup.GetComponent<SponsorMissionPopup>();
 				if(null == pSponsorMissionPopup)
 				{
 					appLog.LogError("pSponsorMissionPopup == null 없음");

@@ -391,14 +391,10 @@ public partial class TutorialPopup : MonoBehaviour
 			tutorialAreaData.nTextLen = 0;
 			m_ListItemAreaData.Add(tutorialAreaData);
 			AllTargetAreaSet();
-			Vector2 appliedScreen = appConfig.GetAppliedScreen();
-			float marginX = appliedScreen.x * 0.05f;
-			Vector2 appliedScreen2 = appConfig.GetAppliedScreen();
-			float marginY = appliedScreen2.y * 0.17f;
-			Vector2 appliedScreen3 = appConfig.GetAppliedScreen();
-			float areaWidth = appliedScreen3.x - marginX * 2f;
-			Vector2 appliedScreen4 = appConfig.GetAppliedScreen();
-			float areaHeight = appliedScreen4.y - marginY * 2f;
+			float marginX = appConfig.GetAppliedScreen().x * 0.05f;
+			float marginY = appConfig.GetAppliedScreen().y * 0.17f;
+			float areaWidth = appConfig.GetAppliedScreen().x - marginX * 2f;
+			float areaHeight = appConfig.GetAppliedScreen().y - marginY * 2f;
 			// m_ItemList is read only after AllTargetAreaSet has run, since the copies are
 			// parented to its first entry.
 			if (m_ItemList.Count <= 0)
@@ -420,49 +416,49 @@ public partial class TutorialPopup : MonoBehaviour
 					// 1152, column step 384; marginY = 122.4, areaHeight = 475.2, row step 158.4.
 					// Index 4 gives column 1 and row 0, so it is placed at (448, -122.4, -20). The
 					// z of -20 keeps the copy in front of the overlay.
-					buttonCopy.transform.localPosition = new Vector3(marginX + areaWidth / 3f * (float)((i - 1) / 3), -marginY + -areaHeight / 3f * (float)((i - 1) % 3), -20f);
-					UIFont uIFont = Resources.Load("DynamicFont/NanumGothicBold_R", typeof(UIFont)) as UIFont;
-					if (uIFont == null)
+					buttonCopy.transform.localPosition = new Vector3(marginX + areaWidth / 3f * ((i - 1) / 3), -marginY + -areaHeight / 3f * ((i - 1) % 3), -20f);
+					UIFont descriptionFont = Resources.Load("DynamicFont/NanumGothicBold_R", typeof(UIFont)) as UIFont;
+					if (descriptionFont == null)
 					{
 						return false;
 					}
-					UILabel uILabel = NGUITools.AddWidget<UILabel>(buttonCopy);
-					uILabel.name = "lbl_Dsscription";
-					uILabel.font = uIFont;
-					uILabel.transform.localScale = new Vector3(18f, 18f, 1f);
-					uILabel.pivot = UIWidget.Pivot.TopLeft;
-					uILabel.transform.localPosition = new Vector3(100f, 0f, 0f);
+					UILabel descriptionLabel = NGUITools.AddWidget<UILabel>(buttonCopy);
+					descriptionLabel.name = "lbl_Dsscription";
+					descriptionLabel.font = descriptionFont;
+					descriptionLabel.transform.localScale = new Vector3(18f, 18f, 1f);
+					descriptionLabel.pivot = UIWidget.Pivot.TopLeft;
+					descriptionLabel.transform.localPosition = new Vector3(100f, 0f, 0f);
 					// Label width is one grid column minus 110; the label starts 100 to the right
 					// of the button. With a 1152 wide area this gives 384 - 110 = 274.
-					uILabel.lineWidth = (int)(areaWidth / 3f) - 110;
+					descriptionLabel.lineWidth = (int)(areaWidth / 3f) - 110;
 					switch (playerCardButton.m_eButtonType)
 					{
 					case PlayerCardButton.eType.Recovery:
-						uILabel.text = "$KeyString:UI_Sponsor_tutorial_51";
+						descriptionLabel.text = "$KeyString:UI_Sponsor_tutorial_51";
 						break;
 					case PlayerCardButton.eType.Interview:
-						uILabel.text = "$KeyString:UI_Sponsor_tutorial_55";
+						descriptionLabel.text = "$KeyString:UI_Sponsor_tutorial_55";
 						break;
 					case PlayerCardButton.eType.Contract:
-						uILabel.text = "$KeyString:UI_Sponsor_ordertips_25";
+						descriptionLabel.text = "$KeyString:UI_Sponsor_ordertips_25";
 						break;
 					case PlayerCardButton.eType.Skill:
-						uILabel.text = "$KeyString:Help_tooltip_PlayerInfor_14";
+						descriptionLabel.text = "$KeyString:Help_tooltip_PlayerInfor_14";
 						break;
 					case PlayerCardButton.eType.Talent:
-						uILabel.text = "$KeyString:UI_Sponsor_tutorial_145";
+						descriptionLabel.text = "$KeyString:UI_Sponsor_tutorial_145";
 						break;
 					case PlayerCardButton.eType.Record:
-						uILabel.text = "$KeyString:UI_Sponsor_tutorial_146";
+						descriptionLabel.text = "$KeyString:UI_Sponsor_tutorial_146";
 						break;
 					case PlayerCardButton.eType.Substitute:
-						uILabel.text = "$KeyString:UI_Sponsor_tutorial_147";
+						descriptionLabel.text = "$KeyString:UI_Sponsor_tutorial_147";
 						break;
 					case PlayerCardButton.eType.Trade:
-						uILabel.text = "$KeyString:UI_Sponsor_tutorial_148";
+						descriptionLabel.text = "$KeyString:UI_Sponsor_tutorial_148";
 						break;
 					case PlayerCardButton.eType.Release:
-						uILabel.text = "$KeyString:UI_Sponsor_tutorial_104";
+						descriptionLabel.text = "$KeyString:UI_Sponsor_tutorial_104";
 						break;
 					}
 				}
