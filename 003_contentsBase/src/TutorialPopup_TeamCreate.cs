@@ -27,14 +27,14 @@ public partial class TutorialPopup : MonoBehaviour
 				gobBox.SetActive(true);
 				gobBG.SetActive(false);
 
-				GameObject obj = appMgr.appUIMgr.Instance.GetUI(appMgr.eUIType.Foundation);
-				if(null == obj)
+				GameObject gobFoundation = appMgr.appUIMgr.Instance.GetUI(appMgr.eUIType.Foundation);
+				if(null == gobFoundation)
 				{
 					appLog.LogError("appUIMgr.Instance.GetUI(eUIType.Foundation) == null");
 					return false;
 				}
 
-				FoundationUI pFoundationUI = obj.GetComponent<FoundationUI>();
+				FoundationUI pFoundationUI = gobFoundation.GetComponent<FoundationUI>();
 				if(null == pFoundationUI)
 				{
 					appLog.LogError("gobFoundation.GetComponent<FoundationUI>() 가 없음.");
@@ -95,14 +95,14 @@ public partial class TutorialPopup : MonoBehaviour
 				gobBox.SetActive(true);
 				gobBG.SetActive(false);
 
-				GameObject obj = appMgr.appUIMgr.Instance.GetUI(appMgr.eUIType.Foundation);
-				if(null == obj)
+				GameObject gobFoundation = appMgr.appUIMgr.Instance.GetUI(appMgr.eUIType.Foundation);
+				if(null == gobFoundation)
 				{
 					appLog.LogError("appUIMgr.Instance.GetUI(eUIType.Foundation) == null");
 					return false;
 				}
 
-				FoundationUI pFoundationUI = obj.GetComponent<FoundationUI>();
+				FoundationUI pFoundationUI = gobFoundation.GetComponent<FoundationUI>();
 				if(null == pFoundationUI)
 				{
 					appLog.LogError("gobFoundation.GetComponent<FoundationUI>() 가 없음.");
@@ -198,14 +198,14 @@ public partial class TutorialPopup : MonoBehaviour
 				gobBG.SetActive(false);
 
 				//포메이션 변경버튼
-				GameObject obj = appMgr.appUIMgr.Instance.GetUI(appMgr.eUIType.Foundation);
-				if(null == obj)
+				GameObject gobFoundation = appMgr.appUIMgr.Instance.GetUI(appMgr.eUIType.Foundation);
+				if(null == gobFoundation)
 				{
 					appLog.LogError("appUIMgr.Instance.GetUI(eUIType.Foundation) == null");
 					return false;
 				}
 
-				FoundationUI pFoundationUI = obj.GetComponent<FoundationUI>();
+				FoundationUI pFoundationUI = gobFoundation.GetComponent<FoundationUI>();
 				if(null == pFoundationUI)
 				{
 					appLog.LogError("gobFoundation.GetComponent<FoundationUI>() 가 없음.");
@@ -258,14 +258,14 @@ public partial class TutorialPopup : MonoBehaviour
 				gobBG.SetActive(false);
 
 				//새로운 선수 받기
-				GameObject obj = appMgr.appUIMgr.Instance.GetUI(appMgr.eUIType.Foundation);
-				if(null == obj)
+				GameObject gobFoundation = appMgr.appUIMgr.Instance.GetUI(appMgr.eUIType.Foundation);
+				if(null == gobFoundation)
 				{
 					appLog.LogError("appUIMgr.Instance.GetUI(eUIType.Foundation) == null");
 					return false;
 				}
 
-				FoundationUI pFoundationUI = obj.GetComponent<FoundationUI>();
+				FoundationUI pFoundationUI = gobFoundation.GetComponent<FoundationUI>();
 				if(null == pFoundationUI)
 				{
 					appLog.LogError("gobFoundation.GetComponent<FoundationUI>() 가 없음.");
@@ -353,14 +353,14 @@ public partial class TutorialPopup : MonoBehaviour
 				gobBox.SetActive(true);
 				gobBG.SetActive(false);
 
-				GameObject obj = appMgr.appUIMgr.Instance.GetUI(appMgr.eUIType.Foundation);
-				if(null == obj)
+				GameObject gobFoundation = appMgr.appUIMgr.Instance.GetUI(appMgr.eUIType.Foundation);
+				if(null == gobFoundation)
 				{
 					appLog.LogError("appUIMgr.Instance.GetUI(eUIType.Foundation) == null");
 					return false;
 				}
 
-				FoundationUI pFoundationUI = obj.GetComponent<FoundationUI>();
+				FoundationUI pFoundationUI = gobFoundation.GetComponent<FoundationUI>();
 				if(null == pFoundationUI)
 				{
 					appLog.LogError("gobFoundation.GetComponent<FoundationUI>() 가 없음.");
@@ -418,14 +418,14 @@ public partial class TutorialPopup : MonoBehaviour
 				gobBG.SetActive(false);
 
 
-				GameObject obj = appMgr.appUIMgr.Instance.GetUI(appMgr.eUIType.Foundation);
-				if(null == obj)
+				GameObject gobFoundation = appMgr.appUIMgr.Instance.GetUI(appMgr.eUIType.Foundation);
+				if(null == gobFoundation)
 				{
 					appLog.LogError("appUIMgr.Instance.GetUI(eUIType.Foundation) == null");
 					return false;
 				}
 
-				FoundationUI pFoundationUI = obj.GetComponent<FoundationUI>();
+				FoundationUI pFoundationUI = gobFoundation.GetComponent<FoundationUI>();
 				if(null == pFoundationUI)
 				{
 					appLog.LogError("gobFoundation.GetComponent<FoundationUI>() 가 없음.");
@@ -512,14 +512,14 @@ public partial class TutorialPopup : MonoBehaviour
 				gobBG.SetActive(false);
 
 
-				GameObject obj = appMgr.appUIMgr.Instance.GetUI(appMgr.eUIType.Foundation);
-				if(null == obj)
+				GameObject gobFoundation = appMgr.appUIMgr.Instance.GetUI(appMgr.eUIType.Foundation);
+				if(null == gobFoundation)
 				{
 					appLog.LogError("appUIMgr.Instance.GetUI(eUIType.Foundation) == null");
 					return false;
 				}
 
-				FoundationUI pFoundationUI = obj.GetComponent<FoundationUI>();
+				FoundationUI pFoundationUI = gobFoundation.GetComponent<FoundationUI>();
 				if(null == pFoundationUI)
 				{
 					appLog.LogError("gobFoundation.GetComponent<FoundationUI>() 가 없음.");

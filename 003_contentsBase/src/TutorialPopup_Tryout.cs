@@ -349,14 +349,14 @@ public partial class TutorialPopup : MonoBehaviour
                     GameObject gobFreeTryout = null;
                     // A card counts as free when both m_nMoney and m_nCash are 0. Only the first
                     // such child, in child order, is used.
-                    foreach (Transform obj in comTradeTrial.AdDragPanel.transform)
+                    foreach (Transform tfAdItem in comTradeTrial.AdDragPanel.transform)
                     {
-                        TryoutUIRenewal_ADInfo ADInfoComponent = obj.GetComponent<TryoutUIRenewal_ADInfo>();
+                        TryoutUIRenewal_ADInfo ADInfoComponent = tfAdItem.GetComponent<TryoutUIRenewal_ADInfo>();
                         if (ADInfoComponent.AdvertiseInfo.m_nMoney != 0 || ADInfoComponent.AdvertiseInfo.m_nCash != 0)
                             continue;
 
-                        nFreeItemNum = obj.GetComponent<TryoutUIRenewal_ADInfo>().AdvertiseInfo.m_nNumUI;
-                        gobFreeTryout = obj.gameObject;
+                        nFreeItemNum = tfAdItem.GetComponent<TryoutUIRenewal_ADInfo>().AdvertiseInfo.m_nNumUI;
+                        gobFreeTryout = tfAdItem.gameObject;
                         break;
                     }
 
@@ -409,15 +409,15 @@ public partial class TutorialPopup : MonoBehaviour
                     // 무료 체험 선택 오브젝트를 가져온다.
                     int nFreeItemNum = 0;
                     GameObject gobFreeTryout = null;
-                    foreach (Transform obj in comTradeTrial.AdDragPanel.transform)
+                    foreach (Transform tfAdItem in comTradeTrial.AdDragPanel.transform)
                     {
-                        TryoutUIRenewal_ADInfo ADInfoComponent = obj.GetComponent<TryoutUIRenewal_ADInfo>();
+                        TryoutUIRenewal_ADInfo ADInfoComponent = tfAdItem.GetComponent<TryoutUIRenewal_ADInfo>();
                         if (ADInfoComponent.AdvertiseInfo.m_nMoney != 0 || ADInfoComponent.AdvertiseInfo.m_nCash != 0)
                             continue;
 
-                        nFreeItemNum = obj.GetComponent<TryoutUIRenewal_ADInfo>().AdvertiseInfo.m_nNumUI;
+                        nFreeItemNum = tfAdItem.GetComponent<TryoutUIRenewal_ADInfo>().AdvertiseInfo.m_nNumUI;
                         appLog.Log("nFreeItemNum : " + nFreeItemNum);
-                        gobFreeTryout = obj.gameObject;
+                        gobFreeTryout = tfAdItem.gameObject;
                         break;
                     }
 
@@ -528,12 +528,12 @@ public partial class TutorialPopup : MonoBehaviour
                     GameObject gobTryout_100 = null;
                     // This loop has no break, so if several children share the index, the last one
                     // is used.
-                    foreach (Transform obj in comTradeTrial.AdDragPanel.transform)
+                    foreach (Transform tfAdItem in comTradeTrial.AdDragPanel.transform)
                     {
-                        if (obj.GetComponent<TryoutUIRenewal_ADInfo>().AdvertiseInfo.GetIndex() != 60)     // 100회 SS   에 인덱스 접근 그래서 60
+                        if (tfAdItem.GetComponent<TryoutUIRenewal_ADInfo>().AdvertiseInfo.GetIndex() != 60)     // 100회 SS   에 인덱스 접근 그래서 60
                             continue;
 
-                        gobTryout_100 = obj.gameObject;
+                        gobTryout_100 = tfAdItem.gameObject;
                     }
 
                     if (null == gobTryout_100)
@@ -642,14 +642,14 @@ public partial class TutorialPopup : MonoBehaviour
 
                     int XTickets = 0;
                     GameObject gobXTryout = null;
-                    foreach (Transform obj in comTradeTrial.AdDragPanel.transform)
+                    foreach (Transform tfAdItem in comTradeTrial.AdDragPanel.transform)
                     {
                         // Unlike the highlight step, this search stops at the first matching card.
-                        if (obj.GetComponent<TryoutUIRenewal_ADInfo>().AdvertiseInfo.GetIndex() != 60)     // 100회 SS   에 인덱스 접근 그래서 60
+                        if (tfAdItem.GetComponent<TryoutUIRenewal_ADInfo>().AdvertiseInfo.GetIndex() != 60)     // 100회 SS   에 인덱스 접근 그래서 60
                             continue;
 
-                        XTickets = obj.GetComponent<TryoutUIRenewal_ADInfo>().AdvertiseInfo.m_nNumUI;
-                        gobXTryout = obj.gameObject;
+                        XTickets = tfAdItem.GetComponent<TryoutUIRenewal_ADInfo>().AdvertiseInfo.m_nNumUI;
+                        gobXTryout = tfAdItem.gameObject;
                         break;
                     }
 
@@ -1184,13 +1184,13 @@ public partial class TutorialPopup : MonoBehaviour
 
                     // 무료 체험 선택 오브젝트를 가져온다.
                     GameObject gobFreeTryout = null;
-                    foreach (Transform obj in comTradeTrial.AdDragPanel.transform)
+                    foreach (Transform tfAdItem in comTradeTrial.AdDragPanel.transform)
                     {
-                        TryoutUIRenewal_ADInfo ADInfoComponent = obj.GetComponent<TryoutUIRenewal_ADInfo>();
+                        TryoutUIRenewal_ADInfo ADInfoComponent = tfAdItem.GetComponent<TryoutUIRenewal_ADInfo>();
                         if (ADInfoComponent.AdvertiseInfo.m_nMoney != 0 || ADInfoComponent.AdvertiseInfo.m_nCash != 0)
                             continue;
 
-                        gobFreeTryout = obj.gameObject;
+                        gobFreeTryout = tfAdItem.gameObject;
                         break;
                     }
 

@@ -29,12 +29,12 @@ public class TutoringSelectItem : MonoBehaviour {
 	}
 	void CardClick()
 	{
-		GameObject obj = utilSingleTon<appMgr.appUIMgr>.Instance.GetUI(appMgr.eUIType.Tutoring);
+		GameObject gobTutoring = utilSingleTon<appMgr.appUIMgr>.Instance.GetUI(appMgr.eUIType.Tutoring);
 
 		//카드 대상이 클릭했다면 리턴
 		if(m_eCardType == eCardType.Target)
 		{
-			obj.GetComponent<TutoringUI>().RemoveAllCard();
+			gobTutoring.GetComponent<TutoringUI>().RemoveAllCard();
 			return;
 		}
 
@@ -59,9 +59,9 @@ public class TutoringSelectItem : MonoBehaviour {
 				gameObject.transform.localPosition = new Vector3(vecOriPosition.x,vecOriPosition.y,-100);
 				if(IsDelect)
 				{
-					if(null != obj)
+					if(null != gobTutoring)
 					{
-						obj.GetComponent<TutoringUI>().RemoveMaterialCard(m_PlayerInfo);
+						gobTutoring.GetComponent<TutoringUI>().RemoveMaterialCard(m_PlayerInfo);
 					}
 				}
 				
