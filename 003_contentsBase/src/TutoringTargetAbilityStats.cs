@@ -961,7 +961,7 @@ public class TutoringTargetAbilityStats : MonoBehaviour
                 spr_AddGauge.transform.localScale = tempScale;
                 spr_AddGauge.gameObject.SetActive((0 < tempScale.x));
 
-                float iTempVal = 0;
+                float fUpPercent = 0;
 
                 // 현재 보유경험치
                 float fTargetAbilityValue = 0;
@@ -985,8 +985,8 @@ public class TutoringTargetAbilityStats : MonoBehaviour
                 {
                     // The "+%" counts 100 per level gained plus the new fraction, minus the old
                     // fraction. For example, 1 level, 0.4 new and 0.25 old gives +115%.
-                    iTempVal = ((iAfterTargetLv - iOriTargetLv) * 100) + (fBackTotalHistoryExp * 100);
-                    iTempVal -= (int)(fTargetAbilityValue * 100);
+                    fUpPercent = ((iAfterTargetLv - iOriTargetLv) * 100) + (fBackTotalHistoryExp * 100);
+                    fUpPercent -= (int)(fTargetAbilityValue * 100);
 
                     spr_AddGauge.transform.localPosition = new Vector3(comOriTypeGauge.transform.localPosition.x, comOriTypeGauge.transform.localPosition.y, comOriTypeGauge.transform.localPosition.z);
                 }
@@ -1000,10 +1000,10 @@ public class TutoringTargetAbilityStats : MonoBehaviour
 
                     spr_AddGauge.transform.localPosition = new Vector3(fTargetAbilityPosition, spr_AddGauge.transform.localPosition.y, spr_AddGauge.transform.localPosition.z);
 
-                    iTempVal = (int)((fBackTotalHistoryExp - (fTargetAbilityValue)) * 100);
+                    fUpPercent = (int)((fBackTotalHistoryExp - (fTargetAbilityValue)) * 100);
                 }
 
-                SetPercentLabel(iOriLv, fBackTotalHistoryExp, iTempVal, true);
+                SetPercentLabel(iOriLv, fBackTotalHistoryExp, fUpPercent, true);
         }
     }
 
@@ -1375,20 +1375,20 @@ public class TutoringTargetAbilityStats : MonoBehaviour
 
         if (iIdxLevel < bMaxExperienceLevel - 1)
         {
-            int iLevel1;
+            int iNextLevel;
 
             // Level 0 uses the level 1 requirement, as in SetBasicData.
             if (0 == iIdxLevel)
             {
-                iLevel1 = 1;
+                iNextLevel = 1;
             }
             else
             {
-                iLevel1 = Convert.ToInt32(iIdxLevel) + 1;
+                iNextLevel = Convert.ToInt32(iIdxLevel) + 1;
             }
 
             int nPlayerExpFull1
-                = UIDefineInfo.CalculateNextLvExp(iLevel1, iGenius);
+                = UIDefineInfo.CalculateNextLvExp(iNextLevel, iGenius);
 
             if (0 < nPlayerExpFull1)
             {
