@@ -935,7 +935,7 @@ public class TutoringUI : MonoBehaviour
 			break;
 		}
 
-		// #20442 - 네트워크 로딩 막기
+		// 네트워크 로딩 막기
 		utilCommon.utilSingleTon<appMgr.appNetMgr>.Instance.OnShowNetworkLoading(true);
 
 		utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(_ob, netCommon.SERVER_TYPE.SERVER_Lobby, (ushort)0);
@@ -947,11 +947,11 @@ public class TutoringUI : MonoBehaviour
 	private void OnClickBackButton()
 	{
 		#region server code
-		// #21506 보강 직전의 타겟 선수  능력치 정보 초기화
+		// 보강 직전의 타겟 선수  능력치 정보 초기화
 		utilCommon.utilSingleTon<TutoringMgr>.Instance.m_OriTargetCardExp = new TutoringMgr.spPlayerExp();
 		#endregion server code
 
-		// #20442 - 네트워크 로딩 막기
+		// 네트워크 로딩 막기
 		utilCommon.utilSingleTon<appMgr.appNetMgr>.Instance.OnShowNetworkLoading(true);
 
 		#region server code
@@ -1187,7 +1187,7 @@ public class TutoringUI : MonoBehaviour
 			}
 			CPT_PLAYER_UB_RQ_LIST _ob = new CPT_PLAYER_UB_RQ_LIST();
 
-			// #20442 - 네트워크 로딩 막기
+			// 네트워크 로딩 막기
 			utilCommon.utilSingleTon<appMgr.appNetMgr>.Instance.OnShowNetworkLoading(true);
 
 			_ob.m_keyRoute = _dataLogin.m_serialUser;
