@@ -92,7 +92,7 @@ public partial class TutorialPopup : MonoBehaviour
 				GameObject gobKickOffButton = null;
 				// The loop does not break, so if several menu entries open KickOff, the last one
 				// wins. Every MenuList entry is expected to carry ChangeScene_T.
-				for( int i = 0; i < (int)pMainRobby.comMainRobbyMainTop.MenuList.Length; ++i )
+				for( int i = 0; i < pMainRobby.comMainRobbyMainTop.MenuList.Length; ++i )
 				{
 					ChangeScene_T pScene = pMainRobby.comMainRobbyMainTop.MenuList[i].GetComponent<ChangeScene_T>();
 					if( appMgr.eUIType.KickOff == pScene.SceneType )
@@ -187,7 +187,7 @@ public partial class TutorialPopup : MonoBehaviour
 
 				// 친선전 메뉴버튼 찾자.
 				GameObject gobFriendlyMatchButton = null;
-				for( int i = 0; i < (int)pKickOffMenu.MenuList.Length; ++i )
+				for( int i = 0; i < pKickOffMenu.MenuList.Length; ++i )
 				{
 					UIMenuSubItem pData = pKickOffMenu.MenuList[i].GetComponent<UIMenuSubItem>();
 					// Unlike the kick-off search, this loop stops at the first entry whose scene

@@ -407,7 +407,7 @@ public partial class TutorialPopup : MonoBehaviour
         {
             // Converts the free item's 1-based slot into a drag fraction of the list, e.g. item 6
             // of 10 gives (6-1)/10 = 0.5, which the scroll coroutine clamps to at most 1.
-            StartCoroutine(IE_TryoutFreeChanceFindAni((nFreeItemNum - 1f) / (float)nItemCount));
+            StartCoroutine(IE_TryoutFreeChanceFindAni((nFreeItemNum - 1f) / nItemCount));
         }
     }
 }

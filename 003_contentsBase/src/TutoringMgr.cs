@@ -362,11 +362,11 @@ public class TutoringMgr : utilCommon.utilSingleTon<TutoringMgr>
 
 
 		if( iLv == 0 )
-			color32 = new UnityEngine.Color32 ( (byte)127, (byte)127, (byte)127, (byte)255 );
+			color32 = new UnityEngine.Color32 ( 127, 127, 127, 255 );
 		else if( 0 < iLv && iMaxLevel > iLv )
-			color32 = new UnityEngine.Color32 ( (byte)250, (byte)250, (byte)123, (byte)255 );
+			color32 = new UnityEngine.Color32 ( 250, 250, 123, 255 );
 		else if( iMaxLevel <= iLv )
-			color32 = new UnityEngine.Color32 ( (byte)220, (byte)0, (byte)0, (byte)255 );
+			color32 = new UnityEngine.Color32 ( 220, 0, 0, 255 );
 
 		return color32;
 	}

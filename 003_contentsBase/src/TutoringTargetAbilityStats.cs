@@ -235,7 +235,7 @@ public class TutoringTargetAbilityStats : MonoBehaviour
             // A zero or negative requirement would divide badly, so the bar is emptied instead.
             if (0 < nPlayerExpFull)
             {
-                fExpVal = (float)pPlayerData.m_nExp / (float)nPlayerExpFull;
+                fExpVal = (float)pPlayerData.m_nExp / nPlayerExpFull;
             }
             else
             {
@@ -1077,7 +1077,7 @@ public class TutoringTargetAbilityStats : MonoBehaviour
                 spr_LvBox = comLvBox[1];
                 spr_FontPlus = comFontPlus[1];
                 iOriTargetLv = TutoringMgr.Instance.m_OriTargetCardExp.ab_Atk_Lv;
-                iAfterTargetLv = (int)iAtkLv;
+                iAfterTargetLv = iAtkLv;
                 fTargetOriPer = fTargetOriPerAtk;
                 if (isableAbility)
                 {
@@ -1094,7 +1094,7 @@ public class TutoringTargetAbilityStats : MonoBehaviour
                 spr_LvBox = comLvBox[2];
                 spr_FontPlus = comFontPlus[2];
                 iOriTargetLv = TutoringMgr.Instance.m_OriTargetCardExp.ab_Def_Lv;
-                iAfterTargetLv = (int)iDefLv;
+                iAfterTargetLv = iDefLv;
                 fTargetOriPer = fTargetOriPerDef;
                 if (isableAbility)
                 {
@@ -1111,7 +1111,7 @@ public class TutoringTargetAbilityStats : MonoBehaviour
                 spr_LvBox = comLvBox[3];
                 spr_FontPlus = comFontPlus[3];
                 iOriTargetLv = TutoringMgr.Instance.m_OriTargetCardExp.ab_Phy_Lv;
-                iAfterTargetLv = (int)iPhyLv;
+                iAfterTargetLv = iPhyLv;
                 fTargetOriPer = fTargetOriPerPhy;
                 if (isableAbility)
                 {
@@ -1128,7 +1128,7 @@ public class TutoringTargetAbilityStats : MonoBehaviour
                 spr_LvBox = comLvBox[4];
                 spr_FontPlus = comFontPlus[4];
                 iOriTargetLv = TutoringMgr.Instance.m_OriTargetCardExp.ab_Men_Lv;
-                iAfterTargetLv = (int)iMenLv;
+                iAfterTargetLv = iMenLv;
                 fTargetOriPer = fTargetOriPerMen;
                 if (isableAbility)
                 {
@@ -1145,7 +1145,7 @@ public class TutoringTargetAbilityStats : MonoBehaviour
                 spr_LvBox = comLvBox[0];
                 spr_FontPlus = comFontPlus[0];
                 iOriTargetLv = TutoringMgr.Instance.m_OriTargetCardExp.ab_Gk_Lv;
-                iAfterTargetLv = (int)iGKLv;
+                iAfterTargetLv = iGKLv;
                 fTargetOriPer = fTargetOriPerGk;
                 if (isableAbility)
                 {
@@ -1392,7 +1392,7 @@ public class TutoringTargetAbilityStats : MonoBehaviour
 
             if (0 < nPlayerExpFull1)
             {
-                fValPerExp = (float)fTotalHistoryExpVal / (float)nPlayerExpFull1;
+                fValPerExp = fTotalHistoryExpVal / nPlayerExpFull1;
             }
             else
             {
