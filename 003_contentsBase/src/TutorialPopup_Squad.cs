@@ -382,8 +382,7 @@ public partial class TutorialPopup : MonoBehaviour
 			TutorialAreaData tutorialAreaData = new TutorialAreaData();
 			// A zero-size area with no box and no text gives a full dark overlay with no hole. The
 			// copied buttons below are the only content of this step.
-			Vector3 bbox = Vector3.zero;
-			tutorialAreaData.vSzie = bbox;
+			tutorialAreaData.vSzie = Vector3.zero;
 			tutorialAreaData.vPos = Vector3.zero;
 			tutorialAreaData.AreaScreenInit();
 			tutorialAreaData.bBox = false;
