@@ -86,9 +86,9 @@ public class TutoringTargetAbilityStats : MonoBehaviour
     private float fTargetOriPerPhy;
     private float fTargetOriPerMen;
 
-    private float bTarget_Talent_Technical;
-    private float bTarget_Talent_Physical;
-    private float bTarget_Talent_Mental;
+    private float fTarget_Talent_Technical;
+    private float fTarget_Talent_Physical;
+    private float fTarget_Talent_Mental;
 
     private float fTechicalValue;
     private float fPhysicalValue;
@@ -235,7 +235,7 @@ public class TutoringTargetAbilityStats : MonoBehaviour
             // A zero or negative requirement would divide badly, so the bar is emptied instead.
             if (0 < nPlayerExpFull)
             {
-                fExpVal = (float)pPlayerData.m_nExp / (float)nPlayerExpFull;
+                fExpVal = (float)pPlayerData.m_nExp / nPlayerExpFull;
             }
             else
             {
@@ -595,21 +595,21 @@ public class TutoringTargetAbilityStats : MonoBehaviour
         fPhysicalValue = 0f;
         fMentalValue = 0f;
 
-        bTarget_Talent_Technical = m_TargetCardInfo.m_stPlayerTalent.ab_tal_Technical ;
-        bTarget_Talent_Physical = m_TargetCardInfo.m_stPlayerTalent.ab_tal_Physical;
-        bTarget_Talent_Mental = m_TargetCardInfo.m_stPlayerTalent.ab_tal_Mental;
+        fTarget_Talent_Technical = m_TargetCardInfo.m_stPlayerTalent.ab_tal_Technical ;
+        fTarget_Talent_Physical = m_TargetCardInfo.m_stPlayerTalent.ab_tal_Physical;
+        fTarget_Talent_Mental = m_TargetCardInfo.m_stPlayerTalent.ab_tal_Mental;
 
         if (!bGK)
         {
             // For non-keepers the technical talent is counted twice in the denominator, so it
             // covers both attack and defence. For example, talents 10, 10, 10 give 10/40 = 0.25
             // each. If all talents are 0, the float division gives NaN.
-            fTechicalValue = (float)(bTarget_Talent_Technical /
-                (bTarget_Talent_Technical + bTarget_Talent_Technical + bTarget_Talent_Physical + bTarget_Talent_Mental));
-            fPhysicalValue = (float)(bTarget_Talent_Physical /
-                (bTarget_Talent_Technical + bTarget_Talent_Technical + bTarget_Talent_Physical + bTarget_Talent_Mental));
-            fMentalValue = (float)(bTarget_Talent_Mental /
-                (bTarget_Talent_Technical + bTarget_Talent_Technical + bTarget_Talent_Physical + bTarget_Talent_Mental));
+            fTechicalValue = (fTarget_Talent_Technical /
+                (fTarget_Talent_Technical + fTarget_Talent_Technical + fTarget_Talent_Physical + fTarget_Talent_Mental));
+            fPhysicalValue = (fTarget_Talent_Physical /
+                (fTarget_Talent_Technical + fTarget_Talent_Technical + fTarget_Talent_Physical + fTarget_Talent_Mental));
+            fMentalValue = (fTarget_Talent_Mental /
+                (fTarget_Talent_Technical + fTarget_Talent_Technical + fTarget_Talent_Physical + fTarget_Talent_Mental));
 
             m_listComGaugeType.Add(eGAUGETYPE.ATK);
             m_listComGaugeType.Add(eGAUGETYPE.DEF);
@@ -617,9 +617,9 @@ public class TutoringTargetAbilityStats : MonoBehaviour
         else
         {
             // For a keeper each talent has a single weight, e.g. 10, 10, 10 gives 1/3 each.
-            fTechicalValue = (float)(bTarget_Talent_Technical / (bTarget_Talent_Technical + bTarget_Talent_Physical + bTarget_Talent_Mental));
-            fPhysicalValue = (float)(bTarget_Talent_Physical / (bTarget_Talent_Technical + bTarget_Talent_Physical + bTarget_Talent_Mental));
-            fMentalValue = (float)(bTarget_Talent_Mental / (bTarget_Talent_Technical + bTarget_Talent_Physical + bTarget_Talent_Mental));
+            fTechicalValue = (fTarget_Talent_Technical / (fTarget_Talent_Technical + fTarget_Talent_Physical + fTarget_Talent_Mental));
+            fPhysicalValue = (fTarget_Talent_Physical / (fTarget_Talent_Technical + fTarget_Talent_Physical + fTarget_Talent_Mental));
+            fMentalValue = (fTarget_Talent_Mental / (fTarget_Talent_Technical + fTarget_Talent_Physical + fTarget_Talent_Mental));
             
             m_listComGaugeType.Add(eGAUGETYPE.GK);
                         
@@ -961,7 +961,7 @@ public class TutoringTargetAbilityStats : MonoBehaviour
                 spr_AddGauge.transform.localScale = tempScale;
                 spr_AddGauge.gameObject.SetActive((0 < tempScale.x));
 
-                float iTempVal = 0;
+                float fUpPercent = 0;
 
                 // 현재 보유경험치
                 float fTargetAbilityValue = 0;
@@ -985,8 +985,8 @@ public class TutoringTargetAbilityStats : MonoBehaviour
                 {
                     // The "+%" counts 100 per level gained plus the new fraction, minus the old
                     // fraction. For example, 1 level, 0.4 new and 0.25 old gives +115%.
-                    iTempVal = ((iAfterTargetLv - iOriTargetLv) * 100) + (fBackTotalHistoryExp * 100);
-                    iTempVal -= (int)(fTargetAbilityValue * 100);
+                    fUpPercent = ((iAfterTargetLv - iOriTargetLv) * 100) + (fBackTotalHistoryExp * 100);
+                    fUpPercent -= (int)(fTargetAbilityValue * 100);
 
                     spr_AddGauge.transform.localPosition = new Vector3(comOriTypeGauge.transform.localPosition.x, comOriTypeGauge.transform.localPosition.y, comOriTypeGauge.transform.localPosition.z);
                 }
@@ -1000,10 +1000,10 @@ public class TutoringTargetAbilityStats : MonoBehaviour
 
                     spr_AddGauge.transform.localPosition = new Vector3(fTargetAbilityPosition, spr_AddGauge.transform.localPosition.y, spr_AddGauge.transform.localPosition.z);
 
-                    iTempVal = (int)((fBackTotalHistoryExp - (fTargetAbilityValue)) * 100);
+                    fUpPercent = (int)((fBackTotalHistoryExp - (fTargetAbilityValue)) * 100);
                 }
 
-                SetPercentLabel(iOriLv, fBackTotalHistoryExp, iTempVal, true);
+                SetPercentLabel(iOriLv, fBackTotalHistoryExp, fUpPercent, true);
         }
     }
 
@@ -1077,7 +1077,7 @@ public class TutoringTargetAbilityStats : MonoBehaviour
                 spr_LvBox = comLvBox[1];
                 spr_FontPlus = comFontPlus[1];
                 iOriTargetLv = TutoringMgr.Instance.m_OriTargetCardExp.ab_Atk_Lv;
-                iAfterTargetLv = (int)iAtkLv;
+                iAfterTargetLv = iAtkLv;
                 fTargetOriPer = fTargetOriPerAtk;
                 if (isableAbility)
                 {
@@ -1094,7 +1094,7 @@ public class TutoringTargetAbilityStats : MonoBehaviour
                 spr_LvBox = comLvBox[2];
                 spr_FontPlus = comFontPlus[2];
                 iOriTargetLv = TutoringMgr.Instance.m_OriTargetCardExp.ab_Def_Lv;
-                iAfterTargetLv = (int)iDefLv;
+                iAfterTargetLv = iDefLv;
                 fTargetOriPer = fTargetOriPerDef;
                 if (isableAbility)
                 {
@@ -1111,7 +1111,7 @@ public class TutoringTargetAbilityStats : MonoBehaviour
                 spr_LvBox = comLvBox[3];
                 spr_FontPlus = comFontPlus[3];
                 iOriTargetLv = TutoringMgr.Instance.m_OriTargetCardExp.ab_Phy_Lv;
-                iAfterTargetLv = (int)iPhyLv;
+                iAfterTargetLv = iPhyLv;
                 fTargetOriPer = fTargetOriPerPhy;
                 if (isableAbility)
                 {
@@ -1128,7 +1128,7 @@ public class TutoringTargetAbilityStats : MonoBehaviour
                 spr_LvBox = comLvBox[4];
                 spr_FontPlus = comFontPlus[4];
                 iOriTargetLv = TutoringMgr.Instance.m_OriTargetCardExp.ab_Men_Lv;
-                iAfterTargetLv = (int)iMenLv;
+                iAfterTargetLv = iMenLv;
                 fTargetOriPer = fTargetOriPerMen;
                 if (isableAbility)
                 {
@@ -1145,7 +1145,7 @@ public class TutoringTargetAbilityStats : MonoBehaviour
                 spr_LvBox = comLvBox[0];
                 spr_FontPlus = comFontPlus[0];
                 iOriTargetLv = TutoringMgr.Instance.m_OriTargetCardExp.ab_Gk_Lv;
-                iAfterTargetLv = (int)iGKLv;
+                iAfterTargetLv = iGKLv;
                 fTargetOriPer = fTargetOriPerGk;
                 if (isableAbility)
                 {
@@ -1375,24 +1375,24 @@ public class TutoringTargetAbilityStats : MonoBehaviour
 
         if (iIdxLevel < bMaxExperienceLevel - 1)
         {
-            int iLevel1;
+            int iNextLevel;
 
             // Level 0 uses the level 1 requirement, as in SetBasicData.
             if (0 == iIdxLevel)
             {
-                iLevel1 = 1;
+                iNextLevel = 1;
             }
             else
             {
-                iLevel1 = Convert.ToInt32(iIdxLevel) + 1;
+                iNextLevel = Convert.ToInt32(iIdxLevel) + 1;
             }
 
             int nPlayerExpFull1
-                = UIDefineInfo.CalculateNextLvExp(iLevel1, iGenius);
+                = UIDefineInfo.CalculateNextLvExp(iNextLevel, iGenius);
 
             if (0 < nPlayerExpFull1)
             {
-                fValPerExp = (float)fTotalHistoryExpVal / (float)nPlayerExpFull1;
+                fValPerExp = fTotalHistoryExpVal / nPlayerExpFull1;
             }
             else
             {
