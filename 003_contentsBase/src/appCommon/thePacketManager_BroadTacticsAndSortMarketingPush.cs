@@ -150,7 +150,7 @@ namespace appCommon
         IEnumerator ERROR_REQUEST_TEAM_CREATE(float time)
         {
             utilSingleTon<appMgr.appNetMgr>.Instance.OnShowNetworkLoading(true, false, 5f, null, string.Empty);
-            appDataLogin dataLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0);
+            appDataLogin dataLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
             // Without login data there is no user key to route the request, so nothing is sent and
             // the fail count is not raised.
             if (null == dataLogin)

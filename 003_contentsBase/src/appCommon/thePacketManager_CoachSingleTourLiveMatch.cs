@@ -55,7 +55,7 @@ namespace appCommon
 
 				// DataHouse slot 9 holds the player data. Its DicPlayerInfo is keyed by player
 				// serial and is used here to skip players already in the squad.
-				appDataPlayer data = (appDataPlayer)(utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(9, 0L));
+				appDataPlayer data = (appDataPlayer)(utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0L));
 
 				
 				if (data.DicPlayerInfo.ContainsKey(item.m_serialPlayer))
@@ -121,21 +121,21 @@ namespace appCommon
 					// The search position set is rebuilt for every candidate. It only depends on
 					// m_pSearchInfo, so its result is the same each time.
 					List<UIDefineInfo.PositionType> list_SearchList = GetSearchPositionList(utilSingleTon<WncMgr>.Instance.m_pSearchInfo.m_stPlayerPosition);
-					foreach (UIDefineInfo.PositionType item1 in list_Item)
+					foreach (UIDefineInfo.PositionType ePosition in list_Item)
 					{
 						bool isEqual = false;
-						foreach (UIDefineInfo.PositionType item2 in list_SearchList)
+						foreach (UIDefineInfo.PositionType eSearchPosition in list_SearchList)
 						{
-							if (item1 == item2)
+							if (ePosition == eSearchPosition)
 							{
-								appDataPlayer data = (appDataPlayer)(utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(9, 0L));
+								appDataPlayer data = (appDataPlayer)(utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0L));
 								bool continueMin = false;
 								
 								// Squad players are checked by license index against the table row
 								// index, because local candidates use GetIndex() as their serial.
-								foreach (var item3 in data.DicPlayerInfo)
+								foreach (var pairPlayer in data.DicPlayerInfo)
 								{
-									T_stPlayerInfo playerInfo = (T_stPlayerInfo)item3.Value;
+									T_stPlayerInfo playerInfo = pairPlayer.Value;
 									if (playerInfo.m_stPlayerInfoBasic.m_indexLicensePlayer == item.GetIndex()  )
 									{
 										
@@ -602,7 +602,7 @@ namespace appCommon
 			CPT_MATCH_UE_RS_LIVEMATCH packetRecv = (CPT_MATCH_UE_RS_LIVEMATCH)packet;
 
 			//받은키로 방송용 생성 후 전송	
-			appDataLogin loginData = (appDataLogin)(utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0L));
+			appDataLogin loginData = (appDataLogin)(utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0L));
 			
 			CPT_MATCH_UE_RQ_BROAD packetSend = new CPT_MATCH_UE_RQ_BROAD();
 			

@@ -49,7 +49,7 @@ namespace appCommon
                 }
             }
 
-            appDataCoach nextMatch = (appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject(7, 0);
+            appDataCoach nextMatch = (appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Coach, 0);
             if (null == nextMatch)
             {
                 appLog.LogError("appDataNextMatch 정보가 없습니다.");
@@ -91,7 +91,7 @@ namespace appCommon
                     // player's own team is treated the same as no match, so the player cannot be
                     // offered as a friend.
                     T_stFriend_Skill friendSkill = (T_stFriend_Skill)cpt_friend_ub_rs_search.m_vecSearched[0];
-                    appDataLogin login = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject(1, 0);
+                    appDataLogin login = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
                     if (null == login)
                     {
                         appLog.LogError("appDataLogin이 없을수등 있습니다.");
@@ -194,7 +194,7 @@ namespace appCommon
 
                 if (null != newFriend)
                 {
-                    appDataCoach nextMatch = (appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject(7, 0);
+                    appDataCoach nextMatch = (appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Coach, 0);
                     if (null == nextMatch)
                     {
                         appLog.LogError("appDataNextMatch 정보가 없습니다.");
@@ -207,7 +207,7 @@ namespace appCommon
                 }
                 else
                 {
-                    appDataCoach nextMatch = (appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject(7, 0);
+                    appDataCoach nextMatch = (appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Coach, 0);
                     if (null == nextMatch)
                     {
                         appLog.LogError("appDataNextMatch 정보가 없습니다.");
@@ -229,7 +229,7 @@ namespace appCommon
 
                 if (null != newFriend)
                 {
-                    appDataCoach nextMatch = (appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject(7, 0);
+                    appDataCoach nextMatch = (appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Coach, 0);
                     if (null == nextMatch)
                     {
                         appLog.LogError("appDataNextMatch 정보가 없습니다.");
@@ -351,7 +351,7 @@ namespace appCommon
                     appConfig.SetConfig(appConfig.E_ConfigType.FriendCount, packetRecv.m_vecFriend.Length());
                 }
 
-                appDataCoach nextMatch = (appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject(7, 0);
+                appDataCoach nextMatch = (appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Coach, 0);
                 if (null == nextMatch)
                 {
                     appLog.LogError("appDataNextMatch 정보가 없습니다.");
@@ -418,7 +418,7 @@ namespace appCommon
                 }
             }
 
-            appDataCoach nextMatch = (appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject(7, 0);
+            appDataCoach nextMatch = (appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Coach, 0);
             if (null == nextMatch)
             {
                 appLog.LogError("appDataNextMatch 정보가 없습니다.");

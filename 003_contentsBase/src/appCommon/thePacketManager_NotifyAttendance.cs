@@ -216,9 +216,9 @@ namespace appCommon {
 			{
 				if (null != goMainRobby)
 				{
-					foreach (GameObject obj in goMainRobby.GetComponent<RenewalMainRobby>().gobnewTrade)
+					foreach (GameObject gobTrade in goMainRobby.GetComponent<RenewalMainRobby>().gobnewTrade)
 					{
-						obj.SetActive(true);
+						gobTrade.SetActive(true);
 					}
 				}
 			}
@@ -520,8 +520,8 @@ namespace appCommon {
 				"((T_stFriend_RegularLeague_Info)packetRecv.m_vecRegularLeagueInfo[i]).m_indexNation : " + ((T_stFriend_RegularLeague_Info)packetRecv.m_vecRegularLeagueInfo[i]).m_indexNation);
 			}
 
-            GameObject obj = appUIMgr.Instance.GetUI(eUIType.LeagueRanking);
-            RenewalLeague pScript = obj.GetComponent(typeof(RenewalLeague)) as RenewalLeague;
+            GameObject gobLeagueRanking = appUIMgr.Instance.GetUI(eUIType.LeagueRanking);
+            RenewalLeague pScript = gobLeagueRanking.GetComponent(typeof(RenewalLeague)) as RenewalLeague;
 			if (pScript != null)
 			{
                 pScript.m_pFriend.SetScroll(packetRecv.m_vecRegularLeagueInfo);

@@ -356,12 +356,12 @@ namespace appCommon {
                 MegaPhoneData.Instance.m_bShowPlayerCard = false;
 
                 contentsBase.T_stPlayerInfo stPlayer = packetRecv.m_stPlayerInfo;
-                GameObject obj = (GameObject)appMgr.appResMgr.Instance.GetResource("pnl_PlayerInfo", "Prefabs", appMgr.appResMgr.eResourceType.eResourceType_Local, appMgr.appResMgr.eResourceLoadType.eResourceLoadType_Direct);
-                GameObject objNew = NGUITools.AddChild(GameObject.Find("root_UI"), obj);
+                GameObject gobPrefab = (GameObject)appMgr.appResMgr.Instance.GetResource("pnl_PlayerInfo", "Prefabs", appMgr.appResMgr.eResourceType.eResourceType_Local, appMgr.appResMgr.eResourceLoadType.eResourceLoadType_Direct);
+                GameObject gobPlayerInfo = NGUITools.AddChild(GameObject.Find("root_UI"), gobPrefab);
                 // The z offset places the card in front of the existing UI under root_UI.
-                objNew.transform.localPosition = new Vector3(0, 0, -521.0f);
-                objNew.GetComponent<CreatePlayerInfoUI>().SetData(stPlayer, false, null, false, DetailInfo.eDetailInfoType.BasicMyTeamPlayer);
-                objNew.SetActive(true);
+                gobPlayerInfo.transform.localPosition = new Vector3(0, 0, -521.0f);
+                gobPlayerInfo.GetComponent<CreatePlayerInfoUI>().SetData(stPlayer, false, null, false, DetailInfo.eDetailInfoType.BasicMyTeamPlayer);
+                gobPlayerInfo.SetActive(true);
             }
 
             //-세계 대륙컵 선수 선택

@@ -213,11 +213,11 @@ namespace appCommon
 
 					for(int nsz = 0; nsz < listGoal.Count; ++nsz)
 					{		
-						T_stMatchRecordGoals obj = listGoal[nsz];
+						T_stMatchRecordGoals stGoal = listGoal[nsz];
 
 						// The goal minute is whole minutes, floored. For example, 125 play seconds
 						// becomes minute 2.
-						pRST.m_listHistoryGoals.Add(new S_PlayerHistoryItem(S_PlayerHistoryItem.E_PlayerHistoryType.Goal, resultPlayerInfo, bHome, (int)(obj.m_usPlaySeconds/60)));
+						pRST.m_listHistoryGoals.Add(new S_PlayerHistoryItem(S_PlayerHistoryItem.E_PlayerHistoryType.Goal, resultPlayerInfo, bHome, stGoal.m_usPlaySeconds/60));
 					}
 
 				}
@@ -329,12 +329,12 @@ namespace appCommon
 							
 					arrPlayingSection = MatchUtil.DecodePlayingSection(rp.m_strPlayingSection);
 					
-					for(int i2=0; i2<MatchDefine.con_iPlayingSection; ++i2) 
+					for(int iSection=0; iSection<MatchDefine.con_iPlayingSection; ++iSection) 
 					{
 						// The row index is the player's position in the home list just after Add,
 						// so it stays in step with m_stPlayerInfo[i] and m_Player[0, i] written
 						// below.
-						MatchDataMgr.Instance.m_MatchTeam[0].m_arrPlayingSection[listMatchPlayerInfo_Home.Count-1, i2] = arrPlayingSection[i2];
+						MatchDataMgr.Instance.m_MatchTeam[0].m_arrPlayingSection[listMatchPlayerInfo_Home.Count-1, iSection] = arrPlayingSection[iSection];
 					}
 				} 
 				else 
@@ -349,9 +349,9 @@ namespace appCommon
 					
 					arrPlayingSection = MatchUtil.DecodePlayingSection(rp.m_strPlayingSection);
 					
-					for(int i2=0; i2<MatchDefine.con_iPlayingSection; ++i2) 
+					for(int iSection=0; iSection<MatchDefine.con_iPlayingSection; ++iSection) 
 					{
-						MatchDataMgr.Instance.m_MatchTeam[1].m_arrPlayingSection[listMatchPlayerInfo_Away.Count-1, i2] = arrPlayingSection[i2];
+						MatchDataMgr.Instance.m_MatchTeam[1].m_arrPlayingSection[listMatchPlayerInfo_Away.Count-1, iSection] = arrPlayingSection[iSection];
 					}
 				}						
 				

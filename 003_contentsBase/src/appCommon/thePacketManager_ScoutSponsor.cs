@@ -200,10 +200,10 @@ namespace appCommon
 
             // Unity names an instantiated prefab "<name>(Clone)", so this finds a contract popup
             // left open by an earlier flow. It is destroyed before the selection window is shown.
-            GameObject obj = GameObject.Find("obj_SponsorContractPopup(Clone)");
-            if (null != obj)
+            GameObject gobSponsorContractPopup = GameObject.Find("obj_SponsorContractPopup(Clone)");
+            if (null != gobSponsorContractPopup)
             {
-                GameObject.Destroy(obj);
+                GameObject.Destroy(gobSponsorContractPopup);
             }
 
             // The list is cleared before refilling, so repeated replies replace the sponsor
@@ -227,9 +227,9 @@ namespace appCommon
             // open window instead of stacking another.
             if (null == gobSponsorSelect)
             {
-                GameObject obj2;
-                obj2 = (GameObject)Resources.Load("Prefabs/100_SponsorMission/pfb_SponsorSelect");
-                if (null == obj2)
+                GameObject gobPrefab;
+                gobPrefab = (GameObject)Resources.Load("Prefabs/100_SponsorMission/pfb_SponsorSelect");
+                if (null == gobPrefab)
                 {
                     appLog.LogError("Prefabs/100_SponsorMission/pfb_SponsorSelect Load Fail");
                     return;
@@ -237,7 +237,7 @@ namespace appCommon
                 GameObject gobNGUIRoot = GameObject.Find("root_UI");
                 // The new instance is not used directly. The window is looked up again below
                 // through GetUI, which is expected to pick up the attached instance.
-                NGUITools.AddChild(gobNGUIRoot, obj2);
+                NGUITools.AddChild(gobNGUIRoot, gobPrefab);
             }
 
             // 스폰서 선택창 활성

@@ -569,15 +569,15 @@ namespace appCommon
             // can send again.
             if (null != DetailInfoWindow)
             {
-                var obj = DetailInfoWindow.GetComponent<DetailInfo>();
+                var comDetailInfo = DetailInfoWindow.GetComponent<DetailInfo>();
 
                 // Index 4 of DetailInfoAbilityObject must hold a DetailInfoAbilityStatsDetail, or
-                // item is null and the call below throws.
-                var item = obj.comDetailInfoMain.comDetailInfoAbility.DetailInfoAbilityObject[4].GetComponent<DetailInfoAbilityStatsDetail>() as DetailInfoAbilityStatsDetail;
+                // comStatsDetail is null and the call below throws.
+                var comStatsDetail = comDetailInfo.comDetailInfoMain.comDetailInfoAbility.DetailInfoAbilityObject[4].GetComponent<DetailInfoAbilityStatsDetail>();
 
-                if (null != obj.comBottomMenu.comAbilityDetail)
+                if (null != comDetailInfo.comBottomMenu.comAbilityDetail)
                 {
-                    item.gobBasicItem.GetComponent<DetailInfoAbilityStatsDetailTitle>().SetSaveButton(true);
+                    comStatsDetail.gobBasicItem.GetComponent<DetailInfoAbilityStatsDetailTitle>().SetSaveButton(true);
                 }
             }
 
