@@ -318,7 +318,7 @@ namespace appCommon {
 				appLog.Log("appUIMgr.Instance.GetUI(eUIType.MainRobby).GetComponent<RenewalMainRobby>() : " + appUIMgr.Instance.GetUI(eUIType.MainRobby).GetComponent<RenewalMainRobby>());
 				return;
 			}
-			RenewalMainRobby pScript = appUIMgr.Instance.GetUI(eUIType.MainRobby).GetComponent<RenewalMainRobby>() as RenewalMainRobby;
+			RenewalMainRobby pScript = appUIMgr.Instance.GetUI(eUIType.MainRobby).GetComponent<RenewalMainRobby>();
 			if (null == pScript)
 			{
 				appLog.Log("pScript : Null");
@@ -396,7 +396,7 @@ namespace appCommon {
 					// the scene.
 					GameObject goLoginCheck = NGUITools.AddChild(GameObject.Find("root_UI"), preFab);
 
-					LoginCheck _loginCheck = goLoginCheck.GetComponent<LoginCheck>() as LoginCheck;
+					LoginCheck _loginCheck = goLoginCheck.GetComponent<LoginCheck>();
 					if (_loginCheck != null)
 					{
 						_loginCheck.InitUI(packetRecv.m_nAccAttendance);

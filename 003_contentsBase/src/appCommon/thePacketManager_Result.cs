@@ -402,9 +402,9 @@ namespace appCommon
 				           + "   m_POS_WFL : " + pTeamRank.m_stPosition.m_POS_WFL 
 				           + "   m_POS_WFR : " + pTeamRank.m_stPosition.m_POS_WFR);
 
-				// A value of 0 selects the regular league list, CHAMP selects champions, and any
+				// REGULAR selects the regular league list, CHAMP selects champions, and any
 				// other value selects the FA list.
-				if (0 == (int)RenewalLeagueMgr.Instance.m_ePlayerList)
+				if (RenewalLeagueMgr.LEAGUEPLAYERLISTTYPE.REGULAR == RenewalLeagueMgr.Instance.m_ePlayerList)
 				{
 					if (null == RenewalLeagueMgr.Instance.m_tlRegularLeaguePlayerInfo)
 					{

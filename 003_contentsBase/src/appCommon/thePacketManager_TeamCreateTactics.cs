@@ -63,15 +63,15 @@ namespace appCommon
                 doc.DocumentElement.AppendChild(element);
 
                 element = doc.CreateElement(string.Empty, "NORMAL", string.Empty);
-                iTemp = (int)appDataMgr.Instance.m_stOption.iOption_Sound_BGM_Gauge;
+                iTemp = appDataMgr.Instance.m_stOption.iOption_Sound_BGM_Gauge;
                 element.SetAttribute("BGSOUND", iTemp.ToString());
                 doc.DocumentElement.AppendChild(element);
             
-                iTemp = (int)appDataMgr.Instance.m_stOption.iOption_Sound_Effect_Gauge;
+                iTemp = appDataMgr.Instance.m_stOption.iOption_Sound_Effect_Gauge;
                 element.SetAttribute("EFFECTSOUND", iTemp.ToString());
                 doc.DocumentElement.AppendChild(element);
             
-                iTemp = (int)appDataMgr.Instance.m_stOption.iOption_Sound_Match_Gauge;
+                iTemp = appDataMgr.Instance.m_stOption.iOption_Sound_Match_Gauge;
                 element.SetAttribute("GAMESOUND", iTemp.ToString());
                 doc.DocumentElement.AppendChild(element);
             
@@ -79,7 +79,7 @@ namespace appCommon
                 element.SetAttribute("TOOLTIP", iTemp.ToString());
                 doc.DocumentElement.AppendChild(element);
 
-                iTemp = (int)appDataMgr.Instance.m_stOption.iOption_Language;
+                iTemp = appDataMgr.Instance.m_stOption.iOption_Language;
                 element.SetAttribute("NATION", iTemp.ToString());
                 doc.DocumentElement.AppendChild(element);
             }

@@ -303,7 +303,7 @@ namespace appCommon
 			{
 				appLog.LogWarning("팀 유니폼 엠블렘 정보 :: m_vecUniEm.Length : " + pkBody.m_vecUniEm.Length() );
 				
-				for( int i = 0; i < (int)pkBody.m_vecUniEm.Length(); i++ )
+				for( int i = 0; i < pkBody.m_vecUniEm.Length(); i++ )
 				{
 					T_stTeam_Uni_Em kUniEmInfo = (T_stTeam_Uni_Em)pkBody.m_vecUniEm[i];
 

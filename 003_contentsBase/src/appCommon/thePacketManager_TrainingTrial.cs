@@ -402,7 +402,7 @@ namespace appCommon
                                     TrainingMgr.Instance.m_listPlayers[j].m_indexProtoInjury = info.m_indexInjury;
                                     appDataMain dataMain = (appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 
-                                    TrainingMgr.Instance.m_listPlayers[j].m_stInjuryEndDate = contentsBase.T_MINIDATETIME.DateAdd(dataMain.GetServerMinidate(),(int)info.m_byInjuryDay, 0, 0, 0, 0);
+                                    TrainingMgr.Instance.m_listPlayers[j].m_stInjuryEndDate = contentsBase.T_MINIDATETIME.DateAdd(dataMain.GetServerMinidate(),info.m_byInjuryDay, 0, 0, 0, 0);
                                 }
                             }
                             

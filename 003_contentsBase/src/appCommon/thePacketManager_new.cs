@@ -612,10 +612,10 @@ namespace appCommon
 
             appDataLogin tempData = utilSingleTon<appDataMgr>.Instance.m_pLoginData;
             MarketingPushIDBody.UserNo = (null != tempData) ? tempData.m_serialUser.ToString() : "0";   // 인게임 회원번호 : DB 상 회원번호
-            // The language table type is found by offset from eData_String_Arabia. Option 0 maps
-            // to eData_String_Arabia and option 2 to the entry two after it, so the TTYPE string
+            // The language table type is found by offset from eData_String. Option 0 maps
+            // to eData_String and option 2 to the entry two after it, so the TTYPE string
             // entries must stay in the same order as the language options.
-            TTYPE eE_Language = (TTYPE)((int)TTYPE.eData_String + ((int)utilSingleTon<appDataMgr>.Instance.m_stOption.iOption_Language));
+            TTYPE eE_Language = (TTYPE)((int)TTYPE.eData_String + utilSingleTon<appDataMgr>.Instance.m_stOption.iOption_Language);
             string strISOLangCode = appConfig.GetStringTableTypeToISOLanguageCode(eE_Language);
 
             MarketingPushIDBody.Language = strISOLangCode;
@@ -624,13 +624,13 @@ namespace appCommon
             switch (appConfig.GetDeviceOSType())
             {
                 case eOSType.eOSType_Invalid:
-                    MarketingPushIDBody.PushType = ((int)(0)).ToString();
+                    MarketingPushIDBody.PushType = ((int)eOSType.eOSType_Invalid).ToString();
                     break;
                 case eOSType.eOSType_Android:
-                    MarketingPushIDBody.PushType = ((int)(1)).ToString();
+                    MarketingPushIDBody.PushType = ((int)eOSType.eOSType_Android).ToString();
                     break;
                 case eOSType.eOSType_IOS:
-                    MarketingPushIDBody.PushType = ((int)(2)).ToString();
+                    MarketingPushIDBody.PushType = ((int)eOSType.eOSType_IOS).ToString();
                     break;
             }
             MarketingPushIDBody.GameId = 32.ToString();
@@ -646,7 +646,7 @@ namespace appCommon
             MarketingPushIDBody.DeviceKey = utilSingleTon<appDataMgr>.Instance.GetDeviceKey();
 
             // The same language offset rule as in MakeMarketingPushIDNew applies here.
-            TTYPE eE_Language = (TTYPE)((int)TTYPE.eData_String + ((int)utilSingleTon<appDataMgr>.Instance.m_stOption.iOption_Language));
+            TTYPE eE_Language = (TTYPE)((int)TTYPE.eData_String + utilSingleTon<appDataMgr>.Instance.m_stOption.iOption_Language);
             string strISOLangCode = appConfig.GetStringTableTypeToISOLanguageCode(eE_Language);
 
             MarketingPushIDBody.Language = strISOLangCode;
@@ -654,13 +654,13 @@ namespace appCommon
             switch (appConfig.GetDeviceOSType())
             {
                 case eOSType.eOSType_Invalid:
-                    MarketingPushIDBody.PushType = ((int)(0)).ToString();
+                    MarketingPushIDBody.PushType = ((int)eOSType.eOSType_Invalid).ToString();
                     break;
                 case eOSType.eOSType_Android:
-                    MarketingPushIDBody.PushType = ((int)(1)).ToString();
+                    MarketingPushIDBody.PushType = ((int)eOSType.eOSType_Android).ToString();
                     break;
                 case eOSType.eOSType_IOS:
-                    MarketingPushIDBody.PushType = ((int)(2)).ToString();
+                    MarketingPushIDBody.PushType = ((int)eOSType.eOSType_IOS).ToString();
                     break;
             }
             MarketingPushIDBody.GameId = 32.ToString();
