@@ -378,9 +378,9 @@ namespace appCommon
 
 			// Players whose grade is at or above starterPackPlayerGrade are never placed here. The
 			// count value is only logged.
-			int i = (int)utilCommon.utilSingleTon<contentsBase.theManagerBaseData>.Instance.Method.GetConfigValue("starterPackPlayerGrade");
-			int n = (int)utilCommon.utilSingleTon<contentsBase.theManagerBaseData>.Instance.Method.GetConfigValue("starterPackPlayerCount");
-			appLog.Log(string.Format("startpack grade : {0} startpack cout : {1}", i, n));
+			int nStarterGrade = (int)utilCommon.utilSingleTon<contentsBase.theManagerBaseData>.Instance.Method.GetConfigValue("starterPackPlayerGrade");
+			int nStarterCount = (int)utilCommon.utilSingleTon<contentsBase.theManagerBaseData>.Instance.Method.GetConfigValue("starterPackPlayerCount");
+			appLog.Log(string.Format("startpack grade : {0} startpack cout : {1}", nStarterGrade, nStarterCount));
 
 			appLog.LogWarning(listPlayers.Count);
 
@@ -403,7 +403,7 @@ namespace appCommon
 
 					// A skipped player stays in listPlayers and is looked at again on every later
 					// pass.
-					if(contentsBase.PlayerFunction.GetPlayerGrade(listPlayers[iLoop].m_stPlayerInfoBasic.m_fAvgAbility) >= i)
+					if(contentsBase.PlayerFunction.GetPlayerGrade(listPlayers[iLoop].m_stPlayerInfoBasic.m_fAvgAbility) >= nStarterGrade)
 					{
 						continue;
 					}
@@ -486,9 +486,9 @@ namespace appCommon
 
 			// Only players below starterPackPlayerGrade can fill the starter and bench places.
 			// Higher-graded players end up in the trailing group.
-			int i = (int)utilCommon.utilSingleTon<contentsBase.theManagerBaseData>.Instance.Method.GetConfigValue("starterPackPlayerGrade");
-			int n = (int)utilCommon.utilSingleTon<contentsBase.theManagerBaseData>.Instance.Method.GetConfigValue("starterPackPlayerCount");
-			appLog.Log(string.Format("startpack grade : {0} startpack cout : {1}", i, n));
+			int nStarterGrade = (int)utilCommon.utilSingleTon<contentsBase.theManagerBaseData>.Instance.Method.GetConfigValue("starterPackPlayerGrade");
+			int nStarterCount = (int)utilCommon.utilSingleTon<contentsBase.theManagerBaseData>.Instance.Method.GetConfigValue("starterPackPlayerCount");
+			appLog.Log(string.Format("startpack grade : {0} startpack cout : {1}", nStarterGrade, nStarterCount));
 
 			//포메이션 11명을 먼저 만들어 세팅
 			tempPlayerList = list;
@@ -496,20 +496,20 @@ namespace appCommon
 			// matches, that slot is skipped, so fewer than eleven starters can result.
 			for(int j = 0 ; (j < 11) ; j++)
 			{
-				foreach(contentsBase.T_stPlayerInfo m_Temp in tempPlayerList)
+				foreach(contentsBase.T_stPlayerInfo stPlayer in tempPlayerList)
 				{
-					if (i <= contentsBase.PlayerFunction.GetPlayerGrade(m_Temp.m_stPlayerInfoBasic.m_fAvgAbility))
+					if (nStarterGrade <= contentsBase.PlayerFunction.GetPlayerGrade(stPlayer.m_stPlayerInfoBasic.m_fAvgAbility))
 					{
 						continue;
 					}
 
-					if (arrFormation[j] == (int)m_Temp.m_stPlayerInfoBasic.m_eBestPosition)
+					if (arrFormation[j] == (int)stPlayer.m_stPlayerInfoBasic.m_eBestPosition)
 					{
-						appLog.Log("SetListSort 11 : " + (UIDefineInfo.PositionType)m_Temp.m_stPlayerInfoBasic.m_eBestPosition+ " "+ m_Temp.m_stPlayerInfoBasic.m_strPlayerName);
-						tempPlayerList2.Add(m_Temp);
+						appLog.Log("SetListSort 11 : " + (UIDefineInfo.PositionType)stPlayer.m_stPlayerInfoBasic.m_eBestPosition+ " "+ stPlayer.m_stPlayerInfoBasic.m_strPlayerName);
+						tempPlayerList2.Add(stPlayer);
 						// Removing inside the foreach is followed at once by break. Continuing the
 						// enumeration after the change would throw InvalidOperationException.
-						tempPlayerList.Remove(m_Temp);
+						tempPlayerList.Remove(stPlayer);
 						break;
 					}
 				}
@@ -519,16 +519,16 @@ namespace appCommon
 			//7명은 아무나 추가한다.
 			for(int j = 0 ; j < 7 ; j++)
 			{
-				foreach(contentsBase.T_stPlayerInfo m_Temp in tempPlayerList)
+				foreach(contentsBase.T_stPlayerInfo stPlayer in tempPlayerList)
 				{
-					if (i <= contentsBase.PlayerFunction.GetPlayerGrade(m_Temp.m_stPlayerInfoBasic.m_fAvgAbility))
+					if (nStarterGrade <= contentsBase.PlayerFunction.GetPlayerGrade(stPlayer.m_stPlayerInfoBasic.m_fAvgAbility))
 					{
 						continue;
 					}
 
-					tempPlayerList2.Add(m_Temp);
-					appLog.Log("SetListSort 7 : " + (UIDefineInfo.PositionType)m_Temp.m_stPlayerInfoBasic.m_eBestPosition + " " + m_Temp.m_stPlayerInfoBasic.m_strPlayerName);
-					tempPlayerList.Remove(m_Temp);
+					tempPlayerList2.Add(stPlayer);
+					appLog.Log("SetListSort 7 : " + (UIDefineInfo.PositionType)stPlayer.m_stPlayerInfoBasic.m_eBestPosition + " " + stPlayer.m_stPlayerInfoBasic.m_strPlayerName);
+					tempPlayerList.Remove(stPlayer);
 					break;
 				}
 			}
@@ -536,10 +536,10 @@ namespace appCommon
 
 			// Everyone left over, including players at or above the grade, is appended in their
 			// remaining order.
-			foreach(contentsBase.T_stPlayerInfo m_Temp in tempPlayerList)
+			foreach(contentsBase.T_stPlayerInfo stPlayer in tempPlayerList)
 			{
-				tempPlayerList2.Add(m_Temp);
-				appLog.Log("SetListSort over : " + (UIDefineInfo.PositionType)m_Temp.m_stPlayerInfoBasic.m_eBestPosition+ " "+ m_Temp.m_stPlayerInfoBasic.m_strPlayerName);
+				tempPlayerList2.Add(stPlayer);
+				appLog.Log("SetListSort over : " + (UIDefineInfo.PositionType)stPlayer.m_stPlayerInfoBasic.m_eBestPosition+ " "+ stPlayer.m_stPlayerInfoBasic.m_strPlayerName);
 			}
 			appLog.LogError("SetListSort tempList2.Count c: " + tempPlayerList2.Count);
 
@@ -555,16 +555,16 @@ namespace appCommon
 			if(pData != null)
 				pData.DicPlayerInfo.Clear();
 
-			foreach(contentsBase.T_stPlayerInfo m_Sort in tempPlayerList2)
+			foreach(contentsBase.T_stPlayerInfo stPlayer in tempPlayerList2)
 			{
-				appLog.Log((UIDefineInfo.PositionType)m_Sort.m_stPlayerInfoBasic.m_eBestPosition);
+				appLog.Log((UIDefineInfo.PositionType)stPlayer.m_stPlayerInfoBasic.m_eBestPosition);
 				if(pData != null)
-					pData.DicPlayerInfo.Add(m_Sort.m_stPlayerInfoBasic.m_serialPlayer, m_Sort);
+					pData.DicPlayerInfo.Add(stPlayer.m_stPlayerInfoBasic.m_serialPlayer, stPlayer);
 			}
 
-			foreach(contentsBase.T_stPlayerInfo m_Send in list)
+			foreach(contentsBase.T_stPlayerInfo stPlayer in list)
 			{
-				appLog.Log((UIDefineInfo.PositionType)m_Send.m_stPlayerInfoBasic.m_eBestPosition + " " + m_Send.m_stPlayerInfoBasic.m_strPlayerName);
+				appLog.Log((UIDefineInfo.PositionType)stPlayer.m_stPlayerInfoBasic.m_eBestPosition + " " + stPlayer.m_stPlayerInfoBasic.m_strPlayerName);
 			}
 		}
 
