@@ -27,19 +27,19 @@ namespace appCommon
             // and changes nothing. On success it shows a payment popup, closes the Coach UI, takes
             // the cost from the club, and copies the new end season, salary and normal status into
             // whichever player views are open.
-            CPT_PLAYER_UB_RS_RENEW_CONTRACT CPT_PLAYER_UB_RS_RENEW_CONTRACT = (CPT_PLAYER_UB_RS_RENEW_CONTRACT)packet;
+            CPT_PLAYER_UB_RS_RENEW_CONTRACT packetRecv = (CPT_PLAYER_UB_RS_RENEW_CONTRACT)packet;
 
             //로딩 끝
             UIDefineInfo.RemoveLoadingPage();
 
             // Every error path ends in a return, so no client data is touched unless the server
             // reports success.
-            if (CPT_PLAYER_UB_RS_RENEW_CONTRACT.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
+            if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
             {
 
                 String Errormsg = String.Empty;
 
-                switch (CPT_PLAYER_UB_RS_RENEW_CONTRACT.m_eErrorCode)
+                switch (packetRecv.m_eErrorCode)
                 {
                     case ERRORCODE_PACKET.ERRORCODE_INVALID_PLAYER:
                         Errormsg = "$KeyString:UI_Pop_text_9";
@@ -101,11 +101,11 @@ namespace appCommon
                     // Codes without a case of their own show the raw enum name, for example "Fail
                     // : ERRORCODE_INVALID_PLAYER" when that case is missing.
                     default:
-                        Errormsg = string.Format("Fail : {0}", CPT_PLAYER_UB_RS_RENEW_CONTRACT.m_eErrorCode.ToString());
+                        Errormsg = string.Format("Fail : {0}", packetRecv.m_eErrorCode.ToString());
                         break;
                 }
 
-                appLog.LogError("에러코드 : " + CPT_PLAYER_UB_RS_RENEW_CONTRACT.m_eErrorCode);
+                appLog.LogError("에러코드 : " + packetRecv.m_eErrorCode);
                 utilSingleTon<appUIMgr>.Instance.AttachPopupUI( null, 
                                                                 "$KeyString:UI_Pop_title_2",
                                                                 Errormsg,  
@@ -121,12 +121,12 @@ namespace appCommon
             }
             else
             {
-                appLog.Log("새계약일 정보 :: m_nContractEndSeason : " + CPT_PLAYER_UB_RS_RENEW_CONTRACT.m_nContractEndSeason);
-				appLog.Log("m_nDeltaSkillCount : " + CPT_PLAYER_UB_RS_RENEW_CONTRACT.m_nDeltaSkillCount);
-                appLog.Log("m_nDeposit : " + CPT_PLAYER_UB_RS_RENEW_CONTRACT.m_nDeposit);
+                appLog.Log("새계약일 정보 :: m_nContractEndSeason : " + packetRecv.m_nContractEndSeason);
+				appLog.Log("m_nDeltaSkillCount : " + packetRecv.m_nDeltaSkillCount);
+                appLog.Log("m_nDeposit : " + packetRecv.m_nDeposit);
 				// m_xmlSkill.Length is read directly, so a null skill string throws here, before
 				// any popup or fund change.
-				appLog.Log("m_xmlSkill : " + CPT_PLAYER_UB_RS_RENEW_CONTRACT.m_xmlSkill + " " + CPT_PLAYER_UB_RS_RENEW_CONTRACT.m_xmlSkill.Length);
+				appLog.Log("m_xmlSkill : " + packetRecv.m_xmlSkill + " " + packetRecv.m_xmlSkill.Length);
 
                 // The XML scan runs only on Android, so the skill event is never sent on other
                 // platforms. The inner platform check repeats the outer one.
@@ -138,7 +138,7 @@ namespace appCommon
                     XmlDocument loader = new XmlDocument();
                     // A resolver set to null keeps the server-sent XML from loading external
                     // entities.
-                    XmlTextReader reader = new XmlTextReader(new StringReader(CPT_PLAYER_UB_RS_RENEW_CONTRACT.m_xmlSkill));
+                    XmlTextReader reader = new XmlTextReader(new StringReader(packetRecv.m_xmlSkill));
                     reader.XmlResolver = null;
 
                     while (reader.Read())
@@ -161,11 +161,11 @@ namespace appCommon
                 // m_bUseCash == 1 means the renewal was paid in cash. Both the popup amount and
                 // the deduction further down use the same test, so they always agree on which
                 // currency was spent.
-                if (CPT_PLAYER_UB_RS_RENEW_CONTRACT.m_bUseCash == 1)
+                if (packetRecv.m_bUseCash == 1)
                 {
                     utilSingleTon<appUIMgr>.Instance.AttachPopupUI(null,
                                                                     "$KeyString:UI_Pop_title_2",
-                                                                    string.Format("{0}\n{1}", "$KeyString:UI_Test_pop_1", string.Format("[FFCB00]{0} GOLD", CPT_PLAYER_UB_RS_RENEW_CONTRACT.m_nContackCash)), // "계약금을 성공적으로 지불했습니다."
+                                                                    string.Format("{0}\n{1}", "$KeyString:UI_Test_pop_1", string.Format("[FFCB00]{0} GOLD", packetRecv.m_nContackCash)), // "계약금을 성공적으로 지불했습니다."
                                                                     null,
                                                                     string.Empty,
                                                                     null,
@@ -180,7 +180,7 @@ namespace appCommon
                     // example 1234567 becomes "$1,234,567". It shows 0 for zero.
                     utilSingleTon<appUIMgr>.Instance.AttachPopupUI(null,
                                                                 "$KeyString:UI_Pop_title_2",
-                                                                string.Format("{0}\n{1}", "$KeyString:UI_Test_pop_1", CPT_PLAYER_UB_RS_RENEW_CONTRACT.m_nDeposit.ToString("$###,##0")), // "계약금을 성공적으로 지불했습니다."
+                                                                string.Format("{0}\n{1}", "$KeyString:UI_Test_pop_1", packetRecv.m_nDeposit.ToString("$###,##0")), // "계약금을 성공적으로 지불했습니다."
                                                                    null,
                                                                    string.Empty,
                                                                    null,
@@ -204,15 +204,15 @@ namespace appCommon
 				}
 
                 // 구단에서 예산을 빠져나가게 한다.
-                if (CPT_PLAYER_UB_RS_RENEW_CONTRACT.m_bUseCash == 1)
+                if (packetRecv.m_bUseCash == 1)
                 {
                     // The client copy of the balance is reduced locally and not reloaded. No check
                     // here stops it from going negative.
-                    kAppDataTeamBasic.m_stTeamBasic.m_n64Cash -= CPT_PLAYER_UB_RS_RENEW_CONTRACT.m_nContackCash;
+                    kAppDataTeamBasic.m_stTeamBasic.m_n64Cash -= packetRecv.m_nContackCash;
                 }
                 else
                 {
-					kAppDataTeamBasic.m_stTeamBasic.m_n64Fund -= CPT_PLAYER_UB_RS_RENEW_CONTRACT.m_nDeposit;
+					kAppDataTeamBasic.m_stTeamBasic.m_n64Fund -= packetRecv.m_nDeposit;
                 }
 
                 // appmain is used only as a presence check. When it is missing, the method returns
@@ -232,10 +232,10 @@ namespace appCommon
                     DetailInfo detail = utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.PlayerDetailInfo).GetComponent<DetailInfo>();
 
                     // 신규계약일
-                    detail.m_pPlayerInfo.m_nContractEndSeason = CPT_PLAYER_UB_RS_RENEW_CONTRACT.m_nContractEndSeason;
+                    detail.m_pPlayerInfo.m_nContractEndSeason = packetRecv.m_nContractEndSeason;
 
 					// 계약한 선수들은 연봉정보를 유저계산값으로 바꿔준다.
-					detail.m_pPlayerInfo.m_nAnnualSalary = CPT_PLAYER_UB_RS_RENEW_CONTRACT.m_nDeposit;
+					detail.m_pPlayerInfo.m_nAnnualSalary = packetRecv.m_nDeposit;
                     // The deposit is written as the annual salary, so the salary shown after
                     // renewal equals the amount paid for the contract.
                     detail.m_pPlayerInfo.m_eStatusPlayer = eStatusPlayer.eStatusPlayer_Normal;
@@ -257,10 +257,10 @@ namespace appCommon
 						if (null != appPlayer.m_pSelectedPlayerInfo)
 						{
 							// 신규계약일
-							appPlayer.m_pSelectedPlayerInfo.m_nContractEndSeason = CPT_PLAYER_UB_RS_RENEW_CONTRACT.m_nContractEndSeason;
+							appPlayer.m_pSelectedPlayerInfo.m_nContractEndSeason = packetRecv.m_nContractEndSeason;
 
 							// 계약한 선수들은 연봉정보를 유저계산값으로 바꿔준다.
-							appPlayer.m_pSelectedPlayerInfo.m_nAnnualSalary = CPT_PLAYER_UB_RS_RENEW_CONTRACT.m_nDeposit;
+							appPlayer.m_pSelectedPlayerInfo.m_nAnnualSalary = packetRecv.m_nDeposit;
 							appPlayer.m_pSelectedPlayerInfo.m_eStatusPlayer = eStatusPlayer.eStatusPlayer_Normal;
 
 							// m_pPlayerCard is used without a null check, unlike
@@ -292,8 +292,8 @@ namespace appCommon
 									// here. SetState then redraws the small info panels from it.
 									if (null != teamlineup && null != teamlineup.m_comSelectPlayer && teamlineup.m_comSelectPlayer.m_pPlayerInfo != null)
 									{
-										teamlineup.m_comSelectPlayer.m_pPlayerInfo.m_nContractEndSeason = CPT_PLAYER_UB_RS_RENEW_CONTRACT.m_nContractEndSeason;
-										teamlineup.m_comSelectPlayer.m_pPlayerInfo.m_nAnnualSalary = CPT_PLAYER_UB_RS_RENEW_CONTRACT.m_nDeposit;
+										teamlineup.m_comSelectPlayer.m_pPlayerInfo.m_nContractEndSeason = packetRecv.m_nContractEndSeason;
+										teamlineup.m_comSelectPlayer.m_pPlayerInfo.m_nAnnualSalary = packetRecv.m_nDeposit;
 										teamlineup.m_comSelectPlayer.m_pPlayerInfo.m_eStatusPlayer = eStatusPlayer.eStatusPlayer_Normal;
 
 										if (null != teamlineup.comTeamLineUpFormationMain && null != teamlineup.comTeamLineUpFormationMain.m_pCurPlayerInfoSmall)
@@ -313,8 +313,8 @@ namespace appCommon
 
 									if (null != squadUI && null != squadUI.m_comSelectPlayer && squadUI.m_comSelectPlayer.m_pPlayerInfo != null)
 									{
-										squadUI.m_comSelectPlayer.m_pPlayerInfo.m_nContractEndSeason = CPT_PLAYER_UB_RS_RENEW_CONTRACT.m_nContractEndSeason;
-										squadUI.m_comSelectPlayer.m_pPlayerInfo.m_nAnnualSalary = CPT_PLAYER_UB_RS_RENEW_CONTRACT.m_nDeposit;
+										squadUI.m_comSelectPlayer.m_pPlayerInfo.m_nContractEndSeason = packetRecv.m_nContractEndSeason;
+										squadUI.m_comSelectPlayer.m_pPlayerInfo.m_nAnnualSalary = packetRecv.m_nDeposit;
 										squadUI.m_comSelectPlayer.m_pPlayerInfo.m_eStatusPlayer = eStatusPlayer.eStatusPlayer_Normal;
 										
 										if (null != squadUI.comTeamLineUpFormationMain && null != squadUI.comTeamLineUpFormationMain.m_pCurPlayerInfoSmall)
@@ -338,8 +338,8 @@ namespace appCommon
 									TacticsUI tacticsUI = ui.GetComponent<TacticsUI>();
 									if (null != tacticsUI && null != tacticsUI.m_comSelectPlayer && tacticsUI.m_comSelectPlayer.m_pPlayerInfo != null)
 									{
-										tacticsUI.m_comSelectPlayer.m_pPlayerInfo.m_nContractEndSeason = CPT_PLAYER_UB_RS_RENEW_CONTRACT.m_nContractEndSeason;
-										tacticsUI.m_comSelectPlayer.m_pPlayerInfo.m_nAnnualSalary = CPT_PLAYER_UB_RS_RENEW_CONTRACT.m_nDeposit;
+										tacticsUI.m_comSelectPlayer.m_pPlayerInfo.m_nContractEndSeason = packetRecv.m_nContractEndSeason;
+										tacticsUI.m_comSelectPlayer.m_pPlayerInfo.m_nAnnualSalary = packetRecv.m_nDeposit;
 										tacticsUI.m_comSelectPlayer.m_pPlayerInfo.m_eStatusPlayer = eStatusPlayer.eStatusPlayer_Normal;
 
 										if (null != tacticsUI.comTeamLineUpFormationMain && null != tacticsUI.comTeamLineUpFormationMain.m_pCurPlayerInfoSmall)
@@ -362,8 +362,8 @@ namespace appCommon
 					if (null != utilSingleTon<SeasonInfoDataMgr>.Instance.m_pSelectedContractCard
 						&& utilSingleTon<SeasonInfoDataMgr>.Instance.m_pSelectedContractCard.m_pPlayerInfo != null)
 					{
-						utilSingleTon<SeasonInfoDataMgr>.Instance.m_pSelectedContractCard.m_pPlayerInfo.m_nContractEndSeason = CPT_PLAYER_UB_RS_RENEW_CONTRACT.m_nContractEndSeason;
-						utilSingleTon<SeasonInfoDataMgr>.Instance.m_pSelectedContractCard.m_pPlayerInfo.m_nAnnualSalary = CPT_PLAYER_UB_RS_RENEW_CONTRACT.m_nDeposit;
+						utilSingleTon<SeasonInfoDataMgr>.Instance.m_pSelectedContractCard.m_pPlayerInfo.m_nContractEndSeason = packetRecv.m_nContractEndSeason;
+						utilSingleTon<SeasonInfoDataMgr>.Instance.m_pSelectedContractCard.m_pPlayerInfo.m_nAnnualSalary = packetRecv.m_nDeposit;
 						utilSingleTon<SeasonInfoDataMgr>.Instance.m_pSelectedContractCard.m_pPlayerInfo.m_eStatusPlayer = eStatusPlayer.eStatusPlayer_Normal;
 
 						// RefreshData를 해줘야지 코치에서 알림이 정상적으로 결과를 보내준다.
@@ -383,23 +383,23 @@ namespace appCommon
             // Handles the reply to a shirt number change. The client may send one request per
             // changed player. Every success reply resets the baseline, and only the last reply
             // shows the completion popup.
-            CPT_PLAYER_UB_RS_UNIFORMNUMBER_CHANGE CPT_PLAYER_UB_RS_UNIFORMNUMBER_CHANGE = (CPT_PLAYER_UB_RS_UNIFORMNUMBER_CHANGE)packet;
+            CPT_PLAYER_UB_RS_UNIFORMNUMBER_CHANGE packetRecv = (CPT_PLAYER_UB_RS_UNIFORMNUMBER_CHANGE)packet;
 
             //로딩 끝
             UIDefineInfo.RemoveLoadingPage();
 
-            if (CPT_PLAYER_UB_RS_UNIFORMNUMBER_CHANGE.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
+            if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
             {
                 string Errormsg = string.Empty;
 
-                switch (CPT_PLAYER_UB_RS_UNIFORMNUMBER_CHANGE.m_eErrorCode)
+                switch (packetRecv.m_eErrorCode)
                 {
                     default:
-                        Errormsg = string.Format("Fail : {0}", CPT_PLAYER_UB_RS_UNIFORMNUMBER_CHANGE.m_eErrorCode.ToString());
+                        Errormsg = string.Format("Fail : {0}", packetRecv.m_eErrorCode.ToString());
                         break;
                 }
 
-                appLog.LogError("에러코드 : " + CPT_PLAYER_UB_RS_UNIFORMNUMBER_CHANGE.m_eErrorCode);
+                appLog.LogError("에러코드 : " + packetRecv.m_eErrorCode);
                 utilSingleTon<appUIMgr>.Instance.AttachPopupUI( null, 
                                                                 "$KeyString:UI_Pop_title_2",
                                                                 Errormsg,
@@ -415,7 +415,7 @@ namespace appCommon
             }
             else
             {
-                appLog.Log("등번호 변경 :: m_eErrorCode : " + CPT_PLAYER_UB_RS_UNIFORMNUMBER_CHANGE.m_eErrorCode);
+                appLog.Log("등번호 변경 :: m_eErrorCode : " + packetRecv.m_eErrorCode);
 
 				appDataPlayer appPlayer = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
 				if (null == appPlayer)
@@ -461,16 +461,16 @@ namespace appCommon
 
             // Handles the reply to adding a position. On success the detail screen, which is
             // assumed to be open, is told to add the new position.
-            CPT_PLAYER_UB_RS_POSITION_ADDITION CPT_PLAYER_UB_RS_POSITION_ADDITION = (CPT_PLAYER_UB_RS_POSITION_ADDITION)packet;
+            CPT_PLAYER_UB_RS_POSITION_ADDITION packetRecv = (CPT_PLAYER_UB_RS_POSITION_ADDITION)packet;
             
             //로딩 끝
             UIDefineInfo.RemoveLoadingPage();
 
-            if (CPT_PLAYER_UB_RS_POSITION_ADDITION.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
+            if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
             {
                 string Errormsg = string.Empty;
 
-                switch (CPT_PLAYER_UB_RS_POSITION_ADDITION.m_eErrorCode)
+                switch (packetRecv.m_eErrorCode)
                 {
                     case ERRORCODE_PACKET.ERRORCODE_NOCASH:                 //$KeyString:UI_TEXT_pop_87
                         // This text is a literal and not a $KeyString key, unlike the other cases.
@@ -496,11 +496,11 @@ namespace appCommon
                         break;
 
                     default:
-                        Errormsg = string.Format("Fail : {0}", CPT_PLAYER_UB_RS_POSITION_ADDITION.m_eErrorCode.ToString());
+                        Errormsg = string.Format("Fail : {0}", packetRecv.m_eErrorCode.ToString());
                         break;
                 }
 
-                appLog.LogError("에러코드 : " + CPT_PLAYER_UB_RS_POSITION_ADDITION.m_eErrorCode);
+                appLog.LogError("에러코드 : " + packetRecv.m_eErrorCode);
                 utilSingleTon<appUIMgr>.Instance.AttachPopupUI( null, 
                                                                 "$KeyString:UI_Pop_title_2",
                                                                 Errormsg,
@@ -516,7 +516,7 @@ namespace appCommon
             }
             else
             {
-                appLog.Log("포지션추가 성공 :: m_eErrorCode : " + CPT_PLAYER_UB_RS_POSITION_ADDITION.m_eErrorCode);
+                appLog.Log("포지션추가 성공 :: m_eErrorCode : " + packetRecv.m_eErrorCode);
 
                  // 포지션 추가성공.
                 utilSingleTon<appUIMgr>.Instance.AttachPopupUI( null, 
@@ -549,21 +549,21 @@ namespace appCommon
 
 			// Handles the skill level-up reply. Every error code gets the generic message, and the
 			// success result is passed whole to the detail screen.
-			CPT_PLAYER_SKILL_UB_RS_LEVEL_UP CPT_PLAYER_SKILL_UB_RS_LEVEL_UP = (CPT_PLAYER_SKILL_UB_RS_LEVEL_UP)packet;
+			CPT_PLAYER_SKILL_UB_RS_LEVEL_UP packetRecv = (CPT_PLAYER_SKILL_UB_RS_LEVEL_UP)packet;
             
             //로딩 끝
             UIDefineInfo.RemoveLoadingPage();
 
-            if (CPT_PLAYER_SKILL_UB_RS_LEVEL_UP.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
+            if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
             {
 				string Errormsg = string.Empty;
 
-                switch (CPT_PLAYER_SKILL_UB_RS_LEVEL_UP.m_eErrorCode)
+                switch (packetRecv.m_eErrorCode)
                 {
-					default:			Errormsg = string.Format("Fail : {0}", CPT_PLAYER_SKILL_UB_RS_LEVEL_UP.m_eErrorCode.ToString()); break;
+					default:			Errormsg = string.Format("Fail : {0}", packetRecv.m_eErrorCode.ToString()); break;
                 }
 
-				appLog.LogError("에러코드 : " + CPT_PLAYER_SKILL_UB_RS_LEVEL_UP.m_eErrorCode);
+				appLog.LogError("에러코드 : " + packetRecv.m_eErrorCode);
 				utilSingleTon<appUIMgr>.Instance.AttachPopupUI(null, "$KeyString:UI_Pop_title_2", Errormsg,  null, string.Empty, null, string.Empty, E_EffectSoundType.AlertAlarm, string.Empty);
                 return;
             }
@@ -572,7 +572,7 @@ namespace appCommon
 				// 선수 상세정보
 				DetailInfo detail = utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.PlayerDetailInfo).GetComponent<DetailInfo>();
 				// The open detail screen is required, in the same way as the position handlers.
-				detail.SkillLevelupResult(CPT_PLAYER_SKILL_UB_RS_LEVEL_UP);
+				detail.SkillLevelupResult(packetRecv);
             }
 		}
 
@@ -586,30 +586,30 @@ namespace appCommon
 
             // Handles the reply to a position change or revert. The success log reuses the "add"
             // text, but the popup and DetailInfo call are the ones for a change.
-            CPT_PLAYER_UB_RS_POSITION_CHANGE CPT_PLAYER_UB_RS_POSITION_CHANGE = (CPT_PLAYER_UB_RS_POSITION_CHANGE)packet;
+            CPT_PLAYER_UB_RS_POSITION_CHANGE packetRecv = (CPT_PLAYER_UB_RS_POSITION_CHANGE)packet;
 
             //로딩 끝
             UIDefineInfo.RemoveLoadingPage();
 
-            if (CPT_PLAYER_UB_RS_POSITION_CHANGE.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
+            if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
             {
 
                 string Errormsg = string.Empty;
 
-                switch (CPT_PLAYER_UB_RS_POSITION_CHANGE.m_eErrorCode)
+                switch (packetRecv.m_eErrorCode)
                 {
                     default:
-                        Errormsg = string.Format("Fail : {0}", CPT_PLAYER_UB_RS_POSITION_CHANGE.m_eErrorCode.ToString());
+                        Errormsg = string.Format("Fail : {0}", packetRecv.m_eErrorCode.ToString());
                         break;
                 }
 
-                appLog.LogError("에러코드 : " + CPT_PLAYER_UB_RS_POSITION_CHANGE.m_eErrorCode);
+                appLog.LogError("에러코드 : " + packetRecv.m_eErrorCode);
                 utilSingleTon<appUIMgr>.Instance.AttachPopupUI(null, "$KeyString:UI_Pop_title_2", Errormsg,  null, string.Empty, null, string.Empty, E_EffectSoundType.AlertAlarm, string.Empty);
                 return;
             }
             else
             {
-                appLog.Log("포지션추가 성공 :: m_eErrorCode : " + CPT_PLAYER_UB_RS_POSITION_CHANGE.m_eErrorCode);
+                appLog.Log("포지션추가 성공 :: m_eErrorCode : " + packetRecv.m_eErrorCode);
 
                 // 포지션변경 성공.
                 utilSingleTon<appUIMgr>.Instance.AttachPopupUI(null, "$KeyString:UI_Pop_title_2", "$KeyString:UI_position_pop_1",  null, string.Empty, null, string.Empty, E_EffectSoundType.AlertAlarm, string.Empty);
@@ -631,23 +631,23 @@ namespace appCommon
 
             // Handles the market list reply. Each entry is logged, then the list is stored in the
             // player data and the squad view type is reset.
-            CPT_PLAYER_UB_RS_LIST_MARKET_INFO CPT_PLAYER_UB_RS_LIST_MARKET_INFO = (CPT_PLAYER_UB_RS_LIST_MARKET_INFO)packet;
+            CPT_PLAYER_UB_RS_LIST_MARKET_INFO packetRecv = (CPT_PLAYER_UB_RS_LIST_MARKET_INFO)packet;
 
             //로딩 끝
             UIDefineInfo.RemoveLoadingPage();
 
-            if (CPT_PLAYER_UB_RS_LIST_MARKET_INFO.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
+            if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
             {
                 string Errormsg = string.Empty;
 
-                switch (CPT_PLAYER_UB_RS_LIST_MARKET_INFO.m_eErrorCode)
+                switch (packetRecv.m_eErrorCode)
                 {
                     default:
-                        Errormsg = string.Format("Fail : {0}", CPT_PLAYER_UB_RS_LIST_MARKET_INFO.m_eErrorCode.ToString());
+                        Errormsg = string.Format("Fail : {0}", packetRecv.m_eErrorCode.ToString());
                         break;
                 }
 
-                appLog.LogError("에러코드 : " + CPT_PLAYER_UB_RS_LIST_MARKET_INFO.m_eErrorCode);
+                appLog.LogError("에러코드 : " + packetRecv.m_eErrorCode);
                 utilSingleTon<appUIMgr>.Instance.AttachPopupUI( null, 
                                                                 "$KeyString:UI_Pop_title_2",
                                                                 Errormsg,
@@ -663,12 +663,12 @@ namespace appCommon
             }
             else
             {
-                appLog.LogWarning("마켓방출 선수 리스트 :: m_vecPlayerList.Length : " + CPT_PLAYER_UB_RS_LIST_MARKET_INFO.m_vecPlayerMarketInfo.Length());
+                appLog.LogWarning("마켓방출 선수 리스트 :: m_vecPlayerList.Length : " + packetRecv.m_vecPlayerMarketInfo.Length());
                 // Length() is called as a method on this vector type. An empty list logs nothing
                 // and still reaches InitializeData.
-                for (int i = 0; i < CPT_PLAYER_UB_RS_LIST_MARKET_INFO.m_vecPlayerMarketInfo.Length(); ++i)
+                for (int i = 0; i < packetRecv.m_vecPlayerMarketInfo.Length(); ++i)
                 {
-                    T_stPlayerMarketInfo kPlayerMarketInfo = (T_stPlayerMarketInfo)CPT_PLAYER_UB_RS_LIST_MARKET_INFO.m_vecPlayerMarketInfo[i];
+                    T_stPlayerMarketInfo kPlayerMarketInfo = (T_stPlayerMarketInfo)packetRecv.m_vecPlayerMarketInfo[i];
 
                     appLog.Log("T_stPlayerMarketInfo :: m_serialPlayer : " + kPlayerMarketInfo.m_serialPlayer +
                         "   m_serialMarketPlayer : " + kPlayerMarketInfo.m_serialMarketPlayer +
@@ -686,7 +686,7 @@ namespace appCommon
 
                 // The player data is replaced before the view is reset, so the reset reads the new
                 // market list.
-                appPlayer.InitializeData(CPT_PLAYER_UB_RS_LIST_MARKET_INFO);
+                appPlayer.InitializeData(packetRecv);
 
                 // This assumes the TeamLineUp UI is open and holds a SquadUI. In World Nations Cup
                 // mode the same UI type holds TeamLineUp, so GetComponent<SquadUI> may return null
@@ -707,23 +707,23 @@ namespace appCommon
             // Handles the reply to a player kind change. Only one open line-up screen is told to
             // ChangeKind, using the same TeamLineUp, then Tactics priority as the contract
             // handler.
-            CPT_PLAYER_UB_RS_KIND_CHANGE CPT_PLAYER_UB_RS_KIND_CHANGE = (CPT_PLAYER_UB_RS_KIND_CHANGE)packet;
+            CPT_PLAYER_UB_RS_KIND_CHANGE packetRecv = (CPT_PLAYER_UB_RS_KIND_CHANGE)packet;
 
             //로딩 끝
             UIDefineInfo.RemoveLoadingPage();
 
-            if (CPT_PLAYER_UB_RS_KIND_CHANGE.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
+            if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
             {
                 string Errormsg = string.Empty;
 
-                switch (CPT_PLAYER_UB_RS_KIND_CHANGE.m_eErrorCode)
+                switch (packetRecv.m_eErrorCode)
                 {
                     default:
-                        Errormsg = string.Format("Fail : {0}", CPT_PLAYER_UB_RS_KIND_CHANGE.m_eErrorCode.ToString());
+                        Errormsg = string.Format("Fail : {0}", packetRecv.m_eErrorCode.ToString());
                         break;
                 }
 
-                appLog.LogError("에러코드 : " + CPT_PLAYER_UB_RS_KIND_CHANGE.m_eErrorCode);
+                appLog.LogError("에러코드 : " + packetRecv.m_eErrorCode);
                 utilSingleTon<appUIMgr>.Instance.AttachPopupUI( null, 
                                                                 "$KeyString:UI_Pop_title_2",
                                                                 Errormsg,
@@ -739,7 +739,7 @@ namespace appCommon
             }
             else
             {
-                appLog.LogWarning("ON_PT_PLAYER_UB_RS_KIND_CHANGE :: m_eErrorCode : " + CPT_PLAYER_UB_RS_KIND_CHANGE.m_eErrorCode);
+                appLog.LogWarning("ON_PT_PLAYER_UB_RS_KIND_CHANGE :: m_eErrorCode : " + packetRecv.m_eErrorCode);
 
                 // 선수단 리스트
 				GameObject ui = utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.TeamLineUp);

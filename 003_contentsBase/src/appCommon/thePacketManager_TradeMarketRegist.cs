@@ -54,18 +54,18 @@ namespace appCommon {
 
 			// The packet's values are copied into a new T_stPlayerInfo, which SetData takes.
 			// Abilities are set separately afterward from the packet's own struct.
-			T_stPlayerInfo T_stPlayerInfo = new T_stPlayerInfo();
-			T_stPlayerInfo.m_stPosition = packetRecv.m_stPlayerInfo.m_stPosition;
-			T_stPlayerInfo.m_nProtoNation = packetRecv.m_stPlayerInfo.m_indexNation;
-			T_stPlayerInfo.m_nPrice = packetRecv.m_stPlayerInfo.m_nPrice;
-			T_stPlayerInfo.m_eFoot = packetRecv.m_stPlayerInfo.m_eFoot;
-			T_stPlayerInfo.m_stPlayerInfoBasic.m_byAge = packetRecv.m_stPlayerInfo.m_stPlayerInfoBasic.m_byAge;
-			T_stPlayerInfo.m_wYear = packetRecv.m_stPlayerInfo.m_wYear;
+			T_stPlayerInfo stPlayerInfo = new T_stPlayerInfo();
+			stPlayerInfo.m_stPosition = packetRecv.m_stPlayerInfo.m_stPosition;
+			stPlayerInfo.m_nProtoNation = packetRecv.m_stPlayerInfo.m_indexNation;
+			stPlayerInfo.m_nPrice = packetRecv.m_stPlayerInfo.m_nPrice;
+			stPlayerInfo.m_eFoot = packetRecv.m_stPlayerInfo.m_eFoot;
+			stPlayerInfo.m_stPlayerInfoBasic.m_byAge = packetRecv.m_stPlayerInfo.m_stPlayerInfoBasic.m_byAge;
+			stPlayerInfo.m_wYear = packetRecv.m_stPlayerInfo.m_wYear;
 
 			// This replaces the whole basic info struct, including the age assigned above.
-			T_stPlayerInfo.m_stPlayerInfoBasic = packetRecv.m_stPlayerInfo.m_stPlayerInfoBasic;
+			stPlayerInfo.m_stPlayerInfoBasic = packetRecv.m_stPlayerInfo.m_stPlayerInfoBasic;
 
-			createPlayerInfoUI.SetData(T_stPlayerInfo, false, null, false, DetailInfo.eDetailInfoType.BasicMyTeamPlayer);
+			createPlayerInfoUI.SetData(stPlayerInfo, false, null, false, DetailInfo.eDetailInfoType.BasicMyTeamPlayer);
 
 			createPlayerInfoUI.comSimpleInfo.SetAbliltyData(packetRecv.m_stPlayerInfo);
 			// The card is activated only after SetData and SetAbliltyData, so it first appears
