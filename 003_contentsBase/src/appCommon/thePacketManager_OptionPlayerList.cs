@@ -68,9 +68,9 @@ namespace appCommon {
                 if (PlayerPrefs.HasKey(strClubName)) {
                     PlayerPrefs.DeleteKey(strClubName);
                 }
-                string strClubName2 = "EM_" + pDataLogin.m_serialTeam.ToString();
-                if (PlayerPrefs.HasKey(strClubName2)) {
-                    PlayerPrefs.DeleteKey(strClubName2);
+                string strEmblemKey = "EM_" + pDataLogin.m_serialTeam.ToString();
+                if (PlayerPrefs.HasKey(strEmblemKey)) {
+                    PlayerPrefs.DeleteKey(strEmblemKey);
                 }
 
                 string strOkCallBackMethod = "RcvRewardOK";

@@ -487,9 +487,8 @@ namespace appCommon
 			List<dataCommon.IBaseData> _listStep = dataStep.GetLinked();
 			// Each row in the step table is checked against the answered interview and answer
 			// number.
-			foreach (hdInterviewStep _step in _listStep)
+			foreach (hdInterviewStep hdData in _listStep)
 			{
-				hdInterviewStep hdData = (hdInterviewStep)_step;
 				if (hdData == null)
 				{
 					appLog.LogError("hdData : null");

@@ -172,13 +172,13 @@ namespace appCommon
                             appLog.LogError("appUIMgr.Instance.GetUI(eUIType.MainRobby) == null");
                             return;
                         }
-                        RenewalMainRobby compSponsorSelect = gobMainRobby.GetComponent<RenewalMainRobby>();
-                        if (null == compSponsorSelect)
+                        RenewalMainRobby compMainRobby = gobMainRobby.GetComponent<RenewalMainRobby>();
+                        if (null == compMainRobby)
                         {
                             appLog.LogError("gobSponsorSelect.GetComponent<RenewalMainRobby>() 가 없음.");
                             return;
                         }
-                        compSponsorSelect.gobMainRobbyBox.SetActive(false);
+                        compMainRobby.gobMainRobbyBox.SetActive(false);
                         // This line is logged at error level although it is informational.
                         appLog.LogError("MainRobby.gobMainRobbyBox.SetActive(false);");
 
@@ -255,15 +255,15 @@ namespace appCommon
             vTemp.z = -300.0f;
             gobSponsorSelect.transform.localPosition = vTemp;
 
-            SponsorSelect compSponsorSelect1 = gobSponsorSelect.GetComponent<SponsorSelect>();
-            if (null == compSponsorSelect1)
+            SponsorSelect compSponsorSelect = gobSponsorSelect.GetComponent<SponsorSelect>();
+            if (null == compSponsorSelect)
             {
                 appLog.LogError("gobSponsorSelect.GetComponent<SponsorSelect>() 가 없음.");
                 return;
             }
             // SetData runs after m_SponsorList, m_nIsCL and m_nIsFA are filled above, so the
             // window reads this reply's values.
-            compSponsorSelect1.SetData(SponsorSelect.eSponsorSelectUIType.Select);
+            compSponsorSelect.SetData(SponsorSelect.eSponsorSelectUIType.Select);
         }
 
         // 스폰서 선택 패킷 도착
@@ -334,15 +334,15 @@ namespace appCommon
                 appLog.LogError("appUIMgr.Instance.GetUI(eUIType.MainRobby) == null");
                 return;
             }
-            RenewalMainRobby compSponsorSelect = gobMainRobby.GetComponent<RenewalMainRobby>();
-            if (null == compSponsorSelect)
+            RenewalMainRobby compMainRobby = gobMainRobby.GetComponent<RenewalMainRobby>();
+            if (null == compMainRobby)
             {
                 appLog.LogError("gobSponsorSelect.GetComponent<RenewalMainRobby>() 가 없음.");
                 return;
             }
             // The lobby box is hidden whether the contract popup was just created or already
             // existed.
-            compSponsorSelect.gobMainRobbyBox.SetActive(false);
+            compMainRobby.gobMainRobbyBox.SetActive(false);
         }
 
         // 스폰서 미션 리스트 받음.

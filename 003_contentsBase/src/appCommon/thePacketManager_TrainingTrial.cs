@@ -168,14 +168,14 @@ namespace appCommon
                     appLog.LogWarning("CPT_TRAINING_UB_RQ_TRAINING 보냄  :: " + "m_keyRoute: " + sendPacket.m_keyRoute + "   sendPacket.m_vecItem.Length()  : " + sendPacket.m_vecItem.Length() + "   sendPacket.m_vecSkill.Length()  : " + sendPacket.m_vecSkill.Length());
                     for (int i = 0; i < sendPacket.m_vecItem.Length(); i++)
                     {
-                        contentsBase.T_stItem_Use pDD = (contentsBase.T_stItem_Use)sendPacket.m_vecItem[i];
-                        appLog.LogWarning("T_stItem_Use  :: m_eSlot: " + pDD.m_eSlot + "   pDD.m_serialSkill  : " + pDD.m_indexItem);
+                        contentsBase.T_stItem_Use stItemUse = (contentsBase.T_stItem_Use)sendPacket.m_vecItem[i];
+                        appLog.LogWarning("T_stItem_Use  :: m_eSlot: " + stItemUse.m_eSlot + "   pDD.m_serialSkill  : " + stItemUse.m_indexItem);
                     }
 
                     for (int j = 0; j < sendPacket.m_vecSkill.Length(); j++)
                     {
-                        contentsBase.T_stSkill_Use pDD = (contentsBase.T_stSkill_Use)sendPacket.m_vecSkill[j];
-                        appLog.LogWarning("T_stSkill_Use  :: m_eSlot: " + pDD.m_eSlot + "   pDD.m_serialSkill  : " + pDD.m_serialSkill);
+                        contentsBase.T_stSkill_Use stSkillUse = (contentsBase.T_stSkill_Use)sendPacket.m_vecSkill[j];
+                        appLog.LogWarning("T_stSkill_Use  :: m_eSlot: " + stSkillUse.m_eSlot + "   pDD.m_serialSkill  : " + stSkillUse.m_serialSkill);
                     }
                 }
 

@@ -170,30 +170,30 @@ namespace appCommon
             theManagerLogger.Instance.Write(eLogType.INFO, strMsg);
             // This assumes the TradeTrial UI is open. If GetUI returns null, the
             // GetComponentInChildren call throws.
-            GameObject trialUI1 = utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.TradeTrial);
-            TrialUI TrialUI1 = trialUI1.GetComponentInChildren<TrialUI>();
+            GameObject gobTrialUI = utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.TradeTrial);
+            TrialUI comTrialUI = gobTrialUI.GetComponentInChildren<TrialUI>();
             #region 돈가감 체크
             // On success this point is reached only when sysMgr is null, so the deduction here
             // runs at most once per reply. It comes before the popup so that the shown and stored
             // fund already match when the page refreshes.
             if (ERRORCODE_PACKET.ERRORCODE_SUCCESS == packetRecv.m_eErrorCode)
             {
-                TrialUI1.GameMoneyLabel.GetComponent<UIMoneyEffect>().SetMoneyEffect(
+                comTrialUI.GameMoneyLabel.GetComponent<UIMoneyEffect>().SetMoneyEffect(
                     utilSingleTon<appDataMgr>.Instance.m_pTeamBasicData.m_stTeamBasic.m_n64Fund,
                     utilSingleTon<appDataMgr>.Instance.m_pTeamBasicData.m_stTeamBasic.m_n64Fund -
-                    (TrialUI1.lOfferMoney),
+                    (comTrialUI.lOfferMoney),
                     true
                 );
 
-                utilSingleTon<appDataMgr>.Instance.m_pTeamBasicData.m_stTeamBasic.m_n64Fund -= TrialUI1.lOfferMoney;
+                utilSingleTon<appDataMgr>.Instance.m_pTeamBasicData.m_stTeamBasic.m_n64Fund -= comTrialUI.lOfferMoney;
             }
             #endregion
 
             utilSingleTon<appUIMgr>.Instance.AttachPopupUI(
-                trialUI1,
+                gobTrialUI,
                 string.Empty, strMsg,
-                TrialUI1.gameObject,
-                "RefreshPage", TrialUI1.gameObject,
+                comTrialUI.gameObject,
+                "RefreshPage", comTrialUI.gameObject,
                 "RefreshPage",
                 E_EffectSoundType.AlertAlarm);
 
