@@ -40,7 +40,7 @@ namespace appCommon
 
 
 		
-		if (packetRecv.m_eErrorCode == (ERRORCODE_PACKET)ERRORCODE_PACKET.ERRORCODE_SUCCESS) 
+		if (packetRecv.m_eErrorCode == ERRORCODE_PACKET.ERRORCODE_SUCCESS) 
 		{			
 			// The searched list is rebuilt from scratch for every reply, so results from an
 			// earlier search never mix with this one.
@@ -326,7 +326,7 @@ namespace appCommon
 			
 			
 			
-			if (packetRecv.m_eErrorCode == (ERRORCODE_PACKET)ERRORCODE_PACKET.ERRORCODE_SUCCESS) 
+			if (packetRecv.m_eErrorCode == ERRORCODE_PACKET.ERRORCODE_SUCCESS) 
 			{
 				appLog.Log("m_keyRoute : " + packetRecv.m_keyRoute + " m_serialTeam : " + packetRecv.m_serialTeam);
 
@@ -409,7 +409,7 @@ namespace appCommon
 		
 			theManagerLogger.Instance.Write( eLogType.INFO, "CPT_WORLDCUP_UB_RS_SCHEDULE 도착 \n" ) ;
 
-			if (packetRecv.m_eErrorCode != (ERRORCODE_PACKET)ERRORCODE_PACKET.ERRORCODE_SUCCESS)
+			if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
 			{
 				appLog.Log("ErrorCode : " + packetRecv.m_eErrorCode );
 				string errorMsg = string.Empty;
@@ -447,7 +447,7 @@ namespace appCommon
 			
 			theManagerLogger.Instance.Write( eLogType.INFO, "CPT_MATCH_UB_RS_MATCH_BETTING_INFO 도착 \n" ) ;
 			
-			if (packetRecv.m_eErrorCode != (ERRORCODE_PACKET)ERRORCODE_PACKET.ERRORCODE_SUCCESS)
+			if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
 			{
 				appLog.Log("ErrorCode : " + packetRecv.m_eErrorCode );
 
@@ -486,7 +486,7 @@ namespace appCommon
 			
 			theManagerLogger.Instance.Write( eLogType.INFO, "CPT_MATCH_UB_RS_MATCH_BETTING 도착 \n" ) ;
 			
-			if (packetRecv.m_eErrorCode != (ERRORCODE_PACKET)ERRORCODE_PACKET.ERRORCODE_SUCCESS)
+			if (packetRecv.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
 			{
 				// 배팅 실패 시 
 				utilSingleTon<WncMgr>.Instance.m_pWncNewMatchBetting = null;

@@ -365,7 +365,7 @@ namespace appCommon
             appLog.LogError(pt.m_eErrorCode);
 
             // Both sides are cast to int so the check compares the raw code values.
-            if ((int)ERRORCODE_PACKET.ERRORCODE_SUCCESS != (int)pt.m_eErrorCode)
+            if (ERRORCODE_PACKET.ERRORCODE_SUCCESS != pt.m_eErrorCode)
             {
                 string strMessage = string.Empty;
                 switch (pt.m_eErrorCode)

@@ -19,7 +19,7 @@ namespace appCommon
 
             contentsBase.CPT_POST_UB_RS_LIST kPacket = ((contentsBase.CPT_POST_UB_RS_LIST)packet);
 
-            if (kPacket.m_eErrorCode != 0)
+            if (kPacket.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
             {
                 appLog.LogError("에러코드 : " + kPacket.m_eErrorCode);
                 return;
@@ -96,7 +96,7 @@ namespace appCommon
 
 			appDataInven pInvenData = (appDataInven)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Inven, 0);
 
-			if (kPacket.m_eErrorCode != 0)
+			if (kPacket.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
 			{
                 appLog.Log("에러코드임..      packetRecv.m_eErrorCode : " + kPacket.m_eErrorCode);
 

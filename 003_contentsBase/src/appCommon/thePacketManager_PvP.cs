@@ -508,7 +508,7 @@ namespace appCommon
 			// 받자
 			CPT_MATCH_UB_RS_UNCONFIRMEDMATCH_CONFIRMALL packetRecv = (CPT_MATCH_UB_RS_UNCONFIRMEDMATCH_CONFIRMALL)(packet);
 			
-			if(packetRecv.m_eErrorCode != 0)
+			if(packetRecv.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
 			{
 				appLog.LogError(string.Format("[CPT_MATCH_UB_RS_UNCONFIRMEDMATCH_CONFIRMALL] error{0}\n", packetRecv.m_eErrorCode));
 				
@@ -584,7 +584,7 @@ namespace appCommon
             appLog.Log("CPT_MULTI_TRADE_MARKET_UB_RS_REGIST 받음, time : " + Time.time);
             var data = (CPT_MULTI_TRADE_MARKET_UB_RS_REGIST)packet;
 
-            if (data.m_eErrorCode != 0)
+            if (data.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
             {
                 string strMsg = string.Empty;
 
@@ -620,7 +620,7 @@ namespace appCommon
 
             var data = (CPT_MULTI_TRADE_MARKET_UB_RS_LIST)packet;
 
-            if (data.m_eErrorCode != 0)
+            if (data.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
             {
                 string strMsg = string.Empty;
 

@@ -24,14 +24,14 @@ namespace appCommon
             utilCommon.theManagerLogger.Instance.Write(utilCommon.eLogType.INFO, "서버로부터 훈련세팅 저장 수신 \n");
             // The save reply doubles as the gate for starting training: when m_bGoTraining is set,
             // a successful save goes on to build and send the training request below.
-            contentsBase.CPT_TRAINING_UB_RS_SAVE Test = (contentsBase.CPT_TRAINING_UB_RS_SAVE)packet;
+            contentsBase.CPT_TRAINING_UB_RS_SAVE packetRecv = (contentsBase.CPT_TRAINING_UB_RS_SAVE)packet;
 
             // Any non-zero error code ends here, so the failure branch inside the m_bGoTraining ==
             // false block further down is never reached with a non-zero code.
-            if(Test.m_eErrorCode != 0)
+            if(packetRecv.m_eErrorCode != contentsBase.ERRORCODE_PACKET.ERRORCODE_SUCCESS)
             {       // 실패
-                appLog.LogError("ON_PT_TRAINING_UB_RS_SAVE" +" : "+ Test.m_eErrorCode);
-                appMgr.appUIMgr.Instance.AttachPopupUI(null, string.Empty, Test.m_eErrorCode.ToString(), null, string.Empty, null, string.Empty, appMgr.E_EffectSoundType.AlertAlarm, string.Empty);
+                appLog.LogError("ON_PT_TRAINING_UB_RS_SAVE" +" : "+ packetRecv.m_eErrorCode);
+                appMgr.appUIMgr.Instance.AttachPopupUI(null, string.Empty, packetRecv.m_eErrorCode.ToString(), null, string.Empty, null, string.Empty, appMgr.E_EffectSoundType.AlertAlarm, string.Empty);
                 return;
             }
 
@@ -39,13 +39,13 @@ namespace appCommon
             // confirmation popup is shown.
             if (TrainingMgr.Instance.m_bGoTraining == false)
             {
-                if (Test.m_eErrorCode == 0)
+                if (packetRecv.m_eErrorCode == contentsBase.ERRORCODE_PACKET.ERRORCODE_SUCCESS)
                 {
                     appMgr.appUIMgr.Instance.AttachPopupUI(null, string.Empty, UIDefineInfo.GetStringLocalizing("$KeyString:UI_training_pop_4"), null, string.Empty, null, string.Empty, appMgr.E_EffectSoundType.AlertAlarm, string.Empty);
                 }
                 else
                 {
-                    appMgr.appUIMgr.Instance.AttachPopupUI(null, string.Empty, UIDefineInfo.GetStringLocalizing(string.Format("$KeyString:UI_training_pop_5 \n{0}", Test.m_eErrorCode)), null, string.Empty, null, string.Empty, appMgr.E_EffectSoundType.AlertAlarm, string.Empty);
+                    appMgr.appUIMgr.Instance.AttachPopupUI(null, string.Empty, UIDefineInfo.GetStringLocalizing(string.Format("$KeyString:UI_training_pop_5 \n{0}", packetRecv.m_eErrorCode)), null, string.Empty, null, string.Empty, appMgr.E_EffectSoundType.AlertAlarm, string.Empty);
                 }
 
                 return;
@@ -240,11 +240,11 @@ namespace appCommon
             appMgr.appNetMgr.Instance.OnHideNetworkLoading();
 
             utilCommon.theManagerLogger.Instance.Write(utilCommon.eLogType.INFO, "서버로부터 훈련옵션 저장 수신 \n");
-            contentsBase.CPT_TRAINING_UB_RS_SAVE_OPTION Test = (contentsBase.CPT_TRAINING_UB_RS_SAVE_OPTION)packet;
+            contentsBase.CPT_TRAINING_UB_RS_SAVE_OPTION packetRecv = (contentsBase.CPT_TRAINING_UB_RS_SAVE_OPTION)packet;
 
             // Only after the server confirms is the temporary option copied into the live option,
             // so a failed save leaves the previous option in place.
-            if (Test.m_eErrorCode == contentsBase.ERRORCODE_PACKET.ERRORCODE_SUCCESS)
+            if (packetRecv.m_eErrorCode == contentsBase.ERRORCODE_PACKET.ERRORCODE_SUCCESS)
             {   
                 // 성공
                 appMgr.appUIMgr.Instance.AttachPopupUI(null, string.Empty, "$KeyString:UI_training_pop_2", null, string.Empty, null, string.Empty, appMgr.E_EffectSoundType.AlertAlarm, string.Empty);
@@ -252,7 +252,7 @@ namespace appCommon
             }
             else
             {   // 실패
-                appMgr.appUIMgr.Instance.AttachPopupUI(null, string.Empty, string.Format("$KeyString:UI_training_pop_3 \n{0}", Test.m_eErrorCode), null, string.Empty, null, string.Empty, appMgr.E_EffectSoundType.AlertAlarm, string.Empty);
+                appMgr.appUIMgr.Instance.AttachPopupUI(null, string.Empty, string.Format("$KeyString:UI_training_pop_3 \n{0}", packetRecv.m_eErrorCode), null, string.Empty, null, string.Empty, appMgr.E_EffectSoundType.AlertAlarm, string.Empty);
             }
         }
         
