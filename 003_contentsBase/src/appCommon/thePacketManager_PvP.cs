@@ -213,11 +213,11 @@ namespace appCommon
 
 					for(int nsz = 0; nsz < listGoal.Count; ++nsz)
 					{		
-						T_stMatchRecordGoals obj = listGoal[nsz];
+						T_stMatchRecordGoals stGoal = listGoal[nsz];
 
 						// The goal minute is whole minutes, floored. For example, 125 play seconds
 						// becomes minute 2.
-						pRST.m_listHistoryGoals.Add(new S_PlayerHistoryItem(S_PlayerHistoryItem.E_PlayerHistoryType.Goal, resultPlayerInfo, bHome, (int)(obj.m_usPlaySeconds/60)));
+						pRST.m_listHistoryGoals.Add(new S_PlayerHistoryItem(S_PlayerHistoryItem.E_PlayerHistoryType.Goal, resultPlayerInfo, bHome, stGoal.m_usPlaySeconds/60));
 					}
 
 				}
@@ -329,12 +329,12 @@ namespace appCommon
 							
 					arrPlayingSection = MatchUtil.DecodePlayingSection(rp.m_strPlayingSection);
 					
-					for(int i2=0; i2<MatchDefine.con_iPlayingSection; ++i2) 
+					for(int iSection=0; iSection<MatchDefine.con_iPlayingSection; ++iSection) 
 					{
 						// The row index is the player's position in the home list just after Add,
 						// so it stays in step with m_stPlayerInfo[i] and m_Player[0, i] written
 						// below.
-						MatchDataMgr.Instance.m_MatchTeam[0].m_arrPlayingSection[listMatchPlayerInfo_Home.Count-1, i2] = arrPlayingSection[i2];
+						MatchDataMgr.Instance.m_MatchTeam[0].m_arrPlayingSection[listMatchPlayerInfo_Home.Count-1, iSection] = arrPlayingSection[iSection];
 					}
 				} 
 				else 
@@ -349,9 +349,9 @@ namespace appCommon
 					
 					arrPlayingSection = MatchUtil.DecodePlayingSection(rp.m_strPlayingSection);
 					
-					for(int i2=0; i2<MatchDefine.con_iPlayingSection; ++i2) 
+					for(int iSection=0; iSection<MatchDefine.con_iPlayingSection; ++iSection) 
 					{
-						MatchDataMgr.Instance.m_MatchTeam[1].m_arrPlayingSection[listMatchPlayerInfo_Away.Count-1, i2] = arrPlayingSection[i2];
+						MatchDataMgr.Instance.m_MatchTeam[1].m_arrPlayingSection[listMatchPlayerInfo_Away.Count-1, iSection] = arrPlayingSection[iSection];
 					}
 				}						
 				
@@ -508,7 +508,7 @@ namespace appCommon
 			// 받자
 			CPT_MATCH_UB_RS_UNCONFIRMEDMATCH_CONFIRMALL packetRecv = (CPT_MATCH_UB_RS_UNCONFIRMEDMATCH_CONFIRMALL)(packet);
 			
-			if(packetRecv.m_eErrorCode != 0)
+			if(packetRecv.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
 			{
 				appLog.LogError(string.Format("[CPT_MATCH_UB_RS_UNCONFIRMEDMATCH_CONFIRMALL] error{0}\n", packetRecv.m_eErrorCode));
 				
@@ -584,7 +584,7 @@ namespace appCommon
             appLog.Log("CPT_MULTI_TRADE_MARKET_UB_RS_REGIST 받음, time : " + Time.time);
             var data = (CPT_MULTI_TRADE_MARKET_UB_RS_REGIST)packet;
 
-            if (data.m_eErrorCode != 0)
+            if (data.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
             {
                 string strMsg = string.Empty;
 
@@ -620,7 +620,7 @@ namespace appCommon
 
             var data = (CPT_MULTI_TRADE_MARKET_UB_RS_LIST)packet;
 
-            if (data.m_eErrorCode != 0)
+            if (data.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
             {
                 string strMsg = string.Empty;
 

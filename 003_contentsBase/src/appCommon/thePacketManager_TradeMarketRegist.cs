@@ -21,7 +21,7 @@ namespace appCommon {
 			CPT_TEAM_UB_NT_APPEND_TEAMEXP packetRecv = (CPT_TEAM_UB_NT_APPEND_TEAMEXP)packet;
 			// This reads the team basic data that is stored locally. It is only used for logging,
 			// so the local level and experience are not changed by this notice.
-			appDataTeamBasic appDataTeamBasicTest = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(3, 0L);
+			appDataTeamBasic appDataTeamBasicTest = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0L);
 			appLog.Log("m_nTeamLevelExp : " + appDataTeamBasicTest.m_stTeamBasic.m_nTeamLevelExp + ", m_byTeamLevel : " + appDataTeamBasicTest.m_stTeamBasic.m_byTeamLevel);
 
 			appLog.Log("packetRecv.m_serialTeam : " + packetRecv.m_serialTeam + ", packetRecv.m_byTeamLevel : " + packetRecv.m_byTeamLevel + ", packetRecv.m_nTeamLevelExp : " + packetRecv.m_nTeamLevelExp + ", packetRecv.m_nDeltaTeamLevelExp : " + packetRecv.m_nDeltaTeamLevelExp + ", packetRecv.m_byRemainSkillPoint : " + packetRecv.m_byRemainSkillPoint);
@@ -54,18 +54,18 @@ namespace appCommon {
 
 			// The packet's values are copied into a new T_stPlayerInfo, which SetData takes.
 			// Abilities are set separately afterward from the packet's own struct.
-			T_stPlayerInfo T_stPlayerInfo = new T_stPlayerInfo();
-			T_stPlayerInfo.m_stPosition = packetRecv.m_stPlayerInfo.m_stPosition;
-			T_stPlayerInfo.m_nProtoNation = packetRecv.m_stPlayerInfo.m_indexNation;
-			T_stPlayerInfo.m_nPrice = packetRecv.m_stPlayerInfo.m_nPrice;
-			T_stPlayerInfo.m_eFoot = packetRecv.m_stPlayerInfo.m_eFoot;
-			T_stPlayerInfo.m_stPlayerInfoBasic.m_byAge = packetRecv.m_stPlayerInfo.m_stPlayerInfoBasic.m_byAge;
-			T_stPlayerInfo.m_wYear = packetRecv.m_stPlayerInfo.m_wYear;
+			T_stPlayerInfo stPlayerInfo = new T_stPlayerInfo();
+			stPlayerInfo.m_stPosition = packetRecv.m_stPlayerInfo.m_stPosition;
+			stPlayerInfo.m_nProtoNation = packetRecv.m_stPlayerInfo.m_indexNation;
+			stPlayerInfo.m_nPrice = packetRecv.m_stPlayerInfo.m_nPrice;
+			stPlayerInfo.m_eFoot = packetRecv.m_stPlayerInfo.m_eFoot;
+			stPlayerInfo.m_stPlayerInfoBasic.m_byAge = packetRecv.m_stPlayerInfo.m_stPlayerInfoBasic.m_byAge;
+			stPlayerInfo.m_wYear = packetRecv.m_stPlayerInfo.m_wYear;
 
 			// This replaces the whole basic info struct, including the age assigned above.
-			T_stPlayerInfo.m_stPlayerInfoBasic = packetRecv.m_stPlayerInfo.m_stPlayerInfoBasic;
+			stPlayerInfo.m_stPlayerInfoBasic = packetRecv.m_stPlayerInfo.m_stPlayerInfoBasic;
 
-			createPlayerInfoUI.SetData(T_stPlayerInfo, false, null, false, DetailInfo.eDetailInfoType.BasicMyTeamPlayer);
+			createPlayerInfoUI.SetData(stPlayerInfo, false, null, false, DetailInfo.eDetailInfoType.BasicMyTeamPlayer);
 
 			createPlayerInfoUI.comSimpleInfo.SetAbliltyData(packetRecv.m_stPlayerInfo);
 			// The card is activated only after SetData and SetAbliltyData, so it first appears
@@ -327,7 +327,7 @@ namespace appCommon {
 
 			// The reply is dropped if this data object is not in the DataHouse, so the list screen
 			// keeps its old contents.
-			appDataTransferMarket appDataTransferMarket = (appDataTransferMarket)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(23, 0L);
+			appDataTransferMarket appDataTransferMarket = (appDataTransferMarket)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TransferMarket, 0L);
 			if (appDataTransferMarket == null) {
 				appLog.LogError("appDataTransferMarket 데이터가 없습니다.");
 				return;

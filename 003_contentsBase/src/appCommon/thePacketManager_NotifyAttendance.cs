@@ -216,9 +216,9 @@ namespace appCommon {
 			{
 				if (null != goMainRobby)
 				{
-					foreach (GameObject obj in goMainRobby.GetComponent<RenewalMainRobby>().gobnewTrade)
+					foreach (GameObject gobTrade in goMainRobby.GetComponent<RenewalMainRobby>().gobnewTrade)
 					{
-						obj.SetActive(true);
+						gobTrade.SetActive(true);
 					}
 				}
 			}
@@ -318,7 +318,7 @@ namespace appCommon {
 				appLog.Log("appUIMgr.Instance.GetUI(eUIType.MainRobby).GetComponent<RenewalMainRobby>() : " + appUIMgr.Instance.GetUI(eUIType.MainRobby).GetComponent<RenewalMainRobby>());
 				return;
 			}
-			RenewalMainRobby pScript = appUIMgr.Instance.GetUI(eUIType.MainRobby).GetComponent<RenewalMainRobby>() as RenewalMainRobby;
+			RenewalMainRobby pScript = appUIMgr.Instance.GetUI(eUIType.MainRobby).GetComponent<RenewalMainRobby>();
 			if (null == pScript)
 			{
 				appLog.Log("pScript : Null");
@@ -396,7 +396,7 @@ namespace appCommon {
 					// the scene.
 					GameObject goLoginCheck = NGUITools.AddChild(GameObject.Find("root_UI"), preFab);
 
-					LoginCheck _loginCheck = goLoginCheck.GetComponent<LoginCheck>() as LoginCheck;
+					LoginCheck _loginCheck = goLoginCheck.GetComponent<LoginCheck>();
 					if (_loginCheck != null)
 					{
 						_loginCheck.InitUI(packetRecv.m_nAccAttendance);
@@ -520,8 +520,8 @@ namespace appCommon {
 				"((T_stFriend_RegularLeague_Info)packetRecv.m_vecRegularLeagueInfo[i]).m_indexNation : " + ((T_stFriend_RegularLeague_Info)packetRecv.m_vecRegularLeagueInfo[i]).m_indexNation);
 			}
 
-            GameObject obj = appUIMgr.Instance.GetUI(eUIType.LeagueRanking);
-            RenewalLeague pScript = obj.GetComponent(typeof(RenewalLeague)) as RenewalLeague;
+            GameObject gobLeagueRanking = appUIMgr.Instance.GetUI(eUIType.LeagueRanking);
+            RenewalLeague pScript = gobLeagueRanking.GetComponent(typeof(RenewalLeague)) as RenewalLeague;
 			if (pScript != null)
 			{
                 pScript.m_pFriend.SetScroll(packetRecv.m_vecRegularLeagueInfo);
