@@ -74,57 +74,56 @@ public class WorldTourUIBalloonButton : MonoBehaviour
 		appLog.Log(this.TitleLabel.text);
 		// Label pixel width is relative width times font size times pixel size; the background
 		// adds 108 for the fixed head and count areas.
-		float num = this.TitleLabel.font.size * this.TitleLabel.font.pixelSize;
-		float num2 = this.TitleLabel.relativeSize.x * num;
-		float num3 = num2;
-		float num4 = num3 + 108f;
-		this.BGSprite.transform.localScale = new Vector3(num4, this.BGSprite.transform.localScale.y, this.BGSprite.transform.localScale.z);
+		float fFontHeight = this.TitleLabel.font.size * this.TitleLabel.font.pixelSize;
+		float fLabelWidth = this.TitleLabel.relativeSize.x * fFontHeight;
+		float fBGWidth = fLabelWidth + m_con_fCountWidth;
+		this.BGSprite.transform.localScale = new Vector3(fBGWidth, this.BGSprite.transform.localScale.y, this.BGSprite.transform.localScale.z);
 		// The underline spans two thirds of the background, e.g. a 300-wide background gives a
 		// 200-wide line.
-		this.BarLineSprite.transform.localScale = new Vector3(num4 / 1.5f, this.BarLineSprite.transform.localScale.y, this.BarLineSprite.transform.localScale.z);
+		this.BarLineSprite.transform.localScale = new Vector3(fBGWidth / 1.5f, this.BarLineSprite.transform.localScale.y, this.BarLineSprite.transform.localScale.z);
 		this.BarSprite.transform.localScale = new Vector3(2f, this.m_fLineBarHeight, this.BarSprite.transform.localScale.z);
 		this.BarSprite.transform.localRotation = Quaternion.identity;
 		// Reset rotation before rotating, otherwise repeated SetData calls would keep adding 180
 		// degrees.
 		this.BarSprite.transform.Rotate((!this.m_bTopToBottom) ? new Vector3(0f, 0f, 180f) : Vector3.zero);
 		float x = this.BGSprite.transform.localScale.x;
-		float num5 = x / 2f;
-		float num6 = 0f;
+		float fHalfWidth = x / 2f;
+		float fOffsetY = 0f;
 		// Top-to-bottom lifts the label above the point by bar height plus background height, less
 		// a 6 overlap; bottom-to-top drops it by bar height less 6.
 		if (this.m_bTopToBottom)
 		{
-			num6 = this.BarSprite.transform.localScale.y + this.BGSprite.transform.localScale.y - 6f;
+			fOffsetY = this.BarSprite.transform.localScale.y + this.BGSprite.transform.localScale.y - 6f;
 		}
 		else
 		{
-			num6 = -(this.BarSprite.transform.localScale.y - 6f);
+			fOffsetY = -(this.BarSprite.transform.localScale.y - 6f);
 		}
 		// Shifting left by half the background width centres the label horizontally on the map
 		// point.
-		base.transform.localPosition = new Vector3(this.m_vPosition.x - num5, this.m_vPosition.y + num6, this.m_vPosition.z);
+		base.transform.localPosition = new Vector3(this.m_vPosition.x - fHalfWidth, this.m_vPosition.y + fOffsetY, this.m_vPosition.z);
 		this.BGSprite.transform.localPosition = new Vector3(this.m_fButtonX, 0f, 0f);
 		this.BarLineSprite.transform.localPosition = new Vector3(20f + this.m_fButtonX, -4.3f, this.BarLineSprite.transform.localPosition.z);
 		this.ClearSprite.transform.localPosition = new Vector3(-9.42f + this.m_fButtonX, 7.2f, this.ClearSprite.transform.localPosition.z);
 		// Title is centred in the space between the 21 head and the 108 count area.
-		this.TitleLabel.transform.localPosition = new Vector3(this.BGSprite.transform.localPosition.x + 21f + (this.BGSprite.transform.localScale.x - 21f - 108f) / 2f, this.TitleLabel.transform.localPosition.y, this.TitleLabel.transform.localPosition.z);
+		this.TitleLabel.transform.localPosition = new Vector3(this.BGSprite.transform.localPosition.x + m_con_fheadWidth + (this.BGSprite.transform.localScale.x - m_con_fheadWidth - m_con_fCountWidth) / 2f, this.TitleLabel.transform.localPosition.y, this.TitleLabel.transform.localPosition.z);
 		this.PointLabel.transform.localPosition = new Vector3(this.BGSprite.transform.localScale.x + this.BGSprite.transform.localPosition.x - 21f - 31.5f, this.PointLabel.transform.localPosition.y, this.PointLabel.transform.localPosition.z);
 		this.StateSprite.transform.localPosition = new Vector3(this.PointLabel.transform.localPosition.x + 4f, this.StateSprite.transform.localPosition.y, this.StateSprite.transform.localPosition.z);
 		// Scales relative to the current size, so each SetData call shrinks the sprite by another
 		// 0.8.
 		this.StateSprite.transform.localScale *= 0.8f;
-		this.CircleGroup.transform.localPosition = new Vector3(num5 - this.CircleSprite.transform.localScale.x / 2f, -(num6 - this.CircleSprite.transform.localScale.y / 2f), this.CircleGroup.transform.localPosition.z);
-		this.BarSprite.transform.localPosition = new Vector3((!this.m_bTopToBottom) ? (num5 - this.BarSprite.transform.localScale.x / 2f + this.BarSprite.transform.localScale.x) : (num5 - this.BarSprite.transform.localScale.x / 2f), (!this.m_bTopToBottom) ? (-this.CircleSprite.transform.localScale.y / 2f) : (-this.BGSprite.transform.localScale.y + this.CircleSprite.transform.localScale.y / 2f), this.CircleGroup.transform.localPosition.z);
-		BoxCollider component = base.GetComponent<BoxCollider>();
+		this.CircleGroup.transform.localPosition = new Vector3(fHalfWidth - this.CircleSprite.transform.localScale.x / 2f, -(fOffsetY - this.CircleSprite.transform.localScale.y / 2f), this.CircleGroup.transform.localPosition.z);
+		this.BarSprite.transform.localPosition = new Vector3((!this.m_bTopToBottom) ? (fHalfWidth - this.BarSprite.transform.localScale.x / 2f + this.BarSprite.transform.localScale.x) : (fHalfWidth - this.BarSprite.transform.localScale.x / 2f), (!this.m_bTopToBottom) ? (-this.CircleSprite.transform.localScale.y / 2f) : (-this.BGSprite.transform.localScale.y + this.CircleSprite.transform.localScale.y / 2f), this.CircleGroup.transform.localPosition.z);
+		BoxCollider boxCollider = base.GetComponent<BoxCollider>();
 		// Without a BoxCollider the layout is still applied, but the click area is not resized.
-		if (null == component)
+		if (null == boxCollider)
 		{
 			return;
 		}
 		// The collider matches the background, which hangs below the pivot, hence the negative
 		// half-height centre.
-		component.center = new Vector3(x / 2f + this.m_fButtonX, -this.BGSprite.transform.localScale.y / 2f, component.center.z);
-		component.size = new Vector3(x, this.BGSprite.transform.localScale.y, component.size.z);
+		boxCollider.center = new Vector3(x / 2f + this.m_fButtonX, -this.BGSprite.transform.localScale.y / 2f, boxCollider.center.z);
+		boxCollider.size = new Vector3(x, this.BGSprite.transform.localScale.y, boxCollider.size.z);
 	}
 
 	public void SetUILeague(WorldTourUI.LevelType eLevelType)
@@ -140,33 +139,33 @@ public class WorldTourUIBalloonButton : MonoBehaviour
 		this.m_fLineBarHeight = s_WorldTourBalloon.fLineBarHeight;
 		this.m_bTopToBottom = s_WorldTourBalloon.bTopToBottom;
 		T_stSingleTourPlayLeagueInfo playLeagueInfo = WorldTourDataMgr.Instance.GetPlayLeagueInfo((ushort)eLevelType, hdSingleTourLeague.GetIndex());
-		bool flag = false;
+		bool bUsable = false;
 		List<IBaseData> listLeagueTeam = WorldTourDataMgr.Instance.GetListLeagueTeam((ushort)eLevelType, hdSingleTourLeague.GetIndex());
 		// No play record: lock state comes from the unlock check, and points and clear mark stay
 		// hidden.
 		if (playLeagueInfo == null)
 		{
-			flag = WorldTourDataMgr.Instance.GetCheckUnlockLeague(eLevelType, hdSingleTourLeague.GetIndex());
+			bUsable = WorldTourDataMgr.Instance.GetCheckUnlockLeague(eLevelType, hdSingleTourLeague.GetIndex());
 			this.ClearSprite.gameObject.SetActive(false);
 			this.PointLabel.gameObject.SetActive(false);
-			this.StateSprite.spriteName = ((!flag) ? "WT_Tit_Closed" : "WT_Tit_KickOff");
+			this.StateSprite.spriteName = ((!bUsable) ? "WT_Tit_Closed" : "WT_Tit_KickOff");
 			this.StateSprite.MakePixelPerfect();
 			this.StateSprite.gameObject.SetActive(true);
 		}
 		else
 		{
-			flag = true;
+			bUsable = true;
 			// Cleared only when the cleared-team count equals the league's target count; points
 			// then replace the kick-off state icon.
-			bool flag2 = WorldTourDataMgr.Instance.GetClearTeamIndex((ushort)eLevelType, hdSingleTourLeague.GetIndex()) == playLeagueInfo.m_nTagetCompletionCount;
-			this.ClearSprite.gameObject.SetActive(flag2);
+			bool bCleared = WorldTourDataMgr.Instance.GetClearTeamIndex((ushort)eLevelType, hdSingleTourLeague.GetIndex()) == playLeagueInfo.m_nTagetCompletionCount;
+			this.ClearSprite.gameObject.SetActive(bCleared);
 			this.PointLabel.text = string.Format("{0}Pts.", playLeagueInfo.m_nSumPoint);
-			this.PointLabel.gameObject.SetActive(flag2);
+			this.PointLabel.gameObject.SetActive(bCleared);
 			this.StateSprite.spriteName = "WT_Tit_KickOff";
 			this.StateSprite.MakePixelPerfect();
-			this.StateSprite.gameObject.SetActive(!flag2);
+			this.StateSprite.gameObject.SetActive(!bCleared);
 		}
-		this.SetUsable(false, flag);
+		this.SetUsable(false, bUsable);
 	}
 
 	public void SetUITeam(WorldTourUI.LevelType eLevelType)
@@ -189,13 +188,13 @@ public class WorldTourUIBalloonButton : MonoBehaviour
 			return;
 		}
 		this.TitleLabel.text = hdTactcis_Formation.m_strTeamName;
-		ushort num;
-		ushort num2;
-		ushort num3;
-		WorldTourDataMgr.Instance.GetIndexTeamIndexData(hdSingleTourTeam, out num, out num2, out num3);
+		ushort groupIndex;
+		ushort unitIndex;
+		ushort teamIndex;
+		WorldTourDataMgr.Instance.GetIndexTeamIndexData(hdSingleTourTeam, out groupIndex, out unitIndex, out teamIndex);
 		// Key packs unit and team index as unit*100+team, e.g. unit 3 and team 5 give 305; team
 		// indices of 100 or more would collide.
-		ushort key = (ushort)(num2 * 100 + num3);
+		ushort key = (ushort)(unitIndex * 100 + teamIndex);
 		S_WorldTourBalloon s_WorldTourBalloon = WorldTourDataMgr.Instance.m_DicTeamBallonInfo[key];
 		float x = WorldTourDataMgr.Instance.m_con_fMapX + s_WorldTourBalloon.vecPosition.x;
 		float y = WorldTourDataMgr.Instance.m_con_fMapY - 210f + s_WorldTourBalloon.vecPosition.y;
@@ -203,21 +202,21 @@ public class WorldTourUIBalloonButton : MonoBehaviour
 		this.m_fButtonX = s_WorldTourBalloon.fButtonX;
 		this.m_fLineBarHeight = s_WorldTourBalloon.fLineBarHeight;
 		this.m_bTopToBottom = s_WorldTourBalloon.bTopToBottom;
-		T_stSingleTourPlayTeamInfo playTeamInfo = WorldTourDataMgr.Instance.GetPlayTeamInfo(num, num2, num3);
-		bool flag = false;
+		T_stSingleTourPlayTeamInfo playTeamInfo = WorldTourDataMgr.Instance.GetPlayTeamInfo(groupIndex, unitIndex, teamIndex);
+		bool bUsable = false;
 		if (playTeamInfo == null)
 		{
 			// A lift condition of 0 means the team is open without any prerequisite.
 			if (hdSingleTourTeam.m_byLiftConditionTeam == 0)
 			{
-				flag = true;
+				bUsable = true;
 			}
 			else
 			{
-				flag = WorldTourDataMgr.Instance.GetCheckUnlockTeam(hdSingleTourTeam.m_nConditionParam1);
+				bUsable = WorldTourDataMgr.Instance.GetCheckUnlockTeam(hdSingleTourTeam.m_nConditionParam1);
 			}
 			this.PointLabel.text = string.Format("{0}Pts.", 0);
-			this.StateSprite.spriteName = ((!flag) ? "WT_Tit_Closed" : "WT_Tit_KickOff");
+			this.StateSprite.spriteName = ((!bUsable) ? "WT_Tit_Closed" : "WT_Tit_KickOff");
 			this.StateSprite.MakePixelPerfect();
 			this.StateSprite.gameObject.SetActive(true);
 			this.PointLabel.gameObject.SetActive(false);
@@ -225,7 +224,7 @@ public class WorldTourUIBalloonButton : MonoBehaviour
 		}
 		else
 		{
-			flag = true;
+			bUsable = true;
 			this.PointLabel.text = string.Format("{0}Pts.", playTeamInfo.m_nBestPoint);
 			this.PointLabel.gameObject.SetActive(false);
 			// Ranks 1 to 4 count as cleared and show a rank sprite; 0 means no rank.
@@ -242,7 +241,7 @@ public class WorldTourUIBalloonButton : MonoBehaviour
 			this.StateSprite.MakePixelPerfect();
 			this.StateSprite.gameObject.SetActive(true);
 		}
-		this.SetUsable(true, flag);
+		this.SetUsable(true, bUsable);
 	}
 
 	private void SetUsable(bool bTeam, bool bUse)
@@ -282,29 +281,29 @@ public class WorldTourUIBalloonButton : MonoBehaviour
 		{
 			ushort groupIndex;
 			ushort unitIndex;
-			ushort num;
-			WorldTourDataMgr.Instance.GetIndexTeamIndexData((hdSingleTourTeam)this.m_pData, out groupIndex, out unitIndex, out num);
+			ushort teamIndex;
+			WorldTourDataMgr.Instance.GetIndexTeamIndexData((hdSingleTourTeam)this.m_pData, out groupIndex, out unitIndex, out teamIndex);
 			appLog.LogWarning(string.Concat(new object[]
 			{
 				groupIndex,
 				" ",
 				unitIndex,
 				" ",
-				num
+				teamIndex
 			}));
 			appLog.LogWarning(string.Concat(new object[]
 			{
 				"OnClickEvent - ",
 				eSceneType,
 				" : ",
-				num
+				teamIndex
 			}));
-			if (WorldTourDataMgr.Instance.m_pWorldTourUI.m_usSelectTeamIndex != num)
+			if (WorldTourDataMgr.Instance.m_pWorldTourUI.m_usSelectTeamIndex != teamIndex)
 			{
 				// Keeps the previous team index before switching so it can still be reached after
 				// the selection changes.
 				WorldTourDataMgr.Instance.m_pWorldTourUI.m_usSelectTeamIndexPrev = WorldTourDataMgr.Instance.m_pWorldTourUI.m_usSelectTeamIndex;
-				WorldTourDataMgr.Instance.m_pWorldTourUI.m_usSelectTeamIndex = num;
+				WorldTourDataMgr.Instance.m_pWorldTourUI.m_usSelectTeamIndex = teamIndex;
 				WorldTourDataMgr.Instance.m_pWorldTourUI.SideWindowScript.SideListScript.SetUI(eSceneType, WorldTourDataMgr.Instance.m_pWorldTourUI.m_eLevelType);
 				WorldTourDataMgr.Instance.m_pWorldTourUI.SetUIMap(WorldTourUI.MapType.Map);
 				WorldTourDataMgr.Instance.m_pWorldTourUI.MapControlScript.SetUI(WorldTourDataMgr.Instance.m_pWorldTourUI.m_eSceneType, WorldTourDataMgr.Instance.m_pWorldTourUI.m_eLevelType);

@@ -28,8 +28,8 @@ public class WorldTourUIBalloonButtonControl : MonoBehaviour
 	{
 		WorldTourUIBalloonButton worldTourUIBalloonButton = null;
 		List<IBaseData> list = null;
-		ushort num = 0;
-		List<IBaseData> list2 = new List<IBaseData>();
+		ushort usIndex = 0;
+		List<IBaseData> listSelected = new List<IBaseData>();
 		switch (eSceneType)
 		{
 		case WorldTourUI.SceneType.LeagueLevel:
@@ -42,32 +42,32 @@ public class WorldTourUIBalloonButtonControl : MonoBehaviour
 			{
 				if (current.GetIndex() == WorldTourDataMgr.Instance.m_pWorldTourUI.m_usSelectLeagueIndex)
 				{
-					list2.Add(current);
+					listSelected.Add(current);
 					break;
 				}
 			}
-			list = list2;
+			list = listSelected;
 			break;
 		case WorldTourUI.SceneType.TeamLevel:
 			list = WorldTourDataMgr.Instance.GetListLeagueTeam((ushort)WorldTourDataMgr.Instance.m_pWorldTourUI.m_eLevelType, WorldTourDataMgr.Instance.m_pWorldTourUI.m_usSelectLeagueIndex);
 			foreach (hdSingleTourTeam current2 in list)
 			{
-				ushort num2;
-				ushort num3;
-				ushort num4;
-				WorldTourDataMgr.Instance.GetIndexTeamIndexData(current2, out num2, out num3, out num4);
-				if (WorldTourDataMgr.Instance.m_pWorldTourUI.m_usSelectTeamIndex == num4)
+				ushort usDifficulty;
+				ushort usLeagueIndex;
+				ushort usTeamIndex;
+				WorldTourDataMgr.Instance.GetIndexTeamIndexData(current2, out usDifficulty, out usLeagueIndex, out usTeamIndex);
+				if (WorldTourDataMgr.Instance.m_pWorldTourUI.m_usSelectTeamIndex == usTeamIndex)
 				{
-					list2.Add(current2);
+					listSelected.Add(current2);
 					break;
 				}
 			}
-			list = list2;
+			list = listSelected;
 			break;
 		}
-		while ((int)num < list.Count)
+		while (usIndex < list.Count)
 		{
-			if (this.ListGroupObject.transform.childCount <= (int)num)
+			if (this.ListGroupObject.transform.childCount <= usIndex)
 			{
 				// Creates children only when reuse runs out; the template is kept inactive from
 				// Awake.
@@ -76,11 +76,11 @@ public class WorldTourUIBalloonButtonControl : MonoBehaviour
 			}
 			else
 			{
-				worldTourUIBalloonButton = this.ListGroupObject.transform.GetChild((int)num).GetComponent<WorldTourUIBalloonButton>();
+				worldTourUIBalloonButton = this.ListGroupObject.transform.GetChild(usIndex).GetComponent<WorldTourUIBalloonButton>();
 			}
-			worldTourUIBalloonButton.name = string.Format("item_{0}", num);
+			worldTourUIBalloonButton.name = string.Format("item_{0}", usIndex);
 			worldTourUIBalloonButton.transform.localPosition = new Vector3(200f, -200f, worldTourUIBalloonButton.transform.localPosition.z);
-			worldTourUIBalloonButton.SetData(eSceneType, eLevelType, list[(int)num], true, 50f, -1f, false);
+			worldTourUIBalloonButton.SetData(eSceneType, eLevelType, list[usIndex], true, 50f, -1f, false);
 			worldTourUIBalloonButton.gameObject.SetActive(true);
 			TweenScale tweenScale = worldTourUIBalloonButton.BarSprite.gameObject.GetComponent<TweenScale>();
 			if (null == tweenScale)
@@ -122,13 +122,13 @@ public class WorldTourUIBalloonButtonControl : MonoBehaviour
 			tweenPosition.to = worldTourUIBalloonButton.BodyGroup.transform.localPosition;
 			tweenPosition.Reset();
 			tweenPosition.Play(true);
-			num += 1;
+			usIndex += 1;
 		}
-		while ((int)num < this.ListGroupObject.transform.childCount)
+		while (usIndex < this.ListGroupObject.transform.childCount)
 		{
 			// Destroy is deferred to frame end, so childCount does not drop inside this loop.
-			UnityEngine.Object.Destroy(this.ListGroupObject.transform.GetChild((int)num).gameObject);
-			num += 1;
+			UnityEngine.Object.Destroy(this.ListGroupObject.transform.GetChild(usIndex).gameObject);
+			usIndex += 1;
 		}
 	}
 
