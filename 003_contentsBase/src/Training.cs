@@ -69,13 +69,13 @@ public class Training : MonoBehaviour
     {
         // The horizontal reset uses 480 scaled by the panel's width expansion, e.g. 1.5 gives 720.
         // Without an AutoRelocator it is 0.
-        float num = 0f;
-        AutoRelocator component = m_pnlScroll.GetComponent<AutoRelocator>();
-        if (component)
+        float fResetX = 0f;
+        AutoRelocator autoRelocator = m_pnlScroll.GetComponent<AutoRelocator>();
+        if (autoRelocator)
         {
-            num = 480f * component.m_fWidthExpansion;
+            fResetX = 480f * autoRelocator.m_fWidthExpansion;
         }
-        utilCommon.utilSingleTon<appMgr.appUIMgr>.Instance.ResetListHori(m_pnlScroll, 0f, num);
+        utilCommon.utilSingleTon<appMgr.appUIMgr>.Instance.ResetListHori(m_pnlScroll, 0f, fResetX);
     }
 
     private void SelectPosition(int nValue)
@@ -129,7 +129,7 @@ public class Training : MonoBehaviour
     public void SetTrainingType(contentsBase.ePlayerTrainigType eType)
     {
         appLog.Log(("Training::SetTrainingType()      eType : " + eType));
-        string text = string.Empty;
+        string strTrainingType = string.Empty;
         m_eTrainingType = eType;
         // The selected-player scroll is set for the new type before the stand-by list is rebuilt.
         m_pSelectPlayer.SetScroll(m_eTrainingType);
@@ -137,27 +137,27 @@ public class Training : MonoBehaviour
         switch (eType)
         {
             case contentsBase.ePlayerTrainigType.ePlayerTraining_Att:
-                text = "$KeyString:UI_training_menu_27";
+                strTrainingType = "$KeyString:UI_training_menu_27";
                 m_lblTrainingCount.text = m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingAttck.Count.ToString();
                 break;
             case contentsBase.ePlayerTrainigType.ePlayerTraining_Def:
-                text = "$KeyString:UI_training_menu_28";
+                strTrainingType = "$KeyString:UI_training_menu_28";
                 m_lblTrainingCount.text = m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingDefence.Count.ToString();
                 break;
             case contentsBase.ePlayerTrainigType.ePlayerTraining_Phy:
-                text = "$KeyString:UI_training_menu_29";
+                strTrainingType = "$KeyString:UI_training_menu_29";
                 m_lblTrainingCount.text = m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingPhysical.Count.ToString();
                 break;
             case contentsBase.ePlayerTrainigType.ePlayerTraining_Men:
-                text = "$KeyString:UI_training_menu_30";
+                strTrainingType = "$KeyString:UI_training_menu_30";
                 m_lblTrainingCount.text = m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingMental.Count.ToString();
                 break;
             case contentsBase.ePlayerTrainigType.ePlayerTraining_GK:
-                text = "$KeyString:UI_training_menu_31";
+                strTrainingType = "$KeyString:UI_training_menu_31";
                 m_lblTrainingCount.text = m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingGKSkill.Count.ToString();
                 break;
         }
-        m_lblTrainingType.text = text;
+        m_lblTrainingType.text = strTrainingType;
         ChangeScroll();
     }
 
@@ -298,13 +298,13 @@ public class Training : MonoBehaviour
                     {
                         if (m_ltSavePlayerInfo[i].m_ePlayerKind == contentsBase.ePlayerKind.ePlayerKind_1)
                         {
-                            bool flag = false;
+                            bool bExcluded = false;
                             // Players with Switch status are kept off the stand-by list even when
                             // their kind and contract pass.
                             if (m_ltSavePlayerInfo[i].m_eStatusPlayer == contentsBase.eStatusPlayer.eStatusPlayer_Switch)
                             {
                                 appLog.Log("PlayerName : " + m_ltSavePlayerInfo[i].m_stPlayerInfoBasic.m_strPlayerName + ", 이녀석은 이적시장에 등록된 녀식이구만..");
-                                flag = true;
+                                bExcluded = true;
                             }
                             // A player whose contract ends in a season before the current one is
                             // left out. One ending in the current season still passes. For
@@ -313,10 +313,10 @@ public class Training : MonoBehaviour
                             if (m_ltSavePlayerInfo[i].m_nContractEndSeason < appDataMain.GetSerialSeason())
                             {
                                 appLog.Log("PlayerName : " + m_ltSavePlayerInfo[i].m_stPlayerInfoBasic.m_strPlayerName + ", 이녀석은 계약이 만료 된 녀석이군..");
-                                flag = true;
+                                bExcluded = true;
                             }
 
-                            if (!flag)
+                            if (!bExcluded)
                             {
                                 appLog.LogWarning((object)("         모디파이 스크롤!!!! 1 : ltKindPlayer[i] : " + m_ltSavePlayerInfo[i].m_stPlayerInfoBasic.m_strPlayerName + " " + m_ltSavePlayerInfo[i].m_stPlayerInfoBasic.m_serialPlayer + " " + m_ltSavePlayerInfo[i].m_indexProtoInjury));
                                 m_pStandByList.AddData(m_ltSavePlayerInfo[i]);
@@ -327,19 +327,19 @@ public class Training : MonoBehaviour
                     {
                         if (m_ltSavePlayerInfo[i].m_ePlayerKind == contentsBase.ePlayerKind.ePlayerKind_2)
                         {
-                            bool flag2 = false;
+                            bool bExcluded = false;
                             if (m_ltSavePlayerInfo[i].m_eStatusPlayer == contentsBase.eStatusPlayer.eStatusPlayer_Switch)
                             {
                                 appLog.Log("PlayerName : " + m_ltSavePlayerInfo[i].m_stPlayerInfoBasic.m_strPlayerName + ", 이녀석은 이적시장에 등록된 녀식이구만..");
-                                flag2 = true;
+                                bExcluded = true;
                             }
                             if (m_ltSavePlayerInfo[i].m_nContractEndSeason < appDataMain.GetSerialSeason())
                             {
                                 appLog.Log("PlayerName : " + m_ltSavePlayerInfo[i].m_stPlayerInfoBasic.m_strPlayerName + ", 이녀석은 계약이 만료 된 녀석이군..");
-                                flag2 = true;
+                                bExcluded = true;
                             }
 
-                            if (!flag2)
+                            if (!bExcluded)
                             {
                                 appLog.LogWarning((object)("         모디파이 스크롤!!!! 1 : ltKindPlayer[i] : " + m_ltSavePlayerInfo[i].m_stPlayerInfoBasic.m_strPlayerName + " " + m_ltSavePlayerInfo[i].m_stPlayerInfoBasic.m_serialPlayer + " " + m_ltSavePlayerInfo[i].m_indexProtoInjury));
                                 m_pStandByList.AddData(m_ltSavePlayerInfo[i]);
@@ -407,55 +407,55 @@ public class Training : MonoBehaviour
         // TrainingMgr order.
         for (int i = 0; i < utilCommon.utilSingleTon<TrainingMgr>.Instance.m_listPlayers.Count; i++)
         {
-            bool flag = false;
+            bool bInTraining = false;
             for (int j = 0; j < m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingAttck.Count; j++)
             {
                 if (m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingAttck[j].m_serialPlayer == utilCommon.utilSingleTon<TrainingMgr>.Instance.m_listPlayers[i].m_stPlayerInfoBasic.m_serialPlayer)
                 {
-                    flag = true;
+                    bInTraining = true;
                 }
             }
-            if (!flag)
+            if (!bInTraining)
             {
-                flag = false;
+                bInTraining = false;
                 for (int k = 0; k < m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingDefence.Count; k++)
                 {
                     if (m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingDefence[k].m_serialPlayer == utilCommon.utilSingleTon<TrainingMgr>.Instance.m_listPlayers[i].m_stPlayerInfoBasic.m_serialPlayer)
                     {
-                        flag = true;
+                        bInTraining = true;
                     }
                 }
-                if (!flag)
+                if (!bInTraining)
                 {
-                    flag = false;
+                    bInTraining = false;
                     for (int l = 0; l < m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingPhysical.Count; l++)
                     {
                         if (m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingPhysical[l].m_serialPlayer == utilCommon.utilSingleTon<TrainingMgr>.Instance.m_listPlayers[i].m_stPlayerInfoBasic.m_serialPlayer)
                         {
-                            flag = true;
+                            bInTraining = true;
                         }
                     }
-                    if (!flag)
+                    if (!bInTraining)
                     {
-                        flag = false;
+                        bInTraining = false;
                         for (int m = 0; m < m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingMental.Count; m++)
                         {
                             if (m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingMental[m].m_serialPlayer == utilCommon.utilSingleTon<TrainingMgr>.Instance.m_listPlayers[i].m_stPlayerInfoBasic.m_serialPlayer)
                             {
-                                flag = true;
+                                bInTraining = true;
                             }
                         }
-                        if (!flag)
+                        if (!bInTraining)
                         {
-                            flag = false;
+                            bInTraining = false;
                             for (int n = 0; n < m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingGKSkill.Count; n++)
                             {
                                 if (m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingGKSkill[n].m_serialPlayer == utilCommon.utilSingleTon<TrainingMgr>.Instance.m_listPlayers[i].m_stPlayerInfoBasic.m_serialPlayer)
                                 {
-                                    flag = true;
+                                    bInTraining = true;
                                 }
                             }
-                            if (!flag)
+                            if (!bInTraining)
                             {
                                 UIDefineInfo.PositionType positionType = UIDefineInfo.ConvertBestPosition(utilCommon.utilSingleTon<TrainingMgr>.Instance.m_listPlayers[i].m_stPosition);
                                 UIDefineInfo.PositionCate positionCategory = UIDefineInfo.GetPositionCategory(positionType);
@@ -613,11 +613,11 @@ public class Training : MonoBehaviour
         }
         utilCommon.utilSingleTon<appMgr.appUIMgr>.Instance.m_ltExtentionPopupInfo = new List<ExtentionPopupType>();
         utilCommon.utilSingleTon<appMgr.appUIMgr>.Instance.m_ltExtentionPopupInfo = list;
-        GameObject gameObject = GameObject.Find("root_UI");
+        GameObject goRoot = GameObject.Find("root_UI");
         GameObject prefab = (GameObject)Resources.Load("prefabs/pfb_PlayerExtention");
-        UIPlayerExtentionPopup component = prefab.GetComponent<UIPlayerExtentionPopup>();
-        GameObject gameObject2 = NGUITools.AddChild(gameObject, prefab);
-        gameObject2.name = "pfb_PlayerExtention";
+        UIPlayerExtentionPopup extentionPopup = prefab.GetComponent<UIPlayerExtentionPopup>();
+        GameObject goPopup = NGUITools.AddChild(goRoot, prefab);
+        goPopup.name = "pfb_PlayerExtention";
     }
 
     public void RefreshSlot()
@@ -694,19 +694,19 @@ public class Training : MonoBehaviour
         if (appDataMain != null)
         {
             contentsBase.T_MINIDATETIME serverMinidate = appDataMain.GetServerMinidate();
-            double num = contentsBase.T_MINIDATETIME.DateDiff("s", serverMinidate, m_pTrainingItemForRecovery.m_tPlayerInfo.m_stInjuryEndDate);
+            double dbSecondElsp = contentsBase.T_MINIDATETIME.DateDiff("s", serverMinidate, m_pTrainingItemForRecovery.m_tPlayerInfo.m_stInjuryEndDate);
             // The int cast truncates toward zero. For example, 129600 seconds gives 1 day.
-            int num2 = (int)(num / 86400.0);
+            int nDay = (int)(dbSecondElsp / 86400.0);
             appLog.Log(string.Concat(new object[]
             {
                 "Training RefreshInjury nDay : ",
-                num2,
+                nDay,
                 " dbSecondElsp : ",
-                num
+                dbSecondElsp
             }));
             // Only when the difference from server time is below zero are stamina, injury and
             // experience all reapplied.
-            if (num < 0.0)
+            if (dbSecondElsp < 0.0)
             {
                 utilCommon.utilSingleTon<TrainingMgr>.Instance.SetPlayerStamina(m_pTrainingItemForRecovery, m_eTrainingType);
                 utilCommon.utilSingleTon<TrainingMgr>.Instance.SetPlayerInjury(appDataMain, m_pTrainingItemForRecovery);
