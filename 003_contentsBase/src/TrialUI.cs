@@ -118,36 +118,36 @@ public class TrialUI : MonoBehaviour
 		// first and selected by default.
 		list.Insert(0, list[list.Count - 1]);
 		list.RemoveAt(list.Count - 1);
-		GameObject gameObject = (GameObject)Resources.Load("prefabs/pfb_adItem");
+		GameObject goAdItemPrefab = (GameObject)Resources.Load("prefabs/pfb_adItem");
 		for (int i = 0; i < list.Count; i++)
 		{
-			GameObject gameObject2 = NGUITools.AddChild(this.AdDragPanel, gameObject);
-			gameObject2.name = string.Format("ad_Itm_{0}", i).ToString();
-			TryoutUIRenewal_ADInfo component = gameObject2.transform.GetComponent<TryoutUIRenewal_ADInfo>();
-			gameObject2.transform.localScale = Vector3.one * 0.9f;
+			GameObject goAdItem = NGUITools.AddChild(this.AdDragPanel, goAdItemPrefab);
+			goAdItem.name = string.Format("ad_Itm_{0}", i).ToString();
+			TryoutUIRenewal_ADInfo adItem = goAdItem.transform.GetComponent<TryoutUIRenewal_ADInfo>();
+			goAdItem.transform.localScale = Vector3.one * 0.9f;
 			Vector3 appliedScreen = appConfig.GetAppliedScreen();
 			// Item width after the 0.9 scale: 268 * 0.9 = 241.2.
-			float num = gameObject2.transform.localScale.x * 268f;
+			float fItemWidth = goAdItem.transform.localScale.x * 268f;
 			// Spacing shares the space left by four items, less 20, among three gaps; e.g. 1280
 			// wide gives (1280 - 964.8 - 20) / 3 ≈ 98.4.
-			float num2 = appliedScreen.x - num * 4f - 20f;
-			num2 /= 3f;
+			float fSpacing = appliedScreen.x - fItemWidth * 4f - 20f;
+			fSpacing /= 3f;
 			// When four items do not fit the screen, a fixed 251-unit pitch is used instead.
-			if (num * 4f > appliedScreen.x)
+			if (fItemWidth * 4f > appliedScreen.x)
 			{
-				gameObject2.transform.localPosition = new Vector3((float)i * 251f, 0f, -10f);
+				goAdItem.transform.localPosition = new Vector3(i * 251f, 0f, -10f);
 			}
 			else
 			{
-				gameObject2.transform.localPosition = new Vector3((float)i * num + (float)i * num2, 0f, -10f);
+				goAdItem.transform.localPosition = new Vector3(i * fItemWidth + i * fSpacing, 0f, -10f);
 			}
-			gameObject2.AddComponent<UIDragPanelContents>();
-			gameObject2.SetActive(true);
+			goAdItem.AddComponent<UIDragPanelContents>();
+			goAdItem.SetActive(true);
 			if (i == 0)
 			{
-				this.SelectAdItem = gameObject2;
+				this.SelectAdItem = goAdItem;
 			}
-			component.tryoutUIRenewal = this;
+			adItem.tryoutUIRenewal = this;
 			hdAdvertisement adInfo = list[i];
 			int nMoney = 0;
 			// An advert with no game-money price is given a cash price; one with a money price has
@@ -157,7 +157,7 @@ public class TrialUI : MonoBehaviour
 				nMoney = UIDefineInfo.GetCashUse(eCashUseType.eCashUseType_PlayerTrial_OneMore, adInfo.GetIndex(), 0f, 0f, 0f);
 			}
 			adInfo.m_nCash = nMoney;
-			component.SetData(adInfo);
+			adItem.SetData(adInfo);
 		}
 		this.m_ePage = TrialUI.eTrialPage.ADSetting;
 		this.OnPageChange(this.m_ePage);
@@ -172,31 +172,31 @@ public class TrialUI : MonoBehaviour
 		// to Trade.
 		if (Input.GetKeyDown(KeyCode.Escape) && utilSingleTon<appUIMgr>.Instance.OnCheckBackBtn())
 		{
-			GameObject gameObject = GameObject.Find("pfb_Popup_PlayerSelect(Clone)");
-			GameObject gameObject2 = GameObject.Find("obj_CardAnimation");
-			GameObject gameObject3 = GameObject.Find("pnl_TryoutsPlayers");
+			GameObject goPlayerSelect = GameObject.Find("pfb_Popup_PlayerSelect(Clone)");
+			GameObject goCardAnimation = GameObject.Find("obj_CardAnimation");
+			GameObject goTryoutsPlayers = GameObject.Find("pnl_TryoutsPlayers");
 			GameObject ui = utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.Coach);
-			if (gameObject2 != null)
+			if (goCardAnimation != null)
 			{
 				return;
 			}
-			if (gameObject != null)
+			if (goPlayerSelect != null)
 			{
-				UIPopup_PlayerSelect component = gameObject.GetComponent<UIPopup_PlayerSelect>();
-				if (component != null)
+				UIPopup_PlayerSelect playerSelect = goPlayerSelect.GetComponent<UIPopup_PlayerSelect>();
+				if (playerSelect != null)
 				{
-					component.ClosePopupUI();
+					playerSelect.ClosePopupUI();
 				}
 			}
 			else if (ui != null)
 			{
-				Coach component2 = ui.GetComponent<Coach>();
-				if (component2 != null)
+				Coach coach = ui.GetComponent<Coach>();
+				if (coach != null)
 				{
-					component2.CloseButtonClicked();
+					coach.CloseButtonClicked();
 				}
 			}
-			else if (gameObject3 != null)
+			else if (goTryoutsPlayers != null)
 			{
 				utilSingleTon<appDataMgr>.Instance.m_pTradeData.m_bCreate = false;
 				this.OnPageChange(TrialUI.eTrialPage.ADSetting);
@@ -301,12 +301,12 @@ public class TrialUI : MonoBehaviour
 			TimeSpan remainTime = TrialUI.GetRemainTime(t_stTeamTrial.m_dateTrialEndDate);
 			for (int j = 0; j < this.AdDragPanel.transform.childCount; j++)
 			{
-				TryoutUIRenewal_ADInfo component = this.AdDragPanel.transform.GetChild(j).GetComponent<TryoutUIRenewal_ADInfo>();
-				if (!(null == component))
+				TryoutUIRenewal_ADInfo adItem = this.AdDragPanel.transform.GetChild(j).GetComponent<TryoutUIRenewal_ADInfo>();
+				if (!(null == adItem))
 				{
-					if (component.GetData().GetIndex() == t_stTeamTrial.m_indexAdvertisement)
+					if (adItem.GetData().GetIndex() == t_stTeamTrial.m_indexAdvertisement)
 					{
-						component.UpdateCoolTimeUI(remainTime);
+						adItem.UpdateCoolTimeUI(remainTime);
 					}
 				}
 			}
@@ -414,10 +414,10 @@ public class TrialUI : MonoBehaviour
 		{
 			return;
 		}
-		GameObject gameObject = (GameObject)utilSingleTon<appResMgr>.Instance.GetResource("pnl_Coach", "Prefabs", appResMgr.eResourceType.eResourceType_Local, appResMgr.eResourceLoadType.eResourceLoadType_Direct);
-		GameObject gameObject2 = NGUITools.AddChild(base.gameObject.transform.parent.gameObject, gameObject);
-		gameObject2.transform.localPosition = new Vector3(0f, 0f, -300f);
-		gameObject2.GetComponent<Coach>().SetData(Coach.eCoachType.Tryout);
+		GameObject goCoachPrefab = (GameObject)utilSingleTon<appResMgr>.Instance.GetResource("pnl_Coach", "Prefabs", appResMgr.eResourceType.eResourceType_Local, appResMgr.eResourceLoadType.eResourceLoadType_Direct);
+		GameObject goCoach = NGUITools.AddChild(base.gameObject.transform.parent.gameObject, goCoachPrefab);
+		goCoach.transform.localPosition = new Vector3(0f, 0f, -300f);
+		goCoach.GetComponent<Coach>().SetData(Coach.eCoachType.Tryout);
 	}
 
 	private void GetGoldCharge()
