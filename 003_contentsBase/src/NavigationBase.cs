@@ -149,13 +149,13 @@ public class NavigationBase : MonoBehaviour
 			UIAtlas.Sprite so = comSprNaviBG.atlas.GetSprite(comSprNaviBG.spriteName);
 			if (so != null)
 			{
-				comSprNaviBG.transform.localScale = new Vector3(comSprNaviBG.transform.localScale.x, (float)so.outer.height, comSprNaviBG.transform.localScale.z);
+				comSprNaviBG.transform.localScale = new Vector3(comSprNaviBG.transform.localScale.x, so.outer.height, comSprNaviBG.transform.localScale.z);
 			}
 			TweenScale.Begin(m_gobSelectBG.GetComponentInChildren<UISprite>().gameObject, fAlphaDuration, new Vector3(m_gobSelectBG.GetComponentInChildren<UISprite>().transform.localScale.x, 44f, m_gobSelectBG.GetComponentInChildren<UISprite>().transform.localScale.z));
-			UILabel ui = m_gobSelectBG.transform.parent.GetComponentInChildren<UILabel>();
-			if (null != ui)
+			UILabel lblOffName = m_gobSelectBG.transform.parent.GetComponentInChildren<UILabel>();
+			if (null != lblOffName)
 			{
-				ui.transform.localPosition = new Vector3(ui.transform.localPosition.x, -22f, ui.transform.localPosition.z);
+				lblOffName.transform.localPosition = new Vector3(lblOffName.transform.localPosition.x, -22f, lblOffName.transform.localPosition.z);
 			}
 		}
 		// The new tab gets the on sprite, 51 high, with its label at -25.5, so it stands above the
@@ -166,13 +166,13 @@ public class NavigationBase : MonoBehaviour
 		UIAtlas.Sprite so2 = comSprNaviBG2.atlas.GetSprite(comSprNaviBG2.spriteName);
 		if (so2 != null)
 		{
-			comSprNaviBG2.transform.localScale = new Vector3(comSprNaviBG2.transform.localScale.x, (float)so2.outer.height, comSprNaviBG2.transform.localScale.z);
+			comSprNaviBG2.transform.localScale = new Vector3(comSprNaviBG2.transform.localScale.x, so2.outer.height, comSprNaviBG2.transform.localScale.z);
 		}
 		TweenScale.Begin(gob.GetComponentInChildren<UISprite>().gameObject, fAlphaDuration, new Vector3(gob.GetComponentInChildren<UISprite>().transform.localScale.x, 51f, gob.GetComponentInChildren<UISprite>().transform.localScale.z));
-		UILabel ui2 = gob.transform.GetComponentInChildren<UILabel>();
-		if (null != ui2)
+		UILabel lblOnName = gob.transform.GetComponentInChildren<UILabel>();
+		if (null != lblOnName)
 		{
-			ui2.transform.localPosition = new Vector3(ui2.transform.localPosition.x, -25.5f, ui2.transform.localPosition.z);
+			lblOnName.transform.localPosition = new Vector3(lblOnName.transform.localPosition.x, -25.5f, lblOnName.transform.localPosition.z);
 		}
 
 		int iSelect = -1;
@@ -344,23 +344,23 @@ public class NavigationBase : MonoBehaviour
 		{
 			return;
 		}
-		float num = 90f;
+		float fStartX = 90f;
 		m_listNaviItem.Clear();
 		for (int i = 0; i < arrStrNaviName.Length; i++)
 		{
-			GameObject gameObject = NGUITools.AddChild(base.gameObject, gobBasicItem);
-			gameObject.SetActive(true);
-			gameObject.name = arrStrNaviName[i];
-			gameObject.transform.localPosition = new Vector3(num + vSize.x / (float)arrStrNaviName.Length * (float)i, gameObject.transform.localPosition.y, gameObject.transform.localPosition.z);
-			BoxCollider component = gameObject.GetComponent<BoxCollider>();
+			GameObject gobItem = NGUITools.AddChild(base.gameObject, gobBasicItem);
+			gobItem.SetActive(true);
+			gobItem.name = arrStrNaviName[i];
+			gobItem.transform.localPosition = new Vector3(fStartX + vSize.x / arrStrNaviName.Length * i, gobItem.transform.localPosition.y, gobItem.transform.localPosition.z);
+			BoxCollider boxCollider = gobItem.GetComponent<BoxCollider>();
 			// Collider is 70 high, centred 10 above half its height, so it reaches 10 above the
 			// item origin.
-			component.size = new Vector3(vSize.x / (float)arrStrNaviName.Length, 70f, component.size.z);
-			component.center = new Vector3(component.size.x / 2f, 0f - component.size.y / 2f + 10f, component.center.z);
-			UILabel componentInChildren = gameObject.GetComponentInChildren<UILabel>();
-			componentInChildren.text = arrStrNaviName[i];
-			componentInChildren.transform.localPosition = new Vector3(component.center.x - 3.5f, component.center.y + 15f - 10f, -20f);
-			m_listNaviItem.Add(gameObject);
+			boxCollider.size = new Vector3(vSize.x / arrStrNaviName.Length, 70f, boxCollider.size.z);
+			boxCollider.center = new Vector3(boxCollider.size.x / 2f, 0f - boxCollider.size.y / 2f + 10f, boxCollider.center.z);
+			UILabel lblName = gobItem.GetComponentInChildren<UILabel>();
+			lblName.text = arrStrNaviName[i];
+			lblName.transform.localPosition = new Vector3(boxCollider.center.x - 3.5f, boxCollider.center.y + 15f - 10f, -20f);
+			m_listNaviItem.Add(gobItem);
 		}
 		// The template is hidden only after the clones exist so they keep it as their active
 		// source.
@@ -390,45 +390,45 @@ public class NavigationBase : MonoBehaviour
 	{
 		appLog.LogWarning("SetNoNaviBG()");
 		SetBGChange();
-		float num = 100f;
-		float num2 = 2f;
-		float num3 = (960f - (float)arrStrNaviName.Length * num2 - num * 2f) / (float)arrStrNaviName.Length;
+		float fMargin = 100f;
+		float fGap = 2f;
+		float fTabWidth = (960f - arrStrNaviName.Length * fGap - fMargin * 2f) / arrStrNaviName.Length;
 		for (int i = 0; i < arrStrNaviName.Length; i++)
 		{
-			GameObject gameObject = m_listNaviItem[i].transform.GetChild(0).gameObject;
-			m_listNaviItem[i].transform.localPosition = new Vector3(num + num3 * (float)i + num2 * (float)i, m_listNaviItem[i].transform.localPosition.y, m_listNaviItem[i].transform.localPosition.z);
-			MakeSprite(gameObject, num3);
+			GameObject gobBG = m_listNaviItem[i].transform.GetChild(0).gameObject;
+			m_listNaviItem[i].transform.localPosition = new Vector3(fMargin + fTabWidth * i + fGap * i, m_listNaviItem[i].transform.localPosition.y, m_listNaviItem[i].transform.localPosition.z);
+			MakeSprite(gobBG, fTabWidth);
 			// Every tab but the first starts as unselected; the first becomes the selected tab and
 			// shows its page.
 			if (i != 0)
 			{
-				TweenAlphaEx.Begin(gameObject, fAlphaDuration, 1f);
-				TweenScale.Begin(gameObject.GetComponentInChildren<UISprite>().gameObject, fAlphaDuration, new Vector3(gameObject.GetComponentInChildren<UISprite>().transform.localScale.x, 44f, gameObject.GetComponentInChildren<UISprite>().transform.localScale.z));
+				TweenAlphaEx.Begin(gobBG, fAlphaDuration, 1f);
+				TweenScale.Begin(gobBG.GetComponentInChildren<UISprite>().gameObject, fAlphaDuration, new Vector3(gobBG.GetComponentInChildren<UISprite>().transform.localScale.x, 44f, gobBG.GetComponentInChildren<UISprite>().transform.localScale.z));
 				if (0 < arrGobContents.Length)
 				{
 					arrGobContents[i].SetActive(false);
 				}
-				UILabel ui = gameObject.transform.parent.GetComponentInChildren<UILabel>();
-				if (null != ui)
+				UILabel lblOffName = gobBG.transform.parent.GetComponentInChildren<UILabel>();
+				if (null != lblOffName)
 				{
-					ui.transform.localPosition = new Vector3(ui.transform.localPosition.x, -22f, ui.transform.localPosition.z);
+					lblOffName.transform.localPosition = new Vector3(lblOffName.transform.localPosition.x, -22f, lblOffName.transform.localPosition.z);
 				}
 				continue;
 			}
-			m_gobSelectBG = gameObject;
-			TweenAlphaEx.Begin(gameObject, fAlphaDuration, 1f);
-			TweenScale.Begin(gameObject.GetComponentInChildren<UISprite>().gameObject, fAlphaDuration, new Vector3(gameObject.GetComponentInChildren<UISprite>().transform.localScale.x, 51f, gameObject.GetComponentInChildren<UISprite>().transform.localScale.z));
-			UISprite comSprNaviBG = gameObject.GetComponentInChildren<UISprite>();
+			m_gobSelectBG = gobBG;
+			TweenAlphaEx.Begin(gobBG, fAlphaDuration, 1f);
+			TweenScale.Begin(gobBG.GetComponentInChildren<UISprite>().gameObject, fAlphaDuration, new Vector3(gobBG.GetComponentInChildren<UISprite>().transform.localScale.x, 51f, gobBG.GetComponentInChildren<UISprite>().transform.localScale.z));
+			UISprite comSprNaviBG = gobBG.GetComponentInChildren<UISprite>();
 			comSprNaviBG.spriteName = "Top_Navi_On";
 			UIAtlas.Sprite sprite = comSprNaviBG.atlas.GetSprite(comSprNaviBG.spriteName);
 			if (sprite != null)
 			{
-				comSprNaviBG.transform.localScale = new Vector3(comSprNaviBG.transform.localScale.x, (float)sprite.outer.height, comSprNaviBG.transform.localScale.z);
+				comSprNaviBG.transform.localScale = new Vector3(comSprNaviBG.transform.localScale.x, sprite.outer.height, comSprNaviBG.transform.localScale.z);
 			}
-			UILabel ui2 = gameObject.transform.parent.GetComponentInChildren<UILabel>();
-			if (null != ui2)
+			UILabel lblOnName = gobBG.transform.parent.GetComponentInChildren<UILabel>();
+			if (null != lblOnName)
 			{
-				ui2.transform.localPosition = new Vector3(ui2.transform.localPosition.x, -25.5f, ui2.transform.localPosition.z);
+				lblOnName.transform.localPosition = new Vector3(lblOnName.transform.localPosition.x, -25.5f, lblOnName.transform.localPosition.z);
 			}
 			if (0 < arrGobContents.Length)
 			{
@@ -443,16 +443,16 @@ public class NavigationBase : MonoBehaviour
 	/// </summary>
 	private void MakeSprite(GameObject goParent, float fBGSizeWidth)
 	{
-		GameObject gameObject = NGUITools.AddChild(goParent);
-		gameObject.name = "spr_NaviBG";
-		UISprite uISprite = gameObject.AddComponent<UISprite>();
-		uISprite.atlas = UIDefineInfo.GetUIAtlas("Common");
-		uISprite.pivot = UIWidget.Pivot.TopLeft;
-		uISprite.spriteName = "Top_Navi_Off";
-		uISprite.MakePixelPerfect();
-		uISprite.type = UISprite.Type.Sliced;
-		uISprite.depth = 14;
-		uISprite.transform.localScale = new Vector3(fBGSizeWidth, uISprite.transform.localScale.y, uISprite.transform.localScale.z);
+		GameObject gobNaviBG = NGUITools.AddChild(goParent);
+		gobNaviBG.name = "spr_NaviBG";
+		UISprite comSprNaviBG = gobNaviBG.AddComponent<UISprite>();
+		comSprNaviBG.atlas = UIDefineInfo.GetUIAtlas("Common");
+		comSprNaviBG.pivot = UIWidget.Pivot.TopLeft;
+		comSprNaviBG.spriteName = "Top_Navi_Off";
+		comSprNaviBG.MakePixelPerfect();
+		comSprNaviBG.type = UISprite.Type.Sliced;
+		comSprNaviBG.depth = 14;
+		comSprNaviBG.transform.localScale = new Vector3(fBGSizeWidth, comSprNaviBG.transform.localScale.y, comSprNaviBG.transform.localScale.z);
 	}
 
 	/// <summary>
@@ -463,20 +463,20 @@ public class NavigationBase : MonoBehaviour
 		for (int i = 0; i < base.transform.parent.childCount; i++)
 		{
 			Transform child = base.transform.parent.GetChild(i);
-			UISprite component = child.GetComponent<UISprite>();
-			if (null == component)
+			UISprite sprite = child.GetComponent<UISprite>();
+			if (null == sprite)
 			{
 				continue;
 			}
-			switch (component.spriteName)
+			switch (sprite.spriteName)
 			{
 			case "Top_tit_bg":
-				component.spriteName = "Top_BG_01";
+				sprite.spriteName = "Top_BG_01";
 				child.localPosition = new Vector3(child.localPosition.x, 44f, child.localPosition.z);
 				child.localScale = new Vector3(child.localScale.x, 79f, child.localScale.z);
 				break;
 			case "Top_navi_bg":
-				component.spriteName = "Top_BG_02";
+				sprite.spriteName = "Top_BG_02";
 				child.localScale = new Vector3(child.localScale.x, 47f, child.localScale.z);
 				break;
 			}
@@ -491,92 +491,92 @@ public class NavigationBase : MonoBehaviour
 	{
 		for (int i = 0; i < arrStrNaviName.Length; i++)
 		{
-			GameObject gameObject = m_listNaviItem[i].transform.GetChild(0).gameObject;
+			GameObject gobBG = m_listNaviItem[i].transform.GetChild(0).gameObject;
 			if (arrStrNaviName.Length == 2)
 			{
-				int num = 6;
-				for (int j = 0; j < num; j++)
+				int iPieceCount = 6;
+				for (int j = 0; j < iPieceCount; j++)
 				{
-					arrComNaviBG[j + i * num].transform.parent = gameObject.transform;
+					arrComNaviBG[j + i * iPieceCount].transform.parent = gobBG.transform;
 				}
 			}
 			else if (arrStrNaviName.Length == 3)
 			{
-				int num2 = 4;
-				for (int k = 0; k < num2; k++)
+				int iPieceCount = 4;
+				for (int k = 0; k < iPieceCount; k++)
 				{
-					arrComNaviBG[k + i * num2].transform.parent = gameObject.transform;
+					arrComNaviBG[k + i * iPieceCount].transform.parent = gobBG.transform;
 				}
 			}
 			else if (arrStrNaviName.Length == 4)
 			{
-				int num3 = 3;
-				for (int l = 0; l < num3; l++)
+				int iPieceCount = 3;
+				for (int l = 0; l < iPieceCount; l++)
 				{
-					arrComNaviBG[l + i * num3].transform.parent = gameObject.transform;
+					arrComNaviBG[l + i * iPieceCount].transform.parent = gobBG.transform;
 				}
 			}
 			else if (arrStrNaviName.Length == 5)
 			{
 				if (i == 0)
 				{
-					arrComNaviBG[0].transform.parent = gameObject.transform;
-					arrComNaviBG[1].transform.parent = gameObject.transform;
+					arrComNaviBG[0].transform.parent = gobBG.transform;
+					arrComNaviBG[1].transform.parent = gobBG.transform;
 				}
 				else if (i == 1)
 				{
-					arrComNaviBG[2].transform.parent = gameObject.transform;
-					arrComNaviBG[3].transform.parent = gameObject.transform;
-					arrComNaviBG[4].transform.parent = gameObject.transform;
+					arrComNaviBG[2].transform.parent = gobBG.transform;
+					arrComNaviBG[3].transform.parent = gobBG.transform;
+					arrComNaviBG[4].transform.parent = gobBG.transform;
 				}
 				else if (i == 2)
 				{
-					arrComNaviBG[5].transform.parent = gameObject.transform;
-					arrComNaviBG[6].transform.parent = gameObject.transform;
+					arrComNaviBG[5].transform.parent = gobBG.transform;
+					arrComNaviBG[6].transform.parent = gobBG.transform;
 				}
 				else if (i == 3)
 				{
-					arrComNaviBG[7].transform.parent = gameObject.transform;
-					arrComNaviBG[8].transform.parent = gameObject.transform;
-					arrComNaviBG[9].transform.parent = gameObject.transform;
+					arrComNaviBG[7].transform.parent = gobBG.transform;
+					arrComNaviBG[8].transform.parent = gobBG.transform;
+					arrComNaviBG[9].transform.parent = gobBG.transform;
 				}
 				else if (i == 4)
 				{
-					arrComNaviBG[10].transform.parent = gameObject.transform;
-					arrComNaviBG[11].transform.parent = gameObject.transform;
+					arrComNaviBG[10].transform.parent = gobBG.transform;
+					arrComNaviBG[11].transform.parent = gobBG.transform;
 				}
 			}
 			else if (arrStrNaviName.Length == 6)
 			{
 				if (i == 0)
 				{
-					arrComNaviBG[0].transform.parent = gameObject.transform;
+					arrComNaviBG[0].transform.parent = gobBG.transform;
 				}
 				else if (i == 1)
 				{
-					arrComNaviBG[1].transform.parent = gameObject.transform;
-					arrComNaviBG[2].transform.parent = gameObject.transform;
-					arrComNaviBG[3].transform.parent = gameObject.transform;
+					arrComNaviBG[1].transform.parent = gobBG.transform;
+					arrComNaviBG[2].transform.parent = gobBG.transform;
+					arrComNaviBG[3].transform.parent = gobBG.transform;
 				}
 				else if (i == 2)
 				{
-					arrComNaviBG[4].transform.parent = gameObject.transform;
-					arrComNaviBG[5].transform.parent = gameObject.transform;
+					arrComNaviBG[4].transform.parent = gobBG.transform;
+					arrComNaviBG[5].transform.parent = gobBG.transform;
 				}
 				else if (i == 3)
 				{
-					arrComNaviBG[6].transform.parent = gameObject.transform;
-					arrComNaviBG[7].transform.parent = gameObject.transform;
+					arrComNaviBG[6].transform.parent = gobBG.transform;
+					arrComNaviBG[7].transform.parent = gobBG.transform;
 				}
 				else if (i == 4)
 				{
-					arrComNaviBG[8].transform.parent = gameObject.transform;
-					arrComNaviBG[9].transform.parent = gameObject.transform;
-					arrComNaviBG[10].transform.parent = gameObject.transform;
+					arrComNaviBG[8].transform.parent = gobBG.transform;
+					arrComNaviBG[9].transform.parent = gobBG.transform;
+					arrComNaviBG[10].transform.parent = gobBG.transform;
 				}
 				else if (i == 5)
 				{
-					arrComNaviBG[11].transform.parent = gameObject.transform;
+					arrComNaviBG[11].transform.parent = gobBG.transform;
 				}
 			}
 			else
@@ -585,7 +585,7 @@ public class NavigationBase : MonoBehaviour
 			}
 			if (i != 0)
 			{
-				TweenAlphaEx.Begin(gameObject, fAlphaDuration, 0f);
+				TweenAlphaEx.Begin(gobBG, fAlphaDuration, 0f);
 				if (0 < arrGobContents.Length)
 				{
 					arrGobContents[i].SetActive(false);
@@ -593,8 +593,8 @@ public class NavigationBase : MonoBehaviour
 			}
 			else
 			{
-				m_gobSelectBG = gameObject;
-				TweenAlphaEx.Begin(gameObject, fAlphaDuration, 1f);
+				m_gobSelectBG = gobBG;
+				TweenAlphaEx.Begin(gobBG, fAlphaDuration, 1f);
 				if (0 < arrGobContents.Length)
 				{
 					arrGobContents[i].SetActive(true);
@@ -614,13 +614,13 @@ public class NavigationBase : MonoBehaviour
 			{
 				arrStrNaviName[i] = "-";
 				arrGobContents[i].SetActive(false);
-				BoxCollider component = m_listNaviItem[i].GetComponent<BoxCollider>();
-				component.enabled = false;
-				Transform transform = m_listNaviItem[i].transform.FindChild("lbl_Name");
-				if (null != transform)
+				BoxCollider boxCollider = m_listNaviItem[i].GetComponent<BoxCollider>();
+				boxCollider.enabled = false;
+				Transform trName = m_listNaviItem[i].transform.FindChild("lbl_Name");
+				if (null != trName)
 				{
-					UILabel component2 = transform.gameObject.GetComponent<UILabel>();
-					component2.text = "-";
+					UILabel lblName = trName.gameObject.GetComponent<UILabel>();
+					lblName.text = "-";
 				}
 			}
 		}
