@@ -56,7 +56,7 @@ public class TryoutUIRenewal_ADSetting : MonoBehaviour
 		{
 			return;
 		}
-		TryoutUIRenewal_ADInfo component = this.TryoutUIScript.SelectAdItem.GetComponent<TryoutUIRenewal_ADInfo>();
+		TryoutUIRenewal_ADInfo adItem = this.TryoutUIScript.SelectAdItem.GetComponent<TryoutUIRenewal_ADInfo>();
 		if (utilSingleTon<appDataMgr>.Instance.m_pTradeData.m_packetTrialList == null)
 		{
 			return;
@@ -66,7 +66,7 @@ public class TryoutUIRenewal_ADSetting : MonoBehaviour
 		this.m_vecPlayers.Clear();
 		for (int i = 0; i < utilSingleTon<appDataMgr>.Instance.m_pTradeData.m_packetTrialList.m_vecPlayerTrial.Length(); i++)
 		{
-			hdAdvertisement data = component.GetData();
+			hdAdvertisement data = adItem.GetData();
 			T_stPlayerTrial t_stPlayerTrial = (T_stPlayerTrial)utilSingleTon<appDataMgr>.Instance.m_pTradeData.m_packetTrialList.m_vecPlayerTrial[i];
 			if (data.GetIndex() != t_stPlayerTrial.m_indexAdvertisement)
 			{
@@ -74,23 +74,23 @@ public class TryoutUIRenewal_ADSetting : MonoBehaviour
 			}
 			this.m_vecPlayers.Add(t_stPlayerTrial);
 		}
-		bool flag = this.m_vecPlayers.Length() > 0;
+		bool bHolding = this.m_vecPlayers.Length() > 0;
 		for (int j = 0; j < utilSingleTon<appDataMgr>.Instance.m_pTradeData.m_packetTrialList.m_vecTeamTrial.Length(); j++)
 		{
-			hdAdvertisement data2 = component.GetData();
+			hdAdvertisement data = adItem.GetData();
 			T_stTeamTrial t_stTeamTrial = (T_stTeamTrial)utilSingleTon<appDataMgr>.Instance.m_pTradeData.m_packetTrialList.m_vecTeamTrial[j];
-			if (data2.GetIndex() == t_stTeamTrial.m_indexAdvertisement)
+			if (data.GetIndex() == t_stTeamTrial.m_indexAdvertisement)
 			{
-				if (flag)
+				if (bHolding)
 				{
-					flag = (TrialUI.GetRemainTime(t_stTeamTrial.m_datePlayerHoldEndDate).Ticks > 0L);
+					bHolding = (TrialUI.GetRemainTime(t_stTeamTrial.m_datePlayerHoldEndDate).Ticks > 0L);
 				}
 				break;
 			}
 		}
-		// The hold-time check above does not decide what is shown, because the flag is reset here
+		// The hold-time check above does not decide what is shown, because the bHolding is reset here
 		// before the players are drawn.
-		flag = false;
+		bHolding = false;
 		this.SetPlayers(this.m_vecPlayers);
 	}
 
@@ -101,22 +101,22 @@ public class TryoutUIRenewal_ADSetting : MonoBehaviour
 	{
 		for (int i = 0; i < vecPlayers.Length(); i++)
 		{
-			GameObject gameObject = null;
+			GameObject goRow = null;
 			if (i < this.PlayersGroup.transform.childCount)
 			{
-				gameObject = this.PlayersGroup.transform.GetChild(i).gameObject;
+				goRow = this.PlayersGroup.transform.GetChild(i).gameObject;
 			}
 			else
 			{
-				gameObject = NGUITools.AddChild(this.PlayersGroup, this.BasicItem);
-				gameObject.layer = this.BasicItem.layer;
+				goRow = NGUITools.AddChild(this.PlayersGroup, this.BasicItem);
+				goRow.layer = this.BasicItem.layer;
 			}
 			// Rows stack downward 123 units apart from y = -121, so row 2 sits at -367.
-			gameObject.transform.localPosition = new Vector3(35f, -121f - (float)i * 123f, 0f);
+			goRow.transform.localPosition = new Vector3(35f, -121f - i * 123f, 0f);
 			// Each row gets its own config type counting up from 8, so row i uses 8 + i.
-			gameObject.GetComponent<UITrialSidePlayerItem>().m_eConfigType = (appConfig.E_ConfigType)(8 + i);
-			gameObject.GetComponent<UITrialSidePlayerItem>().SetData((T_stPlayerTrial)vecPlayers[i]);
-			gameObject.SetActive(true);
+			goRow.GetComponent<UITrialSidePlayerItem>().m_eConfigType = (appConfig.E_ConfigType)(8 + i);
+			goRow.GetComponent<UITrialSidePlayerItem>().SetData((T_stPlayerTrial)vecPlayers[i]);
+			goRow.SetActive(true);
 		}
 		// Destroy takes effect at frame end, so childCount does not shrink while this loop runs.
 		for (int j = vecPlayers.Length(); j < this.PlayersGroup.transform.childCount; j++)
@@ -128,17 +128,17 @@ public class TryoutUIRenewal_ADSetting : MonoBehaviour
 	public void UpdateUIFreeChance()
 	{
 		// Assumes an advert is already selected; unlike SetPage there is no null check here.
-		TryoutUIRenewal_ADInfo component = this.TryoutUIScript.SelectAdItem.GetComponent<TryoutUIRenewal_ADInfo>();
-		if (component.GetTeamTrialData() == null)
+		TryoutUIRenewal_ADInfo adItem = this.TryoutUIScript.SelectAdItem.GetComponent<TryoutUIRenewal_ADInfo>();
+		if (adItem.GetTeamTrialData() == null)
 		{
 			return;
 		}
 		for (int i = 0; i < utilSingleTon<appDataMgr>.Instance.m_pTradeData.m_packetTrialList.m_vecTeamTrial.Length(); i++)
 		{
 			T_stTeamTrial t_stTeamTrial = (T_stTeamTrial)utilSingleTon<appDataMgr>.Instance.m_pTradeData.m_packetTrialList.m_vecTeamTrial[i];
-			if (component.GetTeamTrialData().m_indexAdvertisement == t_stTeamTrial.m_indexAdvertisement)
+			if (adItem.GetTeamTrialData().m_indexAdvertisement == t_stTeamTrial.m_indexAdvertisement)
 			{
-				component.CheckFreeChance(t_stTeamTrial, component.FreeChanceLabel);
+				adItem.CheckFreeChance(t_stTeamTrial, adItem.FreeChanceLabel);
 				break;
 			}
 		}

@@ -53,8 +53,8 @@ public class TryoutUIRenewal_Players : MonoBehaviour
 		}
 		appDataTrade pTradeData = utilSingleTon<appDataMgr>.Instance.m_pTradeData;
 		this.m_vecPlayers.Clear();
-		TryoutUIRenewal_ADInfo component = this.TryoutUIScript.SelectAdItem.GetComponent<TryoutUIRenewal_ADInfo>();
-		hdAdvertisement data = component.GetData();
+		TryoutUIRenewal_ADInfo adItem = this.TryoutUIScript.SelectAdItem.GetComponent<TryoutUIRenewal_ADInfo>();
+		hdAdvertisement data = adItem.GetData();
 		for (int j = 0; j < pTradeData.m_packetTrialList.m_vecPlayerTrial.Length(); j++)
 		{
 			T_stPlayerTrial t_stPlayerTrial = (T_stPlayerTrial)pTradeData.m_packetTrialList.m_vecPlayerTrial[j];
@@ -65,25 +65,25 @@ public class TryoutUIRenewal_Players : MonoBehaviour
 			this.m_vecPlayers.Add(t_stPlayerTrial);
 		}
 		appLog.Log(this.m_vecPlayers.Length());
-		bool flag = 2 < this.m_vecPlayers.Length();
+		bool bMoreThanTwo = 2 < this.m_vecPlayers.Length();
 		Vector3 appliedScreen = appConfig.GetAppliedScreen();
 		// Card width used to spread the cards evenly across the screen.
-		float num = 272.69998f;
+		float fCardWidth = 272.69998f;
 		// Gap = (screen width - card width * count) / (count + 1), so every card has the same gap
 		// on both sides; e.g. 1280 wide and 3 cards gives (1280 - 818.1) / 4 ≈ 115.5.
-		float num2 = appliedScreen.x - num * (float)this.m_vecPlayers.Length();
-		num2 /= (float)(this.m_vecPlayers.Length() + 1);
+		float fGap = appliedScreen.x - fCardWidth * this.m_vecPlayers.Length();
+		fGap /= (this.m_vecPlayers.Length() + 1);
 		for (int k = 0; k < this.m_vecPlayers.Length(); k++)
 		{
-			T_stPlayerTrial t_stPlayerTrial2 = (T_stPlayerTrial)this.m_vecPlayers[k];
-			if (t_stPlayerTrial2 != null)
+			T_stPlayerTrial t_stPlayerTrial = (T_stPlayerTrial)this.m_vecPlayers[k];
+			if (t_stPlayerTrial != null)
 			{
-				GameObject gameObject = NGUITools.AddChild(this.PlayerGroup, this.BasicItem.gameObject);
-				gameObject.GetComponent<TrialPlayerInfoUI>().SetData(t_stPlayerTrial2, k);
+				GameObject goCard = NGUITools.AddChild(this.PlayerGroup, this.BasicItem.gameObject);
+				goCard.GetComponent<TrialPlayerInfoUI>().SetData(t_stPlayerTrial, k);
 				// Card k sits at gap * (k + 1) + card width * k.
-				gameObject.transform.localPosition = new Vector3(num2 + (float)k * num2 + (float)k * num, this.BasicItem.transform.localPosition.y, this.BasicItem.transform.localPosition.z);
-				gameObject.name = string.Format("itm_Card_{0:D2}", k);
-				gameObject.SetActive(true);
+				goCard.transform.localPosition = new Vector3(fGap + k * fGap + k * fCardWidth, this.BasicItem.transform.localPosition.y, this.BasicItem.transform.localPosition.z);
+				goCard.name = string.Format("itm_Card_{0:D2}", k);
+				goCard.SetActive(true);
 			}
 		}
 		// A cash price takes precedence over a game-money price when an advert has both.
@@ -100,7 +100,7 @@ public class TryoutUIRenewal_Players : MonoBehaviour
 		}
 		// The button is shown only while creation is allowed and the advert has some price.
 		this.OneMoreButton.SetActive((utilSingleTon<appDataMgr>.Instance.m_pTradeData.m_bCreate && data.m_nCash > 0) || (utilSingleTon<appDataMgr>.Instance.m_pTradeData.m_bCreate && data.m_nMoney > 0));
-		bool bFree = component.CheckFreeChance(component.GetTeamTrialData(), null);
+		bool bFree = adItem.CheckFreeChance(adItem.GetTeamTrialData(), null);
 		Debug.LogError("bFree : " + bFree);
 		this.OnEffectStartFreeChance(bFree);
 	}
@@ -120,14 +120,14 @@ public class TryoutUIRenewal_Players : MonoBehaviour
 		{
 			this.OneMoreCashLabel.text = "FREE";
 		}
-		TweenPosition component = this.OneMoreFreeChanceBG.GetComponent<TweenPosition>();
-		if (null == component)
+		TweenPosition tweenPosition = this.OneMoreFreeChanceBG.GetComponent<TweenPosition>();
+		if (null == tweenPosition)
 		{
 			return;
 		}
-		component.to = ((!bFree) ? new Vector3(314f, 0f, 0f) : Vector3.zero);
+		tweenPosition.to = ((!bFree) ? new Vector3(314f, 0f, 0f) : Vector3.zero);
 		// Reset before enabling so the tween replays from its start each time.
-		component.Reset();
-		component.enabled = true;
+		tweenPosition.Reset();
+		tweenPosition.enabled = true;
 	}
 }
