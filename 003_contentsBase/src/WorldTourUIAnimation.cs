@@ -268,34 +268,34 @@ public class WorldTourUIAnimation : MonoBehaviour
         {
             // The tween is added only once and recorded in m_listTween, so the skip path can
             // rescale its duration. It is left disabled until coBasicInfo plays it.
-            TweenAlpha obj = BasicGroup.GetComponent<TweenAlpha>();
-            if (null == obj)
+            TweenAlpha tweenAlpha = BasicGroup.GetComponent<TweenAlpha>();
+            if (null == tweenAlpha)
             {
-                obj = BasicGroup.AddComponent<TweenAlpha>();
-                m_listTween.Add(obj);
+                tweenAlpha = BasicGroup.AddComponent<TweenAlpha>();
+                m_listTween.Add(tweenAlpha);
             }
-            obj.from = 0f;
-            obj.to = 1f;
-            obj.duration = fBasicTweenDuration;
+            tweenAlpha.from = 0f;
+            tweenAlpha.to = 1f;
+            tweenAlpha.duration = fBasicTweenDuration;
 
-            obj.Reset();
-            obj.enabled = false;
+            tweenAlpha.Reset();
+            tweenAlpha.enabled = false;
         }
 
         /* Basic UI - Position */
         {
-            TweenPosition obj = BasicGroup.GetComponent<TweenPosition>();
-            if (null == obj)
+            TweenPosition tweenPosition = BasicGroup.GetComponent<TweenPosition>();
+            if (null == tweenPosition)
             {
-                obj = BasicGroup.AddComponent<TweenPosition>();
-                m_listTween.Add(obj);
+                tweenPosition = BasicGroup.AddComponent<TweenPosition>();
+                m_listTween.Add(tweenPosition);
             }
-            obj.from = Vector3.zero;
-            obj.to = new Vector3(0f, 120f, 0f);
-            obj.duration = fBasicTweenDuration;
+            tweenPosition.from = Vector3.zero;
+            tweenPosition.to = new Vector3(0f, 120f, 0f);
+            tweenPosition.duration = fBasicTweenDuration;
 
-            obj.Reset();
-            obj.enabled = false;
+            tweenPosition.Reset();
+            tweenPosition.enabled = false;
         }
     }
 
