@@ -33,12 +33,12 @@ public class SeasonInfoUIContractRetireDetail : MonoBehaviour
 
 	public void SetData(T_stPlayerInfo pPlayerInfo, bool bContract)
 	{
-		bool flag = null == pPlayerInfo;
-		this.BasicGroup.gameObject.SetActive(!flag);
-		this.ContractGroup.gameObject.SetActive(!flag);
-		this.RetireGroup.gameObject.SetActive(!flag);
-		this.PlayerInfoCard.gameObject.SetActive(!flag);
-		if (flag)
+		bool bNoPlayer = null == pPlayerInfo;
+		this.BasicGroup.gameObject.SetActive(!bNoPlayer);
+		this.ContractGroup.gameObject.SetActive(!bNoPlayer);
+		this.RetireGroup.gameObject.SetActive(!bNoPlayer);
+		this.PlayerInfoCard.gameObject.SetActive(!bNoPlayer);
+		if (bNoPlayer)
 			return;
 		m_pPlayerInfo = pPlayerInfo;
 		m_bContract = bContract;
@@ -135,9 +135,9 @@ public class SeasonInfoUIContractRetireDetail : MonoBehaviour
 		case ePositionPlayer.POS_GK:
 		{
 			this.GoalAssistTitleLabel.text = "$KeyString:UI_NewSeason_67";
-			float num = ((t_stStatistics_PlayerRecord.m_usMatchs != 0) ? ((float)(int)t_stStatistics_PlayerRecord.m_usGKConceed / (float)(int)t_stStatistics_PlayerRecord.m_usMatchs) : 0f);
-			num = ((num != 0f) ? ((float)(decimal.Round((decimal)num, 1))) : 0f);
-			GoalAssistLabel.text = num.ToString();
+			float fConcededPerMatch = ((t_stStatistics_PlayerRecord.m_usMatchs != 0) ? ((float)t_stStatistics_PlayerRecord.m_usGKConceed / t_stStatistics_PlayerRecord.m_usMatchs) : 0f);
+			fConcededPerMatch = ((fConcededPerMatch != 0f) ? ((float)(decimal.Round((decimal)fConcededPerMatch, 1))) : 0f);
+			GoalAssistLabel.text = fConcededPerMatch.ToString();
 			break;
 		}
 		default:
@@ -145,7 +145,7 @@ public class SeasonInfoUIContractRetireDetail : MonoBehaviour
 			GoalAssistLabel.text = $"{t_stStatistics_PlayerRecord.m_usGoals} / {t_stStatistics_PlayerRecord.m_usAssists}";
 			break;
 		}
-		RatingLabel.text = ((t_stStatistics_PlayerRecord.m_usMatchs != 0) ? (t_stStatistics_PlayerRecord.m_fRatings / (float)(int)t_stStatistics_PlayerRecord.m_usMatchs).ToString("0.0") : "0");
+		RatingLabel.text = ((t_stStatistics_PlayerRecord.m_usMatchs != 0) ? (t_stStatistics_PlayerRecord.m_fRatings / t_stStatistics_PlayerRecord.m_usMatchs).ToString("0.0") : "0");
 		int configValue = (int)theManagerBaseData.Instance.Method.GetConfigValue("NewSeason_Retireinterview");
 		configValue = 49;
 		RetireLabel.text = GetStringRetireAnnouncement((int)(t_stStatistics_PlayerRecord.m_serialPlayer * appDataMgr.Instance.m_pLoginData.m_serialUser % configValue) + 1);
