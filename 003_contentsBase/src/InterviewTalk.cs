@@ -66,7 +66,7 @@ public class InterviewTalk : MonoBehaviour
         this.gameObject.GetComponentInChildren<RealTimeMultiTalkItem>().delayTime = 0.0f;
     }
 
-    private void AddTalkItemAnimation( int num )
+    private void AddTalkItemAnimation( int iStep )
     {
         appLog.Log( iCurrTalkCount.ToString() + "��° ��ȭ" );
 
@@ -83,18 +83,18 @@ public class InterviewTalk : MonoBehaviour
         RealTimeMultiTalkBase talkItem;
 
         //�𷰱� ������ ������ Ű�˻�
-        if (m_listhdInterviewStep[num].m_byAnswerNumber == 0)
+        if (m_listhdInterviewStep[iStep].m_byAnswerNumber == 0)
         {
-            talkItem = AddItem(num, false );           
+            talkItem = AddItem(iStep, false );           
             
         }
         else
         {   
             //���Գ�
-            if (m_listhdInterviewStep.Count == m_listhdInterviewStep[num].m_byInterviewStep)
+            if (m_listhdInterviewStep.Count == m_listhdInterviewStep[iStep].m_byInterviewStep)
             {
                 //���Գ� & �������� // ���Գ��� �������� �Ϸ�
-                talkItem = AddItem(num, true);
+                talkItem = AddItem(iStep, true);
 
             }
             else
@@ -148,10 +148,10 @@ public class InterviewTalk : MonoBehaviour
     /// Returns null if the license player or team data can't be loaded; AddTalkItemAnimation then
     /// dereferences that null.
     /// </summary>
-    private RealTimeMultiTalkBase AddItem( int num , bool IsAnswer = false)
+    private RealTimeMultiTalkBase AddItem( int iStep , bool IsAnswer = false)
     {
         //�����ر�
-        hdInterviewStep info = m_listhdInterviewStep[num];
+        hdInterviewStep info = m_listhdInterviewStep[iStep];
 
         //���̾ƿ�
         GameObject item;
@@ -251,7 +251,7 @@ public class InterviewTalk : MonoBehaviour
         showItem.gobEventTarget = this.gameObject;
 
         //�̸�ǥ��
-        talkItem.name = "obj_TalkItem" + num.ToString( "000" );
+        talkItem.name = "obj_TalkItem" + iStep.ToString( "000" );
         //�������ۼ���
         showItem.transform.localPosition = new Vector3( 0, -currItemPosY, 0 );
         //������ ���̷���Ʈ�漳��.

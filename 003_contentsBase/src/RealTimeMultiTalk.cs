@@ -55,9 +55,9 @@ public class RealTimeMultiTalk : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Adds the dialogue line for step num; num is expected to equal iCurrTalkCount.
+	/// Adds the dialogue line for step iStep; iStep is expected to equal iCurrTalkCount.
 	/// </summary>
-	private void AddTalkItemAnimation(int num)
+	private void AddTalkItemAnimation(int iStep)
 	{
 		appLog.Log(iCurrTalkCount + "번째 대화");
 		
@@ -71,11 +71,11 @@ public class RealTimeMultiTalk : MonoBehaviour {
 		
 		RealTimeMultiTalkBase pBase;
 		
-		CRealEventStep pStep = m_pRealEventData.m_listStep[num];
+		CRealEventStep pStep = m_pRealEventData.m_listStep[iStep];
 		// Step type 1 is a single line; type 2 starts an answer pair that uses this step and the
 		// next one.
 		if(pStep.m_hdData.m_nStepType == 1)//리얼이벤트 이벤트
-			pBase = AddItem(num);
+			pBase = AddItem(iStep);
 		else if(pStep.m_hdData.m_nStepType == 2)//리얼이벤트 응답
 		{
 			pBase = AddAnswerItem();
@@ -121,14 +121,14 @@ public class RealTimeMultiTalk : MonoBehaviour {
 		m_eState = RealTimeSingle.RealTimeEventState.Animate;
 	}
 	
-	private RealTimeMultiTalkBase AddItem(int num)
+	private RealTimeMultiTalkBase AddItem(int iStep)
 	{		
 		appLog.Log(" m_pRealEventData : " + m_pRealEventData + 
 			  "  m_dicTalker.Count " + m_pRealEventData.m_dicTalker.Count + 
 			  "  m_listStep.Count " + m_pRealEventData.m_listStep.Count +
 			  "  m_info.m_indexRealEvent " + m_pRealEventData.m_info.m_indexRealEvent);
-		CRealEventStep pStep = m_pRealEventData.m_listStep[num];
-		appLog.Log("스텝정보 stepNum : " + num + "  m_indexTalker : " + pStep.m_hdData.m_indexTalker);
+		CRealEventStep pStep = m_pRealEventData.m_listStep[iStep];
+		appLog.Log("스텝정보 stepNum : " + iStep + "  m_indexTalker : " + pStep.m_hdData.m_indexTalker);
 		CRealEventTalker pTalker;
 		if(!m_pRealEventData.m_dicTalker.TryGetValue(pStep.m_hdData.m_indexTalker, out pTalker))
 		{
@@ -155,7 +155,7 @@ public class RealTimeMultiTalk : MonoBehaviour {
 		RealTimeMultiTalkItem item = pTalk.GetComponent<RealTimeMultiTalkItem>();
 		
 		//첫째줄에만 적용
-		if(0 == num)
+		if(0 == iStep)
 		{
 			AutoRelocator autor = pTalk.GetComponent<AutoRelocator>(); 
 			// Only the first line gets this offset, matching the 960 unit slide-in of the screen.
@@ -198,7 +198,7 @@ public class RealTimeMultiTalk : MonoBehaviour {
 		Debug.Log("pTalker.m_talker.m_strTalkerParam3 : "+ pTalker.m_talker.m_strTalkerParam3);
 		
 		item.gobEventTarget = this.gameObject;
-		pTalk.name = "obj_TalkItem" + (num.ToString("000"));
+		pTalk.name = "obj_TalkItem" + (iStep.ToString("000"));
 		// Items stack downward; currItemPosY accumulates each item's collider height and drives
 		// the scroll check.
 		item.transform.localPosition = new Vector3(0, -currItemPosY, 0);
