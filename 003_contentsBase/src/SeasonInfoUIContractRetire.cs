@@ -103,13 +103,13 @@ public class SeasonInfoUIContractRetire : SeasonInfoUIBase
 		{
 			return;
 		}
-		int num = this.m_iPlayerIndex;
-		num++;
-		if (num >= this.m_listPlayers.Count)
+		int iNextIndex = this.m_iPlayerIndex;
+		iNextIndex++;
+		if (iNextIndex >= this.m_listPlayers.Count)
 		{
-			num = 0;
+			iNextIndex = 0;
 		}
-		this.m_iPlayerIndex = num;
+		this.m_iPlayerIndex = iNextIndex;
 		SeasonInfoScript.IsAnimation = true;
 		this.SetAnimationCardChange();
 		appLog.LogError("m_iPlayerIndex : " + this.m_iPlayerIndex + " m_listPlayers.Count : " + this.m_listPlayers.Count);
