@@ -76,7 +76,7 @@ public class InterviewSelectIn : MonoBehaviour
 
             int iMaxExp = UIDefineInfo.CalculateNextLvExp(iTargetLv, iGenius);
             // For example, 150 exp against 600 needed fills a quarter of the bar.
-            fcurp = (float)pPlayerData.m_nExp / (float)iMaxExp; ;
+            fcurp = (float)pPlayerData.m_nExp / iMaxExp; ;
             appLog.LogWarning("Max Exp = " + iMaxExp);
             appLog.LogWarning("Cur Exp = " + pPlayerData.m_nExp);
         }

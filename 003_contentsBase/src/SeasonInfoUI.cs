@@ -142,7 +142,7 @@ public class SeasonInfoUI : MonoBehaviour
 
         // A zero expense yields 1.5, which falls in the top band of GetStringFinanceState, so no
         // division by zero reaches the rating.
-        fResultRate = (0 == lExpendMoney) ? 1.5f : (float)lCurrentMoney / (float)lExpendMoney;
+        fResultRate = (0 == lExpendMoney) ? 1.5f : (float)lCurrentMoney / lExpendMoney;
         return fResultRate;
     }
 

@@ -229,7 +229,7 @@ public class SeasonInfoUISeasonOutlook : SeasonInfoUIBase
 		appLog.LogError("iTotal_Count : " + iTotalCount);
 		// Average age with one decimal, e.g. 500 total age over 20 players gives "25.0"; "0" when
 		// there are no players.
-		Age_Average_Label.text = 0 != iTotalCount ? string.Format("{0:f1}", (float)iTotalAgeCount / (float)iTotalCount) : "0";
+		Age_Average_Label.text = 0 != iTotalCount ? string.Format("{0:f1}", (float)iTotalAgeCount / iTotalCount) : "0";
 
 		Age_less_22_Sprite.transform.localScale = new Vector3(fUnitWidth * iCount_22, Age_less_22_Sprite.transform.localScale.y, Age_less_22_Sprite.transform.localScale.z);
 		Age_less_22_Sprite.gameObject.SetActive( 0 < iCount_22 );

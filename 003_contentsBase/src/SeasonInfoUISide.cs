@@ -108,7 +108,7 @@ public class SeasonInfoUISide : MonoBehaviour
 		}
 		else
 		{
-			unitAmount = 1f / (float)totalCount;
+			unitAmount = 1f / totalCount;
 		}
 		this.PositionFW_CircleSprite.fillAmount = 0f;
 		this.PositionMF_CircleSprite.fillAmount = 0f;
@@ -116,10 +116,10 @@ public class SeasonInfoUISide : MonoBehaviour
 		this.PositionGK_CircleSprite.fillAmount = 0f;
 		// Targets are cumulative, so the circles overlap as stacked rings, e.g. 3 FW, 5 MF, 4 DF,
 		// 2 GK out of 14 gives 0.21, 0.57, 0.86 and 1.0.
-		base.StartCoroutine(coFWCircle(unitAmount * (float)fwCount));
-		base.StartCoroutine(coMFCircle(unitAmount * (float)(fwCount + mfCount)));
-		base.StartCoroutine(coDFCircle(unitAmount * (float)(fwCount + mfCount + dfCount)));
-		base.StartCoroutine(coGKCircle(unitAmount * (float)(fwCount + mfCount + dfCount + gkCount)));
+		base.StartCoroutine(coFWCircle(unitAmount * fwCount));
+		base.StartCoroutine(coMFCircle(unitAmount * (fwCount + mfCount)));
+		base.StartCoroutine(coDFCircle(unitAmount * (fwCount + mfCount + dfCount)));
+		base.StartCoroutine(coGKCircle(unitAmount * (fwCount + mfCount + dfCount + gkCount)));
 		this.PositionFW_CountLabel.GetComponent<UIMoneyEffect>().SetMoneyEffect(-1L, (long)fwCount, true, null, null, false);
 		this.PositionMF_CountLabel.GetComponent<UIMoneyEffect>().SetMoneyEffect(-1L, (long)mfCount, true, null, null, false);
 		this.PositionDF_CountLabel.GetComponent<UIMoneyEffect>().SetMoneyEffect(-1L, (long)dfCount, true, null, null, false);

@@ -666,8 +666,8 @@ public class TrainingAction : MonoBehaviour
         // Stamina bytes are read as percentages, so 100 fills the sprite fully. m_ltStamina and
         // m_ltUseStamina are indexed by the same count as m_ltTrainingInfo, so all three lists
         // must be filled in step.
-        float nTrainingStamina = ((float)m_ltStamina[m_nTrainingProdutionCount]) * 0.01f;
-        float nUseStamina = ((float)m_ltUseStamina[m_nTrainingProdutionCount]) * 0.01f;
+        float nTrainingStamina = m_ltStamina[m_nTrainingProdutionCount] * 0.01f;
+        float nUseStamina = m_ltUseStamina[m_nTrainingProdutionCount] * 0.01f;
         // Remaining stamina shown while the bar runs: start minus the drain scaled by elapsed time
         // over m_fLimitTime. Example: stamina 80 and use 20 give 0.8 - 0.2 * 0.5 = 0.7 at half
         // time. At the limit it reaches 0.6.

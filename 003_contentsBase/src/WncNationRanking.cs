@@ -259,7 +259,7 @@ public class WncNationRanking : MonoBehaviour {
         }
 
         // Example: index 3 gives 2^3/2 = 4.
-        int index = ((int)Mathf.Pow(2, (float)m_ushIndex)) / 2;
+        int index = ((int)Mathf.Pow(2, m_ushIndex)) / 2;
         appLog.Log("usStageIdx : " + m_ushIndex);
         // Up to 32 rows are requested unless the single-match branch below lowers it.
         sendPacket.m_usRowMore = 32;

@@ -487,7 +487,7 @@ public class WorldTourDataMgr : utilSingleTon<WorldTourDataMgr>
         float fSum = 0;
         foreach (T_stPlayerInfo pPlayerInfo in listInfo)
         {
-            fSum += (float)pPlayerInfo.m_stPlayerInfoBasic.m_fAvgAbility;
+            fSum += pPlayerInfo.m_stPlayerInfoBasic.m_fAvgAbility;
         }
         return (fSum / listInfo.Count);
     }
