@@ -93,11 +93,11 @@ public class PlayerInfoUIOfferInfo : MonoBehaviour
             double iLeftTime = T_MINIDATETIME.DateDiff("s", data.GetServerMinidate(), stScoutPlayerAbil.m_infoGoods.m_dateEndBetting);
             if (iLeftTime > 0)
             {
-                int value2 = (int)(iLeftTime % 60);
-                int value3 = (int)((iLeftTime / 60) % 60);
-                int value4 = (int)((iLeftTime / 3600) % 24);
+                int iSec = (int)(iLeftTime % 60);
+                int iMin = (int)((iLeftTime / 60) % 60);
+                int iHour = (int)((iLeftTime / 3600) % 24);
 
-                finishTimeLabel.text = value4.ToString("00") + ":" + value3.ToString("00") + ":" + value2.ToString("00");
+                finishTimeLabel.text = iHour.ToString("00") + ":" + iMin.ToString("00") + ":" + iSec.ToString("00");
             }
             else
             {

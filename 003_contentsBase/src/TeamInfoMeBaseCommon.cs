@@ -164,31 +164,31 @@ public class TeamInfoMeBaseCommon : MonoBehaviour
 
     }
 
-    public void UniformClicked(int num)
+    public void UniformClicked(int nUniform)
     {
-        appLog.Log("UniformClicked!! : " + num);
+        appLog.Log("UniformClicked!! : " + nUniform);
         // 팀정보로 이동 및 팀정보 우측 선택
         GameObject gobTeamInfoMe = utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.TeamInfoMe);
         TeamInfoMe pTeamInfoMe = null;
 
         // Re-clicking the selected kit returns early, so neither the highlight nor the tab is
         // rebuilt.
-        if (num == m_nSelectUniform)
+        if (nUniform == m_nSelectUniform)
         {
             return;
         }
-        m_nSelectUniform = num;
+        m_nSelectUniform = nUniform;
 
         // 우측메뉴 선택
         pTeamInfoMe = utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.TeamInfoMe).GetComponent<TeamInfoMe>();
         // Only 0 and 1 change the highlight; any other number is still stored and still switches
         // to tab 2.
-        if (num == 0)
+        if (nUniform == 0)
         {
             UiniformSelect_Home();
             pTeamInfoMe.comBase.comUniform.SetSelectItem();
         }
-        else if (num == 1)
+        else if (nUniform == 1)
         {
             UiniformSelect_Away();
             pTeamInfoMe.comBase.comUniform.SetSelectItem();

@@ -135,12 +135,12 @@ public class TransferMarketFilterPosition : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// The num argument indexes the 16 items directly. Because this goes through the click handler,
+	/// The byPosition argument indexes the 16 items directly. Because this goes through the click handler,
 	/// calling it for a selected item toggles it off.
 	/// </summary>
-	public void SetCheckData(byte num)
+	public void SetCheckData(byte byPosition)
 	{
-		PositionItemClicked(listGobPositionItem[(int)num]);
+		PositionItemClicked(listGobPositionItem[byPosition]);
 	}
 	
 }
