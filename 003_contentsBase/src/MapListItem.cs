@@ -40,7 +40,7 @@ public class MapListItem : MonoBehaviour
         InfoValueLabel.text = data.m_region.m_usCurrentInformation.ToString();
         // A total of 0 gives 0/0, which is NaN; this is zeroed just below. For example, 3 found
         // out of 12 shows 25%.
-        float value = (((float)data.m_region.m_usFoundPlayerCount / (float)data.m_region.m_usTotalPlayerCount)*100);
+        float value = (((float)data.m_region.m_usFoundPlayerCount / data.m_region.m_usTotalPlayerCount)*100);
 
         if(value.ToString() == "NaN")
         {
@@ -51,7 +51,7 @@ public class MapListItem : MonoBehaviour
         FindPlayersPercentLabel.text = string.Format("({0}%)", value.ToString("0.##"));
 
         // This fill value is not NaN-guarded. It is 0.25 for 3 out of 12.
-        float playerValue = (float)((float)data.m_region.m_usFoundPlayerCount / (float)data.m_region.m_usTotalPlayerCount);
+        float playerValue = (float)data.m_region.m_usFoundPlayerCount / data.m_region.m_usTotalPlayerCount;
         sprFindValue.fillAmount = playerValue;
 
         // A fully scouted region blocks clicks. A 0/0 region counts as fully scouted.

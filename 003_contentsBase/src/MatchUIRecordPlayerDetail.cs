@@ -221,7 +221,7 @@ public class MatchUIRecordPlayerDetail : MonoBehaviour {
 			case 0:
 				title = "$KeyString:UI_BoradCasting_BA_12";
 				// Rating is stored in tenths, so 73 shows as 7.3.
-				value = string.Format( "{0:f1}", rb.m_iRating/(float)10 );
+				value = string.Format( "{0:f1}", rb.m_iRating/10f );
 				break;
 			case 1:
 				title = "$KeyString:UI_BoradCasting_BA_15";
@@ -238,19 +238,19 @@ public class MatchUIRecordPlayerDetail : MonoBehaviour {
 			case 4:
 				title = "$KeyString:UI_BoradCasting_BA_19";
 
-				float iRate 	= 0;
+				float fRate 	= 0;
 
 				// Zero attempts would divide by zero, so the rate falls back to 0.
 				if( 0 != rb.m_iPassTry)
 				{
-					iRate     = ((float)rb.m_iPassSuccess / (float)rb.m_iPassTry)*100;
+					fRate     = ((float)rb.m_iPassSuccess / rb.m_iPassTry)*100;
 				}
 				else
 				{
-					iRate = 0;
+					fRate = 0;
 				}
 					
-				value = string.Format( "{0:f1}", iRate );
+				value = string.Format( "{0:f1}", fRate );
 				unit = "%";
 				break;
 			case 5:
@@ -292,7 +292,7 @@ public class MatchUIRecordPlayerDetail : MonoBehaviour {
 			case 14:
 				title = "$KeyString:UI_BoradCasting_BA_13";
 				// Distance is stored in metres; 10450 shows as 10.5 km.
-				value = string.Format( "{0:f1}", rb.m_iRunDistance/(float)1000 );
+				value = string.Format( "{0:f1}", rb.m_iRunDistance/1000f );
 				unit = "km";
 				break;
 			}

@@ -122,7 +122,7 @@ public class MatchUIRecordPositon : MonoBehaviour
 		switch ( ePositionRecordType )
 		{
 		case E_PositionRecordType.Rate:
-			return string.Format("{0:f1}", stRecordBroadcast.m_iRating/(float)10);
+			return string.Format("{0:f1}", stRecordBroadcast.m_iRating/10f);
 		case E_PositionRecordType.ShootOnTarget:
 			return string.Format("{0}/{1}", stRecordBroadcast.m_iShootOnTarget, stRecordBroadcast.m_iShoot);
 		case E_PositionRecordType.PassSucces:
@@ -132,7 +132,7 @@ public class MatchUIRecordPositon : MonoBehaviour
 			{
 				// Shown as a whole percent; zero attempts show a dash rather than dividing by
 				// zero.
-				return string.Format("{0:f0}%", ((float)(stRecordBroadcast.m_iPassSuccess/(float)stRecordBroadcast.m_iPassTry))*100);
+				return string.Format("{0:f0}%", (stRecordBroadcast.m_iPassSuccess/(float)stRecordBroadcast.m_iPassTry)*100);
 			}
 			return "-";
 		case E_PositionRecordType.Tackle:
@@ -142,7 +142,7 @@ public class MatchUIRecordPositon : MonoBehaviour
 		case E_PositionRecordType.GKGoodDefence:
 			return string.Format("{0}", stRecordBroadcast.m_iBlocking);
 		case E_PositionRecordType.PlayingDistance:
-			return string.Format("{0:f1}Km", stRecordBroadcast.m_iRunDistance/(float)1000);
+			return string.Format("{0:f1}Km", stRecordBroadcast.m_iRunDistance/1000f);
 		}
 		
 		// None, Offside and Max have no case and fall through to this placeholder.

@@ -544,8 +544,8 @@ public class MatchUIRecordTeamCompareItem : MonoBehaviour {
         // split the total, so 3 shots against 1 fill 75% and 25%. When both are zero, both bars
         // stay empty instead of dividing by zero.
         if( iMax != 0 ) {
-            fHomeValue = fHomeValue / (float)iMax;
-            fAwayValue = fAwayValue / (float)iMax;
+            fHomeValue = fHomeValue / iMax;
+            fAwayValue = fAwayValue / iMax;
         } else {
             float ftotal = fHomeValue + fAwayValue;
 

@@ -40,8 +40,8 @@ public class MatchUIRecordTeamDetailPossessionItem : MonoBehaviour {
 		if (fPercentPeice > 0) {
 			// Rounds to the nearest percent, e.g. 37 of 60 gives 61.67, shown as 62. The two
 			// shares may sum to 99 or 101. A total of zero or less leaves both at 0%.
-			iPercentHome = (int)((float)iHomeValue / fPercentPeice + 0.5f);
-			iPercentAway = (int)((float)iAwayValue / fPercentPeice + 0.5f);
+			iPercentHome = (int)(iHomeValue / fPercentPeice + 0.5f);
+			iPercentAway = (int)(iAwayValue / fPercentPeice + 0.5f);
 		}
 		HomeLabel.text = string.Format ("{0}%",iPercentHome);
 		AwayLabel.text = string.Format ("{0}%",iPercentAway);

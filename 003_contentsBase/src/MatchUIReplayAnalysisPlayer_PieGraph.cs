@@ -46,24 +46,24 @@ public class MatchUIReplayAnalysisPlayer_PieGraph : MonoBehaviour
 		{
 			// Each slice fills to its cumulative end, so later slices are drawn over earlier ones;
 			// e.g. values 1,1,2 give ends 0.25, 0.5, 1.0.
-			float tmp = Mathf.Min(fProgress, m_fListFillAmount[i]);
+			float fFill = Mathf.Min(fProgress, m_fListFillAmount[i]);
 
-			float tmp2 = 0f;
+			float fBlackFill = 0f;
 			if (i == 0)
 			{
-				tmp2 = (float)0.003;
+				fBlackFill = 0.003f;
 			}
 			else
 			{
 				// The black sprite starts 0.003 past the previous slice's end, so a thin gap shows
 				// between neighbouring slices.
-				tmp2 = m_fListFillAmount[i - 1] + (float)0.003;
+				fBlackFill = m_fListFillAmount[i - 1] + 0.003f;
 			}
 
-			tmp2 = Mathf.Min(fProgress, tmp2);
+			fBlackFill = Mathf.Min(fProgress, fBlackFill);
 			
-			m_sprContentsBlack[i].fillAmount = tmp2;
-			m_sprContents[i].fillAmount = tmp;
+			m_sprContentsBlack[i].fillAmount = fBlackFill;
+			m_sprContents[i].fillAmount = fFill;
 		}
 		
 		// The label counts up with progress; e.g. 40 at progress 0.5 shows 20.
@@ -128,7 +128,7 @@ public class MatchUIReplayAnalysisPlayer_PieGraph : MonoBehaviour
 		float			fAccFillAmount = 0f;
 		for(int i = 0; i < m_iListContents.Count; i++)
 		{
-			float fFillAmount = ( (float)m_iListContents[i] / (float)sum );
+			float fFillAmount = ( (float)m_iListContents[i] / sum );
 			fAccFillAmount += fFillAmount;
 			m_fListFillAmount.Add( fAccFillAmount );
 		}

@@ -153,7 +153,7 @@ public class MatchUIReplayAnalysisPlayer_SideList : MonoBehaviour
     	// Rows are named by their index and stacked 60 units apart; e.g. the third row, index 2,
     	// sits 120 units below the prefab.
     	gob.name            = const_strListItemPrefix + iIndex.ToString();
-    	gob.transform.localPosition += new Vector3( 0, (float)(-60*iIndex), 0 );
+    	gob.transform.localPosition += new Vector3( 0, -60*iIndex, 0 );
     	gob.SetActive ( true );
     	m_listObject.Add( gob );
     	m_listEnable.Add( bEnable );

@@ -230,10 +230,10 @@ public class MatchUIReplayAnalysis_TeamShotZone : MonoBehaviour {
             UILabel lblPart_Sub = m_objLableZone[iType , iCurBox].transform.FindChild("lbl_Zone").gameObject.GetComponent<UILabel>();
             if (m_bPrintPercent)
                 m_objLableZone[iType, iCurBox].transform.GetChild(0).gameObject.GetComponent<UILabel>().text =
-                    (( (int)( fT * (float)m_arriZonePercent[iType, iCurBox]))).ToString() + "%";
+                    (( (int)( fT * m_arriZonePercent[iType, iCurBox]))).ToString() + "%";
             else
                 m_objLableZone[iType, iCurBox].transform.GetChild(0).gameObject.GetComponent<UILabel>().text =
-                    ((int)(fT * (float)m_arriZonePercent[iType, iCurBox])).ToString();
+                    ((int)(fT * m_arriZonePercent[iType, iCurBox])).ToString();
             m_objColorBox[iType, iCurBox].transform.localScale = new Vector3(m_arrVecZoneScale[iCurBox].x * fT , m_arrVecZoneScale[iCurBox].y * fT , 1);
             
         }
@@ -299,7 +299,7 @@ public class MatchUIReplayAnalysis_TeamShotZone : MonoBehaviour {
                 {
                     // Adding 0.4999 rounds to nearest, e.g. 2 of 3 shots gives 66.67 + 0.4999,
                     // truncated to 67.
-                    iZonePercentSum[iType] += m_arriZonePercent[iType, iBox] = (int)((float)100f * repAnalysis.m_Result[iType].m_iShotZone[iBox] / iTotalShotZoneCount[iType] + 0.4999f);
+                    iZonePercentSum[iType] += m_arriZonePercent[iType, iBox] = (int)(100f * repAnalysis.m_Result[iType].m_iShotZone[iBox] / iTotalShotZoneCount[iType] + 0.4999f);
                 }
 
                 // 색상 변경

@@ -101,7 +101,7 @@ public class MatchUITactics_TacticsItem : MonoBehaviour {
 		m_lblMin.text = min;
 		m_lblMax.text = max;
 		// Values are 0 to 100 and the slider is 0 to 1: a stored 30 becomes 0.3.
-		m_slider.sliderValue = (val==0)? 0.5f: (float)val/100.0f;
+		m_slider.sliderValue = (val==0)? 0.5f: val/100.0f;
 		// Rows are placed by their enum value, 79 units apart: value 2 sits at y -7 - 158 = -165.
 		transform.localPosition = new Vector3(0, const_iStartPositionY - (MatchUITactics_TacticsItem.const_iCellSizeY*(int)m_ePersonalStrategy), 0);
 		this.gameObject.SetActive(true);
@@ -166,7 +166,7 @@ public class MatchUITactics_TacticsItem : MonoBehaviour {
 		m_lblTitle.text = title;
 		m_lblMin.text = min;
 		m_lblMax.text = max;
-		m_slider.sliderValue = (val==0)? 0.5f: (float)val/100.0f;
+		m_slider.sliderValue = (val==0)? 0.5f: val/100.0f;
 		transform.localPosition = new Vector3(0, const_iStartPositionY - (MatchUITactics_TacticsItem.const_iCellSizeY*(int)m_eTeamStrategy), 0);
 		this.gameObject.SetActive(true);
 	}

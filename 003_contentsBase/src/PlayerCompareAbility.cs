@@ -61,7 +61,7 @@ public class PlayerCompareAbility : MonoBehaviour
 			int	iMaxExp = UIDefineInfo.CalculateNextLvExp(iTargetLv, iGenius);
 			// Example: 150 exp against a next-level need of 300 gives 0.5, half a bar. If
 			// CalculateNextLvExp returns 0, the float division gives infinity or NaN.
-			fExpPercent = (float)pPlayerData.m_nExp / (float)iMaxExp;
+			fExpPercent = (float)pPlayerData.m_nExp / iMaxExp;
 
 			appLog.LogWarning("Max Exp = " + iMaxExp.ToString());
 			appLog.LogWarning("Cur Exp = " + pPlayerData.m_nExp.ToString());

@@ -154,7 +154,7 @@ public class PlayerCompareRecordDetail : MonoBehaviour {
 					// 실점
 					listValue.Add(pPlayerRecord.m_currSeasonRecord.m_usGKConceed.ToString());
 					// 경기당실점
-					float fGKScore = pPlayerRecord.m_currSeasonRecord.m_usMatchs != 0 ? (float)pPlayerRecord.m_currSeasonRecord.m_usGKConceed / (float)pPlayerRecord.m_currSeasonRecord.m_usMatchs : 0F;
+					float fGKScore = pPlayerRecord.m_currSeasonRecord.m_usMatchs != 0 ? (float)pPlayerRecord.m_currSeasonRecord.m_usGKConceed / pPlayerRecord.m_currSeasonRecord.m_usMatchs : 0F;
 					fGKScore = fGKScore != 0? (float)System.Decimal.Round((decimal)fGKScore, 1) : 0F;
 					listValue.Add(fGKScore.ToString("0.0"));
 				}
@@ -211,7 +211,7 @@ public class PlayerCompareRecordDetail : MonoBehaviour {
 					// 실점
 					listValue.Add(pPlayerRecord.m_totalSeasonRecord.m_usGKConceed.ToString());
 					// 경기당실점
-					float fGKScore = pPlayerRecord.m_totalSeasonRecord.m_usMatchs != 0 ? (float)pPlayerRecord.m_totalSeasonRecord.m_usGKConceed / (float)pPlayerRecord.m_totalSeasonRecord.m_usMatchs : 0F;
+					float fGKScore = pPlayerRecord.m_totalSeasonRecord.m_usMatchs != 0 ? (float)pPlayerRecord.m_totalSeasonRecord.m_usGKConceed / pPlayerRecord.m_totalSeasonRecord.m_usMatchs : 0F;
 					fGKScore = fGKScore != 0? (float)System.Decimal.Round((decimal)fGKScore, 1) : 0F;
 					listValue.Add(fGKScore.ToString("0.0"));
 				}
@@ -307,10 +307,10 @@ public class PlayerCompareRecordDetail : MonoBehaviour {
 			{
 				BiggerCompare(listBigger,  stLeftStatistics.m_usGoodDefences,  stRightStatistics.m_usGoodDefences);
 
-				float fGKScoreL = stLeftStatistics.m_usMatchs != 0 ? (float)stLeftStatistics.m_usGKConceed / (float)stLeftStatistics.m_usMatchs : 0F;
+				float fGKScoreL = stLeftStatistics.m_usMatchs != 0 ? (float)stLeftStatistics.m_usGKConceed / stLeftStatistics.m_usMatchs : 0F;
 				fGKScoreL = fGKScoreL != 0? (float)System.Decimal.Round((decimal)fGKScoreL, 1) : 0F;
 
-				float fGKScoreR = stRightStatistics.m_usMatchs != 0 ? (float)stRightStatistics.m_usGKConceed / (float)stRightStatistics.m_usMatchs : 0F;
+				float fGKScoreR = stRightStatistics.m_usMatchs != 0 ? (float)stRightStatistics.m_usGKConceed / stRightStatistics.m_usMatchs : 0F;
 				fGKScoreR = fGKScoreR != 0? (float)System.Decimal.Round((decimal)fGKScoreR, 1) : 0F;
 
 				// The goalkeeper order (saves, conceded, per-match) matches the title order.

@@ -57,7 +57,7 @@ public class PlayerInfoUIScoutOfferInfo : MonoBehaviour
 		{
 			GameObject rankItem = NGUITools.AddChild(this.midObject, this.basicObject);
 			// Rows sit 300 units apart from x=37: 37, 337, 637.
-			rankItem.transform.localPosition = new Vector3((float)(37 + j * 300), -171f, this.basicObject.transform.localPosition.z);
+			rankItem.transform.localPosition = new Vector3(37 + j * 300, -171f, this.basicObject.transform.localPosition.z);
 			rankItem.layer = this.basicObject.layer;
 			rankItem.name = string.Format("itm_Rank_{0:D2}", j);
 			T_stScout_AuctionBettingTeam mBettingTeam = null;
@@ -79,7 +79,7 @@ public class PlayerInfoUIScoutOfferInfo : MonoBehaviour
 		float configValue = utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("initialBettingCount");
 		// Shows bids left over the configured total, e.g. config 5 with m_byMaxBettingCount 2
 		// gives "(3/5)"; this is set even when no player is given.
-		this.offerCountLabel.text = string.Format("{0}({1}/{2})", UIDefineInfo.GetStringLocalizing("$KeyString:UI_scout_menu_21"), configValue - (float)auctionData.m_byMaxBettingCount, configValue);
+		this.offerCountLabel.text = string.Format("{0}({1}/{2})", UIDefineInfo.GetStringLocalizing("$KeyString:UI_scout_menu_21"), configValue - auctionData.m_byMaxBettingCount, configValue);
 		if (stScoutPlayerAbil == null)
 		{
 			this.finishTimeLabel.text = "--:--";

@@ -65,8 +65,8 @@ public class ScoutRegionButton : MonoBehaviour
 		appLog.Log(regionNameLabel.text);
 		// Label width in pixels is the relative size times the font's pixel height, e.g. 0.5 × 32
 		// = 16 units.
-		float nFontPixel			= regionNameLabel.font.size * regionNameLabel.font.pixelSize;
-		float fNameLabelWidth		= regionNameLabel.relativeSize.x * (float)nFontPixel;
+		float fFontPixel			= regionNameLabel.font.size * regionNameLabel.font.pixelSize;
+		float fNameLabelWidth		= regionNameLabel.relativeSize.x * fFontPixel;
 
 		float fButtonWidth			= fNameLabelWidth;
 		

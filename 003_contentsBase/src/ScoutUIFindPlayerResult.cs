@@ -422,10 +422,10 @@ public class ScoutUIFindPlayerResult : MonoBehaviour
 		m_pTotalFindData.nFindPlayerPoolCount			= pRegion.m_region.m_usTotalPlayerCount;
 		// nFindPlayerPoolCount is the divisor here and again in DisplayLeftUpdate and SkipResult.
 		// This is float division, so a zero pool yields a non-finite value instead of throwing.
-		float	fPer	= ((float)m_pTotalFindData.nPrevTotalFindPlayerCount / (float)m_pTotalFindData.nFindPlayerPoolCount) * 100f;
+		float	fPer	= ((float)m_pTotalFindData.nPrevTotalFindPlayerCount / m_pTotalFindData.nFindPlayerPoolCount) * 100f;
 		appLog.LogError("fPer.ToString(: " + fPer.ToString("0.##") + "fPer : " + fPer);
 		TotalFindPlayers_Per.text = string.Format("({0}%)", fPer.ToString("0.##"));
-		PlayerPrev.fillAmount = (float)m_pTotalFindData.nPrevTotalFindPlayerCount / (float)m_pTotalFindData.nFindPlayerPoolCount;
+		PlayerPrev.fillAmount = (float)m_pTotalFindData.nPrevTotalFindPlayerCount / m_pTotalFindData.nFindPlayerPoolCount;
 		PlayerCurrent.fillAmount = PlayerPrev.fillAmount;
 
 		float		fMaxValue = utilCommon.utilSingleTon<contentsBase.theManagerBaseData>.Instance.Method.GetConfigValue("scoutFormula_maxInformation");
@@ -1368,7 +1368,7 @@ public class ScoutUIFindPlayerResult : MonoBehaviour
 
 		// The bar grows from the previous found count by the new finds times progress. For
 		// example, prev 10, found 4, pool 50 at ftime 0.5 gives 12 / 50 = 0.24. It is capped at 1.
-		PlayerCurrent.fillAmount = ((float)m_pTotalFindData.nPrevTotalFindPlayerCount + ((float)m_pTotalFindData.nFindPlayerCount * ftime)) / (float)m_pTotalFindData.nFindPlayerPoolCount;
+		PlayerCurrent.fillAmount = (m_pTotalFindData.nPrevTotalFindPlayerCount + (m_pTotalFindData.nFindPlayerCount * ftime)) / m_pTotalFindData.nFindPlayerPoolCount;
 		if(PlayerCurrent.fillAmount > 1f)
 		{
 			PlayerCurrent.fillAmount = 1f;
@@ -1376,7 +1376,7 @@ public class ScoutUIFindPlayerResult : MonoBehaviour
 
 		// The information gauge is interpolated the same way. For example, prev 40, gained 20, max
 		// 200 at ftime 0.5 gives 50 / 200 = 0.25. It is capped at 1.
-		CurrentInfoGraph.fillAmount		= ((m_pTotalFindData.nPrevInfoValue + (m_pTotalFindData.nInfoValue * ftime)) / (float)m_pTotalFindData.nMaxInfoValue);
+		CurrentInfoGraph.fillAmount		= ((m_pTotalFindData.nPrevInfoValue + (m_pTotalFindData.nInfoValue * ftime)) / m_pTotalFindData.nMaxInfoValue);
 		if(CurrentInfoGraph.fillAmount > 1f)
 		{
 			CurrentInfoGraph.fillAmount = 1f;
@@ -1384,13 +1384,13 @@ public class ScoutUIFindPlayerResult : MonoBehaviour
 
 		// The count is truncated, so the label lags the bar by under one player until ftime
 		// reaches 1.
-		int nCurrentDisplayTotalFindCount	= (int)(m_pTotalFindData.nPrevTotalFindPlayerCount + ((float)m_pTotalFindData.nFindPlayerCount * ftime));
+		int nCurrentDisplayTotalFindCount	= (int)(m_pTotalFindData.nPrevTotalFindPlayerCount + (m_pTotalFindData.nFindPlayerCount * ftime));
 		TotalFindPlayers.text				= string.Format("{0}", nCurrentDisplayTotalFindCount);
 
-		float	fPer				= ((float)nCurrentDisplayTotalFindCount / (float)m_pTotalFindData.nFindPlayerPoolCount) * 100f;
+		float	fPer				= ((float)nCurrentDisplayTotalFindCount / m_pTotalFindData.nFindPlayerPoolCount) * 100f;
 		TotalFindPlayers_Per.text	= string.Format("({0}%)", fPer.ToString("0.##"));
 
-		int nCurrentDisplayInfoValue		= (int)(m_pTotalFindData.nPrevInfoValue + (float)m_pTotalFindData.nInfoValue * ftime);
+		int nCurrentDisplayInfoValue		= (int)(m_pTotalFindData.nPrevInfoValue + m_pTotalFindData.nInfoValue * ftime);
 		TotalInfoValue.text					= string.Format("{0}", nCurrentDisplayInfoValue);
 
 		if(bDisplayLeftUpdateFirst)
@@ -1685,19 +1685,19 @@ public class ScoutUIFindPlayerResult : MonoBehaviour
 		}
 
 		// 찾은 선수의 "진행" 수치		
-		PlayerCurrent.fillAmount		= (float)m_pTotalFindData.nTotalFindPlayerCount / (float)m_pTotalFindData.nFindPlayerPoolCount;
+		PlayerCurrent.fillAmount		= (float)m_pTotalFindData.nTotalFindPlayerCount / m_pTotalFindData.nFindPlayerPoolCount;
 		if(PlayerCurrent.fillAmount > 1f)
 			PlayerCurrent.fillAmount	= 1f;
 
 		// 정보량 그래프
-		CurrentInfoGraph.fillAmount		= (float)m_pTotalFindData.nTotalInfoValue / (float)m_pTotalFindData.nMaxInfoValue;
+		CurrentInfoGraph.fillAmount		= (float)m_pTotalFindData.nTotalInfoValue / m_pTotalFindData.nMaxInfoValue;
 		if(CurrentInfoGraph.fillAmount > 1f)
 			CurrentInfoGraph.fillAmount	= 1f;
 
 		// 모든 찾은 선수의 현재 수
 		TotalFindPlayers.text			= string.Format("{0}", m_pTotalFindData.nTotalFindPlayerCount);
 		CurrentFindPlayers.text			= string.Format("+{0}", m_pTotalFindData.nFindPlayerCount);
-		float fPer						= ((float)m_pTotalFindData.nTotalFindPlayerCount / (float)m_pTotalFindData.nFindPlayerPoolCount) * 100f;
+		float fPer						= ((float)m_pTotalFindData.nTotalFindPlayerCount / m_pTotalFindData.nFindPlayerPoolCount) * 100f;
 		TotalFindPlayers_Per.text		= string.Format("({0}%)", fPer.ToString("0.##"));
 
 		// 투자한 정보량

@@ -41,7 +41,7 @@ public class SeasonRecordItem : MonoBehaviour
 			comItem04.text = seasonData.m_usGKConceed.ToString();
 
 			// Conceded per match, e.g. 7 over 4 matches shows "1.8".
-			float fGK_Conceed = ( seasonData.m_usMatchs != 0 ) ? ( (float)seasonData.m_usGKConceed / (float)seasonData.m_usMatchs ) : 0f;
+			float fGK_Conceed = ( seasonData.m_usMatchs != 0 ) ? ( (float)seasonData.m_usGKConceed / seasonData.m_usMatchs ) : 0f;
 			comItem05.text = fGK_Conceed.ToString( "0.0" );
 		}
 	}

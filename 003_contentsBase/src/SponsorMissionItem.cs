@@ -88,7 +88,7 @@ public class SponsorMissionItem : MonoBehaviour
         // with the art.
         sldCompleteBar.fullSize = new Vector2(sldBarScale.x, sldBarScale.y);
         // Fraction of the goal reached; a goal of 0 divides by zero here.
-        sldCompleteBar.sliderValue = ((float)nValues / (float)pMissionData.m_nClearParam1) ;
+        sldCompleteBar.sliderValue = ((float)nValues / pMissionData.m_nClearParam1) ;
         
         //미션 타입
         m_byMissionType = pMissionData.m_byType;

@@ -1378,15 +1378,15 @@ public class TacticsUI : MonoBehaviour
 				if (null != ListInData)
 				{
 					float fAvgAbility = ListInData.m_stPlayerInfoBasic.m_fAvgAbility;
-					float fFitness = (float)PlayerFunction.GetPlayerStamina(ListInData, pMainData.GetServerMinidate());
-					float fSatisfaction = (float)PlayerFunction.GetPlayerSatisfaction(ListInData, pMainData.GetServerMinidate());
+					float fFitness = PlayerFunction.GetPlayerStamina(ListInData, pMainData.GetServerMinidate());
+					float fSatisfaction = PlayerFunction.GetPlayerSatisfaction(ListInData, pMainData.GetServerMinidate());
 
 					float AABRate = fAvgAbility * fAbilityWeight *
 						(fStaminaDefault + fFitness * fStaminaWeight + fSatisfactionDefault + fSatisfaction * fSatisfactionWeight);
 
 					float fAvgAbilityB = currPlayerData.m_stPlayerInfoBasic.m_fAvgAbility;
-					float fFitnessB = (float)PlayerFunction.GetPlayerStamina(currPlayerData, pMainData.GetServerMinidate());
-					float fSatisfactionB = (float)PlayerFunction.GetPlayerSatisfaction(currPlayerData, pMainData.GetServerMinidate());
+					float fFitnessB = PlayerFunction.GetPlayerStamina(currPlayerData, pMainData.GetServerMinidate());
+					float fSatisfactionB = PlayerFunction.GetPlayerSatisfaction(currPlayerData, pMainData.GetServerMinidate());
 
 					float BABRate = fAvgAbilityB * fAbilityWeight *
 						(fStaminaDefault + fFitnessB * fStaminaWeight + fSatisfactionDefault + fSatisfactionB * fSatisfactionWeight);
@@ -1430,15 +1430,15 @@ public class TacticsUI : MonoBehaviour
 		listableAutoList.Sort(delegate(T_stPlayerInfo objA, T_stPlayerInfo objB) 
 		{
 			float fAvgAbilityA = objA.m_stPlayerInfoBasic.m_fAvgAbility;
-			float fFitnessA = (float)PlayerFunction.GetPlayerStamina(objA, pMainData.GetServerMinidate());
-			float fSatisfactionA = (float)PlayerFunction.GetPlayerSatisfaction(objA, pMainData.GetServerMinidate());
+			float fFitnessA = PlayerFunction.GetPlayerStamina(objA, pMainData.GetServerMinidate());
+			float fSatisfactionA = PlayerFunction.GetPlayerSatisfaction(objA, pMainData.GetServerMinidate());
 
 			float AABRate = fAvgAbilityA * fAbilityWeight *
 				(fStaminaDefault + fFitnessA * fStaminaWeight + fSatisfactionDefault + fSatisfactionA * fSatisfactionWeight);
 
 			float fAvgAbilityB = objB.m_stPlayerInfoBasic.m_fAvgAbility;
-			float fFitnessB = (float)PlayerFunction.GetPlayerStamina(objB, pMainData.GetServerMinidate());
-			float fSatisfactionB = (float)PlayerFunction.GetPlayerSatisfaction(objB, pMainData.GetServerMinidate());
+			float fFitnessB = PlayerFunction.GetPlayerStamina(objB, pMainData.GetServerMinidate());
+			float fSatisfactionB = PlayerFunction.GetPlayerSatisfaction(objB, pMainData.GetServerMinidate());
 
 			float BABRate = fAvgAbilityB * fAbilityWeight *
 				(fStaminaDefault + fFitnessB * fStaminaWeight + fSatisfactionDefault + fSatisfactionB * fSatisfactionWeight);

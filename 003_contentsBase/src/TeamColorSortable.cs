@@ -29,7 +29,7 @@ public class TeamColorSortable : System.IComparable<TeamColorSortable>, System.I
         m_iPlayerCountMatched = iCount;
         // Share of the required players that are present; 3 of 4 gives 0.75. A zero m_byNumPlayer
         // gives a division result that is not a number, not an exception.
-        m_fPercentMatched = (float)iCount / (float)dataTeamColor.m_byNumPlayer;
+        m_fPercentMatched = (float)iCount / dataTeamColor.m_byNumPlayer;
         // Counts at or above the requirement count as a full match.
         m_bFullMatched = dataTeamColor.m_byNumPlayer <= iCount;
         m_eGrade = stringToGrade( dataTeamColor.m_strGrade );

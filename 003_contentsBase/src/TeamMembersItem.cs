@@ -427,7 +427,7 @@ public class TeamMembersItem : MonoBehaviour
         comMOM.text         = record.m_currSeasonRecord.m_usManOfMatchs.ToString();
 		// Average rating per match, e.g. 21.0 over 3 matches shows "7.0". A zero rating total
 		// shows "0" without dividing.
-		comRating.text      = record.m_currSeasonRecord.m_fRatings == 0 ? "0" : (record.m_currSeasonRecord.m_fRatings / (float)record.m_currSeasonRecord.m_usMatchs).ToString("0.0");
+		comRating.text      = record.m_currSeasonRecord.m_fRatings == 0 ? "0" : (record.m_currSeasonRecord.m_fRatings / record.m_currSeasonRecord.m_usMatchs).ToString("0.0");
     }
 
     private void SetViewChangeData_Contract()

@@ -66,6 +66,6 @@ public class TwoThumbSilder : MonoBehaviour
 
 	float GetPosition(int nValue)
 	{
-		return fFullWidth * (nValue - Mathf.RoundToInt(fMinVal)) / (float)m_nStepCount;
+		return fFullWidth * (nValue - Mathf.RoundToInt(fMinVal)) / m_nStepCount;
 	}
 }

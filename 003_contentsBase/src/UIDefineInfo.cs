@@ -624,7 +624,7 @@ public class UIDefineInfo
 	/// </summary>
 	public static int GetMinRegMarketPrice(int nPrice)
 	{
-		int nMin = (int)((float)nPrice * Method.GetConfigValue("minRegMarketPriceRate"));
+		int nMin = (int)(nPrice * Method.GetConfigValue("minRegMarketPriceRate"));
 		return nMin / 100 * 100;
 	}
 
@@ -633,7 +633,7 @@ public class UIDefineInfo
 	/// </summary>
 	public static int GetMaxRegMarketPrice(int nPrice, int nGrade)
 	{
-		int nMax = (int)((float)nPrice * Method.GetConfigValue("maxRegMarketPriceRate"));
+		int nMax = (int)(nPrice * Method.GetConfigValue("maxRegMarketPriceRate"));
 		nMax = nMax / 100 * 100;
 		return Math.Max(nMax, GetMinRegMarketPrice(nPrice));
 	}
@@ -1696,7 +1696,7 @@ public class UIDefineInfo
 	/// </summary>
 	public static float ConvertToFloatTacticsValue(byte byValue)
 	{
-		return (float)byValue;
+		return byValue;
 	}
 
 	public static eTeamTactics_MatcEngine ConvertToEngineTeamTactics(eTeamTactics eTactics)

@@ -2270,7 +2270,7 @@ public class UIHelpMgr : MonoBehaviour
             {
                 // The ratio is measured against 3:2. A 16:9 screen gives (16/9)/(3/2) ≈ 1.185, so
                 // the center is 480 × 1.185 ≈ 569.
-                float dRate = ((float)Screen.width / (float)Screen.height) / (3.0f / 2.0f);
+                float dRate = ((float)Screen.width / Screen.height) / (3.0f / 2.0f);
                 float dCenter = (480f * dRate);
                 utilSingleTon<appUIMgr>.Instance.ResetListHori(list, 0.0f, dCenter);
             }

@@ -287,8 +287,8 @@ public class UIPopup_WorldTourUIReward : UIPopupBasic
         // Segment 0..B maps to 0..140. For example, B=100 and 50 points gives 140/100*50 = 70.
         if (iRankPoint <= usBRankPoint)
         {
-            fValue = m_con_fPosGradeB / (float)usBRankPoint;
-            fValue *= (float)iRankPoint;
+            fValue = m_con_fPosGradeB / usBRankPoint;
+            fValue *= iRankPoint;
             RewardBarSprite.transform.localScale = new Vector3(fValue
                 , RewardBarSprite.transform.localScale.y, RewardBarSprite.transform.localScale.z);
         }
@@ -297,8 +297,8 @@ public class UIPopup_WorldTourUIReward : UIPopupBasic
             // Segment B..A maps to 140..283. For example, B=100, A=200 and 150 points gives 140 +
             // 143*50/100 = 211.5.
             fValue = m_con_fPosGradeA - m_con_fPosGradeB;
-            fValue /= (float)(usARankPoint - usBRankPoint);
-            fValue *= (float)(iRankPoint - usBRankPoint);
+            fValue /= usARankPoint - usBRankPoint;
+            fValue *= iRankPoint - usBRankPoint;
             fValue = m_con_fPosGradeB + fValue;
             RewardBarSprite.transform.localScale = new Vector3(fValue
                 , RewardBarSprite.transform.localScale.y, RewardBarSprite.transform.localScale.z);
@@ -307,8 +307,8 @@ public class UIPopup_WorldTourUIReward : UIPopupBasic
         {
             // Segment A..S maps to 283..422.
             fValue = m_con_fPosGradeS - m_con_fPosGradeA;
-            fValue /= (float)(usSRankPoint - usARankPoint);
-            fValue *= (float)(iRankPoint - usARankPoint);
+            fValue /= usSRankPoint - usARankPoint;
+            fValue *= iRankPoint - usARankPoint;
             fValue = m_con_fPosGradeA + fValue;
             RewardBarSprite.transform.localScale = new Vector3(fValue
                 , RewardBarSprite.transform.localScale.y, RewardBarSprite.transform.localScale.z);

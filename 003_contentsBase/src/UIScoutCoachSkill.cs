@@ -85,7 +85,7 @@ public class UIScoutCoachSkill : UICoachSkillBasic
         InformationValue.text = pScoutRegion.m_region.m_usCurrentInformation.ToString();
         
         // Cost
-        float fRequireMoney = (float)utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("requireMoney");
+        float fRequireMoney = utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("requireMoney");
         CostValue.text = UIDefineInfo.GetUIMoney((int)fRequireMoney, true);
 
 
