@@ -51,7 +51,7 @@ public class MailBoxListItem : MonoBehaviour
         appLog.Log("RewardAccept()");
         // Login data is fetched first because its user serial becomes the packet's route key;
         // without it no request is sent and the mail stays unclaimed.
-        appDataLogin pLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject(1, 0);
+        appDataLogin pLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
         if (pLogin == null)
         {
             appLog.LogError("MailGetButtonClick::로그인서버 연결 정보없음 에러");

@@ -115,7 +115,7 @@ public class MailBoxScene : MonoBehaviour
     
 	void SetMoneyText()
 	{
-		appDataTeamBasic pTeamBasic = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject(3, 0);	// 팀 재화?(인,게)
+		appDataTeamBasic pTeamBasic = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0);	// 팀 재화?(인,게)
 		if(pTeamBasic == null)
 		{
 			appLog.LogError("appDataTeamBasic 데이터 없습니다");
@@ -134,7 +134,7 @@ public class MailBoxScene : MonoBehaviour
 
 	public void RefreshMoney(long m_nMoney = 0, long m_nCash = 0)
 	{
-		appDataTeamBasic pTeamBasic = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject(3, 0);	// 팀 재화?(인,게)
+		appDataTeamBasic pTeamBasic = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0);	// 팀 재화?(인,게)
 		if(pTeamBasic == null)
 		{
 			appLog.LogError("appDataTeamBasic 데이터 없습니다");
@@ -209,7 +209,7 @@ public class MailBoxScene : MonoBehaviour
         listItems.Clear();
 
         // 아이템 로드
-        appDataInven pInvenData = (appDataInven)theManagerThirdParty.Instance.DataHouse.GetObject(18, 0);
+        appDataInven pInvenData = (appDataInven)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Inven, 0);
         // A missing inventory is only logged; the screen still continues and shows an empty list.
         if (pInvenData == null)
         {

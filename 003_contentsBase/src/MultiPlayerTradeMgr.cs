@@ -272,7 +272,7 @@ public class MultiPlayerTradeMgr : utilCommon.utilSingleTon<MultiPlayerTradeMgr>
 	{
 		List<string> listRandomName = new List<string>();
 		
-		appDataLogin loginData = (appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(1, 0);
+		appDataLogin loginData = (appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
 		string strData = "CN_" + loginData.m_serialTeam;
 
 		dicNation.Clear();
@@ -339,7 +339,7 @@ public class MultiPlayerTradeMgr : utilCommon.utilSingleTon<MultiPlayerTradeMgr>
 	{
 		List<int> listRandomEmblem = new List<int> ();
 		
-		appDataLogin loginData = (appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject( 1, 0 );
+		appDataLogin loginData = (appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject( (int)eTableData.eTable_Login, 0 );
 		string strData = "EM_" + loginData.m_serialTeam;
 		
 		dicEmblem.Clear ();

@@ -108,7 +108,7 @@ public class MultiPlayerTradeUI : MonoBehaviour
 	void SetMoney()
 	{
 		// Data house slot 3 holds the team basics that supply the fund and cash shown here.
-		appDataTeamBasic hdTeamBasic = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject(3, 0L);
+		appDataTeamBasic hdTeamBasic = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0L);
 		if ( hdTeamBasic == null )	
 		{
 			appLog.LogError("appDataTeamBasic 정보가 없습니다");
@@ -582,7 +582,7 @@ public class MultiPlayerTradeUI : MonoBehaviour
 
 	void OKButtonClick()
 	{
-		appDataTeamBasic hdTeamBasic = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject(3, 0L);
+		appDataTeamBasic hdTeamBasic = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0L);
 		if ( hdTeamBasic == null )	
 		{
 			appLog.LogError("appDataTeamBasic 정보가 없습니다");
@@ -718,7 +718,7 @@ public class MultiPlayerTradeUI : MonoBehaviour
 	{
 		appNetMgr.Instance.OnShowNetworkLoading(true);
 
-		appDataMain hdMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject(16, 0L);
+		appDataMain hdMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0L);
 		hdMain.m_nShopMoveSaveTab = 5;
 		// If the owned-item list has not been received yet, it is requested first. Otherwise the
 		// shop opens at once.

@@ -48,7 +48,7 @@ public class NationRankScroll : MonoBehaviour {
 
 		// The season header labels hold localisation keys. They are replaced by formatted text, so
 		// Start must run only once per label set.
-		appDataMain pDataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0);
+		appDataMain pDataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 
 		// The two columns show the two seasons before the current serial season, clamped so they
 		// never drop below 0 and 1. Example: serial season 1 gives -1 and 0, which display as 0
@@ -87,7 +87,7 @@ public class NationRankScroll : MonoBehaviour {
 	/// </summary>
 	public void SetNationScroll(Dictionary<int, T_stRankNation> pData)
 	{
-		appDataMain pDataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0);
+		appDataMain pDataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 
 		if (m_goNationScrollList.transform.childCount > 0) {
 			return;
@@ -185,8 +185,8 @@ public class NationRankScroll : MonoBehaviour {
 			
 			tempItem.m_UISPObjNA.spriteName = UIDefineInfo.GetNation(pData[nIdx].m_indexNation);
 
-			appDataTeamBasic pDataBasicTeam = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(3, 0);
-			appDataLogin pDataLogin			= (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0);
+			appDataTeamBasic pDataBasicTeam = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0);
+			appDataLogin pDataLogin			= (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
 			
 			// Highlights the row whose nation matches the player's team nation. Rows are never
 			// un-highlighted, but every row here is freshly cloned.
@@ -283,8 +283,8 @@ public class NationRankScroll : MonoBehaviour {
 			tempItem.m_UISPObjNA.spriteName = UIDefineInfo.GetNation(pData[iCntList].m_indexNation);
 			
 
-			appDataTeamBasic pDataBasicTeam = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(3, 0);
-			appDataLogin pDataLogin			= (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0);
+			appDataTeamBasic pDataBasicTeam = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0);
+			appDataLogin pDataLogin			= (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
 			
 			if( pDataBasicTeam.m_stTeamBasic.m_indexNation == pData[iCntList].m_indexNation){
 				for(int nSprBgCnt = 0; nSprBgCnt < tempItem.m_UISprBG.Length ; nSprBgCnt++){

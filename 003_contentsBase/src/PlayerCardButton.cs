@@ -55,7 +55,7 @@ public class PlayerCardButton : MonoBehaviour {
 			eButtonType = m_eButtonType;
 		}
 		
-		appDataMain pMainData = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0) as appCommon.appDataMain;		
+		appDataMain pMainData = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0) as appCommon.appDataMain;		
 		if( pMainData == null)
 		{
 			appLog.LogError("appDataMain 정보가 없습니다.");

@@ -91,7 +91,7 @@ public class PlayerCompareRecordDetail : MonoBehaviour {
 	/// </summary>
 	void	AddToList(List<string> listTitle, List<string> listValue, long n64Player, eRecordDetailType type, bool bGK)
 	{
-		appDataRecord		pRecord				= (appDataRecord)theManagerThirdParty.Instance.DataHouse.GetObject(5, 0L);
+		appDataRecord		pRecord				= (appDataRecord)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Record, 0L);
 
 		PlayerInfoRecord pPlayerRecord;
 		// An unknown player id is logged and shown as an empty record, so the rows still line up
@@ -262,7 +262,7 @@ public class PlayerCompareRecordDetail : MonoBehaviour {
 	{
 		if(type != eRecordDetailType.Award)
 		{
-			appDataRecord		pRecord				= (appDataRecord)theManagerThirdParty.Instance.DataHouse.GetObject(5, 0L);
+			appDataRecord		pRecord				= (appDataRecord)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Record, 0L);
 
 			PlayerInfoRecord pLeftPlayerRecord;
 			if(false == pRecord.m_dicPlayerRecord.TryGetValue (n64LeftPlayer, out pLeftPlayerRecord))

@@ -162,7 +162,7 @@ public class PlayerInfoSmall : MonoBehaviour
 
 	public void UpdateUI(long n64PlayerSerial, ePlayerInfoSmallType type)
 	{
-		appCommon.appDataPlayer pData = (appCommon.appDataPlayer)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(9, 0);
+		appCommon.appDataPlayer pData = (appCommon.appDataPlayer)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Player, 0);
 		
 		// The serial must already be in DicPlayerInfo, or the dictionary indexer throws.
 		m_pPlayerInfo = pData.DicPlayerInfo[n64PlayerSerial];
@@ -506,7 +506,7 @@ public class PlayerInfoSmall : MonoBehaviour
 	{
 		if (m_pPlayerInfo.m_indexProtoInjury != 0)
 		{
-			appCommon.appDataMain pMainData = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0);
+			appCommon.appDataMain pMainData = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 			if (null == pMainData)
 			{
 				appLog.LogError("appDataMain 정보가 없습니다.");

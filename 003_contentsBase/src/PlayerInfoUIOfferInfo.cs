@@ -87,7 +87,7 @@ public class PlayerInfoUIOfferInfo : MonoBehaviour
             T_stScout_AuctionBettingTeam team = (T_stScout_AuctionBettingTeam)stScoutPlayerAbil.m_infoGoods.m_vecBettingTeam[0];
             offerMoneyLabel.text = stScoutPlayerAbil.m_infoGoods.m_n64MaxBettingMoney.ToString();
 
-            appDataMain data = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0L);
+            appDataMain data = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0L);
             // Seconds from the server time to the end of betting. For example, 3725 shows
             // 01:02:05; hours wrap at 24.
             double iLeftTime = T_MINIDATETIME.DateDiff("s", data.GetServerMinidate(), stScoutPlayerAbil.m_infoGoods.m_dateEndBetting);

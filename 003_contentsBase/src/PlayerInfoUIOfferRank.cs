@@ -118,7 +118,7 @@ public class PlayerInfoUIOfferRank : MonoBehaviour
                 comCoachName.text = stAcutionBettingTeam.m_strManagerName;
             }
 
-            appDataLogin stLoginData = (appDataLogin)utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0L);
+            appDataLogin stLoginData = (appDataLogin)utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0L);
             if (null == stLoginData)
             {
                 appLog.LogError("appDataLogin이 만들어체 있지않습니다.");

@@ -94,7 +94,7 @@ public class PlayerInfoUIScoutOfferInfo : MonoBehaviour
 		}
 		T_stScout_AuctionBettingTeam topBettingTeam = (T_stScout_AuctionBettingTeam)stScoutPlayerAbil.m_infoGoods.m_vecBettingTeam[0];
 		this.offerMoneyLabel.text = stScoutPlayerAbil.m_infoGoods.m_n64MaxBettingMoney.ToString();
-		appDataMain mainData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0L);
+		appDataMain mainData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0L);
 		// Seconds from server time to the end of betting; zero or negative means bidding is over
 		// and shows "--:--".
 		double remainSeconds = T_MINIDATETIME.DateDiff("s", mainData.GetServerMinidate(), stScoutPlayerAbil.m_infoGoods.m_dateEndBetting);

@@ -41,7 +41,7 @@ public class SponsorMissionInfo : MonoBehaviour
 
         // The main data holds the current season serial, which every mission is checked against
         // below.
-        appDataMain pMainData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0L);
+        appDataMain pMainData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0L);
         if (null == pMainData)
         {
             appLog.LogError("appDataMain 정보가 없습니다.");
@@ -172,7 +172,7 @@ public class SponsorMissionInfo : MonoBehaviour
         {
             yield return new WaitForSeconds(0.5f);
 
-            appDataMain pMainData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0L);
+            appDataMain pMainData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0L);
             if (null == pMainData)
             {
                 appLog.LogError("appDataMain 정보가 없습니다.");

@@ -484,7 +484,7 @@ public class SponsorMissionItem : MonoBehaviour
                 yield break;
             }
 
-            appDataMain pMainData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0L);
+            appDataMain pMainData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0L);
             if (null == pMainData)
             {
                 appLog.LogError("appDataMain 정보가 없습니다.");

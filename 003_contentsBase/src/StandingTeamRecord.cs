@@ -32,7 +32,7 @@ public class StandingTeamRecord : MonoBehaviour
 		}
 
 		// 패킷 Data
-		appCommon.appDataMatch pDataMatch = (appCommon.appDataMatch)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(15, 0);
+		appCommon.appDataMatch pDataMatch = (appCommon.appDataMatch)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Match, 0);
 		if ( null == pDataMatch )
 		{
 			appLog.LogError("pDataMatch is null");
@@ -346,7 +346,7 @@ public class StandingTeamRecord : MonoBehaviour
 	private void SetData_Friend()
 	{
 		appLog.Log("SetData_Friend !! ");
-		appCommon.appDataMatch pDataMatch = (appCommon.appDataMatch)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(15, 0);
+		appCommon.appDataMatch pDataMatch = (appCommon.appDataMatch)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Match, 0);
 		if ( null == pDataMatch )
 		{
 			appLog.LogError("pDataMatch is null");
@@ -357,13 +357,13 @@ public class StandingTeamRecord : MonoBehaviour
 		// cached packet or request it from the server.
 		if (pDataMatch.m_listFriend_RegularLeague_Info.Count == 0)
 		{
-			appCommon.appDataMain infoMain	= (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0);
+			appCommon.appDataMain infoMain	= (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 			if ( null == infoMain )
 			{
 				appLog.LogError("infoMain is null");
 				return;
 			}
-			appCommon.appDataLogin infoLogin	= (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0);
+			appCommon.appDataLogin infoLogin	= (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 			if ( null == infoLogin )
 			{
 				appLog.LogError("infoLogin is null");

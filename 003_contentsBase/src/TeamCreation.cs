@@ -84,7 +84,7 @@ public class TeamCreation : MonoBehaviour {
 			return;
 		}		
 		
-		appCommon.appDataLogin pLoginData = theManagerThirdParty.Instance.DataHouse.GetObject(1, 0) as appCommon.appDataLogin;
+		appCommon.appDataLogin pLoginData = theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0) as appCommon.appDataLogin;
 		if( null == pLoginData)
 		{
 			utilCommon.theManagerLogger.Instance.Write(utilCommon.eLogType.INFO,"btCreateTeam_Click::로그인서버 정보 얻어오기 실패\n" );

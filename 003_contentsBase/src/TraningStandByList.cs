@@ -47,7 +47,7 @@ public class TraningStandByList : MonoReusableItemSetter
         }
 
         // 서버에서 받은 플레이어 리스트
-        appCommon.appDataMain pPlayerListData = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0);
+        appCommon.appDataMain pPlayerListData = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 
         // If the server player data is missing, no card is built.
         if (null == pPlayerListData)

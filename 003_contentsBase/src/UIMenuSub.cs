@@ -552,7 +552,7 @@ public class UIMenuSub : MonoBehaviour
 
     private void SetAlramImageFriend()
     {
-        appDataTeamBasic dataMyTeam = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( 3, 0 );
+        appDataTeamBasic dataMyTeam = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( (int)eTableData.eTable_TeamBasic, 0 );
         appLog.LogWarning("TradeMgr.Instance.m_byCoachCount : " + utilSingleTon< TradeMgr >.Instance.m_byCoachCount);
         // The check flags follow the counts: non-zero sets them true.
         if (0 == utilSingleTon< TradeMgr >.Instance.m_byCoachCount)

@@ -197,7 +197,7 @@ public class UIOfferPopup : MonoBehaviour
     bool CheckException()
     {
         appDataTrade TradeData = utilCommon.utilSingleTon<appDataMgr>.Instance.m_pTradeData;
-        appDataMain DataMain = (appDataMain)utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0);
+        appDataMain DataMain = (appDataMain)utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
         double lAddValue = contentsBase.T_MINIDATETIME.DateDiff("s", DataMain.GetServerMinidate(), TradeData.m_stFAInfo.m_dateEnd);
         // Seconds left until the market's end date by server time; zero or less means the market
         // has ended.

@@ -36,7 +36,7 @@ public class UITopStateIcon : MonoBehaviour
             return;
         // Data house slot 3 with key 0 is read as the team basic data; a missing entry leaves the
         // emblem unset.
-        appDataTeamBasic teamData = (appDataTeamBasic)utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(3, 0L);
+        appDataTeamBasic teamData = (appDataTeamBasic)utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0L);
 
         if (teamData == null || teamData.m_stTeamBasic == null)
             return;
