@@ -74,13 +74,13 @@ public class MultiPlayerTradeResultUI : MonoBehaviour
 		{
 		    MultiPlayerTradeMgr.Instance.m_listClubName.Clear();
 			MultiPlayerTradeMgr.Instance.m_listEmblem.Clear();
-			appDataLogin dataLogin = (appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(1, 0);
+			appDataLogin dataLogin = (appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
 			// The key is per team serial. Names are stored as a single string split on '/'.
-			string tstr = "CN_" + dataLogin.m_serialTeam.ToString();
-			if (PlayerPrefs.HasKey(tstr) == true)
+			string tClubNameKey = "CN_" + dataLogin.m_serialTeam.ToString();
+			if (PlayerPrefs.HasKey(tClubNameKey) == true)
 			{
-				string tkey = PlayerPrefs.GetString(tstr);
-				string[] tClubName = tkey.Split('/');
+				string tSaved = PlayerPrefs.GetString(tClubNameKey);
+				string[] tClubName = tSaved.Split('/');
 				for (int i = 0; i < tClubName.Length; i++)
 				{
 					MultiPlayerTradeMgr.Instance.m_listClubName.Add(tClubName[i]);
@@ -91,11 +91,11 @@ public class MultiPlayerTradeResultUI : MonoBehaviour
 		    	MultiPlayerTradeMgr.Instance.ClubName();
 			}
 
-			string tstr2 = "EM_" + dataLogin.m_serialTeam.ToString();
-			if (PlayerPrefs.HasKey(tstr2) == true)
+			string tEmblemKey = "EM_" + dataLogin.m_serialTeam.ToString();
+			if (PlayerPrefs.HasKey(tEmblemKey) == true)
 			{
-				string tkey = PlayerPrefs.GetString(tstr2);
-				string[] tEmblem = tkey.Split('/');
+				string tSaved = PlayerPrefs.GetString(tEmblemKey);
+				string[] tEmblem = tSaved.Split('/');
 				for (int i = 0; i < tEmblem.Length; i++)
 				{
 					// int.Parse throws if a stored emblem entry is not a plain integer, and an

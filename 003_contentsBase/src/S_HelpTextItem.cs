@@ -145,11 +145,11 @@ public class S_HelpTextItem : S_HelpItem
                 splitKey = "：";
                 lblMainDescription.text = SetStringWordDescriptionColor(out isTitle, UIDefineInfo.GetStringLocalizing(item), splitKey);
             }
-            string aa = lblMainDescription.text;
+            string strLineText = lblMainDescription.text;
             // A line counts as a title only when the split character ends it. "Name: text" gets
             // both colors but is laid out as a description.
-            int aa1 = aa.IndexOf(splitKey);
-            if (aa1 != aa.Length - 1)
+            int iSplitIndex = strLineText.IndexOf(splitKey);
+            if (iSplitIndex != strLineText.Length - 1)
             {
                 isTitle = false;
             }
