@@ -87,17 +87,17 @@ public class PlayerInfoUIOfferInfo : MonoBehaviour
             T_stScout_AuctionBettingTeam team = (T_stScout_AuctionBettingTeam)stScoutPlayerAbil.m_infoGoods.m_vecBettingTeam[0];
             offerMoneyLabel.text = stScoutPlayerAbil.m_infoGoods.m_n64MaxBettingMoney.ToString();
 
-            appDataMain data = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0L);
+            appDataMain data = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0L);
             // Seconds from the server time to the end of betting. For example, 3725 shows
             // 01:02:05; hours wrap at 24.
             double iLeftTime = T_MINIDATETIME.DateDiff("s", data.GetServerMinidate(), stScoutPlayerAbil.m_infoGoods.m_dateEndBetting);
             if (iLeftTime > 0)
             {
-                int value2 = (int)(iLeftTime % 60);
-                int value3 = (int)((iLeftTime / 60) % 60);
-                int value4 = (int)((iLeftTime / 3600) % 24);
+                int iSec = (int)(iLeftTime % 60);
+                int iMin = (int)((iLeftTime / 60) % 60);
+                int iHour = (int)((iLeftTime / 3600) % 24);
 
-                finishTimeLabel.text = value4.ToString("00") + ":" + value3.ToString("00") + ":" + value2.ToString("00");
+                finishTimeLabel.text = iHour.ToString("00") + ":" + iMin.ToString("00") + ":" + iSec.ToString("00");
             }
             else
             {

@@ -88,7 +88,7 @@ public class SponsorMissionItem : MonoBehaviour
         // with the art.
         sldCompleteBar.fullSize = new Vector2(sldBarScale.x, sldBarScale.y);
         // Fraction of the goal reached; a goal of 0 divides by zero here.
-        sldCompleteBar.sliderValue = ((float)nValues / (float)pMissionData.m_nClearParam1) ;
+        sldCompleteBar.sliderValue = ((float)nValues / pMissionData.m_nClearParam1) ;
         
         //미션 타입
         m_byMissionType = pMissionData.m_byType;
@@ -484,7 +484,7 @@ public class SponsorMissionItem : MonoBehaviour
                 yield break;
             }
 
-            appDataMain pMainData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0L);
+            appDataMain pMainData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0L);
             if (null == pMainData)
             {
                 appLog.LogError("appDataMain 정보가 없습니다.");
