@@ -28,7 +28,7 @@ public class Friend : MonoBehaviour
 	public void SetData()
 	{
 		UITopStateIcon.UIHelpType = eUIHelpType.None;
-		appDataTeamBasic appDataTeamBasic = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject(3, 0L);
+		appDataTeamBasic appDataTeamBasic = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0L);
 		if (appDataTeamBasic == null)
 		{
 			appLog.LogError("appDataTeamBasic를 볼러올수 없습니다.");
@@ -52,13 +52,13 @@ public class Friend : MonoBehaviour
 			// the tab after that sends nothing.
 			if (!this.comFriendInvite.IsInit)
 			{
-				appDataLogin appDataLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject(1, 0L);
+				appDataLogin appDataLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0L);
 				if (appDataLogin == null)
 				{
 					appLog.LogError("appDataLogin를 볼러올수 없습니다.");
 					return;
 				}
-				appDataCoach appDataCoach = (appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject(7, 0L);
+				appDataCoach appDataCoach = (appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Coach, 0L);
 				if (appDataCoach == null)
 				{
 					appLog.LogError("appDataNextMatch 정보가 없습니다.");
@@ -90,7 +90,7 @@ public class Friend : MonoBehaviour
 		}
 		else if (index == 2 && !this.comFriendRequest.IsInit)
 		{
-			appDataLogin appDataLogin2 = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject(1, 0L);
+			appDataLogin appDataLogin2 = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0L);
 			if (appDataLogin2 == null)
 			{
 				appLog.LogError("appDataLogin를 볼러올수 없습니다.");
@@ -222,7 +222,7 @@ public class Friend : MonoBehaviour
 	{
 		// When the coach data is missing, the method returns before UnregisterUI, so the Friend UI
 		// stays registered.
-		appDataCoach appDataCoach = (appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject(7, 0L);
+		appDataCoach appDataCoach = (appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Coach, 0L);
 		if (appDataCoach == null)
 		{
 			appLog.LogError("appDataNextMatch 정보가 없습니다.");

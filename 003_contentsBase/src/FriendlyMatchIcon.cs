@@ -300,13 +300,13 @@ public class FriendlyMatchIcon : MonoBehaviour {
 	public void GoToMatch(
 	                        T_stMatchInfo_Next info, T_stMatchInfoTeam_Next HomeTeamInfo, T_stMatchInfoTeam_Next AwayTeamInfo)
 	{
-		appDataNextMatch nextMatch = (appDataNextMatch)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(4, 0);
+		appDataNextMatch nextMatch = (appDataNextMatch)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_NextMatch, 0);
 		if(nextMatch == null)
 		{
 			return;
 		}
 		
-		appDataMatchResult appDataMatchResult = (appDataMatchResult)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(21, 0);
+		appDataMatchResult appDataMatchResult = (appDataMatchResult)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_MatchResult, 0);
 		if(appDataMatchResult == null)
 		{
 			appLog.LogError("appDataMatchResult를 찾을 수 없습니다.");

@@ -88,7 +88,7 @@ public class MainRobby : MonoBehaviour
 	{
 		// DataHouse slot 1 holds appDataLogin. Without it there is no user serial to route the
 		// request, so nothing is sent.
-		appDataLogin appDataLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0L);
+		appDataLogin appDataLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0L);
 		if (appDataLogin == null)
 		{
 			appLog.LogError("infoLogin 데이터가 없습니다.");
@@ -105,7 +105,7 @@ public class MainRobby : MonoBehaviour
 	}
 	private void InitializeNewPost()
 	{
-		appDataLogin appDataLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0L);
+		appDataLogin appDataLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0L);
 		if (appDataLogin == null)
 		{
 			appLog.LogError("infoLogin 데이터가 없습니다.");
@@ -120,7 +120,7 @@ public class MainRobby : MonoBehaviour
 	}
 	private void InitializeNewMatchGame()
 	{
-		appDataLogin appDataLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0L);
+		appDataLogin appDataLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0L);
 		if (appDataLogin == null)
 		{
 			appLog.LogError("infoLogin 데이터가 없습니다.");
@@ -143,7 +143,7 @@ public class MainRobby : MonoBehaviour
 		// Entering the lobby marks that the app is no longer in the match scene.
 		utilSingleTon<appDataMgr>.Instance.m_bIsMatchScene = false;
 		this.UpdateMoneyUI();
-		appDataTeamBasic appDataTeamBasic = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(3, 0L);
+		appDataTeamBasic appDataTeamBasic = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0L);
 		if (appDataTeamBasic == null || appDataTeamBasic.m_stTeamBasic == null)
 		{
 			appLog.LogError("appDataTeamBasic 데이터 없습니다");
@@ -191,7 +191,7 @@ public class MainRobby : MonoBehaviour
 		// data at all, SetNextMatch returns early and the group stays hidden.
 		this.gobNextMatchGroup.SetActive(false);
 		this.SetNextMatch();
-		appDataMain appDataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0L);
+		appDataMain appDataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0L);
 		if (appDataMain != null)
 		{
 			// A null list and an empty list both lead to the season info screen and the sponsor
@@ -220,14 +220,14 @@ public class MainRobby : MonoBehaviour
 	}
 	private void InitializeOwnedList()
 	{
-		appDataLogin appDataLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0L);
+		appDataLogin appDataLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0L);
 		CPT_TEAM_UB_RQ_UNI_EM_LIST cPT_TEAM_UB_RQ_UNI_EM_LIST = new CPT_TEAM_UB_RQ_UNI_EM_LIST();
 		cPT_TEAM_UB_RQ_UNI_EM_LIST.m_keyRoute = appDataLogin.m_serialUser;
 		// A loading page is shown before the item list request goes out.
 		UIDefineInfo.AddLoadingPage(5f);
 		appLog.Log("CPT_TEAM_UB_RQ_UNI_EM_LIST 보냄");
 		utilSingleTon<theAppMain>.Instance.m_client.Send2Server(cPT_TEAM_UB_RQ_UNI_EM_LIST, SERVER_TYPE.SERVER_Lobby, 0);
-		appDataLogin appDataLogin2 = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0L);
+		appDataLogin appDataLogin2 = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0L);
 		if (appDataLogin2 != null)
 		{
 			appLog.Log("CPT_POST_UB_RQ_LIST 패킷 보냄");
@@ -238,7 +238,7 @@ public class MainRobby : MonoBehaviour
 	}
 	public void UpdateMoneyUI()
 	{
-		appDataTeamBasic appDataTeamBasic = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(3, 0L);
+		appDataTeamBasic appDataTeamBasic = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0L);
 		if (appDataTeamBasic == null || appDataTeamBasic.m_stTeamBasic == null)
 		{
 			appLog.LogError("appDataTeamBasic 데이터 없습니다");
@@ -252,7 +252,7 @@ public class MainRobby : MonoBehaviour
 	}
 	private void SendPushDeviceID()
 	{
-		appDataLogin appDataLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0L);
+		appDataLogin appDataLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0L);
 		if (appDataLogin == null)
 		{
 			appLog.LogError("appDataLogin 데이터가 없습니다.");
@@ -297,7 +297,7 @@ public class MainRobby : MonoBehaviour
 	}
 	public void SetNextMatch()
 	{
-		appDataNextMatch appDataNextMatch = (appDataNextMatch)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(4, 0L);
+		appDataNextMatch appDataNextMatch = (appDataNextMatch)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_NextMatch, 0L);
 		if (appDataNextMatch == null)
 		{
 			appLog.Log("appDataNextMatch 데이터 없습니다");
@@ -313,7 +313,7 @@ public class MainRobby : MonoBehaviour
 			this.comNextMatchAway.gameObject.SetActive(true);
 			this.gobNextMatch.SetActive(true);
 			this.gobNoticeNextMatch.SetActive(false);
-			appDataMain appDataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0L);
+			appDataMain appDataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0L);
 			T_MINIDATETIME localMinidate = appDataMain.GetLocalMinidate(appDataNextMatch.m_stNextMatchInfo.m_timeMatchStart);
 			// The hour is not padded but the minute is, so 9 hours 5 minutes shows as "9:05".
 			this.comMatchTime.text = string.Format("{0}:{1}", localMinidate.GetnHour().ToString(), localMinidate.GetnMinute().ToString("00"));
@@ -361,7 +361,7 @@ public class MainRobby : MonoBehaviour
 	}
 	private void SetNoGame()
 	{
-		appDataTeamBasic appDataTeamBasic = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(3, 0L);
+		appDataTeamBasic appDataTeamBasic = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0L);
 		if (appDataTeamBasic == null)
 		{
 			appLog.LogError("appDataTeamBasic 데이터 없습니다");
@@ -396,7 +396,7 @@ public class MainRobby : MonoBehaviour
 		// never sets the flag.
 		if (!utilSingleTon<appUIMgr>.Instance.m_flagSendAttendanceOnce)
 		{
-			appDataLogin appDataLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0L);
+			appDataLogin appDataLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0L);
 			if (appDataLogin != null)
 			{
 				CPT_MAIN_UB_RQ_ATTENDANCE cPT_MAIN_UB_RQ_ATTENDANCE = new CPT_MAIN_UB_RQ_ATTENDANCE();
@@ -502,7 +502,7 @@ public class MainRobby : MonoBehaviour
 		appLog.Log("OnSendFameToSocialGame");
 		if (this.OnCheckLastTimeOfSendTime())
 		{
-			appDataTeamBasic appDataTeamBasic = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(3, 0L);
+			appDataTeamBasic appDataTeamBasic = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0L);
 			int num = 0;
 			if (appDataTeamBasic != null)
 			{
@@ -586,7 +586,7 @@ public class MainRobby : MonoBehaviour
 	private void OnGoRewardOK()
 	{
 		appLog.Log("OnGoRewardOK()");
-		appDataTeamBasic appDataTeamBasic = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(3, 0L);
+		appDataTeamBasic appDataTeamBasic = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0L);
 		appLog.Log(string.Concat(new object[]
 		{
 			"RankHistoryMgr.Instance.m_nCheckLevel : ",
@@ -771,7 +771,7 @@ public class MainRobby : MonoBehaviour
 	private void SendOptionLoad()
 	{
 		appLog.Log("SendOptionLoad()");
-		appDataLogin appDataLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0L);
+		appDataLogin appDataLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0L);
 		CPT_OPTION_UB_RQ_LOAD cPT_OPTION_UB_RQ_LOAD = new CPT_OPTION_UB_RQ_LOAD();
 		if (appDataLogin == null)
 		{
@@ -785,7 +785,7 @@ public class MainRobby : MonoBehaviour
 	private void GetFriendBtn()
 	{
 		utilSingleTon<appNetMgr>.Instance.OnShowNetworkLoading(true, false, 5f, null, string.Empty);
-		appDataMain appDataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0L);
+		appDataMain appDataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0L);
 		// Stores shop tab 4 in the shared main data before the shop opens or its item list is
 		// requested.
 		appDataMain.m_nShopMoveSaveTab = 4;
@@ -803,7 +803,7 @@ public class MainRobby : MonoBehaviour
 	private void GetGoldCharge()
 	{
 		utilSingleTon<appNetMgr>.Instance.OnShowNetworkLoading(true, false, 5f, null, string.Empty);
-		appDataMain appDataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0L);
+		appDataMain appDataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0L);
 		// Same flow as GetFriendBtn, but with shop tab 5.
 		appDataMain.m_nShopMoveSaveTab = 5;
 		if (!utilSingleTon<appUIMgr>.Instance.m_bOwnedItemPacketReceive)
@@ -818,7 +818,7 @@ public class MainRobby : MonoBehaviour
 	private void SetTopNotice()
 	{
 		appLog.LogWarning("SetTopNotice");
-		appDataMain appDataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0L);
+		appDataMain appDataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0L);
 		if (appDataMain == null)
 		{
 			appLog.LogError("pMainData 데이터 없습니다");
@@ -846,7 +846,7 @@ public class MainRobby : MonoBehaviour
 			// m_listBanner is static, so it is cleared before it is refilled to avoid keeping
 			// banners from an earlier visit.
 			MainRobby.m_listBanner.Clear();
-			appDataMain appDataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0L);
+			appDataMain appDataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0L);
 			if (appDataMain == null)
 			{
 				appLog.LogError("appDataMain 데이터 없습니다.");
@@ -962,7 +962,7 @@ public class MainRobby : MonoBehaviour
 	}
 	public void OnSeasonInfo()
 	{
-		appDataMain appDataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0L);
+		appDataMain appDataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0L);
 		if (appDataMain != null)
 		{
 			// The server's flag takes priority. The locally stored check is used only when there

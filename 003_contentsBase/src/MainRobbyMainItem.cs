@@ -362,7 +362,7 @@ public class MainRobbyMainItem : MonoBehaviour
 	{		
 		// When main data is present, its flag decides whether the season view shows. Otherwise the
 		// locally kept check decides. The local check is cleared either way.
-		appCommon.appDataMain csAppDataMain = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject( 16, 0 );	
+		appCommon.appDataMain csAppDataMain = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject( (int)appCommon.eTableData.eTable_Main, 0 );	
 		
 		if( csAppDataMain != null )
 		{			

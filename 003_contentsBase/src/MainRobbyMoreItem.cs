@@ -292,7 +292,7 @@ public class MainRobbyMoreItem : MonoBehaviour
 		// Same season-info flow as the top tile: the flag comes from main data or the local check,
 		// the local check is cleared, packet states are reset, and both flags are set before the
 		// UI is attached.
-		appCommon.appDataMain csAppDataMain = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject( 16, 0 );	
+		appCommon.appDataMain csAppDataMain = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject( (int)appCommon.eTableData.eTable_Main, 0 );	
 		
 		if( csAppDataMain != null )
 		{			

@@ -47,7 +47,7 @@ public class MainRobbyNextItem : MonoBehaviour
 	/// </summary>
 	private void ClickState()
 	{
-		appDataNextMatch _object = (appDataNextMatch)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(4, 0L);
+		appDataNextMatch _object = (appDataNextMatch)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_NextMatch, 0L);
 		_object.m_stNextMatchInfo = this.t_stNextMatchInfo;
 		_object.m_stNextMatchHomeTeamInfo = this.t_stHomeTeam;
 		_object.m_stNextMatchAwayTeamInfo = this.t_stAwayTeam;
@@ -89,7 +89,7 @@ public class MainRobbyNextItem : MonoBehaviour
 			// team opens team info with true.
 			if (utilSingleTon<WncMgr>.Instance.m_lTeamWorldcup == this.t_stAwayTeam.m_serialTeam)
 			{
-				appDataTeamBasic _object = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(3, 0L);
+				appDataTeamBasic _object = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0L);
 				// A missing object 3 is only logged, and the scene change still follows.
 				if (_object == null)
 				{
@@ -122,7 +122,7 @@ public class MainRobbyNextItem : MonoBehaviour
 			appLog.Log("RenewalLeagueScheduleListItem:: 월드컵. ");
 			if (utilSingleTon<WncMgr>.Instance.m_lTeamWorldcup == this.t_stHomeTeam.m_serialTeam)
 			{
-				appDataTeamBasic _object = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(3, 0L);
+				appDataTeamBasic _object = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0L);
 				if (_object == null)
 				{
 					appLog.LogError("RenewalLegueScheduleListItem :: RecvMessageHome()  - pDataTeamBasic가 없습니다.");
@@ -236,7 +236,7 @@ public class MainRobbyNextItem : MonoBehaviour
 	public void SetData(T_stMatchInfo_Next info)
 	{
 		this.t_stNextMatchInfo = info;
-		appDataMain _object = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0L);
+		appDataMain _object = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0L);
 		// Without data object 16 this returns with only the match stored. Game type, icons and
 		// teams keep their earlier values.
 		if (_object == null)

@@ -45,7 +45,7 @@ public class MainRobbyNextList : MonoBehaviour
 	/// </summary>
 	public void SetNextGameLive()
 	{
-		appDataMain _object = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0L);
+		appDataMain _object = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0L);
 		if (_object == null)
 		{
 			return;

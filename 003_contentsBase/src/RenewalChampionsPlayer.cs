@@ -231,7 +231,7 @@ public class RenewalChampionsPlayer : MonoBehaviour
 			m_pScrollItem[i].m_sprEmblem.spriteName = UIDefineInfo.GetEmblemImage(pData[i].m_indexTeamEmblem);
 			m_pScrollItem[i].m_lblTeamName.text = pData[i].m_strTeamName;
 
-			appDataTeamBasic pTeamBasicData = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(3, 0L);
+			appDataTeamBasic pTeamBasicData = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0L);
 			appLog.Log("pTeamBasicData.m_stTeamBasic.m_strTeamName : " + pTeamBasicData.m_stTeamBasic.m_strTeamName + ", pData[i].m_strTeamName :  " + pData[i].m_strTeamName);
 			// The own-player mark matches on team name only, so any team with the same name as the
 			// user's is marked too.

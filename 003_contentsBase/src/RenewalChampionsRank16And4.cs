@@ -204,7 +204,7 @@ public class RenewalChampionsRank16And4 : MonoBehaviour
 				m_pScrollItem[i].m_lblTeamNameR.gameObject.SetActive(false);
 			}
 
-			appCommon.appDataTeamBasic pTeamBasicData = (appCommon.appDataTeamBasic)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(3, 0L);
+			appCommon.appDataTeamBasic pTeamBasicData = (appCommon.appDataTeamBasic)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0L);
 			// Matches the tie by team serial, unlike the player page, which matches by team name.
 			if (pTeamBasicData.m_stTeamBasic.m_serialTeam == lData[i].m_tTeam1.m_serialTeam || pTeamBasicData.m_stTeamBasic.m_serialTeam == lData[i].m_tTeam2.m_serialTeam)
 			{

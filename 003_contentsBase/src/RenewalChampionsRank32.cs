@@ -132,7 +132,7 @@ public class RenewalChampionsRank32 : MonoBehaviour {
 
 		// Slot 3 of the data house is cast to appDataTeamBasic; the player's own team header is
 		// filled from it whatever group is being shown.
-		appDataTeamBasic pDataTeamBasic = (appDataTeamBasic)(utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(3, 0));
+		appDataTeamBasic pDataTeamBasic = (appDataTeamBasic)(utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0));
 
 		m_sprEmblem.SetTextureRuntime(UIDefineInfo.GetEmblemImage(pDataTeamBasic.m_stTeamBasic.m_indexEmblem));
 		m_lblFameValue.text	= pDataTeamBasic.m_stTeamBasic.m_nFame.ToString();
@@ -269,7 +269,7 @@ public class RenewalChampionsRank32 : MonoBehaviour {
 
 		m_dbcScrollItem.gameObject.SetActive(true);
 		m_pScrollItem = new List<RenewalChampionsRank32Item>();
-		appDataLogin pDataLogin = (appDataLogin)(utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0));
+		appDataLogin pDataLogin = (appDataLogin)(utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0));
 		appLog.LogWarning("SortInfo : " + tlListSorter.Count);
 
 		bool bMyTeamRanking = false;

@@ -334,7 +334,7 @@ public class RenewalLeagueScheduleList : MonoReusableItemSetter
                     break;
             }
 
-            appCommon.appDataMain pData = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0);
+            appCommon.appDataMain pData = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
             contentsBase.T_MINIDATETIME m_timeMatchStart = info.m_timeMatchStart;
 
             if (pData == null)
@@ -712,8 +712,8 @@ public class RenewalLeagueScheduleList : MonoReusableItemSetter
             sp.enabled = false;            
         }
 
-        appCommon.appDataLogin pLoginData = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0);
-        appCommon.appDataMain pData = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0);
+        appCommon.appDataLogin pLoginData = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
+        appCommon.appDataMain pData = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 
         // pData is not null-checked and is used just below.
         if (pLoginData == null)

@@ -94,7 +94,7 @@ public class RenewalMainRobby : MonoBehaviour
 
 	private void InitializeAlarm()
 	{
-		appCommon.appDataLogin appDataLogin = (appCommon.appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(1, 0);
+		appCommon.appDataLogin appDataLogin = (appCommon.appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 		if (appDataLogin == null)
 		{
 			appLog.LogError("infoLogin 정보가 없습니다.");
@@ -113,7 +113,7 @@ public class RenewalMainRobby : MonoBehaviour
 
 	private void InitializeNewMatchGame()
 	{
-		appCommon.appDataLogin appDataLogin = (appCommon.appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(1, 0);
+		appCommon.appDataLogin appDataLogin = (appCommon.appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 		if (appDataLogin == null)
 		{
 			appLog.LogError("infoLogin 정보가 없습니다.");
@@ -131,7 +131,7 @@ public class RenewalMainRobby : MonoBehaviour
 	{
 		utilCommon.utilSingleTon<appDataMgr>.Instance.m_bIsMatchScene = false;
 		UpdateMoneyUI();
-		appCommon.appDataTeamBasic appDataTeamBasic = (appCommon.appDataTeamBasic)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(3, 0);
+		appCommon.appDataTeamBasic appDataTeamBasic = (appCommon.appDataTeamBasic)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0);
 		if (appDataTeamBasic == null || appDataTeamBasic.m_stTeamBasic == null)
 		{
 			appLog.LogError("appDataTeamBasic 정보가 없습니다");
@@ -176,7 +176,7 @@ public class RenewalMainRobby : MonoBehaviour
 		// group hidden, because it skips the SetActive(true) at the end.
 		gobNextMatchGroup.SetActive(false);
 		SetNextMatch();
-		appCommon.appDataMain appDataMain = (appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(16, 0);
+		appCommon.appDataMain appDataMain = (appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 		if (appDataMain != null)
 		{
 			// A null list and a non-empty one are different cases. Null goes straight to season
@@ -204,7 +204,7 @@ public class RenewalMainRobby : MonoBehaviour
 
 	private void InitializeOwnedList()
 	{
-		appCommon.appDataLogin appDataLogin = (appCommon.appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(1, 0);
+		appCommon.appDataLogin appDataLogin = (appCommon.appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 		CPT_TEAM_UB_RQ_UNI_EM_LIST cPT_TEAM_UB_RQ_UNI_EM_LIST = new CPT_TEAM_UB_RQ_UNI_EM_LIST();
 		cPT_TEAM_UB_RQ_UNI_EM_LIST.m_keyRoute = appDataLogin.m_serialUser;
 		// Shows a loading page for 5 seconds while the uniform and emblem list is fetched. The
@@ -212,7 +212,7 @@ public class RenewalMainRobby : MonoBehaviour
 		UIDefineInfo.AddLoadingPage(5f);
 		appLog.Log("CPT_TEAM_UB_RQ_UNI_EM_LIST 보냄");
 		utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(cPT_TEAM_UB_RQ_UNI_EM_LIST, netCommon.SERVER_TYPE.SERVER_Lobby, 0);
-		appCommon.appDataLogin appDataLogin2 = (appCommon.appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(1, 0);
+		appCommon.appDataLogin appDataLogin2 = (appCommon.appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 		if (appDataLogin2 != null)
 		{
 			appLog.Log("CPT_POST_UB_RQ_LIST 패킷 보냄");
@@ -224,7 +224,7 @@ public class RenewalMainRobby : MonoBehaviour
 
 	public void UpdateMoneyUI()
 	{
-		appCommon.appDataTeamBasic appDataTeamBasic = (appCommon.appDataTeamBasic)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(3, 0);
+		appCommon.appDataTeamBasic appDataTeamBasic = (appCommon.appDataTeamBasic)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0);
 		if (appDataTeamBasic == null || appDataTeamBasic.m_stTeamBasic == null)
 		{
 			appLog.LogError("appDataTeamBasic 정보가 없습니다");
@@ -245,7 +245,7 @@ public class RenewalMainRobby : MonoBehaviour
 
 	private void SendPushDeviceID()
 	{
-		appCommon.appDataLogin appDataLogin = (appCommon.appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(1, 0);
+		appCommon.appDataLogin appDataLogin = (appCommon.appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 		if (appDataLogin == null)
 		{
 			appLog.LogError("appDataLogin 정보가 없습니다.");
@@ -289,7 +289,7 @@ public class RenewalMainRobby : MonoBehaviour
 
 	public void SetNextMatch()
 	{
-		appCommon.appDataNextMatch appDataNextMatch = (appCommon.appDataNextMatch)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(4, 0);
+		appCommon.appDataNextMatch appDataNextMatch = (appCommon.appDataNextMatch)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_NextMatch, 0);
 		if (appDataNextMatch == null)
 		{
 			appLog.Log("appDataNextMatch 정보가 없습니다");
@@ -310,7 +310,7 @@ public class RenewalMainRobby : MonoBehaviour
 			comNextMatchAway.gameObject.SetActive(true);
 			gobNextMatch.SetActive(true);
 			gobNoticeNextMatch.SetActive(false);
-			appCommon.appDataMain appDataMain = (appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(16, 0);
+			appCommon.appDataMain appDataMain = (appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 			if (appDataMain == null)
 			{
 				appLog.LogError("appDataNextMatch 정보가 없습니다");
@@ -387,7 +387,7 @@ public class RenewalMainRobby : MonoBehaviour
 
 	private void SetNoGame()
 	{
-		appCommon.appDataTeamBasic appDataTeamBasic = (appCommon.appDataTeamBasic)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(3, 0);
+		appCommon.appDataTeamBasic appDataTeamBasic = (appCommon.appDataTeamBasic)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0);
 		if (appDataTeamBasic == null)
 		{
 			appLog.LogError("appDataTeamBasic 정보가 없습니다");
@@ -435,7 +435,7 @@ public class RenewalMainRobby : MonoBehaviour
 		// sets it.
 		if (!appUIMgr.Instance.m_flagSendAttendanceOnce)
 		{
-			appCommon.appDataLogin appDataLogin = (appCommon.appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(1, 0);
+			appCommon.appDataLogin appDataLogin = (appCommon.appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 			if (appDataLogin != null)
 			{
 				CPT_MAIN_UB_RQ_ATTENDANCE cPT_MAIN_UB_RQ_ATTENDANCE = new CPT_MAIN_UB_RQ_ATTENDANCE();
@@ -589,7 +589,7 @@ public class RenewalMainRobby : MonoBehaviour
 	public void OnSendFameToSocialGame()
 	{
 		appLog.Log("OnSendFameToSocialGame");
-		appCommon.appDataTeamBasic appDataTeamBasic = (appCommon.appDataTeamBasic)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(3, 0);
+		appCommon.appDataTeamBasic appDataTeamBasic = (appCommon.appDataTeamBasic)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0);
 		int num = 0;
 		if (appDataTeamBasic != null)
 		{
@@ -938,7 +938,7 @@ public class RenewalMainRobby : MonoBehaviour
 	private void SendOptionLoad()
 	{
 		appLog.Log("SendOptionLoad()");
-		appCommon.appDataLogin appDataLogin = (appCommon.appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(1, 0);
+		appCommon.appDataLogin appDataLogin = (appCommon.appDataLogin)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 		CPT_OPTION_UB_RQ_LOAD cPT_OPTION_UB_RQ_LOAD = new CPT_OPTION_UB_RQ_LOAD();
 		if (appDataLogin == null)
 		{
@@ -953,7 +953,7 @@ public class RenewalMainRobby : MonoBehaviour
 	private void GetFriendBtn()
 	{
 		appNetMgr.Instance.OnShowNetworkLoading(true, false, 5f);
-		appCommon.appDataMain appDataMain = (appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(16, 0);
+		appCommon.appDataMain appDataMain = (appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 		// Tab 4 is saved before the shop opens. If the owned-item list has not arrived yet, it is
 		// requested first.
 		appDataMain.m_nShopMoveSaveTab = 4;
@@ -970,7 +970,7 @@ public class RenewalMainRobby : MonoBehaviour
 	private void GetGoldCharge()
 	{
 		appNetMgr.Instance.OnShowNetworkLoading(true, false, 5f);
-		appCommon.appDataMain appDataMain = (appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(16, 0);
+		appCommon.appDataMain appDataMain = (appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 		// Same as GetFriendBtn, except the shop opens on tab 5.
 		appDataMain.m_nShopMoveSaveTab = 5;
 		if (!appUIMgr.Instance.m_bOwnedItemPacketReceive)
@@ -986,7 +986,7 @@ public class RenewalMainRobby : MonoBehaviour
 	private void SetTopNotice()
 	{
 		appLog.LogWarning("SetTopNotice");
-		appCommon.appDataMain appDataMain = (appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(16, 0);
+		appCommon.appDataMain appDataMain = (appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 		if (appDataMain == null)
 		{
 			appLog.LogError("pMainData 정보가 없습니다");
@@ -1019,7 +1019,7 @@ public class RenewalMainRobby : MonoBehaviour
 			// m_listBanner is static and shared across instances. It is cleared here, so an early
 			// return below leaves it empty while the banner object stays shown.
 			m_listBanner.Clear();
-			appCommon.appDataMain appDataMain = (appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(16, 0);
+			appCommon.appDataMain appDataMain = (appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 			if (appDataMain == null)
 			{
 				appLog.LogError("appDataMain 정보가 없습니다.");
@@ -1107,7 +1107,7 @@ public class RenewalMainRobby : MonoBehaviour
 
 	public void OnSeasonInfo()
 	{
-		appCommon.appDataMain appDataMain = (appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(16, 0);
+		appCommon.appDataMain appDataMain = (appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 		if (appDataMain != null)
 		{
 			// The popup shows only when the server flag equals 1. Without main data, the pending
@@ -1211,7 +1211,7 @@ public class RenewalMainRobby : MonoBehaviour
 
 	private void ClickTopLeftMyInfo()
 	{
-		appCommon.appDataTeamBasic appDataTeamBasic = (appCommon.appDataTeamBasic)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(3, 0);
+		appCommon.appDataTeamBasic appDataTeamBasic = (appCommon.appDataTeamBasic)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0);
 		if (appDataTeamBasic == null || appDataTeamBasic.m_stTeamBasic == null)
 		{
 			appLog.LogError("appDataTeamBasic 정보가 없습니다");

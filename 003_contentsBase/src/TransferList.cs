@@ -44,7 +44,7 @@ public class TransferList : MonoReusableItemSetter
 			appLog.Log("TransferMarketList 정보가 없습니다.");
 			return false;
 		}
-		appDataTransferMarket appDataTransferMarket = (appDataTransferMarket)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(23, 0);
+		appDataTransferMarket appDataTransferMarket = (appDataTransferMarket)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TransferMarket, 0);
 		if (appDataTransferMarket == null)
 		{
 			appLog.LogError("appDataTransferMarket 정보가 없습니다.");
@@ -106,13 +106,13 @@ public class TransferList : MonoReusableItemSetter
 		{
 			reusableItemList = base.gameObject.AddComponent<ReusableItemList>();
 		}
-		appDataMain appDataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0);
+		appDataMain appDataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 		if (appDataMain == null)
 		{
 			appLog.LogError("appDataMain 정보가 없습니다.");
 			return;
 		}
-		appDataTransferMarket appDataTransferMarket = (appDataTransferMarket)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(23, 0);
+		appDataTransferMarket appDataTransferMarket = (appDataTransferMarket)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TransferMarket, 0);
 		if (appDataTransferMarket == null)
 		{
 			appLog.LogError("appDataTransferMarket 정보가 없습니다.");
@@ -389,13 +389,13 @@ public class TransferList : MonoReusableItemSetter
 	/// </summary>
 	private void RequestTransferListInfo(int nPage, int nValCount)
 	{
-		appDataTransferMarket appDataTransferMarket = (appDataTransferMarket)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(23, 0);
+		appDataTransferMarket appDataTransferMarket = (appDataTransferMarket)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TransferMarket, 0);
 		if (appDataTransferMarket == null)
 		{
 			appLog.LogError("appDataTransferMarket 정보가 없습니다.");
 			return;
 		}
-		appDataLogin appDataLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0);
+		appDataLogin appDataLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
 		if (appDataLogin == null)
 		{
 			theManagerLogger.Instance.Write(eLogType.INFO, "button1_Click::로그인서버 정보 얻어오기 실패\r\n");

@@ -137,7 +137,7 @@ namespace appCommon {
         }
 
         void SendPacket_GameSpecGroup(long n64Serialgame, byte byMatchServerId) {
-            var dataLogin = (appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0L);
+            var dataLogin = (appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0L);
             if (dataLogin == null) {
                 appLog.LogError("infoLogin is null");
                 return;
@@ -165,7 +165,7 @@ namespace appCommon {
 
             UIDefineInfo.RemoveLoadingPage();
             
-            var pDataMatch = (appDataMatch)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(15, 0L);
+            var pDataMatch = (appDataMatch)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Match, 0L);
             if (pDataMatch == null) {
                 appLog.LogError("pDataMatch is null");
                 return;
@@ -239,7 +239,7 @@ namespace appCommon {
                     }
                     else 
                     {
-                        var pDataMain = (appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0L);
+                        var pDataMain = (appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0L);
                         if (pDataMain == null) {
                             appLog.LogError("pDataMain is null");
                             return;
@@ -370,7 +370,7 @@ namespace appCommon {
         //진행되는 스테이지의 순위정보 패킷 보내기
         public void SendPacket_GameRank(long n64SerialGame, ushort usStageIdx, ushort usGroupNumber, byte byMatchServerId)
         {
-            var dataLogin = (appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0L);
+            var dataLogin = (appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0L);
             if (dataLogin == null) {
                 appLog.LogError("infoLogin is null");
                 return;

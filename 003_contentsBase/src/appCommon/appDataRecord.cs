@@ -46,7 +46,7 @@ namespace appCommon
         {
             // Current-season rows are recognised by comparing against the season serial held in
             // this object.
-            appDataMain mainData = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject(16, 0);
+            appDataMain mainData = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
             if (mainData == null)
             {
                 appLog.LogError("appDataMain 정보가 없습니다.");
@@ -198,7 +198,7 @@ namespace appCommon
         {
             appLog.Log("init appData : [CPT_STATISTICS_UB_RS_PLAYER_RANKS_INGAME] ");
             // Object 15 must already be loaded, or the packet is ignored after logging.
-            appDataMatch pDataMatch  = (appDataMatch)theManagerThirdParty.Instance.DataHouse.GetObject(15, 0);
+            appDataMatch pDataMatch  = (appDataMatch)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Match, 0);
 
             if ( null == pDataMatch )
             {
