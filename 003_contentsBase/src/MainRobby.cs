@@ -77,8 +77,7 @@ public class MainRobby : MonoBehaviour
 		this.MainRobbySideIconScript.AddIconLast(this.MainRobbySideIconScript.HelpIconObeject);
 		this.MainRobbySideIconScript.AddIconLast(this.MainRobbySideIconScript.ArrIcons[3]);
 		this.MainRobbySideIconScript.AddIconLast(this.MainRobbySideIconScript.ArrIcons[2]);
-		bool flag = (int)utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("UseMegaphone") == 1;
-		if (flag)
+		if ((int)utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("UseMegaphone") == 1)
 		{
 			this.MainRobbySideIconScript.AddIconLast(this.MainRobbySideIconScript.ArrIcons[1]);
 		}
@@ -127,11 +126,9 @@ public class MainRobby : MonoBehaviour
 			return;
 		}
 		// The new-match badges stay hidden until SetNewMatchGame turns them on.
-		GameObject[] array = this.gobNewMatchGame;
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < this.gobNewMatchGame.Length; i++)
 		{
-			GameObject gameObject = array[i];
-			gameObject.SetActive(false);
+			this.gobNewMatchGame[i].SetActive(false);
 		}
 		CPT_MATCH_UB_RQ_IS_MATCH_REWARD cPT_MATCH_UB_RQ_IS_MATCH_REWARD = new CPT_MATCH_UB_RQ_IS_MATCH_REWARD();
 		cPT_MATCH_UB_RQ_IS_MATCH_REWARD.m_keyRoute = appDataLogin.m_serialUser;
@@ -258,36 +255,36 @@ public class MainRobby : MonoBehaviour
 			appLog.LogError("appDataLogin 데이터가 없습니다.");
 			return;
 		}
-		string text = string.Empty;
+		string strDeviceType = string.Empty;
 		string deviceTokenID = appConfig.GetDeviceTokenID();
-		text = "android";
+		strDeviceType = "android";
 		// Registration is skipped when there is no device token or when appDataMgr.m_bWithoutGCM
 		// is set. The device type is always "android" here, so the second test always passes.
-		if (string.Empty != deviceTokenID && string.Empty != text && !utilSingleTon<appDataMgr>.Instance.m_bWithoutGCM)
+		if (string.Empty != deviceTokenID && string.Empty != strDeviceType && !utilSingleTon<appDataMgr>.Instance.m_bWithoutGCM)
 		{
 			CPT_PUSH_UP_RQ_REG_DIVICEID cPT_PUSH_UP_RQ_REG_DIVICEID = new CPT_PUSH_UP_RQ_REG_DIVICEID();
 			cPT_PUSH_UP_RQ_REG_DIVICEID.m_keyRoute = appDataLogin.m_serialUser;
 			cPT_PUSH_UP_RQ_REG_DIVICEID.m_serialTeam = appDataLogin.m_serialTeam;
-			cPT_PUSH_UP_RQ_REG_DIVICEID.m_strDeviceType = text;
+			cPT_PUSH_UP_RQ_REG_DIVICEID.m_strDeviceType = strDeviceType;
 			cPT_PUSH_UP_RQ_REG_DIVICEID.m_strDeviceId = deviceTokenID;
-			ushort num = (ushort)utilSingleTon<appDataMgr>.Instance.m_stOption.iOption_Language;
-			appLog.Log("CPT_PUSH_UP_RQ_REG_DIVICEID - usLang : " + num);
-			if (num == 0)
+			ushort usLang = (ushort)utilSingleTon<appDataMgr>.Instance.m_stOption.iOption_Language;
+			appLog.Log("CPT_PUSH_UP_RQ_REG_DIVICEID - usLang : " + usLang);
+			if (usLang == 0)
 			{
 				appLog.Log("0 == usLang");
 				// A language option of 0 means the player never chose one, so the code is taken
-				// from the default language's table value less 1792.
-				num = (ushort)((int)appConfig.GetTTypeDefaultLanguage() - 1792);
-				appLog.Log("(int)appConfig.GetTTypeDefaultLanguage() - (int)TTYPE.eData_Invalid : " + num);
-				// num is unsigned, so this fallback to 2 applies only when the difference is
+				// from the default language's table value less TTYPE.eData_String (1792).
+				usLang = (ushort)((int)appConfig.GetTTypeDefaultLanguage() - (int)TTYPE.eData_String);
+				appLog.Log("(int)appConfig.GetTTypeDefaultLanguage() - (int)TTYPE.eData_Invalid : " + usLang);
+				// usLang is unsigned, so this fallback to 2 applies only when the difference is
 				// exactly zero.
-				if (0 >= num)
+				if (0 >= usLang)
 				{
-					num = 2;
-					appLog.Log("appConfig.m_iISO639_1_DEFAULT_TableNumber" + num);
+					usLang = appConfig.m_iISO639_1_DEFAULT_TableNumber;
+					appLog.Log("appConfig.m_iISO639_1_DEFAULT_TableNumber" + usLang);
 				}
 			}
-			cPT_PUSH_UP_RQ_REG_DIVICEID.m_usLangagueCode = num;
+			cPT_PUSH_UP_RQ_REG_DIVICEID.m_usLangagueCode = usLang;
 			appLog.Log(cPT_PUSH_UP_RQ_REG_DIVICEID.m_strDeviceId);
 			cPT_PUSH_UP_RQ_REG_DIVICEID.m_byIsEnable = 1;
 			// Unlike the other requests in this class, this one goes to the push server rather
@@ -330,7 +327,7 @@ public class MainRobby : MonoBehaviour
 			// Competition 2 uses SetDataWnc, which takes the nation and no fame. On that path the
 			// team-info tap targets are not set. In both branches the home side wears its home kit
 			// and the away side its away kit.
-			if (appDataNextMatch.m_stNextMatchInfo.m_indexCompetition == 2)
+			if (appDataNextMatch.m_stNextMatchInfo.m_indexCompetition == (int)eGameType.eGameType_WorldCup)
 			{
 				if (appDataNextMatch.m_stNextMatchHomeTeamInfo != null)
 				{
@@ -381,11 +378,9 @@ public class MainRobby : MonoBehaviour
 	}
 	public void SetNewMatchGame()
 	{
-		GameObject[] array = this.gobNewMatchGame;
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < this.gobNewMatchGame.Length; i++)
 		{
-			GameObject gameObject = array[i];
-			gameObject.SetActive(true);
+			this.gobNewMatchGame[i].SetActive(true);
 		}
 	}
 	private void Start()
@@ -451,29 +446,29 @@ public class MainRobby : MonoBehaviour
 		// only when none of them is open.
 		if (Input.GetKeyDown(KeyCode.Escape) && utilSingleTon<appUIMgr>.Instance.OnCheckBackBtn())
 		{
-			GameObject gameObject = GameObject.Find("pfb_Option(Clone)");
-			GameObject gameObject2 = GameObject.Find("pfb_LevelUpRewardPopup(Clone)");
-			GameObject gameObject3 = GameObject.Find("pfb_PopupFriendlyMatchRequest");
-			GameObject gameObject4 = GameObject.Find("pfb_LoginCheck(Clone)");
-			if (gameObject != null)
+			GameObject gobOption = GameObject.Find("pfb_Option(Clone)");
+			GameObject gobLevelUpReward = GameObject.Find("pfb_LevelUpRewardPopup(Clone)");
+			GameObject gobFriendlyMatchRequest = GameObject.Find("pfb_PopupFriendlyMatchRequest");
+			GameObject gobLoginCheck = GameObject.Find("pfb_LoginCheck(Clone)");
+			if (gobOption != null)
 			{
 				return;
 			}
-			if (gameObject2 != null)
+			if (gobLevelUpReward != null)
 			{
-				UnityEngine.Object.Destroy(gameObject2);
+				UnityEngine.Object.Destroy(gobLevelUpReward);
 			}
-			else if (gameObject3 != null)
+			else if (gobFriendlyMatchRequest != null)
 			{
-				UIPopupWindow component = gameObject3.GetComponent<UIPopupWindow>();
-				if (component != null)
+				UIPopupWindow comPopupWindow = gobFriendlyMatchRequest.GetComponent<UIPopupWindow>();
+				if (comPopupWindow != null)
 				{
-					component.ClosePopupUI();
+					comPopupWindow.ClosePopupUI();
 				}
 			}
-			else if (gameObject4 != null)
+			else if (gobLoginCheck != null)
 			{
-				UnityEngine.Object.Destroy(gameObject4);
+				UnityEngine.Object.Destroy(gobLoginCheck);
 			}
 			else
 			{
@@ -503,25 +498,25 @@ public class MainRobby : MonoBehaviour
 		if (this.OnCheckLastTimeOfSendTime())
 		{
 			appDataTeamBasic appDataTeamBasic = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0L);
-			int num = 0;
+			int nFame = 0;
 			if (appDataTeamBasic != null)
 			{
-				num = appDataTeamBasic.m_stTeamBasic.m_nFame;
+				nFame = appDataTeamBasic.m_stTeamBasic.m_nFame;
 			}
-			appLog.Log("OnSendFameToSocialGame nFame : " + num);
+			appLog.Log("OnSendFameToSocialGame nFame : " + nFame);
 			if (UnityEngine.Application.platform == RuntimePlatform.Android)
 			{
-				utilSingleTon<GooglePlayGameUtil>.Instance.ReportScore(num);
+				utilSingleTon<GooglePlayGameUtil>.Instance.ReportScore(nFame);
 			}
 		}
 	}
 	private bool OnCheckLastTimeOfSendTime()
 	{
-		string config = appConfig.GetConfig(appConfig.E_ConfigType.FameSendLastTime);
-		appLog.Log("OnCheckLastTimeOfSendTime szLastTime : " + config);
+		string szLastTime = appConfig.GetConfig(appConfig.E_ConfigType.FameSendLastTime);
+		appLog.Log("OnCheckLastTimeOfSendTime szLastTime : " + szLastTime);
 		// "0" marks that fame has never been reported. The current time is stored and the report
 		// is allowed at once.
-		if (config.Equals("0"))
+		if (szLastTime.Equals("0"))
 		{
 			appConfig.SetConfig(appConfig.E_ConfigType.FameSendLastTime, DateTime.Now.ToString());
 			return true;
@@ -529,8 +524,8 @@ public class MainRobby : MonoBehaviour
 		// The stored value was written with DateTime.Now.ToString() and is read back with
 		// DateTime.Parse, so both must use the same culture. A value that cannot be parsed throws
 		// FormatException.
-		DateTime t = DateTime.Parse(config);
-		TimeSpan timeSpan = DateTime.Now - t;
+		DateTime timeLastSend = DateTime.Parse(szLastTime);
+		TimeSpan timeSpan = DateTime.Now - timeLastSend;
 		// Allows one report per 24 hours. If the last report was 23.9 hours ago, this returns
 		// false and the stored time is left alone.
 		if (timeSpan.TotalHours >= 24)
@@ -859,54 +854,54 @@ public class MainRobby : MonoBehaviour
 				// or with fewer than three parts on either side of the space, throws
 				// IndexOutOfRangeException.
 				string startDate = appConfig.m_listBannerInfo[i].StartDate;
-				string[] array = startDate.Split(new char[]
+				string[] arrStartDateTime = startDate.Split(new char[]
 				{
 					' '
 				});
-				string[] array2 = array[0].Split(new char[]
+				string[] arrStartDate = arrStartDateTime[0].Split(new char[]
 				{
 					'/'
 				});
-				string[] array3 = array[1].Split(new char[]
+				string[] arrStartTime = arrStartDateTime[1].Split(new char[]
 				{
 					':'
 				});
-				string t = string.Format("{0}-{1}-{2} {3}:{4}:{5}", new object[]
+				string strStartDate = string.Format("{0}-{1}-{2} {3}:{4}:{5}", new object[]
 				{
-					array2[2],
-					array2[0],
-					array2[1],
-					array3[0],
-					array3[1],
-					array3[2]
+					arrStartDate[2],
+					arrStartDate[0],
+					arrStartDate[1],
+					arrStartTime[0],
+					arrStartTime[1],
+					arrStartTime[2]
 				});
-				T_MINIDATETIME t_MINIDATETIME = new T_MINIDATETIME(t);
+				T_MINIDATETIME timeStart = new T_MINIDATETIME(strStartDate);
 				string endDate = appConfig.m_listBannerInfo[i].EndDate;
-				string[] array4 = endDate.Split(new char[]
+				string[] arrEndDateTime = endDate.Split(new char[]
 				{
 					' '
 				});
-				string[] array5 = array4[0].Split(new char[]
+				string[] arrEndDate = arrEndDateTime[0].Split(new char[]
 				{
 					'/'
 				});
-				string[] array6 = array4[1].Split(new char[]
+				string[] arrEndTime = arrEndDateTime[1].Split(new char[]
 				{
 					':'
 				});
-				string t2 = string.Format("{0}-{1}-{2} {3}:{4}:{5}", new object[]
+				string strEndDate = string.Format("{0}-{1}-{2} {3}:{4}:{5}", new object[]
 				{
-					array5[2],
-					array5[0],
-					array5[1],
-					array6[0],
-					array6[1],
-					array6[2]
+					arrEndDate[2],
+					arrEndDate[0],
+					arrEndDate[1],
+					arrEndTime[0],
+					arrEndTime[1],
+					arrEndTime[2]
 				});
-				T_MINIDATETIME t_MINIDATETIME2 = new T_MINIDATETIME(t2);
+				T_MINIDATETIME timeEnd = new T_MINIDATETIME(strEndDate);
 				// Both the start and end times are inclusive, and the comparison uses server time,
 				// not device time.
-				if (serverMinidate >= t_MINIDATETIME && serverMinidate <= t_MINIDATETIME2)
+				if (serverMinidate >= timeStart && serverMinidate <= timeEnd)
 				{
 					MainRobby.m_listBanner.Add(appConfig.m_listBannerInfo[i]);
 				}
@@ -943,19 +938,19 @@ public class MainRobby : MonoBehaviour
 		MainRobbyBigImg mainRobbyBigImg = this.goMainRobby_Banner.AddComponent<MainRobbyBigImg>();
 		for (int i = 0; i < MainRobby.m_listBanner.Count; i++)
 		{
-			GameObject gameObject = NGUITools.AddChild(this.goMainRobby_Banner, this.goMainRobby_copyBanner);
-			gameObject.name = i + ".Itme".ToString();
-			MainRobbyBannerItem component = gameObject.GetComponent<MainRobbyBannerItem>();
-			component.SetData(MainRobby.m_listBanner[i].RollingTime, 1, MainRobby.m_listBanner[i].BannerRank, MainRobby.m_listBanner[i].BannerItem, MainRobby.m_listBanner[i].BannerUrl, MainRobby.m_listBanner[i].BannerImage);
+			GameObject gobBanner = NGUITools.AddChild(this.goMainRobby_Banner, this.goMainRobby_copyBanner);
+			gobBanner.name = i + ".Itme".ToString();
+			MainRobbyBannerItem comBannerItem = gobBanner.GetComponent<MainRobbyBannerItem>();
+			comBannerItem.SetData(MainRobby.m_listBanner[i].RollingTime, 1, MainRobby.m_listBanner[i].BannerRank, MainRobby.m_listBanner[i].BannerItem, MainRobby.m_listBanner[i].BannerUrl, MainRobby.m_listBanner[i].BannerImage);
 			string bannerImage = MainRobby.m_listBanner[i].BannerImage;
 			appLog.Log("MainRobby - SetBannerImg  _ strURL : " + bannerImage);
-			base.StartCoroutine(component.SetBannerTexture(bannerImage));
-			mainRobbyBigImg.listBigImgs.Add(gameObject);
-			mainRobbyBigImg.listImgsRollingTime.Add((float)MainRobby.m_listBanner[i].RollingTime);
+			base.StartCoroutine(comBannerItem.SetBannerTexture(bannerImage));
+			mainRobbyBigImg.listBigImgs.Add(gobBanner);
+			mainRobbyBigImg.listImgsRollingTime.Add(MainRobby.m_listBanner[i].RollingTime);
 			if (i == 0)
 			{
 				// The first banner's rolling time becomes the starting display duration.
-				mainRobbyBigImg.fDuration = (float)MainRobby.m_listBanner[i].RollingTime;
+				mainRobbyBigImg.fDuration = MainRobby.m_listBanner[i].RollingTime;
 			}
 			this.goMainRobby_copyBanner.SetActive(false);
 		}
