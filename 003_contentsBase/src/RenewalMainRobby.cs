@@ -251,36 +251,36 @@ public class RenewalMainRobby : MonoBehaviour
 			appLog.LogError("appDataLogin 정보가 없습니다.");
 			return;
 		}
-		string empty = string.Empty;
+		string strDeviceType = string.Empty;
 		string deviceTokenID = appConfig.GetDeviceTokenID();
-        empty = "android";
+        strDeviceType = "android";
 		// The device type is fixed to "android" just above, so the only conditions that can stop
 		// the request are an empty token and m_bWithoutGCM.
-		if (string.Empty != deviceTokenID && string.Empty != empty && !appDataMgr.Instance.m_bWithoutGCM)
+		if (string.Empty != deviceTokenID && string.Empty != strDeviceType && !appDataMgr.Instance.m_bWithoutGCM)
 		{
 			CPT_PUSH_UP_RQ_REG_DIVICEID cPT_PUSH_UP_RQ_REG_DIVICEID = new CPT_PUSH_UP_RQ_REG_DIVICEID();
 			cPT_PUSH_UP_RQ_REG_DIVICEID.m_keyRoute = appDataLogin.m_serialUser;
 			cPT_PUSH_UP_RQ_REG_DIVICEID.m_serialTeam = appDataLogin.m_serialTeam;
-			cPT_PUSH_UP_RQ_REG_DIVICEID.m_strDeviceType = empty;
+			cPT_PUSH_UP_RQ_REG_DIVICEID.m_strDeviceType = strDeviceType;
 			cPT_PUSH_UP_RQ_REG_DIVICEID.m_strDeviceId = deviceTokenID;
-			ushort num = (ushort)appDataMgr.Instance.m_stOption.iOption_Language;
-			appLog.Log("CPT_PUSH_UP_RQ_REG_DIVICEID - usLang : " + num);
+			ushort usLang = (ushort)appDataMgr.Instance.m_stOption.iOption_Language;
+			appLog.Log("CPT_PUSH_UP_RQ_REG_DIVICEID - usLang : " + usLang);
 			// A language option of 0 means none was chosen, so the configured default language is
 			// used.
-			if (num == 0)
+			if (usLang == 0)
 			{
 				appLog.Log("0 == usLang");
-				// Because num is an unsigned short, the fallback to 2 below runs only when this
+				// Because usLang is an unsigned short, the fallback to 2 below runs only when this
 				// difference is exactly zero; it never sees a negative value.
-				num = (ushort)(appConfig.GetTTypeDefaultLanguage() - 1792);
-				appLog.Log("(int)appConfig.GetTTypeDefaultLanguage() - (int)TTYPE.eData_Invalid : " + num);
-				if (0 >= num)
+				usLang = (ushort)(appConfig.GetTTypeDefaultLanguage() - (int)TTYPE.eData_String);
+				appLog.Log("(int)appConfig.GetTTypeDefaultLanguage() - (int)TTYPE.eData_Invalid : " + usLang);
+				if (0 >= usLang)
 				{
-					num = 2;
-					appLog.Log("appConfig.m_iISO639_1_DEFAULT_TableNumber" + num);
+					usLang = appConfig.m_iISO639_1_DEFAULT_TableNumber;
+					appLog.Log("appConfig.m_iISO639_1_DEFAULT_TableNumber" + usLang);
 				}
 			}
-			cPT_PUSH_UP_RQ_REG_DIVICEID.m_usLangagueCode = num;
+			cPT_PUSH_UP_RQ_REG_DIVICEID.m_usLangagueCode = usLang;
 			appLog.Log(cPT_PUSH_UP_RQ_REG_DIVICEID.m_strDeviceId);
 			cPT_PUSH_UP_RQ_REG_DIVICEID.m_byIsEnable = 1;
 			utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(cPT_PUSH_UP_RQ_REG_DIVICEID, netCommon.SERVER_TYPE.SERVER_Push, 0);
@@ -326,7 +326,7 @@ public class RenewalMainRobby : MonoBehaviour
 				// Competition 2 shows nation-based cards, and competition 7 passes names through
 				// the tour-name fix. Both sides use home uniforms for the home team and away
 				// uniforms for the away team.
-				if (appDataNextMatch.m_stNextMatchInfo.m_indexCompetition == 2)
+				if (appDataNextMatch.m_stNextMatchInfo.m_indexCompetition == (int)eGameType.eGameType_WorldCup)
 				{
 					if (appDataNextMatch.m_stNextMatchHomeTeamInfo != null)
 					{
@@ -337,7 +337,7 @@ public class RenewalMainRobby : MonoBehaviour
 						comNextMatchAway.SetDataWnc(appDataNextMatch.m_stNextMatchAwayTeamInfo.m_strTeamName, appDataNextMatch.m_stNextMatchAwayTeamInfo.m_indexNation, appDataNextMatch.m_stNextMatchAwayTeamInfo.m_indexEmblem, appDataNextMatch.m_stNextMatchAwayTeamInfo.m_indexUniformAway, true);
 					}
 				}
-				else if (appDataNextMatch.m_stNextMatchInfo.m_indexCompetition == 7)
+				else if (appDataNextMatch.m_stNextMatchInfo.m_indexCompetition == (int)eGameType.eGameType_SingleTour)
 				{
 					if (appDataNextMatch.m_stNextMatchHomeTeamInfo != null)
 					{
@@ -454,10 +454,10 @@ public class RenewalMainRobby : MonoBehaviour
 		OnSendFameToSocialGame();
 		SetTopNotice();
 		// A player info panel left over from an earlier screen is destroyed on entering the lobby.
-		GameObject gameObject = GameObject.Find("pnl_PlayerInfo(Clone)");
-		if (gameObject != null)
+		GameObject gobPlayerInfo = GameObject.Find("pnl_PlayerInfo(Clone)");
+		if (gobPlayerInfo != null)
 		{
-			UnityEngine.Object.Destroy(gameObject);
+			UnityEngine.Object.Destroy(gobPlayerInfo);
 		}
 		appUIMgr.Instance.m_eBeforeUIType = eUIType.MainRobby;
 		StartCoroutine(coExpBarUpdate());
@@ -545,24 +545,24 @@ public class RenewalMainRobby : MonoBehaviour
 		// app exit.
 		if (Input.GetKeyDown(KeyCode.Escape) && appUIMgr.Instance.OnCheckBackBtn())
 		{
-			GameObject gameObject = GameObject.Find("pfb_Option(Clone)");
-			GameObject gameObject2 = GameObject.Find("pfb_LevelUpRewardPopup(Clone)");
-			GameObject gameObject3 = GameObject.Find("pfb_LoginCheck(Clone)");
-			if (gameObject != null)
+			GameObject gobOption = GameObject.Find("pfb_Option(Clone)");
+			GameObject gobLevelUpReward = GameObject.Find("pfb_LevelUpRewardPopup(Clone)");
+			GameObject gobLoginCheck = GameObject.Find("pfb_LoginCheck(Clone)");
+			if (gobOption != null)
 			{
 				return;
 			}
-			if (gameObject2 != null)
+			if (gobLevelUpReward != null)
 			{
-				UILevelupRewardPopup component = gameObject2.GetComponent<UILevelupRewardPopup>();
-				if (null != component)
+				UILevelupRewardPopup comLevelUpReward = gobLevelUpReward.GetComponent<UILevelupRewardPopup>();
+				if (null != comLevelUpReward)
 				{
-					component.XButtonClick();
+					comLevelUpReward.XButtonClick();
 				}
 			}
-			else if (gameObject3 != null)
+			else if (gobLoginCheck != null)
 			{
-				UnityEngine.Object.Destroy(gameObject3);
+				UnityEngine.Object.Destroy(gobLoginCheck);
 			}
 			else if (appUIMgr.Instance.m_iMainRobbyType == 1)
 			{
@@ -590,11 +590,11 @@ public class RenewalMainRobby : MonoBehaviour
 	{
 		appLog.Log("OnSendFameToSocialGame");
 		appCommon.appDataTeamBasic appDataTeamBasic = (appCommon.appDataTeamBasic)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0);
-		int num = 0;
+		int nFame = 0;
 		if (appDataTeamBasic != null)
 		{
-			num = appDataTeamBasic.m_stTeamBasic.m_nFame;
-			appLog.Log("OnSendFameToSocialGame nFame : " + num);
+			nFame = appDataTeamBasic.m_stTeamBasic.m_nFame;
+			appLog.Log("OnSendFameToSocialGame nFame : " + nFame);
 			if (Application.platform == RuntimePlatform.Android)
 			{
 				appLog.Log("팁 레벨 업적 처리");
@@ -685,25 +685,25 @@ public class RenewalMainRobby : MonoBehaviour
 				}
 				// The fame score goes to the leaderboard only on Android, together with the
 				// achievements.
-				GooglePlayGameUtil.Instance.ReportScore(num);
+				GooglePlayGameUtil.Instance.ReportScore(nFame);
 			}
 		}
 	}
 
 	private bool OnCheckLastTimeOfSendTime()
 	{
-		string config = appConfig.GetConfig(appConfig.E_ConfigType.FameSendLastTime);
-		appLog.Log("OnCheckLastTimeOfSendTime szLastTime : " + config);
+		string szLastTime = appConfig.GetConfig(appConfig.E_ConfigType.FameSendLastTime);
+		appLog.Log("OnCheckLastTimeOfSendTime szLastTime : " + szLastTime);
 		// "0" marks that nothing was ever sent. The current time is stored and true is returned.
-		if (config.Equals("0"))
+		if (szLastTime.Equals("0"))
 		{
 			appConfig.SetConfig(appConfig.E_ConfigType.FameSendLastTime, DateTime.Now.ToString());
 			return true;
 		}
 		// Stored with DateTime.ToString and read back with DateTime.Parse, both in the current
 		// culture. A culture change between the two can make parsing fail.
-		DateTime dateTime = DateTime.Parse(config);
-		TimeSpan timeSpan = DateTime.Now - dateTime;
+		DateTime timeLastSend = DateTime.Parse(szLastTime);
+		TimeSpan timeSpan = DateTime.Now - timeLastSend;
 		// Returns true at most once per 24 hours and records the new send time only when it does.
 		if (timeSpan.TotalHours >= 24)
 		{
@@ -856,7 +856,7 @@ public class RenewalMainRobby : MonoBehaviour
 		}
 		else if (eType == contentsBase.eRewardType.eRewardType_ScoutPlayer)
 		{
-			if (eReason == 0)
+			if (eReason == contentsBase.eRewardReason.eRewardReason_Invalid)
 			{
 				loginAaramPopupInfo.eType = eType;
 				// A zero reason is stored as eRewardReason_Invalid.
@@ -1029,23 +1029,23 @@ public class RenewalMainRobby : MonoBehaviour
 			for (int i = 0; i < appConfig.m_listBannerInfo.Count; i++)
 			{
 				string startDate = appConfig.m_listBannerInfo[i].StartDate;
-				string[] array = startDate.Split(' ');
-				string[] array2 = array[0].Split('/');
-				string[] array3 = array[1].Split(':');
+				string[] arrStartDateTime = startDate.Split(' ');
+				string[] arrStartDate = arrStartDateTime[0].Split('/');
+				string[] arrStartTime = arrStartDateTime[1].Split(':');
 				// Rewrites "month/day/year hour:minute:second" as "year-month-day
 				// hour:minute:second" for T_MINIDATETIME. A date without the space, or with fewer
 				// than three parts on either side, throws IndexOutOfRangeException.
-				string text = string.Format("{0}-{1}-{2} {3}:{4}:{5}", array2[2], array2[0], array2[1], array3[0], array3[1], array3[2]);
-				T_MINIDATETIME t_MINIDATETIME = new T_MINIDATETIME(text);
+				string strStartDate = string.Format("{0}-{1}-{2} {3}:{4}:{5}", arrStartDate[2], arrStartDate[0], arrStartDate[1], arrStartTime[0], arrStartTime[1], arrStartTime[2]);
+				T_MINIDATETIME timeStart = new T_MINIDATETIME(strStartDate);
 				string endDate = appConfig.m_listBannerInfo[i].EndDate;
-				string[] array4 = endDate.Split(' ');
-				string[] array5 = array4[0].Split('/');
-				string[] array6 = array4[1].Split(':');
-				string text2 = string.Format("{0}-{1}-{2} {3}:{4}:{5}", array5[2], array5[0], array5[1], array6[0], array6[1], array6[2]);
-				T_MINIDATETIME t_MINIDATETIME2 = new T_MINIDATETIME(text2);
+				string[] arrEndDateTime = endDate.Split(' ');
+				string[] arrEndDate = arrEndDateTime[0].Split('/');
+				string[] arrEndTime = arrEndDateTime[1].Split(':');
+				string strEndDate = string.Format("{0}-{1}-{2} {3}:{4}:{5}", arrEndDate[2], arrEndDate[0], arrEndDate[1], arrEndTime[0], arrEndTime[1], arrEndTime[2]);
+				T_MINIDATETIME timeEnd = new T_MINIDATETIME(strEndDate);
 				// Both ends are inclusive. The banner counts as live on its start and end second
 				// too.
-				if (serverMinidate >= t_MINIDATETIME && serverMinidate <= t_MINIDATETIME2)
+				if (serverMinidate >= timeStart && serverMinidate <= timeEnd)
 				{
 					m_listBanner.Add(appConfig.m_listBannerInfo[i]);
 				}
@@ -1084,15 +1084,15 @@ public class RenewalMainRobby : MonoBehaviour
 		MainRobbyBigImg mainRobbyBigImg = goMainRobby_Banner.AddComponent<MainRobbyBigImg>();
 		for (int i = 0; i < m_listBanner.Count; i++)
 		{
-			GameObject gameObject = NGUITools.AddChild(goMainRobby_Banner, goMainRobby_copyBanner);
+			GameObject gobBanner = NGUITools.AddChild(goMainRobby_Banner, goMainRobby_copyBanner);
 			// The int is concatenated first, giving names such as "0.Item".
-			gameObject.name = i + ".Item".ToString();
-			MainRobbyBannerItem component = gameObject.GetComponent<MainRobbyBannerItem>();
-			component.SetData(m_listBanner[i].RollingTime, 1, m_listBanner[i].BannerRank, m_listBanner[i].BannerItem, m_listBanner[i].BannerUrl, m_listBanner[i].BannerImage);
+			gobBanner.name = i + ".Item".ToString();
+			MainRobbyBannerItem comBannerItem = gobBanner.GetComponent<MainRobbyBannerItem>();
+			comBannerItem.SetData(m_listBanner[i].RollingTime, 1, m_listBanner[i].BannerRank, m_listBanner[i].BannerItem, m_listBanner[i].BannerUrl, m_listBanner[i].BannerImage);
 			string bannerImage = m_listBanner[i].BannerImage;
 			appLog.Log("MainRobby - SetBannerImg  _ strURL : " + bannerImage);
-			StartCoroutine(component.SetBannerTexture(bannerImage));
-			mainRobbyBigImg.listBigImgs.Add(gameObject);
+			StartCoroutine(comBannerItem.SetBannerTexture(bannerImage));
+			mainRobbyBigImg.listBigImgs.Add(gobBanner);
 			mainRobbyBigImg.listImgsRollingTime.Add(m_listBanner[i].RollingTime);
 			if (i == 0)
 			{
@@ -1224,13 +1224,13 @@ public class RenewalMainRobby : MonoBehaviour
 
 	private void OnClickFriendlyMatch()
 	{
-		GameObject gameObject = (GameObject)Resources.Load("prefabs/Popup/pfb_PopupWindow");
+		GameObject gobPopupPrefab = (GameObject)Resources.Load("prefabs/Popup/pfb_PopupWindow");
 		GameObject parent = appUIMgr.Instance.m_goRootUI;
-		GameObject gameObject2 = NGUITools.AddChild(parent, gameObject);
-		gameObject2.GetComponent<UIPopupWindow>().m_ePopupWindowType = UIPopupWindow.E_UIPopupWindowType.FriendlyMatch_Request;
-		gameObject2.name = "pfb_PopupFriendlyMatchRequest";
+		GameObject gobPopup = NGUITools.AddChild(parent, gobPopupPrefab);
+		gobPopup.GetComponent<UIPopupWindow>().m_ePopupWindowType = UIPopupWindow.E_UIPopupWindowType.FriendlyMatch_Request;
+		gobPopup.name = "pfb_PopupFriendlyMatchRequest";
 		// Pushed to z -500 so the request window draws in front of the lobby.
-		gameObject2.transform.localPosition = new Vector3(0f, 0f, -500f);
+		gobPopup.transform.localPosition = new Vector3(0f, 0f, -500f);
 	}
 
 	public void ReloadMainRobby()
