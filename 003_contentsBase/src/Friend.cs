@@ -159,8 +159,8 @@ public class Friend : MonoBehaviour
 		UnityEngine.Object.Destroy(base.gameObject);
 		if (null != appUIMgr.Instance.GetUI(eUIType.Clubmanagement))
 		{
-			UIMenuSub component = appUIMgr.Instance.GetUI(eUIType.Clubmanagement).GetComponent<UIMenuSub>();
-			if (null != component)
+			UIMenuSub comMenuSub = appUIMgr.Instance.GetUI(eUIType.Clubmanagement).GetComponent<UIMenuSub>();
+			if (null != comMenuSub)
 			{
 				appUIMgr.Instance.GetUI(eUIType.Clubmanagement).GetComponent<UIMenuSub>().SetAlramImage();
 			}
@@ -174,11 +174,11 @@ public class Friend : MonoBehaviour
 	private void SearchBtnClicked()
 	{
 		appLog.Log("SearchBtnClicked!!");
-		GameObject gameObject = (GameObject)appResMgr.Instance.GetResource("pnl_FriendSearchPopup", "Prefabs", appResMgr.eResourceType.eResourceType_Local, appResMgr.eResourceLoadType.eResourceLoadType_Direct);
-		GameObject gameObject2 = NGUITools.AddChild(base.gameObject, gameObject);
+		GameObject gobSearchPopupPrefab = (GameObject)appResMgr.Instance.GetResource("pnl_FriendSearchPopup", "Prefabs", appResMgr.eResourceType.eResourceType_Local, appResMgr.eResourceLoadType.eResourceLoadType_Direct);
+		GameObject gobSearchPopup = NGUITools.AddChild(base.gameObject, gobSearchPopupPrefab);
 		// z of -200 places the search popup in front of this screen's widgets.
-		gameObject2.transform.localPosition = new Vector3(0f, 0f, -200f);
-		this.comFriendSearchPopup = gameObject2.GetComponent<FriendSearchPopup>();
+		gobSearchPopup.transform.localPosition = new Vector3(0f, 0f, -200f);
+		this.comFriendSearchPopup = gobSearchPopup.GetComponent<FriendSearchPopup>();
 		this.comFriendSearchPopup.SetData();
 	}
 
@@ -202,14 +202,14 @@ public class Friend : MonoBehaviour
 		{
 			return;
 		}
-		GameObject gameObject = (GameObject)Resources.Load("prefabs/Popup/pfb_PopupWindow");
+		GameObject gobPopupPrefab = (GameObject)Resources.Load("prefabs/Popup/pfb_PopupWindow");
 		GameObject goRootUI = appUIMgr.Instance.m_goRootUI;
-		GameObject gameObject2 = NGUITools.AddChild(goRootUI, gameObject);
-		gameObject2.GetComponent<UIPopupWindow>().m_ePopupWindowType = UIPopupWindow.E_UIPopupWindowType.Friend_InviteEvent;
+		GameObject gobPopup = NGUITools.AddChild(goRootUI, gobPopupPrefab);
+		gobPopup.GetComponent<UIPopupWindow>().m_ePopupWindowType = UIPopupWindow.E_UIPopupWindowType.Friend_InviteEvent;
 		// The fixed name lets OnClickBackBtn find this popup with GameObject.Find.
-		gameObject2.name = "pfb_PopupFriendlInviteEvent";
+		gobPopup.name = "pfb_PopupFriendlInviteEvent";
 		// z of -500 places the invite popup in front of the search popup at -200.
-		gameObject2.transform.localPosition = new Vector3(0f, 0f, -500f);
+		gobPopup.transform.localPosition = new Vector3(0f, 0f, -500f);
 	}
 
 	private void Awake()
@@ -258,31 +258,31 @@ public class Friend : MonoBehaviour
 	{
 		// Back closes the topmost layer first: search popup, then the invite event popup, and only
 		// then the screen itself.
-		GameObject gameObject = GameObject.Find("pnl_FriendSearchPopup(Clone)");
-		GameObject gameObject2 = GameObject.Find("pfb_RenewalTeamInfoOther(Clone)");
-		GameObject gameObject3 = GameObject.Find("pfb_PopupFriendlInviteEvent");
-		if (gameObject != null)
+		GameObject gobSearchPopup = GameObject.Find("pnl_FriendSearchPopup(Clone)");
+		GameObject gobTeamInfoOther = GameObject.Find("pfb_RenewalTeamInfoOther(Clone)");
+		GameObject gobInviteEvent = GameObject.Find("pfb_PopupFriendlInviteEvent");
+		if (gobSearchPopup != null)
 		{
-			FriendSearchPopup component = gameObject.GetComponent<FriendSearchPopup>();
-			if (component != null)
+			FriendSearchPopup comSearchPopup = gobSearchPopup.GetComponent<FriendSearchPopup>();
+			if (comSearchPopup != null)
 			{
-				component.ClosePopup();
+				comSearchPopup.ClosePopup();
 			}
 		}
 		else
 		{
-			if (gameObject2 != null)
+			if (gobTeamInfoOther != null)
 			{
 				// While the other team's info panel is open, back is left to that panel and this
 				// screen does nothing.
 				return;
 			}
-			if (gameObject3 != null)
+			if (gobInviteEvent != null)
 			{
-				UIPopupWindow component2 = gameObject3.GetComponent<UIPopupWindow>();
-				if (component2 != null)
+				UIPopupWindow comPopupWindow = gobInviteEvent.GetComponent<UIPopupWindow>();
+				if (comPopupWindow != null)
 				{
-					component2.ClosePopupUI();
+					comPopupWindow.ClosePopupUI();
 				}
 			}
 			else

@@ -63,8 +63,8 @@ public class TransferList : MonoReusableItemSetter
 			appLog.Log("출력 끝");
 			return false;
 		}
-		TransferMarket component = utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.TransferMarket).GetComponent<TransferMarket>();
-		if (component.TransferMarketType == TransferMarket.eTransferMarketType.Market)
+		TransferMarket comTransferMarket = utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.TransferMarket).GetComponent<TransferMarket>();
+		if (comTransferMarket.TransferMarketType == TransferMarket.eTransferMarketType.Market)
 		{
 			int iValue = utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.TransferMarket).GetComponent<TransferMarket>().comTransferMarketList.m_nSelectPage;
 			// Prefetch rule: once the row being filled is within 9 rows of the end of the loaded
@@ -83,7 +83,7 @@ public class TransferList : MonoReusableItemSetter
 		gob.layer = ListItem.layer;
 		gob.name = $"flag_{iIndex:D4}";
 		bool bTransferBookMarkList = false;
-		if (component != null && component.TransferMarketType == TransferMarket.eTransferMarketType.Bookmark)
+		if (comTransferMarket != null && comTransferMarket.TransferMarketType == TransferMarket.eTransferMarketType.Bookmark)
 		{
 			bTransferBookMarkList = true;
 		}
@@ -118,11 +118,11 @@ public class TransferList : MonoReusableItemSetter
 			appLog.LogError("appDataTransferMarket 정보가 없습니다.");
 			return;
 		}
-		TransferMarket component = utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.TransferMarket).GetComponent<TransferMarket>();
-		if (TransferType != component.TransferMarketType)
+		TransferMarket comTransferMarket = utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.TransferMarket).GetComponent<TransferMarket>();
+		if (TransferType != comTransferMarket.TransferMarketType)
 		{
 			m_CurrSerialMarketPlayerList.Clear();
-			switch (component.TransferMarketType)
+			switch (comTransferMarket.TransferMarketType)
 			{
 			case TransferMarket.eTransferMarketType.Market:
 			{
@@ -152,10 +152,10 @@ public class TransferList : MonoReusableItemSetter
 				m_dicCurrTransfer = appDataTransferMarket.m_dicMarketRegistList;
 				eSortOption eSortoption = appDataTransferMarket.m_pFilter.m_eSortOption;
 				eSortType eSorttype = appDataTransferMarket.m_pFilter.m_eSortType;
-				List<KeyValuePair<long, CMarketPlayerListData>> list3 = m_dicCurrTransfer.ToList();
+				List<KeyValuePair<long, CMarketPlayerListData>> listRegist = m_dicCurrTransfer.ToList();
 				// Sorts by the filter's sort type and direction. Any sort type not handled below
 				// compares as equal, so the existing order is left as it is.
-				list3.Sort(delegate(KeyValuePair<long, CMarketPlayerListData> data1, KeyValuePair<long, CMarketPlayerListData> data2)
+				listRegist.Sort(delegate(KeyValuePair<long, CMarketPlayerListData> data1, KeyValuePair<long, CMarketPlayerListData> data2)
 				{
 					switch (eSorttype)
 					{
@@ -240,9 +240,9 @@ public class TransferList : MonoReusableItemSetter
 						return 0;
 					}
 				});
-				foreach (KeyValuePair<long, CMarketPlayerListData> item2 in list3)
+				foreach (KeyValuePair<long, CMarketPlayerListData> item in listRegist)
 				{
-					m_CurrSerialMarketPlayerList.Add(item2.Key);
+					m_CurrSerialMarketPlayerList.Add(item.Key);
 				}
 				break;
 			}
@@ -251,10 +251,10 @@ public class TransferList : MonoReusableItemSetter
 				m_dicCurrTransfer = appDataTransferMarket.m_dicMarketWishList;
 				eSortOption eSortoption = appDataTransferMarket.m_pFilter.m_eSortOption;
 				eSortType eSorttype = appDataTransferMarket.m_pFilter.m_eSortType;
-				List<KeyValuePair<long, CMarketPlayerListData>> list = m_dicCurrTransfer.ToList();
+				List<KeyValuePair<long, CMarketPlayerListData>> listWish = m_dicCurrTransfer.ToList();
 				// In the watchlist, every comparison is the reverse of the one for own listings.
 				// Here the ASC option puts older, richer or later items first.
-				list.Sort(delegate(KeyValuePair<long, CMarketPlayerListData> data1, KeyValuePair<long, CMarketPlayerListData> data2)
+				listWish.Sort(delegate(KeyValuePair<long, CMarketPlayerListData> data1, KeyValuePair<long, CMarketPlayerListData> data2)
 				{
 					switch (eSorttype)
 					{
@@ -334,21 +334,21 @@ public class TransferList : MonoReusableItemSetter
 						return 0;
 					}
 				});
-				foreach (KeyValuePair<long, CMarketPlayerListData> item3 in list)
+				foreach (KeyValuePair<long, CMarketPlayerListData> item in listWish)
 				{
-					m_CurrSerialMarketPlayerList.Add(item3.Key);
+					m_CurrSerialMarketPlayerList.Add(item.Key);
 				}
 				break;
 			}
 			default:
-				appLog.LogError("eTransferMarketType이 잘못됬습니다. : " + component.TransferMarketType);
+				appLog.LogError("eTransferMarketType이 잘못됬습니다. : " + comTransferMarket.TransferMarketType);
 				return;
 			}
 			// When bInit is set, the rows are cleared and TransferType is left unchanged, so the
 			// next non-init call rebuilds the list again.
 			if (!bInit)
 			{
-				TransferType = component.TransferMarketType;
+				TransferType = comTransferMarket.TransferMarketType;
 				// The list is only invalidated when there is at least one key. An empty result
 				// leaves the rows that were already drawn.
 				if (m_CurrSerialMarketPlayerList.Count > 0)
