@@ -62,14 +62,14 @@ public class MainRobbyNextList : MonoBehaviour
 		this.lblGameLiveCount.gameObject.SetActive(false);
 		// Without an AutoRelocator on the parent, the previous expansion is kept. It starts at 0,
 		// which means unscaled.
-		AutoRelocator component = base.gameObject.transform.parent.GetComponent<AutoRelocator>();
-		if (null != component)
+		AutoRelocator comAutoRelocator = base.gameObject.transform.parent.GetComponent<AutoRelocator>();
+		if (null != comAutoRelocator)
 		{
-			this.fHeightExpansion = component.m_fHeightExpansion;
+			this.fHeightExpansion = comAutoRelocator.m_fHeightExpansion;
 		}
-		if ((int)this.gobGameItemList.Length > 0)
+		if (this.gobGameItemList.Length > 0)
 		{
-			for (int i = 0; i < (int)this.gobGameItemList.Length; i++)
+			for (int i = 0; i < this.gobGameItemList.Length; i++)
 			{
 				if (null != this.gobGameItemList[i])
 				{
@@ -85,7 +85,7 @@ public class MainRobbyNextList : MonoBehaviour
 			// only counted in iMatchLiveCount.
 			if (utilSingleTon<appDataMgr>.Instance.m_PacketMainRobby_NextMatch == null)
 			{
-				TweenPosition component1 = this.gobNextMatchGroup.GetComponent<TweenPosition>();
+				TweenPosition tweenPosition = this.gobNextMatchGroup.GetComponent<TweenPosition>();
 				this.iGameItemListcount = utilSingleTon<appDataMgr>.Instance.m_PacketMainRobby_dicNextMatch.Count;
 				// Slots for entries that are not live stay null, and SetPosition skips them.
 				this.gobGameItemList = new GameObject[this.iGameItemListcount];
@@ -103,10 +103,10 @@ public class MainRobbyNextList : MonoBehaviour
 					}
 				}
 				// The tween restarts only when at least one live item was added.
-				if (null != component1 && this.iableGameListcount > 0)
+				if (null != tweenPosition && this.iableGameListcount > 0)
 				{
-					component1.Reset();
-					component1.enabled = true;
+					tweenPosition.Reset();
+					tweenPosition.enabled = true;
 				}
 				this.gobBasicItem.SetActive(false);
 			}
@@ -147,22 +147,22 @@ public class MainRobbyNextList : MonoBehaviour
 	/// </summary>
 	public void SetPosition()
 	{
-		float single = 0f;
-		float single1 = 0f;
-		int num = 0;
-		float single2 = 0f;
+		float fItemY = 0f;
+		float fItemX = 0f;
+		int iPlacedCount = 0;
+		float fBGHeight = 0f;
 		// Items sit at half the left background's x plus 10.
-		single1 = this.sprBGLeft.transform.localPosition.x / 2f + 10f;
+		fItemX = this.sprBGLeft.transform.localPosition.x / 2f + 10f;
 		if (this.iGameItemListcount > 0)
 		{
 			// Height counts every slot, null ones too: 3 slots give 150 + 3 × 53 = 309. With zero
 			// slots, both scales stay unchanged.
-			single2 = (float)(150 + this.iGameItemListcount * 53);
-			this.sprBGLeft.transform.localScale = new Vector3(this.sprBGLeft.transform.localScale.x, single2, this.sprBGLeft.transform.localScale.z);
+			fBGHeight = 150 + this.iGameItemListcount * 53;
+			this.sprBGLeft.transform.localScale = new Vector3(this.sprBGLeft.transform.localScale.x, fBGHeight, this.sprBGLeft.transform.localScale.z);
 			// The right background copies the left one's x and z scale.
-			this.sprBGRight.transform.localScale = new Vector3(this.sprBGLeft.transform.localScale.x, single2, this.sprBGLeft.transform.localScale.z);
+			this.sprBGRight.transform.localScale = new Vector3(this.sprBGLeft.transform.localScale.x, fBGHeight, this.sprBGLeft.transform.localScale.z);
 		}
-		float single3 = this.gobBasicItem.transform.localPosition.y;
+		float fBaseY = this.gobBasicItem.transform.localPosition.y;
 		for (int i = 0; i < this.iGameItemListcount; i++)
 		{
 			if (null == this.gobGameItemList[i])
@@ -173,14 +173,14 @@ public class MainRobbyNextList : MonoBehaviour
 			{
 				// Item n is placed 53 units above the template's y, then scaled. A base of -20, n
 				// = 2 and expansion 1.5 give (-20 + 106) × 1.5 = 129.
-				single = (single3 + (float)(num * 53)) * this.fHeightExpansion;
+				fItemY = (fBaseY + iPlacedCount * 53) * this.fHeightExpansion;
 			}
 			else
 			{
-				single = single3 + (float)(num * 53);
+				fItemY = fBaseY + iPlacedCount * 53;
 			}
-			this.gobGameItemList[i].transform.localPosition = new Vector3(single1, single, this.gobGameItemList[i].transform.localPosition.z);
-			num++;
+			this.gobGameItemList[i].transform.localPosition = new Vector3(fItemX, fItemY, this.gobGameItemList[i].transform.localPosition.z);
+			iPlacedCount++;
 		}
 	}
 }
