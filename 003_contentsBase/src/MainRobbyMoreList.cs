@@ -52,34 +52,34 @@ public class MainRobbyMoreList : MonoBehaviour
 
 	private void UXPosition()
 	{
-		Vector3 vector = new Vector3(100f, -148f, 0f);
+		Vector3 vPrevPos = new Vector3(100f, -148f, 0f);
 		// Needs at least one item, because index 0 supplies the first size.
 		Vector3 size = this.MenuList[0].GetComponent<BoxCollider>().size;
-		for (int i = 0; i < (int)this.MenuList.Length; i++)
+		for (int i = 0; i < this.MenuList.Length; i++)
 		{
-			float single = 0f;
+			float fPosX = 0f;
 			if (i > 0)
 			{
-				vector = this.MenuList[i - 1].transform.localPosition;
+				vPrevPos = this.MenuList[i - 1].transform.localPosition;
 				size = this.MenuList[i - 1].GetComponent<BoxCollider>().size;
 			}
 			// Indices 6 and 12 start a new row at item 0's x, 8 units below the row above. Other
 			// items sit 8 units right of the previous one.
 			if (i == 6 || i == 12)
 			{
-				vector.x = this.MenuList[0].transform.localPosition.x;
-				single = this.MenuList[0].transform.localPosition.x;
-				vector.y = vector.y - size.y - 8f;
+				vPrevPos.x = this.MenuList[0].transform.localPosition.x;
+				fPosX = this.MenuList[0].transform.localPosition.x;
+				vPrevPos.y = vPrevPos.y - size.y - 8f;
 			}
 			else if (i == 0)
 			{
-				single = vector.x;
+				fPosX = vPrevPos.x;
 			}
 			else
 			{
-				single = vector.x + size.x + 8f;
+				fPosX = vPrevPos.x + size.x + 8f;
 			}
-			this.MenuList[i].transform.localPosition = new Vector3(single, vector.y, 0f);
+			this.MenuList[i].transform.localPosition = new Vector3(fPosX, vPrevPos.y, 0f);
 		}
 	}
 }

@@ -111,16 +111,16 @@ public class TeamLineUpFormationMain : MonoBehaviour
 	public void ShowPlayers()
 	{
 		this.sprStateIcon.spriteName = "Btn_Close";
-		TweenPosition component = this.gobFormationSide.GetComponent<TweenPosition>();
+		TweenPosition tweenSide = this.gobFormationSide.GetComponent<TweenPosition>();
 		this.gobShowPlayers.SetActive(true);
-		component.from = new Vector3(this.oriPosition.x, this.oriPosition.y, this.oriPosition.z);
+		tweenSide.from = new Vector3(this.oriPosition.x, this.oriPosition.y, this.oriPosition.z);
 		// Slides 200 units left, e.g. oriPosition.x 300 gives 100.
-		component.to = new Vector3(this.oriPosition.x - 200f, this.oriPosition.y, this.oriPosition.z);
+		tweenSide.to = new Vector3(this.oriPosition.x - 200f, this.oriPosition.y, this.oriPosition.z);
 		// An empty callWhenFinished means the tween sends no finish message.
-		component.callWhenFinished = string.Empty;
+		tweenSide.callWhenFinished = string.Empty;
 		// Reset rewinds to from, so the slide replays even if a previous one finished.
-		component.Reset();
-		component.enabled = true;
+		tweenSide.Reset();
+		tweenSide.enabled = true;
 		if (null != this.gobShowPlayers.GetComponent<FormationPlayers>().gobBasic && this.gobShowPlayers.GetComponent<FormationPlayers>().gobBasic.activeSelf)
 		{
 			this.gobShowPlayers.GetComponent<FormationPlayers>().gobBasic.SetActive(false);
@@ -130,13 +130,13 @@ public class TeamLineUpFormationMain : MonoBehaviour
 	public void HidePlayers()
 	{
 		this.sprStateIcon.spriteName = "Btn_SeeMore";
-		TweenPosition component = this.gobFormationSide.GetComponent<TweenPosition>();
+		TweenPosition tweenSide = this.gobFormationSide.GetComponent<TweenPosition>();
 		// This only slides back. EndHidePlayersAni clears the flags and deactivates the list.
-		component.from = new Vector3(this.oriPosition.x - 200f, this.oriPosition.y, this.oriPosition.z);
-		component.to = new Vector3(this.oriPosition.x, this.oriPosition.y, this.oriPosition.z);
-		component.callWhenFinished = string.Empty;
-		component.Reset();
-		component.enabled = true;
+		tweenSide.from = new Vector3(this.oriPosition.x - 200f, this.oriPosition.y, this.oriPosition.z);
+		tweenSide.to = new Vector3(this.oriPosition.x, this.oriPosition.y, this.oriPosition.z);
+		tweenSide.callWhenFinished = string.Empty;
+		tweenSide.Reset();
+		tweenSide.enabled = true;
 	}
 
 	public void EndHidePlayersAni()
