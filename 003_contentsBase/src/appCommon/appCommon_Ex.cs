@@ -712,10 +712,10 @@ namespace appCommon
 		/// </summary>
 		public int CompareTo(S_PlayerHistoryItem rhs)
 		{
-			int num = this.m_iGameMin - rhs.m_iGameMin;
-			if (num != 0)
+			int iMinuteDiff = this.m_iGameMin - rhs.m_iGameMin;
+			if (iMinuteDiff != 0)
 			{
-			    return num;
+			    return iMinuteDiff;
 			}
 			return m_eHistoryType - rhs.m_eHistoryType;
 		}

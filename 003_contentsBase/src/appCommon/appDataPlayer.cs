@@ -85,24 +85,24 @@ namespace appCommon
         /// </summary>
         public void CheckContractRetirePlayerPopup()
         {
-            List<T_stPlayerInfo> list = this.CheckContractPlayer();
-            List<T_stPlayerInfo> list2 = this.CheckRetirePlayer();
+            List<T_stPlayerInfo> listContract = this.CheckContractPlayer();
+            List<T_stPlayerInfo> listRetire = this.CheckRetirePlayer();
             string format = string.Empty;
-            if (list != null)
+            if (listContract != null)
             {
-                if (list.Count == 1)
+                if (listContract.Count == 1)
                 {
-                    format = string.Format("$KeyString:UI_TEXT_pop_166\n\n{0}", UIDefineInfo.SetYearPlayerName(list[0].m_wYear, list[0].m_stPlayerInfoBasic.m_strPlayerName, null, UIDefineInfo.LicensePlayerCardGrade.Virtual));
+                    format = string.Format("$KeyString:UI_TEXT_pop_166\n\n{0}", UIDefineInfo.SetYearPlayerName(listContract[0].m_wYear, listContract[0].m_stPlayerInfoBasic.m_strPlayerName, null, UIDefineInfo.LicensePlayerCardGrade.Virtual));
                 }
-                else if (list.Count > 1)
+                else if (listContract.Count > 1)
                 {
                     // The localized UI_TEXT_pop_167 text is used as a format string here. Its {0}
                     // gets the first player's name and {1} gets the count of the other players,
                     // for example 3 expired contracts gives a count of 2.
                     string str2 = string.Format("$KeyString:UI_TEXT_pop_166\n\n{0}", UIDefineInfo.GetStringLocalizing("$KeyString:UI_TEXT_pop_167"));
-                    format = string.Format(str2, UIDefineInfo.SetYearPlayerName(list[0].m_wYear, list[0].m_stPlayerInfoBasic.m_strPlayerName, null, UIDefineInfo.LicensePlayerCardGrade.Virtual), list.Count - 1);
+                    format = string.Format(str2, UIDefineInfo.SetYearPlayerName(listContract[0].m_wYear, listContract[0].m_stPlayerInfoBasic.m_strPlayerName, null, UIDefineInfo.LicensePlayerCardGrade.Virtual), listContract.Count - 1);
                 }
-                else if ((list2 == null) || (list2.Count <= 0))
+                else if ((listRetire == null) || (listRetire.Count <= 0))
                 {
                     return;
                 }
@@ -110,11 +110,11 @@ namespace appCommon
                 {
                     format = string.Format("$KeyString:UI_TEXT_pop_166", new object[0]);
                 }
-                ((appUIMgr) utilSingleTon<appUIMgr>.Instance).AttachPopupUI(null, string.Empty, format, null, string.Empty, null, string.Empty, E_EffectSoundType.AlertAlarm, string.Empty);
+                utilSingleTon<appUIMgr>.Instance.AttachPopupUI(null, string.Empty, format, null, string.Empty, null, string.Empty, E_EffectSoundType.AlertAlarm, string.Empty);
             }
-            else if ((list2 != null) && (list2.Count > 0))
+            else if ((listRetire != null) && (listRetire.Count > 0))
             {
-                ((appUIMgr) utilSingleTon<appUIMgr>.Instance).AttachPopupUI(null, string.Empty, "$KeyString:UI_TEXT_pop_166", null, string.Empty, null, string.Empty, E_EffectSoundType.AlertAlarm, string.Empty);
+                utilSingleTon<appUIMgr>.Instance.AttachPopupUI(null, string.Empty, "$KeyString:UI_TEXT_pop_166", null, string.Empty, null, string.Empty, E_EffectSoundType.AlertAlarm, string.Empty);
             }
         }
 
@@ -159,23 +159,23 @@ namespace appCommon
         /// </summary>
         public List<T_stPlayerInfo> CheckContractPlayer()
         {
-            appDataMain data = (appDataMain) utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(0x10, 0L);
+            appDataMain data = (appDataMain) utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0L);
             if (data == null)
             {
                 appLog.LogError("appDataMain 데이터가 없습니다.");
                 return null;
             }
-            List<T_stPlayerInfo> list = new List<T_stPlayerInfo>();
+            List<T_stPlayerInfo> listContract = new List<T_stPlayerInfo>();
             foreach (KeyValuePair<long, T_stPlayerInfo> pair in this.DicPlayerInfo)
             {
                 // Because the test is >=, a contract ending in the current season is not reported.
-                if ((((pair.Value.m_stPlayerInfoBasic.m_serialPlayer <= 0L) || (pair.Value.m_stPlayerInfoBasic.m_eLocationPlayer == eLocationPlayer.LOC_NONE)) || (((int) pair.Value.m_stPlayerInfoBasic.m_eLocationPlayer) > 107)) || (pair.Value.m_nContractEndSeason >= data.GetSerialSeason()))
+                if ((((pair.Value.m_stPlayerInfoBasic.m_serialPlayer <= 0L) || (pair.Value.m_stPlayerInfoBasic.m_eLocationPlayer == eLocationPlayer.LOC_NONE)) || (pair.Value.m_stPlayerInfoBasic.m_eLocationPlayer > eLocationPlayer.SUB_7)) || (pair.Value.m_nContractEndSeason >= data.GetSerialSeason()))
                 {
                     continue;
                 }
-                list.Add(pair.Value);
+                listContract.Add(pair.Value);
             }
-            return list;
+            return listContract;
         }
 
         /// <summary>
@@ -185,22 +185,22 @@ namespace appCommon
         /// </summary>
         public List<T_stPlayerInfo> CheckRetirePlayer()
         {
-            appDataMain data = (appDataMain) utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(0x10, 0L);
+            appDataMain data = (appDataMain) utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0L);
             if (data == null)
             {
                 appLog.LogError("appDataMain 데이터가 없습니다.");
                 return null;
             }
-            List<T_stPlayerInfo> list = new List<T_stPlayerInfo>();
+            List<T_stPlayerInfo> listRetire = new List<T_stPlayerInfo>();
             foreach (KeyValuePair<long, T_stPlayerInfo> pair in this.DicPlayerInfo)
             {
                 if ((pair.Value.m_stPlayerInfoBasic.m_serialPlayer >= 0L) && (pair.Value.m_stPlayerInfoBasic.m_ePlayerType != 0))
                 {
                     continue;
                 }
-                list.Add(pair.Value);
+                listRetire.Add(pair.Value);
             }
-            return list;
+            return listRetire;
         }
 
         /// <summary>
@@ -211,22 +211,22 @@ namespace appCommon
         /// </summary>
         public bool FormationCompare()
         {
-            int num;
+            int iIndex;
             appLog.Log("############# TacticsTeam ###############");
-            for (num = 0; num < this.TacticsTeam.m_vecTacticsPlayer.Length(); num++)
+            for (iIndex = 0; iIndex < this.TacticsTeam.m_vecTacticsPlayer.Length(); iIndex++)
             {
-                T_stTacticsPlayer player = (T_stTacticsPlayer) this.TacticsTeam.m_vecTacticsPlayer[num];
+                T_stTacticsPlayer player = (T_stTacticsPlayer) this.TacticsTeam.m_vecTacticsPlayer[iIndex];
                 appLog.Log(string.Concat(new object[] { "-- T_stTacticsPlayer :: m_eLocation : ", player.m_eLocation, "   m_serialPlayer : ", player.m_serialPlayer, "   byCross : ", player.m_stPlayerTacticsDetail.byCross, "   byDefenceType : ", player.m_stPlayerTacticsDetail.byDefenceType, "   byDribble : ", player.m_stPlayerTacticsDetail.byDribble, "   byLongShot : ", player.m_stPlayerTacticsDetail.byLongShot, "   byMarkingDistance : ", player.m_stPlayerTacticsDetail.byMarkingDistance, "   byOverlapping : ", player.m_stPlayerTacticsDetail.byOverlapping, "   byPassType : ", player.m_stPlayerTacticsDetail.byPassType, "   byPressure : ", player.m_stPlayerTacticsDetail.byPressure, "   byThroughPass : ", player.m_stPlayerTacticsDetail.byThroughPass }));
             }
             appLog.LogWarning("############# TacticsTeamOriginal ###############");
-            for (num = 0; num < this.TacticsTeamOriginal.m_vecTacticsPlayer.Length(); num++)
+            for (iIndex = 0; iIndex < this.TacticsTeamOriginal.m_vecTacticsPlayer.Length(); iIndex++)
             {
-                T_stTacticsPlayer player2 = (T_stTacticsPlayer) this.TacticsTeamOriginal.m_vecTacticsPlayer[num];
+                T_stTacticsPlayer player2 = (T_stTacticsPlayer) this.TacticsTeamOriginal.m_vecTacticsPlayer[iIndex];
                 appLog.LogWarning(string.Concat(new object[] { "-- T_stTacticsPlayer :: m_eLocation : ", player2.m_eLocation, "   m_serialPlayer : ", player2.m_serialPlayer, "   byCross : ", player2.m_stPlayerTacticsDetail.byCross, "   byDefenceType : ", player2.m_stPlayerTacticsDetail.byDefenceType, "   byDribble : ", player2.m_stPlayerTacticsDetail.byDribble, "   byLongShot : ", player2.m_stPlayerTacticsDetail.byLongShot, "   byMarkingDistance : ", player2.m_stPlayerTacticsDetail.byMarkingDistance, "   byOverlapping : ", player2.m_stPlayerTacticsDetail.byOverlapping, "   byPassType : ", player2.m_stPlayerTacticsDetail.byPassType, "   byPressure : ", player2.m_stPlayerTacticsDetail.byPressure, "   byThroughPass : ", player2.m_stPlayerTacticsDetail.byThroughPass }));
             }
-            for (num = 0; num < this.TacticsTeamOriginal.m_vecTacticsPlayer.Length(); num++)
+            for (iIndex = 0; iIndex < this.TacticsTeamOriginal.m_vecTacticsPlayer.Length(); iIndex++)
             {
-                T_stTacticsPlayer data = (T_stTacticsPlayer) this.TacticsTeamOriginal.m_vecTacticsPlayer[num];
+                T_stTacticsPlayer data = (T_stTacticsPlayer) this.TacticsTeamOriginal.m_vecTacticsPlayer[iIndex];
                 if (data.m_serialPlayer == 0L)
                 {
                     continue;
@@ -267,10 +267,10 @@ namespace appCommon
         /// </summary>
         public void InitializeData(CPT_PLAYER_UB_RS_LIST_MARKET_INFO packet)
         {
-            int num;
-            for (num = 0; num < packet.m_vecPlayerMarketInfo.Length(); num++)
+            int iIndex;
+            for (iIndex = 0; iIndex < packet.m_vecPlayerMarketInfo.Length(); iIndex++)
             {
-                T_stPlayerMarketInfo source = (T_stPlayerMarketInfo) packet.m_vecPlayerMarketInfo[num];
+                T_stPlayerMarketInfo source = (T_stPlayerMarketInfo) packet.m_vecPlayerMarketInfo[iIndex];
                 T_stPlayerMarketInfo info2 = null;
                 if (this.m_dicSimpleTransferInfo.TryGetValue(source.m_serialPlayer, out info2))
                 {
@@ -441,9 +441,8 @@ namespace appCommon
                 player2 = this.m_dicPlayerTactics[b];
                 this.m_dicPlayerTactics.Remove(b);
             }
-            long num = a;
             player.m_serialPlayer = b;
-            player2.m_serialPlayer = num;
+            player2.m_serialPlayer = a;
             if (player.m_eLocation != eLocationPlayer.LOC_NONE)
             {
                 this.m_dicPlayerTactics.Add(player.m_serialPlayer, player);
