@@ -410,10 +410,10 @@ public class MainRobby : MonoBehaviour
 		this.OnSendFameToSocialGame();
 		this.SetTopNotice();
 		// Removes a player info panel left over from an earlier screen.
-		GameObject gameObject = GameObject.Find("pnl_PlayerInfo(Clone)");
-		if (gameObject != null)
+		GameObject gobPlayerInfo = GameObject.Find("pnl_PlayerInfo(Clone)");
+		if (gobPlayerInfo != null)
 		{
-			UnityEngine.Object.Destroy(gameObject);
+			UnityEngine.Object.Destroy(gobPlayerInfo);
 		}
 		// Records the lobby as the previous screen for the screens opened from here.
 		utilSingleTon<appMgr.appUIMgr>.Instance.m_eBeforeUIType = eUIType.MainRobby;

@@ -47,10 +47,10 @@ public class MainRobbyNextItem : MonoBehaviour
 	/// </summary>
 	private void ClickState()
 	{
-		appDataNextMatch _object = (appDataNextMatch)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_NextMatch, 0L);
-		_object.m_stNextMatchInfo = this.t_stNextMatchInfo;
-		_object.m_stNextMatchHomeTeamInfo = this.t_stHomeTeam;
-		_object.m_stNextMatchAwayTeamInfo = this.t_stAwayTeam;
+		appDataNextMatch pDataNextMatch = (appDataNextMatch)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_NextMatch, 0L);
+		pDataNextMatch.m_stNextMatchInfo = this.t_stNextMatchInfo;
+		pDataNextMatch.m_stNextMatchHomeTeamInfo = this.t_stHomeTeam;
+		pDataNextMatch.m_stNextMatchAwayTeamInfo = this.t_stAwayTeam;
 		Debug.LogError(string.Concat("m_serialGames : ", this.t_stNextMatchInfo.m_serialGames));
 		Debug.LogError(string.Concat("m_serialMatch : ", this.t_stNextMatchInfo.m_serialMatch));
 		// The basic info is created on first use so that the field writes below never hit null.
@@ -78,7 +78,7 @@ public class MainRobbyNextItem : MonoBehaviour
 	{
 		// Only competition 2 shows nations. Any other type opens team info with false as the last
 		// argument.
-		if (this.iGameType != 2)
+		if (this.iGameType != (int)eGameType.eGameType_WorldCup)
 		{
 			utilSingleTon<appUIMgr>.Instance.ShowTeamInfo(this.t_stAwayTeam.m_serialTeam, null, false);
 		}
@@ -89,9 +89,9 @@ public class MainRobbyNextItem : MonoBehaviour
 			// team opens team info with true.
 			if (utilSingleTon<WncMgr>.Instance.m_lTeamWorldcup == this.t_stAwayTeam.m_serialTeam)
 			{
-				appDataTeamBasic _object = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0L);
-				// A missing object 3 is only logged, and the scene change still follows.
-				if (_object == null)
+				appDataTeamBasic pDataTeamBasic = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0L);
+				// A missing pDataTeamBasic is only logged, and the scene change still follows.
+				if (pDataTeamBasic == null)
 				{
 					appLog.LogError("RenewalLegueScheduleListItem :: RecvMessageAway()  - pDataTeamBasic가 없습니다.");
 				}
@@ -113,7 +113,7 @@ public class MainRobbyNextItem : MonoBehaviour
 
 	private void RecvMessageHome()
 	{
-		if (this.iGameType != 2)
+		if (this.iGameType != (int)eGameType.eGameType_WorldCup)
 		{
 			utilSingleTon<appUIMgr>.Instance.ShowTeamInfo(this.t_stHomeTeam.m_serialTeam, null, false);
 		}
@@ -122,8 +122,8 @@ public class MainRobbyNextItem : MonoBehaviour
 			appLog.Log("RenewalLeagueScheduleListItem:: 월드컵. ");
 			if (utilSingleTon<WncMgr>.Instance.m_lTeamWorldcup == this.t_stHomeTeam.m_serialTeam)
 			{
-				appDataTeamBasic _object = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0L);
-				if (_object == null)
+				appDataTeamBasic pDataTeamBasic = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0L);
+				if (pDataTeamBasic == null)
 				{
 					appLog.LogError("RenewalLegueScheduleListItem :: RecvMessageHome()  - pDataTeamBasic가 없습니다.");
 				}
@@ -145,12 +145,12 @@ public class MainRobbyNextItem : MonoBehaviour
 	{
 		if (this.t_stAwayTeam != null)
 		{
-			if (this.iGameType != 2)
+			if (this.iGameType != (int)eGameType.eGameType_WorldCup)
 			{
 				this.m_tfbAwayEmblem.SetTextureRuntime(UIDefineInfo.GetEmblemImage(this.t_stAwayTeam.m_indexEmblem));
 				this.lblAwayTeamName.text = this.t_stAwayTeam.m_strTeamName;
 				// Type 7 rewrites the away name through WorldTourUI. SetHomeItem has no such step.
-				if (this.iGameType == 7)
+				if (this.iGameType == (int)eGameType.eGameType_SingleTour)
 				{
 					this.lblAwayTeamName.text = WorldTourUI.GetStringTourTeamNameFix(this.lblAwayTeamName.text);
 				}
@@ -171,7 +171,7 @@ public class MainRobbyNextItem : MonoBehaviour
 	{
 		if (this.t_stHomeTeam != null)
 		{
-			if (this.iGameType != 2)
+			if (this.iGameType != (int)eGameType.eGameType_WorldCup)
 			{
 				this.m_tfbHomeEmblem.SetTextureRuntime(UIDefineInfo.GetEmblemImage(this.t_stHomeTeam.m_indexEmblem));
 				this.lblHomeTeamName.text = this.t_stHomeTeam.m_strTeamName;
@@ -236,20 +236,20 @@ public class MainRobbyNextItem : MonoBehaviour
 	public void SetData(T_stMatchInfo_Next info)
 	{
 		this.t_stNextMatchInfo = info;
-		appDataMain _object = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0L);
-		// Without data object 16 this returns with only the match stored. Game type, icons and
+		appDataMain pDataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0L);
+		// Without the main data this returns with only the match stored. Game type, icons and
 		// teams keep their earlier values.
-		if (_object == null)
+		if (pDataMain == null)
 		{
 			return;
 		}
 		// Local time is converted to server time before being compared with the match start.
 		DateTime now = DateTime.Now;
-		T_MINIDATETIME t_MINIDATETIME;
-		T_MINIDATETIME.Datetime2Minidate(ref now, out t_MINIDATETIME);
-		T_MINIDATETIME server = _object.GetServer(t_MINIDATETIME);
+		T_MINIDATETIME timeNow;
+		T_MINIDATETIME.Datetime2Minidate(ref now, out timeNow);
+		T_MINIDATETIME server = pDataMain.GetServer(timeNow);
 		this.iGameType = info.m_indexCompetition;
-		if (this.iGameType == 2)
+		if (this.iGameType == (int)eGameType.eGameType_WorldCup)
 		{
 			this.m_tfbHomeNation.gameObject.SetActive(true);
 			this.m_tfbAwayNation.gameObject.SetActive(true);

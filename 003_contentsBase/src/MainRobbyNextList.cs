@@ -45,15 +45,15 @@ public class MainRobbyNextList : MonoBehaviour
 	/// </summary>
 	public void SetNextGameLive()
 	{
-		appDataMain _object = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0L);
-		if (_object == null)
+		appDataMain pDataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0L);
+		if (pDataMain == null)
 		{
 			return;
 		}
 		DateTime now = DateTime.Now;
-		T_MINIDATETIME t_MINIDATETIME;
-		T_MINIDATETIME.Datetime2Minidate(ref now, out t_MINIDATETIME);
-		T_MINIDATETIME server = _object.GetServer(t_MINIDATETIME);
+		T_MINIDATETIME timeNow;
+		T_MINIDATETIME.Datetime2Minidate(ref now, out timeNow);
+		T_MINIDATETIME server = pDataMain.GetServer(timeNow);
 		// Counts restart at zero on every rebuild. The live-count label is hidden here and not
 		// shown again in this method.
 		this.iMatchLiveCount = 0;

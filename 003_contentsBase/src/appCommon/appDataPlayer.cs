@@ -99,8 +99,8 @@ namespace appCommon
                     // The localized UI_TEXT_pop_167 text is used as a format string here. Its {0}
                     // gets the first player's name and {1} gets the count of the other players,
                     // for example 3 expired contracts gives a count of 2.
-                    string str2 = string.Format("$KeyString:UI_TEXT_pop_166\n\n{0}", UIDefineInfo.GetStringLocalizing("$KeyString:UI_TEXT_pop_167"));
-                    format = string.Format(str2, UIDefineInfo.SetYearPlayerName(listContract[0].m_wYear, listContract[0].m_stPlayerInfoBasic.m_strPlayerName, null, UIDefineInfo.LicensePlayerCardGrade.Virtual), listContract.Count - 1);
+                    string strFormat = string.Format("$KeyString:UI_TEXT_pop_166\n\n{0}", UIDefineInfo.GetStringLocalizing("$KeyString:UI_TEXT_pop_167"));
+                    format = string.Format(strFormat, UIDefineInfo.SetYearPlayerName(listContract[0].m_wYear, listContract[0].m_stPlayerInfoBasic.m_strPlayerName, null, UIDefineInfo.LicensePlayerCardGrade.Virtual), listContract.Count - 1);
                 }
                 else if ((listRetire == null) || (listRetire.Count <= 0))
                 {
@@ -555,16 +555,16 @@ namespace appCommon
             }
             // Only non-empty rolls are counted, because the dictionary is padded with empty
             // entries for every roll. This matches a saved copy that lists only the rolls in use.
-            int num2 = 0;
+            int nDicCount = 0;
             foreach (KeyValuePair<ePlayerTacticsRoll, T_stTacticsPlayerRoll> pair in this.m_dicTacticsPlayerRoll)
             {
                 if (pair.Value.m_vecSerialPlayers.Length() != 0)
                 {
-                    num2++;
+                    nDicCount++;
                 }
             }
-            appLog.LogWarning(string.Concat(new object[] { "TacticsTeamOriginal.m_vecTacticsPlayerRoll.Length() : ", this.TacticsTeamOriginal.m_vecTacticsPlayerRoll.Length(), " m_dicTacticsPlayerRoll.Count : ", this.m_dicTacticsPlayerRoll.Count, " nDicCount : ", num2, " TacticsTeam.m_vecTacticsPlayerRoll.Length() : ", this.TacticsTeam.m_vecTacticsPlayerRoll.Length() }));
-            if (this.TacticsTeamOriginal.m_vecTacticsPlayerRoll.Length() != num2)
+            appLog.LogWarning(string.Concat(new object[] { "TacticsTeamOriginal.m_vecTacticsPlayerRoll.Length() : ", this.TacticsTeamOriginal.m_vecTacticsPlayerRoll.Length(), " m_dicTacticsPlayerRoll.Count : ", this.m_dicTacticsPlayerRoll.Count, " nDicCount : ", nDicCount, " TacticsTeam.m_vecTacticsPlayerRoll.Length() : ", this.TacticsTeam.m_vecTacticsPlayerRoll.Length() }));
+            if (this.TacticsTeamOriginal.m_vecTacticsPlayerRoll.Length() != nDicCount)
             {
                 appLog.LogWarning("TacticsTeamOriginal.m_vecTacticsPlayerRoll.Length() is different");
                 return false;
