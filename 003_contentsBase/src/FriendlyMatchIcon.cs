@@ -176,7 +176,7 @@ public class FriendlyMatchIcon : MonoBehaviour {
 			T_stMatchInfo_Next item = (T_stMatchInfo_Next)utilCommon.utilSingleTon<FriendlyMatch>.Instance.m_recvNextMatchPacket.m_vecNextMatch[i];
 			appLog.Log((eGameType)item.m_indexCompetition);
 
-			if(item.m_indexCompetition == 4)
+			if(item.m_indexCompetition == (int)eGameType.eGameType_Friendly)
 			{
 				if(item.m_eStatusMatch == eStatusMatch.eStatusMatch_LoadBegin ||
 				   item.m_eStatusMatch == eStatusMatch.eStatusMatch_PlayBegin)

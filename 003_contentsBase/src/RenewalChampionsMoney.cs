@@ -52,7 +52,7 @@ public class RenewalChampionsMoney : MonoBehaviour
             foreach(dataCommon.IBaseData data in lisData)
             {
                 hdCompetitonDivision2Competition infoData = (hdCompetitonDivision2Competition)data;
-                if(infoData.m_indexCompetition == 5)
+                if(infoData.m_indexCompetition == (int)eGameType.eGameType_Champs)
                 {
                     // If several rows match, the last one read wins.
                     if(RenewalLeagueMgr.Instance.m_nChampLevel == (int)infoData.m_usDivision)
@@ -81,7 +81,7 @@ public class RenewalChampionsMoney : MonoBehaviour
         foreach(dataCommon.IBaseData data in lisComp2RewardG)
         {
             hdRewardCompetition infoData = (hdRewardCompetition)data;
-            if(infoData.m_indexCompetition == 5)
+            if(infoData.m_indexCompetition == (int)eGameType.eGameType_Champs)
             {
                 // Collected in table order; the position lookups below depend on that order.
                 RankRewardList.Add((int)infoData.m_indexRewardGroup);

@@ -61,7 +61,7 @@ public class RenewalFAMoney : MonoBehaviour
 		foreach (IBaseData pData in tlData2)
 		{
 			hdCompetitonDivision2Competition pComputation = (hdCompetitonDivision2Competition)pData;
-			if (pComputation.m_indexCompetition == 3)
+			if (pComputation.m_indexCompetition == (int)eGameType.eGameType_FACup)
 			{
 				fLevelValue = pComputation.m_fLevelValue4Competition;
 			}
@@ -70,7 +70,7 @@ public class RenewalFAMoney : MonoBehaviour
 	    foreach (IBaseData pData in tlData1)
         {
 	        hdRewardCompetition pBase = (hdRewardCompetition)pData;
-			if ( pBase.m_indexCompetition == 3 )
+			if ( pBase.m_indexCompetition == (int)eGameType.eGameType_FACup )
 			{
 		        tlTemp.Add( pBase.m_indexRewardGroup );
 			}

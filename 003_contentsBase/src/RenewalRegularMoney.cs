@@ -44,7 +44,7 @@ public class RenewalRegularMoney : MonoBehaviour {
 			foreach( IBaseData pkLinkData in linkDivisionData )
 			{
 				hdCompetitonDivision2Competition infoData = (hdCompetitonDivision2Competition)pkLinkData;
-				if(infoData.m_indexCompetition == 1 && utilSingleTon<RenewalLeagueMgr>.Instance.m_nRegularLevel == infoData.m_usDivision)
+				if(infoData.m_indexCompetition == (int)eGameType.eGameType_RegularLeague && utilSingleTon<RenewalLeagueMgr>.Instance.m_nRegularLevel == infoData.m_usDivision)
 				{
 					appLog.Log("infoData : " + infoData.m_fLevelValue4Competition);
 					winningRate = infoData.m_fLevelValue4Competition;
@@ -59,7 +59,7 @@ public class RenewalRegularMoney : MonoBehaviour {
 		foreach( IBaseData pkLinkData in linkRewardData )
 		{
 			hdRewardCompetition competitonreward = (hdRewardCompetition)pkLinkData;
-			if(competitonreward.m_indexCompetition == 1)
+			if(competitonreward.m_indexCompetition == (int)eGameType.eGameType_RegularLeague)
 			{
 				listRewardGroup.Add(competitonreward.m_indexRewardGroup);
 			}

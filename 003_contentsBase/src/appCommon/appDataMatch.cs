@@ -472,7 +472,7 @@ namespace appCommon {
 
 
                 //챔스 32강 캐싱
-                if(pStandingInfo.m_pGameInfoSmall.m_indexCompetition == 5) 
+                if(pStandingInfo.m_pGameInfoSmall.m_indexCompetition == (int)eGameType.eGameType_Champs) 
                 {
                     if(pStandingInfo.m_usSelectStageIndx != 5) 
                     {
@@ -498,7 +498,7 @@ namespace appCommon {
                 }
 
                 //FA
-                if(pStandingInfo.m_pGameInfoSmall.m_indexCompetition == 3) 
+                if(pStandingInfo.m_pGameInfoSmall.m_indexCompetition == (int)eGameType.eGameType_FACup) 
                 {
                     //FA는 진출시간 넘어갈때만 체크
                     if(false == utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_PacketDicStandingGameRank_FA.ContainsKey(pStandingInfo.m_usSelectStageIndx))

@@ -60,9 +60,9 @@ namespace appCommon
 
                 // 캡틴 매치는 개인
                 // 리그, 컵 팀 
-                if (stRecord.m_indexCompetition == 1 ||
-                    stRecord.m_indexCompetition == 5 ||
-                    stRecord.m_indexCompetition == 3)
+                if (stRecord.m_indexCompetition == (int)eGameType.eGameType_RegularLeague ||
+                    stRecord.m_indexCompetition == (int)eGameType.eGameType_Champs ||
+                    stRecord.m_indexCompetition == (int)eGameType.eGameType_FACup)
                 {
                     PlayerInfoRecord data = null;
 
