@@ -163,36 +163,36 @@ public class TransferList : MonoReusableItemSetter
 					{
 						if (eSortoption == eSortOption.eSortOption_ASC)
 						{
-							T_stPlayerInfo t_stPlayerInfo4 = new T_stPlayerInfo();
+							T_stPlayerInfo pAgeInfoAsc = new T_stPlayerInfo();
 							// Age is computed through PlayerFunction.GetPlayerAge against the
 							// current season, not read directly from the listing. This way players
 							// listed in earlier seasons compare by their present age.
-							t_stPlayerInfo4.m_stPlayerInfoBasic.m_byAge = data1.Value.pTradeMarketPlayerList.m_byAge;
-							t_stPlayerInfo4.m_stPlayerInfoBasic.m_nSerialSeason = data1.Value.pTradeMarketPlayerList.m_nSerialSeason;
-							byte playerAge5 = PlayerFunction.GetPlayerAge(t_stPlayerInfo4, appDataMain.GetSerialSeason());
-							t_stPlayerInfo4.m_stPlayerInfoBasic.m_byAge = data2.Value.pTradeMarketPlayerList.m_byAge;
-							t_stPlayerInfo4.m_stPlayerInfoBasic.m_nSerialSeason = data2.Value.pTradeMarketPlayerList.m_nSerialSeason;
-							byte playerAge6 = PlayerFunction.GetPlayerAge(t_stPlayerInfo4, appDataMain.GetSerialSeason());
-							if (playerAge5 < playerAge6)
+							pAgeInfoAsc.m_stPlayerInfoBasic.m_byAge = data1.Value.pTradeMarketPlayerList.m_byAge;
+							pAgeInfoAsc.m_stPlayerInfoBasic.m_nSerialSeason = data1.Value.pTradeMarketPlayerList.m_nSerialSeason;
+							byte byAge1Asc = PlayerFunction.GetPlayerAge(pAgeInfoAsc, appDataMain.GetSerialSeason());
+							pAgeInfoAsc.m_stPlayerInfoBasic.m_byAge = data2.Value.pTradeMarketPlayerList.m_byAge;
+							pAgeInfoAsc.m_stPlayerInfoBasic.m_nSerialSeason = data2.Value.pTradeMarketPlayerList.m_nSerialSeason;
+							byte byAge2Asc = PlayerFunction.GetPlayerAge(pAgeInfoAsc, appDataMain.GetSerialSeason());
+							if (byAge1Asc < byAge2Asc)
 							{
 								return -1;
 							}
-							return (playerAge5 > playerAge6) ? 1 : 0;
+							return (byAge1Asc > byAge2Asc) ? 1 : 0;
 						}
-						T_stPlayerInfo t_stPlayerInfo3 = new T_stPlayerInfo();
-						t_stPlayerInfo3.m_stPlayerInfoBasic.m_byAge = data1.Value.pTradeMarketPlayerList.m_byAge;
-						t_stPlayerInfo3.m_stPlayerInfoBasic.m_nSerialSeason = data1.Value.pTradeMarketPlayerList.m_nSerialSeason;
-						byte playerAge3 = PlayerFunction.GetPlayerAge(t_stPlayerInfo3, appDataMain.GetSerialSeason());
-						t_stPlayerInfo3.m_stPlayerInfoBasic.m_byAge = data2.Value.pTradeMarketPlayerList.m_byAge;
-						t_stPlayerInfo3.m_stPlayerInfoBasic.m_nSerialSeason = data2.Value.pTradeMarketPlayerList.m_nSerialSeason;
-						byte playerAge4 = PlayerFunction.GetPlayerAge(t_stPlayerInfo3, appDataMain.GetSerialSeason());
-						if (playerAge3 > playerAge4)
+						T_stPlayerInfo pAgeInfo = new T_stPlayerInfo();
+						pAgeInfo.m_stPlayerInfoBasic.m_byAge = data1.Value.pTradeMarketPlayerList.m_byAge;
+						pAgeInfo.m_stPlayerInfoBasic.m_nSerialSeason = data1.Value.pTradeMarketPlayerList.m_nSerialSeason;
+						byte byAge1 = PlayerFunction.GetPlayerAge(pAgeInfo, appDataMain.GetSerialSeason());
+						pAgeInfo.m_stPlayerInfoBasic.m_byAge = data2.Value.pTradeMarketPlayerList.m_byAge;
+						pAgeInfo.m_stPlayerInfoBasic.m_nSerialSeason = data2.Value.pTradeMarketPlayerList.m_nSerialSeason;
+						byte byAge2 = PlayerFunction.GetPlayerAge(pAgeInfo, appDataMain.GetSerialSeason());
+						if (byAge1 > byAge2)
 						{
 							return -1;
 						}
 						// In this descending branch, equal ages return 0 and a younger first item
 						// returns 1.
-						return (playerAge3 >= playerAge4) ? ((playerAge3 > playerAge4) ? 1 : 0) : 1;
+						return (byAge1 >= byAge2) ? ((byAge1 > byAge2) ? 1 : 0) : 1;
 					}
 					case eSortType.eSortType_BettingMoney:
 						if (eSortoption == eSortOption.eSortOption_ASC)
@@ -262,31 +262,31 @@ public class TransferList : MonoReusableItemSetter
 					{
 						if (eSortoption == eSortOption.eSortOption_ASC)
 						{
-							T_stPlayerInfo t_stPlayerInfo2 = new T_stPlayerInfo();
-							t_stPlayerInfo2.m_stPlayerInfoBasic.m_byAge = data1.Value.pTradeMarketPlayerList.m_byAge;
-							t_stPlayerInfo2.m_stPlayerInfoBasic.m_nSerialSeason = data1.Value.pTradeMarketPlayerList.m_nSerialSeason;
-							byte playerAge = PlayerFunction.GetPlayerAge(t_stPlayerInfo2, appDataMain.GetSerialSeason());
-							t_stPlayerInfo2.m_stPlayerInfoBasic.m_byAge = data2.Value.pTradeMarketPlayerList.m_byAge;
-							t_stPlayerInfo2.m_stPlayerInfoBasic.m_nSerialSeason = data2.Value.pTradeMarketPlayerList.m_nSerialSeason;
-							byte playerAge2 = PlayerFunction.GetPlayerAge(t_stPlayerInfo2, appDataMain.GetSerialSeason());
-							if (playerAge > playerAge2)
+							T_stPlayerInfo pAgeInfoAsc = new T_stPlayerInfo();
+							pAgeInfoAsc.m_stPlayerInfoBasic.m_byAge = data1.Value.pTradeMarketPlayerList.m_byAge;
+							pAgeInfoAsc.m_stPlayerInfoBasic.m_nSerialSeason = data1.Value.pTradeMarketPlayerList.m_nSerialSeason;
+							byte byAge1Asc = PlayerFunction.GetPlayerAge(pAgeInfoAsc, appDataMain.GetSerialSeason());
+							pAgeInfoAsc.m_stPlayerInfoBasic.m_byAge = data2.Value.pTradeMarketPlayerList.m_byAge;
+							pAgeInfoAsc.m_stPlayerInfoBasic.m_nSerialSeason = data2.Value.pTradeMarketPlayerList.m_nSerialSeason;
+							byte byAge2Asc = PlayerFunction.GetPlayerAge(pAgeInfoAsc, appDataMain.GetSerialSeason());
+							if (byAge1Asc > byAge2Asc)
 							{
 								return -1;
 							}
-							return (playerAge >= playerAge2) ? ((playerAge > playerAge2) ? 1 : 0) : 1;
+							return (byAge1Asc >= byAge2Asc) ? ((byAge1Asc > byAge2Asc) ? 1 : 0) : 1;
 						}
-						T_stPlayerInfo t_stPlayerInfo = new T_stPlayerInfo();
-						t_stPlayerInfo.m_stPlayerInfoBasic.m_byAge = data1.Value.pTradeMarketPlayerList.m_byAge;
-						t_stPlayerInfo.m_stPlayerInfoBasic.m_nSerialSeason = data1.Value.pTradeMarketPlayerList.m_nSerialSeason;
-						byte playerAge3 = PlayerFunction.GetPlayerAge(t_stPlayerInfo, appDataMain.GetSerialSeason());
-						t_stPlayerInfo.m_stPlayerInfoBasic.m_byAge = data2.Value.pTradeMarketPlayerList.m_byAge;
-						t_stPlayerInfo.m_stPlayerInfoBasic.m_nSerialSeason = data2.Value.pTradeMarketPlayerList.m_nSerialSeason;
-						byte playerAge4 = PlayerFunction.GetPlayerAge(t_stPlayerInfo, appDataMain.GetSerialSeason());
-						if (playerAge3 < playerAge4)
+						T_stPlayerInfo pAgeInfo = new T_stPlayerInfo();
+						pAgeInfo.m_stPlayerInfoBasic.m_byAge = data1.Value.pTradeMarketPlayerList.m_byAge;
+						pAgeInfo.m_stPlayerInfoBasic.m_nSerialSeason = data1.Value.pTradeMarketPlayerList.m_nSerialSeason;
+						byte byAge1 = PlayerFunction.GetPlayerAge(pAgeInfo, appDataMain.GetSerialSeason());
+						pAgeInfo.m_stPlayerInfoBasic.m_byAge = data2.Value.pTradeMarketPlayerList.m_byAge;
+						pAgeInfo.m_stPlayerInfoBasic.m_nSerialSeason = data2.Value.pTradeMarketPlayerList.m_nSerialSeason;
+						byte byAge2 = PlayerFunction.GetPlayerAge(pAgeInfo, appDataMain.GetSerialSeason());
+						if (byAge1 < byAge2)
 						{
 							return -1;
 						}
-						return (playerAge3 > playerAge4) ? 1 : 0;
+						return (byAge1 > byAge2) ? 1 : 0;
 					}
 					case eSortType.eSortType_BettingMoney:
 						if (eSortoption == eSortOption.eSortOption_ASC)
