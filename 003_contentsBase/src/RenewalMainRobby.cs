@@ -1147,9 +1147,9 @@ public class RenewalMainRobby : MonoBehaviour
 		lisMainTopPos.Clear();
 		lisMainBottomPos.Clear();
 		lisMainMore.Clear();
-		dataLinkBase tableData = theManagerBaseData.Instance.GetTableData(TTYPE.eData_UXPosition_Main);
-		List<IBaseData> linked = tableData.GetLinked();
-		foreach (IBaseData item in linked)
+		dataLinkBase tableMain = theManagerBaseData.Instance.GetTableData(TTYPE.eData_UXPosition_Main);
+		List<IBaseData> linkedMain = tableMain.GetLinked();
+		foreach (IBaseData item in linkedMain)
 		{
 			hdUXPosition_Main hdUXPosition_Main = (hdUXPosition_Main)item;
 			// Position 0 goes to the top bar and any other value to the bottom bar.
@@ -1162,11 +1162,11 @@ public class RenewalMainRobby : MonoBehaviour
 				lisMainBottomPos.Add(hdUXPosition_Main);
 			}
 		}
-		dataLinkBase tableData2 = theManagerBaseData.Instance.GetTableData(TTYPE.eData_UXPosition_MainMore);
-		List<IBaseData> linked2 = tableData2.GetLinked();
-		foreach (IBaseData item2 in linked2)
+		dataLinkBase tableMore = theManagerBaseData.Instance.GetTableData(TTYPE.eData_UXPosition_MainMore);
+		List<IBaseData> linkedMore = tableMore.GetLinked();
+		foreach (IBaseData itemMore in linkedMore)
 		{
-			hdUXPosition_MainMore hdUXPosition_MainMore = (hdUXPosition_MainMore)item2;
+			hdUXPosition_MainMore hdUXPosition_MainMore = (hdUXPosition_MainMore)itemMore;
 			lisMainMore.Add(hdUXPosition_MainMore);
 		}
 		if (null != comMainRobbyMainTop)
