@@ -95,7 +95,7 @@ namespace appCommon
             // The dictionary is emptied first, so every event and step list is new on each call
             // and nothing builds up from earlier packets.
             ClearAll();
-            for (int i = 0; i < (int)packet.m_vecInfo.Length(); i++)
+            for (int i = 0; i < packet.m_vecInfo.Length(); i++)
             {
                 T_stRealEventInfo pRealEventInfo = (T_stRealEventInfo)packet.m_vecInfo[i];
 
@@ -119,7 +119,7 @@ namespace appCommon
                 pRealEventEvent.m_hdData = hdRealEvent;
                 pRealEventEvent.m_info = pRealEventInfo;
             }            
-            for (int i = 0; i <  (int)packet.m_vecTalker.Length(); i++)
+            for (int i = 0; i <  packet.m_vecTalker.Length(); i++)
             {
                 T_stRealEventTalker pRealEventTalker = (T_stRealEventTalker)packet.m_vecTalker[i];
 

@@ -54,7 +54,7 @@ namespace appCommon
             }
 
 
-            for (int i = 0; i < (int)packet.m_vecRecord.Length(); i++)
+            for (int i = 0; i < packet.m_vecRecord.Length(); i++)
             {
                 T_stStatistics_PlayerRecord stRecord = (T_stStatistics_PlayerRecord)packet.m_vecRecord[i];
 
@@ -132,7 +132,7 @@ namespace appCommon
                 }
             }
             // 선수들의 Top Ranking을 가져오자.
-            for (int i = 0; i < (int)packet.m_vecTopCounts.Length(); i++)
+            for (int i = 0; i < packet.m_vecTopCounts.Length(); i++)
             {
                 T_stStatistics_PlayerRecord_TopRanks stTopRanks = (T_stStatistics_PlayerRecord_TopRanks)packet.m_vecTopCounts[i];
                 PlayerInfoRecord data = null;
@@ -249,7 +249,7 @@ namespace appCommon
                     appLog.LogError("m_dicPlayerRecordByCategory" + "에 중복된 키값이 있습니다. key : " + eCategoryRank);
                 }
 
-                for (int i = 0; i < (int)packet.m_vecRank.Length(); i++)
+                for (int i = 0; i < packet.m_vecRank.Length(); i++)
                 {
                     T_stStatistics_PlayerRanksInGame stPlayerRanksInGame =(T_stStatistics_PlayerRanksInGame)packet.m_vecRank[i];
 
