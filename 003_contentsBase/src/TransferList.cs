@@ -44,7 +44,7 @@ public class TransferList : MonoReusableItemSetter
 			appLog.Log("TransferMarketList 정보가 없습니다.");
 			return false;
 		}
-		appDataTransferMarket appDataTransferMarket = (appDataTransferMarket)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(23, 0);
+		appDataTransferMarket appDataTransferMarket = (appDataTransferMarket)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TransferMarket, 0);
 		if (appDataTransferMarket == null)
 		{
 			appLog.LogError("appDataTransferMarket 정보가 없습니다.");
@@ -63,8 +63,8 @@ public class TransferList : MonoReusableItemSetter
 			appLog.Log("출력 끝");
 			return false;
 		}
-		TransferMarket component = utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.TransferMarket).GetComponent<TransferMarket>();
-		if (component.TransferMarketType == TransferMarket.eTransferMarketType.Market)
+		TransferMarket comTransferMarket = utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.TransferMarket).GetComponent<TransferMarket>();
+		if (comTransferMarket.TransferMarketType == TransferMarket.eTransferMarketType.Market)
 		{
 			int iValue = utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.TransferMarket).GetComponent<TransferMarket>().comTransferMarketList.m_nSelectPage;
 			// Prefetch rule: once the row being filled is within 9 rows of the end of the loaded
@@ -83,7 +83,7 @@ public class TransferList : MonoReusableItemSetter
 		gob.layer = ListItem.layer;
 		gob.name = $"flag_{iIndex:D4}";
 		bool bTransferBookMarkList = false;
-		if (component != null && component.TransferMarketType == TransferMarket.eTransferMarketType.Bookmark)
+		if (comTransferMarket != null && comTransferMarket.TransferMarketType == TransferMarket.eTransferMarketType.Bookmark)
 		{
 			bTransferBookMarkList = true;
 		}
@@ -106,23 +106,23 @@ public class TransferList : MonoReusableItemSetter
 		{
 			reusableItemList = base.gameObject.AddComponent<ReusableItemList>();
 		}
-		appDataMain appDataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0);
+		appDataMain appDataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 		if (appDataMain == null)
 		{
 			appLog.LogError("appDataMain 정보가 없습니다.");
 			return;
 		}
-		appDataTransferMarket appDataTransferMarket = (appDataTransferMarket)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(23, 0);
+		appDataTransferMarket appDataTransferMarket = (appDataTransferMarket)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TransferMarket, 0);
 		if (appDataTransferMarket == null)
 		{
 			appLog.LogError("appDataTransferMarket 정보가 없습니다.");
 			return;
 		}
-		TransferMarket component = utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.TransferMarket).GetComponent<TransferMarket>();
-		if (TransferType != component.TransferMarketType)
+		TransferMarket comTransferMarket = utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.TransferMarket).GetComponent<TransferMarket>();
+		if (TransferType != comTransferMarket.TransferMarketType)
 		{
 			m_CurrSerialMarketPlayerList.Clear();
-			switch (component.TransferMarketType)
+			switch (comTransferMarket.TransferMarketType)
 			{
 			case TransferMarket.eTransferMarketType.Market:
 			{
@@ -152,10 +152,10 @@ public class TransferList : MonoReusableItemSetter
 				m_dicCurrTransfer = appDataTransferMarket.m_dicMarketRegistList;
 				eSortOption eSortoption = appDataTransferMarket.m_pFilter.m_eSortOption;
 				eSortType eSorttype = appDataTransferMarket.m_pFilter.m_eSortType;
-				List<KeyValuePair<long, CMarketPlayerListData>> list3 = m_dicCurrTransfer.ToList();
+				List<KeyValuePair<long, CMarketPlayerListData>> listRegist = m_dicCurrTransfer.ToList();
 				// Sorts by the filter's sort type and direction. Any sort type not handled below
 				// compares as equal, so the existing order is left as it is.
-				list3.Sort(delegate(KeyValuePair<long, CMarketPlayerListData> data1, KeyValuePair<long, CMarketPlayerListData> data2)
+				listRegist.Sort(delegate(KeyValuePair<long, CMarketPlayerListData> data1, KeyValuePair<long, CMarketPlayerListData> data2)
 				{
 					switch (eSorttype)
 					{
@@ -163,36 +163,36 @@ public class TransferList : MonoReusableItemSetter
 					{
 						if (eSortoption == eSortOption.eSortOption_ASC)
 						{
-							T_stPlayerInfo t_stPlayerInfo4 = new T_stPlayerInfo();
+							T_stPlayerInfo pAgeInfoAsc = new T_stPlayerInfo();
 							// Age is computed through PlayerFunction.GetPlayerAge against the
 							// current season, not read directly from the listing. This way players
 							// listed in earlier seasons compare by their present age.
-							t_stPlayerInfo4.m_stPlayerInfoBasic.m_byAge = data1.Value.pTradeMarketPlayerList.m_byAge;
-							t_stPlayerInfo4.m_stPlayerInfoBasic.m_nSerialSeason = data1.Value.pTradeMarketPlayerList.m_nSerialSeason;
-							byte playerAge5 = PlayerFunction.GetPlayerAge(t_stPlayerInfo4, appDataMain.GetSerialSeason());
-							t_stPlayerInfo4.m_stPlayerInfoBasic.m_byAge = data2.Value.pTradeMarketPlayerList.m_byAge;
-							t_stPlayerInfo4.m_stPlayerInfoBasic.m_nSerialSeason = data2.Value.pTradeMarketPlayerList.m_nSerialSeason;
-							byte playerAge6 = PlayerFunction.GetPlayerAge(t_stPlayerInfo4, appDataMain.GetSerialSeason());
-							if (playerAge5 < playerAge6)
+							pAgeInfoAsc.m_stPlayerInfoBasic.m_byAge = data1.Value.pTradeMarketPlayerList.m_byAge;
+							pAgeInfoAsc.m_stPlayerInfoBasic.m_nSerialSeason = data1.Value.pTradeMarketPlayerList.m_nSerialSeason;
+							byte byAge1Asc = PlayerFunction.GetPlayerAge(pAgeInfoAsc, appDataMain.GetSerialSeason());
+							pAgeInfoAsc.m_stPlayerInfoBasic.m_byAge = data2.Value.pTradeMarketPlayerList.m_byAge;
+							pAgeInfoAsc.m_stPlayerInfoBasic.m_nSerialSeason = data2.Value.pTradeMarketPlayerList.m_nSerialSeason;
+							byte byAge2Asc = PlayerFunction.GetPlayerAge(pAgeInfoAsc, appDataMain.GetSerialSeason());
+							if (byAge1Asc < byAge2Asc)
 							{
 								return -1;
 							}
-							return (playerAge5 > playerAge6) ? 1 : 0;
+							return (byAge1Asc > byAge2Asc) ? 1 : 0;
 						}
-						T_stPlayerInfo t_stPlayerInfo3 = new T_stPlayerInfo();
-						t_stPlayerInfo3.m_stPlayerInfoBasic.m_byAge = data1.Value.pTradeMarketPlayerList.m_byAge;
-						t_stPlayerInfo3.m_stPlayerInfoBasic.m_nSerialSeason = data1.Value.pTradeMarketPlayerList.m_nSerialSeason;
-						byte playerAge3 = PlayerFunction.GetPlayerAge(t_stPlayerInfo3, appDataMain.GetSerialSeason());
-						t_stPlayerInfo3.m_stPlayerInfoBasic.m_byAge = data2.Value.pTradeMarketPlayerList.m_byAge;
-						t_stPlayerInfo3.m_stPlayerInfoBasic.m_nSerialSeason = data2.Value.pTradeMarketPlayerList.m_nSerialSeason;
-						byte playerAge4 = PlayerFunction.GetPlayerAge(t_stPlayerInfo3, appDataMain.GetSerialSeason());
-						if (playerAge3 > playerAge4)
+						T_stPlayerInfo pAgeInfo = new T_stPlayerInfo();
+						pAgeInfo.m_stPlayerInfoBasic.m_byAge = data1.Value.pTradeMarketPlayerList.m_byAge;
+						pAgeInfo.m_stPlayerInfoBasic.m_nSerialSeason = data1.Value.pTradeMarketPlayerList.m_nSerialSeason;
+						byte byAge1 = PlayerFunction.GetPlayerAge(pAgeInfo, appDataMain.GetSerialSeason());
+						pAgeInfo.m_stPlayerInfoBasic.m_byAge = data2.Value.pTradeMarketPlayerList.m_byAge;
+						pAgeInfo.m_stPlayerInfoBasic.m_nSerialSeason = data2.Value.pTradeMarketPlayerList.m_nSerialSeason;
+						byte byAge2 = PlayerFunction.GetPlayerAge(pAgeInfo, appDataMain.GetSerialSeason());
+						if (byAge1 > byAge2)
 						{
 							return -1;
 						}
 						// In this descending branch, equal ages return 0 and a younger first item
 						// returns 1.
-						return (playerAge3 >= playerAge4) ? ((playerAge3 > playerAge4) ? 1 : 0) : 1;
+						return (byAge1 >= byAge2) ? ((byAge1 > byAge2) ? 1 : 0) : 1;
 					}
 					case eSortType.eSortType_BettingMoney:
 						if (eSortoption == eSortOption.eSortOption_ASC)
@@ -240,9 +240,9 @@ public class TransferList : MonoReusableItemSetter
 						return 0;
 					}
 				});
-				foreach (KeyValuePair<long, CMarketPlayerListData> item2 in list3)
+				foreach (KeyValuePair<long, CMarketPlayerListData> item in listRegist)
 				{
-					m_CurrSerialMarketPlayerList.Add(item2.Key);
+					m_CurrSerialMarketPlayerList.Add(item.Key);
 				}
 				break;
 			}
@@ -251,10 +251,10 @@ public class TransferList : MonoReusableItemSetter
 				m_dicCurrTransfer = appDataTransferMarket.m_dicMarketWishList;
 				eSortOption eSortoption = appDataTransferMarket.m_pFilter.m_eSortOption;
 				eSortType eSorttype = appDataTransferMarket.m_pFilter.m_eSortType;
-				List<KeyValuePair<long, CMarketPlayerListData>> list = m_dicCurrTransfer.ToList();
+				List<KeyValuePair<long, CMarketPlayerListData>> listWish = m_dicCurrTransfer.ToList();
 				// In the watchlist, every comparison is the reverse of the one for own listings.
 				// Here the ASC option puts older, richer or later items first.
-				list.Sort(delegate(KeyValuePair<long, CMarketPlayerListData> data1, KeyValuePair<long, CMarketPlayerListData> data2)
+				listWish.Sort(delegate(KeyValuePair<long, CMarketPlayerListData> data1, KeyValuePair<long, CMarketPlayerListData> data2)
 				{
 					switch (eSorttype)
 					{
@@ -262,31 +262,31 @@ public class TransferList : MonoReusableItemSetter
 					{
 						if (eSortoption == eSortOption.eSortOption_ASC)
 						{
-							T_stPlayerInfo t_stPlayerInfo2 = new T_stPlayerInfo();
-							t_stPlayerInfo2.m_stPlayerInfoBasic.m_byAge = data1.Value.pTradeMarketPlayerList.m_byAge;
-							t_stPlayerInfo2.m_stPlayerInfoBasic.m_nSerialSeason = data1.Value.pTradeMarketPlayerList.m_nSerialSeason;
-							byte playerAge = PlayerFunction.GetPlayerAge(t_stPlayerInfo2, appDataMain.GetSerialSeason());
-							t_stPlayerInfo2.m_stPlayerInfoBasic.m_byAge = data2.Value.pTradeMarketPlayerList.m_byAge;
-							t_stPlayerInfo2.m_stPlayerInfoBasic.m_nSerialSeason = data2.Value.pTradeMarketPlayerList.m_nSerialSeason;
-							byte playerAge2 = PlayerFunction.GetPlayerAge(t_stPlayerInfo2, appDataMain.GetSerialSeason());
-							if (playerAge > playerAge2)
+							T_stPlayerInfo pAgeInfoAsc = new T_stPlayerInfo();
+							pAgeInfoAsc.m_stPlayerInfoBasic.m_byAge = data1.Value.pTradeMarketPlayerList.m_byAge;
+							pAgeInfoAsc.m_stPlayerInfoBasic.m_nSerialSeason = data1.Value.pTradeMarketPlayerList.m_nSerialSeason;
+							byte byAge1Asc = PlayerFunction.GetPlayerAge(pAgeInfoAsc, appDataMain.GetSerialSeason());
+							pAgeInfoAsc.m_stPlayerInfoBasic.m_byAge = data2.Value.pTradeMarketPlayerList.m_byAge;
+							pAgeInfoAsc.m_stPlayerInfoBasic.m_nSerialSeason = data2.Value.pTradeMarketPlayerList.m_nSerialSeason;
+							byte byAge2Asc = PlayerFunction.GetPlayerAge(pAgeInfoAsc, appDataMain.GetSerialSeason());
+							if (byAge1Asc > byAge2Asc)
 							{
 								return -1;
 							}
-							return (playerAge >= playerAge2) ? ((playerAge > playerAge2) ? 1 : 0) : 1;
+							return (byAge1Asc >= byAge2Asc) ? ((byAge1Asc > byAge2Asc) ? 1 : 0) : 1;
 						}
-						T_stPlayerInfo t_stPlayerInfo = new T_stPlayerInfo();
-						t_stPlayerInfo.m_stPlayerInfoBasic.m_byAge = data1.Value.pTradeMarketPlayerList.m_byAge;
-						t_stPlayerInfo.m_stPlayerInfoBasic.m_nSerialSeason = data1.Value.pTradeMarketPlayerList.m_nSerialSeason;
-						byte playerAge3 = PlayerFunction.GetPlayerAge(t_stPlayerInfo, appDataMain.GetSerialSeason());
-						t_stPlayerInfo.m_stPlayerInfoBasic.m_byAge = data2.Value.pTradeMarketPlayerList.m_byAge;
-						t_stPlayerInfo.m_stPlayerInfoBasic.m_nSerialSeason = data2.Value.pTradeMarketPlayerList.m_nSerialSeason;
-						byte playerAge4 = PlayerFunction.GetPlayerAge(t_stPlayerInfo, appDataMain.GetSerialSeason());
-						if (playerAge3 < playerAge4)
+						T_stPlayerInfo pAgeInfo = new T_stPlayerInfo();
+						pAgeInfo.m_stPlayerInfoBasic.m_byAge = data1.Value.pTradeMarketPlayerList.m_byAge;
+						pAgeInfo.m_stPlayerInfoBasic.m_nSerialSeason = data1.Value.pTradeMarketPlayerList.m_nSerialSeason;
+						byte byAge1 = PlayerFunction.GetPlayerAge(pAgeInfo, appDataMain.GetSerialSeason());
+						pAgeInfo.m_stPlayerInfoBasic.m_byAge = data2.Value.pTradeMarketPlayerList.m_byAge;
+						pAgeInfo.m_stPlayerInfoBasic.m_nSerialSeason = data2.Value.pTradeMarketPlayerList.m_nSerialSeason;
+						byte byAge2 = PlayerFunction.GetPlayerAge(pAgeInfo, appDataMain.GetSerialSeason());
+						if (byAge1 < byAge2)
 						{
 							return -1;
 						}
-						return (playerAge3 > playerAge4) ? 1 : 0;
+						return (byAge1 > byAge2) ? 1 : 0;
 					}
 					case eSortType.eSortType_BettingMoney:
 						if (eSortoption == eSortOption.eSortOption_ASC)
@@ -334,21 +334,21 @@ public class TransferList : MonoReusableItemSetter
 						return 0;
 					}
 				});
-				foreach (KeyValuePair<long, CMarketPlayerListData> item3 in list)
+				foreach (KeyValuePair<long, CMarketPlayerListData> item in listWish)
 				{
-					m_CurrSerialMarketPlayerList.Add(item3.Key);
+					m_CurrSerialMarketPlayerList.Add(item.Key);
 				}
 				break;
 			}
 			default:
-				appLog.LogError("eTransferMarketType이 잘못됬습니다. : " + component.TransferMarketType);
+				appLog.LogError("eTransferMarketType이 잘못됬습니다. : " + comTransferMarket.TransferMarketType);
 				return;
 			}
 			// When bInit is set, the rows are cleared and TransferType is left unchanged, so the
 			// next non-init call rebuilds the list again.
 			if (!bInit)
 			{
-				TransferType = component.TransferMarketType;
+				TransferType = comTransferMarket.TransferMarketType;
 				// The list is only invalidated when there is at least one key. An empty result
 				// leaves the rows that were already drawn.
 				if (m_CurrSerialMarketPlayerList.Count > 0)
@@ -389,13 +389,13 @@ public class TransferList : MonoReusableItemSetter
 	/// </summary>
 	private void RequestTransferListInfo(int nPage, int nValCount)
 	{
-		appDataTransferMarket appDataTransferMarket = (appDataTransferMarket)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(23, 0);
+		appDataTransferMarket appDataTransferMarket = (appDataTransferMarket)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TransferMarket, 0);
 		if (appDataTransferMarket == null)
 		{
 			appLog.LogError("appDataTransferMarket 정보가 없습니다.");
 			return;
 		}
-		appDataLogin appDataLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0);
+		appDataLogin appDataLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
 		if (appDataLogin == null)
 		{
 			theManagerLogger.Instance.Write(eLogType.INFO, "button1_Click::로그인서버 정보 얻어오기 실패\r\n");

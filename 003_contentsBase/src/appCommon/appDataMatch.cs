@@ -137,7 +137,7 @@ namespace appCommon {
         }
 
         void SendPacket_GameSpecGroup(long n64Serialgame, byte byMatchServerId) {
-            var dataLogin = (appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0L);
+            var dataLogin = (appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0L);
             if (dataLogin == null) {
                 appLog.LogError("infoLogin is null");
                 return;
@@ -165,7 +165,7 @@ namespace appCommon {
 
             UIDefineInfo.RemoveLoadingPage();
             
-            var pDataMatch = (appDataMatch)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(15, 0L);
+            var pDataMatch = (appDataMatch)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Match, 0L);
             if (pDataMatch == null) {
                 appLog.LogError("pDataMatch is null");
                 return;
@@ -239,7 +239,7 @@ namespace appCommon {
                     }
                     else 
                     {
-                        var pDataMain = (appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0L);
+                        var pDataMain = (appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0L);
                         if (pDataMain == null) {
                             appLog.LogError("pDataMain is null");
                             return;
@@ -370,7 +370,7 @@ namespace appCommon {
         //진행되는 스테이지의 순위정보 패킷 보내기
         public void SendPacket_GameRank(long n64SerialGame, ushort usStageIdx, ushort usGroupNumber, byte byMatchServerId)
         {
-            var dataLogin = (appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0L);
+            var dataLogin = (appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0L);
             if (dataLogin == null) {
                 appLog.LogError("infoLogin is null");
                 return;
@@ -472,7 +472,7 @@ namespace appCommon {
 
 
                 //챔스 32강 캐싱
-                if(pStandingInfo.m_pGameInfoSmall.m_indexCompetition == 5) 
+                if(pStandingInfo.m_pGameInfoSmall.m_indexCompetition == (int)eGameType.eGameType_Champs) 
                 {
                     if(pStandingInfo.m_usSelectStageIndx != 5) 
                     {
@@ -498,7 +498,7 @@ namespace appCommon {
                 }
 
                 //FA
-                if(pStandingInfo.m_pGameInfoSmall.m_indexCompetition == 3) 
+                if(pStandingInfo.m_pGameInfoSmall.m_indexCompetition == (int)eGameType.eGameType_FACup) 
                 {
                     //FA는 진출시간 넘어갈때만 체크
                     if(false == utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_PacketDicStandingGameRank_FA.ContainsKey(pStandingInfo.m_usSelectStageIndx))

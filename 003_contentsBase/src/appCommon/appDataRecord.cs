@@ -46,7 +46,7 @@ namespace appCommon
         {
             // Current-season rows are recognised by comparing against the season serial held in
             // this object.
-            appDataMain mainData = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject(16, 0);
+            appDataMain mainData = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
             if (mainData == null)
             {
                 appLog.LogError("appDataMain 정보가 없습니다.");
@@ -54,15 +54,15 @@ namespace appCommon
             }
 
 
-            for (int i = 0; i < (int)packet.m_vecRecord.Length(); i++)
+            for (int i = 0; i < packet.m_vecRecord.Length(); i++)
             {
                 T_stStatistics_PlayerRecord stRecord = (T_stStatistics_PlayerRecord)packet.m_vecRecord[i];
 
                 // 캡틴 매치는 개인
                 // 리그, 컵 팀 
-                if (stRecord.m_indexCompetition == 1 ||
-                    stRecord.m_indexCompetition == 5 ||
-                    stRecord.m_indexCompetition == 3)
+                if (stRecord.m_indexCompetition == (int)eGameType.eGameType_RegularLeague ||
+                    stRecord.m_indexCompetition == (int)eGameType.eGameType_Champs ||
+                    stRecord.m_indexCompetition == (int)eGameType.eGameType_FACup)
                 {
                     PlayerInfoRecord data = null;
 
@@ -132,7 +132,7 @@ namespace appCommon
                 }
             }
             // 선수들의 Top Ranking을 가져오자.
-            for (int i = 0; i < (int)packet.m_vecTopCounts.Length(); i++)
+            for (int i = 0; i < packet.m_vecTopCounts.Length(); i++)
             {
                 T_stStatistics_PlayerRecord_TopRanks stTopRanks = (T_stStatistics_PlayerRecord_TopRanks)packet.m_vecTopCounts[i];
                 PlayerInfoRecord data = null;
@@ -198,7 +198,7 @@ namespace appCommon
         {
             appLog.Log("init appData : [CPT_STATISTICS_UB_RS_PLAYER_RANKS_INGAME] ");
             // Object 15 must already be loaded, or the packet is ignored after logging.
-            appDataMatch pDataMatch  = (appDataMatch)theManagerThirdParty.Instance.DataHouse.GetObject(15, 0);
+            appDataMatch pDataMatch  = (appDataMatch)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Match, 0);
 
             if ( null == pDataMatch )
             {
@@ -249,7 +249,7 @@ namespace appCommon
                     appLog.LogError("m_dicPlayerRecordByCategory" + "에 중복된 키값이 있습니다. key : " + eCategoryRank);
                 }
 
-                for (int i = 0; i < (int)packet.m_vecRank.Length(); i++)
+                for (int i = 0; i < packet.m_vecRank.Length(); i++)
                 {
                     T_stStatistics_PlayerRanksInGame stPlayerRanksInGame =(T_stStatistics_PlayerRanksInGame)packet.m_vecRank[i];
 
