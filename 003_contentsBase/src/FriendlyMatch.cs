@@ -445,7 +445,7 @@ public class FriendlyMatch : utilSingleTon<FriendlyMatch>
 			//서버에서 NextMatchCheck 을 할때 m_e1vs1MatchResponseType  <T_stMatch1vs1Status > 여기에 매치 응답 자료에 대한 체크가 없음
 			OnPopup(GetMatch1vs1Status(), GetMatch1vs1Status().m_serialTeamOffer == appDataMgr.Instance.m_pLoginData.m_serialTeam);
 
-            //#14422 클라이언트에서 상대의 응답결과를 받았으니 서버에 다시 요청을 줌
+            // 클라이언트에서 상대의 응답결과를 받았으니 서버에 다시 요청을 줌
             //FriendlyMatch::m_vec1vs1Match 에 m_e1vs1MatchResponseType 갱신을 하기 위해서 다시 요청 
             FriendlyMatch.Instance.SendPacketStatus();
 
@@ -470,7 +470,7 @@ public class FriendlyMatch : utilSingleTon<FriendlyMatch>
                 OnPopup(GetMatch1vs1Status(), true);
             }
  
-            //#14422 클라이언트에서 상대의 응답결과를 받았으니 서버에 다시 요청을 줌
+            // 클라이언트에서 상대의 응답결과를 받았으니 서버에 다시 요청을 줌
             //FriendlyMatch::m_vec1vs1Match 에 m_e1vs1MatchResponseType 갱신을 하기 위해서 다시 요청 
             FriendlyMatch.Instance.SendPacketStatus();
         }
