@@ -160,7 +160,15 @@ namespace netCommon
 
                         recvPacket = AllocPacket(header.m_nPacketType);
                         if (null == recvPacket)
+                        {
+                            //처리할 수 없는 패킷의 몸체는 버퍼에서 제거
+                            if (wBodySize != 0)
+                            {
+                                var pSkipBuffer = new byte[wBodySize];
+                                ringBuffer.Read(ref pSkipBuffer, wBodySize);
+                            }
                             return -7;
+                        }
 
                         //남은 패킷이 있으면
                         if (wBodySize != 0)
