@@ -92,10 +92,15 @@ namespace Tests
             var dispatcher = NewDispatcher();
             var ring = new utilRingBuffer();
             Assert.Equal(0, dispatcher.EncodePacket(new UnknownPacket(), ref ring));
+            Assert.Equal(0, dispatcher.EncodePacket(new CPT_RANK_UB_RQ_NATION { m_byPage = 4 }, ref ring));
 
             Assert.Equal(-7, dispatcher.DecodePacket(out netPacketBase received, ref ring));
             Assert.Null(received);
             Assert.Null(dispatcher.AllocPacket(65000));
+
+            // The packet behind the refused one is still read whole.
+            Assert.Equal(0, dispatcher.DecodePacket(out received, ref ring));
+            Assert.Equal((byte)4, Assert.IsType<CPT_RANK_UB_RQ_NATION>(received).m_byPage);
         }
 
         class UnknownPacket : netPacketBase

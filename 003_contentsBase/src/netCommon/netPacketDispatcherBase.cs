@@ -142,6 +142,8 @@ namespace netCommon
                     recvPacket = AllocPacket(packetHeader.m_nPacketType);
 					if (recvPacket == null)
 					{
+						// The body is skipped too, so the next packet is read from its own header.
+						ringBuffer.Clear(nSizeOfpacketBody);
 						return -7;
 					}
 
