@@ -263,7 +263,7 @@ namespace netCommon
         {   
             try
             {
-                netTcpSessionSocket client = (PacketSocket4Server)ar.AsyncState;
+                netTcpSessionSocket client = ar.AsyncState as netTcpSessionSocket;
 
                 if (client == null)
                 {
