@@ -167,14 +167,17 @@ namespace utilCommon
                 return true;
             }
 
-            // A skip larger than the buffered data empties the buffer instead of failing.
-            if (bytes > UsedSize())
+            lock (this)
             {
-                bytes = UsedSize();
-            }
+                // A skip larger than the buffered data empties the buffer instead of failing.
+                if (bytes > UsedSize())
+                {
+                    bytes = UsedSize();
+                }
 
-            m_nPositionRead += bytes;
-            m_nPositionRead %= m_nStreamBufferSize;
+                m_nPositionRead += bytes;
+                m_nPositionRead %= m_nStreamBufferSize;
+            }
             return true;
         }
     }
