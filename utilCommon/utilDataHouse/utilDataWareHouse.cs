@@ -185,15 +185,18 @@ namespace utilDataHouse
 
         public void SetUserData(object pUserData)
         {
-            // Goes through every object and gives each one the same user data.
-            foreach (var pair1 in m_dicTable)
+            lock (this)
             {
-                Dictionary<Int64, IObject> dic = pair1.Value;
-
-                foreach (var pair in dic)
+                // Goes through every object and gives each one the same user data.
+                foreach (var pair1 in m_dicTable)
                 {
-                    IObject pObject = pair.Value;
-                    pObject.SetUserData(pUserData);
+                    Dictionary<Int64, IObject> dic = pair1.Value;
+
+                    foreach (var pair in dic)
+                    {
+                        IObject pObject = pair.Value;
+                        pObject.SetUserData(pUserData);
+                    }
                 }
             }
         }
