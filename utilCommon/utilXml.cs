@@ -49,7 +49,8 @@ namespace utilCommon
 
             m_XmlDoc = new XmlDocument();
 
-            // The declaration says utf-16, but ToAnsi and ToUTF8 encode the same text differently.
+            // The declaration says utf-16, but ToAnsi encodes the same text differently; ToUTF8
+            // writes a declaration of its own.
             m_XmlDoc.AppendChild(m_XmlDoc.CreateXmlDeclaration("1.0", "utf-16", "yes"));
 
             // Every document starts with an empty root named hmd; AppendNode attaches to it when
@@ -107,14 +108,19 @@ namespace utilCommon
             if (m_XmlDoc == null)
                 return null;
 
-            using (System.IO.StringWriter str = new System.IO.StringWriter())
+            using (System.IO.MemoryStream str = new System.IO.MemoryStream())
             {
-                using (System.Xml.XmlWriter xml = System.Xml.XmlWriter.Create(str))
+                System.Xml.XmlWriterSettings settings = new System.Xml.XmlWriterSettings();
+                settings.Encoding = new UTF8Encoding(false);
+                using (System.Xml.XmlWriter xml = System.Xml.XmlWriter.Create(str, settings))
                 {
-                    m_XmlDoc.WriteTo(xml);
+                    // The document's own declaration says utf-16, so the writer writes one of its
+                    // own, with the encoding it writes, in its place.
+                    xml.WriteStartDocument(true);
+                    m_XmlDoc.DocumentElement.WriteTo(xml);
                     xml.Flush();
 
-                    return System.Text.Encoding.UTF8.GetBytes(str.GetStringBuilder().ToString() );
+                    return str.ToArray();
                 }
             }    
         }
