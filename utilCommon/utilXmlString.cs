@@ -63,10 +63,10 @@ namespace utilCommon
                 // characters; "ab" becomes 4 bytes.
                 byte[] lBytes = Encoding.Unicode.GetBytes(m_strXml);
                 int lLength = lBytes.Length;
-                // Strings whose UTF-16 byte count reaches 32767 are dropped without writing
-                // anything, because the length prefix is a signed 16-bit value.
+                // Strings whose UTF-16 byte count reaches 32767 cannot be written, because the
+                // length prefix is a signed 16-bit value.
                 if (lLength >= short.MaxValue)
-                    return;
+                    throw new InvalidOperationException("String is too long to encode with a 16-bit length prefix.");
 
                 short lSize = (short)lLength;
                 sendBuffer.Encode2(ref lSize);
