@@ -53,12 +53,11 @@ namespace utilCommon
                 // reads them back in that same order.
                 byte[] buf = Encoding.Unicode.GetBytes(m_strXml);
                 int len = buf.Length;
-                // UTF-16 gives two bytes per char, so a string of 16383 chars or more makes len
-                // reach 32766 and nothing is written. Longer text therefore never wraps the signed
-                // short length below.
+                // The length prefix is a signed short, so a string whose UTF-16 bytes reach 32767
+                // cannot be written.
                 if (65535 / 2 <= len)
                 {
-                    return;
+                    throw new InvalidOperationException("String is too long to encode with a 16-bit length prefix.");
                 }
                 short length = (short)len;
                 sendBuffer.Encode2(ref length);
@@ -336,13 +335,18 @@ namespace utilCommon
             {
                 return null;
             }
-            using (StringWriter stringWriter = new StringWriter())
+            using (MemoryStream memoryStream = new MemoryStream())
             {
-                using (XmlWriter xmlTextWriter = XmlWriter.Create(stringWriter))
+                XmlWriterSettings settings = new XmlWriterSettings();
+                settings.Encoding = new UTF8Encoding(false);
+                using (XmlWriter xmlTextWriter = XmlWriter.Create(memoryStream, settings))
                 {
-                    this.m_XmlDoc.WriteTo(xmlTextWriter);
+                    // The document's own declaration says utf-16, so the writer writes one of its
+                    // own, with the encoding it writes, in its place.
+                    xmlTextWriter.WriteStartDocument(true);
+                    this.m_XmlDoc.DocumentElement.WriteTo(xmlTextWriter);
                     xmlTextWriter.Flush();
-                    return Encoding.UTF8.GetBytes(stringWriter.GetStringBuilder().ToString());
+                    return memoryStream.ToArray();
                 }
             }
         }
