@@ -95,6 +95,7 @@ namespace utilCommon
             {
                 byte[] bybuf = Encoding.Unicode.GetBytes((string)str);
                 int nLen = bybuf.Length;
+                if (nLen >= short.MaxValue) throw new InvalidOperationException("String is too long to encode with a 16-bit length prefix.");
                 short nLen2 = (short)nLen;
                 pOwner.Encode2(ref nLen2);
                 pOwner.EncodeBuffer(bybuf, nLen);
@@ -109,6 +110,7 @@ namespace utilCommon
             {
                 byte[] bybuf = Encoding.Unicode.GetBytes(str);
                 int nLen = bybuf.Length;
+                if (nLen >= short.MaxValue) throw new InvalidOperationException("String is too long to encode with a 16-bit length prefix.");
                 short nLen2 = (short)nLen;
                 pOwner.Encode2(ref nLen2);
                 pOwner.EncodeBuffer(bybuf, nLen);
