@@ -388,7 +388,7 @@ namespace contentsBase
         }
         public static object AllocatorINT()
         {
-            return (int)0;
+            return 0;
         }
         public static object AllocatorDWORD()
         {
@@ -400,7 +400,7 @@ namespace contentsBase
         }
         public static object AllocatorFLOAT()
         {
-            return (float)0.0f;
+            return 0.0f;
         }
         public static object AllocatorDOUBLE()
         {

@@ -195,11 +195,11 @@ namespace contentsBase
 		public static object AllocatorByte() { return (byte)0; }
 		public static object AllocatorSHORT() { return (short)0; }
 		public static object AllocatorWORD() { return (ushort)0; }
-		public static object AllocatorINT() { return (int)0; }
+		public static object AllocatorINT() { return 0; }
 		public static object AllocatorDWORD() { return (UInt32)0; }
 		public static object AllocatorINT64() { return (Int64)0; }
 		public static object AllocatorFLOAT() { return (float)0.0; }
-		public static object AllocatorDOUBLE() { return (double)0.0; }
+		public static object AllocatorDOUBLE() { return 0.0; }
 		public static object AllocatorTstring() { return new String(new char[0]); }
 		public static object AllocatorINDEX() { return (ushort)0; }
 		#endregion ALLOCATOR	

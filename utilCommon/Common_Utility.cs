@@ -61,7 +61,7 @@ namespace utilCommon
                 // The copy splits at the array end. Example: size 10, write position 8, 5 bytes: 2
                 // bytes go to 8..9, 3 bytes go to 0..2, and the write position becomes 3.
                 int nCopy = System.Math.Min(m_nStreamBufferSize - m_nPositionWrite, nSize);
-                System.Buffer.BlockCopy(byBuffer, 0, m_byStreamBuffer, (int)m_nPositionWrite, nCopy);
+                System.Buffer.BlockCopy(byBuffer, 0, m_byStreamBuffer, m_nPositionWrite, nCopy);
 
                 nSize -= nCopy;
                 if (nSize > 0)
@@ -89,7 +89,7 @@ namespace utilCommon
                 }
 
                 int nCopy = System.Math.Min(m_nStreamBufferSize - m_nPositionRead, nSize);
-                System.Buffer.BlockCopy(m_byStreamBuffer, (int)m_nPositionRead, buffer, 0, nCopy);
+                System.Buffer.BlockCopy(m_byStreamBuffer, m_nPositionRead, buffer, 0, nCopy);
 
                 nSize -= nCopy;
                 if (nSize > 0)
@@ -119,7 +119,7 @@ namespace utilCommon
                 }
 
                 int nCopy = System.Math.Min(m_nStreamBufferSize - m_nPositionRead, nSize);
-                System.Buffer.BlockCopy(m_byStreamBuffer, (int)m_nPositionRead, buffer, 0, nCopy);
+                System.Buffer.BlockCopy(m_byStreamBuffer, m_nPositionRead, buffer, 0, nCopy);
 
                 nSize -= nCopy;
                 if (nSize > 0)
@@ -231,7 +231,7 @@ namespace utilCommon
 
         public void IniWriteValue(string section, string key, string value)
         {
-            WritePrivateProfileString(section, key, value, (string)m_strFilePath);
+            WritePrivateProfileString(section, key, value, m_strFilePath);
         }
 
         public string IniReadValue(string section, string key)

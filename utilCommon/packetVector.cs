@@ -52,7 +52,7 @@ namespace utilCommon
                 {
                     throw new System.IndexOutOfRangeException("Out of range!");
                 }
-                return (object)m_arrarylist[pos];
+                return m_arrarylist[pos];
             }
 
             set
@@ -81,7 +81,7 @@ namespace utilCommon
 
                 for (int i = 0; i < btSize; i++)
                 {
-                    object sObject = (object)m_arrarylist[i];
+                    object sObject = m_arrarylist[i];
                     sendBuffer.EncodeObject(sObject.GetType(), ref sObject);
                 }
             }

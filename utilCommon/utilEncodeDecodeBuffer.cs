@@ -448,7 +448,7 @@ namespace utilCommon
         // INT 형식  Byte녀석 디코딩
         public byte Decode1()
         {
-            byte n = (byte)m_byTempBuffer[m_nPositionCurrent];
+            byte n = m_byTempBuffer[m_nPositionCurrent];
             ++m_nPositionCurrent;
             return n;
         }

@@ -78,7 +78,7 @@ namespace utilCommon
         {
             // Masking lo with 0xffffffff stops a negative lo from filling the upper half with sign
             // bits; MAKE64(-1, 0) gives 0x00000000FFFFFFFF.
-            return (long)(lo & 0xffffffff) | (((long)hi & 0xffffffff) << 32);
+            return (lo & 0xffffffff) | ((hi & 0xffffffff) << 32);
         }
 
         public static Int32 HI32(long value)

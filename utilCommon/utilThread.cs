@@ -34,7 +34,7 @@ namespace utilCommon
 
             public void Work()
             {
-                m_fnProc((object[])m_Param);
+                m_fnProc(m_Param);
                 // Set only after Do returns, so WaitFor blocks until Do has finished.
                 areAcceptEvent.Set();
             }
