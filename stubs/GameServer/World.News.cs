@@ -136,7 +136,7 @@ namespace gameServer
                 interview.nCount = nCount - 1;
                 interview.dateLastUpdate = now;
                 interview.serialPlayer = serialPlayer;
-                interview.indexInvoked = indexInvoked = (ushort)invoked.GetIndex();
+                interview.indexInvoked = indexInvoked = invoked.GetIndex();
                 interview.nAnswerKey = nAnswerKey = m_answerKeys.Next(1, int.MaxValue);
             }
             byCount = (byte)interview.nCount;

@@ -126,7 +126,7 @@ namespace gameServer
             int contractSeasons = Math.Max(player.m_nContractEndSeason - currentSeason, 0) + nContractSeason;
 
             float minPrice = Tables.GetConfigValue("playerMinPrice");
-            float worthSat = Tables.GetConfigValue("contractDepositSatisfaction_A") + (Tables.GetConfigValue("contractDepositSatisfaction_B") - (float)player.m_bySatisfaction) / Tables.GetConfigValue("contractDepositSatisfaction_C");
+            float worthSat = Tables.GetConfigValue("contractDepositSatisfaction_A") + (Tables.GetConfigValue("contractDepositSatisfaction_B") - player.m_bySatisfaction) / Tables.GetConfigValue("contractDepositSatisfaction_C");
             int salary = (int)(AbilityPositionWorth(player) * worthSat);
             if (salary < minPrice)
                 salary = (int)minPrice;

@@ -170,7 +170,7 @@ namespace UnityEngine
 			if (t.IsPrimitive || t == typeof(decimal))
 			{
 				object number = v.ValueKind == JsonValueKind.String
-					? (object)v.GetString()
+					? v.GetString()
 					: (v.TryGetInt64(out long whole) ? (object)whole : v.GetDouble());
 				return System.Convert.ChangeType(number, t, CultureInfo.InvariantCulture);
 			}
