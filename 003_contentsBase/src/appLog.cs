@@ -211,7 +211,7 @@ public class fileLog : pseudoLog
         // Requires pfb_Splash in the scene; GameObject.Find returns null otherwise and the
         // GetComponent call throws.
         GameObject go = GameObject.Find("pfb_Splash");
-        go.GetComponent<SplashLoad>().StartCoroutine("SendPacketLog", (object)strJson);
+        go.GetComponent<SplashLoad>().StartCoroutine("SendPacketLog", strJson);
 
         return null;
     }

@@ -36,7 +36,7 @@ namespace appCommon
 			appLog.Log( string.Format( "info.m_xmlString : {0}", info.m_xmlString ) );
 
 			StringReader sr = new StringReader( info.m_xmlString );
-			XmlTextReader xtr = new XmlTextReader( (TextReader)sr );
+			XmlTextReader xtr = new XmlTextReader(sr);
 			xtr.XmlResolver = null;
 
 			xmlDoc.Load( xtr );

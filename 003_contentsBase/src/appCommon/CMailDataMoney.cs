@@ -39,7 +39,7 @@ namespace appCommon
 			appLog.Log( string.Format( "info.m_xmlString : {0}", info.m_xmlString ) );
 
 			StringReader sr = new StringReader( info.m_xmlString );
-			XmlTextReader xtr = new XmlTextReader( (TextReader)sr );
+			XmlTextReader xtr = new XmlTextReader(sr);
 			// With no resolver, external entities and DTDs referenced by the server XML are not
 			// fetched.
 			xtr.XmlResolver = null;

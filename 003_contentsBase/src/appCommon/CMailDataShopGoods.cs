@@ -317,7 +317,7 @@ namespace appCommon
                                 {
                                     // Goods 7 takes its icon from item 1000 and accumulates the
                                     // amount as bonus gold instead of listing it as package text.
-                                    item               = (hdItem)utilSingleTon<theManagerBaseData>.Instance.GetBaseData(TTYPE.eData_Item, (ushort)1000);
+                                    item               = (hdItem)utilSingleTon<theManagerBaseData>.Instance.GetBaseData(TTYPE.eData_Item, 1000);
                                     m_strRewardValue            = goodsShopGoods.m_strGoodsName;
                                     m_nItemCount                = hdShopGoodsElement.m_nParam2;
                                     m_strIconName               = item.m_strIcon;

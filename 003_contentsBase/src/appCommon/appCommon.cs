@@ -363,7 +363,7 @@ namespace appCommon{
                     // the invited list kept in appDataMgr.
                     pCoachFriend.m_bInvite = GetIsInviteFriend(pCoachFriend.m_infoFriend.m_strSNS_Unique);
                     appLog.LogWarning("pCoachFriend.m_bInvite : " + pCoachFriend.m_infoFriend.m_strSNS_Unique + " " + pCoachFriend.m_bInvite);
-                    m_dicCoachFriendSNS.Add(pCoachFriend.m_infoFriend.m_strSNS_Unique.ToString(), (CCoachFriend)pCoachFriend);
+                    m_dicCoachFriendSNS.Add(pCoachFriend.m_infoFriend.m_strSNS_Unique.ToString(), pCoachFriend);
                 }
                 else
                 {
@@ -415,7 +415,7 @@ namespace appCommon{
                 {
                     pCoachFriend.m_bInvite = GetIsInviteFriend(pCoachFriend.m_infoFriend.m_strSNS_Unique);
                     appLog.LogWarning("pCoachFriend.m_bInvite : " + pCoachFriend.m_infoFriend.m_strSNS_Unique + " " + pCoachFriend.m_bInvite);
-                    m_dicCoachFriendSNS.Add(pCoachFriend.m_infoFriend.m_strSNS_Unique.ToString(), (CCoachFriend)pCoachFriend);
+                    m_dicCoachFriendSNS.Add(pCoachFriend.m_infoFriend.m_strSNS_Unique.ToString(), pCoachFriend);
                 }
                 else
                 {

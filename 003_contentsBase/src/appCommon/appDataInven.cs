@@ -223,7 +223,7 @@ namespace appCommon
 
 							// Keyed by item index; two entries in tlItem with the same index make
 							// Add throw.
-							dicItemData.Add((int)pMyItemListInfo.m_hdItem.GetIndex(), pMyItemListInfo);
+							dicItemData.Add(pMyItemListInfo.m_hdItem.GetIndex(), pMyItemListInfo);
 						}
 					}
 				}

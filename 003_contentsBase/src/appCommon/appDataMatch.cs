@@ -404,7 +404,7 @@ namespace appCommon {
                     else
                     {
                         float totalCount = (Mathf.Pow(2, usStageIdx)/2);   // 512/2
-                        float myStartIndex = totalCount - (float)reqPacket.m_usGroupNumber;   // 256 - x 
+                        float myStartIndex = totalCount - reqPacket.m_usGroupNumber;   // 256 - x 
                         if(myStartIndex > topStandingRowCount)
                         {               
                             reqPacket.m_usGroupNumber = usGroupNumber;
@@ -416,7 +416,7 @@ namespace appCommon {
                                 }
                         else
                         {
-                            float front = totalCount - (float)topStandingRowCount;
+                            float front = totalCount - topStandingRowCount;
                             reqPacket.m_usGroupNumber = (ushort)front;
                             utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_mpFAStartIndex[usStageIdx] = (ushort)(usGroupNumber - reqPacket.m_usGroupNumber);
                             reqPacket.m_usGroupNumber++;

@@ -83,7 +83,7 @@ namespace appCommon
                         data.m_currSeasonRecord.m_fRatings = data.m_currSeasonRecord.m_fRatings + stRecord.m_fRatings;
                         data.m_currSeasonRecord.m_usYellowCards = (ushort)(data.m_currSeasonRecord.m_usYellowCards + stRecord.m_usYellowCards);
                         data.m_currSeasonRecord.m_usRedCards = (ushort)(data.m_currSeasonRecord.m_usRedCards + stRecord.m_usRedCards);
-                        data.m_currSeasonRecord.m_nPlaySeconds = (int)(data.m_currSeasonRecord.m_nPlaySeconds + stRecord.m_nPlaySeconds);
+                        data.m_currSeasonRecord.m_nPlaySeconds = data.m_currSeasonRecord.m_nPlaySeconds + stRecord.m_nPlaySeconds;
                         data.m_currSeasonRecord.m_usIntercepts = (ushort)(data.m_currSeasonRecord.m_usIntercepts + stRecord.m_usIntercepts);
                         data.m_currSeasonRecord.m_usGoodDefences = (ushort)(data.m_currSeasonRecord.m_usGoodDefences + stRecord.m_usGoodDefences);
                         data.m_currSeasonRecord.m_usSubstitution_Ins = (ushort)(data.m_currSeasonRecord.m_usSubstitution_Ins + stRecord.m_usSubstitution_Ins);
@@ -120,7 +120,7 @@ namespace appCommon
                         data.m_totalSeasonRecord.m_fRatings = data.m_totalSeasonRecord.m_fRatings + stRecord.m_fRatings;
                         data.m_totalSeasonRecord.m_usYellowCards = (ushort)(data.m_totalSeasonRecord.m_usYellowCards + stRecord.m_usYellowCards);
                         data.m_totalSeasonRecord.m_usRedCards = (ushort)(data.m_totalSeasonRecord.m_usRedCards + stRecord.m_usRedCards);
-                        data.m_totalSeasonRecord.m_nPlaySeconds = (int)(data.m_totalSeasonRecord.m_nPlaySeconds + stRecord.m_nPlaySeconds);
+                        data.m_totalSeasonRecord.m_nPlaySeconds = data.m_totalSeasonRecord.m_nPlaySeconds + stRecord.m_nPlaySeconds;
                         data.m_totalSeasonRecord.m_usIntercepts = (ushort)(data.m_totalSeasonRecord.m_usIntercepts + stRecord.m_usIntercepts);
                         data.m_totalSeasonRecord.m_usGoodDefences = (ushort)(data.m_totalSeasonRecord.m_usGoodDefences + stRecord.m_usGoodDefences);
                         data.m_totalSeasonRecord.m_usSubstitution_Ins = (ushort)(data.m_totalSeasonRecord.m_usSubstitution_Ins + stRecord.m_usSubstitution_Ins);

@@ -477,7 +477,7 @@ namespace appCommon
             // current totals. The cash deduction and the server money value below then move only
             // the "current" side, which leaves the "before" side as the pre-search snapshot.
             utilSingleTon<appMgr.appDataMgr>.Instance.m_pTradeData.m_lCurrentMoney = utilSingleTon<appMgr.appDataMgr>.Instance.m_pTeamBasicData.m_stTeamBasic.m_n64Fund;
-            utilSingleTon<appMgr.appDataMgr>.Instance.m_pTradeData.m_lCurrentCash = (long)utilSingleTon<appMgr.appDataMgr>.Instance.m_pTeamBasicData.m_stTeamBasic.m_n64Cash;
+            utilSingleTon<appMgr.appDataMgr>.Instance.m_pTradeData.m_lCurrentCash = utilSingleTon<appDataMgr>.Instance.m_pTeamBasicData.m_stTeamBasic.m_n64Cash;
             utilSingleTon<appMgr.appDataMgr>.Instance.m_pTradeData.m_lBeforeMoney = utilSingleTon<appMgr.appDataMgr>.Instance.m_pTeamBasicData.m_stTeamBasic.m_n64Fund;
             utilSingleTon<appMgr.appDataMgr>.Instance.m_pTradeData.m_lBeforeCash = utilSingleTon<appMgr.appDataMgr>.Instance.m_pTeamBasicData.m_stTeamBasic.m_n64Cash;
 
@@ -486,11 +486,11 @@ namespace appCommon
             // arithmetic.
             if (utilSingleTon<appMgr.appDataMgr>.Instance.m_pTradeData.m_bOneMore == true)
             {
-                utilSingleTon<appMgr.appDataMgr>.Instance.m_pTradeData.m_lCurrentCash -= (long)packet.m_nUseCash;
+                utilSingleTon<appMgr.appDataMgr>.Instance.m_pTradeData.m_lCurrentCash -= packet.m_nUseCash;
                 utilSingleTon<appMgr.appDataMgr>.Instance.m_pTeamBasicData.m_stTeamBasic.m_n64Cash = utilSingleTon<appMgr.appDataMgr>.Instance.m_pTradeData.m_lCurrentCash;
             }
 
-            utilSingleTon<appMgr.appDataMgr>.Instance.m_pTradeData.m_lCurrentMoney = (long)packet.m_n64CurrentMoney;
+            utilSingleTon<appMgr.appDataMgr>.Instance.m_pTradeData.m_lCurrentMoney = packet.m_n64CurrentMoney;
             utilSingleTon<appMgr.appDataMgr>.Instance.m_pTeamBasicData.m_stTeamBasic.m_n64Fund = utilSingleTon<appMgr.appDataMgr>.Instance.m_pTradeData.m_lCurrentMoney;
 
             

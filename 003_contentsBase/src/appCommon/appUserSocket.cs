@@ -90,7 +90,7 @@ namespace appCommon
             // type uses the bare enum value as the key. This rule must match the one in
             // Send2Server, or the two methods will resolve different config rows.
             long lServerKindBridgeKey = pUserSocket.m_eConnectedServer == netCommon.SERVER_TYPE.SERVER_Session ?
-                                        utilCommon.utilMacro.MAKE64((int)SERVER_TYPE.SERVER_Session, (int)infoLogin.m_usSessionServerId) :
+                                        utilCommon.utilMacro.MAKE64((int)SERVER_TYPE.SERVER_Session, infoLogin.m_usSessionServerId) :
                                         (uint)pUserSocket.m_eConnectedServer;
 
             var infoServer = (IDataServerInfo)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_ServerInfo, lServerKindBridgeKey);
@@ -132,7 +132,7 @@ namespace appCommon
             // Same key rule as in OnConnected. A session server is keyed by MAKE64(type,
             // m_usSessionServerId), and any other server by its type value alone.
             long lServerKindBridgeKey = eServerType == netCommon.SERVER_TYPE.SERVER_Session ?
-                                        utilCommon.utilMacro.MAKE64((int)SERVER_TYPE.SERVER_Session, (int)infoLogin.m_usSessionServerId) :
+                                        utilCommon.utilMacro.MAKE64((int)SERVER_TYPE.SERVER_Session, infoLogin.m_usSessionServerId) :
                                         (uint)eServerType;
 
             var infoServer = (IDataServerInfo)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_ServerInfo, lServerKindBridgeKey);
@@ -423,13 +423,13 @@ namespace appCommon
 
                             // The session config row uses the same MAKE64(SERVER_Session, session
                             // server id) key as Send2Server.
-                            var infoSS = (appDataServerInfoSession)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_ServerInfo, utilMacro.MAKE64((int)SERVER_TYPE.SERVER_Session, (int)infoLogin.m_usSessionServerId));
+                            var infoSS = (appDataServerInfoSession)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_ServerInfo, utilMacro.MAKE64((int)SERVER_TYPE.SERVER_Session, infoLogin.m_usSessionServerId));
                             if (null == infoSS) { ModifyStep_ERROR_FATAL(string.Format("appUserSocket.DoConnectionMgrWork_Run - null == infoSessionServer - Step : {0} / StepSub : {1} / Invoker : {2}", pStepInfo.m_Step.ToString(), pStepInfo.m_StepSub.ToString(), pStepInfo.m_Invoker)); break; }
 
                             theManagerLogger.Instance.Write(eLogType.INFO, string.Format("세션 서버로 접속 중입니다. - IpAddr : {0} / Port : {1} / AcceptorConnectorID : {2}\r\n", infoSS.m_strAddress, infoSS.m_usPort, (uint)infoSS.m_usAcceptorConnectorID));
 
                             if (false == m_ConnectionMgr.ModifyStepSub(CONNECTION_STEP.CONNSTEP_WORK_Session_Connect, CONNECTION_STEP_SUB.CONNSTEPSUB_Run, string.Format("appUserSocket.DoConnectionMgrWork_Run - ModifyStepSub - Step : {0} / StepSub : {1}", pStepInfo.m_Step.ToString(), pStepInfo.m_StepSub.ToString()), 0)) { ModifyStep_ERROR_FATAL(string.Format("appUserSocket.DoConnectionMgrWork_Run - ModifyStepSub failed - Step : {0} / StepSub : {1} / Invoker : {2}", pStepInfo.m_Step.ToString(), pStepInfo.m_StepSub.ToString(), pStepInfo.m_Invoker)); break; }
-                            if (false == utilSingleTon<theAppMain>.Instance.m_client.TryConnect_777((SERVER_TYPE)infoSS.m_eServerType, infoSS.m_strAddress, infoSS.m_usPort, infoSS.m_usAcceptorConnectorID, "appUserSocket.DoConnectionMgrWork_Run - CONNECTION_STEP.CONNSTEP_WORK_Session_Connect")) { ModifyStep_ERROR_FATAL(string.Format("appUserSocket.DoConnectionMgrWork_Run - TryConnect_777 fail - Step : {0} / StepSub : {1} / Invoker : {2}", pStepInfo.m_Step.ToString(), pStepInfo.m_StepSub.ToString(), pStepInfo.m_Invoker)); break; }
+                            if (false == utilSingleTon<theAppMain>.Instance.m_client.TryConnect_777(infoSS.m_eServerType, infoSS.m_strAddress, infoSS.m_usPort, infoSS.m_usAcceptorConnectorID, "appUserSocket.DoConnectionMgrWork_Run - CONNECTION_STEP.CONNSTEP_WORK_Session_Connect")) { ModifyStep_ERROR_FATAL(string.Format("appUserSocket.DoConnectionMgrWork_Run - TryConnect_777 fail - Step : {0} / StepSub : {1} / Invoker : {2}", pStepInfo.m_Step.ToString(), pStepInfo.m_StepSub.ToString(), pStepInfo.m_Invoker)); break; }
                             break;
                         case CONNECTION_STEP_SUB.CONNSTEPSUB_Run: break;
                         case CONNECTION_STEP_SUB.CONNSTEPSUB_End:

@@ -152,7 +152,7 @@ namespace appCommon
 
 								// m_lstAlreadySquad is checked with m_indexOriginalPlayer here,
 								// but the entry added below is keyed by GetIndex().
-								if (utilSingleTon<WncMgr>.Instance.m_pWncSelectPlayer.m_pSearchedList.m_lstAlreadySquad.Contains((long)item.m_indexOriginalPlayer))
+								if (utilSingleTon<WncMgr>.Instance.m_pWncSelectPlayer.m_pSearchedList.m_lstAlreadySquad.Contains(item.m_indexOriginalPlayer))
 								{
 									appLog.Log(" 서버에서 받은 선수 이미 있다!!! 방금 선발! m_serialPlayer : " + item.m_indexOriginalPlayer + " serialPlayer(item.GetIndex()) : "    + item.GetIndex());
 									continue;

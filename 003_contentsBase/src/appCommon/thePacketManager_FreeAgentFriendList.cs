@@ -21,13 +21,13 @@ namespace appCommon
         void RecvCashUse(CPT_CASH_UB_RS_USE_COMM packetRecv)
         {
             appLog.Log("CPT_CASH_UB_RS_USE_COMM 받음 : " + packetRecv.m_eErrorCode);
-            if (ERRORCODE_PACKET.ERRORCODE_SUCCESS != (ERRORCODE_PACKET)packetRecv.m_eErrorCode)
+            if (ERRORCODE_PACKET.ERRORCODE_SUCCESS != packetRecv.m_eErrorCode)
             {
                 // Loading is hidden only on the error path here. On success it is left to
                 // whichever screen handles the result.
                 utilSingleTon<appNetMgr>.Instance.OnHideNetworkLoading();
 
-                switch ((ERRORCODE_PACKET)packetRecv.m_eErrorCode)
+                switch (packetRecv.m_eErrorCode)
                 {
                     case ERRORCODE_PACKET.ERRORCODE_NOCASH:
                         {

@@ -417,7 +417,7 @@ namespace appCommon
 					}
 					else if(count < 18)
 					{
-						player.m_eLocation = (contentsBase.eLocationPlayer)(contentsBase.eLocationPlayer.SUB_1 + (count- 11));
+						player.m_eLocation = contentsBase.eLocationPlayer.SUB_1 + (count - 11);
 					}
 
 					player.m_stPlayerTacticsDetail = detailInfo;

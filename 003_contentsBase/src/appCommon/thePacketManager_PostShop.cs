@@ -261,7 +261,7 @@ namespace appCommon
                                                     );
 
                                                 byte prtInfnex = (byte)hdShopGoodsData.m_nParam2;
-                                                pInvenData.BuyMyItemDataType((int)hdItemData.GetIndex(), hdItemData.GetIndex(), prtInfnex);                                                
+                                                pInvenData.BuyMyItemDataType(hdItemData.GetIndex(), hdItemData.GetIndex(), prtInfnex);                                                
                                             }                                                                                        
                                         }
                                     }
@@ -674,7 +674,7 @@ namespace appCommon
 
             if (null != root_ItemShop)
             {
-                ItemShopScene groupScene = (ItemShopScene)root_ItemShop.GetComponent<ItemShopScene>();
+                ItemShopScene groupScene = root_ItemShop.GetComponent<ItemShopScene>();
 
                 if (groupScene != null)
                 {

@@ -420,7 +420,7 @@ namespace appCommon
 					MatchDataMgr.Instance.m_RecordHistory.m_Team[0].m_iPossessionRateMiddle = rt.m_usPossessionTicks_Mid;
 					MatchDataMgr.Instance.m_RecordHistory.m_Team[0].m_iPossessionRateDefence = rt.m_usPossessionTicks_Def;
 
-					pRST.m_usPenaltyShootoutHome = (UInt16)rt.m_byPenaltyShootOutGoals;
+					pRST.m_usPenaltyShootoutHome = rt.m_byPenaltyShootOutGoals;
 				}
 				else
 				{
@@ -429,7 +429,7 @@ namespace appCommon
 					MatchDataMgr.Instance.m_RecordHistory.m_Team[1].m_iPossessionRateMiddle = rt.m_usPossessionTicks_Mid;
 					MatchDataMgr.Instance.m_RecordHistory.m_Team[1].m_iPossessionRateDefence = rt.m_usPossessionTicks_Def;
 
-					pRST.m_usPenaltyShootoutAway = (UInt16)rt.m_byPenaltyShootOutGoals;
+					pRST.m_usPenaltyShootoutAway = rt.m_byPenaltyShootOutGoals;
 				}
 
 				// Index i follows the order of m_vecRecordTeam, not home/away, so this scaling

@@ -17,7 +17,7 @@ namespace appCommon
         void FirstSendDefaultOption()
         {
             appLog.Log("SendOptionSave()");
-            appDataLogin pLogInData = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login,(long)0);
+            appDataLogin pLogInData = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
             CPT_OPTION_UB_RQ_SAVE sendPacket = new CPT_OPTION_UB_RQ_SAVE();
             // The packet is created before this check, but it is only sent when login data exists.
             if ( pLogInData == null)
@@ -208,7 +208,7 @@ namespace appCommon
                 return;
             }
 
-            appDataPlayer pPlayerData = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player,(long)0);
+            appDataPlayer pPlayerData = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
             if (pPlayerData == null)
             {
                 appLog.LogError("선수 정보 얻어오기 실패");
@@ -298,7 +298,7 @@ namespace appCommon
             // The loading indicator is shown with a 5 second value before the one-second delay, so
             // it is visible during the wait.
             appNetMgr.Instance.OnShowNetworkLoading(true, false, 5f, null); 
-            appDataLogin info = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, (long)0);
+            appDataLogin info = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
             // Without login data the coroutine stops before sending, and the fail counter is not
             // raised.
             if (info == null)
@@ -387,7 +387,7 @@ namespace appCommon
                 appLog.LogError("Delete CreateFormation");
             }
 
-            appDataTeamBasic pTeamBasicData = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic,(long)0);
+            appDataTeamBasic pTeamBasicData = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0);
             if (pTeamBasicData == null)
             {
                 appLog.LogError("appDataTeamBasic 정보 얻어오기 실패");
@@ -424,7 +424,7 @@ namespace appCommon
                 return;
             }
 
-            appDataPlayer pPlayerData = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player,(long)0);
+            appDataPlayer pPlayerData = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
             if (pPlayerData == null)
             {
                 appLog.LogError("appDataPlayer 정보 얻어오기 실패");
@@ -500,7 +500,7 @@ namespace appCommon
             CPT_PLAYER_UB_RS_TEAM_COLOR_LIST recvPacket = (CPT_PLAYER_UB_RS_TEAM_COLOR_LIST)packet;
             appLog.Log("ON_PT_PLAYER_UB_RS_TEAM_COLOR_LIST ���� " + recvPacket.m_eErrorCode);
 
-            appDataPlayer pApp = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, (long)0);
+            appDataPlayer pApp = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
             if (pApp == null)
             {
                 appLog.LogError("appDataPlayer NOT FOUND");
@@ -523,7 +523,7 @@ namespace appCommon
         public override void ON_PT_PLAYER_UB_RS_TEAM_COLOR_SET(socketBase client, netPacketBase packet)
         {
             appLog.Log("recv ON_PT_PLAYER_UB_RS_TEAM_COLOR_LIST ����");
-            appDataPlayer pApp = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, (long)0);
+            appDataPlayer pApp = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
             if (pApp == null)
             {
                 appLog.LogError("appDataPlayer NOT FOUND");

@@ -1167,7 +1167,7 @@ namespace appMgr
 			packetSend.m_keyRoute = appDataMgr.Instance.m_pLoginData.m_serialUser;
 
 			appLog.Log( "CPT_MAIN_UB_RQ_ONLYONE  send" );
-			theAppMain.Instance.m_client.Send2Server( packetSend, SERVER_TYPE.SERVER_Lobby, (ushort)0 );
+			theAppMain.Instance.m_client.Send2Server( packetSend, SERVER_TYPE.SERVER_Lobby, 0);
 
 			return true;
 		}
