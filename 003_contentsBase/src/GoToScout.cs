@@ -18,8 +18,8 @@ public class GoToScout : MonoBehaviour
         pCPT_SCOUT_UB_RQ_LOBBY_INFO.m_serialTeam = login.m_serialTeam;
 
         // Routed by user serial, matching the other scout requests sent to the lobby server.
-        theAppMain.Instance.m_client.Send2Server((netPacketBase)pCPT_SCOUT_UB_RQ_LOBBY_INFO,
-                (SERVER_TYPE)SERVER_TYPE.SERVER_Lobby,
-                (ushort)0);
+        theAppMain.Instance.m_client.Send2Server(pCPT_SCOUT_UB_RQ_LOBBY_INFO,
+                SERVER_TYPE.SERVER_Lobby,
+                0);
     }
 }

@@ -20,7 +20,7 @@ public class ItemEventFormationTwoSide : ItemEvent
 	{
 		appLog.Log ("PickRecv");
 
-		T_stPlayerInfo playerInfo = (T_stPlayerInfo)gameObject.GetComponent<PlayerInfoSmall> ().m_pPlayerInfo;
+		T_stPlayerInfo playerInfo = gameObject.GetComponent<PlayerInfoSmall>().m_pPlayerInfo;
 
 		if (utilSingleTon<appUIMgr>.Instance.m_flagWorldNationsCup)
 		{
@@ -86,7 +86,7 @@ public class ItemEventFormationTwoSide : ItemEvent
 
 		if (null != teamLineUp)
 		{
-			T_stPlayerInfo playerInfo = (T_stPlayerInfo)gameObject.GetComponent<PlayerInfoSmall> ().m_pPlayerInfo;
+			T_stPlayerInfo playerInfo = gameObject.GetComponent<PlayerInfoSmall>().m_pPlayerInfo;
 
 			if (utilSingleTon<appUIMgr>.Instance.m_flagWorldNationsCup)
 			{

@@ -164,7 +164,7 @@ public class ItemEventMember : ItemEvent
                 return ;
             }
 
-            GameObject objPrefab = ( GameObject )utilCommon.utilSingleTon<appMgr.appResMgr>.Instance.GetResource( "pnl_FormationPopup" , "Prefabs" , appMgr.appResMgr.eResourceType.eResourceType_Local , appMgr.appResMgr.eResourceLoadType.eResourceLoadType_Direct ) as GameObject ;
+            GameObject objPrefab = ( GameObject )utilCommon.utilSingleTon<appMgr.appResMgr>.Instance.GetResource( "pnl_FormationPopup" , "Prefabs" , appMgr.appResMgr.eResourceType.eResourceType_Local , appMgr.appResMgr.eResourceLoadType.eResourceLoadType_Direct ) ;
             GameObject objPanel  = appMgr.appUIMgr.Instance.GetUI( appMgr.eUIType.TeamLineUp ).GetComponent<SquadUI>().gobTeamMembersPanel ;
             GameObject objAdd    = NGUITools.AddChild( objPanel , objPrefab ) ;
             // The popup gets this item so it can report back to the slot that opened it.
@@ -180,7 +180,7 @@ public class ItemEventMember : ItemEvent
                 return ;
             }
 
-            GameObject objPrefab = ( GameObject )utilCommon.utilSingleTon<appMgr.appResMgr>.Instance.GetResource( "pnl_FormationPopup" , "Prefabs" , appMgr.appResMgr.eResourceType.eResourceType_Local , appMgr.appResMgr.eResourceLoadType.eResourceLoadType_Direct ) as GameObject ;
+            GameObject objPrefab = ( GameObject )utilCommon.utilSingleTon<appMgr.appResMgr>.Instance.GetResource( "pnl_FormationPopup" , "Prefabs" , appMgr.appResMgr.eResourceType.eResourceType_Local , appMgr.appResMgr.eResourceLoadType.eResourceLoadType_Direct ) ;
             GameObject objPanel  = appMgr.appUIMgr.Instance.GetUI( appMgr.eUIType.TeamLineUp ).GetComponent<SquadUI>().gobTeamMembersPanel ;
             GameObject objAdd    = NGUITools.AddChild( objPanel , objPrefab ) ;
             objAdd.GetComponent<FormationPopup>().SetData( gameObject ) ;

@@ -9,7 +9,7 @@ public class ItemEventSelectOneSide : MonoBehaviour
 	public GameObject gobPlayerInfo = null;
 	public GameObject gobName = null;
 	
-	public int SlotNumber = (int)0;
+	public int SlotNumber = 0;
 	public contentsBase.ePlayerTacticsRoll TaticsRollType = contentsBase.ePlayerTacticsRoll.PLAYER_ROLL_INVALID;
 	
 	private void OnDrop(GameObject go)

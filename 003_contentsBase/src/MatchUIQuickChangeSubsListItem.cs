@@ -24,7 +24,7 @@ public class MatchUIQuickChangeSubsListItem : MonoBehaviour
         m_iLiveIndex = -1;
         for (int i = 0; i < matchTeam.m_arrOriginalIndexByLiveIndex.Length; ++i)
         {
-            if ((int)matchTeam.m_arrOriginalIndexByLiveIndex[i] == iOriginalIndex)
+            if (matchTeam.m_arrOriginalIndexByLiveIndex[i] == iOriginalIndex)
             {
                 m_iLiveIndex = i;
                 break;

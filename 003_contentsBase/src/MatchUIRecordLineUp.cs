@@ -79,7 +79,7 @@ public class MatchUIRecordLineUp : MonoBehaviour
 			S_Position kPosition = teamInfo[(int)E_HometownType.Home].m_stFormation.GetLocaction((byte)i);
 			// Maps a live slot to the player's index in the original squad; player info and the
 			// record history are both indexed by that original index.
-			int idx = (int)MatchDataMgr.Instance.m_MatchTeam[(int)E_HometownType.Home].m_arrOriginalIndexByLiveIndex[i];
+			int idx = MatchDataMgr.Instance.m_MatchTeam[(int)E_HometownType.Home].m_arrOriginalIndexByLiveIndex[i];
 			if (true == bDetailLog)
 			{
 				string Log = UIDefineInfo.GetLocalString(System.Text.Encoding.Unicode.GetString(teamInfo[(int)E_HometownType.Home].m_stPlayerInfo[idx].m_szPlayerName));
@@ -97,7 +97,7 @@ public class MatchUIRecordLineUp : MonoBehaviour
 			}
 			
 			kPosition = teamInfo[(int)E_HometownType.Away].m_stFormation.GetLocaction((byte)i);
-			idx = (int)MatchDataMgr.Instance.m_MatchTeam[(int)E_HometownType.Away].m_arrOriginalIndexByLiveIndex[i];
+			idx = MatchDataMgr.Instance.m_MatchTeam[(int)E_HometownType.Away].m_arrOriginalIndexByLiveIndex[i];
 			if (true == bDetailLog)
 			{
 				string Log = UIDefineInfo.GetLocalString(System.Text.Encoding.Unicode.GetString(teamInfo[(int)E_HometownType.Away].m_stPlayerInfo[idx].m_szPlayerName));
@@ -116,12 +116,12 @@ public class MatchUIRecordLineUp : MonoBehaviour
 		// built from the leftover slot values rather than a formation.
 		for (int i = 0; i < 7; ++i)
 		{
-			S_Position kPosition = new S_Position((byte)kSidePlayerList[(int)E_HometownType.Home][i], (byte)iSubPosLocation);
-			int idx = (int)MatchDataMgr.Instance.m_MatchTeam[(int)E_HometownType.Home].m_arrOriginalIndexByLiveIndex[11 + i];
+			S_Position kPosition = new S_Position(kSidePlayerList[(int)E_HometownType.Home][i], (byte)iSubPosLocation);
+			int idx = MatchDataMgr.Instance.m_MatchTeam[(int)E_HometownType.Home].m_arrOriginalIndexByLiveIndex[11 + i];
 			HomeListPanel.transform.GetChild(11 + i).GetComponent<MatchUIRecordLineUpPlayer>().SetData(teamInfo[(int)E_HometownType.Home].m_stPlayerInfo[idx],recordHistory.m_Player[(int)E_HometownType.Home, idx], kPosition , i + 11);
 			
-			kPosition = new S_Position((byte)kSidePlayerList[(int)E_HometownType.Away][i], (byte)iSubPosLocation);
-			idx = (int)MatchDataMgr.Instance.m_MatchTeam[(int)E_HometownType.Away].m_arrOriginalIndexByLiveIndex[11 + i];
+			kPosition = new S_Position(kSidePlayerList[(int)E_HometownType.Away][i], (byte)iSubPosLocation);
+			idx = MatchDataMgr.Instance.m_MatchTeam[(int)E_HometownType.Away].m_arrOriginalIndexByLiveIndex[11 + i];
 			AwayListPanel.transform.GetChild(11 + i).GetComponent<MatchUIRecordLineUpPlayer>().SetData(teamInfo[(int)E_HometownType.Away].m_stPlayerInfo[idx],recordHistory.m_Player[(int)E_HometownType.Away, idx], kPosition , i + 11);
 			++iSubPosLocation;
 		}

@@ -103,7 +103,7 @@ public class MatchUIRecordPlayerDetail : MonoBehaviour {
 		bool bPlayerPosition = false;
 		// Goalkeepers get a different level calculation, so the best position decides which
 		// formula ConvertLevel uses.
-		if ((int)UIDefineInfo.ConvertBestPosition( stPlayerPosition ) == (int)eLocationPlayer.LOC_GK)
+		if (UIDefineInfo.ConvertBestPosition(stPlayerPosition) == (int)eLocationPlayer.LOC_GK)
 		{
 			bPlayerPosition = true;
 		}

@@ -84,7 +84,7 @@ public class MatchUIRecordPlayerList : MonoBehaviour {
 			// and this indexing throws.
 			S_Position stPos							= new S_Position( listOriginalIdx[i], (byte)iPositionIdx );
 			
-			ListPanel.transform.GetChild(11+i).GetComponent<MatchUIRecordPlayerListItem>().SetData( stMatchTeam[byTeamIndex].m_stPlayerInfo [ (int)stPos.OriginalIdx ],	stRecordHistory.m_Player[byTeamIndex, (int)stPos.OriginalIdx], byTeamIndex, stPos);
+			ListPanel.transform.GetChild(11+i).GetComponent<MatchUIRecordPlayerListItem>().SetData( stMatchTeam[byTeamIndex].m_stPlayerInfo [stPos.OriginalIdx],	stRecordHistory.m_Player[byTeamIndex, stPos.OriginalIdx], byTeamIndex, stPos);
 
 			iPositionIdx++;	
 		}

@@ -49,7 +49,7 @@ public class MatchUIRecordPlayerListItem : MonoBehaviour {
 		T_stPlayerPosition stPlayerPosition = UIDefineInfo.GetConvertPlayerPosition( playerInfo.m_afPositionAbility );
 		bool bPlayerPosition = false;
 		// Goalkeepers use a separate level formula, as in the detail panel.
-		if ((int)UIDefineInfo.ConvertBestPosition( stPlayerPosition ) == (int)eLocationPlayer.LOC_GK)
+		if (UIDefineInfo.ConvertBestPosition(stPlayerPosition) == (int)eLocationPlayer.LOC_GK)
 		{
 			bPlayerPosition = true;
 		}

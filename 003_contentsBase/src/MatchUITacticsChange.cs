@@ -83,7 +83,7 @@ public class MatchUITacticsChange : MonoBehaviour {
 	{ 
 		for(int i = 0; i < 6; i++)
 		{
-			appMatch.S_MatchDetailTacticsOption	stOptionInfo = new appMatch.S_MatchDetailTacticsOption((byte)i, (byte)0);
+			appMatch.S_MatchDetailTacticsOption	stOptionInfo = new appMatch.S_MatchDetailTacticsOption((byte)i, 0);
 			m_stMyTactics.m_stTeamDetail.m_listOption.Add(stOptionInfo);
 		}
 		
@@ -91,7 +91,7 @@ public class MatchUITacticsChange : MonoBehaviour {
 		{
 		for(int j =0; j < 9; j++)
 		{
-			appMatch.S_MatchDetailTacticsOption	stOptionInfo = new appMatch.S_MatchDetailTacticsOption((byte)j, (byte)0);
+			appMatch.S_MatchDetailTacticsOption	stOptionInfo = new appMatch.S_MatchDetailTacticsOption((byte)j, 0);
 			m_stMyTactics.m_stPlayerDetail[i].m_listOption.Add(stOptionInfo);
 		}
 		}

@@ -94,8 +94,8 @@ public class RealTimeMulti : MonoBehaviour {
 	
 	void BackButtonEvent()
 	{
-		(appUIMgr.Instance.GetUI(eUIType.RealTimeEvent).GetComponent<RealTimeEvent>()as RealTimeEvent).AniEventList(false);
-		(appUIMgr.Instance.GetUI(eUIType.RealTimeEvent).GetComponent<RealTimeEvent>()as RealTimeEvent).SetBottomMenu(true);
+		appUIMgr.Instance.GetUI(eUIType.RealTimeEvent).GetComponent<RealTimeEvent>().AniEventList(false);
+		appUIMgr.Instance.GetUI(eUIType.RealTimeEvent).GetComponent<RealTimeEvent>().SetBottomMenu(true);
 		m_eState = RealTimeEventState.Done;
 		DestroyEvent();
 	}

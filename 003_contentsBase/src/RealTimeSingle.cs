@@ -85,7 +85,7 @@ public class RealTimeSingle : MonoBehaviour {
 			
 			// Answer number 0 means not answered yet, and 1 means answer A. Any other non-zero
 			// value is shown as B.
-			bool bCheck = m_pRealEventData.m_info.m_byAnswerNumber == (byte)0 ? false : true;
+			bool bCheck = m_pRealEventData.m_info.m_byAnswerNumber == 0 ? false : true;
 			if(bCheck)
 			{
 				bool _temp = m_pRealEventData.m_info.m_byAnswerNumber == 1 ? true:false;
@@ -222,7 +222,7 @@ public class RealTimeSingle : MonoBehaviour {
 		comAnswerALabel.text = ParseStepString(utilCommon.utilSingleTon<theManagerBaseData>.Instance.Method.ToLocal(realEventData.m_listStep[1].m_hdData.m_strMessage) , realEventData);
 		comAnswerBLabel.text = ParseStepString(utilCommon.utilSingleTon<theManagerBaseData>.Instance.Method.ToLocal(realEventData.m_listStep[2].m_hdData.m_strMessage) , realEventData);
 
-		bool bCheck = m_pRealEventData.m_info.m_byAnswerNumber == (byte)0 ? false : true;
+		bool bCheck = m_pRealEventData.m_info.m_byAnswerNumber == 0 ? false : true;
 		if(bCheck)
 		{
 			bool _temp = m_pRealEventData.m_info.m_byAnswerNumber == 1 ? true:false;
@@ -297,7 +297,7 @@ public class RealTimeSingle : MonoBehaviour {
 			}
 			gobMainPanel.GetComponent<UIPanel>().alpha = 1f;
 
-			bool bCheck = m_pRealEventData.m_info.m_byAnswerNumber == (byte)0 ? false : true;
+			bool bCheck = m_pRealEventData.m_info.m_byAnswerNumber == 0 ? false : true;
 			if(bCheck)
 			{
 				bool _temp = m_pRealEventData.m_info.m_byAnswerNumber == 1 ? true:false;

@@ -152,7 +152,7 @@ public class ScoutUIFoundPlayerList : MonoReusableItemSetter {
         pfb_PopupWindowPrefab.GetComponent<UIPopupWindow>().m_ePopupWindowType =
         UIPopupWindow.E_UIPopupWindowType.Scout_LocaleSelect;
         GameObject goParent = GameObject.Find("root_UI");
-        GameObject pfb_PopupWindow = NGUITools.AddChild(goParent, pfb_PopupWindowPrefab) as GameObject;
+        GameObject pfb_PopupWindow = NGUITools.AddChild(goParent, pfb_PopupWindowPrefab);
         pfb_PopupWindow.name = "pfb_LocaleSelectPopup";
         pfb_PopupWindow.transform.localPosition = new Vector3(0, 0, -500);     
     }
@@ -449,7 +449,7 @@ public class ScoutUIFoundPlayerList : MonoReusableItemSetter {
             }
         }
         
-        ChangeScene_T page = (ChangeScene_T)gameObject.AddComponent<ChangeScene_T>();
+        ChangeScene_T page = gameObject.AddComponent<ChangeScene_T>();
         page.ChangeSceneWithLoadingPage(eUIType.Scout);
     }
 

@@ -25,7 +25,7 @@ namespace appMatch {
                     m_EventSetupInfo = (MatchEventSetupGameInfo)pEventBase;
 
                 if (pEventBase.GetEventType() == E_MatchEventType.Formation)
-                    m_arrEventFormation[(int)((MatchEventFormation)pEventBase).m_cTeamIndex] = (MatchEventFormation)pEventBase;
+                    m_arrEventFormation[((MatchEventFormation)pEventBase).m_cTeamIndex] = (MatchEventFormation)pEventBase;
 
                 if (m_EventSetupInfo != null && m_arrEventFormation[0] != null && m_arrEventFormation[1] != null)
                     break;
@@ -170,7 +170,7 @@ namespace appMatch {
 			
 			// 좌표로 FW,MF,DF,GK 체크
 			for(int i =0 ; i < 11; ++i)
-				data.m_arrFormationLocation[(int)Event.m_cTeamIndex, i] = Event.arrFormation[1 + i *2];
+				data.m_arrFormationLocation[Event.m_cTeamIndex, i] = Event.arrFormation[1 + i *2];
 		}
 
 		public void AnalyzeRecordEvent(MatchReplayAnalysis_TemporaryData data, MatchEventRecord Event)

@@ -57,7 +57,7 @@ namespace appMatch
 		public static T_stPlayerInfo ConvertPlayerInfoClientToServer(S_MatchPlayerInfo clientInfo, S_RecordBroadcast clientRecord=null){
 			T_stPlayerInfo serverInfo = new T_stPlayerInfo();
 			
-			serverInfo.m_stPlayerInfoBasic.m_serialPlayer = (long)clientInfo.m_lPlayerID;
+			serverInfo.m_stPlayerInfoBasic.m_serialPlayer = clientInfo.m_lPlayerID;
 			serverInfo.m_stPlayerInfoBasic.m_strPlayerName = UIDefineInfo.GetLocalString(clientInfo.m_szPlayerName);
 			serverInfo.m_stPlayerInfoBasic.m_indexLicensePlayer = (ushort)clientInfo.m_iLicenseNumber;
 			// A nonzero license number marks a pro player; zero marks a basic one.

@@ -29,15 +29,15 @@ namespace appMatch
 		}
 
 		public int GetTeamIndex(){ 
-			return (int)m_cTeamIndex;
+			return m_cTeamIndex;
 		}
 		
 		public int GetOriginalIndex(){ 
-			return (int)m_cPlayerOriginalIndex;
+			return m_cPlayerOriginalIndex;
 		}
 		
 		public int GetValue(){ 
-			return (int)m_iValue;
+			return m_iValue;
 		}
 	}
 	
@@ -56,19 +56,19 @@ namespace appMatch
 		}
 		
 		public int GetTeamIndex(){ 
-			return (int)m_cTeamIndex;
+			return m_cTeamIndex;
 		}
 		
 		public int GetOriginalIndexGoal(){ 
-			return (int)m_cPlayerOriginalIndexGoal;
+			return m_cPlayerOriginalIndexGoal;
 		}
 		
 		public int GetOriginalIndexAssist(){ 
-			return (int)m_cPlayerOriginalIndexAssist;
+			return m_cPlayerOriginalIndexAssist;
 		}
 		
 		public int GetOWNGoal(){ 
-			return (int)m_cOWNGoal;
+			return m_cOWNGoal;
 		}
 	}
 

@@ -242,7 +242,7 @@ namespace appScout
 			}
 			else
 			{
-				appLog.LogError((object)("UNKNOWN STATE " + m_eAnimState.ToString()));
+				appLog.LogError("UNKNOWN STATE " + m_eAnimState.ToString());
 				return;
 			}
 		}

@@ -641,7 +641,7 @@ namespace appScout
 			stPlayerInfo.m_stPlayerInfoBasic.m_indexImg = stScoutPlayerBasic.m_indexImg;
 			// 스카우트 Basic 선수 라이센스 정보 필요
 			stPlayerInfo.m_stPlayerInfoBasic.m_indexLicensePlayer = stScoutPlayerBasic.m_indexLicensePlayer;
-			stPlayerInfo.m_nProtoNation = (int)stScoutPlayerBasic.m_indexNation;
+			stPlayerInfo.m_nProtoNation = stScoutPlayerBasic.m_indexNation;
 			stPlayerInfo.m_stPlayerInfoBasic.m_strPlayerName = stScoutPlayerBasic.m_strPlayerName;
 			stPlayerInfo.m_stPlayerInfoBasic.m_byAge = stScoutPlayerBasic.m_byAge;
 			stPlayerInfo.m_wYear = stScoutPlayerBasic.m_usYear;

@@ -58,7 +58,7 @@ namespace appScout
 			appDataScout pScoutData = utilSingleTon<appDataMgr>.Instance.m_pScoutData;
 			// The stored region index is the continent enum plus one, so All maps to 1.
 			pScoutData.m_indexCurrentFocusRegion = (ushort)(GetCurrentRegionTabelIndex());
-			appLog.Log((object)("m_CurConient : " + m_CurConient));
+			appLog.Log("m_CurConient : " + m_CurConient);
 			
 			// clear child when root button enable.
 			for (int i = 0; i < transform.childCount; i++)
@@ -94,7 +94,7 @@ namespace appScout
 					pScoutData.m_dicRegion.TryGetValue(item.iRegionStaticIdx, out pRegion);
 					if (pRegion != null)
 					{
-						appLog.Log((object)("pScoutData.m_dicRegion.Count : " + pScoutData.m_dicRegion.Count));
+						appLog.Log("pScoutData.m_dicRegion.Count : " + pScoutData.m_dicRegion.Count);
 						iPlayerCount = pRegion.m_region.m_usFoundPlayerCount;
 					}
 					else
