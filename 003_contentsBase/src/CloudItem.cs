@@ -63,10 +63,10 @@ public class CloudItem : MonoBehaviour {
 	
 	void Move(E_Direction eDirection)
 	{
-		float fCenterX = (int)eDirection == (int)E_Direction.WestToEast ? 960 : 0;
-		float fx = (int)eDirection == (int)E_Direction.WestToEast ? 0 : CloudSprite.transform.localScale.x;
+		float fCenterX = eDirection == (int)E_Direction.WestToEast ? 960 : 0;
+		float fx = eDirection == (int)E_Direction.WestToEast ? 0 : CloudSprite.transform.localScale.x;
 		
-		int i = (int)eDirection == (int)E_Direction.WestToEast ? m_iSpeed * 1 : m_iSpeed * -1;
+		int i = eDirection == (int)E_Direction.WestToEast ? m_iSpeed * 1 : m_iSpeed * -1;
 		
 		// Speed is 1 to 99, so the cloud moves 0.01 to 0.99 units per frame.
 		transform.localPosition = new Vector3(transform.localPosition.x + i * 0.01f,transform.localPosition.y,transform.localPosition.z);
@@ -94,7 +94,7 @@ public class CloudItem : MonoBehaviour {
 		}
 		
 		//tail
-		if((int)eDirection == (int)E_Direction.WestToEast)
+		if(eDirection == (int)E_Direction.WestToEast)
 		{
 			//plus
 			if(transform.localPosition.x + CloudSprite.transform.localScale.x > fCenterX)

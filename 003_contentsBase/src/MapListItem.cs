@@ -89,7 +89,7 @@ public class MapListItem : MonoBehaviour
         pCPT_SKILL_UB_RQ_USABLE.m_eLoadingGroup = eSkillLoadingGroup.eSkillLoadingGroup_Scout;
 
         appNetMgr.Instance.OnShowNetworkLoading(true, false, 5f, null, string.Empty);
-        theAppMain.Instance.m_client.Send2Server((netPacketBase)pCPT_SKILL_UB_RQ_USABLE,
-                    (SERVER_TYPE)SERVER_TYPE.SERVER_Lobby, (ushort)0);
+        theAppMain.Instance.m_client.Send2Server(pCPT_SKILL_UB_RQ_USABLE,
+                    SERVER_TYPE.SERVER_Lobby, 0);
     }
 }

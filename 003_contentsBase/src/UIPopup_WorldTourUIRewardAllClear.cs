@@ -30,7 +30,7 @@ public class UIPopup_WorldTourUIRewardAllClear : UIPopupBasic
         // The reset period comes from config when the popup wakes, so it does not depend on
         // SetData.
         int iRewardSeasonCount = (int)utilCommon.utilSingleTon<contentsBase.theManagerBaseData>.Instance.Method.GetConfigValue("worldtourInitializePeriodSeason");
-        SeasonResetLabel.text = string.Format(UIDefineInfo.GetStringLocalizing("$KeyString:UI_WorldTour_Main_52"), (int)iRewardSeasonCount);
+        SeasonResetLabel.text = string.Format(UIDefineInfo.GetStringLocalizing("$KeyString:UI_WorldTour_Main_52"), iRewardSeasonCount);
     }
 
     /// <summary>

@@ -190,7 +190,7 @@ public class WncApplyCoachMyNationInfo : MonoBehaviour {
 		pPacket.m_keyRoute			=	utilSingleTon<appMgr.appDataMgr>.Instance.m_pLoginData.m_serialUser ;
 		pPacket.m_n64BettingFund	=	pWncMgr.m_lCurBettingMoney ;
 		pPacket.m_serialTeam		=	pTeamBasicData.m_stTeamBasic.m_serialTeam ;
-		utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server( pPacket , netCommon.SERVER_TYPE.SERVER_Lobby , (ushort)0 );
+		utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server( pPacket , netCommon.SERVER_TYPE.SERVER_Lobby , 0);
 
 		appLog.Log( "CPT_WORLDCUP_UB_RQ_COACH_BETTING 보냄 국가 : " + m_wNation + " 돈 : " + pWncMgr.m_lCurBettingMoney );
 	}

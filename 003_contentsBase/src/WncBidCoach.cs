@@ -145,7 +145,7 @@ public class WncBidCoach : MonoBehaviour
         if (pNationItem != null && pDataTeamBasic != null)
         {
             contentsBase.CPT_WORLDCUP_UB_RQ_COACH_BETTING pPacket = new contentsBase.CPT_WORLDCUP_UB_RQ_COACH_BETTING();
-            pPacket.m_indexNation = (ushort)pNationItem.m_wNation;
+            pPacket.m_indexNation = pNationItem.m_wNation;
             pPacket.m_keyRoute = utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_pLoginData.m_serialUser;
             pPacket.m_n64BettingFund = long.Parse(obj.ToString());
             pPacket.m_serialTeam = pDataTeamBasic.m_stTeamBasic.m_serialTeam;

@@ -75,7 +75,7 @@ public class WncNationRankingInFinal : MonoBehaviour {
         {
             // This stage is expected to hold exactly one match; a different count is logged, but
             // the first entry is still used if any exists.
-            if (1 != utilCommon.utilSingleTon<WncMgr>.Instance.m_DicStandingGameStageRank[ushIndex].GetData((int)1).m_dicMatchInfoRank_TornStyleSchedule.Count)
+            if (1 != utilCommon.utilSingleTon<WncMgr>.Instance.m_DicStandingGameStageRank[ushIndex].GetData(1).m_dicMatchInfoRank_TornStyleSchedule.Count)
             {
                 appLog.Log("결승, 3,4위전 결과가 하나가 아닙니다.");
                 bData = false;
@@ -83,7 +83,7 @@ public class WncNationRankingInFinal : MonoBehaviour {
             
             // Takes only the first entry; dictionary order decides which one when there are
             // several.
-            foreach (KeyValuePair<long, T_stMatchInfoRank_TornStyleSchedule> iter in utilCommon.utilSingleTon<WncMgr>.Instance.m_DicStandingGameStageRank[ushIndex].GetData((int)1).m_dicMatchInfoRank_TornStyleSchedule)
+            foreach (KeyValuePair<long, T_stMatchInfoRank_TornStyleSchedule> iter in utilCommon.utilSingleTon<WncMgr>.Instance.m_DicStandingGameStageRank[ushIndex].GetData(1).m_dicMatchInfoRank_TornStyleSchedule)
             {
                 FinalMatchInfo = iter.Value;
                 bData = true;
@@ -133,7 +133,7 @@ public class WncNationRankingInFinal : MonoBehaviour {
             {
                 lblHomeTeamName.text = m_HomeCoachInfo.m_strTeamNameCoach;
                 tfbHomeTeamEmblem.gameObject.SetActive(true);
-                tfbHomeTeamEmblem.spriteName = UIDefineInfo.GetEmblemImage((int)m_HomeCoachInfo.m_indexEmblemCoach);
+                tfbHomeTeamEmblem.spriteName = UIDefineInfo.GetEmblemImage(m_HomeCoachInfo.m_indexEmblemCoach);
             }
 
             lblAwayNationName.text = UIDefineInfo.GetNationFullEnglishName(m_AwayTeamInfo.m_indexNation);
@@ -148,7 +148,7 @@ public class WncNationRankingInFinal : MonoBehaviour {
             {
                 lblAwayTeamName.text = m_AwayCoachInfo.m_strTeamNameCoach;
                 tfbAwayTeamEmblem.gameObject.SetActive(true);
-                tfbAwayTeamEmblem.spriteName = UIDefineInfo.GetEmblemImage((int)m_AwayCoachInfo.m_indexEmblemCoach);
+                tfbAwayTeamEmblem.spriteName = UIDefineInfo.GetEmblemImage(m_AwayCoachInfo.m_indexEmblemCoach);
             }                        
 
             // Unfinished matches show VS; finished ones show the score panel.
@@ -159,9 +159,9 @@ public class WncNationRankingInFinal : MonoBehaviour {
             {
                 // Scores are read only when exactly one result row exists; otherwise the display
                 // falls back to VS even for a finished match.
-                if (1 == utilCommon.utilSingleTon<WncMgr>.Instance.m_DicStandingGameStageRank[ushIndex].GetData((int)1).m_dicMatchInfoRank_TornStyleResult.Count)
+                if (1 == utilCommon.utilSingleTon<WncMgr>.Instance.m_DicStandingGameStageRank[ushIndex].GetData(1).m_dicMatchInfoRank_TornStyleResult.Count)
                 {
-                    foreach (KeyValuePair<long, T_stMatchInfoRank_TornStyleResult> iter in utilCommon.utilSingleTon<WncMgr>.Instance.m_DicStandingGameStageRank[ushIndex].GetData((int)1).m_dicMatchInfoRank_TornStyleResult)
+                    foreach (KeyValuePair<long, T_stMatchInfoRank_TornStyleResult> iter in utilCommon.utilSingleTon<WncMgr>.Instance.m_DicStandingGameStageRank[ushIndex].GetData(1).m_dicMatchInfoRank_TornStyleResult)
                     {                        
                         // The result row belongs to one team, so goals and conceded are swapped
                         // onto the labels when that team is the away side.

@@ -376,9 +376,9 @@ public class WncSceduleBettingPopup : MonoBehaviour {
 			// and 1.9. An outcome with no money in it gets 2.0.
 			long n64SumMoney = BettingMatchinfo.m_n64SumFundWinHome + BettingMatchinfo.m_n64SumFundDraw + BettingMatchinfo.m_n64SumFundWinAway;
 
-			m_fExpactionSumArr[0] = 1f + (1f - ((float)BettingMatchinfo.m_n64SumFundWinHome / (float)n64SumMoney));
-			m_fExpactionSumArr[1] = 1f + (1f - ((float)BettingMatchinfo.m_n64SumFundDraw / (float)n64SumMoney));
-			m_fExpactionSumArr[2] = 1f + (1f - ((float)BettingMatchinfo.m_n64SumFundWinAway / (float)n64SumMoney));
+			m_fExpactionSumArr[0] = 1f + (1f - (BettingMatchinfo.m_n64SumFundWinHome / (float)n64SumMoney));
+			m_fExpactionSumArr[1] = 1f + (1f - (BettingMatchinfo.m_n64SumFundDraw / (float)n64SumMoney));
+			m_fExpactionSumArr[2] = 1f + (1f - (BettingMatchinfo.m_n64SumFundWinAway / (float)n64SumMoney));
 
 			appLog.LogError("m_fExpactationProbabilityArr[0] : " + m_fExpactionSumArr[0] 
 			               + ", m_fExpactationProbabilityArr[1] : " + m_fExpactionSumArr[1] 
@@ -584,7 +584,7 @@ public class WncSceduleBettingPopup : MonoBehaviour {
 
 		// The request goes out once a loading page of up to 5 seconds is shown. Nothing here waits
 		// for the reply.
-		utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(pCPT_MATCH_UB_RQ_MATCH_BETTING, netCommon.SERVER_TYPE.SERVER_Lobby, (ushort)0);    
+		utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(pCPT_MATCH_UB_RQ_MATCH_BETTING, netCommon.SERVER_TYPE.SERVER_Lobby, 0);    
 	}
 
 	public void OnCloseClick()

@@ -666,7 +666,7 @@ public class WncScheduleDateList : MonoReusableItemSetter {
         pSendPacket.m_serialGames = utilCommon.utilSingleTon<WncMgr>.Instance.m_lserialGames;
         pSendPacket.m_day = time;
         // The server returns schedule rows in pages of 10, starting at usRowNumber.
-        pSendPacket.m_usRowCount = (ushort)10;
+        pSendPacket.m_usRowCount = 10;
         
         // 처음에는 머리 날짜를 조정해 요청을 보낸다.
         pSendPacket.m_usRowNumber = usRowNumber;

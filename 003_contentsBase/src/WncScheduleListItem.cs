@@ -94,7 +94,7 @@ public class WncScheduleListItem : MonoBehaviour
         // SetData call.
         if (m_ScheduleData.m_eMatchResultType == eMatchResultType.eMatchResult_Unearned)
         {
-            if ((int)m_ScheduleData.m_usStageIdx <= 6)
+            if (m_ScheduleData.m_usStageIdx <= 6)
             {
                 // Once bBettingTimeOver is true, the check is skipped. SetData sets it to true
                 // whenever a prediction already exists, so those rows are never polled.
@@ -268,9 +268,9 @@ public class WncScheduleListItem : MonoBehaviour
             // home 600, draw 100, away 300 (sum 1000) gives 1.4 for home, 1.9 for draw and 1.7 for
             // away. A smaller share backing an outcome gives a larger multiplier, and every value
             // lies between 1 and 2.
-            m_fExpactationProbabilityArr[0] =  1 + (1 - (float)BettingMatchinfo.m_n64SumFundWinHome / (float)nSum);
-            m_fExpactationProbabilityArr[1] = 1 + (1 - (float)BettingMatchinfo.m_n64SumFundDraw / (float)nSum);
-            m_fExpactationProbabilityArr[2] = 1 + (1 - (float)BettingMatchinfo.m_n64SumFundWinAway / (float)nSum);
+            m_fExpactationProbabilityArr[0] =  1 + (1 - BettingMatchinfo.m_n64SumFundWinHome / (float)nSum);
+            m_fExpactationProbabilityArr[1] = 1 + (1 - BettingMatchinfo.m_n64SumFundDraw / (float)nSum);
+            m_fExpactationProbabilityArr[2] = 1 + (1 - BettingMatchinfo.m_n64SumFundWinAway / (float)nSum);
 
             appLog.LogError("m_fExpactationProbabilityArr[0] : " + m_fExpactationProbabilityArr[0]
                                                     + ", m_fExpactationProbabilityArr[1] : " + m_fExpactationProbabilityArr[1]
@@ -326,7 +326,7 @@ public class WncScheduleListItem : MonoBehaviour
             m_ibtnExpactation.GetComponent<BoxCollider>().enabled = false;
             // Stages above 6 have no predictions, so the whole prediction area is hidden. The same
             // limit applies in Update and OnClickCheer.
-            if ((int)m_ScheduleData.m_usStageIdx > 6)
+            if (m_ScheduleData.m_usStageIdx > 6)
             {
                 m_ibtnExpactation.gameObject.SetActive(false);
                 m_ibtnExpactation.target.gameObject.SetActive(false);
@@ -472,7 +472,7 @@ public class WncScheduleListItem : MonoBehaviour
             T_MINIDATETIME BettingTime = T_MINIDATETIME.DateAdd(m_ScheduleData.m_timeMatchStart, 0, 0, -10, 0, 0);
 
             appLog.Log("m_usStageIdx : " + m_ScheduleData.m_usStageIdx);
-            if ((int)m_ScheduleData.m_usStageIdx > 6)
+            if (m_ScheduleData.m_usStageIdx > 6)
             {
                 m_ibtnExpactation.gameObject.SetActive(false);
                 m_ibtnExpactation.target.gameObject.SetActive(false);
@@ -582,7 +582,7 @@ public class WncScheduleListItem : MonoBehaviour
     void OnClickCheer()
     {
         appLog.Log("OnClickCheer");
-        if ((int)m_ScheduleData.m_usStageIdx > 6)
+        if (m_ScheduleData.m_usStageIdx > 6)
         {
             return;
         }

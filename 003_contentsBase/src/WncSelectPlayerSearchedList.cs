@@ -280,14 +280,14 @@ public class WncSelectPlayerSearchedList : MonoReusableItemSetter
 				}
 			}
 
-			if (m_lstAlreadySquad.Contains((long)pLicensePlayer.m_indexOriginalPlayer))//추가 하기 전 동일한 자원 이름의 플레이어가 있는지 체크
+			if (m_lstAlreadySquad.Contains(pLicensePlayer.m_indexOriginalPlayer))//추가 하기 전 동일한 자원 이름의 플레이어가 있는지 체크
 			{
 				appLog.LogError("선발 할려는 목록에 이미 동일한(년도는 다른) 선수가 있음");
 				return false;
 			}
 			// The original index is recorded before the serial is added, and RemoveSelectPlayer
 			// takes it back out.
-			m_lstAlreadySquad.Add((long)pLicensePlayer.m_indexOriginalPlayer);
+			m_lstAlreadySquad.Add(pLicensePlayer.m_indexOriginalPlayer);
 
 		}
 
@@ -314,9 +314,9 @@ public class WncSelectPlayerSearchedList : MonoReusableItemSetter
 		if (null != pLicensePlayer)
 		{
 			// 원본 선수 기준으로 체크
-			if (m_lstAlreadySquad.Contains((long)pLicensePlayer.m_indexOriginalPlayer))
+			if (m_lstAlreadySquad.Contains(pLicensePlayer.m_indexOriginalPlayer))
 			{
-				m_lstAlreadySquad.Remove((long)pLicensePlayer.m_indexOriginalPlayer);
+				m_lstAlreadySquad.Remove(pLicensePlayer.m_indexOriginalPlayer);
 			}
 		}
 		m_pReusableItemList.Invalidate();

@@ -91,7 +91,7 @@ public class WncSelectPlayerSearchedListItem : MonoBehaviour {
                                 // The license index is narrowed to a byte, so indices above 255
                                 // wrap, while the serial below keeps the full value.
                                 pPlayerInfo.m_stPlayerInfoBasic.m_indexLicensePlayer = (byte)pLicensePlayer.GetIndex();
-                                pPlayerInfo.m_stPlayerInfoBasic.m_serialPlayer = (long)pLicensePlayer.GetIndex();
+                                pPlayerInfo.m_stPlayerInfoBasic.m_serialPlayer = pLicensePlayer.GetIndex();
                                 pPlayerInfo.m_stPlayerInfoBasic.m_strPlayerName = pLicensePlayer.m_strPlayerName;
                                 
                                 pPlayerInfo.m_stAbility = pLicensePlayer.m_stAbility;

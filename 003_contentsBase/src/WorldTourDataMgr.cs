@@ -857,20 +857,20 @@ public class WorldTourDataMgr : utilSingleTon<WorldTourDataMgr>
         hdSingleTourResultReward hdRewardData = (hdSingleTourResultReward)theManagerBaseData.Instance.GetBaseData( TTYPE.eData_SingleTour_ResultReward, usResultIndex);
         hdSingleTourRewardTable hdRewardTable = (hdSingleTourRewardTable)theManagerBaseData.Instance.GetBaseData( TTYPE.eData_SingleTour_ResultRewardTable, usDifficultyIndex );
         long lMoney_Difficulty        = hdRewardTable.m_nDifficultyReward.boundaryMin;
-        int  iExp_Difficulty          = (int)hdRewardTable.m_nDifficultyReward.boundaryMax;
+        int  iExp_Difficulty          = hdRewardTable.m_nDifficultyReward.boundaryMax;
         long lMoney_DifficultyTeam    = hdRewardTable.m_nDifficultyTeamReward.boundaryMin;
-        int  iExp_DifficultyTeam      = (int)hdRewardTable.m_nDifficultyTeamReward.boundaryMax;
+        int  iExp_DifficultyTeam      = hdRewardTable.m_nDifficultyTeamReward.boundaryMax;
 
         // The same reward table is read again here, keyed by league index instead of difficulty
         // index.
         hdRewardTable = (hdSingleTourRewardTable)theManagerBaseData.Instance.GetBaseData( TTYPE.eData_SingleTour_ResultRewardTable, usLeagueIndex );
         long lMoney_League        = hdRewardTable.m_nLeagueReward.boundaryMin;
-        int  iExp_League          = (int)hdRewardTable.m_nLeagueReward.boundaryMax;
+        int  iExp_League          = hdRewardTable.m_nLeagueReward.boundaryMax;
 
         // Multiplying by a float rate and casting back truncates toward zero, so 2100 * 1.25 =
         // 2625, but 101 * 1.5 gives 151 rather than 152.
-        lMoney = (long)((lMoney_Difficulty + (lMoney_DifficultyTeam * (int)usTeamIndex) + lMoney_League) * hdRewardData.m_fRewardRate);
-        iExp = (int)((iExp_Difficulty + (iExp_DifficultyTeam * (int)usTeamIndex) + iExp_League) * hdRewardData.m_fRewardRate);
+        lMoney = (long)((lMoney_Difficulty + (lMoney_DifficultyTeam * usTeamIndex) + lMoney_League) * hdRewardData.m_fRewardRate);
+        iExp = (int)((iExp_Difficulty + (iExp_DifficultyTeam * usTeamIndex) + iExp_League) * hdRewardData.m_fRewardRate);
     }
 
     public void GetRewardPoint(ushort usDifficultyIndex, ushort usLeagueIndex, out ushort usSRankReward, out ushort usARankReward, out ushort usBRankReward)
@@ -1183,7 +1183,7 @@ public class WorldTourDataMgr : utilSingleTon<WorldTourDataMgr>
     {
         ushort usToDifficultyIndex, usToLeagueIndex, usToTeamIndex;
         GetCurrentIndex(out usToDifficultyIndex, out usToLeagueIndex, out usToTeamIndex);
-        int usDifficultyLeagueAndTeamIndex = ((ushort)usToDifficultyIndex * m_con_usDifficultyIndex) + ((ushort)usToLeagueIndex * m_con_usLeagueIndex) + (ushort)usToTeamIndex;
+        int usDifficultyLeagueAndTeamIndex = (usToDifficultyIndex * m_con_usDifficultyIndex) + (usToLeagueIndex * m_con_usLeagueIndex) + usToTeamIndex;
         T_stSingleTourPlayTeamInfo pTeamPlayInfo = GetPlayTeamInfo(usToDifficultyIndex, usToLeagueIndex, usToTeamIndex);
         if (null == pTeamPlayInfo)
         {
@@ -1378,7 +1378,7 @@ public class WorldTourDataMgr : utilSingleTon<WorldTourDataMgr>
         sendPacket.m_keyRoute = utilSingleTon<appDataMgr>.Instance.m_pLoginData.m_serialUser;
         utilCommon.utilSingleTon<appNetMgr>.Instance.OnShowNetworkLoading();
         appLog.Log("WorldTourUI SendPacketMatchResult - CPT_MATCH_UM_RQ_MATCH_RECORD 보냄" + lSerialGame + " " + lSerialMatch);
-        utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(sendPacket, SERVER_TYPE.SERVER_MatchSchedule, true, (ushort)100);
+        utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(sendPacket, SERVER_TYPE.SERVER_MatchSchedule, true, 100);
     }
 
     public void RecivePacket(CPT_MATCH_UB_RS_INFO_SINGLE_TOUR recvPacket)
@@ -1388,7 +1388,7 @@ public class WorldTourDataMgr : utilSingleTon<WorldTourDataMgr>
 
         // On error, a popup is shown and neither the flag nor the stored packet changes, so the UI
         // never opens from this path.
-        if ((int)recvPacket.m_eErrorCode != (int)ERRORCODE_PACKET.ERRORCODE_SUCCESS)
+        if (recvPacket.m_eErrorCode != (int)ERRORCODE_PACKET.ERRORCODE_SUCCESS)
         {
             ERRORCODE_PACKET eErrorCode = recvPacket.m_eErrorCode;
             utilSingleTon<appUIMgr>.Instance.AttachPopupUIError(recvPacket.m_eErrorCode);
@@ -1457,7 +1457,7 @@ public class WorldTourDataMgr : utilSingleTon<WorldTourDataMgr>
         utilCommon.utilSingleTon<appMgr.appNetMgr>.Instance.OnHideNetworkLoading();
         appLog.LogWarning("recv CPT_MATCH_UB_RS_MATCH_SINGLE_TOUR : " + recvPacket.m_eErrorCode);
 
-        if ((int)recvPacket.m_eErrorCode != (int)ERRORCODE_PACKET.ERRORCODE_SUCCESS)
+        if (recvPacket.m_eErrorCode != (int)ERRORCODE_PACKET.ERRORCODE_SUCCESS)
         {
             ERRORCODE_PACKET eErrorCode = recvPacket.m_eErrorCode;
 
@@ -1495,7 +1495,7 @@ public class WorldTourDataMgr : utilSingleTon<WorldTourDataMgr>
                 if (null == dhInven)
                     break;
 
-                dhInven.GetMyItemDataType((int)stItem.m_indexItem).m_tItem.m_usAmounts = stItem.m_usAmounts;
+                dhInven.GetMyItemDataType(stItem.m_indexItem).m_tItem.m_usAmounts = stItem.m_usAmounts;
                 break;
             }
 
@@ -1516,7 +1516,7 @@ public class WorldTourDataMgr : utilSingleTon<WorldTourDataMgr>
         utilCommon.utilSingleTon<appMgr.appNetMgr>.Instance.OnHideNetworkLoading();
         appLog.LogWarning("recv CPT_MATCH_UB_RS_REWARD_SINGLE_TOUR : " + recvPacket.m_eErrorCode);
 
-        if ((int)recvPacket.m_eErrorCode != (int)ERRORCODE_PACKET.ERRORCODE_SUCCESS)
+        if (recvPacket.m_eErrorCode != (int)ERRORCODE_PACKET.ERRORCODE_SUCCESS)
         {
             ERRORCODE_PACKET eErrorCode = recvPacket.m_eErrorCode;
 
@@ -1536,7 +1536,7 @@ public class WorldTourDataMgr : utilSingleTon<WorldTourDataMgr>
         utilCommon.utilSingleTon<appMgr.appNetMgr>.Instance.OnHideNetworkLoading();
         appLog.LogWarning("recv WorldTour - CPT_TEAM_UB_RS_TEAMINFO_OTHER : " + recvPacket.m_eErrorCode);
 
-        if ((int)recvPacket.m_eErrorCode != (int)ERRORCODE_PACKET.ERRORCODE_SUCCESS)
+        if (recvPacket.m_eErrorCode != (int)ERRORCODE_PACKET.ERRORCODE_SUCCESS)
         {
             ERRORCODE_PACKET eErrorCode = recvPacket.m_eErrorCode;
             utilSingleTon<appUIMgr>.Instance.AttachPopupUIError(recvPacket.m_eErrorCode);
@@ -1567,7 +1567,7 @@ public class WorldTourDataMgr : utilSingleTon<WorldTourDataMgr>
         utilCommon.utilSingleTon<appMgr.appNetMgr>.Instance.OnHideNetworkLoading();
         appLog.LogWarning("recv WorldTour - CPT_MATCH_UB_RS_NEXTMATCH : " + recvPacket.m_eErrorCode);
 
-        if ((int)recvPacket.m_eErrorCode != (int)ERRORCODE_PACKET.ERRORCODE_SUCCESS)
+        if (recvPacket.m_eErrorCode != (int)ERRORCODE_PACKET.ERRORCODE_SUCCESS)
         {
             ERRORCODE_PACKET eErrorCode = recvPacket.m_eErrorCode;
             utilSingleTon<appUIMgr>.Instance.AttachPopupUIError( recvPacket.m_eErrorCode );
@@ -1592,7 +1592,7 @@ public class WorldTourDataMgr : utilSingleTon<WorldTourDataMgr>
         utilCommon.utilSingleTon<appMgr.appNetMgr>.Instance.OnHideNetworkLoading();
         appLog.LogWarning("recv WorldTour - CPT_CASH_UB_RS_USE_COMM : " + recvPacket.m_eErrorCode);
 
-        if ((int)recvPacket.m_eErrorCode != (int)ERRORCODE_PACKET.ERRORCODE_SUCCESS)
+        if (recvPacket.m_eErrorCode != (int)ERRORCODE_PACKET.ERRORCODE_SUCCESS)
         {
             ERRORCODE_PACKET eErrorCode = recvPacket.m_eErrorCode;
             if (ERRORCODE_PACKET.ERRORCODE_SINGLETORU_TICKET_FULL_CHARGE_STATE == eErrorCode)
@@ -1625,7 +1625,7 @@ public class WorldTourDataMgr : utilSingleTon<WorldTourDataMgr>
         utilCommon.utilSingleTon<appMgr.appNetMgr>.Instance.OnHideNetworkLoading();
         appLog.LogWarning("recv WorldTour - CPT_MATCH_UB_RS_USEITEM_SINGLE_TOUR : " + recvPacket.m_eErrorCode);
 
-        if ((int)recvPacket.m_eErrorCode != (int)ERRORCODE_PACKET.ERRORCODE_SUCCESS)
+        if (recvPacket.m_eErrorCode != (int)ERRORCODE_PACKET.ERRORCODE_SUCCESS)
         {
             ERRORCODE_PACKET eErrorCode = recvPacket.m_eErrorCode;
             utilCommon.utilSingleTon<appUIMgr>.Instance.AttachPopupUIError(recvPacket.m_eErrorCode);
@@ -1637,7 +1637,7 @@ public class WorldTourDataMgr : utilSingleTon<WorldTourDataMgr>
             utilCommon.utilSingleTon<WorldTourDataMgr>.Instance.m_recvInfoPacket.m_byMatchedCountOnToday = (byte)(utilCommon.utilSingleTon<WorldTourDataMgr>.Instance.m_recvInfoPacket.m_byMatchedCountOnToday + 1);
             utilCommon.utilSingleTon<WorldTourDataMgr>.Instance.m_pWorldTourUI.SetUITicketInfo();
 
-            int iIndex = (int)m_con_usTicketItemPartChargeIndex;
+            int iIndex = m_con_usTicketItemPartChargeIndex;
             appDataInven dhInven = (appDataInven)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Inven, 0);
             if (null == dhInven)
             {

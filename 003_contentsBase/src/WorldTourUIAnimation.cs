@@ -590,7 +590,7 @@ public class WorldTourUIAnimation : MonoBehaviour
                 TweenAlpha taBar = go.AddComponent<TweenAlpha>();
                 // The fade delay grows with the minute on a fixed 90-minute scale. At rate 1, a
                 // minute-45 goal appears after 0.5 seconds.
-                taBar.delay = m_fAnimationTimeRate * ((1f / 90f) * (float)item.m_iGameMin);
+                taBar.delay = m_fAnimationTimeRate * ((1f / 90f) * item.m_iGameMin);
                 taBar.duration = 0.2f;
                 taBar.from = 0f;
                 taBar.to = 1f;
@@ -629,7 +629,7 @@ public class WorldTourUIAnimation : MonoBehaviour
                 TweenAlphaEx taEx = go.AddComponent<TweenAlphaEx>();
                 // The delay is the goal's fraction of the match length, so a mid-match goal
                 // appears after about half a second.
-                taEx.delay = (1f / (float)appMatch.MatchDefine.con_MatchTimeGeneralMinute) * (float)item.m_iGameMin;
+                taEx.delay = (1f / appMatch.MatchDefine.con_MatchTimeGeneralMinute) * item.m_iGameMin;
                 taEx.duration = 0.2f;
                 taEx.from = 0f;
                 taEx.to = 1f;
@@ -753,14 +753,14 @@ public class WorldTourUIAnimation : MonoBehaviour
             UIMoneyEffect moneyEffect = MyTeamAtkLabel.GetComponent<UIMoneyEffect>();
             // Each call multiplies the effect time again, so repeated skips keep shortening it.
             moneyEffect.m_fEffectTime = moneyEffect.m_fEffectTime * m_fAnimationTimeRate;
-            moneyEffect.SetMoneyEffect(0, (System.Int64)lMyAbsilitity, true, null, null, false);
+            moneyEffect.SetMoneyEffect(0, lMyAbsilitity, true, null, null, false);
         }
 
         TourTeamAtkLabel.gameObject.SetActive(true);
         {
             UIMoneyEffect moneyEffect = TourTeamAtkLabel.GetComponent<UIMoneyEffect>();
             moneyEffect.m_fEffectTime = moneyEffect.m_fEffectTime * m_fAnimationTimeRate;
-            moneyEffect.SetMoneyEffect(0, (System.Int64)lTourAbsilitity, true, null, null, false);
+            moneyEffect.SetMoneyEffect(0, lTourAbsilitity, true, null, null, false);
         }
 
         // A bar is only shown and grown when its value is above zero, so an empty stat leaves no
@@ -781,14 +781,14 @@ public class WorldTourUIAnimation : MonoBehaviour
         {
             UIMoneyEffect moneyEffect = MyTeamDefLabel.GetComponent<UIMoneyEffect>();
             moneyEffect.m_fEffectTime = moneyEffect.m_fEffectTime * m_fAnimationTimeRate;
-            moneyEffect.SetMoneyEffect(0, (System.Int64)lMyAbsilitity, true, null, null, false);
+            moneyEffect.SetMoneyEffect(0, lMyAbsilitity, true, null, null, false);
         }
 
         TourTeamDefLabel.gameObject.SetActive(true);
         {
             UIMoneyEffect moneyEffect = TourTeamDefLabel.GetComponent<UIMoneyEffect>();
             moneyEffect.m_fEffectTime = moneyEffect.m_fEffectTime * m_fAnimationTimeRate;
-            moneyEffect.SetMoneyEffect(0, (System.Int64)lTourAbsilitity, true, null, null, false);
+            moneyEffect.SetMoneyEffect(0, lTourAbsilitity, true, null, null, false);
         }
 
         MyTeamDefBarSprite.gameObject.SetActive((lMyAbsilitity > 0));
@@ -807,14 +807,14 @@ public class WorldTourUIAnimation : MonoBehaviour
         {
             UIMoneyEffect moneyEffect = MyTeamPhyLabel.GetComponent<UIMoneyEffect>();
             moneyEffect.m_fEffectTime = moneyEffect.m_fEffectTime * m_fAnimationTimeRate;
-            moneyEffect.SetMoneyEffect(0, (System.Int64)lMyAbsilitity, true, null, null, false);
+            moneyEffect.SetMoneyEffect(0, lMyAbsilitity, true, null, null, false);
         }
 
         TourTeamPhyLabel.gameObject.SetActive(true);
         {
             UIMoneyEffect moneyEffect = TourTeamPhyLabel.GetComponent<UIMoneyEffect>();
             moneyEffect.m_fEffectTime = moneyEffect.m_fEffectTime * m_fAnimationTimeRate;
-            moneyEffect.SetMoneyEffect(0, (System.Int64)lTourAbsilitity, true, null, null, false);
+            moneyEffect.SetMoneyEffect(0, lTourAbsilitity, true, null, null, false);
         }
 
         MyTeamPhyBarSprite.gameObject.SetActive((lMyAbsilitity > 0));
@@ -833,14 +833,14 @@ public class WorldTourUIAnimation : MonoBehaviour
         {
             UIMoneyEffect moneyEffect = MyTeamMenLabel.GetComponent<UIMoneyEffect>();
             moneyEffect.m_fEffectTime = moneyEffect.m_fEffectTime * m_fAnimationTimeRate;
-            moneyEffect.SetMoneyEffect(0, (System.Int64)lMyAbsilitity, true, null, null, false);
+            moneyEffect.SetMoneyEffect(0, lMyAbsilitity, true, null, null, false);
         }
 
         TourTeamMenLabel.gameObject.SetActive(true);
         {
             UIMoneyEffect moneyEffect = TourTeamMenLabel.GetComponent<UIMoneyEffect>();
             moneyEffect.m_fEffectTime = moneyEffect.m_fEffectTime * m_fAnimationTimeRate;
-            moneyEffect.SetMoneyEffect(0, (System.Int64)lTourAbsilitity, true, null, null, false);
+            moneyEffect.SetMoneyEffect(0, lTourAbsilitity, true, null, null, false);
         }
 
         MyTeamMenBarSprite.gameObject.SetActive((lMyAbsilitity > 0));
@@ -859,14 +859,14 @@ public class WorldTourUIAnimation : MonoBehaviour
         {
             UIMoneyEffect moneyEffect = MyTeamGkLabel.GetComponent<UIMoneyEffect>();
             moneyEffect.m_fEffectTime = moneyEffect.m_fEffectTime * m_fAnimationTimeRate;
-            moneyEffect.SetMoneyEffect(0, (System.Int64)lMyAbsilitity, true, null, null, false);
+            moneyEffect.SetMoneyEffect(0, lMyAbsilitity, true, null, null, false);
         }
 
         TourTeamGkLabel.gameObject.SetActive(true);
         {
             UIMoneyEffect moneyEffect = TourTeamGkLabel.GetComponent<UIMoneyEffect>();
             moneyEffect.m_fEffectTime = moneyEffect.m_fEffectTime * m_fAnimationTimeRate;
-            moneyEffect.SetMoneyEffect(0, (System.Int64)lTourAbsilitity, true, null, null, false);
+            moneyEffect.SetMoneyEffect(0, lTourAbsilitity, true, null, null, false);
         }
 
         MyTeamGkBarSprite.gameObject.SetActive((lMyAbsilitity > 0));
@@ -1126,7 +1126,7 @@ public class WorldTourUIAnimation : MonoBehaviour
     {
         try
         {
-            return (long)Convert.ToInt64(str);
+            return Convert.ToInt64(str);
         }
         catch
         {
@@ -1296,7 +1296,7 @@ public class WorldTourUIAnimation : MonoBehaviour
         // laid out at 230, 480 and 730.
         for (int i = 0; i < m_arrMoneyLabel.Length; ++i)
         {
-            bool bSelected = (i == (int)(usResultIndex - 1));
+            bool bSelected = (i == usResultIndex - 1);
             m_arrMoneyLabel[i].alpha = (bSelected == true) ? 1 : 0.5f;
             m_arrMoneyLabel[i].transform.localScale = new Vector3(20f, 20f, 1f);
             m_arrMoneyLabel[i].transform.parent.localPosition = new Vector3((fInitPositionX + (fPositionSpace * i)), m_arrMoneyLabel[i].transform.parent.localPosition.y, m_arrMoneyLabel[i].transform.parent.localPosition.z);
@@ -1368,7 +1368,7 @@ public class WorldTourUIAnimation : MonoBehaviour
 
         // Result codes 1, 2 and 3 are win, draw and lose, matching the order of the label
         // arguments.
-        utilCommon.utilSingleTon<WorldTourDataMgr>.Instance.GetRewardMatch(usDifficultyIndex, usLeagueIndex, usTeamIndex, (ushort)1, out lRewordMoney, out iRewordExp);
+        utilCommon.utilSingleTon<WorldTourDataMgr>.Instance.GetRewardMatch(usDifficultyIndex, usLeagueIndex, usTeamIndex, 1, out lRewordMoney, out iRewordExp);
         lblWinMoney.text = string.Format("$ {0}", UIDefineInfo.GetUIMoney(lRewordMoney, true));
         lblWinExp.text = string.Format("+{0}", UIDefineInfo.GetUIMoney(iRewordExp, true));
 
@@ -1377,7 +1377,7 @@ public class WorldTourUIAnimation : MonoBehaviour
         sprWinExp.transform.localPosition = new Vector3(-fTotalSizeX / 2f, sprWinExp.transform.localPosition.y, sprWinExp.transform.localPosition.z);
         lblWinExp.transform.localPosition = new Vector3(sprWinExp.transform.localPosition.x + fSpriteSizeX + 4f, lblWinExp.transform.localPosition.y, lblWinExp.transform.localPosition.z);
 
-        utilCommon.utilSingleTon<WorldTourDataMgr>.Instance.GetRewardMatch(usDifficultyIndex, usLeagueIndex, usTeamIndex, (ushort)2, out lRewordMoney, out iRewordExp);
+        utilCommon.utilSingleTon<WorldTourDataMgr>.Instance.GetRewardMatch(usDifficultyIndex, usLeagueIndex, usTeamIndex, 2, out lRewordMoney, out iRewordExp);
         lblDrawMoney.text = string.Format("$ {0}", UIDefineInfo.GetUIMoney(lRewordMoney, true));
         lblDrawExp.text = string.Format("+{0}", UIDefineInfo.GetUIMoney(iRewordExp, true));
 
@@ -1386,7 +1386,7 @@ public class WorldTourUIAnimation : MonoBehaviour
         sprDrawExp.transform.localPosition = new Vector3(-fTotalSizeX / 2f, sprDrawExp.transform.localPosition.y, sprDrawExp.transform.localPosition.z);
         lblDrawExp.transform.localPosition = new Vector3(sprDrawExp.transform.localPosition.x + fSpriteSizeX + 4f, lblDrawExp.transform.localPosition.y, lblDrawExp.transform.localPosition.z);
 
-        utilCommon.utilSingleTon<WorldTourDataMgr>.Instance.GetRewardMatch(usDifficultyIndex, usLeagueIndex, usTeamIndex, (ushort)3, out lRewordMoney, out iRewordExp);
+        utilCommon.utilSingleTon<WorldTourDataMgr>.Instance.GetRewardMatch(usDifficultyIndex, usLeagueIndex, usTeamIndex, 3, out lRewordMoney, out iRewordExp);
         lblLoseMoney.text = string.Format("$ {0}", UIDefineInfo.GetUIMoney(lRewordMoney, true));
         lblLoseExp.text = string.Format("+{0}", UIDefineInfo.GetUIMoney(iRewordExp, true));
 
@@ -1441,12 +1441,12 @@ public class WorldTourUIAnimation : MonoBehaviour
         // never add up past the cap.
         if (iLastPoint > usSRankPoint)
         {
-            iLastPoint = (int)usSRankPoint;
+            iLastPoint = usSRankPoint;
         }
 
         if (iLastPoint < (iCurrentPoint + iTempPoint))
         {
-            iCurrentPoint = (int)iLastPoint - iTempPoint;
+            iCurrentPoint = iLastPoint - iTempPoint;
         }
 
         float fSize = 0f, fPos = 0f;

@@ -185,7 +185,7 @@ public class WorldTourUIList : MonoBehaviour
                 // iListeIndex is 2. Rows 0 and 1 get a negative delay and snap into place, row 2
                 // starts at once, and row 3 starts after 0.1 s. iListeIndex never goes below -1,
                 // so a selection near the top animates from row 0 with a 0.1 s delay.
-                int iListeIndex = (int)usCurrentIndex - (int)m_con_iViewItemCount;
+                int iListeIndex = usCurrentIndex - m_con_iViewItemCount;
                 if (iListeIndex < -1)
                 {
                     iListeIndex = -1;
@@ -212,7 +212,7 @@ public class WorldTourUIList : MonoBehaviour
 
                 // This is the selected row, since usCurrentIndex is 1-based. The highlight sprite
                 // gets the same slide and delay so it arrives together with its row.
-                if ((int)usCurrentIndex - 1 == usCount)
+                if (usCurrentIndex - 1 == usCount)
                 {
                     ItemTween = SelectedSprite.GetComponent<TweenPosition>();
                     if (null == ItemTween)

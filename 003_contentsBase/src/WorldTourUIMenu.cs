@@ -55,7 +55,7 @@ public class WorldTourUIMenu : MonoBehaviour
         {
             // Clear ratio as a percentage. For example, 30 of 120 points gives 25. An all-clear
             // total of 0 gives NaN or infinity in float math, with no exception.
-            float fPercent = (float)(utilSingleTon<WorldTourDataMgr>.Instance.GetLeagueClearPoint(eLevelType)) / (float)(utilSingleTon<WorldTourDataMgr>.Instance.GetLeagueAllClearPoint(eLevelType)) * 100f;
+            float fPercent = utilSingleTon<WorldTourDataMgr>.Instance.GetLeagueClearPoint(eLevelType) / (float)(utilSingleTon<WorldTourDataMgr>.Instance.GetLeagueAllClearPoint(eLevelType)) * 100f;
             // Level types start at 1, while menu and sprite indices start at 0.
             SelectedMenu.SetData((int)eLevelType - 1, fPercent);
             hdSingleTourLeague hdLeague = (hdSingleTourLeague)utilSingleTon<theManagerBaseData>.Instance.GetBaseData(TTYPE.eData_SingleTour_League, utilSingleTon<WorldTourDataMgr>.Instance.m_pWorldTourUI.m_usSelectLeagueIndex);
@@ -82,7 +82,7 @@ public class WorldTourUIMenu : MonoBehaviour
             MenuItemList[i].GetComponent<BoxCollider>().enabled = isUsable;
             if (isUsable)
             {
-                float fPercent = (float)(utilSingleTon<WorldTourDataMgr>.Instance.GetLeagueClearPoint(eType)) / (float)(utilSingleTon<WorldTourDataMgr>.Instance.GetLeagueAllClearPoint(eType)) * 100f;
+                float fPercent = utilSingleTon<WorldTourDataMgr>.Instance.GetLeagueClearPoint(eType) / (float)(utilSingleTon<WorldTourDataMgr>.Instance.GetLeagueAllClearPoint(eType)) * 100f;
                 MenuItemList[i].SetData(i, fPercent);
             }
             else
@@ -129,8 +129,8 @@ public class WorldTourUIMenu : MonoBehaviour
         if (iShowPoint <= usBRankPoint)
         {
             // Worked example: B = 100 and 50 points gives 93 / 100 * 50 = 46.5.
-            fScaleX = m_con_fPosGradeB / (float)usBRankPoint;
-            fScaleX *= (float)iShowPoint;
+            fScaleX = m_con_fPosGradeB / usBRankPoint;
+            fScaleX *= iShowPoint;
             PointBarSprite.transform.localScale = new Vector3(fScaleX, PointBarSprite.transform.localScale.y, PointBarSprite.transform.localScale.z);
         }
         else if (iShowPoint <= usARankPoint)
