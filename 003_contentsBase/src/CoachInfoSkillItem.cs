@@ -37,7 +37,7 @@ public class CoachInfoSkillItem : MonoBehaviour
 		}
 
 		// The cost label is always one point here.
-		comNeedPoint.text = String.Format("{0}{1}", (int)1, "@Pts");
+		comNeedPoint.text = String.Format("{0}{1}", 1, "@Pts");
 
 		if(iValue == 0)
 		{

@@ -191,7 +191,7 @@ public class DetailInfoAbilityPosition : MonoBehaviour
 		protocol.m_ePositionPlayer = (ePositionPlayer)SelectPositionType;
 
 		appLog.Log("CPT_PLAYER_UB_RQ_POSITION_ADDITION 전송");
-		utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(protocol, netCommon.SERVER_TYPE.SERVER_Lobby, (ushort)0);
+		utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(protocol, netCommon.SERVER_TYPE.SERVER_Lobby, 0);
 	}
 
 	/// <summary>
@@ -339,7 +339,7 @@ public class DetailInfoAbilityPosition : MonoBehaviour
 			           " m_keyRoute : " + protocol.m_keyRoute +
 			           " m_serialPlayer : " + protocol.m_serialPlayer +
 			           " m_ePositionPlayer : " + protocol.m_ePositionPlayer);
-			utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(protocol, netCommon.SERVER_TYPE.SERVER_Lobby, (ushort)0);
+			utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(protocol, netCommon.SERVER_TYPE.SERVER_Lobby, 0);
 		}
 	}
 

@@ -233,14 +233,14 @@ public class DetailInfoAbilitySkill
 		T_stPlayerSkill existSkill = (T_stPlayerSkill)m_stPlayerInfo.m_vecPlayerSkill[m_iLastClickedPanelIndex];
 
 		m_bLastActionNewSkill = existSkill.m_bySkillLevel == 0;
-		m_iLastLevelBefore = (int)existSkill.m_bySkillLevel;
+		m_iLastLevelBefore = existSkill.m_bySkillLevel;
 
 
 		// The animation gets the student's skill level plus one as the level being attempted, read
 		// before the local skill data is updated below, so a level 2 skill animates as an attempt
 		// at level 3.
 		m_scriptAnim.SetData(this.m_stPlayerInfo, this.m_stTargetPlayerInfo, this.m_stTargetSkill.m_indexPlayerSkill,
-		                     (int)existSkill.m_bySkillLevel + 1, m_iLastClickedPanelIndex, m_eLastResult == DetailInfoAbilitySkill.E_LastResult.Success );
+		                     existSkill.m_bySkillLevel + 1, m_iLastClickedPanelIndex, m_eLastResult == DetailInfoAbilitySkill.E_LastResult.Success );
 		SetPage_2CardAnimation();
 
 		//스킬 성장 or 신규 스킬 습득
@@ -251,16 +251,16 @@ public class DetailInfoAbilitySkill
 			// delta as its level, so a delta of 1 on an empty slot gives level 1.
 			if (0 < existSkill.m_indexPlayerSkill)
 			{
-				existSkill.m_bySkillLevel += (byte)result.m_deltaSkillLevel;
+				existSkill.m_bySkillLevel += result.m_deltaSkillLevel;
 			}
 			else
 			{
 				existSkill.m_indexPlayerSkill = m_stTargetSkill.m_indexPlayerSkill;
-				existSkill.m_bySkillLevel = (byte)result.m_deltaSkillLevel;
+				existSkill.m_bySkillLevel = result.m_deltaSkillLevel;
 			}
 		}
 
-		m_iLastLevelAfter = (int)existSkill.m_bySkillLevel;
+		m_iLastLevelAfter = existSkill.m_bySkillLevel;
 
 		appDataTeamBasic teamBasicData =
 			utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(3, 0) as appDataTeamBasic;
@@ -435,10 +435,10 @@ public class DetailInfoAbilitySkill
 
 			// iIsCash picks the currency: 0 means premium cash, 1 means fund, matching the balance
 			// chosen in OnClickedSKillGrow.
-			int iIsCash = UIDefineInfo.GetIsCashUse(eCashUseType.eCashUseType_PlayerSkill_LevelUp, (float)(targetSkill.m_bySkillLevel + 1), 0.0f,  0.0f, 0.0f );
+			int iIsCash = UIDefineInfo.GetIsCashUse(eCashUseType.eCashUseType_PlayerSkill_LevelUp, targetSkill.m_bySkillLevel + 1, 0.0f,  0.0f, 0.0f );
 			appLog.LogWarning("iIsCash : "+iIsCash);
 
-			int iUseCash = UIDefineInfo.GetCashUse(eCashUseType.eCashUseType_PlayerSkill_LevelUp, (float)(targetSkill.m_bySkillLevel + 1), 0.0f,  0.0f, 0.0f );
+			int iUseCash = UIDefineInfo.GetCashUse(eCashUseType.eCashUseType_PlayerSkill_LevelUp, targetSkill.m_bySkillLevel + 1, 0.0f,  0.0f, 0.0f );
 
 			// The popup calls OnClickedSKillGrow on this object when confirmed; a cost of 0 is
 			// passed through as its last flag.
@@ -483,9 +483,9 @@ public class DetailInfoAbilitySkill
 		// 클릭된 스킬 정보!
 		T_stPlayerSkill targetSkill = (T_stPlayerSkill)m_stPlayerInfo.m_vecPlayerSkill[ m_iLastClickedPanelIndex ];
 		
-		int iUseCash = UIDefineInfo.GetCashUse(eCashUseType.eCashUseType_PlayerSkill_LevelUp, (float)(targetSkill.m_bySkillLevel + 1), 
+		int iUseCash = UIDefineInfo.GetCashUse(eCashUseType.eCashUseType_PlayerSkill_LevelUp, targetSkill.m_bySkillLevel + 1, 
 		                                       0.0f,  0.0f, 0.0f );
-		int iIsCash = UIDefineInfo.GetIsCashUse(eCashUseType.eCashUseType_PlayerSkill_LevelUp, (float)(targetSkill.m_bySkillLevel + 1), 
+		int iIsCash = UIDefineInfo.GetIsCashUse(eCashUseType.eCashUseType_PlayerSkill_LevelUp, targetSkill.m_bySkillLevel + 1, 
 		                                       0.0f,  0.0f, 0.0f );
 		long myCash = iIsCash == 0 ? utilSingleTon<appDataMgr>.Instance.m_pTeamBasicData.m_stTeamBasic.m_n64Cash :
 									  utilSingleTon<appDataMgr>.Instance.m_pTeamBasicData.m_stTeamBasic.m_n64Fund;

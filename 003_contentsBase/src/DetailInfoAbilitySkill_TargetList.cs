@@ -74,12 +74,12 @@ public class DetailInfoAbilitySkill_TargetList : MonoBehaviour {
 		}
 
 		UIDefineInfo.PositionType eBestPositionType = UIDefineInfo.ConvertBestPosition(stPlayerInfo);
-		bool bGoalKeeper = ((int)eBestPositionType == (int)UIDefineInfo.PositionType.GK);
+		bool bGoalKeeper = (eBestPositionType == (int)UIDefineInfo.PositionType.GK);
 
 		foreach(T_stPlayerInfo stInstructorCandidate in pData.DicPlayerInfo.Values.ToList()) {
 			// Uses a reference comparison, so another instance with the same player's data would
 			// not be skipped.
-			if((object)stInstructorCandidate == (object)stPlayerInfo) {
+			if(stInstructorCandidate == stPlayerInfo) {
 				// Same player
 				continue;
 			}

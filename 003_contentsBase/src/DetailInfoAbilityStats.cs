@@ -650,9 +650,9 @@ public class DetailInfoAbilityStats : MonoBehaviour
 				lbl_AbilityPercent.text = "100%";
 
 				spr_AbilityFontPlus.gameObject.SetActive(false);
-				spr_AbilityLv.spriteName            = utilSingleTon<TutoringMgr>.Instance.GetLevelSpriteName((int)iMaxLevel);
-				spr_AbilityLvBox.spriteName		    = utilSingleTon<TutoringMgr>.Instance.GetLevelBoxSpriteName(1, (int)iMaxLevel);
-				spr_AbilityFontPlus.spriteName      = utilSingleTon<TutoringMgr>.Instance.GetPlusSpriteName((int)iMaxLevel); 
+				spr_AbilityLv.spriteName            = utilSingleTon<TutoringMgr>.Instance.GetLevelSpriteName(iMaxLevel);
+				spr_AbilityLvBox.spriteName		    = utilSingleTon<TutoringMgr>.Instance.GetLevelBoxSpriteName(1, iMaxLevel);
+				spr_AbilityFontPlus.spriteName      = utilSingleTon<TutoringMgr>.Instance.GetPlusSpriteName(iMaxLevel); 
 
 				spr_AbilityLv.transform.localScale      = new Vector3(34, 12, 0);
 				spr_AbilityLv.color                     = new Color32(255, 0, 0, 255);
@@ -668,7 +668,7 @@ public class DetailInfoAbilityStats : MonoBehaviour
                 barExp  = fOriAbilityExp;
 
                 hdData = (hdAbilExpand)utilSingleTon<theManagerBaseData>.Instance.GetBaseData(TTYPE.eData_AbilExpand, (ushort)(iOriAbilityLv + 1));
-                barNeedExp = (int)hdData.m_nNeedExp;
+                barNeedExp = hdData.m_nNeedExp;
 
                 // Fraction of the next level that was already filled before training. For example,
                 // 30 / 120 = 0.25 gives a bar of 56.5 on a 226-wide gauge.
@@ -772,7 +772,7 @@ public class DetailInfoAbilityStats : MonoBehaviour
 			if(null != csDetailInfoTop)
 			{
 				T_stPlayerInfo _Data;
-				appDataPlayer _Player = (appDataPlayer)utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, (long)0);
+				appDataPlayer _Player = (appDataPlayer)utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
 				if (_Player.DicPlayerInfo.TryGetValue(PlayerData.m_stPlayerInfoBasic.m_serialPlayer, out _Data))
 				{
 					csDetailInfoTop.AddExp(_Data);
@@ -846,14 +846,14 @@ public class DetailInfoAbilityStats : MonoBehaviour
 					// part. Bonus exp is always held back here so that the BONUS pass can draw it
 					// as a separate segment.
 					barExp = hdData.m_nNeedExp - fBonusAbilityExp;
-					barNeedExp = (int)hdData.m_nNeedExp;
+					barNeedExp = hdData.m_nNeedExp;
 				}
 				else if(fAfterAbilityExp> fOriAbilityExp)
 				{
 					if(fAfterAbilityExp > fBonusAbilityExp)
 					{
 						barExp = fAfterAbilityExp - fBonusAbilityExp;
-						barNeedExp = (int)hdData.m_nNeedExp;
+						barNeedExp = hdData.m_nNeedExp;
 					}
 					else
 					{
@@ -865,7 +865,7 @@ public class DetailInfoAbilityStats : MonoBehaviour
 						hdDataOri = (hdAbilExpand)utilSingleTon<theManagerBaseData>.Instance.GetBaseData(TTYPE.eData_AbilExpand, (ushort)iAfterAbilityLv);
 
 						barExp = fExpectAbilityExp;
-						barNeedExp = (int)hdDataOri.m_nNeedExp;
+						barNeedExp = hdDataOri.m_nNeedExp;
 
 						switch(type)
 						{
@@ -892,7 +892,7 @@ public class DetailInfoAbilityStats : MonoBehaviour
 					if(fAfterAbilityExp> fBonusAbilityExp)
 					{
 						barExp = fAfterAbilityExp - fBonusAbilityExp;
-						barNeedExp = (int)hdData.m_nNeedExp;
+						barNeedExp = hdData.m_nNeedExp;
 					}
 					else
 					{
@@ -900,7 +900,7 @@ public class DetailInfoAbilityStats : MonoBehaviour
 						hdDataOri = (hdAbilExpand)utilSingleTon<theManagerBaseData>.Instance.GetBaseData(TTYPE.eData_AbilExpand, (ushort)iAfterAbilityLv);
 
 						barExp = fExpectAbilityExp;
-						barNeedExp = (int)hdDataOri.m_nNeedExp;
+						barNeedExp = hdDataOri.m_nNeedExp;
 
 						switch(type)
 						{
@@ -932,12 +932,12 @@ public class DetailInfoAbilityStats : MonoBehaviour
 						// Same level as before, so only the exp gained in this session (minus the
 						// bonus) is drawn, appended after the basic bar.
 						barExp = fAfterAbilityExp - fOriAbilityExp - fBonusAbilityExp;
-						barNeedExp = (int)hdData.m_nNeedExp;
+						barNeedExp = hdData.m_nNeedExp;
 					}
 					else
 					{
 						barExp = hdData.m_nNeedExp - fOriAbilityExp - fBonusAbilityExp;
-						barNeedExp = (int)hdData.m_nNeedExp;
+						barNeedExp = hdData.m_nNeedExp;
 					}
 				}
 				else
@@ -945,12 +945,12 @@ public class DetailInfoAbilityStats : MonoBehaviour
 					if(fAfterAbilityExp > fBonusAbilityExp)
 					{
 						barExp = fAfterAbilityExp - fBonusAbilityExp;
-						barNeedExp = (int)hdData.m_nNeedExp;
+						barNeedExp = hdData.m_nNeedExp;
 					}
 					else
 					{
 						barExp = hdData.m_nNeedExp - fOriAbilityExp - fBonusAbilityExp;
-						barNeedExp = (int)hdData.m_nNeedExp;
+						barNeedExp = hdData.m_nNeedExp;
 					}
 				}
 			}
@@ -1333,7 +1333,7 @@ public class DetailInfoAbilityStats : MonoBehaviour
 				hdData = (hdAbilExpand)utilSingleTon<theManagerBaseData>.Instance.GetBaseData(TTYPE.eData_AbilExpand, (ushort)(iAfterAbilityLv + 1));
 			}
 
-			barNeedExp = (int)hdData.m_nNeedExp;
+			barNeedExp = hdData.m_nNeedExp;
 			barExp = fBonusAbilityExp;
 
 			// The bonus is consumed here so that a repeated BONUS pass over the same item does not

@@ -394,7 +394,7 @@ public class DetailInfoAbilityStatsDetail : MonoBehaviour
             gobTopTitleNavi[0].GetComponent<ObjectData>().GetObject(1).SetActive(true);
 
             // Compares with the number 0, which is ATK; the other tabs compare with enum names.
-            if ((int)type == 0)
+            if (type == 0)
             {
                 // The selected tab uses the plain sprite and unselected tabs the 02 variant; the
                 // names must exist in the UISprite's atlas or the icon shows no image.

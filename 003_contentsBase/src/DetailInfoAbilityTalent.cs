@@ -241,7 +241,7 @@ public class DetailInfoAbilityTalent : MonoBehaviour
 
         // Deducts locally the amount the server reports, then refreshes the money display so it
         // shows the new balance.
-        pDataTeamBasic.m_stTeamBasic.m_n64Cash -= (long)packetRecv.m_nUseCash;
+        pDataTeamBasic.m_stTeamBasic.m_n64Cash -= packetRecv.m_nUseCash;
         utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.PlayerDetailInfo).GetComponent<DetailInfo>().comBottomMenu.comAbility.comAbility_Money.UpdateUI();
     }
 

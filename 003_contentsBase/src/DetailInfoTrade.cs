@@ -121,7 +121,7 @@ public class DetailInfoTrade : MonoBehaviour
 				packetRegistCancel.m_keyRoute = dptAppDataLogin.m_serialUser;
 				packetRegistCancel.m_serialPlayer = infoDetailInfo.m_pPlayerInfo.m_stPlayerInfoBasic.m_serialPlayer;
 				
-				utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server ((netPacketBase)packetRegistCancel, SERVER_TYPE.SERVER_Lobby);
+				utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server (packetRegistCancel, SERVER_TYPE.SERVER_Lobby);
 			}
 		}
 			break;
@@ -145,9 +145,9 @@ public class DetailInfoTrade : MonoBehaviour
 			// The config holds a whole percentage. For example, 30 with price 1000 gives 0.3 ×
 			// 1000 = 300. The float cast truncates, so price 999 gives 299.7, which becomes 299.
 			int fBuyPercent = (int)utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("PlayerBuyPercent");
-			double fPercentage = (double)fBuyPercent * 0.01;
+			double fPercentage = fBuyPercent * 0.01;
 
-			int dwPlayerPrice = (int)dptPlayerInfo.m_nPrice;
+			int dwPlayerPrice = dptPlayerInfo.m_nPrice;
 			int dwUsingGamePoint = (int)((float)dwPlayerPrice * fPercentage); // 사용할 캐쉬 포인트
 
 			utilSingleTon<appUIMgr>.Instance.AttachPopupPlayerSelectUI (null,

@@ -54,7 +54,7 @@ public class DetailInfoTransfer : MonoBehaviour
         }
         else
         {
-            DetailInfo pDetailInfoScriptTemp = (DetailInfo)utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.PlayerDetailInfo).GetComponent<DetailInfo>();
+            DetailInfo pDetailInfoScriptTemp = utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.PlayerDetailInfo).GetComponent<DetailInfo>();
             pInfo = pDetailInfoScriptTemp.m_pPlayerInfo;
         }
        
@@ -265,7 +265,7 @@ public class DetailInfoTransfer : MonoBehaviour
             return;
         }
 
-        appDataLogin pAppDataLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(1, (long)0);
+        appDataLogin pAppDataLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0);
         if (pAppDataLogin == null)
 		{
             appLog.LogError("appDataLogin�� �����ü� �����ϴ�.");

@@ -53,7 +53,7 @@ public class ItemShopEmblem : MonoReusableItemSetter {
             {
                 // Category indices are 1-based while SHOPSELLTAP is 0-based, so category index 1
                 // maps to the first tab value.
-                ItemShopScene.SHOPSELLTAP eShopTap = (ItemShopScene.SHOPSELLTAP)((int)__data.GetIndex() - 1);
+                ItemShopScene.SHOPSELLTAP eShopTap = (ItemShopScene.SHOPSELLTAP)(__data.GetIndex() - 1);
 
                 if (eShopTap != ItemShopScene.SHOPSELLTAP.EMBLEMKIT)
                     continue;

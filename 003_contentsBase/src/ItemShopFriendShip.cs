@@ -428,7 +428,7 @@ public class ItemShopFriendShip : MonoBehaviour
 	private void DrawItemList()
 	{
 		Vector2 screenSize = appConfig.GetVirtualScreen();
-		float itemListHeight = (1 + ((int)6 / m_iExpectedHorizontalItemCount)) * m_con_fItemSpaceHeight;
+		float itemListHeight = (1 + (6 / m_iExpectedHorizontalItemCount)) * m_con_fItemSpaceHeight;
 
 		DragBoxCollider.center = new Vector3( screenSize.x / 2.0f , m_con_fItemStartPosY - itemListHeight / 2.0f, 0.0f );
 		DragBoxCollider.size = new Vector3( screenSize.x, itemListHeight, 0.1f );

@@ -143,7 +143,7 @@ public class ItemShopGold : MonoBehaviour
 				// entry, so lt[i] lines up with ltData[i] only when each display entry links
 				// exactly one goods that is on sale; the card data and its icon, discount and
 				// limits all come from lt[i].
-				m_pScrollItem[ i ].m_hdItemData = lt[ i ] as hdShopGoods;
+				m_pScrollItem[ i ].m_hdItemData = lt[ i ];
 
 				m_pScrollItem[ i ].m_lblItemDesc1.text = UIDefineInfo.GetLocalString(pdataBase.m_strGoodsName);
 

@@ -405,7 +405,7 @@ public class ItemShopPage : MonoReusableItemSetter
                 if (hdItem.m_byIsPackageItem == 1)
                 {
                     StoreItem.m_lblItemDesc1.pivot = UIWidget.Pivot.Left;
-                    StoreItem.m_lblNotSaleIbtnSum.color = new Color32((byte)79, (byte)187, (byte)7, (byte)255);
+                    StoreItem.m_lblNotSaleIbtnSum.color = new Color32(79, 187, 7, 255);
                     StoreItem.m_lblItemCount.gameObject.SetActive(false);
                     StoreItem.m_lblItemDesc2.maxLineCount = 7;
                 }
@@ -455,31 +455,31 @@ public class ItemShopPage : MonoReusableItemSetter
                     StoreItem.m_sprSaleIbtnOrgIcon.gameObject.SetActive(false);
                     StoreItem.m_sprSaleIbtnIcon.gameObject.SetActive(false);
                     StoreItem.m_sprNotSaleIbtnIcon.gameObject.SetActive(false);
-                    StoreItem.m_lblNotSaleIbtnSum.color = new Color32((byte)79, (byte)187, (byte)7, (byte)255);
+                    StoreItem.m_lblNotSaleIbtnSum.color = new Color32(79, 187, 7, 255);
                     break;
                 case ePaymentType.ePaymentType_Cash:
                     StoreItem.m_sprSaleIbtnOrgIcon.spriteName = "Results_icon_cash";
                     StoreItem.m_sprSaleIbtnIcon.spriteName = "Results_icon_cash";
                     StoreItem.m_sprNotSaleIbtnIcon.spriteName = "Results_icon_cash";
-                    StoreItem.m_lblNotSaleIbtnSum.color = new Color32((byte)255, (byte)203, (byte)0, (byte)255);
-                    StoreItem.m_lblSaleIbtnOrgSum.color = new Color32((byte)165, (byte)149, (byte)90, (byte)255);
-                    StoreItem.m_lblSaleIbtnSum.color = new Color32((byte)255, (byte)203, (byte)0, (byte)255);
+                    StoreItem.m_lblNotSaleIbtnSum.color = new Color32(255, 203, 0, 255);
+                    StoreItem.m_lblSaleIbtnOrgSum.color = new Color32(165, 149, 90, 255);
+                    StoreItem.m_lblSaleIbtnSum.color = new Color32(255, 203, 0, 255);
                     break;
                 case ePaymentType.ePaymentType_GameMoney:
                     StoreItem.m_sprSaleIbtnOrgIcon.spriteName = "Results_icon_rmoney";
                     StoreItem.m_sprSaleIbtnIcon.spriteName = "Results_icon_rmoney";
                     StoreItem.m_sprNotSaleIbtnIcon.spriteName = "Results_icon_rmoney";
-                    StoreItem.m_lblNotSaleIbtnSum.color = new Color32((byte)255, (byte)255, (byte)255, (byte)255);
-                    StoreItem.m_lblSaleIbtnOrgSum.color = new Color32((byte)100, (byte)100, (byte)100, (byte)255);
-                    StoreItem.m_lblSaleIbtnSum.color = new Color32((byte)255, (byte)255, (byte)255, (byte)255);
+                    StoreItem.m_lblNotSaleIbtnSum.color = new Color32(255, 255, 255, 255);
+                    StoreItem.m_lblSaleIbtnOrgSum.color = new Color32(100, 100, 100, 255);
+                    StoreItem.m_lblSaleIbtnSum.color = new Color32(255, 255, 255, 255);
                     break;
                 case ePaymentType.ePaymentType_FriendPoint:
                     StoreItem.m_sprSaleIbtnOrgIcon.spriteName = "Results_icon_friendship";
                     StoreItem.m_sprSaleIbtnIcon.spriteName = "Results_icon_friendship";
                     StoreItem.m_sprNotSaleIbtnIcon.spriteName = "Results_icon_friendship";
-                    StoreItem.m_lblNotSaleIbtnSum.color = new Color32((byte)255, (byte)255, (byte)255, (byte)255);
-                    StoreItem.m_lblSaleIbtnOrgSum.color = new Color32((byte)100, (byte)100, (byte)100, (byte)255);
-                    StoreItem.m_lblSaleIbtnSum.color = new Color32((byte)255, (byte)255, (byte)255, (byte)255);
+                    StoreItem.m_lblNotSaleIbtnSum.color = new Color32(255, 255, 255, 255);
+                    StoreItem.m_lblSaleIbtnOrgSum.color = new Color32(100, 100, 100, 255);
+                    StoreItem.m_lblSaleIbtnSum.color = new Color32(255, 255, 255, 255);
                     break;
             }
         }
@@ -506,7 +506,7 @@ public class ItemShopPage : MonoReusableItemSetter
                 // duration. It is divided by 24, so for example 48 gives "2".
                 int totalMin = (int)Mathf.Abs(hdEffect.m_fParam02);
                 appLog.Log(totalMin);
-                float hour = (float)totalMin / 24f;
+                float hour = totalMin / 24f;
                 appLog.Log(hour);
                 return hour.ToString();
             case eEffectType.eEffectType_Stamina_Recovery:

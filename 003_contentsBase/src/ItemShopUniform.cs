@@ -460,7 +460,7 @@ public class ItemShopUniform : MonoReusableItemSetter
                         itemUI.m_sprNotSaleIbtnIcon.gameObject.SetActive(false);
                         itemUI.m_lblItemCount.gameObject.SetActive(false);
 
-                        itemUI.m_lblNotSaleIbtnSum.color = new Color32((byte)79, (byte)187, (byte)7, (byte)255);
+                        itemUI.m_lblNotSaleIbtnSum.color = new Color32(79, 187, 7, 255);
                     }
                     break;
                 case ePaymentType.ePaymentType_Cash:

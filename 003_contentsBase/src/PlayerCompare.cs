@@ -237,7 +237,7 @@ public class PlayerCompare : MonoBehaviour
 		packet.m_keyRoute = t_pAppDataLogin.m_serialUser;
 		packet.m_xmlPlayers = strXml;
 		// 0 is sent as the season flag; the field name reads as "is current season".
-		packet.m_byIsCurrentSeason = (byte)0;
+		packet.m_byIsCurrentSeason = 0;
 
 		theAppMain.Instance.m_client.Send2Server(packet, SERVER_TYPE.SERVER_Lobby, 0);
 	}

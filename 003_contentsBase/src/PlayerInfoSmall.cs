@@ -37,7 +37,7 @@ public class PlayerInfoSmall : MonoBehaviour
 		
 		public Flag()		
 		{ 
-			m_iLocation = (int)-1; 
+			m_iLocation = -1; 
 			m_eWarning = UIDefineInfo.E_WaringType.None;
 			m_bCaptain = false;
 			m_bInjury = true;
