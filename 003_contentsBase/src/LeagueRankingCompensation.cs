@@ -43,7 +43,7 @@ public class LeagueRankingCompensation : MonoBehaviour
     {
         eGameType kGameType = (eGameType)data.m_indexCompetition;
         appLog.LogError(kGameType);
-        hdReward pRewardInfoTable = (hdReward)contentsBase.theManagerBaseData.Instance.GetBaseData(TTYPE.eData_Reward , (ushort)GetIndexReward(kGameType , iRank) );
+        hdReward pRewardInfoTable = (hdReward)contentsBase.theManagerBaseData.Instance.GetBaseData(TTYPE.eData_Reward , GetIndexReward(kGameType, iRank));
         if( pRewardInfoTable == null ) return 0;
 
         float fValue = GetRewardLevelValue(kGameType , data.m_usDivision );
@@ -89,7 +89,7 @@ public class LeagueRankingCompensation : MonoBehaviour
         hdCompetiton compentionTable = null;
         foreach (hdCompetiton item in pCompetitionList)
         {
-            if (gameType == (eGameType)item.m_eGameType)
+            if (gameType == item.m_eGameType)
             {
                 compentionTable = item;
                 break;

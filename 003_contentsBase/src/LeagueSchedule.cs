@@ -200,7 +200,7 @@ public class LeagueSchedule : MonoBehaviour
 		if (bFind == false)
 		{
 			GameObject pfbTitle = (GameObject)utilSingleTon<appMgr.appResMgr>.Instance.GetResource("obj_ScheduleItemTitle", "Prefabs", appMgr.appResMgr.eResourceType.eResourceType_Local, appMgr.appResMgr.eResourceLoadType.eResourceLoadType_Direct);
-			GameObject gobTitle = (GameObject)NGUITools.AddChild(gobParent, pfbTitle);
+			GameObject gobTitle = NGUITools.AddChild(gobParent, pfbTitle);
 			gobTitle.GetComponent<ScheduleItemTitle>().SetData(info.m_timeMatchStart);
 			gobTitle.transform.localPosition = new Vector3(0.0f, -(m_arrCurrItemPosY[index]), 0.0f);
 			// Rows stack downward. Each one moves the cursor by its collider height, so the
@@ -221,7 +221,7 @@ public class LeagueSchedule : MonoBehaviour
 		}
 
 		GameObject pfbItem = (GameObject)utilSingleTon<appMgr.appResMgr>.Instance.GetResource("obj_ScheduleItem", "Prefabs", appMgr.appResMgr.eResourceType.eResourceType_Local, appMgr.appResMgr.eResourceLoadType.eResourceLoadType_Direct);
-		GameObject gob = (GameObject)NGUITools.AddChild(gobParent, pfbItem);
+		GameObject gob = NGUITools.AddChild(gobParent, pfbItem);
 		gob.GetComponent<ScheduleItem>().SetData(info);
 		gob.transform.localPosition = new Vector3(0.0f, -(m_arrCurrItemPosY[index]), 0.0f);
 		m_arrCurrItemPosY[index] += gob.GetComponent<BoxCollider>().size.y;

@@ -155,7 +155,7 @@ public class MainRobby : MonoBehaviour
 			{
 				// This is the share of the current level's experience. For example, 300 of 1200
 				// gives 0.25.
-				this.m_fTeamExpPercent = (float)appDataTeamBasic.m_stTeamBasic.m_nTeamLevelExp / (float)hdTeamLevelExp.m_nNextLevelExp;
+				this.m_fTeamExpPercent = appDataTeamBasic.m_stTeamBasic.m_nTeamLevelExp / (float)hdTeamLevelExp.m_nNextLevelExp;
 			}
 			else
 			{

@@ -45,7 +45,7 @@ public class MainRobbyBigImg : MonoBehaviour
 		if (0 <= listImgsRollingTime.Count)
 			fDuration = 3f;
 		else
-			fDuration = (float) listImgsRollingTime[nBigImgIndex];
+			fDuration = listImgsRollingTime[nBigImgIndex];
 
 		nBigImgIndex = ( int )type;
 		
@@ -79,7 +79,7 @@ public class MainRobbyBigImg : MonoBehaviour
 				return;
 			}
 			else
-				fDuration = (float) listImgsRollingTime[nBigImgIndex];
+				fDuration = listImgsRollingTime[nBigImgIndex];
 
 		}
 		

@@ -130,7 +130,7 @@ public class RankFame : MonoBehaviour
     {
         appLog.Log("RankFame::RecvMessageLeftIcon()  TapType : " + TapType );
         // Already at the first tab; the left arrow does nothing.
-        if((int)TapType == (int)RANKFAMELISTTYPE.FRIEND)
+        if(TapType == (int)RANKFAMELISTTYPE.FRIEND)
         {
             return;
         }

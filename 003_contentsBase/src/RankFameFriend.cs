@@ -260,7 +260,7 @@ public class RankFameFriend : MonoReusableItemSetter
 		data.m_nBeginRow		= 0;
 		data.m_nEndRow			= 0;
 		
-		theAppMain.Instance.m_client.Send2Server((netCommon.netPacketBase)(data), netCommon.SERVER_TYPE.SERVER_Lobby);
+		theAppMain.Instance.m_client.Send2Server(data, netCommon.SERVER_TYPE.SERVER_Lobby);
 		appLog.Log ( "RankFameFriend::SendFameRankTapData   -   CPT_RANK_UB_RQ_TEAM_RANK 보냄....            m_keyRoute : " + data.m_keyRoute +
 		            ", m_serialTeam : " + data.m_serialTeam + ", m_eCategoryRankTeam : " + data.m_eCategoryRankTeam + ", m_eCategoryRankClass : " + data.m_eCategoryRankClass + ", m_nBeginRow : " +
 		            data.m_nBeginRow + ", m_nEndRow : " + data.m_nEndRow);

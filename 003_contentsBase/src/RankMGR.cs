@@ -334,7 +334,7 @@ public class RankFamePrevious : MonoReusableItemSetter//MonoBehaviour
 		cptFamePacket.m_nBeginRow = nStart;
 		cptFamePacket.m_nEndRow = nEnd;
 
-		utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(cptFamePacket, netCommon.SERVER_TYPE.SERVER_Lobby, (ushort)0); 
+		utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(cptFamePacket, netCommon.SERVER_TYPE.SERVER_Lobby, 0); 
 		appLog.Log( "RankFamePrevious::SendFameRankTapData   -   CPT_RANK_UB_RQ_TEAM_RANK 전송....            " +
 		            "m_keyRoute : " + cptFamePacket.m_keyRoute +
 		            ", m_serialTeam : " + cptFamePacket.m_serialTeam +
@@ -621,7 +621,7 @@ public class RankFameTop20 : MonoBehaviour
 		cptFamePacket.m_nBeginRow = nStart;
 		cptFamePacket.m_nEndRow = nEnd;
 		
-		utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(cptFamePacket, netCommon.SERVER_TYPE.SERVER_Lobby, (ushort)0); 
+		utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(cptFamePacket, netCommon.SERVER_TYPE.SERVER_Lobby, 0); 
 		appLog.Log( "RankFameTop20::SendFameRankTapData   -   CPT_RANK_UB_RQ_TEAM_RANK 전송....            " +
 			"m_keyRoute : " + cptFamePacket.m_keyRoute +
 			", m_serialTeam : " + cptFamePacket.m_serialTeam +

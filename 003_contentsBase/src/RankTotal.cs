@@ -92,7 +92,7 @@ public class RankTotal : MonoBehaviour
 		appLog.Log("RankTotal::RecvMessageLeftIcon()");
 		// Left stops at FRIEND (0), so the fallback below only matters if TapType is changed
 		// outside these buttons.
-		if((int)TapType == 0) return;
+		if(TapType == 0) return;
 
 		// The arrow buttons only move TapType; ArrowIconClick redraws the list and moves the tab
 		// highlight.

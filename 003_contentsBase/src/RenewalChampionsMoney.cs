@@ -55,7 +55,7 @@ public class RenewalChampionsMoney : MonoBehaviour
                 if(infoData.m_indexCompetition == (int)eGameType.eGameType_Champs)
                 {
                     // If several rows match, the last one read wins.
-                    if(RenewalLeagueMgr.Instance.m_nChampLevel == (int)infoData.m_usDivision)
+                    if(RenewalLeagueMgr.Instance.m_nChampLevel == infoData.m_usDivision)
                     {
                         appLog.Log("infoData : " + infoData.m_fLevelValue4Competition);
                         fPrize = infoData.m_fLevelValue4Competition;
@@ -84,7 +84,7 @@ public class RenewalChampionsMoney : MonoBehaviour
             if(infoData.m_indexCompetition == (int)eGameType.eGameType_Champs)
             {
                 // Collected in table order; the position lookups below depend on that order.
-                RankRewardList.Add((int)infoData.m_indexRewardGroup);
+                RankRewardList.Add(infoData.m_indexRewardGroup);
             }
         }
 

@@ -223,7 +223,7 @@ public class RenewalChampionsPlayer : MonoBehaviour
 
 			m_pScrollItem[i].m_goPlayCard.SetData(kInfo, false, null, false, DetailInfo.eDetailInfoType.BasicMyTeamPlayer);
 
-			m_pScrollItem[i].m_lblRank.text = ((int)(i + 1)).ToString();
+			m_pScrollItem[i].m_lblRank.text = (i + 1).ToString();
 			// Uses default float formatting, e.g. 3 prints "3" and 2.5 prints "2.5".
 			m_pScrollItem[i].m_lblScore.text = pData[i].m_fRankValue.ToString() + " " + szDesc;
 			m_pScrollItem[i].m_sprTypeIcon.spriteName = szTypeIcon;

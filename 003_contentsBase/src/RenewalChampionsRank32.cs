@@ -144,7 +144,7 @@ public class RenewalChampionsRank32 : MonoBehaviour {
 		// 팀명 변경으로 인한 국기 위치 설정
 		Vector2 tTeamNameSize = m_lblTeamName.relativeSize;
 		int tTeamNameFontSize = m_lblTeamName.font.size;
-		float tTeamNameWidth = (tTeamNameSize.x * (float)m_lblTeamName.transform.localScale.x);
+		float tTeamNameWidth = (tTeamNameSize.x * m_lblTeamName.transform.localScale.x);
 		// The flag is placed 30 units past the end of the rendered team name, minus the flag's own
 		// scale, so it follows a renamed team. For example, a name at x 100 with width 180 and a
 		// flag scale of 40 puts the flag at 100 + 180 + 30 - 40 = 270.

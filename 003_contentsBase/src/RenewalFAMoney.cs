@@ -88,7 +88,7 @@ public class RenewalFAMoney : MonoBehaviour
 			    RewardIndex = pReward.GetIndex();
 			    appLog.Log(RewardIndex);
 		    }
-            hdReward pReward1 = (hdReward)utilSingleTon<theManagerBaseData>.Instance.GetBaseData(TTYPE.eData_Reward, (ushort)RewardIndex);
+            hdReward pReward1 = (hdReward)utilSingleTon<theManagerBaseData>.Instance.GetBaseData(TTYPE.eData_Reward, RewardIndex);
             pTemp.Add(pReward1.m_nRewardParam2);
         }
 

@@ -620,7 +620,7 @@ public class RenewalFARank : MonoBehaviour
 
 				appLog.Log("CPT_MATCH_UM_RQ_GAME_RANK 보냅니다...........            , sendPacket.m_keyRoute : " + sendPacket.m_keyRoute + ", sendPacket.m_serialGame : " + sendPacket.m_serialGame + ", sendPacket.m_usStageIdx : " + sendPacket.m_usStageIdx + ", sendPacket.m_usGroupNumber : " + sendPacket.m_usGroupNumber + ", sendPacket.m_usRowMore : " + sendPacket.m_usRowMore + ", RenewalLeagueMgr.Instance.m_byFAMatchServerID : " + utilSingleTon<RenewalLeagueMgr>.Instance.m_byFAMatchServerID);
 			
-				utilSingleTon<theAppMain>.Instance.m_client.Send2Server(sendPacket, SERVER_TYPE.SERVER_MatchSchedule, (ushort)utilSingleTon<RenewalLeagueMgr>.Instance.m_byFAMatchServerID);
+				utilSingleTon<theAppMain>.Instance.m_client.Send2Server(sendPacket, SERVER_TYPE.SERVER_MatchSchedule, utilSingleTon<RenewalLeagueMgr>.Instance.m_byFAMatchServerID);
 			}
 			else
 			{
@@ -741,7 +741,7 @@ public class RenewalFARank : MonoBehaviour
 
 				appLog.Log("CPT_MATCH_UM_RQ_GAME_RANK 보냅니다...........            , sendPacket.m_keyRoute : " + sendPacket.m_keyRoute + ", sendPacket.m_serialGame : " + sendPacket.m_serialGame + ", sendPacket.m_usStageIdx : " + sendPacket.m_usStageIdx + ", sendPacket.m_usGroupNumber : " + sendPacket.m_usGroupNumber + ", sendPacket.m_usRowMore : " + sendPacket.m_usRowMore + ", RenewalLeagueMgr.Instance.m_byFAMatchServerID : " + utilSingleTon<RenewalLeagueMgr>.Instance.m_byFAMatchServerID);
 			
-				utilSingleTon<theAppMain>.Instance.m_client.Send2Server(sendPacket, SERVER_TYPE.SERVER_MatchSchedule, (ushort)utilSingleTon<RenewalLeagueMgr>.Instance.m_byFAMatchServerID);
+				utilSingleTon<theAppMain>.Instance.m_client.Send2Server(sendPacket, SERVER_TYPE.SERVER_MatchSchedule, utilSingleTon<RenewalLeagueMgr>.Instance.m_byFAMatchServerID);
 			}
 			else
 			{
@@ -860,7 +860,7 @@ public class RenewalFARank : MonoBehaviour
 
 				appLog.Log("CPT_MATCH_UM_RQ_GAME_RANK 보냅니다...........            , sendPacket.m_keyRoute : " + sendPacket.m_keyRoute + ", sendPacket.m_serialGame : " + sendPacket.m_serialGame + ", sendPacket.m_usStageIdx : " + sendPacket.m_usStageIdx + ", sendPacket.m_usGroupNumber : " + sendPacket.m_usGroupNumber + ", sendPacket.m_usRowMore : " + sendPacket.m_usRowMore + ", RenewalLeagueMgr.Instance.m_byFAMatchServerID : " + utilSingleTon<RenewalLeagueMgr>.Instance.m_byFAMatchServerID);
 			
-				utilSingleTon<theAppMain>.Instance.m_client.Send2Server(sendPacket, SERVER_TYPE.SERVER_MatchSchedule, (ushort)utilSingleTon<RenewalLeagueMgr>.Instance.m_byFAMatchServerID);
+				utilSingleTon<theAppMain>.Instance.m_client.Send2Server(sendPacket, SERVER_TYPE.SERVER_MatchSchedule, utilSingleTon<RenewalLeagueMgr>.Instance.m_byFAMatchServerID);
 			}
 			else
 			{
@@ -980,7 +980,7 @@ public class RenewalFARank : MonoBehaviour
 
 				appLog.Log("CPT_MATCH_UM_RQ_GAME_RANK 보냅니다...........            , sendPacket.m_keyRoute : " + sendPacket.m_keyRoute + ", sendPacket.m_serialGame : " + sendPacket.m_serialGame + ", sendPacket.m_usStageIdx : " + sendPacket.m_usStageIdx + ", sendPacket.m_usGroupNumber : " + sendPacket.m_usGroupNumber + ", sendPacket.m_usRowMore : " + sendPacket.m_usRowMore + " , RenewalLeagueMgr.Instance.m_byFAMatchServerID : " + utilSingleTon<RenewalLeagueMgr>.Instance.m_byFAMatchServerID);
 			
-				utilSingleTon<theAppMain>.Instance.m_client.Send2Server(sendPacket, SERVER_TYPE.SERVER_MatchSchedule, (ushort)utilSingleTon<RenewalLeagueMgr>.Instance.m_byFAMatchServerID);
+				utilSingleTon<theAppMain>.Instance.m_client.Send2Server(sendPacket, SERVER_TYPE.SERVER_MatchSchedule, utilSingleTon<RenewalLeagueMgr>.Instance.m_byFAMatchServerID);
 			}
 			else
 			{
@@ -1102,7 +1102,7 @@ public class RenewalFARank : MonoBehaviour
 
 				appLog.Log("CPT_MATCH_UM_RQ_GAME_RANK 보냅니다...........            , sendPacket.m_keyRoute : " + sendPacket.m_keyRoute + ", sendPacket.m_serialGame : " + sendPacket.m_serialGame + ", sendPacket.m_usStageIdx : " + sendPacket.m_usStageIdx + ", sendPacket.m_usGroupNumber : " + sendPacket.m_usGroupNumber + ", sendPacket.m_usRowMore : " + sendPacket.m_usRowMore + ", RenewalLeagueMgr.Instance.m_byFAMatchServerID : " + utilSingleTon<RenewalLeagueMgr>.Instance.m_byFAMatchServerID);
 
-				utilSingleTon<theAppMain>.Instance.m_client.Send2Server(sendPacket, SERVER_TYPE.SERVER_MatchSchedule, (ushort)utilSingleTon<RenewalLeagueMgr>.Instance.m_byFAMatchServerID);
+				utilSingleTon<theAppMain>.Instance.m_client.Send2Server(sendPacket, SERVER_TYPE.SERVER_MatchSchedule, utilSingleTon<RenewalLeagueMgr>.Instance.m_byFAMatchServerID);
 			}
 			else
 			{
@@ -1222,7 +1222,7 @@ public class RenewalFARank : MonoBehaviour
 
 				appLog.Log("CPT_MATCH_UM_RQ_GAME_RANK 보냅니다...........            , sendPacket.m_keyRoute : " + sendPacket.m_keyRoute + ", sendPacket.m_serialGame : " + sendPacket.m_serialGame + ", sendPacket.m_usStageIdx : " + sendPacket.m_usStageIdx + ", sendPacket.m_usGroupNumber : " + sendPacket.m_usGroupNumber + ", sendPacket.m_usRowMore : " + sendPacket.m_usRowMore + ", RenewalLeagueMgr.Instance.m_byFAMatchServerID : " + utilSingleTon<RenewalLeagueMgr>.Instance.m_byFAMatchServerID);
 
-				utilSingleTon<theAppMain>.Instance.m_client.Send2Server(sendPacket, SERVER_TYPE.SERVER_MatchSchedule, (ushort)utilSingleTon<RenewalLeagueMgr>.Instance.m_byFAMatchServerID);
+				utilSingleTon<theAppMain>.Instance.m_client.Send2Server(sendPacket, SERVER_TYPE.SERVER_MatchSchedule, utilSingleTon<RenewalLeagueMgr>.Instance.m_byFAMatchServerID);
 			}
 			else
 			{
@@ -1337,7 +1337,7 @@ public class RenewalFARank : MonoBehaviour
 
 				appLog.Log("CPT_MATCH_UM_RQ_GAME_RANK 보냅니다...........            , sendPacket.m_keyRoute : " + sendPacket.m_keyRoute + ", sendPacket.m_serialGame : " + sendPacket.m_serialGame + ", sendPacket.m_usStageIdx : " + sendPacket.m_usStageIdx + ", sendPacket.m_usGroupNumber : " + sendPacket.m_usGroupNumber + ", sendPacket.m_usRowMore : " + sendPacket.m_usRowMore + ", RenewalLeagueMgr.Instance.m_byFAMatchServerID : " + utilSingleTon<RenewalLeagueMgr>.Instance.m_byFAMatchServerID);
 
-				utilSingleTon<theAppMain>.Instance.m_client.Send2Server(sendPacket, SERVER_TYPE.SERVER_MatchSchedule, (ushort)utilSingleTon<RenewalLeagueMgr>.Instance.m_byFAMatchServerID);
+				utilSingleTon<theAppMain>.Instance.m_client.Send2Server(sendPacket, SERVER_TYPE.SERVER_MatchSchedule, utilSingleTon<RenewalLeagueMgr>.Instance.m_byFAMatchServerID);
 			}
 			else
 			{
@@ -1447,7 +1447,7 @@ public class RenewalFARank : MonoBehaviour
 
 				appLog.Log("CPT_MATCH_UM_RQ_GAME_RANK 보냅니다...........            , sendPacket.m_keyRoute : " + sendPacket.m_keyRoute + ", sendPacket.m_serialGame : " + sendPacket.m_serialGame + ", sendPacket.m_usStageIdx : " + sendPacket.m_usStageIdx + ", sendPacket.m_usGroupNumber : " + sendPacket.m_usGroupNumber + ", sendPacket.m_usRowMore : " + sendPacket.m_usRowMore + ", RenewalLeagueMgr.Instance.m_byFAMatchServerID : " + utilSingleTon<RenewalLeagueMgr>.Instance.m_byFAMatchServerID);
 
-				utilSingleTon<theAppMain>.Instance.m_client.Send2Server(sendPacket, SERVER_TYPE.SERVER_MatchSchedule, (ushort)utilSingleTon<RenewalLeagueMgr>.Instance.m_byFAMatchServerID);
+				utilSingleTon<theAppMain>.Instance.m_client.Send2Server(sendPacket, SERVER_TYPE.SERVER_MatchSchedule, utilSingleTon<RenewalLeagueMgr>.Instance.m_byFAMatchServerID);
 			}
 			else
 			{
@@ -1558,7 +1558,7 @@ public class RenewalFARank : MonoBehaviour
 
 				appLog.Log("CPT_MATCH_UM_RQ_GAME_RANK 보냅니다...........            , sendPacket.m_keyRoute : " + sendPacket.m_keyRoute + ", sendPacket.m_serialGame : " + sendPacket.m_serialGame + ", sendPacket.m_usStageIdx : " + sendPacket.m_usStageIdx + ", sendPacket.m_usGroupNumber : " + sendPacket.m_usGroupNumber + ", sendPacket.m_usRowMore : " + sendPacket.m_usRowMore + ", RenewalLeagueMgr.Instance.m_byFAMatchServerID : " + utilSingleTon<RenewalLeagueMgr>.Instance.m_byFAMatchServerID);
 
-				utilSingleTon<theAppMain>.Instance.m_client.Send2Server(sendPacket, SERVER_TYPE.SERVER_MatchSchedule, (ushort)utilSingleTon<RenewalLeagueMgr>.Instance.m_byFAMatchServerID);
+				utilSingleTon<theAppMain>.Instance.m_client.Send2Server(sendPacket, SERVER_TYPE.SERVER_MatchSchedule, utilSingleTon<RenewalLeagueMgr>.Instance.m_byFAMatchServerID);
 			}
 			else
 			{
@@ -1663,7 +1663,7 @@ public class RenewalFARank : MonoBehaviour
 				// shown until the reply arrives.
 				appLog.Log("CPT_MATCH_UM_RQ_GAME_RANK 보냅니다...........            , sendPacket.m_keyRoute : " + sendPacket.m_keyRoute + ", sendPacket.m_serialGame : " + sendPacket.m_serialGame + ", sendPacket.m_usStageIdx : " + sendPacket.m_usStageIdx + ", sendPacket.m_usGroupNumber : " + sendPacket.m_usGroupNumber + ", sendPacket.m_usRowMore : " + sendPacket.m_usRowMore + ", RenewalLeagueMgr.Instance.m_byFAMatchServerID : " + utilSingleTon<RenewalLeagueMgr>.Instance.m_byFAMatchServerID);
 
-				utilSingleTon<theAppMain>.Instance.m_client.Send2Server(sendPacket, SERVER_TYPE.SERVER_MatchSchedule, (ushort)utilSingleTon<RenewalLeagueMgr>.Instance.m_byFAMatchServerID);
+				utilSingleTon<theAppMain>.Instance.m_client.Send2Server(sendPacket, SERVER_TYPE.SERVER_MatchSchedule, utilSingleTon<RenewalLeagueMgr>.Instance.m_byFAMatchServerID);
 			}
 
 			break;
@@ -1892,6 +1892,6 @@ public class RenewalFARank : MonoBehaviour
 		// The request is routed to the match-schedule server chosen by m_byFAMatchServerID. The
 		// reply arrives asynchronously and reaches SetScroll elsewhere, with m_bAdd still set by
 		// the drag.
-		utilSingleTon<theAppMain>.Instance.m_client.Send2Server(sendPacket, SERVER_TYPE.SERVER_MatchSchedule, (ushort)utilSingleTon<RenewalLeagueMgr>.Instance.m_byFAMatchServerID);
+		utilSingleTon<theAppMain>.Instance.m_client.Send2Server(sendPacket, SERVER_TYPE.SERVER_MatchSchedule, utilSingleTon<RenewalLeagueMgr>.Instance.m_byFAMatchServerID);
 	}
 }

@@ -134,7 +134,7 @@ public class RenewalLeague : MonoBehaviour {
 						// The byte server ID is widened to ushort for routing. Regular, champions
 						// and FA each use their own server ID field, so the wrong one would send
 						// the request to another match server.
-						utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(sendPacket, netCommon.SERVER_TYPE.SERVER_MatchSchedule, (ushort)utilCommon.utilSingleTon<RenewalLeagueMgr>.Instance.m_byRLMatchServerID);
+						utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(sendPacket, netCommon.SERVER_TYPE.SERVER_MatchSchedule, utilCommon.utilSingleTon<RenewalLeagueMgr>.Instance.m_byRLMatchServerID);
 					}
 				}
 			
@@ -187,7 +187,7 @@ public class RenewalLeague : MonoBehaviour {
 
 						appLog.Log("CPT_MATCH_UM_RQ_GAME_SPEC_GROUP 패킷 전송            sendPacket.m_keyRoute : " + sendPacket.m_keyRoute + ", sendPacket.m_serialGame : " + sendPacket.m_serialGame + ", sendPacket.m_serialTeam : " + sendPacket.m_serialTeam + ", RenewalLeagueMgr.Instance.m_byCLMatchServerID : " + utilCommon.utilSingleTon<RenewalLeagueMgr>.Instance.m_byCLMatchServerID);
 						
-						utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(sendPacket, netCommon.SERVER_TYPE.SERVER_MatchSchedule, (ushort)utilCommon.utilSingleTon<RenewalLeagueMgr>.Instance.m_byCLMatchServerID);
+						utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(sendPacket, netCommon.SERVER_TYPE.SERVER_MatchSchedule, utilCommon.utilSingleTon<RenewalLeagueMgr>.Instance.m_byCLMatchServerID);
 
 						// A loading page is added once per request packet, inside the loop.
 						UIDefineInfo.AddLoadingPage(5.0f);
@@ -326,7 +326,7 @@ public class RenewalLeague : MonoBehaviour {
 
 						appLog.Log("CPT_MATCH_UM_RQ_GAME_SPEC_GROUP 패킷 전송            sendPacket.m_keyRoute : " + sendPacket.m_keyRoute + ", sendPacket.m_serialGame : " + sendPacket.m_serialGame + ", sendPacket.m_serialTeam : " + sendPacket.m_serialTeam + ", RenewalLeagueMgr.Instance.m_byFAMatchServerID : " + utilCommon.utilSingleTon<RenewalLeagueMgr>.Instance.m_byFAMatchServerID);
 						
-						utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(sendPacket, netCommon.SERVER_TYPE.SERVER_MatchSchedule, (ushort)utilCommon.utilSingleTon<RenewalLeagueMgr>.Instance.m_byFAMatchServerID);
+						utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(sendPacket, netCommon.SERVER_TYPE.SERVER_MatchSchedule, utilCommon.utilSingleTon<RenewalLeagueMgr>.Instance.m_byFAMatchServerID);
 					}
 				}
 				else

@@ -759,7 +759,7 @@ public class RenewalLeagueScheduleList : MonoReusableItemSetter
 
         appLog.Log(string.Format("sendPacket.m_beginDate : {0}/{1}/{2} - {3}:{4}:{5}:{6}", sendPacket.m_beginDate.nYear, sendPacket.m_beginDate.nMonth, sendPacket.m_beginDate.nDay, sendPacket.m_beginDate.nHour, sendPacket.m_beginDate.nMinute, sendPacket.m_beginDate.nSecond, sendPacket.m_beginDate.nMileSecond));
 
-        utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(sendPacket, netCommon.SERVER_TYPE.SERVER_Lobby, (ushort)0);
+        utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(sendPacket, netCommon.SERVER_TYPE.SERVER_Lobby, 0);
         appLog.Log("CPT_MATCH_UB_RQ_SCHEDULE 패킷 보냄    m_keyRoute : " + pLoginData.m_serialUser + ", m_serialTeam : " + pLoginData.m_serialTeam + ", m_serialSeason : " + pData.GetSerialSeason() + ", m_beginDate : " + stime.AsString());
 
         SetScroll();

@@ -277,18 +277,18 @@ public class RenewalLeagueScheduleListItem : MonoBehaviour
 		result.m_serialTeam = pDataLogin.m_serialTeam;
 		
         // The byte server id is widened to ushort for routing to the server that holds this match.
-        theAppMain.Instance.m_client.Send2Server(result, SERVER_TYPE.SERVER_MatchSchedule, (ushort)m_pSchedule.m_byMatchServerId );
+        theAppMain.Instance.m_client.Send2Server(result, SERVER_TYPE.SERVER_MatchSchedule, m_pSchedule.m_byMatchServerId);
 		
 		appLog.Log( string.Format( "CPT_MATCH_UB_RQ_MATCH_RESULT_REWARD 패킷 보냄 m_keyRoute : {0}, m_serialGame : {1}, m_serialMatch : {2}, m_serialTeam : {3} , m_byMatchServerId : {4} :" , result.m_keyRoute , result.m_serialGame , result.m_serialMatch , result.m_serialTeam , m_pSchedule.m_byMatchServerId ));
 		
 		// The record request is keyed by game and match serials together, both widened to 64 bits.
 		CPT_MATCH_UM_RQ_MATCH_RECORD result2 = new CPT_MATCH_UM_RQ_MATCH_RECORD();
 		
-		T_MATCHKEY matchkey = new T_MATCHKEY((long)m_pSchedule.m_serialGame , (long)m_pSchedule.m_serialMatch);
+		T_MATCHKEY matchkey = new T_MATCHKEY(m_pSchedule.m_serialGame, m_pSchedule.m_serialMatch);
 		result2.m_keyMatch = matchkey;
 		result2.m_keyRoute = pDataLogin.m_serialUser;
 		
-		theAppMain.Instance.m_client.Send2Server(result2, SERVER_TYPE.SERVER_MatchSchedule , (ushort)m_pSchedule.m_byMatchServerId );
+		theAppMain.Instance.m_client.Send2Server(result2, SERVER_TYPE.SERVER_MatchSchedule , m_pSchedule.m_byMatchServerId);
         appLog.Log( string.Format( "CPT_MATCH_UM_RQ_MATCH_RECORD  패킷 보냄       m_keyMatch : {0}, m_keyRoute : {1}, m_byMatchServerId : {2}" , result2.m_keyMatch  , result2.m_keyRoute , m_pSchedule.m_byMatchServerId ));
 	}
 	

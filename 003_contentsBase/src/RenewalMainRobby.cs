@@ -147,7 +147,7 @@ public class RenewalMainRobby : MonoBehaviour
 			{
 				// Float division, so a zero m_nNextLevelExp gives Infinity or NaN rather than
 				// throwing. Experience above the table value gives a percent above 1.
-				m_fTeamExpPercent = (float)appDataTeamBasic.m_stTeamBasic.m_nTeamLevelExp / (float)hdTeamLevelExp.m_nNextLevelExp;
+				m_fTeamExpPercent = appDataTeamBasic.m_stTeamBasic.m_nTeamLevelExp / (float)hdTeamLevelExp.m_nNextLevelExp;
 			}
 			else
 			{

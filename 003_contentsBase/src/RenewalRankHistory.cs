@@ -228,7 +228,7 @@ public class RenewalRankHistory : MonoBehaviour {
 		CPT_RANK_UB_RQ_NATION			sendPacket			= new CPT_RANK_UB_RQ_NATION();
 		// ID
 		sendPacket.m_keyRoute = infoLogin.m_serialUser;
-		sendPacket.m_byPage = (byte)1;
+		sendPacket.m_byPage = 1;
 		
 		utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(sendPacket, SERVER_TYPE.SERVER_Lobby, 0);
 		appLog.Log("RankHistory::SendNationRankTapData   -   CPT_RANK_UB_RQ_NATION 보냄....            sendPacket.m_keyRoute : "+sendPacket.m_keyRoute+", sendPacket.m_byPage : "+sendPacket.m_byPage);
@@ -278,7 +278,7 @@ public class RenewalRankHistory : MonoBehaviour {
 		CPT_RANK_UB_RQ_TEAM_HALLOFFAME	sendPacket = new CPT_RANK_UB_RQ_TEAM_HALLOFFAME();
 		// ID
 		sendPacket.m_keyRoute = infoLogin.m_serialUser;
-		sendPacket.m_byPage = (byte)1;
+		sendPacket.m_byPage = 1;
 		
 		utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(sendPacket, SERVER_TYPE.SERVER_Lobby, 0);
 		appLog.Log("RankHistory::SendFameHallTapData   -   CPT_RANK_UB_RQ_TEAM_HALLOFFAME 보냄....            m_keyRoute : "+sendPacket.m_keyRoute+", m_byPage : "+sendPacket.m_byPage);

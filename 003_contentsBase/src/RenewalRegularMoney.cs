@@ -97,7 +97,7 @@ public class RenewalRegularMoney : MonoBehaviour {
 			m_pScrollItem[i].name = string.Format("item_{0:D4}", i);
 			m_pScrollItem[i].m_lblRanking.text = (i+1).ToString();
 			// For example, a parameter of 1000 and a rate of 1.5 show "$ 1,500".
-			float mentTest = (float)listuiRewardparam[i] * winningRate; ;
+			float mentTest = listuiRewardparam[i] * winningRate; ;
 			m_pScrollItem[i].m_lblMoney.text = "$ " + mentTest.ToString("###,##0");
 
 			// Level 1 marks only the top four. Levels 2 to 9 mark the top four in gold and the

@@ -347,7 +347,7 @@ public class RenewalTrainingUI : MonoBehaviour
 		UIDefineInfo.AddLoadingPage(5.0f);
 
 		appLog.Log("CPT_SKILL_UB_RQ_USABLE 보냄(훈련)");
-		utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(kariable, SERVER_TYPE.SERVER_Lobby, (ushort)0);
+		utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(kariable, SERVER_TYPE.SERVER_Lobby, 0);
 	}
 
 	/// <summary>
@@ -432,7 +432,7 @@ public class RenewalTrainingUI : MonoBehaviour
 		{
 			utilCommon.utilSingleTon<appMgr.appNetMgr>.Instance.OnShowNetworkLoading(true, true, 5.0f, utilCommon.utilSingleTon<UIRenewalTutorialMgr>.Instance.m_pTutorialPopup.gameObject, "ReconnectPopup");
 		}
-		utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(kariable, SERVER_TYPE.SERVER_Lobby, (ushort)0);
+		utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(kariable, SERVER_TYPE.SERVER_Lobby, 0);
 	}
 
 	/// <summary>
@@ -489,7 +489,7 @@ public class RenewalTrainingUI : MonoBehaviour
 		utilCommon.utilSingleTon<TrainingMgr>.Instance.MakeTrainingInfo();
 
 		utilCommon.utilSingleTon<appMgr.appNetMgr>.Instance.OnShowNetworkLoading(true, false, 5.0f, null, string.Empty);
-		utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(kariable, SERVER_TYPE.SERVER_Lobby, (ushort)0);
+		utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(kariable, SERVER_TYPE.SERVER_Lobby, 0);
 	}
 
 	/// <summary>

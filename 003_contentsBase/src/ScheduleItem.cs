@@ -211,7 +211,7 @@ public class ScheduleItem : MonoBehaviour
 		
 		appLog.Log( "CPT_MATCH_UB_RQ_MATCH_RESULT_REWARD ��Ŷ ����" );
 		
-		utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server (sendPacket, SERVER_TYPE.SERVER_MatchSchedule, (ushort)0);
+		utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server (sendPacket, SERVER_TYPE.SERVER_MatchSchedule, 0);
 		
 		CPT_MATCH_UM_RQ_MATCH_RECORD sendPacket2 = new CPT_MATCH_UM_RQ_MATCH_RECORD();
 		
@@ -223,6 +223,6 @@ public class ScheduleItem : MonoBehaviour
 		
 		appLog.Log( "CPT_MATCH_UM_RQ_MATCH_RECORD ��Ŷ ����" +  m_ScheduleInfo.m_serialGame + " " + m_ScheduleInfo.m_serialMatch);
 		
-		utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server (sendPacket2, SERVER_TYPE.SERVER_MatchSchedule, (ushort)0);
+		utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server (sendPacket2, SERVER_TYPE.SERVER_MatchSchedule, 0);
 	}
 }

@@ -236,7 +236,7 @@ public class SeasonInfoDataMgr : utilSingleTon<SeasonInfoDataMgr>
 			for (int i = 0; i < m_RecvPacket_02.m_vecRetirePlayerInfo.Length(); ++i)
 			{
 				T_stStatistics_NewSeasonViewRetirePlayer pstSelectPlayerInfo = (T_stStatistics_NewSeasonViewRetirePlayer)m_RecvPacket_02.m_vecRetirePlayerInfo[i];
-				m_listRetirePlayers.Add((T_stPlayerInfo)pstSelectPlayerInfo);
+				m_listRetirePlayers.Add(pstSelectPlayerInfo);
 			}
 			
 			SortContractRetire();
@@ -665,7 +665,7 @@ public class SeasonInfoDataMgr : utilSingleTon<SeasonInfoDataMgr>
 				continue;
 			
 			// Deposit for one season per player, summed over every player with a valid serial.
-			lSumExpend += (long)PlayerFunction.GetPlayerContractDeposit(pstSelectPlayerInfo, 1, pAppDataMain.GetSerialSeason());
+			lSumExpend += PlayerFunction.GetPlayerContractDeposit(pstSelectPlayerInfo, 1, pAppDataMain.GetSerialSeason());
 		}
 		
 		return lSumExpend;

@@ -190,7 +190,7 @@ public class SeasonInfoUI : MonoBehaviour
             // For example a param of 1000 with a multiplier of 1.5 gives 1500.
             foreach (contentsBase.hdReward reward in pRewardGroup.m_linkReward.GetLinked())
             {
-                return (long)((float)reward.m_nRewardParam2 * fValue);
+                return (long)(reward.m_nRewardParam2 * fValue);
             }
             break;
         }

@@ -60,12 +60,12 @@ public class SeasonInfoUIContractRetireDetail : MonoBehaviour
 	{
 		if (this.m_bContract)
 		{
-			((Collider)((Component)ContractButton).GetComponent<BoxCollider>()).enabled = false;
+			ContractButton.GetComponent<BoxCollider>().enabled = false;
 		}
-		TweenAlphaEx tweenAlphaEx = ((Component)BasicGroup.transform.parent).GetComponent<TweenAlphaEx>();
+		TweenAlphaEx tweenAlphaEx = BasicGroup.transform.parent.GetComponent<TweenAlphaEx>();
 		if (null == tweenAlphaEx)
 		{
-			tweenAlphaEx = ((Component)BasicGroup.transform.parent).gameObject.AddComponent<TweenAlphaEx>();
+			tweenAlphaEx = BasicGroup.transform.parent.gameObject.AddComponent<TweenAlphaEx>();
 		}
 		tweenAlphaEx.delay = 0f;
 		tweenAlphaEx.from = 1f;
@@ -79,10 +79,10 @@ public class SeasonInfoUIContractRetireDetail : MonoBehaviour
 
 	private void OnShowGroup()
 	{
-		TweenAlphaEx tweenAlphaEx = ((Component)BasicGroup.transform.parent).GetComponent<TweenAlphaEx>();
+		TweenAlphaEx tweenAlphaEx = BasicGroup.transform.parent.GetComponent<TweenAlphaEx>();
 		if (null == tweenAlphaEx)
 		{
-			tweenAlphaEx = ((Component)BasicGroup.transform.parent).gameObject.AddComponent<TweenAlphaEx>();
+			tweenAlphaEx = BasicGroup.transform.parent.gameObject.AddComponent<TweenAlphaEx>();
 		}
 		tweenAlphaEx.delay = 0.5f;
 		tweenAlphaEx.from = 0f;
@@ -98,7 +98,7 @@ public class SeasonInfoUIContractRetireDetail : MonoBehaviour
 	{
 		if (this.m_bContract)
 		{
-			((Collider)((Component)ContractButton).GetComponent<BoxCollider>()).enabled = true;
+			ContractButton.GetComponent<BoxCollider>().enabled = true;
 		}
 	}
 
@@ -110,7 +110,7 @@ public class SeasonInfoUIContractRetireDetail : MonoBehaviour
 		if (appDataMain == null)
 			appLog.LogError("appDataMain 정보가 없습니다.");
 		long playerContractDeposit = PlayerFunction.GetPlayerContractDeposit(pPlayerInfo, 1, appDataMain.GetSerialSeason());
-		((Component)ContractMoneyLabel).GetComponent<UIMoneyEffect>().SetMoneyEffect(-1L, playerContractDeposit, true, string.Empty, "$ ", false);
+		ContractMoneyLabel.GetComponent<UIMoneyEffect>().SetMoneyEffect(-1L, playerContractDeposit, true, string.Empty, "$ ", false);
 		ContractButton.SetData(PlayerCardButton.eType.Contract, pPlayerInfo, DetailInfo.eDetailInfoType.None);
 	}
 
@@ -122,7 +122,7 @@ public class SeasonInfoUIContractRetireDetail : MonoBehaviour
 	private void SetRetireData(T_stPlayerInfo pPlayerInfo)
 	{
 		T_stStatistics_NewSeasonViewRetirePlayer t_stStatistics_NewSeasonViewRetirePlayer = (T_stStatistics_NewSeasonViewRetirePlayer)pPlayerInfo;
-		Debug.LogError((object)("SetRetireData : " + t_stStatistics_NewSeasonViewRetirePlayer.m_stPlayerInfoBasic.m_strPlayerName + " - " + t_stStatistics_NewSeasonViewRetirePlayer.m_stPlayerInfoBasic.m_eBestPosition));
+		Debug.LogError("SetRetireData : " + t_stStatistics_NewSeasonViewRetirePlayer.m_stPlayerInfoBasic.m_strPlayerName + " - " + t_stStatistics_NewSeasonViewRetirePlayer.m_stPlayerInfoBasic.m_eBestPosition);
 		T_stStatistics_PlayerRecord t_stStatistics_PlayerRecord = SeasonInfoDataMgr.Instance.GetRetirePlayerRecord(t_stStatistics_NewSeasonViewRetirePlayer.m_stPlayerInfoBasic.m_serialPlayer);
 		if (t_stStatistics_PlayerRecord == null)
 		{

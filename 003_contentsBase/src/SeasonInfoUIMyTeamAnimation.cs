@@ -25,7 +25,7 @@ public class SeasonInfoUIMyTeamAnimation : UIEffect
 			tweenAlpha.Reset();
 			tweenAlpha.enabled					= true;
 
-			AddEffect(fTime * i, (UITweener)tweenAlpha);
+			AddEffect(fTime * i, tweenAlpha);
 		}
 
 		TweenAlphaEx	tweenAlpha2				= TotalMoneyLabel.gameObject.AddComponent<TweenAlphaEx>();
@@ -34,7 +34,7 @@ public class SeasonInfoUIMyTeamAnimation : UIEffect
 		tweenAlpha2.method						= UITweener.Method.EaseIn;
 		tweenAlpha2.Reset();
 
-		AddEffect(2f, (UITweener)tweenAlpha2);
+		AddEffect(2f, tweenAlpha2);
 	}
 
 }

@@ -95,7 +95,7 @@ public class SeasonInfoUIMyTeamListItem : MonoBehaviour
 		// reached.
 		int nResultRank = ( eLeagueGameType == eGameType.eGameType_RegularLeague ) ? pMyTeamLeagueInfo.m_LeagueRankNo : pMyTeamLeagueInfo.m_rankInLastStageIndex;
 
-		FinalRecordLabel.text = SeasonInfoUI.GetStringStageByRank(eLeagueGameType, (int)pMyTeamLeagueInfo.m_lastStageIndex, nResultRank);
+		FinalRecordLabel.text = SeasonInfoUI.GetStringStageByRank(eLeagueGameType, pMyTeamLeagueInfo.m_lastStageIndex, nResultRank);
 
 		switch( eLeagueGameType )
 		{

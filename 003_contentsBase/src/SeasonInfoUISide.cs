@@ -120,11 +120,11 @@ public class SeasonInfoUISide : MonoBehaviour
 		base.StartCoroutine(coMFCircle(unitAmount * (fwCount + mfCount)));
 		base.StartCoroutine(coDFCircle(unitAmount * (fwCount + mfCount + dfCount)));
 		base.StartCoroutine(coGKCircle(unitAmount * (fwCount + mfCount + dfCount + gkCount)));
-		this.PositionFW_CountLabel.GetComponent<UIMoneyEffect>().SetMoneyEffect(-1L, (long)fwCount, true, null, null, false);
-		this.PositionMF_CountLabel.GetComponent<UIMoneyEffect>().SetMoneyEffect(-1L, (long)mfCount, true, null, null, false);
-		this.PositionDF_CountLabel.GetComponent<UIMoneyEffect>().SetMoneyEffect(-1L, (long)dfCount, true, null, null, false);
-		this.PositionGK_CountLabel.GetComponent<UIMoneyEffect>().SetMoneyEffect(-1L, (long)gkCount, true, null, null, false);
-		this.PositionTotal_CountLabel.GetComponent<UIMoneyEffect>().SetMoneyEffect(-1L, (long)totalCount, true, null, null, false);
+		this.PositionFW_CountLabel.GetComponent<UIMoneyEffect>().SetMoneyEffect(-1L, fwCount, true, null, null, false);
+		this.PositionMF_CountLabel.GetComponent<UIMoneyEffect>().SetMoneyEffect(-1L, mfCount, true, null, null, false);
+		this.PositionDF_CountLabel.GetComponent<UIMoneyEffect>().SetMoneyEffect(-1L, dfCount, true, null, null, false);
+		this.PositionGK_CountLabel.GetComponent<UIMoneyEffect>().SetMoneyEffect(-1L, gkCount, true, null, null, false);
+		this.PositionTotal_CountLabel.GetComponent<UIMoneyEffect>().SetMoneyEffect(-1L, totalCount, true, null, null, false);
 	}
 
 	/// <summary>
@@ -165,7 +165,7 @@ public class SeasonInfoUISide : MonoBehaviour
 	private void SetLeagueGrade()
 	{
 		int leagueLevel = 0;
-		leagueLevel = (int)utilSingleTon<appMgr.appDataMgr>.Instance.m_pTeamBasicData.m_stTeamBasic.m_byRegularLeagueLevel;
+		leagueLevel = utilSingleTon<appMgr.appDataMgr>.Instance.m_pTeamBasicData.m_stTeamBasic.m_byRegularLeagueLevel;
 		// A level of 0 is shown as level 1.
 		if (leagueLevel == 0)
 		{
@@ -200,7 +200,7 @@ public class SeasonInfoUISide : MonoBehaviour
 			this.LeagueRankingLabel.text = "-";
 			return;
 		}
-		this.LeagueRankingLabel.GetComponent<UIMoneyEffect>().SetMoneyEffect(-1L, (long)myTeamLeagueInfo.m_LeagueRankNo, true, null, null, false);
+		this.LeagueRankingLabel.GetComponent<UIMoneyEffect>().SetMoneyEffect(-1L, myTeamLeagueInfo.m_LeagueRankNo, true, null, null, false);
 	}
 
 	private void SetFame()

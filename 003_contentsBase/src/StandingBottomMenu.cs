@@ -72,7 +72,7 @@ public class StandingBottomMenu : MonoBehaviour
                         this.comBottomMenu_Group.gameObject.SetActive(true);
                         // Stage indices are one-based and menu labels are zero-based, so stage 5
                         // selects label 4. Stage 0 gives -1.
-                        comBottomMenu_Group.ChangeMainLabel((int)nStageIndx - 1);
+                        comBottomMenu_Group.ChangeMainLabel(nStageIndx - 1);
                     }
 
                     if( null != this.comBottomMenu_Rank )
@@ -91,7 +91,7 @@ public class StandingBottomMenu : MonoBehaviour
                                 this.comBottomMenu_Rank.gameObject.SetActive(false);
                             }
 
-                            this.comBottomMenu_Rank.ChangeMainLabel((int)nGroupIndx - 1);
+                            this.comBottomMenu_Rank.ChangeMainLabel(nGroupIndx - 1);
                         }
                         else
                         {

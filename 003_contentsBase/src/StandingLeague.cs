@@ -149,7 +149,7 @@ public class StandingLeague : MonoBehaviour
 
 				packet.m_keyRoute = pDataLogin.m_serialUser;
 				packet.m_serialGame = pStandingInfo.m_pGameInfoSmall.m_serialGame;
-				packet.m_eCategoryPlayerRank = (eCategoryPlayerRank)m_eCategoryPlayerRank;
+				packet.m_eCategoryPlayerRank = m_eCategoryPlayerRank;
 
 				appLog.Log("CPT_STATISTICS_UB_RQ_PLAYER_RANKS_INGAME 패킷 보냄  m_serialUser : " + pDataLogin.m_serialUser+" m_serialGame : "+packet.m_serialGame+" m_eCategoryPlayerRank : "+packet.m_eCategoryPlayerRank);
 
