@@ -152,7 +152,7 @@ public class FormationPlayers : MonoReusableItemSetter
             {
                 // Slot 1 of objPool is the player card that SetReusableItem attaches; slot 0 is
                 // the background slot.
-                GameObject gobChild = gobParent.GetComponent<ObjectData>().objPool[1] as GameObject;
+                GameObject gobChild = gobParent.GetComponent<ObjectData>().objPool[1];
                 if (null != gobChild)
                 {
 

@@ -1202,7 +1202,7 @@ public class SquadUI : MonoBehaviour
 			ChangeScene_T changeLoader = this.gameObject.AddComponent<ChangeScene_T>();
             if (m_pPlayerData.m_eTeamLineUpType == UIDefineInfo.eTeamLineUpType.Basic)
             {
-                changeLoader.ChangeSceneWithLoadingPage((appMgr.eUIType)((appUIMgr.Instance.m_iMainRobbyType == 0) ? eUIType.MainLobby : eUIType.SafeIn));
+                changeLoader.ChangeSceneWithLoadingPage((appUIMgr.Instance.m_iMainRobbyType == 0) ? eUIType.MainLobby : eUIType.SafeIn);
             }
             else if (m_pPlayerData.m_eTeamLineUpType == UIDefineInfo.eTeamLineUpType.Match)
             {
@@ -2380,8 +2380,8 @@ public class SquadUI : MonoBehaviour
             if ((int)UIDefineInfo.GetPlayerTacticsLocation(m_pPlayerData.DicPlayerInfo.Values.ToList()[i].m_stPlayerInfoBasic.m_serialPlayer) > 100)
             {
                 byte location = (byte)((int)UIDefineInfo.GetPlayerTacticsLocation(m_pPlayerData.DicPlayerInfo.Values.ToList()[i].m_stPlayerInfoBasic.m_serialPlayer) - 90);
-                bytes[i * 2] = (byte)location;
-                bytes[i * 2 + 1] = (byte)(int)UIDefineInfo.GetPlayerTacticsLocation(m_pPlayerData.DicPlayerInfo.Values.ToList()[(int)location].m_stPlayerInfoBasic.m_serialPlayer);
+                bytes[i * 2] = location;
+                bytes[i * 2 + 1] = (byte)(int)UIDefineInfo.GetPlayerTacticsLocation(m_pPlayerData.DicPlayerInfo.Values.ToList()[location].m_stPlayerInfoBasic.m_serialPlayer);
             }
             else
             {
@@ -3022,7 +3022,7 @@ public class SquadUI : MonoBehaviour
             T_stPlayerInfo pPlayer = appData.DicPlayerInfo.Values.ToList()[i];
             T_stTacticsPlayer tacticsPlayer = new T_stTacticsPlayer();
 
-            tacticsPlayer.m_eLocation = (eLocationPlayer)pPlayer.m_stPlayerInfoBasic.m_eLocationPlayer;
+            tacticsPlayer.m_eLocation = pPlayer.m_stPlayerInfoBasic.m_eLocationPlayer;
             tacticsPlayer.m_serialPlayer = pPlayer.m_stPlayerInfoBasic.m_serialPlayer;
 
             // m_stPlayerDetail is indexed by the player's position in DicPlayerInfo.Values.

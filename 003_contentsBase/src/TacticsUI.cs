@@ -2289,22 +2289,22 @@ public class TacticsUI : MonoBehaviour
 									pSend.m_serialTeamWorldcup = utilSingleTon<WncMgr>.Instance.m_lTeamWorldcup;
 									
 									T_stPlayerPosition stPosition = new T_stPlayerPosition();
-									stPosition.m_POS_GK = (byte)1;
-									stPosition.m_POS_DL = (byte)1;
-									stPosition.m_POS_DC = (byte)1;
-									stPosition.m_POS_DR = (byte)1;
-									stPosition.m_POS_WBL = (byte)1;
-									stPosition.m_POS_DMC = (byte)1;
-									stPosition.m_POS_WBR = (byte)1;									
-									stPosition.m_POS_ML = (byte)1;
-									stPosition.m_POS_MC = (byte)1;
-									stPosition.m_POS_MR = (byte)1;
-									stPosition.m_POS_AML = (byte)1;
-									stPosition.m_POS_AMC = (byte)1;
-									stPosition.m_POS_AMR = (byte)1;
-									stPosition.m_POS_WFL = (byte)1;
-									stPosition.m_POS_ST = (byte)1;
-									stPosition.m_POS_WFR = (byte)1;
+									stPosition.m_POS_GK = 1;
+									stPosition.m_POS_DL = 1;
+									stPosition.m_POS_DC = 1;
+									stPosition.m_POS_DR = 1;
+									stPosition.m_POS_WBL = 1;
+									stPosition.m_POS_DMC = 1;
+									stPosition.m_POS_WBR = 1;									
+									stPosition.m_POS_ML = 1;
+									stPosition.m_POS_MC = 1;
+									stPosition.m_POS_MR = 1;
+									stPosition.m_POS_AML = 1;
+									stPosition.m_POS_AMC = 1;
+									stPosition.m_POS_AMR = 1;
+									stPosition.m_POS_WFL = 1;
+									stPosition.m_POS_ST = 1;
+									stPosition.m_POS_WFR = 1;
 									pSend.m_stPlayerPosition = stPosition;
 
 									appLog.Log(string.Format("m_fMaxAvgAbility : {0} m_fMinAvgAbility : {1} m_indexNation : {2} m_keyRoute : {3} m_serialTeamCoach : {4} m_serialTeamWorldcup : {5} "
@@ -2622,7 +2622,7 @@ public class TacticsUI : MonoBehaviour
 		CPT_STATISTICS_UB_RQ_PLAYER_RECORD pSend = new CPT_STATISTICS_UB_RQ_PLAYER_RECORD();
 		pSend.m_keyRoute = pLoginDataP.m_serialUser;
 		pSend.m_xmlPlayers = strData;
-		pSend.m_byIsCurrentSeason = (byte)1;
+		pSend.m_byIsCurrentSeason = 1;
 		theAppMain.Instance.m_client.Send2Server(pSend, SERVER_TYPE.SERVER_Lobby);
     }
 

@@ -240,7 +240,7 @@ public class Training : MonoBehaviour
         {
             if (m_pScrollItem[i].m_tPlayerInfo.m_stPlayerInfoBasic.m_serialPlayer != pInfo.m_stPlayerInfoBasic.m_serialPlayer)
             {
-                appLog.LogWarning((object)(" Training ClickRetentionPlayer 이름 : " + m_pScrollItem[i].m_tPlayerInfo.m_stPlayerInfoBasic.m_strPlayerName + " 부상 : " + m_pScrollItem[i].m_tPlayerInfo.m_indexProtoInjury + " " + m_pScrollItem[i].m_tPlayerInfo.m_stPlayerInfoBasic.m_serialPlayer));
+                appLog.LogWarning(" Training ClickRetentionPlayer 이름 : " + m_pScrollItem[i].m_tPlayerInfo.m_stPlayerInfoBasic.m_strPlayerName + " 부상 : " + m_pScrollItem[i].m_tPlayerInfo.m_indexProtoInjury + " " + m_pScrollItem[i].m_tPlayerInfo.m_stPlayerInfoBasic.m_serialPlayer);
                 m_ltSavePlayerInfo.Add(m_pScrollItem[i].m_tPlayerInfo);
             }
         }
@@ -318,7 +318,7 @@ public class Training : MonoBehaviour
 
                             if (!bExcluded)
                             {
-                                appLog.LogWarning((object)("         모디파이 스크롤!!!! 1 : ltKindPlayer[i] : " + m_ltSavePlayerInfo[i].m_stPlayerInfoBasic.m_strPlayerName + " " + m_ltSavePlayerInfo[i].m_stPlayerInfoBasic.m_serialPlayer + " " + m_ltSavePlayerInfo[i].m_indexProtoInjury));
+                                appLog.LogWarning("         모디파이 스크롤!!!! 1 : ltKindPlayer[i] : " + m_ltSavePlayerInfo[i].m_stPlayerInfoBasic.m_strPlayerName + " " + m_ltSavePlayerInfo[i].m_stPlayerInfoBasic.m_serialPlayer + " " + m_ltSavePlayerInfo[i].m_indexProtoInjury);
                                 m_pStandByList.AddData(m_ltSavePlayerInfo[i]);
                             }
                         }
@@ -341,14 +341,14 @@ public class Training : MonoBehaviour
 
                             if (!bExcluded)
                             {
-                                appLog.LogWarning((object)("         모디파이 스크롤!!!! 1 : ltKindPlayer[i] : " + m_ltSavePlayerInfo[i].m_stPlayerInfoBasic.m_strPlayerName + " " + m_ltSavePlayerInfo[i].m_stPlayerInfoBasic.m_serialPlayer + " " + m_ltSavePlayerInfo[i].m_indexProtoInjury));
+                                appLog.LogWarning("         모디파이 스크롤!!!! 1 : ltKindPlayer[i] : " + m_ltSavePlayerInfo[i].m_stPlayerInfoBasic.m_strPlayerName + " " + m_ltSavePlayerInfo[i].m_stPlayerInfoBasic.m_serialPlayer + " " + m_ltSavePlayerInfo[i].m_indexProtoInjury);
                                 m_pStandByList.AddData(m_ltSavePlayerInfo[i]);
                             }
                         }
                     }
                     else
                     {
-                        appLog.LogWarning((object)"이 선수는 1군도 2군도 아니다.. 뮈징??");
+                        appLog.LogWarning("이 선수는 1군도 2군도 아니다.. 뮈징??");
                     }
                 }
             }
@@ -401,7 +401,7 @@ public class Training : MonoBehaviour
 
     private void ChangeScrollInfo()
     {
-        appLog.LogWarning((object)("m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingAttck[i].m_serialPlayer : " + m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingAttck.Count));
+        appLog.LogWarning("m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingAttck[i].m_serialPlayer : " + m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingAttck.Count);
         // A player is offered only when its serial appears in none of the five training lists.
         // Each list is checked only if the ones before it did not match. Players are added in
         // TrainingMgr order.
@@ -459,7 +459,7 @@ public class Training : MonoBehaviour
                             {
                                 UIDefineInfo.PositionType positionType = UIDefineInfo.ConvertBestPosition(utilCommon.utilSingleTon<TrainingMgr>.Instance.m_listPlayers[i].m_stPosition);
                                 UIDefineInfo.PositionCate positionCategory = UIDefineInfo.GetPositionCategory(positionType);
-                                appLog.LogWarning((object)("Training.cs 727        체인지 스크롤 이름 : " + utilCommon.utilSingleTon<TrainingMgr>.Instance.m_listPlayers[i].m_stPlayerInfoBasic.m_strPlayerName + " m_fAvgAbility : " + utilCommon.utilSingleTon<TrainingMgr>.Instance.m_listPlayers[i].m_stPlayerInfoBasic.m_fAvgAbility));
+                                appLog.LogWarning("Training.cs 727        체인지 스크롤 이름 : " + utilCommon.utilSingleTon<TrainingMgr>.Instance.m_listPlayers[i].m_stPlayerInfoBasic.m_strPlayerName + " m_fAvgAbility : " + utilCommon.utilSingleTon<TrainingMgr>.Instance.m_listPlayers[i].m_stPlayerInfoBasic.m_fAvgAbility);
                                 // The filter compares the best position's category. FW maps to
                                 // category ST, not a category named FW. Any filter value without a
                                 // case adds nobody.
@@ -544,7 +544,7 @@ public class Training : MonoBehaviour
 
     public void TriningTypeCount(int nAtt, int nDef, int nPhy, int nMen, int nGK)
     {
-        appLog.Log((object)("TriningTypeCount nAtt : " + nAtt + " nDef : " + nDef + " nPhy : " + nPhy + "nMen : " + nMen + " nGK : " + nGK));
+        appLog.Log("TriningTypeCount nAtt : " + nAtt + " nDef : " + nDef + " nPhy : " + nPhy + "nMen : " + nMen + " nGK : " + nGK);
         // The labels follow the same order, so m_pSelectImage needs at least five entries.
         m_pSelectImage[0].m_lblValue.text = nAtt.ToString();
         m_pSelectImage[1].m_lblValue.text = nDef.ToString();

@@ -104,7 +104,7 @@ public class TrainingFriendDnD : UIDragDrop
 					drag.TrainingCoachSkillScript = TrainingCoachSkillScript;
 					drag.m_eSlotType = m_eSlotType;
 					
-					artigetItem.SetData(targetItemDrop.m_pData, (int)pCard.m_phdSkill.GetIndex(), TrainingCoachSkillScript.gameObject, eTrainingTypeTemp, 1f, 58f, 119f, -93f);
+					artigetItem.SetData(targetItemDrop.m_pData, pCard.m_phdSkill.GetIndex(), TrainingCoachSkillScript.gameObject, eTrainingTypeTemp, 1f, 58f, 119f, -93f);
 					
 					// The dictionary must point at the new item because the old one was destroyed
 					// above.

@@ -117,7 +117,7 @@ public class TrainingSave : MonoBehaviour
 
         // Loading indicator shown before the send; its last argument is 5.
         utilSingleTon<appNetMgr>.Instance.OnShowNetworkLoading(true, false, 5);
-        utilSingleTon<theAppMain>.Instance.m_client.Send2Server(packet, SERVER_TYPE.SERVER_Lobby, (ushort)0);
+        utilSingleTon<theAppMain>.Instance.m_client.Send2Server(packet, SERVER_TYPE.SERVER_Lobby, 0);
     }
 
     /// <summary>
@@ -146,7 +146,7 @@ public class TrainingSave : MonoBehaviour
         // m_stTrainingOption.
         packet.m_stTrainingOption = utilSingleTon<TrainingMgr>.Instance.m_stTrainingOptionTemp;
 
-        utilSingleTon<theAppMain>.Instance.m_client.Send2Server(packet, SERVER_TYPE.SERVER_Lobby, (ushort)0);
+        utilSingleTon<theAppMain>.Instance.m_client.Send2Server(packet, SERVER_TYPE.SERVER_Lobby, 0);
     }
 
     #endregion
@@ -223,6 +223,6 @@ public class TrainingSave : MonoBehaviour
         }
 
         utilSingleTon<appNetMgr>.Instance.OnShowNetworkLoading(true, false, 5);
-        utilSingleTon<theAppMain>.Instance.m_client.Send2Server(packet, SERVER_TYPE.SERVER_Lobby, (ushort)0);
+        utilSingleTon<theAppMain>.Instance.m_client.Send2Server(packet, SERVER_TYPE.SERVER_Lobby, 0);
     }
 }

@@ -176,7 +176,7 @@ public class TrainingSelect : MonoBehaviour
 
 					// Only a None or zero warning leaves the row unblocked. Any other value shows
 					// the blocking sprite.
-					if ( eWarning == UIDefineInfo.E_WaringType.None || (int)eWarning == 0 )
+					if ( eWarning == UIDefineInfo.E_WaringType.None || eWarning == 0 )
 					{
 						m_pScrollItem[i].m_sprNotTrainingAction.gameObject.SetActive( false );
 						m_pScrollItem[i].m_flagAbleTraining	= true;
@@ -471,7 +471,7 @@ public class TrainingSelect : MonoBehaviour
 						eWarning = UIDefineInfo.E_WaringType.Hard;
 
 					// OnClick decides by whether this sprite is active, not by m_flagAbleTraining.
-					if ( eWarning == UIDefineInfo.E_WaringType.None || (int)eWarning == 0 )
+					if ( eWarning == UIDefineInfo.E_WaringType.None || eWarning == 0 )
 					{
 						m_pScrollItem[i].m_sprNotTrainingAction.gameObject.SetActive( false );
 						m_pScrollItem[i].m_flagAbleTraining	= true;

@@ -214,7 +214,7 @@ public partial class TutorialPopup : MonoBehaviour
 					
 					// The popup always shows the Success state for the mission index held by the
 					// tutorial manager.
-					spnMissionSuccess.SetData(SponsorMissionItem.eMissionState.Success,((ushort)utilCommon.utilSingleTon<UIRenewalTutorialMgr>.Instance.m_MissionIndex));
+					spnMissionSuccess.SetData(SponsorMissionItem.eMissionState.Success, utilCommon.utilSingleTon<UIRenewalTutorialMgr>.Instance.m_MissionIndex);
 					return true;
 				}
 			//보상받기 확인 버튼 클릭 유도

@@ -31,7 +31,7 @@ public partial class TutorialPopup : MonoBehaviour
 
                 // Both popup buttons call OnClickBox, so either choice advances to the reward
                 // popup step.
-                utilCommon.utilSingleTon<appUIMgr>.Instance.AttachPopupUI((GameObject)null, "$KeyString:UI_Pop_title_3", "$KeyString:UI_Sponsor_tutorial_155", this.gameObject, "OnClickBox", this.gameObject, "OnClickBox", appMgr.E_EffectSoundType.AlertAlarm, string.Empty);
+                utilCommon.utilSingleTon<appUIMgr>.Instance.AttachPopupUI(null, "$KeyString:UI_Pop_title_3", "$KeyString:UI_Sponsor_tutorial_155", this.gameObject, "OnClickBox", this.gameObject, "OnClickBox", appMgr.E_EffectSoundType.AlertAlarm, string.Empty);
 
                 return true;
 
@@ -387,7 +387,7 @@ public partial class TutorialPopup : MonoBehaviour
 
 
         // Both buttons of the error popup call GotoIntro on the system manager.
-        utilCommon.utilSingleTon<appUIMgr>.Instance.AttachPopupUI((GameObject)null, "", "$KeyString:UI_ERROR_pop_4", gobSystemManager, "GotoIntro", gobSystemManager, "GotoIntro", appMgr.E_EffectSoundType.AlertAlarm, string.Empty);
+        utilCommon.utilSingleTon<appUIMgr>.Instance.AttachPopupUI(null, "", "$KeyString:UI_ERROR_pop_4", gobSystemManager, "GotoIntro", gobSystemManager, "GotoIntro", appMgr.E_EffectSoundType.AlertAlarm, string.Empty);
         gobSystemManager.GetComponent<SystemManager>().StartCoroutine("ReLoadInGameBanner");
     }
 

@@ -938,7 +938,7 @@ public class TutoringUI : MonoBehaviour
 		// 네트워크 로딩 막기
 		utilCommon.utilSingleTon<appMgr.appNetMgr>.Instance.OnShowNetworkLoading(true);
 
-		utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(_ob, netCommon.SERVER_TYPE.SERVER_Lobby, (ushort)0);
+		utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(_ob, netCommon.SERVER_TYPE.SERVER_Lobby, 0);
 		appLog.Log(string.Format("CPT_ABIL_EXPAND_UB_RQ_EXP 패킷 보냄.   m_keyRoute : {0},  타겟카드 m_serialPlayer : {1}", _dataLogin.m_serialUser, _ob.m_serialPlayer));
 	}
 
@@ -1192,7 +1192,7 @@ public class TutoringUI : MonoBehaviour
 
 			_ob.m_keyRoute = _dataLogin.m_serialUser;
 			_ob.m_nTacticIdx = 1;
-			utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(_ob, netCommon.SERVER_TYPE.SERVER_Lobby, (ushort)0);
+			utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(_ob, netCommon.SERVER_TYPE.SERVER_Lobby, 0);
 		}
 	}
 

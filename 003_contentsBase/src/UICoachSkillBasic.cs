@@ -61,7 +61,7 @@ public class UICoachSkillBasic : MonoBehaviour
 		CoachFriendsListItem comItem = gobItem.GetComponent<CoachFriendsListItem>();
 		comItem.gobEventTarget = gameObject;
 		comItem.strItemClicked = "CoachItemClicked";
-		comItem.SetData(null, (int)pSkill.GetIndex(), null);
+		comItem.SetData(null, pSkill.GetIndex(), null);
 		return comItem;
 	}
 
@@ -108,7 +108,7 @@ public class UICoachSkillBasic : MonoBehaviour
 				continue;
 
 			kv.Value.m_pData = null;
-			kv.Value.SetData(null, (int)kv.Key.GetIndex(), null);
+			kv.Value.SetData(null, kv.Key.GetIndex(), null);
 			break;
 		}
 		SetEffectApply();
@@ -132,7 +132,7 @@ public class UICoachSkillBasic : MonoBehaviour
 				if (kv.Key.GetIndex() != pSkillData.m_stSkillInfo.m_indexSkill)
 					continue;
 
-				kv.Value.SetData(pData, (int)kv.Key.GetIndex(), gameObject);
+				kv.Value.SetData(pData, kv.Key.GetIndex(), gameObject);
 				kv.Value.strItemClicked = "CoachItemClicked";
 			}
 		}

@@ -128,7 +128,7 @@ public class UIScoutCoachSkill : UICoachSkillBasic
                             appLog.LogError(pEffct.m_fParam01);
                             // The param is a fraction, shown as a whole percent without sign; e.g.
                             // -0.15 shows 15%.
-                            pLabel.text = string.Format("{0}%", Mathf.Abs((int)System.Convert.ToInt16(pEffct.m_fParam01 * 100.0f)));
+                            pLabel.text = string.Format("{0}%", Mathf.Abs(System.Convert.ToInt16(pEffct.m_fParam01 * 100.0f)));
 
                             // 3. Scout cost 적용 부분.
                             if(i == 1)

@@ -138,7 +138,7 @@ public class UITrainingCoachSkill : UICoachSkillBasic
 
                         if (skillSlot == tSkillSlot)
                         {
-                            pFriendsData.SetData(null, (int)hdData.GetIndex(), null, (ePlayerTrainigType)j, 1.0f,
+                            pFriendsData.SetData(null, hdData.GetIndex(), null, (ePlayerTrainigType)j, 1.0f,
                             50.0f, 119.0f, -93.0f);
 
 
@@ -226,7 +226,7 @@ public class UITrainingCoachSkill : UICoachSkillBasic
                         trainingFriendDnD.TrainingCoachSkillScript = this;
                         trainingFriendDnD.m_eSlotType = skillSlot;
 
-                        coachFriendsListItem.SetData(null, (int)skillData.m_phdSkill.GetIndex(), null, ePlayerType, 1.0f,
+                        coachFriendsListItem.SetData(null, skillData.m_phdSkill.GetIndex(), null, ePlayerType, 1.0f,
                         58.0f, 119.0f, -93.0f);
 
                         m_DicTrainingSkillSlot[skillSlot] = coachFriendsListItem;
@@ -365,7 +365,7 @@ public class UITrainingCoachSkill : UICoachSkillBasic
                                     // Parameter is a fraction shown as a positive whole percent:
                                     // -0.15 becomes "15%". Convert.ToInt16 rounds and throws if
                                     // the value exceeds the short range.
-                                    pLabel.text = string.Format("{0}%", Mathf.Abs((int)System.Convert.ToInt16(hdEffect.m_fParam01 * 100)));
+                                    pLabel.text = string.Format("{0}%", Mathf.Abs(System.Convert.ToInt16(hdEffect.m_fParam01 * 100)));
 
                                     break;
                                 }

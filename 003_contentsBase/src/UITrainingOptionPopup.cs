@@ -94,7 +94,7 @@ public class UITrainingOptionPopup : MonoBehaviour {
 
 		sendPacket.m_stTrainingOption = utilSingleTon<TrainingMgr>.Instance.m_stTrainingOptionTemp;
 
-		utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(sendPacket, netCommon.SERVER_TYPE.SERVER_Lobby, (ushort)0 );
+		utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(sendPacket, netCommon.SERVER_TYPE.SERVER_Lobby, 0);
 	}
 
 }

@@ -35,7 +35,7 @@ public class UITrialCoachSkill : UICoachSkillBasic
 
         while (enumer.MoveNext())
         {
-            hdSkill pSkill = (hdSkill)enumer.Current;
+            hdSkill pSkill = enumer.Current;
 
             // Only the first two skills have labels; any further ones are skipped.
             switch (index++)
@@ -106,7 +106,7 @@ public class UITrialCoachSkill : UICoachSkillBasic
                 pFListItem.gobEventTarget = gameObject;
                 newItem.transform.localPosition = vecLocalPosition;
                 appLog.LogError("pSkill.GetIndex() : " + pTSkill.GetIndex());
-                pFListItem.SetData(null, (int) pTSkill.GetIndex(), null, ePlayerTrainigType.ePlayerTraining_Invalid, 1.0f, 58, 144f, -118);
+                pFListItem.SetData(null, pTSkill.GetIndex(), null, ePlayerTrainigType.ePlayerTraining_Invalid, 1.0f, 58, 144f, -118);
 
                 m_DicItem[pTSkill] = pFListItem;
                 SetEffectApply();
@@ -126,7 +126,7 @@ public class UITrialCoachSkill : UICoachSkillBasic
 
         for (ushort i = 0; i < enumer.Count; ++i)
         {
-            hdSkill pTSkill = (hdSkill) enumer[i];
+            hdSkill pTSkill = enumer[i];
 
             CoachFriendsListItem pFListItem;
             m_DicItem.TryGetValue(pTSkill, out pFListItem);
@@ -173,7 +173,7 @@ public class UITrialCoachSkill : UICoachSkillBasic
                             appLog.LogError(pelEffect.m_fParam01);
                             // Shows the effect parameter as a whole percent, e.g. -0.15 becomes
                             // "15%".
-                            ApplyValue.text = string.Format("{0}%", Mathf.Abs((int)System.Convert.ToInt16(pelEffect.m_fParam01 * 100)));
+                            ApplyValue.text = string.Format("{0}%", Mathf.Abs(System.Convert.ToInt16(pelEffect.m_fParam01 * 100)));
                             if (i == 1)
                                 SelectedAdvertise(pelEffect.m_fParam01);
                             break;
@@ -211,7 +211,7 @@ public class UITrialCoachSkill : UICoachSkillBasic
         Vector4 vectemp = TryoutUIRenewal_ADInfo.GetVecColor((byte)(pAdData.GetIndex() / 10));
 
         SelectADTitle.text = pAdData.m_stAdvertisement;
-        var cost = (1 + _decreasecost) * (float)pAdData.m_nMoney;
+        var cost = (1 + _decreasecost) * pAdData.m_nMoney;
         SelectADDescription.text = string.Format("{0}\n\n[B2B2B2]Cost\n${1}", pAdData.m_strDesc, System.Convert.ToInt64(cost));
     }
 }
