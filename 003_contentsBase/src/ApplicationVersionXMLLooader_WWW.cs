@@ -44,7 +44,7 @@ public class ApplicationVersionXMLLooader_WWW {
 	
 	public static bool GetIntFromTag( XmlDocument docXml, string strTagName, string strAttrName, out int iValRet)
 	{
-		iValRet = (int)(-1);
+		iValRet = -1;
 		
 		try {
 		

@@ -56,7 +56,7 @@ public class FAMarketUI : MonoBehaviour {
 				else
 				{
 					utilSingleTon<appNetMgr>.Instance.OnShowNetworkLoading(true, false);
-					CLoadScene ourCloadscene = CLoadScene.Allocator((eUIType)((utilSingleTon<appUIMgr>.Instance.m_iMainRobbyType == 0) ? eUIType.MainRobby_A : eUIType.MainRobby_B));
+					CLoadScene ourCloadscene = CLoadScene.Allocator((utilSingleTon<appUIMgr>.Instance.m_iMainRobbyType == 0) ? eUIType.MainRobby_A : eUIType.MainRobby_B);
 					ourCloadscene.ChangeScene();
 				}
 					

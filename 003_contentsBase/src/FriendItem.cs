@@ -384,7 +384,7 @@ public class FriendItem : MonoBehaviour
 
 		// 왼쪽
 		comCoachLv.text = string.Format("Lv.{0}", m_pCoachFriend.m_infoFriend.m_byTeamLevel);
-        comNation.SetTextureRuntime(UIDefineInfo.GetNation((int)m_pCoachFriend.m_infoFriend.m_indexNation));
+        comNation.SetTextureRuntime(UIDefineInfo.GetNation(m_pCoachFriend.m_infoFriend.m_indexNation));
         comEmblem.SetTextureRuntime(UIDefineInfo.GetEmblemImage(m_pCoachFriend.m_infoFriend.m_indexEmblem));
         comTeamName.text = m_pCoachFriend.m_infoFriend.m_strTeamName;
 

@@ -57,7 +57,7 @@ public class GPGUIAchievement : MonoReusableItemSetter
 		if (utilCommon.utilSingleTon<GooglePlayGameUtil>.Instance.m_lstGPGAchievement.Count < iIndex + 1)
 			return false;
 		
-		GPGUIAchievementItem pGPGUIAchievementItem = (GPGUIAchievementItem)gobItem.GetComponent<GPGUIAchievementItem>();
+		GPGUIAchievementItem pGPGUIAchievementItem = gobItem.GetComponent<GPGUIAchievementItem>();
 		GPGAchievement pGPGAchievement = utilCommon.utilSingleTon<GooglePlayGameUtil>.Instance.m_lstGPGAchievement[(iIndex)];
 		if (pGPGUIAchievementItem != null && pGPGAchievement != null)
 		{

@@ -350,7 +350,7 @@ public class GPGUILeaderboard : MonoReusableItemSetter
 
 		if (utilCommon.utilSingleTon<GooglePlayGameUtil>.Instance.m_lstGPGLeaderboard[(iIndex)] != null)
 		{
-			GPGUILeaderboardItem pGPGUILeaderboardItem = (GPGUILeaderboardItem)gobItem.GetComponent<GPGUILeaderboardItem>();
+			GPGUILeaderboardItem pGPGUILeaderboardItem = gobItem.GetComponent<GPGUILeaderboardItem>();
 			gobItem.SetActive(true);
 
 			GPGLeaderboard pGPGLeaderboard = utilCommon.utilSingleTon<GooglePlayGameUtil>.Instance.m_lstGPGLeaderboard[(iIndex)];

@@ -106,6 +106,6 @@ public class InterviewHistoryItem : MonoBehaviour {
 
 
 		// Only sends the request; the row changes when PositUpdateUI is called later.
-		utilSingleTon<theAppMain>.Instance.m_client.Send2Server(pPacketSaveHistory, SERVER_TYPE.SERVER_Lobby, (ushort) 0);
+		utilSingleTon<theAppMain>.Instance.m_client.Send2Server(pPacketSaveHistory, SERVER_TYPE.SERVER_Lobby, 0);
 	}
 }

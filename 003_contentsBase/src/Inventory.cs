@@ -143,7 +143,7 @@ public class Inventory : MonoReusableItemSetter
 		if (null == comItem || null == comItem.m_tItemData)
 			return;
 
-		ushort usIndex = (ushort)comItem.m_tItemData.GetIndex();
+		ushort usIndex = comItem.m_tItemData.GetIndex();
 		T_stItem pItem = m_listItem.Find(item => item.m_indexItem == usIndex);
 		if (null == pItem)
 			return;

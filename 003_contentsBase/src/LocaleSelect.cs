@@ -135,9 +135,9 @@ public class LocaleSelect : MonoBehaviour
         // Group indices are 1-based: the continent enum value plus 1.
         pCPT_SCOUT_UB_RQ_REGIONGROUP_INFO.m_indexScoutRegionGroup = (ushort)((int)coninentType + 1);
 
-        theAppMain.Instance.m_client.Send2Server((netPacketBase)pCPT_SCOUT_UB_RQ_REGIONGROUP_INFO,
-                (SERVER_TYPE)SERVER_TYPE.SERVER_Lobby,
-                (ushort)0);
+        theAppMain.Instance.m_client.Send2Server(pCPT_SCOUT_UB_RQ_REGIONGROUP_INFO,
+                SERVER_TYPE.SERVER_Lobby,
+                0);
     }
 
     void OnPacketGoScout(bool bIsOneMore)
@@ -157,9 +157,9 @@ public class LocaleSelect : MonoBehaviour
         pCPT_SCOUT_UB_RQ_PLAYER_FIND.m_vecSkill = new packetVector("T_stSkill_Use");
 
         appNetMgr.Instance.OnShowNetworkLoading(true, false, 5f, null, string.Empty);
-        theAppMain.Instance.m_client.Send2Server((netPacketBase)pCPT_SCOUT_UB_RQ_PLAYER_FIND,
-                (SERVER_TYPE)SERVER_TYPE.SERVER_Lobby,
-                (ushort)0);
+        theAppMain.Instance.m_client.Send2Server(pCPT_SCOUT_UB_RQ_PLAYER_FIND,
+                SERVER_TYPE.SERVER_Lobby,
+                0);
     }
 
     /// <summary>
@@ -181,8 +181,8 @@ public class LocaleSelect : MonoBehaviour
         pCPT_SKILL_UB_RQ_USABLE.m_eLoadingGroup = eSkillLoadingGroup.eSkillLoadingGroup_Scout;
 
         appNetMgr.Instance.OnShowNetworkLoading(true, false, 5f, null, string.Empty);
-        theAppMain.Instance.m_client.Send2Server((netPacketBase)pCPT_SKILL_UB_RQ_USABLE,
-                    (SERVER_TYPE)SERVER_TYPE.SERVER_Lobby, (ushort)0);
+        theAppMain.Instance.m_client.Send2Server(pCPT_SKILL_UB_RQ_USABLE,
+                    SERVER_TYPE.SERVER_Lobby, 0);
     }
 
     void GoScoutPage()

@@ -365,7 +365,7 @@ public class MultiPlayerTradeMgr : utilCommon.utilSingleTon<MultiPlayerTradeMgr>
 				if (item.GetIndex() > 239 && item.GetIndex() < 280) 
 				{
 					i++;
-					dicEmblem.Add (i, (int)item.GetIndex ());
+					dicEmblem.Add (i, item.GetIndex());
 				}
 			}
 		}

@@ -98,7 +98,7 @@ public class MultiPlayerTradeUI : MonoBehaviour
 			{
 				appNetMgr.Instance.OnShowNetworkLoading(true);
 				// A lobby type of 0 returns to Robby. Any other value returns to BaseMain.
-				CLoadScene scene = CLoadScene.Allocator((eUIType)((appUIMgr.Instance.m_iMainRobbyType == 0) ? eUIType.Robby : eUIType.BaseMain));
+				CLoadScene scene = CLoadScene.Allocator((appUIMgr.Instance.m_iMainRobbyType == 0) ? eUIType.Robby : eUIType.BaseMain);
 				scene.ChangeScene();
 			}
 		}
@@ -736,7 +736,7 @@ public class MultiPlayerTradeUI : MonoBehaviour
 	{
 		ChangeScene_T cg = this.transform.gameObject.AddComponent<ChangeScene_T>();
 
-		eUIType nType = (eUIType)((appUIMgr.Instance.m_iMainRobbyType == 0) ? eUIType.Robby : eUIType.BaseMain);
+		eUIType nType = (appUIMgr.Instance.m_iMainRobbyType == 0) ? eUIType.Robby : eUIType.BaseMain;
 
 		cg.ChangeSceneWithLoadingPage(nType);
 	}

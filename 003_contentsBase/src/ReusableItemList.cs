@@ -501,8 +501,8 @@ public class ReusableItemList : MonoBehaviour
 					// 우선 가장 위에것을 시도..
 					bool bAddedToTail = false;
 					
-					int iTryIndexHead = (int)m_cListItem.GetHead().m_iDataIndex - 1;
-					int iTryIndexTail = (int)m_cListItem.GetTail().m_iDataIndex + 1;
+					int iTryIndexHead = m_cListItem.GetHead().m_iDataIndex - 1;
+					int iTryIndexTail = m_cListItem.GetTail().m_iDataIndex + 1;
 					bool bCanTryHead = iTryIndexHead >= 0 ? true : false;
 					// head와 tail 중 어디를 시도하냐!!
 					bool bSetSucess = false;

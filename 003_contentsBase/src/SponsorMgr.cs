@@ -149,7 +149,7 @@ public class SponsorMgr : utilSingleTon<SponsorMgr>
 	{
 		// Both season methods read main data from DataHouse slot 16 with key 0. If it is missing,
 		// the season counts as not current.
-		appDataMain pMainData = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject( (int)eTableData.eTable_Main, (long)0 );
+		appDataMain pMainData = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject( (int)eTableData.eTable_Main, 0);
 		if( null == pMainData )
 		{
 			appLog.LogError("appDataMain 정보가 없습니다.");
@@ -161,7 +161,7 @@ public class SponsorMgr : utilSingleTon<SponsorMgr>
 
 	public bool IsCurrentSponsorSeason()
 	{
-		appDataMain pMainData = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject( (int)eTableData.eTable_Main, (long)0 );
+		appDataMain pMainData = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject( (int)eTableData.eTable_Main, 0);
 		if( null == pMainData )
 		{
 			appLog.LogError("appDataMain 정보가 없습니다.");

@@ -367,7 +367,7 @@ public class SponsorMissionPopup : MonoBehaviour
 					ibtnGoTo.gameObject.AddComponent<ChangeScene_T>();
 					// In the Success state the go-to button always leads to the sponsor mission
 					// screen, whatever m_indexMoveNow says.
-					ibtnGoTo.gameObject.GetComponent<ChangeScene_T>().SceneType = (appMgr.eUIType)appMgr.eUIType.SponsorMission_Mission;
+					ibtnGoTo.gameObject.GetComponent<ChangeScene_T>().SceneType = eUIType.SponsorMission_Mission;
 
 					// In the Success state the OK button is repointed to claim the reward instead
 					// of closing.

@@ -61,7 +61,7 @@ public class TeamInfoMeUniformList : MonoBehaviour {
             // goes to (787, -325).
             float offsetX = ( (i % 2) == 0 ) ? 0f : 183f;
 
-            cloneItem.transform.localPosition = new Vector3( 604f + offsetX, -120 - ((int)i/2) * (205), 0f );
+            cloneItem.transform.localPosition = new Vector3( 604f + offsetX, -120 - (i / 2) * (205), 0f );
 
             cloneItem.GetComponent<TeamInfoMeUniformItem>().SetData(uniEmData);
 

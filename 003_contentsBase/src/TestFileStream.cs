@@ -66,9 +66,9 @@ public class TestFileStream
     /// </summary>
     public int ByteToInt(byte[] data, int idx)
     {
-        return ((int)(data[idx] & 0xff)) << 24 |
-               ((int)(data[++idx] & 0xff)) << 16 |
-               ((int)(data[++idx] & 0xff)) << 8 |
+        return (data[idx] & 0xff) << 24 |
+               (data[++idx] & 0xff) << 16 |
+               (data[++idx] & 0xff) << 8 |
                ((data[++idx] & 0xff));
     }
 }

@@ -671,7 +671,7 @@ public class TransferMarketFilter : MonoBehaviour
         }
 
         //국가 설정(이미 함수로 정해져 있음.)
-        currFilter.m_protoNation                = (ushort)m_CurrNationIndex;
+        currFilter.m_protoNation                = m_CurrNationIndex;
         //남은시간 설정 옵션(0이면 설정 되지 않음, 1이면 설정된 상태)
         currFilter.m_byEndDateCheck             = System.Convert.ToByte(EndTimeOnOffButton.IsOnOff ? 1 : 0);
         //선수, 프로필 공개 설정

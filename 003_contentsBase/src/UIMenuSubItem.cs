@@ -37,7 +37,7 @@ public class UIMenuSubItem : MonoBehaviour
 	{
 		hdUXPosition p_UXPosition = (hdUXPosition)list;
 		m_pUXPosition = p_UXPosition;
-		strTradeName.text = UIDefineInfo.GetLocalString(p_UXPosition.m_strName) as string;
+		strTradeName.text = UIDefineInfo.GetLocalString(p_UXPosition.m_strName);
 		// The open marker is hidden first because SetIcon only switches it on for Scout and
 		// FreeAgentMarket; a recycled tile would otherwise keep a stale marker.
 		sprOpen.gameObject.SetActive(false);
@@ -46,7 +46,7 @@ public class UIMenuSubItem : MonoBehaviour
 		// name that SetIcon assigns.
 		SetIcon(eType, p_UXPosition);
 		// The new marker shows only when m_isNew equals exactly 1; any other value hides it.
-		sprNew.gameObject.SetActive((int)p_UXPosition.m_isNew == 1);
+		sprNew.gameObject.SetActive(p_UXPosition.m_isNew == 1);
 		SetPosition(p_UXPosition.m_byType);
 		
 	}
@@ -260,7 +260,7 @@ public class UIMenuSubItem : MonoBehaviour
 	{
 		switch( Type )
 		{
-		case (byte)0:
+		case 0:
 			// The collider centre is half the width across and about half the height down, so the
 			// hit area covers the tile drawn from its top-left corner: 203 / 2 = 101.5, and -96 is
 			// about -192 / 2.
@@ -287,7 +287,7 @@ public class UIMenuSubItem : MonoBehaviour
 															, sprOpen.transform.localPosition.y
 															, sprOpen.transform.localPosition.z);
 			break;
-		case (byte)1:
+		case 1:
 			// -202 is half of the full height 404, which centres the collider on the tall tile.
 			gameObject.GetComponent<BoxCollider>().center = new Vector3(m_con_fBGWidth / 2f, -202f, -2f);
 			gameObject.GetComponent<BoxCollider>().size = new Vector3(m_con_fBGWidth, m_con_fBGHeight, 0);

@@ -89,7 +89,7 @@ public class UIMoneyEffect : MonoBehaviour
         long lEndTimeSpace = EndTime.Ticks - CurTime.Ticks;
 
         // Fraction of time still left: 1 at start, 0 at the end.
-        double Divide = (double)lEndTimeSpace / (double)lTimsSpace;
+        double Divide = lEndTimeSpace / (double)lTimsSpace;
 
         // A zero effect time would divide by zero, so the final value is shown at once.
         if (lTimsSpace == 0L) { Divide = 0; }

@@ -143,7 +143,7 @@ public class UIPopupFriendInviteEvent : UIPopupBaseType
 
         SetDoNotShowButton(bTodayShow);
 
-        dataCommon.dataLinkBase linkRewardInviteFacebook = (dataCommon.dataLinkBase)utilCommon.utilSingleTon<contentsBase.theManagerBaseData>.Instance.GetTableData(contentsBase.TTYPE.eData_Reward_InviteFacebook);
+        dataCommon.dataLinkBase linkRewardInviteFacebook = utilCommon.utilSingleTon<contentsBase.theManagerBaseData>.Instance.GetTableData(contentsBase.TTYPE.eData_Reward_InviteFacebook);
         int nInviteCount = 0;
         // Builds one item per reward row from the first goods entry that has an element, then
         // stops at that entry's break.
@@ -209,7 +209,7 @@ public class UIPopupFriendInviteEvent : UIPopupBaseType
     /// </summary>
     contentsBase.hdShopGoodsElement GetShoopGoodsElement(contentsBase.hdShopGoods pShopGoods)
     {
-        dataCommon.dataLinkBase linkDataBase = (dataCommon.dataLinkBase)utilCommon.utilSingleTon<contentsBase.theManagerBaseData>.Instance.GetTableData(contentsBase.TTYPE.eData_Shop_GoodsElement);
+        dataCommon.dataLinkBase linkDataBase = utilCommon.utilSingleTon<contentsBase.theManagerBaseData>.Instance.GetTableData(contentsBase.TTYPE.eData_Shop_GoodsElement);
         foreach(contentsBase.hdShopGoodsElement pShopGoodsElementData in linkDataBase.GetLinked())
         {
             foreach(contentsBase.hdShopGoods pShopGoodsData in pShopGoodsElementData.m_linkShopGoods.GetLinked())

@@ -12,7 +12,7 @@ public class UIPopupListAddon : MonoBehaviour {
 	/// the inspector.
 	/// </summary>
 	void Awake() {
-		UIPopupList PopupList = (UIPopupList)this.gameObject.GetComponent<UIPopupList>();
+		UIPopupList PopupList = this.gameObject.GetComponent<UIPopupList>();
 
 		PopupList.eventReceiver = this.gameObject;
 		PopupList.functionName = "OnSelectionChangeAddon";
@@ -49,7 +49,7 @@ public class UIPopupListAddon : MonoBehaviour {
 			return;
 		}
 
-		int index = findIndex(itemStr, ( (UIPopupList)this.gameObject.GetComponent<UIPopupList>()).items);
+		int index = findIndex(itemStr, this.gameObject.GetComponent<UIPopupList>().items);
 
 		eventReceiver.SendMessage(functionName, index, SendMessageOptions.DontRequireReceiver);
 	}

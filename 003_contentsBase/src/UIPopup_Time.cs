@@ -37,9 +37,9 @@ public class UIPopup_Time : MonoBehaviour
 		appCommon.appDataScout pScoutData = utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_pScoutData;
 		appCommon.dataAuction pAuction = pScoutData.GetDataAuction();
 
-        contentsBase.hdCompetitonStageTime stBD = (contentsBase.hdCompetitonStageTime)utilCommon.utilSingleTon<contentsBase.theManagerBaseData>.Instance.GetBaseData(contentsBase.TTYPE.eData_Competition_Stage_Time, (ushort)1);
+        contentsBase.hdCompetitonStageTime stBD = (contentsBase.hdCompetitonStageTime)utilCommon.utilSingleTon<contentsBase.theManagerBaseData>.Instance.GetBaseData(contentsBase.TTYPE.eData_Competition_Stage_Time, 1);
 
-        SeasonDays = (int)stBD.m_usEndDay;
+        SeasonDays = stBD.m_usEndDay;
 
 		appLog.Log("정규리그 끝나는 일 수 : " + stBD.m_usEndDay);
 

@@ -345,7 +345,7 @@ public class UIRenewalRewardParent : MonoBehaviour
                         appLog.Log("sendPacket.m_keyRoute : " + sendPacket.m_keyRoute + ", sendPacket.m_serialTeam : " + sendPacket.m_serialTeam + ", sendPacket.m_byTeamLevel : " + sendPacket.m_byTeamLevel);
 
                         // 팀레벨업 RQ 처리.
-                        utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(sendPacket, SERVER_TYPE.SERVER_Lobby, (ushort)0);
+                        utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(sendPacket, SERVER_TYPE.SERVER_Lobby, 0);
                         m_byLevelUp = 0;
 
                         // 처리한 레벨업 정보를 하나 제거한다.
@@ -1372,7 +1372,7 @@ public class UIRenewalRewardParent : MonoBehaviour
         m_lnItemTemp = new List<int>();
         foreach (IBaseData itemTemp in pList2)
         {
-            m_lnItemTemp.Add((int)itemTemp.GetIndex());
+            m_lnItemTemp.Add(itemTemp.GetIndex());
         }
 
         appLog.Log("m_lnItemTemp.Count : " + m_lnItemTemp.Count);

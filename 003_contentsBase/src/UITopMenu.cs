@@ -183,13 +183,13 @@ public class UITopMenu : MonoBehaviour
         BC.center = new Vector3(fWidth / 2, BC.center.y, BC.center.z);
         BC.size = new Vector3(fWidth, BC.size.y, BC.size.z);
         // basic_button 의 스프라이트 길이를 버튼 갯수에 따라 다르게 설정
-        UISprite spt = (UISprite)BasicButton.transform.GetChild(0).GetComponent<UISprite>();
+        UISprite spt = BasicButton.transform.GetChild(0).GetComponent<UISprite>();
         if (null != spt)
         {
             spt.transform.localScale = new Vector3(fWidth, spt.transform.localScale.y, spt.transform.localScale.z);
         }
 
-        UILabel label = (UILabel)(BasicButton.transform.GetChild(1).GetComponent<UILabel>());
+        UILabel label = BasicButton.transform.GetChild(1).GetComponent<UILabel>();
         if (null != label)
         {
             label.transform.localPosition = new Vector3(fWidth / 2, label.transform.localPosition.y, label.transform.localPosition.z);
