@@ -171,10 +171,10 @@ public class AssetBundlePatcher : MonoBehaviour
     {
         if (Input.GetKeyDown(KeyCode.Escape))
         {
-            GameObject goTest = GameObject.Find("pfb_Popup_Alert(Clone)");
-            if (goTest != null)
+            GameObject goAlertPopup = GameObject.Find("pfb_Popup_Alert(Clone)");
+            if (goAlertPopup != null)
             {
-                UIPopup_Alert a_pScript_UIPopupAlert = goTest.GetComponent<UIPopup_Alert>();
+                UIPopup_Alert a_pScript_UIPopupAlert = goAlertPopup.GetComponent<UIPopup_Alert>();
 
                 if( a_pScript_UIPopupAlert != null )
                 {
@@ -1633,8 +1633,8 @@ public class AssetBundlePatcher : MonoBehaviour
         TextureFromBundle ccTexBundle = goNetworkFail.GetComponentInChildren<TextureFromBundle>();
         UITexture uiTexBg = ccTexBundle.m_uiTexture;
         uiTexBg.gameObject.SetActive(true);
-        Texture2D texTestImage = Resources.Load("Image/etc/PopAlert_Network", typeof(Texture2D)) as Texture2D;
-        if (texTestImage != null)
+        Texture2D texNetworkAlert = Resources.Load("Image/etc/PopAlert_Network", typeof(Texture2D)) as Texture2D;
+        if (texNetworkAlert != null)
         {
             UITexture ccTarget = uiTexBg;
 
@@ -1649,7 +1649,7 @@ public class AssetBundlePatcher : MonoBehaviour
             }
 
             ccTarget.material = matNew;
-            matNew.mainTexture = texTestImage;
+            matNew.mainTexture = texNetworkAlert;
             uiTexBg.pivot = UIWidget.Pivot.Center;
 
             uiTexBg.transform.localPosition = new Vector3(480.0f, -320.0f, uiTexBg.transform.localPosition.z);
