@@ -124,12 +124,12 @@ public class FormationPopup : MonoBehaviour
 
 			foreach (var item in AppDataPlayer.DicPlayerInfo.Values.ToList())
 			{
-				eLocationPlayer tmpTest = UIDefineInfo.GetPlayerTacticsLocation(item.m_stPlayerInfoBasic.m_serialPlayer);
-				SquadUI.E_LocationType emTest = TeamLineUp.GetLocationType(tmpTest);
-				if (SquadUI.E_LocationType.TOP11 == emTest)
+				eLocationPlayer eLocation = UIDefineInfo.GetPlayerTacticsLocation(item.m_stPlayerInfoBasic.m_serialPlayer);
+				SquadUI.E_LocationType eLocationType = TeamLineUp.GetLocationType(eLocation);
+				if (SquadUI.E_LocationType.TOP11 == eLocationType)
 				{
 					GameObject tmpitem = NGUITools.AddChild(gobBasicParent, gobTop11BasicItem);
-					tmpitem.transform.localPosition = GetLoctionPos(tmpTest);
+					tmpitem.transform.localPosition = GetLoctionPos(eLocation);
 					tmpitem.GetComponent<FormationPopupTop11Item>().SetData(item);
 
 					// Reference comparison: the highlight only lands on the item built from the
@@ -139,10 +139,10 @@ public class FormationPopup : MonoBehaviour
 						SetSelectPopupItem(tmpitem.GetComponent<FormationPopupItemBase>());
 					}
 				}
-				else if (SquadUI.E_LocationType.SUB == emTest)
+				else if (SquadUI.E_LocationType.SUB == eLocationType)
 				{
 					GameObject tmpitem = NGUITools.AddChild(gobCenterParent, gobSubBasicItem);
-					tmpitem.transform.localPosition = GetLoctionPos(tmpTest);
+					tmpitem.transform.localPosition = GetLoctionPos(eLocation);
 					FormationPopupSubItem subItem = tmpitem.GetComponent<FormationPopupSubItem>();
 					subItem.SetData(item);
 
@@ -163,12 +163,12 @@ public class FormationPopup : MonoBehaviour
 
 			foreach (var item in AppDataPlayer.DicPlayerInfo.Values.ToList())
 			{
-				eLocationPlayer tmpTest = UIDefineInfo.GetPlayerTacticsLocation(item.m_stPlayerInfoBasic.m_serialPlayer);
-				SquadUI.E_LocationType emTest = TeamLineUp.GetLocationType(tmpTest);
-				if (SquadUI.E_LocationType.TOP11 == emTest)
+				eLocationPlayer eLocation = UIDefineInfo.GetPlayerTacticsLocation(item.m_stPlayerInfoBasic.m_serialPlayer);
+				SquadUI.E_LocationType eLocationType = TeamLineUp.GetLocationType(eLocation);
+				if (SquadUI.E_LocationType.TOP11 == eLocationType)
 				{
 					GameObject tmpitem = NGUITools.AddChild(gobBasicParent, gobTop11BasicItem);
-					tmpitem.transform.localPosition = GetLoctionPos(tmpTest);
+					tmpitem.transform.localPosition = GetLoctionPos(eLocation);
 					tmpitem.GetComponent<FormationPopupTop11Item>().SetData(item);
 
 					if (m_SelectItemInfo == item)
@@ -176,10 +176,10 @@ public class FormationPopup : MonoBehaviour
 						SetSelectPopupItem(tmpitem.GetComponent<FormationPopupItemBase>());
 					}
 				}
-				else if (SquadUI.E_LocationType.SUB == emTest)
+				else if (SquadUI.E_LocationType.SUB == eLocationType)
 				{
 					GameObject tmpitem = NGUITools.AddChild(gobCenterParent, gobSubBasicItem);
-					tmpitem.transform.localPosition = GetLoctionPos(tmpTest);
+					tmpitem.transform.localPosition = GetLoctionPos(eLocation);
 					FormationPopupSubItem subItem = tmpitem.GetComponent<FormationPopupSubItem>();
 					subItem.SetData(item);
 
