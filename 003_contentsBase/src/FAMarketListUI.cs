@@ -30,7 +30,7 @@ public class FAMarketListUI : MonoReusableItemSetter {
 	public FAMarketListItem m_pSelectPlayer = null;						// SetData 에서 설정.
 	public T_stFA_PlayerInfo m_pSelectPlayerInfo = null;				// SetData 에서 설정.
 	private int m_iExpectedHorizontalItemCount = 3;						// FAMarketListUI.Awake 에서 설정.
-	private int m_tmpDbgStartIndex = 1;
+	private int m_iStartItemIndex = 1;
 
 	public UIDefineInfo.PositionCate GetPositionCate()
 	{
@@ -118,7 +118,7 @@ public class FAMarketListUI : MonoReusableItemSetter {
 		m_ru.m_Grid_InitialPosition = new Vector3(fDefaultMarginLeftRight, m_con_fItemStartPosY, -1.0f);
 		// The reusable list counts from this start index; SetReusableItem subtracts it again, so
 		// both must use the same value.
-		m_ru.SetStartItemIndex(m_tmpDbgStartIndex);
+		m_ru.SetStartItemIndex(m_iStartItemIndex);
 
 		m_iExpectedHorizontalItemCount = iExpextedHorizontalItemCount;
 		appLog.Log(string.Format("iCntItemHorizontal = {0} / {1} = {2}, LeftMargiin = {3}, Screen {4}", iMaxVirtualWidth, iUseSpacing, iExpextedHorizontalItemCount, fDefaultMarginLeftRight, v_Screen));
@@ -164,7 +164,7 @@ public class FAMarketListUI : MonoReusableItemSetter {
     /// </summary>
     public override bool SetReusableItem(GameObject gobItem, int iIndex)
     {
-        iIndex -= m_tmpDbgStartIndex;
+        iIndex -= m_iStartItemIndex;
 
         List<T_stFA_PlayerInfo> listFAPlayers;
         if (!m_dicPosPlayers.TryGetValue(m_ePositionCate, out listFAPlayers))

@@ -56,8 +56,8 @@ public class FAMarketUI : MonoBehaviour {
 				else
 				{
 					utilSingleTon<appNetMgr>.Instance.OnShowNetworkLoading(true, false);
-					CLoadScene ourCloadscene = CLoadScene.Allocator((utilSingleTon<appUIMgr>.Instance.m_iMainRobbyType == 0) ? eUIType.MainRobby_A : eUIType.MainRobby_B);
-					ourCloadscene.ChangeScene();
+					CLoadScene pLoadScene = CLoadScene.Allocator((utilSingleTon<appUIMgr>.Instance.m_iMainRobbyType == 0) ? eUIType.MainRobby_A : eUIType.MainRobby_B);
+					pLoadScene.ChangeScene();
 				}
 					
 			}
@@ -196,10 +196,10 @@ public class FAMarketUI : MonoBehaviour {
 
 	private void OnClickBackButton()
 	{
-		ChangeScene_T ourChang = gameObject.transform.gameObject.AddComponent<ChangeScene_T>();
+		ChangeScene_T pChange = gameObject.transform.gameObject.AddComponent<ChangeScene_T>();
 
 		eUIType Uitype = (utilSingleTon<appUIMgr>.Instance.m_iMainRobbyType == 0) ? eUIType.MainRobby_A : eUIType.MainRobby_B;
 
-		ourChang.ChangeSceneWithLoadingPage(Uitype);
+		pChange.ChangeSceneWithLoadingPage(Uitype);
 	}
 }
