@@ -227,12 +227,12 @@ public class CoachFriendsListItem : MonoBehaviour
 				SkillItem.GetComponent<CoachSkillIcon>().SetData(OutlineColor, CoachSkill.m_phdSkill.m_strIcon, CoachSkill.m_stSkillInfo.m_bySkillLevel);
 				SkillItem.transform.localScale = new Vector3(fSkillItemScale, fSkillItemScale, 1);
 
-				Vector3 CalcVIt = gobBasicSkillItem.transform.localPosition;
-				CalcVIt.x = CalcVIt.x + (58 * i);
+				Vector3 vSkillItemPos = gobBasicSkillItem.transform.localPosition;
+				vSkillItemPos.x = vSkillItemPos.x + (58 * i);
 				if(fSkillItemHeightSpace != 0)
 					SkillItem.transform.localPosition = new Vector3(fSkillItemPositionX, fSkillItemPositionY + (fSkillItemHeightSpace * i));
 				else
-					SkillItem.transform.localPosition = CalcVIt;
+					SkillItem.transform.localPosition = vSkillItemPos;
 
 				++i;
 			}
