@@ -89,10 +89,10 @@ public class CoachPlayerInjury : MonoBehaviour
 			//무료 회복 Day수
 
 			T_MINIDATETIME dateToday = comMainData.GetServerMinidate();
-			double Dif = T_MINIDATETIME.DateDiff("s", dateToday, pPlayerInfo.m_stInjuryEndDate);
+			double dRemainSec = T_MINIDATETIME.DateDiff("s", dateToday, pPlayerInfo.m_stInjuryEndDate);
 
 			// Whole days left, truncated. For example, 36 hours gives 1 day.
-			int nDay = (int)(Dif / 86400.0);
+			int nDay = (int)(dRemainSec / 86400.0);
 
             appLog.Log("m_stInjuryEndDate : " + pPlayerInfo.m_stInjuryEndDate.AsString());
 
@@ -107,7 +107,7 @@ public class CoachPlayerInjury : MonoBehaviour
 			{
 				// When exactly the discount's days remain, the leftover hours are shown. For
 				// example, 30 hours with a 1-day discount shows 6 hours, with a floor of 1.
-				int nHour = (int)(Dif / 3600) - (int)m_fDiscount * 24;
+				int nHour = (int)(dRemainSec / 3600) - (int)m_fDiscount * 24;
 				if (0 >= nHour)
 					nHour = 1;
 
