@@ -557,7 +557,7 @@ public class MatchResult : MonoBehaviour
     {
         // NAVIGATION BUTTON
         GameObject NaviFocusGobj = null;
-        int i_temp = 1;
+        int iLastMomIndex = 1;
 
         int index = i;
 
@@ -570,12 +570,12 @@ public class MatchResult : MonoBehaviour
 
         if (pMatchResult.m_Reward.m_indexCompetition == (int)eGameType.eGameType_WorldCup)
         {
-            i_temp = 0;
+            iLastMomIndex = 0;
             index = i + 1;
         }
 
         bool bMomOn = false;
-        if (i <= i_temp)
+        if (i <= iLastMomIndex)
         {
             if (m_bMOM_On)
                 bMomOn = true;
