@@ -55,7 +55,7 @@ public class RenewalRegularMoney : MonoBehaviour {
 		dataLinkBase	rewardData	= theManagerBaseData.Instance.GetTableData( TTYPE.eData_RewardCompetition );
 		List<IBaseData> linkRewardData        = rewardData.GetLinked();
 		List<int> 	listRewardGroup = new List<int>();
-		List<int> 	listuiRewardparam = new List<int>();
+		List<int> 	listRewardParam = new List<int>();
 		foreach( IBaseData pkLinkData in linkRewardData )
 		{
 			hdRewardCompetition competitonreward = (hdRewardCompetition)pkLinkData;
@@ -82,7 +82,7 @@ public class RenewalRegularMoney : MonoBehaviour {
 
 			hdReward remobj      = (hdReward)theManagerBaseData.Instance.GetBaseData( TTYPE.eData_Reward, uiKey);
 
-			listuiRewardparam.Add(remobj.m_nRewardParam2);
+			listRewardParam.Add(remobj.m_nRewardParam2);
 		}
 
 		// The template is active while it is cloned so the copies start active, then it is hidden
@@ -97,8 +97,8 @@ public class RenewalRegularMoney : MonoBehaviour {
 			m_pScrollItem[i].name = string.Format("item_{0:D4}", i);
 			m_pScrollItem[i].m_lblRanking.text = (i+1).ToString();
 			// For example, a parameter of 1000 and a rate of 1.5 show "$ 1,500".
-			float mentTest = listuiRewardparam[i] * winningRate; ;
-			m_pScrollItem[i].m_lblMoney.text = "$ " + mentTest.ToString("###,##0");
+			float fPrizeMoney = listRewardParam[i] * winningRate; ;
+			m_pScrollItem[i].m_lblMoney.text = "$ " + fPrizeMoney.ToString("###,##0");
 
 			// Level 1 marks only the top four. Levels 2 to 9 mark the top four in gold and the
 			// bottom four in red. Level 10 marks only the bottom four. Any other level leaves the
