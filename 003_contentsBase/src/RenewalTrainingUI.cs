@@ -70,15 +70,15 @@ public class RenewalTrainingUI : MonoBehaviour
 		// Lists are taken by reference from TrainingMgr's dictionary, not copied, so edits made on
 		// this screen change the manager's data too. A type missing from the dictionary keeps the
 		// empty list created at field initialisation.
-		foreach ( System.Collections.Generic.KeyValuePair<ePlayerTrainigType, System.Collections.Generic.List<T_stPlayerTraining>> kariable in utilCommon.utilSingleTon< TrainingMgr >.Instance.m_dicTraningType )
+		foreach ( System.Collections.Generic.KeyValuePair<ePlayerTrainigType, System.Collections.Generic.List<T_stPlayerTraining>> pair in utilCommon.utilSingleTon< TrainingMgr >.Instance.m_dicTraningType )
 		{
-			switch ( kariable.Key )
+			switch ( pair.Key )
 			{
-			case ePlayerTrainigType.ePlayerTraining_Att:	m_ltTrainingAttck = kariable.Value;		break;
-			case ePlayerTrainigType.ePlayerTraining_Def:	m_ltTrainingDefence = kariable.Value;	break;
-			case ePlayerTrainigType.ePlayerTraining_Phy:	m_ltTrainingPhysical = kariable.Value;	break;
-			case ePlayerTrainigType.ePlayerTraining_Men:	m_ltTrainingMental = kariable.Value;	break;
-			case ePlayerTrainigType.ePlayerTraining_GK:		m_ltTrainingGKSkill = kariable.Value;	break;
+			case ePlayerTrainigType.ePlayerTraining_Att:	m_ltTrainingAttck = pair.Value;		break;
+			case ePlayerTrainigType.ePlayerTraining_Def:	m_ltTrainingDefence = pair.Value;	break;
+			case ePlayerTrainigType.ePlayerTraining_Phy:	m_ltTrainingPhysical = pair.Value;	break;
+			case ePlayerTrainigType.ePlayerTraining_Men:	m_ltTrainingMental = pair.Value;	break;
+			case ePlayerTrainigType.ePlayerTraining_GK:		m_ltTrainingGKSkill = pair.Value;	break;
 			}
 		}
 
@@ -336,18 +336,18 @@ public class RenewalTrainingUI : MonoBehaviour
 			return;
 		}
 
-		CPT_SKILL_UB_RQ_USABLE kariable = new CPT_SKILL_UB_RQ_USABLE();
+		CPT_SKILL_UB_RQ_USABLE pSendPacket = new CPT_SKILL_UB_RQ_USABLE();
 
-		kariable.m_keyRoute = loginData.m_serialUser;
-		kariable.m_serialTeam = loginData.m_serialTeam;
-		kariable.m_eLoadingGroup = eSkillLoadingGroup.eSkillLoadingGroup_Training;
+		pSendPacket.m_keyRoute = loginData.m_serialUser;
+		pSendPacket.m_serialTeam = loginData.m_serialTeam;
+		pSendPacket.m_eLoadingGroup = eSkillLoadingGroup.eSkillLoadingGroup_Training;
 
 		// The loading page is shown before sending, so input is blocked for up to 5 seconds while
 		// the reply is pending.
 		UIDefineInfo.AddLoadingPage(5.0f);
 
 		appLog.Log("CPT_SKILL_UB_RQ_USABLE 보냄(훈련)");
-		utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(kariable, SERVER_TYPE.SERVER_Lobby, 0);
+		utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(pSendPacket, SERVER_TYPE.SERVER_Lobby, 0);
 	}
 
 	/// <summary>
@@ -374,14 +374,14 @@ public class RenewalTrainingUI : MonoBehaviour
 		appCommon.appDataLogin loginData = utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_pLoginData;
 
 		// 패킷 구성
-		CPT_TRAINING_UB_RQ_SAVE kariable = new CPT_TRAINING_UB_RQ_SAVE();
-		kariable.m_keyRoute = loginData.m_serialUser;
+		CPT_TRAINING_UB_RQ_SAVE pSendPacket = new CPT_TRAINING_UB_RQ_SAVE();
+		pSendPacket.m_keyRoute = loginData.m_serialUser;
 
 		// 훈련 설정 저장
 		for (int i = 0; i < m_ltTrainingAttck.Count; i++)
 		{
 			m_ltTrainingAttck[i].m_ePlayerTrainigType = ePlayerTrainigType.ePlayerTraining_Att;
-			kariable.m_vecPlayerTraining.Add(m_ltTrainingAttck[i]);
+			pSendPacket.m_vecPlayerTraining.Add(m_ltTrainingAttck[i]);
 			// The temp list is not cleared here, unlike in TrainingSave, so entries add onto
 			// whatever it already holds.
 			utilCommon.utilSingleTon<TrainingMgr>.Instance.m_listTrainingListTemp.Add(m_ltTrainingAttck[i]);
@@ -389,25 +389,25 @@ public class RenewalTrainingUI : MonoBehaviour
 		for (int j = 0; j < m_ltTrainingDefence.Count; j++)
 		{
 			m_ltTrainingDefence[j].m_ePlayerTrainigType = ePlayerTrainigType.ePlayerTraining_Def;
-			kariable.m_vecPlayerTraining.Add(m_ltTrainingDefence[j]);
+			pSendPacket.m_vecPlayerTraining.Add(m_ltTrainingDefence[j]);
 			utilCommon.utilSingleTon<TrainingMgr>.Instance.m_listTrainingListTemp.Add(m_ltTrainingDefence[j]);
 		}
 		for (int k = 0; k < m_ltTrainingPhysical.Count; k++)
 		{
 			m_ltTrainingPhysical[k].m_ePlayerTrainigType = ePlayerTrainigType.ePlayerTraining_Phy;
-			kariable.m_vecPlayerTraining.Add(m_ltTrainingPhysical[k]);
+			pSendPacket.m_vecPlayerTraining.Add(m_ltTrainingPhysical[k]);
 			utilCommon.utilSingleTon<TrainingMgr>.Instance.m_listTrainingListTemp.Add(m_ltTrainingPhysical[k]);
 		}
 		for (int l = 0; l < m_ltTrainingMental.Count; l++)
 		{
 			m_ltTrainingMental[l].m_ePlayerTrainigType = ePlayerTrainigType.ePlayerTraining_Men;
-			kariable.m_vecPlayerTraining.Add(m_ltTrainingMental[l]);
+			pSendPacket.m_vecPlayerTraining.Add(m_ltTrainingMental[l]);
 			utilCommon.utilSingleTon<TrainingMgr>.Instance.m_listTrainingListTemp.Add(m_ltTrainingMental[l]);
 		}
 		for (int m = 0; m < m_ltTrainingGKSkill.Count; m++)
 		{
 			m_ltTrainingGKSkill[m].m_ePlayerTrainigType = ePlayerTrainigType.ePlayerTraining_GK;
-			kariable.m_vecPlayerTraining.Add(m_ltTrainingGKSkill[m]);
+			pSendPacket.m_vecPlayerTraining.Add(m_ltTrainingGKSkill[m]);
 			utilCommon.utilSingleTon<TrainingMgr>.Instance.m_listTrainingListTemp.Add(m_ltTrainingGKSkill[m]);
 		}
 
@@ -432,7 +432,7 @@ public class RenewalTrainingUI : MonoBehaviour
 		{
 			utilCommon.utilSingleTon<appMgr.appNetMgr>.Instance.OnShowNetworkLoading(true, true, 5.0f, utilCommon.utilSingleTon<UIRenewalTutorialMgr>.Instance.m_pTutorialPopup.gameObject, "ReconnectPopup");
 		}
-		utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(kariable, SERVER_TYPE.SERVER_Lobby, 0);
+		utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(pSendPacket, SERVER_TYPE.SERVER_Lobby, 0);
 	}
 
 	/// <summary>
@@ -448,8 +448,8 @@ public class RenewalTrainingUI : MonoBehaviour
 		appCommon.appDataLogin loginData = utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_pLoginData;
 
 		// 패킷 구성
-		CPT_TRAINING_UB_RQ_SAVE kariable = new CPT_TRAINING_UB_RQ_SAVE();
-		kariable.m_keyRoute = loginData.m_serialUser;
+		CPT_TRAINING_UB_RQ_SAVE pSendPacket = new CPT_TRAINING_UB_RQ_SAVE();
+		pSendPacket.m_keyRoute = loginData.m_serialUser;
 
 		// The temp list is cleared first, so it holds only this save's entries.
 		utilCommon.utilSingleTon<TrainingMgr>.Instance.m_listTrainingListTemp.Clear();
@@ -458,38 +458,38 @@ public class RenewalTrainingUI : MonoBehaviour
 		for (int i = 0; i < m_ltTrainingAttck.Count; i++)
 		{
 			m_ltTrainingAttck[i].m_ePlayerTrainigType = ePlayerTrainigType.ePlayerTraining_Att;
-			kariable.m_vecPlayerTraining.Add(m_ltTrainingAttck[i]);
+			pSendPacket.m_vecPlayerTraining.Add(m_ltTrainingAttck[i]);
 			utilCommon.utilSingleTon<TrainingMgr>.Instance.m_listTrainingListTemp.Add(m_ltTrainingAttck[i]);
 		}
 		for (int j = 0; j < m_ltTrainingDefence.Count; j++)
 		{
 			m_ltTrainingDefence[j].m_ePlayerTrainigType = ePlayerTrainigType.ePlayerTraining_Def;
-			kariable.m_vecPlayerTraining.Add(m_ltTrainingDefence[j]);
+			pSendPacket.m_vecPlayerTraining.Add(m_ltTrainingDefence[j]);
 			utilCommon.utilSingleTon<TrainingMgr>.Instance.m_listTrainingListTemp.Add(m_ltTrainingDefence[j]);
 		}
 		for (int k = 0; k < m_ltTrainingPhysical.Count; k++)
 		{
 			m_ltTrainingPhysical[k].m_ePlayerTrainigType = ePlayerTrainigType.ePlayerTraining_Phy;
-			kariable.m_vecPlayerTraining.Add(m_ltTrainingPhysical[k]);
+			pSendPacket.m_vecPlayerTraining.Add(m_ltTrainingPhysical[k]);
 			utilCommon.utilSingleTon<TrainingMgr>.Instance.m_listTrainingListTemp.Add(m_ltTrainingPhysical[k]);
 		}
 		for (int l = 0; l < m_ltTrainingMental.Count; l++)
 		{
 			m_ltTrainingMental[l].m_ePlayerTrainigType = ePlayerTrainigType.ePlayerTraining_Men;
-			kariable.m_vecPlayerTraining.Add(m_ltTrainingMental[l]);
+			pSendPacket.m_vecPlayerTraining.Add(m_ltTrainingMental[l]);
 			utilCommon.utilSingleTon<TrainingMgr>.Instance.m_listTrainingListTemp.Add(m_ltTrainingMental[l]);
 		}
 		for (int m = 0; m < m_ltTrainingGKSkill.Count; m++)
 		{
 			m_ltTrainingGKSkill[m].m_ePlayerTrainigType = ePlayerTrainigType.ePlayerTraining_GK;
-			kariable.m_vecPlayerTraining.Add(m_ltTrainingGKSkill[m]);
+			pSendPacket.m_vecPlayerTraining.Add(m_ltTrainingGKSkill[m]);
 			utilCommon.utilSingleTon<TrainingMgr>.Instance.m_listTrainingListTemp.Add(m_ltTrainingGKSkill[m]);
 		}
 
 		utilCommon.utilSingleTon<TrainingMgr>.Instance.MakeTrainingInfo();
 
 		utilCommon.utilSingleTon<appMgr.appNetMgr>.Instance.OnShowNetworkLoading(true, false, 5.0f, null, string.Empty);
-		utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(kariable, SERVER_TYPE.SERVER_Lobby, 0);
+		utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(pSendPacket, SERVER_TYPE.SERVER_Lobby, 0);
 	}
 
 	/// <summary>
