@@ -122,7 +122,7 @@ public class RenewalLeagueScheduleDateList : MonoBehaviour
 			m_dbcScrollItem.gameObject.SetActive(true);
 			m_pScrollItem = new List<RenewalLeagueScheduleDateListItem>();
 			
-			bool bGO = false;
+			bool bRewardDayFound = false;
 			string selectDate = string.Empty;
 			bool bCheckFirst = false;
 			string firstCheck = string.Empty;
@@ -176,7 +176,7 @@ public class RenewalLeagueScheduleDateList : MonoBehaviour
 
 					// First priority: a match whose reward is still in the Create state picks the
 					// day. Its index is the button being filled, not the match's own date.
-					if(!bGO)
+					if(!bRewardDayFound)
 					{
 						for(int j = 0; j < infoMatch.Count; j++)
 						{
@@ -189,7 +189,7 @@ public class RenewalLeagueScheduleDateList : MonoBehaviour
 
 								m_pScrollItem[i].m_goSendMessage.SendMessage("RecvInitScroll", strMatchDay);
 								
-								bGO = true;
+								bRewardDayFound = true;
 								selectDate = strMatchDay;
 								firstCheck = strMatchDay;
 								break;
@@ -230,7 +230,7 @@ public class RenewalLeagueScheduleDateList : MonoBehaviour
 						day = m_sDate [i];
 					}						
 
-					if(!bGO)
+					if(!bRewardDayFound)
 					{
 						for(int j = 0; j < infoMatch.Count; j++)
 						{
@@ -243,7 +243,7 @@ public class RenewalLeagueScheduleDateList : MonoBehaviour
 								
 								m_pScrollItem[i].m_goSendMessage.SendMessage("RecvInitScroll", strMatchDay);
 								
-								bGO = true;
+								bRewardDayFound = true;
 								selectDate = strMatchDay;
 								break;
 							}
@@ -266,7 +266,7 @@ public class RenewalLeagueScheduleDateList : MonoBehaviour
 
 			// No reward day found, so highlight the fallback day by matching button labels against
 			// firstCheck.
-			if(!bGO)
+			if(!bRewardDayFound)
 			{
                 if(bCheckFirst)
                 {
@@ -276,7 +276,7 @@ public class RenewalLeagueScheduleDateList : MonoBehaviour
                     // firstCheck.
                     m_pScrollItem[checkIndex].m_goSendMessage.SendMessage("RecvInitScroll", strMatchDay);
 
-					int iii = 0;
+					int iSelectedIndex = 0;
 					for(int i = 0; i < m_pScrollItem.Count; i++)
 					{
 						if(m_pScrollItem[i].m_lblDate.text == firstCheck)
@@ -284,7 +284,7 @@ public class RenewalLeagueScheduleDateList : MonoBehaviour
 							iShowAbsoluteIndex = i;
 
 							m_pScrollItem[i].m_sprLine.gameObject.SetActive(true);
-							iii = i;
+							iSelectedIndex = i;
 						}
 					    else
 					    {
@@ -297,7 +297,7 @@ public class RenewalLeagueScheduleDateList : MonoBehaviour
 			}
 			else
 			{
-				int iii = 0;
+				int iSelectedIndex = 0;
 				for(int i = 0; i < m_pScrollItem.Count; i++)
 				{
 					if(m_pScrollItem[i].m_lblDate.text == selectDate)
@@ -305,7 +305,7 @@ public class RenewalLeagueScheduleDateList : MonoBehaviour
 						iShowAbsoluteIndex = i;
 						
 						m_pScrollItem[i].m_sprLine.gameObject.SetActive(true);
-						iii = i;
+						iSelectedIndex = i;
 					}
 				    else
 				    {
