@@ -998,8 +998,8 @@ public class SquadUI : MonoBehaviour
         // Refreshes the list row the open panel came from, so a panel must be open.
         if (null != m_comSelectPlayer.m_gobSelectItem) 
         {
-            TeamMembersItem comForToplamIitem = m_comSelectPlayer.m_gobSelectItem.transform.GetChild(0).GetComponent<TeamMembersItem>();
-            comForToplamIitem.UpdateUI();
+            TeamMembersItem comSelectItem = m_comSelectPlayer.m_gobSelectItem.transform.GetChild(0).GetComponent<TeamMembersItem>();
+            comSelectItem.UpdateUI();
         }
     }
 
@@ -1154,14 +1154,14 @@ public class SquadUI : MonoBehaviour
             appLog.LogError("선수 정보 얻어오기 실패");
             return;
         }
-		bool bTestValue = pPlayerData.FormationCompare();
-		if (bTestValue)
+		bool bIsEqual = pPlayerData.FormationCompare();
+		if (bIsEqual)
 		{
-			bTestValue = pPlayerData.TacticsTeamCompare();
+			bIsEqual = pPlayerData.TacticsTeamCompare();
 		}
 
-		appLog.LogWarning("저장비교결과 : " + bTestValue);
-		if (!bTestValue)
+		appLog.LogWarning("저장비교결과 : " + bIsEqual);
+		if (!bIsEqual)
 		{
 			// The popup calls SaveBtnClicked or BackChangeScene by name on this object, so both
 			// methods must keep their names.
