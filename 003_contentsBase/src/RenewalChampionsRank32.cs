@@ -181,7 +181,7 @@ public class RenewalChampionsRank32 : MonoBehaviour {
 		// 팀 정보와 전적 정보를 하나로 합쳐준다.
 		foreach( contentsBase.T_stMatchInfoRank_Team tTeam in tsTeam )
 		{
-			bool tbDataLoadNone = false;
+			bool tbRecordFound = false;
 			LeagueListRankSortInfo tTeamInfo = new LeagueListRankSortInfo();
 
 			// Each team is joined to its league record by seed. A team with two matching records
@@ -191,7 +191,7 @@ public class RenewalChampionsRank32 : MonoBehaviour {
 			{
 				if( tTeam.m_usTeamSeed == tlStyle[i].m_usTeamSeed )
 				{
-					tbDataLoadNone = true;
+					tbRecordFound = true;
 					tTeamInfo.m_pStyle			= tlStyle[i];	
 					tTeamInfo.m_pTeam			= tTeam;
 					tTeamInfo.m_nWinPoint		= (tlStyle[i].m_usWins*3) + (tlStyle[i].m_usDraws*1);
@@ -206,7 +206,7 @@ public class RenewalChampionsRank32 : MonoBehaviour {
 			// A team with no matching record still gets a row, with zero points, goals and games,
 			// and a new record carrying only its seed, so the columns below read zeros and not
 			// null.
-			if( !tbDataLoadNone )
+			if( !tbRecordFound )
 			{
 				// 0.0.7. 팀정보만 있을때. 로그인을 하지 않았기 때문에 TeamSeed : 0 이다.
 				// 로그인을 하지 않은 상태라면 팀정보에 팀시드를 채워준다.
@@ -225,7 +225,7 @@ public class RenewalChampionsRank32 : MonoBehaviour {
 		}
 
 		// 스코어 우선 정렬
-		LeagueListRankSortInfo pTestInfo = new LeagueListRankSortInfo();
+		LeagueListRankSortInfo pSwapInfo = new LeagueListRankSortInfo();
 		// Selection-style swap sort, descending by points, then goal difference, then goals for,
 		// then the larger team serial first. The serial tie-break keeps the order stable between
 		// refreshes. The cost is O(n²), which suits group-sized lists.
@@ -235,32 +235,32 @@ public class RenewalChampionsRank32 : MonoBehaviour {
 			{
 				if(tlListSorter[startListNum].m_nWinPoint < tlListSorter[endListNum].m_nWinPoint)
 				{
-					pTestInfo = tlListSorter[startListNum];
+					pSwapInfo = tlListSorter[startListNum];
 					tlListSorter[startListNum] = tlListSorter[endListNum];
-					tlListSorter[endListNum] = pTestInfo;
+					tlListSorter[endListNum] = pSwapInfo;
 				}
 				else if(tlListSorter[startListNum].m_nWinPoint == tlListSorter[endListNum].m_nWinPoint)
 				{
 					if(tlListSorter[startListNum].m_nGoalPoint < tlListSorter[endListNum].m_nGoalPoint)
 					{
-						pTestInfo = tlListSorter[startListNum];
+						pSwapInfo = tlListSorter[startListNum];
 						tlListSorter[startListNum] = tlListSorter[endListNum];
-						tlListSorter[endListNum] = pTestInfo;
+						tlListSorter[endListNum] = pSwapInfo;
 					}
 					else if(tlListSorter[startListNum].m_nGoalPoint == tlListSorter[endListNum].m_nGoalPoint)
 					{
 						if(tlListSorter[startListNum].m_nGoal < tlListSorter[endListNum].m_nGoal)
 						{
-							pTestInfo = tlListSorter[startListNum];
+							pSwapInfo = tlListSorter[startListNum];
 							tlListSorter[startListNum] = tlListSorter[endListNum];
-							tlListSorter[endListNum] = pTestInfo;
+							tlListSorter[endListNum] = pSwapInfo;
 						}
 						else if(	tlListSorter[startListNum].m_nGoal == tlListSorter[endListNum].m_nGoal
 								&&	tlListSorter[startListNum].m_serialTeam < tlListSorter[endListNum].m_serialTeam)
 						{
-							pTestInfo = tlListSorter[startListNum];
+							pSwapInfo = tlListSorter[startListNum];
 							tlListSorter[startListNum] = tlListSorter[endListNum];
-							tlListSorter[endListNum] = pTestInfo;
+							tlListSorter[endListNum] = pSwapInfo;
 						}
 					}
 				}
