@@ -529,20 +529,20 @@ public class RenewalTeamInfoOtherUI : MonoBehaviour
 
             // The ushort operands are promoted to int before subtracting, so the result can be
             // negative. For example, 10 goals scored and 14 conceded gives -4.
-            int g_gGP = pMyTeamInfoOther.m_stTeamInfoRecord.m_usGoals - pMyTeamInfoOther.m_stTeamInfoRecord.m_usConcs;
-            if (g_gGP == 0)
+            int nGoalDiff = pMyTeamInfoOther.m_stTeamInfoRecord.m_usGoals - pMyTeamInfoOther.m_stTeamInfoRecord.m_usConcs;
+            if (nGoalDiff == 0)
             {
-                m_pMyTeamInfo.m_lblGFPoint.text = g_gGP.ToString();
+                m_pMyTeamInfo.m_lblGFPoint.text = nGoalDiff.ToString();
             }
-            else if (g_gGP < 0)
+            else if (nGoalDiff < 0)
             {
-                m_pMyTeamInfo.m_lblGFPoint.text = g_gGP.ToString();
+                m_pMyTeamInfo.m_lblGFPoint.text = nGoalDiff.ToString();
             }
-            else if (g_gGP > 0)
+            else if (nGoalDiff > 0)
             {
                 // Only a positive difference gets an explicit "+", so 6 shows as "+6", 0 as "0"
                 // and -4 as "-4".
-                m_pMyTeamInfo.m_lblGFPoint.text = "+" + g_gGP.ToString();
+                m_pMyTeamInfo.m_lblGFPoint.text = "+" + nGoalDiff.ToString();
             }
 
             m_pMyTeamInfo.m_goRecord.SetActive(false);
@@ -636,18 +636,18 @@ public class RenewalTeamInfoOtherUI : MonoBehaviour
 
             // Goal difference for the other team, computed the same way: 3 goals scored and 3
             // conceded shows "0".
-            int g_gGP = pOtherTeamInfoOther.m_stTeamInfoRecord.m_usGoals - pOtherTeamInfoOther.m_stTeamInfoRecord.m_usConcs;
-            if (g_gGP == 0)
+            int nGoalDiff = pOtherTeamInfoOther.m_stTeamInfoRecord.m_usGoals - pOtherTeamInfoOther.m_stTeamInfoRecord.m_usConcs;
+            if (nGoalDiff == 0)
             {
-                m_pTargetUserTeamInfo.m_lblGFPoint.text = g_gGP.ToString();
+                m_pTargetUserTeamInfo.m_lblGFPoint.text = nGoalDiff.ToString();
             }
-            else if (g_gGP < 0)
+            else if (nGoalDiff < 0)
             {
-                m_pTargetUserTeamInfo.m_lblGFPoint.text = g_gGP.ToString();
+                m_pTargetUserTeamInfo.m_lblGFPoint.text = nGoalDiff.ToString();
             }
-            else if (g_gGP > 0)
+            else if (nGoalDiff > 0)
             {
-                m_pTargetUserTeamInfo.m_lblGFPoint.text = "+" + g_gGP.ToString();
+                m_pTargetUserTeamInfo.m_lblGFPoint.text = "+" + nGoalDiff.ToString();
             }
             
             m_pTargetUserTeamInfo.m_goRecord.SetActive(false);
