@@ -82,7 +82,7 @@ public class MatchUIRecordLineUp : MonoBehaviour
 			int idx = MatchDataMgr.Instance.m_MatchTeam[(int)E_HometownType.Home].m_arrOriginalIndexByLiveIndex[i];
 			if (true == bDetailLog)
 			{
-				string Log = UIDefineInfo.GetLocalString(System.Text.Encoding.Unicode.GetString(teamInfo[(int)E_HometownType.Home].m_stPlayerInfo[idx].m_szPlayerName));
+				string strPlayerName = UIDefineInfo.GetLocalString(System.Text.Encoding.Unicode.GetString(teamInfo[(int)E_HometownType.Home].m_stPlayerInfo[idx].m_szPlayerName));
 			}
 			HomeListPanel.transform.GetChild(i).GetComponent<MatchUIRecordLineUpPlayer>().SetData(teamInfo[(int)E_HometownType.Home].m_stPlayerInfo[idx],recordHistory.m_Player[(int)E_HometownType.Home, idx], kPosition , i);
 			// Removing inside a foreach is allowed only because the loop breaks straight after,
@@ -100,7 +100,7 @@ public class MatchUIRecordLineUp : MonoBehaviour
 			idx = MatchDataMgr.Instance.m_MatchTeam[(int)E_HometownType.Away].m_arrOriginalIndexByLiveIndex[i];
 			if (true == bDetailLog)
 			{
-				string Log = UIDefineInfo.GetLocalString(System.Text.Encoding.Unicode.GetString(teamInfo[(int)E_HometownType.Away].m_stPlayerInfo[idx].m_szPlayerName));
+				string strPlayerName = UIDefineInfo.GetLocalString(System.Text.Encoding.Unicode.GetString(teamInfo[(int)E_HometownType.Away].m_stPlayerInfo[idx].m_szPlayerName));
 			}
 			AwayListPanel.transform.GetChild(i).GetComponent<MatchUIRecordLineUpPlayer>().SetData(teamInfo[(int)E_HometownType.Away].m_stPlayerInfo[idx],recordHistory.m_Player[(int)E_HometownType.Away, idx], kPosition , i);
 			foreach (byte cIndex in kSidePlayerList[(int)E_HometownType.Away])
