@@ -872,12 +872,12 @@ public class PlayerSkillGrowthAnimation : MonoBehaviour {
 
         m_fLastUpdateTime = fCrrTime;
 
-        bool fReached100 = false;
+        bool bReached100 = false;
         // Clamped so the phase's final pose is drawn on this frame before SetNextPhase switches.
         if (fPhaseFactor >= 1.0f)
         {
             fPhaseFactor = 1.0f;
-            fReached100 = true;
+            bReached100 = true;
         }
 
         switch (m_ePhase)
@@ -931,7 +931,7 @@ public class PlayerSkillGrowthAnimation : MonoBehaviour {
         }
 
         // Goto next phase if progress bar reaches 100%
-        if (fReached100)
+        if (bReached100)
         {
             SetNextPhase();
         }
