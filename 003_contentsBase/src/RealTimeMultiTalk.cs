@@ -92,10 +92,10 @@ public class RealTimeMultiTalk : MonoBehaviour {
 			return;
 		}
 
-		float nPanelHeight = gobTalkListPanel.GetComponent<UIPanel>().clipRange.w;
+		float fPanelHeight = gobTalkListPanel.GetComponent<UIPanel>().clipRange.w;
 		// When the content height exceeds the visible clip height, the panel springs up so the
 		// newest line stays in view.
-		bool bIsOver = currItemPosY - nPanelHeight > 0 ? true : false;
+		bool bIsOver = currItemPosY - fPanelHeight > 0 ? true : false;
 		
 		if(bIsOver)
 		{
@@ -104,7 +104,7 @@ public class RealTimeMultiTalk : MonoBehaviour {
 			
 			// Example: clip height 400 and content at 520 moves the target 120 above the start
 			// position.
-			spring.target.y = vPanelStartPos.y - (nPanelHeight - currItemPosY);
+			spring.target.y = vPanelStartPos.y - (fPanelHeight - currItemPosY);
 			spring.target.x = vPanelStartPos.x;
 			spring.target.z = vPanelStartPos.z;
 			spring.strength = 5;
