@@ -14,9 +14,9 @@ public class PlayerCompareRecordDetailChild : MonoBehaviour {
 
 	public UISprite		comBG;
 
-	public void SetData(bool IsOdd, string strTitle, string strLeftVal, string fRightVal, short sBigger, PlayerCompareRecordDetail.eRecordDetailType type)
+	public void SetData(bool IsOdd, string strTitle, string strLeftVal, string strRightVal, short sBigger, PlayerCompareRecordDetail.eRecordDetailType type)
 	{
-		appLog.LogWarning("strLeftVal : " + strLeftVal + "  fRightVal " + fRightVal);
+		appLog.LogWarning("strLeftVal : " + strLeftVal + "  fRightVal " + strRightVal);
 
 		if(type != PlayerCompareRecordDetail.eRecordDetailType.Award)
 		{
@@ -28,7 +28,7 @@ public class PlayerCompareRecordDetailChild : MonoBehaviour {
 
 			comTitle.text = strTitle;
 			comLeftVal.text = strLeftVal;
-			comRightVal.text = fRightVal;
+			comRightVal.text = strRightVal;
 
 			if(sBigger == -1)
 			{
