@@ -130,7 +130,7 @@ public class MultiPlayerTradeUI : MonoBehaviour
 	/// The card is matched by player serial, and its bottom-list icon is cleared before it is
 	/// destroyed.
 	/// </summary>
-	public void RemoveTradeCard(T_stPlayerInfo m_PlayerInfo)
+	public void RemoveTradeCard(T_stPlayerInfo pPlayerInfo)
 	{
 		// 카드 pop
 		MultiPlayerTradeCardList csSelectItem = gobGridCard.GetComponent<MultiPlayerTradeCardList>();
@@ -138,9 +138,9 @@ public class MultiPlayerTradeUI : MonoBehaviour
 		for( int i = 0; i < csSelectItem.gob.Count; ++i)
 		{
 			MultiSelectCardItem	csItem = csSelectItem.gob[i].GetComponent<MultiSelectCardItem>();
-			if( null != csItem && csItem.m_PlayerInfo.m_stPlayerInfoBasic.m_serialPlayer == m_PlayerInfo.m_stPlayerInfoBasic.m_serialPlayer )
+			if( null != csItem && csItem.m_PlayerInfo.m_stPlayerInfoBasic.m_serialPlayer == pPlayerInfo.m_stPlayerInfoBasic.m_serialPlayer )
 			{
-				appLog.Log( "RemoveCard [" + i + "] : " + m_PlayerInfo.m_stPlayerInfoBasic.m_serialPlayer);
+				appLog.Log( "RemoveCard [" + i + "] : " + pPlayerInfo.m_stPlayerInfoBasic.m_serialPlayer);
 				if (null != csItem.gobBottomItem)
 				{
 					csItem.gobBottomItem.GetComponent<MultiPlayerListItem>().SetIconState(false);
@@ -150,9 +150,9 @@ public class MultiPlayerTradeUI : MonoBehaviour
 
 				// The removed player is also taken out of the manager's trade list, which is the
 				// list sent on confirm.
-				if (MultiPlayerTradeMgr.Instance.m_listTradeList.Contains(m_PlayerInfo))
+				if (MultiPlayerTradeMgr.Instance.m_listTradeList.Contains(pPlayerInfo))
 				{
-					MultiPlayerTradeMgr.Instance.m_listTradeList.Remove(m_PlayerInfo);
+					MultiPlayerTradeMgr.Instance.m_listTradeList.Remove(pPlayerInfo);
 				}
 			}
 		}
