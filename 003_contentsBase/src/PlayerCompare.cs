@@ -113,7 +113,7 @@ public class PlayerCompare : MonoBehaviour
 	/// Returns true only when a cached record already has data. Otherwise it marks the entry as
 	/// fetched, or adds an empty one, and returns false so the caller sends a request.
 	/// </summary>
-	private bool	CheckRecordData(	long	m_n64SerialPlayer	)
+	private bool	CheckRecordData(	long	n64SerialPlayer	)
 	{
 		appDataRecord		pPlayerRecordData	= (appDataRecord) theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Record, 0);
 
@@ -125,9 +125,9 @@ public class PlayerCompare : MonoBehaviour
 		}
 
 		//캐싱 확인..
-		if(pPlayerRecordData.m_dicPlayerRecord.ContainsKey(m_n64SerialPlayer))
+		if(pPlayerRecordData.m_dicPlayerRecord.ContainsKey(n64SerialPlayer))
 		{
-			if(pPlayerRecordData.m_dicPlayerRecord[m_n64SerialPlayer].m_IsGetData)
+			if(pPlayerRecordData.m_dicPlayerRecord[n64SerialPlayer].m_IsGetData)
 			{
 				appLog.LogWarning("이미 정보받은애야~");
 				return true;
@@ -136,14 +136,14 @@ public class PlayerCompare : MonoBehaviour
 			{
 				// The entry is flagged before any reply arrives, so a second call for the same
 				// serial returns true even if the request never completes.
-				pPlayerRecordData.m_dicPlayerRecord[m_n64SerialPlayer].m_IsGetData = true;
+				pPlayerRecordData.m_dicPlayerRecord[n64SerialPlayer].m_IsGetData = true;
 			}
 		}
 		else
 		{
 			appCommon.PlayerInfoRecord	t_sPlayerInfoRecord = new appCommon.PlayerInfoRecord();
 			t_sPlayerInfoRecord.m_IsGetData = true;
-			pPlayerRecordData.m_dicPlayerRecord.Add(m_n64SerialPlayer, t_sPlayerInfoRecord);
+			pPlayerRecordData.m_dicPlayerRecord.Add(n64SerialPlayer, t_sPlayerInfoRecord);
 		}
 
 		return false;
