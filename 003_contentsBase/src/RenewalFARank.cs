@@ -1674,9 +1674,9 @@ public class RenewalFARank : MonoBehaviour
 
 	/// <summary>
 	/// Pushes the current and maximum group numbers to the regular-league view on the ranking UI.
-	/// It widens that view's start and end range to include usTemp. sendPacket is not modified.
+	/// It widens that view's start and end range to include usGroupNumber. sendPacket is not modified.
 	/// </summary>
-	void SetLimitGroupNumber(ref CPT_MATCH_UM_RQ_GAME_RANK sendPacket, ushort usTemp , ushort wCurGroupNumber)
+	void SetLimitGroupNumber(ref CPT_MATCH_UM_RQ_GAME_RANK sendPacket, ushort usGroupNumber , ushort wCurGroupNumber)
 	{
 		GameObject	goRanking	= utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.LeagueRanking);
 		RenewalLeague	uiRanking	= goRanking.GetComponent<RenewalLeague>();
@@ -1685,15 +1685,15 @@ public class RenewalFARank : MonoBehaviour
 		uiRanking.m_pFA.m_pReular.m_wMaxGroupNumber = m_wMaxGroupNumber;
 
 		// Keeps the start as the lowest page seen and the end as the highest. With the 10000 and 0
-		// initial values, the first call sets both to usTemp.
-		if(uiRanking.m_pFA.m_pReular.m_wStartNumber > usTemp)
+		// initial values, the first call sets both to usGroupNumber.
+		if(uiRanking.m_pFA.m_pReular.m_wStartNumber > usGroupNumber)
 		{
-			uiRanking.m_pFA.m_pReular.m_wStartNumber = usTemp;
+			uiRanking.m_pFA.m_pReular.m_wStartNumber = usGroupNumber;
 		}
 
-		if(uiRanking.m_pFA.m_pReular.m_wEndNumber < usTemp)
+		if(uiRanking.m_pFA.m_pReular.m_wEndNumber < usGroupNumber)
 		{
-			uiRanking.m_pFA.m_pReular.m_wEndNumber = usTemp;
+			uiRanking.m_pFA.m_pReular.m_wEndNumber = usGroupNumber;
 		}
 		
 		m_wCurGroupNumber = wCurGroupNumber;
