@@ -64,8 +64,8 @@ public class MatchUIRecordLineUp : MonoBehaviour
 		// Starts with slots 0 to 17 for each side and removes every slot used by a starter,
 		// leaving seven for the substitutes.
 		List<byte>[] kSidePlayerList = new List<byte>[2];
-		kSidePlayerList[0] = new List<byte>();
-		kSidePlayerList[1] = new List<byte>();
+		kSidePlayerList[(int)E_HometownType.Home] = new List<byte>();
+		kSidePlayerList[(int)E_HometownType.Away] = new List<byte>();
 		int iSubPosLocation = (int)eLocationPlayer.SUB_1;
 		
 		for (int i = 0; i < 18; ++i)
