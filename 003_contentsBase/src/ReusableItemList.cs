@@ -387,8 +387,7 @@ public class ReusableItemList : MonoBehaviour
 			fGobMax = vDefaultPos.x + gob.transform.localPosition.x + m_Grid_CellSize.x;
 		}
 
-		bool bClipped = isClipped(fGobMin, fGobMax, m_fPanelMin, m_fPanelMax);
-		return bClipped;
+		return isClipped(fGobMin, fGobMax, m_fPanelMin, m_fPanelMax);
 	}
 
 	// 2칸을 더한 것이 클립됐는지...
