@@ -35,8 +35,7 @@ public class MatchUIRecordTeamDetailPossessionItem : MonoBehaviour {
 		int iPercentHome = 0;
 		int iPercentAway = 0;
 
-		int iTempTotal = iTotalValue;
-		float fPercentPeice = iTempTotal * 0.01f;
+		float fPercentPeice = iTotalValue * 0.01f;
 		if (fPercentPeice > 0) {
 			// Rounds to the nearest percent, e.g. 37 of 60 gives 61.67, shown as 62. The two
 			// shares may sum to 99 or 101. A total of zero or less leaves both at 0%.
