@@ -24,7 +24,7 @@ public class PlayerCompareAbilityStatsParent : MonoBehaviour
 	/// </summary>
 	private float				m_fMinY = 53;
 	private float				m_fMaxY = 228;
-	private bool				bb		= false;
+	private bool				m_bExpanded		= false;
 
 	public void SetData(string strTitle, List<string> listTitle, List<float> listLeftVal, List<float> listRightVal)
 	{
@@ -139,8 +139,8 @@ public class PlayerCompareAbilityStatsParent : MonoBehaviour
 	
 	void OnClick()
 	{
-		// bb holds the expanded state; each click toggles it.
-		bb	= !bb;
-		OnDetail(bb);
+		// m_bExpanded holds the expanded state; each click toggles it.
+		m_bExpanded	= !m_bExpanded;
+		OnDetail(m_bExpanded);
 	}
 }
