@@ -282,14 +282,14 @@ public class RenewalLeagueScheduleListItem : MonoBehaviour
 		appLog.Log( string.Format( "CPT_MATCH_UB_RQ_MATCH_RESULT_REWARD 패킷 보냄 m_keyRoute : {0}, m_serialGame : {1}, m_serialMatch : {2}, m_serialTeam : {3} , m_byMatchServerId : {4} :" , result.m_keyRoute , result.m_serialGame , result.m_serialMatch , result.m_serialTeam , m_pSchedule.m_byMatchServerId ));
 		
 		// The record request is keyed by game and match serials together, both widened to 64 bits.
-		CPT_MATCH_UM_RQ_MATCH_RECORD result2 = new CPT_MATCH_UM_RQ_MATCH_RECORD();
+		CPT_MATCH_UM_RQ_MATCH_RECORD recordRequest = new CPT_MATCH_UM_RQ_MATCH_RECORD();
 		
 		T_MATCHKEY matchkey = new T_MATCHKEY(m_pSchedule.m_serialGame, m_pSchedule.m_serialMatch);
-		result2.m_keyMatch = matchkey;
-		result2.m_keyRoute = pDataLogin.m_serialUser;
+		recordRequest.m_keyMatch = matchkey;
+		recordRequest.m_keyRoute = pDataLogin.m_serialUser;
 		
-		theAppMain.Instance.m_client.Send2Server(result2, SERVER_TYPE.SERVER_MatchSchedule , m_pSchedule.m_byMatchServerId);
-        appLog.Log( string.Format( "CPT_MATCH_UM_RQ_MATCH_RECORD  패킷 보냄       m_keyMatch : {0}, m_keyRoute : {1}, m_byMatchServerId : {2}" , result2.m_keyMatch  , result2.m_keyRoute , m_pSchedule.m_byMatchServerId ));
+		theAppMain.Instance.m_client.Send2Server(recordRequest, SERVER_TYPE.SERVER_MatchSchedule , m_pSchedule.m_byMatchServerId);
+        appLog.Log( string.Format( "CPT_MATCH_UM_RQ_MATCH_RECORD  패킷 보냄       m_keyMatch : {0}, m_keyRoute : {1}, m_byMatchServerId : {2}" , recordRequest.m_keyMatch  , recordRequest.m_keyRoute , m_pSchedule.m_byMatchServerId ));
 	}
 	
 
