@@ -52,9 +52,9 @@ public class UIDragDrop : MonoBehaviour
     protected bool m_bPick;
 
     /// <summary>
-    /// The m f ick time.
+    /// The m f pick time.
     /// </summary>
-    private float m_fickTime = 0.1f;
+    private float m_fPickTime = 0.1f;
 
     /// <summary>
     /// The m time_ pick.
@@ -133,7 +133,7 @@ public class UIDragDrop : MonoBehaviour
 
             // Local wall-clock time is used, so a clock change can make the pick fire early or
             // late.
-            if (this.m_Time_Pick.AddSeconds(this.m_fickTime).Ticks < DateTime.Now.Ticks)
+            if (this.m_Time_Pick.AddSeconds(this.m_fPickTime).Ticks < DateTime.Now.Ticks)
             {
                 this.m_bPick = true;
             }
