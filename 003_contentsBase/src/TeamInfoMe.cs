@@ -175,8 +175,8 @@ public class TeamInfoMe : MonoBehaviour
         var main = utilCommon.utilSingleTon<appUIMgr>.Instance.GetUI( eUIType.Clubmanagement );
         if( null != main )
         {
-            var ali = main.GetComponent<UIMenuSub>();
-            if( null != ali )
+            var menuSub = main.GetComponent<UIMenuSub>();
+            if( null != menuSub )
             {
                 utilCommon.utilSingleTon<appUIMgr>.Instance.GetUI( eUIType.Clubmanagement ).GetComponent<UIMenuSub>().SetAlramImage();
             }
@@ -229,11 +229,11 @@ public class TeamInfoMe : MonoBehaviour
 
         foreach( hdSkill skillHandle in bd )
         {
-            CCoachSkillData koachskill = new CCoachSkillData();
-            koachskill.m_stSkillInfo = new T_stSkill_Info();
-            koachskill.m_stSkillInfo.m_indexSkill = skillHandle.GetIndex();
-            koachskill.m_phdSkill = skillHandle;
-            kTeamMeData.m_pCoachData.m_dicSkill.Add( koachskill.m_stSkillInfo.m_indexSkill, koachskill );
+            CCoachSkillData coachSkill = new CCoachSkillData();
+            coachSkill.m_stSkillInfo = new T_stSkill_Info();
+            coachSkill.m_stSkillInfo.m_indexSkill = skillHandle.GetIndex();
+            coachSkill.m_phdSkill = skillHandle;
+            kTeamMeData.m_pCoachData.m_dicSkill.Add( coachSkill.m_stSkillInfo.m_indexSkill, coachSkill );
         }
 
         // Once skills have been added, SetData no longer sees an empty skill list and shows the
