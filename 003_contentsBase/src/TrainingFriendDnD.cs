@@ -31,13 +31,13 @@ public class TrainingFriendDnD : UIDragDrop
 			return;
 		
 		CoachFriendsListItem targetItemDrop = friendGO.GetComponent<CoachFriendsListItem>();
-		CoachFriendsListItem dropCAll = this.GetComponent<CoachFriendsListItem>();
-		if( null == targetItemDrop || null == targetItemDrop.m_pData || null == dropCAll )
+		CoachFriendsListItem thisItem = this.GetComponent<CoachFriendsListItem>();
+		if( null == targetItemDrop || null == targetItemDrop.m_pData || null == thisItem )
 			return;
 		
-		CoachFriendsListItem artigetItem;
+		CoachFriendsListItem slotItem;
 		// The current item in this slot is replaced below; if the slot has no entry it stays null.
-		TrainingCoachSkillScript.m_DicTrainingSkillSlot.TryGetValue(m_eSlotType, out artigetItem);
+		TrainingCoachSkillScript.m_DicTrainingSkillSlot.TryGetValue(m_eSlotType, out slotItem);
 				
 		//스킬이 장착하고 있는 스킬인지 확인.
 		foreach( appCommon.CCoachSkillData pCard in targetItemDrop.m_pData.m_listSkill )
@@ -78,17 +78,17 @@ public class TrainingFriendDnD : UIDragDrop
 					appLog.LogError(eSlot);
 									
 					Vector3 vcLocalPos = Vector3.zero;
-					vcLocalPos = artigetItem.transform.localPosition;
+					vcLocalPos = slotItem.transform.localPosition;
 					
-					Destroy(artigetItem.gameObject);
+					Destroy(slotItem.gameObject);
 					
 					// The slot item is rebuilt from BasicItem at the old position instead of being
 					// reused.
 					GameObject GOSub = NGUITools.AddChild(TrainingCoachSkillScript.gameObject, TrainingCoachSkillScript.BasicItem.gameObject);
 					GOSub.transform.parent = TrainingCoachSkillScript.transform;
 					GOSub.SetActive(true);
-					artigetItem = GOSub.GetComponent<CoachFriendsListItem>();
-					artigetItem.gobEventTarget = TrainingCoachSkillScript.gameObject;
+					slotItem = GOSub.GetComponent<CoachFriendsListItem>();
+					slotItem.gobEventTarget = TrainingCoachSkillScript.gameObject;
 					GOSub.transform.localPosition = vcLocalPos;
 					
 					appLog.LogError("pSkill.GetIndex() : " + pCard.m_phdSkill.GetIndex());
@@ -104,11 +104,11 @@ public class TrainingFriendDnD : UIDragDrop
 					drag.TrainingCoachSkillScript = TrainingCoachSkillScript;
 					drag.m_eSlotType = m_eSlotType;
 					
-					artigetItem.SetData(targetItemDrop.m_pData, pCard.m_phdSkill.GetIndex(), TrainingCoachSkillScript.gameObject, eTrainingTypeTemp, 1f, 58f, 119f, -93f);
+					slotItem.SetData(targetItemDrop.m_pData, pCard.m_phdSkill.GetIndex(), TrainingCoachSkillScript.gameObject, eTrainingTypeTemp, 1f, 58f, 119f, -93f);
 					
 					// The dictionary must point at the new item because the old one was destroyed
 					// above.
-					TrainingCoachSkillScript.m_DicTrainingSkillSlot[m_eSlotType] = artigetItem;
+					TrainingCoachSkillScript.m_DicTrainingSkillSlot[m_eSlotType] = slotItem;
 					
 					// Stat totals depend on the slot contents, so they are worked out again after
 					// every change.
