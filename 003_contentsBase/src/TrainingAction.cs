@@ -63,7 +63,7 @@ public class TrainingAction : MonoBehaviour
 
     public bool m_flagSkip;
 
-    private float m_fdTime;
+    private float m_fElapsedTime;
     private int m_nTrainingProdutionCount;
 
 
@@ -330,7 +330,7 @@ public class TrainingAction : MonoBehaviour
         m_gd.Reposition();
 
         // Resetting both counters starts playback from the first player on the next Update.
-        m_fdTime = 0;
+        m_fElapsedTime = 0;
         m_nTrainingProdutionCount = 0;
     }
 
@@ -642,7 +642,7 @@ public class TrainingAction : MonoBehaviour
         // bypassed.
         if (m_flagSkip == true)
         {
-            m_fdTime = 1;
+            m_fElapsedTime = 1;
         }
 
         // While playback is idle, only the help type is kept on the training-action screen. The
@@ -661,7 +661,7 @@ public class TrainingAction : MonoBehaviour
         if (m_ltTrainingInfo.Count == 0) return;
         if (m_nTrainingProdutionCount >= m_ltTrainingInfo.Count) return;
 
-        m_fdTime += Time.deltaTime;
+        m_fElapsedTime += Time.deltaTime;
 
         // Stamina bytes are read as percentages, so 100 fills the sprite fully. m_ltStamina and
         // m_ltUseStamina are indexed by the same count as m_ltTrainingInfo, so all three lists
@@ -671,9 +671,9 @@ public class TrainingAction : MonoBehaviour
         // Remaining stamina shown while the bar runs: start minus the drain scaled by elapsed time
         // over m_fLimitTime. Example: stamina 80 and use 20 give 0.8 - 0.2 * 0.5 = 0.7 at half
         // time. At the limit it reaches 0.6.
-        float nResultStamina = nTrainingStamina - (nUseStamina * (m_fdTime / m_fLimitTime));
+        float nResultStamina = nTrainingStamina - (nUseStamina * (m_fElapsedTime / m_fLimitTime));
 
-        float nBarAmount = (m_fdTime / m_fLimitTime);
+        float nBarAmount = (m_fElapsedTime / m_fLimitTime);
 
         // The training bar fills only the upper half, from 0.5 at the start of a player's turn to
         // 1.0 at m_fLimitTime. Example: halfway through gives 0.5 / 2 + 0.5 = 0.75.
@@ -726,7 +726,7 @@ public class TrainingAction : MonoBehaviour
         // When a turn ends, reveal that player's row, show them on the main card and advance.
         // Playback ends when the count reaches the list length, which sets m_bActionCheck false
         // and lets retrain and position filtering work again.
-        if (m_fdTime >= m_fLimitTime)
+        if (m_fElapsedTime >= m_fLimitTime)
         {
             m_pScrollItem[m_nTrainingProdutionCount].gameObject.SetActive(true);
             m_gd.Reposition();
@@ -737,7 +737,7 @@ public class TrainingAction : MonoBehaviour
                 SetSpringPanel(m_nTrainingProdutionCount);
                 // The timer is reset only while players remain, so after the last one it stays at
                 // the limit and the bars stay full.
-                if (m_nTrainingProdutionCount < m_ltTrainingInfo.Count) m_fdTime = 0.0f;
+                if (m_nTrainingProdutionCount < m_ltTrainingInfo.Count) m_fElapsedTime = 0.0f;
             }
             if (m_nTrainingProdutionCount == m_ltTrainingInfo.Count)
             {
