@@ -618,7 +618,7 @@ public class TutoringUI : MonoBehaviour
 
 					// Experience from one material is its price times m_nTakeExpPer percent.
 					// Example: price 1000 with m_nTakeExpPer 50 gives 1000 * 0.5 = 500.
-					float tFValue = _spPlayerInfo.m_nPrice * (float)((float)hdAbilExpandData.m_nTakeExpPer * 0.01);
+					float fMaterialExp = _spPlayerInfo.m_nPrice * (float)((float)hdAbilExpandData.m_nTakeExpPer * 0.01);
 
 					// 대상선수 성장 보여주기 
 					csTutoringTargetCard.comTargetAbilityStats.SetPlayerExp(_spPlayerInfo.m_nPrice, _nGrade, utilCommon.utilSingleTon<TutoringMgr>.Instance.m_listTutoringList[i].m_stPlayerInfoBasic.m_eBestPosition);
@@ -631,12 +631,12 @@ public class TutoringUI : MonoBehaviour
 						// experience to _nAddValue, which drives the extra experience gauge.
 						if (_dataLicensePlayerExp.m_indexOriginalPlayer == utilCommon.utilSingleTon<TutoringMgr>.Instance.GetTargetOriginalIndex())
 						{
-							float _nAddSubValue = tFValue;
+							float _nAddSubValue = fMaterialExp;
 							_nAddValue += _nAddSubValue;
 						}
 					}
 
-					_nSubValue += tFValue;
+					_nSubValue += fMaterialExp;
 				}
 			}
 
