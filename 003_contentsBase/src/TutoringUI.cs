@@ -631,8 +631,7 @@ public class TutoringUI : MonoBehaviour
 						// experience to _nAddValue, which drives the extra experience gauge.
 						if (_dataLicensePlayerExp.m_indexOriginalPlayer == utilCommon.utilSingleTon<TutoringMgr>.Instance.GetTargetOriginalIndex())
 						{
-							float _nAddSubValue = fMaterialExp;
-							_nAddValue += _nAddSubValue;
+							_nAddValue += fMaterialExp;
 						}
 					}
 
