@@ -190,7 +190,7 @@ public class WncApplyCoachNationItem : MonoBehaviour
 			return;
 		}
 		
-		appDataTeamBasic pMyTeamBasicData = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( 3, 0 );
+		appDataTeamBasic pMyTeamBasicData = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( (int)eTableData.eTable_TeamBasic, 0 );
 		if( pMyTeamBasicData == null )
 			return;
 

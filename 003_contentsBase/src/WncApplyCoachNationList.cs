@@ -173,7 +173,7 @@ public class WncApplyCoachNationList : MonoReusableItemSetter
 
 	void OnFilterResultBySort( int nContinent )
 	{
-		appDataTeamBasic pMyTeamBasicData = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( 3, 0 );
+		appDataTeamBasic pMyTeamBasicData = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( (int)eTableData.eTable_TeamBasic, 0 );
 		if( pMyTeamBasicData == null )
 			return;
 		
@@ -238,7 +238,7 @@ public class WncApplyCoachNationList : MonoReusableItemSetter
 			else if( pNationInfo2.m_wNation == WncMgr.Instance.m_wMyBettingNation )
 				return 1;
 
-			appDataTeamBasic pMyTeamBasicData = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( 3, 0 );
+			appDataTeamBasic pMyTeamBasicData = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( (int)eTableData.eTable_TeamBasic, 0 );
 			if( pMyTeamBasicData != null )
 			{
 				// 내 국가 상단 고정

@@ -519,7 +519,7 @@ public class WncMgr : utilCommon.utilSingleTon< WncMgr >
             m_DicDateInScheduleList.Add( packetRecv.m_day.AsString(), uiSchedrulePreList );
         }
 
-        appCommon.appDataMain pMainData = (appCommon.appDataMain)utilCommon.utilSingleTon< netCommon.theManagerThirdParty >.Instance.DataHouse.GetObject( 16, 0L );
+        appCommon.appDataMain pMainData = (appCommon.appDataMain)utilCommon.utilSingleTon< netCommon.theManagerThirdParty >.Instance.DataHouse.GetObject( (int)eTableData.eTable_Main, 0L );
 
         if( pMainData == null )
         {
@@ -788,7 +788,7 @@ public class WncMgr : utilCommon.utilSingleTon< WncMgr >
     /// </summary>
     public void UpdateMatchBettingInfo( CPT_MATCH_UB_RS_MATCH_BETTING packetRecv )
     {
-        appCommon.appDataTeamBasic pMyTeamBasicData = (appCommon.appDataTeamBasic)utilCommon.utilSingleTon< netCommon.theManagerThirdParty >.Instance.DataHouse.GetObject( 3, 0L );
+        appCommon.appDataTeamBasic pMyTeamBasicData = (appCommon.appDataTeamBasic)utilCommon.utilSingleTon< netCommon.theManagerThirdParty >.Instance.DataHouse.GetObject( (int)eTableData.eTable_TeamBasic, 0L );
 
         if( pMyTeamBasicData == null )
         {

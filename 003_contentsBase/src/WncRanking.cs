@@ -345,7 +345,7 @@ public class WncRanking : MonoBehaviour
 			m_tfbMyNation.gameObject.SetActive(true);
 			m_tfbMyEmblem.gameObject.SetActive(false);
 
-			appDataTeamBasic ktdataTeamBasic = (appDataTeamBasic)utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(3, 0);
+			appDataTeamBasic ktdataTeamBasic = (appDataTeamBasic)utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0);
 			if( ktdataTeamBasic != null ) 
 			{
 				m_tfbMyNation.SetTextureRuntime(UIDefineInfo.GetNation(utilSingleTon<WncMgr>.Instance.m_wMyWncNation));
@@ -359,7 +359,7 @@ public class WncRanking : MonoBehaviour
 			m_tfbMyNation.gameObject.SetActive(false);
 			m_tfbMyEmblem.gameObject.SetActive(true);
 
-			appDataTeamBasic ktdataTeamBasic = (appDataTeamBasic)utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(3, 0);
+			appDataTeamBasic ktdataTeamBasic = (appDataTeamBasic)utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0);
 			if( ktdataTeamBasic != null ) 
 			{
 				m_tfbMyEmblem.SetTextureRuntime(UIDefineInfo.GetEmblemImage(ktdataTeamBasic.m_stTeamBasic.m_indexEmblem));

@@ -234,7 +234,7 @@ public class WncSceduleBettingPopup : MonoBehaviour {
 
 		//local시간으로 변환하여 표시.
 		utilDataHouse.utilDataWareHouse pDataHouse = utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse;
-		appCommon.appDataMain pMainData = (appCommon.appDataMain)pDataHouse.GetObject(16, 0);
+		appCommon.appDataMain pMainData = (appCommon.appDataMain)pDataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 		
 		contentsBase.T_MINIDATETIME pNow = pMainData.GetLocalMinidate(m_ScheduleData.m_timeMatchStart);
 		
@@ -549,7 +549,7 @@ public class WncSceduleBettingPopup : MonoBehaviour {
 			xmlMainDoc.DocumentElement.AppendChild(xmlBetting);
 
 			utilDataHouse.utilDataWareHouse pDataHouse = utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse;
-			appCommon.appDataTeamBasic pTeamBasicData = (appCommon.appDataTeamBasic)pDataHouse.GetObject(3, 0);
+			appCommon.appDataTeamBasic pTeamBasicData = (appCommon.appDataTeamBasic)pDataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0);
 			if(pTeamBasicData == null)
 			{
 				appLog.Log("pTeamBasicData가 없음.");

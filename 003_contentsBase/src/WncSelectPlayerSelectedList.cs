@@ -80,7 +80,7 @@ public class WncSelectPlayerSelectedList : MonoBehaviour  {
                 m_mpSelectedPlayerInfo.Clear();
 
                 // 선수 데이타 가져와서 리스트에 뿌림
-                appDataPlayer pOldPlayerInfoData = (appDataPlayer)utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(9, 0);
+                appDataPlayer pOldPlayerInfoData = (appDataPlayer)utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
 
                 // The data object is cast and used without a null check, so the cache must already
                 // be loaded when this list starts.
