@@ -691,13 +691,13 @@ public class WncMgr : utilCommon.utilSingleTon< WncMgr >
             sendPacket.m_keyRoute   = utilCommon.utilSingleTon< appMgr.appDataMgr>.Instance.m_pLoginData.m_serialUser;
             sendPacket.m_serialTeam = utilCommon.utilSingleTon< appMgr.appDataMgr>.Instance.m_pLoginData.m_serialTeam;
 
-            string test = "<root/>";
+            string strXml = "<root/>";
 
             XmlDocument xml = new XmlDocument();
             if( xml == null )
                 return;
 
-            XmlTextReader reader = new XmlTextReader( new System.IO.StringReader( test ) );
+            XmlTextReader reader = new XmlTextReader( new System.IO.StringReader( strXml ) );
             xml.Load( reader );
 
             for( int i = 0; i < newScheduleList.Count; i++ )

@@ -38,15 +38,15 @@ public class WncNationRanking : MonoBehaviour {
         // ranking is drawn directly.
         if (0 != utilCommon.utilSingleTon<WncMgr>.Instance.m_lserialGames)
         {
-            appDataLogin SendPackket = utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0) as appDataLogin;
-            if (null == SendPackket)
+            appDataLogin infoLogin = utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0) as appDataLogin;
+            if (null == infoLogin)
             {
                 appLog.LogError("infoLogin is null");
                 return;
             }
             UIDefineInfo.AddLoadingPage(5.0f);
             CPT_MATCH_UM_RQ_GAME_SPEC_GROUP sendPacket = new CPT_MATCH_UM_RQ_GAME_SPEC_GROUP();
-            sendPacket.m_keyRoute = SendPackket.m_serialUser;
+            sendPacket.m_keyRoute = infoLogin.m_serialUser;
             sendPacket.m_serialGame = utilCommon.utilSingleTon<WncMgr>.Instance.m_lserialGames;
             if( true == utilCommon.utilSingleTon<WncMgr>.Instance.m_flagIamCoach)
             {
@@ -228,8 +228,8 @@ public class WncNationRanking : MonoBehaviour {
             }          
         }
 
-        appDataLogin SendPackket = utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0) as appDataLogin;
-        if (null == SendPackket)
+        appDataLogin infoLogin = utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0) as appDataLogin;
+        if (null == infoLogin)
         {
             appLog.LogError("infoLogin is null");
             return;
@@ -249,7 +249,7 @@ public class WncNationRanking : MonoBehaviour {
         }
 
         CPT_MATCH_UM_RQ_GAME_RANK sendPacket = new CPT_MATCH_UM_RQ_GAME_RANK();
-        sendPacket.m_keyRoute = SendPackket.m_serialUser;
+        sendPacket.m_keyRoute = infoLogin.m_serialUser;
         sendPacket.m_serialGame = utilCommon.utilSingleTon<WncMgr>.Instance.m_lserialGames;
         sendPacket.m_usStageIdx = (ushort)(m_ushIndex + 1);
         sendPacket.m_usGroupNumber = 1;

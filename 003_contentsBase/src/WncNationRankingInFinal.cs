@@ -400,8 +400,8 @@ public class WncNationRankingInFinal : MonoBehaviour {
         }
         else
         {
-            appDataLogin SendPackket = appMgr.appDataMgr.Instance.m_pLoginData;
-            if (null == SendPackket)
+            appDataLogin pLoginData = appMgr.appDataMgr.Instance.m_pLoginData;
+            if (null == pLoginData)
             {
                 appLog.Log("pLoginData이 없음.");
             }
