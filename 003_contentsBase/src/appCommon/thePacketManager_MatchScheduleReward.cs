@@ -99,12 +99,12 @@ namespace appCommon
                 string [] SplitKey = item.Key.Split('|');
 
                 ulong serialMatch1 = ulong.Parse(SplitKey[0]);
-                ushort Homeusseed = ushort.Parse(SplitKey[1]);
+                ushort usHomeSeed = ushort.Parse(SplitKey[1]);
 
-                appLog.Log("1경기 스케줄 serialMatch 값 : " + serialMatch1 +" " + Homeusseed);
+                appLog.Log("1경기 스케줄 serialMatch 값 : " + serialMatch1 +" " + usHomeSeed);
 
                 // This must match the separator-free key format used for Matches1FinalResultdic.
-                string ResultKey = serialMatch1.ToString() + Homeusseed.ToString();
+                string ResultKey = serialMatch1.ToString() + usHomeSeed.ToString();
 
                 appLog.Log("1경기 경기 결과 값 : " + ResultKey);
 
@@ -118,7 +118,7 @@ namespace appCommon
                 // wins.
                 foreach (var items in Matches2dic)
                 {
-                    if(Homeusseed == items.Value.m_usAwaySeed)
+                    if(usHomeSeed == items.Value.m_usAwaySeed)
                     {
                         leagueTournamenrtdata.m_tSchedule2 = items.Value;
 
@@ -127,14 +127,14 @@ namespace appCommon
                         ulong serialMatch2 = ulong.Parse(SplitKey[0]);
 
                         // The leg-2 result is looked up by that leg's own home seed, not by
-                        // Homeusseed.
-                        string ResultKeyy = serialMatch2.ToString() + items.Value.m_usHomeSeed.ToString();
+                        // usHomeSeed.
+                        string ResultKey2 = serialMatch2.ToString() + items.Value.m_usHomeSeed.ToString();
 
-                        appLog.Log("2경기 경기 결과 값 : " + ResultKeyy);
+                        appLog.Log("2경기 경기 결과 값 : " + ResultKey2);
 
-                        if (Matches2FinalResultdic.ContainsKey(ResultKeyy) == true)
+                        if (Matches2FinalResultdic.ContainsKey(ResultKey2) == true)
                         {
-                            leagueTournamenrtdata.m_tFResult2 = Matches2FinalResultdic[ResultKeyy];
+                            leagueTournamenrtdata.m_tFResult2 = Matches2FinalResultdic[ResultKey2];
                         }
                     }
                 }
@@ -176,8 +176,8 @@ namespace appCommon
             {
                 if (null != uiLeagueSchedule)
                 {
-                    RenewalLeagueScheduleAll scheduleShmegma = uiLeagueSchedule.GetComponent<RenewalLeagueScheduleAll>();
-                    scheduleShmegma.lbl_NoMatch.gameObject.SetActive(true);
+                    RenewalLeagueScheduleAll scheduleAll = uiLeagueSchedule.GetComponent<RenewalLeagueScheduleAll>();
+                    scheduleAll.lbl_NoMatch.gameObject.SetActive(true);
                 }
 				appLog.LogError("appDataMatch를 찾을 수 없습니다.");
 				return;
@@ -215,8 +215,8 @@ namespace appCommon
             }
             else if (UI)
             {
-                RenewaLeagueSchedule scheduleShmegma = UI.GetComponent<RenewaLeagueSchedule>();
-                scheduleShmegma.SetScheduleListItems();
+                RenewaLeagueSchedule schedule = UI.GetComponent<RenewaLeagueSchedule>();
+                schedule.SetScheduleListItems();
             }
         }
 
