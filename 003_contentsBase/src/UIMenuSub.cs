@@ -358,11 +358,11 @@ public class UIMenuSub : MonoBehaviour
 
         dataLinkBase UXPosionData = utilSingleTon<theManagerBaseData>.Instance.GetTableData( TTYPE.eData_UXPosition );
         appLog.Log("메뉴 갯수 : " + UXPosionData.GetLinked().Count);
-        List<IBaseData> lishdata = (UXPosionData.GetLinked());
+        List<IBaseData> listData = (UXPosionData.GetLinked());
 
-        foreach (IBaseData testdata in lishdata)
+        foreach (IBaseData data in listData)
         {
-            hdUXPosition dataUXPoistion = (hdUXPosition)testdata;
+            hdUXPosition dataUXPoistion = (hdUXPosition)data;
 
             if ((byte)eCategory != dataUXPoistion.m_byCategory)
             {

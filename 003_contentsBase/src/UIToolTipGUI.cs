@@ -158,27 +158,27 @@ public partial class UIToolTipGUI : MonoBehaviour
 
 
         UIPanel panel = transform.GetComponent<UIPanel>();
-        BoxCollider boxcollity = transform.GetComponent<BoxCollider>();
+        BoxCollider boxCollider = transform.GetComponent<BoxCollider>();
 
         // Collider is trimmed by the shadow width on the right so taps and clipping cover only the
         // visible box.
-        boxcollity.center = new Vector3(boxcollity.center.x - m_confShadowBGWidth / 2, boxcollity.center.y, boxcollity.center.z);
-        boxcollity.size = new Vector3(boxcollity.size.x - m_confShadowBGWidth, boxcollity.size.y, boxcollity.size.z);
+        boxCollider.center = new Vector3(boxCollider.center.x - m_confShadowBGWidth / 2, boxCollider.center.y, boxCollider.center.z);
+        boxCollider.size = new Vector3(boxCollider.size.x - m_confShadowBGWidth, boxCollider.size.y, boxCollider.size.z);
 
         panel.clipping = UIDrawCall.Clipping.AlphaClip;
         // NGUI clip range is centre x, centre y, width, height; arguments are named, so their
         // order here does not matter.
         panel.clipRange = new Vector4(
-                                y : boxcollity.center.y, 
-                                z : boxcollity.size.x, 
-                                w : boxcollity.size.y, 
-                                x : boxcollity.center.x
+                                y : boxCollider.center.y, 
+                                z : boxCollider.size.x, 
+                                w : boxCollider.size.y, 
+                                x : boxCollider.center.x
                                 );
                                 
                                 
         // Must run after the collider is sized, since the box size decides how far the bubble is
         // moved off the control.
-        SetPivotPosition(m_Pivot, boxcollity.size.x, boxcollity.size.y);
+        SetPivotPosition(m_Pivot, boxCollider.size.x, boxCollider.size.y);
 
         UIEventListener listener = UIEventListener.Get(gameObject);
         listener.onHover = this.OnItemHover;
