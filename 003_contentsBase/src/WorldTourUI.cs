@@ -1029,8 +1029,7 @@ public class WorldTourUI : MonoBehaviour {
 	public static string GetRankSpriteFromScore(int iMyTeamScore, int iOtheTeamrScore)
 	{
 		int iRank = WorldTourDataMgr.Instance.GetRankFromScore(iMyTeamScore, iOtheTeamrScore);
-		string strSpriteName = GetRankSprite(iRank);
-		return strSpriteName;
+		return GetRankSprite(iRank);
 	}
 
 	public static string GetLeagueSrpite(int iLeagueIndex)
