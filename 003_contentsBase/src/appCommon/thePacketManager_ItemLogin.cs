@@ -68,13 +68,13 @@ namespace appCommon
 
 			// This copy is used only for the limit checks. It is never stored as the inventory
 			// list.
-			List<T_stItem> tempspeso = new List<T_stItem>();
-			tempspeso.Clear();
+			List<T_stItem> tempItemList = new List<T_stItem>();
+			tempItemList.Clear();
 
 			for (int i = 0; i < packetRecv.m_vecItem.Length(); ++i)
 			{
 				appLog.Log(string.Format("m_indexItem : {0}, m_usAmounts : {1}", ((T_stItem)packetRecv.m_vecItem[i]).m_indexItem, ((T_stItem)packetRecv.m_vecItem[i]).m_usAmounts));
-				tempspeso.Add(((T_stItem)packetRecv.m_vecItem[i]));
+				tempItemList.Add(((T_stItem)packetRecv.m_vecItem[i]));
 			}
 
 			// 구매 제한
@@ -103,9 +103,9 @@ namespace appCommon
 				// are all skipped.
 				if( null != dataInventory)
 				{
-					dataInventory.CheckLimitItemCount(tempspeso);
+					dataInventory.CheckLimitItemCount(tempItemList);
 					
-					utilSingleTon<GlobalConsumItem>.Instance.CheckLimitItemCount(tempspeso);
+					utilSingleTon<GlobalConsumItem>.Instance.CheckLimitItemCount(tempItemList);
 
 					if (utilSingleTon<appUIMgr>.Instance.m_bShopGoToEvent == true)
 					{
