@@ -223,7 +223,7 @@ namespace appCommon
             }
 
             // login 이
-            appDataServerInfoLogin pData10 = (appDataServerInfoLogin)CreateObject((int)eTableData.eTable_ServerInfo, 1, null);
+            appDataServerInfoLogin pData10 = (appDataServerInfoLogin)CreateObject((int)eTableData.eTable_ServerInfo, (int)netCommon.SERVER_TYPE.SERVER_Login, null);
             if (null != pData10)
             {
                 pData10.m_strServerName = frontServer.m_strFrontName;
@@ -247,7 +247,7 @@ namespace appCommon
             }
 
             // lobby
-            appDataServerInfoLobby pData12 = (appDataServerInfoLobby)CreateObject((int)eTableData.eTable_ServerInfo, 2, null);
+            appDataServerInfoLobby pData12 = (appDataServerInfoLobby)CreateObject((int)eTableData.eTable_ServerInfo, (int)netCommon.SERVER_TYPE.SERVER_Lobby, null);
             if (null != pData12)
             {
                 pData12.m_strServerName = "로비서버";
@@ -255,7 +255,7 @@ namespace appCommon
             }
 
             // 스케쥴서버.
-            appDataServerInfoMatchSchedule pData121 = (appDataServerInfoMatchSchedule)CreateObject((int)eTableData.eTable_ServerInfo, 4, null);
+            appDataServerInfoMatchSchedule pData121 = (appDataServerInfoMatchSchedule)CreateObject((int)eTableData.eTable_ServerInfo, (int)netCommon.SERVER_TYPE.SERVER_MatchSchedule, null);
             if (null != pData12)
             {
                 pData121.m_strServerName = "스케쥴서버";
@@ -263,7 +263,7 @@ namespace appCommon
             }
 
             // 엔진서버
-            appDataServerInfoMatchEngine pData122 = (appDataServerInfoMatchEngine)CreateObject((int)eTableData.eTable_ServerInfo, 5, null);
+            appDataServerInfoMatchEngine pData122 = (appDataServerInfoMatchEngine)CreateObject((int)eTableData.eTable_ServerInfo, (int)netCommon.SERVER_TYPE.SERVER_MatchEngine, null);
             if (null != pData12)
             {
                 pData122.m_strServerName = "엔진서버";
@@ -271,14 +271,14 @@ namespace appCommon
             }
 
             // center
-            appDataServerInfoCenter pData13 = (appDataServerInfoCenter)CreateObject((int)eTableData.eTable_ServerInfo, 3, null);
+            appDataServerInfoCenter pData13 = (appDataServerInfoCenter)CreateObject((int)eTableData.eTable_ServerInfo, (int)netCommon.SERVER_TYPE.SERVER_Center, null);
             if (null != pData12)
             {
                 pData13.m_strServerName = "센터서버";
                 pData13.m_usAcceptorConnectorID = 1;
             }
 
-            appDataServerInfoPush pData131 = (appDataServerInfoPush)CreateObject((int)eTableData.eTable_ServerInfo, 6, null);
+            appDataServerInfoPush pData131 = (appDataServerInfoPush)CreateObject((int)eTableData.eTable_ServerInfo, (int)netCommon.SERVER_TYPE.SERVER_Push, null);
             if (null != pData12)
             {
                 pData131.m_strServerName = "푸시서버";

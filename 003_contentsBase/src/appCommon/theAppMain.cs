@@ -321,10 +321,10 @@ namespace appCommon
                 // session info
                 foreach (childSession session in frontServer.m_listChildSession)
                 {
-                    object objDataServerInfoSession = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_ServerInfo, utilMacro.MAKE64(9, session.m_usSessionId));
+                    object objDataServerInfoSession = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_ServerInfo, utilMacro.MAKE64((int)SERVER_TYPE.SERVER_Session, session.m_usSessionId));
                     if (objDataServerInfoSession == null)
                     {
-                        objDataServerInfoSession = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.CreateObject((int)eTableData.eTable_ServerInfo, utilMacro.MAKE64(9, session.m_usSessionId), null);
+                        objDataServerInfoSession = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.CreateObject((int)eTableData.eTable_ServerInfo, utilMacro.MAKE64((int)SERVER_TYPE.SERVER_Session, session.m_usSessionId), null);
                     }
 
                     if (objDataServerInfoSession != null)
