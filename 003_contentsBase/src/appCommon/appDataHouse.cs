@@ -116,21 +116,21 @@ namespace appCommon
             XmlNode pURLNodeFriendlyMatch = doc.SelectSingleNode(string.Format("/DOC/FriendlyMatch{0}", strReview));
             utilSingleTon<FriendlyMatch>.Instance.m_strURL_FriendlyMatch_Status = pURLNodeFriendlyMatch["URL"].GetAttribute("value");
 
-            appDataTeamBasic pData0 = (appDataTeamBasic)CreateObject((int)eTableData.eTable_TeamBasic, 0, 0);
-            if (null != pData0)
+            appDataTeamBasic pTeamBasic = (appDataTeamBasic)CreateObject((int)eTableData.eTable_TeamBasic, 0, 0);
+            if (null != pTeamBasic)
             {
-                pData0.m_stTeamBasic = null;
-                utilSingleTon<appDataMgr>.Instance.m_pTeamBasicData = pData0;
+                pTeamBasic.m_stTeamBasic = null;
+                utilSingleTon<appDataMgr>.Instance.m_pTeamBasicData = pTeamBasic;
             }
 
             CreateObject((int)eTableData.eTable_Main, 0, 0);
             CreateObject((int)eTableData.eTable_NextMatch, 0, 0);
 
-            appDataMatch pData3 = (appDataMatch)CreateObject((int)eTableData.eTable_Match, 0, 0);
-            if (null != pData3)
+            appDataMatch pMatch = (appDataMatch)CreateObject((int)eTableData.eTable_Match, 0, 0);
+            if (null != pMatch)
             {
                 XmlNode pURLMatchNode = doc.SelectSingleNode(string.Format("/DOC/Replay{0}",strReview));
-                pData3.m_urlReplay = pURLMatchNode["URL"].GetAttribute("value");
+                pMatch.m_urlReplay = pURLMatchNode["URL"].GetAttribute("value");
             }
 
             // 이슈/포토 Hot이슈
@@ -175,35 +175,35 @@ namespace appCommon
                 }
             }
 
-            appDataNextMatch pData2 = (appDataNextMatch)CreateObject((int)eTableData.eTable_NextMatch, 0, 0);
-            if (null != pData2)
+            appDataNextMatch pNextMatch = (appDataNextMatch)CreateObject((int)eTableData.eTable_NextMatch, 0, 0);
+            if (null != pNextMatch)
             {
             }
 
-            appDataRecord pData5 = (appDataRecord)CreateObject((int)eTableData.eTable_Record, 0, 0);
-            if (null != pData5)
+            appDataRecord pRecord = (appDataRecord)CreateObject((int)eTableData.eTable_Record, 0, 0);
+            if (null != pRecord)
             {
             }
 
             CreateObject((int)eTableData.eTable_Interview, 0, 0);
             CreateObject((int)eTableData.eTable_TeamInfoMe, 0, 0);
 
-            appDataCoach pData8 = (appDataCoach)CreateObject((int)eTableData.eTable_Coach, 0, 0);
-            if (null != pData8)
+            appDataCoach pCoach = (appDataCoach)CreateObject((int)eTableData.eTable_Coach, 0, 0);
+            if (null != pCoach)
             {
-                utilSingleTon<appDataMgr>.Instance.m_pCoachData = pData8;
+                utilSingleTon<appDataMgr>.Instance.m_pCoachData = pCoach;
             }
 
-            appDataPlayer pData7 = (appDataPlayer)CreateObject((int)eTableData.eTable_Player, 0, 0);
-            if (null != pData7)
+            appDataPlayer pPlayer = (appDataPlayer)CreateObject((int)eTableData.eTable_Player, 0, 0);
+            if (null != pPlayer)
             {
-                utilSingleTon<appDataMgr>.Instance.m_pPlayerData = pData7;
+                utilSingleTon<appDataMgr>.Instance.m_pPlayerData = pPlayer;
             }
 
-            appDataTrade pData9 = (appDataTrade)CreateObject((int)eTableData.eTable_Trade, 0, 0);
-            if (null != pData9)
+            appDataTrade pTrade = (appDataTrade)CreateObject((int)eTableData.eTable_Trade, 0, 0);
+            if (null != pTrade)
             {
-                utilSingleTon<appDataMgr>.Instance.m_pTradeData = pData9;
+                utilSingleTon<appDataMgr>.Instance.m_pTradeData = pTrade;
             }
 
             CreateObject((int)eTableData.eTable_RealEvent, 0, 0);
@@ -223,99 +223,99 @@ namespace appCommon
             }
 
             // login 이
-            appDataServerInfoLogin pData10 = (appDataServerInfoLogin)CreateObject((int)eTableData.eTable_ServerInfo, (int)netCommon.SERVER_TYPE.SERVER_Login, null);
-            if (null != pData10)
+            appDataServerInfoLogin pServerInfoLogin = (appDataServerInfoLogin)CreateObject((int)eTableData.eTable_ServerInfo, (int)netCommon.SERVER_TYPE.SERVER_Login, null);
+            if (null != pServerInfoLogin)
             {
-                pData10.m_strServerName = frontServer.m_strFrontName;
-                pData10.m_strAddress = frontServer.m_strAddress;
-                pData10.m_usPort = frontServer.m_usPort;
-                pData10.m_usAcceptorConnectorID = frontServer.m_usFrontId;
+                pServerInfoLogin.m_strServerName = frontServer.m_strFrontName;
+                pServerInfoLogin.m_strAddress = frontServer.m_strAddress;
+                pServerInfoLogin.m_usPort = frontServer.m_usPort;
+                pServerInfoLogin.m_usAcceptorConnectorID = frontServer.m_usFrontId;
             }
 
             foreach (contentsBase.childSession x in frontServer.m_listChildSession)
             {
                 // Each child session gets its own entry keyed by its session id, so two sessions
                 // with the same id map to the same key.
-                appDataServerInfoSession pData11 = (appDataServerInfoSession)CreateObject((int)eTableData.eTable_ServerInfo, utilMacro.MAKE64((int)netCommon.SERVER_TYPE.SERVER_Session, x.m_usSessionId), null);
-                if (null != pData11)
+                appDataServerInfoSession pServerInfoSession = (appDataServerInfoSession)CreateObject((int)eTableData.eTable_ServerInfo, utilMacro.MAKE64((int)netCommon.SERVER_TYPE.SERVER_Session, x.m_usSessionId), null);
+                if (null != pServerInfoSession)
                 {
-                    pData11.m_strServerName = x.m_strSessionName;
-                    pData11.m_strAddress = x.m_strAddress;
-                    pData11.m_usPort = x.m_usPort;
-                    pData11.m_usAcceptorConnectorID = x.m_usSessionId;
+                    pServerInfoSession.m_strServerName = x.m_strSessionName;
+                    pServerInfoSession.m_strAddress = x.m_strAddress;
+                    pServerInfoSession.m_usPort = x.m_usPort;
+                    pServerInfoSession.m_usAcceptorConnectorID = x.m_usSessionId;
                 }
             }
 
             // lobby
-            appDataServerInfoLobby pData12 = (appDataServerInfoLobby)CreateObject((int)eTableData.eTable_ServerInfo, (int)netCommon.SERVER_TYPE.SERVER_Lobby, null);
-            if (null != pData12)
+            appDataServerInfoLobby pServerInfoLobby = (appDataServerInfoLobby)CreateObject((int)eTableData.eTable_ServerInfo, (int)netCommon.SERVER_TYPE.SERVER_Lobby, null);
+            if (null != pServerInfoLobby)
             {
-                pData12.m_strServerName = "로비서버";
-                pData12.m_usAcceptorConnectorID = 0;
+                pServerInfoLobby.m_strServerName = "로비서버";
+                pServerInfoLobby.m_usAcceptorConnectorID = 0;
             }
 
             // 스케쥴서버.
-            appDataServerInfoMatchSchedule pData121 = (appDataServerInfoMatchSchedule)CreateObject((int)eTableData.eTable_ServerInfo, (int)netCommon.SERVER_TYPE.SERVER_MatchSchedule, null);
-            if (null != pData12)
+            appDataServerInfoMatchSchedule pServerInfoSchedule = (appDataServerInfoMatchSchedule)CreateObject((int)eTableData.eTable_ServerInfo, (int)netCommon.SERVER_TYPE.SERVER_MatchSchedule, null);
+            if (null != pServerInfoLobby)
             {
-                pData121.m_strServerName = "스케쥴서버";
-                pData121.m_usAcceptorConnectorID = 1;
+                pServerInfoSchedule.m_strServerName = "스케쥴서버";
+                pServerInfoSchedule.m_usAcceptorConnectorID = 1;
             }
 
             // 엔진서버
-            appDataServerInfoMatchEngine pData122 = (appDataServerInfoMatchEngine)CreateObject((int)eTableData.eTable_ServerInfo, (int)netCommon.SERVER_TYPE.SERVER_MatchEngine, null);
-            if (null != pData12)
+            appDataServerInfoMatchEngine pServerInfoEngine = (appDataServerInfoMatchEngine)CreateObject((int)eTableData.eTable_ServerInfo, (int)netCommon.SERVER_TYPE.SERVER_MatchEngine, null);
+            if (null != pServerInfoLobby)
             {
-                pData122.m_strServerName = "엔진서버";
-                pData122.m_usAcceptorConnectorID = 1;
+                pServerInfoEngine.m_strServerName = "엔진서버";
+                pServerInfoEngine.m_usAcceptorConnectorID = 1;
             }
 
             // center
-            appDataServerInfoCenter pData13 = (appDataServerInfoCenter)CreateObject((int)eTableData.eTable_ServerInfo, (int)netCommon.SERVER_TYPE.SERVER_Center, null);
-            if (null != pData12)
+            appDataServerInfoCenter pServerInfoCenter = (appDataServerInfoCenter)CreateObject((int)eTableData.eTable_ServerInfo, (int)netCommon.SERVER_TYPE.SERVER_Center, null);
+            if (null != pServerInfoLobby)
             {
-                pData13.m_strServerName = "센터서버";
-                pData13.m_usAcceptorConnectorID = 1;
+                pServerInfoCenter.m_strServerName = "센터서버";
+                pServerInfoCenter.m_usAcceptorConnectorID = 1;
             }
 
-            appDataServerInfoPush pData131 = (appDataServerInfoPush)CreateObject((int)eTableData.eTable_ServerInfo, (int)netCommon.SERVER_TYPE.SERVER_Push, null);
-            if (null != pData12)
+            appDataServerInfoPush pServerInfoPush = (appDataServerInfoPush)CreateObject((int)eTableData.eTable_ServerInfo, (int)netCommon.SERVER_TYPE.SERVER_Push, null);
+            if (null != pServerInfoLobby)
             {
-                pData131.m_strServerName = "푸시서버";
-                pData131.m_usAcceptorConnectorID = 1;
+                pServerInfoPush.m_strServerName = "푸시서버";
+                pServerInfoPush.m_usAcceptorConnectorID = 1;
             }
 
-            appDataScout pData17 = (appDataScout)CreateObject((int)eTableData.eTable_Scout, 0, 0);
-            if (null != pData17)
+            appDataScout pScout = (appDataScout)CreateObject((int)eTableData.eTable_Scout, 0, 0);
+            if (null != pScout)
             {
-                utilSingleTon<appDataMgr>.Instance.m_pScoutData = pData17;
+                utilSingleTon<appDataMgr>.Instance.m_pScoutData = pScout;
             }
 
-            appDataConfig pData16 = (appDataConfig)CreateObject((int)eTableData.eTable_Config, 0, null);
-            if (null != pData16)
+            appDataConfig pConfig = (appDataConfig)CreateObject((int)eTableData.eTable_Config, 0, null);
+            if (null != pConfig)
             {
                 XmlNode pUrlNode = doc.SelectSingleNode("/DOC/LOG");
 
                 // The LOG node and its logMethod, URL and Who children are required.
-                pData16.m_strLogMethod = pUrlNode["logMethod"].GetAttribute("value");
-                pData16.m_urlLog = pUrlNode["URL"].GetAttribute("value");
-                pData16.m_strWho = pUrlNode["Who"].GetAttribute("value");
+                pConfig.m_strLogMethod = pUrlNode["logMethod"].GetAttribute("value");
+                pConfig.m_urlLog = pUrlNode["URL"].GetAttribute("value");
+                pConfig.m_strWho = pUrlNode["Who"].GetAttribute("value");
 
                 // Only "Network" changes the logger; any other value leaves the current method as
                 // it is.
-                switch (pData16.m_strLogMethod)
+                switch (pConfig.m_strLogMethod)
                 {
                     case "Network":
                         utilLogMethod pMgrLogger = theManagerLogger.Instance.GetCurrentMethod();
                         if (null == pMgrLogger)
                         {
                             // 포인터가 없을 경우 지원하지 않는 경우
-                            theManagerLogger.Instance.SetMethod(new logMethodNetwork(null, pData16.m_urlLog, pData16.m_strWho));
+                            theManagerLogger.Instance.SetMethod(new logMethodNetwork(null, pConfig.m_urlLog, pConfig.m_strWho));
                         }
                         else
                         {
                             // 기존에 로그 오브젝트가 있으면 이전 값을 가지고 생성
-                            new logMethodNetwork(pMgrLogger, pData16.m_urlLog, pData16.m_strWho);
+                            new logMethodNetwork(pMgrLogger, pConfig.m_urlLog, pConfig.m_strWho);
                         }
                         break;
                     default:
