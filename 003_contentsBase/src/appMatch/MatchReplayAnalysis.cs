@@ -235,9 +235,9 @@ namespace appMatch {
 					// within 0.08 are removed from the list and their count is subtracted from the
 					// team Miss total. The player and team sums drop by one, because
 					// SetTackleResult adds them back.
-					int sdd = sList.RemoveAll(_o => IsSameTurn(_o.m_fTime, Event.GetEventRealTime()));
+					int iRemovedTries = sList.RemoveAll(_o => IsSameTurn(_o.m_fTime, Event.GetEventRealTime()));
 					
-					m_Result[iTeamIndex].m_iTackleType[0] -= sdd;
+					m_Result[iTeamIndex].m_iTackleType[0] -= iRemovedTries;
 					m_Result[iTeamIndex].m_arrPlayerResult[iPlayerIndex].m_SumTackleResult[0] -= 1;
 					m_Result[iTeamIndex].m_arrPlayerResult[iPlayerIndex].m_iSumTackle -= 1;
 					m_Result[iTeamIndex].m_iSumTackle -= 1;
