@@ -255,7 +255,7 @@ namespace appScout
 		{
 			private const double PI = 3.141592653589793;
 			private const double DEG2RAD = 0.017453292519943295;
-			private const double RAD2DAG = 57.295779513082323;
+			private const double RAD2DEG = 57.295779513082323;
 
 			public List<Vector3> m_listVecTrace = new List<Vector3>();
 			Vector2 m_vecCenter;
@@ -324,7 +324,7 @@ namespace appScout
 				// Adds π on clockwise arcs so the sprite faces along its travel.
 				float fAngle = GetCurrentAngleRadian (fFactor) + (float)(m_bClockWise ? PI : 0);
 				fAngle = (float)NormalizeAngle(fAngle);
-				return (float)(fAngle * RAD2DAG);
+				return (float)(fAngle * RAD2DEG);
 			}
 
 			/// <summary>
