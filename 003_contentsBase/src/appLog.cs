@@ -166,10 +166,10 @@ public class fileLog : pseudoLog
 		#endregion
 
         // 파일명
-        string fielPath = System.IO.Path.Combine(strPath, baseInfo.strUserUniqueNum);
+        string filePath = System.IO.Path.Combine(strPath, baseInfo.strUserUniqueNum);
         // Append mode: every call adds a line to the same per-user file, which grows without
         // limit.
-        System.IO.StreamWriter sw = new System.IO.StreamWriter(fielPath, true);
+        System.IO.StreamWriter sw = new System.IO.StreamWriter(filePath, true);
         // Timestamp like 2014/8/25 09:05:03:7; only time fields are zero-padded and milliseconds
         // are not.
         string strKey = string.Format("{0}/{1}/{2} {3:D2}:{4:D2}:{5:D2}:{6}", DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second, DateTime.Now.Millisecond);
@@ -188,7 +188,7 @@ public class fileLog : pseudoLog
 
         // GetFiles is given the full path as its search pattern; an empty result ends the call
         // before any send.
-        System.IO.FileInfo[] info = dir.GetFiles(fielPath);
+        System.IO.FileInfo[] info = dir.GetFiles(filePath);
         if (0 >= info.Length)
         {
             appLog.Log("info.Length <= 0");
