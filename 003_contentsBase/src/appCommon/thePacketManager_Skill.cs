@@ -203,8 +203,8 @@ namespace appCommon
             if (0 == pDataSkill.m_usSavePacketNum)
             {
                 GameObject goUI = utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.TeamInfoMe);
-                TeamInfoMe teamInfopMe = goUI.GetComponent<TeamInfoMe>();
-                teamInfopMe.UpdateUI();
+                TeamInfoMe teamInfoMe = goUI.GetComponent<TeamInfoMe>();
+                teamInfoMe.UpdateUI();
 
                 UIDefineInfo.RemoveLoadingPage();
             }
