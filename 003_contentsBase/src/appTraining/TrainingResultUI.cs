@@ -266,15 +266,15 @@ namespace appTraining
 
             // The animation is chosen by the player's current training type in TrainingMgr, not by
             // a field of pResult.
-            ePlayerTrainigType traininType = utilSingleTon<TrainingMgr>.Instance.GetPlayerTrainingType(pResult.m_serialPlayer);
-            this.SetResultAnimation(traininType);
+            ePlayerTrainigType trainingType = utilSingleTon<TrainingMgr>.Instance.GetPlayerTrainingType(pResult.m_serialPlayer);
+            this.SetResultAnimation(trainingType);
         }
 
         /// <summary>
         /// Sets the result animation.
         /// </summary>
-        /// <param name="traininType">Trainin type.</param>
-        private void SetResultAnimation(ePlayerTrainigType traininType)
+        /// <param name="trainingType">Training type.</param>
+        private void SetResultAnimation(ePlayerTrainigType trainingType)
         {
             string strTrainingResultName = string.Empty;
             string strSpriteName = string.Empty;
@@ -290,7 +290,7 @@ namespace appTraining
             this.AniTrainingTypeSprite.gameObject.SetActive(true);
 
             // Each type pairs a localisation key with an icon sprite and its own animation.
-            switch (traininType)
+            switch (trainingType)
             {
                 case ePlayerTrainigType.ePlayerTraining_Att:
                     strTrainingResultName = "$KeyString:UI_PlayerInformation_ab_2";
