@@ -99,22 +99,22 @@ namespace netCommon
 		/// The result always has the destination's original length. Into a 5-character destination,
 		/// "abcdef" becomes "abcde" and "abc" becomes "abc" plus two null characters.
 		/// </summary>
-		public static void String8Copy(string srcString, ref string disString)
+		public static void String8Copy(string srcString, ref string destString)
 		{
 			int lenSrc = srcString.Length;
-			int lenDes = disString.Length;
+			int lenDes = destString.Length;
 
 			if(lenSrc > lenDes)
 			{
-				disString = srcString.Substring(0, lenDes);
+				destString = srcString.Substring(0, lenDes);
 			}
 			else
 			{
-				disString = srcString;
+				destString = srcString;
 
-				while(disString.Length < lenDes)
+				while(destString.Length < lenDes)
 				{
-					disString += ConstVariable.SEPERATE;
+					destString += ConstVariable.SEPERATE;
 				}
 
 			}
