@@ -157,7 +157,7 @@ namespace appTraining
 			
 		}
 		
-		void OnDrag(Vector2 deltha)
+		void OnDrag(Vector2 delta)
 		{					
 			// Dragging cancels the pending click so it opens neither detail nor double click.
 			firstClick = false;
