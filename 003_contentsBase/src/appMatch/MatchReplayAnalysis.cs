@@ -237,8 +237,8 @@ namespace appMatch {
 					// SetTackleResult adds them back.
 					int iRemovedTries = sList.RemoveAll(_o => IsSameTurn(_o.m_fTime, Event.GetEventRealTime()));
 					
-					m_Result[iTeamIndex].m_iTackleType[0] -= iRemovedTries;
-					m_Result[iTeamIndex].m_arrPlayerResult[iPlayerIndex].m_SumTackleResult[0] -= 1;
+					m_Result[iTeamIndex].m_iTackleType[(int)eReplay_TackleType.Miss] -= iRemovedTries;
+					m_Result[iTeamIndex].m_arrPlayerResult[iPlayerIndex].m_SumTackleResult[(int)eReplay_TackleType.Miss] -= 1;
 					m_Result[iTeamIndex].m_arrPlayerResult[iPlayerIndex].m_iSumTackle -= 1;
 					m_Result[iTeamIndex].m_iSumTackle -= 1;
 
@@ -386,15 +386,15 @@ namespace appMatch {
 
 					if ( pos.x > 47.0f && Math.Abs(pos.y) < 9.16f )
 					{
-						m_Result[iNewTeamIndex].m_iShotZone[0]++;
+						m_Result[iNewTeamIndex].m_iShotZone[(int)eReplay_ShotZoneType.a6YardBox]++;
 					}
 					else if ( pos.x > 36.0f && Math.Abs(pos.y) < 20.0f )
 					{
-						m_Result[iNewTeamIndex].m_iShotZone[1]++;
+						m_Result[iNewTeamIndex].m_iShotZone[(int)eReplay_ShotZoneType.a18YardBox]++;
 					}
 					else
 					{
-						m_Result[iNewTeamIndex].m_iShotZone[2]++;
+						m_Result[iNewTeamIndex].m_iShotZone[(int)eReplay_ShotZoneType.OutOfBox]++;
 					}
 				}
 				break;
