@@ -567,8 +567,7 @@ namespace contentsBase
 			double igradientGenius = (Math.Pow ( 1.885369 , iTargetLevel - 1 )  - 1.0 )  * 90 * 60;
 			// Genius scales the total: genius 50 gives factor 1.0, genius 150 gives 0, higher
 			// genius goes negative.
-			int ilightGradientGenius = (int)(igradientGenius * (1.5f - iGenius/100.0f ) ) ;	
-			return ilightGradientGenius;
+			return (int)(igradientGenius * (1.5f - iGenius/100.0f ) ) ;	
 		}
 		
 		/// <summary>
