@@ -69,9 +69,9 @@ namespace appTraining
             utilSingleTon<TrainingMgr>.Instance.m_pTrainingUI = this;
             // Array index follows E_TrainingPage: List is 0, CoachSkill is 1, Result is 2.
             this.monoPage = new GameObject[3];
-            this.monoPage[0] = this.m_pListUI.transform.parent.gameObject;
-            this.monoPage[2] = this.m_pResultUI.transform.parent.gameObject;
-            this.monoPage[1] = this.m_pCoachSkillUI.transform.parent.gameObject;
+            this.monoPage[(int)E_TrainingPage.List] = this.m_pListUI.transform.parent.gameObject;
+            this.monoPage[(int)E_TrainingPage.Result] = this.m_pResultUI.transform.parent.gameObject;
+            this.monoPage[(int)E_TrainingPage.CoachSkill] = this.m_pCoachSkillUI.transform.parent.gameObject;
             this.GoPage(E_TrainingPage.List);
         }
 
