@@ -138,8 +138,7 @@ namespace utilCommon
             // same.
             if (Get(ref byLength, nReadLen) == false) { return 0; }
             // BitConverter uses the machine's byte order.
-            ushort nVar = BitConverter.ToUInt16(byLength, 0);
-            return nVar;
+            return BitConverter.ToUInt16(byLength, 0);
         }
 
         public int UsedSize()
