@@ -11,14 +11,14 @@ namespace utilCommon
 
             // Skipping one frame leaves Trace itself out of the logged stack.
             System.Diagnostics.StackTrace lStackTrace = new System.Diagnostics.StackTrace(1, true);
-            System.Diagnostics.StackFrame[] ss = lStackTrace.GetFrames();
-            foreach (System.Diagnostics.StackFrame sss in ss)
+            System.Diagnostics.StackFrame[] lFrames = lStackTrace.GetFrames();
+            foreach (System.Diagnostics.StackFrame lFrame in lFrames)
             {
                 pPrintLog(string.Format("{0} : {1} - {2} / Line : {3}\r\n",
-                    sss.GetMethod().ReflectedType.FullName,
-                    sss.GetMethod().Name,
-                    sss.GetFileName(),
-                    sss.GetFileLineNumber()));
+                    lFrame.GetMethod().ReflectedType.FullName,
+                    lFrame.GetMethod().Name,
+                    lFrame.GetFileName(),
+                    lFrame.GetFileLineNumber()));
             }
         }
 
