@@ -137,15 +137,15 @@ namespace utilCommon
             Add(encodeDynString, decodeDynString, encodeSttString, decodeSttString);
         }
 
-        static bool	Add<T>(utilEncodeDecodeFuncDyn.FuncType_Encode pEncodeFunc1, utilEncodeDecodeFuncDyn.FuncType_Decode pDecodeFunc1, 
-						   utilEncodeDecodeFuncStt<T>.FuncType_Encode<T> pEncodeFunc2, utilEncodeDecodeFuncStt<T>.FuncType_Decode<T> pDecodeFunc2)
+        static bool	Add<T>(utilEncodeDecodeFuncDyn.FuncType_Encode pEncodeDyn, utilEncodeDecodeFuncDyn.FuncType_Decode pDecodeDyn, 
+						   utilEncodeDecodeFuncStt<T>.FuncType_Encode<T> pEncodeStt, utilEncodeDecodeFuncStt<T>.FuncType_Decode<T> pDecodeStt)
 		{
             if (funcList.ContainsKey(typeof(T)) == true)
             {
 				return false;
 			}
 
-            funcList.Add(typeof(T), new utilEncodeDecodeFuncPack(new utilEncodeDecodeFuncDyn(pEncodeFunc1, pDecodeFunc1), new utilEncodeDecodeFuncStt<T>(pEncodeFunc2, pDecodeFunc2)));
+            funcList.Add(typeof(T), new utilEncodeDecodeFuncPack(new utilEncodeDecodeFuncDyn(pEncodeDyn, pDecodeDyn), new utilEncodeDecodeFuncStt<T>(pEncodeStt, pDecodeStt)));
 			return true;
 		}
 
