@@ -42,7 +42,7 @@ namespace utilCommon
 
         private Thread m_Thread;
         private bool m_bIsStop;
-        private ParamProc pp = null;
+        private ParamProc m_ParamProc = null;
 
         public abstract void Do(object[] p);
 
@@ -52,10 +52,10 @@ namespace utilCommon
 
         public utilThread(params object[] arg)
         {
-            pp = new ParamProc();
-            pp.m_Param = arg;
-            pp.m_fnProc = new ThreadProcType(this.Do);
-            m_Thread = new System.Threading.Thread(new ThreadStart(pp.Work));
+            m_ParamProc = new ParamProc();
+            m_ParamProc.m_Param = arg;
+            m_ParamProc.m_fnProc = new ThreadProcType(this.Do);
+            m_Thread = new System.Threading.Thread(new ThreadStart(m_ParamProc.Work));
         }
 
         ~utilThread()
@@ -101,7 +101,7 @@ namespace utilCommon
 
         public void WaitFor()
         {
-            WaitHandle.WaitAll(pp.IAutoResetEvent);
+            WaitHandle.WaitAll(m_ParamProc.IAutoResetEvent);
         }
 
         public void WaitWhile(int ms)
