@@ -638,8 +638,8 @@ public class TrainingAction : MonoBehaviour
     private void SetBarValue()
     {
         // Skip forces the timer to the limit each frame, so every remaining player is revealed on
-        // consecutive frames. The timer is never reset while skipping because the reset at 651 is
-        // bypassed.
+        // consecutive frames. The timer is never reset while skipping because the reset after a turn
+        // ends is bypassed.
         if (m_flagSkip == true)
         {
             m_fElapsedTime = 1;
