@@ -223,7 +223,7 @@ namespace appCommon
 			switch ( (ACCEPTOR_CONNECTOR_TYPE)packetRecv.m_byAcceptorConnectorType )
 			{
 			case ACCEPTOR_CONNECTOR_TYPE.ACCEPTOR_Login_From_User:
-					app_DataServer = (IDataServerInfo)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_ServerInfo, 1);
+					app_DataServer = (IDataServerInfo)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_ServerInfo, (int)SERVER_TYPE.SERVER_Login);
 				break;
                 case ACCEPTOR_CONNECTOR_TYPE.ACCEPTOR_Session_From_User:                
                     {
@@ -239,7 +239,7 @@ namespace appCommon
                     break;
                 case ACCEPTOR_CONNECTOR_TYPE.ACCEPTOR_Lobby_From_Session:
                     {
-                        app_DataServer = (IDataServerInfo)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_ServerInfo, 2);
+                        app_DataServer = (IDataServerInfo)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_ServerInfo, (int)SERVER_TYPE.SERVER_Lobby);
                     }
                     break;
                 // Match-engine hellos set no server info, so app_DataServer is still null when
