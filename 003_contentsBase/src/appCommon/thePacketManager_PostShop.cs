@@ -260,8 +260,8 @@ namespace appCommon
                                                         + ", ibd2.GetIndex() : " + item2.GetIndex()
                                                     );
 
-                                                byte prtInfnex = (byte)hdShopGoodsData.m_nParam2;
-                                                pInvenData.BuyMyItemDataType(hdItemData.GetIndex(), hdItemData.GetIndex(), prtInfnex);                                                
+                                                byte byItemCount = (byte)hdShopGoodsData.m_nParam2;
+                                                pInvenData.BuyMyItemDataType(hdItemData.GetIndex(), hdItemData.GetIndex(), byItemCount);                                                
                                             }                                                                                        
                                         }
                                     }
