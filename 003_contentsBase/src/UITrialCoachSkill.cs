@@ -202,9 +202,9 @@ public class UITrialCoachSkill : UICoachSkillBasic
             return;
         }
 
-        var test = pCoachInfo.m_pTrialUI.SelectAdItem.GetComponent<TryoutUIRenewal_ADInfo>();
+        var pAdInfo = pCoachInfo.m_pTrialUI.SelectAdItem.GetComponent<TryoutUIRenewal_ADInfo>();
 
-        hdAdvertisement pAdData = test.GetData();
+        hdAdvertisement pAdData = pAdInfo.GetData();
 
         SelectADColor.color = TryoutUIRenewal_ADInfo.GetColor((byte)pAdData.GetIndex());
         SelectADIcon.spriteName = TryoutUIRenewal_ADInfo.GetADImage((byte)pAdData.GetIndex());
