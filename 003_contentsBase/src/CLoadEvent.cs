@@ -19,11 +19,11 @@ public class CLoadSceneMatch : CLoadScene
     /// </summary>
     public override void ChangeScene()
     {
-        appCommon.appDataNextMatch _matchData = (appCommon.appDataNextMatch)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(4, 0);
+        appCommon.appDataNextMatch _matchData = (appCommon.appDataNextMatch)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_NextMatch, 0);
         if(_matchData == null)
             return;
 
-        appCommon.appDataMatchResult _result = (appCommon.appDataMatchResult)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(21, 0);
+        appCommon.appDataMatchResult _result = (appCommon.appDataMatchResult)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_MatchResult, 0);
         if (_result == null)
         {
             appLog.LogError("appDataMatchResult를 찾을 수 없습니다.");
@@ -115,7 +115,7 @@ public class CLoadSceneChangeBacknumber : CLoadScene
     /// </summary>
     public override void ChangeScene()
     {
-        appCommon.appDataPlayer _objPlayerData = (appCommon.appDataPlayer)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(9, 0);
+        appCommon.appDataPlayer _objPlayerData = (appCommon.appDataPlayer)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
         if(_objPlayerData == null)
         {
             appLog.LogError("선수 목록 데이터의 문제");
@@ -124,7 +124,7 @@ public class CLoadSceneChangeBacknumber : CLoadScene
 
         _objPlayerData.m_ePlayerListType = UIDefineInfo.ePlayerListType.ChangeBacknumber;
 
-        appCommon.appDataLogin _objLoginData = (appCommon.appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0);
+        appCommon.appDataLogin _objLoginData = (appCommon.appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
         if(_objLoginData == null)
         {
             appLog.LogError("CLoadSceneTeamLineUp::ChangeScene() 로그인서버 저장 데이터의 에러");
@@ -234,7 +234,7 @@ public class CLoadSceneInterview : CLoadScene
     /// </summary>
     public override void ChangeScene()
     {
-        appCommon.appDataPlayer _objPlayerData = (appCommon.appDataPlayer)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(9, 0);
+        appCommon.appDataPlayer _objPlayerData = (appCommon.appDataPlayer)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
         if(_objPlayerData == null)
         {
             appLog.LogError("선수 목록 데이터의 문제");
@@ -244,7 +244,7 @@ public class CLoadSceneInterview : CLoadScene
         _objPlayerData.m_ePlayerListType = UIDefineInfo.ePlayerListType.Interview;
         _objPlayerData.m_eTeamLineUpType = UIDefineInfo.eTeamLineUpType.Basic;
 
-        appCommon.appDataLogin _objLoginData = (appCommon.appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0);
+        appCommon.appDataLogin _objLoginData = (appCommon.appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
         if(_objLoginData == null)
         {
             appLog.LogError("CLoadSceneTeamLineUp::ChangeScene() 로그인서버 저장 데이터의 에러");
@@ -348,7 +348,7 @@ public class CLoadSceneMultiPlayerTrade : CLoadScene
     public override void ChangeScene()
     {
         // No null check here: if login data is missing, reading m_serialUser throws.
-        appCommon.appDataLogin _appLogin = (appCommon.appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0);
+        appCommon.appDataLogin _appLogin = (appCommon.appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
 
         CPT_MULTI_TRADE_MARKET_UB_RQ_LIST _pPacket = new CPT_MULTI_TRADE_MARKET_UB_RQ_LIST();
         _pPacket.m_keyRoute = _appLogin.m_serialUser;
@@ -365,7 +365,7 @@ public class CLoadSceneMultiPlayerTradeResult : CLoadScene
     { }
     public override void ChangeScene()
     {
-        appCommon.appDataLogin _appLogin = (appCommon.appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0);
+        appCommon.appDataLogin _appLogin = (appCommon.appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
 
         CPT_MULTI_TRADE_MARKET_UB_RQ_LIST _pPacket = new CPT_MULTI_TRADE_MARKET_UB_RQ_LIST();
         _pPacket.m_keyRoute = _appLogin.m_serialUser;
@@ -422,7 +422,7 @@ public class CLoadSceneTactics : CLoadScene
     /// </summary>
     public override void ChangeScene()
     {
-        appCommon.appDataPlayer _objPlayerData = (appCommon.appDataPlayer)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(9, 0);
+        appCommon.appDataPlayer _objPlayerData = (appCommon.appDataPlayer)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
         if(_objPlayerData == null)
         {
             appLog.LogError("선수 목록 데이터의 문제");
@@ -432,7 +432,7 @@ public class CLoadSceneTactics : CLoadScene
         _objPlayerData.m_ePlayerListType = UIDefineInfo.ePlayerListType.Tactics;
         _objPlayerData.m_eTeamLineUpType = UIDefineInfo.eTeamLineUpType.Basic;
 
-        appCommon.appDataLogin _objLoginData = (appCommon.appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0);
+        appCommon.appDataLogin _objLoginData = (appCommon.appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
         if(_objLoginData == null)
         {
             appLog.LogError("CLoadSceneTeamLineUp::ChangeScene() 로그인서버 저장 데이터의 에러");
@@ -485,7 +485,7 @@ public class CLoadSceneTactics : CLoadScene
             {
                 // This branch means the player list is already loaded, so only tactics slot 1 is
                 // loaded for the user's team.
-                appCommon.appDataLogin _appLogin = (appCommon.appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0);
+                appCommon.appDataLogin _appLogin = (appCommon.appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
                 if(_appLogin != null)
                 {
                     //전술 인포 받기
@@ -517,7 +517,7 @@ public class CLoadSceneTutoring : CLoadScene
         utilSingleTon<TutoringMgr>.Instance.m_TargetCardInfo = null;
 
 
-        appCommon.appDataPlayer _objPlayerData = (appCommon.appDataPlayer)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(9, 0);
+        appCommon.appDataPlayer _objPlayerData = (appCommon.appDataPlayer)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
         if(_objPlayerData == null)
         {
             appLog.LogError("선수 목록 데이터의 문제");
@@ -527,7 +527,7 @@ public class CLoadSceneTutoring : CLoadScene
         _objPlayerData.m_ePlayerListType = UIDefineInfo.ePlayerListType.Tutoring;
         _objPlayerData.m_eTeamLineUpType = UIDefineInfo.eTeamLineUpType.Basic;
 
-        appCommon.appDataLogin _objLoginData = (appCommon.appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0);
+        appCommon.appDataLogin _objLoginData = (appCommon.appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
         if(_objLoginData == null)
         {
             appLog.LogError("CLoadSceneTeamLineUp::ChangeScene() 로그인서버 저장 데이터의 에러");

@@ -4,14 +4,14 @@ public class CLoadSceneLeagueRanking : CLoadScene
 
     public override void ChangeScene()
     {
-        appCommon.appDataLogin pInfoLogin = ( appCommon.appDataLogin ) utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0);
+        appCommon.appDataLogin pInfoLogin = ( appCommon.appDataLogin ) utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
         if( pInfoLogin == null )
         {
             appLog.LogError("infoLogin is null");
             return;
         }
 
-        appCommon.appDataMain pDataMain = ( appCommon.appDataMain ) utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0);
+        appCommon.appDataMain pDataMain = ( appCommon.appDataMain ) utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
         if( pDataMain == null )
         {
             appLog.LogError("infoMain is null");
@@ -23,7 +23,7 @@ public class CLoadSceneLeagueRanking : CLoadScene
         {
             appLog.Log("패킷 요청한지 10초가 지나지 않았어요! - 패킷 요청X");
 
-            appCommon.appDataMatch pDataMatch = ( appCommon.appDataMatch ) utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(15, 0);
+            appCommon.appDataMatch pDataMatch = ( appCommon.appDataMatch ) utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Match, 0);
             if( pDataMatch == null )
             {
                 appLog.LogError("pDataMatch is null");
@@ -65,7 +65,7 @@ public class CLoadSceneLeagueRanking : CLoadScene
         }
         else
         {
-            appCommon.appDataMatch pDataMatch = ( appCommon.appDataMatch ) utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(15, 0);
+            appCommon.appDataMatch pDataMatch = ( appCommon.appDataMatch ) utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Match, 0);
             if( pDataMatch == null )
             {
                 appLog.LogError("pDataMatch is null");

@@ -4,7 +4,7 @@ public class CLoadSceneRealTimeEvent : CLoadScene
 
     public override void ChangeScene()
     {
-        appCommon.appDataLogin pData = ( appCommon.appDataLogin ) utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0);
+        appCommon.appDataLogin pData = ( appCommon.appDataLogin ) utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
         if( pData == null )
         {
             appLog.LogError("CLoadSceneRealTimeEvent::ChangeScene() 로그인서버 유저 데이터얻어옴 실패");

@@ -8,7 +8,7 @@ public class CLoadSceneTraining : CLoadScene
         {
             appCommon.appDataLogin pDataLogin = utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_pLoginData;
 
-            appCommon.appDataPlayer pDataPlayer = ( appCommon.appDataPlayer ) utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(9, 0);
+            appCommon.appDataPlayer pDataPlayer = ( appCommon.appDataPlayer ) utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Player, 0);
             if( pDataPlayer != null )
             {
                 pDataPlayer.DicPlayerInfo.Clear();

@@ -33,7 +33,7 @@ public class EventItem : MonoBehaviour
 	{
 		yield return new WaitForSeconds(0.1f);
 
-		appDataMain dataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject(16, 0);
+		appDataMain dataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 		
 		if(null == dataMain)
 		{
@@ -127,7 +127,7 @@ public class EventItem : MonoBehaviour
 		}
 		else
 		{
-			appDataMain dataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject(16, 0);
+			appDataMain dataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 			
 			if(null == dataMain)
 			{

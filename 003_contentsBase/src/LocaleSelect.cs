@@ -142,7 +142,7 @@ public class LocaleSelect : MonoBehaviour
 
     void OnPacketGoScout(bool bIsOneMore)
     {
-        appDataMain data = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0L);
+        appDataMain data = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0L);
         appDataScout scoutData = appDataMgr.Instance.m_pScoutData;
         appCommon.dataAuction auctionData = scoutData.GetDataAuction();
 

@@ -269,7 +269,7 @@ public class NavigationBase : MonoBehaviour
 				if(val == m_listNaviItem[1]) {
 					if(appUIMgr.Instance.m_bOwnedItemPacketReceive == false) {
 
-						appCommon.appDataLogin appDLogin = (appCommon.appDataLogin)(netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(1, 0L)); 
+						appCommon.appDataLogin appDLogin = (appCommon.appDataLogin)(netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0L)); 
 						if (appDLogin != null)
 						{ 
 							contentsBase.CPT_ITEM_UB_RQ_ITEM_LIST sendPacket = new contentsBase.CPT_ITEM_UB_RQ_ITEM_LIST(); 
@@ -292,11 +292,11 @@ public class NavigationBase : MonoBehaviour
 	{
 		// Clears the cached player dictionaries before asking for the squad so stale entries are
 		// not shown alongside the reply.
-		appDataLogin appDLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject(1, 0L);
+		appDataLogin appDLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0L);
 		if(appDLogin != null)
 		{
 			appDataPlayer adPlayer = null;
-			adPlayer = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject(9, 0L);
+			adPlayer = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0L);
 			if(adPlayer != null)
 			{
 				adPlayer.DicPlayerInfo.Clear();

@@ -1182,14 +1182,14 @@ namespace appMgr
 
 			ClearFenvirioData();
 
-			appDataInven dataInven = (appDataInven)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( 18, 0 );
+			appDataInven dataInven = (appDataInven)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( (int)eTableData.eTable_Inven, 0 );
 			if( dataInven != null )
 			{
 				dataInven.dicItemData = null;
 			}
 
 			// If next-match data is missing, this returns early, and nothing below it is cleared.
-			appDataNextMatch dataNextMatch = (appDataNextMatch)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( 4, 0 );
+			appDataNextMatch dataNextMatch = (appDataNextMatch)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( (int)eTableData.eTable_NextMatch, 0 );
 			if( dataNextMatch == null )
 			{
 				appLog.LogError( "appDataNextMatch" );
@@ -1263,7 +1263,7 @@ namespace appMgr
 			}
 
 			// Without main data, this returns before the review and level-up flags are reset.
-			appDataMain dataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( 16, 0 );
+			appDataMain dataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject( (int)eTableData.eTable_Main, 0 );
 			if( dataMain == null )
 			{
 				return;

@@ -47,7 +47,7 @@ namespace appMgr
         {
 			// Data slot 16 is cast to appDataMain; a different type stored there throws
 			// InvalidCastException.
-			appDataMain pDataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject(16, 0);
+			appDataMain pDataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 
             // Each banner picks a shop tab index: HnN 0, EmblemKit 1, ManagerItem 3, SocialPoint
             // 4, Cash 5, Support 6.
