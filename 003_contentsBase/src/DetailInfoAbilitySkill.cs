@@ -263,7 +263,7 @@ public class DetailInfoAbilitySkill
 		m_iLastLevelAfter = existSkill.m_bySkillLevel;
 
 		appDataTeamBasic teamBasicData =
-			utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(3, 0) as appDataTeamBasic;
+			utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0) as appDataTeamBasic;
 		if (teamBasicData == null)
 		{
 			appLog.LogError("appDataTeamBasic 정보가 없습니다");
@@ -305,7 +305,7 @@ public class DetailInfoAbilitySkill
 			if (0 != indexItem)
 			{
 				appDataInven dataInven = 
-				utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(18, 0) as appDataInven;
+				utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Inven, 0) as appDataInven;
 				if (dataInven == null)
 				{
 					appLog.LogError("appDataInven 정보가 없습니다.");
@@ -362,7 +362,7 @@ public class DetailInfoAbilitySkill
 			if (0 != indexItem)
 			{
 				appDataInven dataInven = 
-				utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(18, 0) as appDataInven;
+				utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Inven, 0) as appDataInven;
 				if (dataInven == null)
 				{
 					appLog.LogError("appDataInven 정보가 없습니다.");
@@ -472,7 +472,7 @@ public class DetailInfoAbilitySkill
 		// OK is turned off before sending so a second press cannot send the request twice.
 		m_comBottomMenu.SetOKButtonActive(false);
 		appDataLogin dataLogin =
-			utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0) as appDataLogin;
+			utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0) as appDataLogin;
 
 		if (dataLogin == null)
 		{

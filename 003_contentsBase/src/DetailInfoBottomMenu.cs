@@ -381,9 +381,9 @@ public class DetailInfoBottomMenu : MonoBehaviour {
 	// ----- Scout : 선수 비교 버튼 눌림
 	public void ScoutPlayerCompareButtonClicked () {
 		appLog.Log("스카우트 선수 비교 버튼 눌림");
-		appLog.Log("DataHouse.GetObject(9, 0L)" + utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(9, 0L).ToString());
+		appLog.Log("DataHouse.GetObject(9, 0L)" + utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0L).ToString());
 
-		appDataPlayer comAppDataPlayer = (appDataPlayer)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(9, 0L);
+		appDataPlayer comAppDataPlayer = (appDataPlayer)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0L);
 		appLog.Log("ScoutPlayerCompareButtonClicked 1" );
 		if (null == comAppDataPlayer) {
 			appLog.LogError("내팀 선수 보관소를 얻어옴");
@@ -402,7 +402,7 @@ public class DetailInfoBottomMenu : MonoBehaviour {
 		appLog.Log("ScoutPlayerCompareButtonClicked 7");
 
 
-		appDataLogin comAppDataLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0L);
+		appDataLogin comAppDataLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0L);
 		appLog.Log("ScoutPlayerCompareButtonClicked 8");
 		if (null == comAppDataLogin) {
 			appLog.LogError("CLoadSceneTeamLineUp::ChangeScene() 로그인서버 계정 보관소를 얻어옴");
@@ -448,7 +448,7 @@ public class DetailInfoBottomMenu : MonoBehaviour {
 			return;
 		}
 
-		appDataPlayer comAppDataPlayer = (appDataPlayer)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(9, 0L);
+		appDataPlayer comAppDataPlayer = (appDataPlayer)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0L);
 		if (null == comAppDataPlayer) {
 			appLog.LogError("내팀 선수 보관소를 얻어옴");
 			return;
@@ -460,7 +460,7 @@ public class DetailInfoBottomMenu : MonoBehaviour {
 			comAppDataPlayer.m_ePlayerListType = UIDefineInfo.ePlayerListType.ScoutPlayerCompare;
 
 			//--- Send
-			appDataLogin comAppDataLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0L);
+			appDataLogin comAppDataLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0L);
 			if (null == comAppDataLogin) {
 				appLog.LogError("CLoadSceneTeamLineUp::ChangeScene() 로그인서버 계정 보관소를 얻어옴");
 				return;
@@ -556,7 +556,7 @@ public class DetailInfoBottomMenu : MonoBehaviour {
 	void ContractClicked () {
 
 		appDataLogin comAppDataLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance
-			.DataHouse.GetObject(1
+			.DataHouse.GetObject((int)eTableData.eTable_Login
 			, 0L);
 		if (null == comAppDataLogin) {
 			appLog.LogError("appDataLogin을 가져올수 없습니다.");
@@ -721,7 +721,7 @@ public class DetailInfoBottomMenu : MonoBehaviour {
 		appLog.Log("GoToShop_CLicked");
 		utilSingleTon<appNetMgr>.Instance.OnShowNetworkLoading(true, false, 5.0f, null, string.Empty);
 		appDataMain comAppDataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance
-			.DataHouse.GetObject(16
+			.DataHouse.GetObject((int)eTableData.eTable_Main
 			, 0L);
 
 		comAppDataMain.m_nShopMoveSaveTab = 5;

@@ -17,7 +17,7 @@ public class DetailInfoBottomMoney : MonoBehaviour
         
         // 실제 돈과 가상 돈을 얻어온다.
         appCommon.appDataTeamBasic dataTeam
-            = (appCommon.appDataTeamBasic)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(3, 0);
+            = (appCommon.appDataTeamBasic)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0);
         // Without team data both labels keep their previous values.
         if ( dataTeam == null)
         {

@@ -70,7 +70,7 @@ public class DetailInfoMain : MonoBehaviour
     {
         // 실제 돈과 가상 돈을 얻어온다.
         appCommon.appDataTeamBasic dataTeam
-            = (appCommon.appDataTeamBasic)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(3, 0);
+            = (appCommon.appDataTeamBasic)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TeamBasic, 0);
         
         if (dataTeam == null)
         {

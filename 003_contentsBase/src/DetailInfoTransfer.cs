@@ -265,7 +265,7 @@ public class DetailInfoTransfer : MonoBehaviour
             return;
         }
 
-        appDataLogin pAppDataLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0);
+        appDataLogin pAppDataLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
         if (pAppDataLogin == null)
 		{
             appLog.LogError("appDataLogin�� �����ü� �����ϴ�.");
