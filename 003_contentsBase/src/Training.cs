@@ -282,7 +282,7 @@ public class Training : MonoBehaviour
 
     public void ModifyScroll2()
     {
-        appCommon.appDataMain appDataMain = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0L);
+        appCommon.appDataMain appDataMain = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0L);
         // With no saved list, the stand-by list is left as it is, but the count labels below are
         // still refreshed.
         if (m_ltSavePlayerInfo != null)
@@ -557,7 +557,7 @@ public class Training : MonoBehaviour
     {
         // The request is keyed by the user serial from login data. Without that data nothing is
         // sent.
-        appCommon.appDataLogin appDataLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(1, 0L);
+        appCommon.appDataLogin appDataLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0L);
         if (appDataLogin == null)
         {
             appLog.LogError("appDataLogin를 볼러올수 없습니다.");
@@ -650,13 +650,13 @@ public class Training : MonoBehaviour
         }
         m_pTrainingItemForRecovery.m_tPlayerInfo.m_stPlayerInfoBasic.m_byStamina = b;
         RefreshRecoveryUI(b);
-        appCommon.appDataMain appDataMain = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0L);
+        appCommon.appDataMain appDataMain = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0L);
         if (appDataMain != null)
         {
             // The stamina timestamp is moved to server time together with the value.
             m_pTrainingItemForRecovery.m_tPlayerInfo.m_stPlayerInfoBasic.m_stStaminaLastUpdateTime = appDataMain.GetServerMinidate();
         }
-        appCommon.appDataPlayer appDataPlayer = (appCommon.appDataPlayer)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(9, 0L);
+        appCommon.appDataPlayer appDataPlayer = (appCommon.appDataPlayer)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Player, 0L);
         // The selected player's copy and card are updated only when a player card exists, so both
         // views show the same stamina.
         if (appDataPlayer != null && null != appDataPlayer.m_pPlayerCard)
@@ -672,7 +672,7 @@ public class Training : MonoBehaviour
         // Stamina is reapplied even without main data. Injury and experience need main data and
         // are skipped when it is missing.
         utilCommon.utilSingleTon<TrainingMgr>.Instance.SetPlayerStamina(m_pTrainingItemForRecovery, m_eTrainingType);
-        appCommon.appDataMain appDataMain = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0L);
+        appCommon.appDataMain appDataMain = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0L);
         if (appDataMain == null)
         {
             return;
@@ -690,7 +690,7 @@ public class Training : MonoBehaviour
 
     public void RefreshInjiryUI(contentsBase.T_stPlayerInfo pPlayerInfo)
     {
-        appCommon.appDataMain appDataMain = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0L);
+        appCommon.appDataMain appDataMain = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0L);
         if (appDataMain != null)
         {
             contentsBase.T_MINIDATETIME serverMinidate = appDataMain.GetServerMinidate();

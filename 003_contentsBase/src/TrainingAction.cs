@@ -199,7 +199,7 @@ public class TrainingAction : MonoBehaviour
 
                     // When the data object is found, the stamina timestamp is moved to the
                     // server's current time so regeneration counts from now.
-                    appCommon.appDataMain dataMain = (appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(16, 0);
+                    appCommon.appDataMain dataMain = (appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 
                     if (dataMain != null)
                     {

@@ -209,7 +209,7 @@ public class TrainingResultListDetail : MonoBehaviour {
 		netCommon.theManagerThirdParty inst = utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance;
 		// Object id 16 is cast to appDataMain. When it is null, the stamina time keeps its old
 		// value while the stamina itself has already changed.
-		appCommon.appDataMain data = (appCommon.appDataMain)inst.DataHouse.GetObject(16, 0L);
+		appCommon.appDataMain data = (appCommon.appDataMain)inst.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0L);
 		if(null != data)
 			m_pPlayerData.m_stPlayerInfoBasic.m_stStaminaLastUpdateTime = data.GetServerMinidate();
 

@@ -227,7 +227,7 @@ public class TrainingResultListItem : MonoBehaviour
         m_pPlayerData.m_stPlayerInfoBasic.m_byStamina = m_pResultData.m_byStamina;
         // Object 16 of the data house is cast to appDataMain to read the server time. If it is
         // missing, stamina is still updated but its last-update time is not.
-        appDataMain pServerTime = (appDataMain)(utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0));
+        appDataMain pServerTime = (appDataMain)(utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0));
         if (null != pServerTime)
         {
             m_pPlayerData.m_stPlayerInfoBasic.m_stStaminaLastUpdateTime = pServerTime.GetServerMinidate();

@@ -170,7 +170,7 @@ public class TrainingSelect : MonoBehaviour
 					appLog.LogWarning( "eWarning : " + eWarning );
 
 					//	부상 처리
-					appDataMain dateInfo = (appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject( 16, 0 );
+					appDataMain dateInfo = (appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject( (int)eTableData.eTable_Main, 0 );
 					if ( listPlayers[i].m_indexProtoInjury != 0 && listPlayers[i].m_stInjuryEndDate > dateInfo.GetServerMinidate() )
 						eWarning = UIDefineInfo.E_WaringType.Hard;
 
@@ -466,7 +466,7 @@ public class TrainingSelect : MonoBehaviour
 					UIDefineInfo.E_WaringType eWarning	= m_pScrollItem[i].m_flg.GetWarning();
 
 					//	부상 처리
-					appDataMain dateInfo = (appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject( 16, 0 );
+					appDataMain dateInfo = (appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject( (int)eTableData.eTable_Main, 0 );
 					if ( m_ltSavePlayerInfo[i].m_indexProtoInjury != 0 && m_ltSavePlayerInfo[i].m_stInjuryEndDate > dateInfo.GetServerMinidate() )
 						eWarning = UIDefineInfo.E_WaringType.Hard;
 

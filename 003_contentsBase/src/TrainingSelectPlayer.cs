@@ -466,7 +466,7 @@ public class TrainingSelectPlayer : MonoReusableItemSetter
                 
                 // Key 16 is the same data object that TraningStandByList reads as the player list
                 // received from the server.
-                appCommon.appDataMain pTest = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0);
+                appCommon.appDataMain pTest = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 
                 utilCommon.utilSingleTon<TrainingMgr>.Instance.SetPlayerStamina(pItemComp, pTrainingList[iIndex].m_ePlayerTrainigType);
                 utilCommon.utilSingleTon<TrainingMgr>.Instance.SetPlayerInjury(pTest, pItemComp);

@@ -239,7 +239,7 @@ public class TrialUI : MonoBehaviour
 	{
 		TimeSpan result = new TimeSpan(0L);
 		DateTime time_end = TrialUI.ConvertTime(mini_endTime);
-		appDataMain appDataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0L);
+		appDataMain appDataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0L);
 		if (appDataMain == null)
 		{
 			return result;
@@ -423,7 +423,7 @@ public class TrialUI : MonoBehaviour
 	private void GetGoldCharge()
 	{
 		utilSingleTon<appNetMgr>.Instance.OnShowNetworkLoading(true, false, 5f, null, string.Empty);
-		appDataMain appDataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0L);
+		appDataMain appDataMain = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0L);
 		appDataMain.m_nShopMoveSaveTab = 5;
 		if (!utilSingleTon<appUIMgr>.Instance.m_bOwnedItemPacketReceive)
 		{

@@ -247,7 +247,7 @@ public partial class TutorialPopup : MonoBehaviour
 				{
 					// Data slot 16 is read as the main app data. It is needed only to compare the
 					// injury end date with the server date.
-					object data = utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0L);
+					object data = utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0L);
 					appCommon.appDataMain dataMain = (appCommon.appDataMain)data;
 					if (dataMain == null)
 					{

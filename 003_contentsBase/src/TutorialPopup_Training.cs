@@ -336,7 +336,7 @@ public partial class TutorialPopup : MonoBehaviour
 			playerInfo.m_nPrice = global::contentsBase.PlayerFunction.GetPlayerPrice(playerInfo);
 			// appDataMain is only checked for presence here; a missing one aborts the step after
 			// the card has already been added.
-			global::appCommon.appDataMain appDataMain = (global::appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0L);
+			global::appCommon.appDataMain appDataMain = (global::appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0L);
 			if (null == appDataMain)
 			{
 				global::appLog.LogError("appDataMain 정보가 없습니다.");

@@ -38,7 +38,7 @@ public class UITrialSidePlayerItem : MonoBehaviour
 		// player with the server's current time.
 		pTrialPlayerInfo.m_eStatusPlayer = contentsBase.eStatusPlayer.eStatusPlayer_Normal;
 		
-		appCommon.appDataMain pDataMain = ( appCommon.appDataMain )utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject( 16, 0L );
+		appCommon.appDataMain pDataMain = ( appCommon.appDataMain )utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject( (int)appCommon.eTableData.eTable_Main, 0L );
 		if( pDataMain != null )
 		{
 			pTrialPlayerInfo.m_stPlayerInfoBasic.m_stStaminaLastUpdateTime = pDataMain.GetServerMinidate();
