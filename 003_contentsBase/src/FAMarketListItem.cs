@@ -47,7 +47,7 @@ public class FAMarketListItem : MonoBehaviour {
 
 		appDataTrade pTradeData = utilSingleTon<appDataMgr>.Instance.m_pTradeData;
 
-		appDataMain pMainData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0);
+		appDataMain pMainData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 
 		double dbSecondElsp = T_MINIDATETIME.DateDiff("s", pMainData.GetServerMinidate(), pTradeData.m_stFAInfo.m_dateEnd);
 

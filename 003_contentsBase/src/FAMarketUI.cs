@@ -79,7 +79,7 @@ public class FAMarketUI : MonoBehaviour {
 		appDataTrade pTradeData = utilSingleTon<appDataMgr>.Instance.m_pTradeData;
 
 		// 현재 시간 획득.
-		appDataMain pMainData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0);
+		appDataMain pMainData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 
 		// 종료 시간 표기.
 		FATimeLabel.text = string.Format("{0}:{1}", pTradeData.m_stFAInfo.m_dateEnd.GetnHour(), pTradeData.m_stFAInfo.m_dateEnd.GetnMinute());
@@ -120,7 +120,7 @@ public class FAMarketUI : MonoBehaviour {
 		appDataTrade pTradeData = utilSingleTon<appDataMgr>.Instance.m_pTradeData;
 
 		// 현재 시간 획득.
-		appDataMain pMainData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0);
+		appDataMain pMainData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 
 		// 종료 시간 표기.
 		FATimeLabel.text = string.Format("{0}:{1}", pTradeData.m_stFAInfo.m_dateEnd.GetnHour(), pTradeData.m_stFAInfo.m_dateEnd.GetnMinute());
@@ -179,7 +179,7 @@ public class FAMarketUI : MonoBehaviour {
 	void GetGoldCharge()
 	{
 		utilSingleTon<appNetMgr>.Instance.OnShowNetworkLoading(true, false);
-		appDataMain pMainData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0);
+		appDataMain pMainData = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 		// Tab 5 is the shop tab opened for a gold top-up.
 		pMainData.m_nShopMoveSaveTab = 5;	// 골드 충전 쪽 으로 tap 이동.
 

@@ -42,8 +42,8 @@ public class FormationPlayers : MonoReusableItemSetter
     /// </summary>
     public void MakeList()
     {
-        appCommon.appDataPlayer dtPlayer = (appCommon.appDataPlayer)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(9, 0);
-        appCommon.appDataMain dtMain = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(16, 0);
+        appCommon.appDataPlayer dtPlayer = (appCommon.appDataPlayer)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Player, 0);
+        appCommon.appDataMain dtMain = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 
         listPlayerInfo.Clear();
 
@@ -139,7 +139,7 @@ public class FormationPlayers : MonoReusableItemSetter
     /// </summary>
     public void UpdateUI(long n64PlayerSerial, long Targetn64PlayerSerial)
     {
-        appCommon.appDataPlayer dtPlayer = (appCommon.appDataPlayer)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(9, 0);
+        appCommon.appDataPlayer dtPlayer = (appCommon.appDataPlayer)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Player, 0);
         contentsBase.T_stPlayerInfo Targetdt = dtPlayer.DicPlayerInfo[Targetn64PlayerSerial];
         contentsBase.T_stPlayerInfo dt = dtPlayer.DicPlayerInfo[n64PlayerSerial];
 

@@ -201,7 +201,7 @@ public class SeasonInfoDataMgr : utilSingleTon<SeasonInfoDataMgr>
 		m_listContractExpirePlayers.Clear();
 		m_listRetirePlayers.Clear();
 		
-		appDataMain pAppDataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject(16, 0);
+		appDataMain pAppDataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
         if (pAppDataMain == null)
         {
             appLog.LogError("appDataMain 정보가 없습니다.");
@@ -416,7 +416,7 @@ public class SeasonInfoDataMgr : utilSingleTon<SeasonInfoDataMgr>
 	
 	private int CompareRetire( T_stPlayerInfo a, T_stPlayerInfo b )
 	{
-		appDataMain pAppDataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject(16, 0);
+		appDataMain pAppDataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
         if (pAppDataMain == null)
         {
             appLog.LogError("appDataMain 정보가 없습니다.");
@@ -460,7 +460,7 @@ public class SeasonInfoDataMgr : utilSingleTon<SeasonInfoDataMgr>
 	{
 		if( a == null || b == null ) return -1;
 		
-		appDataMain pAppDataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject(16, 0);
+		appDataMain pAppDataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
         if (pAppDataMain == null)
         {
             appLog.LogError("appDataMain 정보가 없습니다.");
@@ -568,7 +568,7 @@ public class SeasonInfoDataMgr : utilSingleTon<SeasonInfoDataMgr>
 		
 		iSumAge = 0;
 		
-		appDataMain pAppDataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject(16, 0);
+		appDataMain pAppDataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
         if (pAppDataMain == null)
         {
             appLog.LogError("appDataMain 정보가 없습니다.");
@@ -602,7 +602,7 @@ public class SeasonInfoDataMgr : utilSingleTon<SeasonInfoDataMgr>
 		int iAge = 0;
 		int iPlayerCount = 0;
 		
-		appDataMain pAppDataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject(16, 0);
+		appDataMain pAppDataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
         if (pAppDataMain == null)
         {
             appLog.LogError("appDataMain 정보가 없습니다.");
@@ -649,7 +649,7 @@ public class SeasonInfoDataMgr : utilSingleTon<SeasonInfoDataMgr>
 	{
 		long lSumExpend = 0;
 		
-		appDataMain pAppDataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject(16, 0);
+		appDataMain pAppDataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
         if (pAppDataMain == null)
         {
             appLog.LogError("appDataMain 정보가 없습니다.");
@@ -1069,7 +1069,7 @@ public class SeasonInfoDataMgr : utilSingleTon<SeasonInfoDataMgr>
 		{
 			// Cup-win achievement, unlocked only when this team is the rank 1 entry in the cup
 			// history.
-			appDataLogin appAccount = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject(1, 0);
+			appDataLogin appAccount = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
 			
 			for (int i = 0; i < recvPacket.m_vecTopTeamInfoHistory.Length(); ++i)
 			{
@@ -1099,7 +1099,7 @@ public class SeasonInfoDataMgr : utilSingleTon<SeasonInfoDataMgr>
 		{
 		case ERRORCODE_PACKET.ERRORCODE_SUCCESS:
 			{
-				appDataMain pAppDataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject(16, 0);
+				appDataMain pAppDataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 				if (pAppDataMain != null)
 				{
 					pAppDataMain.m_eNewSeasonViewCheck = 1;

@@ -106,7 +106,7 @@ public class SeasonInfoUIContractRetireDetail : MonoBehaviour
 	{
 		SeasonInfoDataMgr.Instance.m_pSelectedContractCard = PlayerInfoCard;
 		SeasonInfoDataMgr.Instance.m_pSelectedContractCard.m_pPlayerInfo = pPlayerInfo;
-		appDataMain appDataMain = (appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject(16, 0L);
+		appDataMain appDataMain = (appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0L);
 		if (appDataMain == null)
 			appLog.LogError("appDataMain 정보가 없습니다.");
 		long playerContractDeposit = PlayerFunction.GetPlayerContractDeposit(pPlayerInfo, 1, appDataMain.GetSerialSeason());

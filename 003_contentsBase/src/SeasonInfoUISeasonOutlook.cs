@@ -388,7 +388,7 @@ public class SeasonInfoUISeasonOutlook : SeasonInfoUIBase
 		T_stPlayerInfo pPromisingPlayerInfo = null;
 		// Season number from this data object is needed to work out player ages; without it no
 		// promising player is picked.
-		appCommon.appDataMain pAppDataMain = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject( 16, 0 );
+		appCommon.appDataMain pAppDataMain = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject( (int)appCommon.eTableData.eTable_Main, 0 );
 		if( pAppDataMain == null )
 		{
 			appLog.LogError("appDataMain을 찾을 수 없습니다.");
