@@ -466,13 +466,13 @@ public class TrainingSelectPlayer : MonoReusableItemSetter
                 
                 // Key 16 is the same data object that TraningStandByList reads as the player list
                 // received from the server.
-                appCommon.appDataMain pTest = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
+                appCommon.appDataMain dataMain = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 
                 utilCommon.utilSingleTon<TrainingMgr>.Instance.SetPlayerStamina(pItemComp, pTrainingList[iIndex].m_ePlayerTrainigType);
-                utilCommon.utilSingleTon<TrainingMgr>.Instance.SetPlayerInjury(pTest, pItemComp);
+                utilCommon.utilSingleTon<TrainingMgr>.Instance.SetPlayerInjury(dataMain, pItemComp);
                 utilCommon.utilSingleTon<TrainingMgr>.Instance.SetPlayerExp(pItemComp);
                 utilCommon.utilSingleTon<TrainingMgr>.Instance.SetPlayerTransferMarket(pItemComp);
-                utilCommon.utilSingleTon<TrainingMgr>.Instance.SetPlayerContract(pTest, pItemComp);
+                utilCommon.utilSingleTon<TrainingMgr>.Instance.SetPlayerContract(dataMain, pItemComp);
 
                 break;
             }
