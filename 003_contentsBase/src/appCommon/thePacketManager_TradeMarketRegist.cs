@@ -21,8 +21,8 @@ namespace appCommon {
 			CPT_TEAM_UB_NT_APPEND_TEAMEXP packetRecv = (CPT_TEAM_UB_NT_APPEND_TEAMEXP)packet;
 			// This reads the team basic data that is stored locally. It is only used for logging,
 			// so the local level and experience are not changed by this notice.
-			appDataTeamBasic appDataTeamBasicTest = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0L);
-			appLog.Log("m_nTeamLevelExp : " + appDataTeamBasicTest.m_stTeamBasic.m_nTeamLevelExp + ", m_byTeamLevel : " + appDataTeamBasicTest.m_stTeamBasic.m_byTeamLevel);
+			appDataTeamBasic pTeamBasic = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0L);
+			appLog.Log("m_nTeamLevelExp : " + pTeamBasic.m_stTeamBasic.m_nTeamLevelExp + ", m_byTeamLevel : " + pTeamBasic.m_stTeamBasic.m_byTeamLevel);
 
 			appLog.Log("packetRecv.m_serialTeam : " + packetRecv.m_serialTeam + ", packetRecv.m_byTeamLevel : " + packetRecv.m_byTeamLevel + ", packetRecv.m_nTeamLevelExp : " + packetRecv.m_nTeamLevelExp + ", packetRecv.m_nDeltaTeamLevelExp : " + packetRecv.m_nDeltaTeamLevelExp + ", packetRecv.m_byRemainSkillPoint : " + packetRecv.m_byRemainSkillPoint);
 		}
