@@ -2651,8 +2651,8 @@ public class SquadUI : MonoBehaviour
             return;
         }
 
-        appDataPlayer pppppPlayerData = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
-        if (pppppPlayerData == null)
+        appDataPlayer pPlayerData = (appDataPlayer)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
+        if (pPlayerData == null)
         {
             appLog.LogError("appDataPlayer 정보 얻어오기 실패");
             return;
@@ -2661,9 +2661,9 @@ public class SquadUI : MonoBehaviour
         // Recovery is offered only when some player's stamina is not exactly 100. Otherwise an
         // info popup appears.
         bool bAddTrainMember = false;
-        for (int i = 0; i < pppppPlayerData.DicPlayerInfo.Values.ToList().Count; ++i)
+        for (int i = 0; i < pPlayerData.DicPlayerInfo.Values.ToList().Count; ++i)
         {
-            if(UIDefineInfo.GetPlayerStamina(pppppPlayerData.DicPlayerInfo.Values.ToList()[i]) != 100)
+            if(UIDefineInfo.GetPlayerStamina(pPlayerData.DicPlayerInfo.Values.ToList()[i]) != 100)
             {
                 bAddTrainMember = true;
             }
