@@ -49,7 +49,7 @@ public class RenewalLeagueScheduleDateList : MonoBehaviour
 
 		T_stSeasonInfo tmpTime = data.GetCurrentSeasonInfo();
 
-		int enddDay = 0;
+		int endDay = 0;
 		int startDay = 0;
 		
 		dataCommon.dataLinkBase pCompetitonTime;
@@ -58,13 +58,13 @@ public class RenewalLeagueScheduleDateList : MonoBehaviour
 
 		List<dataCommon.IBaseData> listData = pCompetitonTime.GetLinked();
 		// Only the first linked row is inspected because of the unconditional break; if it is not
-		// the match-schedule stage, startDay and enddDay stay 0 and exactly one date is produced.
-		foreach (hdCompetitonStageTime ddd in listData)
+		// the match-schedule stage, startDay and endDay stay 0 and exactly one date is produced.
+		foreach (hdCompetitonStageTime stageTime in listData)
 		{
-			if (ddd.m_usStageType == (int)eStageType.eStage_League)
+			if (stageTime.m_usStageType == (int)eStageType.eStage_League)
 			{
-				startDay = ddd.m_usStartDay;
-				enddDay = ddd.m_usEndDay;
+				startDay = stageTime.m_usStartDay;
+				endDay = stageTime.m_usEndDay;
 			}
 			break;
 		}
@@ -77,7 +77,7 @@ public class RenewalLeagueScheduleDateList : MonoBehaviour
 
 			// Inclusive range: start 2, end 8 yields 7 dates, offsets 2..8 from the fixture start
 			// date.
-			for(int i = 0; i <= (enddDay - startDay); i++)
+			for(int i = 0; i <= (endDay - startDay); i++)
 			{
 				T_MINIDATETIME curDate = T_MINIDATETIME.DateAdd(utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_FixtureStartDate, i + startDay, 0, 0, 0, 0);
 				// Keys are unpadded "year-month-day", so every comparison here (today, match days,
