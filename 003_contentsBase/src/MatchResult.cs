@@ -136,10 +136,10 @@ public class MatchResult : MonoBehaviour
          }
          else
          {
-            byte[] aaa = System.Text.UnicodeEncoding.Unicode.GetBytes(pMatchResult.m_Reward.m_strTeamName_Home);
-             utilCommon.utilSingleTon<MatchDataMgr>.Instance.m_MatchTeam[(int)E_HometownType.Home].m_szTeamName = aaa;
-             aaa = System.Text.UnicodeEncoding.Unicode.GetBytes(pMatchResult.m_Reward.m_strTeamName_Away);
-             utilCommon.utilSingleTon<MatchDataMgr>.Instance.m_MatchTeam[(int)E_HometownType.Away].m_szTeamName = aaa;
+            byte[] byTeamName = System.Text.UnicodeEncoding.Unicode.GetBytes(pMatchResult.m_Reward.m_strTeamName_Home);
+             utilCommon.utilSingleTon<MatchDataMgr>.Instance.m_MatchTeam[(int)E_HometownType.Home].m_szTeamName = byTeamName;
+             byTeamName = System.Text.UnicodeEncoding.Unicode.GetBytes(pMatchResult.m_Reward.m_strTeamName_Away);
+             utilCommon.utilSingleTon<MatchDataMgr>.Instance.m_MatchTeam[(int)E_HometownType.Away].m_szTeamName = byTeamName;
              utilCommon.utilSingleTon<MatchDataMgr>.Instance.m_MatchTeam[(int)E_HometownType.Home].m_lTeamID = pMatchResult.m_Reward.m_serialTeam_Home;
              utilCommon.utilSingleTon<MatchDataMgr>.Instance.m_MatchTeam[(int)E_HometownType.Away].m_lTeamID = pMatchResult.m_Reward.m_serialTeam_Away;
          }
