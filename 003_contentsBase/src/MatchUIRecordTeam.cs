@@ -160,9 +160,9 @@ public class MatchUIRecordTeam : MonoBehaviour {
 
     }
     private void InitializeUI() {
-        theManagerThirdParty SDD = utilCommon.utilSingleTon<theManagerThirdParty>.Instance;
+        theManagerThirdParty pThirdParty = utilCommon.utilSingleTon<theManagerThirdParty>.Instance;
 
-        appDataMatchResult dataMatchResult = (appDataMatchResult)SDD.DataHouse.GetObject((int)appCommon.eTableData.eTable_MatchResult, 0);
+        appDataMatchResult dataMatchResult = (appDataMatchResult)pThirdParty.DataHouse.GetObject((int)appCommon.eTableData.eTable_MatchResult, 0);
 
         // When the match result is missing, initialization stays incomplete, so the next call
         // tries again.
@@ -405,9 +405,9 @@ public class MatchUIRecordTeamCompare : MonoBehaviour {
     }
 
     void BroadcastInfo() {
-        theManagerThirdParty SDD = utilCommon.utilSingleTon<theManagerThirdParty>.Instance;
+        theManagerThirdParty pThirdParty = utilCommon.utilSingleTon<theManagerThirdParty>.Instance;
 
-        appDataMatchResult dataMatchResult = (appDataMatchResult)SDD.DataHouse.GetObject((int)appCommon.eTableData.eTable_MatchResult, 0);
+        appDataMatchResult dataMatchResult = (appDataMatchResult)pThirdParty.DataHouse.GetObject((int)appCommon.eTableData.eTable_MatchResult, 0);
 
         if( dataMatchResult == null ) {
             appLog.LogError( "appDataMatchResult�� ã�� �� �����ϴ�." );
