@@ -304,7 +304,7 @@ namespace appCommon
 
                                 dataLinkBase pTableData = theManagerBaseData.Instance.GetTableData(TTYPE.eData_Shop_GoodsElement);
 
-                                foreach (hdShopGoodsElement hdShopGoodsElementAAA in pTableData.GetLinked())
+                                foreach (hdShopGoodsElement hdGoodsElement in pTableData.GetLinked())
                                 {
                                     // search counts matching goods elements and stops once it
                                     // reaches the number of item entries in the mail, so a mail
@@ -314,16 +314,16 @@ namespace appCommon
                                         break;
                                     }
 
-                                    if (hdShopGoodsElementAAA.m_nIndexGoodsNum != pInvenData.listMailData[j].m_nShopGoodIndex)
+                                    if (hdGoodsElement.m_nIndexGoodsNum != pInvenData.listMailData[j].m_nShopGoodIndex)
                                     {
                                         continue;
                                     }
 
-                                    switch (hdShopGoodsElementAAA.m_eShopGoodsType)
+                                    switch (hdGoodsElement.m_eShopGoodsType)
                                     {
                                         case contentsBase.eShopGoodsType.eShopGoodsType_Cash:
                                             {
-                                                long gageCash = hdShopGoodsElementAAA.m_nParam1;
+                                                long gageCash = hdGoodsElement.m_nParam1;
 
                                                 nTotalCash += gageCash;
 
@@ -336,7 +336,7 @@ namespace appCommon
 
                                         case contentsBase.eShopGoodsType.eShopGoodsType_Fund:
                                             {
-                                                long gageFund = hdShopGoodsElementAAA.m_nParam1;
+                                                long gageFund = hdGoodsElement.m_nParam1;
 
                                                 nTotalGold += gageFund;
 
