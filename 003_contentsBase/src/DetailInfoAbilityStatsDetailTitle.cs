@@ -1248,7 +1248,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
     private void SetGK(int iVal)
     {
         byte AbilVal = 0;
-        bool iChange = false;
+        bool bChange = false;
 
         switch (iVal)
         {
@@ -1259,7 +1259,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
                     AbilVal = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_gk_Reflex > 0 ? utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_gk_Reflex : utilCommon.utilSingleTon<TutoringMgr>.Instance.m_OriDetailAbilityStats.ab_gk_Reflex; 
                     if (AbilVal < iplayerAbilMax)
                     {
-                        iChange = true;
+                        bChange = true;
                         ++utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_gk_Reflex;
                     }
                     break;
@@ -1269,7 +1269,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
                     AbilVal = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_gk_Command > 0 ? utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_gk_Command : utilCommon.utilSingleTon<TutoringMgr>.Instance.m_OriDetailAbilityStats.ab_gk_Command;
                     if (AbilVal < iplayerAbilMax)
                     {
-                        iChange = true;
+                        bChange = true;
                         ++utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_gk_Command;
                     }
                     break;
@@ -1279,7 +1279,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
                     AbilVal = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_gk_GoalKick > 0 ? utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_gk_GoalKick : utilCommon.utilSingleTon<TutoringMgr>.Instance.m_OriDetailAbilityStats.ab_gk_GoalKick;
                     if (AbilVal < iplayerAbilMax)
                     {
-                        iChange = true;
+                        bChange = true;
                         ++utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_gk_GoalKick;
                     }
                     break;
@@ -1289,7 +1289,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
                     AbilVal = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_gk_OneOnOne > 0 ? utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_gk_OneOnOne : utilCommon.utilSingleTon<TutoringMgr>.Instance.m_OriDetailAbilityStats.ab_gk_OneOnOne;
                     if (AbilVal < iplayerAbilMax)
                     {
-                        iChange = true;
+                        bChange = true;
                         ++utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_gk_OneOnOne;
                     }
                     break;
@@ -1299,7 +1299,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
                     AbilVal = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_gk_Handling > 0 ? utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_gk_Handling : utilCommon.utilSingleTon<TutoringMgr>.Instance.m_OriDetailAbilityStats.ab_gk_Handling;
                     if (AbilVal < iplayerAbilMax)
                     {
-                        iChange = true;
+                        bChange = true;
                         ++utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_gk_Handling;
                     }
                     break;
@@ -1309,7 +1309,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
                     AbilVal = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_gk_ArialAbility > 0 ? utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_gk_ArialAbility : utilCommon.utilSingleTon<TutoringMgr>.Instance.m_OriDetailAbilityStats.ab_gk_ArialAbility;
                     if (AbilVal < iplayerAbilMax)
                     {
-                        iChange = true;
+                        bChange = true;
                         ++utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_gk_ArialAbility;
                     }
                     break;
@@ -1317,7 +1317,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
         }
 
         // A point is taken only when a stat actually rose, and the count never goes below zero.
-        if (0 < iableSpecialAbility && true == iChange)
+        if (0 < iableSpecialAbility && true == bChange)
             --iableSpecialAbility;
         utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_gk_Point = iableSpecialAbility;
         lblableSpecialAbility.text = iableSpecialAbility.ToString();
@@ -1361,7 +1361,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
     private void SetATK(int iVal)
     {
         byte AbilVal = 0;
-        bool iChange = false;
+        bool bChange = false;
 
         switch (iVal)
         {
@@ -1370,7 +1370,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
                     AbilVal = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_att_Pass > 0 ? utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_att_Pass : utilCommon.utilSingleTon<TutoringMgr>.Instance.m_OriDetailAbilityStats.ab_att_Pass;
                     if (AbilVal < iplayerAbilMax)
                     {
-                        iChange = true;
+                        bChange = true;
                         ++utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_att_Pass;
                     }
                     break;
@@ -1380,7 +1380,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
                     AbilVal = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_att_Cross > 0 ? utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_att_Cross : utilCommon.utilSingleTon<TutoringMgr>.Instance.m_OriDetailAbilityStats.ab_att_Cross;
                     if (AbilVal < iplayerAbilMax)
                     {
-                        iChange = true;
+                        bChange = true;
                         ++utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_att_Cross;
                     }
                     break;
@@ -1390,7 +1390,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
                     AbilVal = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_att_Shoot > 0 ? utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_att_Shoot : utilCommon.utilSingleTon<TutoringMgr>.Instance.m_OriDetailAbilityStats.ab_att_Shoot;
                     if (AbilVal < iplayerAbilMax)
                     {
-                        iChange = true;
+                        bChange = true;
                         ++utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_att_Shoot;
                     }
                     break;
@@ -1400,7 +1400,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
                     AbilVal = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_att_OffTheBall > 0 ? utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_att_OffTheBall : utilCommon.utilSingleTon<TutoringMgr>.Instance.m_OriDetailAbilityStats.ab_att_OffTheBall;
                     if (AbilVal < iplayerAbilMax)
                     {
-                        iChange = true;
+                        bChange = true;
                         ++utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_att_OffTheBall;
                     }
                     break;
@@ -1410,7 +1410,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
                     AbilVal = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_att_Dribble > 0 ? utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_att_Dribble : utilCommon.utilSingleTon<TutoringMgr>.Instance.m_OriDetailAbilityStats.ab_att_Dribble;
                     if (AbilVal < iplayerAbilMax)
                     {
-                        iChange = true;
+                        bChange = true;
                         ++utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_att_Dribble;
                     }
                     break;
@@ -1420,14 +1420,14 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
                     AbilVal = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_att_Touch > 0 ? utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_att_Touch : utilCommon.utilSingleTon<TutoringMgr>.Instance.m_OriDetailAbilityStats.ab_att_Touch;
                     if (AbilVal < iplayerAbilMax)
                     {
-                        iChange = true;
+                        bChange = true;
                         ++utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_att_Touch;
                     }
                     break;
                 }
         }
 
-        if (0 < iableSpecialAbility && true == iChange)
+        if (0 < iableSpecialAbility && true == bChange)
             --iableSpecialAbility;
         utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_att_Point = iableSpecialAbility;
         lblableSpecialAbility.text = iableSpecialAbility.ToString();
@@ -1465,7 +1465,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
     private void SetDEF(int iVal)
     {
         byte AbilVal = 0;
-        bool iChange = false;
+        bool bChange = false;
 
 
         switch (iVal)
@@ -1475,7 +1475,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
                     AbilVal = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_def_Pressure > 0 ? utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_def_Pressure : utilCommon.utilSingleTon<TutoringMgr>.Instance.m_OriDetailAbilityStats.ab_def_Pressure;
                     if (AbilVal < iplayerAbilMax)
                     {
-                        iChange = true;
+                        bChange = true;
                         ++utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_def_Pressure;
                     }
                     break;
@@ -1485,7 +1485,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
                     AbilVal = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_def_Marking > 0 ? utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_def_Marking : utilCommon.utilSingleTon<TutoringMgr>.Instance.m_OriDetailAbilityStats.ab_def_Marking;
                     if (AbilVal < iplayerAbilMax)
                     {
-                        iChange = true;
+                        bChange = true;
                         ++utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_def_Marking;
                     }
                     break;
@@ -1495,7 +1495,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
                     AbilVal = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_def_Positioning > 0 ? utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_def_Positioning : utilCommon.utilSingleTon<TutoringMgr>.Instance.m_OriDetailAbilityStats.ab_def_Positioning;
                     if (AbilVal < iplayerAbilMax)
                     {
-                        iChange = true;
+                        bChange = true;
                         ++utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_def_Positioning;
                     }
                     break;
@@ -1505,7 +1505,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
                     AbilVal = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_def_Tackle > 0 ? utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_def_Tackle : utilCommon.utilSingleTon<TutoringMgr>.Instance.m_OriDetailAbilityStats.ab_def_Tackle;
                     if (AbilVal < iplayerAbilMax)
                     {
-                        iChange = true;
+                        bChange = true;
                         ++utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_def_Tackle;
                     }
                     break;
@@ -1515,7 +1515,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
                     AbilVal = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_def_Intercept > 0 ? utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_def_Intercept : utilCommon.utilSingleTon<TutoringMgr>.Instance.m_OriDetailAbilityStats.ab_def_Intercept;
                     if (AbilVal < iplayerAbilMax)
                     {
-                        iChange = true;
+                        bChange = true;
                         ++utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_def_Intercept;
                     }
                     break;
@@ -1525,14 +1525,14 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
                     AbilVal = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_def_Concentration > 0 ? utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_def_Concentration : utilCommon.utilSingleTon<TutoringMgr>.Instance.m_OriDetailAbilityStats.ab_def_Concentration;
                     if (AbilVal < iplayerAbilMax)
                     {
-                        iChange = true;
+                        bChange = true;
                         ++utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_def_Concentration;
                     }
                     break;
                 }
         }
 
-        if (0 < iableSpecialAbility && true == iChange)
+        if (0 < iableSpecialAbility && true == bChange)
             --iableSpecialAbility;
         utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_def_Point = iableSpecialAbility;
         lblableSpecialAbility.text = iableSpecialAbility.ToString();
@@ -1573,7 +1573,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
     private void SetPHY(int iVal)
     {
         byte AbilVal = 0;
-        bool iChange = false;
+        bool bChange = false;
 
         switch (iVal)
         {
@@ -1582,7 +1582,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
                     AbilVal = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_phy_Speed > 0 ? utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_phy_Speed : utilCommon.utilSingleTon<TutoringMgr>.Instance.m_OriDetailAbilityStats.ab_phy_Speed;
                     if (AbilVal < iplayerAbilMax)
                     {
-                        iChange = true;
+                        bChange = true;
                         ++utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_phy_Speed;
                     }
                     break;
@@ -1592,7 +1592,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
                     AbilVal = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_phy_Accel > 0 ? utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_phy_Accel : utilCommon.utilSingleTon<TutoringMgr>.Instance.m_OriDetailAbilityStats.ab_phy_Accel;
                     if (AbilVal < iplayerAbilMax)
                     {
-                        iChange = true;
+                        bChange = true;
                         ++utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_phy_Accel;
                     }
                     break;
@@ -1602,7 +1602,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
                     AbilVal = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_phy_Agility > 0 ? utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_phy_Agility : utilCommon.utilSingleTon<TutoringMgr>.Instance.m_OriDetailAbilityStats.ab_phy_Agility;
                     if (AbilVal < iplayerAbilMax)
                     {
-                        iChange = true;
+                        bChange = true;
                         ++utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_phy_Agility;
                     }
                     break;
@@ -1612,7 +1612,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
                     AbilVal = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_phy_Balance > 0 ? utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_phy_Balance : utilCommon.utilSingleTon<TutoringMgr>.Instance.m_OriDetailAbilityStats.ab_phy_Balance;
                     if (AbilVal < iplayerAbilMax)
                     {
-                        iChange = true;
+                        bChange = true;
                         ++utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_phy_Balance;
                     }
                     break;
@@ -1622,7 +1622,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
                     AbilVal = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_phy_Stamina > 0 ? utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_phy_Stamina : utilCommon.utilSingleTon<TutoringMgr>.Instance.m_OriDetailAbilityStats.ab_phy_Stamina;
                     if (AbilVal < iplayerAbilMax)
                     {
-                        iChange = true;
+                        bChange = true;
                         ++utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_phy_Stamina;
                     }
                     break;
@@ -1632,14 +1632,14 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
                     AbilVal = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_phy_Jump > 0 ? utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_phy_Jump : utilCommon.utilSingleTon<TutoringMgr>.Instance.m_OriDetailAbilityStats.ab_phy_Jump;
                     if (AbilVal < iplayerAbilMax)
                     {
-                        iChange = true;
+                        bChange = true;
                         ++utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_phy_Jump;
                     }
                     break;
                 }
         }
 
-        if (0 < iableSpecialAbility && true == iChange)
+        if (0 < iableSpecialAbility && true == bChange)
             --iableSpecialAbility;
         utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_phy_Point = iableSpecialAbility;
         lblableSpecialAbility.text = iableSpecialAbility.ToString();
@@ -1681,7 +1681,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
     private void SetMEN(int iVal)
     {
         byte AbilVal = 0;
-        bool iChange = false;
+        bool bChange = false;
 
         switch (iVal)
         {
@@ -1690,7 +1690,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
                     AbilVal = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_men_Creativity > 0 ? utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_men_Creativity : utilCommon.utilSingleTon<TutoringMgr>.Instance.m_OriDetailAbilityStats.ab_men_Creativity;
                     if (AbilVal < iplayerAbilMax)
                     {
-                        iChange = true;
+                        bChange = true;
                         ++utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_men_Creativity;
                     }
                     break;
@@ -1700,7 +1700,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
                     AbilVal = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_men_Vision > 0 ? utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_men_Vision : utilCommon.utilSingleTon<TutoringMgr>.Instance.m_OriDetailAbilityStats.ab_men_Vision;
                     if (AbilVal < iplayerAbilMax)
                     {
-                        iChange = true;
+                        bChange = true;
                         ++utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_men_Vision;
                     }
                     break;
@@ -1710,7 +1710,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
                     AbilVal = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_men_Determination > 0 ? utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_men_Determination : utilCommon.utilSingleTon<TutoringMgr>.Instance.m_OriDetailAbilityStats.ab_men_Determination;
                     if (AbilVal < iplayerAbilMax)
                     {
-                        iChange = true;
+                        bChange = true;
                         ++utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_men_Determination;
                     }
                     break;
@@ -1720,7 +1720,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
                     AbilVal = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_men_Decision > 0 ? utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_men_Decision : utilCommon.utilSingleTon<TutoringMgr>.Instance.m_OriDetailAbilityStats.ab_men_Decision;
                     if (AbilVal < iplayerAbilMax)
                     {
-                        iChange = true;
+                        bChange = true;
                         ++utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_men_Decision;
                     }
                     break;
@@ -1730,7 +1730,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
                     AbilVal = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_men_Aggressive > 0 ? utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_men_Aggressive : utilCommon.utilSingleTon<TutoringMgr>.Instance.m_OriDetailAbilityStats.ab_men_Aggressive;
                     if (AbilVal < iplayerAbilMax)
                     {
-                        iChange = true;
+                        bChange = true;
                         ++utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_men_Aggressive;
                     }
                     break;
@@ -1740,14 +1740,14 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
                     AbilVal = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_men_Influence > 0 ? utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_men_Influence : utilCommon.utilSingleTon<TutoringMgr>.Instance.m_OriDetailAbilityStats.ab_men_Influence;
                     if (AbilVal < iplayerAbilMax)
                     {
-                        iChange = true;
+                        bChange = true;
                         ++utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_men_Influence;
                     }
                     break;
                 }
         }
 
-        if (0 < iableSpecialAbility && true == iChange)
+        if (0 < iableSpecialAbility && true == bChange)
             --iableSpecialAbility;
         utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_men_Point = iableSpecialAbility;
         lblableSpecialAbility.text = iableSpecialAbility.ToString();
