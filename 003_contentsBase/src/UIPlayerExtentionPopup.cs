@@ -120,16 +120,16 @@ public class UIPlayerExtentionPopup : MonoBehaviour
                 {
                     // The request is sent only if at least one player is below 100 stamina. If all
                     // players are at 100, or the list is empty, notice pop_158 is shown instead.
-                    bool fValue = false;
+                    bool bStaminaNotFull = false;
                     for (int j = 0; j < TrainingMgr.Instance.m_listPlayers.Count; j++)
                     {
                         if (UIDefineInfo.GetPlayerStamina(TrainingMgr.Instance.m_listPlayers[j]) != 100)
                         {
-                            fValue = true;
+                            bStaminaNotFull = true;
                         }
                     }
 
-                    if (fValue)
+                    if (bStaminaNotFull)
                     {
                         SendPacket_Stamina_RecoveryAll(m_ltContent[i].m_lblMoneyValue.text);
                     }
@@ -159,16 +159,16 @@ public class UIPlayerExtentionPopup : MonoBehaviour
                         appLog.LogError("appDataPlayer 정보 얻어오기 실패");
                         return;
                     }
-                    bool fValue = false;
+                    bool bStaminaNotFull = false;
                     for (int k = 0; k < dataPlayer.DicPlayerInfo.Values.ToList<T_stPlayerInfo>().Count; k++)
                     {
                         if (UIDefineInfo.GetPlayerStamina(dataPlayer.DicPlayerInfo.Values.ToList<T_stPlayerInfo>()[k]) != 100)
                         {
-                            fValue = true;
+                            bStaminaNotFull = true;
                         }
                     }
 
-                    if (fValue)
+                    if (bStaminaNotFull)
                     {
                         SendPacket_Stamina_RecoveryAll(m_ltContent[i].m_lblMoneyValue.text);
                     }
