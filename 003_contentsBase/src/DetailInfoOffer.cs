@@ -331,10 +331,10 @@ public class DetailInfoOffer : MonoBehaviour
 				}
 			};
 
-			// DateDiff is called with "s", so despite its name diffForMinutes holds whole seconds
+			// DateDiff is called with "s", so diffTotalSeconds holds whole seconds
 			// left until finalTime. It is negative once the deadline has passed, but that branch
 			// never formats it.
-			double diffForMinutes = contentsBase.T_MINIDATETIME.DateDiff("s", currTime, finalTime);
+			double diffTotalSeconds = contentsBase.T_MINIDATETIME.DateDiff("s", currTime, finalTime);
 			//데드라인 지남 - 나의 베스트 오퍼면 낙찰, 입찰에 성공, 입찰 실패
 			if (currTime > finalTime)
 			{
@@ -362,14 +362,14 @@ public class DetailInfoOffer : MonoBehaviour
 				// Splits the seconds into H:M:S, folding whole days into the hour field. For
 				// example, 90061 seconds gives 1 day + 1 h + 1 min + 1 s, shown as "25:01:01".
 				// "00" only sets a minimum width, so 100 hours or more prints three digits.
-				int diffForSeconds = (int)(diffForMinutes % 60);
-				int diffForMinutes2 = (int)(diffForMinutes / 60 % 60);
-				int diffForHours = (int)(diffForMinutes / 60 / 60 % 24);
-				int diffForDays = (int)(diffForMinutes / 60 / 60 / 24);
+				int diffForSeconds = (int)(diffTotalSeconds % 60);
+				int diffForMinutes = (int)(diffTotalSeconds / 60 % 60);
+				int diffForHours = (int)(diffTotalSeconds / 60 / 60 % 24);
+				int diffForDays = (int)(diffTotalSeconds / 60 / 60 / 24);
 
 				diffForHours = diffForHours + diffForDays * 24;
 
-				comTime.text = diffForHours.ToString("00") + ":" + diffForMinutes2.ToString("00") + ":" + diffForSeconds.ToString("00");
+				comTime.text = diffForHours.ToString("00") + ":" + diffForMinutes.ToString("00") + ":" + diffForSeconds.ToString("00");
 
 				//나의 베스트 오퍼면
 				if (IsMyBestOffer)
@@ -434,7 +434,7 @@ public class DetailInfoOffer : MonoBehaviour
 				}
 			};
 
-			double diffForMinutes = contentsBase.T_MINIDATETIME.DateDiff("s", currTime, finalTime);
+			double diffTotalSeconds = contentsBase.T_MINIDATETIME.DateDiff("s", currTime, finalTime);
 			//데드라인 지남 - 나의 베스트 오퍼면 낙찰, 입찰에 성공, 입찰 실패
 			if (currTime > finalTime)
 			{
@@ -461,14 +461,14 @@ public class DetailInfoOffer : MonoBehaviour
 			{
 				// Same split as the transfer-market branch: seconds are folded into hours, so
 				// 90061 s shows as "25:01:01".
-				int diffForSeconds = (int)(diffForMinutes % 60);
-				int diffForMinutes2 = (int)(diffForMinutes / 60 % 60);
-				int diffForHours = (int)(diffForMinutes / 60 / 60 % 24);
-				int diffForDays = (int)(diffForMinutes / 60 / 60 / 24);
+				int diffForSeconds = (int)(diffTotalSeconds % 60);
+				int diffForMinutes = (int)(diffTotalSeconds / 60 % 60);
+				int diffForHours = (int)(diffTotalSeconds / 60 / 60 % 24);
+				int diffForDays = (int)(diffTotalSeconds / 60 / 60 / 24);
 
 				diffForHours = diffForHours + diffForDays * 24;
 
-				comTime.text = diffForHours.ToString("00") + ":" + diffForMinutes2.ToString("00") + ":" + diffForSeconds.ToString("00");
+				comTime.text = diffForHours.ToString("00") + ":" + diffForMinutes.ToString("00") + ":" + diffForSeconds.ToString("00");
 
 				//나의 베스트 오퍼면
 				if (IsMyBestOffer)
@@ -756,11 +756,11 @@ public class DetailInfoOffer : MonoBehaviour
 				// the deadline passes.
 				StartCoroutine(CheckTime());
 
-				double diffForMinutes = contentsBase.T_MINIDATETIME.DateDiff("s", currTime, finalTime);
+				double diffTotalSeconds = contentsBase.T_MINIDATETIME.DateDiff("s", currTime, finalTime);
 
-				// The threshold is in seconds, as is diffForMinutes. At or under it, each 5-second
+				// The threshold is in seconds, as is diffTotalSeconds. At or under it, each 5-second
 				// tick asks the lobby server for fresh player info, and the reply drives UpdateUI.
-				if (30000000 >= diffForMinutes)
+				if (30000000 >= diffTotalSeconds)
 				{
 					appCommon.appDataLogin pLoginData =
 							(appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
