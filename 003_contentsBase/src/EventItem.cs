@@ -62,11 +62,11 @@ public class EventItem : MonoBehaviour
 		{
 			// Worked example: 3725 seconds left gives 01:02:05. Hours wrap at 24, so 90000 seconds
 			// shows as 01:00:00.
-			double dbSecondElsp = T_MINIDATETIME.DateDiff("s", currTime, finalTime);
+			double dbSecondLeft = T_MINIDATETIME.DateDiff("s", currTime, finalTime);
 			
-			int nSecond = (int)(dbSecondElsp % 60);
-			int nMinute	= (int)(dbSecondElsp / 60 % 60);
-			int	nHour 	= (int)(dbSecondElsp / 3600 % 24);
+			int nSecond = (int)(dbSecondLeft % 60);
+			int nMinute	= (int)(dbSecondLeft / 60 % 60);
+			int	nHour 	= (int)(dbSecondLeft / 3600 % 24);
 			
 			comRemainingTimeNum.text = 	nHour.ToString("00")	+ ":" +
 										nMinute.ToString("00")	+ ":" +
@@ -151,11 +151,11 @@ public class EventItem : MonoBehaviour
 			}
 			else
 			{
-				double dbSecondElsp = T_MINIDATETIME.DateDiff("s", currTime, finalTime);
+				double dbSecondLeft = T_MINIDATETIME.DateDiff("s", currTime, finalTime);
 				
-				int nSecond = (int)(dbSecondElsp % 60);
-				int nMinute	= (int)(dbSecondElsp / 60 % 60);
-				int	nHour 	= (int)(dbSecondElsp / 3600 % 24);
+				int nSecond = (int)(dbSecondLeft % 60);
+				int nMinute	= (int)(dbSecondLeft / 60 % 60);
+				int	nHour 	= (int)(dbSecondLeft / 3600 % 24);
 				
 				comRemainingTime.gameObject.SetActive(false);
 				comStateBtnBG1.gameObject.SetActive(false);
