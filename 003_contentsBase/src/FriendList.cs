@@ -141,9 +141,9 @@ public class FriendList : MonoBehaviour
             gobFriendItem.name = nCount.ToString("A_00000"); // 친구 목록은 A
         }
 
-        float fMy5BestPerformance = utilCommon.utilSingleTon<contentsBase.theManagerBaseData>.Instance.Method.GetConfigValue("friend_Max_Count");
+        float fFriendMaxCount = utilCommon.utilSingleTon<contentsBase.theManagerBaseData>.Instance.Method.GetConfigValue("friend_Max_Count");
         // Shows e.g. "3/50" when three friends are listed and the config limit is 50.
-        this.comCount.text = string.Format("{0}/{1}", nCount, fMy5BestPerformance);
+        this.comCount.text = string.Format("{0}/{1}", nCount, fFriendMaxCount);
 
         // Dragging is disabled on an empty list so the panel cannot scroll over blank slots.
         if(0 == nCount)
@@ -213,8 +213,8 @@ public class FriendList : MonoBehaviour
             DestroyImmediate(pTargetFriendItem.gameObject);
         }
 
-        float fMy5BestPerformance = utilCommon.utilSingleTon<contentsBase.theManagerBaseData>.Instance.Method.GetConfigValue("friend_Max_Count");
-        this.comCount.text = string.Format("{0}/{1}", i64Real, fMy5BestPerformance);
+        float fFriendMaxCount = utilCommon.utilSingleTon<contentsBase.theManagerBaseData>.Instance.Method.GetConfigValue("friend_Max_Count");
+        this.comCount.text = string.Format("{0}/{1}", i64Real, fFriendMaxCount);
 
         if (0 == i64Real)
         {
