@@ -523,10 +523,10 @@ public class FriendItem : MonoBehaviour
                 }
                 else
                 {
-                    GameObject equipListItem = NGUITools.AddChild(gobRight, gobBasicSkillItem);
+                    GameObject gobSkillItem = NGUITools.AddChild(gobRight, gobBasicSkillItem);
                     // The template is deactivated after the first fill, so later clones come out
                     // inactive and must be switched on.
-                    equipListItem.SetActive(true);
+                    gobSkillItem.SetActive(true);
                     Vector3 posItem = gobBasicSkillItem.transform.localPosition;
 
                     // The fixed values equal the scaled ones at an applied screen width of 960:
@@ -547,10 +547,10 @@ public class FriendItem : MonoBehaviour
                         fTemp = appConfig.GetAppliedScreen().x * 0.053490937f;   // 간격
                     }
                     posItem.x += n * fTemp;
-                    equipListItem.transform.localPosition = posItem;
-                    gobRight.GetComponent<ResizeBaseUI>().arrGobNextResizeObjects.Add(equipListItem);
+                    gobSkillItem.transform.localPosition = posItem;
+                    gobRight.GetComponent<ResizeBaseUI>().arrGobNextResizeObjects.Add(gobSkillItem);
 
-                    pSkillItem = equipListItem.GetComponent<FriendItemSkillItem>();
+                    pSkillItem = gobSkillItem.GetComponent<FriendItemSkillItem>();
                     m_listFriendItemSkillItem.Add(pSkillItem);
                 }
                 pSkillItem.SetData(pSkillData);
