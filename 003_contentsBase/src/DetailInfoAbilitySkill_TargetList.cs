@@ -185,8 +185,8 @@ public class DetailInfoAbilitySkill_TargetList : MonoBehaviour {
 			ResetUI();
 
 			// over 1
-			foreach(T_stPlayerInfo iiResult in stInstructorList) {
-				AddItem(stPlayerInfo, iiResult, stSkill.m_indexPlayerSkill);
+			foreach(T_stPlayerInfo stInstructor in stInstructorList) {
+				AddItem(stPlayerInfo, stInstructor, stSkill.m_indexPlayerSkill);
 			}
 		}
 
