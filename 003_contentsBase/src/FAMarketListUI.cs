@@ -108,8 +108,8 @@ public class FAMarketListUI : MonoReusableItemSetter {
 		int iAdjustSpacingFactor = iExpextedHorizontalItemCount + 1;					// 계산 된 한 행의 아이템 갯수보다 아이템 하나가 더 배치 될 수 있도록 하기 위한 연산 인자.
 		// Continuing the example: 960 - 3*266 = 162 spare pixels, split into 4 gaps of 40, so the
 		// final cell spacing is 306.
-		int iWantlyTotal = (int)v_Screen.x - (int)(iExpextedHorizontalItemCount * fDefaultSpacingX);	// 화면 여유폭 전체를 계산하여 다시 un-clipped UIPanel 을 배치시킴 (+130).
-		int iExpectedMarginSpace = iWantlyTotal / iAdjustSpacingFactor;					// 새로이 계산된 여유폭 값.
+		int iTotalMarginSpace = (int)v_Screen.x - (int)(iExpextedHorizontalItemCount * fDefaultSpacingX);	// 화면 여유폭 전체를 계산하여 다시 un-clipped UIPanel 을 배치시킴 (+130).
+		int iExpectedMarginSpace = iTotalMarginSpace / iAdjustSpacingFactor;					// 새로이 계산된 여유폭 값.
 		float fDefaultMarginLeftRight = iExpectedMarginSpace;							// 최종 여유폭으로 부터 얻어진 새로운 화면 여유폭 값.
 		iUseSpacing = (int)fDefaultSpacingX + (int)fDefaultMarginLeftRight;				// 한 행의 아이템 갯수 산정을 위한 최종 여백 포함 한 셀 간격 값.
 
