@@ -164,15 +164,15 @@ public class Coach : MonoBehaviour
     {
         // The coach data is cleared whenever the screen closes, so each opening starts with empty
         // coach data.
-        appDataCoach phDataNextMatch = (appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Coach, 0);
-        if (null == phDataNextMatch)
+        appDataCoach phDataCoach = (appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Coach, 0);
+        if (null == phDataCoach)
         {
             appLog.LogError("appDataNextMatch 정보가 없습니다.");
             return;
         }
         // Unregistering happens only after the data is cleared; if the coach data is missing, the
         // return above skips the unregister as well.
-        phDataNextMatch.ClearAll();
+        phDataCoach.ClearAll();
 
         appLog.Log("PlayerDetailInfo - OnDestroy");
 
