@@ -158,7 +158,7 @@ public class InterviewTalk : MonoBehaviour
         //ĳ������ �솷���϶�
         string strLodName = string.Empty;
         //ĳ������ ĳ���� ����
-        string strCharKey = string.Empty;
+        string strCharName = string.Empty;
 
         //Player ������ -OR- Manager ����
         if ( info.m_byIsCoatch == 0 )
@@ -188,7 +188,7 @@ public class InterviewTalk : MonoBehaviour
 
             }
             //�۾�: �̸�
-            strCharKey = pPlayerInfoBuf.m_stPlayerInfoBasic.m_strPlayerName;
+            strCharName = pPlayerInfoBuf.m_stPlayerInfoBasic.m_strPlayerName;
             //AI�� �ƴҶ�
             if (pPlayerInfoBuf.m_stPlayerInfoBasic.m_ePlayerType != contentsBase.ePlayerType.ePlayerType_Virtual)
             {
@@ -222,11 +222,11 @@ public class InterviewTalk : MonoBehaviour
             // With no manager name set, the label falls back to the team name plus "'s MANAGER".
             if (string.Empty == pDataTeamBasic.m_stTeamBasic.m_strManagerName)
             {
-                strCharKey = string.Format("{0}{1}", pDataTeamBasic.m_stTeamBasic.m_strTeamName, "'s MANAGER");
+                strCharName = string.Format("{0}{1}", pDataTeamBasic.m_stTeamBasic.m_strTeamName, "'s MANAGER");
             }
             else
             {
-                strCharKey = pDataTeamBasic.m_stTeamBasic.m_strManagerName;
+                strCharName = pDataTeamBasic.m_stTeamBasic.m_strManagerName;
             }
         }
 
@@ -246,7 +246,7 @@ public class InterviewTalk : MonoBehaviour
                             utilSingleTon<appDataMgr>.Instance.sysMgr.OnFinishGetGooglePlusInfo, 72, 72 ) );
             }
 
-        showItem.SetData( info.m_strMessage, strLodName, info.m_strEmotion, strCharKey, IsAnswer );
+        showItem.SetData( info.m_strMessage, strLodName, info.m_strEmotion, strCharName, IsAnswer );
 
         showItem.gobEventTarget = this.gameObject;
 
