@@ -241,14 +241,14 @@ public class AssetBundleXMLGenerator : AssetBundleXMLLoader_Local {
 		XmlElement xRoot = (XmlElement)xDoc.AppendChild( xDoc.CreateElement( string.Empty, strNodeName_Root, string.Empty ) ) ;
 		
 		
-		XmlElement xOptionalMed = (XmlElement)xRoot.AppendChild( xDoc.CreateElement( strNodeName_OptionalDown ) ) ;
+		XmlElement xOptionalDown = (XmlElement)xRoot.AppendChild( xDoc.CreateElement( strNodeName_OptionalDown ) ) ;
 		
-		XmlElement xOptionalPlayerCard = (XmlElement)xOptionalMed.AppendChild( xDoc.CreateElement( strNodeName_PlayerCard ) ) ;
+		XmlElement xOptionalPlayerCard = (XmlElement)xOptionalDown.AppendChild( xDoc.CreateElement( strNodeName_PlayerCard ) ) ;
 		
 		XmlElement xAlwaysDown = (XmlElement)xRoot.AppendChild( xDoc.CreateElement( strNodeName_AlwaysDown ) ) ;
 		
 		
-		XmlElement xOptionalLanguage = (XmlElement)xOptionalMed.AppendChild( xDoc.CreateElement( strNodeName_LanguageHMD ) ) ;
+		XmlElement xOptionalLanguage = (XmlElement)xOptionalDown.AppendChild( xDoc.CreateElement( strNodeName_LanguageHMD ) ) ;
 		
 		
 		// Placeholder containers that are removed at the end if nothing was added to them.
@@ -263,7 +263,7 @@ public class AssetBundleXMLGenerator : AssetBundleXMLLoader_Local {
 		// from being empty.
 		if( m_strTargetPlatform != null ) {
 		
-			XmlElement xOptionalInfo = (XmlElement)xOptionalMed.AppendChild( xDoc.CreateElement( strNodeName_Info ) ) ;
+			XmlElement xOptionalInfo = (XmlElement)xOptionalDown.AppendChild( xDoc.CreateElement( strNodeName_Info ) ) ;
 			
 			xOptionalInfo.SetAttribute( strAttrName_TargetPlatform, m_strTargetPlatform ) ;
 		}
