@@ -42,62 +42,62 @@ public class PersonalStrategy : MonoBehaviour
     /// </summary>
     private void CreatePersonalStrategySettingItem()
     {
-        GameObject gobBoldLine = (GameObject)utilCommon.utilSingleTon<appMgr.appResMgr>.Instance.GetResource("obj_StrategySettingItem", "Prefabs", appMgr.appResMgr.eResourceType.eResourceType_Local, appMgr.appResMgr.eResourceLoadType.eResourceLoadType_Direct);
+        GameObject gobBasicItem = (GameObject)utilCommon.utilSingleTon<appMgr.appResMgr>.Instance.GetResource("obj_StrategySettingItem", "Prefabs", appMgr.appResMgr.eResourceType.eResourceType_Local, appMgr.appResMgr.eResourceLoadType.eResourceLoadType_Direct);
 
         float height = -0f;
         short index = 0;
         float fRowHeight = -81f;
 
 
-        StrategySettingItem comSettingItem = UIDefineInfo.AddStrategySettingItem(gobBoldLine, gobSettingItemPanel, "$KeyString:UI_PlyerList_menu_43", "$KeyString:UI_PlyerList_menu_51", "$KeyString:UI_PlyerList_menu_52", 50, gameObject,"ChangeSliderValue01");
+        StrategySettingItem comSettingItem = UIDefineInfo.AddStrategySettingItem(gobBasicItem, gobSettingItemPanel, "$KeyString:UI_PlyerList_menu_43", "$KeyString:UI_PlyerList_menu_51", "$KeyString:UI_PlyerList_menu_52", 50, gameObject,"ChangeSliderValue01");
         comSettingItem.transform.localPosition = new Vector3(0, height, 0);
 
         index++;
         listComSettingItem.Add(comSettingItem);
 
-        comSettingItem = UIDefineInfo.AddStrategySettingItem(gobBoldLine, gobSettingItemPanel, "$KeyString:UI_PlyerList_menu_44", "$KeyString:UI_PlyerList_menu_51", "$KeyString:UI_PlyerList_menu_52", 50, gameObject, "ChangeSliderValue02");
+        comSettingItem = UIDefineInfo.AddStrategySettingItem(gobBasicItem, gobSettingItemPanel, "$KeyString:UI_PlyerList_menu_44", "$KeyString:UI_PlyerList_menu_51", "$KeyString:UI_PlyerList_menu_52", 50, gameObject, "ChangeSliderValue02");
         comSettingItem.transform.localPosition = new Vector3(0, height + (index * fRowHeight), 0);
 
         index++;
         listComSettingItem.Add(comSettingItem);
 
-        comSettingItem = UIDefineInfo.AddStrategySettingItem(gobBoldLine, gobSettingItemPanel, "$KeyString:UI_AddList_24", "$KeyString:UI_PlyerList_menu_53", "$KeyString:UI_PlyerList_menu_54", 50, gameObject, "ChangeSliderValue03");
+        comSettingItem = UIDefineInfo.AddStrategySettingItem(gobBasicItem, gobSettingItemPanel, "$KeyString:UI_AddList_24", "$KeyString:UI_PlyerList_menu_53", "$KeyString:UI_PlyerList_menu_54", 50, gameObject, "ChangeSliderValue03");
         comSettingItem.transform.localPosition = new Vector3(0, height + (index * fRowHeight), 0);
 
         index++;
         listComSettingItem.Add(comSettingItem);
 
-        comSettingItem = UIDefineInfo.AddStrategySettingItem(gobBoldLine, gobSettingItemPanel, "$KeyString:UI_PlyerList_menu_45", "$KeyString:UI_PlyerList_menu_51", "$KeyString:UI_PlyerList_menu_52", 50, gameObject, "ChangeSliderValue04");
+        comSettingItem = UIDefineInfo.AddStrategySettingItem(gobBasicItem, gobSettingItemPanel, "$KeyString:UI_PlyerList_menu_45", "$KeyString:UI_PlyerList_menu_51", "$KeyString:UI_PlyerList_menu_52", 50, gameObject, "ChangeSliderValue04");
         comSettingItem.transform.localPosition = new Vector3(0, height + (index * fRowHeight), 0);
 
         index++;
         listComSettingItem.Add(comSettingItem);
 
-        comSettingItem = UIDefineInfo.AddStrategySettingItem(gobBoldLine, gobSettingItemPanel, "$KeyString:UI_PlyerList_menu_46", "$KeyString:UI_PlyerList_menu_51", "$KeyString:UI_PlyerList_menu_52", 50, gameObject, "ChangeSliderValue05");
+        comSettingItem = UIDefineInfo.AddStrategySettingItem(gobBasicItem, gobSettingItemPanel, "$KeyString:UI_PlyerList_menu_46", "$KeyString:UI_PlyerList_menu_51", "$KeyString:UI_PlyerList_menu_52", 50, gameObject, "ChangeSliderValue05");
         comSettingItem.transform.localPosition = new Vector3(0, height + (index * fRowHeight), 0);
 
         index++;
         listComSettingItem.Add(comSettingItem);
 
-        comSettingItem = UIDefineInfo.AddStrategySettingItem(gobBoldLine, gobSettingItemPanel, "$KeyString:UI_PlyerList_menu_47", "$KeyString:UI_PlyerList_menu_51", "$KeyString:UI_PlyerList_menu_52", 50, gameObject, "ChangeSliderValue06");
+        comSettingItem = UIDefineInfo.AddStrategySettingItem(gobBasicItem, gobSettingItemPanel, "$KeyString:UI_PlyerList_menu_47", "$KeyString:UI_PlyerList_menu_51", "$KeyString:UI_PlyerList_menu_52", 50, gameObject, "ChangeSliderValue06");
         comSettingItem.transform.localPosition = new Vector3(0, height + (index * fRowHeight), 0);
 
         index++;
         listComSettingItem.Add(comSettingItem);
 
-        comSettingItem = UIDefineInfo.AddStrategySettingItem(gobBoldLine, gobSettingItemPanel, "$KeyString:UI_PlyerList_menu_48", "$KeyString:UI_PlyerList_menu_55", "$KeyString:UI_PlyerList_menu_56", 50, gameObject, "ChangeSliderValue07");
+        comSettingItem = UIDefineInfo.AddStrategySettingItem(gobBasicItem, gobSettingItemPanel, "$KeyString:UI_PlyerList_menu_48", "$KeyString:UI_PlyerList_menu_55", "$KeyString:UI_PlyerList_menu_56", 50, gameObject, "ChangeSliderValue07");
         comSettingItem.transform.localPosition = new Vector3(0, height + (index * fRowHeight), 0);
 
         index++;
         listComSettingItem.Add(comSettingItem);
 
-        comSettingItem = UIDefineInfo.AddStrategySettingItem(gobBoldLine, gobSettingItemPanel, "$KeyString:UI_PlyerList_menu_49", "$KeyString:UI_PlyerList_menu_57", "$KeyString:UI_PlyerList_menu_58", 50, gameObject, "ChangeSliderValue08");
+        comSettingItem = UIDefineInfo.AddStrategySettingItem(gobBasicItem, gobSettingItemPanel, "$KeyString:UI_PlyerList_menu_49", "$KeyString:UI_PlyerList_menu_57", "$KeyString:UI_PlyerList_menu_58", 50, gameObject, "ChangeSliderValue08");
         comSettingItem.transform.localPosition = new Vector3(0, height + (index * fRowHeight), 0);
 
         index++;
         listComSettingItem.Add(comSettingItem);
 
-        comSettingItem = UIDefineInfo.AddStrategySettingItem(gobBoldLine, gobSettingItemPanel, "$KeyString:UI_PlyerList_menu_50", "$KeyString:UI_PlyerList_menu_55", "$KeyString:UI_PlyerList_menu_56", 50, gameObject, "ChangeSliderValue09");
+        comSettingItem = UIDefineInfo.AddStrategySettingItem(gobBasicItem, gobSettingItemPanel, "$KeyString:UI_PlyerList_menu_50", "$KeyString:UI_PlyerList_menu_55", "$KeyString:UI_PlyerList_menu_56", 50, gameObject, "ChangeSliderValue09");
         comSettingItem.transform.localPosition = new Vector3(0, height + (index * fRowHeight), 0);
 
         index++;
