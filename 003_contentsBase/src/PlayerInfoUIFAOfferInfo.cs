@@ -49,8 +49,8 @@ public class PlayerInfoUIFAOfferInfo : MonoBehaviour {
 	
 		for (int i = 0; i < pTradeData.m_vecFAPlayerInfo.Length(); i++)
 		{
-            T_stFA_PlayerInfo livedFA = (T_stFA_PlayerInfo)pTradeData.m_vecFAPlayerInfo[i];
-            if (livedFA.m_n64MyBettingMoney > 0)
+            T_stFA_PlayerInfo stFAPlayerInfo = (T_stFA_PlayerInfo)pTradeData.m_vecFAPlayerInfo[i];
+            if (stFAPlayerInfo.m_n64MyBettingMoney > 0)
             {
                 iRegisteredPlayerCount++;
             }
