@@ -548,10 +548,10 @@ public class PlayerSkillGrowthAnimation : MonoBehaviour {
         // and above 1 after it.
         float fFactor2 = (fFactor - phase4_Start) / (phase4_End - phase4_Start);
 
-        float bounce = -45;
+        float fSpinSpeed = -45;
         if (fFactor2 < 0f)
         {
-            m_sprHighlight.transform.Rotate(new Vector3(0, 0, bounce) * fDelta);
+            m_sprHighlight.transform.Rotate(new Vector3(0, 0, fSpinSpeed) * fDelta);
         }
         else if (fFactor2 < 1f)
         {
@@ -576,7 +576,7 @@ public class PlayerSkillGrowthAnimation : MonoBehaviour {
 
 
             // Spin speed ramps from -45 to -480 degrees per second across the window.
-            float fRad3 = bounce + (-480 - bounce) * fFactor2;
+            float fRad3 = fSpinSpeed + (-480 - fSpinSpeed) * fFactor2;
             m_sprHighlight.transform.Rotate(new Vector3(0, 0, fRad3) * fDelta);
 
 
