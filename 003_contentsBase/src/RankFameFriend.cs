@@ -98,14 +98,14 @@ public class RankFameFriend : MonoReusableItemSetter
 			            gobItem,iIndex,iStartIndex,iEndIndex));
 		
 		// 여기서는 컨텐츠의 사용자 데이타 T_stRankTeamRank 형식을 받아서 화면에 뿌려야 함
-		T_stRankTeamRank stCurItemTeamend = m_sortedDicForReusableScroll [ iIndex ];
+		T_stRankTeamRank stCurItemTeamRank = m_sortedDicForReusableScroll [ iIndex ];
 		
 		RankFameFriendItem pScrollItem = gobItem.GetComponent<RankFameFriendItem>();
 		// Every bound item is tracked so ClearScroll can destroy it later.
 		m_pScrollItem.Add(pScrollItem);
 
 		pScrollItem.gameObject.layer = m_dbcScrollItem.gameObject.layer;
-		pScrollItem.name = string.Format("item_{0:D10}", stCurItemTeamend.m_nRowNumber);
+		pScrollItem.name = string.Format("item_{0:D10}", stCurItemTeamRank.m_nRowNumber);
 		
 		// A per-item UIPanel is removed so the row is drawn by the scroll panel and clipped with
 		// it.
@@ -114,17 +114,17 @@ public class RankFameFriend : MonoReusableItemSetter
 			GameObject.Destroy(pScrollItem.GetComponent<UIPanel>());
 		}
 		
-		pScrollItem.m_lblRank.text 		= stCurItemTeamend.m_nRankInCategory.ToString();
+		pScrollItem.m_lblRank.text 		= stCurItemTeamRank.m_nRankInCategory.ToString();
 		pScrollItem.m_sprDotIcon.gameObject.SetActive(false);
-		pScrollItem.m_sprEmblem.SetTextureRuntime(UIDefineInfo.GetEmblemImage(stCurItemTeamend.m_indexEmblem));
-		pScrollItem.m_lblTeamName.text 	= stCurItemTeamend.m_strTeamName;
-		pScrollItem.m_sprNation.SetTextureRuntime(UIDefineInfo.GetNation(stCurItemTeamend.m_indexNation));
-		pScrollItem.m_lblClubLevel.text = stCurItemTeamend.m_byTeamLevel.ToString();
-		pScrollItem.m_lblScore.text		= stCurItemTeamend.m_fRankValue.ToString();
+		pScrollItem.m_sprEmblem.SetTextureRuntime(UIDefineInfo.GetEmblemImage(stCurItemTeamRank.m_indexEmblem));
+		pScrollItem.m_lblTeamName.text 	= stCurItemTeamRank.m_strTeamName;
+		pScrollItem.m_sprNation.SetTextureRuntime(UIDefineInfo.GetNation(stCurItemTeamRank.m_indexNation));
+		pScrollItem.m_lblClubLevel.text = stCurItemTeamRank.m_byTeamLevel.ToString();
+		pScrollItem.m_lblScore.text		= stCurItemTeamRank.m_fRankValue.ToString();
 		// The own-team marker is matched by row number, which AddItemsToSortedDic records from the
 		// matching team serial.
-		pScrollItem.m_sprMyTeamCheck.gameObject.SetActive(m_nMyTeam == stCurItemTeamend.m_nRowNumber);
-		pScrollItem.m_pDataInfo = stCurItemTeamend;
+		pScrollItem.m_sprMyTeamCheck.gameObject.SetActive(m_nMyTeam == stCurItemTeamRank.m_nRowNumber);
+		pScrollItem.m_pDataInfo = stCurItemTeamRank;
 		
 		return true;
 	}
