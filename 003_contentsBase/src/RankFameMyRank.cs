@@ -64,22 +64,22 @@ public class RankFameMyRank : MonoReusableItemSetter
 
 	public ReusableItemList GetReusableScroll()
 	{
-		ReusableItemList pisList = gameObject.GetComponent<ReusableItemList>();
+		ReusableItemList pList = gameObject.GetComponent<ReusableItemList>();
 
-		if (null == pisList)
+		if (null == pList)
 		{
-			pisList = gameObject.AddComponent<ReusableItemList>();
+			pList = gameObject.AddComponent<ReusableItemList>();
 		}
 
-		return pisList;
+		return pList;
 	}
 
 	public override void InitializeFinished()
 	{
-		ReusableItemList pisList = GetReusableScroll();
+		ReusableItemList pList = GetReusableScroll();
 
 		appLog.Log(string.Format("InitializeFinished : set start index {0}", m_iFisrtIndexOfSortedDic));
-		pisList.SetStartItemIndex(m_iFisrtIndexOfSortedDic);
+		pList.SetStartItemIndex(m_iFisrtIndexOfSortedDic);
 	}
 
 	/// <summary>
