@@ -93,11 +93,11 @@ public class RenewalChampionsMoney : MonoBehaviour
         {
             hdRewardGroup hdR = (hdRewardGroup)theManagerBaseData.Instance.GetBaseData(contentsBase.TTYPE.eData_RewardGroup, (ushort)RankRewardList[i]);
             
-            List<dataCommon.IBaseData> dicRG = hdR.m_linkReward.GetLinked();
+            List<dataCommon.IBaseData> lisRG = hdR.m_linkReward.GetLinked();
             
             // Only the last linked reward's index is kept. A group with no links reuses the index
             // from the previous group, or 0 for the first.
-            foreach(dataCommon.IBaseData data in dicRG)
+            foreach(dataCommon.IBaseData data in lisRG)
             {
                 nIndexR = data.GetIndex();
                 appLog.Log(nIndexR);
