@@ -60,10 +60,10 @@ public class RenewalFAMoney : MonoBehaviour
 		// every prize shows "$ 0".
 		foreach (IBaseData pData in tlData2)
 		{
-			hdCompetitonDivision2Competition pComputation = (hdCompetitonDivision2Competition)pData;
-			if (pComputation.m_indexCompetition == (int)eGameType.eGameType_FACup)
+			hdCompetitonDivision2Competition pCompetition = (hdCompetitonDivision2Competition)pData;
+			if (pCompetition.m_indexCompetition == (int)eGameType.eGameType_FACup)
 			{
-				fLevelValue = pComputation.m_fLevelValue4Competition;
+				fLevelValue = pCompetition.m_fLevelValue4Competition;
 			}
 		}
 
