@@ -80,9 +80,9 @@ public class RenewalRegularMoney : MonoBehaviour {
 				uiKey = pkLinkData.GetIndex();
 			}
 
-			hdReward remobj      = (hdReward)theManagerBaseData.Instance.GetBaseData( TTYPE.eData_Reward, uiKey);
+			hdReward reward      = (hdReward)theManagerBaseData.Instance.GetBaseData( TTYPE.eData_Reward, uiKey);
 
-			listRewardParam.Add(remobj.m_nRewardParam2);
+			listRewardParam.Add(reward.m_nRewardParam2);
 		}
 
 		// The template is active while it is cloned so the copies start active, then it is hidden
