@@ -966,13 +966,13 @@ public class ScoutUIFindPlayerResult : MonoBehaviour
 			goItem.GetComponent<TweenAlpha>().eventReceiver = this.gameObject;
 			goItem.GetComponent<TweenAlpha>().callWhenFinished = "Right_SmallCardSetEnd";
 
-			foreach (Transform gvTrf in goItem.transform)
+			foreach (Transform trfChild in goItem.transform)
 			{
-				if (gvTrf.name	== "obj_SkillFrame")
+				if (trfChild.name	== "obj_SkillFrame")
 				{
 					// Only the card at the last index gets the skill frame, and only when the
 					// skill fired.
-					gvTrf.gameObject.SetActive(nCurrentFindCount == m_pTotalFindData.nFindPlayerCount - 1 && bSkillInvoke);
+					trfChild.gameObject.SetActive(nCurrentFindCount == m_pTotalFindData.nFindPlayerCount - 1 && bSkillInvoke);
 					break;
 				}
 			}
@@ -1743,14 +1743,14 @@ public class ScoutUIFindPlayerResult : MonoBehaviour
 				goItem.name							= string.Format("item_{0:D2}", j++);
 				goItem.SetActive(true);
 				
-				foreach (Transform gvTrf in goItem.transform)
+				foreach (Transform trfChild in goItem.transform)
 				{
-					if (gvTrf.name == "obj_SkillFrame")
+					if (trfChild.name == "obj_SkillFrame")
 					{
 						// j has already been incremented by the name format above, so it equals
 						// nFindPlayerCount only on the last card. That is the card that gets the
 						// skill frame.
-						gvTrf.gameObject.SetActive(m_pTotalFindData.nFindPlayerCount == j && bSkillInvoke);
+						trfChild.gameObject.SetActive(m_pTotalFindData.nFindPlayerCount == j && bSkillInvoke);
 						break;
 					}
 				}
