@@ -837,29 +837,29 @@ public class SeasonInfoDataMgr : utilSingleTon<SeasonInfoDataMgr>
 	
 	public eSeasonInfoPacketState IsAllSeasonInfoPacketLastState()
 	{
-		eSeasonInfoPacketState itemp = eSeasonInfoPacketState.Receive;
+		eSeasonInfoPacketState eLowestState = eSeasonInfoPacketState.Receive;
 
 		// Takes the lowest state of the three season info packets by enum value (None 0 < Send 1 <
 		// Receive 2). The result is Receive only when all three are received, and None as soon as
 		// any one is None, so the caller can tell that at least one request still has to be sent.
-		if ((int)itemp > (int)GetReceivePacket(eSeasonInfoPacketType.SeasonInfo_01)) itemp = GetReceivePacket(eSeasonInfoPacketType.SeasonInfo_01);
-		if ((int)itemp > (int)GetReceivePacket(eSeasonInfoPacketType.SeasonInfo_02)) itemp = GetReceivePacket(eSeasonInfoPacketType.SeasonInfo_02);
-		if ((int)itemp > (int)GetReceivePacket(eSeasonInfoPacketType.SeasonInfo_03)) itemp = GetReceivePacket(eSeasonInfoPacketType.SeasonInfo_03);
+		if ((int)eLowestState > (int)GetReceivePacket(eSeasonInfoPacketType.SeasonInfo_01)) eLowestState = GetReceivePacket(eSeasonInfoPacketType.SeasonInfo_01);
+		if ((int)eLowestState > (int)GetReceivePacket(eSeasonInfoPacketType.SeasonInfo_02)) eLowestState = GetReceivePacket(eSeasonInfoPacketType.SeasonInfo_02);
+		if ((int)eLowestState > (int)GetReceivePacket(eSeasonInfoPacketType.SeasonInfo_03)) eLowestState = GetReceivePacket(eSeasonInfoPacketType.SeasonInfo_03);
 		
-		return itemp;
+		return eLowestState;
 	}
 	
 	public eSeasonInfoPacketState IsAllPacketLastState()
 	{
-		eSeasonInfoPacketState itemp = eSeasonInfoPacketState.Receive;
+		eSeasonInfoPacketState eLowestState = eSeasonInfoPacketState.Receive;
 
-		if ((int)itemp > (int)GetReceivePacket(eSeasonInfoPacketType.SeasonInfo_01)) itemp = GetReceivePacket(eSeasonInfoPacketType.SeasonInfo_01);
-		if ((int)itemp > (int)GetReceivePacket(eSeasonInfoPacketType.SeasonInfo_02)) itemp = GetReceivePacket(eSeasonInfoPacketType.SeasonInfo_02);
-		if ((int)itemp > (int)GetReceivePacket(eSeasonInfoPacketType.SeasonInfo_03)) itemp = GetReceivePacket(eSeasonInfoPacketType.SeasonInfo_03);
-		if ((int)itemp > (int)GetReceivePacket(eSeasonInfoPacketType.GiftBox)) itemp = GetReceivePacket(eSeasonInfoPacketType.GiftBox);
-		if ((int)itemp > (int)GetReceivePacket(eSeasonInfoPacketType.PlayerList)) itemp = GetReceivePacket(eSeasonInfoPacketType.PlayerList);
+		if ((int)eLowestState > (int)GetReceivePacket(eSeasonInfoPacketType.SeasonInfo_01)) eLowestState = GetReceivePacket(eSeasonInfoPacketType.SeasonInfo_01);
+		if ((int)eLowestState > (int)GetReceivePacket(eSeasonInfoPacketType.SeasonInfo_02)) eLowestState = GetReceivePacket(eSeasonInfoPacketType.SeasonInfo_02);
+		if ((int)eLowestState > (int)GetReceivePacket(eSeasonInfoPacketType.SeasonInfo_03)) eLowestState = GetReceivePacket(eSeasonInfoPacketType.SeasonInfo_03);
+		if ((int)eLowestState > (int)GetReceivePacket(eSeasonInfoPacketType.GiftBox)) eLowestState = GetReceivePacket(eSeasonInfoPacketType.GiftBox);
+		if ((int)eLowestState > (int)GetReceivePacket(eSeasonInfoPacketType.PlayerList)) eLowestState = GetReceivePacket(eSeasonInfoPacketType.PlayerList);
 		
-		return itemp;
+		return eLowestState;
 	}
 	
 	public void SetReceivePacketAll(eSeasonInfoPacketState ePacketState)
