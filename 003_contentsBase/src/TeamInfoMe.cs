@@ -336,8 +336,8 @@ public class TeamInfoMe : MonoBehaviour
         }
 
         //엠블럼 변경 전달
-        CPT_TEAM_UB_RQ_UNI_EM_CHANGE packthirdParty = new CPT_TEAM_UB_RQ_UNI_EM_CHANGE();
-        packthirdParty.m_keyRoute = kLogin.m_serialUser;
+        CPT_TEAM_UB_RQ_UNI_EM_CHANGE packEmblemChange = new CPT_TEAM_UB_RQ_UNI_EM_CHANGE();
+        packEmblemChange.m_keyRoute = kLogin.m_serialUser;
 
         foreach( KeyValuePair<ushort, T_stTeam_Uni_Em> item in kTeamMeData.m_dicEmblem )
         {
@@ -347,9 +347,9 @@ public class TeamInfoMe : MonoBehaviour
                 // loop, so at most one emblem request is built, with the away index left at zero.
                 if( kTeamMeData.m_stTeamInfoDetailMy.m_stTeamInfoBasic.m_indexEmblem == item.Value.m_index_Uni_Em ) //전에선택한 데잍터 와 서버에서받은것과 비교
                 {
-                    packthirdParty.m_isUniform = 0;
-                    packthirdParty.m_indexUni_em_Home = kTeamMeData.m_stTeamInfoDetailMy.m_stTeamInfoBasic.m_indexEmblem; // 일단은 우선 가지고잇기로함.. 차값이필요없으니까.. 그건 서버가 알아서같고잇자.. 그게 더효율자인것같다...
-                    packthirdParty.m_indexUni_em_Away = 0;
+                    packEmblemChange.m_isUniform = 0;
+                    packEmblemChange.m_indexUni_em_Home = kTeamMeData.m_stTeamInfoDetailMy.m_stTeamInfoBasic.m_indexEmblem; // 일단은 우선 가지고잇기로함.. 차값이필요없으니까.. 그건 서버가 알아서같고잇자.. 그게 더효율자인것같다...
+                    packEmblemChange.m_indexUni_em_Away = 0;
                     IsEmblemSend = true;
                     appLog.Log( "엠블럼다름 : " + kTeamMeData.m_stTeamInfoDetailMy.m_stTeamInfoBasic.m_indexEmblem );
                     break;
@@ -359,15 +359,15 @@ public class TeamInfoMe : MonoBehaviour
 
         if( IsEmblemSend )
         {
-            appLog.Log( "CPT_TEAM_UB_RQ_UNI_EM_CHANGE 엠블럼 보냄!!  m_isUniform : " + packthirdParty.m_isUniform + "   m_indexUni_em_Home : " + packthirdParty.m_indexUni_em_Home + "   m_indexUni_em_Away : " + packthirdParty.m_indexUni_em_Away );
+            appLog.Log( "CPT_TEAM_UB_RQ_UNI_EM_CHANGE 엠블럼 보냄!!  m_isUniform : " + packEmblemChange.m_isUniform + "   m_indexUni_em_Home : " + packEmblemChange.m_indexUni_em_Home + "   m_indexUni_em_Away : " + packEmblemChange.m_indexUni_em_Away );
 
             kTeamMeData.m_usSavePacketNum++;
-            theAppMain.Instance.m_client.Send2Server( packthirdParty, SERVER_TYPE.SERVER_Lobby );
+            theAppMain.Instance.m_client.Send2Server( packEmblemChange, SERVER_TYPE.SERVER_Lobby );
         }
 
         //유니폼 변경 전달
-        CPT_TEAM_UB_RQ_UNI_EM_CHANGE packthirdParty2 = new CPT_TEAM_UB_RQ_UNI_EM_CHANGE();
-        packthirdParty2.m_keyRoute = kLogin.m_serialUser;
+        CPT_TEAM_UB_RQ_UNI_EM_CHANGE packUniformChange = new CPT_TEAM_UB_RQ_UNI_EM_CHANGE();
+        packUniformChange.m_keyRoute = kLogin.m_serialUser;
 
         foreach( KeyValuePair<ushort, T_stTeam_Uni_Em> item in kTeamMeData.m_dicUniform )
         {
@@ -394,13 +394,13 @@ public class TeamInfoMe : MonoBehaviour
 
         if( IsUniformSend )
         {
-            packthirdParty2.m_indexUni_em_Home = kTeamMeData.m_stTeamInfoDetailMy.m_stTeamInfoBasic.m_indexUniformHome; // 일단은 우선 가지고잇기로함.. 차값이필요없으니까.. 그건 서버가 알아서같고잇자.. 그게 더효율자인것같다...
-            packthirdParty2.m_indexUni_em_Away = kTeamMeData.m_stTeamInfoDetailMy.m_stTeamInfoBasic.m_indexUniformAway;
-            packthirdParty2.m_isUniform = 1;
-            appLog.Log( "CPT_TEAM_UB_RQ_UNI_EM_CHANGE 유니폼 보냄!!  m_isUniform : " + packthirdParty2.m_isUniform + "   m_indexUni_em_Home : " + packthirdParty2.m_indexUni_em_Home + "   m_indexUni_em_Away : " + packthirdParty2.m_indexUni_em_Away );
+            packUniformChange.m_indexUni_em_Home = kTeamMeData.m_stTeamInfoDetailMy.m_stTeamInfoBasic.m_indexUniformHome; // 일단은 우선 가지고잇기로함.. 차값이필요없으니까.. 그건 서버가 알아서같고잇자.. 그게 더효율자인것같다...
+            packUniformChange.m_indexUni_em_Away = kTeamMeData.m_stTeamInfoDetailMy.m_stTeamInfoBasic.m_indexUniformAway;
+            packUniformChange.m_isUniform = 1;
+            appLog.Log( "CPT_TEAM_UB_RQ_UNI_EM_CHANGE 유니폼 보냄!!  m_isUniform : " + packUniformChange.m_isUniform + "   m_indexUni_em_Home : " + packUniformChange.m_indexUni_em_Home + "   m_indexUni_em_Away : " + packUniformChange.m_indexUni_em_Away );
 
             kTeamMeData.m_usSavePacketNum++;
-            theAppMain.Instance.m_client.Send2Server( packthirdParty2, SERVER_TYPE.SERVER_Lobby );
+            theAppMain.Instance.m_client.Send2Server( packUniformChange, SERVER_TYPE.SERVER_Lobby );
         }
         appLog.Log( "보낸 파라메터  IsCoachNameSend : " + IsCoachNameSend + "   IsSkillUpSend : " + IsSkillUpSend + "  IsEmblemSend : " + IsEmblemSend + "  IsUniformSend : " + IsUniformSend );
 
