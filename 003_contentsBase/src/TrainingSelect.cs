@@ -150,21 +150,21 @@ public class TrainingSelect : MonoBehaviour
 
 					// Stamina maps to a warning value. Up to 30 gives 1, 31 to 50 gives 0, and
 					// above 50 leaves -1. For example, 20 gives 1, 45 gives 0 and 80 gives -1.
-					int nFitNess	= -1;
+					int nStaminaWarning	= -1;
 					int nStamina	= UIDefineInfo.GetPlayerStamina( listPlayers[i] );
 					if ( nStamina <= 30 )
 					{
-						nFitNess		= 1;
+						nStaminaWarning		= 1;
 					}
 					else if ( nStamina <= 50 )
 					{
-						nFitNess		= 0;
+						nStaminaWarning		= 0;
 					}
 
 					// The arguments are location, warning, captain false and injury true. SetFlag
 					// casts the warning int straight to E_WaringType.
 					m_pScrollItem[i].SetFlag( (int)listPlayers[i].m_stPlayerInfoBasic.m_eLocationPlayer,
-							nFitNess, false, true );
+							nStaminaWarning, false, true );
 
 					UIDefineInfo.E_WaringType eWarning	= m_pScrollItem[i].m_flg.GetWarning();
 					appLog.LogWarning( "eWarning : " + eWarning );
@@ -320,62 +320,62 @@ public class TrainingSelect : MonoBehaviour
 
 		for ( int i = 0; i < TrainingMgr.Instance.m_listPlayers.Count; i++ )
 		{
-			bool flagChk	= false;
+			bool bInTraining	= false;
 			for ( int j = 0; j < m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingAttck.Count; j++ )
 			{
 				if ( m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingAttck[j].m_serialPlayer == TrainingMgr.Instance.m_listPlayers[i].m_stPlayerInfoBasic.m_serialPlayer )
 				{
-					flagChk	= true;
+					bInTraining	= true;
 					break;
 				}
 			}
 
 			// Each later list is searched only if the player was not found earlier. Finding the
 			// player in any list skips them.
-			if ( flagChk == false )
+			if ( bInTraining == false )
 			{
-				flagChk	= false;
+				bInTraining	= false;
 				for ( int j = 0; j < m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingDefence.Count; j++ )
 				{
 					if ( m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingDefence[j].m_serialPlayer == TrainingMgr.Instance.m_listPlayers[i].m_stPlayerInfoBasic.m_serialPlayer )
 					{
-						flagChk	= true;
+						bInTraining	= true;
 						break;
 					}
 				}
 
-				if ( flagChk == false )
+				if ( bInTraining == false )
 				{
-					flagChk	= false;
+					bInTraining	= false;
 					for ( int j = 0; j < m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingPhysical.Count; j++ )
 					{
 						if ( m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingPhysical[j].m_serialPlayer == TrainingMgr.Instance.m_listPlayers[i].m_stPlayerInfoBasic.m_serialPlayer )
 						{
-							flagChk	= true;
+							bInTraining	= true;
 							break;
 						}
 					}
 
-					if ( flagChk == false )
+					if ( bInTraining == false )
 					{
-						flagChk	= false;
+						bInTraining	= false;
 						for ( int j = 0; j < m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingMental.Count; j++ )
 						{
 							if ( m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingMental[j].m_serialPlayer == TrainingMgr.Instance.m_listPlayers[i].m_stPlayerInfoBasic.m_serialPlayer )
 							{
-								flagChk	= true;
+								bInTraining	= true;
 								break;
 							}
 						}
 
-						if ( flagChk == false )
+						if ( bInTraining == false )
 						{
-							flagChk	= false;
+							bInTraining	= false;
 							for ( int j = 0; j < m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingGKSkill.Count; j++ )
 							{
 								if ( m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingGKSkill[j].m_serialPlayer == TrainingMgr.Instance.m_listPlayers[i].m_stPlayerInfoBasic.m_serialPlayer )
 								{
-									flagChk	= true;
+									bInTraining	= true;
 									break;
 								}
 							}
@@ -384,7 +384,7 @@ public class TrainingSelect : MonoBehaviour
 				}
 			}
 
-			if ( flagChk == true )
+			if ( bInTraining == true )
 			{
 				continue;
 			}
@@ -449,19 +449,19 @@ public class TrainingSelect : MonoBehaviour
 
 					m_pScrollItem[i].SetData( m_ltSavePlayerInfo[i] );
 
-					int nFitNess	= -1;
+					int nStaminaWarning	= -1;
 					int nStamina	= UIDefineInfo.GetPlayerStamina( m_ltSavePlayerInfo[i] );
 					if ( nStamina <= 30 )
 					{
-						nFitNess		= 1;
+						nStaminaWarning		= 1;
 					}
 					else if ( nStamina <= 50 )
 					{
-						nFitNess		= 0;
+						nStaminaWarning		= 0;
 					}
 
 					m_pScrollItem[i].SetFlag( (int)m_ltSavePlayerInfo[i].m_stPlayerInfoBasic.m_eLocationPlayer,
-							nFitNess, false, true );
+							nStaminaWarning, false, true );
 
 					UIDefineInfo.E_WaringType eWarning	= m_pScrollItem[i].m_flg.GetWarning();
 
