@@ -105,9 +105,9 @@ public partial class TutorialPopup : MonoBehaviour
                 TutorialAreaData MissionAreaData = new TutorialAreaData();
 
                 // The highlight area takes the OK button's collider size.
-                Vector3 UIpanelScale_Temp = pSponsorMissionPopup_Temp.ibtnOK.GetComponent<BoxCollider>().size;
+                Vector3 vOkButtonSize_Temp = pSponsorMissionPopup_Temp.ibtnOK.GetComponent<BoxCollider>().size;
                 {
-                    MissionAreaData.vSzie = UIpanelScale_Temp;
+                    MissionAreaData.vSzie = vOkButtonSize_Temp;
                     // Moves the item's target marker to the button in world space, then reads its
                     // local position to get the button in overlay coordinates.
                     m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = pSponsorMissionPopup_Temp.ibtnOK.transform.position;
