@@ -408,9 +408,9 @@ namespace appCommon
             // Next's upper bound is exclusive, so the index is 0..Count-1. With 3 matches each
             // front has a 1 in 3 chance. A front with two matching ChildNation children is listed
             // twice and doubles its chance.
-            int AccountCharging = rnd.Next(0, listFrontLoginServer.Count);
+            int iFrontIndex = rnd.Next(0, listFrontLoginServer.Count);
 
-            m_prevConfig.m_selectedFront = listFrontLoginServer[AccountCharging];
+            m_prevConfig.m_selectedFront = listFrontLoginServer[iFrontIndex];
             if (m_prevConfig.m_selectedFront == null)
             {
                 return false;
