@@ -547,7 +547,7 @@ public class WncMgr : utilCommon.utilSingleTon< WncMgr >
 
             // Matches already stored for the day are skipped by match key, so a page that overlaps
             // what is held adds nothing twice and is not sent again for prediction info.
-            T_stWorldcupSchedule aa = uiSchedrulePreList.Find( delegate( T_stWorldcupSchedule obj )
+            T_stWorldcupSchedule pStoredSchedule = uiSchedrulePreList.Find( delegate( T_stWorldcupSchedule obj )
             {
                 // 같은 경기가 추가되려고 한다면 추가하지 않는다.
                 if( obj.m_keyMatch == pWorldcupSchedule.m_keyMatch )
@@ -561,7 +561,7 @@ public class WncMgr : utilCommon.utilSingleTon< WncMgr >
             } );
 
             // 같은 경기일 경우 넘김
-            if( aa != null )
+            if( pStoredSchedule != null )
                 continue;
 
             uiSchedrulePreList.Add( pWorldcupSchedule );
