@@ -309,13 +309,13 @@ public class UIListMenu : MonoBehaviour
 	{
 		UIAtlas.Sprite asp = BGAtlas.GetSprite(BackgroudName);
 
-        UISprite bb = NGUITools.AddWidget<UISprite>(objListGroup);
+        UISprite bg = NGUITools.AddWidget<UISprite>(objListGroup);
         // A sprite whose inner and outer rects match has no border, so it is drawn Simple instead
         // of Sliced.
-        bb.type = (asp.inner == asp.outer) ? UISprite.Type.Simple : UISprite.Type.Sliced;
-        bb.name = "ListBG";
-        bb.atlas = BGAtlas;
-        bb.spriteName = BackgroudName;
+        bg.type = (asp.inner == asp.outer) ? UISprite.Type.Simple : UISprite.Type.Sliced;
+        bg.name = "ListBG";
+        bg.atlas = BGAtlas;
+        bg.spriteName = BackgroudName;
 
         int nNum = strList.Count - 1;
         if (nNum < 0)
@@ -325,12 +325,12 @@ public class UIListMenu : MonoBehaviour
 		float BGHeight = (BasicScale.y  * (strList.Count) + m_fBetweenSize * nNum);
 		// Width adds left and right padding (x, y) to the item width; height adds top and bottom
 		// padding (z, w) to the stacked items.
-		bb.transform.localScale = new Vector3(BGpadding.x + BasicScale.x + BGpadding.y, BGpadding.z + BGHeight + BGpadding.w, 1f);
-        bb.pivot = UIWidget.Pivot.TopLeft;
-        bb.transform.localPosition = Vector3.zero;
+		bg.transform.localScale = new Vector3(BGpadding.x + BasicScale.x + BGpadding.y, BGpadding.z + BGHeight + BGpadding.w, 1f);
+        bg.pivot = UIWidget.Pivot.TopLeft;
+        bg.transform.localPosition = Vector3.zero;
 
-        NGUITools.AddWidgetCollider(bb.gameObject);
-        return bb;
+        NGUITools.AddWidgetCollider(bg.gameObject);
+        return bg;
     }
 
     /// <summary>
@@ -351,15 +351,15 @@ public class UIListMenu : MonoBehaviour
 
         UIAtlas.Sprite asp = BasicSpriteAtlas.GetSprite(BasicNormalName);
 
-        UISprite bb = NGUITools.AddWidget<UISprite>(BasicItem);
-        bb.type = (asp.inner == asp.outer) ? UISprite.Type.Simple : UISprite.Type.Sliced;
-        bb.name = "Background";
-        bb.atlas = BasicSpriteAtlas;
-        bb.spriteName = BasicNormalName;
-        bb.transform.localScale = new Vector3(BasicScale.x, BasicScale.y, 1f);
-        bb.pivot = UIWidget.Pivot.TopLeft;
-        bb.transform.localPosition = Vector3.zero;
-        bb.MakePixelPerfect();
+        UISprite bg = NGUITools.AddWidget<UISprite>(BasicItem);
+        bg.type = (asp.inner == asp.outer) ? UISprite.Type.Simple : UISprite.Type.Sliced;
+        bg.name = "Background";
+        bg.atlas = BasicSpriteAtlas;
+        bg.spriteName = BasicNormalName;
+        bg.transform.localScale = new Vector3(BasicScale.x, BasicScale.y, 1f);
+        bg.pivot = UIWidget.Pivot.TopLeft;
+        bg.transform.localPosition = Vector3.zero;
+        bg.MakePixelPerfect();
 
         if (BasicFont != null)
         {
@@ -374,7 +374,7 @@ public class UIListMenu : MonoBehaviour
         NGUITools.AddWidgetCollider(BasicItem);
 
         UIImageButton ib = BasicItem.AddComponent<UIImageButton>();
-        ib.target = bb;
+        ib.target = bg;
         ib.normalSprite = BasicNormalName;
         ib.hoverSprite = BasicPressName;
         ib.pressedSprite = BasicPressName;
