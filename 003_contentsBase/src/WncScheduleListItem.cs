@@ -374,13 +374,13 @@ public class WncScheduleListItem : MonoBehaviour
                         m_lblSupportMoney.text = string.Format("$ {0}", ((long)(m_fExpactationProbabilityArr[1] * Bettinginfo.m_nBettingFund)).ToString("###,###"));
                     }
 
-                    // nHomewin holds the winner's team serial, not a flag. It holds 0 for a draw,
+                    // nWinTeamSerial holds the winner's team serial, not a flag. It holds 0 for a draw,
                     // and a draw prediction matches only if the stored draw value is also 0.
-                    Int64 nHomewin = 0;
+                    Int64 nWinTeamSerial = 0;
                     //승패결정
                     if (m_ScheduleData.m_usGoalsHome > m_ScheduleData.m_usGoalsAway)
                     {
-                        nHomewin = m_HomeTeamInfo.m_serialTeam;
+                        nWinTeamSerial = m_HomeTeamInfo.m_serialTeam;
                     }
                     else if (m_ScheduleData.m_usGoalsHome == m_ScheduleData.m_usGoalsAway)
                     {
@@ -388,24 +388,24 @@ public class WncScheduleListItem : MonoBehaviour
                         // goals, including none, count as a draw.
                         if (m_ScheduleData.m_byPenaltyShootOutGoalsHome > m_ScheduleData.m_byPenaltyShootOutGoalsAway)
                         {
-                            nHomewin = m_HomeTeamInfo.m_serialTeam;
+                            nWinTeamSerial = m_HomeTeamInfo.m_serialTeam;
                         }
                         else if (m_ScheduleData.m_byPenaltyShootOutGoalsHome == m_ScheduleData.m_byPenaltyShootOutGoalsAway)
                         {
-                            nHomewin = 0;
+                            nWinTeamSerial = 0;
                         }
                         else if (m_ScheduleData.m_byPenaltyShootOutGoalsHome < m_ScheduleData.m_byPenaltyShootOutGoalsAway)
                         {
-                            nHomewin = m_AwayTeamInfo.m_serialTeam;
+                            nWinTeamSerial = m_AwayTeamInfo.m_serialTeam;
                         }
                     }
                     else if (m_ScheduleData.m_usGoalsHome < m_ScheduleData.m_usGoalsAway)
                     {
-                        nHomewin = m_AwayTeamInfo.m_serialTeam;
+                        nWinTeamSerial = m_AwayTeamInfo.m_serialTeam;
                     }
 
                     sprExpactationResult.gameObject.SetActive(true);
-                    if (Bettinginfo.m_serialTeamWin == nHomewin)
+                    if (Bettinginfo.m_serialTeamWin == nWinTeamSerial)
                     {
                         sprExpactationResult.spriteName = "Result_Misson_Icon_Success";
                     }
