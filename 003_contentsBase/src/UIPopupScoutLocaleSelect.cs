@@ -81,12 +81,12 @@ public class UIPopupScoutLocaleSelect : UIPopupBaseType
 			int iFoundPlayerCount = 0;
 			if (pPlayerScoutList != null)
 			{
-				dataScoutRegion pPlayerScouts;
-				pPlayerScoutList.m_dicRegion.TryGetValue(iRegionIdx, out pPlayerScouts);
-				if (pPlayerScouts != null)
+				dataScoutRegion pScoutRegion;
+				pPlayerScoutList.m_dicRegion.TryGetValue(iRegionIdx, out pScoutRegion);
+				if (pScoutRegion != null)
 				{
-					iFoundPlayerCount = pPlayerScouts.m_region.m_usFoundPlayerCount;
-					listFoundPlayerCount.Add(pPlayerScouts.m_region);
+					iFoundPlayerCount = pScoutRegion.m_region.m_usFoundPlayerCount;
+					listFoundPlayerCount.Add(pScoutRegion.m_region);
 
 				}
 			}
