@@ -221,7 +221,7 @@ public class UIRenewalRewardParent : MonoBehaviour
         
         // 5.9.4 일 경우 돈 보상을 추가해아 함.
         REWARDTYPE eRewardType = REWARDTYPE.MONEY;
-        string sFunIcon = String.Empty;
+        string sFlucIcon = String.Empty;
 
         // The sign of the event cost picks the up or down arrow, and the amount shows its
         // magnitude. For example, -500 gives "popup_aw_02" with "500", and 1200 gives
@@ -230,11 +230,11 @@ public class UIRenewalRewardParent : MonoBehaviour
         {
             if (0 < utilCommon.utilSingleTon<RankHistoryMgr>.Instance.m_nRealEventCostValue)
             {
-                sFunIcon = "popup_aw_01";
+                sFlucIcon = "popup_aw_01";
             }
             else
             {
-                sFunIcon = "popup_aw_02";
+                sFlucIcon = "popup_aw_02";
             }
 
             // This matches the thresholds in the loop above. With 3 or more base rewards, the
@@ -242,12 +242,12 @@ public class UIRenewalRewardParent : MonoBehaviour
             // is at most 3 cards on the panel.
             if (3 <= m_lListBase.Count)
             {
-                m_pScrollItem.Add(NGUITools.AddChild(m_gd.gameObject, SetMoneyTypeInfo(ref eRewardType, ref m_dbcScrollItemMoney, sFunIcon,
+                m_pScrollItem.Add(NGUITools.AddChild(m_gd.gameObject, SetMoneyTypeInfo(ref eRewardType, ref m_dbcScrollItemMoney, sFlucIcon,
                             "popup_icon_01", "$KeyString:UI_TeamInformation_finance_2", Math.Abs(utilCommon.utilSingleTon<RankHistoryMgr>.Instance.m_nRealEventCostValue), "Results_icon_rmoney")));
             }
             else
             {
-                m_pScrollItem.Add(NGUITools.AddChild(m_pnlScroll.gameObject, SetMoneyTypeInfo(ref eRewardType, ref m_dbcScrollItemMoney, sFunIcon,
+                m_pScrollItem.Add(NGUITools.AddChild(m_pnlScroll.gameObject, SetMoneyTypeInfo(ref eRewardType, ref m_dbcScrollItemMoney, sFlucIcon,
                     "popup_icon_01", "$KeyString:UI_TeamInformation_finance_2", Math.Abs(utilCommon.utilSingleTon<RankHistoryMgr>.Instance.m_nRealEventCostValue), "Results_icon_rmoney")));
             }
 
@@ -1138,7 +1138,7 @@ public class UIRenewalRewardParent : MonoBehaviour
     /// <summary>
     /// 플레이어에 대한 보상 종류의 UI 값을 세팅하는 함수
     /// </summary>
-    private GameObject SetPlayerTypeInfo(ref REWARDTYPE eType, ref UIDragPanelContents dbcScrollItem, string sFunIcon, string sRewardIcon, string sValue1, string sValue2, string sValue3)
+    private GameObject SetPlayerTypeInfo(ref REWARDTYPE eType, ref UIDragPanelContents dbcScrollItem, string sFlucIcon, string sRewardIcon, string sValue1, string sValue2, string sValue3)
     {
         appLog.Log("UIRenewalRewardPopup::SetPlayerTypeInfo()");
         if (null == dbcScrollItem)
@@ -1161,14 +1161,14 @@ public class UIRenewalRewardParent : MonoBehaviour
 
         // An empty string hides the element. A null string is not equal to string.Empty, so it
         // takes the else branch and is assigned as is.
-        if (string.Empty == sFunIcon)
+        if (string.Empty == sFlucIcon)
         {
             dbcScrollItem.GetComponent<UIRenewalRewardPlayer>().m_sprFlucIcon.gameObject.SetActive(false); // -방향성 비우기
         }
         else
         {
             dbcScrollItem.GetComponent<UIRenewalRewardPlayer>().m_sprFlucIcon.gameObject.SetActive(true);
-            dbcScrollItem.GetComponent<UIRenewalRewardPlayer>().m_sprFlucIcon.spriteName = sFunIcon;
+            dbcScrollItem.GetComponent<UIRenewalRewardPlayer>().m_sprFlucIcon.spriteName = sFlucIcon;
         }
         dbcScrollItem.GetComponent<UIRenewalRewardPlayer>().m_sprFlucIcon.MakePixelPerfect();
 
@@ -1211,12 +1211,12 @@ public class UIRenewalRewardParent : MonoBehaviour
     /// </summary>
     /// <param name="eType"></param>
     /// <param name="dbcScrollItem"></param>
-    /// <param name="sFunIcon"></param>
+    /// <param name="sFlucIcon"></param>
     /// <param name="sRewardIcon"></param>
     /// <param name="sValue1"></param>
     /// <param name="sValue2"></param>
     /// <param name="sValue3"></param>
-    private GameObject SetTeamTypeInfo(ref REWARDTYPE eType, ref UIDragPanelContents dbcScrollItem, string sFunIcon, string sRewardIcon, string sValue1, string sValue2, string sValue3)
+    private GameObject SetTeamTypeInfo(ref REWARDTYPE eType, ref UIDragPanelContents dbcScrollItem, string sFlucIcon, string sRewardIcon, string sValue1, string sValue2, string sValue3)
     {
         appLog.Log("UIRenewalRewardPopup::SetTeamTypeInfo");
 
@@ -1243,14 +1243,14 @@ public class UIRenewalRewardParent : MonoBehaviour
 
         dbcScrollItem.GetComponent<UIRenewalRewardTeam>().m_sprRewardIcon.MakePixelPerfect();
 
-        if (string.Empty == sFunIcon)
+        if (string.Empty == sFlucIcon)
         {
             dbcScrollItem.GetComponent<UIRenewalRewardTeam>().m_sprFlucIcon.gameObject.SetActive(false);
         }
         else
         {
             dbcScrollItem.GetComponent<UIRenewalRewardTeam>().m_sprFlucIcon.gameObject.SetActive(true);
-            dbcScrollItem.GetComponent<UIRenewalRewardTeam>().m_sprFlucIcon.spriteName = sFunIcon;
+            dbcScrollItem.GetComponent<UIRenewalRewardTeam>().m_sprFlucIcon.spriteName = sFlucIcon;
         }
         dbcScrollItem.GetComponent<UIRenewalRewardTeam>().m_sprFlucIcon.MakePixelPerfect();
 
@@ -1437,12 +1437,12 @@ public class UIRenewalRewardParent : MonoBehaviour
     /// </summary>
     /// <param name="eType"></param>
     /// <param name="dbcScrollItem"></param>
-    /// <param name="sFunIcon"></param>
+    /// <param name="sFlucIcon"></param>
     /// <param name="sRewardIcon"></param>
     /// <param name="sMoneyTitle"></param>
     /// <param name="nMoneyValue"></param>
     /// <param name="sMoneyIcon"></param>
-    private GameObject SetMoneyTypeInfo(ref REWARDTYPE eType, ref UIDragPanelContents dbcScrollItem, string sFunIcon, string sRewardIcon, string sMoneyTitle, int nMoneyValue, string sMoneyIcon)
+    private GameObject SetMoneyTypeInfo(ref REWARDTYPE eType, ref UIDragPanelContents dbcScrollItem, string sFlucIcon, string sRewardIcon, string sMoneyTitle, int nMoneyValue, string sMoneyIcon)
     {
         appLog.Log("UIRenewalRewardPopup::SetMoneyTypeInfo");
         if (null == dbcScrollItem)
@@ -1462,14 +1462,14 @@ public class UIRenewalRewardParent : MonoBehaviour
         dbcScrollItem.GetComponent<UIRenewalRewardMoney>().m_sprRewardIcon.spriteName = sRewardIcon;
         dbcScrollItem.GetComponent<UIRenewalRewardMoney>().m_sprRewardIcon.MakePixelPerfect();        
         
-        if (string.Empty == sFunIcon)
+        if (string.Empty == sFlucIcon)
         {
             dbcScrollItem.GetComponent<UIRenewalRewardMoney>().m_sprFlucIcon.gameObject.SetActive(false);
         }
         else
         {
             dbcScrollItem.GetComponent<UIRenewalRewardMoney>().m_sprFlucIcon.gameObject.SetActive(true);
-            dbcScrollItem.GetComponent<UIRenewalRewardMoney>().m_sprFlucIcon.spriteName = sFunIcon;
+            dbcScrollItem.GetComponent<UIRenewalRewardMoney>().m_sprFlucIcon.spriteName = sFlucIcon;
         }
 
         dbcScrollItem.GetComponent<UIRenewalRewardMoney>().m_lblTitle.text = sMoneyTitle;
