@@ -375,12 +375,12 @@ namespace appCommon
                 // The attribute name "idexReward" is read exactly as it is spelled in the XML.
                 var indexReward = node.Attributes["idexReward"].Value;
                 var fundReward = node.Attributes["fund"].Value;
-                CRewardMoney.S_Fund son = new CRewardMoney.S_Fund();
-                son.n64Index = Convert.ToInt64(indexReward);
-                son.n64Fund = Convert.ToInt64(fundReward);
+                CRewardMoney.S_Fund stFund = new CRewardMoney.S_Fund();
+                stFund.n64Index = Convert.ToInt64(indexReward);
+                stFund.n64Fund = Convert.ToInt64(fundReward);
                 // These rows are appended to m_listReward without the list being cleared first, so
                 // repeated replies add up unless the list is reset elsewhere.
-                matchResult.m_Reward.m_RewardMoney.m_listReward.Add(son);
+                matchResult.m_Reward.m_RewardMoney.m_listReward.Add(stFund);
                 appLog.Log(string.Format("indexReward:{0}, fund:{1}", indexReward, fundReward));
             }
 
@@ -390,10 +390,10 @@ namespace appCommon
             {
                 var indexReward = node.Attributes["idexReward"].Value;
                 var fameReward = node.Attributes["fame"].Value;
-                CRewardTeamFame.S_TeamFame son = new CRewardTeamFame.S_TeamFame();
-                son.n64Index = Convert.ToInt64(indexReward);
-                son.n64TeamFame = Convert.ToInt64(fameReward);
-                matchResult.m_Reward.m_RewardTeamFame.m_listReward.Add(son);
+                CRewardTeamFame.S_TeamFame stTeamFame = new CRewardTeamFame.S_TeamFame();
+                stTeamFame.n64Index = Convert.ToInt64(indexReward);
+                stTeamFame.n64TeamFame = Convert.ToInt64(fameReward);
+                matchResult.m_Reward.m_RewardTeamFame.m_listReward.Add(stTeamFame);
                 appLog.Log(string.Format("indexReward:{0}, fame:{1}", indexReward, fameReward));
             }
 
@@ -403,10 +403,10 @@ namespace appCommon
             {
                 var indexReward = node.Attributes["idexReward"].Value;
                 var teamExpReward = node.Attributes["teamExp"].Value;
-                CRewardTeamExp.S_TeamExp son = new CRewardTeamExp.S_TeamExp();
-                son.n64Index = Convert.ToInt64(indexReward);
-                son.n64TeamExp = Convert.ToInt64(teamExpReward);
-                matchResult.m_Reward.m_RewardTeamExp.m_listReward.Add(son);
+                CRewardTeamExp.S_TeamExp stTeamExp = new CRewardTeamExp.S_TeamExp();
+                stTeamExp.n64Index = Convert.ToInt64(indexReward);
+                stTeamExp.n64TeamExp = Convert.ToInt64(teamExpReward);
+                matchResult.m_Reward.m_RewardTeamExp.m_listReward.Add(stTeamExp);
                 appLog.Log(string.Format("indexReward:{0}, teamExp:{1}", indexReward, teamExpReward));
             }
         }
