@@ -67,16 +67,16 @@ public class UITrialBtnEvent : MonoBehaviour
 
                 for ( int i = 0; i < utilSingleTon<appDataMgr>.Instance.m_pTradeData.m_packetTrialList.m_vecPlayerTrial.Length(); i++ )
                 {
-                    contentsBase.T_stPlayerTrial stparser = (contentsBase.T_stPlayerTrial)utilSingleTon<appDataMgr>.Instance.m_pTradeData.m_packetTrialList.m_vecPlayerTrial[i];
+                    contentsBase.T_stPlayerTrial stTrial = (contentsBase.T_stPlayerTrial)utilSingleTon<appDataMgr>.Instance.m_pTradeData.m_packetTrialList.m_vecPlayerTrial[i];
                     // A player is matched by both slot number and ad index, since slot numbers
                     // alone repeat across ads.
-                    if (TrialPlayerInfoUIScprit.m_pTrialPlayerInfo.m_nSlotNum == stparser.m_nSlotNum && TrialPlayerInfoUIScprit.m_pTrialPlayerInfo.m_indexAdvertisement == stparser.m_indexAdvertisement)
+                    if (TrialPlayerInfoUIScprit.m_pTrialPlayerInfo.m_nSlotNum == stTrial.m_nSlotNum && TrialPlayerInfoUIScprit.m_pTrialPlayerInfo.m_indexAdvertisement == stTrial.m_indexAdvertisement)
                     {
                         // The price is stored on the tryout UI before sending so it is available
                         // once the offer reply arrives.
-                        TrailUIScript.lOfferMoney = stparser.m_nPrice;
+                        TrailUIScript.lOfferMoney = stTrial.m_nPrice;
 
-                        SendOfferPacket(stparser.m_indexAdvertisement, stparser.m_nSlotNum);
+                        SendOfferPacket(stTrial.m_indexAdvertisement, stTrial.m_nSlotNum);
                     }
                 }
     
@@ -163,11 +163,11 @@ public class UITrialBtnEvent : MonoBehaviour
         // Collects only the trial players belonging to the selected ad.
         for (int i = 0; i < utilSingleTon<appDataMgr>.Instance.m_pTradeData.m_packetTrialList.m_vecPlayerTrial.Length(); i++)
         {
-            contentsBase.T_stPlayerTrial stparser = (contentsBase.T_stPlayerTrial)utilSingleTon<appDataMgr>.Instance.m_pTradeData.m_packetTrialList.m_vecPlayerTrial[i];
-            if (ad.GetIndex() != stparser.m_indexAdvertisement)
+            contentsBase.T_stPlayerTrial stTrial = (contentsBase.T_stPlayerTrial)utilSingleTon<appDataMgr>.Instance.m_pTradeData.m_packetTrialList.m_vecPlayerTrial[i];
+            if (ad.GetIndex() != stTrial.m_indexAdvertisement)
                 continue;
 
-            vec.Add(stparser);
+            vec.Add(stTrial);
         }
 
         TimeSpan timeResult = TimeSpan.Zero;
@@ -175,21 +175,21 @@ public class UITrialBtnEvent : MonoBehaviour
         // if none matches.
         for (int i = 0; i < utilSingleTon<appDataMgr>.Instance.m_pTradeData.m_packetTrialList.m_vecTeamTrial.Length(); i++)
         {
-            T_stTeamTrial stparser = (T_stTeamTrial)utilSingleTon<appDataMgr>.Instance.m_pTradeData.m_packetTrialList.m_vecTeamTrial[i];
+            T_stTeamTrial stTrial = (T_stTeamTrial)utilSingleTon<appDataMgr>.Instance.m_pTradeData.m_packetTrialList.m_vecTeamTrial[i];
 
-            if (ad.GetIndex() != stparser.m_indexAdvertisement)
+            if (ad.GetIndex() != stTrial.m_indexAdvertisement)
                 continue;
 
             // Only positive ticks count as an unexpired hold in the check below.
-            timeResult = TrialUI.GetRemainTime(stparser.m_datePlayerHoldEndDate);
+            timeResult = TrialUI.GetRemainTime(stTrial.m_datePlayerHoldEndDate);
             break;
         }
         bool isOngoing = false;
         for (int i = 0; i < vec.Length(); i++)
         {
-            contentsBase.T_stPlayerTrial stparser = (contentsBase.T_stPlayerTrial)vec[i];
+            contentsBase.T_stPlayerTrial stTrial = (contentsBase.T_stPlayerTrial)vec[i];
 
-            if (stparser.m_eStatusPlayerTrial == eStatusPlayerTrial.eStatusPlayerTrial_Normal)
+            if (stTrial.m_eStatusPlayerTrial == eStatusPlayerTrial.eStatusPlayerTrial_Normal)
             {
                 isOngoing = true;
                 break;
