@@ -924,7 +924,7 @@ public class UIHelpMgr : MonoBehaviour
         if (null != pMainData)
             strMax = pMainData.m_stMainInfo.m_stMyTeam.m_nPlayerMaxCount.ToString();
 
-        string strEng = UIDefineInfo.GetStringLocalizing("$KeyString:NewHelp_squad_Des_8");
+        string strDesc = UIDefineInfo.GetStringLocalizing("$KeyString:NewHelp_squad_Des_8");
 
         childObject = NGUITools.AddChild(groupGO);
         UIHelpPageText pageScript2 = childObject.AddComponent<UIHelpPageText>();
@@ -2538,15 +2538,15 @@ public class UIHelpMgr : MonoBehaviour
         };
         AddPage(pageScript);
 
-        string strEng6 = "$KeyString:NewHelp_INVENTORY_Des_6";
+        string strDesc6 = "$KeyString:NewHelp_INVENTORY_Des_6";
         // The stay period and mail limit come from config values and are put into the localized
         // lines. The other lines are passed as keys.
-        strEng6 = string.Format(UIDefineInfo.GetStringLocalizing(strEng6),
+        strDesc6 = string.Format(UIDefineInfo.GetStringLocalizing(strDesc6),
             utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("postPeriodDay"));
 
-        string strEng9 = "$KeyString:NewHelp_INVENTORY_Des_9";
+        string strDesc9 = "$KeyString:NewHelp_INVENTORY_Des_9";
 
-        strEng9 = string.Format(UIDefineInfo.GetStringLocalizing(strEng9),
+        strDesc9 = string.Format(UIDefineInfo.GetStringLocalizing(strDesc9),
             utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("postMaxCount"));
 
         childObject = NGUITools.AddChild(groupGO);
@@ -2554,7 +2554,7 @@ public class UIHelpMgr : MonoBehaviour
         pageScript2.m_arrItem = new S_HelpTextItem[1]
         {
             new S_HelpTextItem(new string[]{"$KeyString:NewHelp_INVENTORY_Des_1", "$KeyString:NewHelp_INVENTORY_Des_2", "$KeyString:NewHelp_INVENTORY_Des_3", "$KeyString:NewHelp_INVENTORY_Des_4",
-            "$KeyString:NewHelp_INVENTORY_Des_5", strEng6, "$KeyString:NewHelp_INVENTORY_Des_7","$KeyString:NewHelp_INVENTORY_Des_8", strEng9, "$KeyString:NewHelp_INVENTORY_Des_10",
+            "$KeyString:NewHelp_INVENTORY_Des_5", strDesc6, "$KeyString:NewHelp_INVENTORY_Des_7","$KeyString:NewHelp_INVENTORY_Des_8", strDesc9, "$KeyString:NewHelp_INVENTORY_Des_10",
             "$KeyString:NewHelp_INVENTORY_Des_11", "$KeyString:NewHelp_INVENTORY_Des_12"}, childObject)
         };
         AddPage(pageScript2);
@@ -2679,9 +2679,9 @@ public class UIHelpMgr : MonoBehaviour
         // The storage limit from config is put into line 16 here. That is the only line formatted
         // in code; the rest are passed as keys.
         float dCount = utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("invenMaxCount");
-        string strEng = UIDefineInfo.GetStringLocalizing("$KeyString:NewHelp_INVENTORY_Des_16"); //"최대 {0}개까지 보관소에 아이템을 보관하실 수 있습니다."
+        string strDesc = UIDefineInfo.GetStringLocalizing("$KeyString:NewHelp_INVENTORY_Des_16"); //"최대 {0}개까지 보관소에 아이템을 보관하실 수 있습니다."
 
-	    appLog.Log(string.Format(strEng, dCount.ToString()) + " " + dCount.ToString());
+	    appLog.Log(string.Format(strDesc, dCount.ToString()) + " " + dCount.ToString());
 	    
         AddPage(pageScript);
 
@@ -2689,7 +2689,7 @@ public class UIHelpMgr : MonoBehaviour
         UIHelpPageText pageScript2 = childObject.AddComponent<UIHelpPageText>();
         pageScript2.m_arrItem = new S_HelpTextItem[1]
         {
-            new S_HelpTextItem(new string[]{"$KeyString:NewHelp_INVENTORY_Des_13", "$KeyString:NewHelp_INVENTORY_Des_14", "$KeyString:NewHelp_INVENTORY_Des_15", string.Format( strEng, dCount.ToString()),
+            new S_HelpTextItem(new string[]{"$KeyString:NewHelp_INVENTORY_Des_13", "$KeyString:NewHelp_INVENTORY_Des_14", "$KeyString:NewHelp_INVENTORY_Des_15", string.Format( strDesc, dCount.ToString()),
             "$KeyString:NewHelp_INVENTORY_Des_17",  "$KeyString:NewHelp_INVENTORY_Des_18", "$KeyString:NewHelp_INVENTORY_Des_19",
             "$KeyString:NewHelp_INVENTORY_Des_20"}, childObject)
         };
