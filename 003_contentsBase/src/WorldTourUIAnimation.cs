@@ -499,9 +499,9 @@ public class WorldTourUIAnimation : MonoBehaviour
             {
                 histories.Add(injury);
             }
-            foreach (S_PlayerHistoryItem subother in pMatchResult.m_listHistorySubInOut)
+            foreach (S_PlayerHistoryItem subInOut in pMatchResult.m_listHistorySubInOut)
             {
-                histories.Add(subother);
+                histories.Add(subInOut);
             }
 
             // These totals are added to and never reset here. They feed the final score,
