@@ -76,13 +76,13 @@ public class UIPopup_Time : MonoBehaviour
         }
 
 		// This timer uses server time, not the device clock used above, so the two can differ.
-		double dblTimeElapsed = contentsBase.T_MINIDATETIME.DateDiff("s", pMainData.GetServerMinidate(), pAuction.m_dateAuctionBegin);
+		double dblTimeLeft = contentsBase.T_MINIDATETIME.DateDiff("s", pMainData.GetServerMinidate(), pAuction.m_dateAuctionBegin);
 
 		// Splits seconds into h:mm:ss; 3725 seconds shows as 1:02:05, and hours are not capped at
 		// 24.
-		int intSecond = (int)(dblTimeElapsed % 60);
-		int intMin = (int)((dblTimeElapsed / 60) % 60);
-		int intHour = (int)(dblTimeElapsed / (60 * 60));
+		int intSecond = (int)(dblTimeLeft % 60);
+		int intMin = (int)((dblTimeLeft / 60) % 60);
+		int intHour = (int)(dblTimeLeft / (60 * 60));
 
 		lblTimerTime.text = string.Format("{0}:{1:D2}:{2:D2}", intHour, intMin, intSecond);
    
@@ -188,20 +188,20 @@ public class UIPopup_Time : MonoBehaviour
 		contentsBase.T_MINIDATETIME tmPrevAuction = contentsBase.T_MINIDATETIME.DateAdd(pAuction.m_dateAuctionEnd, -SeasonDays, 0, 0, 0, 0);
 		double dblTimeDiff = contentsBase.T_MINIDATETIME.DateDiff("s", tmPrevAuction, pAuction.m_dateAuctionBegin);
 
-		double dblTimeRemain1 = contentsBase.T_MINIDATETIME.DateDiff("s", tmPrevAuction, pMainData.GetServerMinidate());
+		double dblTimePassed = contentsBase.T_MINIDATETIME.DateDiff("s", tmPrevAuction, pMainData.GetServerMinidate());
 
-        double dblTimeElapsed = contentsBase.T_MINIDATETIME.DateDiff("s", pMainData.GetServerMinidate(), pAuction.m_dateAuctionBegin);
+        double dblTimeLeft = contentsBase.T_MINIDATETIME.DateDiff("s", pMainData.GetServerMinidate(), pAuction.m_dateAuctionBegin);
 
-		int intSecond = (int)(dblTimeElapsed % 60);
-		int intMin = (int)((dblTimeElapsed / 60) % 60);
-		int intHour = (int)(dblTimeElapsed / (60 * 60));
+		int intSecond = (int)(dblTimeLeft % 60);
+		int intMin = (int)((dblTimeLeft / 60) % 60);
+		int intHour = (int)(dblTimeLeft / (60 * 60));
 
 		lblTimerTime.text = string.Format("{0}:{1:D2}:{2:D2}", intHour, intMin, intSecond);
 
 
 		// Share of the time from the previous auction to this auction's start that has passed,
 		// used as the ring's fill.
-		float fPercent = (float)dblTimeRemain1 / (float)dblTimeDiff;
+		float fPercent = (float)dblTimePassed / (float)dblTimeDiff;
 
 		sprActiveCircle.fillAmount = fPercent;
 
