@@ -1103,8 +1103,8 @@ public class WorldTourDataMgr : utilSingleTon<WorldTourDataMgr>
 
         // The server clock comes from this data object. Without it there is no reference time, so
         // no match is reported live.
-        var dhCashShop = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
-        if (null == dhCashShop)
+        var dhMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
+        if (null == dhMain)
             return null;
 
         for( int i = 0; i < m_recvInfoPacket.m_PlayTeamInfo.Length(); ++i ) {
@@ -1114,7 +1114,7 @@ public class WorldTourDataMgr : utilSingleTon<WorldTourDataMgr>
             T_MINIDATETIME.Minidate2Datetime( ref pTeamInfo.m_UpdateTime, out dDateTime );
             dDateTime = dDateTime.AddMinutes( 5 );
 
-            if( dDateTime > dhCashShop.GetServerDatetime() ) {
+            if( dDateTime > dhMain.GetServerDatetime() ) {
                 return pTeamInfo;
             }
         }
@@ -1196,9 +1196,9 @@ public class WorldTourDataMgr : utilSingleTon<WorldTourDataMgr>
             pTeamPlayInfo.m_nChooseSerialTeam = pTourTeamInfo.m_nAISerialTeam;
             m_recvInfoPacket.m_PlayTeamInfo.Add(pTeamPlayInfo);
         }
-        var dhCashShop = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
+        var dhMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
         // Falls back to the local clock when the server clock object is missing.
-        DateTime currentDateTime = (null == dhCashShop) ? DateTime.Now : dhCashShop.GetServerDatetime();
+        DateTime currentDateTime = (null == dhMain) ? DateTime.Now : dhMain.GetServerDatetime();
         currentDateTime = currentDateTime.AddMinutes(5);
         T_MINIDATETIME.Datetime2Minidate(ref currentDateTime, out pTeamPlayInfo.m_UpdateTime);
 
