@@ -323,10 +323,10 @@ namespace appCommon
 		
 				if( pObj != null )
 				{
-					TeamInfoMe pTeamInfoMeas = pObj.GetComponent<TeamInfoMe>();
-					if( pTeamInfoMeas != null )
+					TeamInfoMe pTeamInfoMe = pObj.GetComponent<TeamInfoMe>();
+					if( pTeamInfoMe != null )
 					{
-						pTeamInfoMeas.comBase.ChangeBaseType(-1);
+						pTeamInfoMe.comBase.ChangeBaseType(-1);
 					}
 				}		
 			}
