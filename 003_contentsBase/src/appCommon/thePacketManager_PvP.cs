@@ -695,11 +695,11 @@ namespace appCommon
                     // request above.
                     appLog.Log("CPT_PLAYER_UB_RQ_LIST 패킷 보냄 m_serialUser : " + dataLogInfo.m_serialUser);
 
-                    CPT_PLAYER_UB_RQ_LIST pktUserInfo = new CPT_PLAYER_UB_RQ_LIST();
-                    pktUserInfo.m_keyRoute = dataLogInfo.m_serialUser;
-                    pktUserInfo.m_nTacticIdx = (int)(eTACTIC_IDX.E442);
+                    CPT_PLAYER_UB_RQ_LIST pktPlayerList = new CPT_PLAYER_UB_RQ_LIST();
+                    pktPlayerList.m_keyRoute = dataLogInfo.m_serialUser;
+                    pktPlayerList.m_nTacticIdx = (int)(eTACTIC_IDX.E442);
 
-                    theAppMain.Instance.m_client.Send2Server(pktUserInfo, SERVER_TYPE.SERVER_Lobby);
+                    theAppMain.Instance.m_client.Send2Server(pktPlayerList, SERVER_TYPE.SERVER_Lobby);
                 }
                 else
                 {
