@@ -1070,7 +1070,7 @@ namespace appMgr
 		/// <param name="idx">튜토리얼 타입,/// 0:전체, 1:매치51, 2:강습29, 3:코인19, 4:기타</param>
 		public void OnWebViewHelp( int idx )
 		{
-			string strURM = "OneForEleven";
+			string strWebParam = "OneForEleven";
 			contentsBase.TTYPE tTypeLanguage = (contentsBase.TTYPE)(appDataMgr.Instance.m_stOption.iOption_Language + (int)contentsBase.TTYPE.eData_String_Korean);
 			appLog.Log("tTypeLanguage : " + tTypeLanguage);
 			string strISOCode = appConfig.GetStringTableTypeToISOLanguageCode(tTypeLanguage);
@@ -1103,7 +1103,7 @@ namespace appMgr
 			// The help page opens only on Android.
 			if (Application.platform == RuntimePlatform.Android)
 			{
-				AndroidBannerManager.getInstance().goWebPageByUnity( strHelpUrl, strURM );
+				AndroidBannerManager.getInstance().goWebPageByUnity( strHelpUrl, strWebParam );
 			}
 		}
 
