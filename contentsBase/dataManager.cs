@@ -442,17 +442,17 @@ namespace contentsBase
             m_mapStringTable.Clear();
             foreach (IBaseData data in pLinkBase.GetLinked())
             {
-                hdString proxyStringTable = (hdString) data;
+                hdString stringRow = (hdString) data;
 
                 // A duplicate key stops the load and returns false. Keys read before the duplicate
                 // stay in the map, and ClearLanguage is not called.
-                if (m_mapStringTable.ContainsKey(proxyStringTable.m_strKey) == true)
+                if (m_mapStringTable.ContainsKey(stringRow.m_strKey) == true)
                 {
                     theManagerLogger.Instance.Write(eLogType.ERR, "해당언어에 중복되는 키가 존재합니다.\r\n");
                     return false;
                 }
 
-                m_mapStringTable.Add(proxyStringTable.m_strKey, proxyStringTable.m_strMessage);
+                m_mapStringTable.Add(stringRow.m_strKey, stringRow.m_strMessage);
             }
 
             // ClearLanguage runs only after every row has been copied into m_mapStringTable.
