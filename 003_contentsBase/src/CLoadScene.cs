@@ -361,9 +361,8 @@ public class CLoadSceneLeagueSchedule : CLoadScene
         T_MINIDATETIME serverStartDate = new T_MINIDATETIME();
         T_MINIDATETIME serverEndDate = new T_MINIDATETIME();
 
-        // The break runs on the first pass whatever the stage type, so only the first table row is
-        // examined. The fixture dates are set only when that row has stage type 1. With an empty
-        // table they keep their earlier values.
+        // The fixture dates are set from the first row with stage type 1, and the loop stops there.
+        // Without such a row they keep their earlier values.
         dataLinkBase linkbase = theManagerBaseData.Instance.GetTableData( TTYPE.eData_Competition_Stage_Time );
         List<IBaseData> listbase = linkbase.GetLinked();
 
@@ -399,8 +398,8 @@ public class CLoadSceneLeagueSchedule : CLoadScene
                 // local time.
                 appMgr.appDataMgr.Instance.m_FixtureStartDate = dmain.GetLocalMinidate( serverStartDate );
                 appMgr.appDataMgr.Instance.m_FixtureEndDate = dmain.GetLocalMinidate( serverEndDate );
+                break;
             }
-            break;
         }
         
         T_MINIDATETIME date;
