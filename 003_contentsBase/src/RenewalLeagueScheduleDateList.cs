@@ -57,16 +57,16 @@ public class RenewalLeagueScheduleDateList : MonoBehaviour
 
 
 		List<dataCommon.IBaseData> listData = pCompetitonTime.GetLinked();
-		// Only the first linked row is inspected because of the unconditional break; if it is not
-		// the match-schedule stage, startDay and endDay stay 0 and exactly one date is produced.
+		// The first linked row of the match-schedule stage gives startDay and endDay; without one
+		// they stay 0 and exactly one date is produced.
 		foreach (hdCompetitonStageTime stageTime in listData)
 		{
 			if (stageTime.m_usStageType == (int)eStageType.eStage_League)
 			{
 				startDay = stageTime.m_usStartDay;
 				endDay = stageTime.m_usEndDay;
+				break;
 			}
-			break;
 		}
 
 		if(tmpSeasonInfo != null && tmpSeasonInfo.m_eStatusSeason == eStatusSeason.eSeason_Proceeding)
