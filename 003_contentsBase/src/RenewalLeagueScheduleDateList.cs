@@ -245,6 +245,7 @@ public class RenewalLeagueScheduleDateList : MonoBehaviour
 								
 								bRewardDayFound = true;
 								selectDate = strMatchDay;
+								firstCheck = strMatchDay;
 								break;
 							}
 							else
