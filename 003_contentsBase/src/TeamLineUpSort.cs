@@ -229,10 +229,10 @@ public class TeamLineUpSort {
 					callCompare = this.ComparePlayer_Pr;
 					break;
 				case eTeamLineUpSortType.eTransfer_Va:
-					callCompare = this.ComparePlayer_TrasnsferTime;
+					callCompare = this.ComparePlayer_TrasnsferVa;
 					break;
 				case eTeamLineUpSortType.eTransfer_Time:
-					callCompare = this.ComparePlayer_TrasnsferVa;
+					callCompare = this.ComparePlayer_TrasnsferTime;
 					break;
 					
 				case eTeamLineUpSortType.eAtk:
