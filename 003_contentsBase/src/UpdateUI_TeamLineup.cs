@@ -176,7 +176,7 @@ public class UpdateUI_TeamLineup
                 if (utilSingleTon<appMgr.appUIMgr>.Instance.m_flagWorldNationsCup)
                     pTLU.GetComponent<SquadUI>().m_pTeamLineUpSort.m_eTLUSO = TeamLineUpSort.eTeamLineUpSortOrder.eOriginal;
                 else
-                    pTLU.GetComponent<SquadUI>().m_pTeamLineUpSort.m_eTLUSO = TeamLineUpSort.eTeamLineUpSortOrder.eOriginal;
+                    pTLU.GetComponent<TacticsUI>().m_pTeamLineUpSort.m_eTLUSO = TeamLineUpSort.eTeamLineUpSortOrder.eOriginal;
             }
         }
     }
