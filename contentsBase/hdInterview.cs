@@ -42,10 +42,6 @@ namespace contentsBase
 			m_linkStep = new CLinkData( this, "m_linkStep" );
 		}
 		
-		/// <summary>
-		/// Serialized order differs from declaration order: m_byIsReview is written before
-		/// m_strDesc, so follow this method, not the field list, when matching the archive.
-		/// </summary>
 		public override void EncodeDecode( eEncodeDecode type, ref utilEncodeDecodeBuffer buffer ) 
 		{
 			base.EncodeDecode( type, ref buffer );
@@ -56,10 +52,10 @@ namespace contentsBase
 			buffer.EncodeDecode<Byte>( type, ref m_byStisfactionBegin);
 			buffer.EncodeDecode<Byte>( type, ref m_byStisfactionEnd);
 			buffer.EncodeDecode<Single>( type, ref m_fRatePoints);
-			buffer.EncodeDecode<Byte>( type, ref m_byIsReview);
 			buffer.EncodeDecode<String>( type, ref m_strDesc);
 			buffer.EncodeDecode<Single>( type, ref m_fRateBegin);
 			buffer.EncodeDecode<Single>( type, ref m_fRateEnd);
+			buffer.EncodeDecode<Byte>( type, ref m_byIsReview);
 		}
 	}
 }
