@@ -38,20 +38,16 @@ namespace contentsBase
 			
 		}
 		
-		/// <summary>
-		/// Serialized order differs from declaration order: the reward group index comes before
-		/// both strings, and the cost last.
-		/// </summary>
 		public override void EncodeDecode( eEncodeDecode type, ref utilEncodeDecodeBuffer buffer ) 
 		{
 			base.EncodeDecode( type, ref buffer );
 			buffer.EncodeDecode<UInt16>( type, ref m_indexInterview);
 			buffer.EncodeDecode<Byte>( type, ref m_byInterviewStep);
 			buffer.EncodeDecode<Byte>( type, ref m_byIsCoatch);
-			buffer.EncodeDecode<Byte>( type, ref m_byAnswerNumber);
-			buffer.EncodeDecode<UInt16>( type, ref m_indexRewardGroup);
 			buffer.EncodeDecode<String>( type, ref m_strMessage);
+			buffer.EncodeDecode<Byte>( type, ref m_byAnswerNumber);
 			buffer.EncodeDecode<String>( type, ref m_strEmotion);
+			buffer.EncodeDecode<UInt16>( type, ref m_indexRewardGroup);
 			buffer.EncodeDecode<Int32>( type, ref m_nRewardCost);
 		}
 	}
