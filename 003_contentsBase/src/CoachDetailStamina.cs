@@ -63,7 +63,7 @@ public class CoachDetailStamina : MonoBehaviour
 
             if ((fValue + m_fTitleValue) > 100.0f)
             {
-                vecBarRecoveryScale.x = 100.0f - fValue;
+                vecBarRecoveryScale.x = m_fFitnessBarFullSize * ((100.0f - fValue) / 100.0f);
             }
 
             if (vecBarRecoveryScale.x < 4)
