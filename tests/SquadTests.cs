@@ -624,9 +624,15 @@ namespace Tests
             string other = Text(Detail + "/obj_BottomMenu/pnl_PlayerCompareList(Clone)/pnl_List/grd_List/0_004/lbl_Name");
             Run(player, "click " + Detail + "/obj_BottomMenu/pnl_PlayerCompareList(Clone)/pnl_List/grd_List/0_004|wait 2");
             Assert.Equal(other, Text(Compare + "/obj_Ability/obj_RightPlayer/lbl_YearName"));
+            // The panel given a keeper pair and then field players again keeps no keeper layout.
+            T_stPlayerInfo left = Player.Find(Detail).GetComponent<DetailInfo>().m_pPlayerInfo;
+            T_stPlayerInfo keeper = utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_pPlayerData.DicPlayerInfo.Values.First(x => UIDefineInfo.ConvertBestPosition(x.m_stPosition) == UIDefineInfo.PositionType.GK);
+            Player.Find(Compare).GetComponent<PlayerCompare>().SetData(keeper, keeper);
+            Player.Find(Compare).GetComponent<PlayerCompare>().SetData(left, left);
             Run(player, "click " + Compare + "/obj_TopNavi/Record|wait 2");
             long serial = Player.Find(Detail).GetComponent<DetailInfo>().m_pPlayerInfo.m_stPlayerInfoBasic.m_serialPlayer;
             Assert.Equal(Record(serial).m_usMatchs + "(0)", Text(Compare + "/obj_Record/obj_Detail/obj_RecordItem(Clone)/obj_RecordChild(Clone)/lbl_LeftVal"));
+            Assert.Equal("$KeyString:UI_TeamInformation_record_9", Text(Compare + "/obj_Record/obj_Detail/obj_RecordItem(Clone)/obj_RecordChild(Clone)#4/lbl_Title"));
         }
 
         [Fact]

@@ -35,12 +35,7 @@ public class PlayerCompare : MonoBehaviour
 	
 	public void SetData(T_stPlayerInfo pLeftPlayerData, T_stPlayerInfo pRightPlayerData)
 	{
-		// The flag is never reset to false here, so a component reused for a goalkeeper stays in
-		// goalkeeper mode for a later outfield pair.
-		if( UIDefineInfo.ConvertBestPosition( pLeftPlayerData.m_stPosition ) == UIDefineInfo.PositionType.GK )
-		{
-			m_bGK	= true;
-		}
+		m_bGK	= UIDefineInfo.ConvertBestPosition( pLeftPlayerData.m_stPosition ) == UIDefineInfo.PositionType.GK;
 
 		m_n64LeftSerialPlayer	= pLeftPlayerData.m_stPlayerInfoBasic.m_serialPlayer;
 		m_n64RightSerialPlayer	= pRightPlayerData.m_stPlayerInfoBasic.m_serialPlayer;
