@@ -188,9 +188,9 @@ public class TrainingMgr : utilSingleTon< TrainingMgr >
 
 	public bool AddAblePlayer(T_stPlayerTraining trainingInfo)
 	{
-		foreach (T_stPlayerInfo playerInfo in m_ablePlayers )
+		foreach (T_stPlayerInfo playerInfo in m_listPlayers )
 		{
-			if (playerInfo.m_stPlayerInfoBasic.m_serialPlayer == trainingInfo.m_serialPlayer)
+			if (playerInfo.m_stPlayerInfoBasic.m_serialPlayer == trainingInfo.m_serialPlayer && false == m_ablePlayers.Contains(playerInfo))
 			{
 				m_ablePlayers.Add(playerInfo);
 				return true;
