@@ -476,6 +476,36 @@ namespace Tests
             }
         }
 
+        // A skill save the server refuses (the team's point spent meanwhile) shows its error and
+        // takes the loading page away, as the last save awaited has been answered.
+        [Fact]
+        public void RefusedSkillSaveTakesTheLoadingPageAway()
+        {
+            World world = m_start.m_world;
+            JsonObject team = world.Team(world.FirstAccount);
+            JsonNode points = team["m_bySkillPoint"].DeepClone();
+            const string Info = TeamInfoMe + "/obj_Base/obj_Info";
+            lock (world)
+                team["m_bySkillPoint"] = 1;
+            try
+            {
+                Player player = m_start.AtLobby();
+                Click(player, Lobby + "/obj_MainBottom/Item06", Info + "/grd_Skill/item_Skill(Clone)");
+                player.Wait(0.5);
+                lock (world)
+                    team["m_bySkillPoint"] = 0;
+                Assert.True(player.Execute("click " + Info + "/grd_Skill/item_Skill(Clone)"));
+                Assert.True(player.Execute("click " + TeamInfoMe + "/obj_Bottom/obj_Base/btn_Save"));
+                ClosePopup(player, "Fail : ERRORCODE_SKILL_NOT_ENOUGH_POINT");
+                Assert.True(player.WaitUntil(() => Player.Find("root_UI/pnl_Loading(Clone)") == null, 5), "the loading page stays:\n" + Dump());
+            }
+            finally
+            {
+                lock (world)
+                    team["m_bySkillPoint"] = points;
+            }
+        }
+
         // A training keeps each player's average ability as the client computes it from his new
         // values, so that one it brings to the top of his experience level's grade (Kang Yejun,
         // 59.5 at level 3, whose grade ends at 60, after four attack trainings) is refused the next.

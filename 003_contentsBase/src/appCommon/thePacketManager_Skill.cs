@@ -105,6 +105,11 @@ namespace appCommon
                 }
                 appLog.LogError("�����ڵ� : " + packetRecv.m_eErrorCode);
                 utilSingleTon<appUIMgr>.Instance.AttachPopupUI(null, string.Empty, strMessage, null, string.Empty, null, string.Empty, E_EffectSoundType.AlertAlarm, string.Empty);
+                // The refused save is answered too: it leaves the count of pending replies, and
+                // the loading page goes when it was the last one.
+                appDataTeamInfoMe pDataErr = (appDataTeamInfoMe)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamInfoMe, 0);
+                if (null != pDataErr && 0 == --pDataErr.m_usSavePacketNum)
+                    UIDefineInfo.RemoveLoadingPage();
                 return;
             }
             appLog.LogWarning("��ų ���� :: m_byRemainSkillPoint: " + packetRecv.m_byRemainSkillPoint +
@@ -195,10 +200,8 @@ namespace appCommon
                 }
             }
 
-            // m_usSavePacketNum counts level-up replies still pending. The screen refresh and
-            // loading page removal happen only once the last one arrives. An error reply returns
-            // early and never decrements the count, and a missing data object does the same. In
-            // either case the count cannot reach zero from that reply.
+            // m_usSavePacketNum counts the save replies still pending. The screen refresh and
+            // loading page removal happen only once the last one arrives.
             --pDataSkill.m_usSavePacketNum;
             if (0 == pDataSkill.m_usSavePacketNum)
             {
