@@ -459,11 +459,11 @@ namespace appCommon
 
                     //리워드 팝업 호출
                     GameObject root_UI = GameObject.Find("root_UI");
-                    // Type, title and item index are set on the loaded prefab before
-                    // NGUITools.AddChild, so the created instance copies these values.
+                    // Type, title and item index are set on the created popup, not on the loaded
+                    // prefab, so no value is left behind for the next popup.
                     GameObject uiReward = (GameObject)UnityEngine.Resources.Load("prefabs/pfb_NewRewardPopup");
 
-                    UIRenewalRewardParent popup = uiReward.GetComponent<UIRenewalRewardParent>();
+                    UIRenewalRewardParent popup = NGUITools.AddChild(root_UI, uiReward).GetComponent<UIRenewalRewardParent>();
 
                     popup.ePopupType = UIRenewalRewardParent.POPUPTYPE.EVENT;
                     popup.m_lblTitle.text = "$KeyString:UI_Pop_Name_02";
@@ -473,7 +473,6 @@ namespace appCommon
                         popup.m_nItemIndex = AbilPlayerType;
                     }
 
-                    NGUITools.AddChild(root_UI, uiReward);
                     utilSingleTon<RankHistoryMgr>.Instance.m_nRealEventIdx = 0;
                 }
 
