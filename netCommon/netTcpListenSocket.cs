@@ -64,10 +64,11 @@ namespace netCommon
 			m_ProcessThread.WaitFor();
 			m_ProcessThread.End();
 
-			m_ListenSocket.Close();
-			// Nulling the field makes EndAcceptClient and EndRecvClient return early when closing
-			// completes their pending calls.
+			// The field is nulled before the socket is closed, so EndAcceptClient and EndRecvClient
+			// return early when closing completes their pending calls.
+			Socket sockListen = m_ListenSocket;
 			m_ListenSocket = null;
+			sockListen.Close();
 
 			CloseAll();
 			m_bStarted = false;			
