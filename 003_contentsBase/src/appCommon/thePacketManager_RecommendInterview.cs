@@ -562,19 +562,16 @@ namespace appCommon
 					RankHistoryMgr.Instance.m_lRewardList = _lReward;
 					GameObject goRoot = GameObject.Find("root_UI");
 					
-					// The component values are set on the loaded prefab asset, before
-					// NGUITools.AddChild instantiates a copy, so the new popup starts with this
-					// popup type, title and item index.
+					// The popup type, title and item index are set on the created popup, not on the
+					// loaded prefab, so no value is left behind for the next popup.
 					GameObject prefab = ( GameObject )Resources.Load("prefabs/pfb_NewRewardPopup");
-					UIRenewalRewardParent rewardParent = prefab.GetComponent<UIRenewalRewardParent>();
+					UIRenewalRewardParent rewardParent = NGUITools.AddChild(goRoot, prefab).GetComponent<UIRenewalRewardParent>();
 					rewardParent.ePopupType = UIRenewalRewardParent.POPUPTYPE.EVENT;
 					rewardParent.m_lblTitle.text = "$KeyString:UI_Pop_Name_01";
 					// -1 means the reply had no eRewardType_Ability node or no eAbilPlayer
 					// attribute; the popup's own m_nItemIndex is then kept.
 					if( nAbilPlayer != -1 )
 						rewardParent.m_nItemIndex = nAbilPlayer;
-
-					NGUITools.AddChild(goRoot, prefab);
 				}
 			}
 			
