@@ -25,16 +25,13 @@ public class UICheckButtonEvt : MonoBehaviour
 			label.color = bIsPress ? m_PressColor : m_NormalColor;
 		}
 
-		if (false == bIsPress)
-			return;
-
 		UIImageButton kImgBtn = GetComponent<UIImageButton>();
 		if(null == kImgBtn)
 			return;
 
 		//이미지 버튼이 같이 있는 오브젝트일 경우 클릭 이미지 스프라이트 파일 변경
-		kImgBtn.normalSprite		= m_PressSprite;
-		kImgBtn.disabledSprite		= m_PressSprite;
+		kImgBtn.normalSprite		= bIsPress ? m_PressSprite : m_NormalSprite;
+		kImgBtn.disabledSprite		= bIsPress ? m_PressSprite : m_NormalSprite;
 		kImgBtn.hoverSprite			= m_PressSprite;
 		kImgBtn.pressedSprite		= m_PressSprite;
 	}
