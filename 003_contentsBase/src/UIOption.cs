@@ -247,8 +247,8 @@ public class UIOption : MonoBehaviour
 			
 			/// 패킷 보내기
 			SendOptionSave();
-			// This runs after SendOptionSave, so the XML is built from the previous m_stOption
-			// values, not from stOption.
+			// appConfig.OptionSave above has already set m_stOption to stOption, so SendOptionSave
+			// sends the new values; this assignment only repeats it.
 			appMgr.appDataMgr.Instance.m_stOption = stOption;
 		}
 	}
