@@ -186,6 +186,27 @@ namespace Tests
             }
         }
 
+        // Tactics with an empty bench place open the line-up without the contract and retirement
+        // alert: the empty place is no retiring player.
+        [Fact]
+        public void EmptyBenchPlaceBringsNoRetirementAlert()
+        {
+            Action restore = KeptLineup();
+            try
+            {
+                lock (m_start.m_world)
+                    m_start.m_world.Records("T_stTacticsTeam").Single(x => WorldValues.Number(x["m_serialTeam"]) == 1001)["m_vecTacticsPlayer"].AsArray().Last()["m_serialPlayer"] = -1;
+                Player player = m_start.AtLobby();
+                Run(player, Open);
+                Assert.True(Player.Find(Squad + "/obj_TeamMembers/lbl_PlayerCount") != null, StartFixture.Dump());
+                Assert.Null(Player.Find(Confirm));
+            }
+            finally
+            {
+                restore();
+            }
+        }
+
         [Fact]
         public void TacticsKeepTheFormationAndTheTeamStrategy()
         {

@@ -179,9 +179,9 @@ namespace appCommon
         }
 
         /// <summary>
-        /// Returns the players whose serial is negative or whose m_ePlayerType is 0. The negative
-        /// serials include the placeholder entries added for empty lineup slots. Returns null when
-        /// appDataMain is missing.
+        /// Returns the players whose m_ePlayerType is 0. Only real players count: serial above 0, so
+        /// the placeholder entries added for empty lineup slots, whose serials are negative, do not.
+        /// Returns null when appDataMain is missing.
         /// </summary>
         public List<T_stPlayerInfo> CheckRetirePlayer()
         {
@@ -194,7 +194,7 @@ namespace appCommon
             List<T_stPlayerInfo> listRetire = new List<T_stPlayerInfo>();
             foreach (KeyValuePair<long, T_stPlayerInfo> pair in this.DicPlayerInfo)
             {
-                if ((pair.Value.m_stPlayerInfoBasic.m_serialPlayer >= 0L) && (pair.Value.m_stPlayerInfoBasic.m_ePlayerType != 0))
+                if ((pair.Value.m_stPlayerInfoBasic.m_serialPlayer <= 0L) || (pair.Value.m_stPlayerInfoBasic.m_ePlayerType != 0))
                 {
                     continue;
                 }
