@@ -59,6 +59,9 @@ namespace Tests
                 "click root_UI/pnl_Coach(Clone)/obj_Scouts/ibtn_Next", "wait 3",
                 "click " + Result + "/obj_Right/obj_New", "wait 1");
             Assert.Equal(("Go Minsu", "Bae Jihoon"), (Text(Result + "/obj_Right/obj_Group/item_00/obj_Card/lbl_YearName"), Text(Result + "/obj_Right/obj_Group/item_01/obj_Card/lbl_YearName")));
+            // Each region group is kept once, however many of its regions the server sent.
+            var groups = appMgr.appDataMgr.Instance.m_pScoutData.GetRegionGroupInfo();
+            Assert.Equal(groups.Select(x => x.m_indexScoutRegionGroup).Distinct().Count(), groups.Count);
 
             // The players found in the region, listed again from the regions' popup; a bid under
             // the player's cost, then two bids.

@@ -298,11 +298,10 @@ namespace appCommon
                 else
                 {// 지역이 같을경우 해당된 지역의 마을 정보를 늘림으로서 같은 지역의 데이터 관리.
                     // T_stScout_RegionGroupInfo is compared to null, so it is a reference type.
-                    // The count is added onto the object already in the list, and that same object
-                    // is then appended again. For example, with towns A (3 found) and B (2 found)
-                    // in one group, the list holds the same object twice, showing 5.
+                    // The count is added onto the object already in the list, which is not added
+                    // again. For example, with towns A (3 found) and B (2 found) in one group, the
+                    // list holds that group once, showing 5.
                     ListData.m_usFoundPlayerCount += data.m_usFoundPlayerCount;
-                    listRegionGroupInfo.Add(ListData);
                 }
 
 
