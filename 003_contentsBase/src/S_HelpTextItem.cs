@@ -205,7 +205,7 @@ public class S_HelpTextItem : S_HelpItem
             {
                 if (isTitle == false)
                 {
-                    lblMainDescription.pivot = UIWidget.Pivot.Right;
+                    lblMainDescription.pivot = UIWidget.Pivot.TopRight;
                     if (lblTemp != null)
                     {
                         lblMainDescription.transform.localPosition = new Vector3(lblTemp.transform.localPosition.x - 8, lblMainDescription.transform.localPosition.y, lblMainDescription.transform.localPosition.z);
