@@ -169,7 +169,6 @@ namespace netCommon
 				{
 					socketClient.GetSocket().Shutdown(SocketShutdown.Send);
 					socketClient.GetSocket().Close();
-					m_ListenSocket.BeginAccept(new AsyncCallback(EndAcceptClient), m_ListenSocket);
 				}
 				else
 				{
@@ -185,7 +184,6 @@ namespace netCommon
 				theManagerLogger.Instance.Write(eLogType.ERR, string.Format("Exception EndRecvClient : {0}", e.Message.ToString()) );
 				socketClient.GetSocket().Shutdown(SocketShutdown.Send);
 				socketClient.GetSocket().Close();
-				m_ListenSocket.BeginAccept(new AsyncCallback(EndAcceptClient), m_ListenSocket);
 			}
 		}
 
