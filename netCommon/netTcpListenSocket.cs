@@ -180,9 +180,17 @@ namespace netCommon
 			}
 			catch(Exception e)
 			{
-				// A receive failure is handled the same way as a peer close.
+				// A receive failure is handled the same way as a peer close. The socket may be reset or
+				// disposed already, so a failed shutdown is only logged and the socket still closed.
 				theManagerLogger.Instance.Write(eLogType.ERR, string.Format("Exception EndRecvClient : {0}", e.Message.ToString()) );
-				socketClient.GetSocket().Shutdown(SocketShutdown.Send);
+				try
+				{
+					socketClient.GetSocket().Shutdown(SocketShutdown.Send);
+				}
+				catch(Exception ee)
+				{
+					theManagerLogger.Instance.Write(eLogType.ERR, string.Format("Exception EndRecvClient Shutdown : {0}", ee.Message.ToString()) );
+				}
 				socketClient.GetSocket().Close();
 			}
 		}
