@@ -273,9 +273,8 @@ public class RenewalLeagueScheduleDateList : MonoBehaviour
                 {
                     m_pScrollItem[checkIndex].m_sprLine.gameObject.SetActive(true);
 
-                    // strMatchDay here holds the date of the last match scanned, not necessarily
-                    // firstCheck.
-                    m_pScrollItem[checkIndex].m_goSendMessage.SendMessage("RecvInitScroll", strMatchDay);
+                    // The fallback day is sent, not the date of the last match scanned.
+                    m_pScrollItem[checkIndex].m_goSendMessage.SendMessage("RecvInitScroll", firstCheck);
 
 					int iSelectedIndex = 0;
 					for(int i = 0; i < m_pScrollItem.Count; i++)
