@@ -46,15 +46,15 @@ public class ChangeBacknumber : MonoBehaviour {
 		appDataPlayer dataPlayer = utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0) as appDataPlayer;
 		if (dataPlayer == null) { appLog.LogError("선수 정보 가져오기 실패"); return; }
 
-		GameObject BacknumberItem = utilSingleTon<appResMgr>.Instance.GetResource("obj_BacknumberItem", "Prefabs", 
+		GameObject pfbBacknumberItem = utilSingleTon<appResMgr>.Instance.GetResource("obj_BacknumberItem", "Prefabs", 
 			appResMgr.eResourceType.eResourceType_Local, appResMgr.eResourceLoadType.eResourceLoadType_Direct) as GameObject;
 
 		int i = 0;
 		foreach(T_stPlayerInfo playerInfo in dataPlayer.DicPlayerInfo.Values.ToList())
 		{
-			GameObject temp = NGUITools.AddChild (gobBacknumberListGrid, BacknumberItem); 
-			temp.name = playerInfo.m_byUniformNumber.ToString("000");
-			temp.GetComponent<BacknumberItem> ().SetData (playerInfo);
+			GameObject gobItem = NGUITools.AddChild (gobBacknumberListGrid, pfbBacknumberItem); 
+			gobItem.name = playerInfo.m_byUniformNumber.ToString("000");
+			gobItem.GetComponent<BacknumberItem> ().SetData (playerInfo);
 			i++;
 		}
 
