@@ -365,13 +365,13 @@ public class CoachFriendsListItem : MonoBehaviour
 			comCoachPic.spriteName = "Image_Coach";
 		}
 
-		Transform temp = gobCoach.transform.FindChild("spr_CoachNationFrame");
-		if ( temp )
-			temp.gameObject.SetActive(bShow);
+		Transform trChild = gobCoach.transform.FindChild("spr_CoachNationFrame");
+		if ( trChild )
+			trChild.gameObject.SetActive(bShow);
 
-		temp = gobCoach.transform.FindChild("spr_CoachLvBG");
-		if ( temp )
-			temp.gameObject.SetActive(bShow);
+		trChild = gobCoach.transform.FindChild("spr_CoachLvBG");
+		if ( trChild )
+			trChild.gameObject.SetActive(bShow);
 	}
 
 	void SetVisibleItemUI(bool bShow, ePlayerTrainigType eTrainingType)
