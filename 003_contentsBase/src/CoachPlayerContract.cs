@@ -61,16 +61,16 @@ public class CoachPlayerContract : MonoBehaviour
         // season gives 1, and one that has already ended gives 0 or less.
         m_sLeftContract = (short)(m_pPlayerInfo.m_nContractEndSeason - comMainData.GetSerialSeason() + 1); //현재 남은 계약년수
 
-        int temp = m_sLeftContract;
-        if (temp < 0)
-            temp = 0;
+        int iLeftContract = m_sLeftContract;
+        if (iLeftContract < 0)
+            iLeftContract = 0;
 
-        comLeftContract.text = string.Format("{0}{1}", temp.ToString(), "year");
+        comLeftContract.text = string.Format("{0}{1}", iLeftContract.ToString(), "year");
 
 
         // Remaining plus renewed years stay within 5. For example, 2 years left allows at most 3
         // more, and 5 left gives a maximum of 0.
-        m_sContractPeriodMax = (short)(5 - temp);
+        m_sContractPeriodMax = (short)(5 - iLeftContract);
         // With 5 years left no renewal is possible, so the period drops to 0. Any other value
         // keeps the period from the previous player.
         if (m_sLeftContract == 5)
