@@ -182,7 +182,7 @@ public class DetailInfoAbilityStatsTitle : MonoBehaviour
 
         appDataPlayer pDataPlayer = (appDataPlayer)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0);
 
-        T_stPlayerAbility temp = new T_stPlayerAbility();
+        T_stPlayerAbility stTeamColorAbility = new T_stPlayerAbility();
 
         appDataTransferMarket pTransData = (appDataTransferMarket)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_TransferMarket, 0);
 
@@ -244,94 +244,94 @@ public class DetailInfoAbilityStatsTitle : MonoBehaviour
                             switch ((eAbilPlayer)System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAbil[iCount]))
                             {
                                 case eAbilPlayer.AB_START:
-                                    temp.ab_att_Pass += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
+                                    stTeamColorAbility.ab_att_Pass += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
                                     break;
                                 case eAbilPlayer.AB_ATT_CROSS:
-                                    temp.ab_att_Cross += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
+                                    stTeamColorAbility.ab_att_Cross += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
                                     break;
                                 case eAbilPlayer.AB_ATT_SHOOT:
-                                    temp.ab_att_Shoot += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
+                                    stTeamColorAbility.ab_att_Shoot += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
                                     break;
                                 case eAbilPlayer.AB_ATT_OFFTHEBALL:
-                                    temp.ab_att_OffTheBall += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
+                                    stTeamColorAbility.ab_att_OffTheBall += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
                                     break;
                                 case eAbilPlayer.AB_ATT_DRIBBLE:
-                                    temp.ab_att_Dribble += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
+                                    stTeamColorAbility.ab_att_Dribble += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
                                     break;
                                 case eAbilPlayer.AB_ATT_TOUCH:
-                                    temp.ab_att_Touch += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
+                                    stTeamColorAbility.ab_att_Touch += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
                                     break;
                                 case eAbilPlayer.AB_DEF_PRESSURE:
-                                    temp.ab_def_Pressure += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
+                                    stTeamColorAbility.ab_def_Pressure += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
                                     break;
                                 case eAbilPlayer.AB_DEF_MARKING:
-                                    temp.ab_def_Marking += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
+                                    stTeamColorAbility.ab_def_Marking += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
                                     break;
                                 case eAbilPlayer.AB_DEF_POSITIONING:
-                                    temp.ab_def_Positioning += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
+                                    stTeamColorAbility.ab_def_Positioning += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
                                     break;
                                 case eAbilPlayer.AB_DEF_TACKLE:
-                                    temp.ab_def_Tackle += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
+                                    stTeamColorAbility.ab_def_Tackle += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
                                     break;
                                 case eAbilPlayer.AB_DEF_INTERCEPT:
-                                    temp.ab_def_Intercept += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount])); ;
+                                    stTeamColorAbility.ab_def_Intercept += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount])); ;
                                     break;
                                 case eAbilPlayer.AB_DEF_CONCENTRATION:
-                                    temp.ab_def_Concentration += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
+                                    stTeamColorAbility.ab_def_Concentration += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
                                     break;
                                 case eAbilPlayer.AB_PHY_SPEED:
-                                    temp.ab_phy_Speed += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
+                                    stTeamColorAbility.ab_phy_Speed += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
                                     break;
                                 case eAbilPlayer.AB_PHY_ACCEL:
-                                    temp.ab_phy_Accel += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount])); ;
+                                    stTeamColorAbility.ab_phy_Accel += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount])); ;
                                     break;
                                 case eAbilPlayer.AB_PHY_AGILITY:
-                                    temp.ab_phy_Agility += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
+                                    stTeamColorAbility.ab_phy_Agility += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
                                     break;
                                 case eAbilPlayer.AB_PHY_BALANCE:
-                                    temp.ab_phy_Balance += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount])); ;
+                                    stTeamColorAbility.ab_phy_Balance += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount])); ;
                                     break;
                                 case eAbilPlayer.AB_PHY_STAMINA:
-                                    temp.ab_phy_Stamina += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
+                                    stTeamColorAbility.ab_phy_Stamina += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
                                     break;
                                 case eAbilPlayer.AB_PHY_JUMP:
-                                    temp.ab_phy_Jump += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
+                                    stTeamColorAbility.ab_phy_Jump += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
                                     break;
                                 case eAbilPlayer.AB_MEN_CREATIVITY:
-                                    temp.ab_men_Creativity += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
+                                    stTeamColorAbility.ab_men_Creativity += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
                                     break;
                                 case eAbilPlayer.AB_MEN_VISION:
-                                    temp.ab_men_Vision += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
+                                    stTeamColorAbility.ab_men_Vision += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
                                     break;
                                 case eAbilPlayer.AB_MEN_DETERMINATION:
-                                    temp.ab_men_Determination += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
+                                    stTeamColorAbility.ab_men_Determination += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
                                     break;
                                 case eAbilPlayer.AB_MEN_DECISION:
-                                    temp.ab_men_Decision += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
+                                    stTeamColorAbility.ab_men_Decision += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
                                     break;
                                 case eAbilPlayer.AB_MEN_AGGRESSIVE:
-                                    temp.ab_men_Aggressive += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
+                                    stTeamColorAbility.ab_men_Aggressive += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
                                     break;
                                 case eAbilPlayer.AB_MEN_INFLUENCE:
-                                    temp.ab_men_Influence += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
+                                    stTeamColorAbility.ab_men_Influence += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
                                     break;
                                 case eAbilPlayer.AB_GK_REFLEX:
-                                    temp.ab_gk_Reflex += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
+                                    stTeamColorAbility.ab_gk_Reflex += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
                                     break;
                                 case eAbilPlayer.AB_GK_COMMAND:
-                                    temp.ab_gk_Command += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
+                                    stTeamColorAbility.ab_gk_Command += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
                                     break;
                                 case eAbilPlayer.AB_GK_GOALKICK:
-                                    temp.ab_gk_GoalKick += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
+                                    stTeamColorAbility.ab_gk_GoalKick += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
                                     break;
                                 case eAbilPlayer.AB_GK_ONEONONE:
-                                    temp.ab_gk_OneOnOne += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
+                                    stTeamColorAbility.ab_gk_OneOnOne += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
                                     break;
                                 case eAbilPlayer.AB_GK_HANDLING:
-                                    temp.ab_gk_Handling += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
+                                    stTeamColorAbility.ab_gk_Handling += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
                                     break;
                                 case eAbilPlayer.AB_GK_ARIALABILITY:
-                                    temp.ab_gk_ArialAbility += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
+                                    stTeamColorAbility.ab_gk_ArialAbility += (byte)(System.Convert.ToInt32(pcsTeamColorData.m_vecEffectAmount[iCount]));
                                     break;
                             }
                         }
@@ -366,12 +366,12 @@ public class DetailInfoAbilityStatsTitle : MonoBehaviour
                     // Arguments are the label key, the base stat, the team colour bonus, the
                     // expansion points and the tooltip key. Row order here sets the vertical order
                     // on screen.
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_31", pPlayerData.m_stAbility.ab_gk_Reflex, temp.ab_gk_Reflex, 0, "$KeyString:Help_tooltip_tip_27");
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_32", pPlayerData.m_stAbility.ab_gk_Command, temp.ab_gk_Command, 0, "$KeyString:Help_tooltip_tip_26");
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_33", pPlayerData.m_stAbility.ab_gk_GoalKick, temp.ab_gk_GoalKick, 0, "$KeyString:Help_tooltip_tip_25");
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_34", pPlayerData.m_stAbility.ab_gk_OneOnOne, temp.ab_gk_OneOnOne, 0, "$KeyString:Help_tooltip_tip_30");
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_35", pPlayerData.m_stAbility.ab_gk_Handling, temp.ab_gk_Handling, 0, "$KeyString:Help_tooltip_tip_29");
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_36", pPlayerData.m_stAbility.ab_gk_ArialAbility, temp.ab_gk_ArialAbility, 0, "$KeyString:Help_tooltip_tip_28");
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_31", pPlayerData.m_stAbility.ab_gk_Reflex, stTeamColorAbility.ab_gk_Reflex, 0, "$KeyString:Help_tooltip_tip_27");
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_32", pPlayerData.m_stAbility.ab_gk_Command, stTeamColorAbility.ab_gk_Command, 0, "$KeyString:Help_tooltip_tip_26");
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_33", pPlayerData.m_stAbility.ab_gk_GoalKick, stTeamColorAbility.ab_gk_GoalKick, 0, "$KeyString:Help_tooltip_tip_25");
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_34", pPlayerData.m_stAbility.ab_gk_OneOnOne, stTeamColorAbility.ab_gk_OneOnOne, 0, "$KeyString:Help_tooltip_tip_30");
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_35", pPlayerData.m_stAbility.ab_gk_Handling, stTeamColorAbility.ab_gk_Handling, 0, "$KeyString:Help_tooltip_tip_29");
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_36", pPlayerData.m_stAbility.ab_gk_ArialAbility, stTeamColorAbility.ab_gk_ArialAbility, 0, "$KeyString:Help_tooltip_tip_28");
                 }
                 else
                 {
@@ -388,12 +388,12 @@ public class DetailInfoAbilityStatsTitle : MonoBehaviour
                     TutoringMgr.Instance.m_OriDetailAbilityStats.ab_gk_Handling = PlayerAbility.ab_gk_Handling;
                     TutoringMgr.Instance.m_OriDetailAbilityStats.ab_gk_ArialAbility = PlayerAbility.ab_gk_ArialAbility;
 
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_31", pPlayerData.m_stAbility.ab_gk_Reflex, temp.ab_gk_Reflex, PlayerAbility.ab_gk_Reflex, "$KeyString:Help_tooltip_tip_27",showbtn);
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_32", pPlayerData.m_stAbility.ab_gk_Command, temp.ab_gk_Command, PlayerAbility.ab_gk_Command, "$KeyString:Help_tooltip_tip_26", showbtn);
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_33", pPlayerData.m_stAbility.ab_gk_GoalKick, temp.ab_gk_GoalKick, PlayerAbility.ab_gk_GoalKick, "$KeyString:Help_tooltip_tip_25", showbtn);
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_34", pPlayerData.m_stAbility.ab_gk_OneOnOne, temp.ab_gk_OneOnOne, PlayerAbility.ab_gk_OneOnOne, "$KeyString:Help_tooltip_tip_30", showbtn);
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_35", pPlayerData.m_stAbility.ab_gk_Handling, temp.ab_gk_Handling, PlayerAbility.ab_gk_Handling, "$KeyString:Help_tooltip_tip_29", showbtn);
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_36", pPlayerData.m_stAbility.ab_gk_ArialAbility, temp.ab_gk_ArialAbility, PlayerAbility.ab_gk_ArialAbility, "$KeyString:Help_tooltip_tip_28", showbtn);
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_31", pPlayerData.m_stAbility.ab_gk_Reflex, stTeamColorAbility.ab_gk_Reflex, PlayerAbility.ab_gk_Reflex, "$KeyString:Help_tooltip_tip_27",showbtn);
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_32", pPlayerData.m_stAbility.ab_gk_Command, stTeamColorAbility.ab_gk_Command, PlayerAbility.ab_gk_Command, "$KeyString:Help_tooltip_tip_26", showbtn);
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_33", pPlayerData.m_stAbility.ab_gk_GoalKick, stTeamColorAbility.ab_gk_GoalKick, PlayerAbility.ab_gk_GoalKick, "$KeyString:Help_tooltip_tip_25", showbtn);
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_34", pPlayerData.m_stAbility.ab_gk_OneOnOne, stTeamColorAbility.ab_gk_OneOnOne, PlayerAbility.ab_gk_OneOnOne, "$KeyString:Help_tooltip_tip_30", showbtn);
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_35", pPlayerData.m_stAbility.ab_gk_Handling, stTeamColorAbility.ab_gk_Handling, PlayerAbility.ab_gk_Handling, "$KeyString:Help_tooltip_tip_29", showbtn);
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_36", pPlayerData.m_stAbility.ab_gk_ArialAbility, stTeamColorAbility.ab_gk_ArialAbility, PlayerAbility.ab_gk_ArialAbility, "$KeyString:Help_tooltip_tip_28", showbtn);
                 }
 
                 comTitle.text = "$KeyString:UI_PlayerInformation_ab_6";
@@ -420,12 +420,12 @@ public class DetailInfoAbilityStatsTitle : MonoBehaviour
                     TutoringMgr.Instance.m_OriDetailAbilityStats.ab_att_Dribble = 0;
                     TutoringMgr.Instance.m_OriDetailAbilityStats.ab_att_Touch = 0;
 
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_7", pPlayerData.m_stAbility.ab_att_Pass, temp.ab_att_Pass, 0, "$KeyString:Help_tooltip_tip_1");
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_8", pPlayerData.m_stAbility.ab_att_Cross, temp.ab_att_Cross, 0, "$KeyString:Help_tooltip_tip_2");
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_9", pPlayerData.m_stAbility.ab_att_Shoot, temp.ab_att_Shoot, 0, "$KeyString:Help_tooltip_tip_3");
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_10", pPlayerData.m_stAbility.ab_att_OffTheBall, temp.ab_att_OffTheBall, 0, "$KeyString:Help_tooltip_tip_4");
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_11", pPlayerData.m_stAbility.ab_att_Dribble, temp.ab_att_Dribble, 0, "$KeyString:Help_tooltip_tip_5");
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_12", pPlayerData.m_stAbility.ab_att_Touch, temp.ab_att_Touch, 0, "$KeyString:Help_tooltip_tip_6");
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_7", pPlayerData.m_stAbility.ab_att_Pass, stTeamColorAbility.ab_att_Pass, 0, "$KeyString:Help_tooltip_tip_1");
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_8", pPlayerData.m_stAbility.ab_att_Cross, stTeamColorAbility.ab_att_Cross, 0, "$KeyString:Help_tooltip_tip_2");
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_9", pPlayerData.m_stAbility.ab_att_Shoot, stTeamColorAbility.ab_att_Shoot, 0, "$KeyString:Help_tooltip_tip_3");
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_10", pPlayerData.m_stAbility.ab_att_OffTheBall, stTeamColorAbility.ab_att_OffTheBall, 0, "$KeyString:Help_tooltip_tip_4");
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_11", pPlayerData.m_stAbility.ab_att_Dribble, stTeamColorAbility.ab_att_Dribble, 0, "$KeyString:Help_tooltip_tip_5");
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_12", pPlayerData.m_stAbility.ab_att_Touch, stTeamColorAbility.ab_att_Touch, 0, "$KeyString:Help_tooltip_tip_6");
                 }
                 else
                 {
@@ -438,12 +438,12 @@ public class DetailInfoAbilityStatsTitle : MonoBehaviour
                     TutoringMgr.Instance.m_OriDetailAbilityStats.ab_att_Dribble = PlayerAbility.ab_att_Dribble;
                     TutoringMgr.Instance.m_OriDetailAbilityStats.ab_att_Touch = PlayerAbility.ab_att_Touch;
 
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_7", pPlayerData.m_stAbility.ab_att_Pass, temp.ab_att_Pass, PlayerAbility.ab_att_Pass, "$KeyString:Help_tooltip_tip_1", showbtn);
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_8", pPlayerData.m_stAbility.ab_att_Cross, temp.ab_att_Cross, PlayerAbility.ab_att_Cross, "$KeyString:Help_tooltip_tip_2", showbtn);
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_9", pPlayerData.m_stAbility.ab_att_Shoot, temp.ab_att_Shoot, PlayerAbility.ab_att_Shoot, "$KeyString:Help_tooltip_tip_3", showbtn);
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_10", pPlayerData.m_stAbility.ab_att_OffTheBall, temp.ab_att_OffTheBall, PlayerAbility.ab_att_OffTheBall, "$KeyString:Help_tooltip_tip_4", showbtn);
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_11", pPlayerData.m_stAbility.ab_att_Dribble, temp.ab_att_Dribble, PlayerAbility.ab_att_Dribble, "$KeyString:Help_tooltip_tip_5", showbtn);
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_12", pPlayerData.m_stAbility.ab_att_Touch, temp.ab_att_Touch, PlayerAbility.ab_att_Touch, "$KeyString:Help_tooltip_tip_6", showbtn);
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_7", pPlayerData.m_stAbility.ab_att_Pass, stTeamColorAbility.ab_att_Pass, PlayerAbility.ab_att_Pass, "$KeyString:Help_tooltip_tip_1", showbtn);
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_8", pPlayerData.m_stAbility.ab_att_Cross, stTeamColorAbility.ab_att_Cross, PlayerAbility.ab_att_Cross, "$KeyString:Help_tooltip_tip_2", showbtn);
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_9", pPlayerData.m_stAbility.ab_att_Shoot, stTeamColorAbility.ab_att_Shoot, PlayerAbility.ab_att_Shoot, "$KeyString:Help_tooltip_tip_3", showbtn);
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_10", pPlayerData.m_stAbility.ab_att_OffTheBall, stTeamColorAbility.ab_att_OffTheBall, PlayerAbility.ab_att_OffTheBall, "$KeyString:Help_tooltip_tip_4", showbtn);
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_11", pPlayerData.m_stAbility.ab_att_Dribble, stTeamColorAbility.ab_att_Dribble, PlayerAbility.ab_att_Dribble, "$KeyString:Help_tooltip_tip_5", showbtn);
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_12", pPlayerData.m_stAbility.ab_att_Touch, stTeamColorAbility.ab_att_Touch, PlayerAbility.ab_att_Touch, "$KeyString:Help_tooltip_tip_6", showbtn);
                 }
                 comTitle.text = "$KeyString:UI_PlayerInformation_ab_2";
                 // Integer average of the six base attack stats, truncated. Bonuses and expansion
@@ -467,12 +467,12 @@ public class DetailInfoAbilityStatsTitle : MonoBehaviour
                     TutoringMgr.Instance.m_OriDetailAbilityStats.ab_def_Intercept = 0;
                     TutoringMgr.Instance.m_OriDetailAbilityStats.ab_def_Concentration = 0;
 
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_13", pPlayerData.m_stAbility.ab_def_Pressure, temp.ab_def_Pressure, 0, "$KeyString:Help_tooltip_tip_7");
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_14", pPlayerData.m_stAbility.ab_def_Marking, temp.ab_def_Marking, 0, "$KeyString:Help_tooltip_tip_8");
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_15", pPlayerData.m_stAbility.ab_def_Positioning, temp.ab_def_Positioning, 0, "$KeyString:Help_tooltip_tip_9");
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_16", pPlayerData.m_stAbility.ab_def_Tackle, temp.ab_def_Tackle, 0, "$KeyString:Help_tooltip_tip_10");
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_17", pPlayerData.m_stAbility.ab_def_Intercept, temp.ab_def_Intercept, 0, "$KeyString:Help_tooltip_tip_11");
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_18", pPlayerData.m_stAbility.ab_def_Concentration, temp.ab_def_Concentration, 0, "$KeyString:Help_tooltip_tip_12");
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_13", pPlayerData.m_stAbility.ab_def_Pressure, stTeamColorAbility.ab_def_Pressure, 0, "$KeyString:Help_tooltip_tip_7");
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_14", pPlayerData.m_stAbility.ab_def_Marking, stTeamColorAbility.ab_def_Marking, 0, "$KeyString:Help_tooltip_tip_8");
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_15", pPlayerData.m_stAbility.ab_def_Positioning, stTeamColorAbility.ab_def_Positioning, 0, "$KeyString:Help_tooltip_tip_9");
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_16", pPlayerData.m_stAbility.ab_def_Tackle, stTeamColorAbility.ab_def_Tackle, 0, "$KeyString:Help_tooltip_tip_10");
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_17", pPlayerData.m_stAbility.ab_def_Intercept, stTeamColorAbility.ab_def_Intercept, 0, "$KeyString:Help_tooltip_tip_11");
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_18", pPlayerData.m_stAbility.ab_def_Concentration, stTeamColorAbility.ab_def_Concentration, 0, "$KeyString:Help_tooltip_tip_12");
                 }
                 else
                 {
@@ -485,12 +485,12 @@ public class DetailInfoAbilityStatsTitle : MonoBehaviour
                     TutoringMgr.Instance.m_OriDetailAbilityStats.ab_def_Intercept = PlayerAbility.ab_def_Intercept;
                     TutoringMgr.Instance.m_OriDetailAbilityStats.ab_def_Concentration = PlayerAbility.ab_def_Concentration;
 
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_13", pPlayerData.m_stAbility.ab_def_Pressure, temp.ab_def_Pressure, PlayerAbility.ab_def_Pressure, "$KeyString:Help_tooltip_tip_7", showbtn);
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_14", pPlayerData.m_stAbility.ab_def_Marking, temp.ab_def_Marking, PlayerAbility.ab_def_Marking, "$KeyString:Help_tooltip_tip_8", showbtn);
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_15", pPlayerData.m_stAbility.ab_def_Positioning, temp.ab_def_Positioning, PlayerAbility.ab_def_Positioning, "$KeyString:Help_tooltip_tip_9", showbtn);
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_16", pPlayerData.m_stAbility.ab_def_Tackle, temp.ab_def_Tackle, PlayerAbility.ab_def_Tackle, "$KeyString:Help_tooltip_tip_10", showbtn);
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_17", pPlayerData.m_stAbility.ab_def_Intercept, temp.ab_def_Intercept, PlayerAbility.ab_def_Intercept, "$KeyString:Help_tooltip_tip_11", showbtn);
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_18", pPlayerData.m_stAbility.ab_def_Concentration, temp.ab_def_Concentration, PlayerAbility.ab_def_Concentration, "$KeyString:Help_tooltip_tip_12", showbtn);
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_13", pPlayerData.m_stAbility.ab_def_Pressure, stTeamColorAbility.ab_def_Pressure, PlayerAbility.ab_def_Pressure, "$KeyString:Help_tooltip_tip_7", showbtn);
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_14", pPlayerData.m_stAbility.ab_def_Marking, stTeamColorAbility.ab_def_Marking, PlayerAbility.ab_def_Marking, "$KeyString:Help_tooltip_tip_8", showbtn);
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_15", pPlayerData.m_stAbility.ab_def_Positioning, stTeamColorAbility.ab_def_Positioning, PlayerAbility.ab_def_Positioning, "$KeyString:Help_tooltip_tip_9", showbtn);
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_16", pPlayerData.m_stAbility.ab_def_Tackle, stTeamColorAbility.ab_def_Tackle, PlayerAbility.ab_def_Tackle, "$KeyString:Help_tooltip_tip_10", showbtn);
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_17", pPlayerData.m_stAbility.ab_def_Intercept, stTeamColorAbility.ab_def_Intercept, PlayerAbility.ab_def_Intercept, "$KeyString:Help_tooltip_tip_11", showbtn);
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_18", pPlayerData.m_stAbility.ab_def_Concentration, stTeamColorAbility.ab_def_Concentration, PlayerAbility.ab_def_Concentration, "$KeyString:Help_tooltip_tip_12", showbtn);
                 }
                 comTitle.text = "$KeyString:UI_PlayerInformation_ab_3";
                 // Integer average of the six base defence stats, truncated. Bonuses and expansion
@@ -514,12 +514,12 @@ public class DetailInfoAbilityStatsTitle : MonoBehaviour
                     TutoringMgr.Instance.m_OriDetailAbilityStats.ab_phy_Stamina = 0;
                     TutoringMgr.Instance.m_OriDetailAbilityStats.ab_phy_Jump = 0;
 
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_19", pPlayerData.m_stAbility.ab_phy_Speed, temp.ab_phy_Speed, 0, "$KeyString:Help_tooltip_tip_13");
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_20", pPlayerData.m_stAbility.ab_phy_Accel, temp.ab_phy_Accel, 0, "$KeyString:Help_tooltip_tip_14");
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_21", pPlayerData.m_stAbility.ab_phy_Agility, temp.ab_phy_Agility, 0, "$KeyString:Help_tooltip_tip_15");
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_22", pPlayerData.m_stAbility.ab_phy_Balance, temp.ab_phy_Balance, 0, "$KeyString:Help_tooltip_tip_16");
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_23", pPlayerData.m_stAbility.ab_phy_Stamina, temp.ab_phy_Stamina, 0, "$KeyString:Help_tooltip_tip_17");
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_24", pPlayerData.m_stAbility.ab_phy_Jump, temp.ab_phy_Jump, 0, "$KeyString:Help_tooltip_tip_18");
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_19", pPlayerData.m_stAbility.ab_phy_Speed, stTeamColorAbility.ab_phy_Speed, 0, "$KeyString:Help_tooltip_tip_13");
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_20", pPlayerData.m_stAbility.ab_phy_Accel, stTeamColorAbility.ab_phy_Accel, 0, "$KeyString:Help_tooltip_tip_14");
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_21", pPlayerData.m_stAbility.ab_phy_Agility, stTeamColorAbility.ab_phy_Agility, 0, "$KeyString:Help_tooltip_tip_15");
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_22", pPlayerData.m_stAbility.ab_phy_Balance, stTeamColorAbility.ab_phy_Balance, 0, "$KeyString:Help_tooltip_tip_16");
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_23", pPlayerData.m_stAbility.ab_phy_Stamina, stTeamColorAbility.ab_phy_Stamina, 0, "$KeyString:Help_tooltip_tip_17");
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_24", pPlayerData.m_stAbility.ab_phy_Jump, stTeamColorAbility.ab_phy_Jump, 0, "$KeyString:Help_tooltip_tip_18");
                 }
                 else
                 {
@@ -532,12 +532,12 @@ public class DetailInfoAbilityStatsTitle : MonoBehaviour
                     TutoringMgr.Instance.m_OriDetailAbilityStats.ab_phy_Stamina = PlayerAbility.ab_phy_Stamina;
                     TutoringMgr.Instance.m_OriDetailAbilityStats.ab_phy_Jump = PlayerAbility.ab_phy_Jump;
 
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_19", pPlayerData.m_stAbility.ab_phy_Speed, temp.ab_phy_Speed, PlayerAbility.ab_phy_Speed, "$KeyString:Help_tooltip_tip_13", showbtn);
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_20", pPlayerData.m_stAbility.ab_phy_Accel, temp.ab_phy_Accel, PlayerAbility.ab_phy_Accel, "$KeyString:Help_tooltip_tip_14", showbtn);
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_21", pPlayerData.m_stAbility.ab_phy_Agility, temp.ab_phy_Agility, PlayerAbility.ab_phy_Agility, "$KeyString:Help_tooltip_tip_15", showbtn);
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_22", pPlayerData.m_stAbility.ab_phy_Balance, temp.ab_phy_Balance, PlayerAbility.ab_phy_Balance, "$KeyString:Help_tooltip_tip_16", showbtn);
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_23", pPlayerData.m_stAbility.ab_phy_Stamina, temp.ab_phy_Stamina, PlayerAbility.ab_phy_Stamina, "$KeyString:Help_tooltip_tip_17", showbtn);
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_24", pPlayerData.m_stAbility.ab_phy_Jump, temp.ab_phy_Jump, PlayerAbility.ab_phy_Jump, "$KeyString:Help_tooltip_tip_18", showbtn);
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_19", pPlayerData.m_stAbility.ab_phy_Speed, stTeamColorAbility.ab_phy_Speed, PlayerAbility.ab_phy_Speed, "$KeyString:Help_tooltip_tip_13", showbtn);
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_20", pPlayerData.m_stAbility.ab_phy_Accel, stTeamColorAbility.ab_phy_Accel, PlayerAbility.ab_phy_Accel, "$KeyString:Help_tooltip_tip_14", showbtn);
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_21", pPlayerData.m_stAbility.ab_phy_Agility, stTeamColorAbility.ab_phy_Agility, PlayerAbility.ab_phy_Agility, "$KeyString:Help_tooltip_tip_15", showbtn);
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_22", pPlayerData.m_stAbility.ab_phy_Balance, stTeamColorAbility.ab_phy_Balance, PlayerAbility.ab_phy_Balance, "$KeyString:Help_tooltip_tip_16", showbtn);
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_23", pPlayerData.m_stAbility.ab_phy_Stamina, stTeamColorAbility.ab_phy_Stamina, PlayerAbility.ab_phy_Stamina, "$KeyString:Help_tooltip_tip_17", showbtn);
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_24", pPlayerData.m_stAbility.ab_phy_Jump, stTeamColorAbility.ab_phy_Jump, PlayerAbility.ab_phy_Jump, "$KeyString:Help_tooltip_tip_18", showbtn);
                 }
                 comTitle.text = "$KeyString:UI_PlayerInformation_ab_4";
                 // Integer average of the six base physical stats, truncated. Bonuses and expansion
@@ -561,12 +561,12 @@ public class DetailInfoAbilityStatsTitle : MonoBehaviour
                     TutoringMgr.Instance.m_OriDetailAbilityStats.ab_men_Aggressive = 0;
                     TutoringMgr.Instance.m_OriDetailAbilityStats.ab_men_Influence = 0;
 
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_25", pPlayerData.m_stAbility.ab_men_Creativity, temp.ab_men_Creativity, 0, "$KeyString:Help_tooltip_tip_19");
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_26", pPlayerData.m_stAbility.ab_men_Vision, temp.ab_men_Vision, 0, "$KeyString:Help_tooltip_tip_20");
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_27", pPlayerData.m_stAbility.ab_men_Determination, temp.ab_men_Determination, 0, "$KeyString:Help_tooltip_tip_21");
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_28", pPlayerData.m_stAbility.ab_men_Decision, temp.ab_men_Decision, 0, "$KeyString:Help_tooltip_tip_22");
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_29", pPlayerData.m_stAbility.ab_men_Aggressive, temp.ab_men_Aggressive, 0, "$KeyString:Help_tooltip_tip_23");
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_30", pPlayerData.m_stAbility.ab_men_Influence, temp.ab_men_Influence, 0, "$KeyString:Help_tooltip_tip_24");
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_25", pPlayerData.m_stAbility.ab_men_Creativity, stTeamColorAbility.ab_men_Creativity, 0, "$KeyString:Help_tooltip_tip_19");
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_26", pPlayerData.m_stAbility.ab_men_Vision, stTeamColorAbility.ab_men_Vision, 0, "$KeyString:Help_tooltip_tip_20");
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_27", pPlayerData.m_stAbility.ab_men_Determination, stTeamColorAbility.ab_men_Determination, 0, "$KeyString:Help_tooltip_tip_21");
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_28", pPlayerData.m_stAbility.ab_men_Decision, stTeamColorAbility.ab_men_Decision, 0, "$KeyString:Help_tooltip_tip_22");
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_29", pPlayerData.m_stAbility.ab_men_Aggressive, stTeamColorAbility.ab_men_Aggressive, 0, "$KeyString:Help_tooltip_tip_23");
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_30", pPlayerData.m_stAbility.ab_men_Influence, stTeamColorAbility.ab_men_Influence, 0, "$KeyString:Help_tooltip_tip_24");
                 }
                 else
                 {
@@ -579,12 +579,12 @@ public class DetailInfoAbilityStatsTitle : MonoBehaviour
                     TutoringMgr.Instance.m_OriDetailAbilityStats.ab_men_Aggressive = PlayerAbility.ab_men_Aggressive;
                     TutoringMgr.Instance.m_OriDetailAbilityStats.ab_men_Influence = PlayerAbility.ab_men_Influence;
 
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_25", pPlayerData.m_stAbility.ab_men_Creativity, temp.ab_men_Creativity, PlayerAbility.ab_men_Creativity, "$KeyString:Help_tooltip_tip_19", showbtn);
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_26", pPlayerData.m_stAbility.ab_men_Vision, temp.ab_men_Vision, PlayerAbility.ab_men_Vision, "$KeyString:Help_tooltip_tip_20", showbtn);
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_27", pPlayerData.m_stAbility.ab_men_Determination, temp.ab_men_Determination, PlayerAbility.ab_men_Determination, "$KeyString:Help_tooltip_tip_21", showbtn);
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_28", pPlayerData.m_stAbility.ab_men_Decision, temp.ab_men_Decision, PlayerAbility.ab_men_Decision, "$KeyString:Help_tooltip_tip_22", showbtn);
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_29", pPlayerData.m_stAbility.ab_men_Aggressive, temp.ab_men_Aggressive, PlayerAbility.ab_men_Aggressive, "$KeyString:Help_tooltip_tip_23", showbtn);
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_30", pPlayerData.m_stAbility.ab_men_Influence, temp.ab_men_Influence, PlayerAbility.ab_men_Influence, "$KeyString:Help_tooltip_tip_24", showbtn);
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_25", pPlayerData.m_stAbility.ab_men_Creativity, stTeamColorAbility.ab_men_Creativity, PlayerAbility.ab_men_Creativity, "$KeyString:Help_tooltip_tip_19", showbtn);
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_26", pPlayerData.m_stAbility.ab_men_Vision, stTeamColorAbility.ab_men_Vision, PlayerAbility.ab_men_Vision, "$KeyString:Help_tooltip_tip_20", showbtn);
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_27", pPlayerData.m_stAbility.ab_men_Determination, stTeamColorAbility.ab_men_Determination, PlayerAbility.ab_men_Determination, "$KeyString:Help_tooltip_tip_21", showbtn);
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_28", pPlayerData.m_stAbility.ab_men_Decision, stTeamColorAbility.ab_men_Decision, PlayerAbility.ab_men_Decision, "$KeyString:Help_tooltip_tip_22", showbtn);
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_29", pPlayerData.m_stAbility.ab_men_Aggressive, stTeamColorAbility.ab_men_Aggressive, PlayerAbility.ab_men_Aggressive, "$KeyString:Help_tooltip_tip_23", showbtn);
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_30", pPlayerData.m_stAbility.ab_men_Influence, stTeamColorAbility.ab_men_Influence, PlayerAbility.ab_men_Influence, "$KeyString:Help_tooltip_tip_24", showbtn);
                 }
                 comTitle.text = "$KeyString:UI_PlayerInformation_ab_5";
                 // Integer average of the six base mental stats, truncated. Bonuses and expansion
@@ -652,30 +652,30 @@ public class DetailInfoAbilityStatsTitle : MonoBehaviour
 
         m_comBackButton.DetailInfoBackbuttonType = DetailInfoBackbutton.eDetailInfoBackbuttonType.AbilityDetail;
 
-        DetailInfoAbilityStatsDetail temp = gobStatsDetail.GetComponent<DetailInfoAbilityStatsDetail>();
+        DetailInfoAbilityStatsDetail comStatsDetail = gobStatsDetail.GetComponent<DetailInfoAbilityStatsDetail>();
 
         switch (m_eCurrType)
         {
             case eDetailInfoAbilityStatsType.GK:
-                temp.m_eClickType = DetailInfoAbilityStatsDetail.eClickAbilityStatsType.GK;
+                comStatsDetail.m_eClickType = DetailInfoAbilityStatsDetail.eClickAbilityStatsType.GK;
                 break;
             case eDetailInfoAbilityStatsType.ATK:
-                temp.m_eClickType = DetailInfoAbilityStatsDetail.eClickAbilityStatsType.ATK;
+                comStatsDetail.m_eClickType = DetailInfoAbilityStatsDetail.eClickAbilityStatsType.ATK;
                 break;
             case eDetailInfoAbilityStatsType.DEF:
-                temp.m_eClickType = DetailInfoAbilityStatsDetail.eClickAbilityStatsType.DEF;
+                comStatsDetail.m_eClickType = DetailInfoAbilityStatsDetail.eClickAbilityStatsType.DEF;
                 break;
             case eDetailInfoAbilityStatsType.PHY:
-                temp.m_eClickType = DetailInfoAbilityStatsDetail.eClickAbilityStatsType.PHY;
+                comStatsDetail.m_eClickType = DetailInfoAbilityStatsDetail.eClickAbilityStatsType.PHY;
                 break;
             case eDetailInfoAbilityStatsType.MEN:
-                temp.m_eClickType = DetailInfoAbilityStatsDetail.eClickAbilityStatsType.MEN;
+                comStatsDetail.m_eClickType = DetailInfoAbilityStatsDetail.eClickAbilityStatsType.MEN;
                 break;
         }
 
         // SetData is called last, after m_eClickType is set, so the detail view builds for the
         // right category.
-        temp.SetData(m_pPlayerData);
+        comStatsDetail.SetData(m_pPlayerData);
     }
 
     /// <summary>
