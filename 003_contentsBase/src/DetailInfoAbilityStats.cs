@@ -1135,38 +1135,38 @@ public class DetailInfoAbilityStats : MonoBehaviour
 		}
 	}
 
-	public void ChangeAtkExpPercent(float nValue)
+	public void ChangeAtkExpPercent(float fValue)
 	{
 		Vector3 barScale    = new Vector3(0, gobAtkAddGauge.transform.localScale.y, gobAtkAddGauge.transform.localScale.z);
-		barScale.x          = nValue;
+		barScale.x          = fValue;
 		gobAtkAddGauge.transform.localScale = barScale;
 	}
 
-	public void ChangeDefExpPercent(float nValue)
+	public void ChangeDefExpPercent(float fValue)
 	{
 		Vector3 barScale    = new Vector3(0, gobDefAddGauge.transform.localScale.y, gobDefAddGauge.transform.localScale.z);
-		barScale.x          = nValue;
+		barScale.x          = fValue;
 		gobDefAddGauge.transform.localScale = barScale;
 	}
 
-	public void ChangeGkExpPercent(float nValue)
+	public void ChangeGkExpPercent(float fValue)
 	{
 		Vector3 barScale    = new Vector3(0, gobGkAddGauge.transform.localScale.y, gobGkAddGauge.transform.localScale.z);
-		barScale.x          = nValue;
+		barScale.x          = fValue;
 		gobGkAddGauge.transform.localScale = barScale;
 	}
 
-	public void ChangePhyExpPercent(float nValue)
+	public void ChangePhyExpPercent(float fValue)
 	{
 		Vector3 barScale    = new Vector3(0, gobPhyAddGauge.transform.localScale.y, gobPhyAddGauge.transform.localScale.z);
-		barScale.x          = nValue;
+		barScale.x          = fValue;
 		gobPhyAddGauge.transform.localScale = barScale;
 	}
 
-	public void ChangeMenExpPercent(float nValue)
+	public void ChangeMenExpPercent(float fValue)
 	{
 		Vector3 barScale    = new Vector3(0, gobMenAddGauge.transform.localScale.y, gobMenAddGauge.transform.localScale.z);
-		barScale.x          = nValue;
+		barScale.x          = fValue;
 		gobMenAddGauge.transform.localScale = barScale;
 	}
 

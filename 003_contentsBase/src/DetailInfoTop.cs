@@ -339,10 +339,10 @@ public class DetailInfoTop : MonoBehaviour {
     /// <summary>
     /// Tween update callback; the value is the added bar's width in the gauge's local scale.
     /// </summary>
-    public void ChangeExpPercent(float nValue)
+    public void ChangeExpPercent(float fValue)
     {
         Vector3 vecScale = new Vector3( ExpGaugeFullSize, gobAddExpBar.transform.localScale.y, gobAddExpBar.transform.localScale.z );
-        vecScale.x = nValue;
+        vecScale.x = fValue;
         gobAddExpBar.transform.localScale = vecScale;
     }
     /// <summary>
