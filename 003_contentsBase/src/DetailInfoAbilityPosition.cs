@@ -105,18 +105,18 @@ public class DetailInfoAbilityPosition : MonoBehaviour
 		// The template sprite is switched before cloning, so each clone copies the sprite set at
 		// that moment.
 		gobPositionBasicItem.GetComponent<DetailInfoAbilityPositionItem>().comPosition.spriteName = "PlayerDetail_Position_Circle_Best";
-		foreach(UIDefineInfo.PositionType iType in m_listMainPos)
+		foreach(UIDefineInfo.PositionType ePositionType in m_listMainPos)
 		{
-			appLog.Log("본문에서 포지션 : " + iType);
+			appLog.Log("본문에서 포지션 : " + ePositionType);
 
 			// Items are cached per type and never removed, so a position dropped in a later
 			// SetData keeps its old circle.
-			if(!m_DicGobMain.ContainsKey(iType))
+			if(!m_DicGobMain.ContainsKey(ePositionType))
 			{
 				GameObject gob		= NGUITools.AddChild(gobCentered, gobPositionBasicItem);
-				m_DicGobMain.Add(iType, gob);
-				gob.transform.localPosition 	= GetPositionItemLoctionPos(iType);
-				gob.GetComponent<DetailInfoAbilityPositionItem>().currType = iType;
+				m_DicGobMain.Add(ePositionType, gob);
+				gob.transform.localPosition 	= GetPositionItemLoctionPos(ePositionType);
+				gob.GetComponent<DetailInfoAbilityPositionItem>().currType = ePositionType;
 				
 				// Main circles are not clickable; only learnable ones reach PositionItemClicked.
 				gob.GetComponent<BoxCollider>().enabled = false;
@@ -128,16 +128,16 @@ public class DetailInfoAbilityPosition : MonoBehaviour
 		appLog.Log("배움");
 		gobPositionBasicItem.GetComponent<DetailInfoAbilityPositionItem>().comPosition.spriteName = "PlayerDetail_Position_Circle_Learn";
 			
-		foreach(UIDefineInfo.PositionType iType in m_listSubPos)
+		foreach(UIDefineInfo.PositionType ePositionType in m_listSubPos)
 		{
-			appLog.Log("배움에서 포지션 : " + iType);
+			appLog.Log("배움에서 포지션 : " + ePositionType);
 
-			if(!m_DicGobSub.ContainsKey(iType))
+			if(!m_DicGobSub.ContainsKey(ePositionType))
 			{
 				GameObject gob		= NGUITools.AddChild(gobCentered, gobPositionBasicItem);
-				m_DicGobSub.Add(iType, gob);
-				gob.transform.localPosition 	= GetPositionItemLoctionPos(iType);	
-				gob.GetComponent<DetailInfoAbilityPositionItem>().currType = iType;
+				m_DicGobSub.Add(ePositionType, gob);
+				gob.transform.localPosition 	= GetPositionItemLoctionPos(ePositionType);	
+				gob.GetComponent<DetailInfoAbilityPositionItem>().currType = ePositionType;
 
 				gob.SetActive(true);
 			}
