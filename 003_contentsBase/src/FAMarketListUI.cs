@@ -204,11 +204,11 @@ public class FAMarketListUI : MonoReusableItemSetter {
 		int iExpextedRowCount = m_iExpectedHorizontalItemCount;
 		// Row count is rounded up by always adding one row, so an exact multiple such as 6 cards
 		// at 3 per row reserves 3 rows.
-		float iExpectedY = (1 + listFAPlayers.Count / iExpextedRowCount) * m_con_fItemSpaceHeight;
-		DragBoxCollider.center = new Vector3(tmpSreenSize.x / 2.0f, m_con_fItemStartPosY - iExpectedY / 2.0f, 0.0f);
-        DragBoxCollider.size = new Vector3(tmpSreenSize.x, iExpectedY, 0.1f);
+		float fExpectedY = (1 + listFAPlayers.Count / iExpextedRowCount) * m_con_fItemSpaceHeight;
+		DragBoxCollider.center = new Vector3(tmpSreenSize.x / 2.0f, m_con_fItemStartPosY - fExpectedY / 2.0f, 0.0f);
+        DragBoxCollider.size = new Vector3(tmpSreenSize.x, fExpectedY, 0.1f);
 
-		appLog.Log(string.Format("DrawFAPlayerList: listFAPlayers count {0}, m_iExpectedHorizontalItemCount {1},expectedY {2}", listFAPlayers.Count, m_iExpectedHorizontalItemCount, iExpectedY));
+		appLog.Log(string.Format("DrawFAPlayerList: listFAPlayers count {0}, m_iExpectedHorizontalItemCount {1},expectedY {2}", listFAPlayers.Count, m_iExpectedHorizontalItemCount, fExpectedY));
 		m_ru.Clear();
 	}
 
@@ -233,15 +233,15 @@ public class FAMarketListUI : MonoReusableItemSetter {
 	public void OnShowFAPlayerInfo()
 	{
 		GameObject tmpInfoObject = (GameObject)utilSingleTon<appResMgr>.Instance.GetResource("pnl_PlayerInfo", "Prefabs", appResMgr.eResourceType.eResourceType_Local, appResMgr.eResourceLoadType.eResourceLoadType_Direct);
-		GameObject TempGameObject = NGUITools.AddChild(GameObject.Find("root_UI"), tmpInfoObject);
-		TempGameObject.transform.localPosition = new Vector3(0.0f, 0.0f, -300f);
+		GameObject gobPlayerInfo = NGUITools.AddChild(GameObject.Find("root_UI"), tmpInfoObject);
+		gobPlayerInfo.transform.localPosition = new Vector3(0.0f, 0.0f, -300f);
 
 		T_stPlayerInfo tmpPlayer = UIDefineInfo.GetLicensePlayerTableDataToStructure(m_pSelectPlayerInfo.m_nProtoLicensePlayer);
 		tmpPlayer.m_nPrice = m_pSelectPlayerInfo.m_nPrice;
         tmpPlayer.m_vecPlayerSkill = m_pSelectPlayerInfo.m_vecPlayerSkill;
         tmpPlayer.m_byExperienceLevel = (byte)m_pSelectPlayerInfo.m_experienceLevel;
-        tmpPlayer.m_nExp = m_pSelectPlayerInfo.m_exp;		TempGameObject.GetComponent<CreatePlayerInfoUI>().SetData(tmpPlayer, true, null, false, DetailInfo.eDetailInfoType.FA);
-		TempGameObject.SetActive(true);
+        tmpPlayer.m_nExp = m_pSelectPlayerInfo.m_exp;		gobPlayerInfo.GetComponent<CreatePlayerInfoUI>().SetData(tmpPlayer, true, null, false, DetailInfo.eDetailInfoType.FA);
+		gobPlayerInfo.SetActive(true);
 	}
 
 	/// <summary>
