@@ -86,17 +86,17 @@ public class ItemShopCoach : MonoBehaviour
 				
 				foreach (IBaseData itemData in pListitem)
 				{
-					hdShopGoods test = (hdShopGoods)itemData;
+					hdShopGoods hdGoods = (hdShopGoods)itemData;
 					
-					if (test.GetIndex() == pData.GetIndex())
+					if (hdGoods.GetIndex() == pData.GetIndex())
 					{
-						T_MINIDATETIME minimal_start = dataMain.GetLocalMinidate(test.m_dateSellBegin);
-						T_MINIDATETIME minimal_end = dataMain.GetLocalMinidate(test.m_dateSellEnd);
+						T_MINIDATETIME minimal_start = dataMain.GetLocalMinidate(hdGoods.m_dateSellBegin);
+						T_MINIDATETIME minimal_end = dataMain.GetLocalMinidate(hdGoods.m_dateSellEnd);
 						if (minimal_start <= minDateTimeNow && minimal_end >= minDateTimeNow)
 						{
 							// ltDataReal only gets goods on sale now, yet cells below are indexed
 							// by i from ltData, so cell i reads ltDataReal[i].
-							ltDataReal.Add(test);
+							ltDataReal.Add(hdGoods);
 						}
 					}
 				}
@@ -115,7 +115,7 @@ public class ItemShopCoach : MonoBehaviour
 			
 			foreach (IBaseData pData in pList)
 			{
-				hdShopGoods test = (hdShopGoods)utilCommon.utilSingleTon<theManagerBaseData>.Instance.GetBaseData(TTYPE.eData_Shop_Goods, pData.GetIndex());
+				hdShopGoods hdGoods = (hdShopGoods)utilCommon.utilSingleTon<theManagerBaseData>.Instance.GetBaseData(TTYPE.eData_Shop_Goods, pData.GetIndex());
 										
 				float fItemSpaceWidth = 310;
 				
@@ -216,7 +216,7 @@ public class ItemShopCoach : MonoBehaviour
 							if (hdElement.m_eShopGoodsType == eShopGoodsType.eShopGoodsType_Item)
 							{
 								strString = ItemShopNH.GetStringItemEffect(hdElement);
-								m_pScrollItem[i].m_lblItemDesc1.text = test.m_strGoodsName;
+								m_pScrollItem[i].m_lblItemDesc1.text = hdGoods.m_strGoodsName;
 								
 								// Only item goods fill an effect string into the localized
 								// description; without one the description is shown alone.
@@ -232,18 +232,18 @@ public class ItemShopCoach : MonoBehaviour
 							}
 							else if (hdElement.m_eShopGoodsType == eShopGoodsType.eShopGoodsType_Emblem)
 							{
-								m_pScrollItem[i].m_lblItemDesc1.text = test.m_strGoodsName;
-								m_pScrollItem[i].m_lblItemDesc2.text = test.m_strDesc;
+								m_pScrollItem[i].m_lblItemDesc1.text = hdGoods.m_strGoodsName;
+								m_pScrollItem[i].m_lblItemDesc2.text = hdGoods.m_strDesc;
 							}
 							else if (hdElement.m_eShopGoodsType == eShopGoodsType.eShopGoodsType_Uniform)
 							{
-								m_pScrollItem[i].m_lblItemDesc1.text = test.m_strGoodsName;
-								m_pScrollItem[i].m_lblItemDesc2.text = test.m_strDesc;
+								m_pScrollItem[i].m_lblItemDesc1.text = hdGoods.m_strGoodsName;
+								m_pScrollItem[i].m_lblItemDesc2.text = hdGoods.m_strDesc;
 							}
 							else if (hdElement.m_eShopGoodsType == eShopGoodsType.eShopGoodsType_Cash)
 							{
-								m_pScrollItem[i].m_lblItemDesc1.text = test.m_strGoodsName;
-								m_pScrollItem[i].m_lblItemDesc2.text = test.m_strDesc;
+								m_pScrollItem[i].m_lblItemDesc1.text = hdGoods.m_strGoodsName;
+								m_pScrollItem[i].m_lblItemDesc2.text = hdGoods.m_strDesc;
 							}
 							//선수 랜덤뽑기
 							else if (hdElement.m_eShopGoodsType == eShopGoodsType.eShopGoodsType_RandomPlayer)
@@ -252,7 +252,7 @@ public class ItemShopCoach : MonoBehaviour
 								
 								// The literal text "null" in m_strDesc means no description, and
 								// the label is hidden.
-								if (test.m_strDesc == "null")
+								if (hdGoods.m_strDesc == "null")
 								{
 									m_pScrollItem[i].m_lblItemDesc2.text = string.Empty;
 									m_pScrollItem[i].m_lblItemDesc2.gameObject.SetActive(false);
@@ -267,7 +267,7 @@ public class ItemShopCoach : MonoBehaviour
 					}
 					
 					//bonus gold가 없을 시에 보여 주는 부분
-					if (test.m_nBonudGameMoney == 0)
+					if (hdGoods.m_nBonudGameMoney == 0)
 					{
 						m_pScrollItem[i].m_lblBonusText.gameObject.SetActive(false);
 						m_pScrollItem[i].m_lblItemGetMoney.gameObject.SetActive(false);
@@ -299,7 +299,7 @@ public class ItemShopCoach : MonoBehaviour
 						
 						// Grouped digits with at least one shown, e.g. 12500 becomes "12,500" and
 						// 0 becomes "0".
-						m_pScrollItem[i].m_lblItemGetMoney.text = test.m_nBonudGameMoney.ToString("###,##0");
+						m_pScrollItem[i].m_lblItemGetMoney.text = hdGoods.m_nBonudGameMoney.ToString("###,##0");
 						m_pScrollItem[i].m_lblItemGetMoney.transform.localPosition = new Vector3(m_pScrollItem[i].m_lblItemGetMoneyIcon.transform.localPosition.x + m_pScrollItem[i].m_lblItemGetMoneyIcon.transform.localScale.x + 5.0f,
 						                                                                      m_pScrollItem[i].m_lblItemGetMoney.transform.localPosition.y,
 						                                                                      m_pScrollItem[i].m_lblItemGetMoney.transform.localPosition.z);
@@ -309,7 +309,7 @@ public class ItemShopCoach : MonoBehaviour
 			
 				// Outside the team's league range both price buttons and backgrounds are hidden,
 				// so the good cannot be bought from this cell.
-				if (test.m_byMinLeagueLevelLimit > dataTeam.m_stTeamBasic.m_byRegularLeagueLevel || test.m_byMaxLeagueLevelLimit < dataTeam.m_stTeamBasic.m_byRegularLeagueLevel)
+				if (hdGoods.m_byMinLeagueLevelLimit > dataTeam.m_stTeamBasic.m_byRegularLeagueLevel || hdGoods.m_byMaxLeagueLevelLimit < dataTeam.m_stTeamBasic.m_byRegularLeagueLevel)
 				{
 					m_pScrollItem[i].m_ibtNotSaleIbtn.gameObject.SetActive(false);
 					m_pScrollItem[i].m_ibtSaleIbtn.gameObject.SetActive(false);
@@ -321,7 +321,7 @@ public class ItemShopCoach : MonoBehaviour
 			
 				 // Runs after the league check and only recolors labels and swaps icons; it never
 				 // shows the hidden buttons again.
-				 switch (test.m_ePaymentType)
+				 switch (hdGoods.m_ePaymentType)
 				{
 				case ePaymentType.ePaymentType_RealMoney:
 					m_pScrollItem[i].m_lblNotSaleIbtnSum.color = new Color32(79, 187, 7, 255);
@@ -435,7 +435,7 @@ public class ItemShopCoach : MonoBehaviour
 		// Integer division: 6 / 3 is 2, and with 4 columns it would be 1.
 		float fItemSapceHeight1	= (1 + 6 / m_iExpectedHorizontalItemCount) * 441;
 		
-		DragBoxCollider.center	= new Vector3(vVirtual.x * 0.5f, -132.0f - ( fItemSapceHeight1 * 0.5f ), 0);
+		DragBoxCollider.center	= new Vector3(vVirtual.x * 0.5f, m_con_fItemStartPosY - ( fItemSapceHeight1 * 0.5f ), 0);
 		DragBoxCollider.size	= new Vector3(vVirtual.x, fItemSapceHeight1, 0.1f);	
 	}
 
