@@ -371,11 +371,11 @@ public class CLoadSceneLeagueSchedule : CLoadScene
             hdCompetitonStageTime stagetime = ( hdCompetitonStageTime )data;
             if ( stagetime.m_usStageType == 1 )
             {
-                string m_strStartTime = stagetime.m_strStartTime;
+                string strStartTime = stagetime.m_strStartTime;
                 // Times are expected as "HH:MM". For "09:30", the hour becomes 9 and the minute
                 // 30. A value without a colon throws IndexOutOfRangeException, and a non-numeric
                 // part throws FormatException.
-                string[] startsplit = m_strStartTime.Split( ':' );
+                string[] startsplit = strStartTime.Split( ':' );
 
                 serverStartDate = seasoninfo.m_timeCreated;
                 serverStartDate.nHour = Convert.ToUInt16( startsplit[0] );
@@ -384,8 +384,8 @@ public class CLoadSceneLeagueSchedule : CLoadScene
                 serverStartDate.nMileSecond = 0;
 
 
-                string m_strEndTime = stagetime.m_strEndTime;
-                string[] endsplit = m_strEndTime.Split( ':' );
+                string strEndTime = stagetime.m_strEndTime;
+                string[] endsplit = strEndTime.Split( ':' );
                 // The end date is the creation date offset by m_usEndDay, with its clock time
                 // taken from the end-time string.
                 serverEndDate = T_MINIDATETIME.DateAdd( seasoninfo.m_timeCreated, stagetime.m_usEndDay, 0, 0, 0, 0 );
