@@ -1991,8 +1991,7 @@ public class AssetBundlePatcher : MonoBehaviour
 
     public void ServerCheck_Hompage()
     {
-        string urlHomepage = theAppMain.Instance.m_urlHomePage;
-        Application.OpenURL(urlHomepage);
+        Application.OpenURL(theAppMain.Instance.m_urlHomePage);
         m_bServerCheck_OKReceived = true;
     }
     // 웹서버에서 받아올 정보
