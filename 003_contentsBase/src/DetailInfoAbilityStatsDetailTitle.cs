@@ -173,8 +173,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
         // same stat add together.
         if (null != pAppPlayerData)
         {
-            List<UInt16> listTeamColor = pAppPlayerData.m_listTeamColorToSend;
-            foreach(var idxTeamColor in listTeamColor)
+            foreach(var idxTeamColor in pAppPlayerData.m_listTeamColorToSend)
             {
                 hdTeamColor pTeamColor = (hdTeamColor)theManagerBaseData.Instance.GetBaseData(TTYPE.eData_TeamColor, idxTeamColor);
 

@@ -222,9 +222,7 @@ public class DetailInfoAbilityStatsTitle : MonoBehaviour
         {
             // Each id is a team colour entry. Its effect and amount arrays are read in parallel by
             // index.
-            List<ushort> TeamColor = pDataPlayer.m_listTeamColorToSend;
-
-            foreach (ushort key in TeamColor)
+            foreach (ushort key in pDataPlayer.m_listTeamColorToSend)
             {
                 hdTeamColor pcsTeamColorData = (hdTeamColor)theManagerBaseData.Instance.GetBaseData(TTYPE.eData_TeamColor, key);
 
