@@ -95,8 +95,7 @@ public class DetailInfoTrade : MonoBehaviour
 			// request instead.
 			if(infoDetailInfo.m_pPlayerInfo.m_eStatusPlayer == eStatusPlayer.eStatusPlayer_Normal)
 			{
-				DetailInfoBase	detailBase = infoDetailInfo.comDetailInfoMain.comDetailInfoBase;
-				detailBase.comTransferPopup.SetData();
+				infoDetailInfo.comDetailInfoMain.comDetailInfoBase.comTransferPopup.SetData();
 				this.gameObject.SetActive(false);
 			}
 			else
