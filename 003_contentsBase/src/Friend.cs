@@ -203,8 +203,7 @@ public class Friend : MonoBehaviour
 			return;
 		}
 		GameObject gobPopupPrefab = (GameObject)Resources.Load("prefabs/Popup/pfb_PopupWindow");
-		GameObject goRootUI = appUIMgr.Instance.m_goRootUI;
-		GameObject gobPopup = NGUITools.AddChild(goRootUI, gobPopupPrefab);
+		GameObject gobPopup = NGUITools.AddChild(appUIMgr.Instance.m_goRootUI, gobPopupPrefab);
 		gobPopup.GetComponent<UIPopupWindow>().m_ePopupWindowType = UIPopupWindow.E_UIPopupWindowType.Friend_InviteEvent;
 		// The fixed name lets OnClickBackBtn find this popup with GameObject.Find.
 		gobPopup.name = "pfb_PopupFriendlInviteEvent";
