@@ -168,13 +168,11 @@ public class LocaleSelect : MonoBehaviour
     /// </summary>
     void OnPacketCoachSkill()
     {
-        appDataScout scoutData = appDataMgr.Instance.m_pScoutData;
-        scoutData.m_indexCurrentFocusRegion = m_iRegionStaticIdx;
+        appDataMgr.Instance.m_pScoutData.m_indexCurrentFocusRegion = m_iRegionStaticIdx;
         appLog.LogError("m_iRegionStaticIdx : " + m_iRegionStaticIdx);
         CPT_SKILL_UB_RQ_USABLE pCPT_SKILL_UB_RQ_USABLE = new CPT_SKILL_UB_RQ_USABLE();
 
-        appDataCoach coachData = appDataMgr.Instance.m_pCoachData;
-        coachData.m_bCoachPrefabAdd = false;
+        appDataMgr.Instance.m_pCoachData.m_bCoachPrefabAdd = false;
 
         pCPT_SKILL_UB_RQ_USABLE.m_keyRoute = appDataMgr.Instance.m_pLoginData.m_serialUser;
         pCPT_SKILL_UB_RQ_USABLE.m_serialTeam = appDataMgr.Instance.m_pLoginData.m_serialTeam;
