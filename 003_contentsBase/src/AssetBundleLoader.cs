@@ -131,9 +131,9 @@ public class AssetBundleLoader : MonoBehaviour
     /// </summary>
     void AddReference(string strPath, AssetBundle bundle)
     {
-        AssetBundle bundle2;
+        AssetBundle oldBundle;
 
-        if (true == m_dicAssetBundle.TryGetValue(strPath, out bundle2))
+        if (true == m_dicAssetBundle.TryGetValue(strPath, out oldBundle))
         {
             appLog.LogError("exsiting key possible ? ");
             appLog.LogError(strPath);
