@@ -305,12 +305,12 @@ public class CLoadSceneTeamLineUp : CLoadScene
                 }
                 else
                 {
-                    contentsBase.CPT_TEAM_UB_RQ_TACTICS_LOAD sendpacket1 = new contentsBase.CPT_TEAM_UB_RQ_TACTICS_LOAD();
-                    sendpacket1.m_keyRoute = dataLogin1.m_serialUser;
-                    sendpacket1.m_nTacticsIdx = 1;
-                    sendpacket1.m_serialTeam = dataLogin1.m_serialTeam;
-                    appLog.Log( "CPT_TEAM_UB_RQ_TACTICS_LOAD 보낸다 serialUser : " + sendpacket1.m_keyRoute + " tacticsIdx : " + sendpacket1.m_nTacticsIdx + " serialTeam : " + sendpacket1.m_serialTeam );
-                    appCommon.theAppMain.Instance.m_client.Send2Server( sendpacket1, netCommon.SERVER_TYPE.SERVER_Lobby, true );
+                    contentsBase.CPT_TEAM_UB_RQ_TACTICS_LOAD sendPacket = new contentsBase.CPT_TEAM_UB_RQ_TACTICS_LOAD();
+                    sendPacket.m_keyRoute = dataLogin1.m_serialUser;
+                    sendPacket.m_nTacticsIdx = 1;
+                    sendPacket.m_serialTeam = dataLogin1.m_serialTeam;
+                    appLog.Log( "CPT_TEAM_UB_RQ_TACTICS_LOAD 보낸다 serialUser : " + sendPacket.m_keyRoute + " tacticsIdx : " + sendPacket.m_nTacticsIdx + " serialTeam : " + sendPacket.m_serialTeam );
+                    appCommon.theAppMain.Instance.m_client.Send2Server( sendPacket, netCommon.SERVER_TYPE.SERVER_Lobby, true );
                 }
             }
         }
