@@ -85,42 +85,42 @@ public class CoachFriendSettingListItem : MonoBehaviour
         {
             case eItemType.Offer_Send:
                 appLog.Log("Offer_Send");
-                contentsBase.CPT_FRIEND_UB_RQ_OFFER_CALCEL Packet1 = new contentsBase.CPT_FRIEND_UB_RQ_OFFER_CALCEL();
-                Packet1.m_keyRoute = pLogin.m_serialUser;
-                Packet1.m_serialTeam = pLogin.m_serialTeam;
-                Packet1.m_serialTeamTarget = m_pCoachFriendData.m_infoFriend.m_serialTeam;
+                contentsBase.CPT_FRIEND_UB_RQ_OFFER_CALCEL cancelPacket = new contentsBase.CPT_FRIEND_UB_RQ_OFFER_CALCEL();
+                cancelPacket.m_keyRoute = pLogin.m_serialUser;
+                cancelPacket.m_serialTeam = pLogin.m_serialTeam;
+                cancelPacket.m_serialTeamTarget = m_pCoachFriendData.m_infoFriend.m_serialTeam;
 
                 UIDefineInfo.AddLoadingPage(5.0f);
 
                 appLog.Log("CPT_FRIEND_UB_RQ_OFFER_CALCEL ����");
-                utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(Packet1, netCommon.SERVER_TYPE.SERVER_Lobby, 0);
+                utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(cancelPacket, netCommon.SERVER_TYPE.SERVER_Lobby, 0);
 
                 break;
             case eItemType.Offer_Recv:
                 appLog.Log("Offer_Recv");
-                contentsBase.CPT_FRIEND_UB_RQ_ACCEPT Packet2 = new contentsBase.CPT_FRIEND_UB_RQ_ACCEPT();
-                Packet2.m_keyRoute = pLogin.m_serialUser;
-                Packet2.m_serialTeam = pLogin.m_serialTeam;
-                Packet2.m_serialTeamTarget = m_pCoachFriendData.m_infoFriend.m_serialTeam;
-                Packet2.m_eFriendJoinType = contentsBase.eFriendJoinType.eFriendJoinType_Normal;
+                contentsBase.CPT_FRIEND_UB_RQ_ACCEPT acceptPacket = new contentsBase.CPT_FRIEND_UB_RQ_ACCEPT();
+                acceptPacket.m_keyRoute = pLogin.m_serialUser;
+                acceptPacket.m_serialTeam = pLogin.m_serialTeam;
+                acceptPacket.m_serialTeamTarget = m_pCoachFriendData.m_infoFriend.m_serialTeam;
+                acceptPacket.m_eFriendJoinType = contentsBase.eFriendJoinType.eFriendJoinType_Normal;
 
                 UIDefineInfo.AddLoadingPage(5.0f);
 
                 appLog.Log("CPT_FRIEND_UB_RQ_ACCEPT ����");
-                utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(Packet2, netCommon.SERVER_TYPE.SERVER_Lobby, 0);
+                utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(acceptPacket, netCommon.SERVER_TYPE.SERVER_Lobby, 0);
 
                 break;
             case eItemType.Search:
                 appLog.Log("Search");
-                contentsBase.CPT_FRIEND_UB_RQ_OFFER Packet3 = new contentsBase.CPT_FRIEND_UB_RQ_OFFER();
-                Packet3.m_keyRoute = pLogin.m_serialUser;
-                Packet3.m_serialTeam = pLogin.m_serialTeam;
-                Packet3.m_serialTargetTeam = m_pCoachFriendData.m_infoFriend.m_serialTeam;
+                contentsBase.CPT_FRIEND_UB_RQ_OFFER offerPacket = new contentsBase.CPT_FRIEND_UB_RQ_OFFER();
+                offerPacket.m_keyRoute = pLogin.m_serialUser;
+                offerPacket.m_serialTeam = pLogin.m_serialTeam;
+                offerPacket.m_serialTargetTeam = m_pCoachFriendData.m_infoFriend.m_serialTeam;
 
                 UIDefineInfo.AddLoadingPage(5.0f);
 
                 appLog.Log("CPT_FRIEND_UB_RQ_OFFER ����");
-                utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(Packet3, netCommon.SERVER_TYPE.SERVER_Lobby, 0);
+                utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(offerPacket, netCommon.SERVER_TYPE.SERVER_Lobby, 0);
 
                 break;
             case eItemType.Invite:
