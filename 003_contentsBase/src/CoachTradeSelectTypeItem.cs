@@ -37,8 +37,8 @@ public class CoachTradeSelectTypeItem : MonoBehaviour
         comSkillName.text = pSkill.m_strSkillName;
         comSkill_Icon.spriteName = pSkill.m_strIcon;
 
-        Color color7 = UIDefineInfo.GetColorDataTable(((hdSkillManagerAttribute)pSkill.m_linkManagerAttribute.GetFirstData()).m_strOutlineColor);
-        comSkill_Icon.color = color7;
+        Color clColor = UIDefineInfo.GetColorDataTable(((hdSkillManagerAttribute)pSkill.m_linkManagerAttribute.GetFirstData()).m_strOutlineColor);
+        comSkill_Icon.color = clColor;
 
 
 		// Values stay empty if the friend lacks the skill or has no effect at its level.
