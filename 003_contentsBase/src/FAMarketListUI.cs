@@ -257,18 +257,18 @@ public class FAMarketListUI : MonoReusableItemSetter {
 			if (A.m_nPrice == B.m_nPrice)
 			{
 				bool bGK = false;
-				T_stPlayerInfo tInfo = UIDefineInfo.GetLicensePlayerTableDataToStructure(A.m_nProtoLicensePlayer);
-				if (tInfo == null) return -1;
-				if (UIDefineInfo.ConvertBestPosition(tInfo.m_stPosition) == UIDefineInfo.PositionType.GK)
+				T_stPlayerInfo tInfoA = UIDefineInfo.GetLicensePlayerTableDataToStructure(A.m_nProtoLicensePlayer);
+				if (tInfoA == null) return -1;
+				if (UIDefineInfo.ConvertBestPosition(tInfoA.m_stPosition) == UIDefineInfo.PositionType.GK)
 					bGK = true;
-				float fAverageA = UIDefineInfo.GetAverageAbility(tInfo.m_stAbility, bGK);
+				float fAverageA = UIDefineInfo.GetAverageAbility(tInfoA.m_stAbility, bGK);
 
-				T_stPlayerInfo tInfo2 = UIDefineInfo.GetLicensePlayerTableDataToStructure(B.m_nProtoLicensePlayer);
-				if (tInfo2 == null) return -1;
+				T_stPlayerInfo tInfoB = UIDefineInfo.GetLicensePlayerTableDataToStructure(B.m_nProtoLicensePlayer);
+				if (tInfoB == null) return -1;
 				bGK = false;
-				if (UIDefineInfo.ConvertBestPosition(tInfo2.m_stPosition) == UIDefineInfo.PositionType.GK)
+				if (UIDefineInfo.ConvertBestPosition(tInfoB.m_stPosition) == UIDefineInfo.PositionType.GK)
 					bGK = true;
-				float fAverageB = UIDefineInfo.GetAverageAbility(tInfo2.m_stAbility, bGK);
+				float fAverageB = UIDefineInfo.GetAverageAbility(tInfoB.m_stAbility, bGK);
 
 				if (fAverageA == fAverageB) return 0;
 				else if (fAverageA > fAverageB) return -1;
