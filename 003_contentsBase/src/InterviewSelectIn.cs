@@ -142,10 +142,10 @@ public class InterviewSelectIn : MonoBehaviour
 
     public void UpdateSatisfaction()
     {
-        hdPlayerSatisfactionGrade pData1 = UIDefineInfo.GetSatisfactionGrade(m_pPlayerInfo.m_bySatisfaction);
+        hdPlayerSatisfactionGrade phdSatisfactionGrade = UIDefineInfo.GetSatisfactionGrade(m_pPlayerInfo.m_bySatisfaction);
 
-        comSatisfactionIcon.spriteName = pData1.m_strEmotion;
-        comSatisfactionDesc.text = pData1.m_strName;
+        comSatisfactionIcon.spriteName = phdSatisfactionGrade.m_strEmotion;
+        comSatisfactionDesc.text = phdSatisfactionGrade.m_strName;
     }
 
     /// <summary>
