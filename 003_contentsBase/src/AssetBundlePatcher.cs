@@ -1230,9 +1230,9 @@ public class AssetBundlePatcher : MonoBehaviour
         if (null != gobsystem)
         {
           
-            for (int nChildCount = 0; nChildCount < gobsystem.transform.GetChild(0).GetChild(0).GetChildCount(); nChildCount++)
+            for (int nChildIndex = 0; nChildIndex < gobsystem.transform.GetChild(0).GetChild(0).GetChildCount(); nChildIndex++)
             {
-                oriFont = gobsystem.transform.GetChild(0).GetChild(0).GetChild(nChildCount).GetComponent<UILabel>();
+                oriFont = gobsystem.transform.GetChild(0).GetChild(0).GetChild(nChildIndex).GetComponent<UILabel>();
                 if (null != oriFont)
                     break;
             }
