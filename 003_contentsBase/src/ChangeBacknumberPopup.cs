@@ -110,19 +110,19 @@ public class ChangeBacknumberPopup : MonoBehaviour
                 phDataManager.m_dicPlayerInfoBacknumber.Add(pPlayerInfo.m_byUniformNumber, pPlayerInfo);
             }
 
-            T_stPlayerUniformNumber pPlayerUniformNumberTemp = null;
+            T_stPlayerUniformNumber pPlayerUniformNumberCurrent = null;
             // Keeps one pending entry per player serial, so a player who is moved several times
             // leaves only his last number.
-            if (!comChangeBacknumber.m_dicPlayerUniform.TryGetValue(m_pSelectPlayerData.m_stPlayerInfoBasic.m_serialPlayer, out pPlayerUniformNumberTemp))
+            if (!comChangeBacknumber.m_dicPlayerUniform.TryGetValue(m_pSelectPlayerData.m_stPlayerInfoBasic.m_serialPlayer, out pPlayerUniformNumberCurrent))
             {
-                pPlayerUniformNumberTemp = new T_stPlayerUniformNumber();
-                pPlayerUniformNumberTemp.m_byUniformNumber = pPlayerUniformNumber.m_byUniformNumber;
-                pPlayerUniformNumberTemp.m_serialPlayer = m_pSelectPlayerData.m_stPlayerInfoBasic.m_serialPlayer;
-                comChangeBacknumber.m_dicPlayerUniform.Add(pPlayerUniformNumberTemp.m_serialPlayer, pPlayerUniformNumberTemp);
+                pPlayerUniformNumberCurrent = new T_stPlayerUniformNumber();
+                pPlayerUniformNumberCurrent.m_byUniformNumber = pPlayerUniformNumber.m_byUniformNumber;
+                pPlayerUniformNumberCurrent.m_serialPlayer = m_pSelectPlayerData.m_stPlayerInfoBasic.m_serialPlayer;
+                comChangeBacknumber.m_dicPlayerUniform.Add(pPlayerUniformNumberCurrent.m_serialPlayer, pPlayerUniformNumberCurrent);
             }
             else
             {
-                pPlayerUniformNumberTemp.m_byUniformNumber = pPlayerUniformNumber.m_byUniformNumber;
+                pPlayerUniformNumberCurrent.m_byUniformNumber = pPlayerUniformNumber.m_byUniformNumber;
             }            
         }
         else
@@ -174,30 +174,30 @@ public class ChangeBacknumberPopup : MonoBehaviour
 
             // Both players of the swap are recorded by serial, each with the other's former
             // number.
-            T_stPlayerUniformNumber pPlayerUniformNumberTemp = null;
-            if (!comChangeBacknumber.m_dicPlayerUniform.TryGetValue(m_pSelectPlayerData.m_stPlayerInfoBasic.m_serialPlayer, out pPlayerUniformNumberTemp))
+            T_stPlayerUniformNumber pPlayerUniformNumberCurrent = null;
+            if (!comChangeBacknumber.m_dicPlayerUniform.TryGetValue(m_pSelectPlayerData.m_stPlayerInfoBasic.m_serialPlayer, out pPlayerUniformNumberCurrent))
             {
-                pPlayerUniformNumberTemp = new T_stPlayerUniformNumber();
-                pPlayerUniformNumberTemp.m_byUniformNumber = bySelectNumber;
-                pPlayerUniformNumberTemp.m_serialPlayer = m_pSelectPlayerData.m_stPlayerInfoBasic.m_serialPlayer;
-                comChangeBacknumber.m_dicPlayerUniform.Add(pPlayerUniformNumberTemp.m_serialPlayer, pPlayerUniformNumberTemp);
+                pPlayerUniformNumberCurrent = new T_stPlayerUniformNumber();
+                pPlayerUniformNumberCurrent.m_byUniformNumber = bySelectNumber;
+                pPlayerUniformNumberCurrent.m_serialPlayer = m_pSelectPlayerData.m_stPlayerInfoBasic.m_serialPlayer;
+                comChangeBacknumber.m_dicPlayerUniform.Add(pPlayerUniformNumberCurrent.m_serialPlayer, pPlayerUniformNumberCurrent);
             }
             else
             {
-                pPlayerUniformNumberTemp.m_byUniformNumber = bySelectNumber;
+                pPlayerUniformNumberCurrent.m_byUniformNumber = bySelectNumber;
             }
             
-            T_stPlayerUniformNumber pPlayerUniformNumberTemp1 = null;
-            if (!comChangeBacknumber.m_dicPlayerUniform.TryGetValue(pPlayerUniformNumber.m_serialPlayer, out pPlayerUniformNumberTemp1))
+            T_stPlayerUniformNumber pPlayerUniformNumberSelect = null;
+            if (!comChangeBacknumber.m_dicPlayerUniform.TryGetValue(pPlayerUniformNumber.m_serialPlayer, out pPlayerUniformNumberSelect))
             {
-                pPlayerUniformNumberTemp1 = new T_stPlayerUniformNumber();
-                pPlayerUniformNumberTemp1.m_byUniformNumber = byCurrentNumber;
-                pPlayerUniformNumberTemp1.m_serialPlayer = pPlayerUniformNumber.m_serialPlayer;
-                comChangeBacknumber.m_dicPlayerUniform.Add(pPlayerUniformNumberTemp1.m_serialPlayer, pPlayerUniformNumberTemp1);
+                pPlayerUniformNumberSelect = new T_stPlayerUniformNumber();
+                pPlayerUniformNumberSelect.m_byUniformNumber = byCurrentNumber;
+                pPlayerUniformNumberSelect.m_serialPlayer = pPlayerUniformNumber.m_serialPlayer;
+                comChangeBacknumber.m_dicPlayerUniform.Add(pPlayerUniformNumberSelect.m_serialPlayer, pPlayerUniformNumberSelect);
             }
             else
             {
-                pPlayerUniformNumberTemp1.m_byUniformNumber = byCurrentNumber;
+                pPlayerUniformNumberSelect.m_byUniformNumber = byCurrentNumber;
             }
         }
 
