@@ -771,14 +771,14 @@ public class CoachPlayer : MonoBehaviour
 			}
 		}
 
-		int iType = 0;
-		iType = m_pPlayerInfo.m_bySatisfaction;
+		int iSatisfaction = 0;
+		iSatisfaction = m_pPlayerInfo.m_bySatisfaction;
 
         // 만족도 100 이상의 선수인 경우 튜토리얼이면 패스시킨다.
 	    const  int MAX_SATISFACTION = 100;
         // This mirrors the stamina rule. At 100 satisfaction or more the request is refused,
         // except at the interview tutorial step.
-        if (MAX_SATISFACTION <= iType && utilCommon.utilSingleTon<UIRenewalTutorialMgr>.Instance.TutorialStep != UIRenewalTutorialMgr.Tutorial_Step.Interview_ClickInduce_OK)
+        if (MAX_SATISFACTION <= iSatisfaction && utilCommon.utilSingleTon<UIRenewalTutorialMgr>.Instance.TutorialStep != UIRenewalTutorialMgr.Tutorial_Step.Interview_ClickInduce_OK)
         {
             utilCommon.utilSingleTon<appMgr.appUIMgr>.Instance.AttachPopupUI(null, "$KeyString:UI_Pop_title_2", "$KeyString:UI_TEXT_pop_48", null, string.Empty, null, string.Empty);
             return;
