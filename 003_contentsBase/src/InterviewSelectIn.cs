@@ -153,9 +153,9 @@ public class InterviewSelectIn : MonoBehaviour
     /// </summary>
     public void UpdateInterviewList()
     {
-        for (int start = 0; start < gobHistoryListGrid.transform.childCount; start++)
+        for (int i = 0; i < gobHistoryListGrid.transform.childCount; i++)
         {
-            InterviewHistoryItem comUpdate = gobHistoryListGrid.transform.GetChild(start).GetComponent<InterviewHistoryItem>();
+            InterviewHistoryItem comUpdate = gobHistoryListGrid.transform.GetChild(i).GetComponent<InterviewHistoryItem>();
             comUpdate.PositUpdateUI();
         }
 
