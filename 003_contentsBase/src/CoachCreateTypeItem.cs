@@ -35,12 +35,12 @@ public class CoachCreateTypeItem : MonoBehaviour
         foreach (hdSkill phdSkill in phdData.m_linkSkill.GetLinked())
         {
             // Rows are stacked 44 units apart starting at y -286, e.g. the third row sits at -374.
-            GameObject gobBasicSkillItemTemp = NGUITools.AddChild(gameObject, gobBasicSkillItem);
-            gobBasicSkillItemTemp.GetComponent<CoachCreateSkillItem>().SetData(phdSkill, coOutLine);
-            gobBasicSkillItemTemp.transform.localPosition = new Vector3(0, -286 - (44*iCount), 0);
+            GameObject gobSkillItem = NGUITools.AddChild(gameObject, gobBasicSkillItem);
+            gobSkillItem.GetComponent<CoachCreateSkillItem>().SetData(phdSkill, coOutLine);
+            gobSkillItem.transform.localPosition = new Vector3(0, -286 - (44*iCount), 0);
             // The row is moved under gobRoot after it is positioned, so it scales together with
             // the card.
-            gobBasicSkillItemTemp.transform.parent = gobRoot.transform;
+            gobSkillItem.transform.parent = gobRoot.transform;
             iCount++;
         }
 
