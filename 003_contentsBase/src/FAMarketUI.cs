@@ -39,19 +39,19 @@ public class FAMarketUI : MonoBehaviour {
 	{
 		if (Input.GetKeyDown(KeyCode.Escape))
 		{
-			GameObject TempDetailObject = GameObject.Find("pnl_DetailInfo(Clone)");
-			GameObject TempInfoObject = GameObject.Find("pnl_PlayerInfo(Clone)");
+			GameObject gobDetailInfo = GameObject.Find("pnl_DetailInfo(Clone)");
+			GameObject gobPlayerInfo = GameObject.Find("pnl_PlayerInfo(Clone)");
 			// Back key closes the player info panel first, does nothing while a detail panel is
 			// open, and only then returns to the lobby.
 			if (utilSingleTon<appUIMgr>.Instance.OnCheckBackBtn())
 			{
-				if(TempDetailObject != null)
+				if(gobDetailInfo != null)
 				{
 					return;
 				}
-				else if (TempInfoObject != null)
+				else if (gobPlayerInfo != null)
 				{
-					Destroy(TempInfoObject);
+					Destroy(gobPlayerInfo);
 				}
 				else
 				{
