@@ -62,7 +62,7 @@ public class FormationPopupTop11Item : FormationPopupItemBase
 
 		// The bar width scales from the full width taken in Awake. With a full width of 120 and
 		// stamina 45, x = 120 * 45 / 100 = 54.
-		Vector3 vecTmp = gobStaminaBar.transform.localScale;
+		Vector3 vecScale = gobStaminaBar.transform.localScale;
 		// The bar colour comes from this value in both modes, while the width uses the
 		// mode-specific stamina.
 		byte byStamina = UIDefineInfo.GetPlayerStamina(pPlayerData);
@@ -71,14 +71,14 @@ public class FormationPopupTop11Item : FormationPopupItemBase
 		{
 			// The multiply happens before the divide, in float, so fractions of a percent are
 			// kept.
-			vecTmp.x = m_fStaminaFullSize * pPlayerData.m_stPlayerInfoBasic.m_byStamina / 100;
+			vecScale.x = m_fStaminaFullSize * pPlayerData.m_stPlayerInfoBasic.m_byStamina / 100;
 		}
 		else
 		{
-			vecTmp.x = m_fStaminaFullSize * PlayerFunction.GetPlayerStamina(pPlayerData, AppDataMain.GetServerMinidate()) / 100;
+			vecScale.x = m_fStaminaFullSize * PlayerFunction.GetPlayerStamina(pPlayerData, AppDataMain.GetServerMinidate()) / 100;
 		}
 
-		gobStaminaBar.transform.localScale = vecTmp;
+		gobStaminaBar.transform.localScale = vecScale;
 		gobStaminaBar.GetComponent<UISprite>().color = UIDefineInfo.GetStaminaColor(byStamina);
 
 
