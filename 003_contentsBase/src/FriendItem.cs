@@ -532,21 +532,21 @@ public class FriendItem : MonoBehaviour
                     // The fixed values equal the scaled ones at an applied screen width of 960:
                     // 960*0.0135135 ≈ 12.97 and 960*0.053490937 ≈ 51.35. Skill n sits at start +
                     // n*step, e.g. n=2 at 12.97 + 2*51.35 = 115.67.
-                    float fTemp;
+                    float fStep;
                     if (null == gameObject.GetComponent<ResizeScaleUI>())
                     {
 
                          appLog.Log("이곳2");
                         posItem.x = 12.9729595f;    // 초기값
-                        fTemp = 51.3513f;       // 간격
+                        fStep = 51.3513f;       // 간격
                     }
                     else
                     {
                         appLog.Log("이곳1");
                         posItem.x = appConfig.GetAppliedScreen().x * 0.0135135f;    // 초기값
-                        fTemp = appConfig.GetAppliedScreen().x * 0.053490937f;   // 간격
+                        fStep = appConfig.GetAppliedScreen().x * 0.053490937f;   // 간격
                     }
-                    posItem.x += n * fTemp;
+                    posItem.x += n * fStep;
                     gobSkillItem.transform.localPosition = posItem;
                     gobRight.GetComponent<ResizeBaseUI>().arrGobNextResizeObjects.Add(gobSkillItem);
 
