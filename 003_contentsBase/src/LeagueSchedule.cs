@@ -177,13 +177,13 @@ public class LeagueSchedule : MonoBehaviour
 		// competition list. This relies on the server order to group rows under their day headers.
 		for (int i = 0; i < pSchedule.m_listLeagueSchedule.Count; ++i)
 		{
-			contentsBase.T_stMatchInfoSchedule stTemp = pSchedule.m_listLeagueSchedule[i];
-			AddItem(gobAllLeague, stTemp, 0);
+			contentsBase.T_stMatchInfoSchedule stMatchSchedule = pSchedule.m_listLeagueSchedule[i];
+			AddItem(gobAllLeague, stMatchSchedule, 0);
 
 			// A competition outside the four handled types gives null, and AddItem then parents
 			// the row under a null object.
-			GameObject gobParent = GetGOBByCompetitionType((contentsBase.eGameType)stTemp.m_indexCompetition);
-			AddItem(gobParent, stTemp, stTemp.m_indexCompetition);
+			GameObject gobParent = GetGOBByCompetitionType((contentsBase.eGameType)stMatchSchedule.m_indexCompetition);
+			AddItem(gobParent, stMatchSchedule, stMatchSchedule.m_indexCompetition);
 		}
 		// All lists are built first, then the combined list is shown by default.
 		ChangePanel(contentsBase.eGameType.eGameType_Invalid);
