@@ -128,27 +128,27 @@ public class FormationPopup : MonoBehaviour
 				SquadUI.E_LocationType eLocationType = TeamLineUp.GetLocationType(eLocation);
 				if (SquadUI.E_LocationType.TOP11 == eLocationType)
 				{
-					GameObject tmpitem = NGUITools.AddChild(gobBasicParent, gobTop11BasicItem);
-					tmpitem.transform.localPosition = GetLoctionPos(eLocation);
-					tmpitem.GetComponent<FormationPopupTop11Item>().SetData(item);
+					GameObject gobItem = NGUITools.AddChild(gobBasicParent, gobTop11BasicItem);
+					gobItem.transform.localPosition = GetLoctionPos(eLocation);
+					gobItem.GetComponent<FormationPopupTop11Item>().SetData(item);
 
 					// Reference comparison: the highlight only lands on the item built from the
 					// very object taken in SetData.
 					if (m_SelectItemInfo == item)
 					{
-						SetSelectPopupItem(tmpitem.GetComponent<FormationPopupItemBase>());
+						SetSelectPopupItem(gobItem.GetComponent<FormationPopupItemBase>());
 					}
 				}
 				else if (SquadUI.E_LocationType.SUB == eLocationType)
 				{
-					GameObject tmpitem = NGUITools.AddChild(gobCenterParent, gobSubBasicItem);
-					tmpitem.transform.localPosition = GetLoctionPos(eLocation);
-					FormationPopupSubItem subItem = tmpitem.GetComponent<FormationPopupSubItem>();
+					GameObject gobItem = NGUITools.AddChild(gobCenterParent, gobSubBasicItem);
+					gobItem.transform.localPosition = GetLoctionPos(eLocation);
+					FormationPopupSubItem subItem = gobItem.GetComponent<FormationPopupSubItem>();
 					subItem.SetData(item);
 
 					if (m_SelectItemInfo == item)
 					{
-						SetSelectPopupItem(tmpitem.GetComponent<FormationPopupItemBase>());
+						SetSelectPopupItem(gobItem.GetComponent<FormationPopupItemBase>());
 					}
 				}
 				else
@@ -167,25 +167,25 @@ public class FormationPopup : MonoBehaviour
 				SquadUI.E_LocationType eLocationType = TeamLineUp.GetLocationType(eLocation);
 				if (SquadUI.E_LocationType.TOP11 == eLocationType)
 				{
-					GameObject tmpitem = NGUITools.AddChild(gobBasicParent, gobTop11BasicItem);
-					tmpitem.transform.localPosition = GetLoctionPos(eLocation);
-					tmpitem.GetComponent<FormationPopupTop11Item>().SetData(item);
+					GameObject gobItem = NGUITools.AddChild(gobBasicParent, gobTop11BasicItem);
+					gobItem.transform.localPosition = GetLoctionPos(eLocation);
+					gobItem.GetComponent<FormationPopupTop11Item>().SetData(item);
 
 					if (m_SelectItemInfo == item)
 					{
-						SetSelectPopupItem(tmpitem.GetComponent<FormationPopupItemBase>());
+						SetSelectPopupItem(gobItem.GetComponent<FormationPopupItemBase>());
 					}
 				}
 				else if (SquadUI.E_LocationType.SUB == eLocationType)
 				{
-					GameObject tmpitem = NGUITools.AddChild(gobCenterParent, gobSubBasicItem);
-					tmpitem.transform.localPosition = GetLoctionPos(eLocation);
-					FormationPopupSubItem subItem = tmpitem.GetComponent<FormationPopupSubItem>();
+					GameObject gobItem = NGUITools.AddChild(gobCenterParent, gobSubBasicItem);
+					gobItem.transform.localPosition = GetLoctionPos(eLocation);
+					FormationPopupSubItem subItem = gobItem.GetComponent<FormationPopupSubItem>();
 					subItem.SetData(item);
 
 					if (m_SelectItemInfo == item)
 					{
-						SetSelectPopupItem(tmpitem.GetComponent<FormationPopupItemBase>());
+						SetSelectPopupItem(gobItem.GetComponent<FormationPopupItemBase>());
 					}
 				}
 				else
