@@ -1329,8 +1329,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
         {
             DetailInfoAbilityStatsDetailValue DetailValue = item.GetComponent<DetailInfoAbilityStatsDetailValue>();
 
-            string strTempName = item.name;
-            string strTempVal = strTempName.Replace("obj_Basicitem", string.Empty);
+            string strTempVal = item.name.Replace("obj_Basicitem", string.Empty);
             // Row names are "obj_Basicitem<n>". Removing the prefix leaves the index, so only the
             // pressed row is redrawn; the bare template name leaves an empty string and never
             // matches.
@@ -1438,8 +1437,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
         {
             DetailInfoAbilityStatsDetailValue DetailValue = item.GetComponent<DetailInfoAbilityStatsDetailValue>();
             
-            string strTempName = item.name;
-            string strTempVal = strTempName.Replace("obj_Basicitem", string.Empty);
+            string strTempVal = item.name.Replace("obj_Basicitem", string.Empty);
             if( strTempVal == iVal.ToString())
             {
                 DetailValue.SetChangeData("ATK", iVal);
@@ -1544,8 +1542,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
             DetailInfoAbilityStatsDetailValue DetailValue = item.GetComponent<DetailInfoAbilityStatsDetailValue>();
             
 
-            string strTempName = item.name;
-            string strTempVal = strTempName.Replace("obj_Basicitem", string.Empty);
+            string strTempVal = item.name.Replace("obj_Basicitem", string.Empty);
             if (strTempVal == iVal.ToString())
             {
                 DetailValue.SetChangeData("DEF", iVal);
@@ -1651,8 +1648,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
             DetailInfoAbilityStatsDetailValue DetailValue = item.GetComponent<DetailInfoAbilityStatsDetailValue>();
             
 
-            string strTempName = item.name;
-            string strTempVal = strTempName.Replace("obj_Basicitem", string.Empty);
+            string strTempVal = item.name.Replace("obj_Basicitem", string.Empty);
             if (strTempVal == iVal.ToString())
             {
                 DetailValue.SetChangeData("PHY", iVal);
@@ -1758,8 +1754,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
         {
             DetailInfoAbilityStatsDetailValue DetailValue = item.GetComponent<DetailInfoAbilityStatsDetailValue>();
             
-            string strTempName = item.name;
-            string strTempVal = strTempName.Replace("obj_Basicitem", string.Empty);
+            string strTempVal = item.name.Replace("obj_Basicitem", string.Empty);
             if (strTempVal == iVal.ToString())
             {
                 DetailValue.SetChangeData("MEN", iVal);
