@@ -341,7 +341,7 @@ public class CreatePlayerUI : MonoBehaviour
             else
             {
                 int iLocation = m_flg.GetLocation();
-                // A location at or above eLocation_SUB counts as a substitute, and a negative
+                // A location at or above eLocationPlayer.SUB_1 counts as a substitute, and a negative
                 // location hides the state icon and label.
                 if (iLocation > -1)
                 {
