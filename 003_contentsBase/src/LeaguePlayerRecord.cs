@@ -28,25 +28,25 @@ public class LeaguePlayerRecord : MonoBehaviour {
             return;
         }
 
-        GameObject patch;
+        GameObject gobRecordItem;
         // First request for a category creates its list object, placed 51 units below this
         // object's origin.
-        if( m_dicPlayerRecordItem.TryGetValue(eRankType , out patch) == false )
+        if( m_dicPlayerRecordItem.TryGetValue(eRankType , out gobRecordItem) == false )
         {
-            patch = NGUITools.AddChild(gameObject, gobBasicPlayerRecordItem);
-            patch.transform.localPosition = new Vector3(0.0f , -51.0f , 0.0f );
-            patch.GetComponent<PlayerRecordItem>().SetData(eRankType);
-            m_dicPlayerRecordItem.Add(eRankType , patch);
+            gobRecordItem = NGUITools.AddChild(gameObject, gobBasicPlayerRecordItem);
+            gobRecordItem.transform.localPosition = new Vector3(0.0f , -51.0f , 0.0f );
+            gobRecordItem.GetComponent<PlayerRecordItem>().SetData(eRankType);
+            m_dicPlayerRecordItem.Add(eRankType , gobRecordItem);
 
-            SetOnItem(patch);
+            SetOnItem(gobRecordItem);
         }
         else
         {
             // An already filled list is just shown; a list created earlier but not yet marked done
             // is filled again, adding rows on top of any existing ones.
-            if( patch.GetComponent<PlayerRecordItem>().IsInitializDone == true )
+            if( gobRecordItem.GetComponent<PlayerRecordItem>().IsInitializDone == true )
             {
-                SetOnItem(patch);
+                SetOnItem(gobRecordItem);
                 return;
             }
         }
@@ -58,7 +58,7 @@ public class LeaguePlayerRecord : MonoBehaviour {
                 continue;
             }
 
-            GameObject gobContentBasePlayerInfoList = patch.GetComponent<PlayerRecordItem>().gobPlayerInfoList;
+            GameObject gobContentBasePlayerInfoList = gobRecordItem.GetComponent<PlayerRecordItem>().gobPlayerInfoList;
             GameObject gobPlayerInfo = NGUITools.AddChild(gobContentBasePlayerInfoList, gobBasicPlayerInfo);
             PlayerRankingSimpleInfo playerRankingSimpleInfo = gobPlayerInfo.GetComponent<PlayerRankingSimpleInfo>();
             playerRankingSimpleInfo.SetData(data, true);
