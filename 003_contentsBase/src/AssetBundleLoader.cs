@@ -90,8 +90,7 @@ public class AssetBundleLoader : MonoBehaviour
 
         int iSum = 0;
         foreach(var item in m_dicLoadingYieldCount) {
-            int i = item.Value;
-            if (i > 0) iSum++;
+            if (item.Value > 0) iSum++;
         }
 
         return iSum;
