@@ -88,9 +88,9 @@ public class RealTimeSingle : MonoBehaviour {
 			bool bCheck = m_pRealEventData.m_info.m_byAnswerNumber == 0 ? false : true;
 			if(bCheck)
 			{
-				bool _temp = m_pRealEventData.m_info.m_byAnswerNumber == 1 ? true:false;
+				bool bIsAnswerA = m_pRealEventData.m_info.m_byAnswerNumber == 1 ? true:false;
 				
-				SetToDone(_temp);
+				SetToDone(bIsAnswerA);
 			}
 		}
 	}
@@ -128,7 +128,7 @@ public class RealTimeSingle : MonoBehaviour {
 		while (it.MoveNext())
 		{
 			KeyValuePair<int,CRealEventTalker> element = it.Current;
-			int iTemp = element.Key;
+			int iTalkerKey = element.Key;
 			CRealEventTalker talker = element.Value;
 			if(iValue == talker.GetTalkerIdx())
 			{
@@ -215,19 +215,19 @@ public class RealTimeSingle : MonoBehaviour {
 		}
 		
 		comEventName.text = realEventData.m_hdData.m_strRealEventName;
-		hdRealEvent_Step hdTemp = realEventData.m_listStep[0].m_hdData;
-		appLog.LogWarning(hdTemp.m_strResource);
-		comEventImage.spriteName = hdTemp.m_strResource;
-		comEventMessage.text = ParseStepString(utilCommon.utilSingleTon<theManagerBaseData>.Instance.Method.ToLocal(hdTemp.m_strMessage) , realEventData);
+		hdRealEvent_Step hdQuestionStep = realEventData.m_listStep[0].m_hdData;
+		appLog.LogWarning(hdQuestionStep.m_strResource);
+		comEventImage.spriteName = hdQuestionStep.m_strResource;
+		comEventMessage.text = ParseStepString(utilCommon.utilSingleTon<theManagerBaseData>.Instance.Method.ToLocal(hdQuestionStep.m_strMessage) , realEventData);
 		comAnswerALabel.text = ParseStepString(utilCommon.utilSingleTon<theManagerBaseData>.Instance.Method.ToLocal(realEventData.m_listStep[1].m_hdData.m_strMessage) , realEventData);
 		comAnswerBLabel.text = ParseStepString(utilCommon.utilSingleTon<theManagerBaseData>.Instance.Method.ToLocal(realEventData.m_listStep[2].m_hdData.m_strMessage) , realEventData);
 
 		bool bCheck = m_pRealEventData.m_info.m_byAnswerNumber == 0 ? false : true;
 		if(bCheck)
 		{
-			bool _temp = m_pRealEventData.m_info.m_byAnswerNumber == 1 ? true:false;
+			bool bIsAnswerA = m_pRealEventData.m_info.m_byAnswerNumber == 1 ? true:false;
 
-			SetToDone(_temp);
+			SetToDone(bIsAnswerA);
 		}
 	}
 
@@ -282,8 +282,8 @@ public class RealTimeSingle : MonoBehaviour {
 			vcTemp.x = 0f;
 			gobRoot.transform.localPosition = vcTemp;
 
-			iTween[] arrTemp = gobMainRoot.GetComponents<iTween>(); 
-			foreach(iTween tw in arrTemp)  
+			iTween[] arrTween = gobMainRoot.GetComponents<iTween>(); 
+			foreach(iTween tw in arrTween)  
 			{  
 				Destroy(tw);
 			}  
@@ -300,9 +300,9 @@ public class RealTimeSingle : MonoBehaviour {
 			bool bCheck = m_pRealEventData.m_info.m_byAnswerNumber == 0 ? false : true;
 			if(bCheck)
 			{
-				bool _temp = m_pRealEventData.m_info.m_byAnswerNumber == 1 ? true:false;
+				bool bIsAnswerA = m_pRealEventData.m_info.m_byAnswerNumber == 1 ? true:false;
 				
-				SetToDone(_temp);
+				SetToDone(bIsAnswerA);
 			}
 		}
 		else if( RealTimeEventState.Done == m_eState)
