@@ -27,20 +27,20 @@ public class PersonalStrategyItem : StrategyRightMenuItem
 			return;
 		}
 		
-		T_stPlayerInfo temp = null;
-		if(!dataPlayer.DicPlayerInfo.TryGetValue(m_n64PlayerSerial , out temp))
+		T_stPlayerInfo pPlayerInfo = null;
+		if(!dataPlayer.DicPlayerInfo.TryGetValue(m_n64PlayerSerial , out pPlayerInfo))
 		{
 			appLog.Log("맵에서 정보를 찾을 수 없습니다.");
 			return;
 		}
 
-        eLocationPlayer ePlayerTacticsLocation = UIDefineInfo.GetPlayerTacticsLocation(temp.m_stPlayerInfoBasic.m_serialPlayer);
+        eLocationPlayer ePlayerTacticsLocation = UIDefineInfo.GetPlayerTacticsLocation(pPlayerInfo.m_stPlayerInfoBasic.m_serialPlayer);
 
         comLocation.color = UIDefineInfo.GetColorLocationDot(ePlayerTacticsLocation);
 
        
 		// A negative serial marks an empty slot, so only the location dot is shown.
-		if(0 > temp.m_stPlayerInfoBasic.m_serialPlayer)
+		if(0 > pPlayerInfo.m_stPlayerInfoBasic.m_serialPlayer)
 		{
 			comPlayerName.gameObject.SetActive(false);
 			comPosition.gameObject.SetActive(false);
@@ -48,8 +48,8 @@ public class PersonalStrategyItem : StrategyRightMenuItem
 		}
 		else
 		{
-			comPlayerName.text = temp.m_stPlayerInfoBasic.m_strPlayerName;
-			comPosition.text = UIDefineInfo.ConvertBest3PositionToString((UIDefineInfo.PositionType)temp.m_stPlayerInfoBasic.m_eBestPosition , temp.m_stPosition);
+			comPlayerName.text = pPlayerInfo.m_stPlayerInfoBasic.m_strPlayerName;
+			comPosition.text = UIDefineInfo.ConvertBest3PositionToString((UIDefineInfo.PositionType)pPlayerInfo.m_stPlayerInfoBasic.m_eBestPosition , pPlayerInfo.m_stPosition);
 
             appDataMain dataMain = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
             if (dataMain == null)
@@ -69,11 +69,11 @@ public class PersonalStrategyItem : StrategyRightMenuItem
             // from the server date.
             if (dataMyPlayer.m_eTeamLineUpType == UIDefineInfo.eTeamLineUpType.Match)
             {
-                comStamina.text = temp.m_stPlayerInfoBasic.m_byStamina.ToString() + "%";
+                comStamina.text = pPlayerInfo.m_stPlayerInfoBasic.m_byStamina.ToString() + "%";
             }
             else
             {
-                comStamina.text = PlayerFunction.GetPlayerStamina(temp, dataMain.GetServerMinidate()).ToString() + "%";
+                comStamina.text = PlayerFunction.GetPlayerStamina(pPlayerInfo, dataMain.GetServerMinidate()).ToString() + "%";
             }          
 		}
 	}
