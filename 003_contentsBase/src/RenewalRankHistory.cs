@@ -295,19 +295,19 @@ public class RenewalRankHistory : MonoBehaviour {
 
 		ChangeScene_T chsc = gameObject.AddComponent<ChangeScene_T>();
 
-		eUIType temp = eUIType.NONE;
+		eUIType eNextUI = eUIType.NONE;
 
 		// Goes to the match screen unless the UI manager marks the lobby as the place to return
 		// to.
 		if(utilSingleTon<appUIMgr>.Instance.m_bBackToMainRobby == false)
 		{
-			temp = eUIType.IngameBase_T;
+			eNextUI = eUIType.IngameBase_T;
 		}
 		else
 		{
-			temp = eUIType.MainRobby;
+			eNextUI = eUIType.MainRobby;
 		}
-		chsc.ChangeSceneWithLoadingPage(temp);
+		chsc.ChangeSceneWithLoadingPage(eNextUI);
 		// Unregistered here and again in OnDestroy, so both the back key and any other teardown
 		// remove the registration.
 		utilSingleTon<appUIMgr>.Instance.UnregisterUI(eUIType.RankHistory);
