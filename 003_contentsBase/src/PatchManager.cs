@@ -36,10 +36,10 @@ public class PatchManager : utilSingleTon<PatchManager>
 		appLog.Log(reader.BaseStream.Length);
 		while (!reader.EndOfStream)
 		{
-			string tempStr = reader.ReadLine();
+			string strLine = reader.ReadLine();
 			// Each line overwrites strData, so only the last line is returned, as one element
 			// since ReadLine drops the newline.
-			strData = tempStr.Split('\n');    
+			strData = strLine.Split('\n');    
 		}
 
 		reader.Close();
