@@ -127,8 +127,8 @@ public class MultiPlayerTradeResultUI : MonoBehaviour
 
 		for(int i = 0; i < RewardCnt; i++)
 		{
-			GameObject tempObj = NGUITools.AddChild(gobGridCard, gobBasicItem);
-			tempObj.name = string.Format("Item{0:00}", i + 1);
+			GameObject gobItem = NGUITools.AddChild(gobGridCard, gobBasicItem);
+			gobItem.name = string.Format("Item{0:00}", i + 1);
 		}
 		
 		gobBasicItem.SetActive(false);
@@ -174,8 +174,8 @@ public class MultiPlayerTradeResultUI : MonoBehaviour
 
 			for(int i = 0; i < 3; i++)
 			{
-				GameObject tempObj = NGUITools.AddChild(gobGridCard, gobBasicItem);
-				tempObj.name = string.Format("Item{0:00}", i + 1);
+				GameObject gobItem = NGUITools.AddChild(gobGridCard, gobBasicItem);
+				gobItem.name = string.Format("Item{0:00}", i + 1);
 
 				switch(i){
 				case 0:
