@@ -289,9 +289,9 @@ public class SeasonInfoUIHotIssue : SeasonInfoUIBase
 			// Divides the row into thirds after two gaps: (609 - 9 - 9) / 3 = 197. The first image
 			// is 197 wide; the second starts one gap after it and is 2 * 197 + 9 = 403 wide, so
 			// the two fill 609.
-			float fTmpWith = (m_con_fWidth - m_con_fWidthSpace - m_con_fWidthSpace) / 3;
+			float fThirdWidth = (m_con_fWidth - m_con_fWidthSpace - m_con_fWidthSpace) / 3;
 			m_listHotIssueItem[0].m_uiImageTexture.transform.localScale = 
-				new Vector3(fTmpWith,
+				new Vector3(fThirdWidth,
 				            m_listHotIssueItem[0].m_uiImageTexture.transform.localScale.y,
 				            m_listHotIssueItem[0].m_uiImageTexture.transform.localScale.z);
 
@@ -301,16 +301,16 @@ public class SeasonInfoUIHotIssue : SeasonInfoUIBase
 			            	m_listHotIssueItem[1].m_uiImageTexture.transform.localPosition.z);
 
 			m_listHotIssueItem[1].m_uiImageTexture.transform.localScale =
-				new Vector3((fTmpWith * 2) + m_con_fWidthSpace, 
+				new Vector3((fThirdWidth * 2) + m_con_fWidthSpace, 
 							m_listHotIssueItem[1].m_uiImageTexture.transform.localScale.y,
 							m_listHotIssueItem[1].m_uiImageTexture.transform.localScale.z);
 			break;
 		case eHotIssueType.Top_Three:
 			// Three equal images 197 wide, each one starting one gap of 9 after the last: 197 * 3
 			// + 9 * 2 = 609.
-			float fTmpWith2 = (m_con_fWidth - m_con_fWidthSpace - m_con_fWidthSpace) / 3;
+			float fImageWidth = (m_con_fWidth - m_con_fWidthSpace - m_con_fWidthSpace) / 3;
 			m_listHotIssueItem[0].m_uiImageTexture.transform.localScale = 
-				new Vector3(fTmpWith2,
+				new Vector3(fImageWidth,
 				            m_listHotIssueItem[0].m_uiImageTexture.transform.localScale.y,
 				            m_listHotIssueItem[0].m_uiImageTexture.transform.localScale.z);
 
@@ -320,7 +320,7 @@ public class SeasonInfoUIHotIssue : SeasonInfoUIBase
 				            m_listHotIssueItem[1].m_uiImageTexture.transform.localPosition.z);
 
 			m_listHotIssueItem[1].m_uiImageTexture.transform.localScale =
-				new Vector3(fTmpWith2,
+				new Vector3(fImageWidth,
 							m_listHotIssueItem[1].m_uiImageTexture.transform.localScale.y,
 				            m_listHotIssueItem[1].m_uiImageTexture.transform.localScale.z);
 
@@ -330,7 +330,7 @@ public class SeasonInfoUIHotIssue : SeasonInfoUIBase
 				            m_listHotIssueItem[2].m_uiImageTexture.transform.localPosition.z);
 
 			m_listHotIssueItem[2].m_uiImageTexture.transform.localScale =
-				new Vector3(fTmpWith2,
+				new Vector3(fImageWidth,
 							m_listHotIssueItem[2].m_uiImageTexture.transform.localScale.y,
 				            m_listHotIssueItem[2].m_uiImageTexture.transform.localScale.z);
 			break;
