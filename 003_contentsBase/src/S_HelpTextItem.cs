@@ -43,12 +43,12 @@ public class S_HelpTextItem : S_HelpItem
         
         if(arr_strMain.Length > 2)
         {
-            string[] temp = new string[ arr_strMain.Length - 2 ];
-            for(int i = 0 ; i < temp.Length; i++)
+            string[] arrDescription = new string[ arr_strMain.Length - 2 ];
+            for(int i = 0 ; i < arrDescription.Length; i++)
             {
-                temp[i] = arr_strMain[i + 2];
+                arrDescription[i] = arr_strMain[i + 2];
             }
-            this.arr_strMainDescription = temp;
+            this.arr_strMainDescription = arrDescription;
         }
     
         this.ItemGroup = ItemGroup;
@@ -131,7 +131,7 @@ public class S_HelpTextItem : S_HelpItem
         int nCountMain = 0;
         // 설명하려는 문장들
         float relSize = -lblDescription.transform.localPosition.y + lblDescription.transform.localScale.y * lblDescription.relativeSize.y + 32f;
-        UILabel lblTemp = null;
+        UILabel lblLastTitle = null;
         foreach (string item in arr_strMainDescription ?? new string[0])
         {
             UILabel lblMainDescription = NGUITools.AddWidget<UILabel>(ItemObject);
@@ -156,7 +156,7 @@ public class S_HelpTextItem : S_HelpItem
 
             if (isTitle == true)
             {
-                lblTemp = lblMainDescription;
+                lblLastTitle = lblMainDescription;
             }
             // A title takes the number of the description after it: lbl_Main_01_Title, then
             // lbl_Main_01_Des.
@@ -170,17 +170,17 @@ public class S_HelpTextItem : S_HelpItem
            
             // A description after a title sits on the same row, 8 past the title's width. Titles
             // never advance the cursor.
-            float tempoffset = isTitle == false && lblTemp != null ? (lblTemp.relativeSize.x * lblTemp.transform.localScale.x) + 8 : 0;
-            lblMainDescription.transform.localPosition = new Vector3(60f + tempoffset, -relSize);
+            float fTitleOffset = isTitle == false && lblLastTitle != null ? (lblLastTitle.relativeSize.x * lblLastTitle.transform.localScale.x) + 8 : 0;
+            lblMainDescription.transform.localPosition = new Vector3(60f + fTitleOffset, -relSize);
          
             // Set on the shared font asset, so it applies to every label using this font.
             lblMainDescription.font.verticalSpacing = 4;   
             if (isTitle == false)
             {
-                if (lblTemp != null)
+                if (lblLastTitle != null)
                 {
                     // Wraps in the width left beside the title. Titles get 0 and do not wrap.
-                    lblMainDescription.lineWidth = (int)(lblDescription.lineWidth - (lblTemp.relativeSize.x * lblTemp.transform.localScale.x));
+                    lblMainDescription.lineWidth = (int)(lblDescription.lineWidth - (lblLastTitle.relativeSize.x * lblLastTitle.transform.localScale.x));
                 }
                 else
                 {
@@ -206,9 +206,9 @@ public class S_HelpTextItem : S_HelpItem
                 if (isTitle == false)
                 {
                     lblMainDescription.pivot = UIWidget.Pivot.TopRight;
-                    if (lblTemp != null)
+                    if (lblLastTitle != null)
                     {
-                        lblMainDescription.transform.localPosition = new Vector3(lblTemp.transform.localPosition.x - 8, lblMainDescription.transform.localPosition.y, lblMainDescription.transform.localPosition.z);
+                        lblMainDescription.transform.localPosition = new Vector3(lblLastTitle.transform.localPosition.x - 8, lblMainDescription.transform.localPosition.y, lblMainDescription.transform.localPosition.z);
                     }
                     else
                     {
@@ -216,7 +216,7 @@ public class S_HelpTextItem : S_HelpItem
                     }
                 }
                 else
-                    lblMainDescription.transform.localPosition = new Vector3(appliedSize.x - 60f - (lblTemp.relativeSize.x * lblTemp.transform.localScale.x), lblMainDescription.transform.localPosition.y, lblMainDescription.transform.localPosition.z);
+                    lblMainDescription.transform.localPosition = new Vector3(appliedSize.x - 60f - (lblLastTitle.relativeSize.x * lblLastTitle.transform.localScale.x), lblMainDescription.transform.localPosition.y, lblMainDescription.transform.localPosition.z);
             }
            
         }
