@@ -51,7 +51,7 @@ public class RenewalFAMoney : MonoBehaviour
         dataLinkBase pData1 = utilSingleTon<theManagerBaseData>.Instance.GetTableData(TTYPE.eData_RewardCompetition);
 		List<IBaseData> tlData1 = pData1.GetLinked();
 		List<int> tlTemp = new List<int>();
-	    List<int> pTemp = new List<int>();
+	    List<int> listPrizeMoney = new List<int>();
 		
 		dataLinkBase pData2 = utilSingleTon<theManagerBaseData>.Instance.GetTableData(TTYPE.eData_Competition_Division2Competition);
 		List<IBaseData> tlData2 = pData2.GetLinked();
@@ -80,19 +80,19 @@ public class RenewalFAMoney : MonoBehaviour
         for(int i = 0; i < tlTemp.Count; i++)
         {
             hdRewardGroup data = (hdRewardGroup)utilSingleTon<theManagerBaseData>.Instance.GetBaseData(TTYPE.eData_RewardGroup, (ushort)tlTemp[i]);
-		    List<IBaseData> pListTemp = data.m_linkReward.GetLinked();
+		    List<IBaseData> pListReward = data.m_linkReward.GetLinked();
 		    // Only the last linked reward's index is kept. A group with no rewards reuses the
 		    // previous group's index, or 0 for the first group.
-		    foreach(IBaseData pReward in pListTemp)
+		    foreach(IBaseData pReward in pListReward)
 		    {
 			    RewardIndex = pReward.GetIndex();
 			    appLog.Log(RewardIndex);
 		    }
             hdReward pReward1 = (hdReward)utilSingleTon<theManagerBaseData>.Instance.GetBaseData(TTYPE.eData_Reward, RewardIndex);
-            pTemp.Add(pReward1.m_nRewardParam2);
+            listPrizeMoney.Add(pReward1.m_nRewardParam2);
         }
 
-        // The switch reads pTemp[0] to pTemp[6], so at least seven groups are needed. Cards past
+        // The switch reads listPrizeMoney[0] to listPrizeMoney[6], so at least seven groups are needed. Cards past
         // the seventh keep the template's labels.
         for(int i = 0; i < tlTemp.Count; i++)
         {
@@ -114,45 +114,45 @@ public class RenewalFAMoney : MonoBehaviour
                 m_pScrollItem[i].m_sprDot.gameObject.SetActive(false);
             }
             
-            float fTemp = 0.0f;
+            float fPrizeMoney = 0.0f;
             switch(i)
             {
-                // Groups are read in reverse: pTemp[6] pays 1st place and pTemp[0] pays 64th, and
+                // Groups are read in reverse: listPrizeMoney[6] pays 1st place and listPrizeMoney[0] pays 64th, and
                 // the placings double each step. "###,##0" rounds to whole units with group
                 // separators, so 1000 × 1.5 shows "$ 1,500".
                 case 0:
-                    fTemp = (float)(pTemp[6] * fLevelValue);
-                    m_pScrollItem[i].m_lblMoney.text = "$ " + fTemp.ToString("###,##0");
+                    fPrizeMoney = (float)(listPrizeMoney[6] * fLevelValue);
+                    m_pScrollItem[i].m_lblMoney.text = "$ " + fPrizeMoney.ToString("###,##0");
                     m_pScrollItem[i].m_lblRanking.text = "1";
                     break;
                 case 1:
-                    fTemp = (float)(pTemp[5] * fLevelValue);
-                    m_pScrollItem[i].m_lblMoney.text = "$ " + fTemp.ToString("###,##0");
+                    fPrizeMoney = (float)(listPrizeMoney[5] * fLevelValue);
+                    m_pScrollItem[i].m_lblMoney.text = "$ " + fPrizeMoney.ToString("###,##0");
                     m_pScrollItem[i].m_lblRanking.text = "2";
                     break;
                 case 2:
-                    fTemp = (float)(pTemp[4] * fLevelValue);
-                    m_pScrollItem[i].m_lblMoney.text = "$ " + fTemp.ToString("###,##0");
+                    fPrizeMoney = (float)(listPrizeMoney[4] * fLevelValue);
+                    m_pScrollItem[i].m_lblMoney.text = "$ " + fPrizeMoney.ToString("###,##0");
                     m_pScrollItem[i].m_lblRanking.text = "4";
                     break;
                 case 3:
-                    fTemp = (float)(pTemp[3] * fLevelValue);
-                    m_pScrollItem[i].m_lblMoney.text = "$ " + fTemp.ToString("###,##0");
+                    fPrizeMoney = (float)(listPrizeMoney[3] * fLevelValue);
+                    m_pScrollItem[i].m_lblMoney.text = "$ " + fPrizeMoney.ToString("###,##0");
                     m_pScrollItem[i].m_lblRanking.text = "8";
                     break;
                 case 4:
-                    fTemp = (float)(pTemp[2] * fLevelValue);
-                    m_pScrollItem[i].m_lblMoney.text = "$ " + fTemp.ToString("###,##0");
+                    fPrizeMoney = (float)(listPrizeMoney[2] * fLevelValue);
+                    m_pScrollItem[i].m_lblMoney.text = "$ " + fPrizeMoney.ToString("###,##0");
                     m_pScrollItem[i].m_lblRanking.text = "16";
                     break;
                 case 5:
-                    fTemp = (float)(pTemp[1] * fLevelValue);
-                    m_pScrollItem[i].m_lblMoney.text = "$ " + fTemp.ToString("###,##0");
+                    fPrizeMoney = (float)(listPrizeMoney[1] * fLevelValue);
+                    m_pScrollItem[i].m_lblMoney.text = "$ " + fPrizeMoney.ToString("###,##0");
                     m_pScrollItem[i].m_lblRanking.text = "32";
                     break;
                 case 6:
-                    fTemp = (float)(pTemp[0] * fLevelValue);
-                    m_pScrollItem[i].m_lblMoney.text = "$ " + fTemp.ToString("###,##0");
+                    fPrizeMoney = (float)(listPrizeMoney[0] * fLevelValue);
+                    m_pScrollItem[i].m_lblMoney.text = "$ " + fPrizeMoney.ToString("###,##0");
                     m_pScrollItem[i].m_lblRanking.text = "64";
                     break;
             }
