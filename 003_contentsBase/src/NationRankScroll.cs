@@ -127,49 +127,49 @@ public class NationRankScroll : MonoBehaviour {
 		}
 		
 		for(int iCntList = 0 ; iCntList < m_nItemListCount; iCntList++){
-			string strTemp			= "NationRank_item_";
+			string strItemPrefix			= "NationRank_item_";
 			// This assumes child order matches creation order and that no other children exist
 			// under the list.
-			int nIdx				= Convert.ToInt32( m_goNationScrollList.transform.GetChild(iCntList).name.Substring( strTemp.Length, (m_goNationScrollList.transform.GetChild(iCntList).name.Length - strTemp.Length) ) );
+			int nIdx				= Convert.ToInt32( m_goNationScrollList.transform.GetChild(iCntList).name.Substring( strItemPrefix.Length, (m_goNationScrollList.transform.GetChild(iCntList).name.Length - strItemPrefix.Length) ) );
 			
-			NationRankScrollItem tempItem = m_goNationScrollList.transform.GetChild(iCntList).GetComponent<NationRankScrollItem>();
-			tempItem.m_UILabelObjRanking.text = pData[nIdx].m_nRankNation.ToString();
+			NationRankScrollItem pScrollItem = m_goNationScrollList.transform.GetChild(iCntList).GetComponent<NationRankScrollItem>();
+			pScrollItem.m_UILabelObjRanking.text = pData[nIdx].m_nRankNation.ToString();
 			
 			// Only ranks 1 to 3 switch the medal sprite on. Other ranks leave it in its template
 			// state, which is never reset here.
 			switch(pData[nIdx].m_nRankNation){
 			case 1:
-				tempItem.m_UISPRankingImg.gameObject.SetActive(true);
-				tempItem.m_UISPRankingImg.spriteName = "Ranking_icon01";
+				pScrollItem.m_UISPRankingImg.gameObject.SetActive(true);
+				pScrollItem.m_UISPRankingImg.spriteName = "Ranking_icon01";
 				break;
 			case 2:
-				tempItem.m_UISPRankingImg.gameObject.SetActive(true);
-				tempItem.m_UISPRankingImg.spriteName = "Ranking_icon02";
+				pScrollItem.m_UISPRankingImg.gameObject.SetActive(true);
+				pScrollItem.m_UISPRankingImg.spriteName = "Ranking_icon02";
 				break;
 			case 3:
-				tempItem.m_UISPRankingImg.gameObject.SetActive(true);
-				tempItem.m_UISPRankingImg.spriteName = "Ranking_icon03";
+				pScrollItem.m_UISPRankingImg.gameObject.SetActive(true);
+				pScrollItem.m_UISPRankingImg.spriteName = "Ranking_icon03";
 				break;
 			default:
 				break;
 			}
 			
-			tempItem.m_UILabelObjFluctuation.text = pData[nIdx].m_nDeltaRank.ToString();
+			pScrollItem.m_UILabelObjFluctuation.text = pData[nIdx].m_nDeltaRank.ToString();
 			
 			if(pData[nIdx].m_nDeltaRank > 0){
-				tempItem.m_UISPObjFluctuation.spriteName = "Ranking_aw_up";
+				pScrollItem.m_UISPObjFluctuation.spriteName = "Ranking_aw_up";
 			}
 			else if(pData[nIdx].m_nDeltaRank == 0){
-				tempItem.m_UISPObjFluctuation.spriteName = "Ranking_aw_mid";		
+				pScrollItem.m_UISPObjFluctuation.spriteName = "Ranking_aw_mid";		
 			    // The flat "no change" arrow is rescaled to 16x7. The up and down arrows keep the
 			    // template scale.
-			    tempItem.m_UISPObjFluctuation.transform.localScale = new Vector3 (16,7,1f);
+			    pScrollItem.m_UISPObjFluctuation.transform.localScale = new Vector3 (16,7,1f);
 			}
 			else{
-				tempItem.m_UISPObjFluctuation.spriteName = "Ranking_aw_down";	
+				pScrollItem.m_UISPObjFluctuation.spriteName = "Ranking_aw_down";	
 			}
 				
-			tempItem.m_UILabelObjNation.text = UIDefineInfo.GetNationFullEnglishName(pData[nIdx].m_indexNation);
+			pScrollItem.m_UILabelObjNation.text = UIDefineInfo.GetNationFullEnglishName(pData[nIdx].m_indexNation);
 			
 
 			// Points are truncated to whole numbers before they are summed. For example, 10.9 and
@@ -178,12 +178,12 @@ public class NationRankScroll : MonoBehaviour {
 			int nFame2 = (int)pData[nIdx].m_fPointNationCurrent;
 			int nFameSum = nFame1 + nFame2;
 
-			tempItem.m_UILabelObjSeason1.text = nFame1.ToString();
-			tempItem.m_UILabelObjSeason2.text = nFame2.ToString();
-			tempItem.m_UILabelObjScore.text = nFameSum.ToString();
+			pScrollItem.m_UILabelObjSeason1.text = nFame1.ToString();
+			pScrollItem.m_UILabelObjSeason2.text = nFame2.ToString();
+			pScrollItem.m_UILabelObjScore.text = nFameSum.ToString();
 			
 			
-			tempItem.m_UISPObjNA.spriteName = UIDefineInfo.GetNation(pData[nIdx].m_indexNation);
+			pScrollItem.m_UISPObjNA.spriteName = UIDefineInfo.GetNation(pData[nIdx].m_indexNation);
 
 			appDataTeamBasic pDataBasicTeam = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0);
 			appDataLogin pDataLogin			= (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
@@ -191,9 +191,9 @@ public class NationRankScroll : MonoBehaviour {
 			// Highlights the row whose nation matches the player's team nation. Rows are never
 			// un-highlighted, but every row here is freshly cloned.
 			if( pDataBasicTeam.m_stTeamBasic.m_indexNation == pData[nIdx].m_indexNation){
-				for(int nSprBgCnt = 0; nSprBgCnt < tempItem.m_UISprBG.Length ; nSprBgCnt++){
-					tempItem.m_UISprBG[nSprBgCnt].color = new Color(1f, 1f, 1f);
-					tempItem.m_UISprBG[nSprBgCnt].spriteName = "Players More_t_box03";
+				for(int nSprBgCnt = 0; nSprBgCnt < pScrollItem.m_UISprBG.Length ; nSprBgCnt++){
+					pScrollItem.m_UISprBG[nSprBgCnt].color = new Color(1f, 1f, 1f);
+					pScrollItem.m_UISprBG[nSprBgCnt].spriteName = "Players More_t_box03";
 				}
 			}
 			
@@ -229,67 +229,67 @@ public class NationRankScroll : MonoBehaviour {
 		}
 		
 		for(int iCntList = 0 ; iCntList < pData.Count ; iCntList++){
-			string strTemp			= "NationRank_item_";
+			string strItemPrefix			= "NationRank_item_";
 			// The last pData.Count children are the new rows. Their parsed name index is computed,
 			// but the data is read by the page-relative iCntList.
-			int nIdx				= Convert.ToInt32( m_goNationScrollList.transform.GetChild(iCntList + (m_goNationScrollList.transform.childCount - pData.Count) ).name.Substring( strTemp.Length, (m_goNationScrollList.transform.GetChild(iCntList + (m_goNationScrollList.transform.childCount - pData.Count) ).name.Length - strTemp.Length) ) );
+			int nIdx				= Convert.ToInt32( m_goNationScrollList.transform.GetChild(iCntList + (m_goNationScrollList.transform.childCount - pData.Count) ).name.Substring( strItemPrefix.Length, (m_goNationScrollList.transform.GetChild(iCntList + (m_goNationScrollList.transform.childCount - pData.Count) ).name.Length - strItemPrefix.Length) ) );
 			
 			
 			
-			NationRankScrollItem tempItem = m_goNationScrollList.transform.GetChild(iCntList + (m_goNationScrollList.transform.childCount - pData.Count) ).GetComponent<NationRankScrollItem>();
+			NationRankScrollItem pScrollItem = m_goNationScrollList.transform.GetChild(iCntList + (m_goNationScrollList.transform.childCount - pData.Count) ).GetComponent<NationRankScrollItem>();
 			
-			tempItem.m_UILabelObjRanking.text = pData[iCntList].m_nRankNation.ToString();
+			pScrollItem.m_UILabelObjRanking.text = pData[iCntList].m_nRankNation.ToString();
 			
 			switch(pData[iCntList].m_nRankNation){
 			case 1:
-                tempItem.m_UISPRankingImg.gameObject.SetActive(true);
-				tempItem.m_UISPRankingImg.spriteName = "Ranking_icon01";
+                pScrollItem.m_UISPRankingImg.gameObject.SetActive(true);
+				pScrollItem.m_UISPRankingImg.spriteName = "Ranking_icon01";
 				break;
 			case 2:
-                tempItem.m_UISPRankingImg.gameObject.SetActive(true);
-				tempItem.m_UISPRankingImg.spriteName = "Ranking_icon02";
+                pScrollItem.m_UISPRankingImg.gameObject.SetActive(true);
+				pScrollItem.m_UISPRankingImg.spriteName = "Ranking_icon02";
 				break;
 			case 3:
-                tempItem.m_UISPRankingImg.gameObject.SetActive(true);
-				tempItem.m_UISPRankingImg.spriteName = "Ranking_icon03";
+                pScrollItem.m_UISPRankingImg.gameObject.SetActive(true);
+				pScrollItem.m_UISPRankingImg.spriteName = "Ranking_icon03";
 				break;
 			default:
 				break;
 			}
 			
-			tempItem.m_UILabelObjFluctuation.text = pData[iCntList].m_nDeltaRank.ToString();
+			pScrollItem.m_UILabelObjFluctuation.text = pData[iCntList].m_nDeltaRank.ToString();
 			
 			if(pData[iCntList].m_nDeltaRank > 0){
-				tempItem.m_UISPObjFluctuation.spriteName = "Ranking_aw_up";
+				pScrollItem.m_UISPObjFluctuation.spriteName = "Ranking_aw_up";
 			}
 			else if(pData[iCntList].m_nDeltaRank == 0){
-				tempItem.m_UISPObjFluctuation.spriteName = "Ranking_aw_mid";
-				tempItem.m_UISPObjFluctuation.transform.localScale = new Vector3 (16f, 7f, 1f);
+				pScrollItem.m_UISPObjFluctuation.spriteName = "Ranking_aw_mid";
+				pScrollItem.m_UISPObjFluctuation.transform.localScale = new Vector3 (16f, 7f, 1f);
 			}
 			else{
-				tempItem.m_UISPObjFluctuation.spriteName = "Ranking_aw_down";	
+				pScrollItem.m_UISPObjFluctuation.spriteName = "Ranking_aw_down";	
 			}
 
-			tempItem.m_UILabelObjNation.text = UIDefineInfo.GetNationFullEnglishName(pData[iCntList].m_indexNation);
+			pScrollItem.m_UILabelObjNation.text = UIDefineInfo.GetNationFullEnglishName(pData[iCntList].m_indexNation);
 
 			int nFame1 = (int)pData[iCntList].m_fPointNationOld;
 			int nFame2 = (int)pData[iCntList].m_fPointNationCurrent;
 			int nFameSum = nFame1 + nFame2;
 
-			tempItem.m_UILabelObjSeason1.text = nFame1.ToString();
-			tempItem.m_UILabelObjSeason2.text = nFame2.ToString();
-			tempItem.m_UILabelObjScore.text = nFameSum.ToString();
+			pScrollItem.m_UILabelObjSeason1.text = nFame1.ToString();
+			pScrollItem.m_UILabelObjSeason2.text = nFame2.ToString();
+			pScrollItem.m_UILabelObjScore.text = nFameSum.ToString();
 			
-			tempItem.m_UISPObjNA.spriteName = UIDefineInfo.GetNation(pData[iCntList].m_indexNation);
+			pScrollItem.m_UISPObjNA.spriteName = UIDefineInfo.GetNation(pData[iCntList].m_indexNation);
 			
 
 			appDataTeamBasic pDataBasicTeam = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0);
 			appDataLogin pDataLogin			= (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0);
 			
 			if( pDataBasicTeam.m_stTeamBasic.m_indexNation == pData[iCntList].m_indexNation){
-				for(int nSprBgCnt = 0; nSprBgCnt < tempItem.m_UISprBG.Length ; nSprBgCnt++){
-					tempItem.m_UISprBG[nSprBgCnt].color = new Color(1f, 1f, 1f);
-					tempItem.m_UISprBG[nSprBgCnt].spriteName = "Players More_t_box03";
+				for(int nSprBgCnt = 0; nSprBgCnt < pScrollItem.m_UISprBG.Length ; nSprBgCnt++){
+					pScrollItem.m_UISprBG[nSprBgCnt].color = new Color(1f, 1f, 1f);
+					pScrollItem.m_UISprBG[nSprBgCnt].spriteName = "Players More_t_box03";
 				}
 			}
 			

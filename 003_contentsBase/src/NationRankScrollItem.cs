@@ -57,10 +57,10 @@ public class NationRankScrollItem : MonoBehaviour {
 	
 	void OnClick()
 	{
-		string strTemp		= "NationRank_item_";
+		string strItemPrefix		= "NationRank_item_";
 		// Recovers the row index from the object name set by NationRankScroll. A name without a
 		// numeric suffix makes Convert throw.
-		int nIdx 			= Convert.ToInt32( this.name.Substring( strTemp.Length, (this.name.Length - strTemp.Length )));
+		int nIdx 			= Convert.ToInt32( this.name.Substring( strItemPrefix.Length, (this.name.Length - strItemPrefix.Length )));
 		appLog.Log("NationRankScrollItem::OnClick()   nIdx : " + nIdx );
 		
 	}
