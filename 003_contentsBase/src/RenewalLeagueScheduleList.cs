@@ -91,17 +91,17 @@ public class RenewalLeagueScheduleList : MonoReusableItemSetter
         // Keeps at least four rows after the chosen index. Example: nLastGameOfDay 10 and index 8
         // give a gap of 2, so the index moves back 2 to 6. The result is never below
         // nFirstGameOfDay.
-        int iTemp = iShowIndex;
+        int iTopIndex = iShowIndex;
         int iLGameIndex = nLastGameOfDay - iShowIndex;
         if (iLGameIndex < 4)
         {
-            iTemp = iTemp - (4 - iLGameIndex);
+            iTopIndex = iTopIndex - (4 - iLGameIndex);
         }
-        if (iTemp < nFirstGameOfDay)
-            iTemp = nFirstGameOfDay;
+        if (iTopIndex < nFirstGameOfDay)
+            iTopIndex = nFirstGameOfDay;
 
-        appLog.Log("GetShowIndex : " + iTemp);
-        return iTemp;
+        appLog.Log("GetShowIndex : " + iTopIndex);
+        return iTopIndex;
     }
 
     /// <summary>
@@ -129,20 +129,20 @@ public class RenewalLeagueScheduleList : MonoReusableItemSetter
             iShowIndex = nLastGameOfDay;
         }
 
-        int iTemp = iShowIndex;
+        int iTopIndex = iShowIndex;
         int iLGameIndex = nLastGameOfDay - iShowIndex;
         if (iLGameIndex < 4)
         {
-            iTemp = iTemp - (4 - iLGameIndex);
+            iTopIndex = iTopIndex - (4 - iLGameIndex);
         }
-        if (iTemp < nFirstGameOfDay)
-            iTemp = nFirstGameOfDay;
+        if (iTopIndex < nFirstGameOfDay)
+            iTopIndex = nFirstGameOfDay;
 
-        appLog.Log(string.Format("절대좌표 : {0}, iShowIndex {1}, 오늘의 첫번째경기 {2}, 오늘의 마지막경기 {3} ", iShowIndex, iTemp, nFirstGameOfDay, nLastGameOfDay));
+        appLog.Log(string.Format("절대좌표 : {0}, iShowIndex {1}, 오늘의 첫번째경기 {2}, 오늘의 마지막경기 {3} ", iShowIndex, iTopIndex, nFirstGameOfDay, nLastGameOfDay));
 
         // This is only the starting value for m_fAccValue. SetMatchListPosition later overrides
         // its step with a constant.
-        m_fAccValue = iTemp * m_gd.cellHeight * 10;
+        m_fAccValue = iTopIndex * m_gd.cellHeight * 10;
 
         if (m_flagMoveMatchScroll)
         {
