@@ -522,16 +522,16 @@ public class SquadUI : MonoBehaviour
 
         appLog.LogError(record.m_fTime);
 
-        // temp starts with indices 0 to 17. Each starter's original index is removed, so what
-        // remains are the bench indices, and the loop below reads temp[0] to temp[6].
-        List<byte> temp = new List<byte>();
+        // listBenchIndex starts with indices 0 to 17. Each starter's original index is removed, so what
+        // remains are the bench indices, and the loop below reads listBenchIndex[0] to listBenchIndex[6].
+        List<byte> listBenchIndex = new List<byte>();
 
-        // Bench players get locations 101, 102 and so on in temp order, so the fourth gets 104.
-        int nBackUpnumber = 101;
+        // Bench players get locations 101, 102 and so on in listBenchIndex order, so the fourth gets 104.
+        int nBackUpnumber = (int)eLocationPlayer.SUB_1;
 
-        for (int i = 0; i < 18; ++i)
+        for (int i = 0; i < MatchDefine.con_iMatchPlayers; ++i)
         {
-            temp.Add((byte)i);
+            listBenchIndex.Add((byte)i);
         }
 
         for(int i = 0; i < (int)E_MatchPosition.POSITION_MAX; ++i)
@@ -560,21 +560,21 @@ public class SquadUI : MonoBehaviour
 
                 // The break right after Remove is required, because continuing a foreach over a
                 // list that just changed throws.
-                foreach (byte temp_index in temp)
+                foreach (byte byIndex in listBenchIndex)
                 {
-                    if (temp_index == (byte)nNumber)
+                    if (byIndex == (byte)nNumber)
                     {
-                        temp.Remove(temp_index);
+                        listBenchIndex.Remove(byIndex);
                         break;
                     }
                 }
             }
         }
 
-        // Exactly seven bench entries, so temp must still hold at least seven indices here.
-        for(int i = 0; i < 7; ++i)
+        // Exactly seven bench entries, so listBenchIndex must still hold at least seven indices here.
+        for(int i = 0; i < MatchDefine.con_iSubstitutePlayers; ++i)
         {
-            S_Position replace = new S_Position(temp[i], (byte)nBackUpnumber);
+            S_Position replace = new S_Position(listBenchIndex[i], (byte)nBackUpnumber);
 
             // 선수 생성
             T_stPlayerInfo playerInfo = MatchUtil.ConvertPlayerInfoClientToServer(matchTeam[index].m_stPlayerInfo[replace.OriginalIdx], record.m_Player[index, replace.OriginalIdx]);
@@ -746,8 +746,8 @@ public class SquadUI : MonoBehaviour
                     // A starter's position comes from its location, while substitutes copy the
                     // position of their slot's base item.
                     objTop11.transform.localPosition = FormationBase.GetLoctionPos(kv.Value.m_eLocation);
-                    PlayerInfoSmall tempTop11 = objTop11.GetComponent<PlayerInfoSmall>();
-                    tempTop11.SetData(pPlayerInfoTemp, PlayerInfoSmall.ePlayerInfoSmallType.TeamLineup_Formation);
+                    PlayerInfoSmall comTop11 = objTop11.GetComponent<PlayerInfoSmall>();
+                    comTop11.SetData(pPlayerInfoTemp, PlayerInfoSmall.ePlayerInfoSmallType.TeamLineup_Formation);
                     objTop11.SetActive(true);
 
                     // 업데이트 용 데이터 할당
@@ -767,8 +767,8 @@ public class SquadUI : MonoBehaviour
                     objSub = comTeamLineUpFormationMain.comFormationSubObject.listGobSub[nSubIndex];
                     objSub.SetActive(true);
                     objSub.transform.localPosition = gobFormationBase.transform.localPosition;
-                    PlayerInfoSmall tempSub = objSub.GetComponent<PlayerInfoSmall>();
-                    tempSub.SetData(pPlayerInfoTemp, PlayerInfoSmall.ePlayerInfoSmallType.TeamLineup_Formation);
+                    PlayerInfoSmall comSub = objSub.GetComponent<PlayerInfoSmall>();
+                    comSub.SetData(pPlayerInfoTemp, PlayerInfoSmall.ePlayerInfoSmallType.TeamLineup_Formation);
                     objSub.SetActive(true);
 
                     // 업데이트 용 데이터 할당
@@ -777,7 +777,7 @@ public class SquadUI : MonoBehaviour
                     {
                         appLog.LogError("m_dicUpdateUI에서 PLAYERSERIAL 키를 찾을 수 없습니다.   n64PlayerSerial : " + kv.Value.m_serialPlayer);
                     }
-                    updateuv_sub.comPlayerInfoSmall = tempSub;
+                    updateuv_sub.comPlayerInfoSmall = comSub;
 
                     nSubIndex++;
                     break;
@@ -1289,17 +1289,17 @@ public class SquadUI : MonoBehaviour
 
             // Keyed by location. When two tactics entries share a location, the one enumerated
             // last wins.
-            Dictionary<eLocationPlayer, T_stTacticsPlayer> dicTemp = new Dictionary<eLocationPlayer, T_stTacticsPlayer>();
+            Dictionary<eLocationPlayer, T_stTacticsPlayer> dicByLocation = new Dictionary<eLocationPlayer, T_stTacticsPlayer>();
 
             foreach (KeyValuePair<long, T_stTacticsPlayer> kv in m_pPlayerData.m_dicPlayerTactics)
             {
-                if (!dicTemp.ContainsKey(kv.Value.m_eLocation))
+                if (!dicByLocation.ContainsKey(kv.Value.m_eLocation))
                 {
-                    dicTemp.Add(kv.Value.m_eLocation, kv.Value);
+                    dicByLocation.Add(kv.Value.m_eLocation, kv.Value);
                 }
                 else
                 {
-                    dicTemp[kv.Value.m_eLocation] = kv.Value;
+                    dicByLocation[kv.Value.m_eLocation] = kv.Value;
                 }
             }
 
@@ -1310,7 +1310,7 @@ public class SquadUI : MonoBehaviour
             for (eLocationPlayer i = eLocationPlayer.LOC_START; i < eLocationPlayer.LOC_END; ++i)
             {
                 T_stTacticsPlayer stTacP;
-                if (!dicTemp.TryGetValue(i, out stTacP))
+                if (!dicByLocation.TryGetValue(i, out stTacP))
                 {
                     stTacP = new T_stTacticsPlayer();
                     stTacP.m_eLocation = i;
@@ -1329,7 +1329,7 @@ public class SquadUI : MonoBehaviour
             for (eLocationPlayer i = eLocationPlayer.SUB_1; i <= eLocationPlayer.SUB_7; ++i)
             {
                 T_stTacticsPlayer stTacP;
-                if (!dicTemp.TryGetValue(i, out stTacP))
+                if (!dicByLocation.TryGetValue(i, out stTacP))
                 {
                     stTacP = new T_stTacticsPlayer();
                     stTacP.m_eLocation = i;
@@ -1398,19 +1398,19 @@ public class SquadUI : MonoBehaviour
 
             sendPacket.m_stTacticsTeam.m_vecTacticsPlayerRoll.Clear();
 
-			List<long> listTemp = new List<long>();
+			List<long> listRollSerial = new List<long>();
             // Roll entries are rebuilt so serial 0 is dropped.
             foreach (KeyValuePair<ePlayerTacticsRoll, T_stTacticsPlayerRoll> kv in m_pPlayerData.m_dicTacticsPlayerRoll)
 			{
-				listTemp.Clear();
+				listRollSerial.Clear();
 
 				T_stTacticsPlayerRoll stNew = new T_stTacticsPlayerRoll();
 				stNew.m_ePlayerTacticsRoll = kv.Value.m_ePlayerTacticsRoll;
 				for(int i = 0; i < kv.Value.m_vecSerialPlayers.Length();++i)
 				{
-					listTemp.Add((long)kv.Value.m_vecSerialPlayers[i]);
+					listRollSerial.Add((long)kv.Value.m_vecSerialPlayers[i]);
 				}
-				foreach(long player in listTemp)
+				foreach(long player in listRollSerial)
 				{
 					if(player != 0)
 					{
@@ -1450,7 +1450,7 @@ public class SquadUI : MonoBehaviour
             logFilTacticsPlayer += " \n\n\n m_serialTeam : " + sendPacket.m_serialTeam + " m_keyRoute : " + sendPacket.m_keyRoute;
             appLog.Log(logFilTacticsPlayer);
 
-            dicTemp.Clear();
+            dicByLocation.Clear();
         }
 
 		// Only changed shirt numbers are sent. A player whose number equals its entry in
@@ -1462,10 +1462,10 @@ public class SquadUI : MonoBehaviour
 		{
 			appLog.LogWarning("m_byUniformNumber : " + kv.Value.m_byUniformNumber + ",  m_serialPlayer : " + kv.Value.m_stPlayerInfoBasic.m_serialPlayer + ",  m_strPlayerName : " + kv.Value.m_stPlayerInfoBasic.m_strPlayerName);
 
-			byte temp;
-			if(m_pPlayerData.m_dicPlayerInfoBacknumberOriginal.TryGetValue(kv.Value.m_stPlayerInfoBasic.m_serialPlayer, out temp))
+			byte byOriginalBacknumber;
+			if(m_pPlayerData.m_dicPlayerInfoBacknumberOriginal.TryGetValue(kv.Value.m_stPlayerInfoBasic.m_serialPlayer, out byOriginalBacknumber))
 			{
-				if(temp == kv.Value.m_byUniformNumber)
+				if(byOriginalBacknumber == kv.Value.m_byUniformNumber)
 					continue;
 			}
 			T_stPlayerUniformNumber add = new T_stPlayerUniformNumber();
@@ -2515,27 +2515,27 @@ public class SquadUI : MonoBehaviour
 
         // Two options for the extension popup: a roster slot increase priced from the current max
         // count, with a price of 0 or less shown as 0, and stamina recovery for all.
-        ExtentionPopupType stTemp = new ExtentionPopupType();
-        stTemp.eMoneyType = UIPlayerExtentionContent.MONEYTYPE.GAMECASH;
-        stTemp.eTitleType = UIPlayerExtentionContent.TITLETYPE.EXTEND_TEAM;
-        stTemp.m_vPos = new Vector3(108.0f, -74.0f, -10.0f);
-        stTemp.m_lMoneyValue = UIDefineInfo.GetCashUse(eCashUseType.eCashUseType_PlayerMaxCount_Increase, pMainData.m_stMainInfo.m_stMyTeam.m_nPlayerMaxCount, 0f, 0f, 0f);
-        appLog.Log("eCashUseType_PlayerMaxCount_Increase : "+stTemp.m_lMoneyValue);
-        if (0 >= stTemp.m_lMoneyValue)
+        ExtentionPopupType stPopupInfo = new ExtentionPopupType();
+        stPopupInfo.eMoneyType = UIPlayerExtentionContent.MONEYTYPE.GAMECASH;
+        stPopupInfo.eTitleType = UIPlayerExtentionContent.TITLETYPE.EXTEND_TEAM;
+        stPopupInfo.m_vPos = new Vector3(108.0f, -74.0f, -10.0f);
+        stPopupInfo.m_lMoneyValue = UIDefineInfo.GetCashUse(eCashUseType.eCashUseType_PlayerMaxCount_Increase, pMainData.m_stMainInfo.m_stMyTeam.m_nPlayerMaxCount, 0f, 0f, 0f);
+        appLog.Log("eCashUseType_PlayerMaxCount_Increase : "+stPopupInfo.m_lMoneyValue);
+        if (0 >= stPopupInfo.m_lMoneyValue)
         {
-            stTemp.m_lMoneyValue = 0;
+            stPopupInfo.m_lMoneyValue = 0;
         }
 
-        listExtentionPopupInfo.Add(stTemp);
+        listExtentionPopupInfo.Add(stPopupInfo);
 
-            stTemp = new ExtentionPopupType();
-        stTemp.eMoneyType = UIPlayerExtentionContent.MONEYTYPE.GAMECASH;
-        stTemp.eTitleType = UIPlayerExtentionContent.TITLETYPE.RESTOREALL_TEAM;
-        stTemp.m_vPos = new Vector3(351.0f, -74.0f, -10.0f);
+            stPopupInfo = new ExtentionPopupType();
+        stPopupInfo.eMoneyType = UIPlayerExtentionContent.MONEYTYPE.GAMECASH;
+        stPopupInfo.eTitleType = UIPlayerExtentionContent.TITLETYPE.RESTOREALL_TEAM;
+        stPopupInfo.m_vPos = new Vector3(351.0f, -74.0f, -10.0f);
         
-        stTemp.m_lMoneyValue = UIDefineInfo.GetCashUse(eCashUseType.eCashUseType_Stamina_RecoveryAll, 0f, 0f, 0f, 0f);
+        stPopupInfo.m_lMoneyValue = UIDefineInfo.GetCashUse(eCashUseType.eCashUseType_Stamina_RecoveryAll, 0f, 0f, 0f, 0f);
         
-        listExtentionPopupInfo.Add(stTemp);
+        listExtentionPopupInfo.Add(stPopupInfo);
 
         if (null != appUIMgr.Instance.m_ltExtentionPopupInfo)
         {
@@ -2769,8 +2769,8 @@ public class SquadUI : MonoBehaviour
                 TeamMembersItem item = trans.GetChild(0).GetComponent<TeamMembersItem>();
                 if (!pPlayerData.m_dicSimpleTransferInfo.ContainsKey(item.m_pPlayerInfo.m_stPlayerInfoBasic.m_serialPlayer))
                 {
-                    T_stPlayerMarketInfo temp = new T_stPlayerMarketInfo();
-                    pPlayerData.m_dicSimpleTransferInfo.Add(item.m_pPlayerInfo.m_stPlayerInfoBasic.m_serialPlayer, temp);
+                    T_stPlayerMarketInfo stMarketInfo = new T_stPlayerMarketInfo();
+                    pPlayerData.m_dicSimpleTransferInfo.Add(item.m_pPlayerInfo.m_stPlayerInfoBasic.m_serialPlayer, stMarketInfo);
                     bSuccess = false;
                 }
             }
@@ -2877,10 +2877,10 @@ public class SquadUI : MonoBehaviour
 
             m_pPlayerData.m_dicPlayerTactics[kv.Key].m_eLocation = listLocation[nIndex];
 
-            UpdateUI_TeamLineup updateTemp =  m_dicUpdateUI[kv.Value.m_serialPlayer];
+            UpdateUI_TeamLineup updateLineup =  m_dicUpdateUI[kv.Value.m_serialPlayer];
             // Reads the location just assigned, since it is the same object.
-            updateTemp.comPlayerInfoSmall.transform.localPosition = FormationBase.GetLoctionPos(kv.Value.m_eLocation);
-            updateTemp.UpdateUI();
+            updateLineup.comPlayerInfoSmall.transform.localPosition = FormationBase.GetLoctionPos(kv.Value.m_eLocation);
+            updateLineup.UpdateUI();
             ++nIndex;
         }
     }
@@ -2940,10 +2940,10 @@ public class SquadUI : MonoBehaviour
         // throws if a roll key is already present.
         for (ePlayerTacticsRoll i = ePlayerTacticsRoll.PLAYER_ROLL_START; i < ePlayerTacticsRoll.PLAYER_ROLL_END; ++i)
         {
-            T_stTacticsPlayerRoll temp = new T_stTacticsPlayerRoll();
-            temp.m_ePlayerTacticsRoll = i;
+            T_stTacticsPlayerRoll stEmptyRoll = new T_stTacticsPlayerRoll();
+            stEmptyRoll.m_ePlayerTacticsRoll = i;
 
-            appData.m_dicTacticsPlayerRoll.Add(i, temp);
+            appData.m_dicTacticsPlayerRoll.Add(i, stEmptyRoll);
         }
 
         for (int i = 0; i < appData.TacticsTeam.m_vecTacticsPlayerRoll.Length(); ++i)
