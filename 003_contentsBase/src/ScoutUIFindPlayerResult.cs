@@ -356,8 +356,8 @@ public class ScoutUIFindPlayerResult : MonoBehaviour
 		// 찾아진 선수가 있는 지역으로 한다.
 		nCurrentFindCount = 0;
 
-		int		nTemp	= pRegion.m_ScoutFindInfo.m_nCurrentInformation - pRegion.m_region.m_usCurrentInformation;
-		m_pTotalFindData.nInfoValue = nTemp;
+		int		nGainedInfo	= pRegion.m_ScoutFindInfo.m_nCurrentInformation - pRegion.m_region.m_usCurrentInformation;
+		m_pTotalFindData.nInfoValue = nGainedInfo;
 		m_pTotalFindData.nTotalInfoValue = pRegion.m_ScoutFindInfo.m_nCurrentInformation;
 		m_pTotalFindData.nPrevInfoValue = pRegion.m_region.m_usCurrentInformation;
 
@@ -432,10 +432,10 @@ public class ScoutUIFindPlayerResult : MonoBehaviour
 		MaxInfoValue.text = fMaxValue.ToString();	// 최대 인포량
 		m_pTotalFindData.nMaxInfoValue = (int)fMaxValue;
 
-		// Current info minus nTemp is the previous info, so the gauge starts at the old value. For
+		// Current info minus nGainedInfo is the previous info, so the gauge starts at the old value. For
 		// example, current 60 and prev 40 with max 200 gives 0.2. DisplayLeftUpdate later grows it
 		// toward 60 / 200.
-		TotalInfoGraph.fillAmount		= fMaxValue > 0 ? (pRegion.m_ScoutFindInfo.m_nCurrentInformation - nTemp) / fMaxValue : 0f;
+		TotalInfoGraph.fillAmount		= fMaxValue > 0 ? (pRegion.m_ScoutFindInfo.m_nCurrentInformation - nGainedInfo) / fMaxValue : 0f;
 		if(TotalInfoGraph.fillAmount > 1f)
 			TotalInfoGraph.fillAmount	= 1f;
 		CurrentInfoGraph.fillAmount		= TotalInfoGraph.fillAmount;
@@ -469,8 +469,8 @@ public class ScoutUIFindPlayerResult : MonoBehaviour
 
 		string strPath = string.Format("prefabs/03_Trade/ScoutResultPlayer/obj_{0}", GetStringLocationSpriteName(phdRegion.GetIndex()));
 		GameObject goItem = (GameObject)(Resources.Load(strPath));
-		GameObject goTemp = NGUITools.AddChild(m_RadarPlayerClip.gameObject, goItem);
-		m_RadarPlayerIcon = goTemp;
+		GameObject goRadarIcon = NGUITools.AddChild(m_RadarPlayerClip.gameObject, goItem);
+		m_RadarPlayerIcon = goRadarIcon;
 
 		if (m_RadarPlayerIcon == null)
 		{
@@ -1233,13 +1233,13 @@ public class ScoutUIFindPlayerResult : MonoBehaviour
 
 		appLog.LogError("PointCountEnd");
 		DetailFindPlayers.gameObject.SetActive(true);
-		int nTemp = 0;
+		int nShownCount = 0;
 		if(bSkillInvoke)
 		{
-			nTemp = m_pTotalFindData.nFindPlayerCount - 1;
-			if(nTemp < 0)
+			nShownCount = m_pTotalFindData.nFindPlayerCount - 1;
+			if(nShownCount < 0)
 			{
-				nTemp = 0;
+				nShownCount = 0;
 			}
 
 			// When the skill fired, the last player is left out of the shown count and revealed by
@@ -1249,9 +1249,9 @@ public class ScoutUIFindPlayerResult : MonoBehaviour
 		else
 		{
 			DetailFindPlayers.GetComponent<TweenScale>().callWhenFinished = "LeftUp_End";
-			nTemp = m_pTotalFindData.nFindPlayerCount;
+			nShownCount = m_pTotalFindData.nFindPlayerCount;
 		}
-		DetailFindPlayers.text = nTemp.ToString();
+		DetailFindPlayers.text = nShownCount.ToString();
 		DetailFindPlayers.GetComponent<TweenScale>().Reset();
 		DetailFindPlayers.GetComponent<TweenScale>().enabled = true;
 	}
@@ -1671,12 +1671,12 @@ public class ScoutUIFindPlayerResult : MonoBehaviour
 
 		if(bSkillInvoke)
 		{
-			int nTemp = m_pTotalFindData.nFindPlayerCount - 1;
-			if(nTemp < 0)
+			int nShownCount = m_pTotalFindData.nFindPlayerCount - 1;
+			if(nShownCount < 0)
 			{
-				nTemp = 0;
+				nShownCount = 0;
 			}
-			DetailFindPlayers.text = nTemp.ToString();
+			DetailFindPlayers.text = nShownCount.ToString();
 			SkillTextScale.gameObject.SetActive(true);
 		}
 		else
