@@ -147,10 +147,10 @@ public class PlayerSkillGrowthAnimation : MonoBehaviour {
         {
             // Children must be named spr_1, spr_2, ... in order. A child that is missing or has no
             // UISprite is skipped, so the lists can hold fewer entries than childCount.
-            Transform tempTransform = m_objText.transform.FindChild("spr_" + (i + 1));
-            if (tempTransform != null)
+            Transform trSprite = m_objText.transform.FindChild("spr_" + (i + 1));
+            if (trSprite != null)
             {
-                UISprite spr = (tempTransform.gameObject).GetComponent<UISprite>();
+                UISprite spr = (trSprite.gameObject).GetComponent<UISprite>();
                 if (spr != null)
                 {
                     m_listSprText.Add(spr);
