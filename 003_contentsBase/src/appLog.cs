@@ -144,7 +144,7 @@ public class fileLog : pseudoLog
         }
 
         System.Security.Cryptography.SHA256 sha = System.Security.Cryptography.SHA256.Create();
-        byte[] testArray = sha.ComputeHash(System.Text.Encoding.UTF8.GetBytes(m_con_strSecretFileLog));
+        byte[] arrSecret = sha.ComputeHash(System.Text.Encoding.UTF8.GetBytes(m_con_strSecretFileLog));
 
         // 파일로그 기본정보
         S_FileLogBase baseInfo = new S_FileLogBase();
