@@ -429,31 +429,31 @@ public class SeasonInfoDataMgr : utilSingleTon<SeasonInfoDataMgr>
 		
 		// Same remaining-season count as in MakeContractRetire. Fewer seasons left sorts first,
 		// then the older player, then the higher average ability.
-		int aYear = a.m_nContractEndSeason - pAppDataMain.GetSerialSeason() + 1;
-		int bYear = b.m_nContractEndSeason - pAppDataMain.GetSerialSeason() + 1;
+		int nYearsLeftA = a.m_nContractEndSeason - pAppDataMain.GetSerialSeason() + 1;
+		int nYearsLeftB = b.m_nContractEndSeason - pAppDataMain.GetSerialSeason() + 1;
 		
-		if( aYear == bYear )
+		if( nYearsLeftA == nYearsLeftB )
 		{
-			int aAge = PlayerFunction.GetPlayerAge( a, pAppDataMain.GetSerialSeason() );
-			int bAge = PlayerFunction.GetPlayerAge( b, pAppDataMain.GetSerialSeason() );
-			if( aAge == bAge )
+			int nAgeA = PlayerFunction.GetPlayerAge( a, pAppDataMain.GetSerialSeason() );
+			int nAgeB = PlayerFunction.GetPlayerAge( b, pAppDataMain.GetSerialSeason() );
+			if( nAgeA == nAgeB )
 			{
 				bool bIsGK = false;
                 if (UIDefineInfo.ConvertBestPosition(a.m_stPosition) == UIDefineInfo.PositionType.GK)
 					bIsGK = true;
-                float f1 = UIDefineInfo.GetAverageAbility(a.m_stAbility, bIsGK);
+                float fAvgA = UIDefineInfo.GetAverageAbility(a.m_stAbility, bIsGK);
 				
 				bIsGK = false;
 				if (UIDefineInfo.ConvertBestPosition(b.m_stPosition) == UIDefineInfo.PositionType.GK)
 					bIsGK = true;
-                float f2 = UIDefineInfo.GetAverageAbility(b.m_stAbility, bIsGK);
+                float fAvgB = UIDefineInfo.GetAverageAbility(b.m_stAbility, bIsGK);
 				
-				if( f1 == f2 ) return 0;
-				return f1 > f2 ? -1 : 1;
+				if( fAvgA == fAvgB ) return 0;
+				return fAvgA > fAvgB ? -1 : 1;
 			}
-			return aAge > bAge ? -1 : 1;
+			return nAgeA > nAgeB ? -1 : 1;
 		}
-		return aYear < bYear ? -1 : 1;
+		return nYearsLeftA < nYearsLeftB ? -1 : 1;
 	}
 	
 	private int CompareContract( T_stPlayerInfo a, T_stPlayerInfo b )
@@ -470,22 +470,22 @@ public class SeasonInfoDataMgr : utilSingleTon<SeasonInfoDataMgr>
 		bool bIsGK = false;
         if (UIDefineInfo.ConvertBestPosition(a.m_stPosition) == UIDefineInfo.PositionType.GK)
 			bIsGK = true;
-        float f1 = UIDefineInfo.GetAverageAbility(a.m_stAbility, bIsGK);
+        float fAvgA = UIDefineInfo.GetAverageAbility(a.m_stAbility, bIsGK);
 		bIsGK = false;
 		if (UIDefineInfo.ConvertBestPosition(b.m_stPosition) == UIDefineInfo.PositionType.GK)
 			bIsGK = true;
-        float f2 = UIDefineInfo.GetAverageAbility(b.m_stAbility, bIsGK);
+        float fAvgB = UIDefineInfo.GetAverageAbility(b.m_stAbility, bIsGK);
 		
 		// Contract list order is higher average ability first, then older first. Goalkeepers are
 		// rated by the goalkeeper average.
-		if( f1 == f2 )
+		if( fAvgA == fAvgB )
 		{
-			int aAge = PlayerFunction.GetPlayerAge( a, pAppDataMain.GetSerialSeason() );
-			int bAge = PlayerFunction.GetPlayerAge( b, pAppDataMain.GetSerialSeason() );
-			if( aAge == bAge ) return 0;
-			return aAge > bAge ? -1 : 1;
+			int nAgeA = PlayerFunction.GetPlayerAge( a, pAppDataMain.GetSerialSeason() );
+			int nAgeB = PlayerFunction.GetPlayerAge( b, pAppDataMain.GetSerialSeason() );
+			if( nAgeA == nAgeB ) return 0;
+			return nAgeA > nAgeB ? -1 : 1;
 		}
-		return f1 > f2 ? -1 : 1;
+		return fAvgA > fAvgB ? -1 : 1;
 	}
 	
 	private void SortContractRetire()
