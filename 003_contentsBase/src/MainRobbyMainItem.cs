@@ -36,7 +36,7 @@ public class MainRobbyMainItem : MonoBehaviour
 	/// it for a SendMessage that calls a method on this object by name. Codes above 29 leave
 	/// ChangeScene_T attached with its SceneType untouched.
 	/// </summary>
-	void SetScene( byte bType )
+	void SetScene( byte byType )
 	{
 		ChangeScene_T csSceneChange = transform.gameObject.GetComponent<ChangeScene_T>();
 		if( null == csSceneChange )
@@ -46,7 +46,7 @@ public class MainRobbyMainItem : MonoBehaviour
 								
 		SendMessage csSendMessage = gameObject.GetComponent<SendMessage>();		
 		
-		switch( bType )
+		switch( byType )
 		{
 			case 0 :		
 					// Code 0 attaches the alert popup right away, while the tile is being set up,

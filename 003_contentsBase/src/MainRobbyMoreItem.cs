@@ -72,7 +72,7 @@ public class MainRobbyMoreItem : MonoBehaviour
 	/// Same code table as MainRobbyMainItem.SetScene, plus badge registration for codes 5 and 20.
 	/// The two tables must be kept in step when codes are added.
 	/// </summary>
-	void SetScene( byte bType )
+	void SetScene( byte byType )
 	{
 		ChangeScene_T csSceneChange = transform.gameObject.GetComponent<ChangeScene_T>();
 		if( null == csSceneChange )
@@ -82,7 +82,7 @@ public class MainRobbyMoreItem : MonoBehaviour
 								
 		SendMessage csSendMessage = gameObject.GetComponent<SendMessage>();		
 		
-		switch( bType )
+		switch( byType )
 		{
 			case 0 :		
 					utilCommon.utilSingleTon<appMgr.appUIMgr>.Instance.AttachPopupUI( null, string.Empty, "$KeyString:UI_AddList_41", null, string.Empty, null, string.Empty, appMgr.E_EffectSoundType.AlertAlarm, string.Empty );
