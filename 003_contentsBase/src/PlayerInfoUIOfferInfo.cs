@@ -90,12 +90,12 @@ public class PlayerInfoUIOfferInfo : MonoBehaviour
             appDataMain data = (appDataMain)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0L);
             // Seconds from the server time to the end of betting. For example, 3725 shows
             // 01:02:05; hours wrap at 24.
-            double iLeftTime = T_MINIDATETIME.DateDiff("s", data.GetServerMinidate(), stScoutPlayerAbil.m_infoGoods.m_dateEndBetting);
-            if (iLeftTime > 0)
+            double dLeftTime = T_MINIDATETIME.DateDiff("s", data.GetServerMinidate(), stScoutPlayerAbil.m_infoGoods.m_dateEndBetting);
+            if (dLeftTime > 0)
             {
-                int iSec = (int)(iLeftTime % 60);
-                int iMin = (int)((iLeftTime / 60) % 60);
-                int iHour = (int)((iLeftTime / 3600) % 24);
+                int iSec = (int)(dLeftTime % 60);
+                int iMin = (int)((dLeftTime / 60) % 60);
+                int iHour = (int)((dLeftTime / 3600) % 24);
 
                 finishTimeLabel.text = iHour.ToString("00") + ":" + iMin.ToString("00") + ":" + iSec.ToString("00");
             }

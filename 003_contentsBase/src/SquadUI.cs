@@ -1496,8 +1496,8 @@ public class SquadUI : MonoBehaviour
 			appDataMain pMainData = (appDataMain)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 			if (pMainData != null)
 			{
-				double nTimeDiff = T_MINIDATETIME.DateDiff("s", pMainData.GetServerMinidate(), WncMgr.Instance.m_T_stWorldcupDate__Entry_Control.m_dateEnd);
-                if (nTimeDiff <= 0.0)
+				double dTimeDiff = T_MINIDATETIME.DateDiff("s", pMainData.GetServerMinidate(), WncMgr.Instance.m_T_stWorldcupDate__Entry_Control.m_dateEnd);
+                if (dTimeDiff <= 0.0)
                 {
 					appUIMgr.Instance.AttachPopupUI(gameObject, string.Empty, "$KeyString:UI_World_select_1", null, string.Empty, null, string.Empty, E_EffectSoundType.AlertAlarm, string.Empty);
 				}
