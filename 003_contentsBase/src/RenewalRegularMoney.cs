@@ -65,7 +65,7 @@ public class RenewalRegularMoney : MonoBehaviour {
 			}
 		}
 
-		ushort uiKey = 0;
+		ushort usRewardIndex = 0;
 		// Produces one reward parameter per competition-1 reward group, in table order. The loop
 		// below reads fifteen of them, so the table needs at least fifteen groups.
 		for(int i=0; i<listRewardGroup.Count; i++)
@@ -77,10 +77,10 @@ public class RenewalRegularMoney : MonoBehaviour {
 			{
 				// Only the last linked reward of the group counts. An empty group keeps the key
 				// from the previous group, or 0 for the first.
-				uiKey = pkLinkData.GetIndex();
+				usRewardIndex = pkLinkData.GetIndex();
 			}
 
-			hdReward reward      = (hdReward)theManagerBaseData.Instance.GetBaseData( TTYPE.eData_Reward, uiKey);
+			hdReward reward      = (hdReward)theManagerBaseData.Instance.GetBaseData( TTYPE.eData_Reward, usRewardIndex);
 
 			listRewardParam.Add(reward.m_nRewardParam2);
 		}
