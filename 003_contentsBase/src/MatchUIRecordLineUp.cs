@@ -27,7 +27,7 @@ public class MatchUIRecordLineUp : MonoBehaviour
 	/// </summary>
 	void MakeItemList()
 	{
-		for (int i = 0; i < 18; i++)
+		for (int i = 0; i < MatchDefine.con_iMatchPlayers; i++)
 	    {
 			GameObject HomeObj = NGUITools.AddChild(HomeListPanel, ListItemObject);
 			HomeObj.transform.localPosition = new Vector3(20,-159 - (i * 56),ListItemObject.transform.localPosition.z);
@@ -68,13 +68,13 @@ public class MatchUIRecordLineUp : MonoBehaviour
 		kSidePlayerList[(int)E_HometownType.Away] = new List<byte>();
 		int iSubPosLocation = (int)eLocationPlayer.SUB_1;
 		
-		for (int i = 0; i < 18; ++i)
+		for (int i = 0; i < MatchDefine.con_iMatchPlayers; ++i)
 		{
 			kSidePlayerList[(int)E_HometownType.Home].Add((byte)i);
 			kSidePlayerList[(int)E_HometownType.Away].Add((byte)i);
 		}
 		
-		for (int i = 0; i < 11; ++i)
+		for (int i = 0; i < MatchDefine.con_iStarterPlayers; ++i)
 		{
 			S_Position kPosition = teamInfo[(int)E_HometownType.Home].m_stFormation.GetLocaction((byte)i);
 			// Maps a live slot to the player's index in the original squad; player info and the
@@ -114,15 +114,15 @@ public class MatchUIRecordLineUp : MonoBehaviour
 		}
 		// Substitutes take location eSub, eSub+1 and so on, one per substitute in order, and are
 		// built from the leftover slot values rather than a formation.
-		for (int i = 0; i < 7; ++i)
+		for (int i = 0; i < MatchDefine.con_iSubstitutePlayers; ++i)
 		{
 			S_Position kPosition = new S_Position(kSidePlayerList[(int)E_HometownType.Home][i], (byte)iSubPosLocation);
-			int idx = MatchDataMgr.Instance.m_MatchTeam[(int)E_HometownType.Home].m_arrOriginalIndexByLiveIndex[11 + i];
-			HomeListPanel.transform.GetChild(11 + i).GetComponent<MatchUIRecordLineUpPlayer>().SetData(teamInfo[(int)E_HometownType.Home].m_stPlayerInfo[idx],recordHistory.m_Player[(int)E_HometownType.Home, idx], kPosition , i + 11);
+			int idx = MatchDataMgr.Instance.m_MatchTeam[(int)E_HometownType.Home].m_arrOriginalIndexByLiveIndex[MatchDefine.con_iStarterPlayers + i];
+			HomeListPanel.transform.GetChild(MatchDefine.con_iStarterPlayers + i).GetComponent<MatchUIRecordLineUpPlayer>().SetData(teamInfo[(int)E_HometownType.Home].m_stPlayerInfo[idx],recordHistory.m_Player[(int)E_HometownType.Home, idx], kPosition , i + MatchDefine.con_iStarterPlayers);
 			
 			kPosition = new S_Position(kSidePlayerList[(int)E_HometownType.Away][i], (byte)iSubPosLocation);
-			idx = MatchDataMgr.Instance.m_MatchTeam[(int)E_HometownType.Away].m_arrOriginalIndexByLiveIndex[11 + i];
-			AwayListPanel.transform.GetChild(11 + i).GetComponent<MatchUIRecordLineUpPlayer>().SetData(teamInfo[(int)E_HometownType.Away].m_stPlayerInfo[idx],recordHistory.m_Player[(int)E_HometownType.Away, idx], kPosition , i + 11);
+			idx = MatchDataMgr.Instance.m_MatchTeam[(int)E_HometownType.Away].m_arrOriginalIndexByLiveIndex[MatchDefine.con_iStarterPlayers + i];
+			AwayListPanel.transform.GetChild(MatchDefine.con_iStarterPlayers + i).GetComponent<MatchUIRecordLineUpPlayer>().SetData(teamInfo[(int)E_HometownType.Away].m_stPlayerInfo[idx],recordHistory.m_Player[(int)E_HometownType.Away, idx], kPosition , i + MatchDefine.con_iStarterPlayers);
 			++iSubPosLocation;
 		}
 	}

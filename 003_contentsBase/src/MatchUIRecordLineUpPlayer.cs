@@ -49,7 +49,7 @@ public class MatchUIRecordLineUpPlayer : MonoBehaviour
 		// Rating is stored in tenths, e.g. 73 shows as 7.3.
 		float rate = playerRecord.m_iRating /10.0f;
 		// A starter whose rating is zero shows 6.0; a substitute with zero stays 0.0.
-		if( float.Epsilon >= Mathf.Abs(rate) && 11 > iLiveIndex )
+		if( float.Epsilon >= Mathf.Abs(rate) && MatchDefine.con_iStarterPlayers > iLiveIndex )
 		{
 			rate = 6.0f;
 		}

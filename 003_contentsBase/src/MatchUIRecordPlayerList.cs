@@ -17,7 +17,7 @@ public class MatchUIRecordPlayerList : MonoBehaviour {
 	{
 		// Eighteen rows: the first 11 hold starters in formation order, the last 7 hold
 		// substitutes.
-		for( int i = 0 ; i < 18 ; ++i )
+		for( int i = 0 ; i < MatchDefine.con_iMatchPlayers ; ++i )
 		{
 			GameObject item=NGUITools.AddChild(ListPanel, ListItemObject);
 			item.transform.localPosition = new Vector3(ListItemObject.transform.localPosition.x ,-134 + i*-60 , ListItemObject.transform.localPosition.z);
@@ -51,14 +51,14 @@ public class MatchUIRecordPlayerList : MonoBehaviour {
 
 		// Substitutes get location codes from 101 upward so they are told apart from pitch
 		// locations.
-		int	iPositionIdx					= 101;
+		int	iPositionIdx					= (int)eLocationPlayer.SUB_1;
 
-		for (int i=0; i<18; i++)
+		for (int i=0; i<MatchDefine.con_iMatchPlayers; i++)
 		{
 			listOriginalIdx.Add((byte)i);
 		}
 							
-		for ( int i = 0 ; i < 11 ; ++i )
+		for ( int i = 0 ; i < MatchDefine.con_iStarterPlayers ; ++i )
 		{
 			S_Position stPos 							= stMatchTeam[byTeamIndex].m_stFormation.GetLocaction((byte)i);
 			int iOriginalIdx							= stPos.OriginalIdx;
@@ -78,13 +78,13 @@ public class MatchUIRecordPlayerList : MonoBehaviour {
 			}
 		}
 
-		for ( int i = 0 ; i < 7 ; ++i )
+		for ( int i = 0 ; i < MatchDefine.con_iSubstitutePlayers ; ++i )
 		{
 			// Assumes the 11 starters had distinct original indices; otherwise fewer than 7 remain
 			// and this indexing throws.
 			S_Position stPos							= new S_Position( listOriginalIdx[i], (byte)iPositionIdx );
 			
-			ListPanel.transform.GetChild(11+i).GetComponent<MatchUIRecordPlayerListItem>().SetData( stMatchTeam[byTeamIndex].m_stPlayerInfo [stPos.OriginalIdx],	stRecordHistory.m_Player[byTeamIndex, stPos.OriginalIdx], byTeamIndex, stPos);
+			ListPanel.transform.GetChild(MatchDefine.con_iStarterPlayers+i).GetComponent<MatchUIRecordPlayerListItem>().SetData( stMatchTeam[byTeamIndex].m_stPlayerInfo [stPos.OriginalIdx],	stRecordHistory.m_Player[byTeamIndex, stPos.OriginalIdx], byTeamIndex, stPos);
 
 			iPositionIdx++;	
 		}
@@ -99,7 +99,7 @@ public class MatchUIRecordPlayerList : MonoBehaviour {
 
 		// Restyles all 18 rows so that only the selected one is highlighted and the others are
 		// reset.
-		for ( int i = 0 ; i < 18 ; ++i )
+		for ( int i = 0 ; i < MatchDefine.con_iMatchPlayers ; ++i )
 		{
 			MatchUIRecordPlayerListItem player = ListPanel.transform.GetChild(i).GetComponent<MatchUIRecordPlayerListItem>();
 			player.BGSprite[ 0 ].spriteName = ( player == m_SelectItem )?("04_player_pick"):("Players More_t_box02");

@@ -23,7 +23,7 @@ public class MatchUIRecordPositon : MonoBehaviour
 
 
 		int iSubIndex = 0;
-		for ( int i = 0 ; i < 11 ; ++i )
+		for ( int i = 0 ; i < MatchDefine.con_iStarterPlayers ; ++i )
 		{
 			S_Position stPosition 		= stMatchTeam.m_stFormation.GetLocaction((byte)i);
 			int iListIndex 				= i;
@@ -54,8 +54,8 @@ public class MatchUIRecordPositon : MonoBehaviour
 			}
 		}
 
-		int iPlayerListIndex = 11;// 대기인원 리스트를 표시해야 합니다.
-		for ( int i = 11 ; i < 18 ; ++i )
+		int iPlayerListIndex = MatchDefine.con_iStarterPlayers;// 대기인원 리스트를 표시해야 합니다.
+		for ( int i = MatchDefine.con_iStarterPlayers ; i < MatchDefine.con_iMatchPlayers ; ++i )
 		{
 			int iListIndex 	= i;
 			if( m_eSceneType == E_SceneType.LiveOrReplay )
