@@ -87,7 +87,7 @@ public class MatchUITacticsChange : MonoBehaviour {
 			m_stMyTactics.m_stTeamDetail.m_listOption.Add(stOptionInfo);
 		}
 		
-		for(int i = 0; i < 18; i++)
+		for(int i = 0; i < MatchDefine.con_iMatchPlayers; i++)
 		{
 		for(int j =0; j < 9; j++)
 		{
@@ -161,7 +161,7 @@ public class MatchUITacticsChange : MonoBehaviour {
 		
 		// Side rows follow live order (index 0 to 17). Each row is mapped to its original index,
 		// which is then used to read player info and the record history.
-		for (int i = 0; i < 18; i++)
+		for (int i = 0; i < MatchDefine.con_iMatchPlayers; i++)
 		{
 			// get original index
 			int originalIndex = matchDataMgr.m_MatchTeam[teamIndex].m_arrOriginalIndexByLiveIndex[ i];
