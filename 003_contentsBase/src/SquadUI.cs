@@ -1669,7 +1669,7 @@ public class SquadUI : MonoBehaviour
 
         // 18 candidates are needed to cover 11 starters and 7 substitutes. With fewer, only a
         // popup appears and the lineup is untouched.
-        if (18 > listableAutoList.Count)
+        if (MatchDefine.con_iMatchPlayers > listableAutoList.Count)
         {
 			appUIMgr.Instance.AttachPopupUI(null,string.Empty, "$KeyString:UI_Autoselect_pop_2\n$KeyString:UI_Autoselect_pop_3", null, string.Empty, null, string.Empty, E_EffectSoundType.AlertAlarm, string.Empty);
         }
@@ -2372,7 +2372,7 @@ public class SquadUI : MonoBehaviour
         // Builds 11 byte pairs of (player index, location) from DicPlayerInfo.Values by position.
         // It therefore depends on the order ResetMatchData added entries: starters first, then the
         // seven bench players.
-        for (int i = 0; i < 11; ++i)
+        for (int i = 0; i < MatchDefine.con_iStarterPlayers; ++i)
         {
             // Locations above 100 are the bench values from ResetMatchData. The first byte becomes
             // location − 90, so 101 gives 11 and 107 gives 17. The second byte is the location of
@@ -2393,7 +2393,7 @@ public class SquadUI : MonoBehaviour
         // The round trip through S_MatchFormation is only logged. The packet bytes come from
         // GetArryByte below.
         S_MatchFormation formation = new S_MatchFormation(bytes);
-        for (int i = 0; i < 11; ++i)
+        for (int i = 0; i < MatchDefine.con_iStarterPlayers; ++i)
         {
             S_Position pos = formation.GetLocaction((byte)i);
             appLog.LogError(pos.OriginalIdx + "  " + pos.Location);
