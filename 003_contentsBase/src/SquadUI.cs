@@ -282,23 +282,23 @@ public class SquadUI : MonoBehaviour
         if (startData != null)
         {
 			hdWorldcupTime hdStartTime = (hdWorldcupTime)startData;
-			T_MINIDATETIME tmpSeasonDate = pMainData.GetCurrentSeasonInfo().m_timeCreated;
-			T_MINIDATETIME tStartDate = T_MINIDATETIME.DateAdd(tmpSeasonDate, hdStartTime.m_usStartDay, 0, 0, 0, 0);
+			T_MINIDATETIME tSeasonCreated = pMainData.GetCurrentSeasonInfo().m_timeCreated;
+			T_MINIDATETIME tStartDate = T_MINIDATETIME.DateAdd(tSeasonCreated, hdStartTime.m_usStartDay, 0, 0, 0, 0);
 			tStartDate = pMainData.GetLocalMinidate(tStartDate);
 			string[] sStartTime = hdStartTime.m_strStartTime.Split(':');
 			tStartDate.SetnHour(Convert.ToUInt32(sStartTime[0]));
 			tStartDate.SetnMinute(Convert.ToUInt32(sStartTime[1]));
 
-			T_MINIDATETIME tEndDate = T_MINIDATETIME.DateAdd(tmpSeasonDate, hdStartTime.m_usEndDay, 0, 0, 0, 0);
+			T_MINIDATETIME tEndDate = T_MINIDATETIME.DateAdd(tSeasonCreated, hdStartTime.m_usEndDay, 0, 0, 0, 0);
 			tEndDate = pMainData.GetLocalMinidate(tEndDate);
 			string[] sEndtime = hdStartTime.m_strEndTime.Split(':');
 			tEndDate.SetnHour(Convert.ToUInt32(sEndtime[0]));
 			tEndDate.SetnMinute(Convert.ToUInt32(sEndtime[1]));
 
-			tmpSeasonDate= pMainData.GetLocalMinidate(tmpSeasonDate);
+			tSeasonCreated= pMainData.GetLocalMinidate(tSeasonCreated);
 			// Adds 1 so a zero-day difference reads as day 1.
-			int nStartDay = (int)T_MINIDATETIME.DateDiff("d", tStartDate, tmpSeasonDate) + 1;
-			int nEndDay = (int)T_MINIDATETIME.DateDiff("d", tEndDate, tmpSeasonDate) + 1;
+			int nStartDay = (int)T_MINIDATETIME.DateDiff("d", tStartDate, tSeasonCreated) + 1;
+			int nEndDay = (int)T_MINIDATETIME.DateDiff("d", tEndDate, tSeasonCreated) + 1;
 			string startTimeString;
 			string endTimeString;
 			// D2 pads to two digits, so 9 and 5 give "09:05".
@@ -1652,17 +1652,17 @@ public class SquadUI : MonoBehaviour
 
             // //list에 추가할때 location이라는게 1명만 set되서 일일이 날라오기 때문에 들어가 있는 값을 찾아서 Add 해줘여 한다
             // //따라서 listableAutoList에 넣기전 eLocationPlayer를 다시 셋팅해주는 과정
-            T_stTacticsPlayer temptacticsPlayer;
+            T_stTacticsPlayer stTacticsPlayer;
             // Writes the player's current tactics location into its info so SetAutoLocation can
             // tell where each candidate sits now. Players without a tactics entry get LOC_NONE.
             // This changes the shared player record, not a copy.
-            if (!m_pPlayerData.m_dicPlayerTactics.TryGetValue(stPlayerData.m_stPlayerInfoBasic.m_serialPlayer, out temptacticsPlayer) )
+            if (!m_pPlayerData.m_dicPlayerTactics.TryGetValue(stPlayerData.m_stPlayerInfoBasic.m_serialPlayer, out stTacticsPlayer) )
                 {
                     stPlayerData.m_stPlayerInfoBasic.m_eLocationPlayer = eLocationPlayer.LOC_NONE;
                 }
                 else
                 {
-                     stPlayerData.m_stPlayerInfoBasic.m_eLocationPlayer =  temptacticsPlayer.m_eLocation;
+                     stPlayerData.m_stPlayerInfoBasic.m_eLocationPlayer =  stTacticsPlayer.m_eLocation;
                 }
                 listableAutoList.Add(stPlayerData);
         }
