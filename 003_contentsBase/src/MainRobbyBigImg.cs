@@ -166,11 +166,11 @@ public class MainRobbyBigImg : MonoBehaviour
 			listImgsRollingTime.RemoveAt (index);
 		}
 
-		foreach(appConfig.S_BannersInfo tempInfo in RenewalMainRobby.m_listBanner)
+		foreach(appConfig.S_BannersInfo stBannerInfo in RenewalMainRobby.m_listBanner)
 		{
-			if(tempInfo.BannerRank == iBannerRank)
+			if(stBannerInfo.BannerRank == iBannerRank)
 			{
-				RenewalMainRobby.m_listBanner.Remove(tempInfo);
+				RenewalMainRobby.m_listBanner.Remove(stBannerInfo);
 				break;
 			}
 		}
