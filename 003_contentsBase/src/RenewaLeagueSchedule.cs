@@ -78,9 +78,9 @@ public class RenewaLeagueSchedule : MonoBehaviour
 
 		for (int i = 0; i < pSchedule.m_listLeagueSchedule.Count; ++i)
 		{
-			contentsBase.T_stMatchInfoSchedule stTemp = pSchedule.m_listLeagueSchedule[i];
+			contentsBase.T_stMatchInfoSchedule stSchedule = pSchedule.m_listLeagueSchedule[i];
             // Practice games never appear, under any filter.
-            if (stTemp.m_indexCompetition == (int)contentsBase.eGameType.eGameType_Practice)
+            if (stSchedule.m_indexCompetition == (int)contentsBase.eGameType.eGameType_Practice)
                 continue;
 
 			appCommon.appDataMain pMainData = (appCommon.appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
@@ -92,42 +92,42 @@ public class RenewaLeagueSchedule : MonoBehaviour
 			{
 				// The start times are converted to local time on a copy taken from the list. This
 				// holds only if T_stMatchInfoSchedule is a struct.
-				stTemp.m_timeMatchStart = pMainData.GetLocalMinidate(stTemp.m_timeMatchStart);
-				stTemp.m_timeMatchStarted = pMainData.GetLocalMinidate(stTemp.m_timeMatchStarted);
+				stSchedule.m_timeMatchStart = pMainData.GetLocalMinidate(stSchedule.m_timeMatchStart);
+				stSchedule.m_timeMatchStarted = pMainData.GetLocalMinidate(stSchedule.m_timeMatchStarted);
 			}	
 
 			// Invalid means "all competitions": every non-practice match is kept.
 			if (m_eGameType == contentsBase.eGameType.eGameType_Invalid)
 			{
-				ltMatchData.Add(stTemp);
+				ltMatchData.Add(stSchedule);
 				continue;
 			}
 
 			switch (m_eGameType)
 			{
 				case contentsBase.eGameType.eGameType_RegularLeague:
-					if (stTemp.m_indexCompetition == (int)contentsBase.eGameType.eGameType_RegularLeague)
-						ltMatchData.Add(stTemp);
+					if (stSchedule.m_indexCompetition == (int)contentsBase.eGameType.eGameType_RegularLeague)
+						ltMatchData.Add(stSchedule);
 					break;
 
 				case contentsBase.eGameType.eGameType_FACup:
-					if (stTemp.m_indexCompetition == (int)contentsBase.eGameType.eGameType_FACup)
-						ltMatchData.Add(stTemp);
+					if (stSchedule.m_indexCompetition == (int)contentsBase.eGameType.eGameType_FACup)
+						ltMatchData.Add(stSchedule);
 					break;
 
 				case contentsBase.eGameType.eGameType_Champs:
-					if (stTemp.m_indexCompetition == (int)contentsBase.eGameType.eGameType_Champs)
-						ltMatchData.Add(stTemp);
+					if (stSchedule.m_indexCompetition == (int)contentsBase.eGameType.eGameType_Champs)
+						ltMatchData.Add(stSchedule);
 					break;
 
 				case contentsBase.eGameType.eGameType_Friendly:
-					if (stTemp.m_indexCompetition == (int)contentsBase.eGameType.eGameType_Friendly)
-						ltMatchData.Add(stTemp);
+					if (stSchedule.m_indexCompetition == (int)contentsBase.eGameType.eGameType_Friendly)
+						ltMatchData.Add(stSchedule);
 					break;
 
 				case contentsBase.eGameType.eGameType_WorldCup:
-					if (stTemp.m_indexCompetition == (int)contentsBase.eGameType.eGameType_WorldCup)
-						ltMatchData.Add(stTemp);
+					if (stSchedule.m_indexCompetition == (int)contentsBase.eGameType.eGameType_WorldCup)
+						ltMatchData.Add(stSchedule);
 					break;
 			}
 		}

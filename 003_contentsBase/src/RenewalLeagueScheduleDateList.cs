@@ -180,10 +180,10 @@ public class RenewalLeagueScheduleDateList : MonoBehaviour
 					{
 						for(int j = 0; j < infoMatch.Count; j++)
 						{
-							T_stMatchInfoSchedule tmpInfo = infoMatch[j];
-							strMatchDay = string.Format("{0}-{1}-{2}", tmpInfo.m_timeMatchStart.GetnYear(),tmpInfo.m_timeMatchStart.GetnMonth(),tmpInfo.m_timeMatchStart.GetnDay());
+							T_stMatchInfoSchedule stMatchInfo = infoMatch[j];
+							strMatchDay = string.Format("{0}-{1}-{2}", stMatchInfo.m_timeMatchStart.GetnYear(),stMatchInfo.m_timeMatchStart.GetnMonth(),stMatchInfo.m_timeMatchStart.GetnDay());
 
-							if(tmpInfo.m_eRewardMatchReceiveType == eRewardMatchReceiveType.eRewardMatchReceive_Create)
+							if(stMatchInfo.m_eRewardMatchReceiveType == eRewardMatchReceiveType.eRewardMatchReceive_Create)
 							{
 								iShowAbsoluteIndex = i;
 
@@ -234,10 +234,10 @@ public class RenewalLeagueScheduleDateList : MonoBehaviour
 					{
 						for(int j = 0; j < infoMatch.Count; j++)
 						{
-							T_stMatchInfoSchedule tmpInfo = infoMatch[j];
-							strMatchDay = string.Format("{0}-{1}-{2}", tmpInfo.m_timeMatchStart.GetnYear(),tmpInfo.m_timeMatchStart.GetnMonth(),tmpInfo.m_timeMatchStart.GetnDay());
+							T_stMatchInfoSchedule stMatchInfo = infoMatch[j];
+							strMatchDay = string.Format("{0}-{1}-{2}", stMatchInfo.m_timeMatchStart.GetnYear(),stMatchInfo.m_timeMatchStart.GetnMonth(),stMatchInfo.m_timeMatchStart.GetnDay());
 
-							if(tmpInfo.m_eRewardMatchReceiveType == eRewardMatchReceiveType.eRewardMatchReceive_Create)
+							if(stMatchInfo.m_eRewardMatchReceiveType == eRewardMatchReceiveType.eRewardMatchReceive_Create)
 							{
 								iShowAbsoluteIndex = i;
 								
@@ -252,7 +252,7 @@ public class RenewalLeagueScheduleDateList : MonoBehaviour
 							{ 
 								// Fallback candidate: the first match that is not a reward target
 								// and has no result yet, treated as the next unplayed match.
-								if(!bCheckFirst && tmpInfo.m_eRewardMatchReceiveType == eRewardMatchReceiveType.eRewardMatchReceive_Invalid && tmpInfo.m_eMatchResultType == eMatchResultType.eMatchResult_Invalid)
+								if(!bCheckFirst && stMatchInfo.m_eRewardMatchReceiveType == eRewardMatchReceiveType.eRewardMatchReceive_Invalid && stMatchInfo.m_eMatchResultType == eMatchResultType.eMatchResult_Invalid)
 								{
 									bCheckFirst = true;
 									firstCheck = strMatchDay;
