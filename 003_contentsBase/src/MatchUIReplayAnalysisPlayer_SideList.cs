@@ -85,10 +85,10 @@ public class MatchUIReplayAnalysisPlayer_SideList : MonoBehaviour
         // m_iSelected is left unchanged if the selected row object has been destroyed.
         if (m_iSelected >=0 )
         {
-            GameObject tmp = m_listObject[m_iSelected];
-            if (tmp)
+            GameObject gobSelectedRow = m_listObject[m_iSelected];
+            if (gobSelectedRow)
             {
-                tmp.transform.FindChild(const_sprListBGUP).gameObject.SetActive(false);
+                gobSelectedRow.transform.FindChild(const_sprListBGUP).gameObject.SetActive(false);
                 m_iSelected = -1;
             }
             else
