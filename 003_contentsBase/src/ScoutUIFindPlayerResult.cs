@@ -1657,7 +1657,7 @@ public class ScoutUIFindPlayerResult : MonoBehaviour
 		SearchText.text = "Complete";
 
 		// An index past every card slot, so the card chain treats all players as already shown.
-		nCurrentFindCount = 6;
+		nCurrentFindCount = FIND_PLAYER_MAX;
 		AirplanePosTween.gameObject.SetActive(false);
 		MapPointCount.gameObject.SetActive(false);
 		MapPointICon.gameObject.SetActive(false);
