@@ -63,7 +63,7 @@ public class MatchUIRecordLineUp : MonoBehaviour
 			return;
 		// Starts with slots 0 to 17 for each side and removes every slot used by a starter,
 		// leaving seven for the substitutes.
-		List<byte>[] kSidePlayerList = new List<byte>[2];
+		List<byte>[] kSidePlayerList = new List<byte>[MatchDefine.con_iTeams];
 		kSidePlayerList[(int)E_HometownType.Home] = new List<byte>();
 		kSidePlayerList[(int)E_HometownType.Away] = new List<byte>();
 		int iSubPosLocation = (int)eLocationPlayer.SUB_1;
