@@ -421,7 +421,7 @@ public class MatchUIRecordTeamCompare : MonoBehaviour {
 
         // Competition 7 gets a fixed-up away team name. This runs before the competition 2 branch,
         // which may overwrite the label.
-        if( MatchDataMgr.Instance.m_stMatchBasicInfo != null && MatchDataMgr.Instance.m_stMatchBasicInfo.m_indexCompetition == 7 ) {
+        if( MatchDataMgr.Instance.m_stMatchBasicInfo != null && MatchDataMgr.Instance.m_stMatchBasicInfo.m_indexCompetition == (int)contentsBase.eGameType.eGameType_SingleTour ) {
             AwayNameLabel.text = WorldTourUI.GetStringTourTeamNameFix( AwayNameLabel.text );
         }
 
@@ -432,7 +432,7 @@ public class MatchUIRecordTeamCompare : MonoBehaviour {
         // Competition 2 shows nation names and flag-shaped emblems at 36 by 25. It also writes the
         // reward team names into the shared match data as UTF-16 bytes, and later readers of
         // m_szTeamName will see them.
-        if( dataMatchResult.m_Reward.m_indexCompetition == 2 ) {
+        if( dataMatchResult.m_Reward.m_indexCompetition == (int)contentsBase.eGameType.eGameType_WorldCup ) {
             MatchDataMgr.Instance.m_MatchTeam[ 0 ].m_szTeamName = System.Text.Encoding.Unicode.GetBytes( dataMatchResult.m_Reward.m_strTeamName_Home );
             MatchDataMgr.Instance.m_MatchTeam[ 1 ].m_szTeamName = System.Text.Encoding.Unicode.GetBytes( dataMatchResult.m_Reward.m_strTeamName_Away );
 
