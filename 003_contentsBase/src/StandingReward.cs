@@ -122,7 +122,7 @@ public class StandingReward : MonoBehaviour
 				{	
 					// For competition index 5, the row with final stage 5 and rank 4 is skipped;
 					// all other rows are added the same way as in the else branch.
-					if(pData.m_indexCompetition == 5)
+					if(pData.m_indexCompetition == (int)eGameType.eGameType_Champs)
 					{
 						if(pData.m_usFinalStageIdx == 5 && pData.m_nRankInFinalStage == 4)
 						{
