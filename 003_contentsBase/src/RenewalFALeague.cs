@@ -130,11 +130,11 @@ public class RenewalFALeague : MonoBehaviour
 		{
 		    // Marks the pending player list as belonging to the FA league.
 		    utilSingleTon<RenewalLeagueMgr>.Instance.m_ePlayerList = RenewalLeagueMgr.LEAGUEPLAYERLISTTYPE.FA;
-            appDataLogin pData1 = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0L);
+            appDataLogin pLogin = (appDataLogin)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0L);
             CPT_STATISTICS_UB_RQ_PLAYER_RANKS_INGAME pPacket = new CPT_STATISTICS_UB_RQ_PLAYER_RANKS_INGAME();
             // Needs the login data to be loaded, because the request is routed by the user's
             // serial.
-            pPacket.m_keyRoute = pData1.m_serialUser;
+            pPacket.m_keyRoute = pLogin.m_serialUser;
             // Uses the first FA league entry's game serial. m_tlFALeague must already be loaded
             // and non-empty.
             pPacket.m_serialGame = utilSingleTon<RenewalLeagueMgr>.Instance.m_tlFALeague[0].m_serialGame;

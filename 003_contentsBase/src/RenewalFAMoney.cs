@@ -48,17 +48,17 @@ public class RenewalFAMoney : MonoBehaviour
 
 		m_pScrollItem = new List<RenewalFAMoneyItem>();
 
-        dataLinkBase pData1 = utilSingleTon<theManagerBaseData>.Instance.GetTableData(TTYPE.eData_RewardCompetition);
-		List<IBaseData> tlData1 = pData1.GetLinked();
+        dataLinkBase pRewardCompetitionTable = utilSingleTon<theManagerBaseData>.Instance.GetTableData(TTYPE.eData_RewardCompetition);
+		List<IBaseData> tlRewardCompetition = pRewardCompetitionTable.GetLinked();
 		List<int> tlTemp = new List<int>();
 	    List<int> listPrizeMoney = new List<int>();
 		
-		dataLinkBase pData2 = utilSingleTon<theManagerBaseData>.Instance.GetTableData(TTYPE.eData_Competition_Division2Competition);
-		List<IBaseData> tlData2 = pData2.GetLinked();
+		dataLinkBase pDivisionTable = utilSingleTon<theManagerBaseData>.Instance.GetTableData(TTYPE.eData_Competition_Division2Competition);
+		List<IBaseData> tlDivision = pDivisionTable.GetLinked();
 		float fLevelValue = 0;
 		// If several rows have index 3, the last one wins. If none do, fLevelValue stays 0 and
 		// every prize shows "$ 0".
-		foreach (IBaseData pData in tlData2)
+		foreach (IBaseData pData in tlDivision)
 		{
 			hdCompetitonDivision2Competition pCompetition = (hdCompetitonDivision2Competition)pData;
 			if (pCompetition.m_indexCompetition == (int)eGameType.eGameType_FACup)
@@ -67,7 +67,7 @@ public class RenewalFAMoney : MonoBehaviour
 			}
 		}
 
-	    foreach (IBaseData pData in tlData1)
+	    foreach (IBaseData pData in tlRewardCompetition)
         {
 	        hdRewardCompetition pBase = (hdRewardCompetition)pData;
 			if ( pBase.m_indexCompetition == (int)eGameType.eGameType_FACup )
@@ -88,8 +88,8 @@ public class RenewalFAMoney : MonoBehaviour
 			    RewardIndex = pReward.GetIndex();
 			    appLog.Log(RewardIndex);
 		    }
-            hdReward pReward1 = (hdReward)utilSingleTon<theManagerBaseData>.Instance.GetBaseData(TTYPE.eData_Reward, RewardIndex);
-            listPrizeMoney.Add(pReward1.m_nRewardParam2);
+            hdReward pRewardData = (hdReward)utilSingleTon<theManagerBaseData>.Instance.GetBaseData(TTYPE.eData_Reward, RewardIndex);
+            listPrizeMoney.Add(pRewardData.m_nRewardParam2);
         }
 
         // The switch reads listPrizeMoney[0] to listPrizeMoney[6], so at least seven groups are needed. Cards past
