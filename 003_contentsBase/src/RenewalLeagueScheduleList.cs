@@ -737,11 +737,11 @@ public class RenewalLeagueScheduleList : MonoReusableItemSetter
             RenewalLeagueScheduleDateList list = uiScheduleDate.GetComponentInChildren<RenewalLeagueScheduleDateList>();
             if (list != null)
             {
-                foreach (KeyValuePair<string, contentsBase.T_MINIDATETIME> sData2 in list.m_sDateTime)
+                foreach (KeyValuePair<string, contentsBase.T_MINIDATETIME> kvDate in list.m_sDateTime)
                 {
-                    if (sData2.Key == sData)
+                    if (kvDate.Key == sData)
                     {
-                        stime = sData2.Value;
+                        stime = kvDate.Value;
                         stime.nHour = 0;
                         stime.nMinute = 0;
                         stime.nSecond = 0;
