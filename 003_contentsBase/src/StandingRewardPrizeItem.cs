@@ -118,11 +118,11 @@ public class StandingRewardPrizeItem : MonoBehaviour
 		} // switch
 		//국가대표
 		gobNationPoint.SetActive(false);
-		dataCommon.dataLinkBase	 dataLink2 = utilCommon.utilSingleTon<contentsBase.theManagerBaseData>.Instance.GetTableData(contentsBase.TTYPE.eData_Competition_RankPoint);
-		List<dataCommon.IBaseData>	dataList2 = dataLink2.GetLinked();
+		dataCommon.dataLinkBase	 dataLinkRankPoint = utilCommon.utilSingleTon<contentsBase.theManagerBaseData>.Instance.GetTableData(contentsBase.TTYPE.eData_Competition_RankPoint);
+		List<dataCommon.IBaseData>	dataListRankPoint = dataLinkRankPoint.GetLinked();
 		// Every matching rank-point row overwrites the label, so the last match in table order is
 		// shown.
-		foreach(contentsBase.hdCompetitonRankPoint data in dataList2)
+		foreach(contentsBase.hdCompetitonRankPoint data in dataListRankPoint)
 		{
 			if( phdRewardCompetition.m_indexCompetition == data.m_indexCompetition && phdRewardCompetition.m_nRankInFinalStage == data.m_usRankInFinalStage && phdRewardCompetition.m_usFinalStageIdx == data.m_usFinalStageIdx)
 			{
