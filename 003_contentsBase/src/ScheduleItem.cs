@@ -213,16 +213,16 @@ public class ScheduleItem : MonoBehaviour
 		
 		utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server (sendPacket, SERVER_TYPE.SERVER_MatchSchedule, 0);
 		
-		CPT_MATCH_UM_RQ_MATCH_RECORD sendPacket2 = new CPT_MATCH_UM_RQ_MATCH_RECORD();
+		CPT_MATCH_UM_RQ_MATCH_RECORD sendRecordPacket = new CPT_MATCH_UM_RQ_MATCH_RECORD();
 		
 		T_MATCHKEY	keyMatch = new T_MATCHKEY(m_ScheduleInfo.m_serialGame, m_ScheduleInfo.m_serialMatch);
 		
-		sendPacket2.m_keyMatch = keyMatch;
+		sendRecordPacket.m_keyMatch = keyMatch;
 		
-		sendPacket2.m_keyRoute = infoLogin.m_serialUser;
+		sendRecordPacket.m_keyRoute = infoLogin.m_serialUser;
 		
 		appLog.Log( "CPT_MATCH_UM_RQ_MATCH_RECORD ��Ŷ ����" +  m_ScheduleInfo.m_serialGame + " " + m_ScheduleInfo.m_serialMatch);
 		
-		utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server (sendPacket2, SERVER_TYPE.SERVER_MatchSchedule, 0);
+		utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server (sendRecordPacket, SERVER_TYPE.SERVER_MatchSchedule, 0);
 	}
 }
