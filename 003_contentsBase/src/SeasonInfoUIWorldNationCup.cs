@@ -120,25 +120,25 @@ public class SeasonInfoUIWorldNationCup : SeasonInfoUIBase
         // The front card shows this award and the back card the next one; types run 1 to 5, and 5
         // wraps to 1.
         int nextType = (int)(eAwardType + 1);
-        if (nextType > 5)
-            nextType = 1;
+        if (nextType > (int)SeasonInfoUI.E_AwardType.Intercept)
+            nextType = (int)SeasonInfoUI.E_AwardType.MVP;
 
-        SeasonInfoUI.E_AwardType eAwardType2 = (SeasonInfoUI.E_AwardType)(nextType);
-        contentsBase.eCategoryPlayerRank eRankType2 = SeasonInfoUI.GetCategoryPlayerRankTypeClientToServer(eAwardType2);
+        SeasonInfoUI.E_AwardType eNextAwardType = (SeasonInfoUI.E_AwardType)(nextType);
+        contentsBase.eCategoryPlayerRank eNextRankType = SeasonInfoUI.GetCategoryPlayerRankTypeClientToServer(eNextAwardType);
         contentsBase.T_stStatistics_NewSeasonViewPlayerRanksInGame pPlayerInGamePlayer = utilCommon.utilSingleTon<SeasonInfoDataMgr>.Instance.GetWorldNationCupPlayerInfo(eRankType);
-        contentsBase.T_stStatistics_NewSeasonViewPlayerRanksInGame pPlayerInGamePlayer2 = utilCommon.utilSingleTon<SeasonInfoDataMgr>.Instance.GetWorldNationCupPlayerInfo(eRankType2);
+        contentsBase.T_stStatistics_NewSeasonViewPlayerRanksInGame pNextInGamePlayer = utilCommon.utilSingleTon<SeasonInfoDataMgr>.Instance.GetWorldNationCupPlayerInfo(eNextRankType);
         // Both players are needed, otherwise the card area is hidden.
-        if (null == pPlayerInGamePlayer || null == pPlayerInGamePlayer2)
+        if (null == pPlayerInGamePlayer || null == pNextInGamePlayer)
         {
             WNCCardChangeObject.transform.parent.gameObject.SetActive(false);
             return;
         }
         WNCCardChangeObject.transform.parent.gameObject.SetActive(true);
         appLog.LogError(eRankType + " " + pPlayerInGamePlayer.m_stPlayerInfoBasic.m_strPlayerName);
-        appLog.LogError(eRankType2 + " " + pPlayerInGamePlayer2.m_stPlayerInfoBasic.m_strPlayerName);
+        appLog.LogError(eNextRankType + " " + pNextInGamePlayer.m_stPlayerInfoBasic.m_strPlayerName);
 
         WNCCardChangeObject.FrontPlayerCard.GetComponentInChildren<SimpleInfo>().SetData(pPlayerInGamePlayer, false);
-        WNCCardChangeObject.BackPlayerCard.GetComponentInChildren<SimpleInfo>().SetData(pPlayerInGamePlayer2, false);
+        WNCCardChangeObject.BackPlayerCard.GetComponentInChildren<SimpleInfo>().SetData(pNextInGamePlayer, false);
     }
 
     public override void ResetUI()
