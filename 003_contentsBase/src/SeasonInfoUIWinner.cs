@@ -286,8 +286,8 @@ public class SeasonInfoUIWinner : SeasonInfoUIBase
 				return eNextAwardType;
 			
 			++iAwardType;
-			if( iAwardType > 5 )
-				iAwardType = 1;
+			if( iAwardType > (int)SeasonInfoUI.E_AwardType.Intercept )
+				iAwardType = (int)SeasonInfoUI.E_AwardType.MVP;
 			
 			// Caps the search at 12 probes for when eAwardType is outside 1..5 and the loop can
 			// never meet it again.
