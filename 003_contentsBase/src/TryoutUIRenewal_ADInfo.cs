@@ -553,8 +553,8 @@ public class TryoutUIRenewal_ADInfo : MonoBehaviour
         bool bActive = ts.Ticks > 0;
         ADCoolTimerGroup.SetActive(bActive);
 
-        double m_nCoolTime = m_AdvertiseInfo.m_nCoolTime * 60;
-        double restSecond = m_nCoolTime - ts.TotalSeconds;
+        double coolTimeSecond = m_AdvertiseInfo.m_nCoolTime * 60;
+        double restSecond = coolTimeSecond - ts.TotalSeconds;
         // Time left longer than the cooldown would give a negative fill, so the fill is floored at
         // 0.
         if (restSecond < 0)
@@ -563,7 +563,7 @@ public class TryoutUIRenewal_ADInfo : MonoBehaviour
         }
         // Only the hours part of the TimeSpan is shown, so whole days are not included.
         ADCoolTimer.text = string.Format("{0:D2}:{1:D2}:{2:D2}", ts.Hours, ts.Minutes, ts.Seconds);
-        ADCoolTimerCircle.fillAmount = (float)(restSecond / m_nCoolTime);
+        ADCoolTimerCircle.fillAmount = (float)(restSecond / coolTimeSecond);
     }
 
     /// <summary>
