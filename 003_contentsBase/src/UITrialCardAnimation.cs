@@ -166,10 +166,10 @@ public class UITrialCardAnimation : MonoBehaviour
             = (GameObject)appResMgr.Instance.GetResource("obj_PlayerInfo", "Prefabs", appResMgr.eResourceType.eResourceType_Local, appResMgr.eResourceLoadType.eResourceLoadType_Direct);
 
         GameObject pcard = NGUITools.AddChild(m_objCenter, prefabPC);
-        UIDragPanelContents buildPlanDragCP = pcard.GetComponent<UIDragPanelContents>();
-        if (buildPlanDragCP != null)
+        UIDragPanelContents dragContents = pcard.GetComponent<UIDragPanelContents>();
+        if (dragContents != null)
         {
-            buildPlanDragCP.enabled = false;
+            dragContents.enabled = false;
         }
         CloseUI cu = pcard.GetComponent<CloseUI>();
         if (cu != null)
@@ -370,11 +370,11 @@ public class UITrialCardAnimation : MonoBehaviour
     /// </summary>
     void UpdateState_Staying(float fFactor, float fDelta)
     {
-        float m_fRotateSpeed;
+        float fRotateSpeed;
 
-            m_fRotateSpeed = -7;
+            fRotateSpeed = -7;
   
-        m_sprBackLight.transform.Rotate(0, 0, m_fRotateSpeed * fDelta);
+        m_sprBackLight.transform.Rotate(0, 0, fRotateSpeed * fDelta);
     }
 
     void Update()
