@@ -52,8 +52,8 @@ public partial class TutorialPopup : MonoBehaviour
 				// The flag and team-name targets take their size from localScale rather than a
 				// BoxCollider, so they only fit correctly when the element's scale carries its
 				// pixel size.
-				Vector3 m_vSize = gobTargetItem.transform.localScale;
-				pTutorialAreaData.vSzie = m_vSize;
+				Vector3 vSize = gobTargetItem.transform.localScale;
+				pTutorialAreaData.vSzie = vSize;
 
 				// The shared gob_TargetPos marker is moved to the target's world position so that
 				// its localPosition gives the target in the tutorial's own space. It is reused for
@@ -117,8 +117,8 @@ public partial class TutorialPopup : MonoBehaviour
 				}
 				
 				TutorialAreaData pTutorialAreaData = new TutorialAreaData();
-				Vector3 m_vSize = gobTargetItem.GetComponent<BoxCollider>().size;
-				pTutorialAreaData.vSzie = m_vSize;
+				Vector3 vSize = gobTargetItem.GetComponent<BoxCollider>().size;
+				pTutorialAreaData.vSzie = vSize;
 				// Only the width is doubled, and there is no x shift after it, so the wider box
 				// grows from the same x anchor. The arrow offset below then uses this doubled
 				// width.
@@ -220,8 +220,8 @@ public partial class TutorialPopup : MonoBehaviour
 				}
 				
 				TutorialAreaData pTutorialAreaData = new TutorialAreaData();
-				Vector3 m_vSize = gobTargetItem.GetComponent<BoxCollider>().size;
-				pTutorialAreaData.vSzie = m_vSize;
+				Vector3 vSize = gobTargetItem.GetComponent<BoxCollider>().size;
+				pTutorialAreaData.vSzie = vSize;
 
 				m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = gobTargetItem.transform.position;
 				pTutorialAreaData.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
@@ -280,8 +280,8 @@ public partial class TutorialPopup : MonoBehaviour
 				}
 				
 				TutorialAreaData pTutorialAreaData = new TutorialAreaData();
-				Vector3 m_vSize = gobTargetItem.GetComponent<BoxCollider>().size;
-				pTutorialAreaData.vSzie = m_vSize;
+				Vector3 vSize = gobTargetItem.GetComponent<BoxCollider>().size;
+				pTutorialAreaData.vSzie = vSize;
 				// The box height is cut by 18 before the anchor is centred, so the reroll
 				// highlight is shorter than its collider. The later half-height shift and the
 				// arrow offset both use this reduced height.
@@ -383,8 +383,8 @@ public partial class TutorialPopup : MonoBehaviour
 				}
 				
 				TutorialAreaData pTutorialAreaData = new TutorialAreaData();
-				Vector3 m_vSize = gobTargetItem.GetComponent<BoxCollider>().size;
-				pTutorialAreaData.vSzie = m_vSize;
+				Vector3 vSize = gobTargetItem.GetComponent<BoxCollider>().size;
+				pTutorialAreaData.vSzie = vSize;
 
 				m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = gobTargetItem.transform.position;
 				pTutorialAreaData.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
@@ -459,8 +459,8 @@ public partial class TutorialPopup : MonoBehaviour
 						if(null != pObjectVisible)
 						{
 							TutorialAreaData pTutorialAreaData = new TutorialAreaData();
-							Vector3 m_vSize = pObjectVisible.GetComponent<BoxCollider>().size;
-							pTutorialAreaData.vSzie = m_vSize;
+							Vector3 vSize = pObjectVisible.GetComponent<BoxCollider>().size;
+							pTutorialAreaData.vSzie = vSize;
 
 							m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = pObjectVisible.transform.position;
 							pTutorialAreaData.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
@@ -534,8 +534,8 @@ public partial class TutorialPopup : MonoBehaviour
 				}
 				
 				TutorialAreaData pTutorialAreaData = new TutorialAreaData();
-				Vector3 m_vSize = gobTargetItem.transform.localScale;
-				pTutorialAreaData.vSzie = m_vSize;
+				Vector3 vSize = gobTargetItem.transform.localScale;
+				pTutorialAreaData.vSzie = vSize;
 
 				m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = gobTargetItem.transform.position;
 				pTutorialAreaData.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
