@@ -229,7 +229,7 @@ public class TutoringUI : MonoBehaviour
 
 		TutoringSelectItem _csSelectItem = new TutoringSelectItem();
 		_csSelectItem = csTutoringTargetCard.gobTargetCard.GetComponent<TutoringSelectItem>();
-		T_stPlayerInfo m_TargetPlayerInfo = csTutoringTargetCard.m_PlayerInfo;
+		T_stPlayerInfo pTargetPlayerInfo = csTutoringTargetCard.m_PlayerInfo;
 
 		if (null != _csSelectItem.gobBottomItem)
 		{
@@ -241,9 +241,9 @@ public class TutoringUI : MonoBehaviour
 			appLog.Log("null == csSelectItem.gobBottomItem");
 		}
 
-		if (utilCommon.utilSingleTon<TutoringMgr>.Instance.m_listTutoringList.Contains(m_TargetPlayerInfo) == true)
+		if (utilCommon.utilSingleTon<TutoringMgr>.Instance.m_listTutoringList.Contains(pTargetPlayerInfo) == true)
 		{
-			utilCommon.utilSingleTon<TutoringMgr>.Instance.m_listTutoringList.Remove(m_TargetPlayerInfo);
+			utilCommon.utilSingleTon<TutoringMgr>.Instance.m_listTutoringList.Remove(pTargetPlayerInfo);
 		}
 
 		utilCommon.utilSingleTon<TutoringMgr>.Instance.m_TargetCardInfo = null;
@@ -277,7 +277,7 @@ public class TutoringUI : MonoBehaviour
 		// shared list is cleared; the target entry was already removed above.
 		for (int j = 0; j < utilCommon.utilSingleTon<TutoringMgr>.Instance.m_listTutoringList.Count; j++)
 		{
-			T_stPlayerInfo m_PlayerInfo = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_listTutoringList[j];
+			T_stPlayerInfo pPlayerInfo = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_listTutoringList[j];
 
 			for (int i = 0; i < gobMaterialList.gob.Count; i++)
 			{
@@ -285,7 +285,7 @@ public class TutoringUI : MonoBehaviour
 
 				if (null != _csSelectItem)
 				{
-					if (_csSelectItem.m_PlayerInfo.m_stPlayerInfoBasic.m_serialPlayer == m_PlayerInfo.m_stPlayerInfoBasic.m_serialPlayer)
+					if (_csSelectItem.m_PlayerInfo.m_stPlayerInfoBasic.m_serialPlayer == pPlayerInfo.m_stPlayerInfoBasic.m_serialPlayer)
 					{
 						if (null != _csSelectItem.gobBottomItem)
 						{
