@@ -156,8 +156,8 @@ public class UIPopup_Time : MonoBehaviour
 			lblTimerTime.text = string.Format("{0}:{1:D2}:{2:D2}", intHour, intMin, intSecond);
 
 			// The fill is measured against a window that starts 14 days before the open time.
-			contentsBase.T_MINIDATETIME m_tmPrevOpenTime = contentsBase.T_MINIDATETIME.DateAdd(m_tmOpenTime, -14, 0, 0, 0, 0);
-			double dbSecondElspfull = contentsBase.T_MINIDATETIME.DateDiff("s", m_tmPrevOpenTime, tNowTime);
+			contentsBase.T_MINIDATETIME tmPrevOpenTime = contentsBase.T_MINIDATETIME.DateAdd(m_tmOpenTime, -14, 0, 0, 0, 0);
+			double dbSecondElspfull = contentsBase.T_MINIDATETIME.DateDiff("s", tmPrevOpenTime, tNowTime);
 
 			double dbSecondElspPer = dbSecondElsp / dbSecondElspfull;
 
