@@ -318,7 +318,7 @@ public class WncApplyCoachNationList : MonoReusableItemSetter
 	public void OnSearchNation( string szName )
 	{
 		appLog.Log( "OnSearchNation : "  + szName + " " + szName.Length);
-		List<WncNationInfo> m_lstNationInfoSearch = new List<WncNationInfo>( );
+		List<WncNationInfo> lstNationInfoSearch = new List<WncNationInfo>( );
 		
 		// 현재 열려져 있는 검색 팝업 가져오기
 		GameObject pSearchUI = GameObject.Find( "pfb_Popup_Search(Clone)" );
@@ -329,23 +329,23 @@ public class WncApplyCoachNationList : MonoReusableItemSetter
 		}
 		
 		// 검색하기
-		OnResultSearchBySort( szName, m_lstNationInfoSearch );
+		OnResultSearchBySort( szName, lstNationInfoSearch );
 		
 		// 결과가 있을 경우
-		if( m_lstNationInfoSearch.Count > 0 )
+		if( lstNationInfoSearch.Count > 0 )
 		{
 			// 현재 보여지는 리스트 다 제거
 			RemoveAllNationList( );
 			
 			// 리스트 셋팅
-			m_lstFilterNationInfo = m_lstNationInfoSearch;
+			m_lstFilterNationInfo = lstNationInfoSearch;
 			m_pReusableItemList.Invalidate( );
 			
 			// Pop 닫기
 			if( pSearch != null )
 				pSearch.ClosePopupUI( );
 			
-			m_lstNationInfoSearch.Sort( CompareNationList );
+			lstNationInfoSearch.Sort( CompareNationList );
 		}
 		else
 		{
@@ -354,7 +354,7 @@ public class WncApplyCoachNationList : MonoReusableItemSetter
 		}
 	}
 
-	void OnResultSearchBySort( string szName, List<WncNationInfo> m_lstNationInfoSearch )
+	void OnResultSearchBySort( string szName, List<WncNationInfo> lstNationInfoSearch )
 	{
 		foreach( var item in WncMgr.Instance.m_mpAllNationInfo )
 		{
@@ -366,7 +366,7 @@ public class WncApplyCoachNationList : MonoReusableItemSetter
 			if( szNationName.IndexOf( szName ) != -1 )
 			{
 				appLog.Log( "찾았다!" );
-				m_lstNationInfoSearch.Add( item.Value );
+				lstNationInfoSearch.Add( item.Value );
 			}
 		}
 	}

@@ -45,10 +45,10 @@ public class WncNationRankingInTournamentItem : MonoBehaviour {
 
     public void SetData(T_stMatchInfoRank_TornStyleSchedule TornStyleSchedule, ushort usIndex) {
 
-        T_stMatchInfoRank_TornStyleResult m_TornStyleResult = null;
-        // A miss leaves m_TornStyleResult null, and then no score text is written for a finished
+        T_stMatchInfoRank_TornStyleResult pTornStyleResult = null;
+        // A miss leaves pTornStyleResult null, and then no score text is written for a finished
         // match.
-        utilSingleTon<WncMgr>.Instance.m_DicStandingGameStageRank[usIndex].GetData(1).m_dicMatchInfoRank_TornStyleResult.TryGetValue(TornStyleSchedule.m_serialMatch, out m_TornStyleResult);
+        utilSingleTon<WncMgr>.Instance.m_DicStandingGameStageRank[usIndex].GetData(1).m_dicMatchInfoRank_TornStyleResult.TryGetValue(TornStyleSchedule.m_serialMatch, out pTornStyleResult);
 
         // The per-seed results give each side's goals and penalty goals; a miss leaves them null.
         if (utilSingleTon<WncMgr>.Instance.m_DicStandingGameStageRank[usIndex].GetData(1).m_dicMatchInfoRank_TornStyleResult_seed.TryGetValue(TornStyleSchedule.m_usHomeSeed, out m_HomeSeedResult)) {
@@ -159,7 +159,7 @@ public class WncNationRankingInTournamentItem : MonoBehaviour {
             gobMatchVS.SetActive(false);
             gobScore.SetActive(true);
 
-            if (m_TornStyleResult != null) {
+            if (pTornStyleResult != null) {
                 if (m_HomeSeedResult != null && m_HomeSeedResult.m_byPenaltyShootoutGoals != 0) //승부차기
                 {
                     lblLScore.text = m_HomeSeedResult.m_byPenaltyShootoutGoals.ToString();

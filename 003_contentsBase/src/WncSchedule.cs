@@ -289,21 +289,21 @@ public class WncSchedule : MonoBehaviour {
             // value, or a missing schedule or team, drops that bet quietly.
             if (utilCommon.utilSingleTon<WncMgr>.Instance.m_DicWncNewMatchBettingMInfoList.TryGetValue(data.Key, out schedule))
             {
-                T_stWorldcupTeam m_HomeTeamInfo = null;
-                if (utilCommon.utilSingleTon<WncMgr>.Instance.m_DicT_stWorldcupTeam.TryGetValue(schedule.m_usSeedHome, out m_HomeTeamInfo) == false)
+                T_stWorldcupTeam pHomeTeamInfo = null;
+                if (utilCommon.utilSingleTon<WncMgr>.Instance.m_DicT_stWorldcupTeam.TryGetValue(schedule.m_usSeedHome, out pHomeTeamInfo) == false)
                 {
                     appLog.Log("m_HomeTeamInfo가없음");
                     continue;
                 }
 
-                T_stWorldcupTeam m_AwayTeamInfo = null;
-                if (utilCommon.utilSingleTon<WncMgr>.Instance.m_DicT_stWorldcupTeam.TryGetValue(schedule.m_usSeedAway, out m_AwayTeamInfo) == false)
+                T_stWorldcupTeam pAwayTeamInfo = null;
+                if (utilCommon.utilSingleTon<WncMgr>.Instance.m_DicT_stWorldcupTeam.TryGetValue(schedule.m_usSeedAway, out pAwayTeamInfo) == false)
                 {
                     appLog.Log("m_AwayTeamInfo가없음");
                     continue;
                 }
 
-                if (data.Value.m_serialTeamWin == m_HomeTeamInfo.m_serialTeam)
+                if (data.Value.m_serialTeamWin == pHomeTeamInfo.m_serialTeam)
                 {
                     pbet.SetAttribute("modeWhere", ((int)Wnc_Visit_Where.HomeWin).ToString());
                 }
@@ -311,7 +311,7 @@ public class WncSchedule : MonoBehaviour {
                 {
                     pbet.SetAttribute("modeWhere", ((int)Wnc_Visit_Where.Draw).ToString());
                 }
-                else if (data.Value.m_serialTeamWin == m_AwayTeamInfo.m_serialTeam)
+                else if (data.Value.m_serialTeamWin == pAwayTeamInfo.m_serialTeam)
                 {
                     pbet.SetAttribute("modeWhere", ((int)Wnc_Visit_Where.AwatWin).ToString());
                 }
@@ -526,33 +526,33 @@ public class WncScheduleDateList : MonoReusableItemSetter {
 
 				string[] tmpSt = pTable.m_strStartTime.Split(':');
 
-				T_MINIDATETIME tmp = T_MINIDATETIME.DateAdd(pSeasonInfo.m_timeCreated, pTable.m_usStartDay, 0, 0, 0, 0);
-				tmp.nHour = Convert.ToUInt32(tmpSt[0]);
-				tmp.nMinute = Convert.ToUInt32(tmpSt[1]);
-				tmp.nSecond = 0;
-				tmp.nMileSecond = 0;
+				T_MINIDATETIME tmStart = T_MINIDATETIME.DateAdd(pSeasonInfo.m_timeCreated, pTable.m_usStartDay, 0, 0, 0, 0);
+				tmStart.nHour = Convert.ToUInt32(tmpSt[0]);
+				tmStart.nMinute = Convert.ToUInt32(tmpSt[1]);
+				tmStart.nSecond = 0;
+				tmStart.nMileSecond = 0;
 
 				// tmStartStage keeps the earliest stage start and tmEndStage the latest stage end.
 				// The default T_MINIDATETIME value marks "not set yet".
-				if (tmStartStage > tmp || tmStartStage == new T_MINIDATETIME())
-					tmStartStage = tmp;
+				if (tmStartStage > tmStart || tmStartStage == new T_MINIDATETIME())
+					tmStartStage = tmStart;
 
 				string[] tmpEd = pTable.m_strEndTime.Split(':');
 				
-				T_MINIDATETIME tmp1 = T_MINIDATETIME.DateAdd(pSeasonInfo.m_timeCreated, pTable.m_usEndDay, 0, 0, 0, 0);
-				tmp1.nHour = Convert.ToUInt32(tmpEd[0]);
-				tmp1.nMinute = Convert.ToUInt32(tmpEd[1]);
-				tmp1.nSecond = 0;
-				tmp1.nMileSecond = 0;
+				T_MINIDATETIME tmEnd = T_MINIDATETIME.DateAdd(pSeasonInfo.m_timeCreated, pTable.m_usEndDay, 0, 0, 0, 0);
+				tmEnd.nHour = Convert.ToUInt32(tmpEd[0]);
+				tmEnd.nMinute = Convert.ToUInt32(tmpEd[1]);
+				tmEnd.nSecond = 0;
+				tmEnd.nMileSecond = 0;
 
-				if (tmEndStage < tmp1 || tmEndStage == new T_MINIDATETIME())
-					tmEndStage = tmp1;
+				if (tmEndStage < tmEnd || tmEndStage == new T_MINIDATETIME())
+					tmEndStage = tmEnd;
 
 				// The Round32 start is kept separately, in local time, so that the date list can
 				// handle the round of 32 before groups are confirmed.
 				if (pTable.m_usStageIdx == (ushort)Wnc_Schedule_Index.Round32)
 				{
-					tm32StageStartTime = tmp;
+					tm32StageStartTime = tmStart;
 					us32StageStartDay = pTable.m_usStartDay;
 				}
 			}
