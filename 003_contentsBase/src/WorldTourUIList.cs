@@ -245,7 +245,7 @@ public class WorldTourUIList : MonoBehaviour
         if (null != pTempUIDraggingPanel)
         {
             // Dragging is enabled only when there are more rows than the three that fit in view.
-            pTempUIDraggingPanel.enabled = ListData.Count > 3;
+            pTempUIDraggingPanel.enabled = ListData.Count > m_con_iViewItemCount;
         }
 
         // Unity's Destroy takes effect at the end of the frame, so childCount and the child
