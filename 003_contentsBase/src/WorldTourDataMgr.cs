@@ -1183,16 +1183,16 @@ public class WorldTourDataMgr : utilSingleTon<WorldTourDataMgr>
     {
         ushort usToDifficultyIndex, usToLeagueIndex, usToTeamIndex;
         GetCurrentIndex(out usToDifficultyIndex, out usToLeagueIndex, out usToTeamIndex);
-        int usDifficultyLeagueAndTeamIndex = (usToDifficultyIndex * m_con_usDifficultyIndex) + (usToLeagueIndex * m_con_usLeagueIndex) + usToTeamIndex;
+        int nDifficultyLeagueAndTeamIndex = (usToDifficultyIndex * m_con_usDifficultyIndex) + (usToLeagueIndex * m_con_usLeagueIndex) + usToTeamIndex;
         T_stSingleTourPlayTeamInfo pTeamPlayInfo = GetPlayTeamInfo(usToDifficultyIndex, usToLeagueIndex, usToTeamIndex);
         if (null == pTeamPlayInfo)
         {
             pTeamPlayInfo = new T_stSingleTourPlayTeamInfo();
             pTeamPlayInfo.m_nDifficultyOption = usToDifficultyIndex;
             pTeamPlayInfo.m_nLeagueIndex = usToLeagueIndex;
-            pTeamPlayInfo.m_nLeagueTeamIndex = usDifficultyLeagueAndTeamIndex;
+            pTeamPlayInfo.m_nLeagueTeamIndex = nDifficultyLeagueAndTeamIndex;
             pTeamPlayInfo.m_nTeamIndex = usToTeamIndex;
-            T_stSingleTourTeamInfo pTourTeamInfo = GetTourTeamInfo(usDifficultyLeagueAndTeamIndex);
+            T_stSingleTourTeamInfo pTourTeamInfo = GetTourTeamInfo(nDifficultyLeagueAndTeamIndex);
             pTeamPlayInfo.m_nChooseSerialTeam = pTourTeamInfo.m_nAISerialTeam;
             m_recvInfoPacket.m_PlayTeamInfo.Add(pTeamPlayInfo);
         }
