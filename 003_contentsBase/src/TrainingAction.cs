@@ -666,19 +666,19 @@ public class TrainingAction : MonoBehaviour
         // Stamina bytes are read as percentages, so 100 fills the sprite fully. m_ltStamina and
         // m_ltUseStamina are indexed by the same count as m_ltTrainingInfo, so all three lists
         // must be filled in step.
-        float nTrainingStamina = m_ltStamina[m_nTrainingProdutionCount] * 0.01f;
-        float nUseStamina = m_ltUseStamina[m_nTrainingProdutionCount] * 0.01f;
+        float fTrainingStamina = m_ltStamina[m_nTrainingProdutionCount] * 0.01f;
+        float fUseStamina = m_ltUseStamina[m_nTrainingProdutionCount] * 0.01f;
         // Remaining stamina shown while the bar runs: start minus the drain scaled by elapsed time
         // over m_fLimitTime. Example: stamina 80 and use 20 give 0.8 - 0.2 * 0.5 = 0.7 at half
         // time. At the limit it reaches 0.6.
-        float nResultStamina = nTrainingStamina - (nUseStamina * (m_fElapsedTime / m_fLimitTime));
+        float fResultStamina = fTrainingStamina - (fUseStamina * (m_fElapsedTime / m_fLimitTime));
 
-        float nBarAmount = (m_fElapsedTime / m_fLimitTime);
+        float fBarAmount = (m_fElapsedTime / m_fLimitTime);
 
         // The training bar fills only the upper half, from 0.5 at the start of a player's turn to
         // 1.0 at m_fLimitTime. Example: halfway through gives 0.5 / 2 + 0.5 = 0.75.
-        m_sprTrainingBar.fillAmount = nBarAmount / 2.0f + 0.5f;
-        m_sprStaminaBar.fillAmount = nResultStamina;
+        m_sprTrainingBar.fillAmount = fBarAmount / 2.0f + 0.5f;
+        m_sprStaminaBar.fillAmount = fResultStamina;
 
         // Each pass sets the type label and icon for the current player from the scene's per-kind
         // lists. If a player appears in more than one list, the last matching loop wins, in the
