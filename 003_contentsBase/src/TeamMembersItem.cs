@@ -113,7 +113,7 @@ public class TeamMembersItem : MonoBehaviour
             {
                 // Units moved per physics step while the item stays inside an edge collider, so
                 // scrolling speed depends on the physics rate, not on frame time.
-                float nSpeed = 15f;
+                float fSpeed = 15f;
 
                 if (other.name.Equals("UpCollider"))
                 {
@@ -121,8 +121,8 @@ public class TeamMembersItem : MonoBehaviour
                     Vector3 vecCurPos = ScSquad.gobTeamMembersListPanel.transform.localPosition;
                     Vector4 xVector = ScSquad.gobTeamMembersListPanel.GetComponent<UIPanel>().clipRange;
 
-                    vecCurPos.y -= nSpeed;
-                    xVector.y += nSpeed;
+                    vecCurPos.y -= fSpeed;
+                    xVector.y += fSpeed;
 
                     // Clamp at the top of the list: the panel never goes above -132, and the clip
                     // is reset to the matching -226 so the sum with the position stays -358.
@@ -141,8 +141,8 @@ public class TeamMembersItem : MonoBehaviour
                     Vector3 vecCurPos = ScSquad.gobTeamMembersListPanel.transform.localPosition;
                     Vector4 xVector = ScSquad.gobTeamMembersListPanel.GetComponent<UIPanel>().clipRange;
 
-                    vecCurPos.y += nSpeed;
-                    xVector.y -= nSpeed;
+                    vecCurPos.y += fSpeed;
+                    xVector.y -= fSpeed;
 
                     // The panel's position and its clip centre move in opposite directions by the
                     // same step, so their sum stays at -358 (-132 + -226) and the visible content
