@@ -228,17 +228,17 @@ public class TacticsUI : MonoBehaviour
 				if (tStart <= curMini && curMini < tEnd)
 				{
 					m_pWncTopNaviBase.GetItem()[4].GetComponentInChildren<UILabel>().color = new Color(1, 1, 0);				
-					GameObject temp = m_pWncTopNaviBase.GetItem()[4].GetComponentInChildren<UILabel>().gameObject;					
+					GameObject gobNaviLabel = m_pWncTopNaviBase.GetItem()[4].GetComponentInChildren<UILabel>().gameObject;					
 					appLog.LogError("inTangent : " + m_pNaniTextAni.GetComponent<TweenScale>().animationCurve.keys[1].inTangent);
-					temp.AddComponent<TweenScale>();					
-					temp.GetComponent<TweenScale>().from = new Vector3(17f, 17f, 1f);
-					temp.GetComponent<TweenScale>().to = new Vector3(30f, 30f, 1f);
-					temp.GetComponent<TweenScale>().delay = 1f;
-					temp.GetComponent<TweenScale>().duration = 2f;
-					temp.GetComponent<TweenScale>().style = UITweener.Style.Loop;
-					temp.GetComponent<TweenScale>().animationCurve = m_pNaniTextAni.GetComponent<TweenScale>().animationCurve;		
-					temp.GetComponent<TweenScale>().Reset();
-					temp.GetComponent<TweenScale>().enabled = true;
+					gobNaviLabel.AddComponent<TweenScale>();					
+					gobNaviLabel.GetComponent<TweenScale>().from = new Vector3(17f, 17f, 1f);
+					gobNaviLabel.GetComponent<TweenScale>().to = new Vector3(30f, 30f, 1f);
+					gobNaviLabel.GetComponent<TweenScale>().delay = 1f;
+					gobNaviLabel.GetComponent<TweenScale>().duration = 2f;
+					gobNaviLabel.GetComponent<TweenScale>().style = UITweener.Style.Loop;
+					gobNaviLabel.GetComponent<TweenScale>().animationCurve = m_pNaniTextAni.GetComponent<TweenScale>().animationCurve;		
+					gobNaviLabel.GetComponent<TweenScale>().Reset();
+					gobNaviLabel.GetComponent<TweenScale>().enabled = true;
 				}
 				else
 				{
@@ -362,23 +362,23 @@ public class TacticsUI : MonoBehaviour
         {		
 			if (utilSingleTon<appUIMgr>.Instance.OnCheckBackBtn())
 			{
-				GameObject tempObj = GameObject.Find("pnl_FormationPopup(Clone)");
-				if (null != tempObj)
+				GameObject gobFormationPopup = GameObject.Find("pnl_FormationPopup(Clone)");
+				if (null != gobFormationPopup)
 				{					
 					return;	
 				}
 				
-				GameObject tempObj1 = GameObject.Find("pfb_PlayerExtention_Team");
-				if (null != tempObj1)
+				GameObject gobPlayerExtention = GameObject.Find("pfb_PlayerExtention_Team");
+				if (null != gobPlayerExtention)
 				{					
-					Destroy(tempObj1);	
+					Destroy(gobPlayerExtention);	
 					return;	
 				}
 				
-				GameObject tempObjUI = utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.Coach);
-				if (null != tempObjUI)
+				GameObject gobCoachUI = utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.Coach);
+				if (null != gobCoachUI)
 				{							
-					tempObjUI.GetComponent<Coach>().CloseButtonClicked();
+					gobCoachUI.GetComponent<Coach>().CloseButtonClicked();
 					return;
 				}
 					
@@ -394,8 +394,8 @@ public class TacticsUI : MonoBehaviour
 					return;
 				}
 				
-				GameObject tempObject = GameObject.Find("pnl_DetailInfo(Clone)");
-				if (null != tempObject)
+				GameObject gobDetailInfo = GameObject.Find("pnl_DetailInfo(Clone)");
+				if (null != gobDetailInfo)
 				{					
 					return;	
 				}
