@@ -24,11 +24,11 @@ public class UIPopup_Time : MonoBehaviour
 	/// </summary>
 	public void SetData()
 	{
-		ChangeScene_T temp2 = gobOkBtn.AddComponent<ChangeScene_T>();
-		if (null != temp2)
+		ChangeScene_T comChangeScene = gobOkBtn.AddComponent<ChangeScene_T>();
+		if (null != comChangeScene)
 		{
-			temp2.SceneType = appMgr.eUIType.Trade;
-			temp2.TimeOutTime = 10;
+			comChangeScene.SceneType = appMgr.eUIType.Trade;
+			comChangeScene.TimeOutTime = 10;
 		}
 
 		lblTitle.text = "$KeyString:UI_Pop_title_3";
