@@ -82,10 +82,10 @@ public class UIMenuSubItem : MonoBehaviour
 			// name. Renaming OnClickFriendlyMatch, OnClickTeamInfo or OnClickFreind silently
 			// breaks the tap.
 			Destroy(gameObject.GetComponent<ChangeScene_T>());
-			SendMessage tempScript1 = gameObject.AddComponent<SendMessage>();
-			tempScript1.gobEventTarget = this.gameObject;
-			tempScript1.enumMesageType = SendMessage.eSendMessageType.OnClick;
-			tempScript1.strMethodName = "OnClickFriendlyMatch";
+			SendMessage comFriendlyMatchClick = gameObject.AddComponent<SendMessage>();
+			comFriendlyMatchClick.gobEventTarget = this.gameObject;
+			comFriendlyMatchClick.enumMesageType = SendMessage.eSendMessageType.OnClick;
+			comFriendlyMatchClick.strMethodName = "OnClickFriendlyMatch";
 			break;
 			
         case (byte)appMgr.eUIType.WorldTour :
@@ -217,10 +217,10 @@ public class UIMenuSubItem : MonoBehaviour
 			sprBGHighlihgt.atlas = UIDefineInfo.GetUIAtlas("Common");
 			sprICon.spriteName = "ClubManagement_Icon_01_ClubManagement";
 			Destroy(gameObject.GetComponent<ChangeScene_T>());
-			SendMessage tempScript2 = gameObject.AddComponent<SendMessage>();
-			tempScript2.gobEventTarget = this.gameObject;
-			tempScript2.enumMesageType = SendMessage.eSendMessageType.OnClick;
-			tempScript2.strMethodName = "OnClickTeamInfo";
+			SendMessage comTeamInfoClick = gameObject.AddComponent<SendMessage>();
+			comTeamInfoClick.gobEventTarget = this.gameObject;
+			comTeamInfoClick.enumMesageType = SendMessage.eSendMessageType.OnClick;
+			comTeamInfoClick.strMethodName = "OnClickTeamInfo";
 			break;
 			
 		case (byte)appMgr.eUIType.Friend :
@@ -228,10 +228,10 @@ public class UIMenuSubItem : MonoBehaviour
 			sprBGHighlihgt.atlas = UIDefineInfo.GetUIAtlas("Common");
 			sprICon.spriteName = "ClubManagement_Icon_02_Friends";
 			Destroy(gameObject.GetComponent<ChangeScene_T>());
-			SendMessage tempScript3 = gameObject.AddComponent<SendMessage>();
-			tempScript3.gobEventTarget = this.gameObject;
-			tempScript3.enumMesageType = SendMessage.eSendMessageType.OnClick;
-			tempScript3.strMethodName = "OnClickFreind";
+			SendMessage comFriendClick = gameObject.AddComponent<SendMessage>();
+			comFriendClick.gobEventTarget = this.gameObject;
+			comFriendClick.enumMesageType = SendMessage.eSendMessageType.OnClick;
+			comFriendClick.strMethodName = "OnClickFreind";
 			break;
 			
 		case (byte)appMgr.eUIType.RankHistory :
