@@ -327,8 +327,8 @@ public class TeamInfoMe : MonoBehaviour
 
             if( packSkillUp.m_vecLevelUp.Length() != 0 )
             {
-                T_stSkill_LevelUp temp = ( T_stSkill_LevelUp )packSkillUp.m_vecLevelUp[ 0 ];
-                appLog.Log( "m_byIncLevel" + temp.m_byIncLevel + "  m_indexSkill : " + temp.m_indexSkill );
+                T_stSkill_LevelUp stLevelUp = ( T_stSkill_LevelUp )packSkillUp.m_vecLevelUp[ 0 ];
+                appLog.Log( "m_byIncLevel" + stLevelUp.m_byIncLevel + "  m_indexSkill : " + stLevelUp.m_indexSkill );
             }
 
             kTeamMeData.m_usSavePacketNum++;
