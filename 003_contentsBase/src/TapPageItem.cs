@@ -38,15 +38,15 @@ public class TapPageItem : MonoBehaviour {
 	void	OnClick()
 	{
 		appLog.Log("OnClick");
-		string	sTemp	= "item_";
+		string	sPrefix	= "item_";
 		// Converts the suffix after "item_" to a number; this throws for any name without that
 		// prefix, such as the "000000" names TapPaging gives.
-		int		nStep	= System.Convert.ToInt32(name.Substring(sTemp.Length, name.Length - sTemp.Length));
+		int		nStep	= System.Convert.ToInt32(name.Substring(sPrefix.Length, name.Length - sPrefix.Length));
 		
 		SetTap();
 	}
 
-	private	void	Temp(int nIdx)
+	private	void	SendTapIndex(int nIdx)
 	{
 		m_goSendObject.SendMessage(m_sMethodName, nIdx, SendMessageOptions.DontRequireReceiver );// 해당 메세지가 없어도 에러메세지 뜨지 마라
 	}
@@ -60,8 +60,8 @@ public class TapPageItem : MonoBehaviour {
 			vRealVal		= vScaleToVal;
 			TweenColor.Begin(comValue.gameObject, 0.2f, coSelectColor);
 
-			string	sTemp	= "item_";
-			int		nStep	= System.Convert.ToInt32(name.Substring(sTemp.Length, name.Length - sTemp.Length));
+			string	sPrefix	= "item_";
+			int		nStep	= System.Convert.ToInt32(name.Substring(sPrefix.Length, name.Length - sPrefix.Length));
 			// Only selection sends the index; deselection changes the look only.
 			m_goSendObject.SendMessage(m_sMethodName, nStep, SendMessageOptions.DontRequireReceiver );// 해당 메세지가 없어도 에러메세지 뜨지 마라
 		}
