@@ -96,7 +96,7 @@ public class TeamStrategy : MonoBehaviour
 		// * -66 = -208.
 		float fStartY = -10;
 		short indexShortTypeOffSet = 0;
-		float tempOffSetY = -66;
+		float fOffSetY = -66;
 
 		GameObject StrategyTypeItem = NGUITools.AddChild (gobStrategyTypeItemPanel, gobStrategyTypeBasicItem);
 		TeamStrategyTypeItem comStrategyTypeItem = StrategyTypeItem.GetComponent<TeamStrategyTypeItem> ();
@@ -111,7 +111,7 @@ public class TeamStrategy : MonoBehaviour
 
 		StrategyTypeItem = NGUITools.AddChild (gobStrategyTypeItemPanel, gobStrategyTypeBasicItem);
 		comStrategyTypeItem = StrategyTypeItem.GetComponent<TeamStrategyTypeItem> ();
-		StrategyTypeItem.transform.localPosition = new Vector3 (0, fStartY + indexShortTypeOffSet * tempOffSetY, 0);
+		StrategyTypeItem.transform.localPosition = new Vector3 (0, fStartY + indexShortTypeOffSet * fOffSetY, 0);
 		comStrategyTypeItem.TeamStrategyType = (UIDefineInfo.eTeamStrategyType)indexShortTypeOffSet;
 		++indexShortTypeOffSet;
 		comStrategyTypeItem.GetComponentInChildren<UILabel> ().text = "$KeyString:UI_PlyerList_menu_36";
@@ -119,7 +119,7 @@ public class TeamStrategy : MonoBehaviour
 
 		StrategyTypeItem = NGUITools.AddChild (gobStrategyTypeItemPanel, gobStrategyTypeBasicItem);
 		comStrategyTypeItem = StrategyTypeItem.GetComponent<TeamStrategyTypeItem> ();
-		StrategyTypeItem.transform.localPosition = new Vector3 (0, fStartY + indexShortTypeOffSet * tempOffSetY, 0);
+		StrategyTypeItem.transform.localPosition = new Vector3 (0, fStartY + indexShortTypeOffSet * fOffSetY, 0);
 		comStrategyTypeItem.TeamStrategyType = (UIDefineInfo.eTeamStrategyType)indexShortTypeOffSet;
 		++indexShortTypeOffSet;
 		comStrategyTypeItem.GetComponentInChildren<UILabel> ().text = "$KeyString:UI_PlyerList_menu_37";
@@ -127,7 +127,7 @@ public class TeamStrategy : MonoBehaviour
 
 		StrategyTypeItem = NGUITools.AddChild (gobStrategyTypeItemPanel, gobStrategyTypeBasicItem);
 		comStrategyTypeItem = StrategyTypeItem.GetComponent<TeamStrategyTypeItem> ();
-		StrategyTypeItem.transform.localPosition = new Vector3 (0, fStartY + indexShortTypeOffSet * tempOffSetY, 0);
+		StrategyTypeItem.transform.localPosition = new Vector3 (0, fStartY + indexShortTypeOffSet * fOffSetY, 0);
 		comStrategyTypeItem.TeamStrategyType = (UIDefineInfo.eTeamStrategyType)indexShortTypeOffSet;
 		++indexShortTypeOffSet;
 		comStrategyTypeItem.GetComponentInChildren<UILabel> ().text = "$KeyString:UI_PlyerList_menu_38";
@@ -135,7 +135,7 @@ public class TeamStrategy : MonoBehaviour
 
 		StrategyTypeItem = NGUITools.AddChild (gobStrategyTypeItemPanel, gobStrategyTypeBasicItem);
 		comStrategyTypeItem = StrategyTypeItem.GetComponent<TeamStrategyTypeItem> ();
-		StrategyTypeItem.transform.localPosition = new Vector3 (0, fStartY + indexShortTypeOffSet * tempOffSetY, 0);
+		StrategyTypeItem.transform.localPosition = new Vector3 (0, fStartY + indexShortTypeOffSet * fOffSetY, 0);
 		comStrategyTypeItem.TeamStrategyType = (UIDefineInfo.eTeamStrategyType)indexShortTypeOffSet;
 		++indexShortTypeOffSet;
 		comStrategyTypeItem.GetComponentInChildren<UILabel> ().text = "$KeyString:UI_PlyerList_menu_39";
@@ -143,7 +143,7 @@ public class TeamStrategy : MonoBehaviour
 
 		StrategyTypeItem = NGUITools.AddChild (gobStrategyTypeItemPanel, gobStrategyTypeBasicItem);
 		comStrategyTypeItem = StrategyTypeItem.GetComponent<TeamStrategyTypeItem> ();
-		StrategyTypeItem.transform.localPosition = new Vector3 (0, fStartY + indexShortTypeOffSet * tempOffSetY, 0);
+		StrategyTypeItem.transform.localPosition = new Vector3 (0, fStartY + indexShortTypeOffSet * fOffSetY, 0);
 		comStrategyTypeItem.TeamStrategyType = (UIDefineInfo.eTeamStrategyType)indexShortTypeOffSet;
 		++indexShortTypeOffSet;
 		comStrategyTypeItem.GetComponentInChildren<UILabel> ().text = "$KeyString:UI_PlyerList_menu_40";
@@ -151,7 +151,7 @@ public class TeamStrategy : MonoBehaviour
 
 		StrategyTypeItem = NGUITools.AddChild (gobStrategyTypeItemPanel, gobStrategyTypeBasicItem);
 		comStrategyTypeItem = StrategyTypeItem.GetComponent<TeamStrategyTypeItem> ();
-		StrategyTypeItem.transform.localPosition = new Vector3 (0, fStartY + indexShortTypeOffSet * tempOffSetY, 0);
+		StrategyTypeItem.transform.localPosition = new Vector3 (0, fStartY + indexShortTypeOffSet * fOffSetY, 0);
 		comStrategyTypeItem.TeamStrategyType = (UIDefineInfo.eTeamStrategyType)indexShortTypeOffSet;
 		++indexShortTypeOffSet;
 		comStrategyTypeItem.GetComponentInChildren<UILabel> ().text = "$KeyString:UI_PlyerList_menu_41";
@@ -159,7 +159,7 @@ public class TeamStrategy : MonoBehaviour
 
 		StrategyTypeItem = NGUITools.AddChild (gobStrategyTypeItemPanel, gobStrategyTypeBasicItem);
 		comStrategyTypeItem = StrategyTypeItem.GetComponent<TeamStrategyTypeItem> ();
-		StrategyTypeItem.transform.localPosition = new Vector3 (0, fStartY + indexShortTypeOffSet * tempOffSetY, 0);
+		StrategyTypeItem.transform.localPosition = new Vector3 (0, fStartY + indexShortTypeOffSet * fOffSetY, 0);
 		comStrategyTypeItem.TeamStrategyType = (UIDefineInfo.eTeamStrategyType)indexShortTypeOffSet;
 		++indexShortTypeOffSet;
 		comStrategyTypeItem.GetComponentInChildren<UILabel> ().text = "$KeyString:UI_PlyerList_menu_42";
