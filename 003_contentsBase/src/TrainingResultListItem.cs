@@ -69,21 +69,21 @@ public class TrainingResultListItem : MonoBehaviour
     {
         // The player data comes from the training manager, so abilities and stars reflect that
         // record, not the gains listed in the result.
-        T_stPlayerInfo temp = utilSingleTon<TrainingMgr>.Instance.GetPlayerData(m_pResultData.m_serialPlayer);
+        T_stPlayerInfo pPlayerInfo = utilSingleTon<TrainingMgr>.Instance.GetPlayerData(m_pResultData.m_serialPlayer);
 
-        if (temp == null)
+        if (pPlayerInfo == null)
             return;
 
-        m_pPlayerData = temp;
+        m_pPlayerData = pPlayerInfo;
 
         // 선수 정보
-        PlayerInfoUI.SetData(temp, false, null, false, DetailInfo.eDetailInfoType.BasicMyTeamPlayer);
+        PlayerInfoUI.SetData(pPlayerInfo, false, null, false, DetailInfo.eDetailInfoType.BasicMyTeamPlayer);
 
         // 결과 정보
-        SetResultInfo(m_pResultData, temp);
+        SetResultInfo(m_pResultData, pPlayerInfo);
 
         // 종합능력치
-        SetStar(temp);
+        SetStar(pPlayerInfo);
     }
 
     /// <summary>
