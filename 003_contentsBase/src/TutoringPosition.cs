@@ -40,13 +40,13 @@ public class TutoringPosition : UnityEngine.MonoBehaviour {
 	{
 		for (int i = 0; i < this.gobPositionSort.Length; i++) 
 		{
-			UnityEngine.GameObject temp = this.gobPositionSort[i];
-			if( null == temp )
+			UnityEngine.GameObject gobPositionTab = this.gobPositionSort[i];
+			if( null == gobPositionTab )
 				return;
 
 			// Each tab's ObjectData must hold the background at slot 0 and a UILabel at slot 1.
-			UnityEngine.GameObject bgImg = temp.GetComponent<ObjectData>().GetObject( 0 );
-			UILabel uiLabel = temp.GetComponent<ObjectData>().GetObject( 1 ).GetComponent<UILabel>();
+			UnityEngine.GameObject bgImg = gobPositionTab.GetComponent<ObjectData>().GetObject( 0 );
+			UILabel uiLabel = gobPositionTab.GetComponent<ObjectData>().GetObject( 1 ).GetComponent<UILabel>();
 
 			if( val == i )
 			{
