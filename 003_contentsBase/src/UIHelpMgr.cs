@@ -1348,11 +1348,11 @@ public class UIHelpMgr : MonoBehaviour
         AddPage(pageScript2);
 
 
-        GameObject temp = utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.RankHistory);
+        GameObject gobRankHistory = utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.RankHistory);
 
-        if (null != temp)
+        if (null != gobRankHistory)
         {
-            RenewalRankHistory com = temp.GetComponent<RenewalRankHistory>();
+            RenewalRankHistory com = gobRankHistory.GetComponent<RenewalRankHistory>();
             if (null != com && null != pageScript.m_arrItem[0].GetItem())
             {
                 GameObject rootObj = utilSingleTon<appUIMgr>.Instance.FindChildInParent(pageScript.m_arrItem[0].GetItem(), "obj_MovingTab(Clone)");
@@ -1685,13 +1685,13 @@ public class UIHelpMgr : MonoBehaviour
         appDataMatch pMatchData = (appDataMatch)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Match, 0);
         if (null != pMatchData)
         {
-            GameObject temp = utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.LeagueSchedule);
+            GameObject gobLeagueSchedule = utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.LeagueSchedule);
 
             RenewaLeagueSchedule com = null;
 
-            if (null != temp)
+            if (null != gobLeagueSchedule)
             {
-                com = temp.GetComponent<RenewaLeagueSchedule>();
+                com = gobLeagueSchedule.GetComponent<RenewaLeagueSchedule>();
                 // The first item of the schedule scroll is used as the callout target when there
                 // is one.
                 if (com.m_pAllLeague != null && com.m_pAllLeague.m_pSchedul != null && com.m_pAllLeague.m_pSchedul.m_pnlScroll != null)
