@@ -81,7 +81,7 @@ public partial class TutorialPopup : MonoBehaviour
                         continue;
                     // Only missions of type 2 are used, and only while m_isReward is still 0. The
                     // first such row in child order is chosen.
-                    if(pSponsorMissionItem.m_byMissionType !=2)//전투미션
+                    if(pSponsorMissionItem.m_byMissionType != (byte)SPONSOR_MISSION_TYPE.NewChallengeUnit)//전투미션
                         continue;
                     if(pSponsorMissionItem.m_stSponsorMission.m_isReward!=0)//보상이 수령상태
                         continue;
@@ -164,7 +164,7 @@ public partial class TutorialPopup : MonoBehaviour
                         SponsorMissionItem pSponsorMissionItem = pSponsorMissionList.GetComponent<ReusableItemList>().m_gobListRoot.transform.GetChild(i).GetComponent<SponsorMissionItem>();
                         if (null == pSponsorMissionItem)
                             continue;
-                        if (pSponsorMissionItem.m_byMissionType != 2)//전투미션
+                        if (pSponsorMissionItem.m_byMissionType != (byte)SPONSOR_MISSION_TYPE.NewChallengeUnit)//전투미션
                             continue;
                         if (pSponsorMissionItem.m_stSponsorMission.m_isReward != 0)//보상이 수령상태
                             continue;
