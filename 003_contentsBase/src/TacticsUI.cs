@@ -2097,10 +2097,10 @@ public class TacticsUI : MonoBehaviour
 			appLog.LogError(stLoaction.OriginalIdx + "  " + stLoaction.Location);
 		}
 		CPT_MATCH_UE_RQ_BROAD_CHANGE_TACTICS pChange = new CPT_MATCH_UE_RQ_BROAD_CHANGE_TACTICS();
-		byte [] pTempData2 = new byte[22];
-		pTempData2 = stFomation.GetArryByte();
+		byte [] pFormationBytes = new byte[22];
+		pFormationBytes = stFomation.GetArryByte();
 		pChange.m_buffer.Add((byte)1);	// 포메이션 전술..
-		foreach (byte item in pTempData2)
+		foreach (byte item in pFormationBytes)
 		{
 			pChange.m_buffer.Add(item);
 			appLog.LogError(item);
