@@ -221,8 +221,8 @@ namespace appCommon
             appLog.LogWarning("############# TacticsTeamOriginal ###############");
             for (iIndex = 0; iIndex < this.TacticsTeamOriginal.m_vecTacticsPlayer.Length(); iIndex++)
             {
-                T_stTacticsPlayer player2 = (T_stTacticsPlayer) this.TacticsTeamOriginal.m_vecTacticsPlayer[iIndex];
-                appLog.LogWarning(string.Concat(new object[] { "-- T_stTacticsPlayer :: m_eLocation : ", player2.m_eLocation, "   m_serialPlayer : ", player2.m_serialPlayer, "   byCross : ", player2.m_stPlayerTacticsDetail.byCross, "   byDefenceType : ", player2.m_stPlayerTacticsDetail.byDefenceType, "   byDribble : ", player2.m_stPlayerTacticsDetail.byDribble, "   byLongShot : ", player2.m_stPlayerTacticsDetail.byLongShot, "   byMarkingDistance : ", player2.m_stPlayerTacticsDetail.byMarkingDistance, "   byOverlapping : ", player2.m_stPlayerTacticsDetail.byOverlapping, "   byPassType : ", player2.m_stPlayerTacticsDetail.byPassType, "   byPressure : ", player2.m_stPlayerTacticsDetail.byPressure, "   byThroughPass : ", player2.m_stPlayerTacticsDetail.byThroughPass }));
+                T_stTacticsPlayer originalPlayer = (T_stTacticsPlayer) this.TacticsTeamOriginal.m_vecTacticsPlayer[iIndex];
+                appLog.LogWarning(string.Concat(new object[] { "-- T_stTacticsPlayer :: m_eLocation : ", originalPlayer.m_eLocation, "   m_serialPlayer : ", originalPlayer.m_serialPlayer, "   byCross : ", originalPlayer.m_stPlayerTacticsDetail.byCross, "   byDefenceType : ", originalPlayer.m_stPlayerTacticsDetail.byDefenceType, "   byDribble : ", originalPlayer.m_stPlayerTacticsDetail.byDribble, "   byLongShot : ", originalPlayer.m_stPlayerTacticsDetail.byLongShot, "   byMarkingDistance : ", originalPlayer.m_stPlayerTacticsDetail.byMarkingDistance, "   byOverlapping : ", originalPlayer.m_stPlayerTacticsDetail.byOverlapping, "   byPassType : ", originalPlayer.m_stPlayerTacticsDetail.byPassType, "   byPressure : ", originalPlayer.m_stPlayerTacticsDetail.byPressure, "   byThroughPass : ", originalPlayer.m_stPlayerTacticsDetail.byThroughPass }));
             }
             for (iIndex = 0; iIndex < this.TacticsTeamOriginal.m_vecTacticsPlayer.Length(); iIndex++)
             {
@@ -238,12 +238,12 @@ namespace appCommon
                 {
                     data.m_serialPlayer += data.m_serialPlayer * ((int) data.m_eLocation);
                 }
-                T_stTacticsPlayer player3 = null;
-                if (this.m_dicPlayerTactics.TryGetValue(data.m_serialPlayer, out player3))
+                T_stTacticsPlayer currentPlayer = null;
+                if (this.m_dicPlayerTactics.TryGetValue(data.m_serialPlayer, out currentPlayer))
                 {
-                    if (data.m_eLocation != player3.m_eLocation)
+                    if (data.m_eLocation != currentPlayer.m_eLocation)
                     {
-                        appLog.LogWarning("유지 사유 데이터(포지션->선수) : " + data.m_serialPlayer + " -> " + player3.m_serialPlayer);
+                        appLog.LogWarning("유지 사유 데이터(포지션->선수) : " + data.m_serialPlayer + " -> " + currentPlayer.m_serialPlayer);
                         return false;
                     }
                 }
@@ -271,8 +271,8 @@ namespace appCommon
             for (iIndex = 0; iIndex < packet.m_vecPlayerMarketInfo.Length(); iIndex++)
             {
                 T_stPlayerMarketInfo source = (T_stPlayerMarketInfo) packet.m_vecPlayerMarketInfo[iIndex];
-                T_stPlayerMarketInfo info2 = null;
-                if (this.m_dicSimpleTransferInfo.TryGetValue(source.m_serialPlayer, out info2))
+                T_stPlayerMarketInfo existingInfo = null;
+                if (this.m_dicSimpleTransferInfo.TryGetValue(source.m_serialPlayer, out existingInfo))
                 {
                     this.m_dicSimpleTransferInfo.Remove(source.m_serialPlayer);
                     this.m_dicSimpleTransferInfo.Add(source.m_serialPlayer, source);
@@ -310,8 +310,8 @@ namespace appCommon
         public void InitializeData(T_stPlayerInfo info)
         {
             appLog.Log(string.Concat(new object[] { "PT_PLAYER_UB_RS_LIST serialPlayer : ", info.m_stPlayerInfoBasic.m_serialPlayer, " m_strPlayerName : ", info.m_stPlayerInfoBasic.m_strPlayerName, " m_byAge : ", info.m_stPlayerInfoBasic.m_byAge, " m_serialTeam : ", info.m_stPlayerInfoBasic.m_serialTeam, " m_byUniformNumber : ", info.m_byUniformNumber, " 월드컵? : ", utilSingleTon<appUIMgr>.Instance.m_flagWorldNationsCup }));
-            T_stPlayerInfo info2 = null;
-            if (this.DicPlayerInfo.TryGetValue(info.m_stPlayerInfoBasic.m_serialPlayer, out info2))
+            T_stPlayerInfo existingInfo = null;
+            if (this.DicPlayerInfo.TryGetValue(info.m_stPlayerInfoBasic.m_serialPlayer, out existingInfo))
             {
                 this.DicPlayerInfo[info.m_stPlayerInfoBasic.m_serialPlayer] = info;
             }
@@ -364,25 +364,25 @@ namespace appCommon
                 {
                     // This changes the serial inside TacticsTeam's own player object, not a copy.
                     player.m_serialPlayer = -1L * (((int) player.m_eLocation) + 1);
-                    T_stPlayerInfo info2 = new T_stPlayerInfo();
-                    info2.m_stPlayerInfoBasic.m_serialPlayer = player.m_serialPlayer;
-                    info2.m_stPlayerInfoBasic.m_eLocationPlayer = player.m_eLocation;
-                    info2.m_ePlayerKind = ePlayerKind.ePlayerKind_1;
-                    if (!this.DicPlayerInfo.ContainsKey(info2.m_stPlayerInfoBasic.m_serialPlayer))
+                    T_stPlayerInfo placeholderInfo = new T_stPlayerInfo();
+                    placeholderInfo.m_stPlayerInfoBasic.m_serialPlayer = player.m_serialPlayer;
+                    placeholderInfo.m_stPlayerInfoBasic.m_eLocationPlayer = player.m_eLocation;
+                    placeholderInfo.m_ePlayerKind = ePlayerKind.ePlayerKind_1;
+                    if (!this.DicPlayerInfo.ContainsKey(placeholderInfo.m_stPlayerInfoBasic.m_serialPlayer))
                     {
-                        this.DicPlayerInfo.Add(info2.m_stPlayerInfoBasic.m_serialPlayer, info2);
+                        this.DicPlayerInfo.Add(placeholderInfo.m_stPlayerInfoBasic.m_serialPlayer, placeholderInfo);
                     }
                     else
                     {
-                        this.DicPlayerInfo[info2.m_stPlayerInfoBasic.m_serialPlayer] = info2;
+                        this.DicPlayerInfo[placeholderInfo.m_stPlayerInfoBasic.m_serialPlayer] = placeholderInfo;
                     }
-                    if (!this.m_dicPlayerTactics.ContainsKey(info2.m_stPlayerInfoBasic.m_serialPlayer))
+                    if (!this.m_dicPlayerTactics.ContainsKey(placeholderInfo.m_stPlayerInfoBasic.m_serialPlayer))
                     {
-                        this.m_dicPlayerTactics.Add(info2.m_stPlayerInfoBasic.m_serialPlayer, player);
+                        this.m_dicPlayerTactics.Add(placeholderInfo.m_stPlayerInfoBasic.m_serialPlayer, player);
                     }
                     else
                     {
-                        this.m_dicPlayerTactics[info2.m_stPlayerInfoBasic.m_serialPlayer] = player;
+                        this.m_dicPlayerTactics[placeholderInfo.m_stPlayerInfoBasic.m_serialPlayer] = player;
                     }
                 }
             }
@@ -400,8 +400,8 @@ namespace appCommon
             }
             for (int j = 0; j < this.TacticsTeam.m_vecTacticsPlayerRoll.Length(); j++)
             {
-                T_stTacticsPlayerRoll roll2 = (T_stTacticsPlayerRoll) this.TacticsTeam.m_vecTacticsPlayerRoll[j];
-                this.m_dicTacticsPlayerRoll[roll2.m_ePlayerTacticsRoll] = roll2;
+                T_stTacticsPlayerRoll teamRoll = (T_stTacticsPlayerRoll) this.TacticsTeam.m_vecTacticsPlayerRoll[j];
+                this.m_dicTacticsPlayerRoll[teamRoll.m_ePlayerTacticsRoll] = teamRoll;
             }
         }
 
@@ -413,43 +413,43 @@ namespace appCommon
         /// </summary>
         public void PlayerTacticsSwap(long a, long b)
         {
-            T_stTacticsPlayer player;
-            T_stTacticsPlayer player2;
+            T_stTacticsPlayer playerA;
+            T_stTacticsPlayer playerB;
             if (!this.m_dicPlayerTactics.ContainsKey(a))
             {
-                player = new T_stTacticsPlayer();
-                player.m_eLocation = eLocationPlayer.LOC_NONE;
-                player.m_serialPlayer = 0L;
-                player.m_stPlayerTacticsDetail = new T_stTacticsPlayerDetail();
+                playerA = new T_stTacticsPlayer();
+                playerA.m_eLocation = eLocationPlayer.LOC_NONE;
+                playerA.m_serialPlayer = 0L;
+                playerA.m_stPlayerTacticsDetail = new T_stTacticsPlayerDetail();
             }
             else
             {
-                player = this.m_dicPlayerTactics[a];
+                playerA = this.m_dicPlayerTactics[a];
                 // Both keys are removed before anything is added again. Without this, the re-keyed
                 // entries could collide with the old keys, and Add would throw.
                 this.m_dicPlayerTactics.Remove(a);
             }
             if (!this.m_dicPlayerTactics.ContainsKey(b))
             {
-                player2 = new T_stTacticsPlayer();
-                player2.m_eLocation = eLocationPlayer.LOC_NONE;
-                player2.m_serialPlayer = 0L;
-                player2.m_stPlayerTacticsDetail = new T_stTacticsPlayerDetail();
+                playerB = new T_stTacticsPlayer();
+                playerB.m_eLocation = eLocationPlayer.LOC_NONE;
+                playerB.m_serialPlayer = 0L;
+                playerB.m_stPlayerTacticsDetail = new T_stTacticsPlayerDetail();
             }
             else
             {
-                player2 = this.m_dicPlayerTactics[b];
+                playerB = this.m_dicPlayerTactics[b];
                 this.m_dicPlayerTactics.Remove(b);
             }
-            player.m_serialPlayer = b;
-            player2.m_serialPlayer = a;
-            if (player.m_eLocation != eLocationPlayer.LOC_NONE)
+            playerA.m_serialPlayer = b;
+            playerB.m_serialPlayer = a;
+            if (playerA.m_eLocation != eLocationPlayer.LOC_NONE)
             {
-                this.m_dicPlayerTactics.Add(player.m_serialPlayer, player);
+                this.m_dicPlayerTactics.Add(playerA.m_serialPlayer, playerA);
             }
-            if (player2.m_eLocation != eLocationPlayer.LOC_NONE)
+            if (playerB.m_eLocation != eLocationPlayer.LOC_NONE)
             {
-                this.m_dicPlayerTactics.Add(player2.m_serialPlayer, player2);
+                this.m_dicPlayerTactics.Add(playerB.m_serialPlayer, playerB);
             }
         }
 
@@ -506,49 +506,49 @@ namespace appCommon
             }
             for (int i = 0; i < this.TacticsTeamOriginal.m_vecTacticsPlayer.Length(); i++)
             {
-                T_stTacticsPlayer player = (T_stTacticsPlayer) this.TacticsTeamOriginal.m_vecTacticsPlayer[i];
-                T_stTacticsPlayer player2 = (T_stTacticsPlayer) this.TacticsTeam.m_vecTacticsPlayer[i];
-                if (player.m_eLocation != player2.m_eLocation)
+                T_stTacticsPlayer originalPlayer = (T_stTacticsPlayer) this.TacticsTeamOriginal.m_vecTacticsPlayer[i];
+                T_stTacticsPlayer currentPlayer = (T_stTacticsPlayer) this.TacticsTeam.m_vecTacticsPlayer[i];
+                if (originalPlayer.m_eLocation != currentPlayer.m_eLocation)
                 {
                     return false;
                 }
-                if (player.m_serialPlayer != player2.m_serialPlayer)
+                if (originalPlayer.m_serialPlayer != currentPlayer.m_serialPlayer)
                 {
                     return false;
                 }
-                if (player.m_stPlayerTacticsDetail.byCross != player2.m_stPlayerTacticsDetail.byCross)
+                if (originalPlayer.m_stPlayerTacticsDetail.byCross != currentPlayer.m_stPlayerTacticsDetail.byCross)
                 {
                     return false;
                 }
-                if (player.m_stPlayerTacticsDetail.byDefenceType != player2.m_stPlayerTacticsDetail.byDefenceType)
+                if (originalPlayer.m_stPlayerTacticsDetail.byDefenceType != currentPlayer.m_stPlayerTacticsDetail.byDefenceType)
                 {
                     return false;
                 }
-                if (player.m_stPlayerTacticsDetail.byDribble != player2.m_stPlayerTacticsDetail.byDribble)
+                if (originalPlayer.m_stPlayerTacticsDetail.byDribble != currentPlayer.m_stPlayerTacticsDetail.byDribble)
                 {
                     return false;
                 }
-                if (player.m_stPlayerTacticsDetail.byLongShot != player2.m_stPlayerTacticsDetail.byLongShot)
+                if (originalPlayer.m_stPlayerTacticsDetail.byLongShot != currentPlayer.m_stPlayerTacticsDetail.byLongShot)
                 {
                     return false;
                 }
-                if (player.m_stPlayerTacticsDetail.byMarkingDistance != player2.m_stPlayerTacticsDetail.byMarkingDistance)
+                if (originalPlayer.m_stPlayerTacticsDetail.byMarkingDistance != currentPlayer.m_stPlayerTacticsDetail.byMarkingDistance)
                 {
                     return false;
                 }
-                if (player.m_stPlayerTacticsDetail.byOverlapping != player2.m_stPlayerTacticsDetail.byOverlapping)
+                if (originalPlayer.m_stPlayerTacticsDetail.byOverlapping != currentPlayer.m_stPlayerTacticsDetail.byOverlapping)
                 {
                     return false;
                 }
-                if (player.m_stPlayerTacticsDetail.byPassType != player2.m_stPlayerTacticsDetail.byPassType)
+                if (originalPlayer.m_stPlayerTacticsDetail.byPassType != currentPlayer.m_stPlayerTacticsDetail.byPassType)
                 {
                     return false;
                 }
-                if (player.m_stPlayerTacticsDetail.byPressure != player2.m_stPlayerTacticsDetail.byPressure)
+                if (originalPlayer.m_stPlayerTacticsDetail.byPressure != currentPlayer.m_stPlayerTacticsDetail.byPressure)
                 {
                     return false;
                 }
-                if (player.m_stPlayerTacticsDetail.byThroughPass != player2.m_stPlayerTacticsDetail.byThroughPass)
+                if (originalPlayer.m_stPlayerTacticsDetail.byThroughPass != currentPlayer.m_stPlayerTacticsDetail.byThroughPass)
                 {
                     return false;
                 }
@@ -573,21 +573,21 @@ namespace appCommon
             // return false.
             for (int j = 0; j < this.TacticsTeamOriginal.m_vecTacticsPlayerRoll.Length(); j++)
             {
-                T_stTacticsPlayerRoll roll = (T_stTacticsPlayerRoll) this.TacticsTeamOriginal.m_vecTacticsPlayerRoll[j];
-                T_stTacticsPlayerRoll roll2 = null;
-                if (!this.m_dicTacticsPlayerRoll.TryGetValue(roll.m_ePlayerTacticsRoll, out roll2))
+                T_stTacticsPlayerRoll originalRoll = (T_stTacticsPlayerRoll) this.TacticsTeamOriginal.m_vecTacticsPlayerRoll[j];
+                T_stTacticsPlayerRoll currentRoll = null;
+                if (!this.m_dicTacticsPlayerRoll.TryGetValue(originalRoll.m_ePlayerTacticsRoll, out currentRoll))
                 {
                     appLog.LogWarning("currData is null");
                     return false;
                 }
-                if (roll.m_vecSerialPlayers.Length() != roll2.m_vecSerialPlayers.Length())
+                if (originalRoll.m_vecSerialPlayers.Length() != currentRoll.m_vecSerialPlayers.Length())
                 {
                     appLog.LogWarning("m_vecSerialPlayers.Length() is different");
                     return false;
                 }
-                for (int k = 0; k < roll.m_vecSerialPlayers.Length(); k++)
+                for (int k = 0; k < originalRoll.m_vecSerialPlayers.Length(); k++)
                 {
-                    if ((long) roll.m_vecSerialPlayers[k] != (long) roll2.m_vecSerialPlayers[k])
+                    if ((long) originalRoll.m_vecSerialPlayers[k] != (long) currentRoll.m_vecSerialPlayers[k])
                     {
                         appLog.LogWarning("PLAYERSERIAL is different");
                         return false;
