@@ -157,8 +157,8 @@ namespace utilCommon
                 // count.
                 ushort vectorCount = (ushort)m_arrarylist.Count;
                 sendBuffer.EncodeT(ref vectorCount);
-                byte blaky = 0xEF;
-                sendBuffer.EncodeT(ref blaky);
+                byte count_end_flag = 0xEF;
+                sendBuffer.EncodeT(ref count_end_flag);
 
                 for (ushort cnt = 0; cnt < vectorCount; cnt++)
                 {
@@ -174,12 +174,12 @@ namespace utilCommon
                 ushort vectorCount = 0;
                 sendBuffer.DecodeT(ref vectorCount);
 
-                byte blaky = 0;
-                sendBuffer.DecodeT(ref blaky);
+                byte count_end_flag = 0;
+                sendBuffer.DecodeT(ref count_end_flag);
 
                 // A mismatch in either marker means the stream is out of step, and decoding stops
                 // before any element is read.
-                if (start_flag != 0xFE || blaky != 0xEF)
+                if (start_flag != 0xFE || count_end_flag != 0xEF)
                 {
                     throw new Exception("vector crc check error");
                 }
