@@ -297,12 +297,12 @@ namespace contentsBase
 		{
 			int ContractDeposit;
 			
-			byte age15;
+			byte age;
 			int remainSeason = 0;
-			int contractSeason15 = 0;
+			int totalContractSeason = 0;
 			float ratioD = 0f;
-			float ratio15 = 1f;
-			int annualSalary15 = 0;
+			float ratio = 1f;
+			int annualSalary = 0;
 
 			float renewContractStartAge = utilCommon.utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("renewContractStartAge");
 			float renewContractEndAge = utilCommon.utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("renewContractEndAge");
@@ -317,7 +317,7 @@ namespace contentsBase
 
 			float maxContractSeason = utilCommon.utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("renewContractMaxSeason");
 			
-			age15 = GetPlayerAge( playerInfo , currentSeason );
+			age = GetPlayerAge( playerInfo , currentSeason );
 
 			// Seasons left on the current contract, floored at 0 so an expired contract adds
 			// nothing.
@@ -330,20 +330,20 @@ namespace contentsBase
 
 			// Ratio and length limit use total length, existing remainder plus new seasons, but
 			// the deposit below is charged only for the new seasons.
-			contractSeason15 = remainSeason + nContractSeason;
+			totalContractSeason = remainSeason + nContractSeason;
 			
-			if ( renewContractStartAge > age15 )
+			if ( renewContractStartAge > age )
 			{
-				age15 = (byte)renewContractStartAge;
+				age = (byte)renewContractStartAge;
 			}
-			else if ( renewContractEndAge < age15 )
+			else if ( renewContractEndAge < age )
 			{
-				age15 = (byte)renewContractEndAge;
+				age = (byte)renewContractEndAge;
 			}
 			
 			// At or under peak age uses D1, past it D2, so the age term can swap sign and slope at
 			// the peak.
-			if ( peakAge >= age15 )
+			if ( peakAge >= age )
 			{
 				ratioD = renewContract_D1;
 			}
@@ -352,22 +352,22 @@ namespace contentsBase
 				ratioD = renewContract_D2;
 			}
 			
-			annualSalary15 = GetPlayerAnnualSalary( playerInfo );
+			annualSalary = GetPlayerAnnualSalary( playerInfo );
 
 			// One-season totals keep ratio 1, paying exactly one annual salary per new season.
-			if ( contractSeason15 > 1 )
+			if ( totalContractSeason > 1 )
 			{
-				ratio15 = renewContract_A + contractSeason15 * renewContract_B + (peakAge - age15) * ((contractSeason15 - renewContract_C) * ratioD + renewContract_E);
+				ratio = renewContract_A + totalContractSeason * renewContract_B + (peakAge - age) * ((totalContractSeason - renewContract_C) * ratioD + renewContract_E);
 			}
 
 			// Checked after the ratio is computed; callers must treat -1 as a too-long contract,
 			// not a price.
-			if( maxContractSeason < contractSeason15 )
+			if( maxContractSeason < totalContractSeason )
 			{
 				return -1; //최대 계약 연수(계약하려는 연수에 고려해서) 넘어서면 다시 계산
 			}
 
-			ContractDeposit = (int)( nContractSeason * annualSalary15 * ratio15 );
+			ContractDeposit = (int)( nContractSeason * annualSalary * ratio );
 
 			return ContractDeposit;
 		}
@@ -564,10 +564,10 @@ namespace contentsBase
 				iTargetLevel = 1;
 			
 			//백만이 넘어가니까 double
-			double igradientGenius = (Math.Pow ( 1.885369 , iTargetLevel - 1 )  - 1.0 )  * 90 * 60;
+			double dBaseTotalExp = (Math.Pow ( 1.885369 , iTargetLevel - 1 )  - 1.0 )  * 90 * 60;
 			// Genius scales the total: genius 50 gives factor 1.0, genius 150 gives 0, higher
 			// genius goes negative.
-			return (int)(igradientGenius * (1.5f - iGenius/100.0f ) ) ;	
+			return (int)(dBaseTotalExp * (1.5f - iGenius/100.0f ) ) ;	
 		}
 		
 		/// <summary>
