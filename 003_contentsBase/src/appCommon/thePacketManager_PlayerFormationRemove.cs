@@ -473,8 +473,8 @@ namespace appCommon
 				appLog.Log((UIDefineInfo.PositionType)nPos);
 			}
 
-			List<contentsBase.T_stPlayerInfo> tempPlayerList = new List<contentsBase.T_stPlayerInfo>();
-			List<contentsBase.T_stPlayerInfo> tempPlayerList2 = new List<contentsBase.T_stPlayerInfo>();
+			List<contentsBase.T_stPlayerInfo> remainingPlayerList = new List<contentsBase.T_stPlayerInfo>();
+			List<contentsBase.T_stPlayerInfo> sortedPlayerList = new List<contentsBase.T_stPlayerInfo>();
 
 			dataCommon.dataLinkBase linkBase = utilCommon.utilSingleTon<contentsBase.theManagerBaseData>.Instance.GetTableData(contentsBase.TTYPE.eData_Config_CreatePlayer);
 
@@ -491,12 +491,12 @@ namespace appCommon
 			appLog.Log(string.Format("startpack grade : {0} startpack cout : {1}", nStarterGrade, nStarterCount));
 
 			//포메이션 11명을 먼저 만들어 세팅
-			tempPlayerList = list;
+			remainingPlayerList = list;
 			// Each slot takes the first eligible player whose best position equals it. If nobody
 			// matches, that slot is skipped, so fewer than eleven starters can result.
 			for(int j = 0 ; (j < 11) ; j++)
 			{
-				foreach(contentsBase.T_stPlayerInfo stPlayer in tempPlayerList)
+				foreach(contentsBase.T_stPlayerInfo stPlayer in remainingPlayerList)
 				{
 					if (nStarterGrade <= contentsBase.PlayerFunction.GetPlayerGrade(stPlayer.m_stPlayerInfoBasic.m_fAvgAbility))
 					{
@@ -506,45 +506,45 @@ namespace appCommon
 					if (arrFormation[j] == (int)stPlayer.m_stPlayerInfoBasic.m_eBestPosition)
 					{
 						appLog.Log("SetListSort 11 : " + (UIDefineInfo.PositionType)stPlayer.m_stPlayerInfoBasic.m_eBestPosition+ " "+ stPlayer.m_stPlayerInfoBasic.m_strPlayerName);
-						tempPlayerList2.Add(stPlayer);
+						sortedPlayerList.Add(stPlayer);
 						// Removing inside the foreach is followed at once by break. Continuing the
 						// enumeration after the change would throw InvalidOperationException.
-						tempPlayerList.Remove(stPlayer);
+						remainingPlayerList.Remove(stPlayer);
 						break;
 					}
 				}
 			}
-			appLog.LogError("SetListSort tempList2.Count a: " + tempPlayerList2.Count);
+			appLog.LogError("SetListSort tempList2.Count a: " + sortedPlayerList.Count);
 
 			//7명은 아무나 추가한다.
 			for(int j = 0 ; j < 7 ; j++)
 			{
-				foreach(contentsBase.T_stPlayerInfo stPlayer in tempPlayerList)
+				foreach(contentsBase.T_stPlayerInfo stPlayer in remainingPlayerList)
 				{
 					if (nStarterGrade <= contentsBase.PlayerFunction.GetPlayerGrade(stPlayer.m_stPlayerInfoBasic.m_fAvgAbility))
 					{
 						continue;
 					}
 
-					tempPlayerList2.Add(stPlayer);
+					sortedPlayerList.Add(stPlayer);
 					appLog.Log("SetListSort 7 : " + (UIDefineInfo.PositionType)stPlayer.m_stPlayerInfoBasic.m_eBestPosition + " " + stPlayer.m_stPlayerInfoBasic.m_strPlayerName);
-					tempPlayerList.Remove(stPlayer);
+					remainingPlayerList.Remove(stPlayer);
 					break;
 				}
 			}
-			appLog.LogError("SetListSort tempList2.Count b: " + tempPlayerList2.Count);
+			appLog.LogError("SetListSort tempList2.Count b: " + sortedPlayerList.Count);
 
 			// Everyone left over, including players at or above the grade, is appended in their
 			// remaining order.
-			foreach(contentsBase.T_stPlayerInfo stPlayer in tempPlayerList)
+			foreach(contentsBase.T_stPlayerInfo stPlayer in remainingPlayerList)
 			{
-				tempPlayerList2.Add(stPlayer);
+				sortedPlayerList.Add(stPlayer);
 				appLog.Log("SetListSort over : " + (UIDefineInfo.PositionType)stPlayer.m_stPlayerInfoBasic.m_eBestPosition+ " "+ stPlayer.m_stPlayerInfoBasic.m_strPlayerName);
 			}
-			appLog.LogError("SetListSort tempList2.Count c: " + tempPlayerList2.Count);
+			appLog.LogError("SetListSort tempList2.Count c: " + sortedPlayerList.Count);
 
-			if(list.Count == tempPlayerList2.Count)
-				list = tempPlayerList2;
+			if(list.Count == sortedPlayerList.Count)
+				list = sortedPlayerList;
 
 			list.Clear();
 		
@@ -555,7 +555,7 @@ namespace appCommon
 			if(pData != null)
 				pData.DicPlayerInfo.Clear();
 
-			foreach(contentsBase.T_stPlayerInfo stPlayer in tempPlayerList2)
+			foreach(contentsBase.T_stPlayerInfo stPlayer in sortedPlayerList)
 			{
 				appLog.Log((UIDefineInfo.PositionType)stPlayer.m_stPlayerInfoBasic.m_eBestPosition);
 				if(pData != null)

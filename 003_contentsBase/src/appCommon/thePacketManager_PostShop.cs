@@ -228,19 +228,19 @@ namespace appCommon
 
                         List<IBaseData> listShopGoodsElement = pTableShopGoodsElement.GetLinked();
 
-                        foreach (var item in listShopGoodsElement)
+                        foreach (var goodsElementBase in listShopGoodsElement)
                         {
-                            hdShopGoodsElement hdShopGoodsData = (hdShopGoodsElement)item;
+                            hdShopGoodsElement hdShopGoodsData = (hdShopGoodsElement)goodsElementBase;
 
                             List<IBaseData> listShopGoods = hdShopGoodsData.m_linkShopGoods.GetLinked();
 
-                            foreach (var item2 in listShopGoods)
+                            foreach (var shopGoodsBase in listShopGoods)
                             {
                                 // Every goods element is scanned and, inside it, every linked
                                 // goods entry, so the cost grows with both table sizes; a match
                                 // adds the item named by m_nParam1 with m_nParam2 as its byte
                                 // parameter, truncating values above 255.
-                                if (item2.GetIndex() == shopgoodbase)
+                                if (shopGoodsBase.GetIndex() == shopgoodbase)
                                 {
                                     dataLinkBase pTableItem = theManagerBaseData.Instance.GetTableData(TTYPE.eData_Item);
 
@@ -248,16 +248,16 @@ namespace appCommon
 
                                     if (hdShopGoodsData.m_eShopGoodsType == eShopGoodsType.eShopGoodsType_Item)
                                     {
-                                        foreach (var item3 in listItem)
+                                        foreach (var itemBase in listItem)
                                         {
-                                            hdItem hdItemData = (hdItem)item3;
+                                            hdItem hdItemData = (hdItem)itemBase;
 
                                             if (hdItemData.GetIndex() == hdShopGoodsData.m_nParam1)
                                             {
                                                 appLog.LogWarning
                                                     (
                                                         "hdItemData.GetIndex() : " + hdItemData.GetIndex()
-                                                        + ", ibd2.GetIndex() : " + item2.GetIndex()
+                                                        + ", ibd2.GetIndex() : " + shopGoodsBase.GetIndex()
                                                     );
 
                                                 byte byItemCount = (byte)hdShopGoodsData.m_nParam2;

@@ -66,14 +66,14 @@ namespace appCommon
 
 				for( int i = 0; i < pkBody.m_stTeamInfoDetail.m_vecSkill.Length(); i++ )
 				{
-					T_stSkill_Info kTemps = (T_stSkill_Info)pkBody.m_stTeamInfoDetail.m_vecSkill[i];
+					T_stSkill_Info kSkillInfo = (T_stSkill_Info)pkBody.m_stTeamInfoDetail.m_vecSkill[i];
 
 					appLog.Log("스킬정보 :: " +
-						"m_byIsUsable : "	+ kTemps.m_byIsUsable +
-						"   m_bySkillLevel : "	+ kTemps.m_bySkillLevel +
-						"   m_indexSkill : "	+ kTemps.m_indexSkill +
-						"   m_serialSkill : "	+ kTemps.m_serialSkill +
-						"   m_serialTeam : "	+ kTemps.m_serialTeam
+						"m_byIsUsable : "	+ kSkillInfo.m_byIsUsable +
+						"   m_bySkillLevel : "	+ kSkillInfo.m_bySkillLevel +
+						"   m_indexSkill : "	+ kSkillInfo.m_indexSkill +
+						"   m_serialSkill : "	+ kSkillInfo.m_serialSkill +
+						"   m_serialTeam : "	+ kSkillInfo.m_serialTeam
 					);
 				}
 
@@ -418,12 +418,12 @@ namespace appCommon
 
 			appLog.Log("recv ON_PT_TEAM_UB_RS_TEAMINFO_OTHER");
 			//////////////////////////////////////////////////////////////////////////////////
-			CPT_TEAM_UB_RS_TEAMINFO_OTHER pktTemp = (CPT_TEAM_UB_RS_TEAMINFO_OTHER)packet;
+			CPT_TEAM_UB_RS_TEAMINFO_OTHER pktTeamInfoOther = (CPT_TEAM_UB_RS_TEAMINFO_OTHER)packet;
 			////////////////////////////////////////////////////////////////////////////////
 			if( utilCommon.utilSingleTon<appMgr.appUIMgr>.Instance.GetUI(appMgr.eUIType.WorldTour) )
 			{
 				appLog.LogWarning("월드투어 호출 되었습니다!!");
-				utilCommon.utilSingleTon<WorldTourDataMgr>.Instance.RecivePacket(pktTemp);
+				utilCommon.utilSingleTon<WorldTourDataMgr>.Instance.RecivePacket(pktTeamInfoOther);
 				return;
 			}
 
@@ -443,7 +443,7 @@ namespace appCommon
 			}
 
 			Prefab = NGUITools.AddChild(utilCommon.utilSingleTon<appMgr.appUIMgr>.Instance.m_AttachObject, Prefab);
-			Prefab.GetComponent<RenewalTeamInfoOtherUI>().SetData(pktTemp);
+			Prefab.GetComponent<RenewalTeamInfoOtherUI>().SetData(pktTeamInfoOther);
 		}
 
 		// 팀정보 감독 변경 

@@ -310,18 +310,18 @@ namespace appCommon {
 
 			appLog.LogWarning("정상적인 응답 리스트 :: m_vecPlayerList.Length : " + packetRecv.m_vecPlayerList.Length());
 
-			T_stTradeMarket_PlayerList T_Info;
+			T_stTradeMarket_PlayerList playerListInfo;
 			// The loop only logs. The data stored locally comes from InitializeData below.
 			for (int i = 0; i < packetRecv.m_vecPlayerList.Length(); i++) {
-				T_Info = (T_stTradeMarket_PlayerList)packetRecv.m_vecPlayerList[i];
-				appLog.Log("T_stFriend_Info :: m_serialMarketPlayer : " + T_Info.m_serialMarketPlayer + "   m_serialPlayer : " + T_Info.m_serialPlayer +
-				 "   m_playerName : " + T_Info.m_playerName + "   m_wYear : " + T_Info.m_wYear +
-				 "   m_nProtoNation : " + T_Info.m_nProtoNation + "   m_byAge : " + T_Info.m_byAge +
-				 "   m_nSerialSeason : " + T_Info.m_nSerialSeason + "   m_n64BettingMoney : " + T_Info.m_n64BettingMoney +
-				 "   m_n64BuyOutMoney : " + T_Info.m_n64BuyOutMoney + "   m_dateEnd : " + T_Info.m_dateEnd.AsString() +
-				 "   m_fAvgAbility : " + T_Info.m_fAvgAbility + "   m_byDeclineAge : " + T_Info.m_byDeclineAge +
-				 "   m_byDeclineRate : " + T_Info.m_byDeclineRate + "   m_serialTeam : " + T_Info.m_serialTeam +
-				 "   m_stPosition(Best3) : " + UIDefineInfo.ConvertBest3PositionToString(UIDefineInfo.PositionType.NONE, T_Info.m_stPosition));
+				playerListInfo = (T_stTradeMarket_PlayerList)packetRecv.m_vecPlayerList[i];
+				appLog.Log("T_stFriend_Info :: m_serialMarketPlayer : " + playerListInfo.m_serialMarketPlayer + "   m_serialPlayer : " + playerListInfo.m_serialPlayer +
+				 "   m_playerName : " + playerListInfo.m_playerName + "   m_wYear : " + playerListInfo.m_wYear +
+				 "   m_nProtoNation : " + playerListInfo.m_nProtoNation + "   m_byAge : " + playerListInfo.m_byAge +
+				 "   m_nSerialSeason : " + playerListInfo.m_nSerialSeason + "   m_n64BettingMoney : " + playerListInfo.m_n64BettingMoney +
+				 "   m_n64BuyOutMoney : " + playerListInfo.m_n64BuyOutMoney + "   m_dateEnd : " + playerListInfo.m_dateEnd.AsString() +
+				 "   m_fAvgAbility : " + playerListInfo.m_fAvgAbility + "   m_byDeclineAge : " + playerListInfo.m_byDeclineAge +
+				 "   m_byDeclineRate : " + playerListInfo.m_byDeclineRate + "   m_serialTeam : " + playerListInfo.m_serialTeam +
+				 "   m_stPosition(Best3) : " + UIDefineInfo.ConvertBest3PositionToString(UIDefineInfo.PositionType.NONE, playerListInfo.m_stPosition));
 			}
 			appLog.Log("packetRecv.m_nMaxPageNum" + packetRecv.m_nMaxPageNum);
 

@@ -542,10 +542,10 @@ namespace appCommon
                         pushid.Body = new MarketingPushIDBodyNew[1];
                         pushid.Body[0] = MakeMarketingPushIDNew();
 
-                        string temp = JsonMapper.ToJson(pushid);
-                        appLog.LogWarning(temp);
+                        string strPushIdJson = JsonMapper.ToJson(pushid);
+                        appLog.LogWarning(strPushIdJson);
 
-                        JsonData jsondata = JsonMapper.ToObject(temp);
+                        JsonData jsondata = JsonMapper.ToObject(strPushIdJson);
 
                         // The whole object is serialized, then only "Body" is taken out again. The
                         // request body is therefore a JSON array holding one entry, without the
@@ -563,9 +563,9 @@ namespace appCommon
                         MarketingPushID pushid = new MarketingPushID();
                         pushid.Body = new MarketingPushIDBodyUpdate[1];
                         pushid.Body[0] = MakeMarketingPushIDUpdate();
-                        string temp = JsonMapper.ToJson(pushid);
+                        string strPushIdJson = JsonMapper.ToJson(pushid);
 
-                        JsonData jsondata = JsonMapper.ToObject(temp);
+                        JsonData jsondata = JsonMapper.ToObject(strPushIdJson);
 
                         string strjson = jsondata["Body"].ToJson();
                         appLog.LogWarning(strjson);
