@@ -329,11 +329,11 @@ namespace appCommon
 
         public CStandingGameRank GetData(ushort Num)
         {
-            CStandingGameRank Return = null;
+            CStandingGameRank pStandingGameRank = null;
             // Returns null when Num has no entry.
-            m_DicStandingGameRank.TryGetValue(Num, out Return);
+            m_DicStandingGameRank.TryGetValue(Num, out pStandingGameRank);
 
-            return Return;
+            return pStandingGameRank;
         }    
 
         public void Remove(ushort Num)
