@@ -284,8 +284,8 @@ namespace appScout
 				m_fEndAngle = GetAngle(vecTo - m_vecCenter);
 				m_vecStart = vecFrom;
 				m_vecEnd = vecTo;
-				Vector2 tempVector0 = m_vecCenter + (new Vector2((float)(System.Math.Cos(m_fStartAngle)), (float)(System.Math.Sin(m_fStartAngle))) * (float)m_fRadius);
-				Vector2 tempVector1 = m_vecCenter + (new Vector2((float)(System.Math.Cos(m_fEndAngle)), (float)(System.Math.Sin(m_fEndAngle))) * (float)m_fRadius);
+				Vector2 vecArcStartPoint = m_vecCenter + (new Vector2((float)(System.Math.Cos(m_fStartAngle)), (float)(System.Math.Sin(m_fStartAngle))) * (float)m_fRadius);
+				Vector2 vecArcEndPoint = m_vecCenter + (new Vector2((float)(System.Math.Cos(m_fEndAngle)), (float)(System.Math.Sin(m_fEndAngle))) * (float)m_fRadius);
 			}
 
 

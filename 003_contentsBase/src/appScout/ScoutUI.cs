@@ -243,10 +243,10 @@ namespace appScout
 			{
 				if (usSkill_Index == sd.m_phdSkill.GetIndex())
 				{
-					T_stSkill_Use skillUse2 =  new T_stSkill_Use();
-					skillUse2.m_eSlot = skillSlotType;
-					skillUse2.m_serialSkill = sd.m_stSkillInfo.m_serialSkill;
-					sendPacket.m_vecSkill.Add(skillUse2);
+					T_stSkill_Use matchedSkillUse =  new T_stSkill_Use();
+					matchedSkillUse.m_eSlot = skillSlotType;
+					matchedSkillUse.m_serialSkill = sd.m_stSkillInfo.m_serialSkill;
+					sendPacket.m_vecSkill.Add(matchedSkillUse);
 
 					appLog.Log("skillUse.m_eSlot : " + skillUse.m_eSlot + " sd.m_stSkillInfo.m_serialSkill : " + sd.m_stSkillInfo.m_serialSkill);
 					break;
