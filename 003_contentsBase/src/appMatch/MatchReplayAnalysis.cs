@@ -194,16 +194,16 @@ namespace appMatch {
 					// is rewritten in place. A found time of 0 means there was no match.
 					S_MatchReplayKickInfo aLastKickInfo = data.GetLastKickOfPlayer(iTeamIndex, iPlayerIndex);
 					var sList = m_Result[iTeamIndex].m_arrPlayerResult[iPlayerIndex].m_listPassResult;
-					S_MatchReplayAnalysis_PlayerOnePassResult _tempSearch = sList.Find(_o => IsSameTurn(_o.m_fTime, aLastKickInfo.m_fTime));
+					S_MatchReplayAnalysis_PlayerOnePassResult _turnPassResult = sList.Find(_o => IsSameTurn(_o.m_fTime, aLastKickInfo.m_fTime));
 					
-					if (_tempSearch.m_fTime != 0)
+					if (_turnPassResult.m_fTime != 0)
 					{
 						sList.RemoveAll(_o => IsSameTurn(_o.m_fTime, aLastKickInfo.m_fTime));
 						
-						SetPassResult(data, eReplay_PassType.Assist, ref aLastKickInfo, _tempSearch.m_ePasstype);
+						SetPassResult(data, eReplay_PassType.Assist, ref aLastKickInfo, _turnPassResult.m_ePasstype);
 						
-						_tempSearch.m_ePasstype = eReplay_PassType.Assist;
-						sList.Add(_tempSearch);
+						_turnPassResult.m_ePasstype = eReplay_PassType.Assist;
+						sList.Add(_turnPassResult);
 					}
 					else
 						appLog.Log("ERROR: 어시스트인데 패스 정보가 없다.");
