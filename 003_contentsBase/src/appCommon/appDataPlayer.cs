@@ -389,7 +389,7 @@ namespace appCommon
             // Every roll below 8 is given an empty entry first, so later code can index any roll
             // without a lookup miss. The loop that follows overwrites the entries the server
             // actually sent.
-            for (ePlayerTacticsRoll roll = ePlayerTacticsRoll.PLAYER_ROLL_START; ((int) roll) < 8; roll++)
+            for (ePlayerTacticsRoll roll = ePlayerTacticsRoll.PLAYER_ROLL_START; roll < ePlayerTacticsRoll.PLAYER_ROLL_END; roll++)
             {
                 T_stTacticsPlayerRoll value = new T_stTacticsPlayerRoll();
                 value.m_ePlayerTacticsRoll = roll;

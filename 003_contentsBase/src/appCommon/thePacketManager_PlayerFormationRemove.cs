@@ -351,7 +351,7 @@ namespace appCommon
 			CreatePosition position = UIDefineInfo.m_DicPosition[strFormation];
 			// Eleven slots, one per starter. count indexes this array for the first eleven
 			// placements.
-			int[] arrFormation = new int[11];
+			int[] arrFormation = new int[appMatch.MatchDefine.con_iStarterPlayers];
 			UIDefineInfo.ConvertPacketPostion(position, ref arrFormation);
 			long lTeamID = 0;
 
@@ -411,13 +411,13 @@ namespace appCommon
 					player.m_serialPlayer = listPlayers[iLoop].m_stPlayerInfoBasic.m_serialPlayer;
 
 					// From count 18 on, m_eLocation keeps the default of a new T_stTacticsPlayer.
-					if(count < 11)
+					if(count < appMatch.MatchDefine.con_iStarterPlayers)
 					{
 						player.m_eLocation = (contentsBase.eLocationPlayer)arrFormation[count];
 					}
-					else if(count < 18)
+					else if(count < appMatch.MatchDefine.con_iMatchPlayers)
 					{
-						player.m_eLocation = contentsBase.eLocationPlayer.SUB_1 + (count - 11);
+						player.m_eLocation = contentsBase.eLocationPlayer.SUB_1 + (count - appMatch.MatchDefine.con_iStarterPlayers);
 					}
 
 					player.m_stPlayerTacticsDetail = detailInfo;
@@ -464,7 +464,7 @@ namespace appCommon
 
 			// Unknown formation names throw KeyNotFoundException, just as when sending.
 			CreatePosition position = UIDefineInfo.m_DicPosition[strFormation];
-			int[] arrFormation = new int[11];
+			int[] arrFormation = new int[appMatch.MatchDefine.con_iStarterPlayers];
 			UIDefineInfo.ConvertPostion(position, ref arrFormation);
 
 			appLog.Log(arrFormation.Length);
@@ -494,7 +494,7 @@ namespace appCommon
 			remainingPlayerList = list;
 			// Each slot takes the first eligible player whose best position equals it. If nobody
 			// matches, that slot is skipped, so fewer than eleven starters can result.
-			for(int j = 0 ; (j < 11) ; j++)
+			for(int j = 0 ; (j < appMatch.MatchDefine.con_iStarterPlayers) ; j++)
 			{
 				foreach(contentsBase.T_stPlayerInfo stPlayer in remainingPlayerList)
 				{
@@ -517,7 +517,7 @@ namespace appCommon
 			appLog.LogError("SetListSort tempList2.Count a: " + sortedPlayerList.Count);
 
 			//7명은 아무나 추가한다.
-			for(int j = 0 ; j < 7 ; j++)
+			for(int j = 0 ; j < appMatch.MatchDefine.con_iSubstitutePlayers ; j++)
 			{
 				foreach(contentsBase.T_stPlayerInfo stPlayer in remainingPlayerList)
 				{
