@@ -12,8 +12,8 @@ namespace appMatch {
     {
 		private readonly bool m_const_bDebugLogForEveryResult = false;
 		public MatchEventSetupGameInfo				m_EventSetupInfo;
-		public readonly MatchReplayAnalysis_TeamPlayerResult[] m_Result = new MatchReplayAnalysis_TeamPlayerResult[2];
-        public MatchEventFormation[] m_arrEventFormation = new MatchEventFormation[2];
+		public readonly MatchReplayAnalysis_TeamPlayerResult[] m_Result = new MatchReplayAnalysis_TeamPlayerResult[MatchDefine.con_iTeams];
+        public MatchEventFormation[] m_arrEventFormation = new MatchEventFormation[MatchDefine.con_iTeams];
 		
 		public MatchReplayAnalysis(List<MatchEventBase> listEvent) 
 		{
@@ -98,8 +98,8 @@ namespace appMatch {
 				}
 				else
 				{
-					_teamIndex = structLoc.m_byIndicator / 11;
-					_playerIndex = structLoc.m_byIndicator % 11;
+					_teamIndex = structLoc.m_byIndicator / MatchDefine.con_iStarterPlayers;
+					_playerIndex = structLoc.m_byIndicator % MatchDefine.con_iStarterPlayers;
 					
 					data.m_vLocPlayer[_teamIndex, _playerIndex].x = structLoc.m_sLocationX / 100f;
 					data.m_vLocPlayer[_teamIndex, _playerIndex].y = structLoc.m_sLocationY / 100f;
@@ -108,10 +108,10 @@ namespace appMatch {
 			
 			if (data.m_eCurState == E_MatchState.Playing)
 			{
-				for (int iTeam = 0; iTeam < 2; ++iTeam)
+				for (int iTeam = 0; iTeam < MatchDefine.con_iTeams; ++iTeam)
 				{
 					
-					for (int i = 0; i < 11; ++i)
+					for (int i = 0; i < MatchDefine.con_iStarterPlayers; ++i)
 					{
 						// Positions are stored by slot, and results by original player index.
 						// Positions are only collected while the state is Playing.
@@ -134,9 +134,9 @@ namespace appMatch {
 		{
 			data.m_vLocBallLast = data.m_vLocBall;
 			
-			for (int iTeam = 0; iTeam < 2; ++iTeam)
+			for (int iTeam = 0; iTeam < MatchDefine.con_iTeams; ++iTeam)
 			{
-				for (int i = 0; i < 11; ++i)
+				for (int i = 0; i < MatchDefine.con_iStarterPlayers; ++i)
 				{
 					data.m_vLocPlayer[iTeam, i] = Event.m_stPlayerPos[iTeam, i];
 					
@@ -169,7 +169,7 @@ namespace appMatch {
 			data.m_bFormationReceived = true;
 			
 			// 좌표로 FW,MF,DF,GK 체크
-			for(int i =0 ; i < 11; ++i)
+			for(int i =0 ; i < MatchDefine.con_iStarterPlayers; ++i)
 				data.m_arrFormationLocation[Event.m_cTeamIndex, i] = Event.arrFormation[1 + i *2];
 		}
 
@@ -181,7 +181,7 @@ namespace appMatch {
 				int iTeamIndex = structRecord.GetTeamIndex();
 				int iPlayerIndex = structRecord.GetOriginalIndex();
 				// "뛰어다닌 시간"
-				if (0 <= iPlayerIndex && iPlayerIndex < 18)
+				if (0 <= iPlayerIndex && iPlayerIndex < MatchDefine.con_iMatchPlayers)
 					m_Result[iTeamIndex].m_arrPlayerResult[iPlayerIndex].m_bRun = true;
 				
 				switch (structRecord.GetRecordType())
@@ -599,7 +599,7 @@ namespace appMatch {
 				iPlayerIndex = 0;
 				
 				bool bIsFoundGK = false;
-				for (int i = 0 ; i < 11 ; ++i )
+				for (int i = 0 ; i < MatchDefine.con_iStarterPlayers ; ++i )
 				{
 					if ( data.m_arrFormationLocation[iTeamIndex, data.GetStadiumIndex(iTeamIndex, i)] == 0 )
 					{
