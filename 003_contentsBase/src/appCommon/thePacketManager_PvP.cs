@@ -136,8 +136,8 @@ namespace appCommon
 			List<S_RecordBroadcast> 	listRecordBroadcast_Home 	    = new List<S_RecordBroadcast> ();
 			List<S_RecordBroadcast> 	listRecordBroadcast_Away 	    = new List<S_RecordBroadcast> ();
 
-			byte[] bMatchFormation_Home 	= new byte[11];
-			byte[] bMatchFormation_Away 	= new byte[11];
+			byte[] bMatchFormation_Home 	= new byte[MatchDefine.con_iStarterPlayers];
+			byte[] bMatchFormation_Away 	= new byte[MatchDefine.con_iStarterPlayers];
 
 			// players
 			for (int i = 0; i < listRecordPlayer.Count; i++) 
@@ -437,7 +437,7 @@ namespace appCommon
 				// turns the summed per-player ratings, already times ten, into a team average over
 				// 18 slots. For example, 18 players rated 7.0 give 18 × 70 = 1260, and 1260 / 18 =
 				// 70.
-				MatchDataMgr.Instance.m_RecordHistory.m_Team[i].m_iRating 			/= 18;
+				MatchDataMgr.Instance.m_RecordHistory.m_Team[i].m_iRating 			/= MatchDefine.con_iMatchPlayers;
 				// The team run distance is the sum of the per-player m_nTotalRunDistance values
 				// added above, divided by 10 here for display scale.
 				MatchDataMgr.Instance.m_RecordHistory.m_Team[i].m_iRunDistance 	/= 10;
