@@ -171,7 +171,7 @@ namespace contentsBase
 		/// <returns>Date2 减去 Date1 的差值</returns>
 		public static double DateDiff(string strInterval, DateTime Date1, DateTime Date2)
 		{
-			double lngDataDiffValue = 0;
+			double dbDataDiffValue = 0;
 			System.TimeSpan TS = Date2 - Date1;
 			// An unknown interval falls through and returns 0. A null interval throws in ToLower.
 			switch (strInterval.ToLower())
@@ -180,41 +180,41 @@ namespace contentsBase
 					// Compares 1 January of each year and divides by 365, so a span across a leap
 					// year is not whole: 2012 to 2013 gives 366/365 ≈ 1.0027.
 					TS = DateTime.Parse(Date2.ToString("yyyy-01-01")) - DateTime.Parse(Date1.ToString("yyyy-01-01"));
-	                lngDataDiffValue = Convert.ToDouble(TS.TotalDays / 365);
+	                dbDataDiffValue = Convert.ToDouble(TS.TotalDays / 365);
 					break;
 				case "m":		//间隔月
 					// Approximates months from the days between first-of-month dates: 1 Jan to 1
 					// Feb gives 31/365*12 ≈ 1.019, not 1.
 					TS = DateTime.Parse(Date2.ToString("yyyy-MM-01")) - DateTime.Parse(Date1.ToString("yyyy-MM-01"));
-	                lngDataDiffValue = Convert.ToDouble(TS.TotalDays / 365 * 12);
+	                dbDataDiffValue = Convert.ToDouble(TS.TotalDays / 365 * 12);
 					break;
 				case "d":		//间隔日
 					// Whole days between the two midnights, so 23:59 to 00:01 the next day counts
 					// as 1.
 					TS = DateTime.Parse(Date2.ToString("yyyy-MM-dd")) - DateTime.Parse(Date1.ToString("yyyy-MM-dd"));
-	                lngDataDiffValue = TS.Days;
+	                dbDataDiffValue = TS.Days;
 					break;
 				case "h":		//间隔时
 					// h, n and s drop the smaller units before subtracting, so they count
 					// boundaries crossed: 10:59 to 11:01 is 1 hour. These cases round-trip through
 					// ToString and DateTime.Parse in the current culture.
 					TS = DateTime.Parse(Date2.ToString("yyyy-MM-dd HH:00:00")) - DateTime.Parse(Date1.ToString("yyyy-MM-dd HH:00:00"));
-	                lngDataDiffValue = TS.TotalHours;
+	                dbDataDiffValue = TS.TotalHours;
 					break;
 				case "n":		//间隔分
 					TS = DateTime.Parse(Date2.ToString("yyyy-MM-dd HH:mm:00")) - DateTime.Parse(Date1.ToString("yyyy-MM-dd HH:mm:00"));
-	                lngDataDiffValue = TS.TotalMinutes;
+	                dbDataDiffValue = TS.TotalMinutes;
 					break;
 				case "s":		//间隔秒
 					TS = DateTime.Parse(Date2.ToString("yyyy-MM-dd HH:mm:ss")) - DateTime.Parse(Date1.ToString("yyyy-MM-dd HH:mm:ss"));
-	                lngDataDiffValue = TS.TotalSeconds;
+	                dbDataDiffValue = TS.TotalSeconds;
 					break;
 				case "ms":		//间隔毫秒
 					// Only "ms" uses the raw difference, with milliseconds kept.
-					lngDataDiffValue = TS.TotalMilliseconds;
+					dbDataDiffValue = TS.TotalMilliseconds;
 					break;
 			}
-			return lngDataDiffValue;
+			return dbDataDiffValue;
 		}
 
 
