@@ -1408,8 +1408,8 @@ namespace appMgr
             }
             else
             {
-                GameObject objPfbMegaPhoneIstanceTemp = Resources.Load("prefabs/00_MegaPhone/pfb_MegaPhoneIstance") as GameObject;
-                GameObject objPfbMegaPhoneIstanceInstance = NGUITools.AddChild(utilSingleTon<appUIMgr>.Instance.m_goRootUI, objPfbMegaPhoneIstanceTemp);
+                GameObject objPfbMegaPhoneIstancePrefab = Resources.Load("prefabs/00_MegaPhone/pfb_MegaPhoneIstance") as GameObject;
+                GameObject objPfbMegaPhoneIstanceInstance = NGUITools.AddChild(utilSingleTon<appUIMgr>.Instance.m_goRootUI, objPfbMegaPhoneIstancePrefab);
                 objPfbMegaPhoneIstanceInstance.transform.localPosition = new Vector3(0, 0, -150);
                 objPfbMegaPhoneIstanceInstance.GetComponent<UIMegaPhoneInstance>().SetData(recvPacket);
                 objPfbMegaPhoneIstanceInstance.SetActive(true);
