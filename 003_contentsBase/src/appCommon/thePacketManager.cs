@@ -553,17 +553,17 @@ namespace appCommon
             appDataMgr.Instance.m_listAdPopup.Clear();
             for (int i = 0; i < recvPacket.m_vecADPopup.Length(); i++)
             {
-                T_stAdPopup temp = (T_stAdPopup)recvPacket.m_vecADPopup[i];
-                appLog.LogWarning(temp.m_adPriority);
-                appLog.LogWarning(temp.m_serialAD);
-                appLog.LogWarning(temp.m_shopIndex);
+                T_stAdPopup pReceivedAdPopup = (T_stAdPopup)recvPacket.m_vecADPopup[i];
+                appLog.LogWarning(pReceivedAdPopup.m_adPriority);
+                appLog.LogWarning(pReceivedAdPopup.m_serialAD);
+                appLog.LogWarning(pReceivedAdPopup.m_shopIndex);
 
-                for (int j = 0; j < temp.m_vecADUrl.Length(); j++)
+                for (int j = 0; j < pReceivedAdPopup.m_vecADUrl.Length(); j++)
                 {
-                    appLog.LogWarning(temp.m_vecADUrl[j]);
+                    appLog.LogWarning(pReceivedAdPopup.m_vecADUrl[j]);
                 }
                 
-                appDataMgr.Instance.m_listAdPopup.Add(temp);
+                appDataMgr.Instance.m_listAdPopup.Add(pReceivedAdPopup);
                 appLog.LogWarning("-----------------------------------------");
             }
 
@@ -603,16 +603,16 @@ namespace appCommon
 
             // The list is already sorted, so the first ad that has at least one URL and is not
             // hidden for today is the one returned. Ads without URLs are never chosen.
-            foreach (T_stAdPopup temp in listAdPopup)
+            foreach (T_stAdPopup pAdPopup in listAdPopup)
             {
-                if (temp.m_vecADUrl != null && temp.m_vecADUrl.Length() > 0)
+                if (pAdPopup.m_vecADUrl != null && pAdPopup.m_vecADUrl.Length() > 0)
                 {
-                    if (CheckDoNotToday(temp))
+                    if (CheckDoNotToday(pAdPopup))
                     {
                         continue;
                     }
 
-                    pReturnAdPopup = temp;
+                    pReturnAdPopup = pAdPopup;
                     break;
                 }
             }

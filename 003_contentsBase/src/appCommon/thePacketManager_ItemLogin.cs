@@ -80,18 +80,18 @@ namespace appCommon
 			// 구매 제한
 			for(int i=0; i<packetRecv.m_vecRemainBuyCount.Length(); ++i)
 			{
-				T_stItemRemainBuyCount temp = (T_stItemRemainBuyCount)packetRecv.m_vecRemainBuyCount[i];
+				T_stItemRemainBuyCount stRemainBuyCount = (T_stItemRemainBuyCount)packetRecv.m_vecRemainBuyCount[i];
 				// Only sold-out goods (remaining count 0) are recorded, and only if the shop table
 				// knows the index. Contains keeps the owned list free of duplicates. Nothing is
 				// ever removed from it here.
-				if(temp.m_usRemainBuyCounts == 0)
+				if(stRemainBuyCount.m_usRemainBuyCounts == 0)
 				{
-					hdShopGoods shopGoodsData = (hdShopGoods)utilSingleTon<theManagerBaseData>.Instance.GetBaseData(TTYPE.eData_Shop_Goods, temp.m_indexShopGoods);
+					hdShopGoods shopGoodsData = (hdShopGoods)utilSingleTon<theManagerBaseData>.Instance.GetBaseData(TTYPE.eData_Shop_Goods, stRemainBuyCount.m_indexShopGoods);
 					if(null != shopGoodsData)
 					{
-						if(false == utilSingleTon<appUIMgr>.Instance.m_lstOwnedItemIndex.Contains(temp.m_indexShopGoods))
+						if(false == utilSingleTon<appUIMgr>.Instance.m_lstOwnedItemIndex.Contains(stRemainBuyCount.m_indexShopGoods))
 						{
-							utilSingleTon<appUIMgr>.Instance.m_lstOwnedItemIndex.Add(temp.m_indexShopGoods);
+							utilSingleTon<appUIMgr>.Instance.m_lstOwnedItemIndex.Add(stRemainBuyCount.m_indexShopGoods);
 						}
 					}
 				}

@@ -161,9 +161,9 @@ namespace appCommon
 
             for (int i = 0; i < kPacket.m_vecSuccessPost.Length(); ++i)
             {
-                long temp = (long)kPacket.m_vecSuccessPost[i];
+                long n64SerialPost = (long)kPacket.m_vecSuccessPost[i];
 
-                appLog.Log("m_vecSuccessPost : " + temp);
+                appLog.Log("m_vecSuccessPost : " + n64SerialPost);
 
                 // Each claimed serial is matched against the cached mail list; the matched entry
                 // is removed at the bottom of this loop, so the count shrinks while j keeps
@@ -515,8 +515,8 @@ namespace appCommon
                         GlobalConsumItem.Instance.m_hdItemData = hdShopData;
                         GameObject root_UI = GameObject.Find("root_UI");
                         GameObject prefab_UIShopBuy = (GameObject)Resources.Load("prefabs/pfb_ShopBuyItemBG");
-                        GameObject temp = NGUITools.AddChild(root_UI, prefab_UIShopBuy);
-                        temp.GetComponent<UIShopBuyPopup>().SetDataMailBox(hdShopData, tempString);
+                        GameObject goShopBuyPopup = NGUITools.AddChild(root_UI, prefab_UIShopBuy);
+                        goShopBuyPopup.GetComponent<UIShopBuyPopup>().SetDataMailBox(hdShopData, tempString);
                     }
 
                     root_MailBox.GetComponent<MailBoxScene>().m_pMailBox.GetGiftItem(kPacket.m_vecSuccessPost);
@@ -543,8 +543,8 @@ namespace appCommon
                         GlobalConsumItem.Instance.m_hdItemData = hdShopData;
                         GameObject root_UI = GameObject.Find("root_UI");
                         GameObject prefab_UIShopBuy = (GameObject)Resources.Load("prefabs/pfb_ShopBuyItemBG");
-                        GameObject temp = NGUITools.AddChild(root_UI, prefab_UIShopBuy);
-                        temp.GetComponent<UIShopBuyPopup>().SetDataMailBox(hdShopData, tempString);
+                        GameObject goShopBuyPopup = NGUITools.AddChild(root_UI, prefab_UIShopBuy);
+                        goShopBuyPopup.GetComponent<UIShopBuyPopup>().SetDataMailBox(hdShopData, tempString);
                     }
 
                     root_MailBox.GetComponent<MailBoxScene>().m_pMailBox.GetGiftItem(kPacket.m_vecSuccessPost);

@@ -249,11 +249,11 @@ namespace appCommon
                 appLog.LogError("appUIMgr.Instance.GetUI(eUIType.SponsorMission_Select) == null");
                 return;
             }
-            Vector3 vTemp = gobSponsorSelect.transform.localPosition;
+            Vector3 vLocalPos = gobSponsorSelect.transform.localPosition;
             // The window's local z is set to -300. The contract popup created in the select
             // handler uses -600, so the two windows always sit at different depths.
-            vTemp.z = -300.0f;
-            gobSponsorSelect.transform.localPosition = vTemp;
+            vLocalPos.z = -300.0f;
+            gobSponsorSelect.transform.localPosition = vLocalPos;
 
             SponsorSelect compSponsorSelect = gobSponsorSelect.GetComponent<SponsorSelect>();
             if (null == compSponsorSelect)
@@ -318,10 +318,10 @@ namespace appCommon
                 // GetComponent decide what happens.
                 GameObject _Prefab = (GameObject)Resources.Load("Prefabs/100_SponsorMission/obj_SponsorContractPopup");
                 GameObject gameObject = NGUITools.AddChild(gobRootUI, _Prefab);
-                Vector3 vTemp = gameObject.transform.localPosition;
+                Vector3 vLocalPos = gameObject.transform.localPosition;
                 // The popup's local z is set to -600, compared with -300 for the selection window.
-                vTemp.z = -600.0f;
-                gameObject.transform.localPosition = vTemp;
+                vLocalPos.z = -600.0f;
+                gameObject.transform.localPosition = vLocalPos;
 
                 // The popup shows m_usRequestSponsorSelect, the index stored when the selection
                 // was requested, not a value taken from this reply.
@@ -655,11 +655,11 @@ namespace appCommon
                         // GetComponent runs directly on the new instance. If the prefab lacks
                         // SponsorMissionPopup, the next line fails.
                         SponsorMissionPopup pPopUp = NGUITools.AddChild(gobRootUI, _Prefab).GetComponent<SponsorMissionPopup>();
-                        Vector3 vTemp = pPopUp.transform.localPosition;
+                        Vector3 vLocalPos = pPopUp.transform.localPosition;
                         // The popup's local z is set to -600, the same value the contract popup
                         // uses.
-                        vTemp.z = -600.0f;
-                        pPopUp.transform.localPosition = vTemp;
+                        vLocalPos.z = -600.0f;
+                        pPopUp.transform.localPosition = vLocalPos;
 
                         pPopUp.SetData(SponsorMissionItem.eMissionState.Success, SponsorMission.m_indexMission);
                     }

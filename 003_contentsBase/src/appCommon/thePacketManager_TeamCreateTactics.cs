@@ -30,7 +30,7 @@ namespace appCommon
             doc.AppendChild(rootNode);
             XmlElement element;
             {
-                int iTemp;
+                int iAttributeValue;
                 // AppendChild on a node that is already in the document moves it rather than
                 // copying it. The root therefore ends up with one ALRAM element holding all six
                 // push flags, and later one NORMAL element holding the sound, tooltip and language
@@ -38,49 +38,49 @@ namespace appCommon
                 element = doc.CreateElement(string.Empty, "ALRAM", string.Empty);
                 // Booleans are written as 1 or 0. Gauges and the language are cast to int and
                 // written as decimal text.
-                iTemp = (appDataMgr.Instance.m_stOption.bOption_Push_Team_MatchStart ?1:0);
-                element.SetAttribute("MATCHSTART", iTemp.ToString());
+                iAttributeValue = (appDataMgr.Instance.m_stOption.bOption_Push_Team_MatchStart ?1:0);
+                element.SetAttribute("MATCHSTART", iAttributeValue.ToString());
                 doc.DocumentElement.AppendChild(element);                
             
-                iTemp = (appDataMgr.Instance.m_stOption.bOption_Push_Team_ClubNews ?1:0);
-                element.SetAttribute("CLUBNEWS", iTemp.ToString());
+                iAttributeValue = (appDataMgr.Instance.m_stOption.bOption_Push_Team_ClubNews ?1:0);
+                element.SetAttribute("CLUBNEWS", iAttributeValue.ToString());
                 doc.DocumentElement.AppendChild(element);
             
-                iTemp = (appDataMgr.Instance.m_stOption.bOption_Push_FriendlyMatch_All ?1:0);
-                element.SetAttribute("FRIENDLYMATCHFRIEND", iTemp.ToString());
+                iAttributeValue = (appDataMgr.Instance.m_stOption.bOption_Push_FriendlyMatch_All ?1:0);
+                element.SetAttribute("FRIENDLYMATCHFRIEND", iAttributeValue.ToString());
                 doc.DocumentElement.AppendChild(element);
             
-                iTemp = (appDataMgr.Instance.m_stOption.bOption_Push_Trade_Scout ?1:0);
-                element.SetAttribute("SCOUT", iTemp.ToString());
+                iAttributeValue = (appDataMgr.Instance.m_stOption.bOption_Push_Trade_Scout ?1:0);
+                element.SetAttribute("SCOUT", iAttributeValue.ToString());
                 doc.DocumentElement.AppendChild(element);
             
-                iTemp = (appDataMgr.Instance.m_stOption.bOption_Push_Trade_TransferMarket ?1:0);
-                element.SetAttribute("TRANSFERMARKET", iTemp.ToString());
+                iAttributeValue = (appDataMgr.Instance.m_stOption.bOption_Push_Trade_TransferMarket ?1:0);
+                element.SetAttribute("TRANSFERMARKET", iAttributeValue.ToString());
                 doc.DocumentElement.AppendChild(element);
             
-                iTemp = (appDataMgr.Instance.m_stOption.bOption_Push_Trade_FAMarket ?1:0);
-                element.SetAttribute("FA", iTemp.ToString());
+                iAttributeValue = (appDataMgr.Instance.m_stOption.bOption_Push_Trade_FAMarket ?1:0);
+                element.SetAttribute("FA", iAttributeValue.ToString());
                 doc.DocumentElement.AppendChild(element);
 
                 element = doc.CreateElement(string.Empty, "NORMAL", string.Empty);
-                iTemp = appDataMgr.Instance.m_stOption.iOption_Sound_BGM_Gauge;
-                element.SetAttribute("BGSOUND", iTemp.ToString());
+                iAttributeValue = appDataMgr.Instance.m_stOption.iOption_Sound_BGM_Gauge;
+                element.SetAttribute("BGSOUND", iAttributeValue.ToString());
                 doc.DocumentElement.AppendChild(element);
             
-                iTemp = appDataMgr.Instance.m_stOption.iOption_Sound_Effect_Gauge;
-                element.SetAttribute("EFFECTSOUND", iTemp.ToString());
+                iAttributeValue = appDataMgr.Instance.m_stOption.iOption_Sound_Effect_Gauge;
+                element.SetAttribute("EFFECTSOUND", iAttributeValue.ToString());
                 doc.DocumentElement.AppendChild(element);
             
-                iTemp = appDataMgr.Instance.m_stOption.iOption_Sound_Match_Gauge;
-                element.SetAttribute("GAMESOUND", iTemp.ToString());
+                iAttributeValue = appDataMgr.Instance.m_stOption.iOption_Sound_Match_Gauge;
+                element.SetAttribute("GAMESOUND", iAttributeValue.ToString());
                 doc.DocumentElement.AppendChild(element);
             
-                iTemp = (appDataMgr.Instance.m_stOption.bOption_ToolTip ? 1:0);
-                element.SetAttribute("TOOLTIP", iTemp.ToString());
+                iAttributeValue = (appDataMgr.Instance.m_stOption.bOption_ToolTip ? 1:0);
+                element.SetAttribute("TOOLTIP", iAttributeValue.ToString());
                 doc.DocumentElement.AppendChild(element);
 
-                iTemp = appDataMgr.Instance.m_stOption.iOption_Language;
-                element.SetAttribute("NATION", iTemp.ToString());
+                iAttributeValue = appDataMgr.Instance.m_stOption.iOption_Language;
+                element.SetAttribute("NATION", iAttributeValue.ToString());
                 doc.DocumentElement.AppendChild(element);
             }
 
