@@ -510,13 +510,12 @@ namespace appCommon
                     if ((nShopGoodIndex > 9000 && nShopGoodIndex < 9004) || (nShopGoodIndex > 9010 && nShopGoodIndex < 9014))
                     {
                         hdShopGoods hdShopData = (hdShopGoods)theManagerBaseData.Instance.GetBaseData(TTYPE.eData_Shop_Goods, (ushort)nShopGoodIndex);
-                        string tempString = sPackageText;
 
                         GlobalConsumItem.Instance.m_hdItemData = hdShopData;
                         GameObject root_UI = GameObject.Find("root_UI");
                         GameObject prefab_UIShopBuy = (GameObject)Resources.Load("prefabs/pfb_ShopBuyItemBG");
                         GameObject goShopBuyPopup = NGUITools.AddChild(root_UI, prefab_UIShopBuy);
-                        goShopBuyPopup.GetComponent<UIShopBuyPopup>().SetDataMailBox(hdShopData, tempString);
+                        goShopBuyPopup.GetComponent<UIShopBuyPopup>().SetDataMailBox(hdShopData, sPackageText);
                     }
 
                     root_MailBox.GetComponent<MailBoxScene>().m_pMailBox.GetGiftItem(kPacket.m_vecSuccessPost);
@@ -538,13 +537,12 @@ namespace appCommon
                     if ((nShopGoodIndex > 9000 && nShopGoodIndex < 9004) || (nShopGoodIndex > 9010 && nShopGoodIndex < 9014))
                     {
                         hdShopGoods hdShopData = (hdShopGoods)theManagerBaseData.Instance.GetBaseData(TTYPE.eData_Shop_Goods, (ushort)nShopGoodIndex);
-                        string tempString = sPackageText;
 
                         GlobalConsumItem.Instance.m_hdItemData = hdShopData;
                         GameObject root_UI = GameObject.Find("root_UI");
                         GameObject prefab_UIShopBuy = (GameObject)Resources.Load("prefabs/pfb_ShopBuyItemBG");
                         GameObject goShopBuyPopup = NGUITools.AddChild(root_UI, prefab_UIShopBuy);
-                        goShopBuyPopup.GetComponent<UIShopBuyPopup>().SetDataMailBox(hdShopData, tempString);
+                        goShopBuyPopup.GetComponent<UIShopBuyPopup>().SetDataMailBox(hdShopData, sPackageText);
                     }
 
                     root_MailBox.GetComponent<MailBoxScene>().m_pMailBox.GetGiftItem(kPacket.m_vecSuccessPost);
