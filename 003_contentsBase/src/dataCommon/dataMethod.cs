@@ -492,7 +492,7 @@ namespace dataCommon
 
             SortedDictionary<UInt32, IBaseData> newMap = new SortedDictionary<UInt32, IBaseData>(m_mapData);
 
-            int nLanABid = 0;
+            int nLanguageRecordCount = 0;
 
             foreach (KeyValuePair<ushort, dataLinkBase> _pair in m_mapTable)
             {
@@ -501,13 +501,13 @@ namespace dataCommon
                     // Counts the records that belong to language tables so both section counts
                     // leave them out. Example: 500 records with 120 in language tables gives a
                     // count of 380.
-                    nLanABid += _pair.Value.GetLinked().Count;
+                    nLanguageRecordCount += _pair.Value.GetLinked().Count;
                 }
             }
 
             dataFileBody fileBodyCommon = new dataFileBody();
             fileBodyCommon.m_eType = (ushort)dataEnum.eLINKTYPE.eLINKTYPE_COMMON;
-            fileBodyCommon.m_nCounts = m_mapData.Count - nLanABid;
+            fileBodyCommon.m_nCounts = m_mapData.Count - nLanguageRecordCount;
             bw.Write(Marshal.SizeOf(fileBodyCommon));
             bw.Write(utilFunction.StructToBytes(fileBodyCommon), 0, Marshal.SizeOf(fileBodyCommon));
 
@@ -546,7 +546,7 @@ namespace dataCommon
 
             dataFileBody fileBodyLink = new dataFileBody();
             fileBodyLink.m_eType = (ushort)dataEnum.eLINKTYPE.eLINKTYPE_LINK;
-            fileBodyLink.m_nCounts = m_mapData.Count - nLanABid;
+            fileBodyLink.m_nCounts = m_mapData.Count - nLanguageRecordCount;
 
             bw.Write(Marshal.SizeOf(fileBodyLink));
             bw.Write(utilFunction.StructToBytes(fileBodyLink), 0, Marshal.SizeOf(fileBodyLink));
