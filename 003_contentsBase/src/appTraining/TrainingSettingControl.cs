@@ -91,25 +91,25 @@ namespace appTraining
                    
                     // The enum value is used as an index into SettingButton, so button order must
                     // match E_SettingControlType.
-                    GameObject btn = this.TrainingUI.SettingButton[(int)E_SettingControlType.StartingRest];
-                    GameObject btn2 = this.TrainingUI.SettingButton[(int)E_SettingControlType.StartingTraining];
+                    GameObject goRestButton = this.TrainingUI.SettingButton[(int)E_SettingControlType.StartingRest];
+                    GameObject goTrainingButton = this.TrainingUI.SettingButton[(int)E_SettingControlType.StartingTraining];
                     // Writes only to the temporary option; it takes effect once SaveOption sends
                     // it.
                     utilSingleTon<TrainingMgr>.Instance.m_stTrainingOptionTemp.m_optionStarting = (eControlType == E_SettingControlType.StartingRest) ? 0 : 1;
                     bool bSetting = (utilSingleTon<TrainingMgr>.Instance.m_stTrainingOptionTemp.m_optionStarting == 1) ? true : false;
-                    btn.GetComponent<TrainingSettingButton>().SetButton(!bSetting);
-                    btn2.GetComponent<TrainingSettingButton>().SetButton(bSetting);
+                    goRestButton.GetComponent<TrainingSettingButton>().SetButton(!bSetting);
+                    goTrainingButton.GetComponent<TrainingSettingButton>().SetButton(bSetting);
                 }
                     break;
                 case E_SettingControlType.SubRest:
                 case E_SettingControlType.SubTraining:
                 {
-                    GameObject btn = this.TrainingUI.SettingButton[(int)E_SettingControlType.SubRest];
-                    GameObject btn2 = this.TrainingUI.SettingButton[(int)E_SettingControlType.SubTraining];
+                    GameObject goRestButton = this.TrainingUI.SettingButton[(int)E_SettingControlType.SubRest];
+                    GameObject goTrainingButton = this.TrainingUI.SettingButton[(int)E_SettingControlType.SubTraining];
                     utilSingleTon<TrainingMgr>.Instance.m_stTrainingOptionTemp.m_optionSub = (eControlType == E_SettingControlType.SubRest) ? 0 : 1;
                     bool bSetting = (utilSingleTon<TrainingMgr>.Instance.m_stTrainingOptionTemp.m_optionSub == 1) ? true : false;
-                    btn.GetComponent<TrainingSettingButton>().SetButton(!bSetting);
-                    btn2.GetComponent<TrainingSettingButton>().SetButton(bSetting);
+                    goRestButton.GetComponent<TrainingSettingButton>().SetButton(!bSetting);
+                    goTrainingButton.GetComponent<TrainingSettingButton>().SetButton(bSetting);
                 }
                     break;
             }
