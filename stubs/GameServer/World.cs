@@ -489,7 +489,7 @@ namespace gameServer
             basic.m_serialTeam = serialTeam;
             basic.m_strPlayerName = row.m_strPlayerName;
             basic.m_ePlayerType = ePlayerType.ePlayerType_License;
-            basic.m_indexLicensePlayer = (ushort)row.GetIndex();
+            basic.m_indexLicensePlayer = row.GetIndex();
             basic.m_byAge = row.m_byAge;
             basic.m_byDeclineAge = row.m_byAge;
             basic.m_byDeclineRate = row.m_byAge;
