@@ -15,6 +15,6 @@ namespace netCommon
         /// <summary>
         /// 패킷 타입
         /// </summary>
-        public virtual int GetPacketType() { return (int)0; }
+        public virtual int GetPacketType() { return 0; }
     };
 }
