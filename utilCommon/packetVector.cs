@@ -72,14 +72,14 @@ namespace utilCommon
                 byte btSta1 = 0xfe;
                 sendBuffer.Encode1(ref btSta1);
 
-                ushort btSize = (ushort)m_arrarylist.Count;
+                ushort usSize = (ushort)m_arrarylist.Count;
                 // The count goes out in two bytes, and decoding reads the same width back.
-                sendBuffer.Encode2u(ref btSize);
+                sendBuffer.Encode2u(ref usSize);
 
                 byte btSta2 = 0xef;
                 sendBuffer.Encode1(ref btSta2);
 
-                for (int i = 0; i < btSize; i++)
+                for (int i = 0; i < usSize; i++)
                 {
                     object sObject = m_arrarylist[i];
                     sendBuffer.EncodeObject(sObject.GetType(), ref sObject);
@@ -88,7 +88,7 @@ namespace utilCommon
             else
             {
                 byte btSta1 = sendBuffer.Decode1();
-                ushort btSize = sendBuffer.Decode2u();
+                ushort usSize = sendBuffer.Decode2u();
                 byte btSta2 = sendBuffer.Decode1();
 
                 // The markers are checked only after all three fields are read, so a mismatch has
@@ -98,7 +98,7 @@ namespace utilCommon
                     throw new System.Exception("vector crc check error");
                 }
                 
-                for (int i = 0; i < btSize; i++)
+                for (int i = 0; i < usSize; i++)
                 {
                     // A fresh object is made for each element. Its runtime type selects the
                     // decoder.
