@@ -361,9 +361,9 @@ namespace contentsBase
 		/// </summary>
 		public override bool IsLanguageTable(ushort eTable)
 		{
-			ushort aTable = (ushort)(eTable >> 8);
+			ushort usTableGroup = (ushort)(eTable >> 8);
 
-			if (aTable == ((ushort)TTYPE.eData_String) >> 8)
+			if (usTableGroup == ((ushort)TTYPE.eData_String) >> 8)
 				return true;
 
 			return false;
