@@ -378,49 +378,49 @@ namespace contentsBase
                 return;
             }
 
-            float a = 0.0f;
+            float decreaseNumber = 0.0f;
 
             // The factor grows with each year past the decline age; 2 years past at a rate of 5
             // gives 3 * 0.05 = 0.15.
-            a = (age - playerInfo.m_stPlayerInfoBasic.m_byDeclineAge + 1) * (playerInfo.m_stPlayerInfoBasic.m_byDeclineRate / 100.0f);
+            decreaseNumber = (age - playerInfo.m_stPlayerInfoBasic.m_byDeclineAge + 1) * (playerInfo.m_stPlayerInfoBasic.m_byDeclineRate / 100.0f);
 
             // Each stat loses its truncated share, so a stat of 10 with a factor of 0.15 loses 1.
             // A factor of 1 or more brings a stat to zero or below, and the byte arithmetic then
             // wraps.
-            playerInfo.m_stAbility.ab_att_Pass -= (byte)(playerInfo.m_stAbility.ab_att_Pass * a);
-            playerInfo.m_stAbility.ab_att_Cross -= (byte)(playerInfo.m_stAbility.ab_att_Cross * a);
-            playerInfo.m_stAbility.ab_att_Shoot -= (byte)(playerInfo.m_stAbility.ab_att_Shoot * a);
-            playerInfo.m_stAbility.ab_att_OffTheBall -= (byte)(playerInfo.m_stAbility.ab_att_OffTheBall * a);
-            playerInfo.m_stAbility.ab_att_Dribble -= (byte)(playerInfo.m_stAbility.ab_att_Dribble * a);
-            playerInfo.m_stAbility.ab_att_Touch -= (byte)(playerInfo.m_stAbility.ab_att_Touch * a);
+            playerInfo.m_stAbility.ab_att_Pass -= (byte)(playerInfo.m_stAbility.ab_att_Pass * decreaseNumber);
+            playerInfo.m_stAbility.ab_att_Cross -= (byte)(playerInfo.m_stAbility.ab_att_Cross * decreaseNumber);
+            playerInfo.m_stAbility.ab_att_Shoot -= (byte)(playerInfo.m_stAbility.ab_att_Shoot * decreaseNumber);
+            playerInfo.m_stAbility.ab_att_OffTheBall -= (byte)(playerInfo.m_stAbility.ab_att_OffTheBall * decreaseNumber);
+            playerInfo.m_stAbility.ab_att_Dribble -= (byte)(playerInfo.m_stAbility.ab_att_Dribble * decreaseNumber);
+            playerInfo.m_stAbility.ab_att_Touch -= (byte)(playerInfo.m_stAbility.ab_att_Touch * decreaseNumber);
 
-            playerInfo.m_stAbility.ab_def_Pressure -= (byte)(playerInfo.m_stAbility.ab_def_Pressure * a);
-            playerInfo.m_stAbility.ab_def_Marking -= (byte)(playerInfo.m_stAbility.ab_def_Marking * a);
-            playerInfo.m_stAbility.ab_def_Positioning -= (byte)(playerInfo.m_stAbility.ab_def_Positioning * a);
-            playerInfo.m_stAbility.ab_def_Tackle -= (byte)(playerInfo.m_stAbility.ab_def_Tackle * a);
-            playerInfo.m_stAbility.ab_def_Intercept -= (byte)(playerInfo.m_stAbility.ab_def_Intercept * a);
-            playerInfo.m_stAbility.ab_def_Concentration -= (byte)(playerInfo.m_stAbility.ab_def_Concentration * a);
+            playerInfo.m_stAbility.ab_def_Pressure -= (byte)(playerInfo.m_stAbility.ab_def_Pressure * decreaseNumber);
+            playerInfo.m_stAbility.ab_def_Marking -= (byte)(playerInfo.m_stAbility.ab_def_Marking * decreaseNumber);
+            playerInfo.m_stAbility.ab_def_Positioning -= (byte)(playerInfo.m_stAbility.ab_def_Positioning * decreaseNumber);
+            playerInfo.m_stAbility.ab_def_Tackle -= (byte)(playerInfo.m_stAbility.ab_def_Tackle * decreaseNumber);
+            playerInfo.m_stAbility.ab_def_Intercept -= (byte)(playerInfo.m_stAbility.ab_def_Intercept * decreaseNumber);
+            playerInfo.m_stAbility.ab_def_Concentration -= (byte)(playerInfo.m_stAbility.ab_def_Concentration * decreaseNumber);
 
-            playerInfo.m_stAbility.ab_phy_Speed -= (byte)(playerInfo.m_stAbility.ab_phy_Speed * a);
-            playerInfo.m_stAbility.ab_phy_Accel -= (byte)(playerInfo.m_stAbility.ab_phy_Accel * a);
-            playerInfo.m_stAbility.ab_phy_Agility -= (byte)(playerInfo.m_stAbility.ab_phy_Agility * a);
-            playerInfo.m_stAbility.ab_phy_Balance -= (byte)(playerInfo.m_stAbility.ab_phy_Balance * a);
-            playerInfo.m_stAbility.ab_phy_Stamina -= (byte)(playerInfo.m_stAbility.ab_phy_Stamina * a);
-            playerInfo.m_stAbility.ab_phy_Jump -= (byte)(playerInfo.m_stAbility.ab_phy_Jump * a);
+            playerInfo.m_stAbility.ab_phy_Speed -= (byte)(playerInfo.m_stAbility.ab_phy_Speed * decreaseNumber);
+            playerInfo.m_stAbility.ab_phy_Accel -= (byte)(playerInfo.m_stAbility.ab_phy_Accel * decreaseNumber);
+            playerInfo.m_stAbility.ab_phy_Agility -= (byte)(playerInfo.m_stAbility.ab_phy_Agility * decreaseNumber);
+            playerInfo.m_stAbility.ab_phy_Balance -= (byte)(playerInfo.m_stAbility.ab_phy_Balance * decreaseNumber);
+            playerInfo.m_stAbility.ab_phy_Stamina -= (byte)(playerInfo.m_stAbility.ab_phy_Stamina * decreaseNumber);
+            playerInfo.m_stAbility.ab_phy_Jump -= (byte)(playerInfo.m_stAbility.ab_phy_Jump * decreaseNumber);
 
-            playerInfo.m_stAbility.ab_men_Creativity -= (byte)(playerInfo.m_stAbility.ab_men_Creativity * a);
-            playerInfo.m_stAbility.ab_men_Vision -= (byte)(playerInfo.m_stAbility.ab_men_Vision * a);
-            playerInfo.m_stAbility.ab_men_Determination -= (byte)(playerInfo.m_stAbility.ab_men_Determination * a);
-            playerInfo.m_stAbility.ab_men_Decision -= (byte)(playerInfo.m_stAbility.ab_men_Decision * a);
-            playerInfo.m_stAbility.ab_men_Aggressive -= (byte)(playerInfo.m_stAbility.ab_men_Aggressive * a);
-            playerInfo.m_stAbility.ab_men_Influence -= (byte)(playerInfo.m_stAbility.ab_men_Influence * a);
+            playerInfo.m_stAbility.ab_men_Creativity -= (byte)(playerInfo.m_stAbility.ab_men_Creativity * decreaseNumber);
+            playerInfo.m_stAbility.ab_men_Vision -= (byte)(playerInfo.m_stAbility.ab_men_Vision * decreaseNumber);
+            playerInfo.m_stAbility.ab_men_Determination -= (byte)(playerInfo.m_stAbility.ab_men_Determination * decreaseNumber);
+            playerInfo.m_stAbility.ab_men_Decision -= (byte)(playerInfo.m_stAbility.ab_men_Decision * decreaseNumber);
+            playerInfo.m_stAbility.ab_men_Aggressive -= (byte)(playerInfo.m_stAbility.ab_men_Aggressive * decreaseNumber);
+            playerInfo.m_stAbility.ab_men_Influence -= (byte)(playerInfo.m_stAbility.ab_men_Influence * decreaseNumber);
 
-            playerInfo.m_stAbility.ab_gk_Reflex -= (byte)(playerInfo.m_stAbility.ab_gk_Reflex * a);
-            playerInfo.m_stAbility.ab_gk_Command -= (byte)(playerInfo.m_stAbility.ab_gk_Command * a);
-            playerInfo.m_stAbility.ab_gk_GoalKick -= (byte)(playerInfo.m_stAbility.ab_gk_GoalKick * a);
-            playerInfo.m_stAbility.ab_gk_OneOnOne -= (byte)(playerInfo.m_stAbility.ab_gk_OneOnOne * a);
-            playerInfo.m_stAbility.ab_gk_Handling -= (byte)(playerInfo.m_stAbility.ab_gk_Handling * a);
-            playerInfo.m_stAbility.ab_gk_ArialAbility -= (byte)(playerInfo.m_stAbility.ab_gk_ArialAbility * a);
+            playerInfo.m_stAbility.ab_gk_Reflex -= (byte)(playerInfo.m_stAbility.ab_gk_Reflex * decreaseNumber);
+            playerInfo.m_stAbility.ab_gk_Command -= (byte)(playerInfo.m_stAbility.ab_gk_Command * decreaseNumber);
+            playerInfo.m_stAbility.ab_gk_GoalKick -= (byte)(playerInfo.m_stAbility.ab_gk_GoalKick * decreaseNumber);
+            playerInfo.m_stAbility.ab_gk_OneOnOne -= (byte)(playerInfo.m_stAbility.ab_gk_OneOnOne * decreaseNumber);
+            playerInfo.m_stAbility.ab_gk_Handling -= (byte)(playerInfo.m_stAbility.ab_gk_Handling * decreaseNumber);
+            playerInfo.m_stAbility.ab_gk_ArialAbility -= (byte)(playerInfo.m_stAbility.ab_gk_ArialAbility * decreaseNumber);
         }
 
 		public static int GetPlayerGrade(float fAvgAbility)
