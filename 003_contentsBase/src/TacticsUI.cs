@@ -561,14 +561,14 @@ public class TacticsUI : MonoBehaviour
 		List<byte> ltIdx = new List<byte>();
 
 		
-		int nIdx = 101;
+		int nIdx = (int)eLocationPlayer.SUB_1;
 		// 18명 카드 중복 체크
-		for (int i = 0; i < 18; ++i)
+		for (int i = 0; i < MatchDefine.con_iMatchPlayers; ++i)
 		{
 			ltIdx.Add((byte)i);
 		}
 		// 선발 추출.
-		for (int i = 0; i < 11; ++i)
+		for (int i = 0; i < MatchDefine.con_iStarterPlayers; ++i)
 		{
 			S_Position	stLocation	= stMatchTeam[nMyTeam].m_stFormation.GetLocaction((byte)i);
 			int	n	= stLocation.OriginalIdx;
@@ -595,7 +595,7 @@ public class TacticsUI : MonoBehaviour
 		}
 		
 		// 후보 추출..
-		for (int i = 0; i < 7; ++i)
+		for (int i = 0; i < MatchDefine.con_iSubstitutePlayers; ++i)
 		{
 			S_Position	stLocaction = new S_Position(ltIdx[i], (byte)nIdx);
 			T_stPlayerInfo	stPlayerInfo = MatchUtil.ConvertPlayerInfoClientToServer(stMatchTeam[nMyTeam].m_stPlayerInfo[stLocaction.OriginalIdx], stRecord.m_Player[nMyTeam, stLocaction.OriginalIdx]);
@@ -1410,7 +1410,7 @@ public class TacticsUI : MonoBehaviour
 			listableAutoList.Add(currPlayerData);
 		}
 		
-		if (18 > listableAutoList.Count)
+		if (MatchDefine.con_iMatchPlayers > listableAutoList.Count)
 		{
 			utilSingleTon<appNetMgr>.Instance.OnHideNetworkLoading();
 			utilSingleTon<appUIMgr>.Instance.AttachPopupUI(null, string.Empty
@@ -2076,7 +2076,7 @@ public class TacticsUI : MonoBehaviour
 	void SaveFormation()
 	{
 		byte[]	pData = new byte[22];
-		for (int i = 0; i < 11; ++i)
+		for (int i = 0; i < MatchDefine.con_iStarterPlayers; ++i)
 		{
 			if ((int)UIDefineInfo.GetPlayerTacticsLocation(m_pPlayerData.DicPlayerInfo.Values.ToList()[i].m_stPlayerInfoBasic.m_serialPlayer) > 100)
 			{
@@ -2091,7 +2091,7 @@ public class TacticsUI : MonoBehaviour
 			}
 		}
 		S_MatchFormation stFomation = new S_MatchFormation(pData);
-		for (int i = 0; i < 11; ++i)
+		for (int i = 0; i < MatchDefine.con_iStarterPlayers; ++i)
 		{
 			S_Position	stLoaction = stFomation.GetLocaction((byte)i);
 			appLog.LogError(stLoaction.OriginalIdx + "  " + stLoaction.Location);
