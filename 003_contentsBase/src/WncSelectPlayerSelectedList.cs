@@ -503,8 +503,8 @@ public class WncSelectPlayerSelectedList : MonoBehaviour  {
                 int nNumber = int.Parse(pSelectedPlayerItem.m_ulNumber.text);
                 foreach (KeyValuePair<long, WncSelectPlayerSelectedPlayerItem> pItem in m_mpSelectedPlayerShowItem)
                 {
-                        int nTemp = int.Parse( pItem.Value.m_ulNumber.text);
-                        if (nNumber < nTemp)
+                        int nItemNumber = int.Parse( pItem.Value.m_ulNumber.text);
+                        if (nNumber < nItemNumber)
                         {
                                 Vector3 pPosition = pItem.Value.transform.localPosition;
                                 pPosition.y += 50f;
@@ -529,15 +529,15 @@ public class WncSelectPlayerSelectedList : MonoBehaviour  {
         {
                 appLog.Log("OnClickSelectedButton : " + pGO.name);
 
-                WncSelectPlayerSelectedPositionGroup pTemp = pGO.GetComponent<WncSelectPlayerSelectedPositionGroup>();
+                WncSelectPlayerSelectedPositionGroup pPositionGroup = pGO.GetComponent<WncSelectPlayerSelectedPositionGroup>();
 
-                if (pTemp.IsExistPlayer() == true)
+                if (pPositionGroup.IsExistPlayer() == true)
                 {
-                        UIDefineInfo.PositionType ePT = pTemp.m_ePT;
+                        UIDefineInfo.PositionType ePT = pPositionGroup.m_ePT;
 
-                        if (pTemp != null)
+                        if (pPositionGroup != null)
                         {
-                                SetPositionGroup(pTemp, ePT);
+                                SetPositionGroup(pPositionGroup, ePT);
                         }
                 }
         }
