@@ -45,9 +45,9 @@ public class WncSelectPlayerSelectedList : MonoBehaviour  {
         /// One counter and one group per PositionType value 0..15; the enum order sets the group
         /// order and each group's Y.
         /// </summary>
-        private int[] m_nArrPositionGroupCount = new int[16];
+        private int[] m_nArrPositionGroupCount = new int[(int)UIDefineInfo.PositionType.POSEND];
 
-        private WncSelectPlayerSelectedPositionGroup[] m_pArrSelectedPostionGroup = new WncSelectPlayerSelectedPositionGroup[16];
+        private WncSelectPlayerSelectedPositionGroup[] m_pArrSelectedPostionGroup = new WncSelectPlayerSelectedPositionGroup[(int)UIDefineInfo.PositionType.POSEND];
 
         public int m_nPlayerCount;
         
@@ -122,7 +122,7 @@ public class WncSelectPlayerSelectedList : MonoBehaviour  {
         {
                 // Groups sit 64 units apart: group i starts at y = -64*i, so group 3 is at -192.
                 float fPosY = 0f;
-                for (int i = 0; i < 16; ++i)
+                for (int i = 0; i < (int)UIDefineInfo.PositionType.POSEND; ++i)
                 {
                         GameObject pObj = NGUITools.AddChild(m_pUIGrid_Selected.gameObject, m_pSelectedPositionGroup.gameObject);
                         pObj.SetActive(true);
@@ -412,7 +412,7 @@ public class WncSelectPlayerSelectedList : MonoBehaviour  {
 
                         // Later groups keep this offset until InitUI rebuilds them; closing does
                         // not move them back up.
-                        for (int j = (int)ePT + 1; j < 16; ++j)
+                        for (int j = (int)ePT + 1; j < (int)UIDefineInfo.PositionType.POSEND; ++j)
                         {
                                 Vector3 pPosition = m_pArrSelectedPostionGroup[j].transform.localPosition;
                                 pPosition.y -= m_mpSelectedPlayerShowItem.Count * 50 + 10;
@@ -466,7 +466,7 @@ public class WncSelectPlayerSelectedList : MonoBehaviour  {
                         }
                 }
 
-                for (int j = (int)ePT + 1; j < 16; ++j)
+                for (int j = (int)ePT + 1; j < (int)UIDefineInfo.PositionType.POSEND; ++j)
                 {
                         Vector3 pPosition = m_pArrSelectedPostionGroup[j].transform.localPosition;
                         pPosition.y -= 50f;
@@ -492,7 +492,7 @@ public class WncSelectPlayerSelectedList : MonoBehaviour  {
                 UIDefineInfo.PositionType ePT = pSelectedPlayerItem.m_ePT;
 
                 // 나머지 포지션 그룹 위치 바꾸기
-                for (int j = (int)ePT + 1; j < 16; ++j)
+                for (int j = (int)ePT + 1; j < (int)UIDefineInfo.PositionType.POSEND; ++j)
                 {
                         Vector3 pPosition = m_pArrSelectedPostionGroup[j].transform.localPosition;
                         pPosition.y += 50f;
