@@ -1129,15 +1129,15 @@ public class WorldTourDataMgr : utilSingleTon<WorldTourDataMgr>
         if (null == m_recvInfoPacket)
             return null;
 
-        T_stSingleTourPlayTeamInfo pTourInfo_Temp = null;
+        T_stSingleTourPlayTeamInfo pLatestTeamInfo = null;
         for( int i = 0; i < m_recvInfoPacket.m_PlayTeamInfo.Length(); ++i ) {
             T_stSingleTourPlayTeamInfo pTeamInfo = ( T_stSingleTourPlayTeamInfo )m_recvInfoPacket.m_PlayTeamInfo[i];
-            if (null == pTourInfo_Temp)
-                pTourInfo_Temp = pTeamInfo;
-            else if (pTourInfo_Temp.m_UpdateTime < pTeamInfo.m_UpdateTime)
-                pTourInfo_Temp = pTeamInfo;
+            if (null == pLatestTeamInfo)
+                pLatestTeamInfo = pTeamInfo;
+            else if (pLatestTeamInfo.m_UpdateTime < pTeamInfo.m_UpdateTime)
+                pLatestTeamInfo = pTeamInfo;
         }
-        return pTourInfo_Temp;
+        return pLatestTeamInfo;
     }
 
     /// <summary>
