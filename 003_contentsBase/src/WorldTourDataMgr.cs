@@ -53,16 +53,16 @@ public class WorldTourDataMgr : utilSingleTon<WorldTourDataMgr>
     {
         m_listDifficulty.Clear();
         appLog.LogWarning("hdSingleTourDifficulty List ================================================");
-        var linkedTable01 = theManagerBaseData.Instance.GetTableData(TTYPE.eData_SingleTour_Difficulty);
-        foreach (hdSingleTourDifficulty hdData in linkedTable01.GetLinked())
+        var linkedDifficultyTable = theManagerBaseData.Instance.GetTableData(TTYPE.eData_SingleTour_Difficulty);
+        foreach (hdSingleTourDifficulty hdData in linkedDifficultyTable.GetLinked())
         {
             m_listDifficulty.Add(hdData);
         }
 
         appLog.LogWarning("hdSingleTourLeague List ================================================");
         m_listLeague.Clear();
-        var linkedTable02 = theManagerBaseData.Instance.GetTableData(TTYPE.eData_SingleTour_League);
-        foreach (hdSingleTourLeague hdData in linkedTable02.GetLinked())
+        var linkedLeagueTable = theManagerBaseData.Instance.GetTableData(TTYPE.eData_SingleTour_League);
+        foreach (hdSingleTourLeague hdData in linkedLeagueTable.GetLinked())
         {
             // Leagues whose m_byIsService is 0 are left out here, and are also skipped in the
             // difficulty map, the markers and the reward lookups.
@@ -74,8 +74,8 @@ public class WorldTourDataMgr : utilSingleTon<WorldTourDataMgr>
 
         appLog.LogWarning("hdSingleTourTeam List ================================================");
         m_listTeam.Clear();
-        var linkedTable03 = theManagerBaseData.Instance.GetTableData(TTYPE.eData_SingleTour_Team);
-        foreach (hdSingleTourTeam hdData in linkedTable03.GetLinked())
+        var linkedTeamTable = theManagerBaseData.Instance.GetTableData(TTYPE.eData_SingleTour_Team);
+        foreach (hdSingleTourTeam hdData in linkedTeamTable.GetLinked())
         {
             m_listTeam.Add(hdData);
         }
