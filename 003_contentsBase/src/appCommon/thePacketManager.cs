@@ -91,28 +91,28 @@ namespace appCommon
 			int indexItem = UIDefineInfo.GetSkillXMLIndexItem(stPacket.m_xmlSkill);
             appLog.Log("indexItem : " + indexItem);
 
-            string popupMessage1 = string.Empty;
+            string resultPopupMessage = string.Empty;
             // The popup is chosen by the coach screen's type, but the stat that gets applied is
             // chosen by the coach data's loading group below. The two are expected to agree.
             switch (typeCoach)
             {
                 case Coach.eCoachType.Stamina:
-                    popupMessage1 = "$KeyString:UI_Coach_pop_4";
+                    resultPopupMessage = "$KeyString:UI_Coach_pop_4";
                     break;
 
                 case Coach.eCoachType.Satisfaction:
-                    popupMessage1 = "$KeyString:UI_Coach_pop_6";
+                    resultPopupMessage = "$KeyString:UI_Coach_pop_6";
                     break;
 
                 case Coach.eCoachType.Injury:
-                    popupMessage1 = "$KeyString:UI_Coach_pop_1";
+                    resultPopupMessage = "$KeyString:UI_Coach_pop_1";
                     break;
 
                 default:
-                    popupMessage1 = "typeCoach의 값이 올바르지않습니다 : " + typeCoach.ToString();
+                    resultPopupMessage = "typeCoach의 값이 올바르지않습니다 : " + typeCoach.ToString();
                     break;
             }
-            appUIMgr.Instance.AttachPopupUI(null, string.Empty, popupMessage1, null, string.Empty, null, string.Empty, E_EffectSoundType.AlertAlarm, string.Empty);
+            appUIMgr.Instance.AttachPopupUI(null, string.Empty, resultPopupMessage, null, string.Empty, null, string.Empty, E_EffectSoundType.AlertAlarm, string.Empty);
                     
 			// An item index of zero means the skill was paid without an item, so no inventory
 			// count is reduced. Only the local copy of the item amount is decremented.
