@@ -79,20 +79,20 @@ namespace appCommon
 
 				for( int i = 0; i < pkBody.m_stTeamInfoDetail.m_vecTeamInfoHistory.Length(); i++ )
 				{
-					T_stTeamInfoHistory kTemps = (T_stTeamInfoHistory)pkBody.m_stTeamInfoDetail.m_vecTeamInfoHistory[i];
+					T_stTeamInfoHistory kHistory = (T_stTeamInfoHistory)pkBody.m_stTeamInfoDetail.m_vecTeamInfoHistory[i];
 
 					appLog.Log("팀히스토리 :: " +
-						"m_byFinalStageIdx : "		+ kTemps.m_byFinalStageIdx +
-						"   m_fPlayerRating : "		+ kTemps.m_fPlayerRating +
-						"   m_indexCompetition : "	+ kTemps.m_indexCompetition +
-						"   m_nRankInfinalStage : "	+ kTemps.m_nRankInfinalStage +
-						"   m_serialSeason : "		+ kTemps.m_serialSeason +
-						"   m_usConcs : "			+ kTemps.m_usConcs +
-						"   m_usGoals : "			+ kTemps.m_usGoals +
-						"   m_usTotalDraw : "		+ kTemps.m_usTotalDraw +
-						"   m_usTotalLose : "		+ kTemps.m_usTotalLose +
-						"   m_usTotalMatchs : "		+ kTemps.m_usTotalMatchs +
-						"   m_usTotalWin : "		+ kTemps.m_usTotalWin
+						"m_byFinalStageIdx : "		+ kHistory.m_byFinalStageIdx +
+						"   m_fPlayerRating : "		+ kHistory.m_fPlayerRating +
+						"   m_indexCompetition : "	+ kHistory.m_indexCompetition +
+						"   m_nRankInfinalStage : "	+ kHistory.m_nRankInfinalStage +
+						"   m_serialSeason : "		+ kHistory.m_serialSeason +
+						"   m_usConcs : "			+ kHistory.m_usConcs +
+						"   m_usGoals : "			+ kHistory.m_usGoals +
+						"   m_usTotalDraw : "		+ kHistory.m_usTotalDraw +
+						"   m_usTotalLose : "		+ kHistory.m_usTotalLose +
+						"   m_usTotalMatchs : "		+ kHistory.m_usTotalMatchs +
+						"   m_usTotalWin : "		+ kHistory.m_usTotalWin
 					);
 				}
 			}
@@ -112,28 +112,28 @@ namespace appCommon
 				// 팀 히스토리 
 				for( int i = 0; i < pkBody.m_stTeamInfoDetail.m_vecTeamInfoHistory.Length(); i++ )
 				{
-					T_stTeamInfoHistory kTemps = (T_stTeamInfoHistory)pkBody.m_stTeamInfoDetail.m_vecTeamInfoHistory[i];
+					T_stTeamInfoHistory kHistory = (T_stTeamInfoHistory)pkBody.m_stTeamInfoDetail.m_vecTeamInfoHistory[i];
 
-					if( kTemps.m_indexCompetition == (int)eGameMode.ML_LOCAL 
-						|| kTemps.m_indexCompetition == (int)eGameMode.ML_WORLD_COUNTRY 
-						|| kTemps.m_indexCompetition == (int)eGameMode.CL )
+					if( kHistory.m_indexCompetition == (int)eGameMode.ML_LOCAL 
+						|| kHistory.m_indexCompetition == (int)eGameMode.ML_WORLD_COUNTRY 
+						|| kHistory.m_indexCompetition == (int)eGameMode.CL )
 					{
-						if( kTemps.m_indexCompetition != 0 )
+						if( kHistory.m_indexCompetition != 0 )
 						{	
-							fPR					+= kTemps.m_fPlayerRating;
-							usConc				+= kTemps.m_usConcs;
-							usGoal				+= kTemps.m_usGoals;
-							usTotalDraw			+= kTemps.m_usTotalDraw;
-							usTotalLose			+= kTemps.m_usTotalLose;
-							usTotalMatchs		+= kTemps.m_usTotalMatchs;
-							usTotalWin			+= kTemps.m_usTotalWin;
+							fPR					+= kHistory.m_fPlayerRating;
+							usConc				+= kHistory.m_usConcs;
+							usGoal				+= kHistory.m_usGoals;
+							usTotalDraw			+= kHistory.m_usTotalDraw;
+							usTotalLose			+= kHistory.m_usTotalLose;
+							usTotalMatchs		+= kHistory.m_usTotalMatchs;
+							usTotalWin			+= kHistory.m_usTotalWin;
 						}
 					}
 			
-					if( kTemps.m_indexCompetition == (int)eGameMode.CLUB )
+					if( kHistory.m_indexCompetition == (int)eGameMode.CLUB )
 					{
-						usTotalWin_League = (ushort)(usTotalWin_League + kTemps.m_usTotalWin);
-						usTotalMatchs_League = (ushort)(usTotalMatchs_League + kTemps.m_usTotalMatchs);
+						usTotalWin_League = (ushort)(usTotalWin_League + kHistory.m_usTotalWin);
+						usTotalMatchs_League = (ushort)(usTotalMatchs_League + kHistory.m_usTotalMatchs);
 					}
 				}
 
@@ -213,24 +213,24 @@ namespace appCommon
 				// 팀의 스킬 숙련
 				for( int i = 0; i < pkBody.m_stTeamInfoDetail.m_vecSkill.Length(); i++ )
 				{
-					T_stSkill_Info kTemps = (T_stSkill_Info)pkBody.m_stTeamInfoDetail.m_vecSkill[i];
+					T_stSkill_Info kSkill = (T_stSkill_Info)pkBody.m_stTeamInfoDetail.m_vecSkill[i];
 					
-					if( kTemps.m_bySkillLevel >= 5 )
+					if( kSkill.m_bySkillLevel >= 5 )
 				utilCommon.utilSingleTon<GooglePlayGameUtil>.Instance.OnUnlockAchievement(utilCommon.utilSingleTon<GooglePlayGameUtil>.Instance.m_mpAchevementID[1031]);
 
-					if( kTemps.m_bySkillLevel >= 10 )
+					if( kSkill.m_bySkillLevel >= 10 )
 				utilCommon.utilSingleTon<GooglePlayGameUtil>.Instance.OnUnlockAchievement(utilCommon.utilSingleTon<GooglePlayGameUtil>.Instance.m_mpAchevementID[1032]);
 
-					if( kTemps.m_bySkillLevel >= 15 )
+					if( kSkill.m_bySkillLevel >= 15 )
 				utilCommon.utilSingleTon<GooglePlayGameUtil>.Instance.OnUnlockAchievement(utilCommon.utilSingleTon<GooglePlayGameUtil>.Instance.m_mpAchevementID[1033]);
 
-					if( kTemps.m_bySkillLevel >= 20 )
+					if( kSkill.m_bySkillLevel >= 20 )
 				utilCommon.utilSingleTon<GooglePlayGameUtil>.Instance.OnUnlockAchievement(utilCommon.utilSingleTon<GooglePlayGameUtil>.Instance.m_mpAchevementID[1034]);
 
-					if( kTemps.m_bySkillLevel >= 25 )
+					if( kSkill.m_bySkillLevel >= 25 )
 				utilCommon.utilSingleTon<GooglePlayGameUtil>.Instance.OnUnlockAchievement(utilCommon.utilSingleTon<GooglePlayGameUtil>.Instance.m_mpAchevementID[1035]);
 
-					if( kTemps.m_bySkillLevel >= 30 )
+					if( kSkill.m_bySkillLevel >= 30 )
 				utilCommon.utilSingleTon<GooglePlayGameUtil>.Instance.OnUnlockAchievement(utilCommon.utilSingleTon<GooglePlayGameUtil>.Instance.m_mpAchevementID[1036]);
 				}
 			}
