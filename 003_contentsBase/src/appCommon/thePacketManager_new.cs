@@ -258,14 +258,14 @@ namespace appCommon
 
                 for(int i = 0; i < info.m_vecInfo.Length(); ++i)
                 {
-                    T_stRealEventInfo infoTemp = (T_stRealEventInfo)info.m_vecInfo[i];
+                    T_stRealEventInfo eventInfo = (T_stRealEventInfo)info.m_vecInfo[i];
 
-                    appLog.LogWarning("T_stRealEventInfo :: m_byAnswerNumber : " +infoTemp.m_byAnswerNumber +
-                           "  m_dateAnswered : " +infoTemp.m_dateAnswered.AsString() +
-                            "  m_dateAnswerFinal : " + infoTemp.m_dateAnswerFinal.AsString() +
-                            "  m_dateNotice : " + infoTemp.m_dateNotice.AsString() +
-                            "  m_indexRealEvent : " + infoTemp.m_indexRealEvent+
-                            "  m_serialRealEvent : " +infoTemp.m_serialRealEvent);
+                    appLog.LogWarning("T_stRealEventInfo :: m_byAnswerNumber : " +eventInfo.m_byAnswerNumber +
+                           "  m_dateAnswered : " +eventInfo.m_dateAnswered.AsString() +
+                            "  m_dateAnswerFinal : " + eventInfo.m_dateAnswerFinal.AsString() +
+                            "  m_dateNotice : " + eventInfo.m_dateNotice.AsString() +
+                            "  m_indexRealEvent : " + eventInfo.m_indexRealEvent+
+                            "  m_serialRealEvent : " +eventInfo.m_serialRealEvent);
                 }
 
                 for (int i = 0; i < info.m_vecTalker.Length(); ++i)
@@ -452,10 +452,10 @@ namespace appCommon
                     // The index is narrowed to ushort for the RewardGroup lookup. The reward list
                     // is stored globally because the popup reads it from RankHistoryMgr.
                     hdRewardGroup hdReward = (hdRewardGroup)utilSingleTon<theManagerBaseData>.Instance.GetBaseData(TTYPE.eData_RewardGroup, (ushort)utilSingleTon<RankHistoryMgr>.Instance.m_nRealEventIdx);
-                    List<IBaseData> lTempList = hdReward.m_linkReward.GetLinked();
+                    List<IBaseData> lRewardList = hdReward.m_linkReward.GetLinked();
 
                     //받아온 리스트를 리워드 팝업에서 사용하도록 글로벌에 저장해 준다
-                    utilSingleTon<RankHistoryMgr>.Instance.m_lRewardList = lTempList;
+                    utilSingleTon<RankHistoryMgr>.Instance.m_lRewardList = lRewardList;
 
                     //리워드 팝업 호출
                     GameObject root_UI = GameObject.Find("root_UI");
@@ -609,8 +609,8 @@ namespace appCommon
             else
                 MarketingPushIDBody.FenvirioUserNo = utilSingleTon<appDataMgr>.Instance.UserInfoByFenvirio.no.ToString(); // 플랫폼 회원번호 : 로그인 연동시.
 
-            appDataLogin tempData = utilSingleTon<appDataMgr>.Instance.m_pLoginData;
-            MarketingPushIDBody.UserNo = (null != tempData) ? tempData.m_serialUser.ToString() : "0";   // 인게임 회원번호 : DB 상 회원번호
+            appDataLogin loginData = utilSingleTon<appDataMgr>.Instance.m_pLoginData;
+            MarketingPushIDBody.UserNo = (null != loginData) ? loginData.m_serialUser.ToString() : "0";   // 인게임 회원번호 : DB 상 회원번호
             // The language table type is found by offset from eData_String. Option 0 maps
             // to eData_String and option 2 to the entry two after it, so the TTYPE string
             // entries must stay in the same order as the language options.
