@@ -105,15 +105,15 @@ namespace appTraining
 				// and removes them from the available players.
 				long lSerialPlayer = go.GetComponent<CreatePlayerUI>().m_pPlayerInfo.m_stPlayerInfoBasic.m_serialPlayer;
 				
-				List<T_stPlayerTraining> listTemp = TrainingMgr.Instance.GetTrainingJoinList( m_eTrainingType );
+				List<T_stPlayerTraining> listJoin = TrainingMgr.Instance.GetTrainingJoinList( m_eTrainingType );
 				
-				T_stPlayerTraining infoTemp = new T_stPlayerTraining();		
-				infoTemp.m_ePlayerTrainigType = m_eTrainingType;
-				infoTemp.m_serialPlayer = lSerialPlayer;
-				listTemp.Add( infoTemp );
-				TrainingMgr.Instance.m_listTrainingListTemp.Add( infoTemp );
+				T_stPlayerTraining infoTraining = new T_stPlayerTraining();		
+				infoTraining.m_ePlayerTrainigType = m_eTrainingType;
+				infoTraining.m_serialPlayer = lSerialPlayer;
+				listJoin.Add( infoTraining );
+				TrainingMgr.Instance.m_listTrainingListTemp.Add( infoTraining );
 				
-				TrainingMgr.Instance.RemoveAblePlayer(infoTemp);
+				TrainingMgr.Instance.RemoveAblePlayer(infoTraining);
 								
 				// Both lists are rebuilt so the moved player appears in one place only.
 				TrainingListItemScript.SetData(m_eTrainingType);
