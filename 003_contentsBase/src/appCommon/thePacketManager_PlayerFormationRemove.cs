@@ -60,12 +60,12 @@ namespace appCommon
 			{
 				// Each element is cast to T_stPlayerStateReson. An element of any other type
 				// throws InvalidCastException and stops the remaining log blocks.
-				contentsBase.T_stPlayerStateReson pTemp = (contentsBase.T_stPlayerStateReson)pPlayerInfo.m_vecPlayerStateReson[iLoop];
+				contentsBase.T_stPlayerStateReson pStateReason = (contentsBase.T_stPlayerStateReson)pPlayerInfo.m_vecPlayerStateReson[iLoop];
 				appLog.Log(
-					"-- T_stPlayerStateReson :: m_dateCreateDate : " + pTemp.m_dateCreateDate.AsString() + "\n" +
-					"   m_ePlayerSwitchReason : " + pTemp.m_ePlayerSwitchReason + "\n" +
-					"   m_serialOwnerTeam : " + pTemp.m_serialOwnerTeam + "\n" +
-					"   m_serialPlayer : " + pTemp.m_serialPlayer);
+					"-- T_stPlayerStateReson :: m_dateCreateDate : " + pStateReason.m_dateCreateDate.AsString() + "\n" +
+					"   m_ePlayerSwitchReason : " + pStateReason.m_ePlayerSwitchReason + "\n" +
+					"   m_serialOwnerTeam : " + pStateReason.m_serialOwnerTeam + "\n" +
+					"   m_serialPlayer : " + pStateReason.m_serialPlayer);
 			}
 
 			appLog.Log(
