@@ -730,13 +730,13 @@ public class WorldTourDataMgr : utilSingleTon<WorldTourDataMgr>
         usTeamIndex = 1;
 
         dataLinkBase linkedTable = theManagerBaseData.Instance.GetTableData(TTYPE.eData_SingleTour_Difficulty);
-        hdSingleTourDifficulty hdRewardTable_Tmp = null;
-        hdSingleTourLeague hdLeagueData_Tmp = null;
-        hdSingleTourTeam hdTeamData_Tmp = null;
+        hdSingleTourDifficulty hdLastDifficultyData = null;
+        hdSingleTourLeague hdLastLeagueData = null;
+        hdSingleTourTeam hdLastTeamData = null;
 
-        foreach (hdSingleTourDifficulty hdRewardTable in linkedTable.GetLinked() ) {
+        foreach (hdSingleTourDifficulty hdDifficultyData in linkedTable.GetLinked() ) {
             List<IBaseData> listData = null;
-            if( !utilCommon.utilSingleTon<WorldTourDataMgr>.Instance.m_DicDifficulty.TryGetValue( ( WorldTourUI.LevelType )hdRewardTable.GetIndex(), out listData ) ) {
+            if( !utilCommon.utilSingleTon<WorldTourDataMgr>.Instance.m_DicDifficulty.TryGetValue( ( WorldTourUI.LevelType )hdDifficultyData.GetIndex(), out listData ) ) {
                 // If a difficulty has no leagues, this returns straight away with whatever was
                 // found so far. Only the team part is then missing, because the team index is
                 // refined only after the loops.
@@ -744,47 +744,47 @@ public class WorldTourDataMgr : utilSingleTon<WorldTourDataMgr>
             }
 
             foreach( hdSingleTourLeague hdLeagueData in listData ) {
-                bool bCheckUnlockLeague = GetCheckUnlockLeague( ( WorldTourUI.LevelType )hdRewardTable.GetIndex(), hdLeagueData.GetIndex() );
+                bool bCheckUnlockLeague = GetCheckUnlockLeague( ( WorldTourUI.LevelType )hdDifficultyData.GetIndex(), hdLeagueData.GetIndex() );
 
                 if( false == bCheckUnlockLeague )
                     break;
                 
 
-                hdRewardTable_Tmp = hdRewardTable;
-                hdLeagueData_Tmp = hdLeagueData;
+                hdLastDifficultyData = hdDifficultyData;
+                hdLastLeagueData = hdLeagueData;
 
 
-                usDifficulty = hdRewardTable_Tmp.GetIndex();
+                usDifficulty = hdLastDifficultyData.GetIndex();
                 usLeagueIndex = hdLeagueData.GetIndex();
             }
         }
 
-        if (null == hdRewardTable_Tmp || null == hdLeagueData_Tmp)
+        if (null == hdLastDifficultyData || null == hdLastLeagueData)
             return;
 
 
-        List<IBaseData> listData_Temp = GetListLeagueTeam(hdRewardTable_Tmp.GetIndex(), hdLeagueData_Tmp.GetIndex());
-        if (null == listData_Temp)
+        List<IBaseData> listLeagueTeam = GetListLeagueTeam(hdLastDifficultyData.GetIndex(), hdLastLeagueData.GetIndex());
+        if (null == listLeagueTeam)
             return;
 
 
         // The team walk also stops at the first locked team. The result is the last team before
         // it, in table order.
-        foreach (hdSingleTourTeam hdTeamData in listData_Temp) {
+        foreach (hdSingleTourTeam hdTeamData in listLeagueTeam) {
             bool bCheckUnlockTeam = GetCheckUnlockTeam( hdTeamData );
             if( false == bCheckUnlockTeam )
                 break;
 
-            hdTeamData_Tmp = hdTeamData;
+            hdLastTeamData = hdTeamData;
         }
 
-        if (null == hdTeamData_Tmp)
+        if (null == hdLastTeamData)
             return;
 
         
         // Overwrites all three outputs from the chosen team's packed index, so the difficulty and
         // league found above are taken again from the team itself.
-        GetIndexTeamIndexData(hdTeamData_Tmp, out usDifficulty, out usLeagueIndex, out usTeamIndex);
+        GetIndexTeamIndexData(hdLastTeamData, out usDifficulty, out usLeagueIndex, out usTeamIndex);
 
         appLog.LogError( string.Format( "SetIndexDifficultyLeagueFormLastClearTeam - usDifficulty : {0}, usLeagueIndex : {1}, usTeamIndex : {2}", usDifficulty, usLeagueIndex, usTeamIndex ) );
     }
