@@ -54,11 +54,11 @@ namespace appCommon
                     case ERRORCODE_PACKET.ERRORCODE_SINGLETORU_TICKET_FULL_CHARGE_STATE:
                         {
                             string ticketName = string.Empty;
-                            hdItem tempItem = (hdItem)utilSingleTon<theManagerBaseData>.Instance.GetBaseData(TTYPE.eData_Item, utilSingleTon<WorldTourDataMgr>.Instance.m_con_usTicketItemPartChargeIndex);
+                            hdItem ticketItem = (hdItem)utilSingleTon<theManagerBaseData>.Instance.GetBaseData(TTYPE.eData_Item, utilSingleTon<WorldTourDataMgr>.Instance.m_con_usTicketItemPartChargeIndex);
                             // If the ticket item is not found, the name stays empty and is passed
                             // into the localized format as an empty string.
-                            if (tempItem != null)
-                                ticketName = tempItem.m_strItemName;
+                            if (ticketItem != null)
+                                ticketName = ticketItem.m_strItemName;
 
                             utilSingleTon<appUIMgr>.Instance.AttachPopupUI(
                                 null, string.Empty
