@@ -117,7 +117,7 @@ public class WorldTourUIPopupFormation : MonoBehaviour
         ushort usTeamindex = utilSingleTon<WorldTourDataMgr>.Instance.m_pWorldTourUI.m_usSelectTeamIndex;
         hdSingleTourTeam hdTeam = utilSingleTon<WorldTourDataMgr>.Instance.GetLeagueTeam(usTourLevel, usLeagueindex, usTeamindex);
 
-        hdTactcis_Formation tacticsTeam = null;
+        hdTactcis_Formation hdFormation = null;
         var tacticsData = utilSingleTon<theManagerBaseData>.Instance.GetTableData(TTYPE.eData_Tactics_Formation);
         // Tactics are matched by deck number, and the first match wins. If hdTeam is null, this
         // throws.
@@ -125,23 +125,23 @@ public class WorldTourUIPopupFormation : MonoBehaviour
         {
             if (data.m_nPlayerDeckNum == hdTeam.m_nPlayerDeckNum)
             {
-                tacticsTeam = data;
+                hdFormation = data;
                 break;
             }
         }
 
-        if (null == tacticsTeam)
+        if (null == hdFormation)
         {
             return;
         }
 
-        hdTactcis_Team tacticsData2 = (hdTactcis_Team)utilSingleTon<theManagerBaseData>.Instance.GetBaseData(TTYPE.eData_Tactics_Team, tacticsTeam.m_indexTactics);
-        if (null == tacticsData2)
+        hdTactcis_Team hdTactics = (hdTactcis_Team)utilSingleTon<theManagerBaseData>.Instance.GetBaseData(TTYPE.eData_Tactics_Team, hdFormation.m_indexTactics);
+        if (null == hdTactics)
         {
             return;
         }
 
-        TacticsNameLabel.text = tacticsData2.m_strName;
+        TacticsNameLabel.text = hdTactics.m_strName;
 
         // The formation text is built only from the locations placed above, and only when both
         // tactics lookups succeed.
