@@ -56,8 +56,8 @@ namespace appCommon {
 			DetailInfo pDetailInfo = appUIMgr.Instance.GetUI(eUIType.PlayerDetailInfo).GetComponent<DetailInfo>();
 			pDetailInfo.m_pPlayerInfo.m_stPlayerInfoBasic.m_strPlayerName = packetRecv.m_strPlayerName;
 
-			appDataTeamBasic pDada = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0);
-			if (null == pDada) {
+			appDataTeamBasic pTeamBasicData = (appDataTeamBasic)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0);
+			if (null == pTeamBasicData) {
 				appLog.LogError("appDataTeamBasic 정보가 없습니다");
 				return;
 			}
@@ -66,7 +66,7 @@ namespace appCommon {
 			// Cash is reduced locally by the amount the server reports as spent, with no fresh
 			// read of the balance; the money display is refreshed right after so it shows the new
 			// value.
-			pDada.m_stTeamBasic.m_n64Cash -= packetRecv.m_nUseCash;
+			pTeamBasicData.m_stTeamBasic.m_n64Cash -= packetRecv.m_nUseCash;
 			pDetailInfo.comBottomMenu.comAbility.comAbility_Money.UpdateUI();
 
 			pDetailInfo.comDetailInfoTop.comSimpleInfo.UpdateUI_PlayerName(pDetailInfo.m_pPlayerInfo.m_wYear, pDetailInfo.m_pPlayerInfo.m_stPlayerInfoBasic.m_strPlayerName);
