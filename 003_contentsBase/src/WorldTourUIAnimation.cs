@@ -978,8 +978,7 @@ public class WorldTourUIAnimation : MonoBehaviour
             TweenAlphaEx taBar = goBarItem.GetComponent<TweenAlphaEx>();
 
             // This reads the two digits after "item_", which is the goal index given in SetReview.
-            string strTemp = goBarItem.name.Substring("item_".ToString().Length, 2);
-            int iIndex = Convert.ToInt32(strTemp);
+            int iIndex = Convert.ToInt32(goBarItem.name.Substring("item_".ToString().Length, 2));
 
             // Only the row whose index equals the last child triggers SetRankShow, so the rank
             // appears once after the final goal.
