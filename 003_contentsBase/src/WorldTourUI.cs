@@ -273,14 +273,14 @@ public class WorldTourUI : MonoBehaviour {
 			case SceneType.LeagueLevel:
 				{
 					ChangeScene_T t_ChangeScene = transform.gameObject.AddComponent<ChangeScene_T>();
-                    eUIType uieTyp = eUIType.AppMenu;
+                    eUIType eNextUIType = eUIType.AppMenu;
 					// Leaving the screen goes to home when m_bBackToMainRobby is set, and to the
 					// app menu otherwise.
 					if(appUIMgr.Instance.m_bBackToMainRobby)
 					{
-                        uieTyp = eUIType.AppHome;
+                        eNextUIType = eUIType.AppHome;
                     }
-					t_ChangeScene.ChangeSceneWithLoadingPage(uieTyp);
+					t_ChangeScene.ChangeSceneWithLoadingPage(eNextUIType);
 				}
 				break;
 			case SceneType.TeamLevel:
