@@ -773,18 +773,18 @@ public class WorldTourUI : MonoBehaviour {
 
 		// Seconds left until the next ticket, counted from the last update time plus
 		// WorldTourTicketIncrease minutes. For example, 3725 gives 01:02:05.
-		double compareMin = T_MINIDATETIME.DateDiff("s", pMain.GetServerDatetime(), t_dtLastDateTime);
-		if(0 <= compareMin)
+		double dbSecondsLeft = T_MINIDATETIME.DateDiff("s", pMain.GetServerDatetime(), t_dtLastDateTime);
+		if(0 <= dbSecondsLeft)
 		{                
-			int iSec = (int)(compareMin % 60);
-			int iMin = (int)(compareMin /60 % 60);
-			int iHou = (int)(compareMin / 3600); 
+			int iSec = (int)(dbSecondsLeft % 60);
+			int iMin = (int)(dbSecondsLeft /60 % 60);
+			int iHou = (int)(dbSecondsLeft / 3600); 
 
 			TicketChargingTimerLabel.text = string.Format("{0:D2}:{1:D2}:{2:D2}", iHou, iMin, iSec);
 			// This runs once a second from coTimerTicket. On the exact zero second the local count
 			// goes up by one, and the update time moves forward by one interval, so the next
 			// countdown starts from there.
-			if(compareMin == 0f)
+			if(dbSecondsLeft == 0f)
 			{
 				WorldTourDataMgr.Instance.m_recvInfoPacket.m_byMatchedCountOnToday += 1;
 
