@@ -745,134 +745,134 @@ public class WorldTourUIAnimation : MonoBehaviour
         #region Attack
         // The values are read back from the label text that SetAbility wrote. Text that cannot be
         // parsed counts as 0.
-        long lMyAbsilitity = GetConvert(MyTeamAtkLabel.text);
-        long lTourAbsilitity = GetConvert(TourTeamAtkLabel.text);
+        long lMyAbility = GetConvert(MyTeamAtkLabel.text);
+        long lTourAbility = GetConvert(TourTeamAtkLabel.text);
 
         MyTeamAtkLabel.gameObject.SetActive(true);
         {
             UIMoneyEffect moneyEffect = MyTeamAtkLabel.GetComponent<UIMoneyEffect>();
             // Each call multiplies the effect time again, so repeated skips keep shortening it.
             moneyEffect.m_fEffectTime = moneyEffect.m_fEffectTime * m_fAnimationTimeRate;
-            moneyEffect.SetMoneyEffect(0, lMyAbsilitity, true, null, null, false);
+            moneyEffect.SetMoneyEffect(0, lMyAbility, true, null, null, false);
         }
 
         TourTeamAtkLabel.gameObject.SetActive(true);
         {
             UIMoneyEffect moneyEffect = TourTeamAtkLabel.GetComponent<UIMoneyEffect>();
             moneyEffect.m_fEffectTime = moneyEffect.m_fEffectTime * m_fAnimationTimeRate;
-            moneyEffect.SetMoneyEffect(0, lTourAbsilitity, true, null, null, false);
+            moneyEffect.SetMoneyEffect(0, lTourAbility, true, null, null, false);
         }
 
         // A bar is only shown and grown when its value is above zero, so an empty stat leaves no
         // sliver.
-        MyTeamAtkBarSprite.gameObject.SetActive((lMyAbsilitity > 0));
-        MyTeamAtkBarSprite.GetComponent<TweenScale>().Play((lMyAbsilitity > 0));
-        TourTeamAtkBarSprite.gameObject.SetActive((lTourAbsilitity > 0));
-        TourTeamAtkBarSprite.GetComponent<TweenScale>().Play((lTourAbsilitity > 0));
+        MyTeamAtkBarSprite.gameObject.SetActive((lMyAbility > 0));
+        MyTeamAtkBarSprite.GetComponent<TweenScale>().Play((lMyAbility > 0));
+        TourTeamAtkBarSprite.gameObject.SetActive((lTourAbility > 0));
+        TourTeamAtkBarSprite.GetComponent<TweenScale>().Play((lTourAbility > 0));
         #endregion
 
         yield return new WaitForSeconds(fBarTween * m_fAnimationTimeRate);
 
         #region Defense
-        lMyAbsilitity = GetConvert(MyTeamDefLabel.text);
-        lTourAbsilitity = GetConvert(TourTeamDefLabel.text);
+        lMyAbility = GetConvert(MyTeamDefLabel.text);
+        lTourAbility = GetConvert(TourTeamDefLabel.text);
 
         MyTeamDefLabel.gameObject.SetActive(true);
         {
             UIMoneyEffect moneyEffect = MyTeamDefLabel.GetComponent<UIMoneyEffect>();
             moneyEffect.m_fEffectTime = moneyEffect.m_fEffectTime * m_fAnimationTimeRate;
-            moneyEffect.SetMoneyEffect(0, lMyAbsilitity, true, null, null, false);
+            moneyEffect.SetMoneyEffect(0, lMyAbility, true, null, null, false);
         }
 
         TourTeamDefLabel.gameObject.SetActive(true);
         {
             UIMoneyEffect moneyEffect = TourTeamDefLabel.GetComponent<UIMoneyEffect>();
             moneyEffect.m_fEffectTime = moneyEffect.m_fEffectTime * m_fAnimationTimeRate;
-            moneyEffect.SetMoneyEffect(0, lTourAbsilitity, true, null, null, false);
+            moneyEffect.SetMoneyEffect(0, lTourAbility, true, null, null, false);
         }
 
-        MyTeamDefBarSprite.gameObject.SetActive((lMyAbsilitity > 0));
-        MyTeamDefBarSprite.GetComponent<TweenScale>().Play((lMyAbsilitity > 0));
-        TourTeamDefBarSprite.gameObject.SetActive((lTourAbsilitity > 0));
-        TourTeamDefBarSprite.GetComponent<TweenScale>().Play((lTourAbsilitity > 0));
+        MyTeamDefBarSprite.gameObject.SetActive((lMyAbility > 0));
+        MyTeamDefBarSprite.GetComponent<TweenScale>().Play((lMyAbility > 0));
+        TourTeamDefBarSprite.gameObject.SetActive((lTourAbility > 0));
+        TourTeamDefBarSprite.GetComponent<TweenScale>().Play((lTourAbility > 0));
         #endregion
 
         yield return new WaitForSeconds(fBarTween * m_fAnimationTimeRate);
 
         #region Physical
-        lMyAbsilitity = GetConvert(MyTeamPhyLabel.text);
-        lTourAbsilitity = GetConvert(TourTeamPhyLabel.text);
+        lMyAbility = GetConvert(MyTeamPhyLabel.text);
+        lTourAbility = GetConvert(TourTeamPhyLabel.text);
 
         MyTeamPhyLabel.gameObject.SetActive(true);
         {
             UIMoneyEffect moneyEffect = MyTeamPhyLabel.GetComponent<UIMoneyEffect>();
             moneyEffect.m_fEffectTime = moneyEffect.m_fEffectTime * m_fAnimationTimeRate;
-            moneyEffect.SetMoneyEffect(0, lMyAbsilitity, true, null, null, false);
+            moneyEffect.SetMoneyEffect(0, lMyAbility, true, null, null, false);
         }
 
         TourTeamPhyLabel.gameObject.SetActive(true);
         {
             UIMoneyEffect moneyEffect = TourTeamPhyLabel.GetComponent<UIMoneyEffect>();
             moneyEffect.m_fEffectTime = moneyEffect.m_fEffectTime * m_fAnimationTimeRate;
-            moneyEffect.SetMoneyEffect(0, lTourAbsilitity, true, null, null, false);
+            moneyEffect.SetMoneyEffect(0, lTourAbility, true, null, null, false);
         }
 
-        MyTeamPhyBarSprite.gameObject.SetActive((lMyAbsilitity > 0));
-        MyTeamPhyBarSprite.GetComponent<TweenScale>().Play((lMyAbsilitity > 0));
-        TourTeamPhyBarSprite.gameObject.SetActive((lTourAbsilitity > 0));
-        TourTeamPhyBarSprite.GetComponent<TweenScale>().Play((lTourAbsilitity > 0));
+        MyTeamPhyBarSprite.gameObject.SetActive((lMyAbility > 0));
+        MyTeamPhyBarSprite.GetComponent<TweenScale>().Play((lMyAbility > 0));
+        TourTeamPhyBarSprite.gameObject.SetActive((lTourAbility > 0));
+        TourTeamPhyBarSprite.GetComponent<TweenScale>().Play((lTourAbility > 0));
         #endregion
 
         yield return new WaitForSeconds(fBarTween * m_fAnimationTimeRate);
 
         #region Mentality
-        lMyAbsilitity = GetConvert(MyTeamMenLabel.text);
-        lTourAbsilitity = GetConvert(TourTeamMenLabel.text);
+        lMyAbility = GetConvert(MyTeamMenLabel.text);
+        lTourAbility = GetConvert(TourTeamMenLabel.text);
 
         MyTeamMenLabel.gameObject.SetActive(true);
         {
             UIMoneyEffect moneyEffect = MyTeamMenLabel.GetComponent<UIMoneyEffect>();
             moneyEffect.m_fEffectTime = moneyEffect.m_fEffectTime * m_fAnimationTimeRate;
-            moneyEffect.SetMoneyEffect(0, lMyAbsilitity, true, null, null, false);
+            moneyEffect.SetMoneyEffect(0, lMyAbility, true, null, null, false);
         }
 
         TourTeamMenLabel.gameObject.SetActive(true);
         {
             UIMoneyEffect moneyEffect = TourTeamMenLabel.GetComponent<UIMoneyEffect>();
             moneyEffect.m_fEffectTime = moneyEffect.m_fEffectTime * m_fAnimationTimeRate;
-            moneyEffect.SetMoneyEffect(0, lTourAbsilitity, true, null, null, false);
+            moneyEffect.SetMoneyEffect(0, lTourAbility, true, null, null, false);
         }
 
-        MyTeamMenBarSprite.gameObject.SetActive((lMyAbsilitity > 0));
-        MyTeamMenBarSprite.GetComponent<TweenScale>().Play((lMyAbsilitity > 0));
-        TourTeamMenBarSprite.gameObject.SetActive((lTourAbsilitity > 0));
-        TourTeamMenBarSprite.GetComponent<TweenScale>().Play((lTourAbsilitity > 0));
+        MyTeamMenBarSprite.gameObject.SetActive((lMyAbility > 0));
+        MyTeamMenBarSprite.GetComponent<TweenScale>().Play((lMyAbility > 0));
+        TourTeamMenBarSprite.gameObject.SetActive((lTourAbility > 0));
+        TourTeamMenBarSprite.GetComponent<TweenScale>().Play((lTourAbility > 0));
         #endregion
 
         yield return new WaitForSeconds(fBarTween * m_fAnimationTimeRate);
 
         #region Gk
-        lMyAbsilitity = GetConvert(MyTeamGkLabel.text);
-        lTourAbsilitity = GetConvert(TourTeamGkLabel.text);
+        lMyAbility = GetConvert(MyTeamGkLabel.text);
+        lTourAbility = GetConvert(TourTeamGkLabel.text);
 
         MyTeamGkLabel.gameObject.SetActive(true);
         {
             UIMoneyEffect moneyEffect = MyTeamGkLabel.GetComponent<UIMoneyEffect>();
             moneyEffect.m_fEffectTime = moneyEffect.m_fEffectTime * m_fAnimationTimeRate;
-            moneyEffect.SetMoneyEffect(0, lMyAbsilitity, true, null, null, false);
+            moneyEffect.SetMoneyEffect(0, lMyAbility, true, null, null, false);
         }
 
         TourTeamGkLabel.gameObject.SetActive(true);
         {
             UIMoneyEffect moneyEffect = TourTeamGkLabel.GetComponent<UIMoneyEffect>();
             moneyEffect.m_fEffectTime = moneyEffect.m_fEffectTime * m_fAnimationTimeRate;
-            moneyEffect.SetMoneyEffect(0, lTourAbsilitity, true, null, null, false);
+            moneyEffect.SetMoneyEffect(0, lTourAbility, true, null, null, false);
         }
 
-        MyTeamGkBarSprite.gameObject.SetActive((lMyAbsilitity > 0));
-        MyTeamGkBarSprite.GetComponent<TweenScale>().Play((lMyAbsilitity > 0));
-        TourTeamGkBarSprite.gameObject.SetActive((lTourAbsilitity > 0));
-        TourTeamGkBarSprite.GetComponent<TweenScale>().Play((lTourAbsilitity > 0));
+        MyTeamGkBarSprite.gameObject.SetActive((lMyAbility > 0));
+        MyTeamGkBarSprite.GetComponent<TweenScale>().Play((lMyAbility > 0));
+        TourTeamGkBarSprite.gameObject.SetActive((lTourAbility > 0));
+        TourTeamGkBarSprite.GetComponent<TweenScale>().Play((lTourAbility > 0));
         #endregion
 
         // Clearing the flag here lets the close button leave the screen instead of
