@@ -84,15 +84,15 @@ namespace appCommon
 
             foreach (var item in Matches1dic)
             {
-                LeagueTournamentData leagueTournamenrtdata = new LeagueTournamentData();
-                leagueTournamenrtdata.m_tSchedule1 = new T_stMatchInfoRank_TornStyleSchedule();
-                leagueTournamenrtdata.m_tFResult1 = new T_stMatchInfoRank_TornStyleResult();
-                leagueTournamenrtdata.m_tTeam1 = new T_stMatchInfoRank_Team();
-                leagueTournamenrtdata.m_tSchedule2 = new T_stMatchInfoRank_TornStyleSchedule();
-                leagueTournamenrtdata.m_tFResult2 = new T_stMatchInfoRank_TornStyleResult();
-                leagueTournamenrtdata.m_tTeam2 = new T_stMatchInfoRank_Team();
+                LeagueTournamentData leagueTournamentData = new LeagueTournamentData();
+                leagueTournamentData.m_tSchedule1 = new T_stMatchInfoRank_TornStyleSchedule();
+                leagueTournamentData.m_tFResult1 = new T_stMatchInfoRank_TornStyleResult();
+                leagueTournamentData.m_tTeam1 = new T_stMatchInfoRank_Team();
+                leagueTournamentData.m_tSchedule2 = new T_stMatchInfoRank_TornStyleSchedule();
+                leagueTournamentData.m_tFResult2 = new T_stMatchInfoRank_TornStyleResult();
+                leagueTournamentData.m_tTeam2 = new T_stMatchInfoRank_Team();
 
-                leagueTournamenrtdata.m_tSchedule1 = item.Value;
+                leagueTournamentData.m_tSchedule1 = item.Value;
 
                 // The key always has the form "serialMatch|homeSeed", so both parts parse. Parse
                 // would throw if the key format changed.
@@ -110,7 +110,7 @@ namespace appCommon
 
                 if (Matches1FinalResultdic.ContainsKey(ResultKey) == true)
                 {
-                    leagueTournamenrtdata.m_tFResult1 = Matches1FinalResultdic[ResultKey];
+                    leagueTournamentData.m_tFResult1 = Matches1FinalResultdic[ResultKey];
                 }
 
                 // The second leg is the fixture with the seeds reversed, where the leg-2 away seed
@@ -120,7 +120,7 @@ namespace appCommon
                 {
                     if(usHomeSeed == items.Value.m_usAwaySeed)
                     {
-                        leagueTournamenrtdata.m_tSchedule2 = items.Value;
+                        leagueTournamentData.m_tSchedule2 = items.Value;
 
                         SplitKey = items.Key.Split('|');
 
@@ -134,7 +134,7 @@ namespace appCommon
 
                         if (Matches2FinalResultdic.ContainsKey(ResultKey2) == true)
                         {
-                            leagueTournamenrtdata.m_tFResult2 = Matches2FinalResultdic[ResultKey2];
+                            leagueTournamentData.m_tFResult2 = Matches2FinalResultdic[ResultKey2];
                         }
                     }
                 }
@@ -143,17 +143,17 @@ namespace appCommon
                 // else-if, a team whose seed equals both seeds fills only Team1.
                 foreach (var items in tlChampRankTeam)
                 {
-                    if (leagueTournamenrtdata.m_tSchedule1.m_usHomeSeed == items.m_usTeamSeed)
+                    if (leagueTournamentData.m_tSchedule1.m_usHomeSeed == items.m_usTeamSeed)
                     {
-                        leagueTournamenrtdata.m_tTeam1 = items;
+                        leagueTournamentData.m_tTeam1 = items;
                     }
-                    else if(leagueTournamenrtdata.m_tSchedule1.m_usAwaySeed == items.m_usTeamSeed)
+                    else if(leagueTournamentData.m_tSchedule1.m_usAwaySeed == items.m_usTeamSeed)
                     {
-                        leagueTournamenrtdata.m_tTeam2 = items;
+                        leagueTournamentData.m_tTeam2 = items;
                     }
                 }
 
-                tlTournamentData.Add(leagueTournamenrtdata);
+                tlTournamentData.Add(leagueTournamentData);
             }
 
             return tlTournamentData;
