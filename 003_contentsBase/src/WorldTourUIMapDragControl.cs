@@ -60,10 +60,10 @@ public class WorldTourUIMapDragControl : MonoBehaviour
         {
             // The parent is pinned at x = -(sprite scale - this scale) and nudged down 1 on y. The
             // sprite's own local x offset is not subtracted here.
-            Vector3 tmpVector = new Vector3(0 - (mapScreenLocalScale - this.transform.localScale).x,
+            Vector3 pinnedPos = new Vector3(0 - (mapScreenLocalScale - this.transform.localScale).x,
                                             WorldTourUIMapControlScript.WorldTourMapSprite.transform.parent.localPosition.y - 1,
                                             WorldTourUIMapControlScript.WorldTourMapSprite.transform.parent.localPosition.z);
-            WorldTourUIMapControlScript.WorldTourMapSprite.transform.parent.localPosition = tmpVector;
+            WorldTourUIMapControlScript.WorldTourMapSprite.transform.parent.localPosition = pinnedPos;
             return false;
         }
         return true;
