@@ -94,21 +94,21 @@ public class TeamLineUpBacknumberChange : MonoBehaviour
 					continue;
 				}
 
-				BacknumberUI pUpdateUITeamLineup_Temp = null;
+				BacknumberUI pUpdateNumberUI = null;
 				// Account
 				GameObject gob = NGUITools.AddChild( gobPlayerListGrid, gobBasicPlayerItem );
 				gob.SetActive( true );
-				BacknumberPlayerListItem pBasicPlayerItem_Temp = gob.GetComponent< BacknumberPlayerListItem >();
+				BacknumberPlayerListItem pPlayerListItem = gob.GetComponent< BacknumberPlayerListItem >();
 
 				// A player of the team (serial above 0) links its row to its number.
 				if( itemValue.m_stPlayerInfoBasic.m_serialPlayer > 0 )
 				{
-					if( m_dicBacknumberUI.TryGetValue( itemValue.m_byUniformNumber, out pUpdateUITeamLineup_Temp ) == false )
+					if( m_dicBacknumberUI.TryGetValue( itemValue.m_byUniformNumber, out pUpdateNumberUI ) == false )
 					{
-						pUpdateUITeamLineup_Temp = new BacknumberUI();
-						m_dicBacknumberUI.Add( itemValue.m_byUniformNumber, pUpdateUITeamLineup_Temp );
+						pUpdateNumberUI = new BacknumberUI();
+						m_dicBacknumberUI.Add( itemValue.m_byUniformNumber, pUpdateNumberUI );
 					}
-					pUpdateUITeamLineup_Temp.comPlayerListItem = pBasicPlayerItem_Temp;
+					pUpdateNumberUI.comPlayerListItem = pPlayerListItem;
 				}
 
 				UpdateUI_TeamLineup pUpdateUITeamLineup_PlayerSerial;
@@ -118,26 +118,26 @@ public class TeamLineUpBacknumberChange : MonoBehaviour
 					pUpdateUITeamLineup_PlayerSerial.n64PlayerSerial = itemValue.m_stPlayerInfoBasic.m_serialPlayer;
 					pTeamLineUp.m_dicUpdateUI.Add( itemValue.m_stPlayerInfoBasic.m_serialPlayer, pUpdateUITeamLineup_PlayerSerial );
 				}
-				pUpdateUITeamLineup_PlayerSerial.comBacknumberPlayerListItem = pBasicPlayerItem_Temp;
+				pUpdateUITeamLineup_PlayerSerial.comBacknumberPlayerListItem = pPlayerListItem;
 
 				if( pPlayerData.m_eTeamLineUpType == UIDefineInfo.eTeamLineUpType.Match )
 				{
-					pBasicPlayerItem_Temp.SetData( itemValue, true );
+					pPlayerListItem.SetData( itemValue, true );
 				}
 				else
 				{
-					pBasicPlayerItem_Temp.SetData( itemValue, false );
+					pPlayerListItem.SetData( itemValue, false );
 				}
 
 				// Keeps the highlight on the row whose number is still selected if the list is
 				// rebuilt.
 				if( ( m_bySelectBacknumber != 255 ) && ( m_bySelectBacknumber == itemValue.m_byUniformNumber ) )
 				{
-					pBasicPlayerItem_Temp.SelectOnOff( true );
+					pPlayerListItem.SelectOnOff( true );
 				}
 				else
 				{
-					pBasicPlayerItem_Temp.SelectOnOff( false );
+					pPlayerListItem.SelectOnOff( false );
 				}
 
 				i++;
@@ -157,21 +157,21 @@ public class TeamLineUpBacknumberChange : MonoBehaviour
 					continue;
 				}
 
-				BacknumberUI pUpdateUITeamLineup_Temp = null;
+				BacknumberUI pUpdateNumberUI = null;
 				// Account
 				GameObject gob = NGUITools.AddChild( gobPlayerListGrid, gobBasicPlayerItem );
 				gob.SetActive( true );
-				BacknumberPlayerListItem pBasicPlayerItem_Temp = gob.GetComponent< BacknumberPlayerListItem >();
+				BacknumberPlayerListItem pPlayerListItem = gob.GetComponent< BacknumberPlayerListItem >();
 
 				// A player of the team (serial above 0) links its row to its number.
 				if( itemValue.m_stPlayerInfoBasic.m_serialPlayer > 0 )
 				{
-					if( m_dicBacknumberUI.TryGetValue( itemValue.m_byUniformNumber, out pUpdateUITeamLineup_Temp ) == false )
+					if( m_dicBacknumberUI.TryGetValue( itemValue.m_byUniformNumber, out pUpdateNumberUI ) == false )
 					{
-						pUpdateUITeamLineup_Temp = new BacknumberUI();
-						m_dicBacknumberUI.Add( itemValue.m_byUniformNumber, pUpdateUITeamLineup_Temp );
+						pUpdateNumberUI = new BacknumberUI();
+						m_dicBacknumberUI.Add( itemValue.m_byUniformNumber, pUpdateNumberUI );
 					}
-					pUpdateUITeamLineup_Temp.comPlayerListItem = pBasicPlayerItem_Temp;
+					pUpdateNumberUI.comPlayerListItem = pPlayerListItem;
 				}
 
 				UpdateUI_TeamLineup pUpdateUITeamLineup_PlayerSerial;
@@ -181,24 +181,24 @@ public class TeamLineUpBacknumberChange : MonoBehaviour
 					pUpdateUITeamLineup_PlayerSerial.n64PlayerSerial = itemValue.m_stPlayerInfoBasic.m_serialPlayer;
 					pTeamLineUp.m_dicUpdateUI.Add( itemValue.m_stPlayerInfoBasic.m_serialPlayer, pUpdateUITeamLineup_PlayerSerial );
 				}
-				pUpdateUITeamLineup_PlayerSerial.comBacknumberPlayerListItem = pBasicPlayerItem_Temp;
+				pUpdateUITeamLineup_PlayerSerial.comBacknumberPlayerListItem = pPlayerListItem;
 
 				if( pPlayerData.m_eTeamLineUpType == UIDefineInfo.eTeamLineUpType.Match )
 				{
-					pBasicPlayerItem_Temp.SetData( itemValue, true );
+					pPlayerListItem.SetData( itemValue, true );
 				}
 				else
 				{
-					pBasicPlayerItem_Temp.SetData( itemValue, false );
+					pPlayerListItem.SetData( itemValue, false );
 				}
 
 				if( ( m_bySelectBacknumber != 255 ) && ( m_bySelectBacknumber == itemValue.m_byUniformNumber ) )
 				{
-					pBasicPlayerItem_Temp.SelectOnOff( true );
+					pPlayerListItem.SelectOnOff( true );
 				}
 				else
 				{
-					pBasicPlayerItem_Temp.SelectOnOff( false );
+					pPlayerListItem.SelectOnOff( false );
 				}
 
 				i++;
@@ -262,32 +262,32 @@ public class TeamLineUpBacknumberChange : MonoBehaviour
 		appLog.Log( "BacknumberListItemClicked : " + gob.name );
 		// 255 is the "nothing selected" sentinel. It is outside 0 to 99, so it never matches a
 		// real number.
-		byte tempNumber = 255;
+		byte byClickNumber = 255;
 
 		// 선택
-		BacknumberListItem pTempItem = gob.GetComponent<BacknumberListItem>();
-		if( pTempItem.m_pPlayerInfo == null )
+		BacknumberListItem pClickItem = gob.GetComponent<BacknumberListItem>();
+		if( pClickItem.m_pPlayerInfo == null )
 		{
 			// An empty cell uses its own number and an occupied cell uses its player's uniform
 			// number. This way the dictionary key is always the number currently shown.
-			tempNumber = pTempItem.m_byNumber;
+			byClickNumber = pClickItem.m_byNumber;
 		}
 		else
 		{
-			tempNumber = pTempItem.m_pPlayerInfo.m_byUniformNumber;
+			byClickNumber = pClickItem.m_pPlayerInfo.m_byUniformNumber;
 		}
 
 		BacknumberUI pUpdateNumberUI = null;
-		if( m_dicBacknumberUI.TryGetValue( tempNumber, out pUpdateNumberUI ) == false )
+		if( m_dicBacknumberUI.TryGetValue( byClickNumber, out pUpdateNumberUI ) == false )
 		{
 			pUpdateNumberUI = new BacknumberUI();
-			m_dicBacknumberUI.Add( tempNumber, pUpdateNumberUI );
+			m_dicBacknumberUI.Add( byClickNumber, pUpdateNumberUI );
 		}
 
 		// Clicking the number already selected clears the selection. With nothing selected, the
 		// click selects this number. Otherwise this is the second pick and the two numbers are
 		// swapped.
-		if( m_bySelectBacknumber == tempNumber )
+		if( m_bySelectBacknumber == byClickNumber )
 		{
 			appLog.Log( "내꺼" );
 			pUpdateNumberUI.SelectOnOff( false );
@@ -298,7 +298,7 @@ public class TeamLineUpBacknumberChange : MonoBehaviour
 		{
 			appLog.Log( "새거" );
 			pUpdateNumberUI.SelectOnOff( true );
-			m_bySelectBacknumber = tempNumber;
+			m_bySelectBacknumber = byClickNumber;
 		}
 		else
 		{
@@ -332,16 +332,16 @@ public class TeamLineUpBacknumberChange : MonoBehaviour
 		appLog.Log( "PlayerListItemClicked : " + gob.name );
 		
 		// 선택
-		BacknumberPlayerListItem pTempItem = gob.GetComponent<BacknumberPlayerListItem>();
+		BacknumberPlayerListItem pClickItem = gob.GetComponent<BacknumberPlayerListItem>();
 
 		BacknumberUI pUpdateNumberUI = null;
-		if( m_dicBacknumberUI.TryGetValue( pTempItem.m_pPlayerInfo.m_byUniformNumber, out pUpdateNumberUI ) == false )
+		if( m_dicBacknumberUI.TryGetValue( pClickItem.m_pPlayerInfo.m_byUniformNumber, out pUpdateNumberUI ) == false )
 		{
 			pUpdateNumberUI = new BacknumberUI();
-			m_dicBacknumberUI.Add( pTempItem.m_pPlayerInfo.m_byUniformNumber, pUpdateNumberUI );
+			m_dicBacknumberUI.Add( pClickItem.m_pPlayerInfo.m_byUniformNumber, pUpdateNumberUI );
 		}
 
-		if( m_bySelectBacknumber == pTempItem.m_pPlayerInfo.m_byUniformNumber )
+		if( m_bySelectBacknumber == pClickItem.m_pPlayerInfo.m_byUniformNumber )
 		{
 			appLog.Log( "내꺼" );
 			pUpdateNumberUI.SelectOnOff( false );
@@ -352,7 +352,7 @@ public class TeamLineUpBacknumberChange : MonoBehaviour
 		{
 			appLog.Log( "새거" );
 			pUpdateNumberUI.SelectOnOff( true );
-			m_bySelectBacknumber = pTempItem.m_pPlayerInfo.m_byUniformNumber;
+			m_bySelectBacknumber = pClickItem.m_pPlayerInfo.m_byUniformNumber;
 		}
 		else
 		{
