@@ -635,9 +635,9 @@ public class TacticsUI : MonoBehaviour
 
 		m_lstPlayerItemList.Clear();
 
-		foreach(GameObject temp in m_lstTeamMember)
+		foreach(GameObject goMember in m_lstTeamMember)
 		{
-			Destroy(temp);
+			Destroy(goMember);
 		}
 
 		m_lstTeamMember.Clear();
@@ -861,8 +861,8 @@ public class TacticsUI : MonoBehaviour
 	
 	public void UpdateUI_TeamMembersTopLeft_Value()
 	{
-		int nCount1 = 0;
-		int nCount2 = 0;
+		int nCountKind_1 = 0;
+		int nCountKind_2 = 0;
 
 		foreach (T_stPlayerInfo pPlayerInfo in m_pPlayerData.DicPlayerInfo.Values.ToList())
 		{
@@ -870,17 +870,17 @@ public class TacticsUI : MonoBehaviour
 			{
 				if (pPlayerInfo.m_ePlayerKind == ePlayerKind.ePlayerKind_1)
 				{
-					++nCount1;
+					++nCountKind_1;
 				}
 				else if (pPlayerInfo.m_ePlayerKind == ePlayerKind.ePlayerKind_2)
 				{
-					++nCount2;
+					++nCountKind_2;
 				}
 			}
 		}
 
-		comTopBtnValue1.text = nCount1.ToString();
-		comTopBtnValue2.text = nCount2.ToString();
+		comTopBtnValue1.text = nCountKind_1.ToString();
+		comTopBtnValue2.text = nCountKind_2.ToString();
 
 		appDataMain pMainData = (appDataMain)netCommon.theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Main, 0);
 		if (null == pMainData)
@@ -891,11 +891,11 @@ public class TacticsUI : MonoBehaviour
 
 		if (utilSingleTon<appUIMgr>.Instance.m_flagWorldNationsCup)
 		{
-			comPlayerCount.text = string.Format("{0}/50", nCount1 + nCount2);
+			comPlayerCount.text = string.Format("{0}/50", nCountKind_1 + nCountKind_2);
 		}
 		else
 		{
-			comPlayerCount.text = string.Format("{0}/{1}", (nCount1 + nCount2), pMainData.m_stMainInfo.m_stMyTeam.m_nPlayerMaxCount);			
+			comPlayerCount.text = string.Format("{0}/{1}", (nCountKind_1 + nCountKind_2), pMainData.m_stMainInfo.m_stMyTeam.m_nPlayerMaxCount);			
 		}
 	}
 
@@ -1398,10 +1398,10 @@ public class TacticsUI : MonoBehaviour
 					listableAutoList.Remove(ListInData);
 				}
 			}
-			T_stTacticsPlayer temptacticsPlayer;
-			if (m_pPlayerData.m_dicPlayerTactics.TryGetValue(currPlayerData.m_stPlayerInfoBasic.m_serialPlayer, out temptacticsPlayer))
+			T_stTacticsPlayer stTacticsPlayer;
+			if (m_pPlayerData.m_dicPlayerTactics.TryGetValue(currPlayerData.m_stPlayerInfoBasic.m_serialPlayer, out stTacticsPlayer))
 			{
-				currPlayerData.m_stPlayerInfoBasic.m_eLocationPlayer = temptacticsPlayer.m_eLocation;
+				currPlayerData.m_stPlayerInfoBasic.m_eLocationPlayer = stTacticsPlayer.m_eLocation;
 			}
 			else
 			{
@@ -2387,27 +2387,27 @@ public class TacticsUI : MonoBehaviour
 		}
 
 		List<ExtentionPopupType> popuptype = new List<ExtentionPopupType>();
-		ExtentionPopupType _popuptmp;
-		_popuptmp = new ExtentionPopupType();
-		_popuptmp.eMoneyType = UIPlayerExtentionContent.MONEYTYPE.GAMECASH;
-		_popuptmp.eTitleType = UIPlayerExtentionContent.TITLETYPE.EXTEND_TEAM;
-		_popuptmp.m_vPos = new Vector3(108, -74, -10);
-		_popuptmp.m_lMoneyValue = UIDefineInfo.GetCashUse(eCashUseType.eCashUseType_PlayerMaxCount_Increase, pMainData.m_stMainInfo.m_stMyTeam.m_nPlayerMaxCount, 0.0f, 0.0f, 0.0f);
-		appLog.Log("eCashUseType_PlayerMaxCount_Increase : " + _popuptmp.m_lMoneyValue);
-		if (0 >= _popuptmp.m_lMoneyValue)
+		ExtentionPopupType stPopupInfo;
+		stPopupInfo = new ExtentionPopupType();
+		stPopupInfo.eMoneyType = UIPlayerExtentionContent.MONEYTYPE.GAMECASH;
+		stPopupInfo.eTitleType = UIPlayerExtentionContent.TITLETYPE.EXTEND_TEAM;
+		stPopupInfo.m_vPos = new Vector3(108, -74, -10);
+		stPopupInfo.m_lMoneyValue = UIDefineInfo.GetCashUse(eCashUseType.eCashUseType_PlayerMaxCount_Increase, pMainData.m_stMainInfo.m_stMyTeam.m_nPlayerMaxCount, 0.0f, 0.0f, 0.0f);
+		appLog.Log("eCashUseType_PlayerMaxCount_Increase : " + stPopupInfo.m_lMoneyValue);
+		if (0 >= stPopupInfo.m_lMoneyValue)
 		{
-			_popuptmp.m_lMoneyValue = 0;
+			stPopupInfo.m_lMoneyValue = 0;
 		}
-		popuptype.Add(_popuptmp);
-		_popuptmp = null;
+		popuptype.Add(stPopupInfo);
+		stPopupInfo = null;
 
-		_popuptmp = new ExtentionPopupType();
-		_popuptmp.eMoneyType = UIPlayerExtentionContent.MONEYTYPE.GAMECASH;
-		_popuptmp.eTitleType = UIPlayerExtentionContent.TITLETYPE.RESTOREALL_TEAM;
-		_popuptmp.m_vPos = new Vector3(351, -74, -10);
-		_popuptmp.m_lMoneyValue = UIDefineInfo.GetCashUse(eCashUseType.eCashUseType_Stamina_RecoveryAll, 0.0f, 0.0f, 0.0f, 0.0f);
-		popuptype.Add(_popuptmp);
-		_popuptmp = null;
+		stPopupInfo = new ExtentionPopupType();
+		stPopupInfo.eMoneyType = UIPlayerExtentionContent.MONEYTYPE.GAMECASH;
+		stPopupInfo.eTitleType = UIPlayerExtentionContent.TITLETYPE.RESTOREALL_TEAM;
+		stPopupInfo.m_vPos = new Vector3(351, -74, -10);
+		stPopupInfo.m_lMoneyValue = UIDefineInfo.GetCashUse(eCashUseType.eCashUseType_Stamina_RecoveryAll, 0.0f, 0.0f, 0.0f, 0.0f);
+		popuptype.Add(stPopupInfo);
+		stPopupInfo = null;
 
 		if (null != utilSingleTon<appUIMgr>.Instance.m_ltExtentionPopupInfo)
 		{
