@@ -61,8 +61,8 @@ public class TeamLineUpBottomMenu : MonoBehaviour
 						{
 							GameObject obj = ( GameObject )appResMgr.Instance.GetResource("obj_1TeamMembersBottom", "Prefabs", appResMgr.eResourceType.eResourceType_Local, appResMgr.eResourceLoadType.eResourceLoadType_Direct );
 							
-							GameObject temp = NGUITools.AddChild( this.gameObject, obj );
-							comTeamMembers = temp.GetComponent<TeamLineUpBottomMenuItem>();
+							GameObject goMenuItem = NGUITools.AddChild( this.gameObject, obj );
+							comTeamMembers = goMenuItem.GetComponent<TeamLineUpBottomMenuItem>();
 							comTeamMembers.Init( this.gameObject, TeamLineUpBottomMenuItem.eTeamLineUpBottomMenuType.TeamMembers );
 						}
 				
@@ -89,8 +89,8 @@ public class TeamLineUpBottomMenu : MonoBehaviour
 						{
 							GameObject obj = ( GameObject )appResMgr.Instance.GetResource("obj_2TeamFormationBottom", "Prefabs", appResMgr.eResourceType.eResourceType_Local, appResMgr.eResourceLoadType.eResourceLoadType_Direct );
 							
-							GameObject temp = NGUITools.AddChild( this.gameObject, obj );
-							comFormation = temp.GetComponent<TeamLineUpBottomMenuItem>();
+							GameObject goMenuItem = NGUITools.AddChild( this.gameObject, obj );
+							comFormation = goMenuItem.GetComponent<TeamLineUpBottomMenuItem>();
 							comFormation.Init( this.gameObject, TeamLineUpBottomMenuItem.eTeamLineUpBottomMenuType.Formation );
 						}
 				
@@ -113,8 +113,8 @@ public class TeamLineUpBottomMenu : MonoBehaviour
 						{
 							GameObject obj = ( GameObject )appResMgr.Instance.GetResource("obj_3StrategyBottom", "Prefabs", appResMgr.eResourceType.eResourceType_Local, appResMgr.eResourceLoadType.eResourceLoadType_Direct );
 							
-							GameObject temp = NGUITools.AddChild( this.gameObject, obj );
-							comStrategy = temp.GetComponent<TeamLineUpBottomMenuItem>();
+							GameObject goMenuItem = NGUITools.AddChild( this.gameObject, obj );
+							comStrategy = goMenuItem.GetComponent<TeamLineUpBottomMenuItem>();
 							comStrategy.Init( this.gameObject, TeamLineUpBottomMenuItem.eTeamLineUpBottomMenuType.Strategy );
 						}
 				
@@ -136,8 +136,8 @@ public class TeamLineUpBottomMenu : MonoBehaviour
 						{
 							GameObject obj = ( GameObject )appResMgr.Instance.GetResource("obj_4PlayerSelectBottom", "Prefabs", appResMgr.eResourceType.eResourceType_Local, appResMgr.eResourceLoadType.eResourceLoadType_Direct );
 							
-							GameObject temp = NGUITools.AddChild( this.gameObject, obj );
-							comPlayerSelect = temp.GetComponent<TeamLineUpBottomMenuItem>();
+							GameObject goMenuItem = NGUITools.AddChild( this.gameObject, obj );
+							comPlayerSelect = goMenuItem.GetComponent<TeamLineUpBottomMenuItem>();
 							comPlayerSelect.Init( this.gameObject, TeamLineUpBottomMenuItem.eTeamLineUpBottomMenuType.PlayerSelect );
 						}
 				
@@ -161,8 +161,8 @@ public class TeamLineUpBottomMenu : MonoBehaviour
 						{
 							GameObject obj = ( GameObject )appResMgr.Instance.GetResource("obj_5TeamColorBottom", "Prefabs", appResMgr.eResourceType.eResourceType_Local, appResMgr.eResourceLoadType.eResourceLoadType_Direct );
 							
-							GameObject temp = NGUITools.AddChild( this.gameObject, obj );
-							comTeamColor = temp.GetComponent<TeamLineUpBottomMenuItem>();
+							GameObject goMenuItem = NGUITools.AddChild( this.gameObject, obj );
+							comTeamColor = goMenuItem.GetComponent<TeamLineUpBottomMenuItem>();
 							comTeamColor.Init( this.gameObject, TeamLineUpBottomMenuItem.eTeamLineUpBottomMenuType.TeamColor );
 						}
 				
@@ -195,8 +195,8 @@ public class TeamLineUpBottomMenu : MonoBehaviour
 						{
 							GameObject obj = ( GameObject )appResMgr.Instance.GetResource("obj_1TeamMembersBottom", "Prefabs", appResMgr.eResourceType.eResourceType_Local, appResMgr.eResourceLoadType.eResourceLoadType_Direct );
 							
-							GameObject temp = NGUITools.AddChild( this.gameObject, obj );
-							comTeamMembers = temp.GetComponent<TeamLineUpBottomMenuItem>();
+							GameObject goMenuItem = NGUITools.AddChild( this.gameObject, obj );
+							comTeamMembers = goMenuItem.GetComponent<TeamLineUpBottomMenuItem>();
 							comTeamMembers.Init( this.gameObject, TeamLineUpBottomMenuItem.eTeamLineUpBottomMenuType.TeamMembers );
 						}
 
@@ -224,8 +224,8 @@ public class TeamLineUpBottomMenu : MonoBehaviour
 						{
 							GameObject obj = ( GameObject )appResMgr.Instance.GetResource("obj_4PlayerSelectBottom", "Prefabs", appResMgr.eResourceType.eResourceType_Local, appResMgr.eResourceLoadType.eResourceLoadType_Direct );
 							
-							GameObject temp = NGUITools.AddChild( this.gameObject, obj );
-							comPlayerSelect = temp.GetComponent<TeamLineUpBottomMenuItem>();
+							GameObject goMenuItem = NGUITools.AddChild( this.gameObject, obj );
+							comPlayerSelect = goMenuItem.GetComponent<TeamLineUpBottomMenuItem>();
 							comPlayerSelect.Init( this.gameObject, TeamLineUpBottomMenuItem.eTeamLineUpBottomMenuType.PlayerSelect );
 						}
 						
@@ -270,8 +270,8 @@ public class TeamLineUpBottomMenu : MonoBehaviour
 				{
 					GameObject obj = ( GameObject )appResMgr.Instance.GetResource("obj_2TeamFormationBottom", "Prefabs", appResMgr.eResourceType.eResourceType_Local, appResMgr.eResourceLoadType.eResourceLoadType_Direct );
 
-					GameObject temp = NGUITools.AddChild( this.gameObject, obj );
-					comFormation = temp.GetComponent<TeamLineUpBottomMenuItem>();
+					GameObject goMenuItem = NGUITools.AddChild( this.gameObject, obj );
+					comFormation = goMenuItem.GetComponent<TeamLineUpBottomMenuItem>();
 					comFormation.Init( this.gameObject, TeamLineUpBottomMenuItem.eTeamLineUpBottomMenuType.Formation );
 				}
 
@@ -294,8 +294,8 @@ public class TeamLineUpBottomMenu : MonoBehaviour
 				{
 					GameObject obj = ( GameObject )appResMgr.Instance.GetResource("obj_3StrategyBottom", "Prefabs", appResMgr.eResourceType.eResourceType_Local, appResMgr.eResourceLoadType.eResourceLoadType_Direct );
 					
-					GameObject temp = NGUITools.AddChild( this.gameObject, obj );
-					comStrategy = temp.GetComponent<TeamLineUpBottomMenuItem>();
+					GameObject goMenuItem = NGUITools.AddChild( this.gameObject, obj );
+					comStrategy = goMenuItem.GetComponent<TeamLineUpBottomMenuItem>();
 					comStrategy.Init( this.gameObject, TeamLineUpBottomMenuItem.eTeamLineUpBottomMenuType.Strategy );
 				}
 
@@ -317,8 +317,8 @@ public class TeamLineUpBottomMenu : MonoBehaviour
 				{
 					GameObject obj = ( GameObject )appResMgr.Instance.GetResource("obj_4PlayerSelectBottom", "Prefabs", appResMgr.eResourceType.eResourceType_Local, appResMgr.eResourceLoadType.eResourceLoadType_Direct );
 					
-					GameObject temp = NGUITools.AddChild( this.gameObject, obj );
-					comPlayerSelect = temp.GetComponent<TeamLineUpBottomMenuItem>();
+					GameObject goMenuItem = NGUITools.AddChild( this.gameObject, obj );
+					comPlayerSelect = goMenuItem.GetComponent<TeamLineUpBottomMenuItem>();
 					comPlayerSelect.Init( this.gameObject, TeamLineUpBottomMenuItem.eTeamLineUpBottomMenuType.PlayerSelect );
 				}
 				
@@ -347,8 +347,8 @@ public class TeamLineUpBottomMenu : MonoBehaviour
 				{
 					GameObject obj = ( GameObject )appResMgr.Instance.GetResource("obj_5TeamColorBottom", "Prefabs", appResMgr.eResourceType.eResourceType_Local, appResMgr.eResourceLoadType.eResourceLoadType_Direct );
 					
-					GameObject temp = NGUITools.AddChild( this.gameObject, obj );
-					comTeamColor = temp.GetComponent<TeamLineUpBottomMenuItem>();
+					GameObject goMenuItem = NGUITools.AddChild( this.gameObject, obj );
+					comTeamColor = goMenuItem.GetComponent<TeamLineUpBottomMenuItem>();
 					comTeamColor.Init( this.gameObject, TeamLineUpBottomMenuItem.eTeamLineUpBottomMenuType.TeamColor );
 				}
 				
