@@ -55,14 +55,12 @@ public class SeasonInfoUICardChange : MonoBehaviour
 		
 		foreach( UITweener iter in arrCurrentTween )
 		{
-			UITweener tempTween = CopyComponent( iter, FrontPlayerCard );
-			tempTween.enabled = false;
+			CopyComponent( iter, FrontPlayerCard ).enabled = false;
 		}
 		
 		foreach( UITweener iter in arrNextTween )
 		{
-			UITweener tempTween = CopyComponent( iter, BackPlayerCard );
-			tempTween.enabled = false;
+			CopyComponent( iter, BackPlayerCard ).enabled = false;
 		}
 	}
 	
