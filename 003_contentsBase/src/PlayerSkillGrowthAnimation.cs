@@ -481,14 +481,14 @@ public class PlayerSkillGrowthAnimation : MonoBehaviour {
         fFactor = fFactor * fFactor * fFactor;
 
         // Left card : from left to center
-        Vector3 pos = m_objPlayerLeft.transform.localPosition;
-        pos.x = 14f + 326f * fFactor;
-        m_objPlayerLeft.transform.localPosition = pos;
+        Vector3 posLeft = m_objPlayerLeft.transform.localPosition;
+        posLeft.x = 14f + 326f * fFactor;
+        m_objPlayerLeft.transform.localPosition = posLeft;
 
         // Right card : from right to center
-        Vector3 pos2 = m_objPlayerLeft.transform.localPosition;
-        pos2.x = 670f - 330f * fFactor;
-        m_objPlayerRight.transform.localPosition = pos2;
+        Vector3 posRight = m_objPlayerLeft.transform.localPosition;
+        posRight.x = 670f - 330f * fFactor;
+        m_objPlayerRight.transform.localPosition = posRight;
     }
 
     void UpdatePhase2_WhiteCardTurning(float fFactor)
@@ -500,9 +500,9 @@ public class PlayerSkillGrowthAnimation : MonoBehaviour {
         // degrees, one full turn done.
         float fCrrRotation = (fFactor * fLoopCount * rotation) % rotation / rotation;
         float fRad = fCrrRotation * 360;
-        Quaternion temp = m_sprWhiteCard.transform.rotation;
-        temp.eulerAngles = new Vector3(0, fRad, 0);
-        m_sprWhiteCard.transform.rotation = temp;
+        Quaternion cardRotation = m_sprWhiteCard.transform.rotation;
+        cardRotation.eulerAngles = new Vector3(0, fRad, 0);
+        m_sprWhiteCard.transform.rotation = cardRotation;
     }
 
     /// <summary>
@@ -849,10 +849,10 @@ public class PlayerSkillGrowthAnimation : MonoBehaviour {
             // Otherwise : Stop effect
             else if (t_fFactor < t_fStopFactor)
             {
-                Vector3 t_temp = m_sprSKillLight.transform.localPosition;
+                Vector3 t_pos = m_sprSKillLight.transform.localPosition;
 
-                t_temp.y = 35f + -70 * t_fFactor / t_fStopFactor;
-                m_sprSKillLight.transform.localPosition = t_temp;
+                t_pos.y = 35f + -70 * t_fFactor / t_fStopFactor;
+                m_sprSKillLight.transform.localPosition = t_pos;
             }
 
             float t_rad = -7f;
