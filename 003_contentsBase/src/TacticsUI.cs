@@ -2839,12 +2839,12 @@ public class TacticsUI : MonoBehaviour
 			return false;
 		}
 
-		GameObject gObj = comTeamLineUpFormationMain.comFormationTop11Object.gameObject;
+		GameObject objTop11 = comTeamLineUpFormationMain.comFormationTop11Object.gameObject;
 		int	nCount = 0;
 		appLog.LogWarning("Formation =========================== top11");
-		for (int i = 0; i < gObj.transform.childCount; ++i)
+		for (int i = 0; i < objTop11.transform.childCount; ++i)
 		{
-			PlayerInfoSmall comPlayerInfoSmall = gObj.transform.GetChild(i).GetComponent<PlayerInfoSmall>();
+			PlayerInfoSmall comPlayerInfoSmall = objTop11.transform.GetChild(i).GetComponent<PlayerInfoSmall>();
 			if (null == comPlayerInfoSmall)
 			{
 				continue;
@@ -2858,12 +2858,12 @@ public class TacticsUI : MonoBehaviour
 			}
 		}
 
-		GameObject gObj2 = comTeamLineUpFormationMain.comFormationSubObject.GetComponent<FormationSub>().gobPlayerItemPanel;
+		GameObject objSub = comTeamLineUpFormationMain.comFormationSubObject.GetComponent<FormationSub>().gobPlayerItemPanel;
 		appLog.LogWarning("Formation =========================== sub");
 		nCount = 0;
-		for (int i = 0; i < gObj2.transform.childCount; ++i)
+		for (int i = 0; i < objSub.transform.childCount; ++i)
 		{
-			PlayerInfoSmall comPlayerInfoSmall = gObj2.transform.GetChild(i).GetComponent<PlayerInfoSmall>();
+			PlayerInfoSmall comPlayerInfoSmall = objSub.transform.GetChild(i).GetComponent<PlayerInfoSmall>();
 			if (null == comPlayerInfoSmall)
 			{
 				continue;
@@ -2877,20 +2877,20 @@ public class TacticsUI : MonoBehaviour
 			}
 		}
 
-		GameObject gObj3 = comTeamLineUpFormationMain.gobShowPlayers.GetComponent<FormationPlayers>().m_gd.gameObject;
+		GameObject objRes = comTeamLineUpFormationMain.gobShowPlayers.GetComponent<FormationPlayers>().m_gd.gameObject;
 		appLog.LogWarning("Formation =========================== res");
 		nCount = 0;
-		for (int i = 0; i < gObj3.transform.childCount; ++i)
+		for (int i = 0; i < objRes.transform.childCount; ++i)
 		{
-			if (gObj3.transform.GetChild(i).GetComponent<ObjectData>().objPool.Length <= 1)
+			if (objRes.transform.GetChild(i).GetComponent<ObjectData>().objPool.Length <= 1)
 			{
 				continue;
 			}
-			if (null == gObj3.transform.GetChild(i).GetComponent<ObjectData>().objPool[1])
+			if (null == objRes.transform.GetChild(i).GetComponent<ObjectData>().objPool[1])
 			{
 				continue;
 			}
-			PlayerInfoSmall comPlayerInfoSmall = gObj3.transform.GetChild(i).GetComponent<ObjectData>().objPool[1].GetComponent<PlayerInfoSmall>();
+			PlayerInfoSmall comPlayerInfoSmall = objRes.transform.GetChild(i).GetComponent<ObjectData>().objPool[1].GetComponent<PlayerInfoSmall>();
 			if (null == comPlayerInfoSmall)
 			{
 				continue;
@@ -2913,12 +2913,12 @@ public class TacticsUI : MonoBehaviour
 			return;
 		}
 
-		GameObject gObj = comTeamLineUpPlayerSelectMain.gobTop11Panel.gameObject;
+		GameObject objTop11 = comTeamLineUpPlayerSelectMain.gobTop11Panel.gameObject;
 		int nCount = 0;
 		appLog.LogWarning("PlayerSelect =========================== top11");
-		for (int i = 0; i < gObj.transform.childCount; ++i)
+		for (int i = 0; i < objTop11.transform.childCount; ++i)
 		{
-			PlayerInfoSmall comPlayerInfoSmall = gObj.transform.GetChild(i).GetComponent<PlayerInfoSmall>();
+			PlayerInfoSmall comPlayerInfoSmall = objTop11.transform.GetChild(i).GetComponent<PlayerInfoSmall>();
 			if (null == comPlayerInfoSmall)
 			{
 				continue;
@@ -2931,16 +2931,16 @@ public class TacticsUI : MonoBehaviour
 			}
 		}
 
-		GameObject gObj2 = comTeamLineUpPlayerSelectMain.gobPlayerSelectTypePanel.gameObject;
+		GameObject objSelectType = comTeamLineUpPlayerSelectMain.gobPlayerSelectTypePanel.gameObject;
 		nCount = 0;
 		appLog.LogWarning("PlayerSelect =========================== selecttype");
-		for (int i = 0; i < gObj2.transform.childCount; ++i)
+		for (int i = 0; i < objSelectType.transform.childCount; ++i)
 		{
-			if (!gObj2.transform.GetChild(i).gameObject.activeSelf)
+			if (!objSelectType.transform.GetChild(i).gameObject.activeSelf)
 			{
 				continue;
 			}
-			PlayerSelectTypeItem comItem = gObj2.transform.GetChild(i).GetComponent<PlayerSelectTypeItem>();
+			PlayerSelectTypeItem comItem = objSelectType.transform.GetChild(i).GetComponent<PlayerSelectTypeItem>();
 			List<ItemEventSelectOneSide> listSlot = comItem.listComSlot;
 			for ( int j = 0; j < listSlot.Count; ++j)
 			{
