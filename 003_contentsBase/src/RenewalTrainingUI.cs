@@ -110,7 +110,7 @@ public class RenewalTrainingUI : MonoBehaviour
 			GameObject objTraingSetting = GameObject.Find("pfb_TraingSetting(Clone)");
 			GameObject objPlayerInfo = GameObject.Find("pnl_PlayerInfo(Clone)");
 			GameObject objPlayerExtention = GameObject.Find("pfb_PlayerExtention");
-			GameObject pnl_Coach2 = utilCommon.utilSingleTon<appMgr.appUIMgr>.Instance.GetUI(appMgr.eUIType.Coach);
+			GameObject objCoach = utilCommon.utilSingleTon<appMgr.appUIMgr>.Instance.GetUI(appMgr.eUIType.Coach);
 
 			// The escape handling runs only when the UI manager allows a back action.
 			if (utilCommon.utilSingleTon<appMgr.appUIMgr>.Instance.OnCheckBackBtn())
@@ -123,9 +123,9 @@ public class RenewalTrainingUI : MonoBehaviour
 				{
 					Destroy(objTraingSetting);
 				}
-				else if (pnl_Coach2 != null)
+				else if (objCoach != null)
 				{					
-					pnl_Coach2.GetComponent<Coach>().CloseButtonClicked();
+					objCoach.GetComponent<Coach>().CloseButtonClicked();
 				}
 				else if (objPlayerInfo != null)
 				{
