@@ -136,10 +136,10 @@ public class TeamInfoMeBaseCommon : MonoBehaviour
         }
         else
         {
-		    hdUniform pUniform2 = UIDefineInfo.GetUniformData(indexUniform);
-			UIDefineInfo.SetUniform(pUniform2, ref comUniformAway, ref comUniformAway2);
+		    hdUniform pUniform = UIDefineInfo.GetUniformData(indexUniform);
+			UIDefineInfo.SetUniform(pUniform, ref comUniformAway, ref comUniformAway2);
 
-            hdColorUniform pHdColorPalette = (hdColorUniform)theManagerBaseData.Instance.GetBaseData(TTYPE.eData_ColorPalette_Uniform, pUniform2.m_nMatchColorIndex);
+            hdColorUniform pHdColorPalette = (hdColorUniform)theManagerBaseData.Instance.GetBaseData(TTYPE.eData_ColorPalette_Uniform, pUniform.m_nMatchColorIndex);
             UIDefineInfo.SetUniformDotPatternSprites(indexUniform, comDotAway, comDotAwayPattern);
         }
     }
