@@ -116,13 +116,13 @@ public class TeamInfoOtherFormation : MonoBehaviour {
 	/// </summary>
 	public Vector3 GetFormationUIPosition(eLocationPlayer eLocation)
 	{
-		int eLocationValue = (int)eLocation;
+		int nLocationValue = (int)eLocation;
 		
 		for(int i=0; i < FormationDummyGroup.transform.childCount; i++)
 		{
 			string FormationDummyGroupName = FormationDummyGroup.transform.GetChild(i).name;
 			string inputFormationNumberString = FormationDummyGroupName.Substring( 4, FormationDummyGroupName.Length - 4);
-			if(eLocationValue == System.Convert.ToInt32(inputFormationNumberString))
+			if(nLocationValue == System.Convert.ToInt32(inputFormationNumberString))
 			{
 				return FormationDummyGroup.transform.GetChild(i).localPosition;
 			}
@@ -134,9 +134,9 @@ public class TeamInfoOtherFormation : MonoBehaviour {
 	{
 		// Bench slots are numbered from 1, so LOC_SUBLOCATION_START_CHANGED maps to obj_Slot1, the
 		// next to obj_Slot2, and so on.
-		int eLocationValue = (int)eLocation - (int)eLocationPlayer.SUB_1;
-		eLocationValue++;
-		appLog.LogError("GetSubtitutionUIPosition : " + eLocationValue);
+		int nSlotNumber = (int)eLocation - (int)eLocationPlayer.SUB_1;
+		nSlotNumber++;
+		appLog.LogError("GetSubtitutionUIPosition : " + nSlotNumber);
 		for(int i=0; i < SubtitutionDummuyGroup.transform.childCount; i++)
 		{
 			string subtitutionDummyGroupName = SubtitutionDummuyGroup.transform.GetChild(i).name;
@@ -144,7 +144,7 @@ public class TeamInfoOtherFormation : MonoBehaviour {
 			// conversion.
 			string inputSubtitutionNumberString = subtitutionDummyGroupName.Substring( "obj_Slot".Length, subtitutionDummyGroupName.Length - "obj_Slot".Length);
 			
-			if(eLocationValue == System.Convert.ToInt32(inputSubtitutionNumberString))
+			if(nSlotNumber == System.Convert.ToInt32(inputSubtitutionNumberString))
 			{
 				return SubtitutionDummuyGroup.transform.GetChild(i).localPosition;
 			}
