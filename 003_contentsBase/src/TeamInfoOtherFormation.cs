@@ -132,7 +132,7 @@ public class TeamInfoOtherFormation : MonoBehaviour {
 	
 	public Vector3 GetSubtitutionUIPosition(eLocationPlayer eLocation)
 	{
-		// Bench slots are numbered from 1, so LOC_SUBLOCATION_START_CHANGED maps to obj_Slot1, the
+		// Bench slots are numbered from 1, so SUB_1 maps to obj_Slot1, the
 		// next to obj_Slot2, and so on.
 		int nSlotNumber = (int)eLocation - (int)eLocationPlayer.SUB_1;
 		nSlotNumber++;
