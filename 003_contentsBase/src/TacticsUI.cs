@@ -1229,12 +1229,12 @@ public class TacticsUI : MonoBehaviour
 					continue;
 				}
 			}
-			T_stPlayerUniformNumber stTemp = new T_stPlayerUniformNumber();
-			stTemp.m_byUniformNumber = item.Value.m_byUniformNumber;
-			stTemp.m_serialPlayer = item.Value.m_stPlayerInfoBasic.m_serialPlayer;
+			T_stPlayerUniformNumber stUniformNumber = new T_stPlayerUniformNumber();
+			stUniformNumber.m_byUniformNumber = item.Value.m_byUniformNumber;
+			stUniformNumber.m_serialPlayer = item.Value.m_stPlayerInfoBasic.m_serialPlayer;
 			appLog.Log("ADD !! m_byUniformNumber : " + item.Value.m_byUniformNumber + ",  m_serialPlayer : " + item.Value.m_stPlayerInfoBasic.m_serialPlayer + ",  m_strPlayerName : " + item.Value.m_stPlayerInfoBasic.m_strPlayerName);
 
-			pUniformChange.m_vecPlayerUniformNumber.Add(stTemp);
+			pUniformChange.m_vecPlayerUniformNumber.Add(stUniformNumber);
 		}
 
 		if (0 < pUniformChange.m_vecPlayerUniformNumber.Length())
@@ -1971,35 +1971,35 @@ public class TacticsUI : MonoBehaviour
         //0922 팀, 선수 전술버퍼 구분해줌
         pChange.m_buffer.Add((byte)2);	// 팀전술..
 
-        T_stTacticsTeamDetail	stTemp = m_pPlayerData.TacticsTeam.m_stTacticsTeamDetail;
+        T_stTacticsTeamDetail	stTeamDetail = m_pPlayerData.TacticsTeam.m_stTacticsTeamDetail;
 		for (int i = 0; i < (int)E_MatchDetailTacticsTeamType.End; ++i)
 		{
 			pChange.m_buffer.Add((byte)255);
 			pChange.m_buffer.Add((byte)i);
-			byte pRetValue = 0;
+			byte byTacticsValue = 0;
 			switch((E_MatchDetailTacticsTeamType)i)
 			{
 			case E_MatchDetailTacticsTeamType.DefenceLine:
-				pRetValue = stTemp.byDefenceLine;
+				byTacticsValue = stTeamDetail.byDefenceLine;
 				break;
 			case E_MatchDetailTacticsTeamType.PassDirection:
-				pRetValue = stTemp.byPassDirection;
+				byTacticsValue = stTeamDetail.byPassDirection;
 				break;
 			case E_MatchDetailTacticsTeamType.OffsideTrap:
-				pRetValue = stTemp.byOffsideTrap;
+				byTacticsValue = stTeamDetail.byOffsideTrap;
 				break;
 			case E_MatchDetailTacticsTeamType.WasteTime:
-				pRetValue = stTemp.byWasteTime;
+				byTacticsValue = stTeamDetail.byWasteTime;
 				break;
 			case E_MatchDetailTacticsTeamType.Width:
-				pRetValue = stTemp.byWidth;
+				byTacticsValue = stTeamDetail.byWidth;
 				break;
 			case E_MatchDetailTacticsTeamType.AttackTempo:
-				pRetValue = stTemp.byTempo;
+				byTacticsValue = stTeamDetail.byTempo;
 				break;
 			}
-			appLog.LogError((E_MatchDetailTacticsTeamType)i + " " + pRetValue);
-			pChange.m_buffer.Add(pRetValue);
+			appLog.LogError((E_MatchDetailTacticsTeamType)i + " " + byTacticsValue);
+			pChange.m_buffer.Add(byTacticsValue);
 		}
         System.Collections.IEnumerator iter = m_pPlayerData.m_dicPlayerTactics.Keys.GetEnumerator();
 		//한번만 하기 위해 가져옴..
@@ -2022,39 +2022,39 @@ public class TacticsUI : MonoBehaviour
 					{
 						pChange.m_buffer.Add((byte)i);
 						pChange.m_buffer.Add((byte)j);
-						byte pRetValue = 0;
+						byte byTacticsValue = 0;
 						switch((E_MatchDetailTacticsPlayerType)j)
 						{
 						case E_MatchDetailTacticsPlayerType.PassLength:
-							pRetValue = pPlayerTactics.m_stPlayerTacticsDetail.byPassType;
+							byTacticsValue = pPlayerTactics.m_stPlayerTacticsDetail.byPassType;
 							break;
 						case E_MatchDetailTacticsPlayerType.Dribble:
-							pRetValue = pPlayerTactics.m_stPlayerTacticsDetail.byDribble;
+							byTacticsValue = pPlayerTactics.m_stPlayerTacticsDetail.byDribble;
 							break;
 						case E_MatchDetailTacticsPlayerType.LongShot:
-							pRetValue = pPlayerTactics.m_stPlayerTacticsDetail.byLongShot;
+							byTacticsValue = pPlayerTactics.m_stPlayerTacticsDetail.byLongShot;
 							break;
 						case E_MatchDetailTacticsPlayerType.ThroughPass:
-							pRetValue = pPlayerTactics.m_stPlayerTacticsDetail.byThroughPass;
+							byTacticsValue = pPlayerTactics.m_stPlayerTacticsDetail.byThroughPass;
 							break;
 						case E_MatchDetailTacticsPlayerType.Overlapping:
-							pRetValue = pPlayerTactics.m_stPlayerTacticsDetail.byOverlapping;
+							byTacticsValue = pPlayerTactics.m_stPlayerTacticsDetail.byOverlapping;
 							break;
 						case E_MatchDetailTacticsPlayerType.Cross:
-							pRetValue = pPlayerTactics.m_stPlayerTacticsDetail.byCross;
+							byTacticsValue = pPlayerTactics.m_stPlayerTacticsDetail.byCross;
 							break;
 						case E_MatchDetailTacticsPlayerType.PressureRange:
-							pRetValue = pPlayerTactics.m_stPlayerTacticsDetail.byPressure;
+							byTacticsValue = pPlayerTactics.m_stPlayerTacticsDetail.byPressure;
 							break;
 						case E_MatchDetailTacticsPlayerType.DefenceType:
-							pRetValue = pPlayerTactics.m_stPlayerTacticsDetail.byDefenceType;
+							byTacticsValue = pPlayerTactics.m_stPlayerTacticsDetail.byDefenceType;
 							break;
 						case E_MatchDetailTacticsPlayerType.Marking:
-							pRetValue = pPlayerTactics.m_stPlayerTacticsDetail.byMarkingDistance;
+							byTacticsValue = pPlayerTactics.m_stPlayerTacticsDetail.byMarkingDistance;
 							break;
 						}
-						appLog.LogError(i + " " + (E_MatchDetailTacticsPlayerType)j + " " + pRetValue);
-						pChange.m_buffer.Add(pRetValue);
+						appLog.LogError(i + " " + (E_MatchDetailTacticsPlayerType)j + " " + byTacticsValue);
+						pChange.m_buffer.Add(byTacticsValue);
 					}
 					break;
 				}
