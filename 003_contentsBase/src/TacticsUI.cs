@@ -2694,9 +2694,9 @@ public class TacticsUI : MonoBehaviour
 		//m_dicTacticsPlayerRoll
 		for (ePlayerTacticsRoll i = ePlayerTacticsRoll.PLAYER_ROLL_START; i < ePlayerTacticsRoll.PLAYER_ROLL_END; ++i)
 		{
-			T_stTacticsPlayerRoll pTemp = new T_stTacticsPlayerRoll();
-			pTemp.m_ePlayerTacticsRoll = i;
-			pPlayerData.m_dicTacticsPlayerRoll.Add(i, pTemp);
+			T_stTacticsPlayerRoll pRoll = new T_stTacticsPlayerRoll();
+			pRoll.m_ePlayerTacticsRoll = i;
+			pPlayerData.m_dicTacticsPlayerRoll.Add(i, pRoll);
 		}
 		
 		for (int i = 0; i < pPlayerData.TacticsTeam.m_vecTacticsPlayerRoll.Length(); ++i)
@@ -2759,46 +2759,46 @@ public class TacticsUI : MonoBehaviour
 		for ( int i = 0; i < pPlayerData.DicPlayerInfo.Values.ToList().Count; ++i)
 		{
 			T_stPlayerInfo	pPlayer = pPlayerData.DicPlayerInfo.Values.ToList()[i];
-			T_stTacticsPlayer	stTemp = new T_stTacticsPlayer();
-			stTemp.m_eLocation = pPlayer.m_stPlayerInfoBasic.m_eLocationPlayer;
-			stTemp.m_serialPlayer = pPlayer.m_stPlayerInfoBasic.m_serialPlayer;
+			T_stTacticsPlayer	stTacticsPlayer = new T_stTacticsPlayer();
+			stTacticsPlayer.m_eLocation = pPlayer.m_stPlayerInfoBasic.m_eLocationPlayer;
+			stTacticsPlayer.m_serialPlayer = pPlayer.m_stPlayerInfoBasic.m_serialPlayer;
 			foreach (S_MatchDetailTacticsOption item in  stMatchTeam[nMyTeam].m_stTatics.m_stPlayerDetail[i].m_listOption)
 			{
 				switch((E_MatchDetailTacticsPlayerType)item.m_byOptionIndex)
 				{
 				case E_MatchDetailTacticsPlayerType.PassLength:
-					stTemp.m_stPlayerTacticsDetail.byPassType = item.m_byValue;
+					stTacticsPlayer.m_stPlayerTacticsDetail.byPassType = item.m_byValue;
 					break;
 				case E_MatchDetailTacticsPlayerType.Dribble:
-					stTemp.m_stPlayerTacticsDetail.byDribble = item.m_byValue;
+					stTacticsPlayer.m_stPlayerTacticsDetail.byDribble = item.m_byValue;
 					break;
 				case E_MatchDetailTacticsPlayerType.LongShot:
-					stTemp.m_stPlayerTacticsDetail.byLongShot = item.m_byValue;
+					stTacticsPlayer.m_stPlayerTacticsDetail.byLongShot = item.m_byValue;
 					break;
 				case E_MatchDetailTacticsPlayerType.ThroughPass:
-					stTemp.m_stPlayerTacticsDetail.byThroughPass = item.m_byValue;
+					stTacticsPlayer.m_stPlayerTacticsDetail.byThroughPass = item.m_byValue;
 					break;
 				case E_MatchDetailTacticsPlayerType.Overlapping:
-					stTemp.m_stPlayerTacticsDetail.byOverlapping = item.m_byValue;
+					stTacticsPlayer.m_stPlayerTacticsDetail.byOverlapping = item.m_byValue;
 					break;
 				case E_MatchDetailTacticsPlayerType.Cross:
-					stTemp.m_stPlayerTacticsDetail.byCross = item.m_byValue;
+					stTacticsPlayer.m_stPlayerTacticsDetail.byCross = item.m_byValue;
 					break;
 				case E_MatchDetailTacticsPlayerType.PressureRange:
-					stTemp.m_stPlayerTacticsDetail.byPressure = item.m_byValue;
+					stTacticsPlayer.m_stPlayerTacticsDetail.byPressure = item.m_byValue;
 					break;
 				case E_MatchDetailTacticsPlayerType.DefenceType:
-					stTemp.m_stPlayerTacticsDetail.byDefenceType = item.m_byValue;
+					stTacticsPlayer.m_stPlayerTacticsDetail.byDefenceType = item.m_byValue;
 					break;
 				case E_MatchDetailTacticsPlayerType.Marking:
-					stTemp.m_stPlayerTacticsDetail.byMarkingDistance = item.m_byValue;
+					stTacticsPlayer.m_stPlayerTacticsDetail.byMarkingDistance = item.m_byValue;
 					break;
 				}
 			}
-			appLog.LogError(stTemp.m_serialPlayer + " " + stTemp.m_eLocation + " " + stTemp.m_stPlayerTacticsDetail);
-			pPlayerData.TacticsTeam.m_vecTacticsPlayer.Add(stTemp);
+			appLog.LogError(stTacticsPlayer.m_serialPlayer + " " + stTacticsPlayer.m_eLocation + " " + stTacticsPlayer.m_stPlayerTacticsDetail);
+			pPlayerData.TacticsTeam.m_vecTacticsPlayer.Add(stTacticsPlayer);
 			// 먼저 서버 화면 에서는 클라 키제네레이트 해준것을 사용한다..
-			pPlayerData.m_dicPlayerTactics.Add(stTemp.m_serialPlayer, stTemp);
+			pPlayerData.m_dicPlayerTactics.Add(stTacticsPlayer.m_serialPlayer, stTacticsPlayer);
 		}
 	}
 
