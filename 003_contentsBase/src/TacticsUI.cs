@@ -2672,7 +2672,7 @@ public class TacticsUI : MonoBehaviour
 		}
 		
 		packetVector pVector = new packetVector("T_stTacticsPlayerRoll");
-		for (int i = 0; i < 8; ++i)
+		for (int i = 0; i < (int)ePlayerTacticsRoll.PLAYER_ROLL_END; ++i)
 		{
 			T_stTacticsPlayerRoll pRoll = new T_stTacticsPlayerRoll();
 			pRoll.m_ePlayerTacticsRoll = (ePlayerTacticsRoll)i;
