@@ -43,9 +43,9 @@ public class PlayerCompareRecordDetailParent : MonoBehaviour {
 					GameObject gob = NGUITools.AddChild(this.gameObject, gobBasicChildItem);
 
 
-					Vector3 vTemp = gobBasicChildItem.transform.localPosition;
-					vTemp.y -= 30*i;
-					gob.transform.localPosition = vTemp;
+					Vector3 vPos = gobBasicChildItem.transform.localPosition;
+					vPos.y -= 30*i;
+					gob.transform.localPosition = vPos;
 
 					PlayerCompareRecordDetailChild child = gob.GetComponent<PlayerCompareRecordDetailChild>();
 
@@ -103,12 +103,12 @@ public class PlayerCompareRecordDetailParent : MonoBehaviour {
 
 					GameObject gob = NGUITools.AddChild(this.gameObject, gobBasicAwardItem);
 					gob.transform.localScale = new Vector3(0.75f, 0.75f, 1.0f);
-					Vector3 vTemp = gobBasicAwardItem.transform.localPosition;
-					vTemp.x += m_fAwardDeltaX*(i%2);
+					Vector3 vPos = gobBasicAwardItem.transform.localPosition;
+					vPos.x += m_fAwardDeltaX*(i%2);
 					// Two icons per row: i%2 picks the column, i/2 the row; e.g. i=3 gives column
 					// 1, row 1.
-					vTemp.y -= m_fAwardDeltaY*(i/2);
-					gob.transform.localPosition = vTemp;
+					vPos.y -= m_fAwardDeltaY*(i/2);
+					gob.transform.localPosition = vPos;
 					AwardIcon awardLeft = gob.GetComponent<AwardIcon>();
 					// The value is a rank number stored as text, so it must parse as an int or
 					// Convert throws.
@@ -116,10 +116,10 @@ public class PlayerCompareRecordDetailParent : MonoBehaviour {
 
 					gob = NGUITools.AddChild(this.gameObject, gobBasicAwardItem);
 					gob.transform.localScale = new Vector3(0.75f, 0.75f, 1.0f);
-					vTemp = gobBasicAwardItem.transform.localPosition;
-					vTemp.x += m_fAwardRightStartDeltaX + m_fAwardDeltaX*(i%2);
-					vTemp.y -= m_fAwardDeltaY*(i/2);
-					gob.transform.localPosition = vTemp;
+					vPos = gobBasicAwardItem.transform.localPosition;
+					vPos.x += m_fAwardRightStartDeltaX + m_fAwardDeltaX*(i%2);
+					vPos.y -= m_fAwardDeltaY*(i/2);
+					gob.transform.localPosition = vPos;
 					AwardIcon awardRight = gob.GetComponent<AwardIcon>();
 					awardRight.SetAward(System.Convert.ToInt32(listRightVal[i]), ePlayerRank);
 
