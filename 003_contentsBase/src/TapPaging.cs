@@ -31,12 +31,12 @@ public class TapPaging : MonoBehaviour {
 			m_pItem[i].gameObject.SetActive(true);
 
 			BoxCollider	pCollider	= NGUITools.AddWidgetCollider(m_pItem[i].gameObject);
-			Vector3		vTemp		= pCollider.size;
+			Vector3		vSize		= pCollider.size;
 			// The collider is made at least 55 tall, and an x of 10 or less becomes 77, so short
 			// labels stay easy to tap.
-			if(vTemp.y < 55) vTemp.y = 55;
-			if(vTemp.x <= 10) vTemp.x = 77;
-			pCollider.size = vTemp;
+			if(vSize.y < 55) vSize.y = 55;
+			if(vSize.x <= 10) vSize.x = 77;
+			pCollider.size = vSize;
 
 			// Stores the grid x offset of this cell, e.g. cellWidth 150 at index 2 gives 300,
 			// which SetTap uses to centre the tab.
