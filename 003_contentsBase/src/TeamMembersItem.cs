@@ -255,11 +255,11 @@ public class TeamMembersItem : MonoBehaviour
 
         // An empty row turns off short clicks on its parent item, when the parent has an
         // ItemEvent.
-        ItemEvent pTempItem = gameObject.transform.parent.GetComponent<ItemEvent>();
+        ItemEvent pParentItem = gameObject.transform.parent.GetComponent<ItemEvent>();
 
-        if (null != pTempItem)
+        if (null != pParentItem)
         {
-            pTempItem.IsShortClickActive = !IsEmpty;
+            pParentItem.IsShortClickActive = !IsEmpty;
         }
     }
 
