@@ -47,7 +47,7 @@ public class RenewalLeagueScheduleDateList : MonoBehaviour
 		appCommon.appDataMain data;
 		data = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
 
-		T_stSeasonInfo tmpSeasonInfo = data.GetCurrentSeasonInfo();
+		T_stSeasonInfo pSeasonInfo = data.GetCurrentSeasonInfo();
 
 		int endDay = 0;
 		int startDay = 0;
@@ -69,9 +69,9 @@ public class RenewalLeagueScheduleDateList : MonoBehaviour
 			}
 		}
 
-		if(tmpSeasonInfo != null && tmpSeasonInfo.m_eStatusSeason == eStatusSeason.eSeason_Proceeding)
+		if(pSeasonInfo != null && pSeasonInfo.m_eStatusSeason == eStatusSeason.eSeason_Proceeding)
 		{
-            appLog.LogWarning("m_eStatusSeason   : " + tmpSeasonInfo.m_eStatusSeason);            
+            appLog.LogWarning("m_eStatusSeason   : " + pSeasonInfo.m_eStatusSeason);            
 
 			m_sDate = new List<string>();
 
@@ -431,7 +431,7 @@ public class RenewalLeagueScheduleDateList : MonoBehaviour
 		{
 			// Season missing or not in progress: show five blank buttons so the strip still has
 			// its layout.
-			appLog.LogError("경기 일정정보가 없다!!!   : " + (tmpSeasonInfo != null ? tmpSeasonInfo.m_eStatusSeason.ToString() : "null"));
+			appLog.LogError("경기 일정정보가 없다!!!   : " + (pSeasonInfo != null ? pSeasonInfo.m_eStatusSeason.ToString() : "null"));
 			m_dbcScrollItem.gameObject.SetActive(true);
 			m_pScrollItem = new List<RenewalLeagueScheduleDateListItem>();
 
