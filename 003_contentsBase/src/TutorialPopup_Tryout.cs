@@ -118,60 +118,60 @@ public partial class TutorialPopup : MonoBehaviour
                         return false;
                     }
 
-                    TutorialAreaData TempTutorialAreaData = new TutorialAreaData();
+                    TutorialAreaData tutorialAreaData = new TutorialAreaData();
 
                     // 오브젝트에 컴포넌트 등록하는 것
-                    SendMessage TempSendMessage = gobTradeBtn.AddComponent<SendMessage>();
+                    SendMessage comTradeBtnSendMessage = gobTradeBtn.AddComponent<SendMessage>();
                     // A SendMessage relay is added to the real button, so the user's click on it
                     // also reaches this popup's OnClickCheck. AddComponent runs on every entry, so
                     // entering the step again stacks another relay on the same button.
-                    TempSendMessage.enumMesageType = SendMessage.eSendMessageType.OnClick;
-                    TempSendMessage.enumMesageValueType = SendMessage.eSendMessageValueType.ThisGameObject;
-                    TempSendMessage.gobEventTarget = gameObject;               // OnClickCheck는 튜토리얼 팝업에 있습니다. 똑같은 이름의 함수를 하나만 쓸 수 밖에 없어서 명시합니다.
-                    TempSendMessage.strMethodName = "OnClickCheck";
+                    comTradeBtnSendMessage.enumMesageType = SendMessage.eSendMessageType.OnClick;
+                    comTradeBtnSendMessage.enumMesageValueType = SendMessage.eSendMessageValueType.ThisGameObject;
+                    comTradeBtnSendMessage.gobEventTarget = gameObject;               // OnClickCheck는 튜토리얼 팝업에 있습니다. 똑같은 이름의 함수를 하나만 쓸 수 밖에 없어서 명시합니다.
+                    comTradeBtnSendMessage.strMethodName = "OnClickCheck";
 
                     // 오브젝트 폭 값은 gob의 BoxCollider의 크기
                     Vector3 vecObjSize = gobTradeBtn.GetComponent<BoxCollider>().size;
                     // The highlight size is the collider size, in the collider's local units. It
                     // is not scaled by the button's transform.
-                    TempTutorialAreaData.vSzie = vecObjSize;
+                    tutorialAreaData.vSzie = vecObjSize;
 
                     // 오브젝트 중앙의 위치는 기준 게임 오브젝트가 중앙 위치가 되는 것
                     m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = gobTradeBtn.transform.position;
                     // The helper gob_TargetPos is moved to the button's world position and then
                     // read back in local space. This converts the target's position into the
                     // overlay's own coordinate space.
-                    TempTutorialAreaData.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
+                    tutorialAreaData.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
                     // Objects in the tutorial overlay must have z set to 0, or they are drawn
                     // incorrectly.
-                    TempTutorialAreaData.vPos.z = 0.0f;
+                    tutorialAreaData.vPos.z = 0.0f;
 
                     // 튜토리얼 포인트 조정
-                    TempTutorialAreaData.vPos.x += TempTutorialAreaData.vSzie.x / 2.0f;
+                    tutorialAreaData.vPos.x += tutorialAreaData.vSzie.x / 2.0f;
                     // The position is shifted from the target's centre to its top-left corner. For
                     // example, with a 200 x 80 collider, x increases by 100 and y decreases by 40.
-                    TempTutorialAreaData.vPos.y -= TempTutorialAreaData.vSzie.y / 2.0f;
+                    tutorialAreaData.vPos.y -= tutorialAreaData.vSzie.y / 2.0f;
 
                     // 모든 TutorialItemAreaDatas 의 값들 계산 완료후에 호출 💡 TutorialAreaData.vScreenPos 값이 미리 계산되어질 것.
-                    TempTutorialAreaData.AreaScreenInit();
+                    tutorialAreaData.AreaScreenInit();
 
                     // ☆ 텍스트 창은 text_closed 오브젝트가 자동 적용 합니다.  \n은 자동 줄 바꿈이 가능 합니다.
-                    TempTutorialAreaData.strText = string.Format("[FFE400]{0}", "$KeyString:UI_Sponsor_tutorial_81");
+                    tutorialAreaData.strText = string.Format("[FFE400]{0}", "$KeyString:UI_Sponsor_tutorial_81");
 
                     // 화살표
-                    TempTutorialAreaData.arrowDirection = UIWidget.Pivot.BottomRight;
+                    tutorialAreaData.arrowDirection = UIWidget.Pivot.BottomRight;
                     // The arrow position starts from that corner and is offset by fractions of the
                     // target size. With a 200 x 80 button, the arrow ends up 70 left of the corner
                     // and 48 above it.
-                    TempTutorialAreaData.vecArrowPosition = TempTutorialAreaData.vPos;
-                    TempTutorialAreaData.vecArrowPosition.x -= TempTutorialAreaData.vSzie.x * 0.35f;
-                    TempTutorialAreaData.vecArrowPosition.y += TempTutorialAreaData.vSzie.y * 0.6f;
+                    tutorialAreaData.vecArrowPosition = tutorialAreaData.vPos;
+                    tutorialAreaData.vecArrowPosition.x -= tutorialAreaData.vSzie.x * 0.35f;
+                    tutorialAreaData.vecArrowPosition.y += tutorialAreaData.vSzie.y * 0.6f;
 
                     // nTextLen must stay 0, because only that value is recognised.
-                    TempTutorialAreaData.nTextLen = 0; // 0 에서 만 인식됨.
+                    tutorialAreaData.nTextLen = 0; // 0 에서 만 인식됨.
 
                     // 위 것들을 진행 했던 UI 데이터 리스트에 추가
-                    m_ListItemAreaData.Add(TempTutorialAreaData);
+                    m_ListItemAreaData.Add(tutorialAreaData);
 
                     // m_ListItemAreaData 가 완전하게 구성이 다 되었으면 호출.
                     AllTargetAreaSet();
@@ -220,47 +220,47 @@ public partial class TutorialPopup : MonoBehaviour
                         return false;
                     }
 
-                    TutorialAreaData TempTutorialAreaData = new TutorialAreaData();
+                    TutorialAreaData tutorialAreaData = new TutorialAreaData();
 
                     // 오브젝트에 컴포넌트 등록하는 것
-                    SendMessage TempSendMessage = gobTradeTrialBtn.AddComponent<SendMessage>();
-                    TempSendMessage.enumMesageType = SendMessage.eSendMessageType.OnClick;
-                    TempSendMessage.enumMesageValueType = SendMessage.eSendMessageValueType.ThisGameObject;
-                    TempSendMessage.gobEventTarget = gameObject;               // 원래 GameObject 를 사용했으나 Unknown GameObject 를 자꾸 참조 하고 있어서 할수 없이 this를 지정 하였음.
-                    TempSendMessage.strMethodName = "OnClickCheck";
+                    SendMessage comTradeTrialBtnSendMessage = gobTradeTrialBtn.AddComponent<SendMessage>();
+                    comTradeTrialBtnSendMessage.enumMesageType = SendMessage.eSendMessageType.OnClick;
+                    comTradeTrialBtnSendMessage.enumMesageValueType = SendMessage.eSendMessageValueType.ThisGameObject;
+                    comTradeTrialBtnSendMessage.gobEventTarget = gameObject;               // 원래 GameObject 를 사용했으나 Unknown GameObject 를 자꾸 참조 하고 있어서 할수 없이 this를 지정 하였음.
+                    comTradeTrialBtnSendMessage.strMethodName = "OnClickCheck";
 
                     // 오브젝트 폭 값은 gob의 BoxCollider의 크기
                     Vector3 vecObjSize = gobTradeTrialBtn.GetComponent<BoxCollider>().size;
-                    TempTutorialAreaData.vSzie = vecObjSize;
+                    tutorialAreaData.vSzie = vecObjSize;
 
                     // 오브젝트 중앙의 위치는 기준 게임 오브젝트가 중앙 위치가 되는 것
                     m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = gobTradeTrialBtn.transform.position;
-                    TempTutorialAreaData.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
-                    TempTutorialAreaData.vPos.z = 0.0f;
+                    tutorialAreaData.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
+                    tutorialAreaData.vPos.z = 0.0f;
 
                     // 튜토리얼 포인트 조정
-                    TempTutorialAreaData.vPos.x += TempTutorialAreaData.vSzie.x / 2.0f;
-                    TempTutorialAreaData.vPos.y -= TempTutorialAreaData.vSzie.y / 2.0f;
+                    tutorialAreaData.vPos.x += tutorialAreaData.vSzie.x / 2.0f;
+                    tutorialAreaData.vPos.y -= tutorialAreaData.vSzie.y / 2.0f;
 
                     // 모든 TutorialItemAreaDatas 의 값들 계산 완료후에 호출 💡 TutorialAreaData.vScreenPos 값이 미리 계산되어질 것.
-                    TempTutorialAreaData.AreaScreenInit();
+                    tutorialAreaData.AreaScreenInit();
 
                     // ☆ 텍스트 창은 text_closed 오브젝트가 자동 적용 합니다.  \n은 자동 줄 바꿈이 가능 합니다.
-                    TempTutorialAreaData.strText = string.Format("[FFE400]{0}", "$KeyString:UI_Sponsor_tutorial_31");
+                    tutorialAreaData.strText = string.Format("[FFE400]{0}", "$KeyString:UI_Sponsor_tutorial_31");
 
                     // 화살표
-                    TempTutorialAreaData.arrowDirection = UIWidget.Pivot.Right;
+                    tutorialAreaData.arrowDirection = UIWidget.Pivot.Right;
                     // This arrow is placed from the button's centre rather than the shifted
                     // corner, and then lowered by 0.8 of the button's height. For an 80-high
                     // button, it sits 64 below the centre.
-                    TempTutorialAreaData.vecArrowPosition = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
-                    TempTutorialAreaData.vecArrowPosition.z = 0;                             // 튜토리얼 팝업에서 사용하는 오브젝트들은 z축을 0으로 맞춰 주어야만 똑바로 나옵니다.
-                    TempTutorialAreaData.vecArrowPosition.y -= TempTutorialAreaData.vSzie.y * 0.8f;
+                    tutorialAreaData.vecArrowPosition = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
+                    tutorialAreaData.vecArrowPosition.z = 0;                             // 튜토리얼 팝업에서 사용하는 오브젝트들은 z축을 0으로 맞춰 주어야만 똑바로 나옵니다.
+                    tutorialAreaData.vecArrowPosition.y -= tutorialAreaData.vSzie.y * 0.8f;
 
-                    TempTutorialAreaData.nTextLen = 0; // 0 에서 만 인식됨.
+                    tutorialAreaData.nTextLen = 0; // 0 에서 만 인식됨.
 
                     // 위 것들을 진행 했던 UI 데이터 리스트에 추가
-                    m_ListItemAreaData.Add(TempTutorialAreaData);
+                    m_ListItemAreaData.Add(tutorialAreaData);
 
                     // m_ListItemAreaData 가 완전하게 구성이 다 되었으면 호출.
                     AllTargetAreaSet();
@@ -432,60 +432,60 @@ public partial class TutorialPopup : MonoBehaviour
                     // fixed highlight. Nothing in this method turns dragging back on.
                     comTradeTrial.AdDragPanel.GetComponent<UIDraggablePanel>().enabled = false;
 
-                    TutorialAreaData TempTutorialAreaData = new TutorialAreaData();
+                    TutorialAreaData tutorialAreaData = new TutorialAreaData();
 
                     // 오브젝트에 컴포넌트 등록하는 것
-                    SendMessage TempSendMessage = gobFreeTryout.AddComponent<SendMessage>();
-                    TempSendMessage.enumMesageType = SendMessage.eSendMessageType.OnClick;
-                    TempSendMessage.enumMesageValueType = SendMessage.eSendMessageValueType.ThisGameObject;
-                    TempSendMessage.gobEventTarget = gameObject;               // 원래 GameObject 를 사용했으나 Unknown GameObject 를 자꾸 참조 하고 있어서 할수 없이 this를 지정 하였음.
-                    TempSendMessage.strMethodName = "OnClickCheck";
+                    SendMessage comFreeTryoutSendMessage = gobFreeTryout.AddComponent<SendMessage>();
+                    comFreeTryoutSendMessage.enumMesageType = SendMessage.eSendMessageType.OnClick;
+                    comFreeTryoutSendMessage.enumMesageValueType = SendMessage.eSendMessageValueType.ThisGameObject;
+                    comFreeTryoutSendMessage.gobEventTarget = gameObject;               // 원래 GameObject 를 사용했으나 Unknown GameObject 를 자꾸 참조 하고 있어서 할수 없이 this를 지정 하였음.
+                    comFreeTryoutSendMessage.strMethodName = "OnClickCheck";
 
                     // 오브젝트 폭 값은 gob의 BoxCollider의 크기
                     Vector3 vecObjSize = new Vector3(271.0f, 466.0f, 1.0f);
-                    TempTutorialAreaData.vSzie = vecObjSize;
+                    tutorialAreaData.vSzie = vecObjSize;
 
                     // 오브젝트 중앙의 위치는 기준 게임 오브젝트가 중앙 위치가 되는 것
                     appLog.Log("gobOriItemlocalPosition : " + gobFreeTryout.transform.localPosition);
                     m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = gobFreeTryout.transform.position;
-                    TempTutorialAreaData.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
-                    TempTutorialAreaData.vPos.z = 0.0f;
+                    tutorialAreaData.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
+                    tutorialAreaData.vPos.z = 0.0f;
 
                     // 튜토리얼 포인트 조정
-                    TempTutorialAreaData.vPos.x += TempTutorialAreaData.vSzie.x / 2.0f;
-                    TempTutorialAreaData.vPos.y -= TempTutorialAreaData.vSzie.y / 2.0f;
+                    tutorialAreaData.vPos.x += tutorialAreaData.vSzie.x / 2.0f;
+                    tutorialAreaData.vPos.y -= tutorialAreaData.vSzie.y / 2.0f;
 
                     // 모든 TutorialItemAreaDatas 의 값들 계산 완료후에 호출 💡 TutorialAreaData.vScreenPos 값이 미리 계산되어질 것.
-                    TempTutorialAreaData.AreaScreenInit();
+                    tutorialAreaData.AreaScreenInit();
 
                     // 화살표
-                    TempTutorialAreaData.arrowDirection = UIWidget.Pivot.Left;
-                    TempTutorialAreaData.vecArrowPosition = TempTutorialAreaData.vPos;
+                    tutorialAreaData.arrowDirection = UIWidget.Pivot.Left;
+                    tutorialAreaData.vecArrowPosition = tutorialAreaData.vPos;
                     // The arrow is lowered by 0.3 of the card's height, which is 139.8 for a
                     // height of 466.
-                    TempTutorialAreaData.vecArrowPosition.y -= TempTutorialAreaData.vSzie.y * 0.3f;
+                    tutorialAreaData.vecArrowPosition.y -= tutorialAreaData.vSzie.y * 0.3f;
 
                     //  -----💡 튜토리얼 박스는 벽을 넘어가게 되면  안나타 납니다. 그래서 벽에 걸쳐 있을때만 옆으로 보내주어 안가리게 합니다. 💡 -----
                     float fSumX = gobFreeTryout.transform.localPosition.x + comTradeTrial.AdDragPanel.transform.localPosition.x;
                     // 배열의 절반보다 앞에 있을 경우 의 처리
                     if (fSumX < appConfig.GetAppliedScreen().x / 2)
                     {
-                        TempTutorialAreaData.arrowDirection = UIWidget.Pivot.Left;
-                        TempTutorialAreaData.vecArrowPosition.x += TempTutorialAreaData.vSzie.x / 2.0f;
+                        tutorialAreaData.arrowDirection = UIWidget.Pivot.Left;
+                        tutorialAreaData.vecArrowPosition.x += tutorialAreaData.vSzie.x / 2.0f;
                     }
                     else
                     {
-                        TempTutorialAreaData.arrowDirection = UIWidget.Pivot.Right;
-                        TempTutorialAreaData.vecArrowPosition.x -= TempTutorialAreaData.vSzie.x / 2.0f;
+                        tutorialAreaData.arrowDirection = UIWidget.Pivot.Right;
+                        tutorialAreaData.vecArrowPosition.x -= tutorialAreaData.vSzie.x / 2.0f;
                     }
 
                     // ☆ 텍스트 창은 text_closed 오브젝트가 자동 적용 합니다.  \n은 자동 줄 바꿈이 가능 합니다.
-                    TempTutorialAreaData.strText = string.Format("[FFE400]{0}", "$KeyString:UI_Sponsor_tutorial_33");
+                    tutorialAreaData.strText = string.Format("[FFE400]{0}", "$KeyString:UI_Sponsor_tutorial_33");
 
-                    TempTutorialAreaData.nTextLen = 0; // 0 에서 만 인식됨.
+                    tutorialAreaData.nTextLen = 0; // 0 에서 만 인식됨.
 
                     // 위 것들을 진행 했던 UI 데이터 리스트에 추가
-                    m_ListItemAreaData.Add(TempTutorialAreaData);
+                    m_ListItemAreaData.Add(tutorialAreaData);
 
                     // m_ListItemAreaData 가 완전하게 구성이 다 되었으면 호출.
                     AllTargetAreaSet();
@@ -540,67 +540,67 @@ public partial class TutorialPopup : MonoBehaviour
                         return false;
 
                     // 오브젝트에 컴포넌트 등록하는 것
-                    SendMessage TempSendMessage = gobTryout_100.AddComponent<SendMessage>();
-                    TempSendMessage.enumMesageType = SendMessage.eSendMessageType.OnClick;
-                    TempSendMessage.enumMesageValueType = SendMessage.eSendMessageValueType.ThisGameObject;
-                    TempSendMessage.gobEventTarget = gameObject;               // 원래 GameObject 를 사용했으나 Unknown GameObject 를 자꾸 참조 하고 있어서 할수 없이 this를 지정 하였음.
-                    TempSendMessage.strMethodName = "OnClickCheck";
+                    SendMessage comTryout100SendMessage = gobTryout_100.AddComponent<SendMessage>();
+                    comTryout100SendMessage.enumMesageType = SendMessage.eSendMessageType.OnClick;
+                    comTryout100SendMessage.enumMesageValueType = SendMessage.eSendMessageValueType.ThisGameObject;
+                    comTryout100SendMessage.gobEventTarget = gameObject;               // 원래 GameObject 를 사용했으나 Unknown GameObject 를 자꾸 참조 하고 있어서 할수 없이 this를 지정 하였음.
+                    comTryout100SendMessage.strMethodName = "OnClickCheck";
                     comTradeTrial.AdDragPanel.GetComponent<UIDraggablePanel>().enabled = false;
 
-                    TutorialAreaData TempTutorialAreaData = new TutorialAreaData();
+                    TutorialAreaData tutorialAreaData = new TutorialAreaData();
 
                     // 오브젝트에 컴포넌트 등록하는 것
-                    SendMessage TempSendMessage2 = gobTryout_100.AddComponent<SendMessage>();
-                    TempSendMessage2.enumMesageType = SendMessage.eSendMessageType.OnClick;
-                    TempSendMessage2.enumMesageValueType = SendMessage.eSendMessageValueType.ThisGameObject;
-                    TempSendMessage2.gobEventTarget = gameObject;               // 원래 GameObject 를 사용했으나 Unknown GameObject 를 자꾸 참조 하고 있어서 할수 없이 this를 지정 하였음.
-                    TempSendMessage2.strMethodName = "OnClickCheck";
+                    SendMessage comTryout100SecondSendMessage = gobTryout_100.AddComponent<SendMessage>();
+                    comTryout100SecondSendMessage.enumMesageType = SendMessage.eSendMessageType.OnClick;
+                    comTryout100SecondSendMessage.enumMesageValueType = SendMessage.eSendMessageValueType.ThisGameObject;
+                    comTryout100SecondSendMessage.gobEventTarget = gameObject;               // 원래 GameObject 를 사용했으나 Unknown GameObject 를 자꾸 참조 하고 있어서 할수 없이 this를 지정 하였음.
+                    comTryout100SecondSendMessage.strMethodName = "OnClickCheck";
 
                     // 오브젝트 폭 값은 gob의 BoxCollider의 크기
                     Vector3 vecObjSize = new Vector3(271.0f, 466.0f, 1.0f);             // 체험트라이얼 UI 오브젝트 전체
-                    TempTutorialAreaData.vSzie = vecObjSize;
+                    tutorialAreaData.vSzie = vecObjSize;
 
                     // 오브젝트 중앙의 위치는 기준 게임 오브젝트가 중앙 위치가 되는 것
                     m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = gobTryout_100.transform.position;
-                    TempTutorialAreaData.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
-                    TempTutorialAreaData.vPos.z = 0.0f;
+                    tutorialAreaData.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
+                    tutorialAreaData.vPos.z = 0.0f;
 
                     // 튜토리얼 포인트 조정 - y축 20 만큼 오프셋
-                    TempTutorialAreaData.vPos.x += TempTutorialAreaData.vSzie.x / 2.0f;
+                    tutorialAreaData.vPos.x += tutorialAreaData.vSzie.x / 2.0f;
                     // The y shift is 20 less than half the height, so the box sits 20 units lower.
                     // With a height of 466, y decreases by 213 instead of 233.
-                    TempTutorialAreaData.vPos.y -= (TempTutorialAreaData.vSzie.y / 2.0f) - 20.0f;
+                    tutorialAreaData.vPos.y -= (tutorialAreaData.vSzie.y / 2.0f) - 20.0f;
 
                     // 모든 TutorialItemAreaDatas 의 값들 계산 완료후에 호출 💡 TutorialAreaData.vScreenPos 값이 미리 계산되어질 것.
-                    TempTutorialAreaData.AreaScreenInit();
+                    tutorialAreaData.AreaScreenInit();
 
                     // ☆ 텍스트 창은 text_closed 오브젝트가 자동 적용 합니다.  \n은 자동 줄 바꿈이 가능 합니다.
                     string strNote = string.Format(UIDefineInfo.GetStringLocalizing("$KeyString:UI_Sponsor_tutorial_82"), gobTryout_100.GetComponent<TryoutUIRenewal_ADInfo>().AdvertiseInfo.m_nCash);
-                    TempTutorialAreaData.strText = string.Format("[FFE400]{0}\n[FFFFFF]{1}", "$KeyString:UI_Sponsor_tutorial_32", strNote);
+                    tutorialAreaData.strText = string.Format("[FFE400]{0}\n[FFFFFF]{1}", "$KeyString:UI_Sponsor_tutorial_32", strNote);
 
                     // 화살표
-                    TempTutorialAreaData.arrowDirection = UIWidget.Pivot.Left;
-                    TempTutorialAreaData.vecArrowPosition = TempTutorialAreaData.vPos;
-                    TempTutorialAreaData.vecArrowPosition.y -= TempTutorialAreaData.vSzie.y * 0.3f;
+                    tutorialAreaData.arrowDirection = UIWidget.Pivot.Left;
+                    tutorialAreaData.vecArrowPosition = tutorialAreaData.vPos;
+                    tutorialAreaData.vecArrowPosition.y -= tutorialAreaData.vSzie.y * 0.3f;
 
                     //  -----💡 튜토리얼 박스는 벽을 넘어가게 되면  안나타 납니다. 그래서 벽에 걸쳐 있을때만 옆으로 보내주어 안가리게 합니다. 💡 -----
                     float fSumX = gobTryout_100.transform.localPosition.x + comTradeTrial.AdDragPanel.transform.localPosition.x;
                     // 배열의 절반보다 앞에 있을 경우 의 처리
                     if (fSumX < appConfig.GetAppliedScreen().x / 2)
                     {
-                        TempTutorialAreaData.arrowDirection = UIWidget.Pivot.Left;
-                        TempTutorialAreaData.vecArrowPosition.x += TempTutorialAreaData.vSzie.x / 2.0f;
+                        tutorialAreaData.arrowDirection = UIWidget.Pivot.Left;
+                        tutorialAreaData.vecArrowPosition.x += tutorialAreaData.vSzie.x / 2.0f;
                     }
                     else
                     {
-                        TempTutorialAreaData.arrowDirection = UIWidget.Pivot.Right;
-                        TempTutorialAreaData.vecArrowPosition.x -= TempTutorialAreaData.vSzie.x / 2.0f;
+                        tutorialAreaData.arrowDirection = UIWidget.Pivot.Right;
+                        tutorialAreaData.vecArrowPosition.x -= tutorialAreaData.vSzie.x / 2.0f;
                     }
 
-                    TempTutorialAreaData.nTextLen = 0; // 0 에서 만 인식됨.
+                    tutorialAreaData.nTextLen = 0; // 0 에서 만 인식됨.
 
                     // 위 것들을 진행 했던 UI 데이터 리스트에 추가
-                    m_ListItemAreaData.Add(TempTutorialAreaData);
+                    m_ListItemAreaData.Add(tutorialAreaData);
 
                     // m_ListItemAreaData 가 완전하게 구성이 다 되었으면 호출.
                     AllTargetAreaSet();
@@ -716,45 +716,45 @@ public partial class TutorialPopup : MonoBehaviour
                         return false;
                     }
 
-                    SendMessage Temp_SendMessage = comCoach.comTrade.ibtnNext.gameObject.AddComponent<SendMessage>();
-                    Temp_SendMessage.enumMesageType = SendMessage.eSendMessageType.OnClick;
-                    Temp_SendMessage.enumMesageValueType = SendMessage.eSendMessageValueType.ThisGameObject;
-                    Temp_SendMessage.gobEventTarget = gameObject;               // 원래 GameObject 를 사용했으나 Unknown GameObject 를 자꾸 참조 하고 있어서 할수 없이 this를 지정 하였음.
-                    Temp_SendMessage.strMethodName = "OnClickCheck";
+                    SendMessage comNextBtnSendMessage = comCoach.comTrade.ibtnNext.gameObject.AddComponent<SendMessage>();
+                    comNextBtnSendMessage.enumMesageType = SendMessage.eSendMessageType.OnClick;
+                    comNextBtnSendMessage.enumMesageValueType = SendMessage.eSendMessageValueType.ThisGameObject;
+                    comNextBtnSendMessage.gobEventTarget = gameObject;               // 원래 GameObject 를 사용했으나 Unknown GameObject 를 자꾸 참조 하고 있어서 할수 없이 this를 지정 하였음.
+                    comNextBtnSendMessage.strMethodName = "OnClickCheck";
 
-                    TutorialAreaData TempTutorialAreaData = new TutorialAreaData();
+                    TutorialAreaData tutorialAreaData = new TutorialAreaData();
 
                     // 오브젝트 폭 값은 gob의 BoxCollider의 크기
                     Vector3 vecObjSize = comCoach.comTrade.ibtnNext.GetComponent<BoxCollider>().size;
-                    TempTutorialAreaData.vSzie = vecObjSize;
+                    tutorialAreaData.vSzie = vecObjSize;
 
                     // 오브젝트 중앙의 위치는 기준 게임 오브젝트가 중앙 위치가 되는 것
                     m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = comCoach.comTrade.ibtnNext.transform.position;
-                    TempTutorialAreaData.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
-                    TempTutorialAreaData.vPos.z = 0.0f;
+                    tutorialAreaData.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
+                    tutorialAreaData.vPos.z = 0.0f;
 
                     // 튜토리얼 포인트 조정
-                    TempTutorialAreaData.vPos.x += TempTutorialAreaData.vSzie.x / 2.0f;
-                    TempTutorialAreaData.vPos.y -= TempTutorialAreaData.vSzie.y / 2.0f;
+                    tutorialAreaData.vPos.x += tutorialAreaData.vSzie.x / 2.0f;
+                    tutorialAreaData.vPos.y -= tutorialAreaData.vSzie.y / 2.0f;
 
                     // 모든 TutorialItemAreaDatas 의 값들 계산 완료후에 호출 💡 TutorialAreaData.vScreenPos 값이 미리 계산되어질 것.
-                    TempTutorialAreaData.AreaScreenInit();
+                    tutorialAreaData.AreaScreenInit();
 
                     // ☆ 텍스트 창은 text_closed 오브젝트가 자동 적용 합니다.  \n은 자동 줄 바꿈이 가능 합니다.
-                    TempTutorialAreaData.strText = string.Format("[FFE400]{0}", "$KeyString:UI_Sponsor_tutorial_70");
+                    tutorialAreaData.strText = string.Format("[FFE400]{0}", "$KeyString:UI_Sponsor_tutorial_70");
 
                     // 화살표
-                    TempTutorialAreaData.arrowDirection = UIWidget.Pivot.BottomLeft;
-                    TempTutorialAreaData.vecArrowPosition = TempTutorialAreaData.vPos;
-                    TempTutorialAreaData.vecArrowPosition.x -= TempTutorialAreaData.vSzie.x * 0.35f;
+                    tutorialAreaData.arrowDirection = UIWidget.Pivot.BottomLeft;
+                    tutorialAreaData.vecArrowPosition = tutorialAreaData.vPos;
+                    tutorialAreaData.vecArrowPosition.x -= tutorialAreaData.vSzie.x * 0.35f;
                     // The arrow sits 0.35 of the button's width to the left of the corner and 0.8
                     // of its height above it.
-                    TempTutorialAreaData.vecArrowPosition.y += TempTutorialAreaData.vSzie.y * 0.8f;
+                    tutorialAreaData.vecArrowPosition.y += tutorialAreaData.vSzie.y * 0.8f;
 
-                    TempTutorialAreaData.nTextLen = 0; // 0 에서 만 인식됨.
+                    tutorialAreaData.nTextLen = 0; // 0 에서 만 인식됨.
 
                     // 위 것들을 진행 했던 UI 데이터 리스트에 추가
-                    m_ListItemAreaData.Add(TempTutorialAreaData);
+                    m_ListItemAreaData.Add(tutorialAreaData);
 
                     // m_ListItemAreaData 가 완전하게 구성이 다 되었으면 호출.
                     AllTargetAreaSet();
@@ -804,43 +804,43 @@ public partial class TutorialPopup : MonoBehaviour
                         return false;
                     }
 
-                    SendMessage TempSendMessage3 = gobLeftTryoutPlayerCardObj.AddComponent<SendMessage>();
-                    TempSendMessage3.enumMesageType = SendMessage.eSendMessageType.OnClick;
-                    TempSendMessage3.enumMesageValueType = SendMessage.eSendMessageValueType.ThisGameObject;
-                    TempSendMessage3.gobEventTarget = gameObject;               // 원래 GameObject 를 사용했으나 Unknown GameObject 를 자꾸 참조 하고 있어서 할수 없이 this를 지정 하였음.
-                    TempSendMessage3.strMethodName = "OnClickCheck";
+                    SendMessage comLeftCardSendMessage = gobLeftTryoutPlayerCardObj.AddComponent<SendMessage>();
+                    comLeftCardSendMessage.enumMesageType = SendMessage.eSendMessageType.OnClick;
+                    comLeftCardSendMessage.enumMesageValueType = SendMessage.eSendMessageValueType.ThisGameObject;
+                    comLeftCardSendMessage.gobEventTarget = gameObject;               // 원래 GameObject 를 사용했으나 Unknown GameObject 를 자꾸 참조 하고 있어서 할수 없이 this를 지정 하였음.
+                    comLeftCardSendMessage.strMethodName = "OnClickCheck";
 
-                    TutorialAreaData TempTutorialAreaData = new TutorialAreaData();
+                    TutorialAreaData tutorialAreaData = new TutorialAreaData();
 
                     // 오브젝트 폭 값은 gob의 BoxCollider의 크기
                     Vector3 vecObjSize = gobLeftTryoutPlayerCardObj.GetComponent<BoxCollider>().size;
-                    TempTutorialAreaData.vSzie = vecObjSize;
+                    tutorialAreaData.vSzie = vecObjSize;
 
                     // 오브젝트 중앙의 위치는 기준 게임 오브젝트가 중앙 위치가 되는 것
                     m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = gobLeftTryoutPlayerCardObj.transform.position;
-                    TempTutorialAreaData.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
-                    TempTutorialAreaData.vPos.z = 0.0f;
+                    tutorialAreaData.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
+                    tutorialAreaData.vPos.z = 0.0f;
 
                     // 튜토리얼 포인트 조정
-                    TempTutorialAreaData.vPos.x += TempTutorialAreaData.vSzie.x / 2.0f;
-                    TempTutorialAreaData.vPos.y -= TempTutorialAreaData.vSzie.y / 2.0f;
+                    tutorialAreaData.vPos.x += tutorialAreaData.vSzie.x / 2.0f;
+                    tutorialAreaData.vPos.y -= tutorialAreaData.vSzie.y / 2.0f;
 
                     // 모든 TutorialItemAreaDatas 의 값들 계산 완료후에 호출 💡 TutorialAreaData.vScreenPos 값이 미리 계산되어질 것.
-                    TempTutorialAreaData.AreaScreenInit();
+                    tutorialAreaData.AreaScreenInit();
 
                     // ☆ 텍스트 창은 text_closed 오브젝트가 자동 적용 합니다.  \n은 자동 줄 바꿈이 가능 합니다.
-                    TempTutorialAreaData.strText = string.Format("[FFE400]{0}", "$KeyString:UI_Sponsor_tutorial_131");
+                    tutorialAreaData.strText = string.Format("[FFE400]{0}", "$KeyString:UI_Sponsor_tutorial_131");
 
                     // 화살표
-                    TempTutorialAreaData.arrowDirection = UIWidget.Pivot.Left;
-                    TempTutorialAreaData.vecArrowPosition = TempTutorialAreaData.vPos;
+                    tutorialAreaData.arrowDirection = UIWidget.Pivot.Left;
+                    tutorialAreaData.vecArrowPosition = tutorialAreaData.vPos;
                     // The arrow points from the left and sits half the card's width to the right
                     // of the corner.
-                    TempTutorialAreaData.vecArrowPosition.x += TempTutorialAreaData.vSzie.x / 2.0f;
-                    TempTutorialAreaData.nTextLen = 0;
+                    tutorialAreaData.vecArrowPosition.x += tutorialAreaData.vSzie.x / 2.0f;
+                    tutorialAreaData.nTextLen = 0;
 
                     // 위 것들을 진행 했던 UI 데이터 리스트에 추가
-                    m_ListItemAreaData.Add(TempTutorialAreaData);
+                    m_ListItemAreaData.Add(tutorialAreaData);
 
                     // m_ListItemAreaData 가 완전하게 구성이 다 되었으면 호출.
                     AllTargetAreaSet();
@@ -886,41 +886,41 @@ public partial class TutorialPopup : MonoBehaviour
                         return false;
                     }
 
-                    SendMessage TempSendMessage3 = gobLeftTryoutPlayerCardObj.AddComponent<SendMessage>();
-                    TempSendMessage3.enumMesageType = SendMessage.eSendMessageType.OnClick;
-                    TempSendMessage3.enumMesageValueType = SendMessage.eSendMessageValueType.ThisGameObject;
-                    TempSendMessage3.gobEventTarget = gameObject;               // 원래 GameObject 를 사용했으나 Unknown GameObject 를 자꾸 참조 하고 있어서 할수 없이 this를 지정 하였음.
-                    TempSendMessage3.strMethodName = "OnClickCheck";
+                    SendMessage comLeftCardSendMessage = gobLeftTryoutPlayerCardObj.AddComponent<SendMessage>();
+                    comLeftCardSendMessage.enumMesageType = SendMessage.eSendMessageType.OnClick;
+                    comLeftCardSendMessage.enumMesageValueType = SendMessage.eSendMessageValueType.ThisGameObject;
+                    comLeftCardSendMessage.gobEventTarget = gameObject;               // 원래 GameObject 를 사용했으나 Unknown GameObject 를 자꾸 참조 하고 있어서 할수 없이 this를 지정 하였음.
+                    comLeftCardSendMessage.strMethodName = "OnClickCheck";
 
-                    TutorialAreaData TempTutorialAreaData = new TutorialAreaData();
+                    TutorialAreaData tutorialAreaData = new TutorialAreaData();
 
                     // 오브젝트 폭 값은 gob의 BoxCollider의 크기
                     Vector3 vecObjSize = gobLeftTryoutPlayerCardObj.GetComponent<BoxCollider>().size;
-                    TempTutorialAreaData.vSzie = vecObjSize;
+                    tutorialAreaData.vSzie = vecObjSize;
 
                     // 오브젝트 중앙의 위치는 기준 게임 오브젝트가 중앙 위치가 되는 것
                     m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = gobLeftTryoutPlayerCardObj.transform.position;
-                    TempTutorialAreaData.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
-                    TempTutorialAreaData.vPos.z = 0.0f;
+                    tutorialAreaData.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
+                    tutorialAreaData.vPos.z = 0.0f;
 
                     // 튜토리얼 포인트 조정
-                    TempTutorialAreaData.vPos.x += TempTutorialAreaData.vSzie.x / 2.0f;
-                    TempTutorialAreaData.vPos.y -= TempTutorialAreaData.vSzie.y / 2.0f;
+                    tutorialAreaData.vPos.x += tutorialAreaData.vSzie.x / 2.0f;
+                    tutorialAreaData.vPos.y -= tutorialAreaData.vSzie.y / 2.0f;
 
                     // 모든 TutorialItemAreaDatas 의 값들 계산 완료후에 호출 💡 TutorialAreaData.vScreenPos 값이 미리 계산되어질 것.
-                    TempTutorialAreaData.AreaScreenInit();
+                    tutorialAreaData.AreaScreenInit();
 
                     // ☆ 텍스트 창은 text_closed 오브젝트가 자동 적용 합니다.  \n은 자동 줄 바꿈이 가능 합니다.
-                    TempTutorialAreaData.strText = string.Format("[FFE400]{0}", "$KeyString:UI_Sponsor_tutorial_131");
+                    tutorialAreaData.strText = string.Format("[FFE400]{0}", "$KeyString:UI_Sponsor_tutorial_131");
 
                     // 화살표
-                    TempTutorialAreaData.arrowDirection = UIWidget.Pivot.Left;
-                    TempTutorialAreaData.vecArrowPosition = TempTutorialAreaData.vPos;
-                    TempTutorialAreaData.vecArrowPosition.x += TempTutorialAreaData.vSzie.x / 2.0f;
-                    TempTutorialAreaData.nTextLen = 0;
+                    tutorialAreaData.arrowDirection = UIWidget.Pivot.Left;
+                    tutorialAreaData.vecArrowPosition = tutorialAreaData.vPos;
+                    tutorialAreaData.vecArrowPosition.x += tutorialAreaData.vSzie.x / 2.0f;
+                    tutorialAreaData.nTextLen = 0;
 
                     // 위 것들을 진행 했던 UI 데이터 리스트에 추가
-                    m_ListItemAreaData.Add(TempTutorialAreaData);
+                    m_ListItemAreaData.Add(tutorialAreaData);
 
                     // m_ListItemAreaData 가 완전하게 구성이 다 되었으면 호출.
                     AllTargetAreaSet();
@@ -965,43 +965,43 @@ public partial class TutorialPopup : MonoBehaviour
                         return false;
                     }
 
-                    SendMessage TempSendMessage3 = gobTryoutPlayerCardObj.AddComponent<SendMessage>();
-                    TempSendMessage3.enumMesageType = SendMessage.eSendMessageType.OnClick;
-                    TempSendMessage3.enumMesageValueType = SendMessage.eSendMessageValueType.ThisGameObject;
-                    TempSendMessage3.gobEventTarget = gameObject;               // 원래 GameObject 를 사용했으나 Unknown GameObject 를 자꾸 참조 하고 있어서 할수 없이 this를 지정 하였음.
-                    TempSendMessage3.strMethodName = "OnClickCheck";
+                    SendMessage comRightCardSendMessage = gobTryoutPlayerCardObj.AddComponent<SendMessage>();
+                    comRightCardSendMessage.enumMesageType = SendMessage.eSendMessageType.OnClick;
+                    comRightCardSendMessage.enumMesageValueType = SendMessage.eSendMessageValueType.ThisGameObject;
+                    comRightCardSendMessage.gobEventTarget = gameObject;               // 원래 GameObject 를 사용했으나 Unknown GameObject 를 자꾸 참조 하고 있어서 할수 없이 this를 지정 하였음.
+                    comRightCardSendMessage.strMethodName = "OnClickCheck";
 
-                    TutorialAreaData TempTutorialAreaData = new TutorialAreaData();
+                    TutorialAreaData tutorialAreaData = new TutorialAreaData();
 
                     // 오브젝트 폭 값은 gob의 BoxCollider의 크기
                     Vector3 vecObjSize = gobTryoutPlayerCardObj.GetComponent<BoxCollider>().size;
-                    TempTutorialAreaData.vSzie = vecObjSize;
+                    tutorialAreaData.vSzie = vecObjSize;
 
                     // 오브젝트 중앙의 위치는 기준 게임 오브젝트가 중앙 위치가 되는 것
                     m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = gobTryoutPlayerCardObj.transform.position;
-                    TempTutorialAreaData.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
-                    TempTutorialAreaData.vPos.z = 0.0f;
+                    tutorialAreaData.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
+                    tutorialAreaData.vPos.z = 0.0f;
 
                     // 튜토리얼 포인트 조정
-                    TempTutorialAreaData.vPos.x += TempTutorialAreaData.vSzie.x / 2.0f;
-                    TempTutorialAreaData.vPos.y -= TempTutorialAreaData.vSzie.y / 2.0f;
+                    tutorialAreaData.vPos.x += tutorialAreaData.vSzie.x / 2.0f;
+                    tutorialAreaData.vPos.y -= tutorialAreaData.vSzie.y / 2.0f;
 
                     // 모든 TutorialItemAreaDatas 의 값들 계산 완료후에 호출 💡 TutorialAreaData.vScreenPos 값이 미리 계산되어질 것.
-                    TempTutorialAreaData.AreaScreenInit();
+                    tutorialAreaData.AreaScreenInit();
 
                     // ☆ 텍스트 창은 text_closed 오브젝트가 자동 적용 합니다.  \n은 자동 줄 바꿈이 가능 합니다.
-                    TempTutorialAreaData.strText = string.Format("[FFE400]{0}", "$KeyString:UI_Sponsor_tutorial_131");
+                    tutorialAreaData.strText = string.Format("[FFE400]{0}", "$KeyString:UI_Sponsor_tutorial_131");
 
                     // 화살표
-                    TempTutorialAreaData.arrowDirection = UIWidget.Pivot.Right;
+                    tutorialAreaData.arrowDirection = UIWidget.Pivot.Right;
                     // For the right card, the arrow is mirrored: it points from the right and sits
                     // half the card's width to the left of the corner.
-                    TempTutorialAreaData.vecArrowPosition = TempTutorialAreaData.vPos;
-                    TempTutorialAreaData.vecArrowPosition.x -= TempTutorialAreaData.vSzie.x / 2.0f;
-                    TempTutorialAreaData.nTextLen = 0;
+                    tutorialAreaData.vecArrowPosition = tutorialAreaData.vPos;
+                    tutorialAreaData.vecArrowPosition.x -= tutorialAreaData.vSzie.x / 2.0f;
+                    tutorialAreaData.nTextLen = 0;
 
                     // 위 것들을 진행 했던 UI 데이터 리스트에 추가
-                    m_ListItemAreaData.Add(TempTutorialAreaData);
+                    m_ListItemAreaData.Add(tutorialAreaData);
 
                     // m_ListItemAreaData 가 완전하게 구성이 다 되었으면 호출.
                     AllTargetAreaSet();
@@ -1038,41 +1038,41 @@ public partial class TutorialPopup : MonoBehaviour
 
                     // No SendMessage relay is added to the back button. The m_bUseBackBtn flag set
                     // below is what lets the manager react to its use.
-                    TutorialAreaData TempTutorialAreaData = new TutorialAreaData();
+                    TutorialAreaData tutorialAreaData = new TutorialAreaData();
 
                     // 오브젝트 폭 값은 gob의 BoxCollider의 크기
                     Vector3 vecObjSize = comTradeTrial.BackButten.GetComponent<BoxCollider>().size;
-                    TempTutorialAreaData.vSzie = vecObjSize;
+                    tutorialAreaData.vSzie = vecObjSize;
 
                     // 오브젝트 중앙의 위치는 기준 게임 오브젝트가 중앙 위치가 되는 것
                     m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = comTradeTrial.BackButten.transform.position;
-                    TempTutorialAreaData.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
-                    TempTutorialAreaData.vPos.z = 0.0f;
+                    tutorialAreaData.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
+                    tutorialAreaData.vPos.z = 0.0f;
 
                     // 튜토리얼 포인트 조정
-                    TempTutorialAreaData.vPos.x += TempTutorialAreaData.vSzie.x / 2.0f;
-                    TempTutorialAreaData.vPos.y -= TempTutorialAreaData.vSzie.y / 2.0f;
+                    tutorialAreaData.vPos.x += tutorialAreaData.vSzie.x / 2.0f;
+                    tutorialAreaData.vPos.y -= tutorialAreaData.vSzie.y / 2.0f;
 
                     // 모든 TutorialItemAreaDatas 의 값들 계산 완료후에 호출 💡 TutorialAreaData.vScreenPos 값이 미리 계산되어질 것.
-                    TempTutorialAreaData.AreaScreenInit();
+                    tutorialAreaData.AreaScreenInit();
 
                     // ☆ 텍스트 창은 text_closed 오브젝트가 자동 적용 합니다.  \n은 자동 줄 바꿈이 가능 합니다.
-                    TempTutorialAreaData.strText = string.Format("[FFE400]{0}", "$KeyString:UI_Sponsor_tutorial_34");
+                    tutorialAreaData.strText = string.Format("[FFE400]{0}", "$KeyString:UI_Sponsor_tutorial_34");
 
                     // 화살표
-                    TempTutorialAreaData.arrowDirection = UIWidget.Pivot.BottomLeft;
-                    TempTutorialAreaData.vecArrowPosition = TempTutorialAreaData.vPos;
-                    TempTutorialAreaData.vecArrowPosition.x -= TempTutorialAreaData.vSzie.x * 0.35f;
-                    TempTutorialAreaData.vecArrowPosition.y += TempTutorialAreaData.vSzie.y / 2.0f;
+                    tutorialAreaData.arrowDirection = UIWidget.Pivot.BottomLeft;
+                    tutorialAreaData.vecArrowPosition = tutorialAreaData.vPos;
+                    tutorialAreaData.vecArrowPosition.x -= tutorialAreaData.vSzie.x * 0.35f;
+                    tutorialAreaData.vecArrowPosition.y += tutorialAreaData.vSzie.y / 2.0f;
 
-                    TempTutorialAreaData.nTextLen = 0; // 0 에서 만 인식됨.
+                    tutorialAreaData.nTextLen = 0; // 0 에서 만 인식됨.
 
                     // bBoxOffset is turned off for the back-button highlight only. Every other
                     // step keeps the default.
-                    TempTutorialAreaData.bBoxOffset = false;
+                    tutorialAreaData.bBoxOffset = false;
 
                     // 위 것들을 진행 했던 UI 데이터 리스트에 추가
-                    m_ListItemAreaData.Add(TempTutorialAreaData);
+                    m_ListItemAreaData.Add(tutorialAreaData);
 
                     // m_ListItemAreaData 가 완전하게 구성이 다 되었으면 호출.
                     AllTargetAreaSet();
@@ -1108,39 +1108,39 @@ public partial class TutorialPopup : MonoBehaviour
                         return false;
                     }
 
-                    TutorialAreaData TempTutorialAreaData = new TutorialAreaData();
+                    TutorialAreaData tutorialAreaData = new TutorialAreaData();
 
                     // 오브젝트 폭 값은 gob의 BoxCollider의 크기
                     Vector3 vecObjSize = comTradeTrial.BackButten.GetComponent<BoxCollider>().size;
-                    TempTutorialAreaData.vSzie = vecObjSize;
+                    tutorialAreaData.vSzie = vecObjSize;
 
                     // 오브젝트 중앙의 위치는 기준 게임 오브젝트가 중앙 위치가 되는 것
                     m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = comTradeTrial.BackButten.transform.position;
-                    TempTutorialAreaData.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
-                    TempTutorialAreaData.vPos.z = 0.0f;
+                    tutorialAreaData.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
+                    tutorialAreaData.vPos.z = 0.0f;
 
                     // 튜토리얼 포인트 조정
-                    TempTutorialAreaData.vPos.x += TempTutorialAreaData.vSzie.x / 2.0f;
-                    TempTutorialAreaData.vPos.y -= TempTutorialAreaData.vSzie.y / 2.0f;
+                    tutorialAreaData.vPos.x += tutorialAreaData.vSzie.x / 2.0f;
+                    tutorialAreaData.vPos.y -= tutorialAreaData.vSzie.y / 2.0f;
 
                     // 모든 TutorialItemAreaDatas 의 값들 계산 완료후에 호출 💡 TutorialAreaData.vScreenPos 값이 미리 계산되어질 것.
-                    TempTutorialAreaData.AreaScreenInit();
+                    tutorialAreaData.AreaScreenInit();
 
                     // ☆ 텍스트 창은 text_closed 오브젝트가 자동 적용 합니다.  \n은 자동 줄 바꿈이 가능 합니다.
-                    TempTutorialAreaData.strText = string.Format("[FFE400]{0}", "$KeyString:UI_Sponsor_tutorial_34");
+                    tutorialAreaData.strText = string.Format("[FFE400]{0}", "$KeyString:UI_Sponsor_tutorial_34");
 
                     // 화살표
-                    TempTutorialAreaData.arrowDirection = UIWidget.Pivot.BottomLeft;
-                    TempTutorialAreaData.vecArrowPosition = TempTutorialAreaData.vPos;
-                    TempTutorialAreaData.vecArrowPosition.x -= TempTutorialAreaData.vSzie.x * 0.35f;
-                    TempTutorialAreaData.vecArrowPosition.y += TempTutorialAreaData.vSzie.y * 0.8f;
+                    tutorialAreaData.arrowDirection = UIWidget.Pivot.BottomLeft;
+                    tutorialAreaData.vecArrowPosition = tutorialAreaData.vPos;
+                    tutorialAreaData.vecArrowPosition.x -= tutorialAreaData.vSzie.x * 0.35f;
+                    tutorialAreaData.vecArrowPosition.y += tutorialAreaData.vSzie.y * 0.8f;
 
-                    TempTutorialAreaData.nTextLen = 0; // 0 에서 만 인식됨.
+                    tutorialAreaData.nTextLen = 0; // 0 에서 만 인식됨.
 
-                    TempTutorialAreaData.bBoxOffset = false;
+                    tutorialAreaData.bBoxOffset = false;
 
                     // 위 것들을 진행 했던 UI 데이터 리스트에 추가
-                    m_ListItemAreaData.Add(TempTutorialAreaData);
+                    m_ListItemAreaData.Add(tutorialAreaData);
 
                     // m_ListItemAreaData 가 완전하게 구성이 다 되었으면 호출.
                     AllTargetAreaSet();
@@ -1196,50 +1196,50 @@ public partial class TutorialPopup : MonoBehaviour
 
                     // This step reuses the free-card layout with the fixed 271 x 466 size and the
                     // same left/right arrow flip.
-                    TutorialAreaData TempTutorialAreaData = new TutorialAreaData();
+                    TutorialAreaData tutorialAreaData = new TutorialAreaData();
 
                     // 오브젝트 폭 값은 gob의 BoxCollider의 크기 --- 💡ScrollView - UIPanal 속성의 clippingRange 에서 z 값 == 오브젝트 폭 입니다.
                     Vector3 vecObjSize = new Vector3(271.0f, 466.0f, 1.0f);
-                    TempTutorialAreaData.vSzie = vecObjSize;
+                    tutorialAreaData.vSzie = vecObjSize;
 
                     // 오브젝트 중앙의 위치는 기준 게임 오브젝트가 중앙 위치가 되는 것
                     m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = gobFreeTryout.transform.position;
-                    TempTutorialAreaData.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
-                    TempTutorialAreaData.vPos.z = 0.0f;
+                    tutorialAreaData.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
+                    tutorialAreaData.vPos.z = 0.0f;
 
                     // 튜토리얼 포인트 조정
-                    TempTutorialAreaData.vPos.x += TempTutorialAreaData.vSzie.x / 2.0f;
-                    TempTutorialAreaData.vPos.y -= TempTutorialAreaData.vSzie.y / 2.0f;
+                    tutorialAreaData.vPos.x += tutorialAreaData.vSzie.x / 2.0f;
+                    tutorialAreaData.vPos.y -= tutorialAreaData.vSzie.y / 2.0f;
 
                     // 모든 TutorialItemAreaDatas 의 값들 계산 완료후에 호출 💡 TutorialAreaData.vScreenPos 값이 미리 계산되어질 것.
-                    TempTutorialAreaData.AreaScreenInit();
+                    tutorialAreaData.AreaScreenInit();
 
                     // ☆ 텍스트 창은 text_closed 오브젝트가 자동 적용 합니다.  \n은 자동 줄 바꿈이 가능 합니다.
-                    TempTutorialAreaData.strText = string.Format("[FFE400]{0}", "$KeyString:UI_Sponsor_tutorial_35");
+                    tutorialAreaData.strText = string.Format("[FFE400]{0}", "$KeyString:UI_Sponsor_tutorial_35");
 
                     // 화살표
-                    TempTutorialAreaData.arrowDirection = UIWidget.Pivot.Left;
-                    TempTutorialAreaData.vecArrowPosition = TempTutorialAreaData.vPos;
-                    TempTutorialAreaData.vecArrowPosition.y -= TempTutorialAreaData.vSzie.y * 0.3f;
+                    tutorialAreaData.arrowDirection = UIWidget.Pivot.Left;
+                    tutorialAreaData.vecArrowPosition = tutorialAreaData.vPos;
+                    tutorialAreaData.vecArrowPosition.y -= tutorialAreaData.vSzie.y * 0.3f;
 
                     //  -----💡 튜토리얼 박스는 벽을 넘어가게 되면  안나타 납니다. 그래서 벽에 걸쳐 있을때만 옆으로 보내주어 안가리게 합니다. 💡 -----
                     float fSumX = gobFreeTryout.transform.localPosition.x + comTradeTrial.AdDragPanel.transform.localPosition.x;
                     // 배열의 절반보다 앞에 있을 경우 의 처리
                     if (fSumX < appConfig.GetAppliedScreen().x / 2)
                     {
-                        TempTutorialAreaData.arrowDirection = UIWidget.Pivot.Left;
-                        TempTutorialAreaData.vecArrowPosition.x += TempTutorialAreaData.vSzie.x / 2.0f;
+                        tutorialAreaData.arrowDirection = UIWidget.Pivot.Left;
+                        tutorialAreaData.vecArrowPosition.x += tutorialAreaData.vSzie.x / 2.0f;
                     }
                     else
                     {
-                        TempTutorialAreaData.arrowDirection = UIWidget.Pivot.Right;
-                        TempTutorialAreaData.vecArrowPosition.x -= TempTutorialAreaData.vSzie.x / 2.0f;
+                        tutorialAreaData.arrowDirection = UIWidget.Pivot.Right;
+                        tutorialAreaData.vecArrowPosition.x -= tutorialAreaData.vSzie.x / 2.0f;
                     }
 
-                    TempTutorialAreaData.nTextLen = 0; // 0 에서 만 인식됨.
+                    tutorialAreaData.nTextLen = 0; // 0 에서 만 인식됨.
 
                     // 위 것들을 진행 했던 UI 데이터 리스트에 추가
-                    m_ListItemAreaData.Add(TempTutorialAreaData);
+                    m_ListItemAreaData.Add(tutorialAreaData);
 
                     // m_ListItemAreaData 가 완전하게 구성이 다 되었으면 호출.
                     AllTargetAreaSet();
@@ -1307,39 +1307,39 @@ public partial class TutorialPopup : MonoBehaviour
                     }
 
 
-                    TutorialAreaData TempTutorialAreaData = new TutorialAreaData();
+                    TutorialAreaData tutorialAreaData = new TutorialAreaData();
 
                     // 오브젝트 폭 값은 gob의 BoxCollider의 크기 --- 💡ScrollView - UIPanal 속성의 clippingRange 에서 z 값 == 오브젝트 폭 입니다.
                     Vector3 vecObjSize = pSponsorMissionPopup.ibtnOK.GetComponent<BoxCollider>().size;
-                    TempTutorialAreaData.vSzie = vecObjSize;
+                    tutorialAreaData.vSzie = vecObjSize;
 
                     // 오브젝트 중앙의 위치는 기준 게임 오브젝트가 중앙 위치가 되는 것
                     m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = pSponsorMissionPopup.ibtnOK.transform.position;
-                    TempTutorialAreaData.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
-                    TempTutorialAreaData.vPos.z = 0.0f;
+                    tutorialAreaData.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
+                    tutorialAreaData.vPos.z = 0.0f;
 
                     // 튜토리얼 포인트 조정
-                    TempTutorialAreaData.vPos.x += TempTutorialAreaData.vSzie.x / 2.0f;
-                    TempTutorialAreaData.vPos.y -= TempTutorialAreaData.vSzie.y / 2.0f;
+                    tutorialAreaData.vPos.x += tutorialAreaData.vSzie.x / 2.0f;
+                    tutorialAreaData.vPos.y -= tutorialAreaData.vSzie.y / 2.0f;
 
                     // 모든 TutorialItemAreaDatas 의 값들 계산 완료후에 호출 💡 TutorialAreaData.vScreenPos 값이 미리 계산되어질 것.
-                    TempTutorialAreaData.AreaScreenInit();
+                    tutorialAreaData.AreaScreenInit();
 
                     // ☆ 텍스트 창은 text_closed 오브젝트가 자동 적용 합니다.  \n은 자동 줄 바꿈이 가능 합니다.
-                    TempTutorialAreaData.strText = string.Format("[FFE400]{0}", "$KeyString:UI_Sponsor_tutorial_70");
+                    tutorialAreaData.strText = string.Format("[FFE400]{0}", "$KeyString:UI_Sponsor_tutorial_70");
 
                     // 화살표
-                    TempTutorialAreaData.arrowDirection = UIWidget.Pivot.BottomLeft;
-                    TempTutorialAreaData.vecArrowPosition = TempTutorialAreaData.vPos;
-                    TempTutorialAreaData.vecArrowPosition.x -= TempTutorialAreaData.vSzie.x * 0.35f;
+                    tutorialAreaData.arrowDirection = UIWidget.Pivot.BottomLeft;
+                    tutorialAreaData.vecArrowPosition = tutorialAreaData.vPos;
+                    tutorialAreaData.vecArrowPosition.x -= tutorialAreaData.vSzie.x * 0.35f;
                     // The arrow is raised by 0.4 of the OK button's height, which is lower than
                     // the 0.8 used for the coach's Next button.
-                    TempTutorialAreaData.vecArrowPosition.y += TempTutorialAreaData.vSzie.y * 0.4f;
+                    tutorialAreaData.vecArrowPosition.y += tutorialAreaData.vSzie.y * 0.4f;
 
-                    TempTutorialAreaData.nTextLen = 0; // 0 에서 만 인식됨.
+                    tutorialAreaData.nTextLen = 0; // 0 에서 만 인식됨.
 
                     // 위 것들을 진행 했던 UI 데이터 리스트에 추가
-                    m_ListItemAreaData.Add(TempTutorialAreaData);
+                    m_ListItemAreaData.Add(tutorialAreaData);
 
                     // m_ListItemAreaData 가 완전하게 구성이 다 되었으면 호출.
                     AllTargetAreaSet();
