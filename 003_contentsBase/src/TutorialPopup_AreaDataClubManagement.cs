@@ -181,43 +181,43 @@ public partial class TutorialPopup : MonoBehaviour
 
 			SponsorMissionInfo pSponsorMissionInfo = pSponsor.m_pSponsorMission.m_pSponsorMissionInfo;
 
-			TutorialAreaData tempItem = new TutorialAreaData();
+			TutorialAreaData TutorialArea = new TutorialAreaData();
 
 
 			// Fixed 200x90 highlight placed over the first child of the season mission list.
-			Vector3 tempvSzie = new Vector3(200,90,0);
-			tempItem.vSzie = tempvSzie;
+			Vector3 vecSize = new Vector3(200,90,0);
+			TutorialArea.vSzie = vecSize;
 			
 			// gob_TargetPos serves as a converter: its world position is set to the target, then
 			// its localPosition gives the target in the overlay's own space. The same pattern is
 			// used in every later step.
 			m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = pSponsorMissionInfo.gobSeasonMissionList.transform.GetChild(0).gameObject.transform.position;
-			tempItem.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
+			TutorialArea.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
 
 
 
 			// Z is zeroed so that the highlight and arrow sit on the overlay plane whatever the
 			// target's depth is.
-			tempItem.vPos.z = 0;
+			TutorialArea.vPos.z = 0;
 		
-			tempItem.AreaScreenInit();
+			TutorialArea.AreaScreenInit();
 			
-			tempItem.strText = string.Format("[FFE400]{0}\n[FFFFFF]{1}\n{2}","$KeyString:UI_Sponsor_tutorial_6","$KeyString:UI_Sponsor_tutorial_7","$KeyString:UI_Sponsor_tutorial_8");
-			tempItem.arrowDirection = UIWidget.Pivot.Left;
+			TutorialArea.strText = string.Format("[FFE400]{0}\n[FFFFFF]{1}\n{2}","$KeyString:UI_Sponsor_tutorial_6","$KeyString:UI_Sponsor_tutorial_7","$KeyString:UI_Sponsor_tutorial_8");
+			TutorialArea.arrowDirection = UIWidget.Pivot.Left;
 
-			tempItem.vecArrowPosition = tempItem.vPos;
+			TutorialArea.vecArrowPosition = TutorialArea.vPos;
 			// Arrow placed to the right of the box. With the 200x90 size this is +120 in x and +27
 			// in y from the centre.
-			tempItem.vecArrowPosition.x += tempItem.vSzie.x * 0.6f;
+			TutorialArea.vecArrowPosition.x += TutorialArea.vSzie.x * 0.6f;
 			
-			tempItem.vecArrowPosition.y += tempItem.vSzie.y * 0.3f;
+			TutorialArea.vecArrowPosition.y += TutorialArea.vSzie.y * 0.3f;
 			
 			// A zero here overrides the 99999 that AreaScreenInit sets, so it has to stay after
 			// that call.
-			tempItem.nTextLen = 0;
+			TutorialArea.nTextLen = 0;
 			
 			
-			m_ListItemAreaData.Add(tempItem);
+			m_ListItemAreaData.Add(TutorialArea);
 			
 			
 			AllTargetAreaSet();
@@ -276,8 +276,8 @@ public partial class TutorialPopup : MonoBehaviour
 			TutorialAreaData TutorialArea = new TutorialAreaData();
 			
 			// The size is taken from the block background's localScale, not from a collider.
-			Vector3 tempvSzie = gobCheck.GetComponent<SponsorMissionItem>().gobBlockBg.transform.localScale;
-			TutorialArea.vSzie = tempvSzie;
+			Vector3 vecSize = gobCheck.GetComponent<SponsorMissionItem>().gobBlockBg.transform.localScale;
+			TutorialArea.vSzie = vecSize;
 			
 			m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = gobCheck.transform.position;
 
@@ -367,8 +367,8 @@ public partial class TutorialPopup : MonoBehaviour
 
 			// The BoxCollider size is used as the highlight size; the target must have a
 			// BoxCollider or this throws.
-			Vector3 tempvSzie = gobCheck.GetComponent<BoxCollider>().size;
-			TutorialArea.vSzie = tempvSzie;
+			Vector3 vecSize = gobCheck.GetComponent<BoxCollider>().size;
+			TutorialArea.vSzie = vecSize;
 			
 			m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = gobCheck.transform.position;
 			TutorialArea.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
@@ -427,8 +427,8 @@ public partial class TutorialPopup : MonoBehaviour
 			pSendMessage.gobEventTarget = this.gameObject;
 			pSendMessage.strMethodName = "OnClickCheck";
 			
-			Vector3 tempvSzie = pSponsorMissionPopup.ibtnGoTo.gameObject.GetComponent<BoxCollider>().size;
-			TutorialArea.vSzie = tempvSzie;
+			Vector3 vecSize = pSponsorMissionPopup.ibtnGoTo.gameObject.GetComponent<BoxCollider>().size;
+			TutorialArea.vSzie = vecSize;
 			
 			m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = pSponsorMissionPopup.ibtnGoTo.gameObject.transform.position;
 			TutorialArea.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
@@ -507,8 +507,8 @@ public partial class TutorialPopup : MonoBehaviour
 			pSendMessage.gobEventTarget = this.gameObject;
 			pSendMessage.strMethodName = "OnClickCheck";
 			
-			Vector3 tempvSzie = gobBtn.GetComponent<BoxCollider>().size;
-			TutorialArea.vSzie = tempvSzie;
+			Vector3 vecSize = gobBtn.GetComponent<BoxCollider>().size;
+			TutorialArea.vSzie = vecSize;
 			
 			m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = gobBtn.transform.position;
 			TutorialArea.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
@@ -591,8 +591,8 @@ public partial class TutorialPopup : MonoBehaviour
 			pSendMessage.gobEventTarget = this.gameObject;
 			pSendMessage.strMethodName = "OnClickCheck";
 			
-			Vector3 tempvSzie = gobBtn.GetComponent<BoxCollider>().size;
-			TutorialArea.vSzie = tempvSzie;
+			Vector3 vecSize = gobBtn.GetComponent<BoxCollider>().size;
+			TutorialArea.vSzie = vecSize;
 			
 			m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = gobBtn.transform.position;
 			TutorialArea.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
@@ -691,8 +691,8 @@ public partial class TutorialPopup : MonoBehaviour
 
 			// The width is 23.2% of the applied screen width per item. Example: 1280 wide with 3
 			// items gives about 891. This indexes m_ItemList[0], so an empty list throws.
-			Vector3 tempvSzie = new Vector3(appConfig.GetAppliedScreen().x * 0.232f * pMgr.comCreate.m_ItemList.Count,pMgr.comCreate.m_ItemList[0].GetComponent<BoxCollider>().size.y+20,1);
-			TutorialArea.vSzie = tempvSzie;
+			Vector3 vecSize = new Vector3(appConfig.GetAppliedScreen().x * 0.232f * pMgr.comCreate.m_ItemList.Count,pMgr.comCreate.m_ItemList[0].GetComponent<BoxCollider>().size.y+20,1);
+			TutorialArea.vSzie = vecSize;
 
 			// This vPos is overwritten a few lines below; only the x of screen half-width
 			// survives, reassigned at line 624.
@@ -765,8 +765,8 @@ public partial class TutorialPopup : MonoBehaviour
 			TutorialAreaData TutorialArea = new TutorialAreaData();
 
 			// The highlight spans all skill items, assuming equal widths: item width × count.
-			Vector3 tempvSzie = new Vector3(pMgr.comBase.comInfo.m_listComSkillItem[0].GetComponent<BoxCollider>().size.x *pMgr.comBase.comInfo.m_listComSkillItem.Count,pMgr.comBase.comInfo.m_listComSkillItem[0].GetComponent<BoxCollider>().size.y,1);
-			TutorialArea.vSzie = tempvSzie;
+			Vector3 vecSize = new Vector3(pMgr.comBase.comInfo.m_listComSkillItem[0].GetComponent<BoxCollider>().size.x *pMgr.comBase.comInfo.m_listComSkillItem.Count,pMgr.comBase.comInfo.m_listComSkillItem[0].GetComponent<BoxCollider>().size.y,1);
+			TutorialArea.vSzie = vecSize;
 			
 
 
@@ -834,8 +834,8 @@ public partial class TutorialPopup : MonoBehaviour
 			
 			TutorialAreaData TutorialArea = new TutorialAreaData();
 			
-			Vector3 tempvSzie = pMgr.comBase.comInfo.gobResetBtn.GetComponent<BoxCollider>().size;
-			TutorialArea.vSzie = tempvSzie;
+			Vector3 vecSize = pMgr.comBase.comInfo.gobResetBtn.GetComponent<BoxCollider>().size;
+			TutorialArea.vSzie = vecSize;
 			
 			m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = pMgr.comBase.comInfo.gobResetBtn.transform.position;
 			TutorialArea.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
@@ -904,8 +904,8 @@ public partial class TutorialPopup : MonoBehaviour
 			pSendMessage.strMethodName = "OnClickCheck";
 			
 
-			Vector3 tempvSzie = pMgr.comBottom.gobBase.GetComponent<ObjectData>().GetObject((int)TeamInfoMe.BOTTOM_LIST.BUTTON_CHECK).GetComponent<BoxCollider>().size;
-			TutorialArea.vSzie = tempvSzie;
+			Vector3 vecSize = pMgr.comBottom.gobBase.GetComponent<ObjectData>().GetObject((int)TeamInfoMe.BOTTOM_LIST.BUTTON_CHECK).GetComponent<BoxCollider>().size;
+			TutorialArea.vSzie = vecSize;
 			
 			
 
@@ -938,8 +938,8 @@ public partial class TutorialPopup : MonoBehaviour
 					
 			// A fixed width of three skill items, independent of the actual list count. Element 0
 			// must exist.
-			Vector3 tempvSzie2 = new Vector3(pMgr.comBase.comInfo.m_listComSkillItem[0].GetComponent<BoxCollider>().size.x *3,pMgr.comBase.comInfo.m_listComSkillItem[0].GetComponent<BoxCollider>().size.y +pMgr.comBase.comInfo.gobResetBtn.GetComponent<BoxCollider>().size.y,1);
-			TutorialArea2.vSzie = tempvSzie2;
+			Vector3 vecSkillListSize = new Vector3(pMgr.comBase.comInfo.m_listComSkillItem[0].GetComponent<BoxCollider>().size.x *3,pMgr.comBase.comInfo.m_listComSkillItem[0].GetComponent<BoxCollider>().size.y +pMgr.comBase.comInfo.gobResetBtn.GetComponent<BoxCollider>().size.y,1);
+			TutorialArea2.vSzie = vecSkillListSize;
 						
 						
 						
@@ -1001,8 +1001,8 @@ public partial class TutorialPopup : MonoBehaviour
 			pSendMessage.gobEventTarget = this.gameObject;
 			pSendMessage.strMethodName = "OnClickCheck";
 			
-			Vector3 tempvSzie = pSponsorMissionPopup.ibtnGoTo.gameObject.GetComponent<BoxCollider>().size;
-			TutorialArea.vSzie = tempvSzie;
+			Vector3 vecSize = pSponsorMissionPopup.ibtnGoTo.gameObject.GetComponent<BoxCollider>().size;
+			TutorialArea.vSzie = vecSize;
 			
 			m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = pSponsorMissionPopup.ibtnGoTo.gameObject.transform.position;
 			TutorialArea.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
@@ -1108,8 +1108,8 @@ public partial class TutorialPopup : MonoBehaviour
 			
 			// The collider is enlarged by 10 on each axis and the centre shifted by (-5,+5),
 			// giving a 5-unit margin when the pivot is at the centre, e.g. 100x40 becomes 110x50.
-			Vector3 tempvSzie = gobCheck.GetComponent<BoxCollider>().size;
-			TutorialArea.vSzie = tempvSzie;
+			Vector3 vecSize = gobCheck.GetComponent<BoxCollider>().size;
+			TutorialArea.vSzie = vecSize;
 			TutorialArea.vSzie.x += 10;
 			TutorialArea.vSzie.y += 10;
 
