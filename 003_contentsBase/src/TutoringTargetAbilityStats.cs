@@ -184,7 +184,7 @@ public class TutoringTargetAbilityStats : MonoBehaviour
             List<IBaseData> pData = linkData.GetLinked();
             // Counts the rows of the player experience table, so bMaxExperienceLevel is the row
             // count. The highest reachable level is taken as count - 1; with 12 rows that is 11.
-            foreach (IBaseData temp in pData)
+            foreach (IBaseData data in pData)
             {
                 bMaxExperienceLevel++;
             }
@@ -270,7 +270,7 @@ public class TutoringTargetAbilityStats : MonoBehaviour
         // The ability level cap is the row count of the ability table, capped at 10.
         dataLinkBase abilityExpData = theManagerBaseData.Instance.GetTableData(TTYPE.eData_AbilExpand);
         List<IBaseData> pAbilityEpxdData = abilityExpData.GetLinked();
-        foreach (IBaseData temp in pAbilityEpxdData)
+        foreach (IBaseData data in pAbilityEpxdData)
         {
             iAbilityMaxLevel++;
         }
@@ -654,10 +654,10 @@ public class TutoringTargetAbilityStats : MonoBehaviour
 
         // Scans every row and does not stop, so the last matching row wins. With no match, all
         // position shares stay 0.
-        foreach (IBaseData temp in pPosExpList)
+        foreach (IBaseData data in pPosExpList)
         {
             hdPosExpand pPosExpand = (hdPosExpand)theManagerBaseData.Instance.GetBaseData
-                        (TTYPE.eData_PosExpand, temp.GetIndex());
+                        (TTYPE.eData_PosExpand, data.GetIndex());
 
             if ((UInt16)m_eBestPosition == pPosExpand.m_byPos && (isPos_GK == pPosExpand.m_isPos_GK))
             {
@@ -844,11 +844,11 @@ public class TutoringTargetAbilityStats : MonoBehaviour
         // Adds further levels. fLevelUpCheckExp keeps growing while fTotalHistoryExp is reduced as
         // well, so each later level must be covered by both. Here reaching the requirement exactly
         // does count (>=).
-        foreach(IBaseData temp in pAbilityEpxdList)
+        foreach(IBaseData data in pAbilityEpxdList)
         {
-            hdAbilExpand pAbilityData = (hdAbilExpand)temp;
+            hdAbilExpand pAbilityData = (hdAbilExpand)data;
             
-            if (iOriLv < temp.GetIndex())
+            if (iOriLv < data.GetIndex())
             {
                 fLevelUpCheckExp += pAbilityData.m_nNeedExp;
 
@@ -1309,9 +1309,9 @@ public class TutoringTargetAbilityStats : MonoBehaviour
 
         // Each further level is checked on its own remaining experience, and here the experience
         // must exceed the requirement by more than the running sum.
-        foreach(IBaseData temp in pPlayerExp)
+        foreach(IBaseData data in pPlayerExp)
         {
-            if (iIdxLevel < temp.GetIndex())
+            if (iIdxLevel < data.GetIndex())
             {
                 fIdxNextLevelUpCheckVal += UIDefineInfo.CalculateNextLvExp(iIdxLevel + 1, iGenius);
 
