@@ -856,10 +856,10 @@ public class UIHelpMgr : MonoBehaviour
         GameObject helpPop = null;
         if (grd_TeamMembersList != null)
         {
-            ItemEventMember[] tempArray = grd_TeamMembersList.GetComponentsInChildren<ItemEventMember>();
+            ItemEventMember[] memberItems = grd_TeamMembersList.GetComponentsInChildren<ItemEventMember>();
 
             Transform parent = null;
-            foreach (ItemEventMember item in tempArray)
+            foreach (ItemEventMember item in memberItems)
             {
                 // The row is chosen by its exact local y of -128. If layout puts no row there,
                 // strPop stays empty and the second callout has no target.
@@ -1139,8 +1139,8 @@ public class UIHelpMgr : MonoBehaviour
 
         if (pnl_Top11 != null)
         {
-            PlayerInfoSmall[] tempArray = pnl_Top11.GetComponentsInChildren<PlayerInfoSmall>();
-            foreach (PlayerInfoSmall item in tempArray)
+            PlayerInfoSmall[] playerItems = pnl_Top11.GetComponentsInChildren<PlayerInfoSmall>();
+            foreach (PlayerInfoSmall item in playerItems)
             {
                 if (14f == item.transform.localPosition.x)
                 {
@@ -1901,8 +1901,8 @@ public class UIHelpMgr : MonoBehaviour
         {
             Transform parent = null;
 
-            EventItem[] tempArray = grd_EventList.GetComponentsInChildren<EventItem>();
-            foreach (EventItem item in tempArray)
+            EventItem[] eventItems = grd_EventList.GetComponentsInChildren<EventItem>();
+            foreach (EventItem item in eventItems)
             {
                 // Only items at y == 0 qualify. With the placeholder showing, the item named
                 // "Zobj_EventItem" is used; otherwise, any other item at y == 0 is used. If
@@ -2468,13 +2468,13 @@ public class UIHelpMgr : MonoBehaviour
         {
             Transform parent = grd_MenuList.transform.GetChild(0);
 
-            MailBoxListItem[] tempArray = parent.GetComponentsInChildren<MailBoxListItem>();
+            MailBoxListItem[] mailItems = parent.GetComponentsInChildren<MailBoxListItem>();
 
-            foreach (MailBoxListItem item2 in tempArray)
+            foreach (MailBoxListItem mailItem in mailItems)
             {
-                if (item2.transform.localPosition.x == 0.0f)
+                if (mailItem.transform.localPosition.x == 0.0f)
                 {
-                    item = item2.gameObject;
+                    item = mailItem.gameObject;
                     appLog.Log(item.name);
                     break;
                 }
@@ -2580,7 +2580,7 @@ public class UIHelpMgr : MonoBehaviour
 
         GameObject grd_MenuList = GameObject.Find("pnl_01MailList");
 
-        GameObject temp = null;
+        GameObject holderObj = null;
 
         if (grd_MenuList != null)
         {
@@ -2592,12 +2592,12 @@ public class UIHelpMgr : MonoBehaviour
                 child = parent.transform.GetChild(0);
             }
 
-            temp = new GameObject();
-            temp.transform.parent = grd_MenuList.transform;
-            temp.name = "TempListObj";
-            temp.transform.localPosition = new Vector3(0.0f, 0.0f, -20.0f);
-            temp.transform.localScale = Vector3.one;
-            temp.layer = LayerMask.NameToLayer("NGUI_2D");
+            holderObj = new GameObject();
+            holderObj.transform.parent = grd_MenuList.transform;
+            holderObj.name = "TempListObj";
+            holderObj.transform.localPosition = new Vector3(0.0f, 0.0f, -20.0f);
+            holderObj.transform.localScale = Vector3.one;
+            holderObj.layer = LayerMask.NameToLayer("NGUI_2D");
 
             GameObject newObj = null;
 
@@ -2605,7 +2605,7 @@ public class UIHelpMgr : MonoBehaviour
             {
                 // The holder is aligned with the list's first entry so the copies sit over the
                 // real items.
-                temp.transform.localPosition = child.transform.localPosition;
+                holderObj.transform.localPosition = child.transform.localPosition;
             }
 
             Transform parent2 = grd_MenuList.transform.GetChild(0);
@@ -2619,7 +2619,7 @@ public class UIHelpMgr : MonoBehaviour
             foreach (InventoryItem item in items)
             {
                 itemCount++;
-                newObj = NGUITools.AddChild(temp, item.gameObject);
+                newObj = NGUITools.AddChild(holderObj, item.gameObject);
 
                 Vector3 itemVec = item.gameObject.transform.localPosition;
                 // The copies keep each item's x and y but sit at z 100, and their bottom bar is
@@ -2642,7 +2642,7 @@ public class UIHelpMgr : MonoBehaviour
 
         GameObject mailBoxObj = utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.MailBox);
         Inventory com = null;
-        GameObject pTemp = null;
+        GameObject keepHelpObj = null;
 
         if (null != mailBoxObj)
         {
@@ -2659,12 +2659,12 @@ public class UIHelpMgr : MonoBehaviour
             // is hidden then. If it is missing, no page is built.
             if (!com.m_textSelectIcon.gameObject.activeSelf)
             {
-                pTemp = com.m_pKeepItemOfHelp;
-                if (null == pTemp)
+                keepHelpObj = com.m_pKeepItemOfHelp;
+                if (null == keepHelpObj)
                 {
                     return;
                 }
-                pTemp.SetActive(true);
+                keepHelpObj.SetActive(true);
             }
         }
 
@@ -2697,22 +2697,22 @@ public class UIHelpMgr : MonoBehaviour
 
         if (pageScript.m_arrItem[0].GetItem() != null)
         {
-            GameObject TempObj = utilSingleTon<appUIMgr>.Instance.FindChildInParent(pageScript.m_arrItem[0].GetItem(), "TempListObj(Clone)");
-            appLog.Log(TempObj);
-            if (null != TempObj)
+            GameObject holderCopyObj = utilSingleTon<appUIMgr>.Instance.FindChildInParent(pageScript.m_arrItem[0].GetItem(), "TempListObj(Clone)");
+            appLog.Log(holderCopyObj);
+            if (null != holderCopyObj)
             {
                 // The copied holder inside the callout is nudged 0.3 toward the camera so it draws
                 // above the callout background.
-                TempObj.transform.Translate(0.0f, 0.0f, -0.3f);
+                holderCopyObj.transform.Translate(0.0f, 0.0f, -0.3f);
             }
         }
 
         if (pageScript.m_arrItem[1].GetItem() != null)
         {
-            GameObject kTempObj = utilSingleTon<appUIMgr>.Instance.FindChildInParent(pageScript.m_arrItem[1].GetItem(), "10CenterLabel");
-            if (null != kTempObj)
+            GameObject centerLabelObj = utilSingleTon<appUIMgr>.Instance.FindChildInParent(pageScript.m_arrItem[1].GetItem(), "10CenterLabel");
+            if (null != centerLabelObj)
             {
-                UILabel kLabel = kTempObj.GetComponent<UILabel>();
+                UILabel kLabel = centerLabelObj.GetComponent<UILabel>();
                 if (null != kLabel)
                 {
                     // The center label of the selected-item copy is overwritten with the
@@ -2722,14 +2722,14 @@ public class UIHelpMgr : MonoBehaviour
             }
         }
 
-        if (null != temp)
+        if (null != holderObj)
         {
-            Destroy(temp);
+            Destroy(holderObj);
         }
 
-        if (null != pTemp)
+        if (null != keepHelpObj)
         {
-            pTemp.SetActive(false);
+            keepHelpObj.SetActive(false);
         }
     }
 
