@@ -174,14 +174,14 @@ public class UIMegaPhoneItem : MonoBehaviour
         arrSprite[0] = MakeSprite("BigCard", "card_s_star_m");
         arrSprite[1] = MakeSprite("common", "simple_color");
 
-        UILabel lbl1 = arrLabel[0];
-        UILabel lbl2 = arrLabel[1];
+        UILabel lblLead = arrLabel[0];
+        UILabel lblName = arrLabel[1];
         UISprite sprStar = arrSprite[0];
         UISprite sprLine = arrSprite[1];
 
         // Uses the first team's name as the format argument. Only Trial and MultiTrade types have
         // a key string, so FA messages pass an empty key.
-        lbl1.text = string.Format(UIDefineInfo.GetStringLocalizing(GetStringContent((eStatusMegaPhoneType)recvPacket.m_byType)),
+        lblLead.text = string.Format(UIDefineInfo.GetStringLocalizing(GetStringContent((eStatusMegaPhoneType)recvPacket.m_byType)),
                                                         ((T_stTeamInfoBasic)recvPacket.m_vecTeam[0]).m_strTeamName);
 
         // Reads the name, year and ability from the licence-player table using the packet's
@@ -196,27 +196,27 @@ public class UIMegaPhoneItem : MonoBehaviour
         }
         // The blank spaces inside the parentheses leave room for the star sprite, which is placed
         // 40 units left of the name label's right edge.
-        lbl2.text = string.Format("{0} {1} (    {2})", strYear, pInfo.m_stPlayerInfoBasic.m_strPlayerName,
+        lblName.text = string.Format("{0} {1} (    {2})", strYear, pInfo.m_stPlayerInfoBasic.m_strPlayerName,
                                                 PlayerFunction.GetPlayerGrade(pInfo.m_stPlayerInfoBasic.m_fAvgAbility));
 
         // The tint comes from the licence player's card grade, not from the message type.
-        lbl2.color = GetColorLicensePlayer((eStatusMegaPhoneType)recvPacket.m_byType,
+        lblName.color = GetColorLicensePlayer((eStatusMegaPhoneType)recvPacket.m_byType,
                                            (T_stPlayerInfoBasic)recvPacket.m_vecPlayer[0]);
 
-        NGUITools.AddWidgetCollider(lbl2.gameObject);
-        UIEventListener.Get(lbl2.gameObject).onClick = OnPlayerInfoButton;
+        NGUITools.AddWidgetCollider(lblName.gameObject);
+        UIEventListener.Get(lblName.gameObject).onClick = OnPlayerInfoButton;
 
         // MakeLabel sets the scale to the font size, so the drawn width is scale times
         // relativeSize. For example, a scale of 16 and a relativeSize.x of 12.5 give a width of
         // 200.
-        float fTextLabelWidth = lbl1.transform.localScale.x * lbl1.relativeSize.x;
+        float fTextLabelWidth = lblLead.transform.localScale.x * lblLead.relativeSize.x;
         m_fTotalWidth = m_fTotalWidth + fTextLabelWidth;
 
         // Adds a 6-unit gap between the lead text and the player name.
         m_fTotalWidth = m_fTotalWidth + 6f;
 
         // Raises the larger italic name label by 2.5 so it sits level with the smaller lead text.
-        lbl2.transform.localPosition = new Vector3(m_fTotalWidth, lbl2.transform.localPosition.y + 2.5f, lbl2.transform.localPosition.z);
+        lblName.transform.localPosition = new Vector3(m_fTotalWidth, lblName.transform.localPosition.y + 2.5f, lblName.transform.localPosition.z);
         // The underline sits at a fixed y of -19.5 below the top-left pivot and starts at the name
         // label's left edge.
         sprLine.transform.localPosition = new Vector3(m_fTotalWidth, -19.5f, sprLine.transform.localPosition.z);
@@ -224,13 +224,13 @@ public class UIMegaPhoneItem : MonoBehaviour
 
         sprLine.color = UIDefineInfo.GetUIColor(255f, 150f, 0f, -1f);
 
-        float fTextLblWidth = lbl2.transform.localScale.x * lbl2.relativeSize.x;
+        float fNameLabelWidth = lblName.transform.localScale.x * lblName.relativeSize.x;
 
         // Sizing the underline waits one fixed update, so it runs after the label's new text has
         // been laid out.
-        StartCoroutine(coSetLine(lbl2, sprLine));
+        StartCoroutine(coSetLine(lblName, sprLine));
 
-        m_fTotalWidth = m_fTotalWidth + fTextLblWidth;
+        m_fTotalWidth = m_fTotalWidth + fNameLabelWidth;
 
         // The star's z is offset by 5 from its current value, so it is drawn at a different depth
         // from the labels.
@@ -250,47 +250,47 @@ public class UIMegaPhoneItem : MonoBehaviour
         arrSprite[0] = MakeSprite("BigCard", "card_s_star_m");
         arrSprite[1] = MakeSprite("common", "simple_color");
 
-        UILabel lbl1 = arrLabel[0];
-        UILabel lbl2 = arrLabel[1];
-        UILabel lbl3 = arrLabel[2];
+        UILabel lblLead = arrLabel[0];
+        UILabel lblName = arrLabel[1];
+        UILabel lblTail = arrLabel[2];
 
         UISprite sprStar = arrSprite[0];
         UISprite sprLine = arrSprite[1];
 
-        lbl1.text = string.Format("{0}님이 {1}에서", "m1", GetStringContent((eStatusMegaPhoneType)recvPacket.m_byType));
-        lbl2.text = string.Format("{0}' {1} (    {2})", ((T_stPlayerInfoBasic)recvPacket.m_vecPlayer[0]).m_byAge, "Neymar", 8);
-        lbl2.color = GetColorLicensePlayer((eStatusMegaPhoneType)recvPacket.m_byType,
+        lblLead.text = string.Format("{0}님이 {1}에서", "m1", GetStringContent((eStatusMegaPhoneType)recvPacket.m_byType));
+        lblName.text = string.Format("{0}' {1} (    {2})", ((T_stPlayerInfoBasic)recvPacket.m_vecPlayer[0]).m_byAge, "Neymar", 8);
+        lblName.color = GetColorLicensePlayer((eStatusMegaPhoneType)recvPacket.m_byType,
                                            (T_stPlayerInfoBasic)recvPacket.m_vecPlayer[0]);
 
-        NGUITools.AddWidgetCollider(lbl2.gameObject);
-        UIEventListener.Get(lbl2.gameObject).onClick = OnPlayerInfoButton;
-        lbl3.text = "영입하였습니다.";
+        NGUITools.AddWidgetCollider(lblName.gameObject);
+        UIEventListener.Get(lblName.gameObject).onClick = OnPlayerInfoButton;
+        lblTail.text = "영입하였습니다.";
 
-        float fTextLabelWidth = lbl1.transform.localScale.x * lbl1.relativeSize.x;
+        float fTextLabelWidth = lblLead.transform.localScale.x * lblLead.relativeSize.x;
         m_fTotalWidth = m_fTotalWidth + fTextLabelWidth;
 
         m_fTotalWidth = m_fTotalWidth + 6f;
 
-        lbl2.transform.localPosition = new Vector3(m_fTotalWidth, lbl2.transform.localPosition.y + 2.5f, lbl2.transform.localPosition.z);
+        lblName.transform.localPosition = new Vector3(m_fTotalWidth, lblName.transform.localPosition.y + 2.5f, lblName.transform.localPosition.z);
         sprLine.transform.localPosition = new Vector3(m_fTotalWidth, -19.5f, sprLine.transform.localPosition.z);
         sprLine.transform.localScale = new Vector3(2f, 2f, 1f);
 
         sprLine.color = UIDefineInfo.GetUIColor(255f, 150f, 0f, -1f);
 
-        float fTextLblWidth = lbl2.transform.localScale.x * lbl2.relativeSize.x;
+        float fNameLabelWidth = lblName.transform.localScale.x * lblName.relativeSize.x;
 
-        StartCoroutine(coSetLine(lbl2, sprLine));
+        StartCoroutine(coSetLine(lblName, sprLine));
 
-        m_fTotalWidth = m_fTotalWidth + fTextLblWidth;
+        m_fTotalWidth = m_fTotalWidth + fNameLabelWidth;
 
         sprStar.transform.localPosition = new Vector3(m_fTotalWidth - 40f, 5.25f, sprStar.transform.localPosition.z);
 
         m_fTotalWidth = m_fTotalWidth + 8f;
 
-        lbl3.transform.localPosition = new Vector3(m_fTotalWidth, lbl3.transform.localPosition.y, lbl3.transform.localPosition.z);
+        lblTail.transform.localPosition = new Vector3(m_fTotalWidth, lblTail.transform.localPosition.y, lblTail.transform.localPosition.z);
 
-        float fTextLabelWidth3 = lbl3.transform.localScale.x * lbl3.relativeSize.x;
-        m_fTotalWidth = m_fTotalWidth + fTextLabelWidth3;
+        float fTailLabelWidth = lblTail.transform.localScale.x * lblTail.relativeSize.x;
+        m_fTotalWidth = m_fTotalWidth + fTailLabelWidth;
         gameObject.transform.localPosition = new Vector3(appConfig.GetAppliedScreen().x / 2 - m_fTotalWidth / 2, gameObject.transform.localPosition.y, gameObject.transform.localPosition.z);
     }
 
