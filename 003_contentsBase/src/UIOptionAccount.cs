@@ -345,10 +345,10 @@ public class UIOptionAccount : MonoBehaviour {
 		{
 			// FindChild returning null makes .gameObject throw before the null test on the next
 			// line is reached.
-			GameObject	tempGo		= root_UI.transform.FindChild("pfb_Popup_Input(Clone)").gameObject;
-			if(tempGo != null && tempGo.GetComponent<UIPopup_Input>().m_uitPresentCode != null)
+			GameObject	goInputPopup		= root_UI.transform.FindChild("pfb_Popup_Input(Clone)").gameObject;
+			if(goInputPopup != null && goInputPopup.GetComponent<UIPopup_Input>().m_uitPresentCode != null)
 			{
-				string		szCode	= tempGo.GetComponent<UIPopup_Input>().m_uitPresentCode.label.text;
+				string		szCode	= goInputPopup.GetComponent<UIPopup_Input>().m_uitPresentCode.label.text;
 
 				// An empty code and the player's own code are rejected locally with different
 				// popups, and nothing is sent.
