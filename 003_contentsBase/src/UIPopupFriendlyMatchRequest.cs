@@ -259,13 +259,13 @@ public class UIPopupFriendlyMatchRequest : UIPopupBaseType
         m_pPopupBasic.SetPopup();
         m_pPopupBasic.LightSprite.transform.localScale = new Vector3(778, 393, 0);
         
-        SendMessage tempEvent = YesButton.GetComponent<SendMessage>();
-        tempEvent.gobEventTarget = gameObject;
-        tempEvent.strMethodName = "YesButtonEvent";
+        SendMessage buttonEvent = YesButton.GetComponent<SendMessage>();
+        buttonEvent.gobEventTarget = gameObject;
+        buttonEvent.strMethodName = "YesButtonEvent";
 
-        tempEvent = NoButton.GetComponent<SendMessage>();
-        tempEvent.gobEventTarget = gameObject;
-        tempEvent.strMethodName = "NoButtonEvent";
+        buttonEvent = NoButton.GetComponent<SendMessage>();
+        buttonEvent.gobEventTarget = gameObject;
+        buttonEvent.strMethodName = "NoButtonEvent";
 
         m_pPopupBasic.LogoSprite.gameObject.SetActive(false);
         m_pPopupBasic.BottomSprite.gameObject.SetActive(false);
