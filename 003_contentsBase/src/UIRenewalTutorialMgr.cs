@@ -388,9 +388,9 @@ public class UIRenewalTutorialMgr : utilCommon.utilSingleTon<UIRenewalTutorialMg
             m_pTutorialPopup = pRetGameObj.GetComponent(typeof(TutorialPopup)) as TutorialPopup;
 
             //Tutorial이 일부 UI의 버튼을 막기 위해서 손가락 모양의 스프라이트를 들고있는 Popup이 다른UI보다는 가장 앞에 있어야 한다.
-            Vector3 temp = m_pTutorialPopup.transform.localPosition;
-            temp.z = -700f;
-            m_pTutorialPopup.transform.localPosition = temp;
+            Vector3 vecPos = m_pTutorialPopup.transform.localPosition;
+            vecPos.z = -700f;
+            m_pTutorialPopup.transform.localPosition = vecPos;
         }
         // The popup is activated before the switch below picks a tutorial. When that switch falls
         // through to default, EndTutorial closes the popup again.
