@@ -75,7 +75,7 @@ public class TutoringTargetAbilityStats : MonoBehaviour
     private bool bGK;
     private bool isableAbility = false;
 
-    private byte bMaxExperienceLevel = 0;
+    private byte byMaxExperienceLevel = 0;
     private int iAbilityMaxLevel;
     private T_stPlayerAbilityExpand m_TargetAbilityExpand = new T_stPlayerAbilityExpand();
     private T_stPlayerInfo m_TargetCardInfo = new T_stPlayerInfo();
@@ -165,7 +165,7 @@ public class TutoringTargetAbilityStats : MonoBehaviour
         else
         {
             // 최대 Lv 값.
-            bMaxExperienceLevel = 0;
+            byMaxExperienceLevel = 0;
 
             // In debug mode the label also shows current experience over the experience needed for
             // the next level.
@@ -182,18 +182,18 @@ public class TutoringTargetAbilityStats : MonoBehaviour
             dataLinkBase linkData = theManagerBaseData.Instance.GetTableData(TTYPE.eData_PlayerExp);
  
             List<IBaseData> pData = linkData.GetLinked();
-            // Counts the rows of the player experience table, so bMaxExperienceLevel is the row
+            // Counts the rows of the player experience table, so byMaxExperienceLevel is the row
             // count. The highest reachable level is taken as count - 1; with 12 rows that is 11.
             foreach (IBaseData data in pData)
             {
-                bMaxExperienceLevel++;
+                byMaxExperienceLevel++;
             }
 
             // 경험치가 최대 일 때 '최대'로 표시
-            if (bMaxExperienceLevel != 0 && bMaxExperienceLevel - 1 == pPlayerData.m_byExperienceLevel)
+            if (byMaxExperienceLevel != 0 && byMaxExperienceLevel - 1 == pPlayerData.m_byExperienceLevel)
             {
                 comMexLevel.SetActive(true);
-                comMexLevelLabel.text = string.Format("MAX {0}", (bMaxExperienceLevel - 1).ToString());
+                comMexLevelLabel.text = string.Format("MAX {0}", (byMaxExperienceLevel - 1).ToString());
             }
             else
             {
@@ -206,7 +206,7 @@ public class TutoringTargetAbilityStats : MonoBehaviour
         float fExpVal = 1f;
 
         // 경험치가 최대 Lvel이 아닐 떄.
-        if (pPlayerData.m_byExperienceLevel < bMaxExperienceLevel - 1)
+        if (pPlayerData.m_byExperienceLevel < byMaxExperienceLevel - 1)
         {
             int iLevel;
             // Level 0 and level 1 both compare against the experience needed for level 1.
@@ -1270,7 +1270,7 @@ public class TutoringTargetAbilityStats : MonoBehaviour
         int iLevel = m_TargetCardInfo.m_byExperienceLevel;
         int iExp = m_TargetCardInfo.m_nExp;
 
-        if (bMaxExperienceLevel - 1 <= iLevel)
+        if (byMaxExperienceLevel - 1 <= iLevel)
             return;
 
         // 선수 다음 경험치
@@ -1338,9 +1338,9 @@ public class TutoringTargetAbilityStats : MonoBehaviour
         else
         {
             // The shown level never goes above the top level.
-            if(iIdxLevel > bMaxExperienceLevel - 1)
+            if(iIdxLevel > byMaxExperienceLevel - 1)
             {
-                iIdxLevel = bMaxExperienceLevel - 1;
+                iIdxLevel = byMaxExperienceLevel - 1;
             }
 
             if (appConfig.GetConfigBoolean(appConfig.E_ConfigType.DebugMode))
@@ -1353,14 +1353,14 @@ public class TutoringTargetAbilityStats : MonoBehaviour
                 comExpLevel.text = "Lv." + iIdxLevel.ToString();
             }
             
-            if (bMaxExperienceLevel != 0)
+            if (byMaxExperienceLevel != 0)
             {
                 // The MAX badge depends on a fixed level 11, not on the table count as in
                 // SetBasicData.
                 if (iIdxLevel == 11)     // 선수 경험치 최고 레벨
                 {
                     comMexLevel.SetActive(true);
-                    comMexLevelLabel.text = string.Format("MAX {0}", (bMaxExperienceLevel - 1).ToString());
+                    comMexLevelLabel.text = string.Format("MAX {0}", (byMaxExperienceLevel - 1).ToString());
                 }
                 else
                 {
@@ -1373,7 +1373,7 @@ public class TutoringTargetAbilityStats : MonoBehaviour
             }
         }
 
-        if (iIdxLevel < bMaxExperienceLevel - 1)
+        if (iIdxLevel < byMaxExperienceLevel - 1)
         {
             int iNextLevel;
 
@@ -1405,7 +1405,7 @@ public class TutoringTargetAbilityStats : MonoBehaviour
                 fValPerExp = 1f;
             }
         }
-        else if(iIdxLevel >= bMaxExperienceLevel - 1)
+        else if(iIdxLevel >= byMaxExperienceLevel - 1)
         {
             // 경험치 최대일 경우 경험치바 full
             fValPerExp = 1f;

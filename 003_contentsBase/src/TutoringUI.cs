@@ -677,30 +677,30 @@ public class TutoringUI : MonoBehaviour
 		}
 	}
 
-	private int bMaxExperienceLevel;
-	private int bMaxExp;
+	private int nMaxExperienceLevel;
+	private int nMaxExp;
 
 	//- 능력치 최대 경험치 구하기
 	public void SetMaxExperienceLevel()
 	{
-		// bMaxExperienceLevel is set to the number of rows in the experience table, and bMaxExp to
+		// nMaxExperienceLevel is set to the number of rows in the experience table, and nMaxExp to
 		// the experience value of the row whose index is count - 1.
-		bMaxExperienceLevel = 0;
+		nMaxExperienceLevel = 0;
 		dataCommon.dataLinkBase _dataPlayerExp = utilCommon.utilSingleTon<theManagerBaseData>.Instance.GetTableData(TTYPE.eData_PlayerExp);
 		List<dataCommon.IBaseData> l = _dataPlayerExp.GetLinked();
 
 		foreach (dataCommon.IBaseData o in l)
 		{
-			bMaxExperienceLevel++;
+			nMaxExperienceLevel++;
 		}
 
 		foreach (dataCommon.IBaseData o in l)
 		{
 			hdPlayerExp _dataPlayerInfoExp = o as hdPlayerExp;
 
-			if (o.GetIndex() == (bMaxExperienceLevel - 1))
+			if (o.GetIndex() == (nMaxExperienceLevel - 1))
 			{
-				bMaxExp = _dataPlayerInfoExp.m_nExpValue;
+				nMaxExp = _dataPlayerInfoExp.m_nExpValue;
 			}
 		}
 	}
@@ -750,9 +750,9 @@ public class TutoringUI : MonoBehaviour
 				}
 
 				// The MAX mark is only checked for players at or beyond the last level in the
-				// experience table; bMaxExperienceLevel is 0 when the table is empty, which skips
+				// experience table; nMaxExperienceLevel is 0 when the table is empty, which skips
 				// the check.
-				if (0 != bMaxExperienceLevel && bMaxExperienceLevel - 1 <= _csSelectItme.m_PlayerInfo.m_byExperienceLevel)
+				if (0 != nMaxExperienceLevel && nMaxExperienceLevel - 1 <= _csSelectItme.m_PlayerInfo.m_byExperienceLevel)
 				{
 					// 최대 능력치 도달 
 					if (utilCommon.utilSingleTon<TutoringMgr>.Instance.CheckFullAbilityExpand(_csSelectItme.m_PlayerInfo) == true)
