@@ -642,14 +642,14 @@ public class Training : MonoBehaviour
     public void RefreshRecovery(int nDeltaVal)
     {
         // Stamina is capped at 100. For example, 90 plus a delta of 25 becomes 100.
-        byte b = UIDefineInfo.GetPlayerStamina(m_pTrainingItemForRecovery.m_tPlayerInfo);
-        b += (byte)nDeltaVal;
-        if (b > 100)
+        byte byStamina = UIDefineInfo.GetPlayerStamina(m_pTrainingItemForRecovery.m_tPlayerInfo);
+        byStamina += (byte)nDeltaVal;
+        if (byStamina > 100)
         {
-            b = 100;
+            byStamina = 100;
         }
-        m_pTrainingItemForRecovery.m_tPlayerInfo.m_stPlayerInfoBasic.m_byStamina = b;
-        RefreshRecoveryUI(b);
+        m_pTrainingItemForRecovery.m_tPlayerInfo.m_stPlayerInfoBasic.m_byStamina = byStamina;
+        RefreshRecoveryUI(byStamina);
         appCommon.appDataMain appDataMain = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0L);
         if (appDataMain != null)
         {
