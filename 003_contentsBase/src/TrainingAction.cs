@@ -626,13 +626,13 @@ public class TrainingAction : MonoBehaviour
         Vector2 size = m_lblTrainingType.relativeSize;
         int fontSize = m_lblTrainingType.font.size;
 
-        float a = size.x * m_lblTrainingType.transform.localScale.x;
+        float fTextWidth = size.x * m_lblTrainingType.transform.localScale.x;
         
         m_sprTrainingType.spriteName = stPicName;
         // The icon's x is the label's x minus the scaled text width and minus the icon's own scale
         // width. This places the icon just left of the label, which assumes the label is
         // right-aligned.
-        m_sprTrainingType.transform.localPosition = new Vector3(m_lblTrainingType.transform.localPosition.x - (a) - m_sprTrainingType.transform.localScale.x, m_sprTrainingType.transform.localPosition.y, m_sprTrainingType.transform.localPosition.z);
+        m_sprTrainingType.transform.localPosition = new Vector3(m_lblTrainingType.transform.localPosition.x - (fTextWidth) - m_sprTrainingType.transform.localScale.x, m_sprTrainingType.transform.localPosition.y, m_sprTrainingType.transform.localPosition.z);
     }
 
     private void SetBarValue()
