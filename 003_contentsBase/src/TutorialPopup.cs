@@ -720,11 +720,11 @@ public partial class TutorialPopup : MonoBehaviour
 					sponsorAreaData.vPos.z														= 0.0f;
 					
 					// 복제한 o에서 작업.
-					Vector3	gobsize	= pSponsorSelect.m_pSponsorSelectList.gobSponsorList2.transform.GetChild(Loop).gameObject.GetComponent<SponsorItem>().gobBgBox.transform.localScale;
+					Vector3	vecSize	= pSponsorSelect.m_pSponsorSelectList.gobSponsorList2.transform.GetChild(Loop).gameObject.GetComponent<SponsorItem>().gobBgBox.transform.localScale;
 					// Enlarges the outline by 7% so it surrounds the item, so 200 becomes 214.
-					gobsize.x *= 1.07f;
-					gobsize.y *= 1.07f;
-					sponsorAreaData.vSzie	= gobsize;
+					vecSize.x *= 1.07f;
+					vecSize.y *= 1.07f;
+					sponsorAreaData.vSzie	= vecSize;
 					// vPos and vSzie are final before this call, and AllTargetAreaSet later reads
 					// vScreen as this area's rectangle.
 					sponsorAreaData.AreaScreenInit();
@@ -788,11 +788,11 @@ public partial class TutorialPopup : MonoBehaviour
 			// 미션 툴팁 처리.
 			TutorialAreaData	targetAreaData	= new TutorialAreaData();
 
-			Vector3	gobMissionSelectSize	= pSponsorSelect_2.m_pSponsorMissionSelectList.m_SponsorMissionSelectItemList[0].MissionList[0].GetObject(0).GetComponent<BoxCollider>().size;
+			Vector3	vecMissionSelectSize	= pSponsorSelect_2.m_pSponsorMissionSelectList.m_SponsorMissionSelectItemList[0].MissionList[0].GetObject(0).GetComponent<BoxCollider>().size;
 			// The width is widened to four collider widths plus 5, so 100 becomes 405.
-			gobMissionSelectSize.x	= gobMissionSelectSize.x * 4.0f + 5.0f;
+			vecMissionSelectSize.x	= vecMissionSelectSize.x * 4.0f + 5.0f;
 			// 수정한 사이즈 지정.
-			targetAreaData.vSzie	= gobMissionSelectSize;
+			targetAreaData.vSzie	= vecMissionSelectSize;
 			
 			// 타겟의 스케일은 이상하지만 여기는 따로 처리 안해준다.
 			// 기본 스케일에 맞춰서 설정한다.
