@@ -146,23 +146,23 @@ public class TrainingAction : MonoBehaviour
             m_pAbility[i].gameObject.SetActive(false);
         }
 
-        List<T_stPlayerTrainingResult> lttmp = new List<T_stPlayerTrainingResult>();
+        List<T_stPlayerTrainingResult> ltTrainingResult = new List<T_stPlayerTrainingResult>();
 
         // Only results whose player is in m_listPlayers are kept. Results for unknown serials are
-        // dropped, so later indexes into lttmp and m_ltTrainingInfo line up with each other.
+        // dropped, so later indexes into ltTrainingResult and m_ltTrainingInfo line up with each other.
         for (int i = 0; i < TrainingMgr.Instance.m_vecTrainingResult.Count; i++)
         {
             for (int j = 0; j < TrainingMgr.Instance.m_listPlayers.Count; j++)
             {
                 if (TrainingMgr.Instance.m_vecTrainingResult[i].m_serialPlayer == TrainingMgr.Instance.m_listPlayers[j].m_stPlayerInfoBasic.m_serialPlayer)
                 {
-                    lttmp.Add(TrainingMgr.Instance.m_vecTrainingResult[i]);
+                    ltTrainingResult.Add(TrainingMgr.Instance.m_vecTrainingResult[i]);
                     break;
                 }
             }
         }
 
-        for (int i = 0; i < lttmp.Count; i++)
+        for (int i = 0; i < ltTrainingResult.Count; i++)
         {
             m_pScrollItem.Add(NGUITools.AddChild(m_gd.gameObject, m_dbcScrollItem.gameObject).GetComponent<TrainingActionPlayerItem>());
             m_pScrollItem[i].gameObject.layer = m_dbcScrollItem.gameObject.layer;
@@ -173,7 +173,7 @@ public class TrainingAction : MonoBehaviour
 
             for (int j = 0; j < TrainingMgr.Instance.m_listPlayers.Count; j++)
             {
-                if (lttmp[i].m_serialPlayer == TrainingMgr.Instance.m_listPlayers[j].m_stPlayerInfoBasic.m_serialPlayer)
+                if (ltTrainingResult[i].m_serialPlayer == TrainingMgr.Instance.m_listPlayers[j].m_stPlayerInfoBasic.m_serialPlayer)
                 {
                     appLog.Log("TrainingAction SetScroll : " + TrainingMgr.Instance.m_listPlayers[j].m_stPlayerInfoBasic.m_strPlayerName + " m_fAvgAbility : " + TrainingMgr.Instance.m_listPlayers[j].m_stPlayerInfoBasic.m_fAvgAbility);
                     
@@ -190,7 +190,7 @@ public class TrainingAction : MonoBehaviour
 
                     m_ltStamina.Add(playerStamina);
 
-                    TrainingMgr.Instance.m_listPlayers[j].m_stPlayerInfoBasic.m_byStamina = lttmp[i].m_byStamina;
+                    TrainingMgr.Instance.m_listPlayers[j].m_stPlayerInfoBasic.m_byStamina = ltTrainingResult[i].m_byStamina;
 
                     byte minStamina = UIDefineInfo.GetMiniumStamina(contentsBase.ePlayerTrainigType.ePlayerTraining_Att);
 
@@ -206,11 +206,11 @@ public class TrainingAction : MonoBehaviour
                         TrainingMgr.Instance.m_listPlayers[j].m_stPlayerInfoBasic.m_stStaminaLastUpdateTime = dataMain.GetServerMinidate();
                     }
 
-                    byte nUseStamina = lttmp[i].m_useStamina;
+                    byte nUseStamina = ltTrainingResult[i].m_useStamina;
                     m_ltUseStamina.Add(nUseStamina);
 
                     // The result type is read from m_vecTrainingResult[i], but i indexes the
-                    // filtered lttmp. The two match only while no results were dropped by the
+                    // filtered ltTrainingResult. The two match only while no results were dropped by the
                     // filter at 140.
                     if (TrainingMgr.Instance.m_vecTrainingResult[i].m_eTrainingResultType == contentsBase.eTrainingResultType.eTrainingResultType_Success)
                     {
@@ -244,27 +244,27 @@ public class TrainingAction : MonoBehaviour
                     break;
                 }
             }
-            appLog.Log(lttmp[i].m_vecTrainingResult.Length() + " " + TrainingMgr.Instance.m_vecTrainingResult[i].m_eTrainingResultType);
+            appLog.Log(ltTrainingResult[i].m_vecTrainingResult.Length() + " " + TrainingMgr.Instance.m_vecTrainingResult[i].m_eTrainingResultType);
 
             // Each ability gain fills the next ability slot on the row. The row must have at least
             // as many m_pAbility entries as there are gains.
-            for (int j = 0; j < lttmp[i].m_vecTrainingResult.Length(); j++)
+            for (int j = 0; j < ltTrainingResult[i].m_vecTrainingResult.Length(); j++)
             {
                 m_pScrollItem[i].m_pAbility[j].gameObject.SetActive(true);
-                m_pScrollItem[i].m_pAbility[j].m_lblTitle.text = GetStringAbility((lttmp[i].m_vecTrainingResult[j] as T_stTrainingResult).m_eAbilPlayer);
+                m_pScrollItem[i].m_pAbility[j].m_lblTitle.text = GetStringAbility((ltTrainingResult[i].m_vecTrainingResult[j] as T_stTrainingResult).m_eAbilPlayer);
 
                 m_pScrollItem[i].m_ulNotUpgrade.gameObject.SetActive(false);
 
                 //훈련결과마다 보여주는 포인트가 다르기 때문에 체크 이제 나옴
-                if ((lttmp[i].m_vecTrainingResult[j] as T_stTrainingResult).m_increasePoint == 1)
+                if ((ltTrainingResult[i].m_vecTrainingResult[j] as T_stTrainingResult).m_increasePoint == 1)
                 {
                     m_pScrollItem[i].m_pAbility[j].m_sprStatPoint.spriteName = "Training_Icon_Growth_1";
                 }
-                else if ((lttmp[i].m_vecTrainingResult[j] as T_stTrainingResult).m_increasePoint == 2)
+                else if ((ltTrainingResult[i].m_vecTrainingResult[j] as T_stTrainingResult).m_increasePoint == 2)
                 {
                     m_pScrollItem[i].m_pAbility[j].m_sprStatPoint.spriteName = "Training_Icon_Growth_2";
                 }
-                else if ((lttmp[i].m_vecTrainingResult[j] as T_stTrainingResult).m_increasePoint == 3)
+                else if ((ltTrainingResult[i].m_vecTrainingResult[j] as T_stTrainingResult).m_increasePoint == 3)
                 {
                     m_pScrollItem[i].m_pAbility[j].m_sprStatPoint.spriteName = "Training_Icon_Growth_3";
                 }
@@ -274,7 +274,7 @@ public class TrainingAction : MonoBehaviour
                 // This adds the gain into the stored ability of m_ltTrainingInfo[i] through ref
                 // and shows the new value. Since the same player object sits in m_listPlayers, the
                 // average and price recomputed below see the raised ability.
-                m_pScrollItem[i].m_pAbility[j].m_lblValue.text = SetAbilityData(ref m_ltTrainingInfo[i].m_stAbility, (lttmp[i].m_vecTrainingResult[j] as T_stTrainingResult).m_eAbilPlayer, (lttmp[i].m_vecTrainingResult[j] as T_stTrainingResult).m_increasePoint).ToString();
+                m_pScrollItem[i].m_pAbility[j].m_lblValue.text = SetAbilityData(ref m_ltTrainingInfo[i].m_stAbility, (ltTrainingResult[i].m_vecTrainingResult[j] as T_stTrainingResult).m_eAbilPlayer, (ltTrainingResult[i].m_vecTrainingResult[j] as T_stTrainingResult).m_increasePoint).ToString();
 
                 for (int k = 0; k < TrainingMgr.Instance.m_listPlayers.Count; k++)
                 {
@@ -306,11 +306,11 @@ public class TrainingAction : MonoBehaviour
 
             // The skill line is shown if any additional point is of skill type. Entries of other
             // types, or that are not T_stTrainingAdditionalPoint, are ignored.
-            if (lttmp[i].m_vecTrainingAdditionalPoint != null && 0 < lttmp[i].m_vecTrainingAdditionalPoint.Length())
+            if (ltTrainingResult[i].m_vecTrainingAdditionalPoint != null && 0 < ltTrainingResult[i].m_vecTrainingAdditionalPoint.Length())
             {
-                for (int j = 0; j < lttmp[i].m_vecTrainingAdditionalPoint.Length(); j++)
+                for (int j = 0; j < ltTrainingResult[i].m_vecTrainingAdditionalPoint.Length(); j++)
                 {
-                    T_stTrainingAdditionalPoint tp = lttmp[i].m_vecTrainingAdditionalPoint[j] as T_stTrainingAdditionalPoint;
+                    T_stTrainingAdditionalPoint tp = ltTrainingResult[i].m_vecTrainingAdditionalPoint[j] as T_stTrainingAdditionalPoint;
 
                     if (tp == null) continue;
 
