@@ -96,8 +96,8 @@ public partial class TutorialPopup : MonoBehaviour
 
                     TutorialAreaData pItemArea = new TutorialAreaData(); 
 
-                    Vector3 vTemp = pMainRobby.gobInvenBtn.GetComponent<BoxCollider>().size;
-                    pItemArea.vSzie = vTemp;
+                    Vector3 vSize = pMainRobby.gobInvenBtn.GetComponent<BoxCollider>().size;
+                    pItemArea.vSzie = vSize;
 
                     // Placing the helper at the button's world position and then reading its
                     // localPosition converts the button's position into the tutorial's own local
@@ -192,8 +192,8 @@ public partial class TutorialPopup : MonoBehaviour
 
                     TutorialAreaData pItemArea = new TutorialAreaData(); 
 
-                    Vector3 vTemp = gobItem.GetComponent<BoxCollider>().size;
-                    pItemArea.vSzie = vTemp;
+                    Vector3 vSize = gobItem.GetComponent<BoxCollider>().size;
+                    pItemArea.vSzie = vSize;
 
                     m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = gobItem.transform.position;
                     pItemArea.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
@@ -257,8 +257,8 @@ public partial class TutorialPopup : MonoBehaviour
 
                     TutorialAreaData pItemArea = new TutorialAreaData(); 
 
-                    Vector3 vTemp = gobItem.GetComponent<BoxCollider>().size;
-                    pItemArea.vSzie = vTemp;
+                    Vector3 vSize = gobItem.GetComponent<BoxCollider>().size;
+                    pItemArea.vSzie = vSize;
 
                     m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = gobItem.transform.position;
                     pItemArea.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
@@ -325,8 +325,8 @@ public partial class TutorialPopup : MonoBehaviour
 
                     TutorialAreaData pItemArea = new TutorialAreaData(); 
 
-                    Vector3 vTemp = gobItem.GetComponent<BoxCollider>().size;
-                    pItemArea.vSzie = vTemp;
+                    Vector3 vSize = gobItem.GetComponent<BoxCollider>().size;
+                    pItemArea.vSzie = vSize;
                     // The highlight is shrunk to less than the collider size. For example, 160x90
                     // becomes 140x60.
                     pItemArea.vSzie.x -= 20f;
@@ -405,8 +405,8 @@ public partial class TutorialPopup : MonoBehaviour
 
                     TutorialAreaData pItemArea = new TutorialAreaData(); 
 
-                    Vector3 vTemp = gobItem.GetComponent<BoxCollider>().size;
-                    pItemArea.vSzie = vTemp;
+                    Vector3 vSize = gobItem.GetComponent<BoxCollider>().size;
+                    pItemArea.vSzie = vSize;
                     // Both sides are trimmed, with the height cut more (50) than the width (20). A
                     // 160x150 collider becomes 140x100.
                     pItemArea.vSzie.x -= 20f;
@@ -465,8 +465,8 @@ public partial class TutorialPopup : MonoBehaviour
                     pMessageComponent.gobEventTarget = this.gameObject;
                     pMessageComponent.strMethodName = "OnClickCheck";
 
-                    Vector3 vTemp = pMailBox.m_pInventory.m_PlayerBtn.GetComponent<BoxCollider>().size;
-                    pItemArea.vSzie = vTemp;
+                    Vector3 vSize = pMailBox.m_pInventory.m_PlayerBtn.GetComponent<BoxCollider>().size;
+                    pItemArea.vSzie = vSize;
 
                     m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = pMailBox.m_pInventory.m_PlayerBtn.transform.position;
                     pItemArea.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
@@ -501,14 +501,14 @@ public partial class TutorialPopup : MonoBehaviour
 
                     // The popup is found by its instantiated clone name. Renaming the prefab or
                     // creating it under another name breaks this lookup.
-                    GameObject pTemp = GameObject.Find("pfb_Popup_SponsorMission(Clone)" );
+                    GameObject gobSponsorMissionPopup = GameObject.Find("pfb_Popup_SponsorMission(Clone)" );
              
-                    if (pTemp == null)
+                    if (gobSponsorMissionPopup == null)
                     {
                         appLog.LogError("pfb_Popup_SponsorMission(Clone) == null 없음");
                         return false;
                     }
-                    SponsorMissionPopup pSponsorMissionPopup = pTemp.GetComponent< SponsorMissionPopup >();
+                    SponsorMissionPopup pSponsorMissionPopup = gobSponsorMissionPopup.GetComponent< SponsorMissionPopup >();
 
                     if(pSponsorMissionPopup == null)
                     {
@@ -520,8 +520,8 @@ public partial class TutorialPopup : MonoBehaviour
 
                     // The popup's OK button is only highlighted here, with no click forwarding
                     // added.
-                    Vector3 vTemp = pSponsorMissionPopup.ibtnOK.GetComponent<BoxCollider>().size;
-                    pItemArea.vSzie = vTemp;
+                    Vector3 vSize = pSponsorMissionPopup.ibtnOK.GetComponent<BoxCollider>().size;
+                    pItemArea.vSzie = vSize;
 
                     m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = pSponsorMissionPopup.ibtnOK.transform.position;
                     pItemArea.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
@@ -604,8 +604,8 @@ public partial class TutorialPopup : MonoBehaviour
 
                     TutorialAreaData pItemArea = new TutorialAreaData(); 
 
-                    Vector3 vTemp = pMailBox.m_gobBackBtn.GetComponent<BoxCollider>().size;
-                    pItemArea.vSzie = vTemp;
+                    Vector3 vSize = pMailBox.m_gobBackBtn.GetComponent<BoxCollider>().size;
+                    pItemArea.vSzie = vSize;
 
                     m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = pMailBox.m_gobBackBtn.transform.position;
                     pItemArea.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
