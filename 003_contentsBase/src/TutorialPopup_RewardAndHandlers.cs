@@ -87,16 +87,16 @@ public partial class TutorialPopup : MonoBehaviour
 
                 // Finds the popup by the clone name Unity gives instances of this prefab, so it
                 // must come from that prefab.
-                GameObject SponsorMissionPopup_Temp = GameObject.Find("pfb_Popup_SponsorMission(Clone)");
-                if (null == SponsorMissionPopup_Temp)
+                GameObject gobSponsorMissionPopup = GameObject.Find("pfb_Popup_SponsorMission(Clone)");
+                if (null == gobSponsorMissionPopup)
                 {
                     appLog.LogError("pfb_Popup_SponsorMission(Clone) == null 없음");
                     return false;
                 }
 
-                SponsorMissionPopup pSponsorMissionPopup_Temp = SponsorMissionPopup_Temp.GetComponent<SponsorMissionPopup>();
+                SponsorMissionPopup pFoundSponsorMissionPopup = gobSponsorMissionPopup.GetComponent<SponsorMissionPopup>();
 
-                if (null == pSponsorMissionPopup_Temp)
+                if (null == pFoundSponsorMissionPopup)
                 {
                     appLog.LogError("pSponsorMissionPopup == null 없음");
                     return false;
@@ -105,12 +105,12 @@ public partial class TutorialPopup : MonoBehaviour
                 TutorialAreaData MissionAreaData = new TutorialAreaData();
 
                 // The highlight area takes the OK button's collider size.
-                Vector3 vOkButtonSize_Temp = pSponsorMissionPopup_Temp.ibtnOK.GetComponent<BoxCollider>().size;
+                Vector3 vOkButtonSize = pFoundSponsorMissionPopup.ibtnOK.GetComponent<BoxCollider>().size;
                 {
-                    MissionAreaData.vSzie = vOkButtonSize_Temp;
+                    MissionAreaData.vSzie = vOkButtonSize;
                     // Moves the item's target marker to the button in world space, then reads its
                     // local position to get the button in overlay coordinates.
-                    m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = pSponsorMissionPopup_Temp.ibtnOK.transform.position;
+                    m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = pFoundSponsorMissionPopup.ibtnOK.transform.position;
                     MissionAreaData.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
                     {
                         // Flattens depth so the highlight is not offset in z.
