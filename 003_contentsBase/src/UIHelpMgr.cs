@@ -1184,7 +1184,7 @@ public class UIHelpMgr : MonoBehaviour
 
         GameObject pnl_PlayerSelectTypeItems = GameObject.Find("pnl_PlayerSelectTypeItems");
         GameObject grd_PlayerSelectTypeItems = null;
-        string strPopTemp = string.Empty;
+        string strPopHolder = string.Empty;
         if (pnl_PlayerSelectTypeItems != null)
         {
             // A temporary holder under the type-item panel receives copies of the list items. It
@@ -1197,7 +1197,7 @@ public class UIHelpMgr : MonoBehaviour
             // The holder is put on the NGUI_2D layer so its copies render with the rest of the UI.
             grd_PlayerSelectTypeItems.layer = LayerMask.NameToLayer("NGUI_2D");
             grd_PlayerSelectTypeItems.transform.localPosition = pnl_PlayerSelectTypeItems.transform.localPosition;
-            strPopTemp = grd_PlayerSelectTypeItems.name;
+            strPopHolder = grd_PlayerSelectTypeItems.name;
         }
 
         GameObject helpSingle = GameObject.Find("pnl_PlayerSelectTypeItems");
@@ -1250,7 +1250,7 @@ public class UIHelpMgr : MonoBehaviour
         {
             new S_HelpImageItem(strPop, new Vector3(0.0f, 0.0f), "$KeyString:Help_tooltip_SQAUD_14", UIWidget.Pivot.Left, childObject, true, S_HelpImageItem.eTextPivot.None, 0.0f, 0.0f, null, 0, new Vector3(), S_HelpImageItem.eBoxType.Type_1),
             new S_HelpImageItem(strBtnId, new Vector3(0.0f, 0.0f), "$KeyString:Help_tooltip_SQAUD_15", UIWidget.Pivot.Right, childObject, true, S_HelpImageItem.eTextPivot.None, 0.0f, 0.0f, null, 0, new Vector3(), S_HelpImageItem.eBoxType.Type_1),
-            new S_HelpImageItem(strPopTemp, new Vector3(988.0f, -102.0f), "$KeyString:Help_tooltip_SQAUD_16", UIWidget.Pivot.Right, childObject, true, S_HelpImageItem.eTextPivot.None, 0.0f, 0.0f, obj_MakePopUp2, 0, new Vector3(), S_HelpImageItem.eBoxType.Type_1),
+            new S_HelpImageItem(strPopHolder, new Vector3(988.0f, -102.0f), "$KeyString:Help_tooltip_SQAUD_16", UIWidget.Pivot.Right, childObject, true, S_HelpImageItem.eTextPivot.None, 0.0f, 0.0f, obj_MakePopUp2, 0, new Vector3(), S_HelpImageItem.eBoxType.Type_1),
             new S_HelpImageItem("btn_AutoSelect", new Vector3(-200.0f, 0.0f), "$KeyString:NewHelp_SelectPlayer_UiDes_1", UIWidget.Pivot.BottomLeft, childObject, true, S_HelpImageItem.eTextPivot.None, 0.0f, 0.0f, null, 300, new Vector3(), S_HelpImageItem.eBoxType.Type_1)
         };
         AddPage(pageScript);
@@ -1723,12 +1723,12 @@ public class UIHelpMgr : MonoBehaviour
                     {
                         item_0000.SetActive(true);
                         strTeamDate = item_0000.name;
-                        RenewalLeagueScheduleDateListItem comTemp = item_0000.GetComponent<RenewalLeagueScheduleDateListItem>();
-                        if (comTemp != null)
+                        RenewalLeagueScheduleDateListItem comDateItem = item_0000.GetComponent<RenewalLeagueScheduleDateListItem>();
+                        if (comDateItem != null)
                         {
                             // The date has no padding, so 5 March reads as "2024-3-5" for that
                             // year.
-                            comTemp.m_lblDate.text = string.Format("{0}-{1}-{2}", System.DateTime.Now.Year, System.DateTime.Now.Month, System.DateTime.Now.Day);
+                            comDateItem.m_lblDate.text = string.Format("{0}-{1}-{2}", System.DateTime.Now.Year, System.DateTime.Now.Month, System.DateTime.Now.Day);
                         }
                     }
                 }
@@ -1749,31 +1749,31 @@ public class UIHelpMgr : MonoBehaviour
                         clone_item_0000.transform.localPosition = new Vector3(180, -277f, -20f);
                         strPop = clone_item_0000.name;
 
-                        RenewalLeagueScheduleListItem comTemp = clone_item_0000.GetComponent<RenewalLeagueScheduleListItem>();
-                        if (comTemp != null)
+                        RenewalLeagueScheduleListItem comMatchItem = clone_item_0000.GetComponent<RenewalLeagueScheduleListItem>();
+                        if (comMatchItem != null)
                         {
-                            comTemp.m_sprLeagueIcon.spriteName = "Fixtures_Icon_RL"; // 리그 아이콘
-                            comTemp.m_lblLeagueTitle.text = string.Empty; // 리그 타이틀
+                            comMatchItem.m_sprLeagueIcon.spriteName = "Fixtures_Icon_RL"; // 리그 아이콘
+                            comMatchItem.m_lblLeagueTitle.text = string.Empty; // 리그 타이틀
 
                             appDataTeamBasic pBasicData = (appDataTeamBasic)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamBasic, 0);
                             if (pBasicData != null)
                             {
-                                comTemp.m_lblHomeTeamName.text = pBasicData.m_stTeamBasic.m_strTeamName; // 팀 이름
+                                comMatchItem.m_lblHomeTeamName.text = pBasicData.m_stTeamBasic.m_strTeamName; // 팀 이름
                             }
 
-                            comTemp.m_lblAwayTeamName.text = "OneForEleven";
+                            comMatchItem.m_lblAwayTeamName.text = "OneForEleven";
 
                             // Hour and minute are padded to two digits, so 9:05 reads as "09:05".
-                            comTemp.m_lblGameTime.text = string.Format("{0}:{1}", System.DateTime.Now.Hour.ToString("00"), System.DateTime.Now.Minute.ToString("00")); // 게임 시간
-                            comTemp.m_lblHomeScore1.text = string.Empty; // 전반 점수
-                            comTemp.m_lblAwayScore1.text = string.Empty;
-                            comTemp.m_lblHomeScore2.text = string.Empty; // 후반 점수
-                            comTemp.m_lblAwayScore2.text = string.Empty;
+                            comMatchItem.m_lblGameTime.text = string.Format("{0}:{1}", System.DateTime.Now.Hour.ToString("00"), System.DateTime.Now.Minute.ToString("00")); // 게임 시간
+                            comMatchItem.m_lblHomeScore1.text = string.Empty; // 전반 점수
+                            comMatchItem.m_lblAwayScore1.text = string.Empty;
+                            comMatchItem.m_lblHomeScore2.text = string.Empty; // 후반 점수
+                            comMatchItem.m_lblAwayScore2.text = string.Empty;
 
-                            comTemp.m_goResultAfter.SetActive(false);
-                            comTemp.m_sprCenterVS.gameObject.SetActive(true);
+                            comMatchItem.m_goResultAfter.SetActive(false);
+                            comMatchItem.m_sprCenterVS.gameObject.SetActive(true);
 
-                            comTemp.m_sprHomeEmblem.SetTextureRuntime(UIDefineInfo.GetEmblemImage(pBasicData.m_stTeamBasic.m_indexEmblem));
+                            comMatchItem.m_sprHomeEmblem.SetTextureRuntime(UIDefineInfo.GetEmblemImage(pBasicData.m_stTeamBasic.m_indexEmblem));
                         }
                     }
                 }
@@ -2987,7 +2987,7 @@ public class UIHelpMgr : MonoBehaviour
         if (null == pPraent || null == pChild)
             return null;
 
-        GameObject goTemp;
+        GameObject goCopy;
         Vector3 pVector;
         pVector = new Vector3();
         Vector3 pScale;
@@ -3004,19 +3004,19 @@ public class UIHelpMgr : MonoBehaviour
 
         pScale = pChild.transform.localScale;
 
-        goTemp = NGUITools.AddChild(pPraent, pChild);
+        goCopy = NGUITools.AddChild(pPraent, pChild);
 
         if (flagLocal)
         {
-            goTemp.transform.localPosition = pVector;
+            goCopy.transform.localPosition = pVector;
         }
         else
         {
-            goTemp.transform.position = pVector;
+            goCopy.transform.position = pVector;
         }
 
-        goTemp.transform.localScale = pScale;
+        goCopy.transform.localScale = pScale;
 
-        return goTemp;
+        return goCopy;
     }
 }
