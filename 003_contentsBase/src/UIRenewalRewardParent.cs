@@ -1329,9 +1329,9 @@ public class UIRenewalRewardParent : MonoBehaviour
             // 값이 같다면 찾아냄.
             List<IBaseData> pGoodsList = hds.m_linkShopGoods.GetLinked();
 
-            foreach (IBaseData itemTemp in pGoodsList)
+            foreach (IBaseData pGoods in pGoodsList)
             {
-                if (itemTemp.GetIndex() == nRewardItem)
+                if (pGoods.GetIndex() == nRewardItem)
                 {
                     pHdSge = hds;
                     break;
@@ -1370,9 +1370,9 @@ public class UIRenewalRewardParent : MonoBehaviour
         }
 
         m_lnItemTemp = new List<int>();
-        foreach (IBaseData itemTemp in pList2)
+        foreach (IBaseData pGoods in pList2)
         {
-            m_lnItemTemp.Add(itemTemp.GetIndex());
+            m_lnItemTemp.Add(pGoods.GetIndex());
         }
 
         appLog.Log("m_lnItemTemp.Count : " + m_lnItemTemp.Count);
