@@ -337,11 +337,11 @@ public class UIPopup_Advertisement : UIPopupBasic
 		{
 			// An existing entry for this ad serial is updated in place, so each serial has at most
 			// one entry.
-			foreach(jsonAdvertisementItem tempItem in jsonAD.m_arrJsonItem)
+			foreach(jsonAdvertisementItem adItem in jsonAD.m_arrJsonItem)
 			{
-				if((long)tempItem.m_ulADIndex == m_selectedAdvertisement.m_serialAD)
+				if((long)adItem.m_ulADIndex == m_selectedAdvertisement.m_serialAD)
 				{
-					jsonItem = tempItem;
+					jsonItem = adItem;
 					jsonItem.m_strDoNotToday = strDate;
 					jsonItem.m_ulADIndex = (ulong)m_selectedAdvertisement.m_serialAD;
 					break;
