@@ -67,15 +67,15 @@ public class WncSchedule : MonoBehaviour {
                 // then the hour and minute are replaced from an "HH:MM" string. The string must
                 // hold at least two numeric parts or Convert and the index throw.
                 T_MINIDATETIME tmStartStage = T_MINIDATETIME.DateAdd(stSeasonInfo.m_timeCreated, pTable.m_usStartDay, 0, 0, 0, 0);
-                string[] tmpStart = pTable.m_strStartTime.Split(':');
+                string[] startTimeParts = pTable.m_strStartTime.Split(':');
 
-                tmStartStage.SetnHour(Convert.ToUInt32(tmpStart[0]));
-                tmStartStage.SetnMinute(Convert.ToUInt32(tmpStart[1]));
+                tmStartStage.SetnHour(Convert.ToUInt32(startTimeParts[0]));
+                tmStartStage.SetnMinute(Convert.ToUInt32(startTimeParts[1]));
 
                 T_MINIDATETIME tmEndStage = T_MINIDATETIME.DateAdd(stSeasonInfo.m_timeCreated, pTable.m_usEndDay, 0, 0, 0, 0);
-                string[] tmpEnd = pTable.m_strEndTime.Split(':');
-                tmEndStage.SetnHour(Convert.ToUInt32(tmpEnd[0]));
-                tmEndStage.SetnMinute(Convert.ToUInt32(tmpEnd[1]));
+                string[] endTimeParts = pTable.m_strEndTime.Split(':');
+                tmEndStage.SetnHour(Convert.ToUInt32(endTimeParts[0]));
+                tmEndStage.SetnMinute(Convert.ToUInt32(endTimeParts[1]));
 
 
                 appLog.Log("tmStartStage : " + tmStartStage.AsString() + ", TmCurrentDate : " + nowst.AsString() + ", tmEndStage : " + tmEndStage.AsString());
@@ -524,11 +524,11 @@ public class WncScheduleDateList : MonoReusableItemSetter {
 			{
 				appLog.Log ("phdStageTime.m_usStartDay : " + pTable.m_usStartDay + ", phdStageTime.m_usEndDay : " + pTable.m_usEndDay);
 
-				string[] tmpSt = pTable.m_strStartTime.Split(':');
+				string[] startTimeParts = pTable.m_strStartTime.Split(':');
 
 				T_MINIDATETIME tmStart = T_MINIDATETIME.DateAdd(pSeasonInfo.m_timeCreated, pTable.m_usStartDay, 0, 0, 0, 0);
-				tmStart.nHour = Convert.ToUInt32(tmpSt[0]);
-				tmStart.nMinute = Convert.ToUInt32(tmpSt[1]);
+				tmStart.nHour = Convert.ToUInt32(startTimeParts[0]);
+				tmStart.nMinute = Convert.ToUInt32(startTimeParts[1]);
 				tmStart.nSecond = 0;
 				tmStart.nMileSecond = 0;
 
@@ -537,11 +537,11 @@ public class WncScheduleDateList : MonoReusableItemSetter {
 				if (tmStartStage > tmStart || tmStartStage == new T_MINIDATETIME())
 					tmStartStage = tmStart;
 
-				string[] tmpEd = pTable.m_strEndTime.Split(':');
+				string[] endTimeParts = pTable.m_strEndTime.Split(':');
 				
 				T_MINIDATETIME tmEnd = T_MINIDATETIME.DateAdd(pSeasonInfo.m_timeCreated, pTable.m_usEndDay, 0, 0, 0, 0);
-				tmEnd.nHour = Convert.ToUInt32(tmpEd[0]);
-				tmEnd.nMinute = Convert.ToUInt32(tmpEd[1]);
+				tmEnd.nHour = Convert.ToUInt32(endTimeParts[0]);
+				tmEnd.nMinute = Convert.ToUInt32(endTimeParts[1]);
 				tmEnd.nSecond = 0;
 				tmEnd.nMileSecond = 0;
 
