@@ -208,7 +208,7 @@ public class UITrialCoachSkill : UICoachSkillBasic
 
         SelectADColor.color = TryoutUIRenewal_ADInfo.GetColor((byte)pAdData.GetIndex());
         SelectADIcon.spriteName = TryoutUIRenewal_ADInfo.GetADImage((byte)pAdData.GetIndex());
-        Vector4 vectemp = TryoutUIRenewal_ADInfo.GetVecColor((byte)(pAdData.GetIndex() / 10));
+        Vector4 vecColor = TryoutUIRenewal_ADInfo.GetVecColor((byte)(pAdData.GetIndex() / 10));
 
         SelectADTitle.text = pAdData.m_stAdvertisement;
         var cost = (1 + _decreasecost) * pAdData.m_nMoney;
