@@ -21,19 +21,19 @@ public class UIEffectLoadingClose : UIEffect
 			AddEffect(0.0f, ta);
 		}
 
-        TweenPosition t = gobBGTopSprite.gameObject.AddComponent<TweenPosition>();
-        t.duration = 0.25f;
+        TweenPosition twTop = gobBGTopSprite.gameObject.AddComponent<TweenPosition>();
+        twTop.duration = 0.25f;
 
-        t.from = new Vector3(0, 0, 0);
-        t.to = new Vector3(0, 384, 0);
-        AddEffect(0.5f, t);
+        twTop.from = new Vector3(0, 0, 0);
+        twTop.to = new Vector3(0, 384, 0);
+        AddEffect(0.5f, twTop);
 
-        TweenPosition t2 = BGBottomSprite.gameObject.AddComponent<TweenPosition>();
-        t2.duration = 0.25f;
+        TweenPosition twBottom = BGBottomSprite.gameObject.AddComponent<TweenPosition>();
+        twBottom.duration = 0.25f;
 
-        t2.from = new Vector3(0, 0, 10);
-        t2.to = new Vector3(0, -640, 10);
-        AddEffect(0.5f, t2);
+        twBottom.from = new Vector3(0, 0, 10);
+        twBottom.to = new Vector3(0, -640, 10);
+        AddEffect(0.5f, twBottom);
 		
 		if(TipPanel != null)
 		{

@@ -12,19 +12,19 @@ public class UIEffectLoadingOpen : UIEffect
     {
 		appLog.Log(string.Format("UIEffectLoadingOpen - SetEffect(), duration: {0}", m_fDurationBigDoor));
 		
-        TweenPosition t = gobBGTopSprite.gameObject.AddComponent<TweenPosition>();
-        t.duration = m_fDurationBigDoor;
+        TweenPosition twTop = gobBGTopSprite.gameObject.AddComponent<TweenPosition>();
+        twTop.duration = m_fDurationBigDoor;
 
-        t.from = new Vector3(0, 384, 0);
-        t.to = new Vector3(0,0,0);
-        AddEffect(0.0f, t);
+        twTop.from = new Vector3(0, 384, 0);
+        twTop.to = new Vector3(0,0,0);
+        AddEffect(0.0f, twTop);
 
-        TweenPosition t2 = BGBottomSprite.gameObject.AddComponent<TweenPosition>();
-        t2.duration = m_fDurationBigDoor;
+        TweenPosition twBottom = BGBottomSprite.gameObject.AddComponent<TweenPosition>();
+        twBottom.duration = m_fDurationBigDoor;
 
-        t2.from = new Vector3(0, -640, 10);
-        t2.to = new Vector3(0,0,10);
-        AddEffect(0.0f, t2);
+        twBottom.from = new Vector3(0, -640, 10);
+        twBottom.to = new Vector3(0,0,10);
+        AddEffect(0.0f, twBottom);
 		
 		if(LoadingBarPanel != null)
 		{
