@@ -22,11 +22,11 @@ public class UITrialEffect : UIEffect
 	
     protected override void SetEffect()
     {
-        SpringPosition pos = gameObject.AddComponent<SpringPosition>();
-        pos.strength = 20.0f;
-        pos.target = OriPos;
+        SpringPosition spring = gameObject.AddComponent<SpringPosition>();
+        spring.strength = 20.0f;
+        spring.target = OriPos;
 
-        AddEffect(0, pos);
+        AddEffect(0, spring);
     }
 
     protected override void Reset()
