@@ -267,8 +267,8 @@ public class UITrialADInfo : MonoBehaviour
 
     private void SetNumber(int iLevelValue)
     {
-        int iTeamNumber0    = iLevelValue / 10;
-        int iTeamNumber1    = iLevelValue % 10;
+        int iTensDigit    = iLevelValue / 10;
+        int iOnesDigit    = iLevelValue % 10;
     }
     
     // 팀 번호에 따른 컬러값을 제공
