@@ -286,7 +286,7 @@ public class WncMgr : utilCommon.utilSingleTon< WncMgr >
     //WNC 경기 일정 정보를 넣는 함수
     public void SetGameSpecGroup( CPT_MATCH_UM_RS_GAME_SPEC_GROUP packetRecv )
     {
-        ushort usLocIIndex = 1;
+        ushort usStageIndex = 1;
 
         appLog.Log("SetGameSpecGroup() - packetRecv.m_vecGameSpecNjoinGroup.Length : " + packetRecv.m_vecGameSpecNjoinGroup.Length());
 
@@ -303,20 +303,20 @@ public class WncMgr : utilCommon.utilSingleTon< WncMgr >
             // forward, so after the loop it holds the highest unfinished stage index, or 1 if
             // every stage is finished or the packet is empty. For stages 1 and 2 finished and 3
             // and 4 open, it ends at 4.
-            if( pStGameSpecNjoinGroup.m_byIsFinished == 0 && usLocIIndex <= pStGameSpecNjoinGroup.m_usStageIdx )
-                usLocIIndex = pStGameSpecNjoinGroup.m_usStageIdx;
+            if( pStGameSpecNjoinGroup.m_byIsFinished == 0 && usStageIndex <= pStGameSpecNjoinGroup.m_usStageIdx )
+                usStageIndex = pStGameSpecNjoinGroup.m_usStageIdx;
         }
 
         WncRanking pWncRanking = utilCommon.utilSingleTon< appMgr.appUIMgr >.Instance.GetUI( appMgr.eUIType.WncRanking ).GetComponent< WncRanking >();
 
         if( pWncRanking != null )
         {
-            appLog.Log( "usIndex : " + usLocIIndex );
+            appLog.Log( "usIndex : " + usStageIndex );
 
             // Stage indexes in the packet start at 1 while the ranking UI selector starts at 0, so
-            // one is subtracted. With usLocIIndex 1 this passes 0.
-            pWncRanking.NationRanking.SelectLevel.ChangeMainLabel( (ushort)( usLocIIndex - 1 ));
-            pWncRanking.NationRanking.NationRankSet( (ushort)( usLocIIndex -1 ) );      //0base
+            // one is subtracted. With usStageIndex 1 this passes 0.
+            pWncRanking.NationRanking.SelectLevel.ChangeMainLabel( (ushort)( usStageIndex - 1 ));
+            pWncRanking.NationRanking.NationRankSet( (ushort)( usStageIndex -1 ) );      //0base
     }
     }
 
@@ -336,26 +336,26 @@ public class WncMgr : utilCommon.utilSingleTon< WncMgr >
             T_MINIDATETIME.Datetime2Minidate( ref now, out curTime );
             NextTime = T_MINIDATETIME.DateAdd( curTime, 0, 0, 10, 0, 0 );      //10분 더함
 
-            ushort usLocIIndex = 1;
+            ushort usSubKey = 1;
 
             // The UI index is 0-based, so index 5 is the sixth stage; only that stage uses the
             // requested tournament row as the sub key, and every other stage stores its data under
             // sub key 1.
             if( ( pWncRanking.NationRanking.m_ushIndex + 1 ) == 6 )
-                usLocIIndex = m_usRequestTormRow;
+                usSubKey = m_usRequestTormRow;
 
             if( m_DicStandingGameStageRank.ContainsKey( pWncRanking.NationRanking.m_ushIndex ) == true )
             {
                 // The lookup adds 1 to convert the 0-based UI index back to the 1-based stage key,
                 // and it throws if SetGameSpecGroup has not stored that stage yet, so the group
                 // spec must arrive before the rank.
-                m_DicStandingGameStageRank[ pWncRanking.NationRanking.m_ushIndex ].SetData( usLocIIndex, packetRecv, m_dicstGameSpecNjoinGroup[ (ushort)( pWncRanking.NationRanking.m_ushIndex + 1 ) ].m_usJoinGroupNumber, m_usRequestTormRow );
+                m_DicStandingGameStageRank[ pWncRanking.NationRanking.m_ushIndex ].SetData( usSubKey, packetRecv, m_dicstGameSpecNjoinGroup[ (ushort)( pWncRanking.NationRanking.m_ushIndex + 1 ) ].m_usJoinGroupNumber, m_usRequestTormRow );
                 pWncRanking.NationRanking.UpdateNationRank( false );
             }
             else
             {
                 CStandingGameRankStageData NewStandingGameRankData = new CStandingGameRankStageData();
-                NewStandingGameRankData.SetData( usLocIIndex, packetRecv, m_dicstGameSpecNjoinGroup[ (ushort)( pWncRanking.NationRanking.m_ushIndex + 1 )].m_usJoinGroupNumber, m_usRequestTormRow );
+                NewStandingGameRankData.SetData( usSubKey, packetRecv, m_dicstGameSpecNjoinGroup[ (ushort)( pWncRanking.NationRanking.m_ushIndex + 1 )].m_usJoinGroupNumber, m_usRequestTormRow );
 
                 m_DicStandingGameStageRank.Add( pWncRanking.NationRanking.m_ushIndex, NewStandingGameRankData );
                 // The flag passed here is true only when this stage was not cached before, telling
@@ -372,12 +372,12 @@ public class WncMgr : utilCommon.utilSingleTon< WncMgr >
 
             if( m_DicStandingRankDataTimeCheck.ContainsKey( pWncRanking.NationRanking.m_ushIndex ) == true )
             {
-                m_DicStandingRankDataTimeCheck[ pWncRanking.NationRanking.m_ushIndex ].SetData( usLocIIndex, casingType, NextTime );
+                m_DicStandingRankDataTimeCheck[ pWncRanking.NationRanking.m_ushIndex ].SetData( usSubKey, casingType, NextTime );
             }
             else
             {
                 CasingList NewStandingRankDataTimeData = new CasingList();
-                NewStandingRankDataTimeData.SetData( usLocIIndex, casingType, NextTime);
+                NewStandingRankDataTimeData.SetData( usSubKey, casingType, NextTime);
 
                 m_DicStandingRankDataTimeCheck.Add( pWncRanking.NationRanking.m_ushIndex, NewStandingRankDataTimeData );
             }
