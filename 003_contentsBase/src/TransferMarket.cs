@@ -445,10 +445,10 @@ public class TransferMarket : MonoBehaviour
     }
 	void OnClickBackButton()
 	{
-		ChangeScene_T Tchange = transform.gameObject.AddComponent<ChangeScene_T>();
+		ChangeScene_T comChangeScene = transform.gameObject.AddComponent<ChangeScene_T>();
 		// Uses the same lobby-or-stadium choice as the Escape handling, but goes through
 		// ChangeScene_T with a loading page.
 		eUIType uitype = utilSingleTon<appUIMgr>.Instance.m_iMainRobbyType == 0 ? eUIType.MainLobby : eUIType.Stadium;
-		Tchange.ChangeSceneWithLoadingPage(uitype);
+		comChangeScene.ChangeSceneWithLoadingPage(uitype);
 	}
 }
