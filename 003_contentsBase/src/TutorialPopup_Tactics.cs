@@ -97,37 +97,37 @@ public partial class TutorialPopup : MonoBehaviour
                     return false;
                 }
 
-                TutorialAreaData pTargetItemAreaData1 = new TutorialAreaData();
+                TutorialAreaData pTargetItemAreaData = new TutorialAreaData();
                 // The highlight size comes from the row's gobBlockBg scale rather than from a
                 // collider.
-                Vector3 TuTorialSize = pTargetItem.GetComponent<SponsorMissionItem>().gobBlockBg.transform.localScale;
-                pTargetItemAreaData1.vSzie = TuTorialSize;
+                Vector3 vSize = pTargetItem.GetComponent<SponsorMissionItem>().gobBlockBg.transform.localScale;
+                pTargetItemAreaData.vSzie = vSize;
                 // gob_TargetPos is given the target's world position and then read back in local
                 // space. This converts the position into the tutorial item's coordinate space.
                 m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = pTargetItem.transform.position;
-                pTargetItemAreaData1.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
-                pTargetItemAreaData1.vPos.z = 0f;
+                pTargetItemAreaData.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
+                pTargetItemAreaData.vPos.z = 0f;
                 // The point is moved by half the size, right on x and down on y. For example, a
                 // 400x100 row at local (-200, 50) gives (0, 0).
-                pTargetItemAreaData1.vPos.x += pTargetItemAreaData1.vSzie.x / 2f;
-                pTargetItemAreaData1.vPos.y -= pTargetItemAreaData1.vSzie.y / 2f;
-                pTargetItemAreaData1.AreaScreenInit();
+                pTargetItemAreaData.vPos.x += pTargetItemAreaData.vSzie.x / 2f;
+                pTargetItemAreaData.vPos.y -= pTargetItemAreaData.vSzie.y / 2f;
+                pTargetItemAreaData.AreaScreenInit();
                 // [FFE400] is an NGUI color tag that makes the hint text yellow.
-                pTargetItemAreaData1.strText = string.Format("[FFE400]{0}", "$KeyString:UI_Sponsor_tutorial_24");
+                pTargetItemAreaData.strText = string.Format("[FFE400]{0}", "$KeyString:UI_Sponsor_tutorial_24");
 
-                pTargetItemAreaData1.arrowDirection = UIWidget.Pivot.TopLeft;
+                pTargetItemAreaData.arrowDirection = UIWidget.Pivot.TopLeft;
 
-                pTargetItemAreaData1.vecArrowPosition = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
-                pTargetItemAreaData1.vecArrowPosition.z = 0f;
+                pTargetItemAreaData.vecArrowPosition = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
+                pTargetItemAreaData.vecArrowPosition.z = 0f;
                 // The arrow sits one twelfth of the width right of the target point and one full
                 // height below it. For example, a width of 240 and a height of 100 give +20 on x
                 // and -100 on y.
-                pTargetItemAreaData1.vecArrowPosition.x += (TuTorialSize.x/12);
-                pTargetItemAreaData1.vecArrowPosition.y -= TuTorialSize.y;
+                pTargetItemAreaData.vecArrowPosition.x += (vSize.x/12);
+                pTargetItemAreaData.vecArrowPosition.y -= vSize.y;
                 // nTextLen is set to 0 in every area built in this method.
-                pTargetItemAreaData1.nTextLen = 0;
+                pTargetItemAreaData.nTextLen = 0;
 
-                m_ListItemAreaData.Add(pTargetItemAreaData1);
+                m_ListItemAreaData.Add(pTargetItemAreaData);
                 // AllTargetAreaSet is called after the area has been added to m_ListItemAreaData,
                 // so the new area is included.
                 AllTargetAreaSet();
@@ -191,8 +191,8 @@ public partial class TutorialPopup : MonoBehaviour
 
                     // The size comes from the button's BoxCollider, so the highlight matches the
                     // area that can be clicked.
-                    Vector3 TuTorialSize = pTargetItem.GetComponent<BoxCollider>().size;
-                    MissionInfo.vSzie = TuTorialSize;
+                    Vector3 vSize = pTargetItem.GetComponent<BoxCollider>().size;
+                    MissionInfo.vSzie = vSize;
                     m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = pTargetItem.transform.position;
                 // Unlike most other steps, no half-size shift is applied here, so vPos stays at
                 // the button's own local position.
@@ -230,14 +230,14 @@ public partial class TutorialPopup : MonoBehaviour
                     gobBG.SetActive(true);
 
                     //-------------------------------------------
-                    GameObject gobSposorMissionPopup = GameObject.Find("pfb_Popup_SponsorMission(Clone)");
-                    if (null == gobSposorMissionPopup)
+                    GameObject gobSponsorMissionPopup = GameObject.Find("pfb_Popup_SponsorMission(Clone)");
+                    if (null == gobSponsorMissionPopup)
                     {
                         appLog.LogError("pfb_Popup_SponsorMission(Clone) == null 없음");
                         return false;
                     }
 
-                    SponsorMissionPopup pSponsorMissionPopup = gobSposorMissionPopup.GetComponent<SponsorMissionPopup>();
+                    SponsorMissionPopup pSponsorMissionPopup = gobSponsorMissionPopup.GetComponent<SponsorMissionPopup>();
                     if (null == pSponsorMissionPopup)
                     {
                         appLog.LogError("pSponsorMissionPopup == null 없음");
@@ -253,8 +253,8 @@ public partial class TutorialPopup : MonoBehaviour
                     //영역 설정
                     TutorialAreaData GotoTactics = new TutorialAreaData();
 
-                    Vector3 TuTorialSize = pSponsorMissionPopup.ibtnGoTo.GetComponent<BoxCollider>().size;
-                    GotoTactics.vSzie = TuTorialSize;
+                    Vector3 vSize = pSponsorMissionPopup.ibtnGoTo.GetComponent<BoxCollider>().size;
+                    GotoTactics.vSzie = vSize;
 
                     //-------------------------------------------
 
@@ -338,8 +338,8 @@ public partial class TutorialPopup : MonoBehaviour
                     //영역 설정
                     TutorialAreaData ToTacticsArea = new TutorialAreaData();
 
-                    Vector3 TuTorialSize = pTargetItem.GetComponent<BoxCollider>().size;
-                    ToTacticsArea.vSzie = TuTorialSize;
+                    Vector3 vSize = pTargetItem.GetComponent<BoxCollider>().size;
+                    ToTacticsArea.vSzie = vSize;
 
                     //-------------------------------------------
 
@@ -400,33 +400,33 @@ public partial class TutorialPopup : MonoBehaviour
 
 
 
-                    TutorialAreaData pTargetItemAreaData1 = new TutorialAreaData();
+                    TutorialAreaData pTargetItemAreaData = new TutorialAreaData();
 
-                    Vector3 TuTorialSize = pTargetItem.GetComponent<BoxCollider>().size;
+                    Vector3 vSize = pTargetItem.GetComponent<BoxCollider>().size;
 
-                    pTargetItemAreaData1.vSzie = TuTorialSize;
+                    pTargetItemAreaData.vSzie = vSize;
                     // The collider size is reduced by 10 on x and 20 on y before the half-size
                     // shift. For example, 160x90 becomes 150x70, and the center moves by (75,
                     // -35).
-                    pTargetItemAreaData1.vSzie.x -= 10f;//tactics
-                    pTargetItemAreaData1.vSzie.y -= 20f;
+                    pTargetItemAreaData.vSzie.x -= 10f;//tactics
+                    pTargetItemAreaData.vSzie.y -= 20f;
                     m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = pTargetItem.transform.position;
-                    pTargetItemAreaData1.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
-                    pTargetItemAreaData1.vPos.z = 0f;
-                    pTargetItemAreaData1.vPos.x += pTargetItemAreaData1.vSzie.x / 2f;
-                    pTargetItemAreaData1.vPos.y -= pTargetItemAreaData1.vSzie.y / 2f;
-                    pTargetItemAreaData1.AreaScreenInit();
-                    pTargetItemAreaData1.strText = string.Format("[FFE400]{0}", "$KeyString:UI_Sponsor_tutorial_25");
-                    pTargetItemAreaData1.arrowDirection = UIWidget.Pivot.TopLeft;
+                    pTargetItemAreaData.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
+                    pTargetItemAreaData.vPos.z = 0f;
+                    pTargetItemAreaData.vPos.x += pTargetItemAreaData.vSzie.x / 2f;
+                    pTargetItemAreaData.vPos.y -= pTargetItemAreaData.vSzie.y / 2f;
+                    pTargetItemAreaData.AreaScreenInit();
+                    pTargetItemAreaData.strText = string.Format("[FFE400]{0}", "$KeyString:UI_Sponsor_tutorial_25");
+                    pTargetItemAreaData.arrowDirection = UIWidget.Pivot.TopLeft;
 
                     // The arrow is placed from the shifted center: left by 0.35 of the width and
                     // down by 0.8 of the height.
-                    pTargetItemAreaData1.vecArrowPosition = pTargetItemAreaData1.vPos;
-                    pTargetItemAreaData1.vecArrowPosition.x -= pTargetItemAreaData1.vSzie.x * 0.35f;
-                    pTargetItemAreaData1.vecArrowPosition.y -= pTargetItemAreaData1.vSzie.y * 0.8f;
-                    pTargetItemAreaData1.nTextLen = 0;
+                    pTargetItemAreaData.vecArrowPosition = pTargetItemAreaData.vPos;
+                    pTargetItemAreaData.vecArrowPosition.x -= pTargetItemAreaData.vSzie.x * 0.35f;
+                    pTargetItemAreaData.vecArrowPosition.y -= pTargetItemAreaData.vSzie.y * 0.8f;
+                    pTargetItemAreaData.nTextLen = 0;
 
-                    m_ListItemAreaData.Add(pTargetItemAreaData1);
+                    m_ListItemAreaData.Add(pTargetItemAreaData);
                     
                     AllTargetAreaSet();
                     return true;
@@ -465,9 +465,9 @@ public partial class TutorialPopup : MonoBehaviour
 
                     TutorialAreaData AutoSetArea = new TutorialAreaData();
 
-                    Vector3 TuTorialSize = pTargetItem.GetComponent<BoxCollider>().size;
+                    Vector3 vSize = pTargetItem.GetComponent<BoxCollider>().size;
 
-                    AutoSetArea.vSzie = TuTorialSize;
+                    AutoSetArea.vSzie = vSize;
 
                     m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = pTargetItem.transform.position;
                     AutoSetArea.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
@@ -526,19 +526,19 @@ public partial class TutorialPopup : MonoBehaviour
                     }
 
                     //----------------------------------
-                    SendMessage TurorialSave = pTargetItem.AddComponent<SendMessage>();
+                    SendMessage pSendMessage = pTargetItem.AddComponent<SendMessage>();
 
-                    TurorialSave.enumMesageType = SendMessage.eSendMessageType.OnClick;
-                    TurorialSave.enumMesageValueType = SendMessage.eSendMessageValueType.ThisGameObject;
-                    TurorialSave.gobEventTarget = this.gameObject;
-                    TurorialSave.strMethodName = "OnClickCheck";
+                    pSendMessage.enumMesageType = SendMessage.eSendMessageType.OnClick;
+                    pSendMessage.enumMesageValueType = SendMessage.eSendMessageValueType.ThisGameObject;
+                    pSendMessage.gobEventTarget = this.gameObject;
+                    pSendMessage.strMethodName = "OnClickCheck";
                     //-----------------------------
 
                     TutorialAreaData AutoSetArea = new TutorialAreaData();
 
-                    Vector3 TuTorialSize = pTargetItem.GetComponent<BoxCollider>().size;
+                    Vector3 vSize = pTargetItem.GetComponent<BoxCollider>().size;
 
-                    AutoSetArea.vSzie = TuTorialSize;
+                    AutoSetArea.vSzie = vSize;
 
                     m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = pTargetItem.transform.position;
                     AutoSetArea.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
@@ -578,23 +578,23 @@ public partial class TutorialPopup : MonoBehaviour
                 utilCommon.utilSingleTon<UIRenewalTutorialMgr>.Instance.PrevTutorialStep = Step;
                // The mission popup prefab is loaded and instantiated under root_UI. Later steps
                // find this instance by its "(Clone)" name.
-               GameObject TutorialPopUp =(GameObject)Resources.Load("Prefabs/100_SponsorMission/pfb_Popup_SponsorMission");
-               if (null == TutorialPopUp)
+               GameObject pfbSponsorMissionPopup =(GameObject)Resources.Load("Prefabs/100_SponsorMission/pfb_Popup_SponsorMission");
+               if (null == pfbSponsorMissionPopup)
                {
                    appLog.LogError("Prefabs/100_SponsorMission/pfb_Popup_SponsorMission Load Fail");
                    return false;
                }
                GameObject pRoot = GameObject.Find("root_UI");
-               SponsorMissionPopup pTurorialPopUp = NGUITools.AddChild(pRoot, TutorialPopUp).GetComponent<SponsorMissionPopup>();
-               Vector3 pTransform = pTurorialPopUp.transform.localPosition;
+               SponsorMissionPopup pMissionPopup = NGUITools.AddChild(pRoot, pfbSponsorMissionPopup).GetComponent<SponsorMissionPopup>();
+               Vector3 vecPos = pMissionPopup.transform.localPosition;
                // The popup's z is set to -600 so it draws in front of the other UI under root_UI.
-               pTransform.z = -600f;
-               pTurorialPopUp.transform.localPosition = pTransform;
+               vecPos.z = -600f;
+               pMissionPopup.transform.localPosition = vecPos;
 
                
                 // The popup is filled as a successful mission, using the mission index stored on
                 // the tutorial manager.
-                pTurorialPopUp.SetData(SponsorMissionItem.eMissionState.Success,utilCommon.utilSingleTon<UIRenewalTutorialMgr>.Instance.m_MissionIndex);
+                pMissionPopup.SetData(SponsorMissionItem.eMissionState.Success,utilCommon.utilSingleTon<UIRenewalTutorialMgr>.Instance.m_MissionIndex);
                
 
                return true;
@@ -610,14 +610,14 @@ public partial class TutorialPopup : MonoBehaviour
                   gobBox.SetActive(false);
                   gobBG.SetActive(false);
                   //-------------------------------------------// 
-                  GameObject gobSposorMissionPopup = GameObject.Find("pfb_Popup_SponsorMission(Clone)");
-                  if (null == gobSposorMissionPopup)
+                  GameObject gobSponsorMissionPopup = GameObject.Find("pfb_Popup_SponsorMission(Clone)");
+                  if (null == gobSponsorMissionPopup)
                   {
                       appLog.LogError("pfb_Popup_SponsorMission(Clone) == null 없음");
                       return false;
                   }
 
-                  SponsorMissionPopup pSponsorMissionPopup = gobSposorMissionPopup.GetComponent<SponsorMissionPopup>();
+                  SponsorMissionPopup pSponsorMissionPopup = gobSponsorMissionPopup.GetComponent<SponsorMissionPopup>();
                   if (null == pSponsorMissionPopup)
                   {
                       appLog.LogError("pSponsorMissionPopup == null 없음");
@@ -633,8 +633,8 @@ public partial class TutorialPopup : MonoBehaviour
                   //영역 설정
                   TutorialAreaData pMissionSucces = new TutorialAreaData();
 
-                  Vector3 TuTorialSize = pSponsorMissionPopup.ibtnOK.GetComponent<BoxCollider>().size;
-                  pMissionSucces.vSzie = TuTorialSize;
+                  Vector3 vSize = pSponsorMissionPopup.ibtnOK.GetComponent<BoxCollider>().size;
+                  pMissionSucces.vSzie = vSize;
 
                   //-------------------------------------------
 
@@ -704,31 +704,31 @@ public partial class TutorialPopup : MonoBehaviour
 
 
 
-                    TutorialAreaData pTargetItemAreaData1 = new TutorialAreaData();
+                    TutorialAreaData pTargetItemAreaData = new TutorialAreaData();
 
-                    Vector3 TuTorialSize = pTargetItem.GetComponent<BoxCollider>().size;
+                    Vector3 vSize = pTargetItem.GetComponent<BoxCollider>().size;
 
-                    pTargetItemAreaData1.vSzie = TuTorialSize;
-                    pTargetItemAreaData1.vSzie.x -= 10f;
+                    pTargetItemAreaData.vSzie = vSize;
+                    pTargetItemAreaData.vSzie.x -= 10f;
                     // The tab items are reduced by 30 on y, not the 20 used for the formation tab,
                     // so the highlight is a little shorter.
-                    pTargetItemAreaData1.vSzie.y -= 30f;
+                    pTargetItemAreaData.vSzie.y -= 30f;
 
                     m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = pTargetItem.transform.position;
-                    pTargetItemAreaData1.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
-                    pTargetItemAreaData1.vPos.z = 0f;
-                    pTargetItemAreaData1.vPos.x += pTargetItemAreaData1.vSzie.x / 2f;
-                    pTargetItemAreaData1.vPos.y -= pTargetItemAreaData1.vSzie.y / 2f;
-                    pTargetItemAreaData1.AreaScreenInit();
-                    pTargetItemAreaData1.strText = string.Format("[FFE400]{0}", "$KeyString:UI_Sponsor_tutorial_78");
-                    pTargetItemAreaData1.arrowDirection = UIWidget.Pivot.TopLeft;
+                    pTargetItemAreaData.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
+                    pTargetItemAreaData.vPos.z = 0f;
+                    pTargetItemAreaData.vPos.x += pTargetItemAreaData.vSzie.x / 2f;
+                    pTargetItemAreaData.vPos.y -= pTargetItemAreaData.vSzie.y / 2f;
+                    pTargetItemAreaData.AreaScreenInit();
+                    pTargetItemAreaData.strText = string.Format("[FFE400]{0}", "$KeyString:UI_Sponsor_tutorial_78");
+                    pTargetItemAreaData.arrowDirection = UIWidget.Pivot.TopLeft;
 
-                    pTargetItemAreaData1.vecArrowPosition = pTargetItemAreaData1.vPos;
-                    pTargetItemAreaData1.vecArrowPosition.x -= pTargetItemAreaData1.vSzie.x *0.35f;
-                    pTargetItemAreaData1.vecArrowPosition.y -= pTargetItemAreaData1.vSzie.y * 0.8f;
-                    pTargetItemAreaData1.nTextLen = 0;
+                    pTargetItemAreaData.vecArrowPosition = pTargetItemAreaData.vPos;
+                    pTargetItemAreaData.vecArrowPosition.x -= pTargetItemAreaData.vSzie.x *0.35f;
+                    pTargetItemAreaData.vecArrowPosition.y -= pTargetItemAreaData.vSzie.y * 0.8f;
+                    pTargetItemAreaData.nTextLen = 0;
 
-                    m_ListItemAreaData.Add(pTargetItemAreaData1);
+                    m_ListItemAreaData.Add(pTargetItemAreaData);
                     AllTargetAreaSet();
                     return true;
                 }
@@ -764,31 +764,31 @@ public partial class TutorialPopup : MonoBehaviour
 
 
 
-                    TutorialAreaData pTargetItemAreaData1 = new TutorialAreaData();
+                    TutorialAreaData pTargetItemAreaData = new TutorialAreaData();
 
-                    Vector3 TuTorialSize = pTargetItem.GetComponent<BoxCollider>().size;
+                    Vector3 vSize = pTargetItem.GetComponent<BoxCollider>().size;
 
-                    pTargetItemAreaData1.vSzie = TuTorialSize;
-                    pTargetItemAreaData1.vSzie.x -= 10f;
-                    pTargetItemAreaData1.vSzie.y -= 30f;
+                    pTargetItemAreaData.vSzie = vSize;
+                    pTargetItemAreaData.vSzie.x -= 10f;
+                    pTargetItemAreaData.vSzie.y -= 30f;
 
                     m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = pTargetItem.transform.position;
-                    pTargetItemAreaData1.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
-                    pTargetItemAreaData1.vPos.z = 0f;
+                    pTargetItemAreaData.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
+                    pTargetItemAreaData.vPos.z = 0f;
                     // One extra unit is added on x for this tab only, which moves its highlight
                     // one unit further right than its neighbours.
-                    pTargetItemAreaData1.vPos.x += (pTargetItemAreaData1.vSzie.x/2f)+1f;
-                    pTargetItemAreaData1.vPos.y -= pTargetItemAreaData1.vSzie.y / 2f;
-                    pTargetItemAreaData1.AreaScreenInit();
-                    pTargetItemAreaData1.strText = string.Format("[FFE400]{0}", "$KeyString:UI_Sponsor_tutorial_79");
-                    pTargetItemAreaData1.arrowDirection = UIWidget.Pivot.TopLeft;
+                    pTargetItemAreaData.vPos.x += (pTargetItemAreaData.vSzie.x/2f)+1f;
+                    pTargetItemAreaData.vPos.y -= pTargetItemAreaData.vSzie.y / 2f;
+                    pTargetItemAreaData.AreaScreenInit();
+                    pTargetItemAreaData.strText = string.Format("[FFE400]{0}", "$KeyString:UI_Sponsor_tutorial_79");
+                    pTargetItemAreaData.arrowDirection = UIWidget.Pivot.TopLeft;
 
-                    pTargetItemAreaData1.vecArrowPosition = pTargetItemAreaData1.vPos;
-                    pTargetItemAreaData1.vecArrowPosition.x -= pTargetItemAreaData1.vSzie.x * 0.35f;
-                    pTargetItemAreaData1.vecArrowPosition.y -= pTargetItemAreaData1.vSzie.y * 0.8f;
-                    pTargetItemAreaData1.nTextLen = 0;
+                    pTargetItemAreaData.vecArrowPosition = pTargetItemAreaData.vPos;
+                    pTargetItemAreaData.vecArrowPosition.x -= pTargetItemAreaData.vSzie.x * 0.35f;
+                    pTargetItemAreaData.vecArrowPosition.y -= pTargetItemAreaData.vSzie.y * 0.8f;
+                    pTargetItemAreaData.nTextLen = 0;
 
-                    m_ListItemAreaData.Add(pTargetItemAreaData1);
+                    m_ListItemAreaData.Add(pTargetItemAreaData);
                     AllTargetAreaSet();
                     return true;
                 }
@@ -824,32 +824,32 @@ public partial class TutorialPopup : MonoBehaviour
 
 
 
-                    TutorialAreaData pTargetItemAreaData1 = new TutorialAreaData();
+                    TutorialAreaData pTargetItemAreaData = new TutorialAreaData();
 
-                    Vector3 TuTorialSize = pTargetItem.GetComponent<BoxCollider>().size;
+                    Vector3 vSize = pTargetItem.GetComponent<BoxCollider>().size;
 
-                    pTargetItemAreaData1.vSzie = TuTorialSize;
-                    pTargetItemAreaData1.vSzie.x -= 10f;
-                    pTargetItemAreaData1.vSzie.y -= 30f;
+                    pTargetItemAreaData.vSzie = vSize;
+                    pTargetItemAreaData.vSzie.x -= 10f;
+                    pTargetItemAreaData.vSzie.y -= 30f;
 
                     m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = pTargetItem.transform.position;
-                    pTargetItemAreaData1.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
-                    pTargetItemAreaData1.vPos.z = 0f;
-                    pTargetItemAreaData1.vPos.x += pTargetItemAreaData1.vSzie.x / 2f;
-                    pTargetItemAreaData1.vPos.y -= pTargetItemAreaData1.vSzie.y / 2f;
+                    pTargetItemAreaData.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
+                    pTargetItemAreaData.vPos.z = 0f;
+                    pTargetItemAreaData.vPos.x += pTargetItemAreaData.vSzie.x / 2f;
+                    pTargetItemAreaData.vPos.y -= pTargetItemAreaData.vSzie.y / 2f;
 
-                    pTargetItemAreaData1.AreaScreenInit();
-                    pTargetItemAreaData1.strText = string.Format("[FFE400]{0}", "$KeyString:UI_Sponsor_tutorial_80");
+                    pTargetItemAreaData.AreaScreenInit();
+                    pTargetItemAreaData.strText = string.Format("[FFE400]{0}", "$KeyString:UI_Sponsor_tutorial_80");
                     // Only this tab uses a TopRight arrow, while the other tabs use TopLeft, even
                     // though the arrow offset is the same.
-                    pTargetItemAreaData1.arrowDirection = UIWidget.Pivot.TopRight;
+                    pTargetItemAreaData.arrowDirection = UIWidget.Pivot.TopRight;
 
-                    pTargetItemAreaData1.vecArrowPosition = pTargetItemAreaData1.vPos;
-                    pTargetItemAreaData1.vecArrowPosition.x -= pTargetItemAreaData1.vSzie.x * 0.35f;
-                    pTargetItemAreaData1.vecArrowPosition.y -= pTargetItemAreaData1.vSzie.y * 0.8f;
-                    pTargetItemAreaData1.nTextLen = 0;
+                    pTargetItemAreaData.vecArrowPosition = pTargetItemAreaData.vPos;
+                    pTargetItemAreaData.vecArrowPosition.x -= pTargetItemAreaData.vSzie.x * 0.35f;
+                    pTargetItemAreaData.vecArrowPosition.y -= pTargetItemAreaData.vSzie.y * 0.8f;
+                    pTargetItemAreaData.nTextLen = 0;
 
-                    m_ListItemAreaData.Add(pTargetItemAreaData1);
+                    m_ListItemAreaData.Add(pTargetItemAreaData);
                     AllTargetAreaSet();
                     return true;
                 }
@@ -894,9 +894,9 @@ public partial class TutorialPopup : MonoBehaviour
                     //-----------------------------
                     TutorialAreaData UseBackBtn = new TutorialAreaData();
 
-                    Vector3 TuTorialSize = pTargetItem.GetComponent<BoxCollider>().size;
+                    Vector3 vSize = pTargetItem.GetComponent<BoxCollider>().size;
 
-                    UseBackBtn.vSzie = TuTorialSize;
+                    UseBackBtn.vSzie = vSize;
                     m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = pTargetItem.transform.position;
                     UseBackBtn.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
                     UseBackBtn.vPos.z = 0f;
