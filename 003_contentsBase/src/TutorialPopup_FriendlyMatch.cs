@@ -117,10 +117,10 @@ public partial class TutorialPopup : MonoBehaviour
 
 
 				// 박스 표시 사이즈
-				Vector3 vBoxSzie = gobKickOffButton.GetComponent<BoxCollider>().size;
+				Vector3 vBoxSize = gobKickOffButton.GetComponent<BoxCollider>().size;
 				// The highlight takes its size from the button's BoxCollider, so the button must
 				// have one.
-				TutorialAreaData.vSzie = vBoxSzie;
+				TutorialAreaData.vSzie = vBoxSize;
 
 				// 박스 표시 위치
 				m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = gobKickOffButton.transform.position;
@@ -214,8 +214,8 @@ public partial class TutorialPopup : MonoBehaviour
 				TutorialAreaData TutorialAreaData = new TutorialAreaData();
 
 				// 박스 표시 사이즈
-				Vector3 vBoxSzie = gobFriendlyMatchButton.GetComponent<BoxCollider>().size;
-				TutorialAreaData.vSzie = vBoxSzie;
+				Vector3 vBoxSize = gobFriendlyMatchButton.GetComponent<BoxCollider>().size;
+				TutorialAreaData.vSzie = vBoxSize;
 
 				// 박스 표시 위치
 				m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = gobFriendlyMatchButton.transform.position;
@@ -301,12 +301,12 @@ public partial class TutorialPopup : MonoBehaviour
 				TutorialAreaData TutorialAreaData = new TutorialAreaData();
 
 				// 박스 표시 사이즈
-				Vector3 vBoxSzie = new Vector3( pFriendlyMatchPopupRequest.ListGroupObject.GetComponent<UIPanel>().clipRange.z, 
+				Vector3 vBoxSize = new Vector3( pFriendlyMatchPopupRequest.ListGroupObject.GetComponent<UIPanel>().clipRange.z, 
 												pFriendlyMatchPopupRequest.ListGroupObject.GetComponent<UIPanel>().clipRange.w, 
 												1.0f );
 				// In NGUI, clipRange z and w are the width and height of the clipped list area.
 				// The highlight therefore covers the visible list and not its full content.
-				TutorialAreaData.vSzie = vBoxSzie;
+				TutorialAreaData.vSzie = vBoxSize;
 
 				// 박스 표시 위치
 				m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = pFriendlyMatchPopupRequest.ListGroupObject.gameObject.transform.position;
@@ -383,8 +383,8 @@ public partial class TutorialPopup : MonoBehaviour
 				TutorialAreaData TutorialAreaData = new TutorialAreaData();
 
 				// 박스 표시 사이즈
-				Vector3 vBoxSzie = pFriendlyMatchPopup.YesButton.gameObject.GetComponent<BoxCollider>().size;
-				TutorialAreaData.vSzie = vBoxSzie;
+				Vector3 vBoxSize = pFriendlyMatchPopup.YesButton.gameObject.GetComponent<BoxCollider>().size;
+				TutorialAreaData.vSzie = vBoxSize;
 
 				// OK is hooked to OnClickCheck, so the tutorial notices the click. The popup's own
 				// handler still runs.
@@ -520,8 +520,8 @@ public partial class TutorialPopup : MonoBehaviour
 				TutorialAreaData TutorialAreaData = new TutorialAreaData();
 
 				// 박스 표시 사이즈
-				Vector3 vBoxSzie = pSponsorMissionPopup.ibtnOK.GetComponent<BoxCollider>().size;
-				TutorialAreaData.vSzie = vBoxSzie;
+				Vector3 vBoxSize = pSponsorMissionPopup.ibtnOK.GetComponent<BoxCollider>().size;
+				TutorialAreaData.vSzie = vBoxSize;
 
 				// 박스 표시 위치
 				m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = pSponsorMissionPopup.ibtnOK.transform.position;
@@ -610,8 +610,8 @@ public partial class TutorialPopup : MonoBehaviour
 				TutorialAreaData TutorialAreaData = new TutorialAreaData();
 
 				// 박스 표시 사이즈
-				Vector3 vBoxSzie = gobBackButton.GetComponent<BoxCollider>().size;
-				TutorialAreaData.vSzie = vBoxSzie;
+				Vector3 vBoxSize = gobBackButton.GetComponent<BoxCollider>().size;
+				TutorialAreaData.vSzie = vBoxSize;
 
 				// 박스 표시 위치
 				m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = gobBackButton.transform.position;
