@@ -655,8 +655,8 @@ public partial class TutorialPopup : MonoBehaviour
 				utilCommon.utilSingleTon<UIRenewalTutorialMgr>.Instance.NextTutorialStep = UIRenewalTutorialMgr.Tutorial_Step.None;
 				utilCommon.utilSingleTon<UIRenewalTutorialMgr>.Instance.PrevTutorialStep = Step;
 
-				GameObject gobSpobPopup = (GameObject)Resources.Load("Prefabs/100_SponsorMission/pfb_Popup_SponsorMission");
-				if(null == gobSpobPopup)
+				GameObject gobSponsorMissionPopup = (GameObject)Resources.Load("Prefabs/100_SponsorMission/pfb_Popup_SponsorMission");
+				if(null == gobSponsorMissionPopup)
 				{
 					appLog.LogError("Prefabs/100_SponsorMission/pfb_Popup_SponsorMission Load Fail");
 					return false;
@@ -666,7 +666,7 @@ public partial class TutorialPopup : MonoBehaviour
 				// -600 to draw in front, and it is shown in the Success state for the mission
 				// index held by the tutorial manager.
 				GameObject gobRoot = GameObject.Find("root_UI");
-				SponsorMissionPopup pSponsorMissionPopup = NGUITools.AddChild(gobRoot, gobSpobPopup).GetComponent<SponsorMissionPopup>();
+				SponsorMissionPopup pSponsorMissionPopup = NGUITools.AddChild(gobRoot, gobSponsorMissionPopup).GetComponent<SponsorMissionPopup>();
 				Vector3 vPos = pSponsorMissionPopup.transform.localPosition;
 				vPos.z = -600;
 				pSponsorMissionPopup.transform.localPosition = vPos;
@@ -686,13 +686,13 @@ public partial class TutorialPopup : MonoBehaviour
 				// Finds the popup that the previous reward step spawned, using Unity's default
 				// "(Clone)" suffix. Renaming the prefab or instantiating it a different way breaks
 				// this lookup.
-				GameObject gobSpobPopup = GameObject.Find("pfb_Popup_SponsorMission(Clone)");
-				if(null == gobSpobPopup)
+				GameObject gobSponsorMissionPopup = GameObject.Find("pfb_Popup_SponsorMission(Clone)");
+				if(null == gobSponsorMissionPopup)
 				{
 					appLog.LogError("pfb_Popup_SponsorMission(Clone) == null 없음");
 					return false;
 				}
-				SponsorMissionPopup pSponsorMissionPopup = gobSpobPopup.GetComponent<SponsorMissionPopup>();
+				SponsorMissionPopup pSponsorMissionPopup = gobSponsorMissionPopup.GetComponent<SponsorMissionPopup>();
 				if(null == pSponsorMissionPopup)
 				{
 					appLog.LogError("pSponsorMissionPopup == null 없음");
