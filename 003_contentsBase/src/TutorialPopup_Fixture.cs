@@ -81,10 +81,10 @@ public partial class TutorialPopup : MonoBehaviour
 					// wins.
 					for(int i=0; i<clsMainRobby.comMainRobbyMainBottom.MenuList.Length; i++)
 					{
-						ChangeScene_T ChengeSceneBtn = clsMainRobby.comMainRobbyMainBottom.MenuList[i].GetComponent<ChangeScene_T>();
+						ChangeScene_T comChangeScene = clsMainRobby.comMainRobbyMainBottom.MenuList[i].GetComponent<ChangeScene_T>();
 						
-						if(ChengeSceneBtn.SceneType == appMgr.eUIType.LeagueSchedule)
-							gobLeagueScheduleBtn = ChengeSceneBtn.gameObject;
+						if(comChangeScene.SceneType == appMgr.eUIType.LeagueSchedule)
+							gobLeagueScheduleBtn = comChangeScene.gameObject;
 					}
 					
 					// Returns without logging when no menu button opens the league schedule.
@@ -193,9 +193,9 @@ public partial class TutorialPopup : MonoBehaviour
 					// The reward popup is created from Resources. The next step finds it again by
 					// the "(Clone)" name that Unity gives to an instance of this prefab, so the
 					// prefab name and that lookup must stay in step.
-					GameObject gobSponTut = (GameObject)Resources.Load("Prefabs/100_SponsorMission/pfb_Popup_SponsorMission");
+					GameObject pfbSponsorMissionPopup = (GameObject)Resources.Load("Prefabs/100_SponsorMission/pfb_Popup_SponsorMission");
 					
-					if(null == gobSponTut)
+					if(null == pfbSponsorMissionPopup)
 					{
 						appLog.LogError("Prefabs/100_SponsorMission/pfb_Popup_SponsorMission Load Fail");
 						return false;
@@ -205,7 +205,7 @@ public partial class TutorialPopup : MonoBehaviour
 					// popup elsewhere.
 					GameObject gobUIRoot = GameObject.Find("root_UI");
 					
-					SponsorMissionPopup spnMissionSuccess = NGUITools.AddChild(gobUIRoot, gobSponTut).GetComponent<SponsorMissionPopup>();
+					SponsorMissionPopup spnMissionSuccess = NGUITools.AddChild(gobUIRoot, pfbSponsorMissionPopup).GetComponent<SponsorMissionPopup>();
 					
 					Vector3 v = spnMissionSuccess.transform.localPosition;
 					// A z of -600 puts the popup in front of the lobby and tutorial layers.
@@ -228,15 +228,15 @@ public partial class TutorialPopup : MonoBehaviour
 					
 					// Finds the popup by its name, which depends on the popup created in the
 					// reward-popup step still being alive.
-					GameObject gobSponTutPop = GameObject.Find("pfb_Popup_SponsorMission(Clone)");
+					GameObject gobSponsorMissionPopup = GameObject.Find("pfb_Popup_SponsorMission(Clone)");
 					
-					if( null == gobSponTutPop )
+					if( null == gobSponsorMissionPopup )
 					{
 						appLog.LogError("pfb_Popup_SponsorMission(Clone) == null 없음");
 						return false;
 					}
 					
-					SponsorMissionPopup pSponsorMissionPopup = gobSponTutPop.GetComponent<SponsorMissionPopup>();
+					SponsorMissionPopup pSponsorMissionPopup = gobSponsorMissionPopup.GetComponent<SponsorMissionPopup>();
 					
 					if( null == pSponsorMissionPopup )
 					{
