@@ -721,8 +721,8 @@ public class TutoringUI : MonoBehaviour
 			item.name = string.Format("Item_{0:00}", gobTopGrid.transform.childCount.ToString());
 			gobTopBasicItem.SetActive(false);
 
-			TutoringSelectItem _csSelectItme = item.GetComponent<TutoringSelectItem>();
-			if (null != _csSelectItme)
+			TutoringSelectItem _csSelectItem = item.GetComponent<TutoringSelectItem>();
+			if (null != _csSelectItem)
 			{
 				gobNoTopList.SetActive(false);
 				item.SetActive(true);
@@ -730,43 +730,43 @@ public class TutoringUI : MonoBehaviour
 				// counted.
 				int nCardCount = gobTopGrid.transform.childCount - 1;
 				gobTopGrid.GetComponent<TutoringMaterialList>().gob.Add(item);
-				_csSelectItme.m_pPlayCard.SetData(gobBottom.GetComponent<TutoringBottomListItem>().m_PlayerInfo, false);
-				_csSelectItme.m_PlayerInfo = gobBottom.GetComponent<TutoringBottomListItem>().m_PlayerInfo;
-				_csSelectItme.gobBottomItem = gobBottom;
+				_csSelectItem.m_pPlayCard.SetData(gobBottom.GetComponent<TutoringBottomListItem>().m_PlayerInfo, false);
+				_csSelectItem.m_PlayerInfo = gobBottom.GetComponent<TutoringBottomListItem>().m_PlayerInfo;
+				_csSelectItem.gobBottomItem = gobBottom;
 
 				if (utilCommon.utilSingleTon<TutoringMgr>.Instance.CheckInTargetCard() == true)
 				{
-					hdLicensePlayer _dataLicensePlayer = utilCommon.utilSingleTon<theManagerBaseData>.Instance.GetBaseData(TTYPE.eData_LicensePlayer, _csSelectItme.m_PlayerInfo.m_stPlayerInfoBasic.m_indexLicensePlayer) as hdLicensePlayer;
+					hdLicensePlayer _dataLicensePlayer = utilCommon.utilSingleTon<theManagerBaseData>.Instance.GetBaseData(TTYPE.eData_LicensePlayer, _csSelectItem.m_PlayerInfo.m_stPlayerInfoBasic.m_indexLicensePlayer) as hdLicensePlayer;
 
 					if (null != _dataLicensePlayer &&
 						_dataLicensePlayer.m_indexOriginalPlayer == utilCommon.utilSingleTon<TutoringMgr>.Instance.GetTargetOriginalIndex())
 					{
-						_csSelectItme.gobSamePlayer.SetActive(true);
+						_csSelectItem.gobSamePlayer.SetActive(true);
 					}
 					else
 					{
-						_csSelectItme.gobSamePlayer.SetActive(false);
+						_csSelectItem.gobSamePlayer.SetActive(false);
 					}
 				}
 
 				// The MAX mark is only checked for players at or beyond the last level in the
 				// experience table; nMaxExperienceLevel is 0 when the table is empty, which skips
 				// the check.
-				if (0 != nMaxExperienceLevel && nMaxExperienceLevel - 1 <= _csSelectItme.m_PlayerInfo.m_byExperienceLevel)
+				if (0 != nMaxExperienceLevel && nMaxExperienceLevel - 1 <= _csSelectItem.m_PlayerInfo.m_byExperienceLevel)
 				{
 					// 최대 능력치 도달 
-					if (utilCommon.utilSingleTon<TutoringMgr>.Instance.CheckFullAbilityExpand(_csSelectItme.m_PlayerInfo) == true)
+					if (utilCommon.utilSingleTon<TutoringMgr>.Instance.CheckFullAbilityExpand(_csSelectItem.m_PlayerInfo) == true)
 					{
-						_csSelectItme.gobMax.SetActive(true);
+						_csSelectItem.gobMax.SetActive(true);
 					}
 					else
 					{
-						_csSelectItme.gobMax.SetActive(false);
+						_csSelectItem.gobMax.SetActive(false);
 					}
 				}
 				else
 				{
-					_csSelectItme.gobMax.SetActive(false);
+					_csSelectItem.gobMax.SetActive(false);
 				}
 
 				// Fixed slot positions, each about 93 units to the right and 20 units nearer in z,
@@ -777,31 +777,31 @@ public class TutoringUI : MonoBehaviour
 				case 0:
 					{
 						item.transform.localPosition = new Vector3(23, -16, 0);
-						_csSelectItme.vecOriPosition = item.transform.localPosition;
+						_csSelectItem.vecOriPosition = item.transform.localPosition;
 					}
 					break;
 				case 1:
 					{
 						item.transform.localPosition = new Vector3(116, -16, -20);
-						_csSelectItme.vecOriPosition = item.transform.localPosition;
+						_csSelectItem.vecOriPosition = item.transform.localPosition;
 					}
 					break;
 				case 2:
 					{
 						item.transform.localPosition = new Vector3(210, -16, -40);
-						_csSelectItme.vecOriPosition = item.transform.localPosition;
+						_csSelectItem.vecOriPosition = item.transform.localPosition;
 					}
 					break;
 				case 3:
 					{
 						item.transform.localPosition = new Vector3(302, -16, -60);
-						_csSelectItme.vecOriPosition = item.transform.localPosition;
+						_csSelectItem.vecOriPosition = item.transform.localPosition;
 					}
 					break;
 				case 4:
 					{
 						item.transform.localPosition = new Vector3(396, -16, -80);
-						_csSelectItme.vecOriPosition = item.transform.localPosition;
+						_csSelectItem.vecOriPosition = item.transform.localPosition;
 					}
 					break;
 				default:
