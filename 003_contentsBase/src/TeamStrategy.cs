@@ -37,7 +37,7 @@ public class TeamStrategy : MonoBehaviour
 
 	private void CreateTeamStrategySettingItem()
 	{
-		GameObject SttrategySetting = utilSingleTon<appResMgr>.Instance.GetResource("obj_StrategySettingItem", "Prefabs", 
+		GameObject pfbStrategySetting = utilSingleTon<appResMgr>.Instance.GetResource("obj_StrategySettingItem", "Prefabs", 
 			appResMgr.eResourceType.eResourceType_Local, appResMgr.eResourceLoadType.eResourceLoadType_Direct) as GameObject;
 
 		// Six slider rows, 81 units apart: the sixth row (index 5) lands at 5 * -81 = -405. The
@@ -48,42 +48,42 @@ public class TeamStrategy : MonoBehaviour
 
 		StrategySettingItem comStrategySetting;
 
-		comStrategySetting = UIDefineInfo.AddStrategySettingItem (SttrategySetting, gobSettingItemPanel, "$KeyString:UI_PlyerList_menu_28",
+		comStrategySetting = UIDefineInfo.AddStrategySettingItem (pfbStrategySetting, gobSettingItemPanel, "$KeyString:UI_PlyerList_menu_28",
 			"$KeyString:UI_PlyerList_menu_61", "$KeyString:UI_PlyerList_menu_62", m_pTacticsTeam.m_stTacticsTeamDetail.byTempo, 
 			gameObject, "ChangeSliderValue01");
 		comStrategySetting.transform.localPosition = new Vector3 (0, fStartY, 0);
 		++indexOffSet;
 		listComSettingItem.Add (comStrategySetting);
 
-		comStrategySetting = UIDefineInfo.AddStrategySettingItem (SttrategySetting, gobSettingItemPanel, "$KeyString:UI_PlyerList_menu_29",
+		comStrategySetting = UIDefineInfo.AddStrategySettingItem (pfbStrategySetting, gobSettingItemPanel, "$KeyString:UI_PlyerList_menu_29",
 			"$KeyString:UI_PlyerList_menu_63", "$KeyString:UI_PlyerList_menu_64", m_pTacticsTeam.m_stTacticsTeamDetail.byWidth, 
 			gameObject, "ChangeSliderValue02");
 		comStrategySetting.transform.localPosition = new Vector3 (0, fStartY + (indexOffSet) * itemOffSetY, 0);
 		++indexOffSet;
 		listComSettingItem.Add (comStrategySetting);
 
-		comStrategySetting = UIDefineInfo.AddStrategySettingItem (SttrategySetting, gobSettingItemPanel, "$KeyString:UI_PlyerList_menu_30",
+		comStrategySetting = UIDefineInfo.AddStrategySettingItem (pfbStrategySetting, gobSettingItemPanel, "$KeyString:UI_PlyerList_menu_30",
 			"$KeyString:UI_PlyerList_menu_65", "$KeyString:UI_PlyerList_menu_66", m_pTacticsTeam.m_stTacticsTeamDetail.byPassDirection, 
 			gameObject, "ChangeSliderValue03");
 		comStrategySetting.transform.localPosition = new Vector3 (0, fStartY + (indexOffSet) * itemOffSetY, 0);
 		++indexOffSet;
 		listComSettingItem.Add (comStrategySetting);
 
-		comStrategySetting = UIDefineInfo.AddStrategySettingItem (SttrategySetting, gobSettingItemPanel, "$KeyString:UI_PlyerList_menu_31",
+		comStrategySetting = UIDefineInfo.AddStrategySettingItem (pfbStrategySetting, gobSettingItemPanel, "$KeyString:UI_PlyerList_menu_31",
 			"$KeyString:UI_PlyerList_menu_55", "$KeyString:UI_PlyerList_menu_67", m_pTacticsTeam.m_stTacticsTeamDetail.byDefenceLine, 
 			gameObject, "ChangeSliderValue04");
 		comStrategySetting.transform.localPosition = new Vector3 (0, fStartY + (indexOffSet) * itemOffSetY, 0);
 		++indexOffSet;
 		listComSettingItem.Add (comStrategySetting);
 
-		comStrategySetting = UIDefineInfo.AddStrategySettingItem (SttrategySetting, gobSettingItemPanel, "$KeyString:UI_PlyerList_menu_32",
+		comStrategySetting = UIDefineInfo.AddStrategySettingItem (pfbStrategySetting, gobSettingItemPanel, "$KeyString:UI_PlyerList_menu_32",
 			"$KeyString:UI_PlyerList_menu_53", "$KeyString:UI_PlyerList_menu_54", m_pTacticsTeam.m_stTacticsTeamDetail.byWasteTime, 
 			gameObject, "ChangeSliderValue05");
 		comStrategySetting.transform.localPosition = new Vector3 (0, fStartY + (indexOffSet) * itemOffSetY, 0);
 		++indexOffSet;
 		listComSettingItem.Add (comStrategySetting);
 
-		comStrategySetting = UIDefineInfo.AddStrategySettingItem (SttrategySetting, gobSettingItemPanel, "$KeyString:UI_PlyerList_menu_33",
+		comStrategySetting = UIDefineInfo.AddStrategySettingItem (pfbStrategySetting, gobSettingItemPanel, "$KeyString:UI_PlyerList_menu_33",
 			"$KeyString:UI_PlyerList_menu_51", "$KeyString:UI_PlyerList_menu_52", m_pTacticsTeam.m_stTacticsTeamDetail.byOffsideTrap, 
 			gameObject, "ChangeSliderValue06");
 		comStrategySetting.transform.localPosition = new Vector3 (0, fStartY + (indexOffSet) * itemOffSetY, 0);
