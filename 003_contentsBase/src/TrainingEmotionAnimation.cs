@@ -70,8 +70,8 @@ public class TrainingEmotionAnimation : MonoBehaviour {
 			
 			for( int i = 0; i < pResult.m_vecTrainingResult.Length() ; i++)
 			{
-				T_stTrainingResult pResult2 = (T_stTrainingResult)pResult.m_vecTrainingResult[i];
-				iAllPoint += pResult2.m_increasePoint;				
+				T_stTrainingResult pAbilityResult = (T_stTrainingResult)pResult.m_vecTrainingResult[i];
+				iAllPoint += pAbilityResult.m_increasePoint;				
 			}
 			
 			// Points add up over all trained stats; 3 or more is Best, e.g. 1+1+1 gives Best and
