@@ -71,14 +71,14 @@ public class UITrialPlayerOpen : MonoBehaviour
         UITrialBtnEvent pBtn = gameObject.AddComponent<UITrialBtnEvent>();
 ;       pBtn.m_eEventType = UITrialBtnEvent.E_EventType.Offer;
         pBtn.TrialPlayerInfoUIScprit = TrialPlayerinfoScript;
-        var pui = appUIMgr.Instance.GetUI(eUIType.TradeTrial);
-        var pTrailUI = pui.GetComponentInChildren<TrialUI>();
+        var goTradeTrial = appUIMgr.Instance.GetUI(eUIType.TradeTrial);
+        var pTrialUI = goTradeTrial.GetComponentInChildren<TrialUI>();
 
-        pBtn.TrailUIScript = pTrailUI ;
+        pBtn.TrailUIScript = pTrialUI ;
         
         pBtn.OnClick();
         Destroy(pBtn);
 
-        pTrailUI.m_flagTryOutOk = true;
+        pTrialUI.m_flagTryOutOk = true;
     }
 }
