@@ -219,13 +219,13 @@ public class WncScheduleList : MonoReusableItemSetter
         {
             appLog.Log("1ㅁㅁㅁㄴㅋUpdateData : ");
             T_MINIDATETIME currTime = pMainData.GetServerMinidate();
-            T_stWorldcupSchedule stScheduleTmp = null;
+            T_stWorldcupSchedule stLastSchedule = null;
             int j = 0;
             // j ends at the first match starting after the server time, or at Count if all have
             // started.
             for (; j < m_CurrentSchedule.Count; j++)
             {
-                stScheduleTmp = m_CurrentSchedule[j];
+                stLastSchedule = m_CurrentSchedule[j];
                 if (m_CurrentSchedule[j].m_timeMatchStart > currTime)
                 {
                     appLog.LogWarning(m_CurrentSchedule[j].m_timeMatchStart.AsString());
@@ -235,7 +235,7 @@ public class WncScheduleList : MonoReusableItemSetter
             appLog.Log("3ㅁㅁㅁㄴㅋUpdateData : " + j);
 
 
-            if (stScheduleTmp != null)
+            if (stLastSchedule != null)
             {
                 // The list opens at the first upcoming match but at most 5 rows before the end,
                 // and never below 0. For example, with Count 12 and j 10, it starts at 7.
