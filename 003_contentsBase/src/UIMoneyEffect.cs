@@ -85,14 +85,14 @@ public class UIMoneyEffect : MonoBehaviour
             m_bStart = false;
         }
 
-        long lTimsSpace = EndTime.Ticks - m_StartTime.Ticks;
+        long lTimeSpace = EndTime.Ticks - m_StartTime.Ticks;
         long lEndTimeSpace = EndTime.Ticks - CurTime.Ticks;
 
         // Fraction of time still left: 1 at start, 0 at the end.
-        double Divide = lEndTimeSpace / (double)lTimsSpace;
+        double Divide = lEndTimeSpace / (double)lTimeSpace;
 
         // A zero effect time would divide by zero, so the final value is shown at once.
-        if (lTimsSpace == 0L) { Divide = 0; }
+        if (lTimeSpace == 0L) { Divide = 0; }
 
         long lGetMoney = m_lCurMoney - m_lHaveMoney;
         // E.g. counting from 100 to 300, halfway through Divide is 0.5 and 200 is shown.
