@@ -82,15 +82,15 @@ public class UIShopBuyPopup : MonoBehaviour
     }
 
     /// <summary>
-    /// nCnt, iGold and iGoldBouns are instance fields, so they carry over if SetData is called
+    /// nCnt, iGold and iGoldBonus are instance fields, so they carry over if SetData is called
     /// twice on the same popup.
     /// </summary>
     int nCnt = 0;
     int iGold = 0;
-    int iGoldBouns = 0;
+    int iGoldBonus = 0;
 
-    float fScalY = 0.0f;
-    float fScalX = 0.0f;
+    float fScaleY = 0.0f;
+    float fScaleX = 0.0f;
 
     /// <summary>
     /// Layout and colours are set in several passes, and later passes override earlier ones, so the
@@ -156,30 +156,30 @@ public class UIShopBuyPopup : MonoBehaviour
                     {
                         case eShopGoodsType.eShopGoodsType_Cash:
                         case eShopGoodsType.eShopGoodsType_Fund:
-                            fScalY = 159;
-                            fScalX = 182;
+                            fScaleY = 159;
+                            fScaleX = 182;
                             break;
                         case eShopGoodsType.eShopGoodsType_RandomPlayer:
-                            fScalY = 169;
-                            fScalX = 192;
+                            fScaleY = 169;
+                            fScaleX = 192;
                             break;
                         case eShopGoodsType.eShopGoodsType_Emblem:
-                            fScalY = 125;
-                            fScalX = 125;
+                            fScaleY = 125;
+                            fScaleX = 125;
                             break;
                         case eShopGoodsType.eShopGoodsType_Uniform:
-                            fScalY = 150;
-                            fScalX = 173;
+                            fScaleY = 150;
+                            fScaleX = 173;
                             break;
                         default:
-                            fScalY = 177;
-                            fScalX = 202;
+                            fScaleY = 177;
+                            fScaleX = 202;
                             break;
 
                     }
                     // The icon scale is in pixels per goods type, for example 182x159 for cash and
                     // fund goods.
-                    m_textureItemIcon.transform.localScale = new Vector3(fScalX, fScalY, 1f);
+                    m_textureItemIcon.transform.localScale = new Vector3(fScaleX, fScaleY, 1f);
 
                     if (hdShopGoods.m_eShopGoodsType == eShopGoodsType.eShopGoodsType_Uniform)
                     {
@@ -279,7 +279,7 @@ public class UIShopBuyPopup : MonoBehaviour
                             if (0 == nCnt)
                                 iGold = hdShopGoods.m_nParam1;
                             else if (1 == nCnt)
-                                iGoldBouns = hdShopGoods.m_nParam1;
+                                iGoldBonus = hdShopGoods.m_nParam1;
 
                             nCnt++;
 
