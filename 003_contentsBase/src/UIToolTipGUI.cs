@@ -147,10 +147,10 @@ public partial class UIToolTipGUI : MonoBehaviour
         arrowSprite.atlas = atlas;
         arrowSprite.name = "spr_Arrow";
         arrowSprite.pivot = UIWidget.Pivot.TopLeft;
-        Vector3 arowCalcPos = new Vector3();
-        SetStringArrowSprite(m_Pivot, fBgWidth, fBgHeight, ref arrowSprite, ref arowCalcPos);
+        Vector3 arrowCalcPos = new Vector3();
+        SetStringArrowSprite(m_Pivot, fBgWidth, fBgHeight, ref arrowSprite, ref arrowCalcPos);
         arrowSprite.depth = 1;
-        arrowSprite.transform.localPosition = new Vector3(arowCalcPos.x, arowCalcPos.y, arrowSprite.transform.localPosition.z);
+        arrowSprite.transform.localPosition = new Vector3(arrowCalcPos.x, arrowCalcPos.y, arrowSprite.transform.localPosition.z);
 
 
 
