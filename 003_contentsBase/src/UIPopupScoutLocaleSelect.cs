@@ -37,8 +37,8 @@ public class UIPopupScoutLocaleSelect : UIPopupBaseType
 			// Grid cell from index, e.g. i = 7 gives column 1, row 2, so x = 109 + 252 and y =
 			// -165 - 136.
 			float fBtnWidth = 252 * (i % m_con_iBtnWidth);
-			float fBtnHeght = 68 * (i / m_con_iBtnWidth);
-			obj.transform.localPosition = new Vector3(109 + fBtnWidth, -165 - fBtnHeght, 0);
+			float fBtnHeight = 68 * (i / m_con_iBtnWidth);
+			obj.transform.localPosition = new Vector3(109 + fBtnWidth, -165 - fBtnHeight, 0);
 
 			// Maps grid slot to region; the button name carries this index and SelectLocalItem
 			// reads it back.
