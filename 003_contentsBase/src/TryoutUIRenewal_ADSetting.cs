@@ -184,8 +184,8 @@ public class TryoutUIRenewal_ADSetting : MonoBehaviour
 		}
 		else
 		{
-			GameObject tradTrUI = utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.TradeTrial);
-			TrialUI trScript = tradTrUI.GetComponentInChildren<TrialUI>();
+			GameObject goTradeTrial = utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.TradeTrial);
+			TrialUI pTrialUI = goTradeTrial.GetComponentInChildren<TrialUI>();
 		}
 	}
 }
