@@ -84,13 +84,13 @@ public partial class TutorialPopup : MonoBehaviour
                     GameObject goInterviewIcon = null;
                     // This scans every menu entry and keeps the last one whose ChangeScene_T
                     // points at the Interview UI. Each entry must carry a ChangeScene_T, because
-                    // comCS is read without a null check.
+                    // comChangeScene is read without a null check.
                     for( int i = 0; i < comUIMenuSub.MenuList.Length; i++ )
                     {
-                        ChangeScene_T comCS = comUIMenuSub.MenuList[i].GetComponent<ChangeScene_T>();
-                        if( comCS.SceneType == eUIType.Interview )
+                        ChangeScene_T comChangeScene = comUIMenuSub.MenuList[i].GetComponent<ChangeScene_T>();
+                        if( comChangeScene.SceneType == eUIType.Interview )
                         {
-                            goInterviewIcon = comCS.gameObject;
+                            goInterviewIcon = comChangeScene.gameObject;
                         }
                     }
 
