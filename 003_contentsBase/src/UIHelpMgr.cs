@@ -1050,12 +1050,12 @@ public class UIHelpMgr : MonoBehaviour
     /// </summary>
     void MakeTeamLineupTeamTactics(GameObject groupGO)
     {
-        GameObject teamstratEgy = GameObject.Find("obj_TeamStrategy(Clone)");
+        GameObject teamStrategyObj = GameObject.Find("obj_TeamStrategy(Clone)");
         GameObject obj_HelpItem = null;
 
-        if (teamstratEgy != null)
+        if (teamStrategyObj != null)
         {
-            TeamStrategy comTS = teamstratEgy.GetComponent<TeamStrategy>();
+            TeamStrategy comTS = teamStrategyObj.GetComponent<TeamStrategy>();
             if (comTS != null)
             {
                 obj_HelpItem = comTS.m_pItemBGOfHelp;
@@ -1358,14 +1358,14 @@ public class UIHelpMgr : MonoBehaviour
                 GameObject rootObj = utilSingleTon<appUIMgr>.Instance.FindChildInParent(pageScript.m_arrItem[0].GetItem(), "obj_MovingTab(Clone)");
                 if (null != rootObj)
                 {
-                    TapPaging comtap2 = rootObj.GetComponent<TapPaging>();
-                    if (null != comtap2)
+                    TapPaging comtapCopy = rootObj.GetComponent<TapPaging>();
+                    if (null != comtapCopy)
                     {
-                        comtap2.m_pItem = defaultItem;
+                        comtapCopy.m_pItem = defaultItem;
 
                         // Both the copied tab control and the live one are set to the tab
                         // currently open in the rank history screen, so they match.
-                        comtap2.SetDefaultTap((int)com.m_pRankFame.TapType);
+                        comtapCopy.SetDefaultTap((int)com.m_pRankFame.TapType);
                         comtap.SetDefaultTap((int)com.m_pRankFame.TapType);
                         comtap.m_bInitialized = true;
                     }
@@ -1454,12 +1454,12 @@ public class UIHelpMgr : MonoBehaviour
         // card frame.
         if (null != pageScript.m_arrItem[1].GetItem())
         {
-            GameObject kTempObj = utilSingleTon<appUIMgr>.Instance.FindChildInParent(pageScript.m_arrItem[1].GetItem(), "spr_Pic");
-            if (null != kTempObj)
+            GameObject picObj = utilSingleTon<appUIMgr>.Instance.FindChildInParent(pageScript.m_arrItem[1].GetItem(), "spr_Pic");
+            if (null != picObj)
             {
-                Vector3 LocalPos = kTempObj.transform.localPosition;
+                Vector3 LocalPos = picObj.transform.localPosition;
                 LocalPos.z = -10;
-                kTempObj.transform.localPosition = LocalPos;
+                picObj.transform.localPosition = LocalPos;
             }
         }
     }
