@@ -121,8 +121,8 @@ public class TrainingItem : MonoBehaviour
             if (m_goSendObject.GetComponent<Training>().m_eTrainingType == contentsBase.ePlayerTrainigType.ePlayerTraining_Att ||
                 m_goSendObject.GetComponent<Training>().m_eTrainingType == contentsBase.ePlayerTrainigType.ePlayerTraining_Def)
             {
-                UIDefineInfo.PositionType ePostion = UIDefineInfo.ConvertBestPosition(m_tPlayerInfo.m_stPosition);
-                UIDefineInfo.PositionCate ePos = UIDefineInfo.GetPositionCategory(ePostion);
+                UIDefineInfo.PositionType ePosition = UIDefineInfo.ConvertBestPosition(m_tPlayerInfo.m_stPosition);
+                UIDefineInfo.PositionCate ePos = UIDefineInfo.GetPositionCategory(ePosition);
 
                 if (ePos == UIDefineInfo.PositionCate.GK)
                 {
@@ -133,8 +133,8 @@ public class TrainingItem : MonoBehaviour
             // 골키퍼 훈련일 때에는 골키퍼만 사용할 수 있음
             else if (m_goSendObject.GetComponent<Training>().m_eTrainingType == contentsBase.ePlayerTrainigType.ePlayerTraining_GK)
             {
-                UIDefineInfo.PositionType ePostion = UIDefineInfo.ConvertBestPosition(m_tPlayerInfo.m_stPosition);
-                UIDefineInfo.PositionCate ePos = UIDefineInfo.GetPositionCategory(ePostion);
+                UIDefineInfo.PositionType ePosition = UIDefineInfo.ConvertBestPosition(m_tPlayerInfo.m_stPosition);
+                UIDefineInfo.PositionCate ePos = UIDefineInfo.GetPositionCategory(ePosition);
 
                 // Any category other than ST, MC or DC gets through, so only goalkeepers can join
                 // goalkeeper training.

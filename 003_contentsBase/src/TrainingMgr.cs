@@ -218,7 +218,7 @@ public class TrainingMgr : utilSingleTon< TrainingMgr >
 
 	public bool RemoveAblePosPlayer(T_stPlayerTraining trainingInfo)
 	{
-		UIDefineInfo.PositionType ePostion = UIDefineInfo.PositionType.POSEND;
+		UIDefineInfo.PositionType ePosition = UIDefineInfo.PositionType.POSEND;
 
 		List<T_stPlayerInfo> posAblePlayers = null;
 		if ( false == m_dicPosAblePlayers.TryGetValue( UIDefineInfo.PositionCate.ALL, out posAblePlayers ) )
@@ -228,18 +228,18 @@ public class TrainingMgr : utilSingleTon< TrainingMgr >
 		{
 			if (playerInfo.m_stPlayerInfoBasic.m_serialPlayer == trainingInfo.m_serialPlayer)
 			{
-				ePostion = UIDefineInfo.ConvertBestPosition(playerInfo.m_stPosition);
+				ePosition = UIDefineInfo.ConvertBestPosition(playerInfo.m_stPosition);
 				posAblePlayers.Remove(playerInfo);
 				break;
 			}
 		}
 
-		if (ePostion == UIDefineInfo.PositionType.POSEND)
+		if (ePosition == UIDefineInfo.PositionType.POSEND)
 		{
 			return false;
 		}
 
-		m_dicPosAblePlayers.TryGetValue( UIDefineInfo.GetPositionCategory( ePostion ), out posAblePlayers);
+		m_dicPosAblePlayers.TryGetValue( UIDefineInfo.GetPositionCategory( ePosition ), out posAblePlayers);
 		if ( null == posAblePlayers )
 			return false;
 

@@ -93,8 +93,8 @@ public class TraningStandByList : MonoReusableItemSetter
         // setters.
         pItemComp.m_tPlayerInfo = m_KindPlayerList[iIndex];
 
-        UIDefineInfo.PositionType ePostion = UIDefineInfo.ConvertBestPosition(m_KindPlayerList[iIndex].m_stPosition);
-        UIDefineInfo.PositionCate ePosCate = UIDefineInfo.GetPositionCategory(ePostion);
+        UIDefineInfo.PositionType ePosition = UIDefineInfo.ConvertBestPosition(m_KindPlayerList[iIndex].m_stPosition);
+        UIDefineInfo.PositionCate ePosCate = UIDefineInfo.GetPositionCategory(ePosition);
 
         appLog.Log("        m_eTrainingType : " + m_eTrainingType + " pPosCate : " + ePosCate);
         // Attack and Defence exclude goalkeepers, GK training allows only goalkeepers, and
