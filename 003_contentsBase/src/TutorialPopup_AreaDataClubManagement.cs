@@ -63,9 +63,9 @@ public class TutorialAreaData
 	/// </summary>
 	public void AreaScreenInit()
 	{
-		Vector2 ScreenWorldSzie;
+		Vector2 ScreenWorldSize;
 		GameObject gobScrollView;
-		ScreenWorldSzie = appConfig.GetAppliedScreen();
+		ScreenWorldSize = appConfig.GetAppliedScreen();
 
 		nTextLen = 99999;
 
@@ -77,23 +77,23 @@ public class TutorialAreaData
 
 		// The clamp tests the centre, not the edge: a centre inside the screen whose half-width
 		// runs past the border is not clamped.
-		if(vPos.x > ScreenWorldSzie.x/2)
-			v4range.z = ScreenWorldSzie.x/2;
+		if(vPos.x > ScreenWorldSize.x/2)
+			v4range.z = ScreenWorldSize.x/2;
 		else
 			v4range.z = vPos.x + vSzie.x / 2;
 
-		if(vPos.x < -(ScreenWorldSzie.x/2))
-			v4range.x = -(ScreenWorldSzie.x/2 );
+		if(vPos.x < -(ScreenWorldSize.x/2))
+			v4range.x = -(ScreenWorldSize.x/2 );
 		else
 			v4range.x = vPos.x - vSzie.x / 2;
 
-		if(vPos.y > ScreenWorldSzie.y/2)
-			v4range.w = ScreenWorldSzie.y/2;
+		if(vPos.y > ScreenWorldSize.y/2)
+			v4range.w = ScreenWorldSize.y/2;
 		else
 			v4range.w = vPos.y + vSzie.y / 2;
 
-		if(vPos.y < -(ScreenWorldSzie.y/2))
-			v4range.y = -(ScreenWorldSzie.y/2 );
+		if(vPos.y < -(ScreenWorldSize.y/2))
+			v4range.y = -(ScreenWorldSize.y/2 );
 		else
 			v4range.y = vPos.y - vSzie.y / 2;
 
