@@ -608,10 +608,10 @@ public class TryoutUIRenewal_ADInfo : MonoBehaviour
     /// </summary>
     public static Color GetColor(byte byIdx)
     {
-        float fAplhaValue = (1f / 255f);
+        float fAlphaValue = (1f / 255f);
         byte byNumber = (byte)(byIdx / 10);
 
-        Color color = GetVecColor(byNumber) * fAplhaValue;
+        Color color = GetVecColor(byNumber) * fAlphaValue;
         return color;
     }
 
