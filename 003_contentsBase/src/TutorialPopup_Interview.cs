@@ -885,23 +885,23 @@ public partial class TutorialPopup : MonoBehaviour
                     // selection background, not on the item root.
                     foreach( Transform child in comCoachFriends.gobFriendsListGrid.transform )
                     {
-                        CoachFriendsListItem pCoachFirendItem = child.GetComponent<CoachFriendsListItem>();
+                        CoachFriendsListItem pCoachFriendItem = child.GetComponent<CoachFriendsListItem>();
 
-                        if( null == pCoachFirendItem )
+                        if( null == pCoachFriendItem )
                             continue;
 
-                        if( pCoachFirendItem.m_pData == null )
-                            continue;
-
-
-                        if( pCoachFirendItem.m_pItemData == null )
-                            continue;
-
-                        if( pCoachFirendItem.m_pItemData.m_hdItem.GetIndex() != 300 )
+                        if( pCoachFriendItem.m_pData == null )
                             continue;
 
 
-                        gobItem = pCoachFirendItem.comMainSelectBG.gameObject;
+                        if( pCoachFriendItem.m_pItemData == null )
+                            continue;
+
+                        if( pCoachFriendItem.m_pItemData.m_hdItem.GetIndex() != 300 )
+                            continue;
+
+
+                        gobItem = pCoachFriendItem.comMainSelectBG.gameObject;
                         break;
                     }
 
