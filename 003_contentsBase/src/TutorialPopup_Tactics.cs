@@ -631,33 +631,33 @@ public partial class TutorialPopup : MonoBehaviour
                   GotoInfo.strMethodName = "OnClickCheck";
 
                   //영역 설정
-                  TutorialAreaData pMissionSucces = new TutorialAreaData();
+                  TutorialAreaData pMissionSuccess = new TutorialAreaData();
 
                   Vector3 vSize = pSponsorMissionPopup.ibtnOK.GetComponent<BoxCollider>().size;
-                  pMissionSucces.vSzie = vSize;
+                  pMissionSuccess.vSzie = vSize;
 
                   //-------------------------------------------
 
                   m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.position = pSponsorMissionPopup.ibtnOK.transform.position;
-                  pMissionSucces.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
-                  pMissionSucces.vPos.z = 0f;
-                  pMissionSucces.vPos.x += pMissionSucces.vSzie.x / 2f;
-                  pMissionSucces.vPos.y -= pMissionSucces.vSzie.y / 2f;
-                  pMissionSucces.AreaScreenInit();
+                  pMissionSuccess.vPos = m_pBasicItem.GetComponent<TutorialItem>().gob_TargetPos.transform.localPosition;
+                  pMissionSuccess.vPos.z = 0f;
+                  pMissionSuccess.vPos.x += pMissionSuccess.vSzie.x / 2f;
+                  pMissionSuccess.vPos.y -= pMissionSuccess.vSzie.y / 2f;
+                  pMissionSuccess.AreaScreenInit();
 
-                  pMissionSucces.strText = string.Format("[FFE400]{0}", "$KeyString:UI_Sponsor_tutorial_21");
+                  pMissionSuccess.strText = string.Format("[FFE400]{0}", "$KeyString:UI_Sponsor_tutorial_21");
 
-                  pMissionSucces.arrowDirection = UIWidget.Pivot.BottomLeft;
+                  pMissionSuccess.arrowDirection = UIWidget.Pivot.BottomLeft;
 
-                  pMissionSucces.vecArrowPosition = pMissionSucces.vPos;
+                  pMissionSuccess.vecArrowPosition = pMissionSuccess.vPos;
                   // With a BottomLeft arrow, the offset goes left by 0.35 of the width and up by
                   // 0.8 of the height. For 120x50 that is (-42, +40).
-                  pMissionSucces.vecArrowPosition.x -= pMissionSucces.vSzie.x *0.35f;
-                  pMissionSucces.vecArrowPosition.y += pMissionSucces.vSzie.y * 0.8f;
+                  pMissionSuccess.vecArrowPosition.x -= pMissionSuccess.vSzie.x *0.35f;
+                  pMissionSuccess.vecArrowPosition.y += pMissionSuccess.vSzie.y * 0.8f;
 
-                  pMissionSucces.nTextLen = 0;
+                  pMissionSuccess.nTextLen = 0;
 
-                  m_ListItemAreaData.Add(pMissionSucces);
+                  m_ListItemAreaData.Add(pMissionSuccess);
                     AllTargetAreaSet();
                   //-------------------------------------------
                     return true;
