@@ -1208,12 +1208,12 @@ public class UIHelpMgr : MonoBehaviour
             utilSingleTon<appUIMgr>.Instance.ResetListVerti(helpSingle, -13f, -238.5f);
 
             GameObject goHelpItemCopy = null;
-            Vector3 gOVec = new Vector3();
+            Vector3 vecWorldPos = new Vector3();
 
             GameObject obj_MakePopUp = utilSingleTon<appUIMgr>.Instance.FindChildInParent(helpSingle, "obj_BasicTypeItem(Clone)1");
             if (null != obj_MakePopUp)
             {
-                gOVec = obj_MakePopUp.transform.position;
+                vecWorldPos = obj_MakePopUp.transform.position;
 
                 // The copy keeps the world position of the original and is clipped by its own
                 // panel. clipRange is center x, center y, width, height: 250 by 437 around
@@ -1222,7 +1222,7 @@ public class UIHelpMgr : MonoBehaviour
                 UIPanel comPanel = goHelpItemCopy.AddComponent<UIPanel>();
                 comPanel.clipping = UIDrawCall.Clipping.AlphaClip;
                 comPanel.clipRange = new Vector4(91f, -96f, 250f, 437f);
-                goHelpItemCopy.transform.position = gOVec;
+                goHelpItemCopy.transform.position = vecWorldPos;
             }
 
             // The state-help group inside the copy is removed so it does not appear in the
@@ -1237,10 +1237,10 @@ public class UIHelpMgr : MonoBehaviour
             // callout's extra object. It is switched off again below.
             obj_MakePopUp2 = helpSingle.transform.GetChild(0).gameObject;
             obj_MakePopUp2.SetActive(true);
-            gOVec = obj_MakePopUp2.transform.position;
+            vecWorldPos = obj_MakePopUp2.transform.position;
             
             GameObject goHelpItemCopy2 = NGUITools.AddChild(grd_PlayerSelectTypeItems, obj_MakePopUp2);
-            goHelpItemCopy2.transform.position = gOVec;
+            goHelpItemCopy2.transform.position = vecWorldPos;
         }
 
 
