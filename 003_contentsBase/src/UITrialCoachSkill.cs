@@ -122,11 +122,11 @@ public class UITrialCoachSkill : UICoachSkillBasic
 
     protected override void SetEffectApply()
     {
-        var enumer = m_DicItem.Keys.ToList();
+        var list = m_DicItem.Keys.ToList();
 
-        for (ushort i = 0; i < enumer.Count; ++i)
+        for (ushort i = 0; i < list.Count; ++i)
         {
-            hdSkill pTSkill = enumer[i];
+            hdSkill pTSkill = list[i];
 
             CoachFriendsListItem pFListItem;
             m_DicItem.TryGetValue(pTSkill, out pFListItem);
