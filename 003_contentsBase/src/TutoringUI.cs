@@ -687,14 +687,14 @@ public class TutoringUI : MonoBehaviour
 		// the experience value of the row whose index is count - 1.
 		nMaxExperienceLevel = 0;
 		dataCommon.dataLinkBase _dataPlayerExp = utilCommon.utilSingleTon<theManagerBaseData>.Instance.GetTableData(TTYPE.eData_PlayerExp);
-		List<dataCommon.IBaseData> l = _dataPlayerExp.GetLinked();
+		List<dataCommon.IBaseData> listPlayerExp = _dataPlayerExp.GetLinked();
 
-		foreach (dataCommon.IBaseData o in l)
+		foreach (dataCommon.IBaseData o in listPlayerExp)
 		{
 			nMaxExperienceLevel++;
 		}
 
-		foreach (dataCommon.IBaseData o in l)
+		foreach (dataCommon.IBaseData o in listPlayerExp)
 		{
 			hdPlayerExp _dataPlayerInfoExp = o as hdPlayerExp;
 
@@ -894,41 +894,41 @@ public class TutoringUI : MonoBehaviour
 		}
 
 		isCheckPacket = true;
-		CPT_ABIL_EXPAND_UB_RQ_EXP _ob = new CPT_ABIL_EXPAND_UB_RQ_EXP();
-		_ob.m_keyRoute = _dataLogin.m_serialUser;
+		CPT_ABIL_EXPAND_UB_RQ_EXP sendPacket = new CPT_ABIL_EXPAND_UB_RQ_EXP();
+		sendPacket.m_keyRoute = _dataLogin.m_serialUser;
 		// The target player is always index 0 of the list; materials follow in the order they were
 		// added.
-		_ob.m_serialPlayer = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_listTutoringList[0].m_stPlayerInfoBasic.m_serialPlayer;
-		appLog.Log("타겟 카드 : " + _ob.m_serialPlayer);
+		sendPacket.m_serialPlayer = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_listTutoringList[0].m_stPlayerInfoBasic.m_serialPlayer;
+		appLog.Log("타겟 카드 : " + sendPacket.m_serialPlayer);
 
 		// Material slots are filled from the list count; a count of 1 or above 6 sends no
 		// materials. The screen allows at most five materials, so the count goes up to 6.
 		switch (utilCommon.utilSingleTon<TutoringMgr>.Instance.m_listTutoringList.Count)
 		{
 		case 2:
-			_ob.m_serialPlayerRes1 = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_listTutoringList[1].m_stPlayerInfoBasic.m_serialPlayer;
+			sendPacket.m_serialPlayerRes1 = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_listTutoringList[1].m_stPlayerInfoBasic.m_serialPlayer;
 			break;
 		case 3:
-			_ob.m_serialPlayerRes1 = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_listTutoringList[1].m_stPlayerInfoBasic.m_serialPlayer;
-			_ob.m_serialPlayerRes2 = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_listTutoringList[2].m_stPlayerInfoBasic.m_serialPlayer;
+			sendPacket.m_serialPlayerRes1 = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_listTutoringList[1].m_stPlayerInfoBasic.m_serialPlayer;
+			sendPacket.m_serialPlayerRes2 = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_listTutoringList[2].m_stPlayerInfoBasic.m_serialPlayer;
 			break;
 		case 4:
-			_ob.m_serialPlayerRes1 = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_listTutoringList[1].m_stPlayerInfoBasic.m_serialPlayer;
-			_ob.m_serialPlayerRes2 = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_listTutoringList[2].m_stPlayerInfoBasic.m_serialPlayer;
-			_ob.m_serialPlayerRes3 = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_listTutoringList[3].m_stPlayerInfoBasic.m_serialPlayer;
+			sendPacket.m_serialPlayerRes1 = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_listTutoringList[1].m_stPlayerInfoBasic.m_serialPlayer;
+			sendPacket.m_serialPlayerRes2 = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_listTutoringList[2].m_stPlayerInfoBasic.m_serialPlayer;
+			sendPacket.m_serialPlayerRes3 = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_listTutoringList[3].m_stPlayerInfoBasic.m_serialPlayer;
 			break;
 		case 5:
-			_ob.m_serialPlayerRes1 = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_listTutoringList[1].m_stPlayerInfoBasic.m_serialPlayer;
-			_ob.m_serialPlayerRes2 = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_listTutoringList[2].m_stPlayerInfoBasic.m_serialPlayer;
-			_ob.m_serialPlayerRes3 = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_listTutoringList[3].m_stPlayerInfoBasic.m_serialPlayer;
-			_ob.m_serialPlayerRes4 = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_listTutoringList[4].m_stPlayerInfoBasic.m_serialPlayer;
+			sendPacket.m_serialPlayerRes1 = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_listTutoringList[1].m_stPlayerInfoBasic.m_serialPlayer;
+			sendPacket.m_serialPlayerRes2 = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_listTutoringList[2].m_stPlayerInfoBasic.m_serialPlayer;
+			sendPacket.m_serialPlayerRes3 = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_listTutoringList[3].m_stPlayerInfoBasic.m_serialPlayer;
+			sendPacket.m_serialPlayerRes4 = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_listTutoringList[4].m_stPlayerInfoBasic.m_serialPlayer;
 			break;
 		case 6:
-			_ob.m_serialPlayerRes1 = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_listTutoringList[1].m_stPlayerInfoBasic.m_serialPlayer;
-			_ob.m_serialPlayerRes2 = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_listTutoringList[2].m_stPlayerInfoBasic.m_serialPlayer;
-			_ob.m_serialPlayerRes3 = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_listTutoringList[3].m_stPlayerInfoBasic.m_serialPlayer;
-			_ob.m_serialPlayerRes4 = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_listTutoringList[4].m_stPlayerInfoBasic.m_serialPlayer;
-			_ob.m_serialPlayerRes5 = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_listTutoringList[5].m_stPlayerInfoBasic.m_serialPlayer;
+			sendPacket.m_serialPlayerRes1 = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_listTutoringList[1].m_stPlayerInfoBasic.m_serialPlayer;
+			sendPacket.m_serialPlayerRes2 = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_listTutoringList[2].m_stPlayerInfoBasic.m_serialPlayer;
+			sendPacket.m_serialPlayerRes3 = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_listTutoringList[3].m_stPlayerInfoBasic.m_serialPlayer;
+			sendPacket.m_serialPlayerRes4 = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_listTutoringList[4].m_stPlayerInfoBasic.m_serialPlayer;
+			sendPacket.m_serialPlayerRes5 = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_listTutoringList[5].m_stPlayerInfoBasic.m_serialPlayer;
 			break;
 		default:
 			break;
@@ -937,8 +937,8 @@ public class TutoringUI : MonoBehaviour
 		// 네트워크 로딩 막기
 		utilCommon.utilSingleTon<appMgr.appNetMgr>.Instance.OnShowNetworkLoading(true);
 
-		utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(_ob, netCommon.SERVER_TYPE.SERVER_Lobby, 0);
-		appLog.Log(string.Format("CPT_ABIL_EXPAND_UB_RQ_EXP 패킷 보냄.   m_keyRoute : {0},  타겟카드 m_serialPlayer : {1}", _dataLogin.m_serialUser, _ob.m_serialPlayer));
+		utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(sendPacket, netCommon.SERVER_TYPE.SERVER_Lobby, 0);
+		appLog.Log(string.Format("CPT_ABIL_EXPAND_UB_RQ_EXP 패킷 보냄.   m_keyRoute : {0},  타겟카드 m_serialPlayer : {1}", _dataLogin.m_serialUser, sendPacket.m_serialPlayer));
 	}
 
 
@@ -1184,14 +1184,14 @@ public class TutoringUI : MonoBehaviour
 			{
 				utilCommon.utilSingleTon<TutoringMgr>.Instance.isTutoringPacketRcv = false;
 			}
-			CPT_PLAYER_UB_RQ_LIST _ob = new CPT_PLAYER_UB_RQ_LIST();
+			CPT_PLAYER_UB_RQ_LIST sendPacket = new CPT_PLAYER_UB_RQ_LIST();
 
 			// 네트워크 로딩 막기
 			utilCommon.utilSingleTon<appMgr.appNetMgr>.Instance.OnShowNetworkLoading(true);
 
-			_ob.m_keyRoute = _dataLogin.m_serialUser;
-			_ob.m_nTacticIdx = 1;
-			utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(_ob, netCommon.SERVER_TYPE.SERVER_Lobby, 0);
+			sendPacket.m_keyRoute = _dataLogin.m_serialUser;
+			sendPacket.m_nTacticIdx = 1;
+			utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(sendPacket, netCommon.SERVER_TYPE.SERVER_Lobby, 0);
 		}
 	}
 
