@@ -106,7 +106,7 @@ namespace contentsBase
 			if (m_nationInfo == null || xmlDoc == null)
 				return false;
 
-			List<frontLoginServer> tempFrontLogin = new List<frontLoginServer>();
+			List<frontLoginServer> listFrontServer = new List<frontLoginServer>();
 
 			XmlNodeList nodeList = xmlDoc.SelectNodes("/DOC/FrontLoginServer/ChildNation");
 			if (nodeList == null)
@@ -126,26 +126,26 @@ namespace contentsBase
 					if (frontInfo == null)
 						return false;
 
-					frontLoginServer frontInfo2 = new frontLoginServer();
-					if (frontInfo2 == null)
+					frontLoginServer serverInfo = new frontLoginServer();
+					if (serverInfo == null)
 						return false;
-					frontInfo2.m_strFrontName = frontInfo.Attributes["name"].Value;
+					serverInfo.m_strFrontName = frontInfo.Attributes["name"].Value;
 					// Convert.ToUInt16 throws on text that is not a number or falls outside 0 to
 					// 65535.
-					frontInfo2.m_usFrontId = Convert.ToUInt16(frontInfo.Attributes["id"].Value);
-					frontInfo2.m_strAddress = frontInfo.Attributes["address"].Value;
-					frontInfo2.m_usPort = Convert.ToUInt16(frontInfo.Attributes["port"].Value);
-					tempFrontLogin.Add(frontInfo2);
+					serverInfo.m_usFrontId = Convert.ToUInt16(frontInfo.Attributes["id"].Value);
+					serverInfo.m_strAddress = frontInfo.Attributes["address"].Value;
+					serverInfo.m_usPort = Convert.ToUInt16(frontInfo.Attributes["port"].Value);
+					listFrontServer.Add(serverInfo);
 				}
 			}
-			if (tempFrontLogin.Count == 0)
+			if (listFrontServer.Count == 0)
 				return false;
 			//임의로 서버 하나 선택하기 
 			Random rand = new Random();
 			
 			// The upper bound is exclusive, so with 3 matches the index is 0, 1 or 2.
-			int index = rand.Next(0, tempFrontLogin.Count);
-			m_selectedFront = tempFrontLogin[index];
+			int index = rand.Next(0, listFrontServer.Count);
+			m_selectedFront = listFrontServer[index];
 			if (m_selectedFront == null)
 				return false;
 			//mSelectedFront에 childSession리스트 생성 목록을 Xml에서 가져오기
@@ -156,16 +156,16 @@ namespace contentsBase
 
 			foreach (XmlNode child in childSessionList)
 			{
-				childSession tempchildSession = new childSession();
-				if (tempchildSession == null)
+				childSession childSessionInfo = new childSession();
+				if (childSessionInfo == null)
 					return false;
 				
-				tempchildSession.m_strSessionName = child.Attributes["name"].Value;
-				tempchildSession.m_usSessionId = Convert.ToUInt16(child.Attributes["id"].Value);
-				tempchildSession.m_strAddress = child.Attributes["address"].Value;
-				tempchildSession.m_usPort = Convert.ToUInt16(child.Attributes["port"].Value);
+				childSessionInfo.m_strSessionName = child.Attributes["name"].Value;
+				childSessionInfo.m_usSessionId = Convert.ToUInt16(child.Attributes["id"].Value);
+				childSessionInfo.m_strAddress = child.Attributes["address"].Value;
+				childSessionInfo.m_usPort = Convert.ToUInt16(child.Attributes["port"].Value);
 
-				m_selectedFront.m_listChildSession.Add(tempchildSession);
+				m_selectedFront.m_listChildSession.Add(childSessionInfo);
 			}
 
 			// A front with no sessions counts as a failure, but it stays in m_selectedFront.
