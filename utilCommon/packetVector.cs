@@ -69,15 +69,15 @@ namespace utilCommon
         {
             if (type == eEncodeDecode.eEncode)
             {
-                byte btSta1 = 0xfe;
-                sendBuffer.Encode1(ref btSta1);
+                byte btStartFlag = 0xfe;
+                sendBuffer.Encode1(ref btStartFlag);
 
                 ushort usSize = (ushort)m_arrarylist.Count;
                 // The count goes out in two bytes, and decoding reads the same width back.
                 sendBuffer.Encode2u(ref usSize);
 
-                byte btSta2 = 0xef;
-                sendBuffer.Encode1(ref btSta2);
+                byte btCountEndFlag = 0xef;
+                sendBuffer.Encode1(ref btCountEndFlag);
 
                 for (int i = 0; i < usSize; i++)
                 {
@@ -87,13 +87,13 @@ namespace utilCommon
             }
             else
             {
-                byte btSta1 = sendBuffer.Decode1();
+                byte btStartFlag = sendBuffer.Decode1();
                 ushort usSize = sendBuffer.Decode2u();
-                byte btSta2 = sendBuffer.Decode1();
+                byte btCountEndFlag = sendBuffer.Decode1();
 
                 // The markers are checked only after all three fields are read, so a mismatch has
                 // already consumed four bytes.
-                if (btSta1 != 0xfe || btSta2 != 0xef)
+                if (btStartFlag != 0xfe || btCountEndFlag != 0xef)
                 {
                     throw new System.Exception("vector crc check error");
                 }
