@@ -48,7 +48,7 @@ namespace contentsBase
 
 		public static byte GetPlayerStamina(T_stPlayerInfo playerInfo, T_MINIDATETIME currentServerTime)
 		{
-			int staminaTemp = 0;
+			int staminaResult = 0;
 			float staminaIncreasePerHour = 0.0f;
 			int minDiff = (int)T_MINIDATETIME.DateDiff("n", playerInfo.m_stPlayerInfoBasic.m_stStaminaLastUpdateTime, currentServerTime);
 
@@ -56,18 +56,18 @@ namespace contentsBase
 
 			// Stamina regenerates per minute at the configured hourly rate; 90 minutes at 10 per
 			// hour on a stored 50 gives 50 + 90 * (10 / 60) = 65, truncated.
-			staminaTemp = (int)(playerInfo.m_stPlayerInfoBasic.m_byStamina + (minDiff * (staminaIncreasePerHour / 60)));
+			staminaResult = (int)(playerInfo.m_stPlayerInfoBasic.m_byStamina + (minDiff * (staminaIncreasePerHour / 60)));
 			// Clamped to 0..100 before the byte cast so the cast never wraps.
-			if (100 < staminaTemp)
+			if (100 < staminaResult)
 			{
-				staminaTemp = 100;
+				staminaResult = 100;
 			}
-			else if(0 > staminaTemp)
+			else if(0 > staminaResult)
 			{
-				staminaTemp = 0;
+				staminaResult = 0;
 			}
 			
-			return (byte)staminaTemp;
+			return (byte)staminaResult;
 		}
 
 		public static int GetPlayerPossiblePosCount(T_stPlayerInfo playerInfo)
