@@ -263,8 +263,8 @@ namespace contentsBase
 			int contractDeposit;
 			
 			byte currentAge = 0;
-			int remainSeasonTemp = 0;
 			int remainSeason = 0;
+			int totalContractSeason = 0;
 			float A_SeasonWeight = 0.0f;
 			float B_SeasonWeight = 1.0f;
 
@@ -285,13 +285,13 @@ namespace contentsBase
 			currentAge = GetPlayerAge(playerInfo, currentSeason);
 			// Seasons already remaining on the current contract, never negative, are added to the
 			// newly offered seasons.
-			remainSeasonTemp = playerInfo.m_nContractEndSeason - currentSeason;
-			if(remainSeasonTemp < 0)
+			remainSeason = playerInfo.m_nContractEndSeason - currentSeason;
+			if(remainSeason < 0)
 			{
-				remainSeasonTemp = 0;
+				remainSeason = 0;
 			}
 
-			remainSeason = remainSeasonTemp + nContractSeason;
+			totalContractSeason = remainSeason + nContractSeason;
 			
 			// The age is clamped to the renewal range before it is compared with peakAge.
 			if(minAge > currentAge)
@@ -317,14 +317,14 @@ namespace contentsBase
 			annualSalary = GetPlayerAnnualSalary(playerInfo);
 			
 			// With one remaining season or fewer, the weight stays at 1.0.
-			if(remainSeason > 1)
+			if(totalContractSeason > 1)
 			{
-				B_SeasonWeight = indexA + remainSeason * indexB + (peakAge - currentAge) * ((remainSeason - indexC) * A_SeasonWeight + indexE);
+				B_SeasonWeight = indexA + totalContractSeason * indexB + (peakAge - currentAge) * ((totalContractSeason - indexC) * A_SeasonWeight + indexE);
 			}
 
 			// A total remaining length over the configured maximum returns -1 instead of a
 			// deposit, so callers must check for -1.
-			if(indexMaxSeason < remainSeason)
+			if(indexMaxSeason < totalContractSeason)
 			{
 				//이적 거부;
 				return -1;
