@@ -127,16 +127,16 @@ namespace contentsBase
 			int posCount = 0;
 			float A_Value = 0.0f;
 			float B_Value = 0.0f;
-			float C_Vlaue = 0.0f;
+			float C_Value = 0.0f;
 			
 			A_Value = utilCommon.utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("contractDepositPosition_A");
 			B_Value = utilCommon.utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("contractDepositPosition_B");
-			C_Vlaue = utilCommon.utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("contractDepositPosition_C");
+			C_Value = utilCommon.utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("contractDepositPosition_C");
 			
 			posCount = GetPlayerPossiblePosCount(playerInfo);
 			// With posCount 3, B 2 and C 9, this gives A + 9 / 9 = A + 1. A zero C divides by zero
 			// and yields infinity or NaN.
-			playerWorthPos = A_Value + (float)Math.Pow((float)posCount, B_Value) / C_Vlaue;
+			playerWorthPos = A_Value + (float)Math.Pow((float)posCount, B_Value) / C_Value;
 
 			return playerWorthPos;
 		}
@@ -148,7 +148,7 @@ namespace contentsBase
 			byte playerAge = 0;
 			float A_Value = 0.0f;
 			float B_Value = 0.0f;
-			float C_Vlaue = 0.0f;
+			float C_Value = 0.0f;
 			float D_Value = 0.0f;
 			float E_Value = 0.0f;
 
@@ -157,7 +157,7 @@ namespace contentsBase
 			
 			A_Value = utilCommon.utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("contractDepositAge_A");
 			B_Value = utilCommon.utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("contractDepositAge_B");
-			C_Vlaue = utilCommon.utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("contractDepositAge_C");
+			C_Value = utilCommon.utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("contractDepositAge_C");
 			D_Value = utilCommon.utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("contractDepositAge_D");
 			E_Value = utilCommon.utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("contractDepositAge_E");
 			minAge = utilCommon.utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("renewContractStartAge");
@@ -177,7 +177,7 @@ namespace contentsBase
 			}
 			
 			// Quadratic-style age curve (A * age^B + C * age + D) scaled by E.
-			playerWorthAge = (A_Value * (float)Math.Pow(playerAge, B_Value) + (C_Vlaue * playerAge) + D_Value) * E_Value;
+			playerWorthAge = (A_Value * (float)Math.Pow(playerAge, B_Value) + (C_Value * playerAge) + D_Value) * E_Value;
 
 			return playerWorthAge;
 		}
@@ -193,7 +193,7 @@ namespace contentsBase
 			byte playerAge = 0;
 			float A_Value = 0.0f;
 			float B_Value = 0.0f;
-			float C_Vlaue = 0.0f;
+			float C_Value = 0.0f;
 			float D_Value = 0.0f;
 			float E_Value = 0.0f;
 			
@@ -202,7 +202,7 @@ namespace contentsBase
 			
 			A_Value = utilCommon.utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("contractDepositAge_A");
 			B_Value = utilCommon.utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("contractDepositAge_B");
-			C_Vlaue = utilCommon.utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("contractDepositAge_C");
+			C_Value = utilCommon.utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("contractDepositAge_C");
 			D_Value = utilCommon.utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("contractDepositAge_D");
 			E_Value = utilCommon.utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("contractDepositAge_E");
 			minAge = utilCommon.utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("renewContractStartAge");
@@ -219,7 +219,7 @@ namespace contentsBase
 				playerAge = (byte)maxAge;
 			}
 			
-			playerWorthAge = (A_Value * (float)Math.Pow(playerAge, B_Value) + (C_Vlaue * playerAge) + D_Value) * E_Value;
+			playerWorthAge = (A_Value * (float)Math.Pow(playerAge, B_Value) + (C_Value * playerAge) + D_Value) * E_Value;
 			
 			return playerWorthAge;
 		}
