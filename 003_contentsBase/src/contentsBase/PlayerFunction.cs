@@ -257,7 +257,7 @@ namespace contentsBase
 		/// <returns></returns>
 		public static int GetPlayerAnnualSalary( T_stPlayerInfo playerInfo )
 		{
-			int ContractDeposit;
+			int annualSalary;
 
 			int plerWorthAbil;
 			float plerWorthPos;
@@ -275,15 +275,15 @@ namespace contentsBase
 			// 40 / 200 = 1.2.
 			contractDepositSat = contractDepositSatisfaction_A + ( contractDepositSatisfaction_B - playerInfo.m_bySatisfaction ) / contractDepositSatisfaction_C;
 			
-			ContractDeposit = (int)( plerWorthAbil * plerWorthPos * contractDepositSat );
+			annualSalary = (int)( plerWorthAbil * plerWorthPos * contractDepositSat );
 			
 			// The minimum price floor is applied before the truncation to whole thousands below.
-			if( ContractDeposit < playerMinPrice )
+			if( annualSalary < playerMinPrice )
 			{
-				ContractDeposit = (int)playerMinPrice;
+				annualSalary = (int)playerMinPrice;
 			}
 
-			return ( ContractDeposit / 1000 ) * 1000; // 1000 단위 절삭
+			return ( annualSalary / 1000 ) * 1000; // 1000 단위 절삭
 		}
 
 		/// <summary>
