@@ -259,8 +259,8 @@ namespace contentsBase
 		{
 			int annualSalary;
 
-			int plerWorthAbil;
-			float plerWorthPos;
+			int playerWorthAbil;
+			float playerWorthPos;
 			float contractDepositSat;
 			
 			float playerMinPrice = utilCommon.utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("playerMinPrice");
@@ -269,13 +269,13 @@ namespace contentsBase
 			float contractDepositSatisfaction_B = utilCommon.utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("contractDepositSatisfaction_B");
 			float contractDepositSatisfaction_C = utilCommon.utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("contractDepositSatisfaction_C");
 
-			plerWorthAbil = GetPlayerWorthAbil( playerInfo );
-			plerWorthPos = GetPlayerWorthPos( playerInfo );
+			playerWorthAbil = GetPlayerWorthAbil( playerInfo );
+			playerWorthPos = GetPlayerWorthPos( playerInfo );
 			// Lower satisfaction raises the factor: A 1, B 100, C 200, satisfaction 60 gives 1 +
 			// 40 / 200 = 1.2.
 			contractDepositSat = contractDepositSatisfaction_A + ( contractDepositSatisfaction_B - playerInfo.m_bySatisfaction ) / contractDepositSatisfaction_C;
 			
-			annualSalary = (int)( plerWorthAbil * plerWorthPos * contractDepositSat );
+			annualSalary = (int)( playerWorthAbil * playerWorthPos * contractDepositSat );
 			
 			// The minimum price floor is applied before the truncation to whole thousands below.
 			if( annualSalary < playerMinPrice )
