@@ -379,7 +379,7 @@ namespace contentsBase
 		/// <returns></returns>
 		public static int GetPlayerPrice( T_stPlayerInfo playerInfo , int currentSeason )
 		{
-			int ContractDeposit = 0;
+			int playerPrice = 0;
 
 			int playerWorthAbil;
 			float playerWorthPos;
@@ -390,9 +390,9 @@ namespace contentsBase
 			playerWorthAge = GetPlayerWorthAge( playerInfo , currentSeason );
 			// Current price multiplies ability, position and season-adjusted age worth, truncated
 			// to whole thousands.
-			ContractDeposit = (int)( playerWorthAbil * playerWorthPos * playerWorthAge );
+			playerPrice = (int)( playerWorthAbil * playerWorthPos * playerWorthAge );
 
-			return ( ContractDeposit / 1000 ) * 1000; // 1000 단위 절삭
+			return ( playerPrice / 1000 ) * 1000; // 1000 단위 절삭
 		}
 
 		/// <summary>
@@ -402,7 +402,7 @@ namespace contentsBase
 		/// <returns></returns>
 		public static int GetPlayerPrice( T_stPlayerInfo playerInfo )
 		{
-			int ContractDeposit = 0;
+			int playerPrice = 0;
 			
 			int playerWorthAbil;
 			float playerWorthPos;
@@ -412,9 +412,9 @@ namespace contentsBase
 			playerWorthPos = GetPlayerWorthPos( playerInfo );
 			playerWorthAge = GetPlayerWorthAge( playerInfo );
 			// Same as above but uses the stored age;
-			ContractDeposit = (int)( playerWorthAbil * playerWorthPos * playerWorthAge );
+			playerPrice = (int)( playerWorthAbil * playerWorthPos * playerWorthAge );
 			
-			return ( ContractDeposit / 1000 ) * 1000; // 1000 단위 절삭
+			return ( playerPrice / 1000 ) * 1000; // 1000 단위 절삭
 		}
 
 		#endregion
