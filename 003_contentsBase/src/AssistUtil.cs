@@ -171,10 +171,10 @@ public static class AssistUtil
     /// <returns></returns>
     public static double Math_Ceiling(int nPow, double dVal)
     {
-        double dTemp = Math.Pow(10, nPow);
+        double dScale = Math.Pow(10, nPow);
 
         // Example: nPow 2 with 1.231 gives ceil(123.1) = 124, so 1.24. nPow -1 with 123 gives 130.
-        return Math.Ceiling(dVal * dTemp)/dTemp;
+        return Math.Ceiling(dVal * dScale)/dScale;
     }
 
     #endregion //* methods
