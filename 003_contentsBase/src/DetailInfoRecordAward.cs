@@ -17,9 +17,9 @@ public class DetailInfoRecordAward : MonoBehaviour {
 		item.SetActive( true );
 		item.GetComponent<AwardIcon>().SetAward(nCount,type);
 
-		Vector3 vTemp = gobBasicItem.transform.localPosition;
-		vTemp.x += m_nItemCount * 122;
-		item.transform.localPosition = vTemp;
+		Vector3 vPos = gobBasicItem.transform.localPosition;
+		vPos.x += m_nItemCount * 122;
+		item.transform.localPosition = vPos;
 
 		++m_nItemCount;
 		// The template is hidden after it is first cloned; the clones are activated explicitly.
