@@ -733,18 +733,18 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
     {
 
 
-        GameObject gobTemp = NGUITools.AddChild(gameObject, gobBasicItem);
-        DetailInfoAbilityStatsDetailValue valueItem = gobTemp.GetComponent<DetailInfoAbilityStatsDetailValue>();
+        GameObject gobValueItem = NGUITools.AddChild(gameObject, gobBasicItem);
+        DetailInfoAbilityStatsDetailValue valueItem = gobValueItem.GetComponent<DetailInfoAbilityStatsDetailValue>();
         valueItem.name = string.Format("obj_Basicitem{0}", m_nValueCount);
 
-        Vector3 vTemp = gobBasicItem.transform.localPosition;
+        Vector3 vPos = gobBasicItem.transform.localPosition;
 
         // Rows stack downward from the template by m_fCellY. With 54, row 3 sits 162 units below
         // row 0.
         if (0 != m_nValueCount)
-            vTemp.y -= (m_fCellY * m_nValueCount);
+            vPos.y -= (m_fCellY * m_nValueCount);
 
-        valueItem.gameObject.transform.localPosition = vTemp;
+        valueItem.gameObject.transform.localPosition = vPos;
         valueItem.SetData(strTitle, byValue, byTeamColorBuff, byAddAbility, showplusBtn);
         UIToolTip tooltip = valueItem.lblTitle.gameObject.AddComponent<UIToolTip>();
         tooltip.m_Pivot = UIWidget.Pivot.Top;
@@ -1329,11 +1329,11 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
         {
             DetailInfoAbilityStatsDetailValue DetailValue = item.GetComponent<DetailInfoAbilityStatsDetailValue>();
 
-            string strTempVal = item.name.Replace("obj_Basicitem", string.Empty);
+            string strRowIndex = item.name.Replace("obj_Basicitem", string.Empty);
             // Row names are "obj_Basicitem<n>". Removing the prefix leaves the index, so only the
             // pressed row is redrawn; the bare template name leaves an empty string and never
             // matches.
-            if (strTempVal == iVal.ToString())
+            if (strRowIndex == iVal.ToString())
             {
                 DetailValue.SetChangeData("GK", iVal);
             }
@@ -1437,8 +1437,8 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
         {
             DetailInfoAbilityStatsDetailValue DetailValue = item.GetComponent<DetailInfoAbilityStatsDetailValue>();
             
-            string strTempVal = item.name.Replace("obj_Basicitem", string.Empty);
-            if( strTempVal == iVal.ToString())
+            string strRowIndex = item.name.Replace("obj_Basicitem", string.Empty);
+            if( strRowIndex == iVal.ToString())
             {
                 DetailValue.SetChangeData("ATK", iVal);
             }
@@ -1542,8 +1542,8 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
             DetailInfoAbilityStatsDetailValue DetailValue = item.GetComponent<DetailInfoAbilityStatsDetailValue>();
             
 
-            string strTempVal = item.name.Replace("obj_Basicitem", string.Empty);
-            if (strTempVal == iVal.ToString())
+            string strRowIndex = item.name.Replace("obj_Basicitem", string.Empty);
+            if (strRowIndex == iVal.ToString())
             {
                 DetailValue.SetChangeData("DEF", iVal);
             }
@@ -1648,8 +1648,8 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
             DetailInfoAbilityStatsDetailValue DetailValue = item.GetComponent<DetailInfoAbilityStatsDetailValue>();
             
 
-            string strTempVal = item.name.Replace("obj_Basicitem", string.Empty);
-            if (strTempVal == iVal.ToString())
+            string strRowIndex = item.name.Replace("obj_Basicitem", string.Empty);
+            if (strRowIndex == iVal.ToString())
             {
                 DetailValue.SetChangeData("PHY", iVal);
             }
@@ -1754,8 +1754,8 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
         {
             DetailInfoAbilityStatsDetailValue DetailValue = item.GetComponent<DetailInfoAbilityStatsDetailValue>();
             
-            string strTempVal = item.name.Replace("obj_Basicitem", string.Empty);
-            if (strTempVal == iVal.ToString())
+            string strRowIndex = item.name.Replace("obj_Basicitem", string.Empty);
+            if (strRowIndex == iVal.ToString())
             {
                 DetailValue.SetChangeData("MEN", iVal);
             }
