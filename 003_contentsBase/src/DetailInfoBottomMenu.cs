@@ -679,14 +679,14 @@ public class DetailInfoBottomMenu : MonoBehaviour {
 			// 이적등록 가능레벨 < 팀 리그 레벨
 			if ( utilSingleTon<appDataMgr>.Instance.m_pTeamBasicData.m_stTeamBasic.m_byRegularLeagueLevel < usDivision &&
 			    utilSingleTon<appDataMgr>.Instance.m_pTeamBasicData.m_stTeamBasic.m_isUseTradeMarket != 1 ) {
-				string strTemp = string.Format(UIDefineInfo.GetStringLocalizing("$KeyString:UI_ERROR_pop_41"), usDivision);
-				appLog.LogError(strTemp);
+				string strErrorMsg = string.Format(UIDefineInfo.GetStringLocalizing("$KeyString:UI_ERROR_pop_41"), usDivision);
+				appLog.LogError(strErrorMsg);
 
 				// 팝업 처리 (Shop이동 확인)
 				utilSingleTon<appUIMgr>.Instance.AttachPopup2TextUI (null,
 				                                                     "$KeyString:UI_Pop_title_2", 						
 				                                                     "$KeyString:UI_ERROR_pop_40", 						//	팝업 대표 내용
-				                                                     strTemp, 	
+				                                                     strErrorMsg, 	
 				                                                     gameObject, 		
 				                                                     "GoToShop_CLicked",
 				                                                     null,
