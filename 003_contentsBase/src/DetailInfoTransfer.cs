@@ -49,13 +49,13 @@ public class DetailInfoTransfer : MonoBehaviour
         // Otherwise the detail screen's player is used.
         if ( null == utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.PlayerDetailInfo) )
         {
-            appDataPlayer Temp = utilSingleTon<appDataMgr>.Instance.m_pPlayerData;
-            pInfo = Temp.m_pSelectedPlayerInfo;
+            appDataPlayer pPlayerData = utilSingleTon<appDataMgr>.Instance.m_pPlayerData;
+            pInfo = pPlayerData.m_pSelectedPlayerInfo;
         }
         else
         {
-            DetailInfo pDetailInfoScriptTemp = utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.PlayerDetailInfo).GetComponent<DetailInfo>();
-            pInfo = pDetailInfoScriptTemp.m_pPlayerInfo;
+            DetailInfo pDetailInfoScript = utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.PlayerDetailInfo).GetComponent<DetailInfo>();
+            pInfo = pDetailInfoScript.m_pPlayerInfo;
         }
        
         int nPrice = (int)(pInfo.m_nPrice * utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("minRegMarketPriceRate"));
@@ -76,12 +76,12 @@ public class DetailInfoTransfer : MonoBehaviour
 		comItem02.text = nPriceMax.ToString();
 
         int nDeplayCash = 0;
-        dataLinkBase linkDataTemp = null;
-        linkDataTemp = utilSingleTon<theManagerBaseData>.Instance.GetTableData(TTYPE.eData_CashUse);
-        System.Collections.Generic.List<IBaseData> listTemp = linkDataTemp.GetLinked();
+        dataLinkBase linkCashUse = null;
+        linkCashUse = utilSingleTon<theManagerBaseData>.Instance.GetTableData(TTYPE.eData_CashUse);
+        System.Collections.Generic.List<IBaseData> listCashUse = linkCashUse.GetLinked();
         
         // The last matching fee row wins. The fee shows 0 when no row matches this grade.
-        foreach (hdCashUse pHeader in listTemp)
+        foreach (hdCashUse pHeader in listCashUse)
         {
             if (pHeader.m_eCashUseType == eCashUseType.eCashUseType_TradeMarket_Register &&
                          grade == pHeader.m_fParam_1)
