@@ -77,7 +77,7 @@ public class CoachTraining : MonoBehaviour
 	void UpdateUITop()
 	{
 		appCommon.appDataCoach pDataCoach = utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(
-			7, 0L) as appCommon.appDataCoach;
+			(int)appCommon.eTableData.eTable_Coach, 0L) as appCommon.appDataCoach;
 		if(null == pDataCoach)
 		{
 			appLog.LogError("appDataCoach를 볼러올수 없습니다.");
@@ -85,7 +85,7 @@ public class CoachTraining : MonoBehaviour
 		}
 		
 		appCommon.appDataMain pDataMain = utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(
-			16, 0L) as appCommon.appDataMain;
+			(int)appCommon.eTableData.eTable_Main, 0L) as appCommon.appDataMain;
 		if(null == pDataMain)
 		{
 			appLog.LogError("appDataMain 정보가 없습니다.");
@@ -114,7 +114,7 @@ public class CoachTraining : MonoBehaviour
 	void InitializeBottomMoney()
 	{
 		appCommon.appDataTeamBasic pData = utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(
-			3, 0L) as appCommon.appDataTeamBasic;
+			(int)appCommon.eTableData.eTable_TeamBasic, 0L) as appCommon.appDataTeamBasic;
 		
 		if(null == pData)
 		{
@@ -135,7 +135,7 @@ public class CoachTraining : MonoBehaviour
 	public void UpdateMoney()
 	{
 		appCommon.appDataTeamBasic pData = utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(
-			3, 0L) as appCommon.appDataTeamBasic;
+			(int)appCommon.eTableData.eTable_TeamBasic, 0L) as appCommon.appDataTeamBasic;
 		
 		if(null == pData)
 		{
