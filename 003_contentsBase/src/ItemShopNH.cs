@@ -382,11 +382,11 @@ public class ItemShopNH : MonoBehaviour
                                 m_pScrollItem[n].m_lblNotSaleIbtnSum.transform.localPosition = new Vector3(0, m_pScrollItem[n].m_lblNotSaleIbtnSum.transform.localPosition.y, m_pScrollItem[n].m_lblNotSaleIbtnSum.transform.localPosition.z);
                                 // Trade-market goods always show the cached or generated currency
                                 // string as their price.
-                                string strValue1;
-                                if (!ItemShopScene.m_sta_DicCurrentcy.TryGetValue(m_pScrollItem[n].m_hdItemData.GetIndex(), out strValue1))
+                                string strCurrencyDisplayValue;
+                                if (!ItemShopScene.m_sta_DicCurrentcy.TryGetValue(m_pScrollItem[n].m_hdItemData.GetIndex(), out strCurrencyDisplayValue))
                                     m_pScrollItem[n].m_lblNotSaleIbtnSum.text = ItemShopScene.GetStringCurrency(m_pScrollItem[n].m_hdItemData.GetIndex());
                                 else
-                                    m_pScrollItem[n].m_lblNotSaleIbtnSum.text = strValue1;
+                                    m_pScrollItem[n].m_lblNotSaleIbtnSum.text = strCurrencyDisplayValue;
                                 m_pScrollItem[n].m_lblItemDesc2.maxLineCount = 6;
                             }
                             else
@@ -403,11 +403,11 @@ public class ItemShopNH : MonoBehaviour
                                 m_pScrollItem[n].m_lblNotSaleIbtnSum.pivot = UIWidget.Pivot.Center;
                                 m_pScrollItem[n].m_lblNotSaleIbtnSum.lineWidth = 170;
 
-                                string strValue1;
-                                if (!ItemShopScene.m_sta_DicCurrentcy.TryGetValue(m_pScrollItem[n].m_hdItemData.GetIndex(), out strValue1))
+                                string strCurrencyDisplayValue;
+                                if (!ItemShopScene.m_sta_DicCurrentcy.TryGetValue(m_pScrollItem[n].m_hdItemData.GetIndex(), out strCurrencyDisplayValue))
                                     m_pScrollItem[n].m_lblNotSaleIbtnSum.text = ItemShopScene.GetStringCurrency(m_pScrollItem[n].m_hdItemData.GetIndex());
                                 else
-                                    m_pScrollItem[n].m_lblNotSaleIbtnSum.text = strValue1;
+                                    m_pScrollItem[n].m_lblNotSaleIbtnSum.text = strCurrencyDisplayValue;
                                 m_pScrollItem[n].m_lblItemDesc2.maxLineCount = 6;//한줄 늘어나서 추가됩니다.
 
                             }
