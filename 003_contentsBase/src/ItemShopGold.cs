@@ -190,16 +190,16 @@ public class ItemShopGold : MonoBehaviour
 					m_pScrollItem[ i ].m_lblSale.gameObject.SetActive(true);
 					m_pScrollItem[ i ].m_lblSale.text = lt[ i ].m_byRateDiscount.ToString() + "%";
 					m_pScrollItem[ i ].m_ibtSaleIbtn.gameObject.SetActive(true);
-					string strTemp;
+					string strCurrencyDisplayValue;
 					// A cached currency string for this goods index wins; only on a miss is it
 					// built through GetStringCurrency.
-					if( ItemShopScene.m_sta_DicCurrentcy.TryGetValue( m_pScrollItem[ i ].m_hdItemData.GetIndex(), out strTemp ) == false )
+					if( ItemShopScene.m_sta_DicCurrentcy.TryGetValue( m_pScrollItem[ i ].m_hdItemData.GetIndex(), out strCurrencyDisplayValue ) == false )
 					{
 						m_pScrollItem[ i ].m_lblSaleIbtnOrgSum.text = ItemShopScene.GetStringCurrency( m_pScrollItem[ i ].m_hdItemData.GetIndex() );
 					}
 					else
 					{
-						m_pScrollItem[ i ].m_lblSaleIbtnOrgSum.text = strTemp;
+						m_pScrollItem[ i ].m_lblSaleIbtnOrgSum.text = strCurrencyDisplayValue;
 					}
 					m_pScrollItem[ i ].m_sprSaleIbtnOrgIcon.gameObject.SetActive(false);
 					// The discounted price is always labelled USD, whatever the goods' payment
@@ -226,14 +226,14 @@ public class ItemShopGold : MonoBehaviour
 					m_pScrollItem[ i ].m_lblSale.gameObject.SetActive( false );
 
 					m_pScrollItem[ i ].m_ibtNotSaleIbtn.gameObject.SetActive( true );
-					string strTemp;
-					if( ItemShopScene.m_sta_DicCurrentcy.TryGetValue( m_pScrollItem[ i ].m_hdItemData.GetIndex(), out strTemp ) == false )
+					string strCurrencyDisplayValue;
+					if( ItemShopScene.m_sta_DicCurrentcy.TryGetValue( m_pScrollItem[ i ].m_hdItemData.GetIndex(), out strCurrencyDisplayValue ) == false )
 					{
 						m_pScrollItem[ i ].m_lblNotSaleIbtnSum.text = ItemShopScene.GetStringCurrency( m_pScrollItem[ i ].m_hdItemData.GetIndex() );
 					}
 					else
 					{
-						m_pScrollItem[ i ].m_lblNotSaleIbtnSum.text = strTemp;
+						m_pScrollItem[ i ].m_lblNotSaleIbtnSum.text = strCurrencyDisplayValue;
 					}
 					
 					if( bIsBuy == true )	// 구매 완료
@@ -248,13 +248,13 @@ public class ItemShopGold : MonoBehaviour
 
 						// Sets the same label as the lookup just above; the result is the same
 						// text.
-						if( ItemShopScene.m_sta_DicCurrentcy.TryGetValue( m_pScrollItem[ i ].m_hdItemData.GetIndex(), out strTemp ) == false )
+						if( ItemShopScene.m_sta_DicCurrentcy.TryGetValue( m_pScrollItem[ i ].m_hdItemData.GetIndex(), out strCurrencyDisplayValue ) == false )
 						{
 							m_pScrollItem[ i ].m_lblNotSaleIbtnSum.text = ItemShopScene.GetStringCurrency( m_pScrollItem[ i ].m_hdItemData.GetIndex() );
 						}
 						else
 						{
-							m_pScrollItem[ i ].m_lblNotSaleIbtnSum.text = strTemp;
+							m_pScrollItem[ i ].m_lblNotSaleIbtnSum.text = strCurrencyDisplayValue;
 						}
 					}
 				}
@@ -366,14 +366,14 @@ public class ItemShopGold : MonoBehaviour
 
 								m_pScrollItem[ i ].m_lblNotSaleIbtnSum.transform.localPosition = new Vector3( 0, m_pScrollItem[ i ].m_lblNotSaleIbtnSum.transform.localPosition.y, m_pScrollItem[ i ].m_lblNotSaleIbtnSum.transform.localPosition.z );
 
-								string strTemp;
-								if( ItemShopScene.m_sta_DicCurrentcy.TryGetValue( m_pScrollItem[ i ].m_hdItemData.GetIndex(), out strTemp ) == false )
+								string strCurrencyDisplayValue;
+								if( ItemShopScene.m_sta_DicCurrentcy.TryGetValue( m_pScrollItem[ i ].m_hdItemData.GetIndex(), out strCurrencyDisplayValue ) == false )
 								{
 									m_pScrollItem[ i ].m_lblNotSaleIbtnSum.text = ItemShopScene.GetStringCurrency( m_pScrollItem[ i ].m_hdItemData.GetIndex() );
 								}
 								else
 								{
-									m_pScrollItem[ i ].m_lblNotSaleIbtnSum.text = strTemp;
+									m_pScrollItem[ i ].m_lblNotSaleIbtnSum.text = strCurrencyDisplayValue;
 								}
 							}
 							else if( pInfoEle.m_eShopGoodsType == eShopGoodsType.eShopGoodsType_UseTradeMarket )
@@ -386,14 +386,14 @@ public class ItemShopGold : MonoBehaviour
 
 								m_pScrollItem[ i ].m_lblNotSaleIbtnSum.transform.localPosition = new Vector3( 0, m_pScrollItem[ i ].m_lblNotSaleIbtnSum.transform.localPosition.y, m_pScrollItem[ i ].m_lblNotSaleIbtnSum.transform.localPosition.z );
 
-								string strTemp;
-								if( ItemShopScene.m_sta_DicCurrentcy.TryGetValue( m_pScrollItem[ i ].m_hdItemData.GetIndex(), out strTemp ) == false )
+								string strCurrencyDisplayValue;
+								if( ItemShopScene.m_sta_DicCurrentcy.TryGetValue( m_pScrollItem[ i ].m_hdItemData.GetIndex(), out strCurrencyDisplayValue ) == false )
 								{
 									m_pScrollItem[ i ].m_lblNotSaleIbtnSum.text = ItemShopScene.GetStringCurrency( m_pScrollItem[ i ].m_hdItemData.GetIndex() );
 								}
 								else
 								{
-									m_pScrollItem[ i ].m_lblNotSaleIbtnSum.text = strTemp;
+									m_pScrollItem[ i ].m_lblNotSaleIbtnSum.text = strCurrencyDisplayValue;
 								}
 
 								m_pScrollItem[ i ].m_lblItemDesc2.maxLineCount = 6;
