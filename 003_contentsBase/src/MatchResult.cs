@@ -180,17 +180,17 @@ public class MatchResult : MonoBehaviour
             comAwayEmblem.transform.localScale = new Vector3(69f, 69f, 1f);
         }
 
-        Vector3 tmpVec = comHomeNation.transform.localPosition;
-        tmpVec.x = (comHomeTeamName.transform.localPosition.x - comHomeTeamName.relativeSize.x * comHomeTeamName.gameObject.transform.localScale.x) - 10.0f;
-        comHomeNation.transform.localPosition = tmpVec;
+        Vector3 vPos = comHomeNation.transform.localPosition;
+        vPos.x = (comHomeTeamName.transform.localPosition.x - comHomeTeamName.relativeSize.x * comHomeTeamName.gameObject.transform.localScale.x) - 10.0f;
+        comHomeNation.transform.localPosition = vPos;
 
-        tmpVec = comAwayNation.transform.localPosition;
-        tmpVec.x = (comAwayTeamName.transform.localPosition.x + comAwayTeamName.relativeSize.x * comAwayTeamName.gameObject.transform.localScale.x) + 10.0f;
-        comAwayNation.transform.localPosition = tmpVec;
+        vPos = comAwayNation.transform.localPosition;
+        vPos.x = (comAwayTeamName.transform.localPosition.x + comAwayTeamName.relativeSize.x * comAwayTeamName.gameObject.transform.localScale.x) + 10.0f;
+        comAwayNation.transform.localPosition = vPos;
 
-        tmpVec = comSprHomeFame.transform.localPosition;
-        tmpVec.x = (comHomeFame.transform.localPosition.x - comHomeFame.relativeSize.x * comHomeFame.gameObject.transform.localScale.x) - 4.0f;
-        comSprHomeFame.transform.localPosition = tmpVec;
+        vPos = comSprHomeFame.transform.localPosition;
+        vPos.x = (comHomeFame.transform.localPosition.x - comHomeFame.relativeSize.x * comHomeFame.gameObject.transform.localScale.x) - 4.0f;
+        comSprHomeFame.transform.localPosition = vPos;
 
         comAwayNation.SetTextureRuntime( UIDefineInfo.GetNation(pMatchResult.m_Reward.m_indexNation_Away));
 		comHomeEmblem.SetTextureRuntime( UIDefineInfo.GetEmblemImage(pMatchResult.m_Reward.m_indexEmblem_Home ));
