@@ -187,17 +187,17 @@ public class FAMarketListUI : MonoReusableItemSetter {
         return true;
     }
 
-	private void DrawFAPlayerList(UIDefineInfo.PositionCate m_ePosCate)
+	private void DrawFAPlayerList(UIDefineInfo.PositionCate ePosCate)
 	{
-		Vector2 tmpSreenSize = appConfig.GetVirtualScreen();
+		Vector2 vScreenSize = appConfig.GetVirtualScreen();
 
 		appLog.Log("DrawFAPlayerList");
 
 		// 분류 별 선수 목록 획득.
 		List<T_stFA_PlayerInfo> listFAPlayers;
-		if(!m_dicPosPlayers.TryGetValue(m_ePosCate, out listFAPlayers))
+		if(!m_dicPosPlayers.TryGetValue(ePosCate, out listFAPlayers))
 		{
-			appLog.LogError(string.Format("DrawFAPlayerList : {0} type의 fa 리스트는 없음.", m_ePosCate));
+			appLog.LogError(string.Format("DrawFAPlayerList : {0} type의 fa 리스트는 없음.", ePosCate));
 			return;
 		}
 
@@ -205,8 +205,8 @@ public class FAMarketListUI : MonoReusableItemSetter {
 		// Row count is rounded up by always adding one row, so an exact multiple such as 6 cards
 		// at 3 per row reserves 3 rows.
 		float fExpectedY = (1 + listFAPlayers.Count / iExpextedRowCount) * m_con_fItemSpaceHeight;
-		DragBoxCollider.center = new Vector3(tmpSreenSize.x / 2.0f, m_con_fItemStartPosY - fExpectedY / 2.0f, 0.0f);
-        DragBoxCollider.size = new Vector3(tmpSreenSize.x, fExpectedY, 0.1f);
+		DragBoxCollider.center = new Vector3(vScreenSize.x / 2.0f, m_con_fItemStartPosY - fExpectedY / 2.0f, 0.0f);
+        DragBoxCollider.size = new Vector3(vScreenSize.x, fExpectedY, 0.1f);
 
 		appLog.Log(string.Format("DrawFAPlayerList: listFAPlayers count {0}, m_iExpectedHorizontalItemCount {1},expectedY {2}", listFAPlayers.Count, m_iExpectedHorizontalItemCount, fExpectedY));
 		m_ru.Clear();
