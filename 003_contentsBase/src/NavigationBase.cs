@@ -144,12 +144,12 @@ public class NavigationBase : MonoBehaviour
 		if (null != m_gobSelectBG && m_gobSelectBG != gob.transform.GetChild(0).gameObject)
 		{
 			TweenAlphaEx.Begin(m_gobSelectBG, fAlphaDuration, 1f);
-			UISprite comSprNaviBG = m_gobSelectBG.GetComponentInChildren<UISprite>();
-			comSprNaviBG.spriteName = "Top_Navi_Off";
-			UIAtlas.Sprite so = comSprNaviBG.atlas.GetSprite(comSprNaviBG.spriteName);
-			if (so != null)
+			UISprite comSprOffNaviBG = m_gobSelectBG.GetComponentInChildren<UISprite>();
+			comSprOffNaviBG.spriteName = "Top_Navi_Off";
+			UIAtlas.Sprite spriteOff = comSprOffNaviBG.atlas.GetSprite(comSprOffNaviBG.spriteName);
+			if (spriteOff != null)
 			{
-				comSprNaviBG.transform.localScale = new Vector3(comSprNaviBG.transform.localScale.x, so.outer.height, comSprNaviBG.transform.localScale.z);
+				comSprOffNaviBG.transform.localScale = new Vector3(comSprOffNaviBG.transform.localScale.x, spriteOff.outer.height, comSprOffNaviBG.transform.localScale.z);
 			}
 			TweenScale.Begin(m_gobSelectBG.GetComponentInChildren<UISprite>().gameObject, fAlphaDuration, new Vector3(m_gobSelectBG.GetComponentInChildren<UISprite>().transform.localScale.x, 44f, m_gobSelectBG.GetComponentInChildren<UISprite>().transform.localScale.z));
 			UILabel lblOffName = m_gobSelectBG.transform.parent.GetComponentInChildren<UILabel>();
@@ -161,12 +161,12 @@ public class NavigationBase : MonoBehaviour
 		// The new tab gets the on sprite, 51 high, with its label at -25.5, so it stands above the
 		// others.
 		TweenAlphaEx.Begin(gob.transform.GetChild(0).gameObject, fAlphaDuration, 1f);
-		UISprite comSprNaviBG2 = gob.GetComponentInChildren<UISprite>();
-		comSprNaviBG2.spriteName = "Top_Navi_On";
-		UIAtlas.Sprite so2 = comSprNaviBG2.atlas.GetSprite(comSprNaviBG2.spriteName);
-		if (so2 != null)
+		UISprite comSprOnNaviBG = gob.GetComponentInChildren<UISprite>();
+		comSprOnNaviBG.spriteName = "Top_Navi_On";
+		UIAtlas.Sprite spriteOn = comSprOnNaviBG.atlas.GetSprite(comSprOnNaviBG.spriteName);
+		if (spriteOn != null)
 		{
-			comSprNaviBG2.transform.localScale = new Vector3(comSprNaviBG2.transform.localScale.x, so2.outer.height, comSprNaviBG2.transform.localScale.z);
+			comSprOnNaviBG.transform.localScale = new Vector3(comSprOnNaviBG.transform.localScale.x, spriteOn.outer.height, comSprOnNaviBG.transform.localScale.z);
 		}
 		TweenScale.Begin(gob.GetComponentInChildren<UISprite>().gameObject, fAlphaDuration, new Vector3(gob.GetComponentInChildren<UISprite>().transform.localScale.x, 51f, gob.GetComponentInChildren<UISprite>().transform.localScale.z));
 		UILabel lblOnName = gob.transform.GetComponentInChildren<UILabel>();
