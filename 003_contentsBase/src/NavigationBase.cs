@@ -242,8 +242,8 @@ public class NavigationBase : MonoBehaviour
 			tweenPosition.callWhenFinished = "FinishAnimation";
 			arrGobContents[iSelect].transform.localPosition = vInPos;
 			arrGobContents[iSelect].SetActive(true);
-			TweenPosition tweenPosition2 = TweenPosition.Begin(arrGobContents[iSelect], 0.5f, new Vector3(0f, 0f, 0f));
-			tweenPosition2.method = UITweener.Method.EaseInOut;
+			TweenPosition tweenPositionIn = TweenPosition.Begin(arrGobContents[iSelect], 0.5f, new Vector3(0f, 0f, 0f));
+			tweenPositionIn.method = UITweener.Method.EaseInOut;
 		}
 		if (null != gobEventTarget)
 		{
