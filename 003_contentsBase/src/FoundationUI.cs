@@ -389,13 +389,13 @@ public class FoundationUI : MonoBehaviour
             }
         }
 
-        S_CreateFormation formation2 = m_DicFormation[strFormationType];
+        S_CreateFormation selectedFormation = m_DicFormation[strFormationType];
         // Starting child i is placed at formation point i, so StartingPlayersObject must not have
         // more children than the 11 points in each formation.
         for (int i = 0; i < StartingPlayersObject.transform.childCount; i++)
         {
             StartingPlayersObject.transform.GetChild(i).transform.localPosition =
-                formation2.m_listFormation[i];
+                selectedFormation.m_listFormation[i];
         }
 
         for (int i = 0; i < SubPlayersObject.transform.childCount; i++)
