@@ -90,15 +90,15 @@ public class Friend : MonoBehaviour
 		}
 		else if (index == 2 && !this.comFriendRequest.IsInit)
 		{
-			appDataLogin appDataLogin2 = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0L);
-			if (appDataLogin2 == null)
+			appDataLogin appDataLogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Login, 0L);
+			if (appDataLogin == null)
 			{
 				appLog.LogError("appDataLogin를 볼러올수 없습니다.");
 				return;
 			}
 			CPT_FRIEND_UB_RQ_LIST cPT_FRIEND_UB_RQ_LIST = new CPT_FRIEND_UB_RQ_LIST();
-			cPT_FRIEND_UB_RQ_LIST.m_keyRoute = appDataLogin2.m_serialUser;
-			cPT_FRIEND_UB_RQ_LIST.m_serialTeam = appDataLogin2.m_serialTeam;
+			cPT_FRIEND_UB_RQ_LIST.m_keyRoute = appDataLogin.m_serialUser;
+			cPT_FRIEND_UB_RQ_LIST.m_serialTeam = appDataLogin.m_serialTeam;
 			// Asks for offered and accepted entries only, not the normal friend list, for the
 			// request tab.
 			cPT_FRIEND_UB_RQ_LIST.m_byIsNormal = 0;
