@@ -182,11 +182,11 @@ public class EventItem : MonoBehaviour
         					realEventData.m_info.m_dateNotice.GetnHour(),
         					realEventData.m_info.m_dateNotice.GetnMinute().ToString("00"));
         
-        Vector3 vPos2 = comMessage.transform.localPosition;
+        Vector3 vStartTimePos = comMessage.transform.localPosition;
         // Places the start time just right of the message text, using its scaled rendered width
         // plus a 13 unit gap.
-        vPos2.x += comMessage.transform.localScale.x * comMessage.relativeSize.x + 13;
-        comStartTime.transform.localPosition = vPos2;
+        vStartTimePos.x += comMessage.transform.localScale.x * comMessage.relativeSize.x + 13;
+        comStartTime.transform.localPosition = vStartTimePos;
     }
 
     void OnClick()
