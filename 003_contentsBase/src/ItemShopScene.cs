@@ -213,11 +213,11 @@ public class ItemShopScene : MonoBehaviour
 
         if (pLogInData2 != null)
         {
-            CPT_POST_UB_RQ_LIST sendPacket2 = new CPT_POST_UB_RQ_LIST();
-            sendPacket2.m_keyRoute = pLogInData2.m_serialUser;
+            CPT_POST_UB_RQ_LIST sendPostListPacket = new CPT_POST_UB_RQ_LIST();
+            sendPostListPacket.m_keyRoute = pLogInData2.m_serialUser;
             appLog.Log("CPT_POST_UB_RQ_LIST ��Ŷ ����");
 
-            utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(sendPacket2, SERVER_TYPE.SERVER_Lobby);
+            utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(sendPostListPacket, SERVER_TYPE.SERVER_Lobby);
         }
     }
 
