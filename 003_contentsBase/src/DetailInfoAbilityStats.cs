@@ -56,8 +56,8 @@ public class DetailInfoAbilityStats : MonoBehaviour
 	//ability
 	private bool    isableAbility           = false;
 
-	private int     bMaxExperienceLevel     = 0;
-	private int     bMaxExp                 = 0;
+	private int     iMaxExperienceLevel     = 0;
+	private int     iMaxExp                 = 0;
 	private int     iMaxLevel               = 0;
 
 	public float    GaugeFullSize           = 226f;
@@ -255,27 +255,27 @@ public class DetailInfoAbilityStats : MonoBehaviour
 
 	public void SetMaxLevel()
 	{
-		bMaxExperienceLevel     = 0;
-		bMaxExp                 = 0;
+		iMaxExperienceLevel     = 0;
+		iMaxExp                 = 0;
 		iMaxLevel               = 0;
 
 		fGaugeFullSize          = 0;
 
 		dataLinkBase exp_data   = utilSingleTon<theManagerBaseData>.Instance.GetTableData(TTYPE.eData_PlayerExp);
 		IList<IBaseData> exp_linked = exp_data.GetLinked();
-		// The row count of the exp table is taken as the top experience level, and bMaxExp is read
+		// The row count of the exp table is taken as the top experience level, and iMaxExp is read
 		// from the row whose index is count - 1.
 		foreach (IBaseData linked in exp_linked)
 		{
-			bMaxExperienceLevel++;
+			iMaxExperienceLevel++;
 		}
 
 		foreach (IBaseData linked in exp_linked)
 		{
 			hdPlayerExp hdPlayerExpData = (hdPlayerExp)linked;
-			if (linked.GetIndex() == (bMaxExperienceLevel-1))
+			if (linked.GetIndex() == (iMaxExperienceLevel-1))
 			{
-				bMaxExp = hdPlayerExpData.m_nExpValue;
+				iMaxExp = hdPlayerExpData.m_nExpValue;
 			}
 		}
 
