@@ -116,12 +116,12 @@ public class DetailInfoAbilityStatsTitle : MonoBehaviour
     /// <summary>
     /// Number of rows in the player experience table. SetMaxLevel recounts it each time.
     /// </summary>
-    int bMaxExperienceLevel = 0;
+    int iMaxExperienceLevel = 0;
     /// <summary>
     /// Experience value of the row whose index equals the row count minus one. It stays 0 if no row
     /// has that index.
     /// </summary>
-    int bMaxExp = 0;
+    int iMaxExp = 0;
     /// <summary>
     /// Number of expansion levels, capped at 10. SetGauge shows a full 100% gauge once the level
     /// plus one exceeds this.
@@ -682,8 +682,8 @@ public class DetailInfoAbilityStatsTitle : MonoBehaviour
     /// </summary>
     public void SetMaxLevel()
     {
-        bMaxExperienceLevel = 0;
-        bMaxExp = 0;
+        iMaxExperienceLevel = 0;
+        iMaxExp = 0;
         iMaxLevel = 0;
 
         fGaugeFullSize = 0.0f;
@@ -695,16 +695,16 @@ public class DetailInfoAbilityStatsTitle : MonoBehaviour
         // This only counts rows. The result feeds the last-index lookup in the next loop.
         foreach (IBaseData pForData in ListLinkedRefresh)
         {
-            bMaxExperienceLevel++;
+            iMaxExperienceLevel++;
         }
         foreach (IBaseData pForData in ListLinkedRefresh)
         {
             hdPlayerExp PlayerPack = (hdPlayerExp)pForData;
 
             // Matches the row whose index is count minus one. With 50 rows this is index 49.
-            if (pForData.GetIndex() == bMaxExperienceLevel - 1)
+            if (pForData.GetIndex() == iMaxExperienceLevel - 1)
             {
-                bMaxExp = PlayerPack.m_nExpValue;
+                iMaxExp = PlayerPack.m_nExpValue;
             }
         }
 
