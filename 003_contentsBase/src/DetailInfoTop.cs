@@ -16,7 +16,7 @@ public class DetailInfoTop : MonoBehaviour {
 	public float ExpGaugeFullSize = 0;	
 	
 	private bool isLevelUp = false;
-	private int bMaxExperienceLevel = 0;
+	private int iMaxExperienceLevel = 0;
     [HideInInspector]
     public DetailInfoAbilityStats csDetailInfoStats = null;
 
@@ -28,12 +28,12 @@ public class DetailInfoTop : MonoBehaviour {
 	/// Counts the rows of the player experience table; the count serves as the level cap.
 	/// </summary>
 	private void MaxExpLevel(){
-		bMaxExperienceLevel = 0;
+		iMaxExperienceLevel = 0;
         dataLinkBase pLink = utilSingleTon<theManagerBaseData>.Instance.GetTableData( TTYPE.eData_PlayerExp );
 
 		List< IBaseData > pDataList = pLink.GetLinked();
 		foreach( IBaseData data in pDataList ) {
-			bMaxExperienceLevel++;
+			iMaxExperienceLevel++;
 		}
 	}	
 
@@ -72,7 +72,7 @@ public class DetailInfoTop : MonoBehaviour {
 		float fPercent = 1.0f;
 		
 		// Levels at or above the table count minus one keep the full gauge.
-		if( pPlayerData.m_byExperienceLevel < bMaxExperienceLevel-1 ){
+		if( pPlayerData.m_byExperienceLevel < iMaxExperienceLevel-1 ){
             
             appLog.LogWarning( "iTargetLv = " + ( pPlayerData.m_byExperienceLevel + 1 ) );
             appLog.LogWarning( "iGenius = " + pPlayerData.m_stPlayerTalent.ab_tal_Genius );
@@ -150,7 +150,7 @@ public class DetailInfoTop : MonoBehaviour {
 
         // The base fill uses the pre-training exp over the next-level requirement of the
         // pre-training level.
-        if (utilSingleTon<TutoringMgr>.Instance.m_OriTargetCardExp.ab_Experience_Lv < this.bMaxExperienceLevel - 1)
+        if (utilSingleTon<TutoringMgr>.Instance.m_OriTargetCardExp.ab_Experience_Lv < this.iMaxExperienceLevel - 1)
         {
             int tutoringIndex = (utilSingleTon<TutoringMgr>.Instance.m_OriTargetCardExp.ab_Experience_Lv == 0) ? 1 : System.Convert.ToInt32(utilSingleTon<TutoringMgr>.Instance.m_OriTargetCardExp.ab_Experience_Lv ) + 1;
             int iGenius = ( pPlayerData.m_stPlayerTalent.ab_tal_Genius == 0 ) ? 0 : System.Convert.ToInt32( pPlayerData.m_stPlayerTalent.ab_tal_Genius );
@@ -164,7 +164,7 @@ public class DetailInfoTop : MonoBehaviour {
                 fLinkPercent = 0f;
             }
         }
-        else if (this.bMaxExperienceLevel - 1 == utilSingleTon<TutoringMgr>.Instance.m_OriTargetCardExp.ab_Experience_Lv)
+        else if (this.iMaxExperienceLevel - 1 == utilSingleTon<TutoringMgr>.Instance.m_OriTargetCardExp.ab_Experience_Lv)
         {	
             fLinkPercent = 1f;
             StatGaugeAni();
@@ -181,13 +181,13 @@ public class DetailInfoTop : MonoBehaviour {
         gobExpBar.transform.localScale = vecExpScale;
         gobExpBar.SetActive(vecExpScale.x > 0);
 
-        if (pPlayerData.m_byExperienceLevel < this.bMaxExperienceLevel) {
+        if (pPlayerData.m_byExperienceLevel < this.iMaxExperienceLevel) {
             int iTargetLv = (pPlayerData.m_byExperienceLevel == 0) ? 1 : System.Convert.ToInt32(pPlayerData.m_byExperienceLevel) + 1;
             int iGenius = (pPlayerData.m_stPlayerTalent.ab_tal_Genius == 0) ? 0 : System.Convert.ToInt32(pPlayerData.m_stPlayerTalent.ab_tal_Genius);
             int iWantExp = UIDefineInfo.CalculateNextLvExp(iTargetLv, iGenius);
 
             if (0 < iWantExp) {
-                if (this.bMaxExperienceLevel - 1 == pPlayerData.m_byExperienceLevel) {
+                if (this.iMaxExperienceLevel - 1 == pPlayerData.m_byExperienceLevel) {
                     fPercent = 1f;
                 }
                 else {
