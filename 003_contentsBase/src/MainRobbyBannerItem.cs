@@ -50,8 +50,7 @@ public class MainRobbyBannerItem : MonoBehaviour
 	public IEnumerator SetBannerTexture( string strWWW)
 	{
 		appLog.Log( "MainRobbyBannerItem - SetBannerTexture   : "+strWWW.ToString( ) );
-		string	 strURL = strWWW;
-		WWW www	= new WWW( strURL );
+		WWW www	= new WWW( strWWW );
 
 		yield return www;
 
