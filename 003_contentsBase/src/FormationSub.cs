@@ -39,7 +39,7 @@ public class FormationSub : MonoBehaviour
 		
 		GameObject obj_PlayerInfoSmall = ( GameObject )Resources.Load( "prefabs/obj_PlayerInfoSmall" );
 	
-		for ( int nCount = 0; nCount < 7; nCount++ )
+		for ( int nCount = 0; nCount < appMatch.MatchDefine.con_iSubstitutePlayers; nCount++ )
 		{
 			GameObject gobDummy = NGUITools.AddChild( gobPlayerItemPanel, obj_PlayerInfoSmall );
 
