@@ -28,7 +28,7 @@ public class FormationTop11 : MonoBehaviour
 		
 		GameObject obj_PlayerInfoSmall = ( GameObject )Resources.Load( "prefabs/obj_PlayerInfoSmall" );
 		
-		for( int nCount = 0; nCount < 11; nCount++ )
+		for( int nCount = 0; nCount < appMatch.MatchDefine.con_iStarterPlayers; nCount++ )
 		{
 			GameObject gobDummy = NGUITools.AddChild( gameObject, obj_PlayerInfoSmall );		
 			
