@@ -247,7 +247,7 @@ public class FoundationUI : MonoBehaviour
         // strFormation stays empty when no formation has m_iFormationIdx, and the lookup then
         // throws for a missing key.
         CreatePosition eType = UIDefineInfo.m_DicPosition[strFormation];
-        int[] postion = new int[11];
+        int[] postion = new int[appMatch.MatchDefine.con_iStarterPlayers];
 
         UIDefineInfo.ConvertPostion(eType, ref postion);
         appLog.Log(postion.Length);
@@ -264,7 +264,7 @@ public class FoundationUI : MonoBehaviour
         // For each of the 11 formation slots in order, the first remaining player whose best
         // position equals that slot's position is taken, so each slot gets at most one player.
         // Players that matched no slot follow in their original order.
-        for (int j = 0; j < 11; ++j)
+        for (int j = 0; j < appMatch.MatchDefine.con_iStarterPlayers; ++j)
         {
             foreach (contentsBase.T_stPlayerInfo iter in copylist)
             {
