@@ -201,10 +201,10 @@ public class FAMarketListUI : MonoReusableItemSetter {
 			return;
 		}
 
-		int iExpextedRowCount = m_iExpectedHorizontalItemCount;
+		int iItemsPerRow = m_iExpectedHorizontalItemCount;
 		// Row count is rounded up by always adding one row, so an exact multiple such as 6 cards
 		// at 3 per row reserves 3 rows.
-		float fExpectedY = (1 + listFAPlayers.Count / iExpextedRowCount) * m_con_fItemSpaceHeight;
+		float fExpectedY = (1 + listFAPlayers.Count / iItemsPerRow) * m_con_fItemSpaceHeight;
 		DragBoxCollider.center = new Vector3(vScreenSize.x / 2.0f, m_con_fItemStartPosY - fExpectedY / 2.0f, 0.0f);
         DragBoxCollider.size = new Vector3(vScreenSize.x, fExpectedY, 0.1f);
 
