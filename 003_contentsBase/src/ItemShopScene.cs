@@ -405,14 +405,14 @@ public class ItemShopScene : MonoBehaviour
     {
         appLog.LogWarning("NaviBtnClicked()               val : " + val);
 
-        UIPanel panle = m_pItemShopPage.m_pnlScroll.GetComponent<UIPanel>();
-        if (null != panle)
+        UIPanel pnlScroll = m_pItemShopPage.m_pnlScroll.GetComponent<UIPanel>();
+        if (null != pnlScroll)
         {
             // Resetting the scroll panel position and restoring the clip range captured in Start
             // makes a newly chosen tab start at the top instead of keeping the previous tab's
             // scroll offset.
-            panle.transform.localPosition = new Vector3(0f, 0f, 0f);
-            panle.clipRange = m_uipanlClippingRange;
+            pnlScroll.transform.localPosition = new Vector3(0f, 0f, 0f);
+            pnlScroll.clipRange = m_uipanlClippingRange;
         }
         SetShopItemList((int)val);
     }
