@@ -179,11 +179,11 @@ public class DetailInfoAbilityStats : MonoBehaviour
 
 	private void AddTitleItem(DetailInfoAbilityStatsTitle.eDetailInfoAbilityStatsType type, T_stPlayerInfo pPlayerData)
 	{
-		GameObject comStatsTitleItem		= NGUITools.AddChild(gameObject, gobBasicItem);
+		GameObject gobStatsTitleItem		= NGUITools.AddChild(gameObject, gobBasicItem);
 
-		DetailInfoAbilityStatsTitle com		= comStatsTitleItem.GetComponent<DetailInfoAbilityStatsTitle>();
+		DetailInfoAbilityStatsTitle com		= gobStatsTitleItem.GetComponent<DetailInfoAbilityStatsTitle>();
 
-		comStatsTitleItem.name				= string.Format("gobAbilityStatType_{0:D2}", (int)type);
+		gobStatsTitleItem.name				= string.Format("gobAbilityStatType_{0:D2}", (int)type);
 
 		Vector3 move						= gobBasicItem.transform.localPosition;
 		// Two columns per row. Slot 3, for example, sits 329 to the right and 245 below the
@@ -191,7 +191,7 @@ public class DetailInfoAbilityStats : MonoBehaviour
 		move.x								+= (m_fCellX * (m_nTitleCount%2));
 		move.y								-= (m_fCellY * (int)(m_nTitleCount/2f));
 
-		comStatsTitleItem.transform.localPosition = move;
+		gobStatsTitleItem.transform.localPosition = move;
 
 		com.SetData(type, pPlayerData);
 		SetPlusBtnCheck(type, com);
