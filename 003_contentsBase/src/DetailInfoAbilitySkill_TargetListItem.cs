@@ -63,9 +63,9 @@ public class DetailInfoAbilitySkill_TargetListItem : MonoBehaviour
 
 
 		// Removes the layout sample child so it never shows beside the card that SetData spawns.
-		Transform tt = transform.FindChild("obj_PlayerInfoSample");
-		if (tt != null)
-			GameObject.DestroyObject(tt.gameObject);
+		Transform trSample = transform.FindChild("obj_PlayerInfoSample");
+		if (trSample != null)
+			GameObject.DestroyObject(trSample.gameObject);
 	}	
 
 	// clear upon popping up
