@@ -433,10 +433,10 @@ public class ItemShopCoach : MonoBehaviour
 		Vector2 vVirtual		= appConfig.GetVirtualScreen();
 		
 		// Integer division: 6 / 3 is 2, and with 4 columns it would be 1.
-		float fItemSapceHeight1	= (1 + 6 / m_iExpectedHorizontalItemCount) * 441;
+		float fItemListHeight	= (1 + 6 / m_iExpectedHorizontalItemCount) * 441;
 		
-		DragBoxCollider.center	= new Vector3(vVirtual.x * 0.5f, m_con_fItemStartPosY - ( fItemSapceHeight1 * 0.5f ), 0);
-		DragBoxCollider.size	= new Vector3(vVirtual.x, fItemSapceHeight1, 0.1f);	
+		DragBoxCollider.center	= new Vector3(vVirtual.x * 0.5f, m_con_fItemStartPosY - ( fItemListHeight * 0.5f ), 0);
+		DragBoxCollider.size	= new Vector3(vVirtual.x, fItemListHeight, 0.1f);	
 	}
 
 
