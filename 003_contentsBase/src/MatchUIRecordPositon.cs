@@ -34,15 +34,15 @@ public class MatchUIRecordPositon : MonoBehaviour
 				iListIndex = stMatchTeam.m_arrOriginalIndexByLiveIndex[i];
 			}
 			// Location 0 gets the goalkeeper uniform of the team's colour.
-			hdColorUniform hcu 			= (stMatchTeam.m_cTeamIndex == 0)? ((stPosition.Location != 0)? utilCommon.utilSingleTon<MatchDataMgr>.Instance.m_pHomeColorUniform :
-				utilCommon.utilSingleTon<MatchDataMgr>.Instance.m_pHomeColorUniformGK) : ((stPosition.Location != 0)? utilCommon.utilSingleTon<MatchDataMgr>.Instance.m_pAwayColorUniform : utilCommon.utilSingleTon<MatchDataMgr>.Instance.m_pAwayColorUniformGK);
+			hdColorUniform hcu 			= (stMatchTeam.m_cTeamIndex == 0)? ((stPosition.Location != (int)eLocationPlayer.LOC_GK)? utilCommon.utilSingleTon<MatchDataMgr>.Instance.m_pHomeColorUniform :
+				utilCommon.utilSingleTon<MatchDataMgr>.Instance.m_pHomeColorUniformGK) : ((stPosition.Location != (int)eLocationPlayer.LOC_GK)? utilCommon.utilSingleTon<MatchDataMgr>.Instance.m_pAwayColorUniform : utilCommon.utilSingleTon<MatchDataMgr>.Instance.m_pAwayColorUniformGK);
 
 			appLog.Log("i : "  + i + " location : " + stPosition.Location + " subIndex : "+ iSubIndex );
 			PositionPlayersListGroup.transform.GetChild(i).GetComponent<MatchUIRecordPositionPlayerItem>().SetData( stMatchTeam.m_stPlayerInfo[ iListIndex ], hcu, GetStringRecord( stRecordHistory.m_Player[stMatchTeam.m_cTeamIndex, iListIndex ], ePositionRecordType ) );
 
 			// Locations 0 to 25 index the dummy markers; higher codes are stacked in a column
 			// beside the pitch, 63 apart.
-			if ( stPosition.Location <= 25 )
+			if ( stPosition.Location <= (int)eLocationPlayer.LOC_FR )
 			{
 				PositionPlayersListGroup.transform.GetChild(i).localPosition 		= PositionDummyGroup.transform.GetChild( stPosition.Location ).localPosition;
 			}
