@@ -35,14 +35,14 @@ public class CoachDetailInjury : MonoBehaviour
         // "-".
         if (comDetailInfo.m_pPlayerInfo.m_stInjuryEndDate > phDataManager.GetServerMinidate())
         {
-            appDataCoach phDataNextMatch = (appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Coach, 0);
-            if (null == phDataNextMatch)
+            appDataCoach phDataCoach = (appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Coach, 0);
+            if (null == phDataCoach)
             {
                 appLog.LogError("appDataNextMatch 정보가 없습니다.");
                 return;
             }
 
-            sItemValue02 = string.Format("Lv{0} 이상 회복", phDataNextMatch.GetInjuryLv(comDetailInfo.m_pPlayerInfo.m_indexProtoInjury));
+            sItemValue02 = string.Format("Lv{0} 이상 회복", phDataCoach.GetInjuryLv(comDetailInfo.m_pPlayerInfo.m_indexProtoInjury));
             hdPlayerInjury pInjury = (hdPlayerInjury)theManagerBaseData.Instance.GetBaseData(TTYPE.eData_PlayerInjury, System.Convert.ToUInt16(comDetailInfo.m_pPlayerInfo.m_indexProtoInjury));
             if (pInjury == null)
             {
