@@ -98,15 +98,13 @@ public class FoundationUI : MonoBehaviour
         {
             iNation = hdCountry.GetIndex();
 
-            contentsBase.hdNation hdNationDummy = hdCountry;
-
             // The detected country is moved to the front of the list so it is listed first. This
             // also makes it the entry that index 0 falls back to below.
             m_listNationInfo.Remove(hdCountry);
 
-            if (null != hdNationDummy)
+            if (null != hdCountry)
             {
-                m_listNationInfo.Insert(0, hdNationDummy);
+                m_listNationInfo.Insert(0, hdCountry);
             }
         }
 
