@@ -430,7 +430,7 @@ public class ItemShopUniform : MonoReusableItemSetter
 
                     itemUI.m_lblBonusText.text = UIDefineInfo.GetStringLocalizing("$KeyString:UI_Shop_menu_1") + " + ";
                     Vector2 lblSize = itemUI.m_lblBonusText.relativeSize;
-                    int lblOriginSize = itemUI.m_lblBonusText.font.size;
+                    int fontSize = itemUI.m_lblBonusText.font.size;
                     // Bonus label width in parent units: relative size times scale. The icon sits
                     // 5 units after it, and the amount 5 units after the icon.
                     float temp = (lblSize.x * itemUI.m_lblBonusText.transform.localScale.x);
