@@ -19,7 +19,7 @@ public class TutoringBottomList : MonoReusableItemSetter
 	
 	private List<contentsBase.T_stPlayerInfo> listPlayerInfo = new List<contentsBase.T_stPlayerInfo>();
 	
-	private int nMaxExperienceLevel = 0;
+	private int iMaxExperienceLevel = 0;
 	private int nMaxLevelExp = 0;
 	
 	public void MakeList( List<contentsBase.T_stPlayerInfo> ltData )
@@ -28,7 +28,7 @@ public class TutoringBottomList : MonoReusableItemSetter
 		
 		// Reset before recounting so a second MakeList call does not add to the previous table
 		// size.
-		nMaxExperienceLevel = 0;
+		iMaxExperienceLevel = 0;
 		nMaxLevelExp = 0;
 		dataCommon.dataLinkBase tablePlayerExp = utilSingleTon<contentsBase.theManagerBaseData>.Instance.GetTableData( contentsBase.TTYPE.eData_PlayerExp );
 		
@@ -37,7 +37,7 @@ public class TutoringBottomList : MonoReusableItemSetter
 		// that count minus one; with 5 rows the top level is 4.
 		foreach( dataCommon.IBaseData it in ltBase )
 		{
-			++nMaxExperienceLevel;
+			++iMaxExperienceLevel;
 		}
 		foreach( dataCommon.IBaseData pData in ltBase )
 		{
@@ -45,7 +45,7 @@ public class TutoringBottomList : MonoReusableItemSetter
 
 			// Keeps the experience value of the last row; stays 0 if the table is empty or no row
 			// carries that index.
-			if( nMaxExperienceLevel-1 == pData.GetIndex() )
+			if( iMaxExperienceLevel-1 == pData.GetIndex() )
 			{
 				nMaxLevelExp = pDataPlayerExp.m_nExpValue;
 			}			
@@ -108,7 +108,7 @@ public class TutoringBottomList : MonoReusableItemSetter
 			
 			// A card counts as maxed only at or above the top level and with every ability already
 			// expanded; an empty table (level count 0) never marks it.
-			if( 0 != nMaxExperienceLevel && ( nMaxExperienceLevel-1 <= listPlayerInfo[iIndex].m_byExperienceLevel ) )
+			if( 0 != iMaxExperienceLevel && ( iMaxExperienceLevel-1 <= listPlayerInfo[iIndex].m_byExperienceLevel ) )
 			{
 				if( utilSingleTon<TutoringMgr>.Instance.CheckFullAbilityExpand( listPlayerInfo[iIndex] ) )
 				{

@@ -31,7 +31,7 @@ public class TutoringBottomListItem : MonoBehaviour {
 	/// Filled in Start from the experience table; while 0, the maxed-card checks below never block
 	/// a click.
 	/// </summary>
-	int nMaxExperienceLevel = 0;
+	int iMaxExperienceLevel = 0;
 	int nMaxLevelExp = 0;
 	
 	void Start() 
@@ -51,23 +51,23 @@ public class TutoringBottomListItem : MonoBehaviour {
 	/// </summary>
 	public void SetMaxExperienceLevel()
 	{
-		nMaxExperienceLevel = 0;
+		iMaxExperienceLevel = 0;
 		dataCommon.dataLinkBase tablePlayerExp = utilSingleTon<contentsBase.theManagerBaseData>.Instance.GetTableData( contentsBase.TTYPE.eData_PlayerExp ); 
 		List<dataCommon.IBaseData> ltBase = tablePlayerExp.GetLinked();
 		foreach( dataCommon.IBaseData it in ltBase )
 		{
-			++nMaxExperienceLevel;
+			++iMaxExperienceLevel;
 		}
 		foreach( dataCommon.IBaseData pData in ltBase )
 		{
 			contentsBase.hdPlayerExp pDataPlayerExp = ( contentsBase.hdPlayerExp )pData;
 
-			if( pData.GetIndex() == nMaxExperienceLevel-2 )
+			if( pData.GetIndex() == iMaxExperienceLevel-2 )
 			{
 				nMaxLevelExp = pDataPlayerExp.m_nExpValue;
 			}
 
-			if( pData.GetIndex() == nMaxExperienceLevel-1 && 0 < pDataPlayerExp.m_nExpValue )
+			if( pData.GetIndex() == iMaxExperienceLevel-1 && 0 < pDataPlayerExp.m_nExpValue )
 			{
 				nMaxLevelExp = pDataPlayerExp.m_nExpValue;
 			}			
@@ -123,7 +123,7 @@ public class TutoringBottomListItem : MonoBehaviour {
 				{
 					// A target that is at top level with all abilities expanded cannot grow, so
 					// the click is ignored.
-					if( ( 0 != nMaxExperienceLevel ) && ( nMaxExperienceLevel-1 <= m_PlayerInfo.m_byExperienceLevel ) )
+					if( ( 0 != iMaxExperienceLevel ) && ( iMaxExperienceLevel-1 <= m_PlayerInfo.m_byExperienceLevel ) )
 					{
 						if( true == utilSingleTon<TutoringMgr>.Instance.CheckFullAbilityExpand( m_PlayerInfo ) )
 						{
@@ -166,7 +166,7 @@ public class TutoringBottomListItem : MonoBehaviour {
 					contentsBase.hdLicensePlayer pdLicense = ( contentsBase.hdLicensePlayer )utilSingleTon<contentsBase.theManagerBaseData>.Instance.GetBaseData( contentsBase.TTYPE.eData_LicensePlayer, m_PlayerInfo.m_stPlayerInfoBasic.m_indexLicensePlayer );
 				
 					// A same-player material on a maxed, fully expanded target is refused.
-					if( ( 0 != nMaxExperienceLevel ) && ( nMaxExperienceLevel-1 <= utilSingleTon<TutoringMgr>.Instance.m_TargetCardInfo.m_byExperienceLevel ) && ( pdLicense != null && pdLicense.m_indexOriginalPlayer == utilSingleTon<TutoringMgr>.Instance.GetTargetOriginalIndex() ) )
+					if( ( 0 != iMaxExperienceLevel ) && ( iMaxExperienceLevel-1 <= utilSingleTon<TutoringMgr>.Instance.m_TargetCardInfo.m_byExperienceLevel ) && ( pdLicense != null && pdLicense.m_indexOriginalPlayer == utilSingleTon<TutoringMgr>.Instance.GetTargetOriginalIndex() ) )
 					{
 						if( true == utilSingleTon<TutoringMgr>.Instance.CheckFullAbilityExpand( utilSingleTon<TutoringMgr>.Instance.m_TargetCardInfo ) )
 						{

@@ -677,30 +677,30 @@ public class TutoringUI : MonoBehaviour
 		}
 	}
 
-	private int nMaxExperienceLevel;
-	private int nMaxExp;
+	private int iMaxExperienceLevel;
+	private int iMaxExp;
 
 	//- 능력치 최대 경험치 구하기
 	public void SetMaxExperienceLevel()
 	{
-		// nMaxExperienceLevel is set to the number of rows in the experience table, and nMaxExp to
+		// iMaxExperienceLevel is set to the number of rows in the experience table, and iMaxExp to
 		// the experience value of the row whose index is count - 1.
-		nMaxExperienceLevel = 0;
+		iMaxExperienceLevel = 0;
 		dataCommon.dataLinkBase _dataPlayerExp = utilCommon.utilSingleTon<theManagerBaseData>.Instance.GetTableData(TTYPE.eData_PlayerExp);
 		List<dataCommon.IBaseData> listPlayerExp = _dataPlayerExp.GetLinked();
 
 		foreach (dataCommon.IBaseData o in listPlayerExp)
 		{
-			nMaxExperienceLevel++;
+			iMaxExperienceLevel++;
 		}
 
 		foreach (dataCommon.IBaseData o in listPlayerExp)
 		{
 			hdPlayerExp _dataPlayerInfoExp = o as hdPlayerExp;
 
-			if (o.GetIndex() == (nMaxExperienceLevel - 1))
+			if (o.GetIndex() == (iMaxExperienceLevel - 1))
 			{
-				nMaxExp = _dataPlayerInfoExp.m_nExpValue;
+				iMaxExp = _dataPlayerInfoExp.m_nExpValue;
 			}
 		}
 	}
@@ -750,9 +750,9 @@ public class TutoringUI : MonoBehaviour
 				}
 
 				// The MAX mark is only checked for players at or beyond the last level in the
-				// experience table; nMaxExperienceLevel is 0 when the table is empty, which skips
+				// experience table; iMaxExperienceLevel is 0 when the table is empty, which skips
 				// the check.
-				if (0 != nMaxExperienceLevel && nMaxExperienceLevel - 1 <= _csSelectItem.m_PlayerInfo.m_byExperienceLevel)
+				if (0 != iMaxExperienceLevel && iMaxExperienceLevel - 1 <= _csSelectItem.m_PlayerInfo.m_byExperienceLevel)
 				{
 					// 최대 능력치 도달 
 					if (utilCommon.utilSingleTon<TutoringMgr>.Instance.CheckFullAbilityExpand(_csSelectItem.m_PlayerInfo) == true)
