@@ -20,7 +20,7 @@ public class TutoringBottomList : MonoReusableItemSetter
 	private List<contentsBase.T_stPlayerInfo> listPlayerInfo = new List<contentsBase.T_stPlayerInfo>();
 	
 	private int iMaxExperienceLevel = 0;
-	private int nMaxLevelExp = 0;
+	private int iMaxLevelExp = 0;
 	
 	public void MakeList( List<contentsBase.T_stPlayerInfo> ltData )
 	{
@@ -29,7 +29,7 @@ public class TutoringBottomList : MonoReusableItemSetter
 		// Reset before recounting so a second MakeList call does not add to the previous table
 		// size.
 		iMaxExperienceLevel = 0;
-		nMaxLevelExp = 0;
+		iMaxLevelExp = 0;
 		dataCommon.dataLinkBase tablePlayerExp = utilSingleTon<contentsBase.theManagerBaseData>.Instance.GetTableData( contentsBase.TTYPE.eData_PlayerExp );
 		
 		List<dataCommon.IBaseData> ltBase = tablePlayerExp.GetLinked();	
@@ -47,7 +47,7 @@ public class TutoringBottomList : MonoReusableItemSetter
 			// carries that index.
 			if( iMaxExperienceLevel-1 == pData.GetIndex() )
 			{
-				nMaxLevelExp = pDataPlayerExp.m_nExpValue;
+				iMaxLevelExp = pDataPlayerExp.m_nExpValue;
 			}			
 		}
 

@@ -32,7 +32,7 @@ public class TutoringBottomListItem : MonoBehaviour {
 	/// a click.
 	/// </summary>
 	int iMaxExperienceLevel = 0;
-	int nMaxLevelExp = 0;
+	int iMaxLevelExp = 0;
 	
 	void Start() 
 	{     		
@@ -64,12 +64,12 @@ public class TutoringBottomListItem : MonoBehaviour {
 
 			if( pData.GetIndex() == iMaxExperienceLevel-2 )
 			{
-				nMaxLevelExp = pDataPlayerExp.m_nExpValue;
+				iMaxLevelExp = pDataPlayerExp.m_nExpValue;
 			}
 
 			if( pData.GetIndex() == iMaxExperienceLevel-1 && 0 < pDataPlayerExp.m_nExpValue )
 			{
-				nMaxLevelExp = pDataPlayerExp.m_nExpValue;
+				iMaxLevelExp = pDataPlayerExp.m_nExpValue;
 			}			
 		}
 		
