@@ -86,7 +86,7 @@ public class UIRenewalRewardParent : MonoBehaviour
     private string m_sSaveValue_1 = string.Empty;
     private string m_sSaveValue_2 = string.Empty;
     private string m_sSaveValue_3 = string.Empty;
-    private string m_sFuncIconTemp = string.Empty;
+    private string m_sFlucIcon = string.Empty;
     private string m_sTargerPlayerName = string.Empty;
     private bool m_bPackageCheck;
     private int m_nPackageNumber;
@@ -418,19 +418,19 @@ public class UIRenewalRewardParent : MonoBehaviour
             case 1: // 보상 - 돈 증감
                 {
                     m_nRewardMoney = 0;
-                    m_sFuncIconTemp = "popup_aw_01";
+                    m_sFlucIcon = "popup_aw_01";
                     // The money is not passed through Math.Abs. A negative param1 shows with a
                     // minus sign and still uses the up arrow.
                     m_nRewardMoney = pReward.m_nRewardParam1;
                     pReturnObject = SetMoneyTypeInfo(ref eType, ref m_dbcScrollItemMoney,
-                            m_sFuncIconTemp, "popup_icon_01", "$KeyString:UI_TeamInformation_finance_2", m_nRewardMoney, "Results_icon_rmoney");
+                            m_sFlucIcon, "popup_icon_01", "$KeyString:UI_TeamInformation_finance_2", m_nRewardMoney, "Results_icon_rmoney");
                 }
                 break;
             // Item rewards produce no card, so the caller skips them.
             case 2: // 보상 - 아이템 지급.
                 {
                     Debug.LogWarning("아템이다.아템이다.아템이다.아템이다.아템이다.아템이다.아템이다.아템이다.아템이다.아템이다.");
-                    m_sFuncIconTemp = string.Empty;
+                    m_sFlucIcon = string.Empty;
                 }
                 break;
             case 3: // 보상 - 플레이어 추가 인상
@@ -441,17 +441,17 @@ public class UIRenewalRewardParent : MonoBehaviour
                     // arrow. The label shows the magnitude.
                     if (0 < pReward.m_nRewardParam1)
                     {
-                        m_sFuncIconTemp = "popup_aw_01";
+                        m_sFlucIcon = "popup_aw_01";
                         m_sSaveValue_3 = "$KeyString:UI_Reward_Pop_2";
                     }
                     else
                     {
-                        m_sFuncIconTemp = "popup_aw_02";
+                        m_sFlucIcon = "popup_aw_02";
                         m_sSaveValue_3 = "$KeyString:UI_Reward_Pop_4";
                     }
 
                     pReturnObject = SetPlayerTypeInfo(ref eType, ref m_dbcScrollItemPlayer,
-                            m_sFuncIconTemp, "popup_icon_03", SetPlayerName(), m_sSaveValue_2, Math.Abs(pReward.m_nRewardParam1) + " " + UIDefineInfo.GetStringLocalizing(m_sSaveValue_3));
+                            m_sFlucIcon, "popup_icon_03", SetPlayerName(), m_sSaveValue_2, Math.Abs(pReward.m_nRewardParam1) + " " + UIDefineInfo.GetStringLocalizing(m_sSaveValue_3));
 
                     ResetStringValue();
                 }
@@ -722,7 +722,7 @@ public class UIRenewalRewardParent : MonoBehaviour
 
                     // Trait rewards always show the up arrow. The amount comes from param2, not
                     // param1.
-                    m_sFuncIconTemp = "popup_aw_01";
+                    m_sFlucIcon = "popup_aw_01";
                     m_sSaveValue_3 = "$KeyString:UI_Reward_Pop_3";
 
                     // The error text is still shown on the card. It is only logged here.
@@ -732,7 +732,7 @@ public class UIRenewalRewardParent : MonoBehaviour
                     }
 
                     pReturnObject = SetPlayerTypeInfo(ref eType, ref m_dbcScrollItemPlayer,
-                            m_sFuncIconTemp, "popup_icon_04", SetPlayerName(), m_sSaveValue_2, Math.Abs(pReward.m_nRewardParam2) + " " + UIDefineInfo.GetStringLocalizing(m_sSaveValue_3));
+                            m_sFlucIcon, "popup_icon_04", SetPlayerName(), m_sSaveValue_2, Math.Abs(pReward.m_nRewardParam2) + " " + UIDefineInfo.GetStringLocalizing(m_sSaveValue_3));
 
                     ResetStringValue();
                 }
@@ -744,16 +744,16 @@ public class UIRenewalRewardParent : MonoBehaviour
                     if (0 < pReward.m_nRewardParam1)
                     {
                         m_sSaveValue_3 = "$KeyString:UI_Reward_Pop_3";
-                        m_sFuncIconTemp = "popup_aw_01";
+                        m_sFlucIcon = "popup_aw_01";
                     }
                     else
                     {
                         m_sSaveValue_3 = "$KeyString:UI_Reward_Pop_4";
-                        m_sFuncIconTemp = "popup_aw_02";
+                        m_sFlucIcon = "popup_aw_02";
                     }
 
                     pReturnObject = SetPlayerTypeInfo(ref eType, ref m_dbcScrollItemPlayer,
-                             m_sFuncIconTemp, "popup_icon_05", SetPlayerName(), m_sSaveValue_2, Math.Abs(pReward.m_nRewardParam1) + " " + UIDefineInfo.GetStringLocalizing(m_sSaveValue_3));
+                             m_sFlucIcon, "popup_icon_05", SetPlayerName(), m_sSaveValue_2, Math.Abs(pReward.m_nRewardParam1) + " " + UIDefineInfo.GetStringLocalizing(m_sSaveValue_3));
 
                     ResetStringValue();
                 }
@@ -765,18 +765,18 @@ public class UIRenewalRewardParent : MonoBehaviour
                     if (0 < pReward.m_nRewardParam1)
                     {
                         m_sSaveValue_3 = "$KeyString:UI_Reward_Pop_3";
-                        m_sFuncIconTemp = "popup_aw_01";
+                        m_sFlucIcon = "popup_aw_01";
                     }
                     else
                     {
                         m_sSaveValue_3 = "$KeyString:UI_Reward_Pop_4";
-                        m_sFuncIconTemp = "popup_aw_02";
+                        m_sFlucIcon = "popup_aw_02";
                     }
 
                     // Unlike types 5 and 7, this card takes its amount from param2, while the
                     // arrow follows param1.
                     pReturnObject = SetPlayerTypeInfo(ref eType, ref m_dbcScrollItemPlayer,
-                             m_sFuncIconTemp, "popup_icon_06", SetPlayerName(), m_sSaveValue_2, Math.Abs(pReward.m_nRewardParam2) + " " + UIDefineInfo.GetStringLocalizing(m_sSaveValue_3));
+                             m_sFlucIcon, "popup_icon_06", SetPlayerName(), m_sSaveValue_2, Math.Abs(pReward.m_nRewardParam2) + " " + UIDefineInfo.GetStringLocalizing(m_sSaveValue_3));
 
                     ResetStringValue();
                 }
@@ -788,16 +788,16 @@ public class UIRenewalRewardParent : MonoBehaviour
                     if (0 < pReward.m_nRewardParam1)
                     {
                         m_sSaveValue_3 = "$KeyString:UI_Reward_Pop_2";
-                        m_sFuncIconTemp = "popup_aw_01";
+                        m_sFlucIcon = "popup_aw_01";
                     }
                     else
                     {
                         m_sSaveValue_3 = "$KeyString:UI_Reward_Pop_4";
-                        m_sFuncIconTemp = "popup_aw_02";
+                        m_sFlucIcon = "popup_aw_02";
                     }
 
                     pReturnObject = SetPlayerTypeInfo(ref eType, ref m_dbcScrollItemPlayer,
-                                        m_sFuncIconTemp, "popup_icon_07", SetPlayerName(), m_sSaveValue_2, Math.Abs(pReward.m_nRewardParam1) + " " + UIDefineInfo.GetStringLocalizing(m_sSaveValue_3));
+                                        m_sFlucIcon, "popup_icon_07", SetPlayerName(), m_sSaveValue_2, Math.Abs(pReward.m_nRewardParam1) + " " + UIDefineInfo.GetStringLocalizing(m_sSaveValue_3));
 
                     ResetStringValue();
                 }
@@ -812,16 +812,16 @@ public class UIRenewalRewardParent : MonoBehaviour
                     if (0 < pReward.m_nRewardParam1)
                     {
                         m_sSaveValue_3 = "$KeyString:UI_Reward_Pop_3";
-                        m_sFuncIconTemp = "popup_aw_01";
+                        m_sFlucIcon = "popup_aw_01";
                     }
                     else
                     {
                         m_sSaveValue_3 = "$KeyString:UI_Reward_Pop_4";
-                        m_sFuncIconTemp = "popup_aw_02";
+                        m_sFlucIcon = "popup_aw_02";
                     }
 
                     pReturnObject = SetTeamTypeInfo(ref eType, ref m_dbcScrollItemTeam,
-                             m_sFuncIconTemp, "popup_icon_08", m_sSaveValue_1, m_sSaveValue_2, pReward.m_nRewardParam1 + " " + UIDefineInfo.GetStringLocalizing(m_sSaveValue_3));
+                             m_sFlucIcon, "popup_icon_08", m_sSaveValue_1, m_sSaveValue_2, pReward.m_nRewardParam1 + " " + UIDefineInfo.GetStringLocalizing(m_sSaveValue_3));
 
                     ResetStringValue();
                 }
@@ -852,10 +852,10 @@ public class UIRenewalRewardParent : MonoBehaviour
 
                     m_sSaveValue_2 = "$KeyString:UI_scout_menu_4";
 
-                    // m_sFuncIconTemp is not assigned in this case, so the arrow follows whatever
+                    // m_sFlucIcon is not assigned in this case, so the arrow follows whatever
                     // value the previously built reward left behind.
                     pReturnObject = SetTeamTypeInfo(ref eType, ref m_dbcScrollItemTeam,
-                            m_sFuncIconTemp, "popup_icon_09", m_sSaveValue_1, m_sSaveValue_2, Math.Abs(pReward.m_nRewardParam2) + " " + UIDefineInfo.GetStringLocalizing("$KeyString:UI_Reward_Pop_1"));
+                            m_sFlucIcon, "popup_icon_09", m_sSaveValue_1, m_sSaveValue_2, Math.Abs(pReward.m_nRewardParam2) + " " + UIDefineInfo.GetStringLocalizing("$KeyString:UI_Reward_Pop_1"));
 
                     ResetStringValue();
                 }
@@ -865,9 +865,9 @@ public class UIRenewalRewardParent : MonoBehaviour
                     m_sSaveValue_1 = "$KeyString:UI_RealEvent_Talker_6";
                     m_sSaveValue_2 = "$KeyString:UI_reward_Gameend_18";
                     m_sSaveValue_3 = "$KeyString:UI_Reward_Pop_1";
-                    m_sFuncIconTemp = "popup_aw_01";
+                    m_sFlucIcon = "popup_aw_01";
                     pReturnObject = SetTeamTypeInfo(ref eType, ref m_dbcScrollItemTeam,
-                            m_sFuncIconTemp, "popup_icon_10", m_sSaveValue_1, m_sSaveValue_2, Math.Abs(pReward.m_nRewardParam1) + " " + UIDefineInfo.GetStringLocalizing(m_sSaveValue_3));
+                            m_sFlucIcon, "popup_icon_10", m_sSaveValue_1, m_sSaveValue_2, Math.Abs(pReward.m_nRewardParam1) + " " + UIDefineInfo.GetStringLocalizing(m_sSaveValue_3));
 
                     ResetStringValue();
                 }
@@ -880,17 +880,17 @@ public class UIRenewalRewardParent : MonoBehaviour
 
                     if (0 < pReward.m_nRewardParam1)
                     {
-                        m_sFuncIconTemp = "popup_aw_01";
+                        m_sFlucIcon = "popup_aw_01";
                     }
                     else
                     {
-                        m_sFuncIconTemp = "popup_aw_02";
+                        m_sFlucIcon = "popup_aw_02";
                     }
 
                     // Both text values are empty, so their labels are hidden. Only the arrow and
                     // the title key are shown.
                     pReturnObject = SetTeamTypeInfo(ref eType, ref m_dbcScrollItemTeam,
-                            m_sFuncIconTemp, "popup_icon_12", m_sSaveValue_1, m_sSaveValue_2, m_sSaveValue_3);
+                            m_sFlucIcon, "popup_icon_12", m_sSaveValue_1, m_sSaveValue_2, m_sSaveValue_3);
 
                     ResetStringValue();
                 }
@@ -903,15 +903,15 @@ public class UIRenewalRewardParent : MonoBehaviour
 
                     if (0 < pReward.m_nRewardParam1)
                     {
-                        m_sFuncIconTemp = "popup_aw_01";
+                        m_sFlucIcon = "popup_aw_01";
                     }
                     else
                     {
-                        m_sFuncIconTemp = "popup_aw_02";
+                        m_sFlucIcon = "popup_aw_02";
                     }
 
                     pReturnObject = SetTeamTypeInfo(ref eType, ref m_dbcScrollItemTeam,
-                            m_sFuncIconTemp, "popup_icon_13", m_sSaveValue_1, m_sSaveValue_2, m_sSaveValue_3);
+                            m_sFlucIcon, "popup_icon_13", m_sSaveValue_1, m_sSaveValue_2, m_sSaveValue_3);
 
                     ResetStringValue();
                 }
@@ -956,11 +956,11 @@ public class UIRenewalRewardParent : MonoBehaviour
                     }
 
                     // An empty arrow name hides the fluctuation icon on the card.
-                    m_sFuncIconTemp = string.Empty;
+                    m_sFlucIcon = string.Empty;
                     m_sSaveValue_3 = "$KeyString:UI_Test_pop_4";
 
                     pReturnObject = SetPlayerTypeInfo(ref eType, ref m_dbcScrollItemPlayer,
-                            m_sFuncIconTemp, "popup_icon_14", SetPlayerName(), m_sSaveValue_2, m_sSaveValue_3);
+                            m_sFlucIcon, "popup_icon_14", SetPlayerName(), m_sSaveValue_2, m_sSaveValue_3);
 
                     ResetStringValue();
                 }
@@ -969,10 +969,10 @@ public class UIRenewalRewardParent : MonoBehaviour
                 {
                     m_sSaveValue_2 = "$KeyString:UI_PlayerInformation_info_14";
                     m_sSaveValue_3 = "$KeyString:UI_Reward_Pop_3";
-                    m_sFuncIconTemp = "popup_aw_01";
+                    m_sFlucIcon = "popup_aw_01";
 
                     pReturnObject = SetPlayerTypeInfo(ref eType, ref m_dbcScrollItemPlayer,
-                            m_sFuncIconTemp, "popup_icon_15", SetPlayerName(), m_sSaveValue_2, Math.Abs(pReward.m_nRewardParam1) + " " + UIDefineInfo.GetStringLocalizing(m_sSaveValue_3));
+                            m_sFlucIcon, "popup_icon_15", SetPlayerName(), m_sSaveValue_2, Math.Abs(pReward.m_nRewardParam1) + " " + UIDefineInfo.GetStringLocalizing(m_sSaveValue_3));
 
                     ResetStringValue();
                 }
@@ -1001,16 +1001,16 @@ public class UIRenewalRewardParent : MonoBehaviour
                     if(0 < pReward.m_nRewardParam1)
                     {
                         m_sSaveValue_3 = "$KeyString:UI_Reward_Pop_3";
-                        m_sFuncIconTemp = "popup_aw_01";
+                        m_sFlucIcon = "popup_aw_01";
                     }
                     else
                     {
                         m_sSaveValue_3 = "$KeyString:UI_Reward_Pop_4";
-                        m_sFuncIconTemp = "popup_aw_02";
+                        m_sFlucIcon = "popup_aw_02";
                     }
 
                     pReturnObject = SetTeamTypeInfo(ref eType, ref m_dbcScrollItemTeam,
-                             m_sFuncIconTemp, "popup_icon_19", SetPlayerName(), m_sSaveValue_2, Math.Abs(pReward.m_nRewardParam1) + " " + UIDefineInfo.GetStringLocalizing(m_sSaveValue_3));
+                             m_sFlucIcon, "popup_icon_19", SetPlayerName(), m_sSaveValue_2, Math.Abs(pReward.m_nRewardParam1) + " " + UIDefineInfo.GetStringLocalizing(m_sSaveValue_3));
 
                     ResetStringValue();
                 }
@@ -1489,7 +1489,7 @@ public class UIRenewalRewardParent : MonoBehaviour
     private void ResetStringValue()
     {
         // Called after each card is built, so the next reward starts from empty text values.
-        // m_sFuncIconTemp is not reset here.
+        // m_sFlucIcon is not reset here.
         m_sSaveValue_1 = string.Empty;
         m_sSaveValue_2 = string.Empty;
         m_sSaveValue_3 = string.Empty;
