@@ -87,7 +87,7 @@ public class UIRenewalRewardParent : MonoBehaviour
     private string m_sSaveValue_2 = string.Empty;
     private string m_sSaveValue_3 = string.Empty;
     private string m_sFlucIcon = string.Empty;
-    private string m_sTargerPlayerName = string.Empty;
+    private string m_sTargetPlayerName = string.Empty;
     private bool m_bPackageCheck;
     private int m_nPackageNumber;
     private int m_nRewardMoney;
@@ -1513,30 +1513,30 @@ public class UIRenewalRewardParent : MonoBehaviour
                     {
                         if (null != utilCommon.utilSingleTon<appMgr.appUIMgr>.Instance.GetUI(eUIType.Interview).GetComponent<Interview>().comSelectItem.m_pPlayerInfo.m_stPlayerInfoBasic)
                         {
-                            m_sTargerPlayerName = utilCommon.utilSingleTon<appMgr.appUIMgr>.Instance.GetUI(eUIType.Interview).GetComponent<Interview>().comSelectItem.m_pPlayerInfo.m_stPlayerInfoBasic.m_strPlayerName;
+                            m_sTargetPlayerName = utilCommon.utilSingleTon<appMgr.appUIMgr>.Instance.GetUI(eUIType.Interview).GetComponent<Interview>().comSelectItem.m_pPlayerInfo.m_stPlayerInfoBasic.m_strPlayerName;
                         }
                         else
                         {
                             appLog.LogError("appUIMgr.Instance.GetUI(eUIType.Interview).GetComponent<Interview>().comSelectItem.m_pPlayerInfo.m_stPlayerInfoBasic : Null");
-                            m_sTargerPlayerName = string.Empty;
+                            m_sTargetPlayerName = string.Empty;
                         }
                     }
                     else
                     {
                         appLog.LogError("appUIMgr.Instance.GetUI(eUIType.Interview).GetComponent<Interview>().comSelectItem.m_pPlayerInfo : Null");
-                        m_sTargerPlayerName = string.Empty;
+                        m_sTargetPlayerName = string.Empty;
                     }
                 }
                 else
                 {
                     appLog.LogError("appUIMgr.Instance.GetUI(eUIType.Interview).GetComponent<Interview>().comSelectItem : Null");
-                    m_sTargerPlayerName = string.Empty;
+                    m_sTargetPlayerName = string.Empty;
                 }
             }
             else
             {
                 appLog.LogError("appUIMgr.Instance.GetUI(eUIType.Interview).GetComponent<Interview>(): Null");
-                m_sTargerPlayerName = string.Empty;
+                m_sTargetPlayerName = string.Empty;
             }
         }
         else if (null != utilCommon.utilSingleTon<appMgr.appUIMgr>.Instance.GetUI(eUIType.RealTimeEvent))
@@ -1547,42 +1547,42 @@ public class UIRenewalRewardParent : MonoBehaviour
             {
                 if (1 == utilCommon.utilSingleTon<RankHistoryMgr>.Instance.m_nRealEventType)
                 {
-                    m_sTargerPlayerName = "$KeyString:UI_RealEvent_Talker_1";
+                    m_sTargetPlayerName = "$KeyString:UI_RealEvent_Talker_1";
                 }
                 else if (2 == utilCommon.utilSingleTon<RankHistoryMgr>.Instance.m_nRealEventType)
                 {
-                    m_sTargerPlayerName = "$KeyString:UI_RealEvent_Talker_6";
+                    m_sTargetPlayerName = "$KeyString:UI_RealEvent_Talker_6";
                 }
                 else if (20 == utilCommon.utilSingleTon<RankHistoryMgr>.Instance.m_nRealEventType)
                 {
-                    m_sTargerPlayerName = "$KeyString:UI_RealEvent_Talker_7";
+                    m_sTargetPlayerName = "$KeyString:UI_RealEvent_Talker_7";
                 }
                 else if (50 == utilCommon.utilSingleTon<RankHistoryMgr>.Instance.m_nRealEventType)
                 {
-                    m_sTargerPlayerName = "$KeyString:UI_RealEvent_Talker_2";
+                    m_sTargetPlayerName = "$KeyString:UI_RealEvent_Talker_2";
                 }
                 else if (60 == utilCommon.utilSingleTon<RankHistoryMgr>.Instance.m_nRealEventType)
                 {
-                    m_sTargerPlayerName = "$KeyString:UI_RealEvent_Talker_3";
+                    m_sTargetPlayerName = "$KeyString:UI_RealEvent_Talker_3";
                 }
                 else if (70 == utilCommon.utilSingleTon<RankHistoryMgr>.Instance.m_nRealEventType)
                 {
-                    m_sTargerPlayerName = "$KeyString:UI_RealEvent_Talker_5";
+                    m_sTargetPlayerName = "$KeyString:UI_RealEvent_Talker_5";
                 }
                 else if (80 == utilCommon.utilSingleTon<RankHistoryMgr>.Instance.m_nRealEventType)
                 {
-                    m_sTargerPlayerName = "$KeyString:UI_RealEvent_Talker_4";
+                    m_sTargetPlayerName = "$KeyString:UI_RealEvent_Talker_4";
                 }
                 else
                 {
                     // Unlisted event types fall back to the stored name, which is empty on this
                     // path unless the type is 20.
-                    m_sTargerPlayerName = pMainData.m_sRealEventPlayerName;
+                    m_sTargetPlayerName = pMainData.m_sRealEventPlayerName;
                 }
             }
             else
             {
-                m_sTargerPlayerName = pMainData.m_sRealEventPlayerName;
+                m_sTargetPlayerName = pMainData.m_sRealEventPlayerName;
             }
         }
         else
@@ -1590,9 +1590,9 @@ public class UIRenewalRewardParent : MonoBehaviour
             // With neither the interview nor the real-time event UI open, the name is empty, which
             // hides the first label on player cards.
             appLog.LogError("appUIMgr.Instance.GetUI(eUIType.Interview) : Null");
-            m_sTargerPlayerName = string.Empty;
+            m_sTargetPlayerName = string.Empty;
         }
 
-        return m_sTargerPlayerName;
+        return m_sTargetPlayerName;
     }
 }
