@@ -788,22 +788,22 @@ public class UIHelpMgr : MonoBehaviour
         AddPage(pageScript);
 
         childObject = NGUITools.AddChild(groupGO);
-        UIHelpPageText pageScript2 = childObject.AddComponent<UIHelpPageText>();
-        pageScript2.m_arrItem = new S_HelpTextItem[1]
+        UIHelpPageText textPageScript = childObject.AddComponent<UIHelpPageText>();
+        textPageScript.m_arrItem = new S_HelpTextItem[1]
         {
             new S_HelpTextItem("$KeyString:Help_Menual_Scout_1", "$KeyString:Help_Menual_Scout_2", new string[]{"$KeyString:Help_Menual_Scout_3", "$KeyString:Help_Menual_Scout_4", "$KeyString:Help_Menual_Scout_5", "$KeyString:Help_Menual_Scout_6",
                 "$KeyString:Help_Menual_Scout_7", "$KeyString:Help_Menual_Scout_8", "$KeyString:Help_Menual_Scout_9", "$KeyString:Help_Menual_Scout_10"}, childObject)
         };
-        AddPage(pageScript2);
+        AddPage(textPageScript);
 
         childObject = NGUITools.AddChild(groupGO);
-        pageScript2 = childObject.AddComponent<UIHelpPageText>();
-        pageScript2.m_arrItem = new S_HelpTextItem[1]
+        textPageScript = childObject.AddComponent<UIHelpPageText>();
+        textPageScript.m_arrItem = new S_HelpTextItem[1]
         {
             new S_HelpTextItem("$KeyString:Help_Menual_Scout_1", "$KeyString:Help_Menual_Scout_2", new string[]{"$KeyString:Help_Menual_Scout_11", "$KeyString:Help_Menual_Scout_12", "$KeyString:Help_Menual_Scout_13", "$KeyString:Help_Menual_Scout_14",
                 "$KeyString:Help_Menual_Scout_15"}, childObject)
         };
-        AddPage(pageScript2);
+        AddPage(textPageScript);
     }
 
     void MakeScoutResult(GameObject groupGO)
@@ -820,22 +820,22 @@ public class UIHelpMgr : MonoBehaviour
         AddPage(pageScript);
 
         childObject = NGUITools.AddChild(groupGO);
-        UIHelpPageText pageScript2 = childObject.AddComponent<UIHelpPageText>();
-        pageScript2.m_arrItem = new S_HelpTextItem[1]
+        UIHelpPageText textPageScript = childObject.AddComponent<UIHelpPageText>();
+        textPageScript.m_arrItem = new S_HelpTextItem[1]
         {
             new S_HelpTextItem("$KeyString:Help_Menual_Scout_1", "$KeyString:Help_Menual_Scout_2", new string[]{"$KeyString:Help_Menual_Scout_3", "$KeyString:Help_Menual_Scout_4", "$KeyString:Help_Menual_Scout_5", "$KeyString:Help_Menual_Scout_6",
                 "$KeyString:Help_Menual_Scout_7"}, childObject)
         };
-        AddPage(pageScript2);
+        AddPage(textPageScript);
 
         childObject = NGUITools.AddChild(groupGO);
-        pageScript2 = childObject.AddComponent<UIHelpPageText>();
-        pageScript2.m_arrItem = new S_HelpTextItem[1]
+        textPageScript = childObject.AddComponent<UIHelpPageText>();
+        textPageScript.m_arrItem = new S_HelpTextItem[1]
         {
             new S_HelpTextItem("$KeyString:Help_Menual_Scout_1", "$KeyString:Help_Menual_Scout_2", new string[] {"$KeyString:Help_Menual_Scout_11", "$KeyString:Help_Menual_Scout_12", "$KeyString:Help_Menual_Scout_13", "$KeyString:Help_Menual_Scout_14",
                 "$KeyString:Help_Menual_Scout_15"}, childObject)
         };
-        AddPage(pageScript2);
+        AddPage(textPageScript);
     }
 
     /// <summary>
@@ -927,13 +927,13 @@ public class UIHelpMgr : MonoBehaviour
         string strDesc = UIDefineInfo.GetStringLocalizing("$KeyString:NewHelp_squad_Des_8");
 
         childObject = NGUITools.AddChild(groupGO);
-        UIHelpPageText pageScript2 = childObject.AddComponent<UIHelpPageText>();
-        pageScript2.m_arrItem = new S_HelpTextItem[1]
+        UIHelpPageText textPageScript = childObject.AddComponent<UIHelpPageText>();
+        textPageScript.m_arrItem = new S_HelpTextItem[1]
         {
             new S_HelpTextItem(new string[]{"$KeyString:NewHelp_squad_Des_1", "$KeyString:NewHelp_squad_Des_2", "$KeyString:NewHelp_squad_Des_3", "$KeyString:NewHelp_squad_Des_4", "$KeyString:NewHelp_squad_Des_5",
                 "$KeyString:NewHelp_squad_Des_6", "$KeyString:NewHelp_squad_Des_9", "$KeyString:NewHelp_squad_Des_10", "$KeyString:NewHelp_squad_Des_11", "$KeyString:NewHelp_squad_Des_12"}, childObject)
         };
-        AddPage(pageScript2);
+        AddPage(textPageScript);
 
         if (comNavigation != null)
         {
@@ -951,14 +951,14 @@ public class UIHelpMgr : MonoBehaviour
     void MakeTeamLineupSquad_2(GameObject groupGO)
     {
         GameObject childObject = NGUITools.AddChild(groupGO);
-        UIHelpPageText pageScript2 = childObject.AddComponent<UIHelpPageText>();
-        pageScript2.m_arrItem = new S_HelpTextItem[1]
+        UIHelpPageText textPageScript = childObject.AddComponent<UIHelpPageText>();
+        textPageScript.m_arrItem = new S_HelpTextItem[1]
         {
             new S_HelpTextItem(new string[]{"$KeyString:NewHelp_squad_Des_1", "$KeyString:NewHelp_squad_Des_2", "$KeyString:NewHelp_squad_Des_3", "$KeyString:NewHelp_squad_Des_4", "$KeyString:NewHelp_squad_Des_5",
                 "$KeyString:NewHelp_squad_Des_6", "$KeyString:NewHelp_squad_Des_7", "$KeyString:NewHelp_squad_Des_8", "$KeyString:NewHelp_squad_Des_9", "$KeyString:NewHelp_squad_Des_10", "$KeyString:NewHelp_squad_Des_11",
                 "$KeyString:NewHelp_squad_Des_12"}, childObject)
         };
-        AddPage(pageScript2);
+        AddPage(textPageScript);
     }
 
     /// <summary>
@@ -1024,13 +1024,13 @@ public class UIHelpMgr : MonoBehaviour
         AddPage(pageScript);
 
         childObject = NGUITools.AddChild(groupGO);
-        UIHelpPageText pageScript2 = childObject.AddComponent<UIHelpPageText>();
-        pageScript2.m_arrItem = new S_HelpTextItem[1]
+        UIHelpPageText textPageScript = childObject.AddComponent<UIHelpPageText>();
+        textPageScript.m_arrItem = new S_HelpTextItem[1]
         {
             new S_HelpTextItem(new string[]{"$KeyString:NewHelp_Formation_Des_1", "$KeyString:NewHelp_Formation_Des_2", "$KeyString:NewHelp_Formation_Des_3", "$KeyString:NewHelp_Formation_Des_4", "$KeyString:NewHelp_Formation_Des_5",
                 "$KeyString:NewHelp_Formation_Des_6", "$KeyString:NewHelp_Formation_Des_7", "$KeyString:NewHelp_Formation_Des_8", "$KeyString:NewHelp_Formation_Des_9", "$KeyString:NewHelp_Formation_Des_10", "$KeyString:NewHelp_Formation_Des_11"}, childObject)
         };
-        AddPage(pageScript2);
+        AddPage(textPageScript);
 
         if (comPlayerInfoSmall != null)
         {
@@ -1074,14 +1074,14 @@ public class UIHelpMgr : MonoBehaviour
         AddPage(pageScript);
 
         childObject = NGUITools.AddChild(groupGO);
-        UIHelpPageText pageScript2 = childObject.AddComponent<UIHelpPageText>();
-        pageScript2.m_arrItem = new S_HelpTextItem[1]
+        UIHelpPageText textPageScript = childObject.AddComponent<UIHelpPageText>();
+        textPageScript.m_arrItem = new S_HelpTextItem[1]
         {
             new S_HelpTextItem(new string[]{"$KeyString:Help_Menual_TeamTatic_1", "$KeyString:Help_Menual_TeamTatic_2", "$KeyString:Help_Menual_TeamTatic_3", "$KeyString:Help_Menual_TeamTatic_4", "$KeyString:Help_Menual_TeamTatic_5",
                 "$KeyString:Help_Menual_TeamTatic_6", "$KeyString:Help_Menual_TeamTatic_7", "$KeyString:Help_Menual_TeamTatic_8", "$KeyString:Help_Menual_TeamTatic_9", "$KeyString:Help_Menual_TeamTatic_10",
                 "$KeyString:Help_Menual_TeamTatic_11", "$KeyString:Help_Menual_TeamTatic_12", "$KeyString:Help_Menual_TeamTatic_13"}, childObject)
         };
-        AddPage(pageScript2);
+        AddPage(textPageScript);
 
         //지우기
         if (obj_HelpItem != null )
@@ -1112,15 +1112,15 @@ public class UIHelpMgr : MonoBehaviour
         AddPage(pageScript);
 
         childObject = NGUITools.AddChild(groupGO);
-        UIHelpPageText pageScript2 = childObject.AddComponent<UIHelpPageText>();
-        pageScript2.m_arrItem = new S_HelpTextItem[1]
+        UIHelpPageText textPageScript = childObject.AddComponent<UIHelpPageText>();
+        textPageScript.m_arrItem = new S_HelpTextItem[1]
         {
             new S_HelpTextItem(new string[]{"$KeyString:Help_Menual_PlayerTatic_1", "$KeyString:Help_Menual_PlayerTatic_2", "$KeyString:Help_Menual_PlayerTatic_3", "$KeyString:Help_Menual_PlayerTatic_4", "$KeyString:Help_Menual_PlayerTatic_5",
                 "$KeyString:Help_Menual_PlayerTatic_6", "$KeyString:Help_Menual_PlayerTatic_7", "$KeyString:Help_Menual_PlayerTatic_8", "$KeyString:Help_Menual_PlayerTatic_9", "$KeyString:Help_Menual_PlayerTatic_10",
                 "$KeyString:Help_Menual_PlayerTatic_11", "$KeyString:Help_Menual_PlayerTatic_12", "$KeyString:Help_Menual_PlayerTatic_13", "$KeyString:Help_Menual_PlayerTatic_14", "$KeyString:Help_Menual_PlayerTatic_15",
                 "$KeyString:Help_Menual_PlayerTatic_16", "$KeyString:Help_Menual_PlayerTatic_17", "$KeyString:Help_Menual_PlayerTatic_18", "$KeyString:Help_Menual_PlayerTatic_19", "$KeyString:Help_Menual_PlayerTatic_20"}, childObject)
         };
-        AddPage(pageScript2);
+        AddPage(textPageScript);
     }
 
     /// <summary>
@@ -1256,14 +1256,14 @@ public class UIHelpMgr : MonoBehaviour
         AddPage(pageScript);
 
         childObject = NGUITools.AddChild(groupGO);
-        UIHelpPageText pageScript2 = childObject.AddComponent<UIHelpPageText>();
-        pageScript2.m_arrItem = new S_HelpTextItem[1]
+        UIHelpPageText textPageScript = childObject.AddComponent<UIHelpPageText>();
+        textPageScript.m_arrItem = new S_HelpTextItem[1]
         {
             new S_HelpTextItem(new string[]{"$KeyString:Help_Menual_PlayerRole_1", "$KeyString:Help_Menual_PlayerRole_2", "$KeyString:Help_Menual_PlayerRole_3", "$KeyString:Help_Menual_PlayerRole_4", "$KeyString:Help_Menual_PlayerRole_5",
                 "$KeyString:Help_Menual_PlayerRole_6", "$KeyString:Help_Menual_PlayerRole_7", "$KeyString:Help_Menual_PlayerRole_8", "$KeyString:Help_Menual_PlayerRole_9", "$KeyString:Help_Menual_PlayerRole_10",
                 "$KeyString:Help_Menual_PlayerRole_11", "$KeyString:Help_Menual_PlayerRole_12", "$KeyString:Help_Menual_PlayerRole_13", "$KeyString:Help_Menual_PlayerRole_14"}, childObject)
         };
-        AddPage(pageScript2);
+        AddPage(textPageScript);
 
         if (null != squadUI)
         {
@@ -1300,14 +1300,14 @@ public class UIHelpMgr : MonoBehaviour
     void MakeTeamLineupPlayerRoleChangeNumber(GameObject groupGO)
     {
         GameObject childObject = NGUITools.AddChild(groupGO);
-        UIHelpPageText pageScript2 = childObject.AddComponent<UIHelpPageText>();
-        pageScript2.m_arrItem = new S_HelpTextItem[1]
+        UIHelpPageText textPageScript = childObject.AddComponent<UIHelpPageText>();
+        textPageScript.m_arrItem = new S_HelpTextItem[1]
         {
             new S_HelpTextItem(new string[]{"$KeyString:Help_Menual_PlayerRole_1", "$KeyString:Help_Menual_PlayerRole_2", "$KeyString:Help_Menual_PlayerRole_3", "$KeyString:Help_Menual_PlayerRole_4", "$KeyString:Help_Menual_PlayerRole_5",
                 "$KeyString:Help_Menual_PlayerRole_6", "$KeyString:Help_Menual_PlayerRole_7", "$KeyString:Help_Menual_PlayerRole_8", "$KeyString:Help_Menual_PlayerRole_9", "$KeyString:Help_Menual_PlayerRole_10",
                 "$KeyString:Help_Menual_PlayerRole_11", "$KeyString:Help_Menual_PlayerRole_12", "$KeyString:Help_Menual_PlayerRole_13", "$KeyString:Help_Menual_PlayerRole_14"}, childObject)
         };
-        AddPage(pageScript2);
+        AddPage(textPageScript);
     }
 
     /// <summary>
@@ -1338,14 +1338,14 @@ public class UIHelpMgr : MonoBehaviour
         AddPage(pageScript);
 
         childObject = NGUITools.AddChild(groupGO);
-        UIHelpPageText pageScript2 = childObject.AddComponent<UIHelpPageText>();
-        pageScript2.m_arrItem = new S_HelpTextItem[1]
+        UIHelpPageText textPageScript = childObject.AddComponent<UIHelpPageText>();
+        textPageScript.m_arrItem = new S_HelpTextItem[1]
         {
             new S_HelpTextItem(new string[]{"$KeyString:Help_Menual_TeamColor_1", "$KeyString:Help_Menual_TeamColor_2", "$KeyString:Help_Menual_TeamColor_3", "$KeyString:Help_Menual_TeamColor_4", "$KeyString:Help_Menual_TeamColor_5",
                 "$KeyString:Help_Menual_TeamColor_6", "$KeyString:Help_Menual_TeamColor_7", "$KeyString:Help_Menual_TeamColor_8", "$KeyString:Help_Menual_TeamColor_9",
                 "$KeyString:Help_Menual_TeamColor_10", "$KeyString:Help_Menual_TeamColor_11", "$KeyString:Help_Menual_TeamColor_12", "$KeyString:Help_Menual_TeamColor_13", "$KeyString:Help_Menual_TeamColor_14"}, childObject)
         };
-        AddPage(pageScript2);
+        AddPage(textPageScript);
 
 
         GameObject gobRankHistory = utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.RankHistory);
@@ -1407,12 +1407,12 @@ public class UIHelpMgr : MonoBehaviour
     void MakeTryout_CommonText(GameObject groupGO)
     {
         GameObject childObject = NGUITools.AddChild(groupGO);
-        UIHelpPageText pageScript2 = childObject.AddComponent<UIHelpPageText>();
-        pageScript2.m_arrItem = new S_HelpTextItem[1]
+        UIHelpPageText textPageScript = childObject.AddComponent<UIHelpPageText>();
+        textPageScript.m_arrItem = new S_HelpTextItem[1]
         {
             new S_HelpTextItem(new string[] { "$KeyString:Help_Menual_JoinTest_1", "$KeyString:Help_Menual_JoinTest_2", "$KeyString:Help_Menual_JoinTest_3", "$KeyString:Help_Menual_JoinTest_4"}, childObject)
         };
-        AddPage(pageScript2);
+        AddPage(textPageScript);
     }
 
 
@@ -1442,13 +1442,13 @@ public class UIHelpMgr : MonoBehaviour
         AddPage(pageScript);
 
         childObject = NGUITools.AddChild(groupGO);
-        UIHelpPageText pageScript2 = childObject.AddComponent<UIHelpPageText>();
-        pageScript2.m_arrItem = new S_HelpTextItem[1]
+        UIHelpPageText textPageScript = childObject.AddComponent<UIHelpPageText>();
+        textPageScript.m_arrItem = new S_HelpTextItem[1]
         {
             new S_HelpTextItem(new string[]{"$KeyString:Help_Menual_FAMarket_1", "$KeyString:Help_Menual_FAMarket_2", "$KeyString:Help_Menual_FAMarket_3", "$KeyString:Help_Menual_FAMarket_4",
                 "$KeyString:Help_Menual_FAMarket_5", "$KeyString:Help_Menual_FAMarket_6", "$KeyString:Help_Menual_FAMarket_7", "$KeyString:Help_Menual_FAMarket_8"}, childObject)
         };
-        AddPage(pageScript2);
+        AddPage(textPageScript);
 
         // The card picture inside the highlighted copy is moved to z = -10 so it draws above the
         // card frame.
@@ -1505,14 +1505,14 @@ public class UIHelpMgr : MonoBehaviour
     void MakeTransferMarket_CommonText(GameObject groupGO)
     {
         GameObject childObject = NGUITools.AddChild(groupGO);
-        UIHelpPageText pageScript2 = childObject.AddComponent<UIHelpPageText>();
-        pageScript2.m_arrItem = new S_HelpTextItem[1]
+        UIHelpPageText textPageScript = childObject.AddComponent<UIHelpPageText>();
+        textPageScript.m_arrItem = new S_HelpTextItem[1]
         {
             new S_HelpTextItem(new string[]{"$KeyString:Help_Menual_TransferMarket_1", "$KeyString:Help_Menual_TransferMarket_2", "$KeyString:Help_Menual_TransferMarket_3", "$KeyString:Help_Menual_TransferMarket_4",
                 "$KeyString:Help_Menual_TransferMarket_5", "$KeyString:Help_Menual_TransferMarket_6", "$KeyString:Help_Menual_TransferMarket_7", "$KeyString:Help_Menual_TransferMarket_8", "$KeyString:Help_Menual_TransferMarket_9", "$KeyString:Help_Menual_TransferMarket_10",
                 "$KeyString:Help_Menual_TransferMarket_11", "$KeyString:Help_Menual_TransferMarket_12", "$KeyString:Help_Menual_TransferMarket_13", "$KeyString:Help_Menual_TransferMarket_14"}, childObject)
         };
-        AddPage(pageScript2);
+        AddPage(textPageScript);
     }
 
     void MakePlayerCard_Ability(GameObject groupGO)
@@ -1560,24 +1560,24 @@ public class UIHelpMgr : MonoBehaviour
     void MakePlayerCard_CommonText(GameObject groupGO)
     {
         GameObject childObject = NGUITools.AddChild(groupGO);
-        UIHelpPageText pageScript2 = childObject.AddComponent<UIHelpPageText>();
-        pageScript2.m_arrItem = new S_HelpTextItem[1]
+        UIHelpPageText textPageScript = childObject.AddComponent<UIHelpPageText>();
+        textPageScript.m_arrItem = new S_HelpTextItem[1]
         {
             new S_HelpTextItem("$KeyString:Help_Menual_PlayerInfor_1", "$KeyString:Help_Menual_PlayerInfor_1", new string[]{"$KeyString:Help_Menual_PlayerInfor_3", "$KeyString:Help_Menual_PlayerInfor_4", "$KeyString:Help_Menual_PlayerInfor_5", "$KeyString:Help_Menual_PlayerInfor_6",
                 "$KeyString:Help_Menual_PlayerInfor_7", "$KeyString:Help_Menual_PlayerInfor_8", "$KeyString:Help_Menual_PlayerInfor_9", "$KeyString:Help_Menual_PlayerInfor_10", "$KeyString:Help_Menual_PlayerInfor_11", "$KeyString:Help_Menual_PlayerInfor_12",
                 "$KeyString:Help_Menual_PlayerInfor_13", "$KeyString:Help_Menual_PlayerInfor_14", "$KeyString:Help_Menual_PlayerInfor_15"}, childObject)
         };
-        AddPage(pageScript2);
+        AddPage(textPageScript);
 
         childObject = NGUITools.AddChild(groupGO);
-        pageScript2 = childObject.AddComponent<UIHelpPageText>();
-        pageScript2.m_arrItem = new S_HelpTextItem[1]
+        textPageScript = childObject.AddComponent<UIHelpPageText>();
+        textPageScript.m_arrItem = new S_HelpTextItem[1]
         {
             new S_HelpTextItem("$KeyString:Help_Menual_PlayerInfor_16", "$KeyString:Help_Menual_PlayerInfor_17", new string[]{"$KeyString:Help_Menual_PlayerInfor_18", "$KeyString:Help_Menual_PlayerInfor_19", "$KeyString:Help_Menual_PlayerInfor_20", "$KeyString:Help_Menual_PlayerInfor_21",
                 "$KeyString:Help_Menual_PlayerInfor_22", "$KeyString:Help_Menual_PlayerInfor_23", "$KeyString:Help_Menual_PlayerInfor_24", "$KeyString:Help_Menual_PlayerInfor_25", "$KeyString:Help_Menual_PlayerInfor_26",
                 "$KeyString:Help_Menual_PlayerInfor_27", "$KeyString:Help_Menual_PlayerInfor_28"}, childObject)
         };
-        AddPage(pageScript2);
+        AddPage(textPageScript);
     }
 
     void MakeLeague_General(GameObject groupGO)
@@ -1639,13 +1639,13 @@ public class UIHelpMgr : MonoBehaviour
     void MakeLeague_CommonText(GameObject groupGO)
     {
         GameObject childObject = NGUITools.AddChild(groupGO);
-        UIHelpPageText pageScript2 = childObject.AddComponent<UIHelpPageText>();
-        pageScript2.m_arrItem = new S_HelpTextItem[1]
+        UIHelpPageText textPageScript = childObject.AddComponent<UIHelpPageText>();
+        textPageScript.m_arrItem = new S_HelpTextItem[1]
         {
             new S_HelpTextItem(new string[]{"$KeyString:Help_Menual_League_1", "$KeyString:Help_Menual_League_2", "$KeyString:Help_Menual_League_3", "$KeyString:Help_Menual_League_4", "$KeyString:Help_Menual_League_5", "$KeyString:Help_Menual_League_6",
                 "$KeyString:Help_Menual_League_7", "$KeyString:Help_Menual_League_8", "$KeyString:Help_Menual_League_9", "$KeyString:Help_Menual_League_10", "$KeyString:Help_Menual_League_11", "$KeyString:Help_Menual_League_12"}, childObject)
         };
-        AddPage(pageScript2);
+        AddPage(textPageScript);
     }
 
     /// <summary>
@@ -1807,13 +1807,13 @@ public class UIHelpMgr : MonoBehaviour
         AddPage(pageScript);
 
         childObject = NGUITools.AddChild(groupGO);
-        UIHelpPageText pageScript2 = childObject.AddComponent<UIHelpPageText>();
-        pageScript2.m_arrItem = new S_HelpTextItem[1]
+        UIHelpPageText textPageScript = childObject.AddComponent<UIHelpPageText>();
+        textPageScript.m_arrItem = new S_HelpTextItem[1]
         {
             new S_HelpTextItem(new string[]{"$KeyString:Help_Menual_Fixtures_1", "$KeyString:Help_Menual_Fixtures_2", "$KeyString:Help_Menual_Fixtures_3", "$KeyString:Help_Menual_Fixtures_4", "$KeyString:Help_Menual_Fixtures_5", "$KeyString:Help_Menual_Fixtures_6",
                 "$KeyString:Help_Menual_Fixtures_7", "$KeyString:Help_Menual_Fixtures_8", "$KeyString:NewHelp_FIXTURES_Des_1", "$KeyString:NewHelp_FIXTURES_Des_2"}, childObject)
         };
-        AddPage(pageScript2);
+        AddPage(textPageScript);
 
 
         // The copied list item inside the callout is moved 20 units nearer the camera so it draws
@@ -1967,13 +1967,13 @@ public class UIHelpMgr : MonoBehaviour
         AddPage(pageScript);
 
         childObject = NGUITools.AddChild(groupGO);
-        UIHelpPageText pageScript2 = childObject.AddComponent<UIHelpPageText>();
-        pageScript2.m_arrItem = new S_HelpTextItem[1]
+        UIHelpPageText textPageScript = childObject.AddComponent<UIHelpPageText>();
+        textPageScript.m_arrItem = new S_HelpTextItem[1]
         {
             new S_HelpTextItem(new string[]{"$KeyString:NewHelp_ClubNews_Des_1", "$KeyString:NewHelp_ClubNews_Des_2", "$KeyString:NewHelp_ClubNews_Des_3", "$KeyString:NewHelp_ClubNews_Des_4", "$KeyString:NewHelp_ClubNews_Des_5",
                 "$KeyString:NewHelp_ClubNews_Des_6", "$KeyString:NewHelp_ClubNews_Des_7", "$KeyString:NewHelp_ClubNews_Des_8" }, childObject)
         };
-        AddPage(pageScript2);
+        AddPage(textPageScript);
 
         if (obj_Pic1 != null)
         {
@@ -2174,13 +2174,13 @@ public class UIHelpMgr : MonoBehaviour
     void MakeMyTeamInfo_CommonText(GameObject groupGO)
     {
         GameObject childObject = NGUITools.AddChild(groupGO);
-        UIHelpPageText pageScript2 = childObject.AddComponent<UIHelpPageText>();
-        pageScript2.m_arrItem = new S_HelpTextItem[1]
+        UIHelpPageText textPageScript = childObject.AddComponent<UIHelpPageText>();
+        textPageScript.m_arrItem = new S_HelpTextItem[1]
         {
             new S_HelpTextItem(new string[]{"$KeyString:Help_Menual_Myteam_1", "$KeyString:Help_Menual_Myteam_2", "$KeyString:Help_Menual_Myteam_3", "$KeyString:Help_Menual_Myteam_4", "$KeyString:Help_Menual_Myteam_5", "$KeyString:Help_Menual_Myteam_6",
                 "$KeyString:Help_Menual_Myteam_7", "$KeyString:Help_Menual_Myteam_8", "$KeyString:Help_Menual_Myteam_9", "$KeyString:Help_Menual_Myteam_10"}, childObject)
         };
-        AddPage(pageScript2);
+        AddPage(textPageScript);
     }
 
     void MakeFriendManage_Ask(GameObject groupGO)
@@ -2214,25 +2214,25 @@ public class UIHelpMgr : MonoBehaviour
     void MakeFriendManage_CommonText(GameObject groupGO)
     {
         GameObject childObject = NGUITools.AddChild(groupGO);
-        UIHelpPageText pageScript2 = childObject.AddComponent<UIHelpPageText>();
-        pageScript2.m_arrItem = new S_HelpTextItem[1]
+        UIHelpPageText textPageScript = childObject.AddComponent<UIHelpPageText>();
+        textPageScript.m_arrItem = new S_HelpTextItem[1]
         {
             new S_HelpTextItem(new string[]{"$KeyString:Help_Menual_friend_1", "$KeyString:Help_Menual_friend_2", "$KeyString:Help_Menual_friend_3", "$KeyString:Help_Menual_friend_4", "$KeyString:Help_Menual_friend_5", 
                 "$KeyString:Help_Menual_friend_6", "$KeyString:Help_Menual_friend_7", "$KeyString:Help_Menual_friend_8"}, childObject)
         };
-        AddPage(pageScript2);
+        AddPage(textPageScript);
     }
 
     void MakeRanking(GameObject groupGO)
     {
         GameObject childObject = NGUITools.AddChild(groupGO);
-        UIHelpPageText pageScript2 = childObject.AddComponent<UIHelpPageText>();
-        pageScript2.m_arrItem = new S_HelpTextItem[1]
+        UIHelpPageText textPageScript = childObject.AddComponent<UIHelpPageText>();
+        textPageScript.m_arrItem = new S_HelpTextItem[1]
         {
             new S_HelpTextItem(new string[]{"$KeyString:Help_Menual_Rank_1", "$KeyString:Help_Menual_Rank_2", "$KeyString:Help_Menual_Rank_3", "$KeyString:Help_Menual_Rank_4", "$KeyString:Help_Menual_Rank_5",
                 "$KeyString:Help_Menual_Rank_6", "$KeyString:Help_Menual_Rank_7", "$KeyString:Help_Menual_Rank_8", "$KeyString:Help_Menual_Rank_9", "$KeyString:Help_Menual_Rank_10"}, childObject)
         };
-        AddPage(pageScript2);
+        AddPage(textPageScript);
     }
 
     void MakeMainRobby(GameObject groupGO)
@@ -2287,14 +2287,14 @@ public class UIHelpMgr : MonoBehaviour
         AddPage(pageScript);
 
         childObject = NGUITools.AddChild(groupGO);
-        UIHelpPageText pageScript2 = childObject.AddComponent<UIHelpPageText>();
-        pageScript2.m_arrItem = new S_HelpTextItem[1]
+        UIHelpPageText textPageScript = childObject.AddComponent<UIHelpPageText>();
+        textPageScript.m_arrItem = new S_HelpTextItem[1]
         {
             new S_HelpTextItem(new string[]{"$KeyString:Help_Menual_Training_1", "$KeyString:Help_Menual_Training_2", "$KeyString:Help_Menual_Training_3", "$KeyString:Help_Menual_Training_4", "$KeyString:Help_Menual_Training_5", "$KeyString:Help_Menual_Training_6",
                 "$KeyString:Help_Menual_Training_7", "$KeyString:Help_Menual_Training_8", "$KeyString:Help_Menual_Training_9", "$KeyString:Help_Menual_Training_10", "$KeyString:Help_Menual_Training_11", "$KeyString:Help_Menual_Training_12",
                 "$KeyString:Help_Menual_Training_13", "$KeyString:NewHelp_traning_Des_1", "$KeyString:NewHelp_traning_Des_2"}, childObject)
         };
-        AddPage(pageScript2);
+        AddPage(textPageScript);
     }
 
     /// <summary>
@@ -2324,14 +2324,14 @@ public class UIHelpMgr : MonoBehaviour
         AddPage(pageScript);
 
         childObject = NGUITools.AddChild(groupGO);
-        UIHelpPageText pageScript2 = childObject.AddComponent<UIHelpPageText>();
-        pageScript2.m_arrItem = new S_HelpTextItem[1]
+        UIHelpPageText textPageScript = childObject.AddComponent<UIHelpPageText>();
+        textPageScript.m_arrItem = new S_HelpTextItem[1]
         {
             new S_HelpTextItem(new string[]{"$KeyString:Help_Menual_Training_1", "$KeyString:Help_Menual_Training_2", "$KeyString:Help_Menual_Training_3", "$KeyString:Help_Menual_Training_4", "$KeyString:Help_Menual_Training_5", "$KeyString:Help_Menual_Training_6",
                 "$KeyString:Help_Menual_Training_7", "$KeyString:Help_Menual_Training_8", "$KeyString:Help_Menual_Training_9", "$KeyString:Help_Menual_Training_10", "$KeyString:Help_Menual_Training_11", "$KeyString:Help_Menual_Training_12",
                 "$KeyString:Help_Menual_Training_13", "$KeyString:NewHelp_traning_Des_1", "$KeyString:NewHelp_traning_Des_2"}, childObject)
         };
-        AddPage(pageScript2);
+        AddPage(textPageScript);
 
         if (null != pSelectPlayerButton)
         {
@@ -2344,13 +2344,13 @@ public class UIHelpMgr : MonoBehaviour
         GameObject childObject = NGUITools.AddChild(groupGO);
 
         childObject = NGUITools.AddChild(groupGO);
-        UIHelpPageText pageScript2 = childObject.AddComponent<UIHelpPageText>();
-        pageScript2.m_arrItem = new S_HelpTextItem[1]
+        UIHelpPageText textPageScript = childObject.AddComponent<UIHelpPageText>();
+        textPageScript.m_arrItem = new S_HelpTextItem[1]
         {
             new S_HelpTextItem(new string[]{"$KeyString:Help_Menual_TeamTalk_1", "$KeyString:Help_Menual_TeamTalk_2", "$KeyString:Help_Menual_TeamTalk_3", "$KeyString:Help_Menual_TeamTalk_4",
             "$KeyString:Help_Menual_TeamTalk_5", "$KeyString:Help_Menual_TeamTalk_6", "$KeyString:Help_Menual_TeamTalk_7", "$KeyString:Help_Menual_TeamTalk_8"}, childObject)
         };
-        AddPage(pageScript2);
+        AddPage(textPageScript);
     }
 
     /// <summary>
@@ -2425,13 +2425,13 @@ public class UIHelpMgr : MonoBehaviour
         childObject = NGUITools.AddChild(groupGO);
 
         childObject = NGUITools.AddChild(groupGO);
-        UIHelpPageText pageScript2 = childObject.AddComponent<UIHelpPageText>();
-        pageScript2.m_arrItem = new S_HelpTextItem[1]
+        UIHelpPageText textPageScript = childObject.AddComponent<UIHelpPageText>();
+        textPageScript.m_arrItem = new S_HelpTextItem[1]
         {
             new S_HelpTextItem(new string[]{"$KeyString:Help_Menual_TeamTalk_1", "$KeyString:Help_Menual_TeamTalk_2", "$KeyString:Help_Menual_TeamTalk_3", "$KeyString:Help_Menual_TeamTalk_4",
             "$KeyString:Help_Menual_TeamTalk_5", "$KeyString:Help_Menual_TeamTalk_6", "$KeyString:Help_Menual_TeamTalk_7", "$KeyString:Help_Menual_TeamTalk_8"}, childObject)
         };
-        AddPage(pageScript2);
+        AddPage(textPageScript);
 
         if (newParent2 != null)
         {
@@ -2550,14 +2550,14 @@ public class UIHelpMgr : MonoBehaviour
             utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("postMaxCount"));
 
         childObject = NGUITools.AddChild(groupGO);
-        UIHelpPageText pageScript2 = childObject.AddComponent<UIHelpPageText>();
-        pageScript2.m_arrItem = new S_HelpTextItem[1]
+        UIHelpPageText textPageScript = childObject.AddComponent<UIHelpPageText>();
+        textPageScript.m_arrItem = new S_HelpTextItem[1]
         {
             new S_HelpTextItem(new string[]{"$KeyString:NewHelp_INVENTORY_Des_1", "$KeyString:NewHelp_INVENTORY_Des_2", "$KeyString:NewHelp_INVENTORY_Des_3", "$KeyString:NewHelp_INVENTORY_Des_4",
             "$KeyString:NewHelp_INVENTORY_Des_5", strDesc6, "$KeyString:NewHelp_INVENTORY_Des_7","$KeyString:NewHelp_INVENTORY_Des_8", strDesc9, "$KeyString:NewHelp_INVENTORY_Des_10",
             "$KeyString:NewHelp_INVENTORY_Des_11", "$KeyString:NewHelp_INVENTORY_Des_12"}, childObject)
         };
-        AddPage(pageScript2);
+        AddPage(textPageScript);
 
 
         if (null != helpItem)
@@ -2686,14 +2686,14 @@ public class UIHelpMgr : MonoBehaviour
         AddPage(pageScript);
 
         childObject = NGUITools.AddChild(groupGO);
-        UIHelpPageText pageScript2 = childObject.AddComponent<UIHelpPageText>();
-        pageScript2.m_arrItem = new S_HelpTextItem[1]
+        UIHelpPageText textPageScript = childObject.AddComponent<UIHelpPageText>();
+        textPageScript.m_arrItem = new S_HelpTextItem[1]
         {
             new S_HelpTextItem(new string[]{"$KeyString:NewHelp_INVENTORY_Des_13", "$KeyString:NewHelp_INVENTORY_Des_14", "$KeyString:NewHelp_INVENTORY_Des_15", string.Format( strDesc, dCount.ToString()),
             "$KeyString:NewHelp_INVENTORY_Des_17",  "$KeyString:NewHelp_INVENTORY_Des_18", "$KeyString:NewHelp_INVENTORY_Des_19",
             "$KeyString:NewHelp_INVENTORY_Des_20"}, childObject)
         };
-        AddPage(pageScript2);
+        AddPage(textPageScript);
 
         if (pageScript.m_arrItem[0].GetItem() != null)
         {
