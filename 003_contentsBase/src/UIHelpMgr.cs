@@ -2078,30 +2078,30 @@ public class UIHelpMgr : MonoBehaviour
         GameObject newParent = null;
         string strPop = string.Empty;
 
-        GameObject newParent2 = null;
+        GameObject obj_TalkContent = null;
         string strPop2 = string.Empty;
         GameObject obj_TalkItem000 = GameObject.Find("obj_TalkItem000");
 
         if (obj_TalkItem000 != null)
         {
-            newParent2 = utilSingleTon<appUIMgr>.Instance.FindChildInParent(obj_TalkItem000, "root_RightItem");
+            obj_TalkContent = utilSingleTon<appUIMgr>.Instance.FindChildInParent(obj_TalkItem000, "root_RightItem");
 
-            if (null == newParent2)
+            if (null == obj_TalkContent)
             {
-                newParent2 = utilSingleTon<appUIMgr>.Instance.FindChildInParent(obj_TalkItem000, "obj_Animation");
+                obj_TalkContent = utilSingleTon<appUIMgr>.Instance.FindChildInParent(obj_TalkItem000, "obj_Animation");
 
-                if (null != newParent2)
+                if (null != obj_TalkContent)
                 {
                     popV = UIWidget.Pivot.TopLeft;
-                    newParent2.name += "_Help";
-                    strPop2 = newParent2.name;
+                    obj_TalkContent.name += "_Help";
+                    strPop2 = obj_TalkContent.name;
                 }
             }
             else
             {
                 popV = UIWidget.Pivot.TopRight;
-                newParent2.name += "_Help";
-                strPop2 = newParent2.name;
+                obj_TalkContent.name += "_Help";
+                strPop2 = obj_TalkContent.name;
             }
 
             // The whole talk item is copied first. The name and image copies are then added to
@@ -2132,9 +2132,9 @@ public class UIHelpMgr : MonoBehaviour
         };
         AddPage(pageScript);
 
-        if (newParent2 != null)
+        if (obj_TalkContent != null)
         {
-            newParent2.name = newParent2.name.Replace("_Help", string.Empty);
+            obj_TalkContent.name = obj_TalkContent.name.Replace("_Help", string.Empty);
         }
 
         if (newParent != null)
@@ -2364,30 +2364,30 @@ public class UIHelpMgr : MonoBehaviour
         GameObject newParent = null;
         string strPop = string.Empty;
 
-        GameObject newParent2 = null;
+        GameObject obj_TalkContent = null;
         string strPop2 = string.Empty;
         GameObject obj_TalkItem000 = GameObject.Find("obj_TalkItem000");
 
         if (obj_TalkItem000 != null)
         {
-            newParent2 = utilSingleTon<appUIMgr>.Instance.FindChildInParent(obj_TalkItem000, "root_RightItem");
+            obj_TalkContent = utilSingleTon<appUIMgr>.Instance.FindChildInParent(obj_TalkItem000, "root_RightItem");
 
-            if (null == newParent2)
+            if (null == obj_TalkContent)
             {
-                newParent2 = utilSingleTon<appUIMgr>.Instance.FindChildInParent(obj_TalkItem000, "obj_Animation");
+                obj_TalkContent = utilSingleTon<appUIMgr>.Instance.FindChildInParent(obj_TalkItem000, "obj_Animation");
 
-                if (null != newParent2)
+                if (null != obj_TalkContent)
                 {
                     popV = UIWidget.Pivot.TopLeft; 
-                    newParent2.name += "_Help";
-                    strPop2 = newParent2.name;
+                    obj_TalkContent.name += "_Help";
+                    strPop2 = obj_TalkContent.name;
                 }
             }
             else
             {
                 popV = UIWidget.Pivot.TopRight; 
-                newParent2.name += "_Help";
-                strPop2 = newParent2.name;
+                obj_TalkContent.name += "_Help";
+                strPop2 = obj_TalkContent.name;
             }
 
             GameObject list = GameObject.Find("pnl_InterviewTalk(Clone)"); // 인터뷰
@@ -2433,9 +2433,9 @@ public class UIHelpMgr : MonoBehaviour
         };
         AddPage(textPageScript);
 
-        if (newParent2 != null)
+        if (obj_TalkContent != null)
         {
-            newParent2.name = newParent2.name.Replace("_Help", string.Empty);
+            obj_TalkContent.name = obj_TalkContent.name.Replace("_Help", string.Empty);
         }
 
         if (newParent != null)
