@@ -423,17 +423,17 @@ public class TeamLineUpBacknumberChange : MonoBehaviour
 				// Base became the empty cell, so it takes the player's old number and the player
 				// takes the number the target cell showed. For example, if player 7 moves onto
 				// free 23, the player becomes 23 and the base cell shows free 7.
-				byte i = pBaseData.comBacknumberListItem.m_byNumber;
+				byte byBaseNumber = pBaseData.comBacknumberListItem.m_byNumber;
 				pBaseData.comBacknumberListItem.m_byNumber = pTargetData.comBacknumberListItem.m_pPlayerInfo.m_byUniformNumber;
 				pTargetData.comBacknumberListItem.m_pPlayerInfo.m_byUniformNumber = pTargetData.comBacknumberListItem.m_byNumber;
-				pTargetData.comBacknumberListItem.m_byNumber = i;
+				pTargetData.comBacknumberListItem.m_byNumber = byBaseNumber;
 			}
 			else
 			{
-				byte i = pTargetData.comBacknumberListItem.m_byNumber;
+				byte byTargetNumber = pTargetData.comBacknumberListItem.m_byNumber;
 				pTargetData.comBacknumberListItem.m_byNumber = pBaseData.comBacknumberListItem.m_pPlayerInfo.m_byUniformNumber;
 				pBaseData.comBacknumberListItem.m_pPlayerInfo.m_byUniformNumber = pBaseData.comBacknumberListItem.m_byNumber;
-				pBaseData.comBacknumberListItem.m_byNumber = i;
+				pBaseData.comBacknumberListItem.m_byNumber = byTargetNumber;
 			}
 
 			// The cell widgets are exchanged here and then swapped again below, so each entry ends
