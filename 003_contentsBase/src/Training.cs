@@ -667,7 +667,7 @@ public class Training : MonoBehaviour
         }
     }
 
-    public void RefreshRecoveryUI(byte bStamina)
+    public void RefreshRecoveryUI(byte byStamina)
     {
         // Stamina is reapplied even without main data. Injury and experience need main data and
         // are skipped when it is missing.

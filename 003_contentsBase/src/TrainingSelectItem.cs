@@ -305,20 +305,20 @@ public class TrainingSelectItem : MonoBehaviour
 		}
 	}
 	//------------------------------------
-	public void SetStamina( byte bValue )
+	public void SetStamina( byte byStamina )
 	{
 		byte	btBorderLine	= UIDefineInfo.GetMiniumStamina( contentsBase.ePlayerTrainigType.ePlayerTraining_Phy );
-		if ( 100 >= bValue && 61 <= bValue )
+		if ( 100 >= byStamina && 61 <= byStamina )
 		{
 			m_sprNotTrainingAction.gameObject.SetActive( false );
 			m_lblPlayerStamina.color	= new Color( 255.0f, 255.0f, 255.0f );
 		}
-		else if ( 60 >= bValue && btBorderLine <= bValue )
+		else if ( 60 >= byStamina && btBorderLine <= byStamina )
 		{
 			m_sprNotTrainingAction.gameObject.SetActive( false );
 			m_lblPlayerStamina.color	= new Color( 255.0f / 255.0f, 200.0f / 255.0f, 20.0f / 255.0f );
 		}
-		else if ( btBorderLine > bValue && 0 <= bValue )
+		else if ( btBorderLine > byStamina && 0 <= byStamina )
 		{
 			m_sprNotTrainingAction.gameObject.SetActive( true );
 			m_lblPlayerStamina.color	= new Color( 220.0f / 255.0f, 0.0f, 0.0f );
@@ -326,12 +326,12 @@ public class TrainingSelectItem : MonoBehaviour
 
 		// The clamp comes after the banding, so it changes only the displayed text. For example,
 		// 150 shows "100%".
-		if ( 100 < bValue )
+		if ( 100 < byStamina )
 		{
-			bValue	= 100;
+			byStamina	= 100;
 		}
 
-		appLog.Log( m_pPlayerInfo.m_stPlayerInfoBasic.m_strPlayerName + "            TrainingSelectItem SetStamina : " + bValue );
-		m_lblPlayerStamina.text	= bValue.ToString() + "%";
+		appLog.Log( m_pPlayerInfo.m_stPlayerInfoBasic.m_strPlayerName + "            TrainingSelectItem SetStamina : " + byStamina );
+		m_lblPlayerStamina.text	= byStamina.ToString() + "%";
 	}
 }
