@@ -1387,12 +1387,12 @@ public class TutoringTargetAbilityStats : MonoBehaviour
                 iNextLevel = Convert.ToInt32(iIdxLevel) + 1;
             }
 
-            int nPlayerExpFull1
+            int nNextLevelExpFull
                 = UIDefineInfo.CalculateNextLvExp(iNextLevel, iGenius);
 
-            if (0 < nPlayerExpFull1)
+            if (0 < nNextLevelExpFull)
             {
-                fValPerExp = fTotalHistoryExpVal / nPlayerExpFull1;
+                fValPerExp = fTotalHistoryExpVal / nNextLevelExpFull;
             }
             else
             {
