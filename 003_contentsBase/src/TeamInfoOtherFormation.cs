@@ -120,8 +120,8 @@ public class TeamInfoOtherFormation : MonoBehaviour {
 		
 		for(int i=0; i < FormationDummyGroup.transform.childCount; i++)
 		{
-			string FormationDummyGroupName = FormationDummyGroup.transform.GetChild(i).name;
-			string inputFormationNumberString = FormationDummyGroupName.Substring( 4, FormationDummyGroupName.Length - 4);
+			string strSlotName = FormationDummyGroup.transform.GetChild(i).name;
+			string inputFormationNumberString = strSlotName.Substring( 4, strSlotName.Length - 4);
 			if(nLocationValue == System.Convert.ToInt32(inputFormationNumberString))
 			{
 				return FormationDummyGroup.transform.GetChild(i).localPosition;
@@ -139,10 +139,10 @@ public class TeamInfoOtherFormation : MonoBehaviour {
 		appLog.LogError("GetSubtitutionUIPosition : " + nSlotNumber);
 		for(int i=0; i < SubtitutionDummuyGroup.transform.childCount; i++)
 		{
-			string subtitutionDummyGroupName = SubtitutionDummuyGroup.transform.GetChild(i).name;
+			string strSlotName = SubtitutionDummuyGroup.transform.GetChild(i).name;
 			// Slot children must be named "obj_Slot" followed by a number. Other names throw on
 			// conversion.
-			string inputSubtitutionNumberString = subtitutionDummyGroupName.Substring( "obj_Slot".Length, subtitutionDummyGroupName.Length - "obj_Slot".Length);
+			string inputSubtitutionNumberString = strSlotName.Substring( "obj_Slot".Length, strSlotName.Length - "obj_Slot".Length);
 			
 			if(nSlotNumber == System.Convert.ToInt32(inputSubtitutionNumberString))
 			{
