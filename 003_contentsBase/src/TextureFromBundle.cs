@@ -21,7 +21,7 @@ public class TextureFromBundle : MonoBehaviour
 	/// Start of the fade-in, set when the texture arrives; alpha rises from 0 to 1 over
 	/// m_fBrighteningPeriod.
 	/// </summary>
-	private float m_fBrignteningStartTime;
+	private float m_fBrighteningStartTime;
 	/// <summary>
 	/// Fade length in seconds, e.g. 0.0625 s after arrival alpha is 0.5.
 	/// </summary>
@@ -103,7 +103,7 @@ public class TextureFromBundle : MonoBehaviour
 			// This name skips the fade and shows at full alpha at once.
 			if( m_strTextureNameCompletelyReceived != "player_big_imagine_ing")
 			{
-				float delta = Time.time - m_fBrignteningStartTime;
+				float delta = Time.time - m_fBrighteningStartTime;
 				float alpha = delta / m_fBrighteningPeriod;
 				
 				m_uiTexture.alpha = Mathf.Min(1, alpha); 			
@@ -174,7 +174,7 @@ public class TextureFromBundle : MonoBehaviour
 		m_strTextureNameCompletelyReceived = strTextureName;		
 		
 		m_uiTexture.enabled = true;
-		m_fBrignteningStartTime = Time.time;
+		m_fBrighteningStartTime = Time.time;
 		m_uiTexture.alpha = 0;
 	}
 	
