@@ -70,7 +70,7 @@ public class TutoringTargetAbilityStats : MonoBehaviour
     private int iTargetPhyLv;
     private int iTargetMenLv;
     
-    private int iTargetAbilibyMaxLv;
+    private int iTargetAbilityMaxLv;
 
     private bool bGK;
     private bool isableAbility = false;
@@ -90,7 +90,7 @@ public class TutoringTargetAbilityStats : MonoBehaviour
     private float fTarget_Talent_Physical;
     private float fTarget_Talent_Mental;
 
-    private float fTechicalValue;
+    private float fTechnicalValue;
     private float fPhysicalValue;
     private float fMentalValue;
 
@@ -591,7 +591,7 @@ public class TutoringTargetAbilityStats : MonoBehaviour
     public void SetValue()
     {
         m_listComGaugeType = new List<eGAUGETYPE>();
-        fTechicalValue = 0f;
+        fTechnicalValue = 0f;
         fPhysicalValue = 0f;
         fMentalValue = 0f;
 
@@ -604,7 +604,7 @@ public class TutoringTargetAbilityStats : MonoBehaviour
             // For non-keepers the technical talent is counted twice in the denominator, so it
             // covers both attack and defence. For example, talents 10, 10, 10 give 10/40 = 0.25
             // each. If all talents are 0, the float division gives NaN.
-            fTechicalValue = (fTarget_Talent_Technical /
+            fTechnicalValue = (fTarget_Talent_Technical /
                 (fTarget_Talent_Technical + fTarget_Talent_Technical + fTarget_Talent_Physical + fTarget_Talent_Mental));
             fPhysicalValue = (fTarget_Talent_Physical /
                 (fTarget_Talent_Technical + fTarget_Talent_Technical + fTarget_Talent_Physical + fTarget_Talent_Mental));
@@ -617,7 +617,7 @@ public class TutoringTargetAbilityStats : MonoBehaviour
         else
         {
             // For a keeper each talent has a single weight, e.g. 10, 10, 10 gives 1/3 each.
-            fTechicalValue = (fTarget_Talent_Technical / (fTarget_Talent_Technical + fTarget_Talent_Physical + fTarget_Talent_Mental));
+            fTechnicalValue = (fTarget_Talent_Technical / (fTarget_Talent_Technical + fTarget_Talent_Physical + fTarget_Talent_Mental));
             fPhysicalValue = (fTarget_Talent_Physical / (fTarget_Talent_Technical + fTarget_Talent_Physical + fTarget_Talent_Mental));
             fMentalValue = (fTarget_Talent_Mental / (fTarget_Talent_Technical + fTarget_Talent_Physical + fTarget_Talent_Mental));
             
@@ -689,7 +689,7 @@ public class TutoringTargetAbilityStats : MonoBehaviour
             // of 100 and a technical share of 0.25, a gain of 1000 adds 75 attack experience.
             float fValExpAtkVal = ((fNonDefaultPosVal / 4) + fPosExpAtkVal) / 100f;
 
-            fAbilityExpPercentVal = fValExpAtkVal * (pAbilityExpData.m_nTakeExpPer / 100f) * fTechicalValue;
+            fAbilityExpPercentVal = fValExpAtkVal * (pAbilityExpData.m_nTakeExpPer / 100f) * fTechnicalValue;
 
             float fBaseAtkExp = fTakeExp * fAbilityExpPercentVal;
             
@@ -701,7 +701,7 @@ public class TutoringTargetAbilityStats : MonoBehaviour
             float fValExpDefVal = ((fNonDefaultPosVal / 4) + fPosExpDefVal) / 100f;
 
             // Defence uses the technical share as well, matching the double weight in SetValue.
-            fAbilityExpPercentVal = fValExpDefVal * (pAbilityExpData.m_nTakeExpPer / 100f) * fTechicalValue;
+            fAbilityExpPercentVal = fValExpDefVal * (pAbilityExpData.m_nTakeExpPer / 100f) * fTechnicalValue;
             
             float fBaseDefExp = fTakeExp * fAbilityExpPercentVal;
 
@@ -717,7 +717,7 @@ public class TutoringTargetAbilityStats : MonoBehaviour
             iGKLv = iTargetDefLv;
             float fValExpGkVal = ((fNonDefaultPosVal / 3) + fPosExpGKVal) / 100f;
 
-            fAbilityExpPercentVal = fValExpGkVal * (pAbilityExpData.m_nTakeExpPer / 100f) * fTechicalValue;
+            fAbilityExpPercentVal = fValExpGkVal * (pAbilityExpData.m_nTakeExpPer / 100f) * fTechnicalValue;
             
             float fBaseGKExp = fTakeExp * fAbilityExpPercentVal;
 
