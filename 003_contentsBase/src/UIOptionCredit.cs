@@ -16,7 +16,7 @@ public class UIOptionCredit : MonoBehaviour
     public	UILabel		lblCredit;
 
 	private	Vector3		vOriPos;
-	private	bool		bPressd;
+	private	bool		bPressed;
 	private	bool		bPlay;
 
 	// Use this for initialization
@@ -27,7 +27,7 @@ public class UIOptionCredit : MonoBehaviour
 
 	void Update()
 	{
-		if(bPlay && !bPressd)
+		if(bPlay && !bPressed)
 		{
 			// Moves 120 units per second regardless of frame rate, e.g. 2 units in a 1/60 s frame.
 			float		fSpeed		= Time.deltaTime * 120.0f;
@@ -86,7 +86,7 @@ public class UIOptionCredit : MonoBehaviour
 	/// </summary>
 	void DragPressed(object bflag)
 	{
-		bPressd = Convert.ToBoolean(bflag);
+		bPressed = Convert.ToBoolean(bflag);
 	}
 
     void OnCloseClick()
