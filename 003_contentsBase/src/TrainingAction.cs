@@ -64,7 +64,7 @@ public class TrainingAction : MonoBehaviour
     public bool m_flagSkip;
 
     private float m_fElapsedTime;
-    private int m_nTrainingProdutionCount;
+    private int m_nTrainingProductionCount;
 
 
 
@@ -331,7 +331,7 @@ public class TrainingAction : MonoBehaviour
 
         // Resetting both counters starts playback from the first player on the next Update.
         m_fElapsedTime = 0;
-        m_nTrainingProdutionCount = 0;
+        m_nTrainingProductionCount = 0;
     }
 
     /// <summary>
@@ -659,15 +659,15 @@ public class TrainingAction : MonoBehaviour
         // With nothing to play, or once every player has been shown, the bars stay where they
         // were.
         if (m_ltTrainingInfo.Count == 0) return;
-        if (m_nTrainingProdutionCount >= m_ltTrainingInfo.Count) return;
+        if (m_nTrainingProductionCount >= m_ltTrainingInfo.Count) return;
 
         m_fElapsedTime += Time.deltaTime;
 
         // Stamina bytes are read as percentages, so 100 fills the sprite fully. m_ltStamina and
         // m_ltUseStamina are indexed by the same count as m_ltTrainingInfo, so all three lists
         // must be filled in step.
-        float fTrainingStamina = m_ltStamina[m_nTrainingProdutionCount] * 0.01f;
-        float fUseStamina = m_ltUseStamina[m_nTrainingProdutionCount] * 0.01f;
+        float fTrainingStamina = m_ltStamina[m_nTrainingProductionCount] * 0.01f;
+        float fUseStamina = m_ltUseStamina[m_nTrainingProductionCount] * 0.01f;
         // Remaining stamina shown while the bar runs: start minus the drain scaled by elapsed time
         // over m_fLimitTime. Example: stamina 80 and use 20 give 0.8 - 0.2 * 0.5 = 0.7 at half
         // time. At the limit it reaches 0.6.
@@ -685,7 +685,7 @@ public class TrainingAction : MonoBehaviour
         // order attack, defence, GK, mental, physical.
         for (int i = 0; i < m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingAttck.Count; i++)
         {
-            if (m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingAttck[i].m_serialPlayer == m_ltTrainingInfo[m_nTrainingProdutionCount].m_stPlayerInfoBasic.m_serialPlayer)
+            if (m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingAttck[i].m_serialPlayer == m_ltTrainingInfo[m_nTrainingProductionCount].m_stPlayerInfoBasic.m_serialPlayer)
             {
                 SetTrainingActionType(ePlayerTrainigType.ePlayerTraining_Att);
             }
@@ -693,7 +693,7 @@ public class TrainingAction : MonoBehaviour
 
         for (int i = 0; i < m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingDefence.Count; i++)
         {
-            if (m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingDefence[i].m_serialPlayer == m_ltTrainingInfo[m_nTrainingProdutionCount].m_stPlayerInfoBasic.m_serialPlayer)
+            if (m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingDefence[i].m_serialPlayer == m_ltTrainingInfo[m_nTrainingProductionCount].m_stPlayerInfoBasic.m_serialPlayer)
             {
                 SetTrainingActionType(ePlayerTrainigType.ePlayerTraining_Def);
             }
@@ -701,7 +701,7 @@ public class TrainingAction : MonoBehaviour
 
         for (int i = 0; i < m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingGKSkill.Count; i++)
         {
-            if (m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingGKSkill[i].m_serialPlayer == m_ltTrainingInfo[m_nTrainingProdutionCount].m_stPlayerInfoBasic.m_serialPlayer)
+            if (m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingGKSkill[i].m_serialPlayer == m_ltTrainingInfo[m_nTrainingProductionCount].m_stPlayerInfoBasic.m_serialPlayer)
             {
                 SetTrainingActionType(ePlayerTrainigType.ePlayerTraining_GK);
             }
@@ -709,7 +709,7 @@ public class TrainingAction : MonoBehaviour
 
         for (int i = 0; i < m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingMental.Count; i++)
         {
-            if (m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingMental[i].m_serialPlayer == m_ltTrainingInfo[m_nTrainingProdutionCount].m_stPlayerInfoBasic.m_serialPlayer)
+            if (m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingMental[i].m_serialPlayer == m_ltTrainingInfo[m_nTrainingProductionCount].m_stPlayerInfoBasic.m_serialPlayer)
             {
                 SetTrainingActionType(ePlayerTrainigType.ePlayerTraining_Men);
             }
@@ -717,7 +717,7 @@ public class TrainingAction : MonoBehaviour
 
         for (int i = 0; i < m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingPhysical.Count; i++)
         {
-            if (m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingPhysical[i].m_serialPlayer == m_ltTrainingInfo[m_nTrainingProdutionCount].m_stPlayerInfoBasic.m_serialPlayer)
+            if (m_goScene.GetComponent<RenewalTrainingUI>().m_ltTrainingPhysical[i].m_serialPlayer == m_ltTrainingInfo[m_nTrainingProductionCount].m_stPlayerInfoBasic.m_serialPlayer)
             {
                 SetTrainingActionType(ePlayerTrainigType.ePlayerTraining_Phy);
             }
@@ -728,18 +728,18 @@ public class TrainingAction : MonoBehaviour
         // and lets retrain and position filtering work again.
         if (m_fElapsedTime >= m_fLimitTime)
         {
-            m_pScrollItem[m_nTrainingProdutionCount].gameObject.SetActive(true);
+            m_pScrollItem[m_nTrainingProductionCount].gameObject.SetActive(true);
             m_gd.Reposition();
-            SetMainPlayer(m_nTrainingProdutionCount);
-            m_nTrainingProdutionCount++;
+            SetMainPlayer(m_nTrainingProductionCount);
+            m_nTrainingProductionCount++;
             if (!m_flagSkip)
             {
-                SetSpringPanel(m_nTrainingProdutionCount);
+                SetSpringPanel(m_nTrainingProductionCount);
                 // The timer is reset only while players remain, so after the last one it stays at
                 // the limit and the bars stay full.
-                if (m_nTrainingProdutionCount < m_ltTrainingInfo.Count) m_fElapsedTime = 0.0f;
+                if (m_nTrainingProductionCount < m_ltTrainingInfo.Count) m_fElapsedTime = 0.0f;
             }
-            if (m_nTrainingProdutionCount == m_ltTrainingInfo.Count)
+            if (m_nTrainingProductionCount == m_ltTrainingInfo.Count)
             {
                 m_bActionCheck = false;
             }
