@@ -82,7 +82,7 @@ public class UIMenuSub : MonoBehaviour
     /// <summary>
     /// Top row y offset and tile width in layout units; the row width used for placement is 960.
     /// </summary>
-    private const float m_con_fPosionY = 138.0f;
+    private const float m_con_fPositionY = 138.0f;
     private const float m_con_fItemWidth = 203.0f;
 
     public TopNotice comTopNoice = null;
@@ -513,11 +513,11 @@ public class UIMenuSub : MonoBehaviour
         // The tile that closes a pair of type-0 tiles sits 211 lower than the top row.
         if (true == bCheckHorizontal && 0 == dataPosition.m_byType)
         {
-            fHeight = 211.0f + m_con_fPosionY;
+            fHeight = 211.0f + m_con_fPositionY;
         }
         else
         {
-            fHeight = m_con_fPosionY;
+            fHeight = m_con_fPositionY;
         }
 
         MenuList[iIndex].transform.localPosition = new Vector3(m_fWidthState, -fHeight,  0.0f);
