@@ -666,10 +666,10 @@ public partial class TutorialPopup : MonoBehaviour
                     float fScrollViewWidth = comTradeTrial.AdDragPanel.GetComponent<UIPanel>().clipRange.z;
 
                     // 카드 하나의 폭
-                    float fCarldWidth = gobXTryout.GetComponent<BoxCollider>().size.x;
+                    float fCardWidth = gobXTryout.GetComponent<BoxCollider>().size.x;
 
                     // m_nTicketNum 카드는 몇개 보이는지 카운트
-                    if (fXCardCnt < fScrollViewWidth / fCarldWidth)
+                    if (fXCardCnt < fScrollViewWidth / fCardWidth)
                     {
                         // 해당 카드가 다 보일 때는 아무것도 안하고
                         OnClickBox();
