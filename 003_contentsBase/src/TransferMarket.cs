@@ -282,8 +282,8 @@ public class TransferMarket : MonoBehaviour
     {
 		appLog.Log("FilterBtnClicked");
 
-        appDataTransferMarket pDataTrasferMarket = (appDataTransferMarket)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TransferMarket, 0L);
-        if (pDataTrasferMarket == null)
+        appDataTransferMarket pDataTransferMarket = (appDataTransferMarket)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_TransferMarket, 0L);
+        if (pDataTransferMarket == null)
         {
 			appLog.LogError("appDataTransferMarket 정보가 없습니다.");
             return;
