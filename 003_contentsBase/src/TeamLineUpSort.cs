@@ -173,7 +173,7 @@ public class TeamLineUpSort {
 	/// Chooses the comparer for the column and the current direction, then sorts the screen's row
 	/// list in place.
 	/// </summary>
-	private void OnSortByType(GameObject gobTemaLineUp, eTeamLineUpSortType eTLUST)
+	private void OnSortByType(GameObject gobTeamLineUp, eTeamLineUpSortType eTLUST)
 	{
 		deleCompare callCompare = null;
 		appLog.Log("OnSortByType : " + eTLUST + " " + m_eTLUSO);
@@ -350,11 +350,11 @@ public class TeamLineUpSort {
 			if( utilSingleTon<appUIMgr>.Instance.m_flagWorldNationsCup )
 			{
 				// List.Sort is not stable. Rows that compare equal may swap places between taps.
-				gobTemaLineUp.GetComponent<SquadUI>().m_lstPlayerItemList.Sort(callCompare.Invoke);
+				gobTeamLineUp.GetComponent<SquadUI>().m_lstPlayerItemList.Sort(callCompare.Invoke);
 			}
 			else
 			{
-				gobTemaLineUp.GetComponent<SquadUI>().m_lstPlayerItemList.Sort(callCompare.Invoke);
+				gobTeamLineUp.GetComponent<SquadUI>().m_lstPlayerItemList.Sort(callCompare.Invoke);
 			}
 		}
 
