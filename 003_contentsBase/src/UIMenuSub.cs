@@ -362,14 +362,14 @@ public class UIMenuSub : MonoBehaviour
 
         foreach (IBaseData data in listData)
         {
-            hdUXPosition dataUXPoistion = (hdUXPosition)data;
+            hdUXPosition dataUXPosition = (hdUXPosition)data;
 
-            if ((byte)eCategory != dataUXPoistion.m_byCategory)
+            if ((byte)eCategory != dataUXPosition.m_byCategory)
             {
                 continue;
             }
 
-            lishdPositon.Add(dataUXPoistion);
+            lishdPositon.Add(dataUXPosition);
         }
 
         // List.Sort is not stable, so rows with equal m_byOrder may come out in any order.
