@@ -1089,12 +1089,12 @@ public class TutoringUI : MonoBehaviour
 			}
 
 			GameObject _gobMoveEffect = csSelectItem.sprTutoringEffect.gameObject;
-			float dTime = nCount * 0.1f;
+			float fDelayTime = nCount * 0.1f;
 
 			// Each step of the card animation is chained through iTween onComplete callbacks by
 			// method name; renaming TutoringMaterialRotateAni, TutoringMaterialMoveToTartgetAni or
 			// TutoringMaterialDeleteCardAni breaks the chain silently.
-			iTween.RotateBy(_gobMoveEffect, iTween.Hash("z", 1, "time", 0.3f, "easeType", iTween.EaseType.linear, "loopType", iTween.LoopType.none, "delay", dTime, "onCompleteTarget", gameObject, "onComplete", "TutoringMaterialRotateAni", "oncompleteparams", _gob));
+			iTween.RotateBy(_gobMoveEffect, iTween.Hash("z", 1, "time", 0.3f, "easeType", iTween.EaseType.linear, "loopType", iTween.LoopType.none, "delay", fDelayTime, "onCompleteTarget", gameObject, "onComplete", "TutoringMaterialRotateAni", "oncompleteparams", _gob));
 			nCount++;
 		}
 	}
@@ -1104,16 +1104,16 @@ public class TutoringUI : MonoBehaviour
 	{
 		TutoringSelectItem csSelectItem = gob.GetComponent<TutoringSelectItem>();
 		GameObject _gobMoveEffect = csSelectItem.sprTutoringEffect.gameObject;
-		// nCount is local and reset to 0 on each call, so dTime is always 0 here and the per-card
+		// nCount is local and reset to 0 on each call, so fDelayTime is always 0 here and the per-card
 		// stagger comes only from the delay set in TutoringMaterialMoveAni.
 		int nCount = 0;
 
-		float dTime = nCount * 0.1f;
+		float fDelayTime = nCount * 0.1f;
 
 		// This rotation loops and is never stopped here; the effect object is only hidden later in
 		// TutoringMaterialDeleteCardAni.
-		iTween.RotateBy(_gobMoveEffect, iTween.Hash("z", 1, "time", 1f, "easeType", iTween.EaseType.linear, "loopType", iTween.LoopType.loop, "delay", dTime));
-		iTween.ScaleTo(_gobMoveEffect, iTween.Hash("x", 70, "y", 85, "time", 0.3f, "easeType", iTween.EaseType.linear, "delay", dTime, "onCompleteTarget", gameObject, "onComplete", "TutoringMaterialMoveToTartgetAni", "oncompleteparams", gob));
+		iTween.RotateBy(_gobMoveEffect, iTween.Hash("z", 1, "time", 1f, "easeType", iTween.EaseType.linear, "loopType", iTween.LoopType.loop, "delay", fDelayTime));
+		iTween.ScaleTo(_gobMoveEffect, iTween.Hash("x", 70, "y", 85, "time", 0.3f, "easeType", iTween.EaseType.linear, "delay", fDelayTime, "onCompleteTarget", gameObject, "onComplete", "TutoringMaterialMoveToTartgetAni", "oncompleteparams", gob));
 
 		nCount++;
 	}
@@ -1125,11 +1125,11 @@ public class TutoringUI : MonoBehaviour
 		TutoringSelectItem csSelectItem = gob.GetComponent<TutoringSelectItem>();
 		GameObject _gobMoveEffect = csSelectItem.sprTutoringMoveEffect.gameObject;
 
-		float dTime = nCount * 0.1f;
+		float fDelayTime = nCount * 0.1f;
 
 		_gobMoveEffect.GetComponent<TweenAlpha>().Reset();
 		_gobMoveEffect.GetComponent<TweenAlpha>().enabled = true;
-		iTween.MoveTo(gob, iTween.Hash("x", -1.2, "y", 0.5, "time", 0.3f, "easeType", iTween.EaseType.linear, "delay", dTime, "onCompleteTarget", gameObject, "onComplete", "TutoringMaterialDeleteCardAni", "oncompleteparams", gob));
+		iTween.MoveTo(gob, iTween.Hash("x", -1.2, "y", 0.5, "time", 0.3f, "easeType", iTween.EaseType.linear, "delay", fDelayTime, "onCompleteTarget", gameObject, "onComplete", "TutoringMaterialDeleteCardAni", "oncompleteparams", gob));
 		nCount++;
 	}
 
