@@ -2270,9 +2270,9 @@ public class UIHelpMgr : MonoBehaviour
             {
                 // The ratio is measured against 3:2. A 16:9 screen gives (16/9)/(3/2) ≈ 1.185, so
                 // the center is 480 × 1.185 ≈ 569.
-                float dRate = ((float)Screen.width / Screen.height) / (3.0f / 2.0f);
-                float dCenter = (480f * dRate);
-                utilSingleTon<appUIMgr>.Instance.ResetListHori(list, 0.0f, dCenter);
+                float fRate = ((float)Screen.width / Screen.height) / (3.0f / 2.0f);
+                float fCenter = (480f * fRate);
+                utilSingleTon<appUIMgr>.Instance.ResetListHori(list, 0.0f, fCenter);
             }
         }
 
@@ -2678,10 +2678,10 @@ public class UIHelpMgr : MonoBehaviour
 
         // The storage limit from config is put into line 16 here. That is the only line formatted
         // in code; the rest are passed as keys.
-        float dCount = utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("invenMaxCount");
+        float fInvenMaxCount = utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("invenMaxCount");
         string strDesc = UIDefineInfo.GetStringLocalizing("$KeyString:NewHelp_INVENTORY_Des_16"); //"최대 {0}개까지 보관소에 아이템을 보관하실 수 있습니다."
 
-	    appLog.Log(string.Format(strDesc, dCount.ToString()) + " " + dCount.ToString());
+	    appLog.Log(string.Format(strDesc, fInvenMaxCount.ToString()) + " " + fInvenMaxCount.ToString());
 	    
         AddPage(pageScript);
 
@@ -2689,7 +2689,7 @@ public class UIHelpMgr : MonoBehaviour
         UIHelpPageText textPageScript = childObject.AddComponent<UIHelpPageText>();
         textPageScript.m_arrItem = new S_HelpTextItem[1]
         {
-            new S_HelpTextItem(new string[]{"$KeyString:NewHelp_INVENTORY_Des_13", "$KeyString:NewHelp_INVENTORY_Des_14", "$KeyString:NewHelp_INVENTORY_Des_15", string.Format( strDesc, dCount.ToString()),
+            new S_HelpTextItem(new string[]{"$KeyString:NewHelp_INVENTORY_Des_13", "$KeyString:NewHelp_INVENTORY_Des_14", "$KeyString:NewHelp_INVENTORY_Des_15", string.Format( strDesc, fInvenMaxCount.ToString()),
             "$KeyString:NewHelp_INVENTORY_Des_17",  "$KeyString:NewHelp_INVENTORY_Des_18", "$KeyString:NewHelp_INVENTORY_Des_19",
             "$KeyString:NewHelp_INVENTORY_Des_20"}, childObject)
         };
