@@ -443,36 +443,36 @@ public class WorldTourDataMgr : utilSingleTon<WorldTourDataMgr>
         switch ((eAbilPlayer)iIndex)
         {
             // The first enum slot, AB_START, drives the pass ability.
-            case eAbilPlayer.AB_START:      { int iTemp = pPlayerInfo.m_stAbility.ab_att_Pass + iValue; if (iTemp < 0) { iTemp = 0; } pPlayerInfo.m_stAbility.ab_att_Pass                 = (byte)iTemp; } break;
-            case eAbilPlayer.AB_ATT_CROSS:  { int iTemp = pPlayerInfo.m_stAbility.ab_att_Cross + iValue; if (iTemp < 0) { iTemp = 0; } pPlayerInfo.m_stAbility.ab_att_Cross               = (byte)iTemp; } break;
-            case eAbilPlayer.AB_ATT_SHOOT:  { int iTemp = pPlayerInfo.m_stAbility.ab_att_Shoot + iValue; if (iTemp < 0) { iTemp = 0; } pPlayerInfo.m_stAbility.ab_att_Shoot               = (byte)iTemp; } break;
-            case eAbilPlayer.AB_ATT_OFFTHEBALL: { int iTemp = pPlayerInfo.m_stAbility.ab_att_OffTheBall + iValue; if (iTemp < 0) { iTemp = 0; } pPlayerInfo.m_stAbility.ab_att_OffTheBall    = (byte)iTemp; } break;
-            case eAbilPlayer.AB_ATT_DRIBBLE:    { int iTemp = pPlayerInfo.m_stAbility.ab_att_Dribble + iValue; if (iTemp < 0) { iTemp = 0; } pPlayerInfo.m_stAbility.ab_att_Dribble    = (byte)iTemp; } break;
-            case eAbilPlayer.AB_ATT_TOUCH:      { int iTemp = pPlayerInfo.m_stAbility.ab_att_Touch + iValue; if (iTemp < 0) { iTemp = 0; } pPlayerInfo.m_stAbility.ab_att_Touch = (byte)iTemp; } break;
-            case eAbilPlayer.AB_DEF_PRESSURE:   { int iTemp = pPlayerInfo.m_stAbility.ab_def_Pressure + iValue; if (iTemp < 0) { iTemp = 0; } pPlayerInfo.m_stAbility.ab_def_Pressure      = (byte)iTemp; } break;
-            case eAbilPlayer.AB_DEF_MARKING:    { int iTemp = pPlayerInfo.m_stAbility.ab_def_Marking + iValue; if (iTemp < 0) { iTemp = 0; } pPlayerInfo.m_stAbility.ab_def_Marking       = (byte)iTemp; } break;
-            case eAbilPlayer.AB_DEF_POSITIONING:{ int iTemp = pPlayerInfo.m_stAbility.ab_def_Positioning + iValue; if (iTemp < 0) { iTemp = 0; } pPlayerInfo.m_stAbility.ab_def_Positioning   = (byte)iTemp; } break;
-            case eAbilPlayer.AB_DEF_TACKLE:     { int iTemp = pPlayerInfo.m_stAbility.ab_def_Tackle + iValue; if (iTemp < 0) { iTemp = 0; } pPlayerInfo.m_stAbility.ab_def_Tackle        = (byte)iTemp; } break;
-            case eAbilPlayer.AB_DEF_INTERCEPT:  { int iTemp = pPlayerInfo.m_stAbility.ab_def_Intercept + iValue; if (iTemp < 0) { iTemp = 0; } pPlayerInfo.m_stAbility.ab_def_Intercept     = (byte)iTemp; } break;
-            case eAbilPlayer.AB_DEF_CONCENTRATION:{ int iTemp = pPlayerInfo.m_stAbility.ab_def_Concentration + iValue; if (iTemp < 0) { iTemp = 0; } pPlayerInfo.m_stAbility.ab_def_Concentration = (byte)iTemp; } break;
-            case eAbilPlayer.AB_PHY_SPEED:      { int iTemp = pPlayerInfo.m_stAbility.ab_phy_Speed + iValue; if (iTemp < 0) { iTemp = 0; } pPlayerInfo.m_stAbility.ab_phy_Speed         = (byte)iTemp; } break;
-            case eAbilPlayer.AB_PHY_ACCEL:      { int iTemp = pPlayerInfo.m_stAbility.ab_phy_Accel + iValue; if (iTemp < 0) { iTemp = 0; } pPlayerInfo.m_stAbility.ab_phy_Accel         = (byte)iTemp; } break;
-            case eAbilPlayer.AB_PHY_AGILITY:    { int iTemp = pPlayerInfo.m_stAbility.ab_phy_Agility + iValue; if (iTemp < 0) { iTemp = 0; } pPlayerInfo.m_stAbility.ab_phy_Agility       = (byte)iTemp; } break;
-            case eAbilPlayer.AB_PHY_BALANCE:    { int iTemp = pPlayerInfo.m_stAbility.ab_phy_Balance + iValue; if (iTemp < 0) { iTemp = 0; } pPlayerInfo.m_stAbility.ab_phy_Balance       = (byte)iTemp; } break;
-            case eAbilPlayer.AB_PHY_STAMINA:    { int iTemp = pPlayerInfo.m_stAbility.ab_phy_Stamina + iValue; if (iTemp < 0) { iTemp = 0; } pPlayerInfo.m_stAbility.ab_phy_Stamina       = (byte)iTemp; } break;
-            case eAbilPlayer.AB_PHY_JUMP:       { int iTemp = pPlayerInfo.m_stAbility.ab_phy_Jump + iValue; if (iTemp < 0) { iTemp = 0; } pPlayerInfo.m_stAbility.ab_phy_Jump          = (byte)iTemp; } break;
-            case eAbilPlayer.AB_MEN_CREATIVITY: { int iTemp = pPlayerInfo.m_stAbility.ab_men_Creativity + iValue; if (iTemp < 0) { iTemp = 0; } pPlayerInfo.m_stAbility.ab_men_Creativity   = (byte)iTemp; } break;
-            case eAbilPlayer.AB_MEN_VISION:     { int iTemp = pPlayerInfo.m_stAbility.ab_men_Vision + iValue; if (iTemp < 0) { iTemp = 0; } pPlayerInfo.m_stAbility.ab_men_Vision        = (byte)iTemp; } break;
-            case eAbilPlayer.AB_MEN_DETERMINATION:{ int iTemp = pPlayerInfo.m_stAbility.ab_men_Determination + iValue; if (iTemp < 0) { iTemp = 0; } pPlayerInfo.m_stAbility.ab_men_Determination = (byte)iTemp; } break;
-            case eAbilPlayer.AB_MEN_DECISION:   { int iTemp = pPlayerInfo.m_stAbility.ab_men_Decision + iValue; if (iTemp < 0) { iTemp = 0; } pPlayerInfo.m_stAbility.ab_men_Decision      = (byte)iTemp; } break;
-            case eAbilPlayer.AB_MEN_AGGRESSIVE: { int iTemp = pPlayerInfo.m_stAbility.ab_men_Aggressive + iValue; if (iTemp < 0) { iTemp = 0; } pPlayerInfo.m_stAbility.ab_men_Aggressive     = (byte)iTemp; } break;
-            case eAbilPlayer.AB_MEN_INFLUENCE:  { int iTemp = pPlayerInfo.m_stAbility.ab_men_Influence + iValue; if (iTemp < 0) { iTemp = 0; } pPlayerInfo.m_stAbility.ab_men_Influence      = (byte)iTemp; } break;
-            case eAbilPlayer.AB_GK_REFLEX:      { int iTemp = pPlayerInfo.m_stAbility.ab_gk_Reflex + iValue; if (iTemp < 0) { iTemp = 0; } pPlayerInfo.m_stAbility.ab_gk_Reflex            = (byte)iTemp; } break;
-            case eAbilPlayer.AB_GK_COMMAND:     { int iTemp = pPlayerInfo.m_stAbility.ab_gk_Command + iValue; if (iTemp < 0) { iTemp = 0; } pPlayerInfo.m_stAbility.ab_gk_Command           = (byte)iTemp; } break;
-            case eAbilPlayer.AB_GK_GOALKICK:    { int iTemp = pPlayerInfo.m_stAbility.ab_gk_GoalKick + iValue; if (iTemp < 0) { iTemp = 0; } pPlayerInfo.m_stAbility.ab_gk_GoalKick        = (byte)iTemp; } break;
-            case eAbilPlayer.AB_GK_ONEONONE:    { int iTemp = pPlayerInfo.m_stAbility.ab_gk_OneOnOne + iValue; if (iTemp < 0) { iTemp = 0; } pPlayerInfo.m_stAbility.ab_gk_OneOnOne         = (byte)iTemp; } break;
-            case eAbilPlayer.AB_GK_HANDLING:    { int iTemp = pPlayerInfo.m_stAbility.ab_gk_Handling + iValue; if (iTemp < 0) { iTemp = 0; } pPlayerInfo.m_stAbility.ab_gk_Handling         = (byte)iTemp; } break;
-            case eAbilPlayer.AB_GK_ARIALABILITY:{ int iTemp = pPlayerInfo.m_stAbility.ab_gk_ArialAbility + iValue; if (iTemp < 0) { iTemp = 0; } pPlayerInfo.m_stAbility.ab_gk_ArialAbility    = (byte)iTemp; } break;
+            case eAbilPlayer.AB_START:      { int iNewAbil = pPlayerInfo.m_stAbility.ab_att_Pass + iValue; if (iNewAbil < 0) { iNewAbil = 0; } pPlayerInfo.m_stAbility.ab_att_Pass                 = (byte)iNewAbil; } break;
+            case eAbilPlayer.AB_ATT_CROSS:  { int iNewAbil = pPlayerInfo.m_stAbility.ab_att_Cross + iValue; if (iNewAbil < 0) { iNewAbil = 0; } pPlayerInfo.m_stAbility.ab_att_Cross               = (byte)iNewAbil; } break;
+            case eAbilPlayer.AB_ATT_SHOOT:  { int iNewAbil = pPlayerInfo.m_stAbility.ab_att_Shoot + iValue; if (iNewAbil < 0) { iNewAbil = 0; } pPlayerInfo.m_stAbility.ab_att_Shoot               = (byte)iNewAbil; } break;
+            case eAbilPlayer.AB_ATT_OFFTHEBALL: { int iNewAbil = pPlayerInfo.m_stAbility.ab_att_OffTheBall + iValue; if (iNewAbil < 0) { iNewAbil = 0; } pPlayerInfo.m_stAbility.ab_att_OffTheBall    = (byte)iNewAbil; } break;
+            case eAbilPlayer.AB_ATT_DRIBBLE:    { int iNewAbil = pPlayerInfo.m_stAbility.ab_att_Dribble + iValue; if (iNewAbil < 0) { iNewAbil = 0; } pPlayerInfo.m_stAbility.ab_att_Dribble    = (byte)iNewAbil; } break;
+            case eAbilPlayer.AB_ATT_TOUCH:      { int iNewAbil = pPlayerInfo.m_stAbility.ab_att_Touch + iValue; if (iNewAbil < 0) { iNewAbil = 0; } pPlayerInfo.m_stAbility.ab_att_Touch = (byte)iNewAbil; } break;
+            case eAbilPlayer.AB_DEF_PRESSURE:   { int iNewAbil = pPlayerInfo.m_stAbility.ab_def_Pressure + iValue; if (iNewAbil < 0) { iNewAbil = 0; } pPlayerInfo.m_stAbility.ab_def_Pressure      = (byte)iNewAbil; } break;
+            case eAbilPlayer.AB_DEF_MARKING:    { int iNewAbil = pPlayerInfo.m_stAbility.ab_def_Marking + iValue; if (iNewAbil < 0) { iNewAbil = 0; } pPlayerInfo.m_stAbility.ab_def_Marking       = (byte)iNewAbil; } break;
+            case eAbilPlayer.AB_DEF_POSITIONING:{ int iNewAbil = pPlayerInfo.m_stAbility.ab_def_Positioning + iValue; if (iNewAbil < 0) { iNewAbil = 0; } pPlayerInfo.m_stAbility.ab_def_Positioning   = (byte)iNewAbil; } break;
+            case eAbilPlayer.AB_DEF_TACKLE:     { int iNewAbil = pPlayerInfo.m_stAbility.ab_def_Tackle + iValue; if (iNewAbil < 0) { iNewAbil = 0; } pPlayerInfo.m_stAbility.ab_def_Tackle        = (byte)iNewAbil; } break;
+            case eAbilPlayer.AB_DEF_INTERCEPT:  { int iNewAbil = pPlayerInfo.m_stAbility.ab_def_Intercept + iValue; if (iNewAbil < 0) { iNewAbil = 0; } pPlayerInfo.m_stAbility.ab_def_Intercept     = (byte)iNewAbil; } break;
+            case eAbilPlayer.AB_DEF_CONCENTRATION:{ int iNewAbil = pPlayerInfo.m_stAbility.ab_def_Concentration + iValue; if (iNewAbil < 0) { iNewAbil = 0; } pPlayerInfo.m_stAbility.ab_def_Concentration = (byte)iNewAbil; } break;
+            case eAbilPlayer.AB_PHY_SPEED:      { int iNewAbil = pPlayerInfo.m_stAbility.ab_phy_Speed + iValue; if (iNewAbil < 0) { iNewAbil = 0; } pPlayerInfo.m_stAbility.ab_phy_Speed         = (byte)iNewAbil; } break;
+            case eAbilPlayer.AB_PHY_ACCEL:      { int iNewAbil = pPlayerInfo.m_stAbility.ab_phy_Accel + iValue; if (iNewAbil < 0) { iNewAbil = 0; } pPlayerInfo.m_stAbility.ab_phy_Accel         = (byte)iNewAbil; } break;
+            case eAbilPlayer.AB_PHY_AGILITY:    { int iNewAbil = pPlayerInfo.m_stAbility.ab_phy_Agility + iValue; if (iNewAbil < 0) { iNewAbil = 0; } pPlayerInfo.m_stAbility.ab_phy_Agility       = (byte)iNewAbil; } break;
+            case eAbilPlayer.AB_PHY_BALANCE:    { int iNewAbil = pPlayerInfo.m_stAbility.ab_phy_Balance + iValue; if (iNewAbil < 0) { iNewAbil = 0; } pPlayerInfo.m_stAbility.ab_phy_Balance       = (byte)iNewAbil; } break;
+            case eAbilPlayer.AB_PHY_STAMINA:    { int iNewAbil = pPlayerInfo.m_stAbility.ab_phy_Stamina + iValue; if (iNewAbil < 0) { iNewAbil = 0; } pPlayerInfo.m_stAbility.ab_phy_Stamina       = (byte)iNewAbil; } break;
+            case eAbilPlayer.AB_PHY_JUMP:       { int iNewAbil = pPlayerInfo.m_stAbility.ab_phy_Jump + iValue; if (iNewAbil < 0) { iNewAbil = 0; } pPlayerInfo.m_stAbility.ab_phy_Jump          = (byte)iNewAbil; } break;
+            case eAbilPlayer.AB_MEN_CREATIVITY: { int iNewAbil = pPlayerInfo.m_stAbility.ab_men_Creativity + iValue; if (iNewAbil < 0) { iNewAbil = 0; } pPlayerInfo.m_stAbility.ab_men_Creativity   = (byte)iNewAbil; } break;
+            case eAbilPlayer.AB_MEN_VISION:     { int iNewAbil = pPlayerInfo.m_stAbility.ab_men_Vision + iValue; if (iNewAbil < 0) { iNewAbil = 0; } pPlayerInfo.m_stAbility.ab_men_Vision        = (byte)iNewAbil; } break;
+            case eAbilPlayer.AB_MEN_DETERMINATION:{ int iNewAbil = pPlayerInfo.m_stAbility.ab_men_Determination + iValue; if (iNewAbil < 0) { iNewAbil = 0; } pPlayerInfo.m_stAbility.ab_men_Determination = (byte)iNewAbil; } break;
+            case eAbilPlayer.AB_MEN_DECISION:   { int iNewAbil = pPlayerInfo.m_stAbility.ab_men_Decision + iValue; if (iNewAbil < 0) { iNewAbil = 0; } pPlayerInfo.m_stAbility.ab_men_Decision      = (byte)iNewAbil; } break;
+            case eAbilPlayer.AB_MEN_AGGRESSIVE: { int iNewAbil = pPlayerInfo.m_stAbility.ab_men_Aggressive + iValue; if (iNewAbil < 0) { iNewAbil = 0; } pPlayerInfo.m_stAbility.ab_men_Aggressive     = (byte)iNewAbil; } break;
+            case eAbilPlayer.AB_MEN_INFLUENCE:  { int iNewAbil = pPlayerInfo.m_stAbility.ab_men_Influence + iValue; if (iNewAbil < 0) { iNewAbil = 0; } pPlayerInfo.m_stAbility.ab_men_Influence      = (byte)iNewAbil; } break;
+            case eAbilPlayer.AB_GK_REFLEX:      { int iNewAbil = pPlayerInfo.m_stAbility.ab_gk_Reflex + iValue; if (iNewAbil < 0) { iNewAbil = 0; } pPlayerInfo.m_stAbility.ab_gk_Reflex            = (byte)iNewAbil; } break;
+            case eAbilPlayer.AB_GK_COMMAND:     { int iNewAbil = pPlayerInfo.m_stAbility.ab_gk_Command + iValue; if (iNewAbil < 0) { iNewAbil = 0; } pPlayerInfo.m_stAbility.ab_gk_Command           = (byte)iNewAbil; } break;
+            case eAbilPlayer.AB_GK_GOALKICK:    { int iNewAbil = pPlayerInfo.m_stAbility.ab_gk_GoalKick + iValue; if (iNewAbil < 0) { iNewAbil = 0; } pPlayerInfo.m_stAbility.ab_gk_GoalKick        = (byte)iNewAbil; } break;
+            case eAbilPlayer.AB_GK_ONEONONE:    { int iNewAbil = pPlayerInfo.m_stAbility.ab_gk_OneOnOne + iValue; if (iNewAbil < 0) { iNewAbil = 0; } pPlayerInfo.m_stAbility.ab_gk_OneOnOne         = (byte)iNewAbil; } break;
+            case eAbilPlayer.AB_GK_HANDLING:    { int iNewAbil = pPlayerInfo.m_stAbility.ab_gk_Handling + iValue; if (iNewAbil < 0) { iNewAbil = 0; } pPlayerInfo.m_stAbility.ab_gk_Handling         = (byte)iNewAbil; } break;
+            case eAbilPlayer.AB_GK_ARIALABILITY:{ int iNewAbil = pPlayerInfo.m_stAbility.ab_gk_ArialAbility + iValue; if (iNewAbil < 0) { iNewAbil = 0; } pPlayerInfo.m_stAbility.ab_gk_ArialAbility    = (byte)iNewAbil; } break;
         }
     }
 
