@@ -50,15 +50,15 @@ public class WorldTourUIBalloonButtonControl : MonoBehaviour
 			break;
 		case WorldTourUI.SceneType.TeamLevel:
 			list = WorldTourDataMgr.Instance.GetListLeagueTeam((ushort)WorldTourDataMgr.Instance.m_pWorldTourUI.m_eLevelType, WorldTourDataMgr.Instance.m_pWorldTourUI.m_usSelectLeagueIndex);
-			foreach (hdSingleTourTeam current2 in list)
+			foreach (hdSingleTourTeam hdTeamData in list)
 			{
 				ushort usDifficulty;
 				ushort usLeagueIndex;
 				ushort usTeamIndex;
-				WorldTourDataMgr.Instance.GetIndexTeamIndexData(current2, out usDifficulty, out usLeagueIndex, out usTeamIndex);
+				WorldTourDataMgr.Instance.GetIndexTeamIndexData(hdTeamData, out usDifficulty, out usLeagueIndex, out usTeamIndex);
 				if (WorldTourDataMgr.Instance.m_pWorldTourUI.m_usSelectTeamIndex == usTeamIndex)
 				{
-					listSelected.Add(current2);
+					listSelected.Add(hdTeamData);
 					break;
 				}
 			}
