@@ -101,8 +101,8 @@ public class UITrialBtnEvent : MonoBehaviour
                     ChangeScene_T comChangebase = this.transform.gameObject.AddComponent<ChangeScene_T>();
                     // A main lobby type of 0 maps to scene type 2, any other value to 1; the added
                     // ChangeScene_T component performs the switch.
-                    eUIType type1 = (eUIType)(utilSingleTon<appUIMgr>.Instance.m_iMainRobbyType == 0 ? 2 : 1);
-                    comChangebase.SceneType = type1;
+                    eUIType eSceneType = (eUIType)(utilSingleTon<appUIMgr>.Instance.m_iMainRobbyType == 0 ? 2 : 1);
+                    comChangebase.SceneType = eSceneType;
                 }                
                 break;
             case E_EventType.AdReqeust:
