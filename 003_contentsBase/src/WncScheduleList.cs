@@ -328,13 +328,13 @@ public class WncScheduleList : MonoReusableItemSetter
 
         for (int i = nStart; i < nEnd; i++)
         {
-            T_stWorldcupSchedule stsc = WncMgr.Instance.m_DicDateInScheduleList[m_strCurrentDataTmTime][i];
+            T_stWorldcupSchedule stSchedule = WncMgr.Instance.m_DicDateInScheduleList[m_strCurrentDataTmTime][i];
 
             // Each match is sent as a child element holding its game serial in g and its match
             // serial in m.
             XmlElement pXmlElement = pXdoc.CreateElement("b");
-            pXmlElement.SetAttribute("g", stsc.m_keyMatch.GetGameSerial().ToString());
-            pXmlElement.SetAttribute("m", stsc.m_keyMatch.GetMatchSerial().ToString());
+            pXmlElement.SetAttribute("g", stSchedule.m_keyMatch.GetGameSerial().ToString());
+            pXmlElement.SetAttribute("m", stSchedule.m_keyMatch.GetMatchSerial().ToString());
             pXdoc.DocumentElement.AppendChild(pXmlElement);
         }
 
