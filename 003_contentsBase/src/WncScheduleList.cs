@@ -187,9 +187,9 @@ public class WncScheduleList : MonoReusableItemSetter
         
         // The panel position and clip offset are restored together, so content and clip window
         // line up at the top.
-        Vector3 v3 = pnlMain.transform.localPosition;
-        v3.y = -126f;
-        pnlMain.transform.localPosition = v3;
+        Vector3 vPanelPos = pnlMain.transform.localPosition;
+        vPanelPos.y = -126f;
+        pnlMain.transform.localPosition = vPanelPos;
 
         Vector4 cliprange = pnlMain.clipRange;
         cliprange.y = -229f;
@@ -258,9 +258,9 @@ public class WncScheduleList : MonoReusableItemSetter
         ReusableItemList scr = gameObject.GetComponent<ReusableItemList>();
         scr.Clear();
 
-        Vector3 v3 = pnlMain.transform.localPosition;
-        v3.y = -126f;
-        pnlMain.transform.localPosition = v3;
+        Vector3 vPanelPos = pnlMain.transform.localPosition;
+        vPanelPos.y = -126f;
+        pnlMain.transform.localPosition = vPanelPos;
 
         Vector4 cliprange = pnlMain.clipRange;
         cliprange.y = -229f;
@@ -284,9 +284,9 @@ public class WncScheduleList : MonoReusableItemSetter
                 appLog.Log("ㅁㅁㅁㄴㅋUpdateData : " + WncMgr.Instance.m_DicDateInScheduleRowList[m_strCurrentDataTmTime].m_usRowCount);
                 scr.Clear();
 
-                Vector3 v3 = pnlMain.transform.localPosition;
-                v3.y = -126f;
-                pnlMain.transform.localPosition = v3;
+                Vector3 vPanelPos = pnlMain.transform.localPosition;
+                vPanelPos.y = -126f;
+                pnlMain.transform.localPosition = vPanelPos;
 
                 Vector4 cliprange = pnlMain.clipRange;
                 cliprange.y = -229f;
