@@ -67,10 +67,10 @@ namespace appCommon{
         /// </summary>
         public byte GetInjuryLv(ushort index)
         {
-            byte bLv = 0;
+            byte byLv = 0;
             // Only non-zero levels are cached, so an index that matches no effect is searched
             // again through the skill tables on every call.
-            if(false == m_dicInjuryLv.TryGetValue(index, out bLv))
+            if(false == m_dicInjuryLv.TryGetValue(index, out byLv))
             {
                 theManagerBaseData mgr = utilSingleTon<theManagerBaseData>.Instance;
                 dataLinkBase dataBase = mgr.GetTableData(TTYPE.eData_Skill);
@@ -114,23 +114,23 @@ namespace appCommon{
                             // The effect's float parameter is both the injury group index and the
                             // returned level; Convert.ToByte rounds it, so 2.0 gives level 2, and
                             // a value above 255 throws.
-                            bLv = Convert.ToByte(effect.m_fParam01);
+                            byLv = Convert.ToByte(effect.m_fParam01);
                             // The cache is only filled when the lookup missed, so this Add cannot
                             // hit a key that is already there.
-                            m_dicInjuryLv.Add(index, bLv);
+                            m_dicInjuryLv.Add(index, byLv);
                             break;
                         }
                     }
                     // The first effect whose injury group holds the index decides the level; later
                     // effects are not checked.
-                    if(bLv != 0)
+                    if(byLv != 0)
                     {
                         break;
                     }
                 }
             }
 
-            return bLv;
+            return byLv;
         }
 
         /// <summary>
