@@ -419,9 +419,9 @@ namespace appCommon
 
             // Any non-zero value means a new rewarded match, and the lobby is flagged only if the
             // lobby UI is open.
-            byte bMatchState = CPacketPointer.m_byIsRewarded;
+            byte byIsRewarded = CPacketPointer.m_byIsRewarded;
             
-            if (0 != bMatchState)
+            if (0 != byIsRewarded)
             {
                 GameObject UI = utilSingleTon<appUIMgr>.Instance.GetUI(appMgr.eUIType.MainRobby);
                 if (null != UI)
@@ -431,7 +431,7 @@ namespace appCommon
                 }                
             }
 
-            appLog.Log(string.Format("경기상태:{0}", bMatchState));
+            appLog.Log(string.Format("경기상태:{0}", byIsRewarded));
         }
 
         public override void ON_PT_MATCH_UM_RS_MATCH_RECORD(socketBase client, netPacketBase packet)
