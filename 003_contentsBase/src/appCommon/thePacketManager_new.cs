@@ -127,12 +127,12 @@ namespace appCommon
         }
 
         //@brief  TOP용
-        private void SetTotalTopDataInfo(ref SortedDictionary<byte, SortedDictionary<int, T_stRankTeamRank>> sdtnData, packetVector pvInfo, byte btype)
+        private void SetTotalTopDataInfo(ref SortedDictionary<byte, SortedDictionary<int, T_stRankTeamRank>> sdtnData, packetVector pvInfo, byte byType)
         {
             appLog.Log("thePacketManager::SetTotalDataInfo()");
 
             // Unlike the other overloads, this one keeps the existing outer dictionary, so lists
-            // for several btype values build up across calls.
+            // for several byType values build up across calls.
             if (null == sdtnData)
             {
                 sdtnData = new SortedDictionary<byte, SortedDictionary<int, T_stRankTeamRank>>();
@@ -159,9 +159,9 @@ namespace appCommon
 
             }
 
-            // Add throws if btype is already present. The caller must clear the outer dictionary,
+            // Add throws if byType is already present. The caller must clear the outer dictionary,
             // or load each type only once.
-            sdtnData.Add(btype, tempTopRankList);
+            sdtnData.Add(byType, tempTopRankList);
         }
 
 
