@@ -21,7 +21,7 @@ namespace appCommon
         /// This key counter lives on the instance. Each Parsing call adds under the current value
         /// and then advances it.
         /// </summary>
-        int i = 0;
+        int m_iItemKey = 0;
 
         /// <summary>
         /// This single instance is the entry stored in dicItemDataList. Parsing again on the same
@@ -91,12 +91,12 @@ namespace appCommon
             Iteminfo.m_strIconName = strIcon;
 
             // The key check stops Dictionary.Add from throwing when the key is already present.
-            if (!dicItemDataList.ContainsKey(i))
+            if (!dicItemDataList.ContainsKey(m_iItemKey))
             {
-                dicItemDataList.Add(i, Iteminfo);
+                dicItemDataList.Add(m_iItemKey, Iteminfo);
             }
 
-            i++;
+            m_iItemKey++;
 
             return true;
         }        
