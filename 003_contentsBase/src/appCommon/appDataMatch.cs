@@ -228,14 +228,14 @@ namespace appCommon {
             {
                 if(0 != pStandingInfo.m_usSelectStageIndx) 
                 {
-                    var csgsng = pStandingInfo.m_dicStandingGameSpecNjoinGroup[pStandingInfo.m_usSelectStageIndx];
-                    pStandingInfo.m_usSelectJoinGroupIndx = csgsng.m_pGameSpecNjoinGroup.m_usJoinGroupNumber;
+                    var pStandingGameSpecNjoinGroup = pStandingInfo.m_dicStandingGameSpecNjoinGroup[pStandingInfo.m_usSelectStageIndx];
+                    pStandingInfo.m_usSelectJoinGroupIndx = pStandingGameSpecNjoinGroup.m_pGameSpecNjoinGroup.m_usJoinGroupNumber;
 
                     var pStanding_UI = utilCommon.utilSingleTon<appMgr.appUIMgr>.Instance.GetUI(eUIType.Standing);
                     if (null == pStanding_UI) 
                     {
-                        SendPacket_GameRank(csgsng.m_pGameSpecNjoinGroup.m_serialGame, csgsng.m_pGameSpecNjoinGroup.m_usStageIdx,
-                            csgsng.m_pGameSpecNjoinGroup.m_usJoinGroupNumber, pStandingInfo.m_pGameInfoSmall.m_byMatchServerId);
+                        SendPacket_GameRank(pStandingGameSpecNjoinGroup.m_pGameSpecNjoinGroup.m_serialGame, pStandingGameSpecNjoinGroup.m_pGameSpecNjoinGroup.m_usStageIdx,
+                            pStandingGameSpecNjoinGroup.m_pGameSpecNjoinGroup.m_usJoinGroupNumber, pStandingInfo.m_pGameInfoSmall.m_byMatchServerId);
                     }
                     else 
                     {
@@ -256,16 +256,16 @@ namespace appCommon {
                                 break;
 
                             case eGameType.eGameType_Champs:
-                                if(csgsng.m_pGameSpecNjoinGroup.m_usStageIdx != 5) 
+                                if(pStandingGameSpecNjoinGroup.m_pGameSpecNjoinGroup.m_usStageIdx != 5) 
                                 {
                                     //챔스 32강 이하   
-                                    if(utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_PacketDicStandingGameRank_CL_Stage.ContainsKey(csgsng.m_pGameSpecNjoinGroup.m_usStageIdx))
+                                    if(utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_PacketDicStandingGameRank_CL_Stage.ContainsKey(pStandingGameSpecNjoinGroup.m_pGameSpecNjoinGroup.m_usStageIdx))
                                     {
                                         //현재시간 < 기준시간
                                         if(pDataMain.GetServerDatetime() < utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_StandingReciveTime_Champs)
                                         {
                                             appLog.Log("챔스 32강 이하 패킷요청X  ");
-                                            pDataMatch.InitializeData(utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_PacketDicStandingGameRank_CL_Stage[csgsng.m_pGameSpecNjoinGroup.m_usStageIdx]);
+                                            pDataMatch.InitializeData(utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_PacketDicStandingGameRank_CL_Stage[pStandingGameSpecNjoinGroup.m_pGameSpecNjoinGroup.m_usStageIdx]);
                                         }
                                         else
                                         {
@@ -276,8 +276,8 @@ namespace appCommon {
                                             }
                                             //클리어후 패킷 다시 요청
                                             utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_PacketDicStandingGameRank_CL_Stage.Clear();
-                                            SendPacket_GameRank(csgsng.m_pGameSpecNjoinGroup.m_serialGame, csgsng.m_pGameSpecNjoinGroup.m_usStageIdx,
-                                                csgsng.m_pGameSpecNjoinGroup.m_usJoinGroupNumber, pStandingInfo.m_pGameInfoSmall.m_byMatchServerId);
+                                            SendPacket_GameRank(pStandingGameSpecNjoinGroup.m_pGameSpecNjoinGroup.m_serialGame, pStandingGameSpecNjoinGroup.m_pGameSpecNjoinGroup.m_usStageIdx,
+                                                pStandingGameSpecNjoinGroup.m_pGameSpecNjoinGroup.m_usJoinGroupNumber, pStandingInfo.m_pGameInfoSmall.m_byMatchServerId);
                                         }
                                     }
                                     //다시 패킷 요청
@@ -286,28 +286,28 @@ namespace appCommon {
                                         appLog.Log("챔스 32강 이하 패킷요청O  ");
                                         //클리어후 패킷 다시 요청
                                         utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_PacketDicStandingGameRank_CL_Stage.Clear();
-                                        SendPacket_GameRank(csgsng.m_pGameSpecNjoinGroup.m_serialGame, csgsng.m_pGameSpecNjoinGroup.m_usStageIdx, 
-                                            csgsng.m_pGameSpecNjoinGroup.m_usJoinGroupNumber, pStandingInfo.m_pGameInfoSmall.m_byMatchServerId);
+                                        SendPacket_GameRank(pStandingGameSpecNjoinGroup.m_pGameSpecNjoinGroup.m_serialGame, pStandingGameSpecNjoinGroup.m_pGameSpecNjoinGroup.m_usStageIdx, 
+                                            pStandingGameSpecNjoinGroup.m_pGameSpecNjoinGroup.m_usJoinGroupNumber, pStandingInfo.m_pGameInfoSmall.m_byMatchServerId);
                                     }
 
                                 }
                                 else 
                                 {
-                                    if(utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_PacketDicStandingGameRank_CL.ContainsKey(csgsng.m_pGameSpecNjoinGroup.m_usJoinGroupNumber))
+                                    if(utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_PacketDicStandingGameRank_CL.ContainsKey(pStandingGameSpecNjoinGroup.m_pGameSpecNjoinGroup.m_usJoinGroupNumber))
                                     {
                                         //현재시간 < 기준시간
                                         if(pDataMain.GetServerDatetime() < utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_StandingReciveTime_Champs)
                                         {
                                             appLog.Log("챔스 32강 랭크패킷요청X  ");
-                                            pDataMatch.InitializeData(utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_PacketDicStandingGameRank_CL[csgsng.m_pGameSpecNjoinGroup.m_usJoinGroupNumber]);
+                                            pDataMatch.InitializeData(utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_PacketDicStandingGameRank_CL[pStandingGameSpecNjoinGroup.m_pGameSpecNjoinGroup.m_usJoinGroupNumber]);
                                         }
                                         else
                                         {
                                             appLog.Log("챔스 32강 랭크패킷요청O - 캐싱시간지남 ");
                                             //클리어후 패킷 다시 요청
                                             utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_PacketDicStandingGameRank_CL.Clear();
-                                            SendPacket_GameRank(csgsng.m_pGameSpecNjoinGroup.m_serialGame, csgsng.m_pGameSpecNjoinGroup.m_usStageIdx,
-                                                csgsng.m_pGameSpecNjoinGroup.m_usJoinGroupNumber, pStandingInfo.m_pGameInfoSmall.m_byMatchServerId);
+                                            SendPacket_GameRank(pStandingGameSpecNjoinGroup.m_pGameSpecNjoinGroup.m_serialGame, pStandingGameSpecNjoinGroup.m_pGameSpecNjoinGroup.m_usStageIdx,
+                                                pStandingGameSpecNjoinGroup.m_pGameSpecNjoinGroup.m_usJoinGroupNumber, pStandingInfo.m_pGameInfoSmall.m_byMatchServerId);
                                         }
                                     }
                                     //다시 패킷 요청
@@ -316,15 +316,15 @@ namespace appCommon {
                                         appLog.Log("챔스 32강랭크패킷요청O  ");
                                         //클리어후 패킷 다시 요청
                                         utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_PacketDicStandingGameRank_CL.Clear();
-                                        SendPacket_GameRank(csgsng.m_pGameSpecNjoinGroup.m_serialGame, csgsng.m_pGameSpecNjoinGroup.m_usStageIdx, 
-                                            csgsng.m_pGameSpecNjoinGroup.m_usJoinGroupNumber, pStandingInfo.m_pGameInfoSmall.m_byMatchServerId);
+                                        SendPacket_GameRank(pStandingGameSpecNjoinGroup.m_pGameSpecNjoinGroup.m_serialGame, pStandingGameSpecNjoinGroup.m_pGameSpecNjoinGroup.m_usStageIdx, 
+                                            pStandingGameSpecNjoinGroup.m_pGameSpecNjoinGroup.m_usJoinGroupNumber, pStandingInfo.m_pGameInfoSmall.m_byMatchServerId);
                                     }
                                     
                                 }
                                 break;
 
                             case eGameType.eGameType_FACup:
-                                if(utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_PacketDicStandingGameRank_FA.ContainsKey(csgsng.m_pGameSpecNjoinGroup.m_usStageIdx))
+                                if(utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_PacketDicStandingGameRank_FA.ContainsKey(pStandingGameSpecNjoinGroup.m_pGameSpecNjoinGroup.m_usStageIdx))
                                 {
                                     //현재시간 > 기준시간
                                     if(pDataMain.GetServerDatetime() > utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_StandingReciveTime_FA)
@@ -336,20 +336,20 @@ namespace appCommon {
                                         appLog.Log("FA 랭크패킷요청O - CurrentTime : " + pDataMain.GetServerDatetime() + "   , SaveTime : " + utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_StandingReciveTime_FA);
                                         //클리어후 패킷 다시 요청
                                         utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_PacketDicStandingGameRank_FA.Clear();
-                                        SendPacket_GameRank(csgsng.m_pGameSpecNjoinGroup.m_serialGame, csgsng.m_pGameSpecNjoinGroup.m_usStageIdx,
-                                            csgsng.m_pGameSpecNjoinGroup.m_usJoinGroupNumber, pStandingInfo.m_pGameInfoSmall.m_byMatchServerId);
+                                        SendPacket_GameRank(pStandingGameSpecNjoinGroup.m_pGameSpecNjoinGroup.m_serialGame, pStandingGameSpecNjoinGroup.m_pGameSpecNjoinGroup.m_usStageIdx,
+                                            pStandingGameSpecNjoinGroup.m_pGameSpecNjoinGroup.m_usJoinGroupNumber, pStandingInfo.m_pGameInfoSmall.m_byMatchServerId);
                                     }
                                     else
                                     {
-                                        pDataMatch.InitializeData(utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_PacketDicStandingGameRank_FA[csgsng.m_pGameSpecNjoinGroup.m_usStageIdx]);
+                                        pDataMatch.InitializeData(utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_PacketDicStandingGameRank_FA[pStandingGameSpecNjoinGroup.m_pGameSpecNjoinGroup.m_usStageIdx]);
                                     }
                                 }
                                 //다시 패킷 요청
                                 else
                                 {
                                     utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_PacketDicStandingGameRank_FA.Clear();
-                                    SendPacket_GameRank(csgsng.m_pGameSpecNjoinGroup.m_serialGame, csgsng.m_pGameSpecNjoinGroup.m_usStageIdx,
-                                        csgsng.m_pGameSpecNjoinGroup.m_usJoinGroupNumber, pStandingInfo.m_pGameInfoSmall.m_byMatchServerId);
+                                    SendPacket_GameRank(pStandingGameSpecNjoinGroup.m_pGameSpecNjoinGroup.m_serialGame, pStandingGameSpecNjoinGroup.m_pGameSpecNjoinGroup.m_usStageIdx,
+                                        pStandingGameSpecNjoinGroup.m_pGameSpecNjoinGroup.m_usJoinGroupNumber, pStandingInfo.m_pGameInfoSmall.m_byMatchServerId);
                                 }
                                 break;
                         }
