@@ -1357,8 +1357,8 @@ public class WorldTourUIAnimation : MonoBehaviour
 
     void SetDetailReward(ushort usDifficultyIndex, ushort usLeagueIndex, ushort usTeamIndex, UILabel lblWinMoney, UILabel lblWinExp, UISprite sprWinExp, UILabel lblDrawMoney, UILabel lblDrawExp, UISprite sprDrawExp, UILabel lblLoseMoney, UILabel lblLoseExp, UISprite sprLoseExp)
     {
-        long lRewordMoney;
-        int iRewordExp;
+        long lRewardMoney;
+        int iRewardExp;
 
         // One icon width is shared by all three rows. Each experience icon and label pair is
         // centred on x 0 with a 4-unit gap, the same layout as the fame row.
@@ -1367,27 +1367,27 @@ public class WorldTourUIAnimation : MonoBehaviour
 
         // Result codes 1, 2 and 3 are win, draw and lose, matching the order of the label
         // arguments.
-        utilCommon.utilSingleTon<WorldTourDataMgr>.Instance.GetRewardMatch(usDifficultyIndex, usLeagueIndex, usTeamIndex, 1, out lRewordMoney, out iRewordExp);
-        lblWinMoney.text = string.Format("$ {0}", UIDefineInfo.GetUIMoney(lRewordMoney, true));
-        lblWinExp.text = string.Format("+{0}", UIDefineInfo.GetUIMoney(iRewordExp, true));
+        utilCommon.utilSingleTon<WorldTourDataMgr>.Instance.GetRewardMatch(usDifficultyIndex, usLeagueIndex, usTeamIndex, 1, out lRewardMoney, out iRewardExp);
+        lblWinMoney.text = string.Format("$ {0}", UIDefineInfo.GetUIMoney(lRewardMoney, true));
+        lblWinExp.text = string.Format("+{0}", UIDefineInfo.GetUIMoney(iRewardExp, true));
 
         fLabelSizeX = lblWinExp.relativeSize.x * lblWinExp.transform.localScale.x;
         fTotalSizeX = fSpriteSizeX + fLabelSizeX + 4f;
         sprWinExp.transform.localPosition = new Vector3(-fTotalSizeX / 2f, sprWinExp.transform.localPosition.y, sprWinExp.transform.localPosition.z);
         lblWinExp.transform.localPosition = new Vector3(sprWinExp.transform.localPosition.x + fSpriteSizeX + 4f, lblWinExp.transform.localPosition.y, lblWinExp.transform.localPosition.z);
 
-        utilCommon.utilSingleTon<WorldTourDataMgr>.Instance.GetRewardMatch(usDifficultyIndex, usLeagueIndex, usTeamIndex, 2, out lRewordMoney, out iRewordExp);
-        lblDrawMoney.text = string.Format("$ {0}", UIDefineInfo.GetUIMoney(lRewordMoney, true));
-        lblDrawExp.text = string.Format("+{0}", UIDefineInfo.GetUIMoney(iRewordExp, true));
+        utilCommon.utilSingleTon<WorldTourDataMgr>.Instance.GetRewardMatch(usDifficultyIndex, usLeagueIndex, usTeamIndex, 2, out lRewardMoney, out iRewardExp);
+        lblDrawMoney.text = string.Format("$ {0}", UIDefineInfo.GetUIMoney(lRewardMoney, true));
+        lblDrawExp.text = string.Format("+{0}", UIDefineInfo.GetUIMoney(iRewardExp, true));
 
         fLabelSizeX = lblDrawExp.relativeSize.x * lblDrawExp.transform.localScale.x;
         fTotalSizeX = fSpriteSizeX + fLabelSizeX + 4f;
         sprDrawExp.transform.localPosition = new Vector3(-fTotalSizeX / 2f, sprDrawExp.transform.localPosition.y, sprDrawExp.transform.localPosition.z);
         lblDrawExp.transform.localPosition = new Vector3(sprDrawExp.transform.localPosition.x + fSpriteSizeX + 4f, lblDrawExp.transform.localPosition.y, lblDrawExp.transform.localPosition.z);
 
-        utilCommon.utilSingleTon<WorldTourDataMgr>.Instance.GetRewardMatch(usDifficultyIndex, usLeagueIndex, usTeamIndex, 3, out lRewordMoney, out iRewordExp);
-        lblLoseMoney.text = string.Format("$ {0}", UIDefineInfo.GetUIMoney(lRewordMoney, true));
-        lblLoseExp.text = string.Format("+{0}", UIDefineInfo.GetUIMoney(iRewordExp, true));
+        utilCommon.utilSingleTon<WorldTourDataMgr>.Instance.GetRewardMatch(usDifficultyIndex, usLeagueIndex, usTeamIndex, 3, out lRewardMoney, out iRewardExp);
+        lblLoseMoney.text = string.Format("$ {0}", UIDefineInfo.GetUIMoney(lRewardMoney, true));
+        lblLoseExp.text = string.Format("+{0}", UIDefineInfo.GetUIMoney(iRewardExp, true));
 
         fLabelSizeX = lblLoseExp.relativeSize.x * lblLoseExp.transform.localScale.x;
         fTotalSizeX = fSpriteSizeX + fLabelSizeX + 4f;
