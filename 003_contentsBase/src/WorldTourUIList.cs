@@ -182,13 +182,13 @@ public class WorldTourUIList : MonoBehaviour
             {
                 // Rows slide in 200 units from the right, staggered by 0.1 s. The stagger starts
                 // about three rows above the selection. With the selection at position 5,
-                // iListeIndex is 2. Rows 0 and 1 get a negative delay and snap into place, row 2
-                // starts at once, and row 3 starts after 0.1 s. iListeIndex never goes below -1,
+                // iListIndex is 2. Rows 0 and 1 get a negative delay and snap into place, row 2
+                // starts at once, and row 3 starts after 0.1 s. iListIndex never goes below -1,
                 // so a selection near the top animates from row 0 with a 0.1 s delay.
-                int iListeIndex = usCurrentIndex - m_con_iViewItemCount;
-                if (iListeIndex < -1)
+                int iListIndex = usCurrentIndex - m_con_iViewItemCount;
+                if (iListIndex < -1)
                 {
-                    iListeIndex = -1;
+                    iListIndex = -1;
                 }
 
                 TweenPosition ItemTween = TempUIItem.GetComponent<TweenPosition>();
@@ -198,7 +198,7 @@ public class WorldTourUIList : MonoBehaviour
                     ItemTween.method = UITweener.Method.EaseOut;
                 }
                 ItemTween.duration = .25f;
-                ItemTween.delay = (usCount - iListeIndex) * 0.1f;
+                ItemTween.delay = (usCount - iListIndex) * 0.1f;
                 ItemTween.from = new Vector3(TempUIItem.transform.localPosition.x + 200f, TempUIItem.transform.localPosition.y, TempUIItem.transform.localPosition.z);
                 if (ItemTween.delay < 0)
                 {
@@ -221,7 +221,7 @@ public class WorldTourUIList : MonoBehaviour
                         ItemTween.method = UITweener.Method.EaseOut;
                     }
                     ItemTween.duration = .25f;
-                    ItemTween.delay = (usCount - iListeIndex) * 0.1f;
+                    ItemTween.delay = (usCount - iListIndex) * 0.1f;
                     ItemTween.from = new Vector3(SelectedSprite.transform.localPosition.x + 200f, SelectedSprite.transform.localPosition.y, SelectedSprite.transform.localPosition.z);
                     if (ItemTween.delay < 0)
                     {
