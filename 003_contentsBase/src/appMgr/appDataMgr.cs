@@ -262,10 +262,10 @@ namespace appMgr
 
 			// Unpausing destroys the blocker. Destroy is deferred to the end of the frame, so a
 			// Find in the same frame still returns it.
-			GameObject goLodingCheck = GameObject.Find( "col_PauseBox" );
-			if( null != goLodingCheck )
+			GameObject goFoundPauseBox = GameObject.Find( "col_PauseBox" );
+			if( null != goFoundPauseBox )
 			{
-				GameObject.Destroy( goLodingCheck );
+				GameObject.Destroy( goFoundPauseBox );
 			}				
 		}
 
