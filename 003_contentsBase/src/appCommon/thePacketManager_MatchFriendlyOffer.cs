@@ -344,10 +344,10 @@ namespace appCommon
                 case ERRORCODE_PACKET.ERRORCODE_1VS1_MATCH_COOLTIME:
                     // The config value is in minutes and is truncated to an int for display. For
                     // example, 7.9 is shown as 7.
-                    float koolTime = utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("minuteFriendlayMatchCoolTime");
+                    float fCoolTime = utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("minuteFriendlayMatchCoolTime");
                     utilSingleTon<appMgr.appUIMgr>.Instance.AttachPopupUI(
                         null, string.Empty,
-                        string.Format(UIDefineInfo.GetStringLocalizing("$KeyString:UI_ERROR_pop_38"), (int)koolTime),
+                        string.Format(UIDefineInfo.GetStringLocalizing("$KeyString:UI_ERROR_pop_38"), (int)fCoolTime),
                         null, string.Empty, null, string.Empty, appMgr.E_EffectSoundType.AlertAlarm, string.Empty);
 
                     break;
@@ -473,10 +473,10 @@ namespace appCommon
 
                 // 내 쿨타임.
                 case ERRORCODE_PACKET.ERRORCODE_1VS1_MATCH_COOLTIME:
-                    float koolTime = utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("minuteFriendlayMatchCoolTime");
+                    float fCoolTime = utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("minuteFriendlayMatchCoolTime");
                     utilSingleTon<appMgr.appUIMgr>.Instance.AttachPopupUI(
                         null, string.Empty,
-                        string.Format(UIDefineInfo.GetStringLocalizing("$KeyString:UI_ERROR_pop_38"), (int)koolTime),
+                        string.Format(UIDefineInfo.GetStringLocalizing("$KeyString:UI_ERROR_pop_38"), (int)fCoolTime),
                         null, string.Empty, null, string.Empty, appMgr.E_EffectSoundType.AlertAlarm, string.Empty);
 
                     break;
