@@ -215,11 +215,11 @@ namespace appCommon
 
 			// Every failure shows the raw error code name in the popup, and the searched list is
 			// left as it was.
-			string errorMassage = string.Empty;
+			string errorMessage = string.Empty;
 			switch (packetRecv.m_eErrorCode)
 			{
 				default:
-					errorMassage = string.Format("Fail : {0}", packetRecv.m_eErrorCode.ToString());
+					errorMessage = string.Format("Fail : {0}", packetRecv.m_eErrorCode.ToString());
 
 					break;
 			}
@@ -227,7 +227,7 @@ namespace appCommon
 			appLog.LogError("에러코드 : " + packetRecv.m_eErrorCode);
 			
 			
-			utilSingleTon<appUIMgr>.Instance.AttachPopupUI(null, "$KeyString:UI_Pop_title_2", errorMassage, null, string.Empty, null, string.Empty, E_EffectSoundType.AlertAlarm);
+			utilSingleTon<appUIMgr>.Instance.AttachPopupUI(null, "$KeyString:UI_Pop_title_2", errorMessage, null, string.Empty, null, string.Empty, E_EffectSoundType.AlertAlarm);
 			return;
 		}
 	}
@@ -373,11 +373,11 @@ namespace appCommon
 				}
 				else
 				{
-					string errorMassage = string.Empty;
+					string errorMessage = string.Empty;
 					switch (packetRecv.m_eErrorCode)
 					{
 						default:
-							errorMassage = string.Format("Fail : {0}", packetRecv.m_eErrorCode.ToString());
+							errorMessage = string.Format("Fail : {0}", packetRecv.m_eErrorCode.ToString());
 							// 선수 선발 단계에서 담당한 감독에게서
 							// 검색한 목록에 있는 해당 선수 선발 제한 15명 초과하면
 							// 추가로 선수를 선발 시도 할 경우 에러 코드가 온다.
@@ -387,7 +387,7 @@ namespace appCommon
 				
 					appLog.LogError("에러코드 : " + packetRecv.m_eErrorCode);
 				
-					utilSingleTon<appUIMgr>.Instance.AttachPopupUI(null, "$KeyString:UI_Pop_title_2", errorMassage, null, string.Empty, null, string.Empty, E_EffectSoundType.AlertAlarm);
+					utilSingleTon<appUIMgr>.Instance.AttachPopupUI(null, "$KeyString:UI_Pop_title_2", errorMessage, null, string.Empty, null, string.Empty, E_EffectSoundType.AlertAlarm);
 				}
 				return;
 			}
