@@ -113,9 +113,9 @@ public class WorldTourUIPopupFormation : MonoBehaviour
         GKAbilityValueLabel.text = ((int)enemyTeamInfo.m_stPlayerAvgCategory.m_fGkAvg).ToString();
 
         ushort usTourLevel = (ushort)utilSingleTon<WorldTourDataMgr>.Instance.m_pWorldTourUI.m_eLevelType;
-        ushort usLeagueindex = utilSingleTon<WorldTourDataMgr>.Instance.m_pWorldTourUI.m_usSelectLeagueIndex;
-        ushort usTeamindex = utilSingleTon<WorldTourDataMgr>.Instance.m_pWorldTourUI.m_usSelectTeamIndex;
-        hdSingleTourTeam hdTeam = utilSingleTon<WorldTourDataMgr>.Instance.GetLeagueTeam(usTourLevel, usLeagueindex, usTeamindex);
+        ushort usLeagueIndex = utilSingleTon<WorldTourDataMgr>.Instance.m_pWorldTourUI.m_usSelectLeagueIndex;
+        ushort usTeamIndex = utilSingleTon<WorldTourDataMgr>.Instance.m_pWorldTourUI.m_usSelectTeamIndex;
+        hdSingleTourTeam hdTeam = utilSingleTon<WorldTourDataMgr>.Instance.GetLeagueTeam(usTourLevel, usLeagueIndex, usTeamIndex);
 
         hdTactcis_Formation hdFormation = null;
         var tacticsData = utilSingleTon<theManagerBaseData>.Instance.GetTableData(TTYPE.eData_Tactics_Formation);
