@@ -50,22 +50,22 @@ public class WorldTourUIPopupTeamInfo : MonoBehaviour
         TourTeamLabel.text = WorldTourUI.GetStringTourTeamNameFix(enemyTeamInfo.m_stTeamInfoBasic.m_strTeamName);
 
         ushort usTourLevel = (ushort)utilSingleTon<WorldTourDataMgr>.Instance.m_pWorldTourUI.m_eLevelType;
-        ushort usLeagueindex = utilSingleTon<WorldTourDataMgr>.Instance.m_pWorldTourUI.m_usSelectLeagueIndex;
-        ushort usTeamindex = utilSingleTon<WorldTourDataMgr>.Instance.m_pWorldTourUI.m_usSelectTeamIndex;
+        ushort usLeagueIndex = utilSingleTon<WorldTourDataMgr>.Instance.m_pWorldTourUI.m_usSelectLeagueIndex;
+        ushort usTeamIndex = utilSingleTon<WorldTourDataMgr>.Instance.m_pWorldTourUI.m_usSelectTeamIndex;
 
 
         long nMoney;
         int nExp;
         // The same out variables are reused for each result, so every pair of labels must be
         // written before the next call.
-        utilSingleTon<WorldTourDataMgr>.Instance.GetRewardMatch(usTourLevel, usLeagueindex, usTeamindex, (ushort)ResultTeamMatchInfo.eRESULT_WIN, out nMoney, out nExp);
+        utilSingleTon<WorldTourDataMgr>.Instance.GetRewardMatch(usTourLevel, usLeagueIndex, usTeamIndex, (ushort)ResultTeamMatchInfo.eRESULT_WIN, out nMoney, out nExp);
         WinnerMoneyLabel.text = string.Format("$ {0}", UIDefineInfo.GetUIMoney(nMoney,true));
         // Exp goes through the money formatter too.
         WinnerExpLabel.text = string.Format("+{0}", UIDefineInfo.GetUIMoney(nExp, true));
-        utilSingleTon<WorldTourDataMgr>.Instance.GetRewardMatch(usTourLevel, usLeagueindex, usTeamindex, (ushort)ResultTeamMatchInfo.eRESULT_DRAW, out nMoney, out nExp);
+        utilSingleTon<WorldTourDataMgr>.Instance.GetRewardMatch(usTourLevel, usLeagueIndex, usTeamIndex, (ushort)ResultTeamMatchInfo.eRESULT_DRAW, out nMoney, out nExp);
         DrawMoneyLabel.text = string.Format("$ {0}", UIDefineInfo.GetUIMoney(nMoney, true));
         DrawExpLabel.text = string.Format("+{0}", UIDefineInfo.GetUIMoney(nExp, true));
-        utilSingleTon<WorldTourDataMgr>.Instance.GetRewardMatch(usTourLevel, usLeagueindex, usTeamindex, (ushort)ResultTeamMatchInfo.eRESULT_LOSE, out nMoney, out nExp);
+        utilSingleTon<WorldTourDataMgr>.Instance.GetRewardMatch(usTourLevel, usLeagueIndex, usTeamIndex, (ushort)ResultTeamMatchInfo.eRESULT_LOSE, out nMoney, out nExp);
         LoseMoneyLabel.text = string.Format("$ {0}", UIDefineInfo.GetUIMoney(nMoney, true));
         LoseExpLabel.text = string.Format("+{0}", UIDefineInfo.GetUIMoney(nExp, true));
 
@@ -85,12 +85,12 @@ public class WorldTourUIPopupTeamInfo : MonoBehaviour
         UIEventListener.Get(CloseButton).onClick = OnClickCloseButton;
 
         ushort usTourLevel;
-        ushort usLeagueindex;
-        ushort usTeamindex;
+        ushort usLeagueIndex;
+        ushort usTeamIndex;
         // Kick-off availability uses the data manager's current indices, not the UI selection used
         // for the rewards.
-        utilSingleTon<WorldTourDataMgr>.Instance.GetCurrentIndex(out usTourLevel, out usLeagueindex, out usTeamindex);
-        hdSingleTourTeam hdTeam = utilSingleTon<WorldTourDataMgr>.Instance.GetLeagueTeam(usTourLevel, usLeagueindex, usTeamindex);
+        utilSingleTon<WorldTourDataMgr>.Instance.GetCurrentIndex(out usTourLevel, out usLeagueIndex, out usTeamIndex);
+        hdSingleTourTeam hdTeam = utilSingleTon<WorldTourDataMgr>.Instance.GetLeagueTeam(usTourLevel, usLeagueIndex, usTeamIndex);
 
         // Kick-off is allowed only when the team is unlocked and no live world tour match or
         // play-team entry exists.
