@@ -1367,7 +1367,7 @@ public class WorldTourUIAnimation : MonoBehaviour
 
         // Result codes 1, 2 and 3 are win, draw and lose, matching the order of the label
         // arguments.
-        utilCommon.utilSingleTon<WorldTourDataMgr>.Instance.GetRewardMatch(usDifficultyIndex, usLeagueIndex, usTeamIndex, 1, out lRewardMoney, out iRewardExp);
+        utilCommon.utilSingleTon<WorldTourDataMgr>.Instance.GetRewardMatch(usDifficultyIndex, usLeagueIndex, usTeamIndex, (ushort)ResultTeamMatchInfo.eRESULT_WIN, out lRewardMoney, out iRewardExp);
         lblWinMoney.text = string.Format("$ {0}", UIDefineInfo.GetUIMoney(lRewardMoney, true));
         lblWinExp.text = string.Format("+{0}", UIDefineInfo.GetUIMoney(iRewardExp, true));
 
@@ -1376,7 +1376,7 @@ public class WorldTourUIAnimation : MonoBehaviour
         sprWinExp.transform.localPosition = new Vector3(-fTotalSizeX / 2f, sprWinExp.transform.localPosition.y, sprWinExp.transform.localPosition.z);
         lblWinExp.transform.localPosition = new Vector3(sprWinExp.transform.localPosition.x + fSpriteSizeX + 4f, lblWinExp.transform.localPosition.y, lblWinExp.transform.localPosition.z);
 
-        utilCommon.utilSingleTon<WorldTourDataMgr>.Instance.GetRewardMatch(usDifficultyIndex, usLeagueIndex, usTeamIndex, 2, out lRewardMoney, out iRewardExp);
+        utilCommon.utilSingleTon<WorldTourDataMgr>.Instance.GetRewardMatch(usDifficultyIndex, usLeagueIndex, usTeamIndex, (ushort)ResultTeamMatchInfo.eRESULT_DRAW, out lRewardMoney, out iRewardExp);
         lblDrawMoney.text = string.Format("$ {0}", UIDefineInfo.GetUIMoney(lRewardMoney, true));
         lblDrawExp.text = string.Format("+{0}", UIDefineInfo.GetUIMoney(iRewardExp, true));
 
@@ -1385,7 +1385,7 @@ public class WorldTourUIAnimation : MonoBehaviour
         sprDrawExp.transform.localPosition = new Vector3(-fTotalSizeX / 2f, sprDrawExp.transform.localPosition.y, sprDrawExp.transform.localPosition.z);
         lblDrawExp.transform.localPosition = new Vector3(sprDrawExp.transform.localPosition.x + fSpriteSizeX + 4f, lblDrawExp.transform.localPosition.y, lblDrawExp.transform.localPosition.z);
 
-        utilCommon.utilSingleTon<WorldTourDataMgr>.Instance.GetRewardMatch(usDifficultyIndex, usLeagueIndex, usTeamIndex, 3, out lRewardMoney, out iRewardExp);
+        utilCommon.utilSingleTon<WorldTourDataMgr>.Instance.GetRewardMatch(usDifficultyIndex, usLeagueIndex, usTeamIndex, (ushort)ResultTeamMatchInfo.eRESULT_LOSE, out lRewardMoney, out iRewardExp);
         lblLoseMoney.text = string.Format("$ {0}", UIDefineInfo.GetUIMoney(lRewardMoney, true));
         lblLoseExp.text = string.Format("+{0}", UIDefineInfo.GetUIMoney(iRewardExp, true));
 
