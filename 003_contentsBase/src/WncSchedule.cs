@@ -32,8 +32,8 @@ public class WncSchedule : MonoBehaviour {
 
         T_MINIDATETIME tmSt = new T_MINIDATETIME();
         DateTime now = DateTime.Now;
-        T_MINIDATETIME nowst;
-        T_MINIDATETIME.Datetime2Minidate(ref now, out nowst);
+        T_MINIDATETIME tmNow;
+        T_MINIDATETIME.Datetime2Minidate(ref now, out tmNow);
 
 
 
@@ -48,7 +48,7 @@ public class WncSchedule : MonoBehaviour {
         T_stSeasonInfo stSeasonInfo = pMainData.GetCurrentSeasonInfo();
         // The device clock is converted to server time before it is compared, because the stage
         // times are built from the server-side season creation time.
-        nowst = pMainData.GetServer(nowst);
+        tmNow = pMainData.GetServer(tmNow);
 
         dataCommon.dataLinkBase table = theManagerBaseData.Instance.GetTableData(TTYPE.eData_Competition_Stage_Time);
         List<dataCommon.IBaseData> data = table.GetLinked();
@@ -78,16 +78,16 @@ public class WncSchedule : MonoBehaviour {
                 tmEndStage.SetnMinute(Convert.ToUInt32(endTimeParts[1]));
 
 
-                appLog.Log("tmStartStage : " + tmStartStage.AsString() + ", TmCurrentDate : " + nowst.AsString() + ", tmEndStage : " + tmEndStage.AsString());
+                appLog.Log("tmStartStage : " + tmStartStage.AsString() + ", TmCurrentDate : " + tmNow.AsString() + ", tmEndStage : " + tmEndStage.AsString());
 
                 // A stage counts as current when the server time lies in its half-open window,
                 // from start inclusive to end exclusive.
-                if (tmStartStage <= nowst && tmEndStage > nowst)
+                if (tmStartStage <= tmNow && tmEndStage > tmNow)
                 {
                     usCurrStageindex = pTable.m_usStageIdx;
                     break;
                 }
-                else if (tmSt <= nowst && tmStartStage > nowst)
+                else if (tmSt <= tmNow && tmStartStage > tmNow)
                 {
                     usCurrStageindex = pTable.m_usStageIdx;
                     break;
