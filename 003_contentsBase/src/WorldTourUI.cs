@@ -778,9 +778,9 @@ public class WorldTourUI : MonoBehaviour {
 		{                
 			int iSec = (int)(dbSecondsLeft % 60);
 			int iMin = (int)(dbSecondsLeft /60 % 60);
-			int iHou = (int)(dbSecondsLeft / 3600); 
+			int iHour = (int)(dbSecondsLeft / 3600); 
 
-			TicketChargingTimerLabel.text = string.Format("{0:D2}:{1:D2}:{2:D2}", iHou, iMin, iSec);
+			TicketChargingTimerLabel.text = string.Format("{0:D2}:{1:D2}:{2:D2}", iHour, iMin, iSec);
 			// This runs once a second from coTimerTicket. On the exact zero second the local count
 			// goes up by one, and the update time moves forward by one interval, so the next
 			// countdown starts from there.
