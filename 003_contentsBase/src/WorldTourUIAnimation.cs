@@ -576,14 +576,14 @@ public class WorldTourUIAnimation : MonoBehaviour
                 // Each minute moves a goal marker down by 290 divided by the match length. With a
                 // 90-minute match that is about 3.22 per minute, so a goal at minute 45 sits about
                 // 145 below the bar's top.
-                float fTimeGab = (m_con_fReviewBarMaxSize / appMatch.MatchDefine.con_MatchTimeGeneralMinute);
+                float fSizePerMinute = (m_con_fReviewBarMaxSize / appMatch.MatchDefine.con_MatchTimeGeneralMinute);
                 // The zero-padded two-digit index is parsed back in coReviewMatchResult to find
                 // the last item. It only works for up to 100 goals.
                 ui.gameObject.name = string.Format("item_{0:D2}_{1}", iCount, item.m_iGameMin);
                 // Home markers sit left of the bar and away markers sit right of it.
                 float fPositionX = item.m_bHome ? -29 : 2;
                 ui.transform.localPosition = new Vector3(ResultBarSprite.transform.parent.localPosition.x + fPositionX,
-                                                         ResultBarSprite.transform.parent.localPosition.y - (fTimeGab * item.m_iGameMin), ui.transform.localPosition.z);
+                                                         ResultBarSprite.transform.parent.localPosition.y - (fSizePerMinute * item.m_iGameMin), ui.transform.localPosition.z);
                 ui.SetData(item);
                 ui.gameObject.SetActive(false);
 
