@@ -49,16 +49,16 @@ namespace appCommon
                 }
             }
 
-            appDataCoach nextMatch = (appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Coach, 0);
-            if (null == nextMatch)
+            appDataCoach pCoachData = (appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Coach, 0);
+            if (null == pCoachData)
             {
                 appLog.LogError("appDataNextMatch 정보가 없습니다.");
                 return;
             }
             // The earlier search result is cleared before the new reply is loaded. Without this,
             // entries from a previous search would mix with this one.
-            nextMatch.ClearCaochFriendSearch();
-            nextMatch.InitializeData(cpt_friend_ub_rs_search);
+            pCoachData.ClearCaochFriendSearch();
+            pCoachData.InitializeData(cpt_friend_ub_rs_search);
 
             // An empty target name marks a bulk search that was sent as several requests. Each
             // reply lowers m_nSendPacketCount, and the loading page is removed and the invite list
@@ -66,8 +66,8 @@ namespace appCommon
             // up.
             if (string.Empty == cpt_friend_ub_rs_search.m_strTargetTeamName)
             {
-                --nextMatch.m_nSendPacketCount;
-                if (0 == nextMatch.m_nSendPacketCount)
+                --pCoachData.m_nSendPacketCount;
+                if (0 == pCoachData.m_nSendPacketCount)
                 {
                     UIDefineInfo.RemoveLoadingPage();
                     appUIMgr.Instance.GetUI(eUIType.Friend).GetComponent<Friend>().comFriendInvite.SetData();
@@ -194,8 +194,8 @@ namespace appCommon
 
                 if (null != newFriend)
                 {
-                    appDataCoach nextMatch = (appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Coach, 0);
-                    if (null == nextMatch)
+                    appDataCoach pCoachData = (appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Coach, 0);
+                    if (null == pCoachData)
                     {
                         appLog.LogError("appDataNextMatch 정보가 없습니다.");
                         return;
@@ -203,19 +203,19 @@ namespace appCommon
                     // The friend is marked as offered before it is added to the request list, so
                     // that list can tell outgoing offers apart from other join types.
                     newFriend.m_infoFriend.m_eFriendJoinType = eFriendJoinType.eFriendJoinType_Offer;
-                    nextMatch.m_listCoachFriendRequest.Add(newFriend);
+                    pCoachData.m_listCoachFriendRequest.Add(newFriend);
                 }
                 else
                 {
-                    appDataCoach nextMatch = (appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Coach, 0);
-                    if (null == nextMatch)
+                    appDataCoach pCoachData = (appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Coach, 0);
+                    if (null == pCoachData)
                     {
                         appLog.LogError("appDataNextMatch 정보가 없습니다.");
                         return;
                     }
-                    CCoachFriend ccoachFriend = nextMatch.m_listCoachFriendSearch[0];
+                    CCoachFriend ccoachFriend = pCoachData.m_listCoachFriendSearch[0];
                     ccoachFriend.m_infoFriend.m_eFriendJoinType = eFriendJoinType.eFriendJoinType_Offer;
-                    nextMatch.m_listCoachFriendRequest.Add(ccoachFriend);
+                    pCoachData.m_listCoachFriendRequest.Add(ccoachFriend);
                 }
 
                 // The search popup is closed only after the request list has been updated.
@@ -229,14 +229,14 @@ namespace appCommon
 
                 if (null != newFriend)
                 {
-                    appDataCoach nextMatch = (appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Coach, 0);
-                    if (null == nextMatch)
+                    appDataCoach pCoachData = (appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Coach, 0);
+                    if (null == pCoachData)
                     {
                         appLog.LogError("appDataNextMatch 정보가 없습니다.");
                         return;
                     }
                     newFriend.m_infoFriend.m_eFriendJoinType = eFriendJoinType.eFriendJoinType_Offer;
-                    nextMatch.m_listCoachFriendRequest.Add(newFriend);
+                    pCoachData.m_listCoachFriendRequest.Add(newFriend);
                 }
                 else
                 {
@@ -351,8 +351,8 @@ namespace appCommon
                     appConfig.SetConfig(appConfig.E_ConfigType.FriendCount, packetRecv.m_vecFriend.Length());
                 }
 
-                appDataCoach nextMatch = (appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Coach, 0);
-                if (null == nextMatch)
+                appDataCoach pCoachData = (appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Coach, 0);
+                if (null == pCoachData)
                 {
                     appLog.LogError("appDataNextMatch 정보가 없습니다.");
                     return;
@@ -371,7 +371,7 @@ namespace appCommon
                     newSkilData.m_phdSkill = (hdSkill)theManagerBaseData.Instance.GetBaseData(TTYPE.eData_Skill, infoSkill.m_indexSkill);
                     newFriend.m_listSkill.Add(newSkilData);
                 }
-                nextMatch.m_listCoachFriend.Add(newFriend);
+                pCoachData.m_listCoachFriend.Add(newFriend);
             }
             else
             {
@@ -418,8 +418,8 @@ namespace appCommon
                 }
             }
 
-            appDataCoach nextMatch = (appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Coach, 0);
-            if (null == nextMatch)
+            appDataCoach pCoachData = (appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Coach, 0);
+            if (null == pCoachData)
             {
                 appLog.LogError("appDataNextMatch 정보가 없습니다.");
                 return;
@@ -444,16 +444,16 @@ namespace appCommon
                     return;
                 }
 
-                nextMatch.InitializeData_Google();
+                pCoachData.InitializeData_Google();
             }
             else
             {
-                nextMatch.InitializeData(packetRecv);
+                pCoachData.InitializeData(packetRecv);
             }
 
             // The invited list is rebuilt from scratch on every SNS reply. m_recvPacketOnlyOne or
             // its Facebook vector can be null, and in that case the list stays empty.
-            nextMatch.m_listInviteFriend.Clear();
+            pCoachData.m_listInviteFriend.Clear();
 
             if (null != appDataMgr.Instance.m_recvPacketOnlyOne)
             {
@@ -463,7 +463,7 @@ namespace appCommon
                     {
                         T_stInvitedFacebook invitedFacebook = (T_stInvitedFacebook)appDataMgr.Instance.m_recvPacketOnlyOne.m_vecInvitedFacebook[i];
                         appLog.Log("T_stInvitedFacebook :: m_strSNS_Unique : " + invitedFacebook.m_strSNS_Unique);
-                        nextMatch.m_listInviteFriend.Add(invitedFacebook);
+                        pCoachData.m_listInviteFriend.Add(invitedFacebook);
                     }
                 }
             }
