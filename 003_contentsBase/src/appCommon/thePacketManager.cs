@@ -78,15 +78,15 @@ namespace appCommon
 				return;
 			}
             
-            var pAppDataNextMatch = (appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Coach, 0);
-            if (pAppDataNextMatch == null)
+            var pAppDataCoach = (appDataCoach)theManagerThirdParty.Instance.DataHouse.GetObject((int)eTableData.eTable_Coach, 0);
+            if (pAppDataCoach == null)
 			{
                 appLog.LogError("appDataNextMatch 보낼곳이 없습니다.");
 				return;
 			}
             
             int nDeltaVal = UIDefineInfo.GetSkillXMLDeltaValue(stPacket.m_xmlSkill);
-            appLog.LogWarning("nDeltaValnDeltaVal:  " + nDeltaVal + "   pDataCoach.m_eLoadingGroup : " + pAppDataNextMatch.m_eLoadingGroup);
+            appLog.LogWarning("nDeltaValnDeltaVal:  " + nDeltaVal + "   pDataCoach.m_eLoadingGroup : " + pAppDataCoach.m_eLoadingGroup);
 
 			int indexItem = UIDefineInfo.GetSkillXMLIndexItem(stPacket.m_xmlSkill);
             appLog.Log("indexItem : " + indexItem);
@@ -134,7 +134,7 @@ namespace appCommon
 			// The stamina and injury cases each update one of several screens. The detail screen
 			// is used if it is open. Otherwise the squad screen is used, or else tactics. Training
 			// is updated only when none of those was found.
-			switch (pAppDataNextMatch.m_eLoadingGroup)
+			switch (pAppDataCoach.m_eLoadingGroup)
             {
                 case eSkillLoadingGroup.eSkillLoadingGroup_Stamina:
                     {
@@ -488,7 +488,7 @@ namespace appCommon
 
                 default:
                     {
-                        appLog.LogError("m_eLoadingGroup의 값이 올바르지 않습니다 : " + pAppDataNextMatch.m_eLoadingGroup);                            
+                        appLog.LogError("m_eLoadingGroup의 값이 올바르지 않습니다 : " + pAppDataCoach.m_eLoadingGroup);                            
                     }
                     break;
             }
