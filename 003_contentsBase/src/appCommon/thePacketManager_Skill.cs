@@ -43,8 +43,8 @@ namespace appCommon
                               "   ���밡�� ��ų Ƚ�� : " + packetRecv.m_byUsableSkillCount +
                               "   ������Ʈ �ð� : " + packetRecv.m_dateUsed.AsString() +
                               "   ��ų ���� : " + packetRecv.m_vecSkill.Length());
-            appDataCoach pDataSkill = (appDataCoach)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Coach, 0);
-            if(null == pDataSkill)
+            appDataCoach pDataCoach = (appDataCoach)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Coach, 0);
+            if(null == pDataCoach)
             {
                 appLog.LogError("appDataNextMatch ������ �����ϴ�.");
                 return;
@@ -53,9 +53,9 @@ namespace appCommon
             // The old coach data is cleared before it is rebuilt from the packet, so skills from
             // an earlier load do not remain. Clearing resets the type the skills were asked for, so
             // it is read first.
-            appDataCoach.eDataCoachType eDataCoachType = pDataSkill.m_eDataCoachType;
-            pDataSkill.ClearCoachData();
-            pDataSkill.InitializeData(packetRecv);
+            appDataCoach.eDataCoachType eDataCoachType = pDataCoach.m_eDataCoachType;
+            pDataCoach.ClearCoachData();
+            pDataCoach.InitializeData(packetRecv);
 
             // When the coach data is being loaded for the player's own team info, the team's
             // detail is asked for, and its reply shows the team info prefab. In any other context,
@@ -122,8 +122,8 @@ namespace appCommon
 
             appLog.Log("TradeMgr.Instance.m_byCoachCount : " + utilSingleTon<TradeMgr>.Instance.m_byCoachCount);
 
-            appDataTeamInfoMe pDataSkill = (appDataTeamInfoMe)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamInfoMe, 0);
-            if(null == pDataSkill)
+            appDataTeamInfoMe pDataTeamInfoMe = (appDataTeamInfoMe)utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_TeamInfoMe, 0);
+            if(null == pDataTeamInfoMe)
             {
                 appLog.LogError("appDataTeamInfoMe ������ �����ϴ�.");
                 return;
@@ -131,7 +131,7 @@ namespace appCommon
 
             // The new-skill-point flag is cleared on every successful level-up reply, whether or
             // not the skills in it match local data.
-            pDataSkill.m_bIsNewSkill_Point = false;
+            pDataTeamInfoMe.m_bIsNewSkill_Point = false;
 
             for (int i = 0; i < packetRecv.m_vecSkill.Length(); ++i)
             {
@@ -140,7 +140,7 @@ namespace appCommon
 
                 // An unknown skill index is only logged and its local data is left untouched.
                 // Achievement checks below still run on the reported level.
-                if (!pDataSkill.m_pCoachData.m_dicSkill.TryGetValue(stSkillInfo.m_indexSkill, out skillData))
+                if (!pDataTeamInfoMe.m_pCoachData.m_dicSkill.TryGetValue(stSkillInfo.m_indexSkill, out skillData))
                 {
                     appLog.LogError("��ų ������ ������ ���� ���� !!");
                     appLog.LogError("���� ��ų���� :: m_byIsUsable : " + stSkillInfo.m_byIsUsable +
@@ -202,8 +202,8 @@ namespace appCommon
 
             // m_usSavePacketNum counts the save replies still pending. The screen refresh and
             // loading page removal happen only once the last one arrives.
-            --pDataSkill.m_usSavePacketNum;
-            if (0 == pDataSkill.m_usSavePacketNum)
+            --pDataTeamInfoMe.m_usSavePacketNum;
+            if (0 == pDataTeamInfoMe.m_usSavePacketNum)
             {
                 GameObject goUI = utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.TeamInfoMe);
                 TeamInfoMe teamInfoMe = goUI.GetComponent<TeamInfoMe>();
@@ -344,8 +344,8 @@ namespace appCommon
             // m_vecUsableSkill in whatever order the packet holds.
             SetSortSkill(packetRecv);
 
-            appDataCoach pDataSkill = (appDataCoach)(utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Coach, 0));
-            if (null == pDataSkill)
+            appDataCoach pDataCoach = (appDataCoach)(utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Coach, 0));
+            if (null == pDataCoach)
             {
                 appLog.LogError("appDataCoach ������ �����ϴ�.");
                 return;
@@ -353,14 +353,14 @@ namespace appCommon
 
             // Only the friend part of the coach data is cleared here. The player's own skills
             // loaded by the load-mine reply are kept.
-            pDataSkill.ClearCoachFriend();
-            pDataSkill.InitializeData(packetRecv);
-            pDataSkill.RecvPaketData(packetRecv);
+            pDataCoach.ClearCoachFriend();
+            pDataCoach.InitializeData(packetRecv);
+            pDataCoach.RecvPaketData(packetRecv);
 
             // The coach prefab is added only when the coach data asks for it. If the player detail
             // screen is open, the prefab attaches there with a -100 offset. Otherwise it opens on
             // its own with a -400 offset.
-            if (true == pDataSkill.m_bCoachPrefabAdd)
+            if (true == pDataCoach.m_bCoachPrefabAdd)
             {
                 GameObject goUI = utilSingleTon<appUIMgr>.Instance.GetUI(eUIType.PlayerDetailInfo);
                 if (null != goUI)
