@@ -112,7 +112,7 @@ public class WorldTourUIAnimation : MonoBehaviour
     int iHomeGoal;
     int iAwayGoal;
 
-    WorldTourUI.SceneType eWorldTourSenenType;
+    WorldTourUI.SceneType eWorldTourSceneType;
 
     System.DateTime m_TimeWaitMatch;
     int iHomeGoalCount;
@@ -145,7 +145,7 @@ public class WorldTourUIAnimation : MonoBehaviour
 
     public void SetData(WorldTourUI.SceneType eSceneType)
     {
-        eWorldTourSenenType = eSceneType;
+        eWorldTourSceneType = eSceneType;
 
         InitializeUI();
 
@@ -717,11 +717,11 @@ public class WorldTourUIAnimation : MonoBehaviour
     {
         // The header fades and slides in after 2 seconds in the preview and after 1 second in the
         // review, both scaled by the rate.
-        if (eWorldTourSenenType == WorldTourUI.SceneType.MatchInfo_Preview)
+        if (eWorldTourSceneType == WorldTourUI.SceneType.MatchInfo_Preview)
         {
             yield return new WaitForSeconds(fBasicTweenDelay * m_fAnimationTimeRate);
         }
-        else if (eWorldTourSenenType == WorldTourUI.SceneType.MatchInfo_Review)
+        else if (eWorldTourSceneType == WorldTourUI.SceneType.MatchInfo_Review)
         {
             yield return new WaitForSeconds(1f * m_fAnimationTimeRate);
         }
