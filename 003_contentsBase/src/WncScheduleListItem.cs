@@ -769,8 +769,7 @@ public class WncScheduleListItem : MonoBehaviour
 
             utilSingleTon<MatchDataMgr>.Instance.MatchPlayDate = m_ScheduleData.m_timeMatchStart;
             CPT_MATCH_UM_RQ_MATCH_RECORD pTransaction = new CPT_MATCH_UM_RQ_MATCH_RECORD();
-            T_MATCHKEY matchkey = m_ScheduleData.m_keyMatch;
-            pTransaction.m_keyMatch = matchkey;
+            pTransaction.m_keyMatch = m_ScheduleData.m_keyMatch;
             pTransaction.m_keyRoute = pLoginData.m_serialUser;
 
             // The request goes to the schedule server that holds this match, chosen by
