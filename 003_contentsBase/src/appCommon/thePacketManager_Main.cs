@@ -96,8 +96,7 @@ namespace appCommon
                         // item.
                         if (TopNotice.listComItem.Count > 0)
                         {
-                            TopNoticeItem NoticeItem = TopNotice.listComItem[0];
-                            NoticeItem.SetData(TopNotice.eTopNoticeType.Notice, pMainData.m_strScrollNotice);
+                            TopNotice.listComItem[0].SetData(TopNotice.eTopNoticeType.Notice, pMainData.m_strScrollNotice);
                         }
                     }
                 }
