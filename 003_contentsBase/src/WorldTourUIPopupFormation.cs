@@ -27,7 +27,7 @@ public class WorldTourUIPopupFormation : MonoBehaviour
         int iIdx = 0;
 
         // childsize check
-        bool bPlayerCountMax = ListGroup.transform.childCount == 11;
+        bool bPlayerCountMax = ListGroup.transform.childCount == appMatch.MatchDefine.con_iStarterPlayers;
         // An existing full set of 11 cards is reused in place. Any other non-zero count is
         // destroyed and rebuilt. Destroy is deferred, so the old children still exist during this
         // frame.
