@@ -31,7 +31,7 @@ public partial class thePacketManager : netPacketDispatcher {
 
 		// On an error the send flag at the next step is not cleared, unlike the nation handler,
 		// which clears it before checking the error code.
-		if( 0 != packetRecv.m_eErrorCode )
+		if( ERRORCODE_PACKET.ERRORCODE_SUCCESS != packetRecv.m_eErrorCode )
 		{
 			appLog.LogError("CPT_RANK_UB_RS_TEAM_RANK : 에러코드 : "+packetRecv.m_eErrorCode);
 
@@ -397,7 +397,7 @@ public partial class thePacketManager : netPacketDispatcher {
 		// This flag is cleared before the error check, so a failed request still allows a new one.
 		utilSingleTon<RankHistoryMgr>.Instance.bSendPacketCheck = false;
 		
-		if( 0 != packetRecv.m_eErrorCode )
+		if( ERRORCODE_PACKET.ERRORCODE_SUCCESS != packetRecv.m_eErrorCode )
 		{
 			appLog.Log("CPT_RANK_UB_RS_NATION : 에러코드 : "+packetRecv.m_eErrorCode);
 
@@ -505,7 +505,7 @@ public partial class thePacketManager : netPacketDispatcher {
 		
 		// The error check comes before clearing the send flag, so after an error the flag stays
 		// set.
-		if( 0 != packetRecv.m_eErrorCode )
+		if( ERRORCODE_PACKET.ERRORCODE_SUCCESS != packetRecv.m_eErrorCode )
 		{
 			appLog.LogError("CPT_RANK_UB_RS_TEAM_HALLOFFAME : 에러코드 : "+packetRecv.m_eErrorCode);
 
