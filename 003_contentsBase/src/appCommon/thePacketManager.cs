@@ -526,7 +526,7 @@ namespace appCommon
 
             // An error code of zero is treated as success. The two "no notice" codes are normal
             // outcomes, so they are only logged and show no error popup.
-            if(recvPacket.m_eErrorCode != 0)
+            if(recvPacket.m_eErrorCode != ERRORCODE_PACKET.ERRORCODE_SUCCESS)
             {
                 switch ((int)recvPacket.m_eErrorCode)
                 {
