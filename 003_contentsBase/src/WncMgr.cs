@@ -254,13 +254,13 @@ public class WncMgr : utilCommon.utilSingleTon< WncMgr >
     }
 
     //순위 그룹 관련 Clear
-    public void NationRankGroupClear( ushort usIndex, ushort num )
+    public void NationRankGroupClear( ushort usIndex, ushort usGroupIndex )
     {
         // Removes one group from the stage; once the stage has no groups left, the stage entry
         // itself goes, so both maps drop empty stages.
         if( m_DicStandingGameStageRank.ContainsKey( usIndex ) != false )
         {
-            m_DicStandingGameStageRank[ usIndex ].Remove( num );
+            m_DicStandingGameStageRank[ usIndex ].Remove( usGroupIndex );
 
             if( m_DicStandingGameStageRank[ usIndex ].m_DicStandingGameRank.Count == 0 )
                 m_DicStandingGameStageRank.Remove( usIndex );
@@ -268,17 +268,17 @@ public class WncMgr : utilCommon.utilSingleTon< WncMgr >
 
         if( m_DicStandingRankDataTimeCheck.ContainsKey( usIndex ) != false )
         {
-            m_DicStandingRankDataTimeCheck[ usIndex ].Remove( num );
+            m_DicStandingRankDataTimeCheck[ usIndex ].Remove( usGroupIndex );
 
             if( m_DicStandingRankDataTimeCheck[ usIndex ].m_DicCasingList.Count == 0 )
                 m_DicStandingRankDataTimeCheck.Remove( usIndex );
         }
     }
 
-    public CasingData GetWncRankingCasingData( ushort usIndex, ushort num )
+    public CasingData GetWncRankingCasingData( ushort usIndex, ushort usGroupIndex )
     {
         if( m_DicStandingRankDataTimeCheck.ContainsKey( usIndex ) != false )
-            return m_DicStandingRankDataTimeCheck[ usIndex ].GetData( num );
+            return m_DicStandingRankDataTimeCheck[ usIndex ].GetData( usGroupIndex );
         else
             return null;
     }
