@@ -372,9 +372,9 @@ public class WncApplyCoachNationList : MonoReusableItemSetter
 	}
 
 	// 정렬
-	public void SetFilter( int num ) // 0:국가코인순 1:지원현황 2:지원가능
+	public void SetFilter( int iFilterIndex ) // 0:국가코인순 1:지원현황 2:지원가능
 	{
-		switch( num )
+		switch( iFilterIndex )
 		{
 		case 0:
 			btnNationPointSort.GetComponent<ObjectData>( ).GetObject( 0 ).SetActive( true );
