@@ -195,22 +195,22 @@ public class WorldTourUI : MonoBehaviour {
 	{
 		appUIMgr.Instance.m_eBeforeUIType = eUIType.WorldTour;
 
+		ushort t_DifficultyLevel;
 		ushort t_LeagueIndex;
-		ushort t_TeamLevelIndex;
 		ushort t_TeamIndex;
-		WorldTourDataMgr.Instance.SetIndexDifficultyLeagueFormLastClearTeam(out t_LeagueIndex, out t_TeamLevelIndex, out t_TeamIndex);
+		WorldTourDataMgr.Instance.SetIndexDifficultyLeagueFormLastClearTeam(out t_DifficultyLevel, out t_LeagueIndex, out t_TeamIndex);
 
 		m_eSceneType = SceneType.LeagueLevel;
 
 		// The first out value is cast straight to LevelType, where 1 to 4 mean Easy to Hell and 0
 		// is None.
-		m_eLevelType = (LevelType)t_LeagueIndex;
+		m_eLevelType = (LevelType)t_DifficultyLevel;
 		m_eMapType = MapType.Map;
 
 		// The side menu must hold the same level type before SetWorldTourUI runs.
 		SideWindowScript.SideMenuScript.m_eMenuLevelType = m_eLevelType;
 
-		m_usSelectLeagueIndex = t_TeamLevelIndex;
+		m_usSelectLeagueIndex = t_LeagueIndex;
 		m_usSelectTeamIndex = t_TeamIndex;
 
 		UIEventListener.Get(MatchStateButton.gameObject).onClick = MatchStateButtonClick;
@@ -955,8 +955,8 @@ public class WorldTourUI : MonoBehaviour {
         {
             appLog.LogWarning("OnSendPacketWorldTourOffer : " + string.Format("iUsablePlayers : {0} iMinCntPlayerForNormalGame : {1}", iUsablePlayers, iMinCntPlayerForNormalGame));
             
-			ushort t_Index;
 			ushort t_DifficultyLevel;
+			ushort t_LeagueIndex;
 			ushort t_TeamIndex;
 			
 			// In the review scene, the offer targets the team of the last match. In every other
@@ -964,14 +964,14 @@ public class WorldTourUI : MonoBehaviour {
 			if(WorldTourDataMgr.Instance.m_pWorldTourUI.m_eSceneType == SceneType.MatchInfo_Review)
 			{
 				T_stSingleTourPlayTeamInfo pRecordTourTeam = WorldTourDataMgr.Instance.GetCheckWorldTourLastMatchFromPlayTeamInfo();
-				WorldTourDataMgr.Instance.GetIndexTeamIndexData(pRecordTourTeam.m_nLeagueTeamIndex, out t_Index , out t_DifficultyLevel, out t_TeamIndex);
+				WorldTourDataMgr.Instance.GetIndexTeamIndexData(pRecordTourTeam.m_nLeagueTeamIndex, out t_DifficultyLevel , out t_LeagueIndex, out t_TeamIndex);
 			}
 			else
             {   
-			    WorldTourDataMgr.Instance.GetCurrentIndex(out t_Index, out t_DifficultyLevel, out t_TeamIndex);
+			    WorldTourDataMgr.Instance.GetCurrentIndex(out t_DifficultyLevel, out t_LeagueIndex, out t_TeamIndex);
             }
 			
-		    WorldTourDataMgr.Instance.SendPacketWorldTourOffer(t_Index, t_DifficultyLevel, t_TeamIndex, usItemIndex);
+		    WorldTourDataMgr.Instance.SendPacketWorldTourOffer(t_DifficultyLevel, t_LeagueIndex, t_TeamIndex, usItemIndex);
 		}
 	}
 	#endregion
