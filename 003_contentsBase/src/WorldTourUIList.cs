@@ -118,8 +118,8 @@ public class WorldTourUIList : MonoBehaviour
             }
             else
             {
-                ushort usLeagueLevel, usTeamLevel, usTeamIndex;
-                utilSingleTon<WorldTourDataMgr>.Instance.GetIndexTeamIndexData((hdSingleTourTeam)ListData[i], out usLeagueLevel, out usTeamLevel, out usTeamIndex);
+                ushort usDifficulty, usLeagueIndex, usTeamIndex;
+                utilSingleTon<WorldTourDataMgr>.Instance.GetIndexTeamIndexData((hdSingleTourTeam)ListData[i], out usDifficulty, out usLeagueIndex, out usTeamIndex);
 
                 if (usCurrentIndex == usTeamIndex)
                 {
@@ -139,8 +139,8 @@ public class WorldTourUIList : MonoBehaviour
             }
             else
             {
-                ushort usLeagueLevel, usTeamLevel, usTeamIndex;
-                utilSingleTon<WorldTourDataMgr>.Instance.GetIndexTeamIndexData((hdSingleTourTeam)ListData[0], out usLeagueLevel, out usTeamLevel, out usTeamIndex);
+                ushort usDifficulty, usLeagueIndex, usTeamIndex;
+                utilSingleTon<WorldTourDataMgr>.Instance.GetIndexTeamIndexData((hdSingleTourTeam)ListData[0], out usDifficulty, out usLeagueIndex, out usTeamIndex);
                 utilSingleTon<WorldTourDataMgr>.Instance.m_pWorldTourUI.m_usSelectTeamIndexPrev = utilSingleTon<WorldTourDataMgr>.Instance.m_pWorldTourUI.m_usSelectTeamIndex;
                 utilSingleTon<WorldTourDataMgr>.Instance.m_pWorldTourUI.m_usSelectTeamIndex = usTeamIndex;
             }
