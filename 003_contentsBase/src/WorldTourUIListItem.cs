@@ -149,8 +149,8 @@ public class WorldTourUIListItem : MonoBehaviour
             }
         }
 
-        ushort usLeagueLevel, usTeamLevel, usTeamIndex;
-        utilSingleTon<WorldTourDataMgr>.Instance.GetIndexTeamIndexData(hdTeamInfo, out usLeagueLevel, out usTeamLevel, out usTeamIndex);
+        ushort usDifficulty, usLeagueIndex, usTeamIndex;
+        utilSingleTon<WorldTourDataMgr>.Instance.GetIndexTeamIndexData(hdTeamInfo, out usDifficulty, out usLeagueIndex, out usTeamIndex);
         
         // Without a formation matching the team's deck, this returns early. Labels and sprites
         // then keep whatever a previous use of this reused row left in them, apart from the
@@ -165,7 +165,7 @@ public class WorldTourUIListItem : MonoBehaviour
         StateSprite.transform.localPosition = new Vector3(StateSprite.transform.localPosition.x, -45, StateSprite.transform.localPosition.z);
         PointLabel.transform.localPosition = new Vector3(PointLabel.transform.localPosition.x, -45, PointLabel.transform.localPosition.z);
 
-        T_stSingleTourPlayTeamInfo pTeamInfo = utilSingleTon<WorldTourDataMgr>.Instance.GetPlayTeamInfo(usLeagueLevel, usTeamLevel, usTeamIndex);
+        T_stSingleTourPlayTeamInfo pTeamInfo = utilSingleTon<WorldTourDataMgr>.Instance.GetPlayTeamInfo(usDifficulty, usLeagueIndex, usTeamIndex);
         bool bUse = false;
 
         // A team with no play record is usable only if the unlock check passes. Its points stay
@@ -203,14 +203,14 @@ public class WorldTourUIListItem : MonoBehaviour
         SetUsable(bUse);
         
         // The league level from the team's index data is used directly as the difficulty value.
-        float fAverageAbillityPlayers = utilSingleTon<WorldTourDataMgr>.Instance.GetAverageAbillityTourTeamPlayers((WorldTourUI.LevelType)usLeagueLevel, hdTeamInfo);
+        float fAverageAbillityPlayers = utilSingleTon<WorldTourDataMgr>.Instance.GetAverageAbillityTourTeamPlayers((WorldTourUI.LevelType)usDifficulty, hdTeamInfo);
 
         WorldTourUI.SetAverageStarSrptie(ref StarsSprite, utilSingleTon<WorldTourDataMgr>.Instance.AverageForStarShow(fAverageAbillityPlayers));
 
         if (utilSingleTon<WorldTourDataMgr>.Instance.m_pWorldTourUI.m_usSelectTeamIndex == usTeamIndex)
         {
             utilSingleTon<WorldTourDataMgr>.Instance.m_pWorldTourUI.SideWindowScript.SideListScript.SelectedSprite.transform.localPosition = new Vector3(transform.localPosition.x - 2f, transform.localPosition.y + 4f, transform.localPosition.z);
-            utilSingleTon<WorldTourDataMgr>.Instance.m_pWorldTourUI.SideWindowScript.SetBottomInfo(utilSingleTon<WorldTourDataMgr>.Instance.m_pWorldTourUI.m_eSceneType, eLevelType, usTeamLevel);
+            utilSingleTon<WorldTourDataMgr>.Instance.m_pWorldTourUI.SideWindowScript.SetBottomInfo(utilSingleTon<WorldTourDataMgr>.Instance.m_pWorldTourUI.m_eSceneType, eLevelType, usLeagueIndex);
         }
         TeamnameLabel.text = TacticsFormation.m_strTeamName;
         EmblemTextrue.SetTextureRuntime(UIDefineInfo.GetEmblemImage(TacticsFormation.m_indexEmblem));
@@ -305,15 +305,15 @@ public class WorldTourUIListItem : MonoBehaviour
         break;
         case WorldTourUI.SceneType.TeamLevel:
 
-            ushort usLeagueLevel, usTeamLevel, usTeamIndex;
-            utilSingleTon<WorldTourDataMgr>.Instance.GetIndexTeamIndexData((hdSingleTourTeam)m_pData, out usLeagueLevel, out usTeamLevel, out usTeamIndex);
-            appLog.LogWarning(usLeagueLevel + " " + usTeamLevel + " " + usTeamIndex);
+            ushort usDifficulty, usLeagueIndex, usTeamIndex;
+            utilSingleTon<WorldTourDataMgr>.Instance.GetIndexTeamIndexData((hdSingleTourTeam)m_pData, out usDifficulty, out usLeagueIndex, out usTeamIndex);
+            appLog.LogWarning(usDifficulty + " " + usLeagueIndex + " " + usTeamIndex);
 
             appLog.LogWarning("OnClickEvent - " + eSceneType + " : " + usTeamIndex);
             if (utilSingleTon<WorldTourDataMgr>.Instance.m_pWorldTourUI.m_usSelectTeamIndex != usTeamIndex)
             {
                 bool bUse = false;
-                T_stSingleTourPlayTeamInfo pInfo = utilSingleTon<WorldTourDataMgr>.Instance.GetPlayTeamInfo(usLeagueLevel, usTeamLevel, usTeamIndex);
+                T_stSingleTourPlayTeamInfo pInfo = utilSingleTon<WorldTourDataMgr>.Instance.GetPlayTeamInfo(usDifficulty, usLeagueIndex, usTeamIndex);
                 if (null == pInfo)
                 {
                     bUse = utilSingleTon<WorldTourDataMgr>.Instance.GetCheckUnlockTeam((hdSingleTourTeam)m_pData);
