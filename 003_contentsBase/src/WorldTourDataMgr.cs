@@ -298,12 +298,12 @@ public class WorldTourDataMgr : utilSingleTon<WorldTourDataMgr>
     public void GetIndexTeamIndexData(hdSingleTourTeam hdTeamData, out ushort usDifficulty, out ushort usLeagueIndex, out ushort usTeamIndex) {
         this.GetIndexTeamIndexData(hdTeamData.m_nLeagueTeamIndex, out usDifficulty, out usLeagueIndex, out usTeamIndex);
     }
-    public void GetIndexTeamIndexData(int m_nLeagueTeamIndex, out ushort usDifficulty, out ushort usLeagueIndex, out ushort usTeamIndex) {
+    public void GetIndexTeamIndexData(int nLeagueTeamIndex, out ushort usDifficulty, out ushort usLeagueIndex, out ushort usTeamIndex) {
         // Splits a packed index laid out as difficulty * 10000 + league * 100 + team. For example,
         // 20305 gives difficulty 2, league 3, team 5. The value is cast to ushort first, so the
         // packed index must stay within 0..65535, and the league and team parts must each stay
         // below 100.
-        ushort usData = (ushort)m_nLeagueTeamIndex;
+        ushort usData = (ushort)nLeagueTeamIndex;
         ushort usTemp = (ushort)(usData / m_con_usDifficultyIndex);
         usData -= (ushort)(usTemp * m_con_usDifficultyIndex);
 
