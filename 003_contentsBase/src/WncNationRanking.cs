@@ -273,9 +273,9 @@ public class WncNationRanking : MonoBehaviour {
             WncRanking pRanking =
                 utilCommon.utilSingleTon<appMgr.appUIMgr>.Instance.GetUI(appMgr.eUIType.WncRanking).GetComponent<WncRanking>();
             if( pRanking != null ) {
-                UIListMenu pIndex = pRanking.gobNationRankGroup.GetComponentInChildren<UIListMenu>();
-                if( pIndex != null ) {
-                    pIndex.ChangeMainLabel( pnlGroup.m_nGroupIndex - 1 );
+                UIListMenu pGroupMenu = pRanking.gobNationRankGroup.GetComponentInChildren<UIListMenu>();
+                if( pGroupMenu != null ) {
+                    pGroupMenu.ChangeMainLabel( pnlGroup.m_nGroupIndex - 1 );
                 }
             }
         }
