@@ -265,7 +265,7 @@ public class WncNationRanking : MonoBehaviour {
         sendPacket.m_usRowMore = 32;
         // The group stage asks for the group picked on the panel and moves the group menu label to
         // match; the menu is zero-based, so group 1 is label 0.
-        if (6 == sendPacket.m_usStageIdx)
+        if ((ushort)Wnc_Schedule_Index.Round32 == sendPacket.m_usStageIdx)
         {
             sendPacket.m_usGroupNumber = (ushort)pnlGroup.m_nGroupIndex;
 
