@@ -81,7 +81,7 @@ namespace appCommon
             }
 
             MemoryStream hmdMemStream = new MemoryStream(_hmdBytes);
-            long loadledSize = hmdMemStream.Length;
+            long loadedSize = hmdMemStream.Length;
             // Base game data must open successfully before any table objects are created. On
             // failure, the flag is set on theAppMain and the method returns early.
             bool bResultOfLoadHmd = utilSingleTon<contentsBase.theManagerBaseData>.Instance.Method.Open(hmdMemStream);
@@ -99,7 +99,7 @@ namespace appCommon
             appLog.Log(string.Format(
                 "잘일었는가 : HMD 읽기가 완료되었다네. 결과는 {0}, 길이는 {1} KB 일세",
                 bResultOfLoadHmd,
-                loadledSize >> 10));
+                loadedSize >> 10));
 
             appDataLogin pData = (appDataLogin)CreateObject((int)eTableData.eTable_Login, 0, 0);
             if (null != pData)
