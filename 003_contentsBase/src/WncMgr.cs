@@ -500,23 +500,23 @@ public class WncMgr : utilCommon.utilSingleTon< WncMgr >
             m_bScheduleReflash = false;
         }
 
-        T_MINIDATETIME newResetTimeOfuiSchedruleTime = new T_MINIDATETIME();
+        T_MINIDATETIME newResetTimeOfSchedule = new T_MINIDATETIME();
         T_MINIDATETIME curTime;
 
         DateTime now = DateTime.Now;
         T_MINIDATETIME.Datetime2Minidate( ref now, out curTime );
         T_MINIDATETIME NextTime;
         NextTime = T_MINIDATETIME.DateAdd( curTime, 0, 0, 10, 0, 0 );      //10분 더함
-        newResetTimeOfuiSchedruleTime = NextTime;
+        newResetTimeOfSchedule = NextTime;
 
-        List< T_stWorldcupSchedule > uiSchedrulePreList;
+        List< T_stWorldcupSchedule > dayScheduleList;
 
         // Pages for the same day build up under one key, the day string, across repeated
         // responses.
-        if( m_DicDateInScheduleList.TryGetValue( packetRecv.m_day.AsString(), out uiSchedrulePreList ) == false )
+        if( m_DicDateInScheduleList.TryGetValue( packetRecv.m_day.AsString(), out dayScheduleList ) == false )
         {
-            uiSchedrulePreList = new List< T_stWorldcupSchedule >();
-            m_DicDateInScheduleList.Add( packetRecv.m_day.AsString(), uiSchedrulePreList );
+            dayScheduleList = new List< T_stWorldcupSchedule >();
+            m_DicDateInScheduleList.Add( packetRecv.m_day.AsString(), dayScheduleList );
         }
 
         appCommon.appDataMain pMainData = (appCommon.appDataMain)utilCommon.utilSingleTon< netCommon.theManagerThirdParty >.Instance.DataHouse.GetObject( (int)eTableData.eTable_Main, 0L );
@@ -547,7 +547,7 @@ public class WncMgr : utilCommon.utilSingleTon< WncMgr >
 
             // Matches already stored for the day are skipped by match key, so a page that overlaps
             // what is held adds nothing twice and is not sent again for prediction info.
-            T_stWorldcupSchedule pStoredSchedule = uiSchedrulePreList.Find( delegate( T_stWorldcupSchedule obj )
+            T_stWorldcupSchedule pStoredSchedule = dayScheduleList.Find( delegate( T_stWorldcupSchedule obj )
             {
                 // 같은 경기가 추가되려고 한다면 추가하지 않는다.
                 if( obj.m_keyMatch == pWorldcupSchedule.m_keyMatch )
@@ -564,7 +564,7 @@ public class WncMgr : utilCommon.utilSingleTon< WncMgr >
             if( pStoredSchedule != null )
                 continue;
 
-            uiSchedrulePreList.Add( pWorldcupSchedule );
+            dayScheduleList.Add( pWorldcupSchedule );
             newScheduleList.Add( pWorldcupSchedule );
 
             appLog.Log("pWorldcupSchedule - m_usRoundNumber : " + pWorldcupSchedule.m_usRoundNumber + "m_usStageIdx : " + pWorldcupSchedule.m_usStageIdx + ", pWorldcupSchedule.m_usRowNumber : " + pWorldcupSchedule.m_usRowNumber + pWorldcupSchedule.m_timeMatchStart.AsString());
@@ -588,27 +588,27 @@ public class WncMgr : utilCommon.utilSingleTon< WncMgr >
             // 00시에 돌렸을 때 바로 TOP이 보여야하기에, 맨 처음 시간을 구해둔다. 10분
             if( packetRecv.m_usRowNumber == 0 )
             {
-                T_MINIDATETIME newMinidateOfScheschuleItem = pMainData.GetLocalMinidate( pWorldcupSchedule.m_timeMatchStart );
+                T_MINIDATETIME newMinidateOfScheduleItem = pMainData.GetLocalMinidate( pWorldcupSchedule.m_timeMatchStart );
 
                 if( curTime < pWorldcupSchedule.m_timeMatchStart )
                 {
-                    newMinidateOfScheschuleItem = T_MINIDATETIME.DateAdd( newMinidateOfScheschuleItem, 0, 0, -5, 0, 0 );   //5분전
+                    newMinidateOfScheduleItem = T_MINIDATETIME.DateAdd( newMinidateOfScheduleItem, 0, 0, -5, 0, 0 );   //5분전
 
-                    if( curTime < newMinidateOfScheschuleItem )
+                    if( curTime < newMinidateOfScheduleItem )
                     {
-                        if( newResetTimeOfuiSchedruleTime > newMinidateOfScheschuleItem )
-                            newResetTimeOfuiSchedruleTime = newMinidateOfScheschuleItem;
+                        if( newResetTimeOfSchedule > newMinidateOfScheduleItem )
+                            newResetTimeOfSchedule = newMinidateOfScheduleItem;
                     }
                     else
                     {
-                        newResetTimeOfuiSchedruleTime = curTime;
+                        newResetTimeOfSchedule = curTime;
                     }
                 }
             }
         }
 
         // 정렬
-        uiSchedrulePreList.Sort( delegate( T_stWorldcupSchedule obj_a, T_stWorldcupSchedule obj_b )
+        dayScheduleList.Sort( delegate( T_stWorldcupSchedule obj_a, T_stWorldcupSchedule obj_b )
         {
             if( obj_a.m_usRowNumber > obj_b.m_usRowNumber )
                 return 1;
@@ -618,26 +618,26 @@ public class WncMgr : utilCommon.utilSingleTon< WncMgr >
             return 0;
         } );
 
-        RowInfo uiSchedrulePreRowInfo;
+        RowInfo pRowInfo;
 
-        if( m_DicDateInScheduleRowList.TryGetValue( packetRecv.m_day.AsString(), out uiSchedrulePreRowInfo ) == false )
+        if( m_DicDateInScheduleRowList.TryGetValue( packetRecv.m_day.AsString(), out pRowInfo ) == false )
         {
-            uiSchedrulePreRowInfo = new RowInfo();
-            m_DicDateInScheduleRowList.Add( packetRecv.m_day.AsString(), uiSchedrulePreRowInfo );
+            pRowInfo = new RowInfo();
+            m_DicDateInScheduleRowList.Add( packetRecv.m_day.AsString(), pRowInfo );
         }
         //처음 일정 받을때
         if( packetRecv.m_usRowNumber == 0 )
         {
             if( m_DicDateInScheduleResetTimeList.ContainsKey( packetRecv.m_day.AsString() ) == true )
             {
-                m_DicDateInScheduleResetTimeList[ packetRecv.m_day.AsString() ] = newResetTimeOfuiSchedruleTime;
+                m_DicDateInScheduleResetTimeList[ packetRecv.m_day.AsString() ] = newResetTimeOfSchedule;
             }
             else
             {
-                m_DicDateInScheduleResetTimeList.Add( packetRecv.m_day.AsString(), newResetTimeOfuiSchedruleTime );
+                m_DicDateInScheduleResetTimeList.Add( packetRecv.m_day.AsString(), newResetTimeOfSchedule );
             }
 
-            uiSchedrulePreRowInfo.m_usTotalRows = packetRecv.m_usTotalRows;
+            pRowInfo.m_usTotalRows = packetRecv.m_usTotalRows;
             appLog.Log("m_usRowNumber : " + packetRecv.m_usTotalRows.ToString());
         }
 
@@ -646,42 +646,42 @@ public class WncMgr : utilCommon.utilSingleTon< WncMgr >
 
         // An empty day still clears the UI list, because otherwise rows from the previous day
         // would stay on screen.
-        if( uiSchedrulePreList.Count == 0 )
+        if( dayScheduleList.Count == 0 )
         {
             utilCommon.utilSingleTon< appMgr.appUIMgr >.Instance.GetUI( appMgr.eUIType.WncSchedule ).GetComponent< WncSchedule >().m_ScheduleList.ClearData();        //일정을 받았는데 내용이 없다면 어찌해서든 데이터를 지워줘야 한다.
             return;
         }
 
-        uiSchedrulePreRowInfo.m_usUpRows    = uiSchedrulePreList[ 0 ].m_usRowNumber;
-        uiSchedrulePreRowInfo.m_usDownRows  = uiSchedrulePreList[ uiSchedrulePreList.Count -1 ].m_usRowNumber;
+        pRowInfo.m_usUpRows    = dayScheduleList[ 0 ].m_usRowNumber;
+        pRowInfo.m_usDownRows  = dayScheduleList[ dayScheduleList.Count -1 ].m_usRowNumber;
 
-        appLog.LogError("!@#!@#!@#!@3 : " + uiSchedrulePreRowInfo.m_usLastUpRows + ">" + uiSchedrulePreRowInfo.m_usUpRows );
+        appLog.LogError("!@#!@#!@#!@3 : " + pRowInfo.m_usLastUpRows + ">" + pRowInfo.m_usUpRows );
 
         // On the first page the top marker is reset to the current top, so the comparison below
         // does not treat it as a page added above.
         if( packetRecv.m_usRowNumber == 0 )
-            uiSchedrulePreRowInfo.m_usLastUpRows = uiSchedrulePreRowInfo.m_usUpRows;
+            pRowInfo.m_usLastUpRows = pRowInfo.m_usUpRows;
 
 
         //상단에 추가된 리스트인가.
-        if( uiSchedrulePreRowInfo.m_usLastUpRows > uiSchedrulePreRowInfo.m_usUpRows )
+        if( pRowInfo.m_usLastUpRows > pRowInfo.m_usUpRows )
         {
             //맨위로 갱신
-            uiSchedrulePreRowInfo.m_usLastUpRows = uiSchedrulePreRowInfo.m_usUpRows;
-            uiSchedrulePreRowInfo.m_PrevAdd      = true;
-            uiSchedrulePreRowInfo.m_usRowCount   = (ushort)packetRecv.m_vecSchedule.Length();
+            pRowInfo.m_usLastUpRows = pRowInfo.m_usUpRows;
+            pRowInfo.m_PrevAdd      = true;
+            pRowInfo.m_usRowCount   = (ushort)packetRecv.m_vecSchedule.Length();
         }
         else
         {
             //일반 아래로 추가
-            uiSchedrulePreRowInfo.m_PrevAdd      = false;
-            uiSchedrulePreRowInfo.m_usRowCount   = 0;
+            pRowInfo.m_PrevAdd      = false;
+            pRowInfo.m_usRowCount   = 0;
         }
-        appLog.Log( "pRowInfo.m_usLastDownRows : " + uiSchedrulePreRowInfo.m_usLastDownRows + ", pRowInfo.m_usDownRows : " + uiSchedrulePreRowInfo.m_usDownRows );
+        appLog.Log( "pRowInfo.m_usLastDownRows : " + pRowInfo.m_usLastDownRows + ", pRowInfo.m_usDownRows : " + pRowInfo.m_usDownRows );
         // The bottom marker only ever grows, so loading pages above does not shrink it.
-        if( uiSchedrulePreRowInfo.m_usLastDownRows < uiSchedrulePreRowInfo.m_usDownRows )
+        if( pRowInfo.m_usLastDownRows < pRowInfo.m_usDownRows )
         {
-            uiSchedrulePreRowInfo.m_usLastDownRows = uiSchedrulePreRowInfo.m_usDownRows;
+            pRowInfo.m_usLastDownRows = pRowInfo.m_usDownRows;
         }
 
         // 일정을 모두 배치한 다음에 승부예측 정보를 가져온다.
