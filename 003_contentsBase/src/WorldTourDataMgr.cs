@@ -553,9 +553,9 @@ public class WorldTourDataMgr : utilSingleTon<WorldTourDataMgr>
     /// Looks up the goal difference in the winner-rank table and returns the rank of the first row
     /// whose inclusive range contains it. It returns 0 when no row matches.
     /// </summary>
-    public int GetRankFromScore(int iMyTeamScore, int iOtheTeamrScore)
+    public int GetRankFromScore(int iMyTeamScore, int iOtherTeamScore)
     {
-        int iDifferenceFromScore = iMyTeamScore - iOtheTeamrScore;
+        int iDifferenceFromScore = iMyTeamScore - iOtherTeamScore;
         var linkedTable = theManagerBaseData.Instance.GetTableData( TTYPE.eData_SingleTour_WinnerRank );
         foreach (hdSingleTourWinnerRank hdData in linkedTable.GetLinked())
         {
@@ -571,9 +571,9 @@ public class WorldTourDataMgr : utilSingleTon<WorldTourDataMgr>
     /// This uses the same range lookup as GetRankFromScore but returns that row's points. It
     /// returns 0 when nothing matches.
     /// </summary>
-    public int GetPointFromScore(int iMyTeamScore, int iOtheTeamrScore)
+    public int GetPointFromScore(int iMyTeamScore, int iOtherTeamScore)
     {
-        int iDifferenceFromScore = iMyTeamScore - iOtheTeamrScore;
+        int iDifferenceFromScore = iMyTeamScore - iOtherTeamScore;
         var linkedTable = theManagerBaseData.Instance.GetTableData( TTYPE.eData_SingleTour_WinnerRank );
         foreach (hdSingleTourWinnerRank hdData in linkedTable.GetLinked())
         {
@@ -992,11 +992,11 @@ public class WorldTourDataMgr : utilSingleTon<WorldTourDataMgr>
     /// Turns a score into a result code: 3 for a win, 1 for a draw, 0 for a loss. It returns the
     /// index of the first reward row with that code, or 0 if none has it.
     /// </summary>
-    public ushort GetIndexFromScore(int iMyTeamScore, int iOtheTeamrScore)
+    public ushort GetIndexFromScore(int iMyTeamScore, int iOtherTeamScore)
     {
         dataLinkBase linkedTable = theManagerBaseData.Instance.GetTableData(TTYPE.eData_SingleTour_ResultReward);
 
-        int iDifferenceFromScore = iMyTeamScore - iOtheTeamrScore;     //내 점수 - 상대팀 점수
+        int iDifferenceFromScore = iMyTeamScore - iOtherTeamScore;     //내 점수 - 상대팀 점수
         byte cMyResult = 0;                                            //0 패, 1 무, 3 승
 
         if (iDifferenceFromScore > 0)
