@@ -1026,9 +1026,9 @@ public class WorldTourUI : MonoBehaviour {
 		}
 	}
 
-	public static string GetRankSpriteFromScore(int iMyTeamScore, int iOtheTeamrScore)
+	public static string GetRankSpriteFromScore(int iMyTeamScore, int iOtherTeamScore)
 	{
-		int iRank = WorldTourDataMgr.Instance.GetRankFromScore(iMyTeamScore, iOtheTeamrScore);
+		int iRank = WorldTourDataMgr.Instance.GetRankFromScore(iMyTeamScore, iOtherTeamScore);
 		return GetRankSprite(iRank);
 	}
 
