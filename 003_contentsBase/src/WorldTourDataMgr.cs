@@ -834,12 +834,12 @@ public class WorldTourDataMgr : utilSingleTon<WorldTourDataMgr>
         return 0.5f;
     }
 
-    public void GetRewardMatch(int iDiffiCultyLeagueTeamIndex, ushort usResultIndex, out long lMoney, out int iExp)
+    public void GetRewardMatch(int iDifficultyLeagueTeamIndex, ushort usResultIndex, out long lMoney, out int iExp)
     {
         ushort usDifficultyIndex;
         ushort usLeagueIndex;
         ushort usTeamIndex;
-        this.GetIndexTeamIndexData( iDiffiCultyLeagueTeamIndex, out usDifficultyIndex, out usLeagueIndex, out usTeamIndex );
+        this.GetIndexTeamIndexData( iDifficultyLeagueTeamIndex, out usDifficultyIndex, out usLeagueIndex, out usTeamIndex );
         this.GetRewardMatch(usDifficultyIndex, usLeagueIndex, usTeamIndex, usResultIndex, out lMoney, out iExp);
     }
 
