@@ -190,9 +190,9 @@ namespace appCommon
                                     m_dataAuction.m_dateLastFind = ScoutAuctionInfoList[nCnt].m_dateLastFind;
                                     m_dataAuction.m_byMaxBettingCount = ScoutAuctionInfoList[nCnt].m_byMaxBettingCount;
 
-                                    GameObject WaiteTimer = (GameObject)Resources.Load("prefabs/Popup/pfb_Popup_Time");
+                                    GameObject pWaitTimerPrefab = (GameObject)Resources.Load("prefabs/Popup/pfb_Popup_Time");
                                     GameObject pRootUIObject = GameObject.Find("root_UI");
-                                    GameObject pPopupMsg = NGUITools.AddChild(pRootUIObject, WaiteTimer);
+                                    GameObject pPopupMsg = NGUITools.AddChild(pRootUIObject, pWaitTimerPrefab);
 
                                     UIPopup_Time pTimer = pPopupMsg.GetComponent<UIPopup_Time>();
                                     pTimer.SetData();
