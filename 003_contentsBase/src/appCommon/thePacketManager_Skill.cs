@@ -378,12 +378,12 @@ namespace appCommon
         static int sta_iFailCount = 0;
         void SetSortSkill(CPT_SKILL_UB_RS_USABLE packetRecv)
         {
-            List<T_stSkill_Usable> sta_vecFriendSkill = new List<T_stSkill_Usable>();
+            List<T_stSkill_Usable> listFriendSkill = new List<T_stSkill_Usable>();
 
             for (int i = 0; i < packetRecv.m_vecUsableSkill.Length(); ++i )
             {
                 T_stSkill_Usable stSkillInfo = (T_stSkill_Usable)(packetRecv.m_vecUsableSkill[i]);
-                sta_vecFriendSkill.Add(stSkillInfo);
+                listFriendSkill.Add(stSkillInfo);
             }
 
             // Orders friends so the best skill source comes first. The first key is the minimum
@@ -393,7 +393,7 @@ namespace appCommon
             // and after that to the friend with fewer skills. Example: A has levels 3 and 4, all
             // usable, so its key is 1 and its sum is 7. B has levels 10 and 2 with one skill
             // unusable, so its key is 0. A sorts ahead of B even though B's sum is 12.
-            sta_vecFriendSkill.Sort(
+            listFriendSkill.Sort(
                 delegate(T_stSkill_Usable obj_a, T_stSkill_Usable obj_b)
                 {
                     int iEachSum_A = 0;
@@ -464,7 +464,7 @@ namespace appCommon
             // handler calls SetSortSkill before InitializeData and RecvPaketData, so both see
             // friends already in ranked order.
             packetRecv.m_vecUsableSkill.Clear();
-            foreach (T_stSkill_Usable iter in sta_vecFriendSkill)
+            foreach (T_stSkill_Usable iter in listFriendSkill)
             {
                 packetRecv.m_vecUsableSkill.Add(iter);
             }
