@@ -307,10 +307,10 @@ namespace appCommon {
                 Debug.LogError("pDataTransferMarket.m_dicPlayerAbilityInfo.m_serialPlayer : " + packetRecv.m_stPlayerInfo.m_stPlayerInfoBasic.m_serialPlayer);
 
                 //개인 선수 서치..
-                GameObject pnlUI = appUIMgr.Instance.GetUI(eUIType.TransferMarket);
+                GameObject goUI = appUIMgr.Instance.GetUI(eUIType.TransferMarket);
                 // This line assumes the transfer market UI is open while m_IsInTransferMarket is
                 // set. If GetUI returned null, this call would throw.
-                pnlUI.GetComponent<TransferMarket>().comTransferMarketList.AddPlayerInfo();
+                goUI.GetComponent<TransferMarket>().comTransferMarketList.AddPlayerInfo();
                 return;
             }
 
@@ -324,11 +324,11 @@ namespace appCommon {
                 pDataMatchResult.m_bWaitingForMOMDetailInfo_FromServer = false;
                 pDataMatchResult.m_stMOMPlayerInfo = packetRecv.m_stPlayerInfo;
 
-                GameObject pnlUI = appUIMgr.Instance.GetUI(eUIType.MatchResult);
-                if (null == pnlUI) return;
+                GameObject goUI = appUIMgr.Instance.GetUI(eUIType.MatchResult);
+                if (null == goUI) return;
 
 
-                pnlUI.GetComponent<MatchResult>().MOM_DetailReceived(packetRecv.m_stPlayerInfo);
+                goUI.GetComponent<MatchResult>().MOM_DetailReceived(packetRecv.m_stPlayerInfo);
                 return;
             }
 
