@@ -445,9 +445,9 @@ namespace appCommon
 
             foreach ( var one in pPlayerData.m_dicTacticsPlayerRoll )
             {
-                T_stTacticsPlayerRoll one_tr = new T_stTacticsPlayerRoll();
+                T_stTacticsPlayerRoll pTacticsPlayerRoll = new T_stTacticsPlayerRoll();
 
-                one_tr.m_ePlayerTacticsRoll = one.Value.m_ePlayerTacticsRoll;
+                pTacticsPlayerRoll.m_ePlayerTacticsRoll = one.Value.m_ePlayerTacticsRoll;
 
                 for ( int subidx = 0; subidx < one.Value.m_vecSerialPlayers.Length(); subidx++ )
                 {
@@ -456,13 +456,13 @@ namespace appCommon
                     // A zero serial is treated as an empty slot and is skipped.
                     if ( serial == 0 ) continue;
 
-                    one_tr.m_vecSerialPlayers.Add( serial );
+                    pTacticsPlayerRoll.m_vecSerialPlayers.Add( serial );
                 }
 
                 // Roles that end up with no players are left out of the snapshot altogether.
-                if ( one_tr.m_vecSerialPlayers.Length() > 0 )
+                if ( pTacticsPlayerRoll.m_vecSerialPlayers.Length() > 0 )
                 {
-                    pPlayerData.TacticsTeamOriginal.m_vecTacticsPlayerRoll.Add( one_tr );
+                    pPlayerData.TacticsTeamOriginal.m_vecTacticsPlayerRoll.Add( pTacticsPlayerRoll );
                 }
             }
 
