@@ -84,7 +84,7 @@ namespace appCommon
                 doc.DocumentElement.AppendChild(element);
             }
 
-            string strRslt = string.Empty;
+            string strOptionXml = string.Empty;
             using (System.IO.StringWriter sw =  new System.IO.StringWriter())
             {
                 using (XmlWriter writer = XmlWriter.Create(sw))
@@ -93,17 +93,17 @@ namespace appCommon
                     writer.Flush();
                     // The text is read while the writer is still open but after Flush, so the
                     // string holds the complete document.
-                    strRslt = sw.GetStringBuilder().ToString( );
+                    strOptionXml = sw.GetStringBuilder().ToString( );
                 }
             }
 
-            appLog.LogWarning(strRslt);
+            appLog.LogWarning(strOptionXml);
 
 
             // The user serial routes the packet on the lobby server. Without login data the method
             // returns before anything is sent.
             sendPacket.m_keyRoute = pLogInData.m_serialUser;
-            sendPacket.m_xmlOption = strRslt;
+            sendPacket.m_xmlOption = strOptionXml;
             theAppMain.Instance.m_client.Send2Server(sendPacket, SERVER_TYPE.SERVER_Lobby);
             appLog.Log("CPT_OPTION_UB_RQ_SAVE  보냄...         sendPacket.m_keyRoute : "+ sendPacket.m_keyRoute +", sendPacket.m_xmlOption : " +sendPacket.m_xmlOption);
         }
