@@ -56,7 +56,7 @@ public class WncScheduleListItem : MonoBehaviour
     T_stWorldcupCoachTeam m_AwayCoachInfo;
     T_stWorldcupSchedule m_ScheduleData;
 
-    T_stMatchBettingInfo m_BattingInfo;
+    T_stMatchBettingInfo m_BettingInfo;
 
     T_stMatchBettingInfoMatchs m_MatchBettingInfoMatchs;
     bool bBettingTimeOver = false;
@@ -139,7 +139,7 @@ public class WncScheduleListItem : MonoBehaviour
         m_HomeCoachInfo = null;
         m_AwayTeamInfo = null;
         m_AwayCoachInfo = null;
-        m_BattingInfo = null;
+        m_BettingInfo = null;
         if (ScheduleData == null)
         {
             appLog.Log("ScheduleData == null");
@@ -344,7 +344,7 @@ public class WncScheduleListItem : MonoBehaviour
                     m_ibtnExpactation.target.gameObject.SetActive(true);
                     sprExpactationbntBack.alpha = 1;
                     bBettingTimeOver = true;
-                    m_BattingInfo = Bettinginfo;
+                    m_BettingInfo = Bettinginfo;
                     m_ibtnExpactation.normalSprite = "CoachSkill_btn04";
                     m_ibtnExpactation.GetComponent<ObjectData>().GetObject(0).GetComponent<UILabel>().text
                             = "$KeyString:UI_news_menu_7";
@@ -499,7 +499,7 @@ public class WncScheduleListItem : MonoBehaviour
                     m_ibtnExpactation.target.gameObject.SetActive(true);
                     sprExpactationbntBack.alpha = 1;
                     bBettingTimeOver = true;
-                    m_BattingInfo = Bettinginfo;
+                    m_BettingInfo = Bettinginfo;
                     m_ibtnExpactation.normalSprite = "CoachSkill_btn04";
                     m_ibtnExpactation.GetComponent<BoxCollider>().enabled = false;
                     m_ibtnExpactation.GetComponent<ObjectData>().GetObject(0).GetComponent<UILabel>().text
@@ -869,7 +869,7 @@ public class WncScheduleListItem : MonoBehaviour
     public void UpdateBettingInfo(T_stMatchBettingInfo Bettinginfo)
     {
         if (Bettinginfo == null) return;
-        m_BattingInfo = Bettinginfo;
+        m_BettingInfo = Bettinginfo;
         m_ibtnExpactation.target.gameObject.SetActive(true);
         sprExpactationbntBack.alpha = 1;
         bBettingTimeOver = true;
@@ -878,12 +878,12 @@ public class WncScheduleListItem : MonoBehaviour
         m_ibtnExpactation.GetComponent<BoxCollider>().enabled = false;
         m_ibtnExpactation.GetComponent<ObjectData>().GetObject(0).GetComponent<UILabel>().text
                 = "$KeyString:UI_news_menu_7";
-        if (m_BattingInfo.m_serialTeamWin == m_HomeTeamInfo.m_serialTeam)
+        if (m_BettingInfo.m_serialTeamWin == m_HomeTeamInfo.m_serialTeam)
         {
             m_lblProbability.text = string.Format("{0} [808080]({1})", "$KeyString:UI_World_menu_28",
                                    m_fExpactationProbabilityArr[0].ToString("f2"));
         }
-        else if (m_BattingInfo.m_serialTeamWin == m_AwayTeamInfo.m_serialTeam)
+        else if (m_BettingInfo.m_serialTeamWin == m_AwayTeamInfo.m_serialTeam)
         {
             m_lblProbability.text = string.Format("{0} [808080]({1})", "$KeyString:UI_World_menu_30",
                                   m_fExpactationProbabilityArr[2].ToString("f2"));
@@ -913,17 +913,17 @@ public class WncScheduleListItem : MonoBehaviour
             fTime = 1.0f;
 
         var value = 0.0f;
-        if (m_BattingInfo.m_serialTeamWin == m_HomeTeamInfo.m_serialTeam)
+        if (m_BettingInfo.m_serialTeamWin == m_HomeTeamInfo.m_serialTeam)
         {
-            value = Mathf.Lerp(0, m_fExpactationProbabilityArr[0] * m_BattingInfo.m_nBettingFund, fTime);
+            value = Mathf.Lerp(0, m_fExpactationProbabilityArr[0] * m_BettingInfo.m_nBettingFund, fTime);
         }
-        else if (m_BattingInfo.m_serialTeamWin == m_AwayTeamInfo.m_serialTeam)
+        else if (m_BettingInfo.m_serialTeamWin == m_AwayTeamInfo.m_serialTeam)
         {
-            value = Mathf.Lerp(0, m_fExpactationProbabilityArr[2] * m_BattingInfo.m_nBettingFund, fTime);
+            value = Mathf.Lerp(0, m_fExpactationProbabilityArr[2] * m_BettingInfo.m_nBettingFund, fTime);
         }
         else
         {
-            value = Mathf.Lerp(0, m_fExpactationProbabilityArr[1] * m_BattingInfo.m_nBettingFund, fTime);
+            value = Mathf.Lerp(0, m_fExpactationProbabilityArr[1] * m_BettingInfo.m_nBettingFund, fTime);
         }
 
         m_lblSupportMoney.text = string.Format("$ {0}", ((long)value).ToString("###,###"));
