@@ -284,7 +284,7 @@ namespace appCommon
 
                 // Region-group entries are merged by m_indexScoutRegionGroup. Several towns in one
                 // group add their found-player counts into the first entry for that group.
-                T_stScout_RegionGroupInfo ListData = listRegionGroupInfo.Find(delegate(T_stScout_RegionGroupInfo AInfo) //지역별 그룹관리 리스트에 같은 지역이 있는지 체크
+                T_stScout_RegionGroupInfo pSameGroupInfo = listRegionGroupInfo.Find(delegate(T_stScout_RegionGroupInfo AInfo) //지역별 그룹관리 리스트에 같은 지역이 있는지 체크
                       {
                           if (AInfo.m_indexScoutRegionGroup == data.m_indexScoutRegionGroup)
                               return true;
@@ -293,7 +293,7 @@ namespace appCommon
                       }
                     );
 
-                if (ListData == null)// 같은 지역이 없을 경우 리스트에 추가
+                if (pSameGroupInfo == null)// 같은 지역이 없을 경우 리스트에 추가
                     listRegionGroupInfo.Add(data);
                 else
                 {// 지역이 같을경우 해당된 지역의 마을 정보를 늘림으로서 같은 지역의 데이터 관리.
@@ -301,7 +301,7 @@ namespace appCommon
                     // The count is added onto the object already in the list, which is not added
                     // again. For example, with towns A (3 found) and B (2 found) in one group, the
                     // list holds that group once, showing 5.
-                    ListData.m_usFoundPlayerCount += data.m_usFoundPlayerCount;
+                    pSameGroupInfo.m_usFoundPlayerCount += data.m_usFoundPlayerCount;
                 }
 
 
