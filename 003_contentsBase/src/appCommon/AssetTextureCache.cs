@@ -266,10 +266,10 @@ namespace appCommon
 			
 			target.mainTexture = tex;
 			
-			TextureFromBundle t = target.gameObject.GetComponent<TextureFromBundle>();
-			if(null != t)
+			TextureFromBundle textureFromBundle = target.gameObject.GetComponent<TextureFromBundle>();
+			if(null != textureFromBundle)
 			{
-				t.OnTextureLoadingFinished(strTextureName);
+				textureFromBundle.OnTextureLoadingFinished(strTextureName);
 			}
 			
 			// 텍스쳐 처리 완료, 캐시 삭제
