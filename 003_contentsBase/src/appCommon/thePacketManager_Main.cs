@@ -404,12 +404,12 @@ namespace appCommon
 
                         //* 2015 월드투어 팀정보 한번에 받는 패킷
                         utilSingleTon<appUIMgr>.Instance.AttachPrefab("Prefabs/06_MainRobby/pfb_MainRobby2", true);
-                        CPT_MATCH_UB_RQ_NEXTMATCH pNextMatchPacket_2014Worldcup = new CPT_MATCH_UB_RQ_NEXTMATCH();
-                        pNextMatchPacket_2014Worldcup.m_keyRoute = utilSingleTon<appDataMgr>.Instance.m_pLoginData.m_serialUser;
-                        pNextMatchPacket_2014Worldcup.m_competition = (byte)eGameType.eGameType_SingleTour;
-                        pNextMatchPacket_2014Worldcup.m_serialTeam = utilSingleTon<appDataMgr>.Instance.m_pLoginData.m_serialTeam;
+                        CPT_MATCH_UB_RQ_NEXTMATCH pNextMatchPacket_WorldTour = new CPT_MATCH_UB_RQ_NEXTMATCH();
+                        pNextMatchPacket_WorldTour.m_keyRoute = utilSingleTon<appDataMgr>.Instance.m_pLoginData.m_serialUser;
+                        pNextMatchPacket_WorldTour.m_competition = (byte)eGameType.eGameType_SingleTour;
+                        pNextMatchPacket_WorldTour.m_serialTeam = utilSingleTon<appDataMgr>.Instance.m_pLoginData.m_serialTeam;
                         appLog.LogWarning("send SendPacketWorldTourTeamInfo - CPT_MATCH_UB_RQ_NEXTMATCH");
-                        utilCommon.utilSingleTon<theAppMain>.Instance.m_client.Send2Server(pNextMatchPacket_2014Worldcup, SERVER_TYPE.SERVER_Lobby, true);
+                        utilCommon.utilSingleTon<theAppMain>.Instance.m_client.Send2Server(pNextMatchPacket_WorldTour, SERVER_TYPE.SERVER_Lobby, true);
                     }
 
                     // A stored receipt means an earlier purchase was never confirmed, so it is
