@@ -406,17 +406,17 @@ public class WncSelectPlayerSelectedList : MonoBehaviour  {
                         }
 
                         // Scroll target is 64 per group index, which matches the header spacing.
-                        Vector3 pTarget = new Vector3(0f, (int)ePT * 64, 0);
-                        m_pSpringPanel.target = pTarget;
+                        Vector3 vTarget = new Vector3(0f, (int)ePT * 64, 0);
+                        m_pSpringPanel.target = vTarget;
                         m_pSpringPanel.enabled = true;
 
                         // Later groups keep this offset until InitUI rebuilds them; closing does
                         // not move them back up.
                         for (int j = (int)ePT + 1; j < (int)UIDefineInfo.PositionType.POSEND; ++j)
                         {
-                                Vector3 pPosition = m_pArrSelectedPostionGroup[j].transform.localPosition;
-                                pPosition.y -= m_mpSelectedPlayerShowItem.Count * 50 + 10;
-                                m_pArrSelectedPostionGroup[j].transform.localPosition = pPosition;
+                                Vector3 vPosition = m_pArrSelectedPostionGroup[j].transform.localPosition;
+                                vPosition.y -= m_mpSelectedPlayerShowItem.Count * 50 + 10;
+                                m_pArrSelectedPostionGroup[j].transform.localPosition = vPosition;
                         }
                 }
                 else
@@ -468,9 +468,9 @@ public class WncSelectPlayerSelectedList : MonoBehaviour  {
 
                 for (int j = (int)ePT + 1; j < (int)UIDefineInfo.PositionType.POSEND; ++j)
                 {
-                        Vector3 pPosition = m_pArrSelectedPostionGroup[j].transform.localPosition;
-                        pPosition.y -= 50f;
-                        m_pArrSelectedPostionGroup[j].transform.localPosition = pPosition;
+                        Vector3 vPosition = m_pArrSelectedPostionGroup[j].transform.localPosition;
+                        vPosition.y -= 50f;
+                        m_pArrSelectedPostionGroup[j].transform.localPosition = vPosition;
                 }
         }
 
@@ -494,9 +494,9 @@ public class WncSelectPlayerSelectedList : MonoBehaviour  {
                 // 나머지 포지션 그룹 위치 바꾸기
                 for (int j = (int)ePT + 1; j < (int)UIDefineInfo.PositionType.POSEND; ++j)
                 {
-                        Vector3 pPosition = m_pArrSelectedPostionGroup[j].transform.localPosition;
-                        pPosition.y += 50f;
-                        m_pArrSelectedPostionGroup[j].transform.localPosition = pPosition;
+                        Vector3 vPosition = m_pArrSelectedPostionGroup[j].transform.localPosition;
+                        vPosition.y += 50f;
+                        m_pArrSelectedPostionGroup[j].transform.localPosition = vPosition;
                 }
 
                 // 포지션 그룹 내 순서 숫자 다시 매기기
@@ -506,9 +506,9 @@ public class WncSelectPlayerSelectedList : MonoBehaviour  {
                         int nItemNumber = int.Parse( pItem.Value.m_ulNumber.text);
                         if (nNumber < nItemNumber)
                         {
-                                Vector3 pPosition = pItem.Value.transform.localPosition;
-                                pPosition.y += 50f;
-                                pItem.Value.transform.localPosition = pPosition;
+                                Vector3 vPosition = pItem.Value.transform.localPosition;
+                                vPosition.y += 50f;
+                                pItem.Value.transform.localPosition = vPosition;
                         }
                 }
 
