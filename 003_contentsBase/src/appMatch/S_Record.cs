@@ -12,20 +12,20 @@ namespace appMatch
 		/// Kept as a raw ushort and cast to E_MatchRecordType when read, so values with no matching
 		/// enum member pass through unchanged.
 		/// </summary>
-		private ushort m_iRecordIndex;
+		private ushort m_usRecordType;
 		private byte m_cTeamIndex;
 		private byte m_cPlayerOriginalIndex;
 		private int m_iValue;
 		
-		public S_Record(ushort eRecord, byte iTeam, byte iPlayer, int iValue){
-			m_iRecordIndex = eRecord;
+		public S_Record(ushort usRecordType, byte iTeam, byte iPlayer, int iValue){
+			m_usRecordType = usRecordType;
 			m_cTeamIndex = iTeam;
 			m_cPlayerOriginalIndex = iPlayer;
 			m_iValue = iValue;
 		}
 		
 		public E_MatchRecordType GetRecordType(){ 
-			return (E_MatchRecordType)m_iRecordIndex;
+			return (E_MatchRecordType)m_usRecordType;
 		}
 
 		public int GetTeamIndex(){ 
