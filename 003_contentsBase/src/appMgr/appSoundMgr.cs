@@ -17,9 +17,9 @@ namespace appMgr
 		private float m_fDelay = 0f;
 		private float m_fCurTime = 0f;
 
-		private float m_iBG_Volume = 100;
-		private float m_iEffect_Volume = 100;
-		private float m_iMatch_Volume = 100;
+		private float m_fBG_Volume = 100;
+		private float m_fEffect_Volume = 100;
+		private float m_fMatch_Volume = 100;
 
 		private E_SoundPlay m_eFadeIn;
 		private E_SoundPlay m_eFadeOut;
