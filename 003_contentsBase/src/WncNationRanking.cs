@@ -80,9 +80,9 @@ public class WncNationRanking : MonoBehaviour {
     /// Activates the panel for the chosen index before loading, so LoadRank and the later redraw
     /// act on the visible panel.
     /// </summary>
-    public void NationRankSet(ushort nIdx)
+    public void NationRankSet(ushort ushIndex)
     {
-        m_ushIndex = nIdx;
+        m_ushIndex = ushIndex;
 
         // Without a game there is nothing to request, so only the local redraw runs.
         if (0 == utilCommon.utilSingleTon<WncMgr>.Instance.m_lserialGames)
@@ -91,7 +91,7 @@ public class WncNationRanking : MonoBehaviour {
             return;
         }
 
-        switch (nIdx)
+        switch (ushIndex)
         {
             case 0://(우승/준우승//결승)
             case 1:
