@@ -171,9 +171,9 @@ public class WncSelectPlayerSearchedListItem : MonoBehaviour {
         /// slot of the image button is set so hover and press do not bring back the old tint. The
         /// collider is switched too, so clicks are blocked and not just dimmed.
         /// </summary>
-        public void SetButton(byte bType)
+        public void SetButton(byte byType)
         {
-                switch (bType)
+                switch (byType)
                 {
                         case 0: // 이미 선택된 선수
                                 {
