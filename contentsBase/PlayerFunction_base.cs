@@ -554,7 +554,7 @@ namespace contentsBase
 
         public static byte GetPlayerSatisfaction(T_stPlayerInfo playerInfo, T_MINIDATETIME currentServerTime)
         {
-            int shatisfactionTemp = 0;
+            int satisfactionResult = 0;
             float decSatisfaction = 0.0f;
 
             // Elapsed time is taken in whole hours, so a part hour adds no decrement.
@@ -574,17 +574,17 @@ namespace contentsBase
 			// result raises satisfaction, which the clamp then limits to 100.
 			decSatisfaction = satisfactionDecrementPerDay * ((decSatisfactionA) - ((decSatisfactionB) * playerInfo.m_stPlayerTalent.ab_tal_Adaptable + (decSatisfactionC))) / 24.0f * hourDiff;
 
-            shatisfactionTemp = playerInfo.m_bySatisfaction - (int)decSatisfaction;
-            if (100 < shatisfactionTemp)
+            satisfactionResult = playerInfo.m_bySatisfaction - (int)decSatisfaction;
+            if (100 < satisfactionResult)
             {
-                shatisfactionTemp = 100;
+                satisfactionResult = 100;
             }
-            else if (0 > shatisfactionTemp)
+            else if (0 > satisfactionResult)
             {
-                shatisfactionTemp = 0;
+                satisfactionResult = 0;
             }
 
-            return (byte)shatisfactionTemp;
+            return (byte)satisfactionResult;
         }
 	}
 
