@@ -101,8 +101,8 @@ namespace netCommon
 		public int DecodePacket(out netPacketBase recvPacket, ref utilRingBuffer ringBuffer)
 		{
 			recvPacket = null;
-			byte[] b = null;
-			utilEncodeDecodeBuffer packetStreamRec = new utilEncodeDecodeBuffer(ref b);
+			byte[] pNoBuffer = null;
+			utilEncodeDecodeBuffer packetStreamRec = new utilEncodeDecodeBuffer(ref pNoBuffer);
 			try
 			{
 				lock (this)
