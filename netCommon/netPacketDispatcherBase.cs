@@ -121,8 +121,8 @@ namespace netCommon
         public int DecodePacket(out netPacketBase recvPacket, ref utilRingBuffer ringBuffer)
         {
             recvPacket = null;
-            byte[] temp = null;
-            utilEncodeDecodeBuffer encodeDecodeBuffer_BodyHeader = new utilEncodeDecodeBuffer(ref temp);
+            byte[] pNoBuffer = null;
+            utilEncodeDecodeBuffer encodeDecodeBuffer_BodyHeader = new utilEncodeDecodeBuffer(ref pNoBuffer);
             lock (this)
             {
                 try
