@@ -127,23 +127,23 @@ namespace appTraining
 				go.GetComponent<TrainingJoinDnD>().DropEvent = false;
 				
 				//드랍될 곳 정보
-				T_stPlayerTraining eOldTraining = new T_stPlayerTraining();
-				eOldTraining.m_serialPlayer = go.GetComponent<TrainingJoinListItem>().GetSerialPlayer();
-				eOldTraining.m_ePlayerTrainigType = go.GetComponent<TrainingJoinListItem>().GetTrainingType();
+				T_stPlayerTraining infoOldTraining = new T_stPlayerTraining();
+				infoOldTraining.m_serialPlayer = go.GetComponent<TrainingJoinListItem>().GetSerialPlayer();
+				infoOldTraining.m_ePlayerTrainigType = go.GetComponent<TrainingJoinListItem>().GetTrainingType();
 				
 				//반대로 옮겨지는 사람에게 정보를 주기 위해 현재 정보도 갖고 있자.
-				T_stPlayerTraining eNewTraining = new T_stPlayerTraining();
-				eNewTraining.m_serialPlayer = GetSerialPlayer();
-				eNewTraining.m_ePlayerTrainigType = GetTrainingType();
+				T_stPlayerTraining infoNewTraining = new T_stPlayerTraining();
+				infoNewTraining.m_serialPlayer = GetSerialPlayer();
+				infoNewTraining.m_ePlayerTrainigType = GetTrainingType();
 				
 				// Swaps the dragged slot with this one; the two can be in different groups.
-				TrainingMgr.Instance.ChangeTrainingPlayer( eOldTraining, eNewTraining );
+				TrainingMgr.Instance.ChangeTrainingPlayer( infoOldTraining, infoNewTraining );
 				
-				go.GetComponent<TrainingJoinListItem>().TrainingListItemScript.SetData(eOldTraining.m_ePlayerTrainigType);
-				TrainingListItemScript.SetData( eNewTraining.m_ePlayerTrainigType );
+				go.GetComponent<TrainingJoinListItem>().TrainingListItemScript.SetData(infoOldTraining.m_ePlayerTrainigType);
+				TrainingListItemScript.SetData( infoNewTraining.m_ePlayerTrainigType );
 				
-				appLog.LogError( eOldTraining.m_ePlayerTrainigType + " " + eNewTraining.m_ePlayerTrainigType );
-				appLog.LogError( eOldTraining.m_serialPlayer + " " + eNewTraining.m_serialPlayer );
+				appLog.LogError( infoOldTraining.m_ePlayerTrainigType + " " + infoNewTraining.m_ePlayerTrainigType );
+				appLog.LogError( infoOldTraining.m_serialPlayer + " " + infoNewTraining.m_serialPlayer );
 			}			
 		}
 		
