@@ -226,8 +226,8 @@ namespace appTraining
 				return;
 			}
 			
-			GameObject PlayerInfo = (GameObject)appMgr.appResMgr.Instance.GetResource("pnl_PlayerInfo", "Prefabs" , appMgr.appResMgr.eResourceType.eResourceType_Local, appMgr.appResMgr.eResourceLoadType.eResourceLoadType_Direct);
-			GameObject objPlayerInfo = NGUITools.AddChild(GameObject.Find("root_UI"), PlayerInfo);
+			GameObject objPlayerInfoPrefab = (GameObject)appMgr.appResMgr.Instance.GetResource("pnl_PlayerInfo", "Prefabs" , appMgr.appResMgr.eResourceType.eResourceType_Local, appMgr.appResMgr.eResourceLoadType.eResourceLoadType_Direct);
+			GameObject objPlayerInfo = NGUITools.AddChild(GameObject.Find("root_UI"), objPlayerInfoPrefab);
 			objPlayerInfo.transform.localPosition = new Vector3(0,0,-300);
 			objPlayerInfo.GetComponent<CreatePlayerInfoUI>().SetData(infoPlayer, true, null, false, DetailInfo.eDetailInfoType.BasicMyTeamPlayer);
 			objPlayerInfo.SetActive(true);
