@@ -156,8 +156,8 @@ namespace appScout
 			} 
 			else
 			{
-				List<dataScoutRegion> dicRegion = pScoutData.m_dicRegion.Values.ToList<dataScoutRegion>();
-				foreach (dataScoutRegion region in dicRegion)
+				List<dataScoutRegion> listRegion = pScoutData.m_dicRegion.Values.ToList<dataScoutRegion>();
+				foreach (dataScoutRegion region in listRegion)
 				{
 					if (iMaxPlayerCount < region.m_region.m_usFoundPlayerCount)
 					{
