@@ -333,8 +333,8 @@ namespace appScout
 				// 스카우트 시작(오픈시간)날짜 포멧
 				T_MINIDATETIME tOpenTime = new T_MINIDATETIME();
 				T_MINIDATETIME tEndTime = new T_MINIDATETIME();
-				string strOpenTme = string.Empty;	
-				string strEndTme = string.Empty;
+				string strOpenTime = string.Empty;	
+				string strEndTime = string.Empty;
 
 				tOpenTime = dataMain.GetLocalMinidate(dataAuction.m_dateAuctionBegin);
 				tEndTime = dataMain.GetLocalMinidate(dataAuction.m_dateAuctionEnd);
@@ -345,9 +345,9 @@ namespace appScout
 				double TimeCom = T_MINIDATETIME.DateDiff("s", dataMain.GetServerMinidate(), dataAuction.m_dateAuctionBegin);
                 if (0 > TimeCom) 
 				{
-                    strOpenTme = string.Format("{0:D2}/{1:D2} {2:D2}:{3:D2}", tOpenTime.GetnMonth(), tOpenTime.GetnDay(), tOpenTime.GetnHour(), tOpenTime.GetnMinute());
-                    strEndTme = string.Format("{0:D2}/{1:D2} {2:D2}:{3:D2}", tEndTime.GetnMonth(), tEndTime.GetnDay(), tEndTime.GetnHour(), tEndTime.GetnMinute());
-					ScoutProgressLabel.text = string.Format("{0} ~ {1}",strOpenTme, strEndTme);
+                    strOpenTime = string.Format("{0:D2}/{1:D2} {2:D2}:{3:D2}", tOpenTime.GetnMonth(), tOpenTime.GetnDay(), tOpenTime.GetnHour(), tOpenTime.GetnMinute());
+                    strEndTime = string.Format("{0:D2}/{1:D2} {2:D2}:{3:D2}", tEndTime.GetnMonth(), tEndTime.GetnDay(), tEndTime.GetnHour(), tEndTime.GetnMinute());
+					ScoutProgressLabel.text = string.Format("{0} ~ {1}",strOpenTime, strEndTime);
                 }
 
                 // A positive value is the number of seconds left until the cooldown ends. Zero or
@@ -440,8 +440,8 @@ namespace appScout
 			// 스카우트 시작(오픈시간)날짜 포멧
 			contentsBase.T_MINIDATETIME tOpenTime = new contentsBase.T_MINIDATETIME();
 			contentsBase.T_MINIDATETIME tEndTime = new contentsBase.T_MINIDATETIME();
-			string strOpenTme = string.Empty;
-			string strEndTme = string.Empty;
+			string strOpenTime = string.Empty;
+			string strEndTime = string.Empty;
 
 			tOpenTime = dataMain.GetLocalMinidate(dataAuction.m_dateAuctionBegin);
 			tEndTime = dataMain.GetLocalMinidate(dataAuction.m_dateAuctionEnd);
@@ -449,8 +449,8 @@ namespace appScout
 			double TimeCom = contentsBase.T_MINIDATETIME.DateDiff("s", tNowTime, tOpenTime);
             if (0 > TimeCom)
 			{
-				strOpenTme = string.Format("{0:D2}/{1:D2} {2:D2}:{3:D2}", tOpenTime.GetnMonth(), tOpenTime.GetnDay(), tOpenTime.GetnHour(), tOpenTime.GetnMinute());
-				strEndTme = string.Format("{0:D2}/{1:D2} {2:D2}:{3:D2}", tEndTime.GetnMonth(), tEndTime.GetnDay(), tEndTime.GetnHour(), tEndTime.GetnMinute());
+				strOpenTime = string.Format("{0:D2}/{1:D2} {2:D2}:{3:D2}", tOpenTime.GetnMonth(), tOpenTime.GetnDay(), tOpenTime.GetnHour(), tOpenTime.GetnMinute());
+				strEndTime = string.Format("{0:D2}/{1:D2} {2:D2}:{3:D2}", tEndTime.GetnMonth(), tEndTime.GetnDay(), tEndTime.GetnHour(), tEndTime.GetnMinute());
 			}
 
 			// 스카우트 종료 타임
