@@ -342,8 +342,8 @@ namespace appScout
 				// A negative value means the auction begin is already behind server time. The
 				// open-to-close label is only written in that case and keeps its old text
 				// otherwise.
-				double TimeCom = T_MINIDATETIME.DateDiff("s", dataMain.GetServerMinidate(), dataAuction.m_dateAuctionBegin);
-                if (0 > TimeCom) 
+				double dbSecondsToOpen = T_MINIDATETIME.DateDiff("s", dataMain.GetServerMinidate(), dataAuction.m_dateAuctionBegin);
+                if (0 > dbSecondsToOpen) 
 				{
                     strOpenTime = string.Format("{0:D2}/{1:D2} {2:D2}:{3:D2}", tOpenTime.GetnMonth(), tOpenTime.GetnDay(), tOpenTime.GetnHour(), tOpenTime.GetnMinute());
                     strEndTime = string.Format("{0:D2}/{1:D2} {2:D2}:{3:D2}", tEndTime.GetnMonth(), tEndTime.GetnDay(), tEndTime.GetnHour(), tEndTime.GetnMinute());
@@ -446,8 +446,8 @@ namespace appScout
 			tOpenTime = dataMain.GetLocalMinidate(dataAuction.m_dateAuctionBegin);
 			tEndTime = dataMain.GetLocalMinidate(dataAuction.m_dateAuctionEnd);
 
-			double TimeCom = contentsBase.T_MINIDATETIME.DateDiff("s", tNowTime, tOpenTime);
-            if (0 > TimeCom)
+			double dbSecondsToOpen = contentsBase.T_MINIDATETIME.DateDiff("s", tNowTime, tOpenTime);
+            if (0 > dbSecondsToOpen)
 			{
 				strOpenTime = string.Format("{0:D2}/{1:D2} {2:D2}:{3:D2}", tOpenTime.GetnMonth(), tOpenTime.GetnDay(), tOpenTime.GetnHour(), tOpenTime.GetnMinute());
 				strEndTime = string.Format("{0:D2}/{1:D2} {2:D2}:{3:D2}", tEndTime.GetnMonth(), tEndTime.GetnDay(), tEndTime.GetnHour(), tEndTime.GetnMinute());
