@@ -71,18 +71,18 @@ namespace appTraining
 		/// </summary>
 		private void SendCoachSkill()
 		{
-			CPT_SKILL_UB_RQ_USABLE send = new CPT_SKILL_UB_RQ_USABLE();
+			CPT_SKILL_UB_RQ_USABLE sendPacket = new CPT_SKILL_UB_RQ_USABLE();
 			appCommon.appDataCoach coachData = appMgr.appDataMgr.Instance.m_pCoachData;
 			// Cleared before sending so the coach prefab is added again when the reply comes in.
 			coachData.m_bCoachPrefabAdd = false;
-			send.m_keyRoute = appMgr.appDataMgr.Instance.m_pLoginData.m_serialUser;
-			send.m_serialTeam = appMgr.appDataMgr.Instance.m_pLoginData.m_serialTeam;
-			send.m_eLoadingGroup = eSkillLoadingGroup.eSkillLoadingGroup_Training;
+			sendPacket.m_keyRoute = appMgr.appDataMgr.Instance.m_pLoginData.m_serialUser;
+			sendPacket.m_serialTeam = appMgr.appDataMgr.Instance.m_pLoginData.m_serialTeam;
+			sendPacket.m_eLoadingGroup = eSkillLoadingGroup.eSkillLoadingGroup_Training;
 			
 			// Shows the network loading indicator for up to 5 seconds while the request is
 			// pending.
 			appMgr.appNetMgr.Instance.OnShowNetworkLoading(true, false, 5f);
-			appCommon.theAppMain.Instance.m_client.Send2Server(send, netCommon.SERVER_TYPE.SERVER_Lobby);
+			appCommon.theAppMain.Instance.m_client.Send2Server(sendPacket, netCommon.SERVER_TYPE.SERVER_Lobby);
 		}
 	}
 }
