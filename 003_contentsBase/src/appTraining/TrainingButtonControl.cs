@@ -61,8 +61,8 @@ namespace appTraining
 		public void GoToMainRobby()
 		{
 			// The added ChangeScene_T component carries out the move to the main lobby scene.
-			ChangeScene_T change = this.transform.gameObject.AddComponent<ChangeScene_T>();			
-			change.SceneType = appMgr.eUIType.MainRobby;
+			ChangeScene_T comChangeScene = this.transform.gameObject.AddComponent<ChangeScene_T>();			
+			comChangeScene.SceneType = appMgr.eUIType.MainRobby;
 		}
 		
 		/// <summary>
