@@ -57,9 +57,9 @@ namespace appTraining
 				
 				Item.GetComponent<UIDragPanelContents>().draggablePanel = JoinGroupObject.GetComponent<UIDraggablePanel>();
 				
-				T_stPlayerInfo infoPlayerTemp = eJoinType == E_JoinItemType.Player ? TrainingMgr.Instance.GetPlayerData(listTraining[i]) : null;
+				T_stPlayerInfo infoPlayer = eJoinType == E_JoinItemType.Player ? TrainingMgr.Instance.GetPlayerData(listTraining[i]) : null;
 				
-				Item.GetComponent<TrainingJoinListItem>().SetData(eTrainingType, eJoinType, true, infoPlayerTemp, JoinGroupObject.transform.parent.GetComponent<TrainingListItem>() );
+				Item.GetComponent<TrainingJoinListItem>().SetData(eTrainingType, eJoinType, true, infoPlayer, JoinGroupObject.transform.parent.GetComponent<TrainingListItem>() );
 				Item.name = string.Format("JoinItem_{0:D2}", i + 1);
 				Item.SetActive(true);
 			}
