@@ -39,7 +39,7 @@ namespace appTraining
 			List<T_stPlayerTraining> listTraining = TrainingMgr.Instance.GetTrainingJoinList( eTrainingType );
 			
 			// One past the players plus the add button is where padding items start.
-			int iForCount = listTraining.Count + 1;
+			int iItemCount = listTraining.Count + 1;
 			
 			//선수+추가 버튼이라서 +1 해줌
 			for( int i = 0; i <= listTraining.Count; i++ )
@@ -70,12 +70,12 @@ namespace appTraining
 				for( int i = 0; i < ( m_con_iMinAddItem -1 -listTraining.Count ) ; i++ )
 				{			
 					GameObject Item = NGUITools.AddChild(JoinGroupObject, JoinBasicItemObject);
-					Item.transform.localPosition = new Vector3(188 + iForCount*127, -9, 0);
+					Item.transform.localPosition = new Vector3(188 + iItemCount*127, -9, 0);
 					
 					//레이어를 묶어줌.
 					Item.layer = JoinBasicItemObject.layer;
 					               		
-					Item.name = string.Format("JoinItem_{0:D2}", ++iForCount);
+					Item.name = string.Format("JoinItem_{0:D2}", ++iItemCount);
 					
 					Item.GetComponent<UIDragPanelContents>().draggablePanel = JoinGroupObject.GetComponent<UIDraggablePanel>();
 					// The last padding item hides its bar so the row has no trailing divider.
