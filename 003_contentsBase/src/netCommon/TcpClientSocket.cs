@@ -259,8 +259,8 @@ public class TcpClientSocket : socketBase
             {
                 // DNS resolution is synchronous and runs while holding the lock. The BeginConnect
                 // overload that takes an address array tries each resolved address in turn.
-                IPAddress[] address = System.Net.Dns.GetHostAddresses(host);
-                m_ClientSocket.BeginConnect(address, port, new AsyncCallback(EndConnected), this);
+                IPAddress[] addresses = System.Net.Dns.GetHostAddresses(host);
+                m_ClientSocket.BeginConnect(addresses, port, new AsyncCallback(EndConnected), this);
                 return true;
             }
             catch (Exception fe)
