@@ -287,9 +287,9 @@ namespace netCommon
                 {
                     // DNS resolution is synchronous and blocks the caller while the lock is held.
                     // BeginConnect receives every resolved address and tries them in turn.
-                    IPAddress[] nIPs = Dns.GetHostAddresses(host);
+                    IPAddress[] addresses = Dns.GetHostAddresses(host);
 
-                    m_ClientSocket.BeginConnect(nIPs, port, new AsyncCallback(this.EndConnected), this);
+                    m_ClientSocket.BeginConnect(addresses, port, new AsyncCallback(this.EndConnected), this);
 
                     return true;
                 }
