@@ -251,15 +251,15 @@ namespace netCommon
         /// </summary>
         public void DoConnectionMgrWork()
         {
-            CONNECTION_STEP_INFO nInfo = new CONNECTION_STEP_INFO(CONNECTION_STEP.CONNSTEP_None, CONNECTION_STEP_SUB.CONNSTEPSUB_Start, (long)0, (long)200 * 1000 * 1000, "<N/A>", 0);
+            CONNECTION_STEP_INFO stepInfo = new CONNECTION_STEP_INFO(CONNECTION_STEP.CONNSTEP_None, CONNECTION_STEP_SUB.CONNSTEPSUB_Start, (long)0, (long)200 * 1000 * 1000, "<N/A>", 0);
 
             // ㄱ. 지연된 루틴 작업
-            this.m_ConnectionMgr.GetStepInfo(out nInfo);
-            DoConnectionMgrWork_Run(nInfo);
+            this.m_ConnectionMgr.GetStepInfo(out stepInfo);
+            DoConnectionMgrWork_Run(stepInfo);
 
             // ㄴ. 지연된 루틴 작업 후에 조치해야 하는 로직 루틴
-            this.m_ConnectionMgr.GetStepInfo(out nInfo);
-            DoConnectionMgrWork_Watch(nInfo);
+            this.m_ConnectionMgr.GetStepInfo(out stepInfo);
+            DoConnectionMgrWork_Watch(stepInfo);
         }
 
         private bool BeginConnectServer(string host, int port)
