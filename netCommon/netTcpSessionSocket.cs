@@ -11,12 +11,12 @@ namespace netCommon
     /// </summary>
     public class TcpClientSocketManager
     {
-        private List<netTcpSessionSocket> m_ClinetList;
+        private List<netTcpSessionSocket> m_ClientList;
         private int m_nClientInitialNum = 1000;
 
         public TcpClientSocketManager()
         {
-            m_ClinetList = new List<netTcpSessionSocket>(m_nClientInitialNum);
+            m_ClientList = new List<netTcpSessionSocket>(m_nClientInitialNum);
         }
 
         /// <summary>
@@ -26,9 +26,9 @@ namespace netCommon
         {
             try
             {
-                lock (m_ClinetList)
+                lock (m_ClientList)
                 {
-                    m_ClinetList.Add(s);
+                    m_ClientList.Add(s);
                 }
             }
             catch (Exception e)
@@ -41,10 +41,10 @@ namespace netCommon
         {
             try
             {
-                lock (m_ClinetList)
+                lock (m_ClientList)
                 { 
                     // Removes only the first occurrence. A socket not in the list is ignored.
-                    m_ClinetList.Remove(s);
+                    m_ClientList.Remove(s);
                 }
             }
             catch (Exception e)
@@ -60,9 +60,9 @@ namespace netCommon
         {
             try
             {
-                lock (m_ClinetList)
+                lock (m_ClientList)
                 {
-                    return m_ClinetList[num];
+                    return m_ClientList[num];
                 }
             }
             catch (Exception e)
@@ -76,9 +76,9 @@ namespace netCommon
         {
             try
             {
-                lock (m_ClinetList)
+                lock (m_ClientList)
                 {
-                    return m_ClinetList.Count;
+                    return m_ClientList.Count;
                 }
             }
             catch (Exception e)
