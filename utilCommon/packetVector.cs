@@ -17,7 +17,7 @@ namespace utilCommon
         /// </summary>
         static Dictionary<string, fnAlloc> m_mapAlloc = new Dictionary<string, fnAlloc>();
 
-        private ArrayList m_arrarylist = new ArrayList();
+        private ArrayList m_arraylist = new ArrayList();
         private string m_strType = "";
 
         public packetVector(string type)
@@ -27,42 +27,42 @@ namespace utilCommon
 
         ~packetVector()
         {
-            m_arrarylist.Clear();
+            m_arraylist.Clear();
         }
 
         public int Length()
         {
-            return m_arrarylist.Count;
+            return m_arraylist.Count;
         }
 
         public int Add(object value)
         {
-            return m_arrarylist.Add(value);
+            return m_arraylist.Add(value);
         }
 
         public void Clear()
         {
-            m_arrarylist.Clear();
+            m_arraylist.Clear();
         }
 
         public object this[int pos]
         {
             get {
-                if (pos < 0 || m_arrarylist.Count <= pos)
+                if (pos < 0 || m_arraylist.Count <= pos)
                 {
                     throw new System.IndexOutOfRangeException("Out of range!");
                 }
-                return m_arrarylist[pos];
+                return m_arraylist[pos];
             }
 
             set
             {
-                if (pos < 0 || m_arrarylist.Count < pos)
+                if (pos < 0 || m_arraylist.Count < pos)
                 {
                     throw new System.IndexOutOfRangeException("Out of range!");
                 }
                 // Inserts at pos and shifts later elements. pos equal to Length appends.
-                m_arrarylist.Insert(pos, value);
+                m_arraylist.Insert(pos, value);
             }
         }
         public virtual void EncodeDecode(eEncodeDecode type, ref utilEncodeDecodeBuffer sendBuffer)
@@ -72,7 +72,7 @@ namespace utilCommon
                 byte btStartFlag = 0xfe;
                 sendBuffer.Encode1(ref btStartFlag);
 
-                ushort usSize = (ushort)m_arrarylist.Count;
+                ushort usSize = (ushort)m_arraylist.Count;
                 // The count goes out in two bytes, and decoding reads the same width back.
                 sendBuffer.Encode2u(ref usSize);
 
@@ -81,7 +81,7 @@ namespace utilCommon
 
                 for (int i = 0; i < usSize; i++)
                 {
-                    object sObject = m_arrarylist[i];
+                    object sObject = m_arraylist[i];
                     sendBuffer.EncodeObject(sObject.GetType(), ref sObject);
                 }
             }
@@ -115,7 +115,7 @@ namespace utilCommon
                     sendBuffer.DecodeObject(sObject.GetType(), ref sObject);
 
                     // Appends, so items already in the list stay ahead of the decoded ones.
-                    m_arrarylist.Add(sObject);
+                    m_arraylist.Add(sObject);
                 }
             }
         }
