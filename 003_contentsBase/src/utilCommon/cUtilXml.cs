@@ -83,7 +83,7 @@ namespace utilCommon
     public class packetVector
     {
         public delegate object fnAlloc();
-        private ArrayList m_arrarylist = new ArrayList();
+        private ArrayList m_arraylist = new ArrayList();
         static private Dictionary<string, fnAlloc> m_mapAlloc = new Dictionary<string, fnAlloc>();
         private string m_strType = string.Empty;
 
@@ -96,24 +96,24 @@ namespace utilCommon
         // 소멸.
         ~packetVector()
         {
-            m_arrarylist.Clear();
+            m_arraylist.Clear();
         }
 
         // 길이.
         public int Length()
         {
-            return m_arrarylist.Count;
+            return m_arraylist.Count;
         }
 
         // 추가.
         public int Add(object value)
         {
-            return m_arrarylist.Add(value);
+            return m_arraylist.Add(value);
         }
 
         public void Clear()
         {
-            m_arrarylist.Clear();
+            m_arraylist.Clear();
         }
 
         // 인덱서.
@@ -121,26 +121,26 @@ namespace utilCommon
         {
             get
             {
-                if (pos < 0 || m_arrarylist.Count <= pos)
+                if (pos < 0 || m_arraylist.Count <= pos)
                 {
                     throw new IndexOutOfRangeException("Out of range!");
                 }
 
-                return m_arrarylist[pos];
+                return m_arraylist[pos];
             }
 
             set
             {
                 // Unlike get, pos equal to Count is accepted here, so assigning one past the end
                 // appends.
-                if (pos < 0 || m_arrarylist.Count < pos)
+                if (pos < 0 || m_arraylist.Count < pos)
                 {
                     throw new IndexOutOfRangeException("Out of range!");
                 }
 
                 // The value is inserted rather than replaced, so assigning at an index shifts
                 // later elements and the count grows by one.
-                m_arrarylist.Insert(pos, value);
+                m_arraylist.Insert(pos, value);
             }
         }
 
@@ -155,14 +155,14 @@ namespace utilCommon
 
                 // The count is cast to ushort, so more than 65535 elements would wrap the written
                 // count.
-                ushort vectorCount = (ushort)m_arrarylist.Count;
+                ushort vectorCount = (ushort)m_arraylist.Count;
                 sendBuffer.EncodeT(ref vectorCount);
                 byte count_end_flag = 0xEF;
                 sendBuffer.EncodeT(ref count_end_flag);
 
                 for (ushort cnt = 0; cnt < vectorCount; cnt++)
                 {
-                    object data = m_arrarylist[cnt];
+                    object data = m_arraylist[cnt];
                     sendBuffer.EncodeObject(ref data);
                 }
             }
@@ -196,7 +196,7 @@ namespace utilCommon
                         return;
                     }
                     sendBuffer.DecodeObject(ref data);
-                    m_arrarylist.Add(data);
+                    m_arraylist.Add(data);
                 }
             }
         }
