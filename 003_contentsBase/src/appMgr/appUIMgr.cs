@@ -1455,11 +1455,11 @@ namespace appMgr
                 }
                 else
                 {
-                    Transform child = parent.transform;
-                    int count = child.GetChildCount();
+                    Transform parentTrans = parent.transform;
+                    int count = parentTrans.GetChildCount();
                     for (int i = 0; i < count; i++)
                     {
-                        Transform childTrans = child.GetChild(i);
+                        Transform childTrans = parentTrans.GetChild(i);
                         GameObject objChild = FindChildInParent(childTrans.gameObject, szObjName);
                         if (null != objChild)
                             return objChild;
