@@ -549,11 +549,11 @@ namespace appMgr
         /// <param name="strTitle"></param>
         /// <param name="strDescription"></param>
         /// <param name="objOKAfter"></param>
-        /// <param name="strbjOKAfter"></param>
+        /// <param name="strOKAfter"></param>
         /// <param name="objCloseAfter"></param>
         /// <param name="strCloseAfter"></param>
         public void AttachPopupUI(GameObject objAttach = null, string strTitle = "", string strDescription = "",
-            GameObject objOKAfter = null, string strbjOKAfter = "", GameObject objCloseAfter = null, string strCloseAfter = "",
+            GameObject objOKAfter = null, string strOKAfter = "", GameObject objCloseAfter = null, string strCloseAfter = "",
             E_EffectSoundType eSoundType = E_EffectSoundType.AlertAlarm, string strButton = "")
         {
             if (objAttach == null)
@@ -568,7 +568,7 @@ namespace appMgr
             if (strTitle.Length <= 0) strTitle = "$KeyString:UI_Pop_title_3" ;
             if (strButton.Length <= 0) strButton = "$KeyString:UI_Test_pop_4";
 
-            ppPopupConfirm.SetData(strTitle, strDescription, eSoundType, strButton, objOKAfter, strbjOKAfter, objCloseAfter, strCloseAfter);
+            ppPopupConfirm.SetData(strTitle, strDescription, eSoundType, strButton, objOKAfter, strOKAfter, objCloseAfter, strCloseAfter);
         }
 
         /// <summary>
@@ -578,11 +578,11 @@ namespace appMgr
         /// <param name="strDescription1"></param>
         /// <param name="strDescription2"></param>
         /// <param name="objOKAfter"></param>
-        /// <param name="strbjOKAfter"></param>
+        /// <param name="strOKAfter"></param>
         /// <param name="objCloseAfter"></param>
         /// <param name="strCloseAfter"></param>
         public void AttachPopup2TextUI(GameObject objAttach = null, string strTitle = "", string strDescription1 = "", string strDescription2 = "",
-            GameObject objOKAfter = null, string strbjOKAfter = "", GameObject objCloseAfter = null, string strCloseAfter = "",
+            GameObject objOKAfter = null, string strOKAfter = "", GameObject objCloseAfter = null, string strCloseAfter = "",
             E_EffectSoundType eSoundType = E_EffectSoundType.AlertAlarm, string strButton = "")
         {
             appLog.Log("AttachPopupUI 382");
@@ -598,7 +598,7 @@ namespace appMgr
             if (strTitle.Length <= 0) strTitle = "$KeyString:UI_Pop_title_3";
             if (strButton.Length <= 0) strButton = "$KeyString:UI_Test_pop_4";
 
-            ppPopupConfirm.SetData(strTitle, strDescription1, strDescription2, eSoundType, strButton, objOKAfter, strbjOKAfter, objCloseAfter, strCloseAfter);
+            ppPopupConfirm.SetData(strTitle, strDescription1, strDescription2, eSoundType, strButton, objOKAfter, strOKAfter, objCloseAfter, strCloseAfter);
         }
 
         /// <summary>
