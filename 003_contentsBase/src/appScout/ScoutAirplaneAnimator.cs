@@ -56,7 +56,7 @@ namespace appScout
 			};
 			// Needs at least seven entries in the All button list; arc i is later picked by
 			// casting the target continent to an int.
-			for (int i = 0; i < 7; i++) {
+			for (int i = 0; i < (int)E_ConinentType.All; i++) {
 				// Targets right of take-off minus 100 bend one way, the others the opposite way.
 				bool bUp = listBtnInfo[i].vecPos.x > (m_const_vecTakeOffTarget.x - 100.0f);
 				UtilCircle circle = new UtilCircle(m_const_vecTakeOffTarget,
