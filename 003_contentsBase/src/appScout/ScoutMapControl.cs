@@ -54,7 +54,7 @@ namespace appScout
 			m_listConinent.Add(new Vector3(741, -120));
 			
 
-			if( m_listConinent.Count == 7)
+			if( m_listConinent.Count == (int)E_ConinentType.All)
 			    appLog.Log("MakeConinentPosition Complete");
 		}
 
