@@ -233,7 +233,7 @@ namespace dataCommon
             // failure stay in the maps.
             try
             {
-                long m_nStartTotalMemory = GC.GetTotalMemory(false);
+                long nStartTotalMemory = GC.GetTotalMemory(false);
 
                 using (Stream readStream = LegacySystem.IO.File.Open(strPathName))
                 {
