@@ -32,8 +32,7 @@ namespace contentsBase
         //--------------------------------------------------------------------
         public static object Allocator()
         {
-            T_stRealEventInfo baseDataType = new T_stRealEventInfo();
-            return baseDataType;
+            return new T_stRealEventInfo();
         }
         //--------------------------------------------------------------------
         public override void EncodeDecode( eEncodeDecode eType, ref utilEncodeDecodeBuffer sendBuffer )
