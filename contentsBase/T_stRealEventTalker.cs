@@ -31,8 +31,7 @@ namespace contentsBase
         //--------------------------------------------------------------------
         public static object Allocator()
         {
-            T_stRealEventTalker baseDataType = new T_stRealEventTalker();
-            return baseDataType;
+            return new T_stRealEventTalker();
         }
         //--------------------------------------------------------------------
         public override void EncodeDecode(eEncodeDecode eType, ref utilEncodeDecodeBuffer sendBuffer)
