@@ -21,8 +21,7 @@ namespace contentsBase
         //--------------------------------------------------------------------
         public static object Allocator()
         {
-            T_stSkill_Info baseDataType = new T_stSkill_Info();
-            return baseDataType;
+            return new T_stSkill_Info();
         }
         //--------------------------------------------------------------------
         public override void EncodeDecode(eEncodeDecode eType, ref utilEncodeDecodeBuffer sendBuffer)
