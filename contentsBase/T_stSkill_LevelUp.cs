@@ -16,8 +16,7 @@ namespace contentsBase
         //--------------------------------------------------------------------
         public static object Allocator()
         {
-            T_stSkill_LevelUp baseDataType = new T_stSkill_LevelUp();
-            return baseDataType;
+            return new T_stSkill_LevelUp();
         }
         //--------------------------------------------------------------------
         public override void EncodeDecode(eEncodeDecode eType, ref utilEncodeDecodeBuffer sendBuffer)
