@@ -21,8 +21,7 @@ namespace contentsBase
         //--------------------------------------------------------------------
         public static object Allocator()
         {
-            T_stSkill_Use baseDataType = new T_stSkill_Use();
-            return baseDataType;
+            return new T_stSkill_Use();
         }
         //--------------------------------------------------------------------
         public override void EncodeDecode( eEncodeDecode eType, ref utilEncodeDecodeBuffer sendBuffer )
