@@ -354,7 +354,7 @@ namespace dataCommon
                             continue;
                         }
 
-                        foreach (dataLinkBase childList in listChild)
+                        foreach (dataLinkBase linkBase in listChild)
                         {
                             nDataSize = br.ReadInt32();
                             
@@ -366,7 +366,7 @@ namespace dataCommon
 
                             decodeBuff.SetBuffer(ref buffdata);
 
-                            childList.DecodeLink(this, ref decodeBuff);
+                            linkBase.DecodeLink(this, ref decodeBuff);
                         }
                     }
 
@@ -450,11 +450,11 @@ namespace dataCommon
                 }
 
                 List<dataLinkBase> listChild = data.GetChild();
-                foreach (dataLinkBase childList in listChild)
+                foreach (dataLinkBase linkBase in listChild)
                 {
                     encodeBuff.Clear();
 
-                    childList.EncodeLink(ref encodeBuff);
+                    linkBase.EncodeLink(ref encodeBuff);
 
                     dataBody_info bodyInfo = new dataBody_info();
                     // The info block carries the parent's table id, not the child's; Open reads
@@ -570,11 +570,11 @@ namespace dataCommon
                 }
 
                 List<dataLinkBase> listChild = data.GetChild();
-                foreach (dataLinkBase childList in listChild)
+                foreach (dataLinkBase linkBase in listChild)
                 {
                     encodeBuff.Clear();
 
-                    childList.EncodeLink(ref encodeBuff);
+                    linkBase.EncodeLink(ref encodeBuff);
 
                     dataBody_info bodyInfo = new dataBody_info();
                     bodyInfo.m_eTable = data.GetTable();
