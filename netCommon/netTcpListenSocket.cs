@@ -87,9 +87,9 @@ namespace netCommon
 		}
 
 		// 동작 모드를 설정한다.
-		public void SetAsyncMode(bool b)
+		public void SetAsyncMode(bool bAsyncMode)
 		{
-			m_bIsAsyncMode = b;
+			m_bIsAsyncMode = bAsyncMode;
 		}
 
 		// 현재 동작 모드가 Async 인가? 아닌가?
