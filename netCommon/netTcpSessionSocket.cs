@@ -115,9 +115,9 @@ namespace netCommon
         /// <summary>
         /// Wraps the given socket as is; its connection state is not checked.
         /// </summary>
-        public netTcpSessionSocket(Socket o)
+        public netTcpSessionSocket(Socket pSocket)
         {
-            m_ClientSocket = o;
+            m_ClientSocket = pSocket;
             m_byTempStreamBuffer = new byte[m_nTempStreamBufferSize];
             m_sendRingBuffer = new utilRingBuffer(m_nTempStreamBufferSize * 10);
             m_recvRingBuffer = new utilRingBuffer(m_nTempStreamBufferSize * 10);
@@ -156,14 +156,14 @@ namespace netCommon
             return nSize;
         }
 
-        public void SetClientManager(TcpClientSocketManager o)
+        public void SetClientManager(TcpClientSocketManager pClientMgr)
         {
-            m_ClientMgr = o;
+            m_ClientMgr = pClientMgr;
         }
 
-        public void SetServerSocket(netTcpListenSocket o)
+        public void SetServerSocket(netTcpListenSocket pServerSocket)
         {
-            m_ServerSocket = o;
+            m_ServerSocket = pServerSocket;
         }
 
         public Socket GetSocket()
