@@ -63,9 +63,9 @@ namespace utilDataHouse
         {
             // Finalizers run on the GC thread without the lock; this only empties the
             // dictionaries.
-            foreach ( var pair1 in m_dicTable )
+            foreach ( var tablePair in m_dicTable )
             {
-                Dictionary<Int64, IObject> dic = pair1.Value;
+                Dictionary<Int64, IObject> dic = tablePair.Value;
 
                 dic.Clear();
             }
@@ -188,9 +188,9 @@ namespace utilDataHouse
             lock (this)
             {
                 // Goes through every object and gives each one the same user data.
-                foreach (var pair1 in m_dicTable)
+                foreach (var tablePair in m_dicTable)
                 {
-                    Dictionary<Int64, IObject> dic = pair1.Value;
+                    Dictionary<Int64, IObject> dic = tablePair.Value;
 
                     foreach (var pair in dic)
                     {
