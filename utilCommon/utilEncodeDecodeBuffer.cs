@@ -96,8 +96,8 @@ namespace utilCommon
                 byte[] bybuf = Encoding.Unicode.GetBytes((string)str);
                 int nLen = bybuf.Length;
                 if (nLen >= short.MaxValue) throw new InvalidOperationException("String is too long to encode with a 16-bit length prefix.");
-                short nLen2 = (short)nLen;
-                pOwner.Encode2(ref nLen2);
+                short nLenPrefix = (short)nLen;
+                pOwner.Encode2(ref nLenPrefix);
                 pOwner.EncodeBuffer(bybuf, nLen);
             });
         static utilEncodeDecodeFuncDyn.FuncType_Decode decodeDynString = new utilEncodeDecodeFuncDyn.FuncType_Decode(delegate(utilEncodeDecodeBuffer pOwner, ref object str)
@@ -111,8 +111,8 @@ namespace utilCommon
                 byte[] bybuf = Encoding.Unicode.GetBytes(str);
                 int nLen = bybuf.Length;
                 if (nLen >= short.MaxValue) throw new InvalidOperationException("String is too long to encode with a 16-bit length prefix.");
-                short nLen2 = (short)nLen;
-                pOwner.Encode2(ref nLen2);
+                short nLenPrefix = (short)nLen;
+                pOwner.Encode2(ref nLenPrefix);
                 pOwner.EncodeBuffer(bybuf, nLen);
             });
         static utilEncodeDecodeFuncStt<string>.FuncType_Decode<string> decodeSttString = new utilEncodeDecodeFuncStt<string>.FuncType_Decode<string>(delegate(utilEncodeDecodeBuffer pOwner, ref string str)
