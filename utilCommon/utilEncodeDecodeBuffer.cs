@@ -51,42 +51,42 @@ namespace utilCommon
 
         // Init 에서 초기화 순서는 입력된 순서대로 된다
 
-        static utilEncodeDecodeFuncDyn.FuncType_Encode encodeDynByte = new utilEncodeDecodeFuncDyn.FuncType_Encode(delegate(utilEncodeDecodeBuffer pOwner, ref object n) { byte ___n = (byte)n; pOwner.Encode1(ref ___n); });
+        static utilEncodeDecodeFuncDyn.FuncType_Encode encodeDynByte = new utilEncodeDecodeFuncDyn.FuncType_Encode(delegate(utilEncodeDecodeBuffer pOwner, ref object n) { byte nUnboxed = (byte)n; pOwner.Encode1(ref nUnboxed); });
         static utilEncodeDecodeFuncDyn.FuncType_Decode decodeDynByte = new utilEncodeDecodeFuncDyn.FuncType_Decode(delegate(utilEncodeDecodeBuffer pOwner, ref object n) { n = pOwner.Decode1(); });
         static utilEncodeDecodeFuncStt<byte>.FuncType_Encode<byte> encodeSttByte = new utilEncodeDecodeFuncStt<byte>.FuncType_Encode<byte>(delegate(utilEncodeDecodeBuffer pOwner, ref byte n) { pOwner.Encode1(ref n); });
         static utilEncodeDecodeFuncStt<byte>.FuncType_Decode<byte> decodeSttByte = new utilEncodeDecodeFuncStt<byte>.FuncType_Decode<byte>(delegate(utilEncodeDecodeBuffer pOwner, ref byte n) { n = pOwner.Decode1(); });
 
-        static utilEncodeDecodeFuncDyn.FuncType_Encode encodeDynShort = new utilEncodeDecodeFuncDyn.FuncType_Encode(delegate(utilEncodeDecodeBuffer pOwner, ref object n) { short ___n = (short)n; pOwner.Encode2(ref ___n); });
+        static utilEncodeDecodeFuncDyn.FuncType_Encode encodeDynShort = new utilEncodeDecodeFuncDyn.FuncType_Encode(delegate(utilEncodeDecodeBuffer pOwner, ref object n) { short nUnboxed = (short)n; pOwner.Encode2(ref nUnboxed); });
         static utilEncodeDecodeFuncDyn.FuncType_Decode decodeDynShort = new utilEncodeDecodeFuncDyn.FuncType_Decode(delegate(utilEncodeDecodeBuffer pOwner, ref object n) { n = pOwner.Decode2(); });
         static utilEncodeDecodeFuncStt<short>.FuncType_Encode<short> encodeSttShort = new utilEncodeDecodeFuncStt<short>.FuncType_Encode<short>(delegate(utilEncodeDecodeBuffer pOwner, ref short n) { pOwner.Encode2(ref n); });
         static utilEncodeDecodeFuncStt<short>.FuncType_Decode<short> decodeSttShort = new utilEncodeDecodeFuncStt<short>.FuncType_Decode<short>(delegate(utilEncodeDecodeBuffer pOwner, ref short n) { n = pOwner.Decode2(); });
 
-        static utilEncodeDecodeFuncDyn.FuncType_Encode encodeDynUShort = new utilEncodeDecodeFuncDyn.FuncType_Encode(delegate(utilEncodeDecodeBuffer pOwner, ref object n) { ushort ___n = (ushort)n; pOwner.Encode2u(ref ___n); });
+        static utilEncodeDecodeFuncDyn.FuncType_Encode encodeDynUShort = new utilEncodeDecodeFuncDyn.FuncType_Encode(delegate(utilEncodeDecodeBuffer pOwner, ref object n) { ushort nUnboxed = (ushort)n; pOwner.Encode2u(ref nUnboxed); });
         static utilEncodeDecodeFuncDyn.FuncType_Decode decodeDynUShort = new utilEncodeDecodeFuncDyn.FuncType_Decode(delegate(utilEncodeDecodeBuffer pOwner, ref object n) { n = pOwner.Decode2u(); });
         static utilEncodeDecodeFuncStt<ushort>.FuncType_Encode<ushort> encodeSttUShort = new utilEncodeDecodeFuncStt<ushort>.FuncType_Encode<ushort>(delegate(utilEncodeDecodeBuffer pOwner, ref ushort n) { pOwner.Encode2u(ref n); });
         static utilEncodeDecodeFuncStt<ushort>.FuncType_Decode<ushort> decodeSttUShort = new utilEncodeDecodeFuncStt<ushort>.FuncType_Decode<ushort>(delegate(utilEncodeDecodeBuffer pOwner, ref ushort n) { n = pOwner.Decode2u(); });
 
-        static utilEncodeDecodeFuncDyn.FuncType_Encode encodeDynUInt = new utilEncodeDecodeFuncDyn.FuncType_Encode(delegate(utilEncodeDecodeBuffer pOwner, ref object n) { uint ___n = (uint)n; pOwner.Encode4u(ref ___n); });
+        static utilEncodeDecodeFuncDyn.FuncType_Encode encodeDynUInt = new utilEncodeDecodeFuncDyn.FuncType_Encode(delegate(utilEncodeDecodeBuffer pOwner, ref object n) { uint nUnboxed = (uint)n; pOwner.Encode4u(ref nUnboxed); });
         static utilEncodeDecodeFuncDyn.FuncType_Decode decodeDynUInt = new utilEncodeDecodeFuncDyn.FuncType_Decode(delegate(utilEncodeDecodeBuffer pOwner, ref object n) { n = pOwner.Decode4u(); });
         static utilEncodeDecodeFuncStt<uint>.FuncType_Encode<uint> encodeSttUInt = new utilEncodeDecodeFuncStt<uint>.FuncType_Encode<uint>(delegate(utilEncodeDecodeBuffer pOwner, ref uint n) { pOwner.Encode4u(ref n); });
         static utilEncodeDecodeFuncStt<uint>.FuncType_Decode<uint> decodeSttUInt = new utilEncodeDecodeFuncStt<uint>.FuncType_Decode<uint>(delegate(utilEncodeDecodeBuffer pOwner, ref uint n) { n = pOwner.Decode4u(); });
 
-        static utilEncodeDecodeFuncDyn.FuncType_Encode encodeDynInt = new utilEncodeDecodeFuncDyn.FuncType_Encode(delegate(utilEncodeDecodeBuffer pOwner, ref object n) { int ___n = (int)n; pOwner.Encode4(ref ___n); });
+        static utilEncodeDecodeFuncDyn.FuncType_Encode encodeDynInt = new utilEncodeDecodeFuncDyn.FuncType_Encode(delegate(utilEncodeDecodeBuffer pOwner, ref object n) { int nUnboxed = (int)n; pOwner.Encode4(ref nUnboxed); });
         static utilEncodeDecodeFuncDyn.FuncType_Decode decodeDynInt = new utilEncodeDecodeFuncDyn.FuncType_Decode(delegate(utilEncodeDecodeBuffer pOwner, ref object n) { n = pOwner.Decode4(); });
         static utilEncodeDecodeFuncStt<int>.FuncType_Encode<int> encodeSttInt = new utilEncodeDecodeFuncStt<int>.FuncType_Encode<int>(delegate(utilEncodeDecodeBuffer pOwner, ref int n) { pOwner.Encode4(ref n); });
         static utilEncodeDecodeFuncStt<int>.FuncType_Decode<int> decodeSttInt = new utilEncodeDecodeFuncStt<int>.FuncType_Decode<int>(delegate(utilEncodeDecodeBuffer pOwner, ref int n) { n = pOwner.Decode4(); });
 
-        static utilEncodeDecodeFuncDyn.FuncType_Encode encodeDynLong = new utilEncodeDecodeFuncDyn.FuncType_Encode(delegate(utilEncodeDecodeBuffer pOwner, ref object n) { long ___n = (long)n; pOwner.Encode8(ref ___n); });
+        static utilEncodeDecodeFuncDyn.FuncType_Encode encodeDynLong = new utilEncodeDecodeFuncDyn.FuncType_Encode(delegate(utilEncodeDecodeBuffer pOwner, ref object n) { long nUnboxed = (long)n; pOwner.Encode8(ref nUnboxed); });
         static utilEncodeDecodeFuncDyn.FuncType_Decode decodeDynLong = new utilEncodeDecodeFuncDyn.FuncType_Decode(delegate(utilEncodeDecodeBuffer pOwner, ref object n) { n = pOwner.Decode8(); });
         static utilEncodeDecodeFuncStt<long>.FuncType_Encode<long> encodeSttLong = new utilEncodeDecodeFuncStt<long>.FuncType_Encode<long>(delegate(utilEncodeDecodeBuffer pOwner, ref long n) { pOwner.Encode8(ref n); });
         static utilEncodeDecodeFuncStt<long>.FuncType_Decode<long> decodeSttLong = new utilEncodeDecodeFuncStt<long>.FuncType_Decode<long>(delegate(utilEncodeDecodeBuffer pOwner, ref long n) { n = pOwner.Decode8(); });
 
-        static utilEncodeDecodeFuncDyn.FuncType_Encode encodeDynFloat = new utilEncodeDecodeFuncDyn.FuncType_Encode(delegate(utilEncodeDecodeBuffer pOwner, ref object n) { float ___n = (float)n; pOwner.Encode4f(ref ___n); });
+        static utilEncodeDecodeFuncDyn.FuncType_Encode encodeDynFloat = new utilEncodeDecodeFuncDyn.FuncType_Encode(delegate(utilEncodeDecodeBuffer pOwner, ref object n) { float nUnboxed = (float)n; pOwner.Encode4f(ref nUnboxed); });
         static utilEncodeDecodeFuncDyn.FuncType_Decode decodeDynFloat = new utilEncodeDecodeFuncDyn.FuncType_Decode(delegate(utilEncodeDecodeBuffer pOwner, ref object n) { n = pOwner.Decode4f(); });
         static utilEncodeDecodeFuncStt<float>.FuncType_Encode<float> encodeSttFloat = new utilEncodeDecodeFuncStt<float>.FuncType_Encode<float>(delegate(utilEncodeDecodeBuffer pOwner, ref float n) { pOwner.Encode4f(ref n); });
         static utilEncodeDecodeFuncStt<float>.FuncType_Decode<float> decodeSttFloat = new utilEncodeDecodeFuncStt<float>.FuncType_Decode<float>(delegate(utilEncodeDecodeBuffer pOwner, ref float n) { n = pOwner.Decode4f(); });
 
-        static utilEncodeDecodeFuncDyn.FuncType_Encode encodeDynDouble = new utilEncodeDecodeFuncDyn.FuncType_Encode(delegate(utilEncodeDecodeBuffer pOwner, ref object n) { double ___n = (double)n; pOwner.Encode8f(ref ___n); });
+        static utilEncodeDecodeFuncDyn.FuncType_Encode encodeDynDouble = new utilEncodeDecodeFuncDyn.FuncType_Encode(delegate(utilEncodeDecodeBuffer pOwner, ref object n) { double nUnboxed = (double)n; pOwner.Encode8f(ref nUnboxed); });
         static utilEncodeDecodeFuncDyn.FuncType_Decode decodeDynDouble = new utilEncodeDecodeFuncDyn.FuncType_Decode(delegate(utilEncodeDecodeBuffer pOwner, ref object n) { n = pOwner.Decode8f(); });
         static utilEncodeDecodeFuncStt<double>.FuncType_Encode<double> encodeSttDouble = new utilEncodeDecodeFuncStt<double>.FuncType_Encode<double>(delegate(utilEncodeDecodeBuffer pOwner, ref double n) { pOwner.Encode8f(ref n); });
         static utilEncodeDecodeFuncStt<double>.FuncType_Decode<double> decodeSttDouble = new utilEncodeDecodeFuncStt<double>.FuncType_Decode<double>(delegate(utilEncodeDecodeBuffer pOwner, ref double n) { n = pOwner.Decode8f(); });
