@@ -69,15 +69,15 @@ namespace utilCommon
                 return null;
 
             // A StringWriter is UTF-16, so XmlWriter writes encoding="utf-16" in the declaration.
-            using (System.IO.StringWriter str = new System.IO.StringWriter())
+            using (System.IO.StringWriter stringWriter = new System.IO.StringWriter())
             {
-                using (System.Xml.XmlWriter xml = System.Xml.XmlWriter.Create(str))
+                using (System.Xml.XmlWriter xml = System.Xml.XmlWriter.Create(stringWriter))
                 {
                     m_XmlDoc.WriteTo(xml);
                     xml.Flush();
                     // Read before the writers are disposed; Flush has already pushed all output
                     // into the builder.
-                    return str.GetStringBuilder().ToString();
+                    return stringWriter.GetStringBuilder().ToString();
                 }
             }
         }
@@ -87,14 +87,14 @@ namespace utilCommon
             if (m_XmlDoc == null)
                 return null;
 
-            using (System.IO.StringWriter str = new System.IO.StringWriter())
+            using (System.IO.StringWriter stringWriter = new System.IO.StringWriter())
             {
-                using (System.Xml.XmlWriter xml = System.Xml.XmlWriter.Create(str))
+                using (System.Xml.XmlWriter xml = System.Xml.XmlWriter.Create(stringWriter))
                 {
                     m_XmlDoc.WriteTo(xml);
                     xml.Flush();
 
-                    string strUnicodeText = str.GetStringBuilder().ToString();
+                    string strUnicodeText = stringWriter.GetStringBuilder().ToString();
 
                     // Encoding.Default is the system ANSI code page, so characters outside it may
                     // be replaced.
@@ -108,11 +108,11 @@ namespace utilCommon
             if (m_XmlDoc == null)
                 return null;
 
-            using (System.IO.MemoryStream str = new System.IO.MemoryStream())
+            using (System.IO.MemoryStream memoryStream = new System.IO.MemoryStream())
             {
                 System.Xml.XmlWriterSettings settings = new System.Xml.XmlWriterSettings();
                 settings.Encoding = new UTF8Encoding(false);
-                using (System.Xml.XmlWriter xml = System.Xml.XmlWriter.Create(str, settings))
+                using (System.Xml.XmlWriter xml = System.Xml.XmlWriter.Create(memoryStream, settings))
                 {
                     // The document's own declaration says utf-16, so the writer writes one of its
                     // own, with the encoding it writes, in its place.
@@ -120,7 +120,7 @@ namespace utilCommon
                     m_XmlDoc.DocumentElement.WriteTo(xml);
                     xml.Flush();
 
-                    return str.ToArray();
+                    return memoryStream.ToArray();
                 }
             }    
         }
