@@ -687,9 +687,9 @@ namespace dataCommon
                 return false;
             }
 
-            dataLinkBase p = m_mapTable[eTable];
+            dataLinkBase link = m_mapTable[eTable];
             // The records are written in insertion order, not sorted.
-            List<IBaseData> listLang = p.GetLinked();
+            List<IBaseData> listLang = link.GetLinked();
             if (listLang == null)
             {
                 return false;
