@@ -478,16 +478,16 @@ namespace contentsBase
             // does not match and is returned as given.
             if (String.Compare(strKeyTag, 0, strKey, 0, strKeyTag.Length) == 0)
             {
-                string str = null;
-                m_mapStringTable.TryGetValue(strKey, out str);
+                string strLocalized = null;
+                m_mapStringTable.TryGetValue(strKey, out strLocalized);
                 // A tagged key that is missing from the active language comes back unchanged, so
                 // the raw key shows in place of text.
-                if (str == null)
+                if (strLocalized == null)
                 {
                     return strKey;
                 }
 
-                return str;
+                return strLocalized;
             }
 
             return strKey;
