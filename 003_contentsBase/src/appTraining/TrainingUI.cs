@@ -51,7 +51,7 @@ namespace appTraining
         /// </summary>
         public UISprite EmeblemSprite;
         
-        private GameObject[] monoPage;
+        private GameObject[] m_arrPageRoot;
 
         private E_TrainingPage m_ePage;
     
@@ -68,10 +68,10 @@ namespace appTraining
             utilSingleTon<appDataMgr>.Instance.m_pCoachData.m_pTrainingUI = this;
             utilSingleTon<TrainingMgr>.Instance.m_pTrainingUI = this;
             // Array index follows E_TrainingPage: List is 0, CoachSkill is 1, Result is 2.
-            this.monoPage = new GameObject[3];
-            this.monoPage[(int)E_TrainingPage.List] = this.m_pListUI.transform.parent.gameObject;
-            this.monoPage[(int)E_TrainingPage.Result] = this.m_pResultUI.transform.parent.gameObject;
-            this.monoPage[(int)E_TrainingPage.CoachSkill] = this.m_pCoachSkillUI.transform.parent.gameObject;
+            this.m_arrPageRoot = new GameObject[3];
+            this.m_arrPageRoot[(int)E_TrainingPage.List] = this.m_pListUI.transform.parent.gameObject;
+            this.m_arrPageRoot[(int)E_TrainingPage.Result] = this.m_pResultUI.transform.parent.gameObject;
+            this.m_arrPageRoot[(int)E_TrainingPage.CoachSkill] = this.m_pCoachSkillUI.transform.parent.gameObject;
             this.GoPage(E_TrainingPage.List);
         }
 
@@ -87,10 +87,10 @@ namespace appTraining
         private void SetPage(E_TrainingPage ePage)
         {
             this.m_ePage = ePage;
-            // The page count of 3 must match both monoPage and E_TrainingPage.
+            // The page count of 3 must match both m_arrPageRoot and E_TrainingPage.
             for (int i = 0; i < 3; i++)
             {
-                this.monoPage[i].SetActive(i == (int)ePage);
+                this.m_arrPageRoot[i].SetActive(i == (int)ePage);
             }
 
             // The top bar is hidden only on the coach skill page.
