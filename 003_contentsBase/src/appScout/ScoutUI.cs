@@ -168,9 +168,9 @@ namespace appScout
 			// 1. 패킷 작성
 			CPT_SCOUT_UB_RQ_PLAYER_FIND findPacket = new CPT_SCOUT_UB_RQ_PLAYER_FIND();
 
-			appDataLogin _dataLogin = utilSingleTon<appDataMgr>.Instance.m_pLoginData;
-			findPacket.m_keyRoute = _dataLogin.m_serialUser;
-			findPacket.m_serialTeam = _dataLogin.m_serialTeam;
+			appDataLogin dataLogin = utilSingleTon<appDataMgr>.Instance.m_pLoginData;
+			findPacket.m_keyRoute = dataLogin.m_serialUser;
+			findPacket.m_serialTeam = dataLogin.m_serialTeam;
 			findPacket.m_indexScoutRegion = utilSingleTon<appDataMgr>.Instance.m_pScoutData.m_indexCurrentFocusRegion;
 
 			utilSingleTon<appDataMgr>.Instance.m_pTradeData.m_bOneMore = false;
