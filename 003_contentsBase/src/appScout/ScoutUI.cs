@@ -264,9 +264,9 @@ namespace appScout
 		{
 			// The main lobby type is picked from m_iMainRobbyType: 0 picks MainRandy, any other
 			// value MainRobby.
-			ChangeScene_T _scene = gameObject.AddComponent<ChangeScene_T>();
+			ChangeScene_T comChangeScene = gameObject.AddComponent<ChangeScene_T>();
 			eUIType uiType = utilSingleTon<appUIMgr>.Instance.m_iMainRobbyType == 0 ? eUIType.MainRandy : eUIType.MainRobby;
-			_scene.ChangeSceneWithLoadingPage(uiType);
+			comChangeScene.ChangeSceneWithLoadingPage(uiType);
 		}
 
 		/// <summary>
@@ -274,8 +274,8 @@ namespace appScout
 		/// </summary>
 		public void GoToScoutList()
 		{
-			ChangeScene_T _scene = gameObject.AddComponent<ChangeScene_T>();
-			_scene.ChangeSceneWithLoadingPage(eUIType.ScoutList);
+			ChangeScene_T comChangeScene = gameObject.AddComponent<ChangeScene_T>();
+			comChangeScene.ChangeSceneWithLoadingPage(eUIType.ScoutList);
 		}
 
 		/// <summary>
@@ -283,8 +283,8 @@ namespace appScout
 		/// </summary>
 		public void GoToScoutResult()
 		{
-			ChangeScene_T _scene = gameObject.AddComponent<ChangeScene_T>();
-			_scene.ChangeSceneWithLoadingPage(eUIType.ScoutResult);
+			ChangeScene_T comChangeScene = gameObject.AddComponent<ChangeScene_T>();
+			comChangeScene.ChangeSceneWithLoadingPage(eUIType.ScoutResult);
 		}
 
 		// 스카우트 화면 데이터 표시
