@@ -9,8 +9,8 @@ namespace netCommon
         {
         }
 
-        public PacketSocket4Server(Socket s)
-            : base(s)
+        public PacketSocket4Server(Socket pSocket)
+            : base(pSocket)
         {
         }
 
