@@ -45,10 +45,10 @@ namespace netCommon
 			if (utilSingleTon<theManagerThirdParty>.Instance.Dispatcher.EncodePacket(sendPacket, ref m_sendRingBuffer) != 0)
 				return -1;
 
-			int _nSendableSize = GetSendableSize();
-			m_sendRingBuffer.Get(ref m_byTempStreamBuffer, _nSendableSize);
+			int nSendableSize = GetSendableSize();
+			m_sendRingBuffer.Get(ref m_byTempStreamBuffer, nSendableSize);
 
-			if (BeginSendClient(m_byTempStreamBuffer, _nSendableSize) == null)
+			if (BeginSendClient(m_byTempStreamBuffer, nSendableSize) == null)
 				return -2;
 
 			return 0;
