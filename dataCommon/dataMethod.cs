@@ -322,17 +322,17 @@ namespace dataCommon
         {
 
             int nStructSize = 0;
-            byte[] bBytes = null;
+            byte[] byBuffer = null;
             utilCommon.utilEncodeDecodeBuffer encodeBuffer = null;
-            using (encodeBuffer = new utilCommon.utilEncodeDecodeBuffer(ref bBytes))
+            using (encodeBuffer = new utilCommon.utilEncodeDecodeBuffer(ref byBuffer))
             {
                 using (System.IO.BinaryReader br = new System.IO.BinaryReader(readStream))
                 {
                     // Every block in the file is an Int32 byte length followed by that many bytes
                     // of a packed struct.
                     nStructSize = br.ReadInt32();
-                    bBytes = br.ReadBytes(nStructSize);
-                    dataFileHeader fileHeader = utilCommon.utilFunction.BytesToStruct<dataFileHeader>(ref bBytes);
+                    byBuffer = br.ReadBytes(nStructSize);
+                    dataFileHeader fileHeader = utilCommon.utilFunction.BytesToStruct<dataFileHeader>(ref byBuffer);
                     // The file is refused unless its version matches exactly; nothing has been
                     // inserted at this point.
                     if (fileHeader.m_n64VersionEngine != GetVersion())
@@ -341,8 +341,8 @@ namespace dataCommon
                     }
 
                     nStructSize = br.ReadInt32();
-                    bBytes = br.ReadBytes(nStructSize);
-                    dataFileBody fileBody = utilCommon.utilFunction.BytesToStruct<dataFileBody>(ref bBytes);
+                    byBuffer = br.ReadBytes(nStructSize);
+                    dataFileBody fileBody = utilCommon.utilFunction.BytesToStruct<dataFileBody>(ref byBuffer);
                     // The first section must be the static one (type 0), which Save writes by
                     // leaving m_eType at its default.
                     if (fileBody.m_eType != (int)eDataType.eStatic)
@@ -353,11 +353,11 @@ namespace dataCommon
                     for (int i = 0; i < fileBody.m_nCounts; ++i)
                     {
                         nStructSize = br.ReadInt32();
-                        bBytes = br.ReadBytes(nStructSize);
-                        dataBody_info bodyInfo = utilCommon.utilFunction.BytesToStruct<dataBody_info>(ref bBytes);
+                        byBuffer = br.ReadBytes(nStructSize);
+                        dataBody_info bodyInfo = utilCommon.utilFunction.BytesToStruct<dataBody_info>(ref byBuffer);
                         // The record payload follows its dataBody_info and is exactly m_size bytes
                         // long.
-                        bBytes = br.ReadBytes(bodyInfo.m_size);
+                        byBuffer = br.ReadBytes(bodyInfo.m_size);
                         //创建一个对象
                         IBaseData pBaseData = this.CreateBaseData(bodyInfo.m_eTable);
                         // An unregistered table stops the load with false, but records read before
@@ -368,7 +368,7 @@ namespace dataCommon
                         }
 
                         //读出信息
-                        encodeBuffer.SetBuffer(ref bBytes);
+                        encodeBuffer.SetBuffer(ref byBuffer);
                         // Decoding sets the table and index that Insert then uses as the key, so
                         // it must come before Insert.
                         pBaseData.EncodeDecode(utilCommon.eEncodeDecode.eDecode, ref encodeBuffer);
@@ -383,8 +383,8 @@ namespace dataCommon
                     // The links are read only after every record exists, because links point at
                     // records by proto type.
                     nStructSize = br.ReadInt32();
-                    bBytes = br.ReadBytes(nStructSize);
-                    dataFileBody fileBodyOther = utilCommon.utilFunction.BytesToStruct<dataFileBody>(ref bBytes);
+                    byBuffer = br.ReadBytes(nStructSize);
+                    dataFileBody fileBodyOther = utilCommon.utilFunction.BytesToStruct<dataFileBody>(ref byBuffer);
                     if (fileBodyOther.m_eType != (int)eDataType.eLinked)
                     {
                         return false;
@@ -415,12 +415,12 @@ namespace dataCommon
                         foreach (dataLinkBase pData in listChildren)
                         {
                             nStructSize = br.ReadInt32();
-                            bBytes = br.ReadBytes(nStructSize);
-                            dataBody_info bodyInfo = utilCommon.utilFunction.BytesToStruct<dataBody_info>(ref bBytes);
+                            byBuffer = br.ReadBytes(nStructSize);
+                            dataBody_info bodyInfo = utilCommon.utilFunction.BytesToStruct<dataBody_info>(ref byBuffer);
                             // This payload is m_size bytes; the table id in the info is read but
                             // not used.
-                            bBytes = br.ReadBytes(bodyInfo.m_size);
-                            encodeBuffer.SetBuffer(ref bBytes);
+                            byBuffer = br.ReadBytes(bodyInfo.m_size);
+                            encodeBuffer.SetBuffer(ref byBuffer);
 
                             //数据内容
                             // 反序列化访问
@@ -432,8 +432,8 @@ namespace dataCommon
                     // 跳过尾
                     nStructSize = br.ReadInt32();
                     // The footer is read only to consume it; its content is not checked.
-                    bBytes = br.ReadBytes(nStructSize);
-                    utilCommon.utilFunction.BytesToStruct<dataFileFooter>(ref bBytes);
+                    byBuffer = br.ReadBytes(nStructSize);
+                    utilCommon.utilFunction.BytesToStruct<dataFileFooter>(ref byBuffer);
 
                     br.Close();
                 }
