@@ -93,17 +93,17 @@ public class RealTimeMultiTalkAnswer : RealTimeMultiTalkBase
 		
 		gobSprite.transform.localScale = vcTemp;
 		
-		Vector3 vcCollierSize = new Vector3();
-		vcCollierSize = gobCollider.GetComponent<BoxCollider>().size;
-		vcCollierSize.y = vcTemp.y;
-		gobCollider.GetComponent<BoxCollider>().size = vcCollierSize;
+		Vector3 vcColliderSize = new Vector3();
+		vcColliderSize = gobCollider.GetComponent<BoxCollider>().size;
+		vcColliderSize.y = vcTemp.y;
+		gobCollider.GetComponent<BoxCollider>().size = vcColliderSize;
 
-		Vector3 vcCollierCenter = new Vector3();
-		vcCollierCenter = gobCollider.GetComponent<BoxCollider>().center;
+		Vector3 vcColliderCenter = new Vector3();
+		vcColliderCenter = gobCollider.GetComponent<BoxCollider>().center;
 		// The centre is half the height below the pivot, so the box grows downward from a top-left
 		// anchor.
-		vcCollierCenter.y = -vcCollierSize.y/2f;
-		gobCollider.GetComponent<BoxCollider>().center = vcCollierCenter;
+		vcColliderCenter.y = -vcColliderSize.y/2f;
+		gobCollider.GetComponent<BoxCollider>().center = vcColliderCenter;
 	}
 	
 	/// <summary>
@@ -126,17 +126,17 @@ public class RealTimeMultiTalkAnswer : RealTimeMultiTalkBase
 		
 		gobAnswerBaseBG.transform.localScale = vcTemp;
 		
-		Vector3 vcCollierSize = new Vector3();
-		vcCollierSize = gameObject.GetComponent<BoxCollider>().size;
+		Vector3 vcColliderSize = new Vector3();
+		vcColliderSize = gameObject.GetComponent<BoxCollider>().size;
 		// The extra cell height keeps the whole bubble clickable across the area added below the
 		// answers.
-		vcCollierSize.y = vcTemp.y + fBGCellHeight;
-		gameObject.GetComponent<BoxCollider>().size = vcCollierSize;
+		vcColliderSize.y = vcTemp.y + fBGCellHeight;
+		gameObject.GetComponent<BoxCollider>().size = vcColliderSize;
 		
-		Vector3 vcCollierCenter = new Vector3();
-		vcCollierCenter = gameObject.GetComponent<BoxCollider>().center;
-		vcCollierCenter.y = -vcCollierSize.y/2f;
-		gameObject.GetComponent<BoxCollider>().center = vcCollierCenter;
+		Vector3 vcColliderCenter = new Vector3();
+		vcColliderCenter = gameObject.GetComponent<BoxCollider>().center;
+		vcColliderCenter.y = -vcColliderSize.y/2f;
+		gameObject.GetComponent<BoxCollider>().center = vcColliderCenter;
 	}
 
 	/// <summary>
