@@ -30,15 +30,15 @@ public class RealTimeMultiTalkItem : RealTimeMultiTalkBase
 
 		gobTalkLeftBG.transform.localScale = vcTemp;
 
-		Vector3 vcCollierSize = new Vector3();
-		vcCollierSize = gameObject.GetComponent<BoxCollider>().size;
-		vcCollierSize.y = vcTemp.y + cellHeight;
-		gameObject.GetComponent<BoxCollider>().size = vcCollierSize;
+		Vector3 vcColliderSize = new Vector3();
+		vcColliderSize = gameObject.GetComponent<BoxCollider>().size;
+		vcColliderSize.y = vcTemp.y + cellHeight;
+		gameObject.GetComponent<BoxCollider>().size = vcColliderSize;
 
-		Vector3 vcCollierCenter = new Vector3();
-		vcCollierCenter = gameObject.GetComponent<BoxCollider>().center;
-		vcCollierCenter.y = -vcCollierSize.y/2f;
-		gameObject.GetComponent<BoxCollider>().center = vcCollierCenter;
+		Vector3 vcColliderCenter = new Vector3();
+		vcColliderCenter = gameObject.GetComponent<BoxCollider>().center;
+		vcColliderCenter.y = -vcColliderSize.y/2f;
+		gameObject.GetComponent<BoxCollider>().center = vcColliderCenter;
 	}
 
 	public void SetData(string strMessage , string strSpriteName , string strEmoticon , string strPlayerName , bool IsAnswer = false)
