@@ -458,14 +458,14 @@ public class RealTimeSingle : MonoBehaviour {
 		
 		gobSprite.transform.localScale = vcTemp;
 		
-		Vector3 vcCollierSize = new Vector3();
-		vcCollierSize = gobCollider.GetComponent<BoxCollider>().size;
-		vcCollierSize.y = vcTemp.y;
-		gobCollider.GetComponent<BoxCollider>().size = vcCollierSize;
+		Vector3 vcColliderSize = new Vector3();
+		vcColliderSize = gobCollider.GetComponent<BoxCollider>().size;
+		vcColliderSize.y = vcTemp.y;
+		gobCollider.GetComponent<BoxCollider>().size = vcColliderSize;
 
-		Vector3 vcCollierCenter = new Vector3();
-		vcCollierCenter = gobCollider.GetComponent<BoxCollider>().center;
-		vcCollierCenter.y = -vcCollierSize.y/2f;
-		gobCollider.GetComponent<BoxCollider>().center = vcCollierCenter;
+		Vector3 vcColliderCenter = new Vector3();
+		vcColliderCenter = gobCollider.GetComponent<BoxCollider>().center;
+		vcColliderCenter.y = -vcColliderSize.y/2f;
+		gobCollider.GetComponent<BoxCollider>().center = vcColliderCenter;
 	}
 }
