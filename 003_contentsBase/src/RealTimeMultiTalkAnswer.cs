@@ -80,22 +80,22 @@ public class RealTimeMultiTalkAnswer : RealTimeMultiTalkBase
 	/// </summary>
 	public void resizeFontWithImg(GameObject gobCollider, GameObject gobSprite, UILabel comLabel ,int minLine)
 	{
-		Vector3 vcTemp = new Vector3();
-		vcTemp = gobSprite.transform.localScale;
+		Vector3 vcSpriteScale = new Vector3();
+		vcSpriteScale = gobSprite.transform.localScale;
 		if(comLabel.relativeSize.y <= minLine)
 		{
-			vcTemp.y = 2f * comLabel.transform.localScale.y;
+			vcSpriteScale.y = 2f * comLabel.transform.localScale.y;
 		}
 		else
 		{
-			vcTemp.y = (comLabel.relativeSize.y + 1f) * comLabel.transform.localScale.y;
+			vcSpriteScale.y = (comLabel.relativeSize.y + 1f) * comLabel.transform.localScale.y;
 		}
 		
-		gobSprite.transform.localScale = vcTemp;
+		gobSprite.transform.localScale = vcSpriteScale;
 		
 		Vector3 vcColliderSize = new Vector3();
 		vcColliderSize = gobCollider.GetComponent<BoxCollider>().size;
-		vcColliderSize.y = vcTemp.y;
+		vcColliderSize.y = vcSpriteScale.y;
 		gobCollider.GetComponent<BoxCollider>().size = vcColliderSize;
 
 		Vector3 vcColliderCenter = new Vector3();
@@ -111,26 +111,26 @@ public class RealTimeMultiTalkAnswer : RealTimeMultiTalkBase
 	/// </summary>
 	public void resizeBG()
 	{
-		float fLables = comAnswerALabel.relativeSize.y + comAnswerBLabel.relativeSize.y;
-		Vector3 vcTemp = new Vector3();
-		vcTemp = gobAnswerBaseBG.transform.localScale;
-		if(fLables <= 2)
+		float fLabelLines = comAnswerALabel.relativeSize.y + comAnswerBLabel.relativeSize.y;
+		Vector3 vcBGScale = new Vector3();
+		vcBGScale = gobAnswerBaseBG.transform.localScale;
+		if(fLabelLines <= 2)
 		{
-			vcTemp.y = gobAnswerA_BG.transform.localScale.y + gobAnswerB_BG.transform.localScale.y + fBGFreeHeight;
+			vcBGScale.y = gobAnswerA_BG.transform.localScale.y + gobAnswerB_BG.transform.localScale.y + fBGFreeHeight;
 			
 		}
 		else
 		{
-			vcTemp.y = gobAnswerA_BG.transform.localScale.y + gobAnswerB_BG.transform.localScale.y + fBGFreeHeight;
+			vcBGScale.y = gobAnswerA_BG.transform.localScale.y + gobAnswerB_BG.transform.localScale.y + fBGFreeHeight;
 		}
 		
-		gobAnswerBaseBG.transform.localScale = vcTemp;
+		gobAnswerBaseBG.transform.localScale = vcBGScale;
 		
 		Vector3 vcColliderSize = new Vector3();
 		vcColliderSize = gameObject.GetComponent<BoxCollider>().size;
 		// The extra cell height keeps the whole bubble clickable across the area added below the
 		// answers.
-		vcColliderSize.y = vcTemp.y + fBGCellHeight;
+		vcColliderSize.y = vcBGScale.y + fBGCellHeight;
 		gameObject.GetComponent<BoxCollider>().size = vcColliderSize;
 		
 		Vector3 vcColliderCenter = new Vector3();
@@ -147,9 +147,9 @@ public class RealTimeMultiTalkAnswer : RealTimeMultiTalkBase
 	{
 		resizeFontWithImg(gobAnswerA , gobAnswerA_BG , comAnswerALabel , 1);
 		resizeFontWithImg(gobAnswerB , gobAnswerB_BG , comAnswerBLabel , 1);
-		Vector3 vcTemp = gobAnswerB.transform.localPosition;
-		vcTemp.y = gobAnswerA.transform.localPosition.y - gobAnswerA.GetComponent<BoxCollider>().size.y - fAnswerFreeHeight;
-		gobAnswerB.transform.localPosition = vcTemp;
+		Vector3 vcAnswerBPos = gobAnswerB.transform.localPosition;
+		vcAnswerBPos.y = gobAnswerA.transform.localPosition.y - gobAnswerA.GetComponent<BoxCollider>().size.y - fAnswerFreeHeight;
+		gobAnswerB.transform.localPosition = vcAnswerBPos;
 		resizeBG();
 	}
 	
