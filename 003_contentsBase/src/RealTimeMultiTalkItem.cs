@@ -17,22 +17,22 @@ public class RealTimeMultiTalkItem : RealTimeMultiTalkBase
 	/// </summary>
 	void ResizeImg()
 	{
-		Vector3 vcTemp = new Vector3();
-		vcTemp = gobTalkLeftBG.transform.localScale;
+		Vector3 vcTalkBGScale = new Vector3();
+		vcTalkBGScale = gobTalkLeftBG.transform.localScale;
 		if(comTalkLabel.relativeSize.y < 4)
 		{
-			vcTemp.y = 5f * comTalkLabel.transform.localScale.y;
+			vcTalkBGScale.y = 5f * comTalkLabel.transform.localScale.y;
 		}
 		else
 		{
-			vcTemp.y = (comTalkLabel.relativeSize.y + 2f) * comTalkLabel.transform.localScale.y;
+			vcTalkBGScale.y = (comTalkLabel.relativeSize.y + 2f) * comTalkLabel.transform.localScale.y;
 		}
 
-		gobTalkLeftBG.transform.localScale = vcTemp;
+		gobTalkLeftBG.transform.localScale = vcTalkBGScale;
 
 		Vector3 vcColliderSize = new Vector3();
 		vcColliderSize = gameObject.GetComponent<BoxCollider>().size;
-		vcColliderSize.y = vcTemp.y + cellHeight;
+		vcColliderSize.y = vcTalkBGScale.y + cellHeight;
 		gameObject.GetComponent<BoxCollider>().size = vcColliderSize;
 
 		Vector3 vcColliderCenter = new Vector3();
