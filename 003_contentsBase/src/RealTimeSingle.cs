@@ -55,11 +55,11 @@ public class RealTimeSingle : MonoBehaviour {
 		appLog.Log("RealTimeSingle :: State :: Animate");
 		m_eState = RealTimeEventState.Animate;
 
-		Vector3 vcTemp = new Vector3();
-		vcTemp = gobRoot.transform.localPosition;
+		Vector3 vcRootPos = new Vector3();
+		vcRootPos = gobRoot.transform.localPosition;
 		// Starts one screen width to the right so it slides in to x = 0.
-		vcTemp.x = appConfig.GetAppliedScreen().x;
-		gobRoot.transform.localPosition = vcTemp;
+		vcRootPos.x = appConfig.GetAppliedScreen().x;
+		gobRoot.transform.localPosition = vcRootPos;
 
 		iTween.MoveTo(gobRoot, iTween.Hash("isLocal", true, "time", 1, "x", 0));
 		// Only the rotation tween calls EndAnimation, after the 1 s slide plus its own 1 s.
@@ -277,10 +277,10 @@ public class RealTimeSingle : MonoBehaviour {
 				Destroy (iResult);
 			}
 
-			Vector3 vcTemp = new Vector3();
-			vcTemp = gobRoot.transform.localPosition;
-			vcTemp.x = 0f;
-			gobRoot.transform.localPosition = vcTemp;
+			Vector3 vcRootPos = new Vector3();
+			vcRootPos = gobRoot.transform.localPosition;
+			vcRootPos.x = 0f;
+			gobRoot.transform.localPosition = vcRootPos;
 
 			iTween[] arrTween = gobMainRoot.GetComponents<iTween>(); 
 			foreach(iTween tw in arrTween)  
@@ -445,22 +445,22 @@ public class RealTimeSingle : MonoBehaviour {
 	/// </summary>
 	public void resizeFontWithImg(GameObject gobCollider, GameObject gobSprite, UILabel comLabel ,int minLine)
 	{
-		Vector3 vcTemp = new Vector3();
-		vcTemp = gobSprite.transform.localScale;
+		Vector3 vcSpriteScale = new Vector3();
+		vcSpriteScale = gobSprite.transform.localScale;
 		if(comLabel.relativeSize.y <= minLine)
 		{
-			vcTemp.y = 2f * comLabel.transform.localScale.y;
+			vcSpriteScale.y = 2f * comLabel.transform.localScale.y;
 		}
 		else
 		{
-			vcTemp.y = (comLabel.relativeSize.y + 1f) * comLabel.transform.localScale.y;
+			vcSpriteScale.y = (comLabel.relativeSize.y + 1f) * comLabel.transform.localScale.y;
 		}
 		
-		gobSprite.transform.localScale = vcTemp;
+		gobSprite.transform.localScale = vcSpriteScale;
 		
 		Vector3 vcColliderSize = new Vector3();
 		vcColliderSize = gobCollider.GetComponent<BoxCollider>().size;
-		vcColliderSize.y = vcTemp.y;
+		vcColliderSize.y = vcSpriteScale.y;
 		gobCollider.GetComponent<BoxCollider>().size = vcColliderSize;
 
 		Vector3 vcColliderCenter = new Vector3();
