@@ -8,9 +8,9 @@ public class ResizeBlockAllCollider : MonoBehaviour
 {
 	void Start ()
 	{
-		Vector3 vcTemp = new Vector3(Screen.width, Screen.height , 1f);
-		gameObject.GetComponent<BoxCollider>().size = vcTemp;
-		gameObject.GetComponent<BoxCollider>().center = new Vector3(vcTemp.x/2f, -vcTemp.y/2f);
+		Vector3 vcScreenSize = new Vector3(Screen.width, Screen.height , 1f);
+		gameObject.GetComponent<BoxCollider>().size = vcScreenSize;
+		gameObject.GetComponent<BoxCollider>().center = new Vector3(vcScreenSize.x/2f, -vcScreenSize.y/2f);
 	}
 
 }
