@@ -528,22 +528,22 @@ public class RenewalLeagueScheduleDateList : MonoBehaviour
 			}
 			else
 			{
-				Vector3 b = m_pnlScroll.gameObject.transform.localPosition;
+				Vector3 vOldPos = m_pnlScroll.gameObject.transform.localPosition;
 				
 				m_pnlScroll.gameObject.transform.localPosition = new Vector3(0, 0, 0);
-				Vector3 a = m_pnlScroll.gameObject.transform.localPosition;
+				Vector3 vNewPos = m_pnlScroll.gameObject.transform.localPosition;
 				
 				// Moving the panel shifts its clip area, so the clip is offset back by the same
 				// amount to keep the visible region in place.
-				Vector3 c = a - b;
+				Vector3 vMove = vNewPos - vOldPos;
 				
-				UIPanel p = m_pnlScroll.GetComponent<UIPanel>();			
-				Vector4 clip = p.clipRange;
+				UIPanel pnlScroll = m_pnlScroll.GetComponent<UIPanel>();			
+				Vector4 clip = pnlScroll.clipRange;
 				
-				clip.x -= c.x;
-				clip.y -= c.y;
+				clip.x -= vMove.x;
+				clip.y -= vMove.y;
 				
-				p.clipRange = clip;
+				pnlScroll.clipRange = clip;
 			}			
 			return ;
 		}
