@@ -212,19 +212,19 @@ public class SquadUI : MonoBehaviour
 				{
 					// Navi item 4 must exist in the item list.
 					m_pWncTopNaviBase.GetItem()[4].GetComponentInChildren<UILabel>().color = new Color(1f, 1f, 0f);
-					GameObject a = m_pWncTopNaviBase.GetItem()[4].GetComponentInChildren<UILabel>().gameObject;
+					GameObject gobNaviLabel = m_pWncTopNaviBase.GetItem()[4].GetComponentInChildren<UILabel>().gameObject;
 					appLog.LogError("inTangent : " + m_pNaniTextAni.GetComponent<TweenScale>().animationCurve.keys[1].inTangent);
 					// The tween copies the curve of m_pNaniTextAni so both animate alike. Reset
 					// before enabling starts it from the "from" scale.
-					a.AddComponent<TweenScale>();
-					a.GetComponent<TweenScale>().from = new Vector3(17f, 17f, 1f);
-					a.GetComponent<TweenScale>().to = new Vector3(30f, 30f, 1f);
-					a.GetComponent<TweenScale>().delay = 1f;
-					a.GetComponent<TweenScale>().duration = 2f;
-					a.GetComponent<TweenScale>().style = UITweener.Style.Loop;
-					a.GetComponent<TweenScale>().animationCurve = m_pNaniTextAni.GetComponent<TweenScale>().animationCurve;
-					a.GetComponent<TweenScale>().Reset();
-					a.GetComponent<TweenScale>().enabled = true;
+					gobNaviLabel.AddComponent<TweenScale>();
+					gobNaviLabel.GetComponent<TweenScale>().from = new Vector3(17f, 17f, 1f);
+					gobNaviLabel.GetComponent<TweenScale>().to = new Vector3(30f, 30f, 1f);
+					gobNaviLabel.GetComponent<TweenScale>().delay = 1f;
+					gobNaviLabel.GetComponent<TweenScale>().duration = 2f;
+					gobNaviLabel.GetComponent<TweenScale>().style = UITweener.Style.Loop;
+					gobNaviLabel.GetComponent<TweenScale>().animationCurve = m_pNaniTextAni.GetComponent<TweenScale>().animationCurve;
+					gobNaviLabel.GetComponent<TweenScale>().Reset();
+					gobNaviLabel.GetComponent<TweenScale>().enabled = true;
 				} 
 				else 
 				{
