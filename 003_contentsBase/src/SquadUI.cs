@@ -730,8 +730,8 @@ public class SquadUI : MonoBehaviour
                 continue;
             }
 
-            T_stPlayerInfo pPlayerInfoTemp;
-            if (!m_pPlayerData.DicPlayerInfo.TryGetValue(kv.Value.m_serialPlayer, out pPlayerInfoTemp))
+            T_stPlayerInfo pPlayerInfo;
+            if (!m_pPlayerData.DicPlayerInfo.TryGetValue(kv.Value.m_serialPlayer, out pPlayerInfo))
             {
                 appLog.Log("m_pPlayerData.m_dicPlayerInfo 에서 선수를 찾을 수 없습니다.   m_serialPlayer : " + kv.Value.m_serialPlayer);
                 continue;
@@ -747,7 +747,7 @@ public class SquadUI : MonoBehaviour
                     // position of their slot's base item.
                     objTop11.transform.localPosition = FormationBase.GetLoctionPos(kv.Value.m_eLocation);
                     PlayerInfoSmall comTop11 = objTop11.GetComponent<PlayerInfoSmall>();
-                    comTop11.SetData(pPlayerInfoTemp, PlayerInfoSmall.ePlayerInfoSmallType.TeamLineup_Formation);
+                    comTop11.SetData(pPlayerInfo, PlayerInfoSmall.ePlayerInfoSmallType.TeamLineup_Formation);
                     objTop11.SetActive(true);
 
                     // 업데이트 용 데이터 할당
@@ -768,7 +768,7 @@ public class SquadUI : MonoBehaviour
                     objSub.SetActive(true);
                     objSub.transform.localPosition = gobFormationBase.transform.localPosition;
                     PlayerInfoSmall comSub = objSub.GetComponent<PlayerInfoSmall>();
-                    comSub.SetData(pPlayerInfoTemp, PlayerInfoSmall.ePlayerInfoSmallType.TeamLineup_Formation);
+                    comSub.SetData(pPlayerInfo, PlayerInfoSmall.ePlayerInfoSmallType.TeamLineup_Formation);
                     objSub.SetActive(true);
 
                     // 업데이트 용 데이터 할당
@@ -784,7 +784,7 @@ public class SquadUI : MonoBehaviour
                 // Players without a spot get no marker here.
                 case E_LocationType.ETC:
                     {
-                        appLog.Log(theManagerBaseData.Instance.Method.ToLocal(pPlayerInfoTemp.m_stPlayerInfoBasic.m_strPlayerName) + " : RES선수아이템 생성~");
+                        appLog.Log(theManagerBaseData.Instance.Method.ToLocal(pPlayerInfo.m_stPlayerInfoBasic.m_strPlayerName) + " : RES선수아이템 생성~");
                     }
                     break;
                 default:
