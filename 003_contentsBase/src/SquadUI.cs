@@ -2948,9 +2948,9 @@ public class SquadUI : MonoBehaviour
 
         for (int i = 0; i < appData.TacticsTeam.m_vecTacticsPlayerRoll.Length(); ++i)
         {
-            T_stTacticsPlayerRoll roll2 = (T_stTacticsPlayerRoll)appData.TacticsTeam.m_vecTacticsPlayerRoll[i];
+            T_stTacticsPlayerRoll stTeamRoll = (T_stTacticsPlayerRoll)appData.TacticsTeam.m_vecTacticsPlayerRoll[i];
 
-            appData.m_dicTacticsPlayerRoll[roll2.m_ePlayerTacticsRoll] = roll2;
+            appData.m_dicTacticsPlayerRoll[stTeamRoll.m_ePlayerTacticsRoll] = stTeamRoll;
         }
     }
 
