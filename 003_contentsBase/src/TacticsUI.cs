@@ -571,8 +571,8 @@ public class TacticsUI : MonoBehaviour
 		for (int i = 0; i < MatchDefine.con_iStarterPlayers; ++i)
 		{
 			S_Position	stLocation	= stMatchTeam[nMyTeam].m_stFormation.GetLocaction((byte)i);
-			int	n	= stLocation.OriginalIdx;
-			T_stPlayerInfo	stPlayerInfo	= MatchUtil.ConvertPlayerInfoClientToServer(stMatchTeam[nMyTeam].m_stPlayerInfo[n], stRecord.m_Player[nMyTeam, n]);
+			int	nOriginalIdx	= stLocation.OriginalIdx;
+			T_stPlayerInfo	stPlayerInfo	= MatchUtil.ConvertPlayerInfoClientToServer(stMatchTeam[nMyTeam].m_stPlayerInfo[nOriginalIdx], stRecord.m_Player[nMyTeam, nOriginalIdx]);
 			stPlayerInfo.m_ePlayerKind = ePlayerKind.ePlayerKind_1;
 			stPlayerInfo.m_stPlayerInfoBasic.m_eBestPosition = (ePositionPlayer)UIDefineInfo.ConvertBestPosition(stPlayerInfo.m_stPosition);
 			stPlayerInfo.m_stPlayerInfoBasic.m_fAvgAbility = UIDefineInfo.GetAverageAbility(stPlayerInfo.m_stAbility, stPlayerInfo.m_stPlayerInfoBasic.m_eBestPosition == ePositionPlayer.POS_START);
@@ -586,7 +586,7 @@ public class TacticsUI : MonoBehaviour
 			pPlayerData.DicPlayerInfo.Add(stPlayerInfo.m_stPlayerInfoBasic.m_serialPlayer, stPlayerInfo);
 			foreach(byte delIdx in ltIdx)
 			{
-				if (delIdx == n)
+				if (delIdx == nOriginalIdx)
 				{
 					ltIdx.Remove(delIdx);
 					break;
