@@ -1114,11 +1114,11 @@ public class TacticsUI : MonoBehaviour
 		strText = "===============선수포메이션 보내는 정보==============";
 		for(int i = 0; i < pTacticsChange.m_stTacticsTeam.m_vecTacticsPlayer.Length(); ++i)
 		{
-			T_stTacticsPlayer pTacticsPlayer02 = (T_stTacticsPlayer)pTacticsChange.m_stTacticsTeam.m_vecTacticsPlayer[i];
+			T_stTacticsPlayer pTacticsPlayer = (T_stTacticsPlayer)pTacticsChange.m_stTacticsTeam.m_vecTacticsPlayer[i];
 
-			appLog.LogWarning(pTacticsPlayer02.m_serialPlayer + " : " + pTacticsPlayer02.m_eLocation + " : ");
+			appLog.LogWarning(pTacticsPlayer.m_serialPlayer + " : " + pTacticsPlayer.m_eLocation + " : ");
 
-			strText += ("\n m_serialPlayer : " + pTacticsPlayer02.m_serialPlayer + " m_eLocation : " + pTacticsPlayer02.m_eLocation);
+			strText += ("\n m_serialPlayer : " + pTacticsPlayer.m_serialPlayer + " m_eLocation : " + pTacticsPlayer.m_eLocation);
 		}
 
 		appLog.Log("===============팀전술 보내는 정보==============");
@@ -1140,29 +1140,29 @@ public class TacticsUI : MonoBehaviour
 
 		for(int i = 0; i < pTacticsChange.m_stTacticsTeam.m_vecTacticsPlayer.Length(); ++i)
 		{
-			T_stTacticsPlayer pTacticsPlayer03 = (T_stTacticsPlayer)pTacticsChange.m_stTacticsTeam.m_vecTacticsPlayer[i];
+			T_stTacticsPlayer pTacticsPlayer = (T_stTacticsPlayer)pTacticsChange.m_stTacticsTeam.m_vecTacticsPlayer[i];
 
-			appLog.LogWarning(pTacticsPlayer03.m_serialPlayer + " : " + pTacticsPlayer03.m_eLocation + " : " +
-			                  "Dribble" + "="+ pTacticsPlayer03.m_stPlayerTacticsDetail.byDribble +
-				              "LongShot" + "="+ pTacticsPlayer03.m_stPlayerTacticsDetail.byLongShot +
-				              "PassType" + "="+ pTacticsPlayer03.m_stPlayerTacticsDetail.byPassType +
-				              "ThroughPass" + "="+ pTacticsPlayer03.m_stPlayerTacticsDetail.byThroughPass +
-				              "Cross" + "="+ pTacticsPlayer03.m_stPlayerTacticsDetail.byCross +
-				              "Overlapping" + "="+ pTacticsPlayer03.m_stPlayerTacticsDetail.byOverlapping +
-				              "Pressure" + "="+ pTacticsPlayer03.m_stPlayerTacticsDetail.byPressure +
-				              "DefenceType" + "="+ pTacticsPlayer03.m_stPlayerTacticsDetail.byDefenceType +
-				              "MarkingDistance" + "="+ pTacticsPlayer03.m_stPlayerTacticsDetail.byMarkingDistance);
+			appLog.LogWarning(pTacticsPlayer.m_serialPlayer + " : " + pTacticsPlayer.m_eLocation + " : " +
+			                  "Dribble" + "="+ pTacticsPlayer.m_stPlayerTacticsDetail.byDribble +
+				              "LongShot" + "="+ pTacticsPlayer.m_stPlayerTacticsDetail.byLongShot +
+				              "PassType" + "="+ pTacticsPlayer.m_stPlayerTacticsDetail.byPassType +
+				              "ThroughPass" + "="+ pTacticsPlayer.m_stPlayerTacticsDetail.byThroughPass +
+				              "Cross" + "="+ pTacticsPlayer.m_stPlayerTacticsDetail.byCross +
+				              "Overlapping" + "="+ pTacticsPlayer.m_stPlayerTacticsDetail.byOverlapping +
+				              "Pressure" + "="+ pTacticsPlayer.m_stPlayerTacticsDetail.byPressure +
+				              "DefenceType" + "="+ pTacticsPlayer.m_stPlayerTacticsDetail.byDefenceType +
+				              "MarkingDistance" + "="+ pTacticsPlayer.m_stPlayerTacticsDetail.byMarkingDistance);
 
-			strText += ("\n\n m_serialPlayer : " + pTacticsPlayer03.m_serialPlayer + " m_eLocation : " + pTacticsPlayer03.m_eLocation + 
-			            "\n Dribble" + "="+ pTacticsPlayer03.m_stPlayerTacticsDetail.byDribble +
-			            "\n LongShot" + "="+ pTacticsPlayer03.m_stPlayerTacticsDetail.byLongShot +
-			            "\n PassType" + "="+ pTacticsPlayer03.m_stPlayerTacticsDetail.byPassType +
-			            "\n ThroughPass" + "="+ pTacticsPlayer03.m_stPlayerTacticsDetail.byThroughPass +
-			            "\n Cross" + "="+ pTacticsPlayer03.m_stPlayerTacticsDetail.byCross +
-			            "\n Overlapping" + "="+ pTacticsPlayer03.m_stPlayerTacticsDetail.byOverlapping +
-			            "\n Pressure" + "="+ pTacticsPlayer03.m_stPlayerTacticsDetail.byPressure +
-			            "\n DefenceType" + "="+ pTacticsPlayer03.m_stPlayerTacticsDetail.byDefenceType +
-			            "\n MarkingDistance" + "="+ pTacticsPlayer03.m_stPlayerTacticsDetail.byMarkingDistance);
+			strText += ("\n\n m_serialPlayer : " + pTacticsPlayer.m_serialPlayer + " m_eLocation : " + pTacticsPlayer.m_eLocation + 
+			            "\n Dribble" + "="+ pTacticsPlayer.m_stPlayerTacticsDetail.byDribble +
+			            "\n LongShot" + "="+ pTacticsPlayer.m_stPlayerTacticsDetail.byLongShot +
+			            "\n PassType" + "="+ pTacticsPlayer.m_stPlayerTacticsDetail.byPassType +
+			            "\n ThroughPass" + "="+ pTacticsPlayer.m_stPlayerTacticsDetail.byThroughPass +
+			            "\n Cross" + "="+ pTacticsPlayer.m_stPlayerTacticsDetail.byCross +
+			            "\n Overlapping" + "="+ pTacticsPlayer.m_stPlayerTacticsDetail.byOverlapping +
+			            "\n Pressure" + "="+ pTacticsPlayer.m_stPlayerTacticsDetail.byPressure +
+			            "\n DefenceType" + "="+ pTacticsPlayer.m_stPlayerTacticsDetail.byDefenceType +
+			            "\n MarkingDistance" + "="+ pTacticsPlayer.m_stPlayerTacticsDetail.byMarkingDistance);
 
 		}
 
