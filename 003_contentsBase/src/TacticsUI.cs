@@ -1171,8 +1171,8 @@ public class TacticsUI : MonoBehaviour
 		foreach (var item in m_pPlayerData.m_dicTacticsPlayerRoll)
 		{
 			ltPlayerSerial.Clear();
-			T_stTacticsPlayerRoll TacticsPlayerRollTemp = new T_stTacticsPlayerRoll();
-			TacticsPlayerRollTemp.m_ePlayerTacticsRoll = item.Value.m_ePlayerTacticsRoll;
+			T_stTacticsPlayerRoll pSendPlayerRoll = new T_stTacticsPlayerRoll();
+			pSendPlayerRoll.m_ePlayerTacticsRoll = item.Value.m_ePlayerTacticsRoll;
 			for (int i = 0; i < item.Value.m_vecSerialPlayers.Length(); ++i)
 			{
 				ltPlayerSerial.Add((long)item.Value.m_vecSerialPlayers[i]);
@@ -1182,13 +1182,13 @@ public class TacticsUI : MonoBehaviour
 			{
 				if (check != 0)
 				{
-					TacticsPlayerRollTemp.m_vecSerialPlayers.Add(check);
+					pSendPlayerRoll.m_vecSerialPlayers.Add(check);
 				}
 			}
 	
-			if (0 != TacticsPlayerRollTemp.m_vecSerialPlayers.Length())
+			if (0 != pSendPlayerRoll.m_vecSerialPlayers.Length())
 			{
-				pTacticsChange.m_stTacticsTeam.m_vecTacticsPlayerRoll.Add(TacticsPlayerRollTemp);
+				pTacticsChange.m_stTacticsTeam.m_vecTacticsPlayerRoll.Add(pSendPlayerRoll);
 			}
 
 		}
