@@ -71,8 +71,8 @@ public class ScheduleItem : MonoBehaviour
 		comMatchTypeLabel.text = type;
 		comMatchTypeLabel.color	=	col;
 		
-		T_MINIDATETIME	t = schedule.m_timeMatchStart;
-		comMatchTimeLabel.text = string.Format( "{0}:{1}", t.GetnHour().ToString( "00" ), t.GetnMinute().ToString( "00" ) );
+		T_MINIDATETIME	tmMatchStart = schedule.m_timeMatchStart;
+		comMatchTimeLabel.text = string.Format( "{0}:{1}", tmMatchStart.GetnHour().ToString( "00" ), tmMatchStart.GetnMinute().ToString( "00" ) );
 		//	--	������ ���
 		comEmblemHomeSprite.spriteName = UIDefineInfo.GetEmblemImage( schedule.m_indexEmblem_Home );
 		
