@@ -76,7 +76,7 @@ public class ScheduleItem : MonoBehaviour
 		//	--	������ ���
 		comEmblemHomeSprite.spriteName = UIDefineInfo.GetEmblemImage( schedule.m_indexEmblem_Home );
 		
-		appCommon.appDataLogin  infoLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject	(1, 0L);
+		appCommon.appDataLogin  infoLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<theManagerThirdParty>.Instance.DataHouse.GetObject	((int)appCommon.eTableData.eTable_Login, 0L);
 		
 		if(null == infoLogin)
 		{
@@ -160,7 +160,7 @@ public class ScheduleItem : MonoBehaviour
 	{
 		appLog.Log( m_ScheduleInfo.m_eRewardMatchReceiveType.ToString() + "���÷��� ��ư�� ���Ⱦ���~" );
 		
-		appCommon.appDataLogin infoLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject	(1, 0L);
+		appCommon.appDataLogin infoLogin = (appCommon.appDataLogin)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject	((int)appCommon.eTableData.eTable_Login, 0L);
 		
 		if(null == infoLogin)
 		{
@@ -168,7 +168,7 @@ public class ScheduleItem : MonoBehaviour
 			return;
 		}
 		
-		appCommon.appDataMatchResult infoMatchResult = (appCommon.appDataMatchResult)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject	(21, 0L);
+		appCommon.appDataMatchResult infoMatchResult = (appCommon.appDataMatchResult)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject	((int)appCommon.eTableData.eTable_MatchResult, 0L);
 		
 		if(null == infoMatchResult)
 		{
