@@ -230,35 +230,35 @@ public class S_HelpTextItem : S_HelpItem
     /// </summary>
     string SetStringWordDescriptionColor(out bool bTitle, string strText, string strSplt = " ")
     {
-        string strTempText = strText;
+        string strColorText = strText;
         // Trailing whitespace is trimmed first, so a line ending in ": " still counts as ending at
         // the split.
-        strTempText = strTempText.TrimEnd(); // 문장끝에 공백을 삭제한다.
+        strColorText = strColorText.TrimEnd(); // 문장끝에 공백을 삭제한다.
 
-        int nSplitPos = strTempText.IndexOf(strSplt);
+        int nSplitPos = strColorText.IndexOf(strSplt);
         if (nSplitPos == -1)
         {
             bTitle = false;
             Vector3 v3FontColor = ColorPalette.GetVectorPalette (ColorPalette.E_ColorPalette.HELP_MENUAL_MAIN_DESCRIPTION);
 
-            strTempText = strTempText.Insert (0, string.Format("[{0:X2}{1:X2}{2:X2}] ", (int)v3FontColor.x, (int)v3FontColor.y, (int)v3FontColor.z));
-            return strTempText;
+            strColorText = strColorText.Insert (0, string.Format("[{0:X2}{1:X2}{2:X2}] ", (int)v3FontColor.x, (int)v3FontColor.y, (int)v3FontColor.z));
+            return strColorText;
         }
         else
         {
             bTitle = true;
-            if (strTempText.Length - 1 != nSplitPos)
+            if (strColorText.Length - 1 != nSplitPos)
             {
                 Vector3 v3FontColor = ColorPalette.GetVectorPalette(ColorPalette.E_ColorPalette.HELP_MENUAL_MAIN_DESCRIPTION);
 
-                strTempText = strTempText.Insert(nSplitPos + 1, string.Format("[{0:X2}{1:X2}{2:X2}] ", (int)v3FontColor.x, (int)v3FontColor.y, (int)v3FontColor.z));
+                strColorText = strColorText.Insert(nSplitPos + 1, string.Format("[{0:X2}{1:X2}{2:X2}] ", (int)v3FontColor.x, (int)v3FontColor.y, (int)v3FontColor.z));
             }
         }
 
         Vector3 v3FontTitleColor = ColorPalette.GetVectorPalette (ColorPalette.E_ColorPalette.HELP_MENUAL_MAIN_TITLE);
-        strTempText = strTempText.Insert(0, string.Format("[{0:X2}{1:X2}{2:X2}] ", (int)v3FontTitleColor.x, (int)v3FontTitleColor.y, (int)v3FontTitleColor.z));
+        strColorText = strColorText.Insert(0, string.Format("[{0:X2}{1:X2}{2:X2}] ", (int)v3FontTitleColor.x, (int)v3FontTitleColor.y, (int)v3FontTitleColor.z));
 
-        return strTempText;
+        return strColorText;
 
     }
 
