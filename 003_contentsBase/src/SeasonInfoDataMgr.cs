@@ -65,7 +65,7 @@ public class SeasonInfoDataMgr : utilSingleTon<SeasonInfoDataMgr>
 		Receive = 2,
 	};
 	
-	private Dictionary<eSeasonInfoPacketType, eSeasonInfoPacketState> m_dicRecievePacket = new Dictionary<eSeasonInfoPacketType, eSeasonInfoPacketState>();
+	private Dictionary<eSeasonInfoPacketType, eSeasonInfoPacketState> m_dicReceivePacket = new Dictionary<eSeasonInfoPacketType, eSeasonInfoPacketState>();
 	
 	public SeasonInfoDataMgr()
 	{
@@ -877,12 +877,12 @@ public class SeasonInfoDataMgr : utilSingleTon<SeasonInfoDataMgr>
 	public void SetReceivePacket(eSeasonInfoPacketType ePacketType, eSeasonInfoPacketState ePacketState)
 	{
 		eSeasonInfoPacketState eValue;
-		if (m_dicRecievePacket.TryGetValue(ePacketType, out eValue) == false)
+		if (m_dicReceivePacket.TryGetValue(ePacketType, out eValue) == false)
 		{
-			m_dicRecievePacket.Add(ePacketType, ePacketState);
+			m_dicReceivePacket.Add(ePacketType, ePacketState);
 		}
 		
-		m_dicRecievePacket[ePacketType] = ePacketState;
+		m_dicReceivePacket[ePacketType] = ePacketState;
 	}
 	
 	public eSeasonInfoPacketState GetReceivePacket(eSeasonInfoPacketType ePacketType)
@@ -891,12 +891,12 @@ public class SeasonInfoDataMgr : utilSingleTon<SeasonInfoDataMgr>
 		
 		// Lookups for a type not seen before store and return None, so every type reads as not
 		// requested until it is set.
-		if (m_dicRecievePacket.TryGetValue(ePacketType, out eValue) == false)
+		if (m_dicReceivePacket.TryGetValue(ePacketType, out eValue) == false)
 		{
-			m_dicRecievePacket.Add(ePacketType, eSeasonInfoPacketState.None);
+			m_dicReceivePacket.Add(ePacketType, eSeasonInfoPacketState.None);
 		}
 		
-		return m_dicRecievePacket[ePacketType];
+		return m_dicReceivePacket[ePacketType];
 	}
 	
 	public void SendPacketSeasonInfoView()
