@@ -504,14 +504,14 @@ public class ReusableItemList : MonoBehaviour
 					int iTryIndexTail = m_cListItem.GetTail().m_iDataIndex + 1;
 					bool bCanTryHead = iTryIndexHead >= 0 ? true : false;
 					// head와 tail 중 어디를 시도하냐!!
-					bool bSetSucess = false;
+					bool bSetSuccess = false;
 					if(IsDoubleClipped(m_cListItem.GetHead().m_gob))
 					{
 						if (m_bDetailLog) {
 							appLog.Log (string.Format ("InvalideInternal: 헤드 더블클립, 테일 시도. (헤드트라이{0}, 테일트라이{1})", iTryIndexHead, iTryIndexTail));
 						}
 						bAddedToTail = true;
-						bSetSucess = m_MonoReusableItemSetter.SetReusableItem (gob, iTryIndexTail);
+						bSetSuccess = m_MonoReusableItemSetter.SetReusableItem (gob, iTryIndexTail);
 					}
 					else
 					{
@@ -519,11 +519,11 @@ public class ReusableItemList : MonoBehaviour
 							appLog.Log (string.Format ("InvalideInternal: 헤드 더블클립 아님, 헤드 시도. (헤드트라이{0}, 테일트라이{1})", iTryIndexHead, iTryIndexTail));
 						}
 						bAddedToTail = false;
-						bSetSucess = bCanTryHead && m_MonoReusableItemSetter.SetReusableItem (gob, iTryIndexHead);
+						bSetSuccess = bCanTryHead && m_MonoReusableItemSetter.SetReusableItem (gob, iTryIndexHead);
 					}
 					
 					// 1차 시도가 실패면 다른 방향을 한번 더 시도...
-					if(!bSetSucess)
+					if(!bSetSuccess)
 					{
 						if(!bAddedToTail)
 						{
@@ -531,7 +531,7 @@ public class ReusableItemList : MonoBehaviour
 								appLog.Log (string.Format ("InvalideInternal: 1차 헤드시도 실패 : 테일 시도", new System.Object[] { }));
 							}
 							bAddedToTail = true;
-							bSetSucess = m_MonoReusableItemSetter.SetReusableItem(gob, iTryIndexTail);
+							bSetSuccess = m_MonoReusableItemSetter.SetReusableItem(gob, iTryIndexTail);
 						}
 						else
 						{
@@ -539,10 +539,10 @@ public class ReusableItemList : MonoBehaviour
 								appLog.Log (string.Format ("InvalideInternal: 1차 테일시도 실패 : 헤드 시도 가능여부 {0}", bCanTryHead));
 							}
 							bAddedToTail = false;
-							bSetSucess = bCanTryHead && m_MonoReusableItemSetter.SetReusableItem (gob, iTryIndexHead);
+							bSetSuccess = bCanTryHead && m_MonoReusableItemSetter.SetReusableItem (gob, iTryIndexHead);
 						}
 					}
-					if(!bSetSucess)
+					if(!bSetSuccess)
 					{
 						if (m_bDetailLog) {
 							appLog.Log (string.Format ("InvalideInternal: 2차 시도 실패. Fixed 전환", new System.Object[] { }));
