@@ -546,17 +546,17 @@ public class PlayerSkillGrowthAnimation : MonoBehaviour {
         float phase4_End = 0.92f;
         // Remaps 0.5..0.92 to 0..1. For example, f = 0.71 → 0.5. It is negative before the window
         // and above 1 after it.
-        float fFactor2 = (fFactor - phase4_Start) / (phase4_End - phase4_Start);
+        float fImpactFactor = (fFactor - phase4_Start) / (phase4_End - phase4_Start);
 
         float fSpinSpeed = -45;
-        if (fFactor2 < 0f)
+        if (fImpactFactor < 0f)
         {
             m_sprHighlight.transform.Rotate(new Vector3(0, 0, fSpinSpeed) * fDelta);
         }
-        else if (fFactor2 < 1f)
+        else if (fImpactFactor < 1f)
         {
             // Smoother factor (Start from low speed to high speed)
-            float smoothFactor = fFactor2 * fFactor2 * fFactor2;
+            float smoothFactor = fImpactFactor * fImpactFactor * fImpactFactor;
 
             // 스킬 아이콘 축소 
 
@@ -576,8 +576,8 @@ public class PlayerSkillGrowthAnimation : MonoBehaviour {
 
 
             // Spin speed ramps from -45 to -480 degrees per second across the window.
-            float fRad3 = fSpinSpeed + (-480 - fSpinSpeed) * fFactor2;
-            m_sprHighlight.transform.Rotate(new Vector3(0, 0, fRad3) * fDelta);
+            float fCurSpinSpeed = fSpinSpeed + (-480 - fSpinSpeed) * fImpactFactor;
+            m_sprHighlight.transform.Rotate(new Vector3(0, 0, fCurSpinSpeed) * fDelta);
 
 
             // 후광 사라지게
@@ -593,19 +593,19 @@ public class PlayerSkillGrowthAnimation : MonoBehaviour {
             m_sprHighlight.alpha = 0f;
 
             // The shake: the last 8% of the phase (0.1 s) is split in half. The panel moves 8
-            // units left, then returns to m_fParentOriginalX. fFactor3 = 0.5 is the far point.
-            float fFactor3 = (fFactor - phase4_End) / (1 - phase4_End);
+            // units left, then returns to m_fParentOriginalX. fShakeFactor = 0.5 is the far point.
+            float fShakeFactor = (fFactor - phase4_End) / (1 - phase4_End);
             float fStart = m_fParentOriginalX;
             float fEnd = m_fParentOriginalX - 8;
 
             float fValue;
-            if (fFactor3 < 0.5f)
+            if (fShakeFactor < 0.5f)
             {
-                fValue = fStart + (fEnd - fStart) * fFactor3 * 2;
+                fValue = fStart + (fEnd - fStart) * fShakeFactor * 2;
             }
             else
             {
-                fValue = fEnd + (fStart - fEnd) * (fFactor3 - 0.5f) * 2;
+                fValue = fEnd + (fStart - fEnd) * (fShakeFactor - 0.5f) * 2;
             }
 
             m_objRootUI.transform.localPosition = new Vector3(fValue, m_objRootUI.transform.localPosition.y, m_objRootUI.transform.localPosition.z);
