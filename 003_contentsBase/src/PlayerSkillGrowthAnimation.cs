@@ -638,9 +638,9 @@ public class PlayerSkillGrowthAnimation : MonoBehaviour {
         // Each letter animates over 0.4 of the phase. Start times are spread over the remaining
         // 0.6, so the last letter finishes exactly at 1. With 7 letters, letter i starts at 0.1 *
         // i.
-        float fDelay2 = 0.4f;
+        float fSpriteDuration = 0.4f;
         int iSpriteCount = m_listSprText.Count;
-        float fDelayPerSprite = (1 - fDelay2) / (iSpriteCount - 1);
+        float fDelayPerSprite = (1 - fSpriteDuration) / (iSpriteCount - 1);
 
         if (m_bSuccess)
         {
@@ -667,9 +667,9 @@ public class PlayerSkillGrowthAnimation : MonoBehaviour {
                     float fTargetX = 210;
                     float fTargetY = 242;
 
-                    float fFactor2 = fSmoothFactor3;
+                    float fIconGrowFactor = fSmoothFactor3;
 
-                    m_sprSkillIconSmall.transform.localScale = new Vector3(fIconStart + fFactor2 * (fTargetX - fIconStart), fIconEnd + fFactor2 * (fTargetY - fIconEnd), 1);
+                    m_sprSkillIconSmall.transform.localScale = new Vector3(fIconStart + fIconGrowFactor * (fTargetX - fIconStart), fIconEnd + fIconGrowFactor * (fTargetY - fIconEnd), 1);
 
                     m_sprCardSkillIcon.alpha = 0.3f + 0.7f * fSmoothFactor2;
                     m_sprCardSkillLevel.alpha = 0.3f + 0.7f * fSmoothFactor2;
@@ -699,16 +699,16 @@ public class PlayerSkillGrowthAnimation : MonoBehaviour {
 
             // This sprite's own progress bar
             //   When time goes on, it reaches 1f to stop animation while other sprite is start its own animation
-            float fFactor2 = (fFactor - fPhaseStartDelay) / fDelay2;
+            float fSpriteFactor = (fFactor - fPhaseStartDelay) / fSpriteDuration;
 
             // Sprite gets its original location and size from sprite attached object
             Vector3 t_orgPosition = m_listTextOrgLocation[i];
             UISprite t_spr = m_listSprText[i];
 
-            if (fFactor2 < 1)
+            if (fSpriteFactor < 1)
             {
                 // Smoother factor (Start from low speed to high speed)
-                float fFactor3 = fFactor2 * fFactor2 * fFactor2;
+                float fSmoothSpriteFactor = fSpriteFactor * fSpriteFactor * fSpriteFactor;
 
                 if (m_eAnimType == E_AnimType.Type1_Coming)
                 {
@@ -716,20 +716,20 @@ public class PlayerSkillGrowthAnimation : MonoBehaviour {
 
                     // Scale : from 0.2 to 1
                     float fMinScale = 0.8f;
-                    float fCrrScale = (1 - fMinScale) + fFactor3 * fMinScale;
-                    t_spr.transform.localScale = m_listTextOrgSize[i] * fCrrScale;
+                    float fCurrScale = (1 - fMinScale) + fSmoothSpriteFactor * fMinScale;
+                    t_spr.transform.localScale = m_listTextOrgSize[i] * fCurrScale;
 
-                    t_spr.transform.localPosition = new Vector3(t_orgPosition.x * fFactor3, t_orgPosition.y, t_orgPosition.z);
+                    t_spr.transform.localPosition = new Vector3(t_orgPosition.x * fSmoothSpriteFactor, t_orgPosition.y, t_orgPosition.z);
                 }
                 else if (m_eAnimType == E_AnimType.Type2_Dropping)
                 {
                     // Type 2 : Drop from top
 
-                    t_spr.transform.localPosition = new Vector3(t_orgPosition.x, t_orgPosition.y + m_fDropHeight - fFactor2 * m_fDropHeight, t_orgPosition.z);
+                    t_spr.transform.localPosition = new Vector3(t_orgPosition.x, t_orgPosition.y + m_fDropHeight - fSpriteFactor * m_fDropHeight, t_orgPosition.z);
                 }
 
                 // Alpha : from 0.3 to 1
-                t_spr.alpha = 0.3f + 0.7f * fFactor3;
+                t_spr.alpha = 0.3f + 0.7f * fSmoothSpriteFactor;
             }
             else
             {
@@ -753,9 +753,9 @@ public class PlayerSkillGrowthAnimation : MonoBehaviour {
     /// </summary>
     void UpdatePhase7_TextGoing(float fFactor, float fDelta)
     {
-        float fDelay2 = 0.4f;
+        float fSpriteDuration = 0.4f;
         int iSpriteCount = m_listSprText.Count;
-        float fDelayPerSprite = (1 - fDelay2) / (iSpriteCount - 1);
+        float fDelayPerSprite = (1 - fSpriteDuration) / (iSpriteCount - 1);
 
         // Type 1 : fade out while go to far place
         // Type 2 : go downside and fade out
@@ -771,16 +771,16 @@ public class PlayerSkillGrowthAnimation : MonoBehaviour {
 
             // This sprite's own progress bar
             //   When time goes on, it reaches 1f to stop animation while other sprite is start its own animation
-            float fFactor2 = (fFactor - fPhaseStartDelay) / fDelay2;
+            float fSpriteFactor = (fFactor - fPhaseStartDelay) / fSpriteDuration;
 
             // Sprite gets its original location and size from sprite attached object
             Vector3 t_orgPosition = m_listTextOrgLocation[i];
             UISprite t_spr = m_listSprText[i];
 
-            if (fFactor2 < 1)
+            if (fSpriteFactor < 1)
             {
                 // Smoother factor (Start from low speed to high speed)
-                float fFactor3 = fFactor2 * fFactor2 * fFactor2;
+                float fSmoothSpriteFactor = fSpriteFactor * fSpriteFactor * fSpriteFactor;
 
                 if (m_eAnimType == E_AnimType.Type1_Coming)
                 {
@@ -788,24 +788,24 @@ public class PlayerSkillGrowthAnimation : MonoBehaviour {
 
                     // Scale : from 1 to 3
                     float fMinScale = 2f;
-                    float fCrrScale = 1f + fFactor3 * fMinScale;
-                    t_spr.transform.localScale = m_listTextOrgSize[i] * fCrrScale;
+                    float fCurrScale = 1f + fSmoothSpriteFactor * fMinScale;
+                    t_spr.transform.localScale = m_listTextOrgSize[i] * fCurrScale;
 
                     // X is spread by the same factor as the scale (up to 3×), so the letters fly
                     // apart as they grow.
-                    t_spr.transform.localPosition = new Vector3(t_orgPosition.x * fCrrScale, t_orgPosition.y, t_orgPosition.z);
+                    t_spr.transform.localPosition = new Vector3(t_orgPosition.x * fCurrScale, t_orgPosition.y, t_orgPosition.z);
 
                     // Alpha : from 1 to 0
-                    t_spr.alpha = 1f - fFactor3;
+                    t_spr.alpha = 1f - fSmoothSpriteFactor;
                 }
                 else if (m_eAnimType == E_AnimType.Type2_Dropping)
                 {
                     // Type 2
 
-                    t_spr.transform.localPosition = new Vector3(t_orgPosition.x, t_orgPosition.y - fFactor2 * m_fDropHeight, t_orgPosition.z);
+                    t_spr.transform.localPosition = new Vector3(t_orgPosition.x, t_orgPosition.y - fSpriteFactor * m_fDropHeight, t_orgPosition.z);
                     // The square root fades the letters quickly at first, while they fall
                     // steadily.
-                    t_spr.alpha = 1f - Mathf.Sqrt(fFactor2);
+                    t_spr.alpha = 1f - Mathf.Sqrt(fSpriteFactor);
                 }
             }
             else
