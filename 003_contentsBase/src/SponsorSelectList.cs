@@ -165,17 +165,17 @@ public class SponsorSelectList : MonoBehaviour
         if (appConfig.GetAppliedScreen().x < 230 * m_nListCount)
         {
             gobSponsorList2.GetComponent<UIDraggablePanel>().ResetPosition();
-            Vector3 v = gobSponsorList2.transform.localPosition;
+            Vector3 vStartPos = gobSponsorList2.transform.localPosition;
             // The tween starts one screen width to the right and slides back to the current
             // position.
-            v.x += appConfig.GetAppliedScreen().x;
-            gobSponsorList2.GetComponent<TweenPosition>().from = v;
+            vStartPos.x += appConfig.GetAppliedScreen().x;
+            gobSponsorList2.GetComponent<TweenPosition>().from = vStartPos;
             gobSponsorList2.GetComponent<TweenPosition>().to = gobSponsorList2.transform.localPosition;
             gobSponsorList2.GetComponent<TweenPosition>().enabled = true;
 
-            Vector4 v4 = gobSponsorList2.GetComponent<UIPanel>().clipRange;
-            v4.y = -230;
-            gobSponsorList2.GetComponent<UIPanel>().clipRange = v4;
+            Vector4 vClipRange = gobSponsorList2.GetComponent<UIPanel>().clipRange;
+            vClipRange.y = -230;
+            gobSponsorList2.GetComponent<UIPanel>().clipRange = vClipRange;
         }
         else
         {
@@ -186,15 +186,15 @@ public class SponsorSelectList : MonoBehaviour
             {
                 if (gobSponsorList2.transform.GetChild(i).gameObject.GetComponent<SponsorItem>() != null)
                 {
-                    Vector3 v = gobSponsorList2.transform.GetChild(i).transform.localPosition;
-                    v.x += fPlus;
-                    gobSponsorList2.transform.GetChild(i).transform.localPosition = v;
+                    Vector3 vItemPos = gobSponsorList2.transform.GetChild(i).transform.localPosition;
+                    vItemPos.x += fPlus;
+                    gobSponsorList2.transform.GetChild(i).transform.localPosition = vItemPos;
                 }
             }
             gobSponsorList2.GetComponent<UIDraggablePanel>().enabled = false;
-            Vector3 v2 = gobSponsorList2.transform.localPosition;
-            v2.x += appConfig.GetAppliedScreen().x;
-            gobSponsorList2.GetComponent<TweenPosition>().from = v2;
+            Vector3 vStartPos = gobSponsorList2.transform.localPosition;
+            vStartPos.x += appConfig.GetAppliedScreen().x;
+            gobSponsorList2.GetComponent<TweenPosition>().from = vStartPos;
             gobSponsorList2.GetComponent<TweenPosition>().to = gobSponsorList2.transform.localPosition;
 
         }
