@@ -32,20 +32,20 @@ public class ResizePanelUI : ResizeBaseUI
     {
         UIPanel pPanel = gob.GetComponent<UIPanel>();
 
-        Vector4 v = pPanel.clipRange;
+        Vector4 vClipRange = pPanel.clipRange;
 
         if (vPer.x != 0.0f)
         {
-            v.z = m_vRootWidth.x * vPer.x + vDelta.x;
+            vClipRange.z = m_vRootWidth.x * vPer.x + vDelta.x;
             // Center is half the size, so width 400 puts x at 200, and height 300 puts y at -150.
-            v.x = v.z / 2.0f;
+            vClipRange.x = vClipRange.z / 2.0f;
         }
         if (vPer.y != 0.0f)
         {
-            v.w = m_vRootWidth.y * vPer.y + vDelta.y;
-            v.y = v.w / -2.0f;
-            pPanel.clipRange = v;
+            vClipRange.w = m_vRootWidth.y * vPer.y + vDelta.y;
+            vClipRange.y = vClipRange.w / -2.0f;
+            pPanel.clipRange = vClipRange;
         }
-        pPanel.clipRange = v;
+        pPanel.clipRange = vClipRange;
     }
 }
