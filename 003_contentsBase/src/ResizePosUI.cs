@@ -30,20 +30,20 @@ public class ResizePosUI : ResizeBaseUI
 
     void DoResizePos(GameObject gob)
     {
-        Vector3 v = gob.transform.localPosition;
+        Vector3 vPos = gob.transform.localPosition;
 
         // A zero percentage keeps that axis's current position, so 0 cannot be used as a target
         // ratio.
         if (vPer.x != 0.0f)
         {
-            v.x = m_vRootWidth.x * vPer.x + vDelta.x;
+            vPos.x = m_vRootWidth.x * vPer.x + vDelta.x;
         }
         if (vPer.y != 0.0f)
         {
-            v.y = m_vRootWidth.y * vPer.y + vDelta.y;
+            vPos.y = m_vRootWidth.y * vPer.y + vDelta.y;
         }
 
-        gob.transform.localPosition = v;
+        gob.transform.localPosition = vPos;
 
     }
 }
