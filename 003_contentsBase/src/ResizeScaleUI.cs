@@ -61,18 +61,18 @@ public class ResizeScaleUI : ResizeBaseUI
 
     void DoResizeScale(GameObject gob)
     {
-        Vector3 v = gob.transform.localScale;
+        Vector3 vScale = gob.transform.localScale;
 
         if (vPer.x != 0.0f)
         {
-            v.x = m_vRootWidth.x * vPer.x + vDelta.x;
+            vScale.x = m_vRootWidth.x * vPer.x + vDelta.x;
         }
         if (vPer.y != 0.0f)
         {
-            v.y = m_vRootWidth.y * vPer.y + vDelta.y;
+            vScale.y = m_vRootWidth.y * vPer.y + vDelta.y;
         }
 
-        gob.transform.localScale = v;
+        gob.transform.localScale = vScale;
 
     }
     void DoResizeScaleCollider(GameObject gob)
@@ -83,21 +83,21 @@ public class ResizeScaleUI : ResizeBaseUI
             return;
         }
 
-        Vector3 v = pBox.size;
+        Vector3 vSize = pBox.size;
 
         if (vPer.x != 0.0f)
         {
-            v.x = m_vRootWidth.x * vPer.x + vDelta.x;
+            vSize.x = m_vRootWidth.x * vPer.x + vDelta.x;
         }
         if (vPer.y != 0.0f)
         {
-            v.y = m_vRootWidth.y * vPer.y + vDelta.y;
+            vSize.y = m_vRootWidth.y * vPer.y + vDelta.y;
         }
 
-        pBox.size = v;
+        pBox.size = vSize;
         // Center is offset by half the size so the box grows right and down from the pivot, e.g.
         // size 200 by 80 gives center 100, -40.
-        pBox.center = new Vector3(v.x / 2.0f, v.y / -2.0f, pBox.center.z);
+        pBox.center = new Vector3(vSize.x / 2.0f, vSize.y / -2.0f, pBox.center.z);
 
 
     }
