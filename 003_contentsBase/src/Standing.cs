@@ -521,13 +521,13 @@ public class Standing : MonoBehaviour
                 // BackState.
                 if(utilSingleTon<appUIMgr>.Instance.OnCheckBackBtn())
                 {
-                    GameObject ObjLeageguePopUpCheck = GameObject.Find("pfb_LeagueNamePopUp(Clone)");
+                    GameObject gobLeaguePopUp = GameObject.Find("pfb_LeagueNamePopUp(Clone)");
                     // 리그 팝업 띄운 상태
-                    if(ObjLeageguePopUpCheck != null)
+                    if(gobLeaguePopUp != null)
                     {
                         // When the league name popup is open, Escape closes only the popup and
                         // stays on this screen.
-                        Destroy(ObjLeageguePopUpCheck);
+                        Destroy(gobLeaguePopUp);
                     }
                     else
                     {
