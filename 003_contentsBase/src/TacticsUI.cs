@@ -2632,7 +2632,7 @@ public class TacticsUI : MonoBehaviour
 		int						nCount		= 0;
 		foreach(var pair in m_pPlayerData.m_dicPlayerTactics)
 		{			
-			if (nCount == 11)
+			if (nCount == MatchDefine.con_iStarterPlayers)
 			{
 				break;
 			}
