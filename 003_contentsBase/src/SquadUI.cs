@@ -2865,7 +2865,7 @@ public class SquadUI : MonoBehaviour
         int nIndex = 0;
         foreach (KeyValuePair<long, T_stTacticsPlayer> kv in m_pPlayerData.m_dicPlayerTactics)
         {
-            if (11 == nIndex)
+            if (MatchDefine.con_iStarterPlayers == nIndex)
             {
                 break;
             }
