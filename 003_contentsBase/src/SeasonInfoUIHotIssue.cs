@@ -152,8 +152,7 @@ public class SeasonInfoUIHotIssue : SeasonInfoUIBase
 	{
 		appLog.Log("MainRobbyBannerItem - SetBannerTexture   : " + strWWW.ToString());
 		
-		string strURL = strWWW;
-		WWW www = new WWW(strURL);
+		WWW www = new WWW(strWWW);
 		yield return www;
 		
 		UITexture texture = hotIssueItem.m_uiImageTexture;
