@@ -1225,8 +1225,7 @@ public class RenewalMainRobby : MonoBehaviour
 	private void OnClickFriendlyMatch()
 	{
 		GameObject gobPopupPrefab = (GameObject)Resources.Load("prefabs/Popup/pfb_PopupWindow");
-		GameObject parent = appUIMgr.Instance.m_goRootUI;
-		GameObject gobPopup = NGUITools.AddChild(parent, gobPopupPrefab);
+		GameObject gobPopup = NGUITools.AddChild(appUIMgr.Instance.m_goRootUI, gobPopupPrefab);
 		gobPopup.GetComponent<UIPopupWindow>().m_ePopupWindowType = UIPopupWindow.E_UIPopupWindowType.FriendlyMatch_Request;
 		gobPopup.name = "pfb_PopupFriendlyMatchRequest";
 		// Pushed to z -500 so the request window draws in front of the lobby.
