@@ -174,12 +174,12 @@ public class NationRankScroll : MonoBehaviour {
 
 			// Points are truncated to whole numbers before they are summed. For example, 10.9 and
 			// 5.9 show as 10, 5 and 15.
-			int nFame1 = (int)pData[nIdx].m_fPointNationOld;
-			int nFame2 = (int)pData[nIdx].m_fPointNationCurrent;
-			int nFameSum = nFame1 + nFame2;
+			int nFameOld = (int)pData[nIdx].m_fPointNationOld;
+			int nFameCurrent = (int)pData[nIdx].m_fPointNationCurrent;
+			int nFameSum = nFameOld + nFameCurrent;
 
-			pScrollItem.m_UILabelObjSeason1.text = nFame1.ToString();
-			pScrollItem.m_UILabelObjSeason2.text = nFame2.ToString();
+			pScrollItem.m_UILabelObjSeason1.text = nFameOld.ToString();
+			pScrollItem.m_UILabelObjSeason2.text = nFameCurrent.ToString();
 			pScrollItem.m_UILabelObjScore.text = nFameSum.ToString();
 			
 			
@@ -272,12 +272,12 @@ public class NationRankScroll : MonoBehaviour {
 
 			pScrollItem.m_UILabelObjNation.text = UIDefineInfo.GetNationFullEnglishName(pData[iCntList].m_indexNation);
 
-			int nFame1 = (int)pData[iCntList].m_fPointNationOld;
-			int nFame2 = (int)pData[iCntList].m_fPointNationCurrent;
-			int nFameSum = nFame1 + nFame2;
+			int nFameOld = (int)pData[iCntList].m_fPointNationOld;
+			int nFameCurrent = (int)pData[iCntList].m_fPointNationCurrent;
+			int nFameSum = nFameOld + nFameCurrent;
 
-			pScrollItem.m_UILabelObjSeason1.text = nFame1.ToString();
-			pScrollItem.m_UILabelObjSeason2.text = nFame2.ToString();
+			pScrollItem.m_UILabelObjSeason1.text = nFameOld.ToString();
+			pScrollItem.m_UILabelObjSeason2.text = nFameCurrent.ToString();
 			pScrollItem.m_UILabelObjScore.text = nFameSum.ToString();
 			
 			pScrollItem.m_UISPObjNA.spriteName = UIDefineInfo.GetNation(pData[iCntList].m_indexNation);
