@@ -1819,14 +1819,14 @@ public class ScoutUIFindPlayerResult : MonoBehaviour
 	/// </summary>
 	private void RadarRotate(float fTime)
 	{
-		// At Speed 0.5, fTime 0.25 gives fAngle0 = 0.5, so the sweep is at 180 degrees and the
+		// At Speed 0.5, fTime 0.25 gives fTurns = 0.5, so the sweep is at 180 degrees and the
 		// icons are at 180 degrees the other way. The icon layer counter-rotates and so stays
 		// still on screen while the radar turns.
-		float fAngle0 = fTime / m_Radar.Speed;
-		float fAngle1 = 360 - 360 * fAngle0;
-		float fAngle2 = 360 * fAngle0;
-		m_Radar.transform.localEulerAngles = new Vector3(0, 0, fAngle1);
-		m_RadarPlayerIcon.transform.localEulerAngles = new Vector3(0, 0, fAngle2);
+		float fTurns = fTime / m_Radar.Speed;
+		float fRadarAngle = 360 - 360 * fTurns;
+		float fIconAngle = 360 * fTurns;
+		m_Radar.transform.localEulerAngles = new Vector3(0, 0, fRadarAngle);
+		m_RadarPlayerIcon.transform.localEulerAngles = new Vector3(0, 0, fIconAngle);
 
 		// The sweep stops at 1.5 s, which at Speed 0.5 is three full turns. Both transforms are
 		// snapped back to zero before the left-up step continues.
