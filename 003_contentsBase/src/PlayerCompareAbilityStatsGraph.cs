@@ -44,9 +44,9 @@ public class PlayerCompareAbilityStatsGraph : MonoBehaviour
 
 		// Stats are treated as values out of 100. Example: 75 gives 0.75 of the starting bar
 		// width. Values over 100 draw past full width.
-		float fIndicatorXpos	= fLeftVal == 0 ? 0 : fLeftVal / 100;
-		float fIndicatorXpos2	= fRightVal == 0 ? 0 : fRightVal / 100;
-		gobLeftValue.transform.localScale	= new Vector3( m_StartSize * fIndicatorXpos, gobLeftValue.transform.localScale.y, gobLeftValue.transform.localScale.z );
-		gobRightValue.transform.localScale	= new Vector3( m_StartSize * fIndicatorXpos2, gobRightValue.transform.localScale.y, gobRightValue.transform.localScale.z );
+		float fLeftBarRatio	= fLeftVal == 0 ? 0 : fLeftVal / 100;
+		float fRightBarRatio	= fRightVal == 0 ? 0 : fRightVal / 100;
+		gobLeftValue.transform.localScale	= new Vector3( m_StartSize * fLeftBarRatio, gobLeftValue.transform.localScale.y, gobLeftValue.transform.localScale.z );
+		gobRightValue.transform.localScale	= new Vector3( m_StartSize * fRightBarRatio, gobRightValue.transform.localScale.y, gobRightValue.transform.localScale.z );
 	}
 }
