@@ -23,8 +23,8 @@ public class PlayerCompareListItem : MonoBehaviour {
 		m_gobRecvTarget = gobRecvTarget;
 
 		comBackNumber.text = pPlayerInfo.m_byUniformNumber.ToString();
-		UIDefineInfo.PositionType p = UIDefineInfo.ConvertBestPosition(pPlayerInfo.m_stPosition);
-		comPosition.SetPosition(p);
+		UIDefineInfo.PositionType ePosType = UIDefineInfo.ConvertBestPosition(pPlayerInfo.m_stPosition);
+		comPosition.SetPosition(ePosType);
 		comPlayerName.text = pPlayerInfo.m_stPlayerInfoBasic.m_strPlayerName;
 	}
 
