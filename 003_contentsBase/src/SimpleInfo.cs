@@ -81,13 +81,13 @@ public class SimpleInfo : MonoBehaviour
 		SetSkill(pPlayerInfo.m_vecPlayerSkill);
 
 		bool bGK = UIDefineInfo.ConvertBestPosition(pPlayerInfo.m_stPosition) == UIDefineInfo.PositionType.GK;
-		T_stPlayerAbility ab = pPlayerInfo.m_stAbility;
+		T_stPlayerAbility stAbility = pPlayerInfo.m_stAbility;
 		SetAbility(
-			(ab.ab_att_Pass + ab.ab_att_Cross + ab.ab_att_Shoot + ab.ab_att_OffTheBall + ab.ab_att_Dribble + ab.ab_att_Touch) / 6.0f,
-			(ab.ab_def_Concentration + ab.ab_def_Intercept + ab.ab_def_Marking + ab.ab_def_Positioning + ab.ab_def_Pressure + ab.ab_def_Tackle) / 6.0f,
-			(ab.ab_phy_Accel + ab.ab_phy_Agility + ab.ab_phy_Balance + ab.ab_phy_Jump + ab.ab_phy_Speed + ab.ab_phy_Stamina) / 6.0f,
-			(ab.ab_men_Aggressive + ab.ab_men_Creativity + ab.ab_men_Decision + ab.ab_men_Determination + ab.ab_men_Influence + ab.ab_men_Vision) / 6.0f,
-			(ab.ab_gk_ArialAbility + ab.ab_gk_Command + ab.ab_gk_GoalKick + ab.ab_gk_Handling + ab.ab_gk_OneOnOne + ab.ab_gk_Reflex) / 6.0f,
+			(stAbility.ab_att_Pass + stAbility.ab_att_Cross + stAbility.ab_att_Shoot + stAbility.ab_att_OffTheBall + stAbility.ab_att_Dribble + stAbility.ab_att_Touch) / 6.0f,
+			(stAbility.ab_def_Concentration + stAbility.ab_def_Intercept + stAbility.ab_def_Marking + stAbility.ab_def_Positioning + stAbility.ab_def_Pressure + stAbility.ab_def_Tackle) / 6.0f,
+			(stAbility.ab_phy_Accel + stAbility.ab_phy_Agility + stAbility.ab_phy_Balance + stAbility.ab_phy_Jump + stAbility.ab_phy_Speed + stAbility.ab_phy_Stamina) / 6.0f,
+			(stAbility.ab_men_Aggressive + stAbility.ab_men_Creativity + stAbility.ab_men_Decision + stAbility.ab_men_Determination + stAbility.ab_men_Influence + stAbility.ab_men_Vision) / 6.0f,
+			(stAbility.ab_gk_ArialAbility + stAbility.ab_gk_Command + stAbility.ab_gk_GoalKick + stAbility.ab_gk_Handling + stAbility.ab_gk_OneOnOne + stAbility.ab_gk_Reflex) / 6.0f,
 			bGK);
 	}
 
