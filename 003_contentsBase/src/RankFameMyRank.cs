@@ -165,20 +165,20 @@ public class RankFameMyRank : MonoReusableItemSetter
 
 		// Copies every row in the manager that is not stored yet. The own-team check runs for all
 		// rows, new or old.
-		foreach (var i in RankHistoryMgr.Instance.m_sdtnFameRankMyRank)
+		foreach (var pairRank in RankHistoryMgr.Instance.m_sdtnFameRankMyRank)
 		{
-			if (!m_sortedDicForReusableScroll.ContainsKey(i.Key))
+			if (!m_sortedDicForReusableScroll.ContainsKey(pairRank.Key))
 			{
 				appLog.Log(
 					string.Format("AddItemsToSortedDic : key {0}, Team {1} (SerialTeam {2}, myTeam{3}) , rownNum(ranking) {4}({5})"
-					, i.Key, i.Value.m_strTeamName, i.Value.m_serialTeam, pTeam.m_stTeamBasic.m_serialTeam, i.Value.m_nRowNumber, i.Value.m_nRankInCategory));
+					, pairRank.Key, pairRank.Value.m_strTeamName, pairRank.Value.m_serialTeam, pTeam.m_stTeamBasic.m_serialTeam, pairRank.Value.m_nRowNumber, pairRank.Value.m_nRankInCategory));
 
-				m_sortedDicForReusableScroll.Add(i.Key, i.Value);
+				m_sortedDicForReusableScroll.Add(pairRank.Key, pairRank.Value);
 			}
 
-			if (i.Value.m_serialTeam == pTeam.m_stTeamBasic.m_serialTeam)
+			if (pairRank.Value.m_serialTeam == pTeam.m_stTeamBasic.m_serialTeam)
 			{
-				m_nMyTeam = i.Value.m_nRowNumber;
+				m_nMyTeam = pairRank.Value.m_nRowNumber;
 			}
 		}
 
@@ -413,9 +413,9 @@ public class RankFameMyRank : MonoReusableItemSetter
 
 		// Throws when the manager holds no rows, since index 0 is read unguarded.
 		List<int> lstIndex = new List<int>();
-		foreach (var i in RankHistoryMgr.Instance.m_sdtnFameRankMyRank)
+		foreach (var pairRank in RankHistoryMgr.Instance.m_sdtnFameRankMyRank)
 		{
-			lstIndex.Add(i.Value.m_nRowNumber);
+			lstIndex.Add(pairRank.Value.m_nRowNumber);
 		}
 
 		int nStartIdx = lstIndex[0];
@@ -453,11 +453,11 @@ public class RankFameMyRank : MonoReusableItemSetter
 			m_nSendStartIdx = nSendStartIdx;
 			m_nSendEndIdx = nSendEndIdx;
 
-			foreach (var i in RankHistoryMgr.Instance.m_sdtnFameRankMyRank)
+			foreach (var pairRank in RankHistoryMgr.Instance.m_sdtnFameRankMyRank)
 			{
 				// If either end of the target range is already held, no request is sent and only a
 				// refresh runs.
-				if (m_nSendStartIdx == i.Value.m_nRowNumber || m_nSendEndIdx == i.Value.m_nRowNumber)
+				if (m_nSendStartIdx == pairRank.Value.m_nRowNumber || m_nSendEndIdx == pairRank.Value.m_nRowNumber)
 				{
 					bCheck = true;
 				}
@@ -502,9 +502,9 @@ public class RankFameMyRank : MonoReusableItemSetter
 				m_nSendStartIdx = nSendStartIdx;
 				m_nSendEndIdx = nSendEndIdx;
 
-				foreach (var i in RankHistoryMgr.Instance.m_sdtnFameRankMyRank)
+				foreach (var pairRank in RankHistoryMgr.Instance.m_sdtnFameRankMyRank)
 				{
-					if (m_nSendStartIdx == i.Value.m_nRowNumber || m_nSendEndIdx == i.Value.m_nRowNumber)
+					if (m_nSendStartIdx == pairRank.Value.m_nRowNumber || m_nSendEndIdx == pairRank.Value.m_nRowNumber)
 					{
 						bCheck = true;
 					}
