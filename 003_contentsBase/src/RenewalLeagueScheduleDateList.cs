@@ -318,11 +318,11 @@ public class RenewalLeagueScheduleDateList : MonoBehaviour
 			// otherwise prefer today over the last match date.
 			if(string.Empty == firstCheck)
 			{
-				foreach(RenewalLeagueScheduleDateListItem go in m_pScrollItem)
+				foreach(RenewalLeagueScheduleDateListItem pDateItem in m_pScrollItem)
 				{
 					if(p_bClickDay)
 					{
-						if(go.m_lblDate.text == ClickDay)
+						if(pDateItem.m_lblDate.text == ClickDay)
 						{
 							for(int i = 0; i < m_pScrollItem.Count; i++)
 							{
@@ -332,18 +332,18 @@ public class RenewalLeagueScheduleDateList : MonoBehaviour
 								}
 							}
 							
-							go.m_sprLine.gameObject.SetActive(true);
+							pDateItem.m_sprLine.gameObject.SetActive(true);
 							
-							go.m_goSendMessage.SendMessage("RecvInitScroll",ClickDay);
+							pDateItem.m_goSendMessage.SendMessage("RecvInitScroll",ClickDay);
 						}
 						else
 						{
-							go.m_sprLine.gameObject.SetActive(false);
+							pDateItem.m_sprLine.gameObject.SetActive(false);
 						}
 					}
 					else
 					{
-						if(go.m_lblDate.text == strMatchDay)
+						if(pDateItem.m_lblDate.text == strMatchDay)
 						{
 							for(int i = 0; i < m_pScrollItem.Count; i++)
 							{
@@ -353,7 +353,7 @@ public class RenewalLeagueScheduleDateList : MonoBehaviour
 									
 									iShowAbsoluteIndex = i;
 									
-									go.m_goSendMessage.SendMessage("RecvInitScroll", today);
+									pDateItem.m_goSendMessage.SendMessage("RecvInitScroll", today);
 									
 									break;
 								}
@@ -363,7 +363,7 @@ public class RenewalLeagueScheduleDateList : MonoBehaviour
 									
 									m_pScrollItem[i].m_sprLine.gameObject.SetActive(true);
 									
-									go.m_goSendMessage.SendMessage("RecvInitScroll",strMatchDay);
+									pDateItem.m_goSendMessage.SendMessage("RecvInitScroll",strMatchDay);
 									
 									break;
 								}
@@ -371,7 +371,7 @@ public class RenewalLeagueScheduleDateList : MonoBehaviour
 						}
 						else
 						{
-							go.m_sprLine.gameObject.SetActive(false);
+							pDateItem.m_sprLine.gameObject.SetActive(false);
 						}
 					}
 				}
@@ -379,18 +379,18 @@ public class RenewalLeagueScheduleDateList : MonoBehaviour
 
 			// Stores the matching date at midnight as the fixture's last date; today wins only if
 			// it is reached first in dictionary order.
-			foreach(KeyValuePair<string,T_MINIDATETIME> go in m_sDateTime)
+			foreach(KeyValuePair<string,T_MINIDATETIME> pairDate in m_sDateTime)
 			{
-				if(go.Key == today || go.Key == strMatchDay)
+				if(pairDate.Key == today || pairDate.Key == strMatchDay)
 				{
 					T_MINIDATETIME dateTime = new T_MINIDATETIME();
-					if(go.Key == today)
+					if(pairDate.Key == today)
 					{
-						dateTime = go.Value;
+						dateTime = pairDate.Value;
 					}
-					else if(go.Key == strMatchDay)
+					else if(pairDate.Key == strMatchDay)
 					{
-						dateTime = go.Value;
+						dateTime = pairDate.Value;
 					}
 					dateTime.nHour = 0;
 					dateTime.nMinute = 0;
@@ -491,16 +491,16 @@ public class RenewalLeagueScheduleDateList : MonoBehaviour
 	{
 		appLog.LogWarning("SelectDate()      str: " + str);
 		p_bClickDay = true;
-		foreach(RenewalLeagueScheduleDateListItem go in m_pScrollItem)
+		foreach(RenewalLeagueScheduleDateListItem pDateItem in m_pScrollItem)
 		{
-			if(go.m_lblDate.text == str)
+			if(pDateItem.m_lblDate.text == str)
 			{
 				ClickDay = str;
-				go.m_sprLine.gameObject.SetActive(true);
+				pDateItem.m_sprLine.gameObject.SetActive(true);
 			}
 			else
 			{
-				go.m_sprLine.gameObject.SetActive(false);
+				pDateItem.m_sprLine.gameObject.SetActive(false);
 			}
 		}
 	}
