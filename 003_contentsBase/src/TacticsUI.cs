@@ -1178,11 +1178,11 @@ public class TacticsUI : MonoBehaviour
 				ltPlayerSerial.Add((long)item.Value.m_vecSerialPlayers[i]);
 			}
 			
-			foreach(long check in ltPlayerSerial)
+			foreach(long lPlayerSerial in ltPlayerSerial)
 			{
-				if (check != 0)
+				if (lPlayerSerial != 0)
 				{
-					pSendPlayerRoll.m_vecSerialPlayers.Add(check);
+					pSendPlayerRoll.m_vecSerialPlayers.Add(lPlayerSerial);
 				}
 			}
 	
