@@ -210,8 +210,8 @@ public class ScoutUIFoundPlayerList : MonoReusableItemSetter {
 
 		contentsBase.T_MINIDATETIME tOpenTime = new contentsBase.T_MINIDATETIME();
 		contentsBase.T_MINIDATETIME tEndTime = new contentsBase.T_MINIDATETIME();
-		string strOpenTme = string.Empty;
-		string strEndTme = string.Empty;
+		string strOpenTime = string.Empty;
+		string strEndTime = string.Empty;
 
 		tOpenTime = pMainData.GetLocalMinidate (pAuction.m_dateAuctionBegin);
 		tEndTime = pMainData.GetLocalMinidate (pAuction.m_dateAuctionEnd);
@@ -220,10 +220,10 @@ public class ScoutUIFoundPlayerList : MonoReusableItemSetter {
 		// The open to end range is written only once the open time has passed.
 		if(0 > TimeCom)
 		{
-			strOpenTme = string.Format("{0:D2}/{1:D2} {2:D2}:{3:D2}", tOpenTime.GetnMonth(), tOpenTime.GetnDay(), tOpenTime.GetnHour(), tOpenTime.GetnMinute());
-			strEndTme = string.Format("{0:D2}/{1:D2} {2:D2}:{3:D2}", tEndTime.GetnMonth(), tEndTime.GetnDay(), tEndTime.GetnHour(), tEndTime.GetnMinute());
+			strOpenTime = string.Format("{0:D2}/{1:D2} {2:D2}:{3:D2}", tOpenTime.GetnMonth(), tOpenTime.GetnDay(), tOpenTime.GetnHour(), tOpenTime.GetnMinute());
+			strEndTime = string.Format("{0:D2}/{1:D2} {2:D2}:{3:D2}", tEndTime.GetnMonth(), tEndTime.GetnDay(), tEndTime.GetnHour(), tEndTime.GetnMinute());
 
-			ScoutProgressLabel.text = string.Format("{0} ~ {1}", strOpenTme, strEndTme);
+			ScoutProgressLabel.text = string.Format("{0} ~ {1}", strOpenTime, strEndTime);
 		}
 
 		double dbSecondElsp = T_MINIDATETIME.DateDiff("s", pMainData.GetServerMinidate(), pAuction.m_dateAuctionEnd);
