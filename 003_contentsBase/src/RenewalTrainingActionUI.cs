@@ -34,8 +34,8 @@ public class TrainingActionPlayerItem : MonoBehaviour
     void OnClick()
     {
         appLog.Log("TrainingActionPlayerItem::OnClick()      name : " + this.gameObject.name);
-        GameObject goTrainigUI = appUIMgr.Instance.GetUI(eUIType.Training);
-        RenewalTrainingUI pTrainingUI = goTrainigUI.GetComponent<RenewalTrainingUI>();
+        GameObject goTrainingUI = appUIMgr.Instance.GetUI(eUIType.Training);
+        RenewalTrainingUI pTrainingUI = goTrainingUI.GetComponent<RenewalTrainingUI>();
 
         int nIndex = 0;
         // The list index comes from the GameObject name with the "item_" prefix removed, so items
@@ -51,8 +51,8 @@ public class TrainingActionPlayerItem : MonoBehaviour
         // division by 100.0f keeps it from being integer division.
         byte nStaminaPoint = UIDefineInfo.GetPlayerStamina(pStTrainingAction);
          
-        float fStemina = nStaminaPoint / 100.0f; 
-        pTrainingUI.m_pTrainingAction.m_sprStaminaBar.fillAmount = fStemina;
+        float fStamina = nStaminaPoint / 100.0f; 
+        pTrainingUI.m_pTrainingAction.m_sprStaminaBar.fillAmount = fStamina;
 
         // The lists are searched in order attack, defence, goalkeeper, mental, physical, and the
         // first serial match wins, so a player listed in two of them shows the earlier type. If no
