@@ -41,10 +41,10 @@ public class PrevSeasonMissionResult : MonoBehaviour
 		// example, a relative width of 2 at scale 30 gives a line scale of 65.
 		float size = lblSeasonMission.relativeSize.x * lblSeasonMission.transform.localScale.x;
 
-		Vector3 vctLineScele = sprSeasonMissionLine.transform.localScale;
-		vctLineScele.x = size + 5.0f;
+		Vector3 vctLineScale = sprSeasonMissionLine.transform.localScale;
+		vctLineScale.x = size + 5.0f;
 
-		sprSeasonMissionLine.transform.localScale = vctLineScele;
+		sprSeasonMissionLine.transform.localScale = vctLineScale;
 
 		// Every slot is reset first to a dimmed trophy, empty labels and a hidden icon. A
 		// competition with no mission in the list then still shows its greyed trophy.
@@ -75,7 +75,7 @@ public class PrevSeasonMissionResult : MonoBehaviour
 		}
 
 
-		int nSucessCount = 0;
+		int nSuccessCount = 0;
 		foreach( T_stSponsorMission MissionInfo in SponsorMgr.Instance.m_PrevSeasonMissionResultList ) 
 		{
 			appLog.Log("MissionInfo.m_indexMission : " + MissionInfo.m_indexMission + "MissionInfo.m_indexSponsor : " + MissionInfo.m_indexSponsor + "MissionInfo.m_isComplete : " + MissionInfo.m_isComplete + "MissionInfo.m_isReward : " + MissionInfo.m_isReward + "MissionInfo.m_nType : " + MissionInfo.m_nType + "MissionInfo.m_nValues1 : " + MissionInfo.m_nValues1 + "MissionInfo.m_serialSeason : " + MissionInfo.m_serialSeason);
@@ -138,7 +138,7 @@ public class PrevSeasonMissionResult : MonoBehaviour
 				{
 					m_Trophy[nTrophyIndex].GetObject(0).GetComponent<UISprite>().color = new Color(1.0f,1.0f,1.0f);
 
-					++nSucessCount;
+					++nSuccessCount;
 				}else{ // 실패
 					m_Trophy[nTrophyIndex].GetObject(0).GetComponent<UISprite>().color = new Color(0.2f,0.2f,0.2f);
 				}
@@ -148,9 +148,9 @@ public class PrevSeasonMissionResult : MonoBehaviour
 
 		// The count covers completed type-1 missions whose type maps to a slot. With no successes
 		// a separate appraisal key is shown instead of the formatted count.
-		if( 0 < nSucessCount )
+		if( 0 < nSuccessCount )
 		{
-			lblAppraisal.text = string.Format( UIDefineInfo.GetLocalString("$KeyString:UI_Sponsor_ui_23"),  nSucessCount.ToString() );
+			lblAppraisal.text = string.Format( UIDefineInfo.GetLocalString("$KeyString:UI_Sponsor_ui_23"),  nSuccessCount.ToString() );
 		}else
 		{
 			lblAppraisal.text = "$KeyString:UI_Sponsor_ui_37";
