@@ -302,12 +302,12 @@ public class S_HelpImageItem : S_HelpItem
             sprBG.depth = 100;
             sprBG.transform.localPosition = bodyBox.center + (Vector3.back * (depth * 0.25f));
 
-            float fOffsetSacle = 0f;
+            float fOffsetScale = 0f;
             if( !bTight )
             {
-                fOffsetSacle = 10f;
+                fOffsetScale = 10f;
             }
-            sprBG.transform.localScale = new Vector3((goItem.transform.localScale.x * bodyBox.size.x) + 12f + fOffsetSacle, (goItem.transform.localScale.y * bodyBox.size.y) + 12f + fOffsetSacle, 1f);
+            sprBG.transform.localScale = new Vector3((goItem.transform.localScale.x * bodyBox.size.x) + 12f + fOffsetScale, (goItem.transform.localScale.y * bodyBox.size.y) + 12f + fOffsetScale, 1f);
             // Shifts by half the scale shortfall so a scaled-down target's frame still lines up:
             // scale 0.8 with width 112 moves x left by 11.2.
             sprBG.transform.localPosition = new Vector3(sprBG.transform.localPosition.x + goItem.transform.localPosition.x - ((1f - veTargetScale.x) * sprBG.transform.localScale.x / 2f),
