@@ -1536,9 +1536,9 @@ public class SquadUI : MonoBehaviour
 		// It is hidden at the end of SetAutoLocation.
 		appNetMgr.Instance.OnShowNetworkLoading(true, false);
 		
-		// Yields once per 15 items: the 16th increment exceeds nSheachMax, yields and resets the
+		// Yields once per 15 items: the 16th increment exceeds nSearchMax, yields and resets the
 		// count. With 30 players the filter loop yields once.
-		int nSheachCount = 0, nSheachMax = 15;
+		int nSearchCount = 0, nSearchMax = 15;
 		// Every weight defaults to 1 when the auto-formation table row is missing.
 		float fAbilityWeight = 1.0f, fStaminaDefault = 1.0f, fStaminaWeight = 1.0f, fSatisfactionDefault = 1.0f, fSatisfactionWeight = 1.0f, fPosition = 1.0f, fPositionRelation= 1.0f, fPositionDiscord = 1.0f;
 		
@@ -1570,9 +1570,9 @@ public class SquadUI : MonoBehaviour
         //순서대로 라이센스랑 컴페어 넣기 까지
         foreach (T_stPlayerInfo stPlayerData in pPlayerData.DicPlayerInfo.Values)
 		{
-			if (++nSheachCount > nSheachMax)
+			if (++nSearchCount > nSearchMax)
 			{
-				nSheachCount = 0;
+				nSearchCount = 0;
 				yield return null;
 			}
 
@@ -1675,9 +1675,9 @@ public class SquadUI : MonoBehaviour
         }
         else
         {
-			if (++nSheachCount > nSheachMax)
+			if (++nSearchCount > nSearchMax)
 			{
-				nSheachCount = 0;
+				nSearchCount = 0;
 				yield return null;
 			}
 
@@ -1732,7 +1732,7 @@ public class SquadUI : MonoBehaviour
     /// </summary>
     IEnumerator SetAutoLocation()
     {
-		int nSheachCount = 0, nSheachMax = 15;
+		int nSearchCount = 0, nSearchMax = 15;
 
         // listAutoList collects every candidate placed here. dic18 is filled with Add below, so
         // ClickAuto must clear it before this coroutine starts.
@@ -1740,12 +1740,12 @@ public class SquadUI : MonoBehaviour
         Dictionary<eLocationPlayer, long> dic18copy = new Dictionary<eLocationPlayer, long>();
 
 		// Yields after every 15 iterations so a long list does not stall one frame. The same
-		// nSheachCount carries on through every pass below.
+		// nSearchCount carries on through every pass below.
 		foreach (KeyValuePair<long, T_stTacticsPlayer> pair in m_pPlayerData.m_dicPlayerTactics)
         {
-			if (++nSheachCount > nSheachMax)
+			if (++nSearchCount > nSearchMax)
 			{
-				nSheachCount = 0;
+				nSearchCount = 0;
 				yield return null;
 			}
 
@@ -1803,9 +1803,9 @@ public class SquadUI : MonoBehaviour
                 // one that fits.
                 for (int i = 0; i < listableAutoList.Count; ++i)
                 {
-					if (++nSheachCount > nSheachMax)
+					if (++nSearchCount > nSearchMax)
 					{
-						nSheachCount = 0;
+						nSearchCount = 0;
 						yield return null;
 					}
 
@@ -1876,9 +1876,9 @@ public class SquadUI : MonoBehaviour
                 
                 for (int i = 0; i < listableAutoList.Count; ++i)
                 {
-					if (++nSheachCount > nSheachMax)
+					if (++nSearchCount > nSearchMax)
 					{
-						nSheachCount = 0;
+						nSearchCount = 0;
 						yield return null;
 					}
 
@@ -1938,9 +1938,9 @@ public class SquadUI : MonoBehaviour
             //변경될 선수정보 변경
             for (int j = 0; j < listableAutoList.Count; ++j)
             {
-				if (++nSheachCount > nSheachMax)
+				if (++nSearchCount > nSearchMax)
 				{
-					nSheachCount = 0;
+					nSearchCount = 0;
 					yield return null;
 				}
 
@@ -2040,9 +2040,9 @@ public class SquadUI : MonoBehaviour
                         //변경될 선수정보 변경
                         for (int j = 0; j < listableAutoList.Count; ++j)
                         {
-							if (++nSheachCount > nSheachMax)
+							if (++nSearchCount > nSearchMax)
 							{
-								nSheachCount = 0;
+								nSearchCount = 0;
 								yield return null;
 							}
 							if (listableAutoList[j].m_stPlayerInfoBasic.m_serialPlayer == dic18[pos.Key])
@@ -2143,9 +2143,9 @@ public class SquadUI : MonoBehaviour
                         //변경될 선수정보 변경
                         for (int j = 0; j < listableAutoList.Count; ++j)
                         {
-							if (++nSheachCount > nSheachMax)
+							if (++nSearchCount > nSearchMax)
 							{
-								nSheachCount = 0;
+								nSearchCount = 0;
 								yield return null;
 							}
 							if (listableAutoList[j].m_stPlayerInfoBasic.m_serialPlayer == dic18[pos.Key])
@@ -2189,9 +2189,9 @@ public class SquadUI : MonoBehaviour
                 //변경될 선수정보 변경
                 for (int j = 0; j < listableAutoList.Count; ++j)
                 {
-					if (++nSheachCount > nSheachMax)
+					if (++nSearchCount > nSearchMax)
 					{
-						nSheachCount = 0;
+						nSearchCount = 0;
 						yield return null;
 					}
 					if (listableAutoList[j].m_stPlayerInfoBasic.m_serialPlayer == dic18[pos.Key])
