@@ -1295,8 +1295,8 @@ public class TacticsUI : MonoBehaviour
 	{
 		utilSingleTon<appNetMgr>.Instance.OnShowNetworkLoading(true, false, 5.0f);
 
-		int     nSheachCount		= 0;
-		int     nSheachMax          = 15;
+		int     nSearchCount		= 0;
+		int     nSearchMax          = 15;
 		float   fAbilityWeight      = 1f;
 		float	fStaminaDefault		= 1f;
 		float	fStaminaWeight		= 1f;
@@ -1329,10 +1329,10 @@ public class TacticsUI : MonoBehaviour
 		T_stPlayerInfo ListInData;
 		foreach (T_stPlayerInfo currPlayerData in pPlayerData.DicPlayerInfo.Values)
 		{
-			++nSheachCount;
-			if (nSheachCount > nSheachMax)
+			++nSearchCount;
+			if (nSearchCount > nSearchMax)
 			{
-				nSheachCount = 0;
+				nSearchCount = 0;
 				yield return null;
 			}
 
@@ -1420,10 +1420,10 @@ public class TacticsUI : MonoBehaviour
 			yield break;
 		}
 		
-		++nSheachCount;
-		if (nSheachCount > nSheachMax)
+		++nSearchCount;
+		if (nSearchCount > nSearchMax)
 		{
-			nSheachCount = 0;
+			nSearchCount = 0;
 			yield return null;
 		}
 		
@@ -1465,18 +1465,18 @@ public class TacticsUI : MonoBehaviour
 	//360 팀라인업부분 정리..
 	private IEnumerator SetAutoLocation()
 	{
-		int nSheachCount	= 0;
-		int	nSheachMax		= 15;
+		int nSearchCount	= 0;
+		int	nSearchMax		= 15;
 		listAutoList.Clear();
 
 		// 등록된 선수 전체 리스트 (18명 ..)
 		Dictionary<eLocationPlayer, long> dic18copy = new Dictionary<eLocationPlayer, long>();
 		foreach(var pair in m_pPlayerData.m_dicPlayerTactics)
 		{
-			++nSheachCount;
-			if(nSheachCount > nSheachMax)
+			++nSearchCount;
+			if(nSearchCount > nSearchMax)
 			{
-                nSheachCount = 0;
+                nSearchCount = 0;
                 yield return null;
 			}
 			if(pair.Value.m_serialPlayer == 0)
@@ -1522,10 +1522,10 @@ public class TacticsUI : MonoBehaviour
 
 			while(j < listableAutoList.Count)
 			{
-				++nSheachCount;
-				if(nSheachCount > nSheachMax)
+				++nSearchCount;
+				if(nSearchCount > nSearchMax)
 				{
-					nSheachCount = 0;
+					nSearchCount = 0;
 					yield return null;
 				}
 				List<UIDefineInfo.PositionType> listPlayerPosType = UIDefineInfo.ConvertBest3Position(listableAutoList[j].m_stPosition);
@@ -1582,10 +1582,10 @@ public class TacticsUI : MonoBehaviour
 			int j = 0;
 			while(j < listableAutoList.Count)
 			{
-				++nSheachCount;
-				if(nSheachCount > nSheachMax)
+				++nSearchCount;
+				if(nSearchCount > nSearchMax)
 				{
-					nSheachCount = 0;
+					nSearchCount = 0;
 					yield return null;
 				}
 				List<UIDefineInfo.PositionType> listPlayerPosType = UIDefineInfo.ConvertBest3Position(listableAutoList[j].m_stPosition);
@@ -1639,10 +1639,10 @@ public class TacticsUI : MonoBehaviour
 			int k = 0; 
 			while(k < listableAutoList.Count) 
 			{
-				++nSheachCount;
-				if (nSheachCount > nSheachMax)
+				++nSearchCount;
+				if (nSearchCount > nSearchMax)
 				{
-					nSheachCount = 0;
+					nSearchCount = 0;
 					yield return null;
 				}
 				if(listableAutoList[k].m_stPlayerInfoBasic.m_serialPlayer == dic18[pos.Key])
@@ -1751,10 +1751,10 @@ public class TacticsUI : MonoBehaviour
 					int k = 0; 
 					while(k < listableAutoList.Count)
 					{
-						++nSheachCount;
-						if (nSheachCount > nSheachMax)
+						++nSearchCount;
+						if (nSearchCount > nSearchMax)
 						{
-							nSheachCount = 0;
+							nSearchCount = 0;
 							yield return null;
 						}
 						if(listableAutoList[k].m_stPlayerInfoBasic.m_serialPlayer == dic18[pos.Key])
@@ -1867,10 +1867,10 @@ public class TacticsUI : MonoBehaviour
 					int k = 0; 
 					while(k < listableAutoList.Count)
 					{
-						++nSheachCount;
-						if (nSheachCount > nSheachMax)
+						++nSearchCount;
+						if (nSearchCount > nSearchMax)
 						{
-							nSheachCount = 0;
+							nSearchCount = 0;
 							yield return null;
 						}
 						if(listableAutoList[k].m_stPlayerInfoBasic.m_serialPlayer == dic18[pos.Key])
@@ -1911,10 +1911,10 @@ public class TacticsUI : MonoBehaviour
 			int k = 0; 
 			while(k < listableAutoList.Count) 
 			{
-				++nSheachCount;
-				if (nSheachCount > nSheachMax)
+				++nSearchCount;
+				if (nSearchCount > nSearchMax)
 				{
-					nSheachCount = 0;
+					nSearchCount = 0;
 					yield return null;
 				}
 				if(listableAutoList[k].m_stPlayerInfoBasic.m_serialPlayer == dic18[pos.Key])
