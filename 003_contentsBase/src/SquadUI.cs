@@ -2240,7 +2240,7 @@ public class SquadUI : MonoBehaviour
         CPT_MATCH_UE_RQ_BROAD_CHANGE_TACTICS sendPacket = new CPT_MATCH_UE_RQ_BROAD_CHANGE_TACTICS();
         sendPacket.m_buffer.Add((byte)E_MatchRequestTacticsType.TacticsOptionChange);
 
-        T_stTacticsTeamDetail stTacicsDetail = m_pPlayerData.TacticsTeam.m_stTacticsTeamDetail;
+        T_stTacticsTeamDetail stTeamTacticsDetail = m_pPlayerData.TacticsTeam.m_stTacticsTeamDetail;
 
         // Option index i is cast to E_MatchDetailTacticsTeamType, and an index with no case below
         // is sent with value 0.
@@ -2252,22 +2252,22 @@ public class SquadUI : MonoBehaviour
             switch ((E_MatchDetailTacticsTeamType)i)
             {
                 case E_MatchDetailTacticsTeamType.DefenceLine:
-                    value = stTacicsDetail.byDefenceLine;
+                    value = stTeamTacticsDetail.byDefenceLine;
                     break;
                 case E_MatchDetailTacticsTeamType.PassDirection:
-                    value = stTacicsDetail.byPassDirection;
+                    value = stTeamTacticsDetail.byPassDirection;
                     break;
                 case E_MatchDetailTacticsTeamType.OffsideTrap:
-                    value = stTacicsDetail.byOffsideTrap;
+                    value = stTeamTacticsDetail.byOffsideTrap;
                     break;
                 case E_MatchDetailTacticsTeamType.WasteTime:
-                    value = stTacicsDetail.byWasteTime;
+                    value = stTeamTacticsDetail.byWasteTime;
                     break;
                 case E_MatchDetailTacticsTeamType.Width:
-                    value = stTacicsDetail.byWidth;
+                    value = stTeamTacticsDetail.byWidth;
                     break;
                 case E_MatchDetailTacticsTeamType.AttackTempo:
-                    value = stTacicsDetail.byTempo;
+                    value = stTeamTacticsDetail.byTempo;
                     break;
             }
             appLog.LogError((E_MatchDetailTacticsTeamType)i + " " + value);
