@@ -33,7 +33,7 @@ public class RankFameFriend : MonoReusableItemSetter
 	/// <summary>
 	/// -1 means no data has been added yet.
 	/// </summary>
-	private int m_iFisrtIndexOfSortedDic = -1; // sorted dictionary 첫번째 index
+	private int m_iFirstIndexOfSortedDic = -1; // sorted dictionary 첫번째 index
 	private int m_iLastIndexOfSortedDic = -1; // sorted dictionary 마지막 index
 
     void Awake()
@@ -60,8 +60,8 @@ public class RankFameFriend : MonoReusableItemSetter
 	public override void InitializeFinished() // 리스트 아이템들의 Setting이 끝난후 호출(Monobehavior)
 	{
 		ReusableItemList reusableScroll = GetReusableScroll();
-		appLog.Log ( string.Format ("InitializeFinished : set start index {0}",m_iFisrtIndexOfSortedDic));
-		reusableScroll.SetStartItemIndex (m_iFisrtIndexOfSortedDic);	
+		appLog.Log ( string.Format ("InitializeFinished : set start index {0}",m_iFirstIndexOfSortedDic));
+		reusableScroll.SetStartItemIndex (m_iFirstIndexOfSortedDic);	
 	}
 
 	// 리스트 내용 재구성
@@ -69,7 +69,7 @@ public class RankFameFriend : MonoReusableItemSetter
 	{
 		// Returns false when no row exists for iIndex, so the list leaves that slot empty.
 		int iEndIndex = m_iLastIndexOfSortedDic;
-		int iStartIndex = m_iFisrtIndexOfSortedDic;
+		int iStartIndex = m_iFirstIndexOfSortedDic;
 		// When a row 6 away (above or below) is missing but its neighbour toward iIndex exists,
 		// the visible row is within 6 of a data edge and another request is sent. For example,
 		// with keys 1..20 and iIndex 15, key 21 is missing and key 20 exists, so a request goes
@@ -148,7 +148,7 @@ public class RankFameFriend : MonoReusableItemSetter
 		// 리스트 첫번째, 마지막 아이템 업데이트
 		ReusableItemList reusableScroll = GetReusableScroll();
 		
-		m_iFisrtIndexOfSortedDic = -1;
+		m_iFirstIndexOfSortedDic = -1;
 		int iIdx = 0;
 
 		foreach(KeyValuePair<int,T_stRankTeamRank> item in m_sortedDicForReusableScroll)
@@ -157,13 +157,13 @@ public class RankFameFriend : MonoReusableItemSetter
 			m_iLastIndexOfSortedDic = item.Value.m_nRowNumber; // last key value
 
 			// 리스트 아이템 처음 인덱스
-			if ( -1 == m_iFisrtIndexOfSortedDic ) {
-				m_iFisrtIndexOfSortedDic = item.Value.m_nRowNumber;
+			if ( -1 == m_iFirstIndexOfSortedDic ) {
+				m_iFirstIndexOfSortedDic = item.Value.m_nRowNumber;
 			}
 			++iIdx;
 		}
 		appLog.Log ( string.Format ("AddItemsToSortedDic : first {0}, last {1}, count {2}",
-		            m_iFisrtIndexOfSortedDic,m_iLastIndexOfSortedDic,m_sortedDicForReusableScroll.Count));
+		            m_iFirstIndexOfSortedDic,m_iLastIndexOfSortedDic,m_sortedDicForReusableScroll.Count));
 	}
 	
 	/// <summary>
