@@ -41,7 +41,7 @@ public class RankFameMyRank : MonoReusableItemSetter
 	/// -1 means no rows yet; both values are row numbers, not positions, and are recomputed on each
 	/// merge.
 	/// </summary>
-	private int m_iFisrtIndexOfSortedDic = -1;
+	private int m_iFirstIndexOfSortedDic = -1;
 	private int m_iLastIndexOfSortedDic = -1;
 
 
@@ -78,8 +78,8 @@ public class RankFameMyRank : MonoReusableItemSetter
 	{
 		ReusableItemList pList = GetReusableScroll();
 
-		appLog.Log(string.Format("InitializeFinished : set start index {0}", m_iFisrtIndexOfSortedDic));
-		pList.SetStartItemIndex(m_iFisrtIndexOfSortedDic);
+		appLog.Log(string.Format("InitializeFinished : set start index {0}", m_iFirstIndexOfSortedDic));
+		pList.SetStartItemIndex(m_iFirstIndexOfSortedDic);
 	}
 
 	/// <summary>
@@ -91,7 +91,7 @@ public class RankFameMyRank : MonoReusableItemSetter
 	{
 		//check min & max index
 		int iLastIndexInSortedDic = m_iLastIndexOfSortedDic;
-		int iFirstIndexInSortedDic = m_iFisrtIndexOfSortedDic;
+		int iFirstIndexInSortedDic = m_iFirstIndexOfSortedDic;
 		const int REQUEST_RANK_COUNT = 7;
 		const int REQUEST_TEAM_DATA_COUNT = 20;
 
@@ -185,7 +185,7 @@ public class RankFameMyRank : MonoReusableItemSetter
 		ReusableItemList pList = GetReusableScroll();
 		SortedDictionary<int, T_stRankTeamRank>.Enumerator e = m_sortedDicForReusableScroll.GetEnumerator();
 
-		m_iFisrtIndexOfSortedDic = -1;
+		m_iFirstIndexOfSortedDic = -1;
 		int iCurIndex = 0;
 
 		// Ascending key order makes the first row the lowest and the last row the highest. An
@@ -193,14 +193,14 @@ public class RankFameMyRank : MonoReusableItemSetter
 		while (e.MoveNext())
 		{
 			m_iLastIndexOfSortedDic = e.Current.Value.m_nRowNumber;
-			if (-1 == m_iFisrtIndexOfSortedDic)
-				m_iFisrtIndexOfSortedDic = e.Current.Value.m_nRowNumber;
+			if (-1 == m_iFirstIndexOfSortedDic)
+				m_iFirstIndexOfSortedDic = e.Current.Value.m_nRowNumber;
 			iCurIndex++;
 
 		}
 
 		appLog.Log(string.Format("AddItemsToSortedDic : first {0}, last {1}, count {2}"
-			, m_iFisrtIndexOfSortedDic, m_iLastIndexOfSortedDic, m_sortedDicForReusableScroll.Count));
+			, m_iFirstIndexOfSortedDic, m_iLastIndexOfSortedDic, m_sortedDicForReusableScroll.Count));
 	}
 
 
@@ -260,7 +260,7 @@ public class RankFameMyRank : MonoReusableItemSetter
 		{
 			if (0 == m_nMyTeam)
 			{
-				pList.SetStartItemIndex(m_iFisrtIndexOfSortedDic);
+				pList.SetStartItemIndex(m_iFirstIndexOfSortedDic);
 			}
 			else
 			{
@@ -269,7 +269,7 @@ public class RankFameMyRank : MonoReusableItemSetter
 				// it at 91.
 				if (m_nMyTeam <= RankHistoryMgr.Instance.m_nMaxFameRankMyRank && m_nMyTeam > RankHistoryMgr.Instance.m_nMaxFameRankMyRank - 6)
 				{
-					pList.SetStartItemIndex(System.Math.Max((m_iLastIndexOfSortedDic - 9), m_iFisrtIndexOfSortedDic));
+					pList.SetStartItemIndex(System.Math.Max((m_iLastIndexOfSortedDic - 9), m_iFirstIndexOfSortedDic));
 				}
 				else
 				{
@@ -303,7 +303,7 @@ public class RankFameMyRank : MonoReusableItemSetter
 
 		ReusableItemList pList = GetReusableScroll();
 
-		pList.SetStartItemIndex(m_iFisrtIndexOfSortedDic);
+		pList.SetStartItemIndex(m_iFirstIndexOfSortedDic);
 		pList.Invalidate();
 
 		m_nSendStartIdx = 0;
