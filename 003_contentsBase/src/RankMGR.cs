@@ -29,7 +29,7 @@ public class RankFamePrevious : MonoReusableItemSetter//MonoBehaviour
 	private int m_nSendStartIdx = 0;
 	private int m_nSendEndIdx = 0;
 
-	private int m_iFisrtIndexOfSortedDic = -1;
+	private int m_iFirstIndexOfSortedDic = -1;
 	private int m_iLastIndexOfSortedDic = -1;
 	public UILabel m_lblMyRank;
 	public UILabel m_lblNotInfo;
@@ -74,9 +74,9 @@ public class RankFamePrevious : MonoReusableItemSetter//MonoBehaviour
 	override public void InitializeFinished()
 	{
 		ReusableItemList scroll = GetReusableScroll();
-		appLog.Log( string.Format("InitializeFinished : set start index {0}", m_iFisrtIndexOfSortedDic) );
+		appLog.Log( string.Format("InitializeFinished : set start index {0}", m_iFirstIndexOfSortedDic) );
 		// The list is restarted at the first cached row once it has finished building.
-		scroll.SetStartItemIndex( m_iFisrtIndexOfSortedDic );
+		scroll.SetStartItemIndex( m_iFirstIndexOfSortedDic );
 	}
 
 	/////////////////////////////////////////////////////////////////
@@ -92,7 +92,7 @@ public class RankFamePrevious : MonoReusableItemSetter//MonoBehaviour
 		// the lobby server has answered for that index. Keep the window of 7 and the batch of 20
 		// in step with the paging in OnDragFinished.
 		int iLastIndexOfScrollItem = m_iLastIndexOfSortedDic;
-		int iStartIndexOfScrollItem = m_iFisrtIndexOfSortedDic;
+		int iStartIndexOfScrollItem = m_iFirstIndexOfSortedDic;
 
 		int iInUse = 7;
 		int iSendingRows = 20;
@@ -182,19 +182,19 @@ public class RankFamePrevious : MonoReusableItemSetter//MonoBehaviour
 		SortedDictionary< int, T_stRankTeamRank >.Enumerator iterator = m_sortedDicForReusableScroll.GetEnumerator();
 		// The first and last row are recomputed over the whole cache in key order. If the cache is
 		// empty the first stays -1 and the last keeps its old value.
-		m_iFisrtIndexOfSortedDic = -1;
+		m_iFirstIndexOfSortedDic = -1;
 		int iLoopCnt = 0;
 		while( iterator.MoveNext() )
 		{
 			m_iLastIndexOfSortedDic = iterator.Current.Value.m_nRowNumber;
 
-			if( -1 == m_iFisrtIndexOfSortedDic )
+			if( -1 == m_iFirstIndexOfSortedDic )
 			{
-				m_iFisrtIndexOfSortedDic = iterator.Current.Value.m_nRowNumber;
+				m_iFirstIndexOfSortedDic = iterator.Current.Value.m_nRowNumber;
 			}
 			++iLoopCnt;
 		}
-		appLog.Log( string.Format("AddItemsToSortedDic : first {0}, last {1}, count {2}",m_iFisrtIndexOfSortedDic, m_iLastIndexOfSortedDic, m_sortedDicForReusableScroll.Count) );
+		appLog.Log( string.Format("AddItemsToSortedDic : first {0}, last {1}, count {2}",m_iFirstIndexOfSortedDic, m_iLastIndexOfSortedDic, m_sortedDicForReusableScroll.Count) );
 	}
 
 	/////////////////////////////////////////////////////////////////
@@ -235,7 +235,7 @@ public class RankFamePrevious : MonoReusableItemSetter//MonoBehaviour
 		scroll.m_Grid_InitialPosition = new Vector3( 0, 0, 0 );
 		scroll.m_Grid_Scroll = UIGrid.Arrangement.Vertical;
 		
-		// This must run before SetStartItemIndex because it fills m_iFisrtIndexOfSortedDic and
+		// This must run before SetStartItemIndex because it fills m_iFirstIndexOfSortedDic and
 		// m_nMyTeam.
 		AddItemsToSortedDic();
 		
@@ -249,7 +249,7 @@ public class RankFamePrevious : MonoReusableItemSetter//MonoBehaviour
 		}
 		else if( 0 == m_nMyTeam )
 		{
-			scroll.SetStartItemIndex(m_iFisrtIndexOfSortedDic);			
+			scroll.SetStartItemIndex(m_iFirstIndexOfSortedDic);			
 		}
 		else
 		{
