@@ -37,7 +37,7 @@ public class RankFameHallTop : MonoReusableItemSetter
 	/// <summary>
 	/// Both fields stay -1 until AddItemsToSortedDic has seen at least one row.
 	/// </summary>
-	private int m_iFisrtIndexOfSortedDic = -1;
+	private int m_iFirstIndexOfSortedDic = -1;
 	private int m_iLastIndexOfSortedDic = -1;
 
 	private void Awake()
@@ -74,9 +74,9 @@ public class RankFameHallTop : MonoReusableItemSetter
 	{
 		ReusableItemList ReusableScroll = GetReusableScroll();
 
-		appLog.Log(string.Format("InitializeFinished : set start index {0}", m_iFisrtIndexOfSortedDic));
+		appLog.Log(string.Format("InitializeFinished : set start index {0}", m_iFirstIndexOfSortedDic));
 
-		ReusableScroll.SetStartItemIndex(m_iFisrtIndexOfSortedDic);
+		ReusableScroll.SetStartItemIndex(m_iFirstIndexOfSortedDic);
 	}
 
 	/// <summary>
@@ -87,7 +87,7 @@ public class RankFameHallTop : MonoReusableItemSetter
 	public override bool SetReusableItem(GameObject gobItem, int iIndex)
 	{
 		int iLastIndex = m_iLastIndexOfSortedDic;
-		int iFisrtIndex = m_iFisrtIndexOfSortedDic;
+		int iFirstIndex = m_iFirstIndexOfSortedDic;
 
 		// With an offset of 7, showing index 20 checks key 27. If 27 is missing and 26 exists, the
 		// edge of the loaded data is 7 rows ahead and the next page is requested.
@@ -114,11 +114,11 @@ public class RankFameHallTop : MonoReusableItemSetter
 
 		if (!m_sortedDicForReusableScroll.ContainsKey(iIndex))
 		{
-			appLog.Log(string.Format("SetReusableItem : gob {0} iIndex {1} FAIL : start data {2}, end data {3}", gobItem, iIndex, iFisrtIndex, iLastIndex));
+			appLog.Log(string.Format("SetReusableItem : gob {0} iIndex {1} FAIL : start data {2}, end data {3}", gobItem, iIndex, iFirstIndex, iLastIndex));
 			return false;
 		}
 
-		appLog.Log(string.Format("SetReusableItem : gob {0} iIndex {1} SUCCESS : start data {2}, end data {3}", gobItem, iIndex, iFisrtIndex, iLastIndex));
+		appLog.Log(string.Format("SetReusableItem : gob {0} iIndex {1} SUCCESS : start data {2}, end data {3}", gobItem, iIndex, iFirstIndex, iLastIndex));
 
 		T_stRankTeamHallOfFame pData = m_sortedDicForReusableScroll[iIndex];
 		RankFameHallTopItem comp = gobItem.GetComponent<RankFameHallTopItem>();
@@ -178,7 +178,7 @@ public class RankFameHallTop : MonoReusableItemSetter
 		SortedDictionary<int, T_stRankTeamHallOfFame>.Enumerator iter = m_sortedDicForReusableScroll.GetEnumerator();
 		// Reset before the scan so that, after the loop, the first index is the smallest row
 		// number.
-		m_iFisrtIndexOfSortedDic = -1;
+		m_iFirstIndexOfSortedDic = -1;
 		int i = 0;
 
 		while (iter.MoveNext())
@@ -186,14 +186,14 @@ public class RankFameHallTop : MonoReusableItemSetter
 			// Uses the row number of each entry, not its key, so the bounds assume keys and row
 			// numbers agree.
 			m_iLastIndexOfSortedDic = iter.Current.Value.m_usRowNumber;
-			if (m_iFisrtIndexOfSortedDic == -1)
+			if (m_iFirstIndexOfSortedDic == -1)
 			{
-				m_iFisrtIndexOfSortedDic = iter.Current.Value.m_usRowNumber;
+				m_iFirstIndexOfSortedDic = iter.Current.Value.m_usRowNumber;
 			}
 			++i;
 		}
 
-		appLog.Log(string.Format("AddItemsToSortedDic : first {0}, last {1}, count {2}", m_iFisrtIndexOfSortedDic, m_iLastIndexOfSortedDic, m_sortedDicForReusableScroll.Count));
+		appLog.Log(string.Format("AddItemsToSortedDic : first {0}, last {1}, count {2}", m_iFirstIndexOfSortedDic, m_iLastIndexOfSortedDic, m_sortedDicForReusableScroll.Count));
 	}
 
 	public void SetScroll()
@@ -314,7 +314,7 @@ public class RankFameHallTop : MonoReusableItemSetter
 		else if (vOffset.y < 0)
 		{
 			appLog.Log("�ϴ�");
-			bool bPageLoded = false;
+			bool bPageLoaded = false;
 
 			m_bInfoLoad = true;
 			RankHistoryMgr.Instance.m_byFameHallPage += 1;
@@ -326,10 +326,10 @@ public class RankFameHallTop : MonoReusableItemSetter
 				appLog.Log("p.Key : "+p.Key +"   ,  RankHistoryMgr.Instance.m_byFameHallPage : "+RankHistoryMgr.Instance.m_byFameHallPage);
 				if (p.Key == RankHistoryMgr.Instance.m_byFameHallPage)
 				{
-					bPageLoded = true;
+					bPageLoaded = true;
 				}
 			}
-			if (bPageLoded)
+			if (bPageLoaded)
 			{
 				AddScroll();
 			}
