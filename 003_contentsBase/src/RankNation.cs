@@ -30,7 +30,7 @@ public class RankNation : MonoReusableItemSetter
 	#region Unity Func & Reiusable List
 
 	private SortedDictionary<int, T_stRankNation> m_sortedDicForReusableScroll = new SortedDictionary<int, T_stRankNation>();
-	private int m_iFisrtIndexOfSortedDic = -1;
+	private int m_iFirstIndexOfSortedDic = -1;
 	/// <summary>
 	/// Unlike the hall-of-fame list, the bounds here are dictionary keys, not row numbers.
 	/// </summary>
@@ -70,15 +70,15 @@ public class RankNation : MonoReusableItemSetter
 	{
 		ReusableItemList ReusableScroll = GetReusableScroll();
 
-		appLog.Log(string.Format("InitializeFinished : set start index {0}", m_iFisrtIndexOfSortedDic));
+		appLog.Log(string.Format("InitializeFinished : set start index {0}", m_iFirstIndexOfSortedDic));
 
-		ReusableScroll.SetStartItemIndex(m_iFisrtIndexOfSortedDic);
+		ReusableScroll.SetStartItemIndex(m_iFirstIndexOfSortedDic);
 	}
 
 	public override bool SetReusableItem(GameObject gobItem, int iIndex)
 	{
 		int iLastIndex = m_iLastIndexOfSortedDic;
-		int iFisrtIndex = m_iFisrtIndexOfSortedDic;
+		int iFirstIndex = m_iFirstIndexOfSortedDic;
 
 		// With an offset of 13, showing index 10 checks key 23. If 23 is missing and 22 exists,
 		// the next page is fetched early enough to fill the wider view.
@@ -107,11 +107,11 @@ public class RankNation : MonoReusableItemSetter
 
 		if (!m_sortedDicForReusableScroll.ContainsKey(iIndex))
 		{
-			appLog.Log(string.Format("SetReusableItem : gob {0} iIndex {1} FAIL : start data {2}, end data {3}", gobItem, iIndex, iFisrtIndex, iLastIndex));
+			appLog.Log(string.Format("SetReusableItem : gob {0} iIndex {1} FAIL : start data {2}, end data {3}", gobItem, iIndex, iFirstIndex, iLastIndex));
 			return false;
 		}
 
-		appLog.Log(string.Format("SetReusableItem : gob {0} iIndex {1} SUCCESS : start data {2}, end data {3}", gobItem, iIndex, iFisrtIndex, iLastIndex));
+		appLog.Log(string.Format("SetReusableItem : gob {0} iIndex {1} SUCCESS : start data {2}, end data {3}", gobItem, iIndex, iFirstIndex, iLastIndex));
 
 		T_stRankNation pData = m_sortedDicForReusableScroll[iIndex];
 		RankNationItem comp = gobItem.GetComponent<RankNationItem>();
@@ -190,20 +190,20 @@ public class RankNation : MonoReusableItemSetter
 		ReusableItemList ReusableScroll = GetReusableScroll();
 
 		SortedDictionary<int, T_stRankNation>.Enumerator iter = m_sortedDicForReusableScroll.GetEnumerator();
-		m_iFisrtIndexOfSortedDic = -1;
+		m_iFirstIndexOfSortedDic = -1;
 		int i = 0;
 
 		while (iter.MoveNext())
 		{
 			m_iLastIndexOfSortedDic = iter.Current.Key;
-			if (m_iFisrtIndexOfSortedDic == -1)
+			if (m_iFirstIndexOfSortedDic == -1)
 			{
-				m_iFisrtIndexOfSortedDic = iter.Current.Key;
+				m_iFirstIndexOfSortedDic = iter.Current.Key;
 			}
 			++i;
 		}
 
-		appLog.Log(string.Format("AddItemsToSortedDic : first {0}, last {1}, count {2}", m_iFisrtIndexOfSortedDic, m_iLastIndexOfSortedDic, m_sortedDicForReusableScroll.Count));
+		appLog.Log(string.Format("AddItemsToSortedDic : first {0}, last {1}, count {2}", m_iFirstIndexOfSortedDic, m_iLastIndexOfSortedDic, m_sortedDicForReusableScroll.Count));
 	}
 
 	public void SetScroll()
@@ -240,7 +240,7 @@ public class RankNation : MonoReusableItemSetter
 		AddItemsToSortedDic();
 		// Unlike the hall-of-fame list, this starts at the first cached key, so it is -1 when
 		// there is no data.
-		ReusableScroll.SetStartItemIndex(m_iFisrtIndexOfSortedDic);
+		ReusableScroll.SetStartItemIndex(m_iFirstIndexOfSortedDic);
 
 		appLog.Log(string.Format("SetScroll::from {0} to {1}, my Team {2}", ReusableScroll.m_iStartItemIndex, ReusableScroll.m_iFinalItemIndex, m_nMyTeam));
 	}
@@ -296,7 +296,7 @@ public class RankNation : MonoReusableItemSetter
 		else if (vOffset.y < 0)
 		{
 			appLog.Log("�ϴ�");
-			bool bPageLoded = false;
+			bool bPageLoaded = false;
 
 			m_bInfoLoad = true;
 
@@ -308,10 +308,10 @@ public class RankNation : MonoReusableItemSetter
 			{
 				if (p.Key == RankHistoryMgr.Instance.m_byNationPage)
 				{
-					bPageLoded = true;
+					bPageLoaded = true;
 				}
 			}
-			if (bPageLoded)
+			if (bPageLoaded)
 			{
 				AddScroll();
 			}
