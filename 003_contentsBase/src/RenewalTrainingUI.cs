@@ -107,7 +107,7 @@ public class RenewalTrainingUI : MonoBehaviour
 		{
 			// 현재 노출되어 있는 팝업이 user_Select가 아닌경우 escape키 이벤트가 불릴 수 없도록 처리 
 			GameObject TrainingAction = GameObject.Find("03obj_TrainingAction");
-			GameObject objTraingSetting = GameObject.Find("pfb_TraingSetting(Clone)");
+			GameObject objTrainingSetting = GameObject.Find("pfb_TraingSetting(Clone)");
 			GameObject objPlayerInfo = GameObject.Find("pnl_PlayerInfo(Clone)");
 			GameObject objPlayerExtention = GameObject.Find("pfb_PlayerExtention");
 			GameObject objCoach = utilCommon.utilSingleTon<appMgr.appUIMgr>.Instance.GetUI(appMgr.eUIType.Coach);
@@ -119,9 +119,9 @@ public class RenewalTrainingUI : MonoBehaviour
 				{
 					BackBtnClick();
 				}
-				else if (objTraingSetting != null)
+				else if (objTrainingSetting != null)
 				{
-					Destroy(objTraingSetting);
+					Destroy(objTrainingSetting);
 				}
 				else if (objCoach != null)
 				{					
@@ -166,10 +166,10 @@ public class RenewalTrainingUI : MonoBehaviour
 				if ( ltPlayer[j].m_serialPlayer == utilCommon.utilSingleTon< TrainingMgr >.Instance.m_listPlayers[i].m_stPlayerInfoBasic.m_serialPlayer )
 				{
 					byte nStamina = UIDefineInfo.GetPlayerStamina(utilCommon.utilSingleTon<TrainingMgr>.Instance.m_listPlayers[i]);
-					byte nMiniumStamina = UIDefineInfo.GetMiniumStamina(ltPlayer[j].m_ePlayerTrainigType);
+					byte nMinimumStamina = UIDefineInfo.GetMiniumStamina(ltPlayer[j].m_ePlayerTrainigType);
 					// A player is collected when stamina is below the minimum for that entry's
 					// training type. The byte is never negative, so the second test always holds.
-					if (nMiniumStamina > nStamina && 0 <= nStamina)
+					if (nMinimumStamina > nStamina && 0 <= nStamina)
 					{
 						MyList.Add(ltPlayer[j]);
 					}
