@@ -314,9 +314,9 @@ public class StandingTeamRecordList : MonoBehaviour {
 	#region BTN
 	void click_LeagueName()
 	{
-		byte nlegue = utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_pTeamBasicData.m_stTeamBasic.m_byRegularLeagueLevel  ;
+		byte byLeagueLevel = utilCommon.utilSingleTon<appMgr.appDataMgr>.Instance.m_pTeamBasicData.m_stTeamBasic.m_byRegularLeagueLevel  ;
 
-		utilCommon.utilSingleTon<appMgr.appUIMgr>.Instance.ShowLeagueInfo(nlegue);
+		utilCommon.utilSingleTon<appMgr.appUIMgr>.Instance.ShowLeagueInfo(byLeagueLevel);
 
 	}
 	#endregion
