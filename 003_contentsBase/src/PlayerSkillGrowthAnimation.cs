@@ -498,8 +498,8 @@ public class PlayerSkillGrowthAnimation : MonoBehaviour {
         // 2.5 turns over the phase. Each turn is taken as 1000 steps and wrapped, so the angle
         // runs 0..360 repeatedly and ends at 180 degrees. For example, f = 0.4 → 1000 % 1000 → 0
         // degrees, one full turn done.
-        float fCrrRotation = (fFactor * fLoopCount * rotation) % rotation / rotation;
-        float fRad = fCrrRotation * 360;
+        float fCurrRotation = (fFactor * fLoopCount * rotation) % rotation / rotation;
+        float fRad = fCurrRotation * 360;
         Quaternion cardRotation = m_sprWhiteCard.transform.rotation;
         cardRotation.eulerAngles = new Vector3(0, fRad, 0);
         m_sprWhiteCard.transform.rotation = cardRotation;
@@ -828,11 +828,11 @@ public class PlayerSkillGrowthAnimation : MonoBehaviour {
     /// </summary>
     void Update_ShiningEffectOnSuccess(float fDelta)
     {
-        float t_fCrrTime = Time.time;
+        float t_fCurrTime = Time.time;
 
         if (m_bShiningEffectStarted)
         {
-            float t_fDeltaTotal = t_fCrrTime - m_fShiningEffectStartTime;
+            float t_fDeltaTotal = t_fCurrTime - m_fShiningEffectStartTime;
 
             float t_fPhaseDuration = 2f;
             float t_fStopPhaseDuration = 0.3f;
@@ -843,7 +843,7 @@ public class PlayerSkillGrowthAnimation : MonoBehaviour {
             // Reset this phase
             if (t_fFactor > 1.0f)
             {
-                m_fShiningEffectStartTime = t_fCrrTime;
+                m_fShiningEffectStartTime = t_fCurrTime;
             }
             // Before t_fStopFactor : effect back and forth
             // Otherwise : Stop effect
@@ -862,15 +862,15 @@ public class PlayerSkillGrowthAnimation : MonoBehaviour {
 
     void Update()
     {
-        float fCrrTime = Time.time;
+        float fCurrTime = Time.time;
         // The first frame after ResetUI gets a delta of 0, so the rotations do not jump by the
         // time the object was idle.
-        float fDeltaTime = (m_fLastUpdateTime < 0) ? 0 : fCrrTime - m_fLastUpdateTime;
+        float fDeltaTime = (m_fLastUpdateTime < 0) ? 0 : fCurrTime - m_fLastUpdateTime;
 
-        float fDeltaTotal = fCrrTime - m_fPhaseStartTime;
+        float fDeltaTotal = fCurrTime - m_fPhaseStartTime;
         float fPhaseFactor = fDeltaTotal / m_fDuration[(int)m_ePhase];
 
-        m_fLastUpdateTime = fCrrTime;
+        m_fLastUpdateTime = fCurrTime;
 
         bool bReached100 = false;
         // Clamped so the phase's final pose is drawn on this frame before SetNextPhase switches.
