@@ -499,9 +499,9 @@ public class PlayerSkillGrowthAnimation : MonoBehaviour {
         // runs 0..360 repeatedly and ends at 180 degrees. For example, f = 0.4 → 1000 % 1000 → 0
         // degrees, one full turn done.
         float fCurrRotation = (fFactor * fLoopCount * rotation) % rotation / rotation;
-        float fRad = fCurrRotation * 360;
+        float fAngle = fCurrRotation * 360;
         Quaternion cardRotation = m_sprWhiteCard.transform.rotation;
-        cardRotation.eulerAngles = new Vector3(0, fRad, 0);
+        cardRotation.eulerAngles = new Vector3(0, fAngle, 0);
         m_sprWhiteCard.transform.rotation = cardRotation;
     }
 
