@@ -96,7 +96,7 @@ public class StandingTeamRecordFinal : MonoBehaviour {
 			return;
 		}
 
-		bool bIsSearchPsuedoLeague = false;
+		bool bIsSearchPseudoLeague = false;
 
 		// A zero game serial skips the search, so the flag stays false and the card shows the
 		// empty layout without teams.
@@ -108,14 +108,14 @@ public class StandingTeamRecordFinal : MonoBehaviour {
 			{
 				appLog.Log("결승, 3,4위전 결과가 하나가 아닙니다. : " +  m_pStandingGameRank.m_dicMatchInfoRank_TornStyleSchedule.Count);
 
-				bIsSearchPsuedoLeague = false;
+				bIsSearchPseudoLeague = false;
 			}
 
 			foreach(KeyValuePair<long, T_stMatchInfoRank_TornStyleSchedule> keyVaule in m_pStandingGameRank.m_dicMatchInfoRank_TornStyleSchedule)
 			{
 				pMatchInfoRank_FinalSchedule = keyVaule.Value;
 
-				bIsSearchPsuedoLeague = true;
+				bIsSearchPseudoLeague = true;
 				break;
 			}
 
@@ -123,13 +123,13 @@ public class StandingTeamRecordFinal : MonoBehaviour {
 			// value, which is null on a fresh card.
 			if (pMatchInfoRank_FinalSchedule == null)
 			{
-				bIsSearchPsuedoLeague = false;
+				bIsSearchPseudoLeague = false;
 				appLog.Log("FinalMatchInfo 정보가 없습니다.");
 			}
 		}
 
 		
-		if (bIsSearchPsuedoLeague == true)
+		if (bIsSearchPseudoLeague == true)
 		{
 			// The home and away seeds must exist in the team dictionary, or the indexer throws.
 			pMatchInfoRank_Team_Home = m_pStandingGameRank.m_dicMatchInfoRank_Team[pMatchInfoRank_FinalSchedule.m_usHomeSeed];
