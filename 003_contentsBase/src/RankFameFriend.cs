@@ -75,16 +75,16 @@ public class RankFameFriend : MonoReusableItemSetter
 		// with keys 1..20 and iIndex 15, key 21 is missing and key 20 exists, so a request goes
 		// out.
 		int iCntToReq = 6;
-		int iCntToRespons = 20;
+		int iCntToResponse = 20;
 		// 리스트 하단 도달하여 다음 리스트 요청해야 함
 		if ( false == m_sortedDicForReusableScroll.ContainsKey ( (iIndex-iCntToReq) ) &&
 			true ==  m_sortedDicForReusableScroll.ContainsKey ( (iIndex-iCntToReq)+1 ) ) {
-			appLog.Log(string.Format("SetReusableItem : curIdex {0}, sending start {1}, sending end {2}",iIndex, (iIndex-iCntToReq-iCntToRespons),(iIndex-iCntToReq)));
+			appLog.Log(string.Format("SetReusableItem : curIdex {0}, sending start {1}, sending end {2}",iIndex, (iIndex-iCntToReq-iCntToResponse),(iIndex-iCntToReq)));
 			SendFameRankTapData ();
 		}
 		else if ( false == m_sortedDicForReusableScroll.ContainsKey ( (iIndex+iCntToReq) ) &&
 			true ==  m_sortedDicForReusableScroll.ContainsKey ( (iIndex+iCntToReq)-1 ) ) { 
-			appLog.Log(string.Format("SetReusableItem : curIdex {0}, sending start {1}, sending end {2}",iIndex, (iIndex+iCntToReq),(iIndex+iCntToReq+iCntToRespons)));
+			appLog.Log(string.Format("SetReusableItem : curIdex {0}, sending start {1}, sending end {2}",iIndex, (iIndex+iCntToReq),(iIndex+iCntToReq+iCntToResponse)));
 			SendFameRankTapData (); 
 		}
 		
