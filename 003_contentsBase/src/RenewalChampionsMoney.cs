@@ -91,9 +91,9 @@ public class RenewalChampionsMoney : MonoBehaviour
         ushort nIndexR = 0;
         for(int i = 0; i < RankRewardList.Count; ++i)
         {
-            hdRewardGroup hdR = (hdRewardGroup)theManagerBaseData.Instance.GetBaseData(contentsBase.TTYPE.eData_RewardGroup, (ushort)RankRewardList[i]);
+            hdRewardGroup hdRankGroup = (hdRewardGroup)theManagerBaseData.Instance.GetBaseData(contentsBase.TTYPE.eData_RewardGroup, (ushort)RankRewardList[i]);
             
-            List<dataCommon.IBaseData> lisRG = hdR.m_linkReward.GetLinked();
+            List<dataCommon.IBaseData> lisRG = hdRankGroup.m_linkReward.GetLinked();
             
             // Only the last linked reward's index is kept. A group with no links reuses the index
             // from the previous group, or 0 for the first.
@@ -103,8 +103,8 @@ public class RenewalChampionsMoney : MonoBehaviour
                 appLog.Log(nIndexR);
             }
             
-            hdReward hdRD = (hdReward)theManagerBaseData.Instance.GetBaseData(contentsBase.TTYPE.eData_Reward, nIndexR);
-            RewardPrizeList.Add(hdRD.m_nRewardParam2);
+            hdReward hdRankReward = (hdReward)theManagerBaseData.Instance.GetBaseData(contentsBase.TTYPE.eData_Reward, nIndexR);
+            RewardPrizeList.Add(hdRankReward.m_nRewardParam2);
         }
         
         // RewardPrizeList needs at least seven entries; index 0 is never shown.
