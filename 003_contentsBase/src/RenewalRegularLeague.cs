@@ -133,10 +133,10 @@ public class RenewalRegularLeague : UnityEngine.MonoBehaviour
 			// Set before the request is sent, and kept even when the method returns early below.
 			utilSingleTon<RenewalLeagueMgr>.Instance.m_ePlayerList = RenewalLeagueMgr.LEAGUEPLAYERLISTTYPE.REGULAR;
 
-			appDataLogin tdalogin = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
+			appDataLogin pLoginData = (appDataLogin)theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0);
 			
 			CPT_STATISTICS_UB_RQ_PLAYER_RANKS_INGAME m_ubPacket = new CPT_STATISTICS_UB_RQ_PLAYER_RANKS_INGAME();
-			m_ubPacket.m_keyRoute = tdalogin.m_serialUser;
+			m_ubPacket.m_keyRoute = pLoginData.m_serialUser;
 
 			switch(m_pPlayer.BottoneType)
 			{
