@@ -80,14 +80,14 @@ public class RenewalRegularRank : MonoBehaviour
         m_sprNation.SetTextureRuntime(UIDefineInfo.GetNation(basicData.m_stTeamBasic.m_indexNation));
 
         //국가심볼 자리배치 산정
-        Vector2 BoxSize = m_lblTeamName.relativeSize;
+        Vector2 vNameSize = m_lblTeamName.relativeSize;
         int fontsize = m_lblTeamName.font.size;
-        float Box = BoxSize.x * m_lblTeamName.transform.localScale.x;
+        float fNameWidth = vNameSize.x * m_lblTeamName.transform.localScale.x;
 
         // Places the flag 30 units past the name's rendered width, pulled back by the flag's own
         // scale. Example: name x 10, width 200 at scale 1, flag scale 20 gives x = 10 + 200 + 30 -
         // 20 = 220.
-        m_sprNation.transform.localPosition = new Vector3(m_lblTeamName.transform.localPosition.x + Box + 30 - m_sprNation.transform.localScale.x, m_sprNation.transform.localPosition.y, m_sprNation.transform.localPosition.z);
+        m_sprNation.transform.localPosition = new Vector3(m_lblTeamName.transform.localPosition.x + fNameWidth + 30 - m_sprNation.transform.localScale.x, m_sprNation.transform.localPosition.y, m_sprNation.transform.localPosition.z);
 
         //리그팀 리스트가 존재하지 않으면 return
         if (null == utilCommon.utilSingleTon<RenewalLeagueMgr>.Instance.m_tlRegularRankTeam)
