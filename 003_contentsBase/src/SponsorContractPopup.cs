@@ -48,10 +48,10 @@ public class SponsorContractPopup : MonoBehaviour
 	{
         // Looks up the selection popup by the name Unity gives an instantiated clone, so renaming
         // the prefab breaks this lookup.
-        GameObject Obj = GameObject.Find("pfb_SponsorSelect(Clone)");
-        if (null != Obj)
+        GameObject gobSponsorSelect = GameObject.Find("pfb_SponsorSelect(Clone)");
+        if (null != gobSponsorSelect)
         {
-            Destroy(Obj);
+            Destroy(gobSponsorSelect);
         }
 
 
@@ -62,10 +62,10 @@ public class SponsorContractPopup : MonoBehaviour
 
 	public void OnClickClose()
 	{
-        GameObject Obj = GameObject.Find("pfb_SponsorSelect(Clone)");
-        if (null != Obj)
+        GameObject gobSponsorSelect = GameObject.Find("pfb_SponsorSelect(Clone)");
+        if (null != gobSponsorSelect)
         {
-            Destroy(Obj);
+            Destroy(gobSponsorSelect);
         }
 
         
