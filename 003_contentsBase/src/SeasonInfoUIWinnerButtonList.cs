@@ -49,14 +49,14 @@ public class SeasonInfoUIWinnerButtonList : MonoBehaviour {
 					break;
 				}
 				
-				GameObject Go = NGUITools.AddChild(GroupObject, BasicItem.gameObject);
-				Go.name = string.Format("btn_League_{0}", i);
+				GameObject gobButton = NGUITools.AddChild(GroupObject, BasicItem.gameObject);
+				gobButton.name = string.Format("btn_League_{0}", i);
 				
-				SeasonInfoUIWinnerButtonListItem ListItem = Go.GetComponent<SeasonInfoUIWinnerButtonListItem>();
-				Go.transform.localPosition = new Vector3(BasicItem.transform.localPosition.x + fWidth * i, BasicItem.transform.localPosition.y, BasicItem.transform.localPosition.z);
+				SeasonInfoUIWinnerButtonListItem ListItem = gobButton.GetComponent<SeasonInfoUIWinnerButtonListItem>();
+				gobButton.transform.localPosition = new Vector3(BasicItem.transform.localPosition.x + fWidth * i, BasicItem.transform.localPosition.y, BasicItem.transform.localPosition.z);
 				ListItem.SetData(gameType, gameType == eLeagueGameType);		
 				// Copies of the inactive template start inactive.
-				Go.SetActive(true);
+				gobButton.SetActive(true);
 			}
 		}
 	}
