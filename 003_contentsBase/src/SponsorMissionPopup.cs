@@ -575,8 +575,8 @@ public class SponsorMissionPopup : MonoBehaviour
 			yield break;
 		}
 		
-		float Delay = utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("Missionpopupdelay");
-		yield return new WaitForSeconds(Delay);
+		float fDelay = utilSingleTon<theManagerBaseData>.Instance.Method.GetConfigValue("Missionpopupdelay");
+		yield return new WaitForSeconds(fDelay);
 
 		this.GetComponent<UIPanel>().alpha = 1.0f;
         if (utilSingleTon<SponsorMgr>.Instance.IsTutorialSponsor(utilSingleTon<SponsorMgr>.Instance.m_usMySponsor))
