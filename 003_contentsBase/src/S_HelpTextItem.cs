@@ -130,7 +130,7 @@ public class S_HelpTextItem : S_HelpItem
 
         int nCountMain = 0;
         // 설명하려는 문장들
-        float relSize = -lblDescription.transform.localPosition.y + lblDescription.transform.localScale.y * lblDescription.relativeSize.y + 32f;
+        float fUsedHeight = -lblDescription.transform.localPosition.y + lblDescription.transform.localScale.y * lblDescription.relativeSize.y + 32f;
         UILabel lblLastTitle = null;
         foreach (string item in arr_strMainDescription ?? new string[0])
         {
@@ -171,7 +171,7 @@ public class S_HelpTextItem : S_HelpItem
             // A description after a title sits on the same row, 8 past the title's width. Titles
             // never advance the cursor.
             float fTitleOffset = isTitle == false && lblLastTitle != null ? (lblLastTitle.relativeSize.x * lblLastTitle.transform.localScale.x) + 8 : 0;
-            lblMainDescription.transform.localPosition = new Vector3(60f + fTitleOffset, -relSize);
+            lblMainDescription.transform.localPosition = new Vector3(60f + fTitleOffset, -fUsedHeight);
          
             // Set on the shared font asset, so it applies to every label using this font.
             lblMainDescription.font.verticalSpacing = 4;   
@@ -196,7 +196,7 @@ public class S_HelpTextItem : S_HelpItem
             {
                 // Each description moves the cursor down by its height plus 8: two lines at scale
                 // 20 add 48.
-                relSize += (lblMainDescription.relativeSize.y) * lblMainDescription.transform.localScale.y + 8;
+                fUsedHeight += (lblMainDescription.relativeSize.y) * lblMainDescription.transform.localScale.y + 8;
             }
 
             // Arabic descriptions anchor on the right, either 8 left of the current title or at
