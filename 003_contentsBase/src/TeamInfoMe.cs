@@ -225,9 +225,9 @@ public class TeamInfoMe : MonoBehaviour
         // by its index; Dictionary.Add throws if that key is already present.
         kTeamMeData.m_pCoachData.m_phdAttribute = val.m_phdSkillManagerAttribute;
 
-        List<IBaseData> bd = val.m_phdSkillManagerAttribute.m_linkSkill.GetLinked();
+        List<IBaseData> listLinkedSkill = val.m_phdSkillManagerAttribute.m_linkSkill.GetLinked();
 
-        foreach( hdSkill skillHandle in bd )
+        foreach( hdSkill skillHandle in listLinkedSkill )
         {
             CCoachSkillData coachSkill = new CCoachSkillData();
             coachSkill.m_stSkillInfo = new T_stSkill_Info();
