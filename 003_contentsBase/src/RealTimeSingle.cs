@@ -271,10 +271,10 @@ public class RealTimeSingle : MonoBehaviour {
 			gobAnswerA.GetComponent<BoxCollider>().enabled = true;
 			gobAnswerB.GetComponent<BoxCollider>().enabled = true;
 
-			iTween iResult =  gobRoot.GetComponent<iTween>();
-			if(null != iResult)
+			iTween twRoot =  gobRoot.GetComponent<iTween>();
+			if(null != twRoot)
 			{
-				Destroy (iResult);
+				Destroy (twRoot);
 			}
 
 			Vector3 vcRootPos = new Vector3();
