@@ -186,7 +186,7 @@ public class S_HelpImageItem : S_HelpItem
 
             // Colliders are collected before MakeBG because it sizes the frame from the copy's own
             // collider. They are destroyed afterwards so the copy gives NGUI nothing to hit.
-            BoxCollider[] goCollidersTarget = goTargetClone.GetComponentsInChildren<BoxCollider>();
+            BoxCollider[] arrColliderTarget = goTargetClone.GetComponentsInChildren<BoxCollider>();
             BoxCollider targetCollider = goTargetClone.GetComponent<BoxCollider>();
 
             m_sprOriginalYellowLineBG = MakeBG(goTargetClone.transform.localScale, m_bTight, targetCollider);
@@ -198,15 +198,15 @@ public class S_HelpImageItem : S_HelpItem
                 v3FixPos = new Vector3(v3FixPos.x + m_sprOriginalYellowLineBG.transform.localPosition.x, v3FixPos.y + m_sprOriginalYellowLineBG.transform.localPosition.y, m_sprOriginalYellowLineBG.transform.localPosition.z);
             }
 
-            for(int i = 0 ; i < goCollidersTarget.Length ; i++)
+            for(int i = 0 ; i < arrColliderTarget.Length ; i++)
             {
-                GameObject.Destroy(goCollidersTarget[i]);
+                GameObject.Destroy(arrColliderTarget[i]);
             }
 
-            AutoRelocator[] goAutoRelocatorTarget = goTargetClone.GetComponentsInChildren<AutoRelocator>();
-            for(int i = 0 ; i < goAutoRelocatorTarget.Length ; i++)
+            AutoRelocator[] arrAutoRelocatorTarget = goTargetClone.GetComponentsInChildren<AutoRelocator>();
+            for(int i = 0 ; i < arrAutoRelocatorTarget.Length ; i++)
             {
-                GameObject.Destroy(goAutoRelocatorTarget[i]);
+                GameObject.Destroy(arrAutoRelocatorTarget[i]);
             }
 
             // Arrow and caption are skipped when a direct help object is given.
