@@ -95,16 +95,16 @@ public class RenewalLeagueScheduleDateList : MonoBehaviour
 				else
 				{
 					// Skips dates already listed, so m_sDate stays unique and in offset order.
-					bool same = false;
+					bool bAlreadyListed = false;
 					for( int j = 0; j < m_sDate.Count; j++)
 					{
 						if(m_sDate[j] == strMatchDay)
 						{
-							same = true;
+							bAlreadyListed = true;
 						}
 					}
 
-					if(!same)
+					if(!bAlreadyListed)
 					{
 						m_sDate.Add(strMatchDay);
 						if(!m_sDateTime.ContainsKey(strMatchDay))
