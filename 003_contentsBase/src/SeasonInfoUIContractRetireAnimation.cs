@@ -13,22 +13,22 @@ public class SeasonInfoUIContractRetireAnimation : UIEffect
 	{
 		// This zero-length tween pins alpha at 0 at start, so the object never flashes visible
 		// before the fade.
-		TweenAlphaEx tweenAlpha2 = gameObject.AddComponent<TweenAlphaEx>();
-		tweenAlpha2.from = 0f;
-		tweenAlpha2.to = 0f;
-		tweenAlpha2.duration = 0f;
-		tweenAlpha2.Reset();
+		TweenAlphaEx tweenAlpha = gameObject.AddComponent<TweenAlphaEx>();
+		tweenAlpha.from = 0f;
+		tweenAlpha.to = 0f;
+		tweenAlpha.duration = 0f;
+		tweenAlpha.Reset();
 		
-		AddEffect(0.0f, tweenAlpha2 );
+		AddEffect(0.0f, tweenAlpha );
 		
-		tweenAlpha2 = gameObject.AddComponent<TweenAlphaEx>();
-		tweenAlpha2.from = 0f;
-		tweenAlpha2.to = 1f;
-		tweenAlpha2.duration = 0.5f;
-		tweenAlpha2.Reset();
-		tweenAlpha2.eventReceiver = gameObject;
+		tweenAlpha = gameObject.AddComponent<TweenAlphaEx>();
+		tweenAlpha.from = 0f;
+		tweenAlpha.to = 1f;
+		tweenAlpha.duration = 0.5f;
+		tweenAlpha.Reset();
+		tweenAlpha.eventReceiver = gameObject;
 		// OnEndEffect is called by name when the fade finishes.
-		tweenAlpha2.callWhenFinished = "OnEndEffect";
-		AddEffect( 0.0f, tweenAlpha2 );
+		tweenAlpha.callWhenFinished = "OnEndEffect";
+		AddEffect( 0.0f, tweenAlpha );
 	}
 }
