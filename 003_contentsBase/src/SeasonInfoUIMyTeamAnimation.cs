@@ -28,13 +28,13 @@ public class SeasonInfoUIMyTeamAnimation : UIEffect
 			AddEffect(fTime * i, tweenAlpha);
 		}
 
-		TweenAlphaEx	tweenAlpha2				= TotalMoneyLabel.gameObject.AddComponent<TweenAlphaEx>();
-		tweenAlpha2.from						= 0f;
-		tweenAlpha2.to							= 1f;
-		tweenAlpha2.method						= UITweener.Method.EaseIn;
-		tweenAlpha2.Reset();
+		TweenAlphaEx	tweenTotalAlpha				= TotalMoneyLabel.gameObject.AddComponent<TweenAlphaEx>();
+		tweenTotalAlpha.from						= 0f;
+		tweenTotalAlpha.to							= 1f;
+		tweenTotalAlpha.method						= UITweener.Method.EaseIn;
+		tweenTotalAlpha.Reset();
 
-		AddEffect(2f, tweenAlpha2);
+		AddEffect(2f, tweenTotalAlpha);
 	}
 
 }
