@@ -162,16 +162,16 @@ public class SeasonInfoUIBeginAnimation : UIEffect
 		
 		// LeagueGradeTitleLabel
 		LeagueGradeTitleLabel.gameObject.SetActive( false );
-		TweenAlpha tweenAlpha1 = LeagueGradeTitleLabel.gameObject.AddComponent<TweenAlpha>();
-		tweenAlpha1.duration = 1f;
-		tweenAlpha1.from = 0f;
-		tweenAlpha1.to = 1f;
-		tweenAlpha1.eventReceiver = gameObject;
+		TweenAlpha tweenTitleAlpha = LeagueGradeTitleLabel.gameObject.AddComponent<TweenAlpha>();
+		tweenTitleAlpha.duration = 1f;
+		tweenTitleAlpha.from = 0f;
+		tweenTitleAlpha.to = 1f;
+		tweenTitleAlpha.eventReceiver = gameObject;
 		// The title fade is the last effect. Its finish calls OnAnimationEnd on this object, which
 		// clears IsAnimation.
-		tweenAlpha1.callWhenFinished = "OnAnimationEnd";
-		tweenAlpha1.to = 1f;
-		AddEffect(3.5f, tweenAlpha1 );
+		tweenTitleAlpha.callWhenFinished = "OnAnimationEnd";
+		tweenTitleAlpha.to = 1f;
+		AddEffect(3.5f, tweenTitleAlpha );
 	}
 	
 	
