@@ -751,12 +751,12 @@ public class SquadUI : MonoBehaviour
                     objTop11.SetActive(true);
 
                     // 업데이트 용 데이터 할당
-                    UpdateUI_TeamLineup updateuv_top11;
-                    if (!m_dicUpdateUI.TryGetValue(kv.Value.m_serialPlayer, out updateuv_top11))
+                    UpdateUI_TeamLineup updateLineupTop11;
+                    if (!m_dicUpdateUI.TryGetValue(kv.Value.m_serialPlayer, out updateLineupTop11))
                     {
                         appLog.LogError("m_dicUpdateUI에서 PLAYERSERIAL 키를 찾을 수 없습니다.   n64PlayerSerial : " + kv.Value.m_serialPlayer);
                     }
-                    updateuv_top11.comPlayerInfoSmall = objTop11.GetComponent<PlayerInfoSmall>();
+                    updateLineupTop11.comPlayerInfoSmall = objTop11.GetComponent<PlayerInfoSmall>();
 
                     nTop11Index++;
                     break;
@@ -772,12 +772,12 @@ public class SquadUI : MonoBehaviour
                     objSub.SetActive(true);
 
                     // 업데이트 용 데이터 할당
-                    UpdateUI_TeamLineup updateuv_sub;
-                    if (!m_dicUpdateUI.TryGetValue(kv.Value.m_serialPlayer, out updateuv_sub))
+                    UpdateUI_TeamLineup updateLineupSub;
+                    if (!m_dicUpdateUI.TryGetValue(kv.Value.m_serialPlayer, out updateLineupSub))
                     {
                         appLog.LogError("m_dicUpdateUI에서 PLAYERSERIAL 키를 찾을 수 없습니다.   n64PlayerSerial : " + kv.Value.m_serialPlayer);
                     }
-                    updateuv_sub.comPlayerInfoSmall = comSub;
+                    updateLineupSub.comPlayerInfoSmall = comSub;
 
                     nSubIndex++;
                     break;
