@@ -88,22 +88,22 @@ public class RenewalChampionsMoney : MonoBehaviour
             }
         }
 
-        ushort nIndexR = 0;
+        ushort usRewardIndex = 0;
         for(int i = 0; i < RankRewardList.Count; ++i)
         {
             hdRewardGroup hdRankGroup = (hdRewardGroup)theManagerBaseData.Instance.GetBaseData(contentsBase.TTYPE.eData_RewardGroup, (ushort)RankRewardList[i]);
             
-            List<dataCommon.IBaseData> lisRG = hdRankGroup.m_linkReward.GetLinked();
+            List<dataCommon.IBaseData> listRankReward = hdRankGroup.m_linkReward.GetLinked();
             
             // Only the last linked reward's index is kept. A group with no links reuses the index
             // from the previous group, or 0 for the first.
-            foreach(dataCommon.IBaseData data in lisRG)
+            foreach(dataCommon.IBaseData data in listRankReward)
             {
-                nIndexR = data.GetIndex();
-                appLog.Log(nIndexR);
+                usRewardIndex = data.GetIndex();
+                appLog.Log(usRewardIndex);
             }
             
-            hdReward hdRankReward = (hdReward)theManagerBaseData.Instance.GetBaseData(contentsBase.TTYPE.eData_Reward, nIndexR);
+            hdReward hdRankReward = (hdReward)theManagerBaseData.Instance.GetBaseData(contentsBase.TTYPE.eData_Reward, usRewardIndex);
             RewardPrizeList.Add(hdRankReward.m_nRewardParam2);
         }
         
