@@ -54,7 +54,7 @@ public void SetUniform(T_stTeamInfoBasic stBasic)
 /// </summary>
 public void SetAttributeSkill(packetVector vecAttributeSkill)
 {
-	hdSkillManagerAttribute pManaData = null;
+	hdSkillManagerAttribute pManagerAttribute = null;
 
 	for(int i = 0 ; i < SkiilIcon.Length ; ++i)
 	{
@@ -69,12 +69,12 @@ public void SetAttributeSkill(packetVector vecAttributeSkill)
 
 			// The attribute shown is the one linked to the last skill that resolved; with none,
 			// the attribute group is hidden.
-			pManaData = (hdSkillManagerAttribute)pData.m_linkManagerAttribute.GetFirstData();
+			pManagerAttribute = (hdSkillManagerAttribute)pData.m_linkManagerAttribute.GetFirstData();
 
 			SkiilIcon[i].spriteName = pData.m_strIcon.ToString();
 			// The icon string is split on '/', with part 1 used for the skill background and part
 			// 0 for the attribute icon.
-			SkiilBG[i].spriteName = UIDefineInfo.GetParsingString(pManaData.m_strIcon,'/',1);
+			SkiilBG[i].spriteName = UIDefineInfo.GetParsingString(pManagerAttribute.m_strIcon,'/',1);
 			SkiilLevel[i].text = string.Format("{0:D2}", stSkillInfo.m_bySkillLevel);
 			SkiilLevel[i].gameObject.SetActive(true);
 			SkiilIcon[i].gameObject.SetActive(true);
@@ -88,12 +88,12 @@ public void SetAttributeSkill(packetVector vecAttributeSkill)
 		}
 	}
 
-	bool isDisp = (null != pManaData);
+	bool isDisp = (null != pManagerAttribute);
 	
 	if(isDisp)
 	{
-		AttributeIcon.spriteName = UIDefineInfo.GetParsingString(pManaData.m_strIcon,'/',0);
-		AttributeName.text = pManaData.m_strAttributeName;
+		AttributeIcon.spriteName = UIDefineInfo.GetParsingString(pManagerAttribute.m_strIcon,'/',0);
+		AttributeName.text = pManagerAttribute.m_strAttributeName;
 	}
 
 	AttributeSkillGroup.SetActive(isDisp);
