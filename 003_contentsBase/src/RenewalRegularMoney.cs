@@ -58,10 +58,10 @@ public class RenewalRegularMoney : MonoBehaviour {
 		List<int> 	listRewardParam = new List<int>();
 		foreach( IBaseData pkLinkData in linkRewardData )
 		{
-			hdRewardCompetition competitonreward = (hdRewardCompetition)pkLinkData;
-			if(competitonreward.m_indexCompetition == (int)eGameType.eGameType_RegularLeague)
+			hdRewardCompetition hdCompetitionReward = (hdRewardCompetition)pkLinkData;
+			if(hdCompetitionReward.m_indexCompetition == (int)eGameType.eGameType_RegularLeague)
 			{
-				listRewardGroup.Add(competitonreward.m_indexRewardGroup);
+				listRewardGroup.Add(hdCompetitionReward.m_indexRewardGroup);
 			}
 		}
 
