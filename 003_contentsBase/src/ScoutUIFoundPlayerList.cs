@@ -216,9 +216,9 @@ public class ScoutUIFoundPlayerList : MonoReusableItemSetter {
 		tOpenTime = pMainData.GetLocalMinidate (pAuction.m_dateAuctionBegin);
 		tEndTime = pMainData.GetLocalMinidate (pAuction.m_dateAuctionEnd);
 
-		double TimeCom = T_MINIDATETIME.DateDiff("s",tNowTime,tOpenTime);
+		double dbSecondsToOpen = T_MINIDATETIME.DateDiff("s",tNowTime,tOpenTime);
 		// The open to end range is written only once the open time has passed.
-		if(0 > TimeCom)
+		if(0 > dbSecondsToOpen)
 		{
 			strOpenTime = string.Format("{0:D2}/{1:D2} {2:D2}:{3:D2}", tOpenTime.GetnMonth(), tOpenTime.GetnDay(), tOpenTime.GetnHour(), tOpenTime.GetnMinute());
 			strEndTime = string.Format("{0:D2}/{1:D2} {2:D2}:{3:D2}", tEndTime.GetnMonth(), tEndTime.GetnDay(), tEndTime.GetnHour(), tEndTime.GetnMinute());
