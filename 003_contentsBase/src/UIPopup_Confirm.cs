@@ -69,14 +69,14 @@ public class UIPopup_Confirm : UIPopupBasic
 	/// Stores texts and targets, then lays out; an empty button text falls back to the default key
 	/// string.
 	/// </summary>
-	public void SetData(string strTitle, string strDescription, appMgr.E_EffectSoundType eSoundType, string strButton, GameObject objOKAfter = null, string strbjOKAfter = "", GameObject objCloseAfter = null, string strCloseAfter = "")
+	public void SetData(string strTitle, string strDescription, appMgr.E_EffectSoundType eSoundType, string strButton, GameObject objOKAfter = null, string strOKAfter = "", GameObject objCloseAfter = null, string strCloseAfter = "")
 	{
 		TitleText = strTitle;
 		m_strDescription = strDescription;
 		m_eEffectSoundType = eSoundType;
 
 		OkayButtonEventObject = objOKAfter;
-		OkayButtonEventMethod = strbjOKAfter;
+		OkayButtonEventMethod = strOKAfter;
 		// strButton must not be null, since its Length is read.
 		if(strButton.Length <= 0)
 		{

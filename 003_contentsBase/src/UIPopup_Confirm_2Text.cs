@@ -50,7 +50,7 @@ public class UIPopup_Confirm_2Text : UIPopupBasic
 		}
 	}
 
-	public void SetData(string strTitle, string strDescription1, string strDescription2, appMgr.E_EffectSoundType eSoundType, string strButton, GameObject objOKAfter = null, string strbjOKAfter = "", GameObject objCloseAfter = null, string strCloseAfter = "")
+	public void SetData(string strTitle, string strDescription1, string strDescription2, appMgr.E_EffectSoundType eSoundType, string strButton, GameObject objOKAfter = null, string strOKAfter = "", GameObject objCloseAfter = null, string strCloseAfter = "")
 	{
 		TitleText = strTitle;
 		m_strDescription1 = strDescription1;
@@ -58,7 +58,7 @@ public class UIPopup_Confirm_2Text : UIPopupBasic
 		m_eEffectSoundType = eSoundType;
 
 		OkayButtonEventObject = objOKAfter;
-		OkayButtonEventMethod = strbjOKAfter;
+		OkayButtonEventMethod = strOKAfter;
 
 		// An empty button text falls back to the default key string; a null one would throw.
 		if(strButton.Length <= 0)
