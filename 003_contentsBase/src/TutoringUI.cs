@@ -886,8 +886,8 @@ public class TutoringUI : MonoBehaviour
 
 	private void ClickOKButton_Send()
 	{
-		appCommon.appDataLogin _dataLogin = utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0) as appCommon.appDataLogin;
-		if (_dataLogin == null)
+		appCommon.appDataLogin dataLogin = utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0) as appCommon.appDataLogin;
+		if (dataLogin == null)
 		{
 			appLog.LogError("CLoadSceneTeamLineUp::ChangeScene() 로그인서버 정보 얻어오기 실패");
 			return;
@@ -895,7 +895,7 @@ public class TutoringUI : MonoBehaviour
 
 		isCheckPacket = true;
 		CPT_ABIL_EXPAND_UB_RQ_EXP sendPacket = new CPT_ABIL_EXPAND_UB_RQ_EXP();
-		sendPacket.m_keyRoute = _dataLogin.m_serialUser;
+		sendPacket.m_keyRoute = dataLogin.m_serialUser;
 		// The target player is always index 0 of the list; materials follow in the order they were
 		// added.
 		sendPacket.m_serialPlayer = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_listTutoringList[0].m_stPlayerInfoBasic.m_serialPlayer;
@@ -938,7 +938,7 @@ public class TutoringUI : MonoBehaviour
 		utilCommon.utilSingleTon<appMgr.appNetMgr>.Instance.OnShowNetworkLoading(true);
 
 		utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(sendPacket, netCommon.SERVER_TYPE.SERVER_Lobby, 0);
-		appLog.Log(string.Format("CPT_ABIL_EXPAND_UB_RQ_EXP 패킷 보냄.   m_keyRoute : {0},  타겟카드 m_serialPlayer : {1}", _dataLogin.m_serialUser, sendPacket.m_serialPlayer));
+		appLog.Log(string.Format("CPT_ABIL_EXPAND_UB_RQ_EXP 패킷 보냄.   m_keyRoute : {0},  타겟카드 m_serialPlayer : {1}", dataLogin.m_serialUser, sendPacket.m_serialPlayer));
 	}
 
 
@@ -1160,8 +1160,8 @@ public class TutoringUI : MonoBehaviour
 			_dataPlayer.m_ePlayerListType = UIDefineInfo.ePlayerListType.Tutoring;
 			_dataPlayer.m_eTeamLineUpType = UIDefineInfo.eTeamLineUpType.Basic;
 
-			appCommon.appDataLogin _dataLogin = utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0) as appCommon.appDataLogin;
-			if (_dataLogin == null)
+			appCommon.appDataLogin dataLogin = utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Login, 0) as appCommon.appDataLogin;
+			if (dataLogin == null)
 			{
 				appLog.LogError("appDataLogin 로그인서버 정보 얻어오기 실패");
 				return;
@@ -1189,7 +1189,7 @@ public class TutoringUI : MonoBehaviour
 			// 네트워크 로딩 막기
 			utilCommon.utilSingleTon<appMgr.appNetMgr>.Instance.OnShowNetworkLoading(true);
 
-			sendPacket.m_keyRoute = _dataLogin.m_serialUser;
+			sendPacket.m_keyRoute = dataLogin.m_serialUser;
 			sendPacket.m_nTacticIdx = 1;
 			utilCommon.utilSingleTon<appCommon.theAppMain>.Instance.m_client.Send2Server(sendPacket, netCommon.SERVER_TYPE.SERVER_Lobby, 0);
 		}
