@@ -583,8 +583,8 @@ namespace appCommon {
             this.m_usSelectStageIndx = 0;
             this.m_usSelectJoinGroupIndx = 0;
 
-            foreach(var csgsng in m_dicStandingGameSpecNjoinGroup) {
-                csgsng.Value.ClearAll();
+            foreach(var pairStandingGroup in m_dicStandingGameSpecNjoinGroup) {
+                pairStandingGroup.Value.ClearAll();
             }
         }
     }
