@@ -74,11 +74,11 @@ public class FAMarketListItem : MonoBehaviour {
 	/// </summary>
 	private T_stPlayerInfo ConvertFAPlayerinfoToGeneralPlayerInfo(T_stFA_PlayerInfo playerInfo)
 	{
-		T_stPlayerInfo tmpPlayerInfo = UIDefineInfo.GetLicensePlayerTableDataToStructure(playerInfo.m_nProtoLicensePlayer);
-		tmpPlayerInfo.m_nPrice = playerInfo.m_nPrice;
-        tmpPlayerInfo.m_vecPlayerSkill = playerInfo.m_vecPlayerSkill;
+		T_stPlayerInfo generalPlayerInfo = UIDefineInfo.GetLicensePlayerTableDataToStructure(playerInfo.m_nProtoLicensePlayer);
+		generalPlayerInfo.m_nPrice = playerInfo.m_nPrice;
+        generalPlayerInfo.m_vecPlayerSkill = playerInfo.m_vecPlayerSkill;
 
-		return tmpPlayerInfo;
+		return generalPlayerInfo;
 	}
 
 	private void SetOpen(T_stFA_PlayerInfo pFA_PlayerInfo)

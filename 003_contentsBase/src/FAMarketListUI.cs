@@ -232,15 +232,15 @@ public class FAMarketListUI : MonoReusableItemSetter {
 
 	public void OnShowFAPlayerInfo()
 	{
-		GameObject tmpInfoObject = (GameObject)utilSingleTon<appResMgr>.Instance.GetResource("pnl_PlayerInfo", "Prefabs", appResMgr.eResourceType.eResourceType_Local, appResMgr.eResourceLoadType.eResourceLoadType_Direct);
-		GameObject gobPlayerInfo = NGUITools.AddChild(GameObject.Find("root_UI"), tmpInfoObject);
+		GameObject pfbPlayerInfo = (GameObject)utilSingleTon<appResMgr>.Instance.GetResource("pnl_PlayerInfo", "Prefabs", appResMgr.eResourceType.eResourceType_Local, appResMgr.eResourceLoadType.eResourceLoadType_Direct);
+		GameObject gobPlayerInfo = NGUITools.AddChild(GameObject.Find("root_UI"), pfbPlayerInfo);
 		gobPlayerInfo.transform.localPosition = new Vector3(0.0f, 0.0f, -300f);
 
-		T_stPlayerInfo tmpPlayer = UIDefineInfo.GetLicensePlayerTableDataToStructure(m_pSelectPlayerInfo.m_nProtoLicensePlayer);
-		tmpPlayer.m_nPrice = m_pSelectPlayerInfo.m_nPrice;
-        tmpPlayer.m_vecPlayerSkill = m_pSelectPlayerInfo.m_vecPlayerSkill;
-        tmpPlayer.m_byExperienceLevel = (byte)m_pSelectPlayerInfo.m_experienceLevel;
-        tmpPlayer.m_nExp = m_pSelectPlayerInfo.m_exp;		gobPlayerInfo.GetComponent<CreatePlayerInfoUI>().SetData(tmpPlayer, true, null, false, DetailInfo.eDetailInfoType.FA);
+		T_stPlayerInfo tPlayerInfo = UIDefineInfo.GetLicensePlayerTableDataToStructure(m_pSelectPlayerInfo.m_nProtoLicensePlayer);
+		tPlayerInfo.m_nPrice = m_pSelectPlayerInfo.m_nPrice;
+        tPlayerInfo.m_vecPlayerSkill = m_pSelectPlayerInfo.m_vecPlayerSkill;
+        tPlayerInfo.m_byExperienceLevel = (byte)m_pSelectPlayerInfo.m_experienceLevel;
+        tPlayerInfo.m_nExp = m_pSelectPlayerInfo.m_exp;		gobPlayerInfo.GetComponent<CreatePlayerInfoUI>().SetData(tPlayerInfo, true, null, false, DetailInfo.eDetailInfoType.FA);
 		gobPlayerInfo.SetActive(true);
 	}
 
