@@ -419,8 +419,8 @@ public class CLoadSceneLeagueSchedule : CLoadScene
             appLog.Log( "appUIMgr.Instance.m_eBeforeUIType : " + appMgr.appUIMgr.Instance.m_eBeforeUIType );
 
             // Otherwise the schedule starts at today's local midnight.
-            DateTime tmpDate = DateTime.Now;
-            T_MINIDATETIME.Datetime2Minidate(ref tmpDate, out date);
+            DateTime dtNow = DateTime.Now;
+            T_MINIDATETIME.Datetime2Minidate(ref dtNow, out date);
             date.nHour = 0;
             date.nMinute = 0;
             date.nSecond = 0;
