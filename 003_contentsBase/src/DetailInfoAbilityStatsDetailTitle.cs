@@ -582,21 +582,21 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
                     byte abpa = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_phy_Accel > 0 ? Convert.ToByte(utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_phy_Accel) : PlayerAbility.ab_phy_Accel;
                     byte abpaa = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_phy_Agility > 0 ? Convert.ToByte(utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_phy_Agility) : PlayerAbility.ab_phy_Agility;
                     byte abpb = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_phy_Balance > 0 ? Convert.ToByte(utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_phy_Balance) : PlayerAbility.ab_phy_Balance;
-                    byte abps2 = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_phy_Stamina > 0 ? Convert.ToByte(utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_phy_Stamina) : PlayerAbility.ab_phy_Stamina;
+                    byte abpst = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_phy_Stamina > 0 ? Convert.ToByte(utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_phy_Stamina) : PlayerAbility.ab_phy_Stamina;
                     byte abpj = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_phy_Jump > 0 ? Convert.ToByte(utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_phy_Jump) : PlayerAbility.ab_phy_Jump;
 
                     utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_phy_Speed = abps;
                     utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_phy_Accel = abpa;
                     utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_phy_Agility = abpaa;
                     utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_phy_Balance = abpb;
-                    utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_phy_Stamina = abps2;
+                    utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_phy_Stamina = abpst;
                     utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_phy_Jump = abpj;
 
                     AddValueItem("$KeyString:UI_PlayerInformation_ab_19", m_pPlayerInfo.m_stAbility.ab_phy_Speed, stPlayerAbilityEquipItemAddInfo.ab_phy_Speed, abps, "$KeyString:Help_tooltip_tip_13", ButtonShow);        // 신체	속도			
                     AddValueItem("$KeyString:UI_PlayerInformation_ab_20", m_pPlayerInfo.m_stAbility.ab_phy_Accel, stPlayerAbilityEquipItemAddInfo.ab_phy_Accel, abpa, "$KeyString:Help_tooltip_tip_14", ButtonShow);        // 신체	가속력	
                     AddValueItem("$KeyString:UI_PlayerInformation_ab_21", m_pPlayerInfo.m_stAbility.ab_phy_Agility, stPlayerAbilityEquipItemAddInfo.ab_phy_Agility, abpaa, "$KeyString:Help_tooltip_tip_15", ButtonShow);     // 신체	민첩성	
                     AddValueItem("$KeyString:UI_PlayerInformation_ab_22", m_pPlayerInfo.m_stAbility.ab_phy_Balance, stPlayerAbilityEquipItemAddInfo.ab_phy_Balance, abpb, "$KeyString:Help_tooltip_tip_16", ButtonShow);     // 신체	밸런스	
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_23", m_pPlayerInfo.m_stAbility.ab_phy_Stamina, stPlayerAbilityEquipItemAddInfo.ab_phy_Stamina, abps2, "$KeyString:Help_tooltip_tip_17", ButtonShow);    // 신체	스테미너	
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_23", m_pPlayerInfo.m_stAbility.ab_phy_Stamina, stPlayerAbilityEquipItemAddInfo.ab_phy_Stamina, abpst, "$KeyString:Help_tooltip_tip_17", ButtonShow);    // 신체	스테미너	
                     AddValueItem("$KeyString:UI_PlayerInformation_ab_24", m_pPlayerInfo.m_stAbility.ab_phy_Jump, stPlayerAbilityEquipItemAddInfo.ab_phy_Jump, abpj, "$KeyString:Help_tooltip_tip_18", ButtonShow);          // 신체	점프		
 
                     iAbilityPhyLv = PlayerAbility.ab_phy_Speed + PlayerAbility.ab_phy_Accel + PlayerAbility.ab_phy_Agility + PlayerAbility.ab_phy_Balance
@@ -637,21 +637,21 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
                     byte abmc = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_men_Creativity > 0 ? Convert.ToByte(utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_men_Creativity) : PlayerAbility.ab_men_Creativity;
                     byte abmv = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_men_Vision > 0 ? Convert.ToByte(utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_men_Vision) : PlayerAbility.ab_men_Vision;
                     byte abmd = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_men_Determination > 0 ? Convert.ToByte(utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_men_Determination) : PlayerAbility.ab_men_Determination;
-                    byte abmd2 = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_men_Decision > 0 ? Convert.ToByte(utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_men_Decision) : PlayerAbility.ab_men_Decision;
+                    byte abmdec = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_men_Decision > 0 ? Convert.ToByte(utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_men_Decision) : PlayerAbility.ab_men_Decision;
                     byte abmA = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_men_Aggressive > 0 ? Convert.ToByte(utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_men_Aggressive) : PlayerAbility.ab_men_Aggressive;
                     byte abmi = utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_men_Influence > 0 ? Convert.ToByte(utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_men_Influence) : PlayerAbility.ab_men_Influence;
 
                     utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_men_Creativity = abmc;
                     utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_men_Vision = abmv;
                     utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_men_Determination = abmd;
-                    utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_men_Decision = abmd2;
+                    utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_men_Decision = abmdec;
                     utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_men_Aggressive = abmA;
                     utilCommon.utilSingleTon<TutoringMgr>.Instance.m_ChangeDetailAbilityStats.ab_men_Influence = abmi;
 
                     AddValueItem("$KeyString:UI_PlayerInformation_ab_25", m_pPlayerInfo.m_stAbility.ab_men_Creativity, stPlayerAbilityEquipItemAddInfo.ab_men_Creativity, abmc, "$KeyString:Help_tooltip_tip_19", ButtonShow);           // 정신	창조성	
                     AddValueItem("$KeyString:UI_PlayerInformation_ab_26", m_pPlayerInfo.m_stAbility.ab_men_Vision, stPlayerAbilityEquipItemAddInfo.ab_men_Vision, abmv, "$KeyString:Help_tooltip_tip_20", ButtonShow);             // 정신	시야	
                     AddValueItem("$KeyString:UI_PlayerInformation_ab_27", m_pPlayerInfo.m_stAbility.ab_men_Determination, stPlayerAbilityEquipItemAddInfo.ab_men_Determination, abmd, "$KeyString:Help_tooltip_tip_21", ButtonShow);     // 정신	결단력	
-                    AddValueItem("$KeyString:UI_PlayerInformation_ab_28", m_pPlayerInfo.m_stAbility.ab_men_Decision, stPlayerAbilityEquipItemAddInfo.ab_men_Decision, abmd2, "$KeyString:Help_tooltip_tip_22", ButtonShow);          // 정신	판단력	
+                    AddValueItem("$KeyString:UI_PlayerInformation_ab_28", m_pPlayerInfo.m_stAbility.ab_men_Decision, stPlayerAbilityEquipItemAddInfo.ab_men_Decision, abmdec, "$KeyString:Help_tooltip_tip_22", ButtonShow);          // 정신	판단력	
                     AddValueItem("$KeyString:UI_PlayerInformation_ab_29", m_pPlayerInfo.m_stAbility.ab_men_Aggressive, stPlayerAbilityEquipItemAddInfo.ab_men_Aggressive, abmA, "$KeyString:Help_tooltip_tip_23", ButtonShow);       // 정신	공격성			
                     AddValueItem("$KeyString:UI_PlayerInformation_ab_30", m_pPlayerInfo.m_stAbility.ab_men_Influence, stPlayerAbilityEquipItemAddInfo.ab_men_Influence, abmi, "$KeyString:Help_tooltip_tip_24", ButtonShow);       // 정신	영향력			
                     iAbilityMenLv = PlayerAbility.ab_men_Creativity + PlayerAbility.ab_men_Vision + PlayerAbility.ab_men_Determination + PlayerAbility.ab_men_Decision + PlayerAbility.ab_men_Aggressive + PlayerAbility.ab_men_Influence + PlayerAbility.ab_men_Point;
