@@ -103,19 +103,19 @@ public class GPGUIQuestItem : MonoBehaviour
                 m_ulBtn_Time1.text = "$KeyString:UI_Google_ui_6";
                 m_spBtn.spriteName = "sm_btn_04";
 
-                System.DateTime tDateTime1 = System.DateTime.Now;
+                System.DateTime tDateTimeOpenNow = System.DateTime.Now;
                 // The end time array is read as year, month, day, hour, minute, second, so it must
                 // hold at least 6 values that form a valid date.
-                System.DateTime tDateTime2 = new System.DateTime(m_pGPGQuest.arrNQuestEndTime[0], m_pGPGQuest.arrNQuestEndTime[1], m_pGPGQuest.arrNQuestEndTime[2],
+                System.DateTime tDateTimeOpenEnd = new System.DateTime(m_pGPGQuest.arrNQuestEndTime[0], m_pGPGQuest.arrNQuestEndTime[1], m_pGPGQuest.arrNQuestEndTime[2],
                     m_pGPGQuest.arrNQuestEndTime[3], m_pGPGQuest.arrNQuestEndTime[4], m_pGPGQuest.arrNQuestEndTime[5]);
 
 
-                T_MINIDATETIME tMiniTime1 = new T_MINIDATETIME();
-                T_MINIDATETIME.Datetime2Minidate(ref tDateTime1, out tMiniTime1);
-                T_MINIDATETIME tMiniTime2 = new T_MINIDATETIME();
-                T_MINIDATETIME.Datetime2Minidate(ref tDateTime2, out tMiniTime2);
+                T_MINIDATETIME tMiniTimeOpenNow = new T_MINIDATETIME();
+                T_MINIDATETIME.Datetime2Minidate(ref tDateTimeOpenNow, out tMiniTimeOpenNow);
+                T_MINIDATETIME tMiniTimeOpenEnd = new T_MINIDATETIME();
+                T_MINIDATETIME.Datetime2Minidate(ref tDateTimeOpenEnd, out tMiniTimeOpenEnd);
 
-                tQuestEndTime = tMiniTime2;
+                tQuestEndTime = tMiniTimeOpenEnd;
 
                 // Each call starts a new countdown coroutine, and the earlier ones keep running,
                 // so a reused row can run several at once.
@@ -130,16 +130,16 @@ public class GPGUIQuestItem : MonoBehaviour
                 m_ulBtn_Time1.text = "$KeyString:UI_Google_ui_15";
                 m_spBtn.spriteName = "sm_btn_02";
 
-                System.DateTime tDateTime3 = System.DateTime.Now;
-                System.DateTime tDateTime4 = new System.DateTime(m_pGPGQuest.arrNQuestEndTime[0], m_pGPGQuest.arrNQuestEndTime[1], m_pGPGQuest.arrNQuestEndTime[2],
+                System.DateTime tDateTimeAcceptedNow = System.DateTime.Now;
+                System.DateTime tDateTimeAcceptedEnd = new System.DateTime(m_pGPGQuest.arrNQuestEndTime[0], m_pGPGQuest.arrNQuestEndTime[1], m_pGPGQuest.arrNQuestEndTime[2],
                     m_pGPGQuest.arrNQuestEndTime[3], m_pGPGQuest.arrNQuestEndTime[4], m_pGPGQuest.arrNQuestEndTime[5]);
 
-                T_MINIDATETIME tMiniTime3 = new T_MINIDATETIME();
-                T_MINIDATETIME.Datetime2Minidate(ref tDateTime3, out tMiniTime3);
-                T_MINIDATETIME tMiniTime4 = new T_MINIDATETIME();
-                T_MINIDATETIME.Datetime2Minidate(ref tDateTime4, out tMiniTime4);
+                T_MINIDATETIME tMiniTimeAcceptedNow = new T_MINIDATETIME();
+                T_MINIDATETIME.Datetime2Minidate(ref tDateTimeAcceptedNow, out tMiniTimeAcceptedNow);
+                T_MINIDATETIME tMiniTimeAcceptedEnd = new T_MINIDATETIME();
+                T_MINIDATETIME.Datetime2Minidate(ref tDateTimeAcceptedEnd, out tMiniTimeAcceptedEnd);
 
-                tQuestEndTime = tMiniTime4;
+                tQuestEndTime = tMiniTimeAcceptedEnd;
 
                 StartCoroutine(QuestEndTime(m_ulBtn_Time2));
 
@@ -317,11 +317,11 @@ public class GPGUIQuestItem : MonoBehaviour
             case GooglePlayGameUtil.GPGQuestState.Accepted:
                 m_pGPGUIQuest.m_pGPGQUestPopup.SetActive(true);
 
-                GPGQuestPopup pGPGQuestPopup2 = m_pGPGUIQuest.m_pGPGQUestPopup.GetComponent<GPGQuestPopup>();
+                GPGQuestPopup pGPGQuestPopupAccepted = m_pGPGUIQuest.m_pGPGQUestPopup.GetComponent<GPGQuestPopup>();
 
-                if (null != pGPGQuestPopup2)
+                if (null != pGPGQuestPopupAccepted)
                 {
-                    pGPGQuestPopup2.SetData((ushort)utilCommon.utilSingleTon<GooglePlayGameUtil>.Instance.GetQuestIdx(m_pGPGQuest.questID), null);
+                    pGPGQuestPopupAccepted.SetData((ushort)utilCommon.utilSingleTon<GooglePlayGameUtil>.Instance.GetQuestIdx(m_pGPGQuest.questID), null);
                 }
                 
                 break;
