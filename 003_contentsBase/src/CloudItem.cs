@@ -66,10 +66,10 @@ public class CloudItem : MonoBehaviour {
 		float fCenterX = eDirection == (int)E_Direction.WestToEast ? 960 : 0;
 		float fx = eDirection == (int)E_Direction.WestToEast ? 0 : CloudSprite.transform.localScale.x;
 		
-		int i = eDirection == (int)E_Direction.WestToEast ? m_iSpeed * 1 : m_iSpeed * -1;
+		int iSignedSpeed = eDirection == (int)E_Direction.WestToEast ? m_iSpeed * 1 : m_iSpeed * -1;
 		
 		// Speed is 1 to 99, so the cloud moves 0.01 to 0.99 units per frame.
-		transform.localPosition = new Vector3(transform.localPosition.x + i * 0.01f,transform.localPosition.y,transform.localPosition.z);
+		transform.localPosition = new Vector3(transform.localPosition.x + iSignedSpeed * 0.01f,transform.localPosition.y,transform.localPosition.z);
 		
 		//head
 		if(eDirection == E_Direction.EastToWest)
