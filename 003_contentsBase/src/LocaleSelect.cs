@@ -203,13 +203,13 @@ public class LocaleSelect : MonoBehaviour
     /// sprite at rate 1.5 gives 150x60, centred at (75, -30), with the top-left corner at the
     /// origin.
     /// </summary>
-    public void SetButton(float rate, ushort iRegionStaticIdx)
+    public void SetButton(float rate, ushort usRegionStaticIdx)
     {
-        m_iRegionStaticIdx = iRegionStaticIdx;
+        m_iRegionStaticIdx = usRegionStaticIdx;
         
-        Rect r = BGSprite.GetAtlasSprite().outer;
-        float width = r.width * rate;
-        float height = r.height * rate;
+        Rect rectOuter = BGSprite.GetAtlasSprite().outer;
+        float width = rectOuter.width * rate;
+        float height = rectOuter.height * rate;
 
         BGSprite.transform.localScale = new Vector3(width, height, BGSprite.transform.localScale.z);
         BGSprite.transform.localPosition = new Vector3(width / 2, -height / 2, BGSprite.transform.localScale.z);
