@@ -539,13 +539,13 @@ public class MatchResult : MonoBehaviour
             utilCommon.utilSingleTon<appNetMgr>.Instance.OnShowNetworkLoading(true, false, 5.0f, null, string.Empty);
 			if( utilCommon.utilSingleTon<appUIMgr>.Instance.m_eBeforeUIType == eUIType.LeagueSchedule)
 			{
-				CLoadScene c = CLoadScene.Allocator(eUIType.LeagueSchedule);
-				c.ChangeScene();
+				CLoadScene pLoadScene = CLoadScene.Allocator(eUIType.LeagueSchedule);
+				pLoadScene.ChangeScene();
 			}
 			else if( utilCommon.utilSingleTon<appUIMgr>.Instance.m_eBeforeUIType == eUIType.WncSchedule)
 			{
-				CLoadScene c = CLoadScene.Allocator(eUIType.WncSchedule);
-				c.ChangeScene();
+				CLoadScene pLoadScene = CLoadScene.Allocator(eUIType.WncSchedule);
+				pLoadScene.ChangeScene();
 			}
 		}
 	}
