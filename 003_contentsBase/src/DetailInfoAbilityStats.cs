@@ -22,7 +22,7 @@ public class DetailInfoAbilityStats : MonoBehaviour
 	public GameObject	gobLogo;
 	public GameObject	gobBasicItem;
 
-	private float		m_nTitleCount	= 0f;
+	private float		m_fTitleCount	= 0f;
 	private float		m_fCellX		= 329f;
 	private float		m_fCellY		= 245f;
 
@@ -160,7 +160,7 @@ public class DetailInfoAbilityStats : MonoBehaviour
 			// row (slots 2 and 3). That also makes the count reach 4 after MEN, the same as in the
 			// four-item outfield layout.
 			AddTitleItem(DetailInfoAbilityStatsTitle.eDetailInfoAbilityStatsType.GK, pPlayerData);
-			++m_nTitleCount;
+			++m_fTitleCount;
 
 			AddTitleItem(DetailInfoAbilityStatsTitle.eDetailInfoAbilityStatsType.PHY, pPlayerData);
 			AddTitleItem(DetailInfoAbilityStatsTitle.eDetailInfoAbilityStatsType.MEN, pPlayerData);
@@ -188,8 +188,8 @@ public class DetailInfoAbilityStats : MonoBehaviour
 		Vector3 move						= gobBasicItem.transform.localPosition;
 		// Two columns per row. Slot 3, for example, sits 329 to the right and 245 below the
 		// template (3 % 2 = 1, (int)(3 / 2f) = 1).
-		move.x								+= (m_fCellX * (m_nTitleCount%2));
-		move.y								-= (m_fCellY * (int)(m_nTitleCount/2f));
+		move.x								+= (m_fCellX * (m_fTitleCount%2));
+		move.y								-= (m_fCellY * (int)(m_fTitleCount/2f));
 
 		gobStatsTitleItem.transform.localPosition = move;
 
@@ -199,11 +199,11 @@ public class DetailInfoAbilityStats : MonoBehaviour
         m_listComStatsTitle.Add(com);
         m_listStatsType.Add(type);
 
-        m_nTitleCount               += 1;
+        m_fTitleCount               += 1;
 
         // The fourth title item triggers the post-training sequence. MEN is always added last in
         // both layouts, so every item already exists when the BASIC pass runs over the list.
-        if (m_nTitleCount == 4 && utilSingleTon<TutoringMgr>.Instance.isTutoringAfter)
+        if (m_fTitleCount == 4 && utilSingleTon<TutoringMgr>.Instance.isTutoringAfter)
 		{
 			TutoringAni();
 
