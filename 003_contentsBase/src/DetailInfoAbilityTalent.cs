@@ -12,7 +12,7 @@ using utilCommon;
 public class DetailInfoAbilityTalent : MonoBehaviour
 {
     public GameObject gobBasicItem;
-    private float m_nItemCount = 0;
+    private float m_fItemCount = 0;
     private float m_fCellX = 220;
     private float m_fCellY = 239f;
     public T_stPlayerInfo m_pPlayerData;
@@ -111,8 +111,8 @@ public class DetailInfoAbilityTalent : MonoBehaviour
         DetailInfoAbilityTalentItem comAbityTalentItem = gobItem.GetComponent<DetailInfoAbilityTalentItem>();
 
         Vector3 vecPos = gobBasicItem.transform.localPosition;
-		vecPos.x += m_fCellX*(m_nItemCount%3);
-		vecPos.y -= m_fCellY*(int)(m_nItemCount/3);
+		vecPos.x += m_fCellX*(m_fItemCount%3);
+		vecPos.y -= m_fCellY*(int)(m_fItemCount/3);
         comAbityTalentItem.gameObject.transform.localPosition = vecPos;
 
         comAbityTalentItem.SetData(type, val, IsHide);
@@ -126,7 +126,7 @@ public class DetailInfoAbilityTalent : MonoBehaviour
 
         // Registers the card by talent so the server reply can find it again.
         m_dicComTalentItem.Add(type, comAbityTalentItem);
-        m_nItemCount ++;
+        m_fItemCount ++;
     }
 
 
