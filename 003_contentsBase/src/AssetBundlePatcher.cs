@@ -2361,7 +2361,7 @@ public class AssetBundlePatcher : MonoBehaviour
         }
 
         MemoryStream memory = new MemoryStream(File.ReadAllBytes(strFullPath));
-        long iSize = memory.Length;
+        long n64Size = memory.Length;
 
         try
         {
