@@ -177,14 +177,14 @@ public class AndroidManagerTALDAVEX : MonoBehaviour
 	/// Ignored while a purchase is in progress, so the pause sent when the payment screen covers
 	/// the game doesn't put up the network loading overlay.
 	/// </summary>
-	public void cbPause(string bPause)
+	public void cbPause(string strPause)
 	{
         if (utilSingleTon<appDataMgr>.Instance.m_bBilling)
         {
             return;
         }
 
-		if(bPause.Equals("true"))
+		if(strPause.Equals("true"))
 		{
 			utilSingleTon<appMgr.appNetMgr>.Instance.OnShowNetworkLoading(true, false, 5.0f);
 		}
