@@ -245,40 +245,40 @@ public class FoundationUI : MonoBehaviour
         // strFormation stays empty when no formation has m_iFormationIdx, and the lookup then
         // throws for a missing key.
         CreatePosition eType = UIDefineInfo.m_DicPosition[strFormation];
-        int[] postion = new int[appMatch.MatchDefine.con_iStarterPlayers];
+        int[] arrPosition = new int[appMatch.MatchDefine.con_iStarterPlayers];
 
-        UIDefineInfo.ConvertPostion(eType, ref postion);
-        appLog.Log(postion.Length);
-        List<contentsBase.T_stPlayerInfo> copylist
+        UIDefineInfo.ConvertPostion(eType, ref arrPosition);
+        appLog.Log(arrPosition.Length);
+        List<contentsBase.T_stPlayerInfo> remainingList
             = new List<contentsBase.T_stPlayerInfo>();
 
         List<contentsBase.T_stPlayerInfo> Sortlist
             = new List<contentsBase.T_stPlayerInfo>();
 
-        // copylist is the caller's own list, not a copy, so every Remove below also shrinks the
+        // remainingList is the caller's own list, not a copy, so every Remove below also shrinks the
         // list passed in and the fresh list built on the line above is dropped.
-        copylist = list;
+        remainingList = list;
 
         // For each of the 11 formation slots in order, the first remaining player whose best
         // position equals that slot's position is taken, so each slot gets at most one player.
         // Players that matched no slot follow in their original order.
         for (int j = 0; j < appMatch.MatchDefine.con_iStarterPlayers; ++j)
         {
-            foreach (contentsBase.T_stPlayerInfo iter in copylist)
+            foreach (contentsBase.T_stPlayerInfo iter in remainingList)
             {
-                if (postion[j] == (int)iter.m_stPlayerInfoBasic.m_eBestPosition)
+                if (arrPosition[j] == (int)iter.m_stPlayerInfoBasic.m_eBestPosition)
                 {
                     appLog.Log((UIDefineInfo.PositionType)iter.m_stPlayerInfoBasic.m_eBestPosition);
                     Sortlist.Add(iter);
-                    // Removing from copylist while iterating it is only allowed because the break
+                    // Removing from remainingList while iterating it is only allowed because the break
                     // right after leaves the foreach before the enumerator advances again.
-                    copylist.Remove(iter);
+                    remainingList.Remove(iter);
                     break;
                 }
             }
         }
 
-        foreach (contentsBase.T_stPlayerInfo iter in copylist)
+        foreach (contentsBase.T_stPlayerInfo iter in remainingList)
         {
             Sortlist.Add(iter);
         }
