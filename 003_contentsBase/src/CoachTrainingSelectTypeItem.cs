@@ -108,7 +108,7 @@ public class CoachTrainingSelectTypeItem : MonoBehaviour
 				}
 				
 				appCommon.appDataInven pDataInven = utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject(
-					18, 0L) as appCommon.appDataInven;
+					(int)appCommon.eTableData.eTable_Inven, 0L) as appCommon.appDataInven;
 				
 				if(null == pDataInven)
 				{
