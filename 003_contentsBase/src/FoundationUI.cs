@@ -345,9 +345,9 @@ public class FoundationUI : MonoBehaviour
                         traPlayer.gameObject.GetComponent<PlayerInfoSmall>().SetData(listPlayers[i]);
                     }
                 }
-                else if (i - 11 < SubPlayersObject.transform.childCount)
+                else if (i - appMatch.MatchDefine.con_iStarterPlayers < SubPlayersObject.transform.childCount)
                 {
-                    string strPlayer = string.Format("obj_CreatePlayer_{0:d}", i - 11);
+                    string strPlayer = string.Format("obj_CreatePlayer_{0:d}", i - appMatch.MatchDefine.con_iStarterPlayers);
                     Transform traPlayer = SubPlayersObject.transform.FindChild(strPlayer);
                     if (null != traPlayer)
                     {
