@@ -89,7 +89,7 @@ public class MatchUIRecordPositon : MonoBehaviour
 			itemObj.GetComponent<MatchUIRecordPositionPlayerItem>().SetData( stMatchTeam.m_stPlayerInfo[ iListIndex ], hcu, GetStringRecord( stRecordHistory.m_Player[stMatchTeam.m_cTeamIndex, iListIndex], ePositionRecordType ) );
 			// Substitutes who played are listed in order below the pitch, 65 apart, starting at
 			// child 11.
-			itemObj.transform.localPosition = new Vector3( 625, -330 - (iPlayerListIndex - 11)*65,-5);
+			itemObj.transform.localPosition = new Vector3( 625, -330 - (iPlayerListIndex - MatchDefine.con_iStarterPlayers)*65,-5);
 			itemObj.SetActive( true );
 
 			++iPlayerListIndex;
