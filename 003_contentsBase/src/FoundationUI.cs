@@ -373,16 +373,16 @@ public class FoundationUI : MonoBehaviour
 
         // Finds the formation name for m_iFormationIdx. If none matches, the empty key makes the
         // lookup below throw.
-        IEnumerator pair = m_DicFormation.Keys.GetEnumerator();
+        IEnumerator keyEnumerator = m_DicFormation.Keys.GetEnumerator();
 
         string strFormationType = string.Empty;
 
-        while (pair.MoveNext())
+        while (keyEnumerator.MoveNext())
         {
-            S_CreateFormation formation = m_DicFormation[(string)pair.Current];
+            S_CreateFormation formation = m_DicFormation[(string)keyEnumerator.Current];
             if (formation.m_iFormationIdx == m_iFormationIdx)
             {
-                strFormationType = (string)pair.Current;
+                strFormationType = (string)keyEnumerator.Current;
                 break;
             }
         }
@@ -637,16 +637,16 @@ public class FoundationUI : MonoBehaviour
     {
         //포메이션 번호
 
-        IEnumerator pair = m_DicFormation.Keys.GetEnumerator();
+        IEnumerator keyEnumerator = m_DicFormation.Keys.GetEnumerator();
 
         string strFormationType = string.Empty;
 
-        while(pair.MoveNext())
+        while(keyEnumerator.MoveNext())
         {
-            S_CreateFormation formation = m_DicFormation[(string)pair.Current];
+            S_CreateFormation formation = m_DicFormation[(string)keyEnumerator.Current];
             if (formation.m_iFormationIdx == iFormationIdx)
             {
-                strFormationType = (string)pair.Current;
+                strFormationType = (string)keyEnumerator.Current;
                 break;
             }
         }
@@ -676,14 +676,14 @@ public class FoundationUI : MonoBehaviour
         m_iFormationIdx = iIndexFormation;
 
         string strFormationType = string.Empty;
-        IEnumerator pair = m_DicFormation.Keys.GetEnumerator();
+        IEnumerator keyEnumerator = m_DicFormation.Keys.GetEnumerator();
 
-        while (pair.MoveNext())
+        while (keyEnumerator.MoveNext())
         {
-            S_CreateFormation formation = m_DicFormation[(string)pair.Current];
+            S_CreateFormation formation = m_DicFormation[(string)keyEnumerator.Current];
             if (formation.m_iFormationIdx == iIndexFormation)
             {
-                strFormationType = (string)pair.Current;
+                strFormationType = (string)keyEnumerator.Current;
                 break;
             }
         }
