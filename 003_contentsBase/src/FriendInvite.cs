@@ -430,18 +430,18 @@ public class FriendInvite : MonoReusableItemSetter
 			appLog.LogError("appDataMgr.Instance.GoogleFriends  is null ");
 		}
 		
-		List<string> strFriendXml = GetSNS_GoogleFriendXml_Divide();
+		List<string> listFriendXml = GetSNS_GoogleFriendXml_Divide();
 		
 		// These are set before the loaded check, so the batch count and the collected list are
 		// reset even when no packet goes out below.
-		appUIMgr.Instance.m_nGoogleFriendPacketCount	= strFriendXml.Count;
+		appUIMgr.Instance.m_nGoogleFriendPacketCount	= listFriendXml.Count;
 		appUIMgr.Instance.m_vecT_stFriend_Skill_GoogleFrds.Clear();
 		
 		// 이미 Request 완료되 구글 친구 정보가 있을때
 		if( null != appDataMgr.Instance.GoogleFriends &&
 		  	false == pDataCoach.m_bLoadCoachFriendSNS)
 		{
-			foreach(string SNS_GoogleFriendXml in strFriendXml)
+			foreach(string SNS_GoogleFriendXml in listFriendXml)
 			{			
 				CPT_FRIEND_UB_RQ_SNS_FRIEND kPacket = new CPT_FRIEND_UB_RQ_SNS_FRIEND();
 				kPacket.m_keyRoute 		= pDataLogin.m_serialUser;
@@ -594,7 +594,7 @@ public class FriendInvite : MonoReusableItemSetter
 	{		
 		appLog.Log("GetSNS_GoogleFriendXml_Divide appDataMgr.Instance.GoogleFriends.Length : " + appDataMgr.Instance.GoogleFriends.Length);
 		
-		List<string> strFriendXml = new List<string>();
+		List<string> listFriendXml = new List<string>();
 
 		while(true)
 		{
@@ -610,8 +610,8 @@ public class FriendInvite : MonoReusableItemSetter
 			
 			if(false == appDataMgr.Instance.IsExistGoogleFriends())
 			{
-				strFriendXml.Add(xmlDoc.InnerXml);
-				return strFriendXml;
+				listFriendXml.Add(xmlDoc.InnerXml);
+				return listFriendXml;
 			}
 			
 			// Each batch covers at most 20 friends, starting at m_nGoogleFriendSendCount. With 45
@@ -634,7 +634,7 @@ public class FriendInvite : MonoReusableItemSetter
 				xmlDoc.DocumentElement.AppendChild(node);
 			}
 			
-			strFriendXml.Add(xmlDoc.InnerXml);
+			listFriendXml.Add(xmlDoc.InnerXml);
 	
 			if(true == bIsLastFriend)
 			{
@@ -649,8 +649,8 @@ public class FriendInvite : MonoReusableItemSetter
 				m_nGoogleFriendSendCount += 20;
 			}
 		}
-		appLog.Log("GetSNS_GoogleFriendXml_Divide : 5 " + strFriendXml.Count);
-		return strFriendXml;
+		appLog.Log("GetSNS_GoogleFriendXml_Divide : 5 " + listFriendXml.Count);
+		return listFriendXml;
 	}
 	#endregion ::
 	
