@@ -34,9 +34,9 @@ public class DetailInfoOffer : MonoBehaviour
 	/// Fully transparent. It is used to hide the timer frame while someone else holds the best
 	/// offer.
 	/// </summary>
-	private UnityEngine.Color m_coType1 = UIDefineInfo.GetUIColor(0f, 0f, 0f, 0f);
-	private UnityEngine.Color m_coType2 = UIDefineInfo.GetUIColor(214f, 138f, 11f, 255f);
-	private UnityEngine.Color m_coType3 = UIDefineInfo.GetUIColor(211f, 6f, 6f, 255f);
+	private UnityEngine.Color m_coClear = UIDefineInfo.GetUIColor(0f, 0f, 0f, 0f);
+	private UnityEngine.Color m_coMyBestOffer = UIDefineInfo.GetUIColor(214f, 138f, 11f, 255f);
+	private UnityEngine.Color m_coFinished = UIDefineInfo.GetUIColor(211f, 6f, 6f, 255f);
 
 	private appCommon.CMarketPlayerListData m_pMarketPlayerData;
 
@@ -217,8 +217,8 @@ public class DetailInfoOffer : MonoBehaviour
 			{
 				comTime.font = Resources.Load("DynamicFont/NanumGothicBold", typeof(UIFont)) as UIFont;
 				comTime.text = "$KeyString:UI_scout_menu_23";
-				comTime.color = 	m_coType3;
-				comTimeFrameBG.color = m_coType3;
+				comTime.color = 	m_coFinished;
+				comTimeFrameBG.color = m_coFinished;
 				comStateDesc.text = "$KeyString:UI_TEXT_pop_110";
 				this.m_IsFinish = true;
 			}
@@ -226,8 +226,8 @@ public class DetailInfoOffer : MonoBehaviour
 			{
 				comTime.font = Resources.Load("DynamicFont/NanumGothicBold", typeof(UIFont)) as UIFont;
 				comTime.text = "$KeyString:UI_scout_menu_24";
-				comTime.color = m_coType3;
-				comTimeFrameBG.color = m_coType3;
+				comTime.color = m_coFinished;
+				comTimeFrameBG.color = m_coFinished;
 				comStateDesc.text = "$KeyString:UI_TEXT_pop_111";
 				this.m_IsFinish = true;
 			}
@@ -342,8 +342,8 @@ public class DetailInfoOffer : MonoBehaviour
 				{
 					comTime.font = Resources.Load("DynamicFont/NanumGothicBold", typeof(UIFont)) as UIFont;
 					comTime.text = "$KeyString:UI_TEXT_menu_2";
-					comTime.color = m_coType3;
-					comTimeFrameBG.color = m_coType3;
+					comTime.color = m_coFinished;
+					comTimeFrameBG.color = m_coFinished;
 					comStateDesc.text = "$KeyString:UI_TEXT_pop_112";
 					this.m_IsFinish = true;
 				}
@@ -351,8 +351,8 @@ public class DetailInfoOffer : MonoBehaviour
 				{
 					comTime.font = Resources.Load("DynamicFont/NanumGothicBold", typeof(UIFont)) as UIFont;
 					comTime.text = "$KeyString:UI_TEXT_menu_3";
-					comTime.color = m_coType3;
-					comTimeFrameBG.color = m_coType3;
+					comTime.color = m_coFinished;
+					comTimeFrameBG.color = m_coFinished;
 					comStateDesc.text = "$KeyString:UI_TEXT_pop_123";
 					this.m_IsFinish = true;
 				}
@@ -374,14 +374,14 @@ public class DetailInfoOffer : MonoBehaviour
 				//나의 베스트 오퍼면
 				if (IsMyBestOffer)
 				{
-					comTime.color = m_coType2;
-					comTimeFrameBG.color = m_coType2;
+					comTime.color = m_coMyBestOffer;
+					comTimeFrameBG.color = m_coMyBestOffer;
 					comStateDesc.text = "$KeyString:UI_TEXT_pop_125";
 				}
 				else //포기해도됨
 				{
 					comTime.color = UIDefineInfo.GetUIColor(255f, 255f, 255f, 255f);
-					comTimeFrameBG.color = m_coType1;
+					comTimeFrameBG.color = m_coClear;
 
 					// When the current team listed this player, the message is different, because
 					// that team cannot bid on it.
@@ -442,8 +442,8 @@ public class DetailInfoOffer : MonoBehaviour
 				{
 					comTime.font = Resources.Load("DynamicFont/NanumGothicBold", typeof(UIFont)) as UIFont;
 					comTime.text = "$KeyString:UI_TEXT_menu_2";
-					comTime.color = m_coType3;
-					comTimeFrameBG.color = m_coType3;
+					comTime.color = m_coFinished;
+					comTimeFrameBG.color = m_coFinished;
 					comStateDesc.text = "$KeyString:UI_TEXT_pop_112";
 					m_IsFinish = true;
 				}
@@ -451,8 +451,8 @@ public class DetailInfoOffer : MonoBehaviour
 				{
 					comTime.font = Resources.Load("DynamicFont/NanumGothicBold", typeof(UIFont)) as UIFont;
 					comTime.text = "$KeyString:UI_TEXT_menu_3";
-					comTime.color = m_coType3;
-					comTimeFrameBG.color = m_coType3;
+					comTime.color = m_coFinished;
+					comTimeFrameBG.color = m_coFinished;
 					comStateDesc.text = "$KeyString:UI_TEXT_pop_123";
 					m_IsFinish = true;
 				}
@@ -473,14 +473,14 @@ public class DetailInfoOffer : MonoBehaviour
 				//나의 베스트 오퍼면
 				if (IsMyBestOffer)
 				{
-					comTime.color = m_coType2;
-					comTimeFrameBG.color = m_coType2;
+					comTime.color = m_coMyBestOffer;
+					comTimeFrameBG.color = m_coMyBestOffer;
 					comStateDesc.text = "$KeyString:UI_TEXT_pop_125";
 				}
 				else //포기해도됨
 				{
 					comTime.color = UIDefineInfo.GetUIColor(255f, 255f, 255f, 255f);
-					comTimeFrameBG.color = m_coType1;
+					comTimeFrameBG.color = m_coClear;
 					comStateDesc.text = "$KeyString:UI_TEXT_pop_127";
 				}
 			}
