@@ -76,13 +76,11 @@ public class MapListItem : MonoBehaviour
     /// </summary>
     void OnPacketCoachSkill()
     {
-        appDataScout scoutData = appDataMgr.Instance.m_pScoutData;
-        scoutData.m_indexCurrentFocusRegion = m_regionGropIdx;
+        appDataMgr.Instance.m_pScoutData.m_indexCurrentFocusRegion = m_regionGropIdx;
         appLog.LogError("m_iRegionStaticIdx : " + m_regionGropIdx);
         CPT_SKILL_UB_RQ_USABLE pCPT_SKILL_UB_RQ_USABLE = new CPT_SKILL_UB_RQ_USABLE();
 
-        appDataCoach coachData = appDataMgr.Instance.m_pCoachData;
-        coachData.m_bCoachPrefabAdd = false;
+        appDataMgr.Instance.m_pCoachData.m_bCoachPrefabAdd = false;
 
         pCPT_SKILL_UB_RQ_USABLE.m_keyRoute = appDataMgr.Instance.m_pLoginData.m_serialUser;
         pCPT_SKILL_UB_RQ_USABLE.m_serialTeam = appDataMgr.Instance.m_pLoginData.m_serialTeam;
