@@ -819,8 +819,7 @@ public class MainRobby : MonoBehaviour
 			appLog.LogError("pMainData 데이터 없습니다");
 			return;
 		}
-		string strScrollNotice = appDataMain.m_strScrollNotice;
-		this.comTopNotice.AddItem(TopNotice.eTopNoticeType.Notice, strScrollNotice);
+		this.comTopNotice.AddItem(TopNotice.eTopNoticeType.Notice, appDataMain.m_strScrollNotice);
 		this.comTopNotice.StartTween();
 	}
 	private void NoticePopup()
