@@ -25,16 +25,16 @@ public class ItemEventFormationOneSide : ItemEvent
 
 		ItemEvent.m_IsReadyToDrop = false;
 
-		GameObject foramtionBase = null;
+		GameObject gobFormationBase = null;
 		if (utilSingleTon<appUIMgr>.Instance.m_flagWorldNationsCup)
-			foramtionBase = utilSingleTon<appUIMgr>.Instance.GetUI (eUIType.TeamLineUp).GetComponent<SquadUI> ().comTeamLineUpFormationMain.gobForamtionBasePanel;
+			gobFormationBase = utilSingleTon<appUIMgr>.Instance.GetUI (eUIType.TeamLineUp).GetComponent<SquadUI> ().comTeamLineUpFormationMain.gobForamtionBasePanel;
 		else
-			foramtionBase = utilSingleTon<appUIMgr>.Instance.GetUI (eUIType.Tactics).GetComponent<TacticsUI> ().comTeamLineUpFormationMain.gobForamtionBasePanel;
+			gobFormationBase = utilSingleTon<appUIMgr>.Instance.GetUI (eUIType.Tactics).GetComponent<TacticsUI> ().comTeamLineUpFormationMain.gobForamtionBasePanel;
 
-		if (null != foramtionBase)
+		if (null != gobFormationBase)
 		{
-			foramtionBase.GetComponent<UIPanel> ().enabled = false;
-			foramtionBase.GetComponent<FormationBase> ().ResetBG ();
+			gobFormationBase.GetComponent<UIPanel> ().enabled = false;
+			gobFormationBase.GetComponent<FormationBase> ().ResetBG ();
 		}
 
 		PlayerInfoSmall dragEvent = go.GetComponent<PlayerInfoSmall> ();

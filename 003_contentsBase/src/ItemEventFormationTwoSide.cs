@@ -28,9 +28,9 @@ public class ItemEventFormationTwoSide : ItemEvent
 
 			// The formation base panel is created on demand; AddFormationBase is only called when
 			// no panel exists yet.
-			GameObject foramtionBase = teamLineUpUI.comTeamLineUpFormationMain.gobForamtionBasePanel;
-			if (null == foramtionBase)
-				foramtionBase = teamLineUpUI.comTeamLineUpFormationMain.GetComponent<TeamLineUpFormationMain> ().AddFormationBase ();
+			GameObject gobFormationBase = teamLineUpUI.comTeamLineUpFormationMain.gobForamtionBasePanel;
+			if (null == gobFormationBase)
+				gobFormationBase = teamLineUpUI.comTeamLineUpFormationMain.GetComponent<TeamLineUpFormationMain> ().AddFormationBase ();
 
 			// While the bench list is open, its scroll is turned off so dragging the card does not
 			// also scroll the list.
@@ -44,8 +44,8 @@ public class ItemEventFormationTwoSide : ItemEvent
 			List<UIDefineInfo.PositionType> bestPosition = UIDefineInfo.ConvertBest3Position (playerInfo.m_stPosition);
 			// Highlights the player's best three positions on the formation base, then enables its
 			// panel so the highlights become visible.
-			foramtionBase.GetComponent<FormationBase> ().OnFormationBase (bestPosition);
-			foramtionBase.GetComponent<UIPanel> ().enabled = true;
+			gobFormationBase.GetComponent<FormationBase> ().OnFormationBase (bestPosition);
+			gobFormationBase.GetComponent<UIPanel> ().enabled = true;
 
 			// Re-applies the data to the picked copy with the formation card type, so the dragged
 			// card is shown in the formation style.
@@ -55,9 +55,9 @@ public class ItemEventFormationTwoSide : ItemEvent
 		{
 			TacticsUI teamLineUpUI = utilSingleTon<appUIMgr>.Instance.GetUI (appMgr.eUIType.Tactics).GetComponent<TacticsUI> ();
 
-			GameObject foramtionBase = teamLineUpUI.comTeamLineUpFormationMain.gobForamtionBasePanel;
-			if (null == foramtionBase)
-				foramtionBase = teamLineUpUI.comTeamLineUpFormationMain.GetComponent<TeamLineUpFormationMain> ().AddFormationBase ();
+			GameObject gobFormationBase = teamLineUpUI.comTeamLineUpFormationMain.gobForamtionBasePanel;
+			if (null == gobFormationBase)
+				gobFormationBase = teamLineUpUI.comTeamLineUpFormationMain.GetComponent<TeamLineUpFormationMain> ().AddFormationBase ();
 
 			if (teamLineUpUI.comTeamLineUpFormationMain.isShowPlyers)
 			{
@@ -67,8 +67,8 @@ public class ItemEventFormationTwoSide : ItemEvent
 
 			// Drop될 오브젝트의 포지션 보이기
 			List<UIDefineInfo.PositionType> bestPosition = UIDefineInfo.ConvertBest3Position (playerInfo.m_stPosition);
-			foramtionBase.GetComponent<FormationBase> ().OnFormationBase (bestPosition);
-			foramtionBase.GetComponent<UIPanel> ().enabled = true;
+			gobFormationBase.GetComponent<FormationBase> ().OnFormationBase (bestPosition);
+			gobFormationBase.GetComponent<UIPanel> ().enabled = true;
 
 			PickGameObject.gameObject.GetComponent<PlayerInfoSmall> ().SetData (playerInfo, PlayerInfoSmall.ePlayerInfoSmallType.TeamLineup_Formation);
 		}
@@ -235,13 +235,13 @@ public class ItemEventFormationTwoSide : ItemEvent
 		// Clears the shared ready flag first so a second drop in the same gesture is not handled.
 		ItemEvent.m_IsReadyToDrop = false;
 
-		GameObject foramtionBase = null;
+		GameObject gobFormationBase = null;
 		if (utilSingleTon<appUIMgr>.Instance.m_flagWorldNationsCup)
-			foramtionBase = utilSingleTon<appUIMgr>.Instance.GetUI (eUIType.TeamLineUp).GetComponent<SquadUI> ().comTeamLineUpFormationMain.gobForamtionBasePanel;
+			gobFormationBase = utilSingleTon<appUIMgr>.Instance.GetUI (eUIType.TeamLineUp).GetComponent<SquadUI> ().comTeamLineUpFormationMain.gobForamtionBasePanel;
 		else
-			foramtionBase = utilSingleTon<appUIMgr>.Instance.GetUI (eUIType.Tactics).GetComponent<TacticsUI> ().comTeamLineUpFormationMain.gobForamtionBasePanel;
+			gobFormationBase = utilSingleTon<appUIMgr>.Instance.GetUI (eUIType.Tactics).GetComponent<TacticsUI> ().comTeamLineUpFormationMain.gobForamtionBasePanel;
 
-		foramtionBase.GetComponent<UIPanel> ().enabled = false;
+		gobFormationBase.GetComponent<UIPanel> ().enabled = false;
 
 		PlayerInfoSmall dragEvent = go.GetComponent<PlayerInfoSmall> ();
 		PlayerInfoSmall dropEvent = base.gameObject.GetComponent<PlayerInfoSmall> ();
