@@ -60,28 +60,28 @@ public class MainRobbyBannerItem : MonoBehaviour
 			m_uitBannerPhoto.gameObject.SetActive( true );
 			m_sprBannerPhoto.gameObject.SetActive( false );
 			
-			Texture2D mTex = www.texture;
-			if( null != mTex )
+			Texture2D texBanner = www.texture;
+			if( null != texBanner )
 			{
 						
-						var ut = m_uitBannerPhoto;
+						var uitBanner = m_uitBannerPhoto;
 
-						Material mMat;
+						Material matBanner;
 
-						if (ut.material == null)
+						if (uitBanner.material == null)
 						{
-							mMat = new Material(Shader.Find("Unlit/Transparent Colored"));
+							matBanner = new Material(Shader.Find("Unlit/Transparent Colored"));
 						}
 						else
 						{
 							// Copies the material so that assigning this texture does not change
 							// other widgets sharing the same material.
-							mMat = new Material(ut.material);
+							matBanner = new Material(uitBanner.material);
 						}
 
-						ut.material = mMat;
+						uitBanner.material = matBanner;
 
-						mMat.mainTexture = mTex;
+						matBanner.mainTexture = texBanner;
 						m_uitBannerPhoto.pivot = UIWidget.Pivot.TopLeft;
 						m_uitBannerPhoto.transform.localPosition = new Vector3(0, 0, m_uitBannerPhoto.transform.localPosition.z);
 			}
