@@ -45,9 +45,9 @@ public class MatchUIShootOutStateList : MonoBehaviour
 
     public void Clear()
     {
-         Transform childes = m_gobListRoot.transform;
+         Transform trListRoot = m_gobListRoot.transform;
 
-        for (int i = 0; i < childes.childCount;  ++i )
+        for (int i = 0; i < trListRoot.childCount;  ++i )
         {
             m_gobListRoot.transform.GetChild(i).GetComponent<MatchUIShootOutListItem>().SetData(false, false);
         }
