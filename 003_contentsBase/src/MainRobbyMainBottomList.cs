@@ -5,36 +5,36 @@ public class MainRobbyMainBottomList : MonoBehaviour
     public GameObject gobList;
     public GameObject gobBasicItem;
     public GameObject[] MenuList;
-    private List<contentsBase.hdUXPosition_Main> lishdPositon = new List<contentsBase.hdUXPosition_Main>();
+    private List<contentsBase.hdUXPosition_Main> listhdPosition = new List<contentsBase.hdUXPosition_Main>();
 
     /// <summary>
     /// Sorts the caller's list in place by m_byOrder, then clones the template once per entry.
     /// </summary>
     public void SetUXList(List<contentsBase.hdUXPosition_Main> list)
     {
-        lishdPositon.Clear();
+        listhdPosition.Clear();
 
-        lishdPositon = list;
+        listhdPosition = list;
 
         //정렬
-        lishdPositon.Sort(delegate(contentsBase.hdUXPosition_Main objA, contentsBase.hdUXPosition_Main objB)
+        listhdPosition.Sort(delegate(contentsBase.hdUXPosition_Main objA, contentsBase.hdUXPosition_Main objB)
         {
             if (objA.m_byOrder < objB.m_byOrder) return -1;
             else if (objA.m_byOrder > objB.m_byOrder) return 1;
             return 0;
         });
         
-        MenuList = new GameObject[lishdPositon.Count];
+        MenuList = new GameObject[listhdPosition.Count];
         // The template is shown while cloning so the copies start active, then hidden again.
         gobBasicItem.SetActive(true);
-        for (int int_i = 0; int_i < lishdPositon.Count; int_i++)
+        for (int int_i = 0; int_i < listhdPosition.Count; int_i++)
         {
             MenuList[int_i] = NGUITools.AddChild(gobList, gobBasicItem);
             MenuList[int_i].name = string.Format("Item{0}", (int_i+1).ToString("00"));
-            MenuList[int_i].GetComponent<MainRobbyMainItem>().SetData(lishdPositon[int_i]);
+            MenuList[int_i].GetComponent<MainRobbyMainItem>().SetData(listhdPosition[int_i]);
             // Each item is placed as soon as it is created, because placement reads the previous
             // item.
-            UXPosition(lishdPositon[int_i].m_byOrder, lishdPositon[int_i].m_byType);
+            UXPosition(listhdPosition[int_i].m_byOrder, listhdPosition[int_i].m_byType);
         }
         gobBasicItem.SetActive(false);
     }
@@ -45,9 +45,9 @@ public class MainRobbyMainBottomList : MonoBehaviour
     /// </summary>
     void UXPosition(int iorder, int itype)
     {
-        if (lishdPositon.Count <= 1)
+        if (listhdPosition.Count <= 1)
         {
-            appLog.LogError("Main Top의 갯수가 잘못된 값입니다. : " + lishdPositon.Count);
+            appLog.LogError("Main Top의 갯수가 잘못된 값입니다. : " + listhdPosition.Count);
             return;
         }
 

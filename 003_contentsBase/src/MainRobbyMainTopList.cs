@@ -11,16 +11,16 @@ public class MainRobbyMainTopList : MonoBehaviour
 
 	public GameObject[] MenuList;
 
-	List<contentsBase.hdUXPosition_Main> lishdPositon = new List<contentsBase.hdUXPosition_Main>();
+	List<contentsBase.hdUXPosition_Main> listhdPosition = new List<contentsBase.hdUXPosition_Main>();
 
 	bool isNextLine = false;
 	public void SetUXList( List<contentsBase.hdUXPosition_Main> list )
 	{			
-		lishdPositon.Clear();
-		lishdPositon = list;
+		listhdPosition.Clear();
+		listhdPosition = list;
 		
 		// 정렬
-		lishdPositon.Sort( delegate ( contentsBase.hdUXPosition_Main objA, contentsBase.hdUXPosition_Main objB ) 
+		listhdPosition.Sort( delegate ( contentsBase.hdUXPosition_Main objA, contentsBase.hdUXPosition_Main objB ) 
 		{
 			if( objA.m_byOrder < objB.m_byOrder )
 			{
@@ -33,21 +33,21 @@ public class MainRobbyMainTopList : MonoBehaviour
 			return 0;
 		} );
 		
-		MenuList = new GameObject[ lishdPositon.Count ];
+		MenuList = new GameObject[ listhdPosition.Count ];
 				
 		// The template is switched on so the clones come out active, then off again so it stays
 		// hidden.
 		gobBasicItem.SetActive( true );
 		
-		for( int i = 0; i < lishdPositon.Count; ++i )
+		for( int i = 0; i < listhdPosition.Count; ++i )
 		{
 			MenuList[i] = NGUITools.AddChild( gobList, gobBasicItem );
 			MenuList[i].name = string.Format( "Item{0}", (i + 1).ToString( "00" ) );
-			MenuList[i].GetComponent<MainRobbyMainItem>().SetData( lishdPositon[i] );
+			MenuList[i].GetComponent<MainRobbyMainItem>().SetData( listhdPosition[i] );
 			
 			// Placement goes by order, not index, so orders must run 1..N with no gaps or repeats.
 			// List.Sort is not stable, so equal orders can land in either sequence.
-			UXPosition( lishdPositon[i].m_byOrder, lishdPositon[i].m_byType );
+			UXPosition( listhdPosition[i].m_byOrder, listhdPosition[i].m_byType );
 		}
 
 		gobBasicItem.SetActive( false );
@@ -61,7 +61,7 @@ public class MainRobbyMainTopList : MonoBehaviour
 	void UXPosition( int iorder, int itype )
 	{
 	
-		if( 0 < lishdPositon.Count && 5 > lishdPositon.Count )
+		if( 0 < listhdPosition.Count && 5 > listhdPosition.Count )
 		{
 			switch( iorder )
 			{
@@ -119,7 +119,7 @@ public class MainRobbyMainTopList : MonoBehaviour
 		}
 		else
 		{
-			appLog.LogError( "Main Top의 갯수가 잘못된 값입니다. : " + lishdPositon.Count );
+			appLog.LogError( "Main Top의 갯수가 잘못된 값입니다. : " + listhdPosition.Count );
 		}
 	}
 }

@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 public class MainRobbyMoreList : MonoBehaviour
 {
-	private List<contentsBase.hdUXPosition_MainMore> lishdPositon = new List<contentsBase.hdUXPosition_MainMore>();
+	private List<contentsBase.hdUXPosition_MainMore> listhdPosition = new List<contentsBase.hdUXPosition_MainMore>();
 
 	public GameObject gobList;
 
@@ -21,11 +21,11 @@ public class MainRobbyMoreList : MonoBehaviour
 
 	public void SetUXList(List<contentsBase.hdUXPosition_MainMore> list)
 	{
-		this.lishdPositon.Clear();
-		this.lishdPositon = list;
+		this.listhdPosition.Clear();
+		this.listhdPosition = list;
 		// The caller's list is sorted in place, because it is kept by reference. List.Sort is not
 		// stable, so entries with equal m_byOrder keep no fixed relative order.
-		this.lishdPositon.Sort((contentsBase.hdUXPosition_MainMore objA, contentsBase.hdUXPosition_MainMore objB) => {
+		this.listhdPosition.Sort((contentsBase.hdUXPosition_MainMore objA, contentsBase.hdUXPosition_MainMore objB) => {
 			if (objA.m_byOrder < objB.m_byOrder)
 			{
 				return -1;
@@ -36,15 +36,15 @@ public class MainRobbyMoreList : MonoBehaviour
 			}
 			return 1;
 		});
-		this.MenuList = new GameObject[this.lishdPositon.Count];
+		this.MenuList = new GameObject[this.listhdPosition.Count];
 		// The template is active while cloning so the copies start active, then it is hidden
 		// again.
 		this.gobBasicItem.SetActive(true);
-		for (int i = 0; i < this.lishdPositon.Count; i++)
+		for (int i = 0; i < this.listhdPosition.Count; i++)
 		{
 			this.MenuList[i] = NGUITools.AddChild(this.gobList, this.gobBasicItem);
 			this.MenuList[i].name = string.Format("Item{0}", (i + 1).ToString("00"));
-			this.MenuList[i].GetComponent<MainRobbyMoreItem>().SetData(this.lishdPositon[i]);
+			this.MenuList[i].GetComponent<MainRobbyMoreItem>().SetData(this.listhdPosition[i]);
 		}
 		this.gobBasicItem.SetActive(false);
 		this.UXPosition();
