@@ -21,7 +21,7 @@ public class EventItem : MonoBehaviour
     public GameObject gobRemainingTime;
 
 	public GameObject gobOnClickRecv;
-	private bool	m_isSendMessge	= true;
+	private bool	m_isSendMessage	= true;
 
 	public CRealEventEvent  m_cRealEventData;
 
@@ -56,7 +56,7 @@ public class EventItem : MonoBehaviour
 			comStateBtnBG2.spriteName = "League_btn_Gray02";
 			comStateBtnBG1.gameObject.SetActive(true);
 			comStateBtnBG2.gameObject.SetActive(true);
-			m_isSendMessge = false;
+			m_isSendMessage = false;
 		}
 		else
 		{
@@ -138,7 +138,7 @@ public class EventItem : MonoBehaviour
 			T_MINIDATETIME currTime		= dataMain.GetServerMinidate();
 			T_MINIDATETIME finalTime	= realEventData.m_info.m_dateAnswerFinal;
 			
-			// A closed, unanswered event also disables clicks through m_isSendMessge.
+			// A closed, unanswered event also disables clicks through m_isSendMessage.
 			if(currTime > finalTime)
 			{
 				//종료된이벤트 컬러변경
@@ -147,7 +147,7 @@ public class EventItem : MonoBehaviour
 		        comRemainingTime.text       = "$KeyString:UI_news_state_2";
 		        comRemainingTime.gameObject.SetActive(true);
 				gobRemainingTime.SetActive(false);
-				m_isSendMessge = false;
+				m_isSendMessage = false;
 			}
 			else
 			{
@@ -198,7 +198,7 @@ public class EventItem : MonoBehaviour
 		}
 		
 		// Cleared once the event is past its deadline, so closed events cannot be opened.
-		if(true == m_isSendMessge)
+		if(true == m_isSendMessage)
 		{
 			UITopStateIcon.UIHelpType = eUIHelpType.Help_ClubNewsDetail;
 			gobOnClickRecv.GetComponent<RealTimeEvent>().EventItemOnClicked(m_cRealEventData, this.gameObject);
