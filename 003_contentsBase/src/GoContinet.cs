@@ -34,19 +34,19 @@ public class GoContinet : MonoBehaviour {
 
         // For example, at iCount 50 the ratio is 0.5, the position is halfway, and the scale is
         // cos(0.5), about 0.88 of the original.
-        float rtio = 0.01f * iCount;
-        float value = 1 - rtio;
-        float posClampValue = rtio;
+        float ratio = 0.01f * iCount;
+        float value = 1 - ratio;
+        float posClampValue = ratio;
 
         if (posClampValue >= 1) return;
 
         Vector3 lerpPosition = (startPosition * value) + (endPosition * posClampValue);
         transform.localPosition = lerpPosition;
 
-        var val = Mathf.Cos(rtio);
-        appLog.LogError(rtio + " " + val);
+        var scale = Mathf.Cos(ratio);
+        appLog.LogError(ratio + " " + scale);
 
-        transform.localScale = oriScale * val;
+        transform.localScale = oriScale * scale;
 
         iCount++;
     }
