@@ -134,14 +134,14 @@ public class AndroidManagerTALDAVEX : MonoBehaviour
             return;
         }
 
-        GameObject Resource = (GameObject)Resources.Load("prefabs/pfb_Push");
-        if (null == Resource)
+        GameObject pfbPush = (GameObject)Resources.Load("prefabs/pfb_Push");
+        if (null == pfbPush)
         {
             return;
         }
 
         // The push prefab is attached under the root UI, so it is drawn with the rest of NGUI.
-        GameObject kPFB = NGUITools.AddChild(utilSingleTon<appUIMgr>.Instance.m_goRootUI, Resource);
+        GameObject gobPush = NGUITools.AddChild(utilSingleTon<appUIMgr>.Instance.m_goRootUI, pfbPush);
 
         string strText = string.Empty;
         // A message containing "realEvent" is read as a real-event UID. Anything else is shown as
@@ -162,7 +162,7 @@ public class AndroidManagerTALDAVEX : MonoBehaviour
             strText = arg;
         }
 
-        PushMsg pPushMsg = kPFB.GetComponent<PushMsg>();
+        PushMsg pPushMsg = gobPush.GetComponent<PushMsg>();
         
         pPushMsg.SetMessage(strText);
     }
