@@ -748,31 +748,29 @@ public class CoachPlayer : MonoBehaviour
 			return;
 		}
 
-		// This local hides the field of the same name. Inside this method, the field is only
-		// reached through this.m_pPlayerInfo, as the else branch does.
-		contentsBase.T_stPlayerInfo m_pPlayerInfo = null;
+		contentsBase.T_stPlayerInfo pPlayerInfo = null;
 		
 		// The Interview selection comes first, then the selected player in the player data, then
 		// the player chosen in SetData.
 		if(utilCommon.utilSingleTon<appMgr.appUIMgr>.Instance.GetUI(appMgr.eUIType.Interview) != null && utilCommon.utilSingleTon<appMgr.appUIMgr>.Instance.GetUI(appMgr.eUIType.Interview).GetComponent<Interview>().comSelectItem != null)
 		{
-			m_pPlayerInfo = utilCommon.utilSingleTon<appMgr.appUIMgr>.Instance.GetUI(appMgr.eUIType.Interview).GetComponent<Interview>().comSelectItem.m_pPlayerInfo;
+			pPlayerInfo = utilCommon.utilSingleTon<appMgr.appUIMgr>.Instance.GetUI(appMgr.eUIType.Interview).GetComponent<Interview>().comSelectItem.m_pPlayerInfo;
 		}
 		else
 		{
 			appCommon.appDataPlayer appDataPlayer = (appCommon.appDataPlayer)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Player, 0);
 			if(appDataPlayer != null && appDataPlayer.m_pSelectedPlayerInfo != null)
 			{
-				m_pPlayerInfo = appDataPlayer.m_pSelectedPlayerInfo;
+				pPlayerInfo = appDataPlayer.m_pSelectedPlayerInfo;
 			}
 			else
 			{
-				m_pPlayerInfo = this.m_pPlayerInfo;
+				pPlayerInfo = this.m_pPlayerInfo;
 			}
 		}
 
 		int iSatisfaction = 0;
-		iSatisfaction = m_pPlayerInfo.m_bySatisfaction;
+		iSatisfaction = pPlayerInfo.m_bySatisfaction;
 
         // 만족도 100 이상의 선수인 경우 튜토리얼이면 패스시킨다.
 	    const  int MAX_SATISFACTION = 100;
@@ -793,7 +791,7 @@ public class CoachPlayer : MonoBehaviour
 
 		contentsBase.CPT_SKILL_UB_RQ_USE_DOCTOR recoverBase = new contentsBase.CPT_SKILL_UB_RQ_USE_DOCTOR();
 		recoverBase.m_keyRoute				= appDataLogin.m_serialUser;
-		recoverBase.m_serialPlayer			= m_pPlayerInfo.m_stPlayerInfoBasic.m_serialPlayer;
+		recoverBase.m_serialPlayer			= pPlayerInfo.m_stPlayerInfoBasic.m_serialPlayer;
 
 		if(comSelectItem1.m_pData.m_listSkill[0].m_stSkillInfo.m_byIsUsable == 1)
 		{
