@@ -139,19 +139,19 @@ public static class AssistUtil
 
     public static bool SendHttpWebRequest( string strURl, string strData, string strMethod = "POST", string strContentType = "text/json" )
     {
-        HttpWebRequest m_request = (HttpWebRequest)HttpWebRequest.Create( strURl );
+        HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create( strURl );
 
-        m_request.ContentType = strContentType;  // application/json
-        m_request.Method = strMethod; //POST
+        request.ContentType = strContentType;  // application/json
+        request.Method = strMethod; //POST
 
-        using ( StreamWriter writer = new StreamWriter( m_request.GetRequestStream() ) )
+        using ( StreamWriter writer = new StreamWriter( request.GetRequestStream() ) )
         {
             writer.Write( strData );
         }
 
         // Failures surface as exceptions from GetRequestStream or GetResponse, so this returns
         // only true.
-        HttpWebResponse response = (HttpWebResponse)m_request.GetResponse();
+        HttpWebResponse response = (HttpWebResponse)request.GetResponse();
 
         using ( StreamReader reader = new StreamReader( response.GetResponseStream() ) )
         {
