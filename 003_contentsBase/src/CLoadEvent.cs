@@ -195,10 +195,10 @@ public class CLoadSceneFAMarket : CLoadScene
     { }
     public override void ChangeScene()
     {
-        CPT_FA_UB_RQ_LIST m_pPacket = new CPT_FA_UB_RQ_LIST();
-        m_pPacket.m_keyRoute = utilSingleTon<appDataMgr>.Instance.m_pLoginData.m_serialUser;
+        CPT_FA_UB_RQ_LIST pPacket = new CPT_FA_UB_RQ_LIST();
+        pPacket.m_keyRoute = utilSingleTon<appDataMgr>.Instance.m_pLoginData.m_serialUser;
         utilSingleTon<appNetMgr>.Instance.OnShowNetworkLoading(true);
-        utilSingleTon<theAppMain>.Instance.m_client.Send2Server(m_pPacket, SERVER_TYPE.SERVER_Lobby, true);
+        utilSingleTon<theAppMain>.Instance.m_client.Send2Server(pPacket, SERVER_TYPE.SERVER_Lobby, true);
     }
 }
 
