@@ -75,30 +75,30 @@ public class InterviewItem : MonoBehaviour
     /// </summary>
     void SetDisable(bool IsDisable, UIDefineInfo.LicensePlayerCardGrade eLicensePlayerCardGrade)
     {
-        ColorPalette.E_ColorPalette m_eName;
+        ColorPalette.E_ColorPalette eNameColor;
 
         switch (eLicensePlayerCardGrade)
         {
             case UIDefineInfo.LicensePlayerCardGrade.WorldNationCup:
-                m_eName = ColorPalette.E_ColorPalette.PLAYERGRADE_WORLDCUP;
+                eNameColor = ColorPalette.E_ColorPalette.PLAYERGRADE_WORLDCUP;
                 break;
 
             case UIDefineInfo.LicensePlayerCardGrade.Promotion:
-                m_eName = ColorPalette.E_ColorPalette.PLAYERGRADE_PROMOTION;
+                eNameColor = ColorPalette.E_ColorPalette.PLAYERGRADE_PROMOTION;
                 break;
 
             case UIDefineInfo.LicensePlayerCardGrade.LiveHotIssue:
-                m_eName = ColorPalette.E_ColorPalette.PLAYERGRADE_LIVEHOTISSUE;
+                eNameColor = ColorPalette.E_ColorPalette.PLAYERGRADE_LIVEHOTISSUE;
                 break;
 
             case UIDefineInfo.LicensePlayerCardGrade.Normal:
             case UIDefineInfo.LicensePlayerCardGrade.Virtual:
             default:
-                m_eName = ColorPalette.E_ColorPalette.PLAYERGRADE_LICENSE;
+                eNameColor = ColorPalette.E_ColorPalette.PLAYERGRADE_LICENSE;
                 break;
         }
 
-        Color color = ColorPalette.GetPalette(m_eName);
+        Color color = ColorPalette.GetPalette(eNameColor);
         comName.color = new Color(color.r, color.g, color.b, (IsDisable == true) ? 0.5f : 1f);
 
         comTotalAverage.SetDisable(IsDisable);
