@@ -17,9 +17,9 @@ public class LeaguePlayerRecord : MonoBehaviour {
     public Dictionary<eCategoryPlayerRank , GameObject> m_dicPlayerRecordItem = new Dictionary<eCategoryPlayerRank, GameObject>();
 
     /// <summary>
-    /// m_indexCompetition is 1-based here; 0 would index -1 and throw.
+    /// usIndexCompetition is 1-based here; 0 would index -1 and throw.
     /// </summary>
-    public void SetData(ushort m_indexCompetition, eCategoryPlayerRank eRankType)
+    public void SetData(ushort usIndexCompetition, eCategoryPlayerRank eRankType)
     {
         appDataRecord pPlayerRecordData = (appDataRecord)theManagerThirdParty.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Record, 0);
         if (pPlayerRecordData == null)
@@ -51,7 +51,7 @@ public class LeaguePlayerRecord : MonoBehaviour {
             }
         }
 
-        foreach (T_stStatistics_PlayerRanksInGame data in pPlayerRecordData.m_listPlayerRanksInGameCompetition[m_indexCompetition-1].m_listPlayerRanksInGame)
+        foreach (T_stStatistics_PlayerRanksInGame data in pPlayerRecordData.m_listPlayerRanksInGameCompetition[usIndexCompetition-1].m_listPlayerRanksInGame)
         {
             if( eRankType != data.m_eCategoryPlayerRank )
             {
