@@ -14,8 +14,8 @@ public class MatchUIReplayAnalysis_TeamShotZone : MonoBehaviour {
     /// Indexed [home/away, zone] with zone order matching eBOX; the same indices address
     /// m_objLableZone and the zone tables below.
     /// </summary>
-    private GameObject[,] m_objColorBox = new GameObject[2, 3];      // [ 홈/원정, 페널티박스/18야드 지역/그 이외 지역 ]
-    private GameObject[,] m_objLableZone = new GameObject[2, 3];     // [ 홈/원정, 페널티박스/18야드 지역/그 이외 지역 ]
+    private GameObject[,] m_objColorBox = new GameObject[(int)UIDefineInfo.eHomeAway.MAX_COUNT, (int)appMatch.eReplay_ShotZoneType.End];      // [ 홈/원정, 페널티박스/18야드 지역/그 이외 지역 ]
+    private GameObject[,] m_objLableZone = new GameObject[(int)UIDefineInfo.eHomeAway.MAX_COUNT, (int)appMatch.eReplay_ShotZoneType.End];     // [ 홈/원정, 페널티박스/18야드 지역/그 이외 지역 ]
 
     // 애니메이션 단계= 0 나머지지역 => 1 18지역 => 2 페널티박스 순서로 진행됨    
     private eAnimPhase m_eAnimPhase = eAnimPhase.phase_End;
@@ -36,9 +36,9 @@ public class MatchUIReplayAnalysis_TeamShotZone : MonoBehaviour {
     /// Full-size scale per zone, reached when the phase's progress hits 1; indexed by eBOX, not by
     /// animation phase.
     /// </summary>
-    private Vector3[] m_arrVecZoneScale = new Vector3[3];
+    private Vector3[] m_arrVecZoneScale = new Vector3[(int)appMatch.eReplay_ShotZoneType.End];
     // 페널티박스,18지역,나머지 지역 합의 퍼센테이지   
-    private int[,] m_arriZonePercent = new int[2, 3];
+    private int[,] m_arriZonePercent = new int[(int)UIDefineInfo.eHomeAway.MAX_COUNT, (int)appMatch.eReplay_ShotZoneType.End];
 
     private bool const_bReverse = true;
     //디버그용.. 퍼센트로 할지 아닐지 선택
