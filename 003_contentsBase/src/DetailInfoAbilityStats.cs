@@ -81,7 +81,7 @@ public class DetailInfoAbilityStats : MonoBehaviour
 	private UISprite    spr_AbilityFontPlus = null;
 	private UILabel     lbl_AbilityPercent  = null;
 
-	private bool[]      isAbilityExpandMaxLavel = new bool[5]   { false,false,false,false,false };
+	private bool[]      isAbilityExpandMaxLevel = new bool[5]   { false,false,false,false,false };
 	private bool[]      isGaugeError            = new bool[5]   { false,false,false,false,false };
 	private bool[]      isLevelCheck            = new bool[5]   { false,false,false,false,false };
 
@@ -108,7 +108,7 @@ public class DetailInfoAbilityStats : MonoBehaviour
 		utilSingleTon<TutoringMgr>.Instance.m_OriDetailAbilityStats.serialPlayer = pPlayerData.m_stPlayerInfoBasic.m_serialPlayer;
 
 		isLevelCheck = new bool[5] { false, false, false, false, false };
-		isAbilityExpandMaxLavel = new bool[5] { false, false, false, false, false };
+		isAbilityExpandMaxLevel = new bool[5] { false, false, false, false, false };
 		isGaugeError = new bool[5] { false, false, false, false, false };
 
 		appCommon.appDataPlayer _Player = (appCommon.appDataPlayer)utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)eTableData.eTable_Player, 0L);
@@ -466,7 +466,7 @@ public class DetailInfoAbilityStats : MonoBehaviour
 					// Flag indexes: 0 GK, 1 ATK, 2 DEF, 3 PHY, 4 MEN. These flags are set only in
 					// the BASIC pass, and the ADD and BONUS passes skip any group that was already
 					// at the cap before training.
-					if(iMaxLevel <= iOriAbilityLv) isAbilityExpandMaxLavel[1] = true;
+					if(iMaxLevel <= iOriAbilityLv) isAbilityExpandMaxLevel[1] = true;
 
 					gobAtkAddGauge  = spr_BasicGauge.gameObject;
 				}
@@ -496,7 +496,7 @@ public class DetailInfoAbilityStats : MonoBehaviour
 				}
 				else
 				{
-					if (iMaxLevel <= iOriAbilityLv) isAbilityExpandMaxLavel[2] = true;
+					if (iMaxLevel <= iOriAbilityLv) isAbilityExpandMaxLevel[2] = true;
 
 					gobDefAddGauge  = spr_BasicGauge.gameObject;
 				}
@@ -527,7 +527,7 @@ public class DetailInfoAbilityStats : MonoBehaviour
 				}
 				else
 				{
-					if (iMaxLevel <= iOriAbilityLv) isAbilityExpandMaxLavel[0] = true;
+					if (iMaxLevel <= iOriAbilityLv) isAbilityExpandMaxLevel[0] = true;
 
 					gobGkAddGauge   = spr_BasicGauge.gameObject;
 				}
@@ -557,7 +557,7 @@ public class DetailInfoAbilityStats : MonoBehaviour
 				}
 				else
 				{
-					if (iMaxLevel <= iOriAbilityLv) isAbilityExpandMaxLavel[3] = true;
+					if (iMaxLevel <= iOriAbilityLv) isAbilityExpandMaxLevel[3] = true;
 
 					gobPhyAddGauge  = spr_BasicGauge.gameObject;
 				}
@@ -587,7 +587,7 @@ public class DetailInfoAbilityStats : MonoBehaviour
 				}
 				else
 				{
-					if (iMaxLevel <= iOriAbilityLv) isAbilityExpandMaxLavel[4] = true;
+					if (iMaxLevel <= iOriAbilityLv) isAbilityExpandMaxLevel[4] = true;
 
 					gobMenAddGauge  = spr_BasicGauge.gameObject;
 				}
@@ -805,23 +805,23 @@ public class DetailInfoAbilityStats : MonoBehaviour
 		}
 		else
 		{
-			if(isAbilityExpandMaxLavel[0] && type == DetailInfoAbilityStatsTitle.eDetailInfoAbilityStatsType.GK)
+			if(isAbilityExpandMaxLevel[0] && type == DetailInfoAbilityStatsTitle.eDetailInfoAbilityStatsType.GK)
 			{
 				return;
 			}
-			else if(isAbilityExpandMaxLavel[1] && type == DetailInfoAbilityStatsTitle.eDetailInfoAbilityStatsType.ATK)
+			else if(isAbilityExpandMaxLevel[1] && type == DetailInfoAbilityStatsTitle.eDetailInfoAbilityStatsType.ATK)
 			{
 				return;
 			}
-			else if(isAbilityExpandMaxLavel[2] && type == DetailInfoAbilityStatsTitle.eDetailInfoAbilityStatsType.DEF)
+			else if(isAbilityExpandMaxLevel[2] && type == DetailInfoAbilityStatsTitle.eDetailInfoAbilityStatsType.DEF)
 			{
 				return;
 			}
-			else if(isAbilityExpandMaxLavel[3] && type == DetailInfoAbilityStatsTitle.eDetailInfoAbilityStatsType.PHY)
+			else if(isAbilityExpandMaxLevel[3] && type == DetailInfoAbilityStatsTitle.eDetailInfoAbilityStatsType.PHY)
 			{
 				return;
 			}
-			else if(isAbilityExpandMaxLavel[4] && type == DetailInfoAbilityStatsTitle.eDetailInfoAbilityStatsType.MEN)
+			else if(isAbilityExpandMaxLevel[4] && type == DetailInfoAbilityStatsTitle.eDetailInfoAbilityStatsType.MEN)
 			{
 				return;
 			}
@@ -1303,23 +1303,23 @@ public class DetailInfoAbilityStats : MonoBehaviour
 		{
 			SetPercentLabel(type, iAfterAbilityLv);
 
-			if(isAbilityExpandMaxLavel[0] && type == DetailInfoAbilityStatsTitle.eDetailInfoAbilityStatsType.GK)
+			if(isAbilityExpandMaxLevel[0] && type == DetailInfoAbilityStatsTitle.eDetailInfoAbilityStatsType.GK)
 			{
 				return;
 			}
-			else if(isAbilityExpandMaxLavel[1] && type == DetailInfoAbilityStatsTitle.eDetailInfoAbilityStatsType.ATK)
+			else if(isAbilityExpandMaxLevel[1] && type == DetailInfoAbilityStatsTitle.eDetailInfoAbilityStatsType.ATK)
 			{
 				return;
 			}
-			else if(isAbilityExpandMaxLavel[2] && type == DetailInfoAbilityStatsTitle.eDetailInfoAbilityStatsType.DEF)
+			else if(isAbilityExpandMaxLevel[2] && type == DetailInfoAbilityStatsTitle.eDetailInfoAbilityStatsType.DEF)
 			{
 				return;
 			}
-			else if(isAbilityExpandMaxLavel[3] && type == DetailInfoAbilityStatsTitle.eDetailInfoAbilityStatsType.PHY)
+			else if(isAbilityExpandMaxLevel[3] && type == DetailInfoAbilityStatsTitle.eDetailInfoAbilityStatsType.PHY)
 			{
 				return;
 			}
-			else if(isAbilityExpandMaxLavel[4] && type == DetailInfoAbilityStatsTitle.eDetailInfoAbilityStatsType.MEN)
+			else if(isAbilityExpandMaxLevel[4] && type == DetailInfoAbilityStatsTitle.eDetailInfoAbilityStatsType.MEN)
 			{
 				return;
 			}
