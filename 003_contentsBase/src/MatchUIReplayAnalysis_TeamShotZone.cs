@@ -12,10 +12,10 @@ public class MatchUIReplayAnalysis_TeamShotZone : MonoBehaviour {
 
     /// <summary>
     /// Indexed [home/away, zone] with zone order matching eBOX; the same indices address
-    /// m_objLableZone and the zone tables below.
+    /// m_objLabelZone and the zone tables below.
     /// </summary>
     private GameObject[,] m_objColorBox = new GameObject[(int)UIDefineInfo.eHomeAway.MAX_COUNT, (int)appMatch.eReplay_ShotZoneType.End];      // [ 홈/원정, 페널티박스/18야드 지역/그 이외 지역 ]
-    private GameObject[,] m_objLableZone = new GameObject[(int)UIDefineInfo.eHomeAway.MAX_COUNT, (int)appMatch.eReplay_ShotZoneType.End];     // [ 홈/원정, 페널티박스/18야드 지역/그 이외 지역 ]
+    private GameObject[,] m_objLabelZone = new GameObject[(int)UIDefineInfo.eHomeAway.MAX_COUNT, (int)appMatch.eReplay_ShotZoneType.End];     // [ 홈/원정, 페널티박스/18야드 지역/그 이외 지역 ]
 
     // 애니메이션 단계= 0 나머지지역 => 1 18지역 => 2 페널티박스 순서로 진행됨    
     private eAnimPhase m_eAnimPhase = eAnimPhase.phase_End;
@@ -59,7 +59,7 @@ public class MatchUIReplayAnalysis_TeamShotZone : MonoBehaviour {
         {
             for (int iBox = 0; iBox < (int)appMatch.eReplay_ShotZoneType.End; iBox++)
             {
-                m_objLableZone[iType, iBox].SetActive(false);
+                m_objLabelZone[iType, iBox].SetActive(false);
                 m_objColorBox[iType, iBox].transform.localScale = new Vector3(0, 0, 1);
             }
         }
@@ -83,7 +83,7 @@ public class MatchUIReplayAnalysis_TeamShotZone : MonoBehaviour {
                 //////////////
                 // 존 텍스트 /
                 //////////////
-                GameObject objZone = m_objLableZone[iType, iBox] = NGUITools.AddChild(gameObject, m_objZonePrefab);
+                GameObject objZone = m_objLabelZone[iType, iBox] = NGUITools.AddChild(gameObject, m_objZonePrefab);
                 
                 objZone.layer = gameObject.layer;
                 objZone.SetActive(false);
@@ -222,17 +222,17 @@ public class MatchUIReplayAnalysis_TeamShotZone : MonoBehaviour {
                         break;
                     }
             }
-            if (false == m_objLableZone[iType, iCurBox].activeSelf)
+            if (false == m_objLabelZone[iType, iCurBox].activeSelf)
             {
-                m_objLableZone[iType, iCurBox].SetActive(true);
+                m_objLabelZone[iType, iCurBox].SetActive(true);
             }
-            UILabel lblPart = m_objLableZone[iType, iCurBox].transform.FindChild("lbl_Shots").gameObject.GetComponent<UILabel>();
-            UILabel lblPart_Sub = m_objLableZone[iType , iCurBox].transform.FindChild("lbl_Zone").gameObject.GetComponent<UILabel>();
+            UILabel lblPart = m_objLabelZone[iType, iCurBox].transform.FindChild("lbl_Shots").gameObject.GetComponent<UILabel>();
+            UILabel lblPart_Sub = m_objLabelZone[iType , iCurBox].transform.FindChild("lbl_Zone").gameObject.GetComponent<UILabel>();
             if (m_bPrintPercent)
-                m_objLableZone[iType, iCurBox].transform.GetChild(0).gameObject.GetComponent<UILabel>().text =
+                m_objLabelZone[iType, iCurBox].transform.GetChild(0).gameObject.GetComponent<UILabel>().text =
                     (( (int)( fT * m_arriZonePercent[iType, iCurBox]))).ToString() + "%";
             else
-                m_objLableZone[iType, iCurBox].transform.GetChild(0).gameObject.GetComponent<UILabel>().text =
+                m_objLabelZone[iType, iCurBox].transform.GetChild(0).gameObject.GetComponent<UILabel>().text =
                     ((int)(fT * m_arriZonePercent[iType, iCurBox])).ToString();
             m_objColorBox[iType, iCurBox].transform.localScale = new Vector3(m_arrVecZoneScale[iCurBox].x * fT , m_arrVecZoneScale[iCurBox].y * fT , 1);
             
@@ -284,7 +284,7 @@ public class MatchUIReplayAnalysis_TeamShotZone : MonoBehaviour {
         {
             for (int iBox = 0; iBox < (int)appMatch.eReplay_ShotZoneType.End; iBox++)
             {
-                UILabel lblPart_Sub = m_objLableZone[iType, iBox].transform.GetChild(0).gameObject.GetComponent<UILabel>();
+                UILabel lblPart_Sub = m_objLabelZone[iType, iBox].transform.GetChild(0).gameObject.GetComponent<UILabel>();
                 lblPart_Sub.text = string.Empty;
                 if (false == m_bPrintPercent)
                 {
