@@ -91,11 +91,11 @@ public class DetailInfoAbilityStats : MonoBehaviour
 	private GameObject  gobPhyAddGauge          = null;
 	private GameObject  gobMenAddGauge          = null;
 
-	private GameObject  gobAtkBaisicGauge       = null;
-	private GameObject  gobDefBaisicGauge       = null;
-	private GameObject  gobGkBaisicGauge        = null;
-	private GameObject  gobPhyBaisicGauge       = null;
-	private GameObject  gobMenBaisicGauge       = null;
+	private GameObject  gobAtkBasicGauge       = null;
+	private GameObject  gobDefBasicGauge       = null;
+	private GameObject  gobGkBasicGauge        = null;
+	private GameObject  gobPhyBasicGauge       = null;
+	private GameObject  gobMenBasicGauge       = null;
 
 	private bool        isBonusExp              = false;
 
@@ -451,7 +451,7 @@ public class DetailInfoAbilityStats : MonoBehaviour
 				fBonusAbilityExp = utilSingleTon<TutoringMgr>.Instance.m_TutoringBonusExp.ab_BAtk_Exp;
 				fExpectAbilityExp   = utilSingleTon<TutoringMgr>.Instance.m_OriTargetCardExp.ab_Atk_AfterExp;
 
-				gobAtkBaisicGauge   = spr_BasicGauge.gameObject;
+				gobAtkBasicGauge   = spr_BasicGauge.gameObject;
 
 				if(eOrderType == eORDERTYPE.ADD)
 				{
@@ -484,7 +484,7 @@ public class DetailInfoAbilityStats : MonoBehaviour
 				fBonusAbilityExp = utilSingleTon<TutoringMgr>.Instance.m_TutoringBonusExp.ab_BDef_Exp;
 				fExpectAbilityExp   = utilSingleTon<TutoringMgr>.Instance.m_OriTargetCardExp.ab_Def_AfterExp;
 
-				gobDefBaisicGauge   = spr_BasicGauge.gameObject;
+				gobDefBasicGauge   = spr_BasicGauge.gameObject;
 
 				if (eOrderType == eORDERTYPE.ADD)
 				{
@@ -515,7 +515,7 @@ public class DetailInfoAbilityStats : MonoBehaviour
 				fBonusAbilityExp = utilSingleTon<TutoringMgr>.Instance.m_TutoringBonusExp.ab_BGk_Exp;
 				fExpectAbilityExp   = utilSingleTon<TutoringMgr>.Instance.m_OriTargetCardExp.ab_Gk_AfterExp;
 
-				gobGkBaisicGauge    = spr_BasicGauge.gameObject;
+				gobGkBasicGauge    = spr_BasicGauge.gameObject;
 
 				if (eOrderType == eORDERTYPE.ADD)
 				{
@@ -545,7 +545,7 @@ public class DetailInfoAbilityStats : MonoBehaviour
 				fBonusAbilityExp = utilSingleTon<TutoringMgr>.Instance.m_TutoringBonusExp.ab_BPhy_Exp;
 				fExpectAbilityExp   = utilSingleTon<TutoringMgr>.Instance.m_OriTargetCardExp.ab_Phy_AfterExp;
 
-				gobPhyBaisicGauge   = spr_BasicGauge.gameObject;
+				gobPhyBasicGauge   = spr_BasicGauge.gameObject;
 
 				if (eOrderType == eORDERTYPE.ADD)
 				{
@@ -575,7 +575,7 @@ public class DetailInfoAbilityStats : MonoBehaviour
 				fBonusAbilityExp = utilSingleTon<TutoringMgr>.Instance.m_TutoringBonusExp.ab_BMen_Exp;
 				fExpectAbilityExp   = utilSingleTon<TutoringMgr>.Instance.m_OriTargetCardExp.ab_Men_AfterExp;
 
-				gobMenBaisicGauge   = spr_BasicGauge.gameObject;
+				gobMenBasicGauge   = spr_BasicGauge.gameObject;
 
 				if (eOrderType == eORDERTYPE.ADD)
 				{
@@ -1172,27 +1172,27 @@ public class DetailInfoAbilityStats : MonoBehaviour
 
     public void CheckAtkBasicGauge()
 	{
-		if(isLevelCheck[1] && gobAtkBaisicGauge.activeSelf) gobAtkBaisicGauge.SetActive(false);
+		if(isLevelCheck[1] && gobAtkBasicGauge.activeSelf) gobAtkBasicGauge.SetActive(false);
 	}
 
 	public void CheckDefBasicGauge()
 	{
-		if(isLevelCheck[2] && gobDefBaisicGauge.activeSelf) gobDefBaisicGauge.SetActive(false);
+		if(isLevelCheck[2] && gobDefBasicGauge.activeSelf) gobDefBasicGauge.SetActive(false);
 	}
 
 	public void CheckGkBasicGauge()
 	{
-		if(isLevelCheck[0] && gobGkBaisicGauge.activeSelf) gobGkBaisicGauge.SetActive(false);
+		if(isLevelCheck[0] && gobGkBasicGauge.activeSelf) gobGkBasicGauge.SetActive(false);
 	}
 
 	public void CheckPhyBasicGauge()
 	{
-		if(isLevelCheck[3] && gobPhyBaisicGauge.activeSelf) gobPhyBaisicGauge.SetActive(false);
+		if(isLevelCheck[3] && gobPhyBasicGauge.activeSelf) gobPhyBasicGauge.SetActive(false);
 	}
 
 	public void CheckMenBasicGauge()
 	{
-		if(isLevelCheck[4] && gobMenBaisicGauge.activeSelf) gobMenBaisicGauge.SetActive(false);
+		if(isLevelCheck[4] && gobMenBasicGauge.activeSelf) gobMenBasicGauge.SetActive(false);
 	}
 
 	private void CheckBonusGauge()
