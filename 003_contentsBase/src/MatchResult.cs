@@ -477,8 +477,8 @@ public class MatchResult : MonoBehaviour
             SortedList sortedList = new SortedList();
             for( int iLoop = 0; iLoop < count; ++ iLoop )
             {
-                DateTime rt = LegacySystem.IO.File.GetCreationTime(files[iLoop]);
-                sortedList.Add( rt, files[iLoop] );
+                DateTime creationTime = LegacySystem.IO.File.GetCreationTime(files[iLoop]);
+                sortedList.Add( creationTime, files[iLoop] );
             }
 
             appLog.Log( "DELETING " + (count-iMaxDelete) + " FILES" );
