@@ -56,11 +56,11 @@ public class DetailInfoBase : MonoBehaviour
 	{
 		m_bMatchLive = bMatchLive;
 		m_pPlayerData = pPlayerData;
-		UIDefineInfo.PositionType bt = UIDefineInfo.ConvertBestPosition(pPlayerData);
-		Color btColor = UIDefineInfo.GetDetailInfoPositionTypeColor(bt);
-		comPosType_Top.color = btColor;
-		comPosType_Mid2.color = btColor;
-		comPosType_Bottom.color = btColor;
+		UIDefineInfo.PositionType eBestPosition = UIDefineInfo.ConvertBestPosition(pPlayerData);
+		Color bestPositionColor = UIDefineInfo.GetDetailInfoPositionTypeColor(eBestPosition);
+		comPosType_Top.color = bestPositionColor;
+		comPosType_Mid2.color = bestPositionColor;
+		comPosType_Bottom.color = bestPositionColor;
 		//--------------------------------------------------
 
 		appCommon.appDataMain pMainData = (appCommon.appDataMain)utilCommon.utilSingleTon<netCommon.theManagerThirdParty>.Instance.DataHouse.GetObject((int)appCommon.eTableData.eTable_Main, 0);
