@@ -74,15 +74,15 @@ public class MatchUIRecordLineUpPlayer : MonoBehaviour
 		BacknumLabel.text = playerInfo.m_byBackNumber.ToString();
 		
 		//스타 일괄 변경
-		T_stPlayerPosition cPP = UIDefineInfo.GetConvertPlayerPosition(playerInfo.m_afPositionAbility);
+		T_stPlayerPosition stPlayerPosition = UIDefineInfo.GetConvertPlayerPosition(playerInfo.m_afPositionAbility);
 		bool isKeeper = false;
 		// The star level depends on whether the player's best position is keeper.
-		if(UIDefineInfo.PositionType.GK == UIDefineInfo.ConvertBestPosition(cPP))
+		if(UIDefineInfo.PositionType.GK == UIDefineInfo.ConvertBestPosition(stPlayerPosition))
 		{
 			isKeeper = true;
 		}
-		T_stPlayerAbility cPA = UIDefineInfo.GetConvertPlayerAbility(playerInfo.m_ausAbility);
-		int iStarValue = UIDefineInfo.ConvertLevel(cPA,isKeeper);
+		T_stPlayerAbility stPlayerAbility = UIDefineInfo.GetConvertPlayerAbility(playerInfo.m_ausAbility);
+		int iStarValue = UIDefineInfo.ConvertLevel(stPlayerAbility,isKeeper);
 		for (int i = 0; i < StarSprite.Length; ++i)
 		{
 			// Shows the first iStarValue stars and hides the rest; a value above the array length
