@@ -758,7 +758,7 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
         SendMessage plusClick = valueItem.gobPlus.GetComponent<SendMessage>();
         if (null != plusClick)
         {
-            // This number is what OnClick_PlusBtn receives as Val.
+            // This number is what OnClick_PlusBtn receives as iRowIndex.
             plusClick.number = m_nValueCount;
         }
 
@@ -1183,10 +1183,10 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
     }
 
     /// <summary>
-    /// Plus-button callback; Val is the row index set in AddValueItem. It uses the same gates as
+    /// Plus-button callback; iRowIndex is the row index set in AddValueItem. It uses the same gates as
     /// SaveButtonClicked, plus it requires growth data and at least one unspent point.
     /// </summary>
-    void OnClick_PlusBtn(int Val)
+    void OnClick_PlusBtn(int iRowIndex)
     {
         // 버튼 동작 못하게 막음
         if (m_eDetailInfoType != DetailInfo.eDetailInfoType.BasicMyTeamPlayer)
@@ -1211,31 +1211,31 @@ public class DetailInfoAbilityStatsDetailTitle : MonoBehaviour {
                 if (1 > iableSpecialAbility)
                     return;
 
-                SetGK(Val);
+                SetGK(iRowIndex);
                 break;
             case eClickAbilityStatsDetailType.ATK:
                 if (1 > iableSpecialAbility)
                     return;
 
-                SetATK(Val);
+                SetATK(iRowIndex);
                 break;
             case eClickAbilityStatsDetailType.DEF:
                 if (1 > iableSpecialAbility)
                     return;
 
-                SetDEF(Val);
+                SetDEF(iRowIndex);
                 break;
             case eClickAbilityStatsDetailType.PHY:
                 if (1 > iableSpecialAbility)
                     return;
 
-                SetPHY(Val);
+                SetPHY(iRowIndex);
                 break;
             case eClickAbilityStatsDetailType.MEN:
                 if (1 > iableSpecialAbility)
                     return;
 
-                SetMEN(Val);
+                SetMEN(iRowIndex);
                 break;
         }
     }
