@@ -227,12 +227,12 @@ public class MainRobbyMainItem : MonoBehaviour
 	/// from a top-left origin, so the collider center is (width/2, -height/2), e.g. (124,-65) for
 	/// 248x130.
 	/// </summary>
-	void SetType( byte Type )
+	void SetType( byte byType )
 	{
 		sprBG.spriteName = "simple_color";
 		sprBG.color = new Color32( 0, 0, 0, 230 );
 		
-		switch( Type )
+		switch( byType )
 		{
 			// 1칸
 			case 1:
@@ -332,7 +332,7 @@ public class MainRobbyMainItem : MonoBehaviour
 		}		
 		
 		// Uses the width just set on sprBG to pin the badge 4 units in from the top-right corner,
-		// e.g. x=244 on a 248-wide tile. For an unknown Type, the prefab's own scale is used.
+		// e.g. x=244 on a 248-wide tile. For an unknown byType, the prefab's own scale is used.
 		sprNew.transform.localPosition = new Vector3( sprBG.transform.localScale.x - 4, - 4, -10 );
 	}
 
