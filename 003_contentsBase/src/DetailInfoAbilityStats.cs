@@ -225,11 +225,11 @@ public class DetailInfoAbilityStats : MonoBehaviour
 		if(utilSingleTon<TutoringMgr>.Instance.isTutoringAfter) utilSingleTon<TutoringMgr>.Instance.isTutoringAfter = false;
 
 		gobTutoringAni.SetActive(true);
-		GameObject _ani = gobTutoringAni.transform.GetChild(0).gameObject;
-		if (null != _ani)
+		GameObject gobAniChild = gobTutoringAni.transform.GetChild(0).gameObject;
+		if (null != gobAniChild)
 		{
-			_ani.GetComponent<TweenScale>().Reset();
-			_ani.GetComponent<TweenAlpha>().Reset();
+			gobAniChild.GetComponent<TweenScale>().Reset();
+			gobAniChild.GetComponent<TweenAlpha>().Reset();
 		}
 	}
 
