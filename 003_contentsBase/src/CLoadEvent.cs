@@ -327,15 +327,15 @@ public class CLoadSceneWncSchedule : CLoadScene
             return;
         }
 
-        WncSchedule _wnc = pObj.GetComponent<WncSchedule>();
-        if (null != _wnc)
+        WncSchedule pWncSchedule = pObj.GetComponent<WncSchedule>();
+        if (null != pWncSchedule)
         {
             // The fixture last date is given to the schedule list before its SetData, so the list
             // builds around that date.
-            T_MINIDATETIME _lastdate = utilSingleTon<appDataMgr>.Instance.m_FixtureLastDate;
-            _wnc.m_DateList.SetData();
-            _wnc.m_ScheduleList.m_CurrentDataTmTime = _lastdate;
-            _wnc.m_ScheduleList.SetData();
+            T_MINIDATETIME tFixtureLastDate = utilSingleTon<appDataMgr>.Instance.m_FixtureLastDate;
+            pWncSchedule.m_DateList.SetData();
+            pWncSchedule.m_ScheduleList.m_CurrentDataTmTime = tFixtureLastDate;
+            pWncSchedule.m_ScheduleList.SetData();
         }
     }
 }
