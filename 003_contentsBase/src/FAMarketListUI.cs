@@ -236,11 +236,11 @@ public class FAMarketListUI : MonoReusableItemSetter {
 		GameObject gobPlayerInfo = NGUITools.AddChild(GameObject.Find("root_UI"), pfbPlayerInfo);
 		gobPlayerInfo.transform.localPosition = new Vector3(0.0f, 0.0f, -300f);
 
-		T_stPlayerInfo tPlayerInfo = UIDefineInfo.GetLicensePlayerTableDataToStructure(m_pSelectPlayerInfo.m_nProtoLicensePlayer);
-		tPlayerInfo.m_nPrice = m_pSelectPlayerInfo.m_nPrice;
-        tPlayerInfo.m_vecPlayerSkill = m_pSelectPlayerInfo.m_vecPlayerSkill;
-        tPlayerInfo.m_byExperienceLevel = (byte)m_pSelectPlayerInfo.m_experienceLevel;
-        tPlayerInfo.m_nExp = m_pSelectPlayerInfo.m_exp;		gobPlayerInfo.GetComponent<CreatePlayerInfoUI>().SetData(tPlayerInfo, true, null, false, DetailInfo.eDetailInfoType.FA);
+		T_stPlayerInfo generalPlayerInfo = UIDefineInfo.GetLicensePlayerTableDataToStructure(m_pSelectPlayerInfo.m_nProtoLicensePlayer);
+		generalPlayerInfo.m_nPrice = m_pSelectPlayerInfo.m_nPrice;
+        generalPlayerInfo.m_vecPlayerSkill = m_pSelectPlayerInfo.m_vecPlayerSkill;
+        generalPlayerInfo.m_byExperienceLevel = (byte)m_pSelectPlayerInfo.m_experienceLevel;
+        generalPlayerInfo.m_nExp = m_pSelectPlayerInfo.m_exp;		gobPlayerInfo.GetComponent<CreatePlayerInfoUI>().SetData(generalPlayerInfo, true, null, false, DetailInfo.eDetailInfoType.FA);
 		gobPlayerInfo.SetActive(true);
 	}
 
