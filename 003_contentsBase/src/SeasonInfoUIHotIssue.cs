@@ -165,24 +165,24 @@ public class SeasonInfoUIHotIssue : SeasonInfoUIBase
 			
 			texture.gameObject.SetActive(true);
 
-			Texture2D mTex = www.texture;
-			if (mTex != null)
+			Texture2D texHotIssue = www.texture;
+			if (texHotIssue != null)
 			{
-				UITexture ut = texture;
-				Material mMat;
+				UITexture uitHotIssue = texture;
+				Material matHotIssue;
 				// Each slot gets its own copy of the material so that setting mainTexture here
 				// doesn't change other widgets that share the material.
-				if (ut.material == null)
+				if (uitHotIssue.material == null)
 				{
-					mMat = new Material(Shader.Find("Unlit/Transparent Colored") );
+					matHotIssue = new Material(Shader.Find("Unlit/Transparent Colored") );
 				}
 				else
 				{
-					mMat = new Material(ut.material);
+					matHotIssue = new Material(uitHotIssue.material);
 				}
-				ut.material = mMat;
+				uitHotIssue.material = matHotIssue;
 				
-				mMat.mainTexture	= mTex;
+				matHotIssue.mainTexture	= texHotIssue;
 				// Top-left pivot at the origin so that position and the x scale set in
 				// SetHotIssueImageScale place the image from its left edge.
 				texture.pivot		= UIWidget.Pivot.TopLeft;
