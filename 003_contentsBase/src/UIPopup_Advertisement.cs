@@ -113,25 +113,25 @@ public class UIPopup_Advertisement : UIPopupBasic
 
 			// On success the image replaces the hidden description, and the widget is resized to
 			// the texture's pixel size.
-			Texture2D mTex = www.texture;
-			if (mTex != null)
+			Texture2D texAdvertisement = www.texture;
+			if (texAdvertisement != null)
 			{
-				UITexture ut = texture;
-				Material mMat;
+				UITexture uitAdvertisement = texture;
+				Material matAdvertisement;
 
 				// A fresh material is made so the texture does not change a material that other
 				// widgets share.
-				if (ut.material == null)
+				if (uitAdvertisement.material == null)
 				{
-					mMat = new Material(Shader.Find("Unlit/Transparent Colored"));
+					matAdvertisement = new Material(Shader.Find("Unlit/Transparent Colored"));
 				}
 				else
 				{
-					mMat = new Material(ut.material);
+					matAdvertisement = new Material(uitAdvertisement.material);
 				}
-				ut.material = mMat;
+				uitAdvertisement.material = matAdvertisement;
 
-				mMat.mainTexture = mTex;
+				matAdvertisement.mainTexture = texAdvertisement;
 
 				// Update the size
 				texture.pivot = UIWidget.Pivot.TopLeft;
@@ -142,7 +142,7 @@ public class UIPopup_Advertisement : UIPopupBasic
 				texture.enabled = true;
 
 				AdvertisementTexture.transform.localPosition = new Vector3(BGSprite.transform.localPosition.x + 15f, BGSprite.transform.localPosition.y - 60.5f, -20f);
-				AdvertisementTexture.transform.localScale = new Vector3(mMat.mainTexture.width, mMat.mainTexture.height, 1);
+				AdvertisementTexture.transform.localScale = new Vector3(matAdvertisement.mainTexture.width, matAdvertisement.mainTexture.height, 1);
 				// The collider is added only after scaling so it covers the whole image; without
 				// it the click below never fires.
 				NGUITools.AddWidgetCollider(AdvertisementTexture.gameObject);
